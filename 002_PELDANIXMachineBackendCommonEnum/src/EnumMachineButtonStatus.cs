@@ -1,0 +1,13 @@
+namespace PELDANIX.MachineBackend.Common.Enums
+{
+    public enum EnumMachineButtonStatus
+    {
+        /// <summary>
+        /// Explicit numbers keep each lamp state's stored value fixed if members are reordered.
+        /// </summary>
+        LedOff = 0,
+        LedFix = 1,
+        LedQuickFlash = 2,
+        LedSlowFlash = 3,
+    }
+}

@@ -1,0 +1,14 @@
+namespace ISOTextEditor.Commands
+{
+  using ISOTextEditor.Data;
+
+  /// <summary>
+  /// Snapshot of one zone together with its character offsets at the time the state was captured.
+  /// </summary>
+  public class TextZoneState
+  {
+    public TextZone TextZone { get; set; }
+    public int StartOffset { get; set; }
+    public int EndOffset { get; set; }
+  }
+}

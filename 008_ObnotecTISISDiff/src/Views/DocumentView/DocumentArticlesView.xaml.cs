@@ -1,0 +1,9 @@
+namespace Obnotec.TISISDiff.Views.DocumentView
+{
+    /// <summary>
+    /// Interaction logic for DocumentArticlesView.xaml
+    /// </summary>
+    public partial class DocumentArticlesView
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace SolroTro.ServiceInterface.DataModel
+{
+    /// <summary>
+    /// Implicit values start at 0 with Image.
+    /// </summary>
+    public enum EnumFileType
+    {
+        Image,
+        PDF
+    }
+}

@@ -1,0 +1,10 @@
+namespace TISIS.MachineBackend.Access.Pooling
+{
+    /// <summary>
+    /// Refresh returns a bool that tells the caller whether it succeeded.
+    /// </summary>
+    public interface IAutoRefreshValue
+    {
+        bool Refresh();
+    }
+}

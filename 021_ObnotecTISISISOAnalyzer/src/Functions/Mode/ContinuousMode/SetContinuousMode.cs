@@ -1,0 +1,34 @@
+using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
+using Obnotec.ISIS.ISOAnalyzer.Data.Tokens.Parameters;
+using Obnotec.ISIS.ISOAnalyzer.Data.UserParameters;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Options;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
+
+namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.ContinuousMode
+{
+    /// <summary>
+    /// Sets channel continuous-cutting mode to 1; the base class is expected to apply
+    /// ContinuousMode when interpreted.
+    /// </summary>
+    public class SetContinuousMode : SetContinuousModeBase
+    {
+        public SetContinuousMode()
+        {
+            this.ContinuousMode = 1;
+        }
+
+        /// <summary>
+        /// Each call builds a fresh instance bound to its own code element, so per-instruction
+        /// state is never shared.
+        /// </summary>
+        public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)
+        {
+            SetContinuousMode retInstance = new SetContinuousMode();
+            retInstance.InitFunction(_FunctionCodeElement);
+            
+            return retInstance;
+        }
+    }
+}

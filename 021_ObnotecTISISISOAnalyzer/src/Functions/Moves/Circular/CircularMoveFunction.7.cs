@@ -1,0 +1,67 @@
+namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
+{
+    using Obnotec.ISIS.ISOAnalyzer.Common;
+    using Obnotec.ISIS.ISOAnalyzer.Data;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
+    using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
+    using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Configurations;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments.Segments;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Events;
+    using Obnotec.LogicML.Compiler3.Enums;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Parameters;
+    using Obnotec.TISIS.ISOAnalyzer.Common;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Contours;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Contours.Collections;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Points;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Resources;
+    using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
+#if DEBUG
+    using Obnotec.EventLogger;
+    using Obnotec.EventLogger.Structures;
+#endif
+
+    /// <summary>
+    /// Función abstracta que representa la funcionalidad general de los movimientos circulares.
+    /// </summary>
+    public abstract partial class CircularMoveFunction : MoveFunction
+    {
+    }
+
+
+    /// <summary>
+    /// Función que realiza el movimiento circular de herramienta en sentido horario.
+    /// </summary>
+    [Function(HelpIdent = "G002", Name = "ISOAnalyzerCWCircularMoveFunctionName")]
+    public class CWCircularMoveFunction : CircularMoveFunction
+    {
+        /// <summary>
+        /// Constructor de la función
+        /// </summary>
+        public CWCircularMoveFunction()
+        {
+        }
+
+        #region Override IInterpretableFunction Methods
+        /// <summary>
+        /// Crea una instancia de la función
+        /// </summary>
+        /// <param name="_FunctionCodeElement">Elemento que contiene información de la función dentro del programa</param>
+        /// <returns>Instancia de la función</returns>
+        public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)
+        {
+            CWCircularMoveFunction _Function = new CWCircularMoveFunction();
+            _Function.SetFunctionCodeElement(_FunctionCodeElement);
+
+            return _Function;
+        }
+        #endregion Override IInterpretableFunction Methods
+    }
+
+
+}

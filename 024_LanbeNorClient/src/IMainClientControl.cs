@@ -1,0 +1,10 @@
+namespace LanbeNor.Client
+{
+    public interface IMainClientControl
+    {
+        /// <summary>
+        /// Opens the main client view in its own window.
+        /// </summary>
+        void CreateFloatingWindow();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Obnotec.TISIS.Controls.CAM
+{
+    /// <summary>
+    /// Before is zero, so it is the default location.
+    /// </summary>
+    public enum EnumInsertionLocation
+    {
+        Before = 0,
+        After = 1,
+    }
+}

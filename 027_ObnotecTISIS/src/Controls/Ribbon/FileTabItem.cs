@@ -1,0 +1,237 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using Microsoft.Win32;
+using Obnotec.TISIS.Document;
+using Obnotec.TISIS.Right;
+using Obnotec.TISIS.Templates;
+
+namespace Obnotec.TISIS.Controls.Ribbon
+{
+  public partial class FileTabItem : TabItem, IComponentConnector
+  {
+    public static readonly DependencyProperty DocumentProperty = DependencyProperty.Register(nameof (Document), typeof (ProgramDocumentBase), typeof (FileTabItem), new FrameworkPropertyMetadata((object) null, FrameworkPropertyMetadataOptions.Inherits));
+    public static readonly DependencyProperty MainViewModelProperty = DependencyProperty.Register(nameof (MainViewModel), typeof (MainViewModel), typeof (FileTabItem), new FrameworkPropertyMetadata((object) null, FrameworkPropertyMetadataOptions.Inherits));
+    private bool _contentLoaded;
+
+    [DebuggerNonUserCode]
+    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+    public void InitializeComponent()
+    {
+      if (this._contentLoaded)
+        return;
+      this._contentLoaded = true;
+      Application.LoadComponent((object) this, new Uri("/TISIS;component/controls/ribbon/ribbonfile.xaml", UriKind.Relative));
+    }
+
+    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+    [DebuggerNonUserCode]
+    internal Delegate CreateHandlerDelegate(Type delegateType, string handler)
+    {
+      return Delegate.CreateDelegate(delegateType, (object) this, handler);
+    }
+
+    public FileTabItem()
+    {
+      this.InitializeComponent();
+    }
+
+    private void ButtonOpen_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      this.MainViewModel.OpenFile();
+    }
+
+    private void ButtonImportTTFTX_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      PTODocument document = this.Document as PTODocument;
+      if (document == null)
+        return;
+      document.ImportTTFTX();
+    }
+
+    private void ButtonSave_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      if (!UserApplicationRight.Instance.RightMenu(EnumApplicationOption.OptionFileSave))
+      {
+        EventLogger.Instance.LogUserAction(App.CurrentUser.UserName, Environment.MachineName, "SavingOfThe1InTheLocalization", "", "", Obnotec.TISIS.Language.EnumUserResource.TITLE_SAVE);
+        return;
+      }
+      this.Document.Save();
+    }
+
+    private void ButtonSaveAs_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      if (!UserApplicationRight.Instance.RightMenu(EnumApplicationOption.OptionFileSaveAs))
+      {
+        EventLogger.Instance.LogUserAction(App.CurrentUser.UserName, Environment.MachineName, "SavingOfTheInTheLocalization", "", "", Obnotec.TISIS.Language.EnumUserResource.TITLE_SAVE_AS);
+        return;
+      }
+      this.Document.SaveAs();
+    }
+
+    private void ButtonTransfer_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      if (!UserApplicationRight.Instance.RightMenu(EnumApplicationOption.OptionFileTransfer))
+      {
+        EventLogger.Instance.LogUserAction(App.CurrentUser.UserName, Environment.MachineName, "TransfertOfTheInTheLocalization", "", "", Obnotec.TISIS.Language.EnumUserResource.TITLE_SEND);
+        return;
+      }
+      this.Document.Transfer();
+    }
+
+    private void ButtonNew_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      if (!UserApplicationRight.Instance.RightMenu(EnumApplicationOption.OptionFileNew))
+      {
+        EventLogger.Instance.LogUserAction(App.CurrentUser.UserName, Environment.MachineName, "NewFileOfTheInTheLocalization", "", "", Obnotec.TISIS.Language.EnumUserResource.TITLE_NEW);
+        return;
+      }
+      this.MainViewModel.NewFile();
+    }
+
+    public ProgramDocumentBase Document
+    {
+      get
+      {
+        return (ProgramDocumentBase) this.GetValue(FileTabItem.DocumentProperty);
+      }
+      set
+      {
+        this.SetValue(FileTabItem.DocumentProperty, (object) value);
+      }
+    }
+
+    public MainViewModel MainViewModel
+    {
+      get
+      {
+        return (MainViewModel) this.GetValue(FileTabItem.MainViewModelProperty);
+      }
+      set
+      {
+        this.SetValue(FileTabItem.MainViewModelProperty, (object) value);
+      }
+    }
+
+    private void ButtonPrint_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      this.Document.Print();
+    }
+
+    private void ButtonClose_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      if (!UserApplicationRight.Instance.RightMenu(EnumApplicationOption.OptionFileNew))
+        EventLogger.Instance.LogUserAction(App.CurrentUser.UserName, Environment.MachineName, "CloseOfTheInTheLocalization", "", "", Obnotec.TISIS.Language.EnumUserResource.TITLE_CLOSE);
+      bool flag = true;
+      if (this.Document.ProgramReadWrite.ModificationState.IsModified)
+      {
+        switch (MessageBox.Show(Obnotec.TISIS.Language.Language.GetMessage("SaveDocumentQuestion", false), "", MessageBoxButton.YesNoCancel, MessageBoxImage.Question))
+        {
+          case MessageBoxResult.Cancel:
+            flag = false;
+            break;
+          case MessageBoxResult.Yes:
+            flag = this.Document.Save();
+            break;
+        }
+      }
+      if (!flag)
+        return;
+      this.MainViewModel.CloseDocument(this.Document);
+    }
+
+    private void ButtonCompare_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      this.Document.Compare();
+    }
+
+    private void ButtonActivate_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      if (!UserApplicationRight.Instance.RightMenu(EnumApplicationOption.OptionFileActivate))
+      {
+        EventLogger.Instance.LogUserAction(App.CurrentUser.UserName, Environment.MachineName, "ApplicationOfTheToTheLocalization", "", "", Obnotec.TISIS.Language.EnumUserResource.TITLE_APPLIQUER);
+        return;
+      }
+      this.Document.Activate();
+    }
+
+    private void ButtonRetrieve_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      if (!UserApplicationRight.Instance.RightMenu(EnumApplicationOption.OptionFileRetrieve))
+      {
+        EventLogger.Instance.LogUserAction(App.CurrentUser.UserName, Environment.MachineName, "RetrieveForTheLocalization", "", "", Obnotec.TISIS.Language.EnumUserResource.TITLE_RETRIEVE);
+        return;
+      }
+      this.Document.Retrieve();
+    }
+
+    private void SaveAsNewTemplate_OnClick(object sender, RoutedEventArgs e)
+    {
+      if (this.Document.Settings.ModuleType == EnumModuleType.PTO)
+      {
+        Console.WriteLine((object) this.Document.Settings.ModuleType);
+        PartTemplateManager currentTemplateManager = PartTemplateManager.GetCurrentTemplateManager(this.MainViewModel);
+        string programName = this.Document.ProgramReadWrite.ProgramMachining.Name;
+        string machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, programName + ".ttn");
+        bool flag = Directory.Exists(machineType);
+        int num1 = 1;
+        if (flag)
+        {
+          while (flag)
+          {
+            ++num1;
+            flag = Directory.Exists(Path.Combine(currentTemplateManager.PartTemplateFolder, programName + num1.ToString() + ".ttn"));
+          }
+          machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, programName + num1.ToString() + ".ttn");
+        }
+        PTODocument document = this.Document as PTODocument;
+        if (document != null && document.SaveTemplateFile(true, machineType))
+        {
+          MessageBox.Show(Obnotec.TISIS.Language.Language.GetMessage("TemplateSaveSuccess", false));
+          this.MainViewModel.CloseDocument(this.Document);
+        }
+      }
+      else
+      {
+        PartTemplateManager currentTemplateManager = PartTemplateManager.GetCurrentTemplateManager(this.MainViewModel);
+        string machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, this.Document.FilenameShort + ".pgn");
+        bool flag1 = Directory.Exists(machineType);
+        int num1 = 1;
+        if (flag1)
+        {
+          while (flag1)
+          {
+            ++num1;
+            flag1 = Directory.Exists(Path.Combine(currentTemplateManager.PartTemplateFolder, this.Document.FilenameShort + num1.ToString() + ".pgn"));
+          }
+          machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, this.Document.FilenameShort + num1.ToString() + ".pgn");
+        }
+        ProgramDocument programDocument = this.Document as ProgramDocument;
+        if (programDocument == null)
+          return;
+        SaveFileDialog saveFileDialog = new SaveFileDialog();
+        saveFileDialog.InitialDirectory = programDocument.PartTemplateProgramFolder;
+        saveFileDialog.FileName = Path.GetFileName(machineType);
+        saveFileDialog.Title = Path.GetFileNameWithoutExtension(machineType) + ".pgn";
+        bool? nullable = saveFileDialog.ShowDialog();
+        bool flag2 = true;
+        if (nullable.GetValueOrDefault() == flag2 & nullable.HasValue)
+          programDocument.Save(saveFileDialog.FileName);
+      }
+    }
+
+    private void ButtonNewSubProgram_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      string subProgram = this.MainViewModel.NewSubProgram(false);
+    }
+
+    private void ButtonOpenSubProgram_OnClick(object _Sender, RoutedEventArgs _E)
+    {
+      this.MainViewModel.OpenSubProgram();
+    }
+  }
+}

@@ -1,0 +1,6 @@
+namespace Obnotec.TISIS.Document
+{
+    public abstract partial class ProgramDocumentBase : DocumentBase
+    {
+    }
+}

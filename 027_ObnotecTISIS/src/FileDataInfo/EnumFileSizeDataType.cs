@@ -1,0 +1,14 @@
+namespace Obnotec.TISIS.FileDataInfo
+{
+    /// <summary>
+    /// Starts at 1, so default(EnumFileSizeDataType) is 0 and matches no member.
+    /// </summary>
+    public enum EnumFileSizeDataType
+    {
+        Byte = 1,
+        KiloByte = 2,
+        MegaByte = 3,
+        GigaByte = 4,
+        TeraByte = 5,
+    }
+}

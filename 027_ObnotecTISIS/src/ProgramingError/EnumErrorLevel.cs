@@ -1,0 +1,11 @@
+namespace Obnotec.TISIS.ProgramingError
+{
+    /// <summary>
+    /// Warning is zero, so an unset level reads as Warning.
+    /// </summary>
+    public enum EnumErrorLevel
+    {
+        Warning = 0,
+        Error = 1,
+    }
+}

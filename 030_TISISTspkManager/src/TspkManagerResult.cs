@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Obnotec.TISIS.Common.Controls;
+using Obnotec.TISIS.Package.Model;
+
+namespace TISIS.TspkManager
+{
+    /// <summary>
+    /// The result of running the TspkManager
+    /// </summary>
+    public class TspkManagerResult
+    {
+        /// <summary>
+        /// The keys are the names of the machines and the values are the support packages from that machine
+        /// </summary>
+        private ObservableDictionary<string, ObservableCollection<SupportPackage>> machineToolSupports;
+        /// <summary>
+        /// The keys are the ids of the images and the values are the images in a byte array
+        /// </summary>
+        private Dictionary<int, byte[]> supportImages;
+
+        /// <summary>
+        /// Both collections start empty rather than null, so a result that found no packages or
+        /// images can be read and iterated without null checks.
+        /// </summary>
+        public TspkManagerResult()
+        {
+            machineToolSupports = new ObservableDictionary<string, ObservableCollection<SupportPackage>>();
+            supportImages = new Dictionary<int, byte[]>();
+        }
+
+        public ObservableDictionary<string, ObservableCollection<SupportPackage>> MachineToolSupports
+        {
+            get { return machineToolSupports; }
+            // The setter replaces the whole dictionary, so anything bound to the old instance
+            // keeps watching it and does not see later changes.
+            set { machineToolSupports = value; }
+        }
+
+        public Dictionary<int, byte[]> SupportImages
+        {
+            get { return supportImages; }
+            // Any dictionary may be assigned here, including null, which undoes the empty default
+            // set in the constructor.
+            set { supportImages = value; }
+        }
+    }
+}

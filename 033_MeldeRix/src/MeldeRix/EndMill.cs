@@ -1,0 +1,61 @@
+namespace MeldeRix
+{
+    using Native;
+    using System.Runtime.InteropServices;
+    using System.Runtime.ExceptionServices;
+
+    public partial class EndMill : TypedRevolvedTool
+    {
+        /// <summary>
+        /// Handle for the end-mill level. It is freed here, before the base classes release theirs.
+        /// </summary>
+        private unsafe NativeEndMill* ppTool;
+
+        public override ToolType Type => ToolType.ENDMILL;
+
+        private void Destroy()
+        {
+            FreeNative();
+        }
+
+        internal unsafe cadcam.mwEndMill* GetMWTool()
+        {
+            return mwEndMillPointer.Get(ppTool);
+        }
+
+        internal unsafe NativeEndMill* GetMWToolPtr()
+        {
+            return ppTool;
+        }
+
+        /// <summary>
+        /// Frees this handle first, then chains to the base class. The finally block ensures each
+        /// base level still releases its native memory if FreeNative throws.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    Destroy();
+                    return;
+                }
+                finally
+                {
+                    // This runs despite the return in the try block.
+                    base.Dispose(true);
+                }
+            }
+            try
+            {
+                FreeNative();
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,62 @@
+namespace MeldeRix
+{
+    using Native;
+    using System.Runtime.InteropServices;
+    using System.Runtime.ExceptionServices;
+
+    public partial class FaceMill : TypedRevolvedTool
+    {
+        /// <summary>
+        /// Handle for the face-mill level. It is freed here, before the base classes release
+        /// theirs.
+        /// </summary>
+        private unsafe NativeFaceMill* ppTool;
+
+        public override ToolType Type => ToolType.FACEMILL;
+
+        private void Destroy()
+        {
+            FreeNative();
+        }
+
+        internal unsafe cadcam.mwFaceMill* GetMWTool()
+        {
+            return mwFaceMillPointer.Get(ppTool);
+        }
+
+        internal unsafe NativeFaceMill* GetMWToolPtr()
+        {
+            return ppTool;
+        }
+
+        /// <summary>
+        /// Frees this handle first, then chains to the base class. The finally block ensures each
+        /// base level still releases its native memory if FreeNative throws.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    Destroy();
+                    return;
+                }
+                finally
+                {
+                    // This runs despite the return in the try block.
+                    base.Dispose(true);
+                }
+            }
+            try
+            {
+                FreeNative();
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+
+namespace MeldeRix
+{
+    public partial class Posted6AxMoveIterator : IEnumerator<PostedMove>, IDisposable, IEnumerator
+    {
+        private unsafe Native.FaceList* pList;
+
+        private unsafe Native.Native6AxBuffer.iterator* it;
+
+        private unsafe Native.Native6AxBuffer.iterator* end;
+
+        private bool isFirst;
+
+        object System.Collections.IEnumerator.Current
+        {
+            get
+            {
+                return this.Current;
+            }
+        }
+
+        private void ReleaseOnDispose()
+        {
+            this.uto();
+        }
+
+        /// <summary>
+        /// Copies the list into a FaceList block. The begin and end iterators are taken from the
+        /// caller's list, not from the copy.
+        /// </summary>
+        internal unsafe Posted6AxMoveIterator(Native.FaceList* list)
+        {
+            Native.FaceList* listMemory = (Native.FaceList*)Module1.@new(8u);
+            bool listCreated = false;
+            Native.FaceList* listCopy;
+            try
+            {
+                // If the copy throws, the raw 8-byte block is freed before the exception
+                // propagates.
+                listCopy = listMemory != null ? Module1.sev(listMemory, list) : null;
+                listCreated = true;
+            }
+            finally
+            {
+                if (!listCreated)
+                {
+                    Module1.delete((void*)listMemory);
+                }
+            }
+            this.pList = listCopy;
+            Native.Native6AxBuffer.iterator* beginMemory = (Native.Native6AxBuffer.iterator*)Module1.@new(8u);
+            bool beginCreated = false;
+            Native.Native6AxBuffer.iterator* begin;
+            try
+            {
+                // The begin iterator is placed in its own native block, which is freed if
+                // construction fails.
+                begin = beginMemory != null ? Module1.qgk(Module1.ves(list), beginMemory) : null;
+                beginCreated = true;
+            }
+            finally
+            {
+                if (!beginCreated)
+                {
+                    Module1.delete((void*)beginMemory);
+                }
+            }
+            this.it = begin;
+            Native.Native6AxBuffer.iterator* endMemory = (Native.Native6AxBuffer.iterator*)Module1.@new(8u);
+            bool endCreated = false;
+            Native.Native6AxBuffer.iterator* last;
+            try
+            {
+                // The end iterator acts as the sentinel for enumeration.
+                last = endMemory != null ? Module1.qgl(Module1.ves(list), endMemory) : null;
+                endCreated = true;
+            }
+            finally
+            {
+                if (!endCreated)
+                {
+                    Module1.delete((void*)endMemory);
+                }
+            }
+            this.end = last;
+            // Makes the first MoveNext stay on begin.
+            this.isFirst = true;
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.ReleaseOnDispose();
+            }
+            else
+            {
+                // Same release on the finalizer path as on explicit dispose.
+                this.uto();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,62 @@
+namespace MeldeRix
+{
+    using Native;
+    using System.Runtime.InteropServices;
+    using System.Runtime.ExceptionServices;
+
+    public partial class SlotMill : TypedRevolvedTool
+    {
+        /// <summary>
+        /// Handle for the slot-mill level. It is freed here, before the base classes release
+        /// theirs.
+        /// </summary>
+        private unsafe NativeSlotMill* ppTool;
+
+        public override ToolType Type => ToolType.SLOTMILL;
+
+        private void Destroy()
+        {
+            FreeNative();
+        }
+
+        internal unsafe cadcam.mwSlotMill* GetMWTool()
+        {
+            return mwSlotMillPointer.Get(ppTool);
+        }
+
+        internal unsafe NativeSlotMill* GetMWToolPtr()
+        {
+            return ppTool;
+        }
+
+        /// <summary>
+        /// Frees this handle first, then chains to the base class. The finally block ensures each
+        /// base level still releases its native memory if FreeNative throws.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    Destroy();
+                    return;
+                }
+                finally
+                {
+                    // This runs despite the return in the try block.
+                    base.Dispose(true);
+                }
+            }
+            try
+            {
+                FreeNative();
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}

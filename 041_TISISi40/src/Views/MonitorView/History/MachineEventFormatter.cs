@@ -1,0 +1,75 @@
+using System;
+using System.Windows.Data;
+using Obnotec.TISIS.Localization;
+using SolroTro.ServiceInterface.DataModel;
+
+namespace TISIS.i40.Views.MonitorView.History
+{
+    /// <summary>
+    /// Turns a MachineEvent into localized text for the history list. Any other input gives null.
+    /// </summary>
+    public class MachineEventFormatter : IValueConverter
+    {
+        #region IValueConverter Members
+
+        public object Convert(object _Value, Type _TargetType, object _Parameter,
+                              System.Globalization.CultureInfo _Culture)
+        {
+            var me = _Value as MachineEvent;
+            if (me != null)
+            {
+                string result = "";
+                switch (me.EventId)
+                {
+                    case MachineEvent.EnumEventId.MACHINE_START:
+                        result = LocalizationManager.GetLocalizedString("MonitorHistoryViewMachineStart");
+                        break;
+                    case MachineEvent.EnumEventId.MACHINE_STOP:
+                        result = LocalizationManager.GetLocalizedString("MonitorHistoryViewMachineStop");
+                        break;
+                    case MachineEvent.EnumEventId.PRODUCTION_BATCH_START:
+                        result =
+                            LocalizationManager.GetLocalizedString("MonitorHistoryViewProductionStart");
+                        break;
+                    case MachineEvent.EnumEventId.PRODUCTION_BATCH_STOP:
+                        result =
+                            LocalizationManager.GetLocalizedString("MonitorHistoryViewProductionStop");
+                        break;
+                    case MachineEvent.EnumEventId.PRODUCTION_BATCH_END:
+                        result =
+                            LocalizationManager.GetLocalizedString("MonitorHistoryViewProductionEnd");
+                        break;
+                    case MachineEvent.EnumEventId.PRODUCTION_BATCH_PART_COUNTER:
+                        // The part counter event is the only one that appends the event's Message
+                        // to its localized label.
+                        result =
+                            LocalizationManager.GetLocalizedString("MonitorHistoryViewPartCounter") + " " + me.Message;
+                        break;
+                    case MachineEvent.EnumEventId.EMERGENCY_ON:
+                        result =
+                            LocalizationManager.GetLocalizedString("MonitorHistoryViewEmergencyOn");
+                        break;
+                    case MachineEvent.EnumEventId.EMERGENCY_OFF:
+                        result =
+                            LocalizationManager.GetLocalizedString("MonitorHistoryViewEmergencyOff");
+                        break;
+                    default:
+                        // Event IDs without a localized label fall back to the raw Message, so new
+                        // IDs still show some text.
+                        result = me.Message;
+                        break;
+                }
+                return result;
+            }
+            return null;
+        }
+
+        public object ConvertBack(object _Value, Type _TargetType,
+                                  object _Parameter, System.Globalization.CultureInfo _Culture)
+        {
+            throw new NotImplementedException();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace PELDANIX.UserRights.Data.Exceptions
+{
+    /// <summary>
+    /// Thrown when groups reference each other in a loop.
+    /// </summary>
+    public class CyclicReferenceException : Exception
+    {
+        public CyclicReferenceException(string message) : base(message) { }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Obnotec.DNCLib.ArticleCatalog.Parser.EVODECO10PTO_10
+{
+    /// <summary>
+    /// Parser for the EvoDECO10PTO_10 machine. Its only own behaviour is the machine type it
+    /// reports.
+    /// </summary>
+    public class EvoDECO10PTO_10DNCParser : DNCParserBase
+    {
+        #region Constructor
+
+        public EvoDECO10PTO_10DNCParser() : base()
+        {
+        }
+
+        #endregion
+
+        #region Private methods
+
+        protected override EnumMachineType GetMachineType()
+        {
+            // This value must match the EvoDECO10PTO_10 case in DNCParserFactory.
+            return EnumMachineType.EvoDECO10PTO_10;
+        }
+
+        #endregion                
+    }
+}

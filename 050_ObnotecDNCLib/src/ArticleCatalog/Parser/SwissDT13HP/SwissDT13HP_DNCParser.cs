@@ -1,0 +1,29 @@
+using Obnotec.DNCLib.Part.ISO.Parser;
+
+namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT13HP
+{
+    /// <summary>
+    /// Parser for the Swiss_DT13HP machine. Its only own behaviour is the machine type it reports
+    /// to the base.
+    /// </summary>
+    public class SwissDT13HP_DNCParser : DNCParserBase
+    {
+        #region Constructor
+
+        public SwissDT13HP_DNCParser() : base()
+        {
+        }
+
+        #endregion
+
+        #region Private methods
+
+        protected override EnumMachineType GetMachineType()
+        {
+            // This value must match the Swiss_DT13HP case in DNCParserFactory.
+            return EnumMachineType.Swiss_DT13HP;
+        }
+
+        #endregion                
+    }
+}

@@ -1,0 +1,21 @@
+using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
+
+namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT26
+{
+	/// <summary>
+	/// Internal writer for SwissDT26CE_5. It is created only through the factory.
+	/// </summary>
+	class SwissDT26CE_5DNCWriter : DNCWriterBase
+	{
+		public SwissDT26CE_5DNCWriter()
+			: base()
+		{
+		}
+
+		protected override EnumMachineType GetMachineType()
+		{
+			return EnumMachineType.SwissDT26CE_5;
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
+
+namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT26S
+{
+	/// <summary>
+	/// Internal writer for SwissDT26CE_S. It is created only through the factory.
+	/// </summary>
+	class SwissDT26CE_SDNCWriter : DNCWriterBase
+	{
+
+		public SwissDT26CE_SDNCWriter()
+			: base()
+		{
+		}
+
+		protected override EnumMachineType GetMachineType()
+		{
+			return EnumMachineType.SwissDT26CE_S;
+		}
+	}
+}

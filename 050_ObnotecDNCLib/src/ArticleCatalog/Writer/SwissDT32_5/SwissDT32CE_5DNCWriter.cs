@@ -1,0 +1,36 @@
+using Obnotec.DNCLib.ArticleCatalog.Data;
+using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Data.Attributes;
+using Obnotec.DNCLib.ArticleCatalog.Parser.DT26.CE.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.DT32.CE.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.GT13.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.GT26.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.GT32.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Nano.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.TRATMBase;
+using ISO.ISOAnalyzer.Data;
+
+namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT32_5
+{
+    /// <summary>
+    /// Internal writer for SwissDT32CE_5. Outside the assembly it is reachable only through
+    /// DNCWriterFactory, which returns it typed as DNCWriterBase.
+    /// </summary>
+    class SwissDT32CE_5DNCWriter : DNCWriterBase
+	{
+		public SwissDT32CE_5DNCWriter()
+			: base()
+		{
+		}
+
+		/// <summary>
+		/// Must match the SwissDT32CE_5 case in the factory, because the base class picks the
+		/// output format from this value.
+		/// </summary>
+		protected override EnumMachineType GetMachineType()
+		{
+			return EnumMachineType.SwissDT32CE_5;
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using Obnotec.DNCLib.ArticleCatalog.Data;
+using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Data.Attributes;
+using Obnotec.DNCLib.ArticleCatalog.Parser.DT26.CE.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.DT38.CE.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.GT13.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.GT26.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.GT32.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Nano.Writer;
+using Obnotec.DNCLib.ArticleCatalog.Parser.TRATMBase;
+using ISO.ISOAnalyzer.Data;
+
+namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT38_5
+{
+    /// <summary>
+    /// Internal writer for SwissDT38_5. Outside the assembly it is reachable only through the
+    /// factory, which returns it as DNCWriterBase.
+    /// </summary>
+    class SwissDT38_5_DNCWriter : DNCWriterBase
+	{
+		public SwissDT38_5_DNCWriter()
+			: base()
+		{
+		}
+
+		/// <summary>
+		/// Must match the SwissDT38_5 case in the factory, because the base class picks the output
+		/// format from this value.
+		/// </summary>
+		protected override EnumMachineType GetMachineType()
+		{
+			return EnumMachineType.SwissDT38_5;
+		}
+	}
+}

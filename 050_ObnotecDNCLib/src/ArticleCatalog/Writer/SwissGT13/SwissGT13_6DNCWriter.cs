@@ -1,0 +1,21 @@
+using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
+
+namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissGT13
+{
+	/// <summary>
+	/// Writer for SwissGT13_6. It only reports its machine type to the base class.
+	/// </summary>
+	public class SwissGT13_6DNCWriter : DNCWriterBase
+	{
+		public SwissGT13_6DNCWriter() : base()
+		{
+
+		}
+
+		protected override EnumMachineType GetMachineType()
+		{
+			return EnumMachineType.SwissGT13_6;
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using Obnotec.DNCLib.ArticleCatalog.Data;
+using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Data.Attributes;
+using Obnotec.DNCLib.ArticleCatalog.Parser.TRATMBase;
+using Obnotec.DNCLib.ArticleCatalog.Parser.Nano.Writer;
+
+namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissNano
+{
+	/// <summary>
+	/// Writer for SwissNano. It only tells DNCWriterBase which machine type applies.
+	/// </summary>
+	public class SwissNanoDNCWriter : DNCWriterBase
+	{
+		public SwissNanoDNCWriter() : base()
+		{
+		}
+
+		/// <summary>
+		/// Must stay SwissNano so this writer agrees with the factory mapping.
+		/// </summary>
+		protected override EnumMachineType GetMachineType()
+		{
+			return EnumMachineType.SwissNano;
+		}
+	}
+}

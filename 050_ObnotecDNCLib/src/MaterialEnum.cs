@@ -1,0 +1,24 @@
+namespace Obnotec.DNCLib
+{
+	/// <summary>
+	/// No explicit values: the number of each material depends on its position in the list.
+	/// </summary>
+	public enum MaterialEnum
+	{
+		CuttingSteel,
+		SteelLessThan600,
+		SteelLessThan800,
+		SteelGreaterThan800,
+		StainlessSteel,
+		Phynox,
+		AluminiumSiLessThan12,
+		AluminiumSiGreaterThan12,
+		Titanium,
+		Copper,
+		Brass,
+		LeadFreeBrass,
+		Bronze,
+		Gold,
+		Other
+	}
+}

@@ -1,0 +1,3 @@
+namespace Obnotec.DNCLib.Part.Data.Succession.Conditions
+{
+}

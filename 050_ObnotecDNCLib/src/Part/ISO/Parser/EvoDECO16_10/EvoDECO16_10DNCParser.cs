@@ -1,0 +1,34 @@
+namespace Obnotec.DNCLib.Part.ISO.Parser.EvoDECO16_10
+{
+    /// <summary>
+    /// Represent a the parser for the EvoDECO16_10 iso file.
+    /// </summary>
+    internal class EvoDECO16_10DNCParser : DNCParserBase
+    {
+        #region Construction
+
+        /// <summary>
+        /// Represent the default constructor of class EvoDECO16_10DNCParser
+        /// </summary>
+        public EvoDECO16_10DNCParser()
+        {
+        }
+
+        #endregion //Construction
+
+        #region Methods
+
+        /// <summary>
+        /// Return the <see cref="EnumMachineType"/> for this type of parser.
+        /// </summary>
+        /// <returns></returns>
+        protected override EnumMachineType GetMachineType()
+        {
+            // Only the machine type is overridden here, so all parsing for this model uses the
+            // behaviour inherited from DNCParserBase.
+            return EnumMachineType.EvoDECO16_10;
+        }
+
+        #endregion // Methods
+    }
+}

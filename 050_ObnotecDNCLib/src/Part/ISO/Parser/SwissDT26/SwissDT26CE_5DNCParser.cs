@@ -1,0 +1,24 @@
+namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT26
+{
+	/// <summary>
+	/// Reader for SwissDT26CE_5 files that keeps the base parsing and only sets the machine type.
+	/// </summary>
+	public class SwissDT26CE_5DNCParser : DNCParserBase
+	{
+		#region Constructor
+
+		public SwissDT26CE_5DNCParser()
+		{
+		}
+
+		#endregion
+		#region Funktionen
+
+		protected override Data.SystemConstants.EnumMachineType GetMachineType()
+		{
+			return Data.SystemConstants.EnumMachineType.SwissDT26CE_5;
+		}
+
+		#endregion
+	}
+}

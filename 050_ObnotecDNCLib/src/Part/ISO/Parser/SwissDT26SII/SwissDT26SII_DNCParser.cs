@@ -1,0 +1,28 @@
+namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT26SII
+{
+	/// <summary>
+	/// SwissDT26SII-DNC Parser
+	/// </summary>
+	public class SwissDT26SII_DNCParser : DNCParserBase
+	{
+		#region Constructor
+
+		public SwissDT26SII_DNCParser()
+		{
+		}
+
+		#endregion
+		#region Funktionen
+
+		/// <summary>
+		/// Only the machine type differs from the base parser; parsing itself is inherited
+		/// unchanged.
+		/// </summary>
+		protected override Data.SystemConstants.EnumMachineType GetMachineType()
+		{
+			return Data.SystemConstants.EnumMachineType.SwissDT26SII;
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,15 @@
+namespace Obnotec.DNCLib.Part.ISO.Writer.SwissCT20
+{
+    internal class SwissCT20CE_5DNCWriter : DNCWriterBase
+    {
+        public SwissCT20CE_5DNCWriter()
+        {
+
+        }
+
+        protected override EnumMachineType GetMachineType()
+        {
+            return EnumMachineType.SwissCT20CE_5;
+        }
+    }
+}

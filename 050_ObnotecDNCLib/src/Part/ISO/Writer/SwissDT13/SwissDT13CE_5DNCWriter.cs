@@ -1,0 +1,15 @@
+namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT13
+{
+    internal class SwissDT13CE_5DNCWriter : DNCWriterBase
+    {
+        public SwissDT13CE_5DNCWriter()
+        {
+
+        }
+
+        protected override EnumMachineType GetMachineType()
+        {
+            return EnumMachineType.SwissDT13CE_5;
+        }
+    }
+}

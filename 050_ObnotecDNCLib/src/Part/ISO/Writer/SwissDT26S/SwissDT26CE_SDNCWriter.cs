@@ -1,0 +1,15 @@
+namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26S
+{
+    public class SwissDT26CE_SDNCWriter : DNCWriterBase
+    {
+        public SwissDT26CE_SDNCWriter()
+        {
+
+        }
+
+        protected override EnumMachineType GetMachineType()
+        {
+            return EnumMachineType.SwissDT26S;
+        }
+    }
+}

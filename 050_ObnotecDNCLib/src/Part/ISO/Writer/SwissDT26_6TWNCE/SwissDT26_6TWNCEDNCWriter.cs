@@ -1,0 +1,15 @@
+namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26_6TWNCE
+{
+    internal class SwissDT26_6TWNCEDNCWriter : DNCWriterBase
+    {
+        public SwissDT26_6TWNCEDNCWriter()
+        {
+
+        }
+
+        protected override EnumMachineType GetMachineType()
+        {
+            return EnumMachineType.SwissDT26_6TWNCE;
+        }
+    }
+}

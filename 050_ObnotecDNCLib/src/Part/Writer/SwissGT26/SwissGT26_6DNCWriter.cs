@@ -1,0 +1,16 @@
+using Obnotec.DNCLib.Part.Data;
+
+namespace Obnotec.DNCLib.Part.Writer.SwissGT26
+{
+	/// <summary>
+	/// Uses the base layout and changes only the machine type tag.
+	/// </summary>
+	public class SwissGT26_6DNCWriter : DNCWriterBase
+	{
+		protected override Data.EnumMachineType GetMachineType()
+		{
+			return Data.EnumMachineType.SWISSGT26_6;
+		}
+	}
+
+}

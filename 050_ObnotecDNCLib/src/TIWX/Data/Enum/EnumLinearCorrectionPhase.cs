@@ -1,0 +1,5 @@
+using System;
+
+namespace Obnotec.DNCLib.TIWX.Data.Enum
+{
+}

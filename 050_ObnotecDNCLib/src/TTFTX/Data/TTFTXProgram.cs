@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Obnotec.DNCLib.TTFTX.Data
+{
+    /// <summary>
+    /// A program with its channels; each Channel element in the XML becomes one list entry.
+    /// </summary>
+    public class TTFTXProgram
+    {
+        [XmlAttribute]
+        public int Id { get; set; }
+        [XmlElement("Channel")]
+        public List<TTFTXChannel> Channels;
+    }
+}

@@ -1,0 +1,19 @@
+using ISOAnalyzer.Data;
+
+namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT26_5TW
+{
+    /// <summary>
+    /// Writer for the SwissDT26CE_5TW lathe; only the model returned below sets it apart.
+    /// </summary>
+    class SwissDT26CE_5TWDNCWriter : DNCWriterBase
+    {
+        public SwissDT26CE_5TWDNCWriter()
+        {
+        }
+
+        protected override EnumMachineType GetMachineType()
+        {
+            return EnumMachineType.SwissDT26CE_5TW;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+
+namespace SolroTro.OEE.DataModel
+{
+    [DataContract]
+    public enum EnumTimeSlotRecurrence
+    {
+        /// <summary>
+        /// Numeric values are fixed explicitly so stored values keep their meaning.
+        /// </summary>
+        [EnumMember]
+        Never = 0,
+        [EnumMember]
+        Weekly = 1
+    }
+}

@@ -1,0 +1,18 @@
+namespace RFID.RS232.TransponderMiddleware.Enums
+{
+    /// <summary>
+    /// Перечисление типов соединений
+    /// </summary>
+    public enum EnumConnectionType
+    {
+        /// <summary>
+        /// Подключиться и установить соединение
+        /// </summary>
+        Connect,
+
+        /// <summary>
+        /// Отключиться
+        /// </summary>
+        Disconnect
+    }
+}

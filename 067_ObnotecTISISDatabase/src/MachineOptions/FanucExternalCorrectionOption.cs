@@ -1,0 +1,188 @@
+using System;
+using System.ComponentModel;
+using SolroTro.ServiceInterface.DataModel.MachineInfos;
+
+namespace Obnotec.TISIS.Database.MachineOptions
+{
+    /// <summary>
+    /// Clase que representa un MachineOption de Correcciones externas FANUC
+    /// </summary>
+    public class FanucExternalCorrectionOption : NCMachineOptionAbstract
+    {
+        /// <summary>
+        /// Variable y propiedad que determina si esta activa o no la opción
+        /// </summary>
+        private bool mIsActive;
+        /// <summary>
+        /// Variable y propiedad que determina,por defecto, si esta activa o no la opción
+        /// </summary>
+        private bool mIsActiveByDefault;
+        /// <summary>
+        /// Variable y propiedad relativa a la versión de NC.
+        /// </summary>
+        private int mNCVersion;
+        #region CONSTRUCTORES
+
+        /// <summary>
+        /// Constructor por defecto
+        /// </summary>
+        public FanucExternalCorrectionOption()
+        {
+            // The setting key has no Fanuc prefix; the option is active only when its value is
+            // exactly "1".
+            IsActive = System.Configuration.ConfigurationSettings.AppSettings["ExternalCorrectionOptionDefaultValue"] == "1";
+            // The configured start state becomes the default, so a later change to IsActive does
+            // not move the default.
+            IsActiveByDefault = IsActive;
+            FieldName = Resources.Resources.FanucExternalCorrection;
+            // The polling interval is two hours.
+            PoolingInterval = new TimeSpan(2, 0, 0);
+        }
+
+        /// <summary>
+        /// Constructor especial
+        /// </summary>
+        /// <param name="_IsActive">Indica si la opción está activa</param>
+        public FanucExternalCorrectionOption(bool _IsActive)
+        {
+            // This constructor sets only IsActive; FieldName, PoolingInterval and
+            // IsActiveByDefault keep whatever the base and field initializers give.
+            IsActive = _IsActive;
+        }
+        #endregion CONSTRUCTORES
+
+        /// <summary>
+        /// Metodo que aplica la funcionalidad de la habilitación de la opción en el propio PDAIndexador
+        /// SE DEJA VACIO PORQUE NO INCIDE LA LÓGICA POR CÓDIGO, SINO POR EL CARGADOR DEL MINICÓDIGO
+        /// </summary>
+        /// <param name="_Machine">Máquina a las que hay que aplicarle</param>
+        /// <param name="_EnumMachineSubtype">Tipo de movimiento (bien sea transferencias o movimientos)</param>
+        public override void Apply(IMachine _Machine, EnumMachineType _EnumMachineSubtype)
+        {
+        }
+
+        /// <summary>
+        /// Propiedad que determina si está activa o no
+        /// </summary>
+        public override bool IsActive
+        {
+            get { return mIsActive; }
+            set
+            {
+                mIsActive = value;
+                // Raised on every assignment, even when the value does not change, with the
+                // property name taken from resources.
+                OnPropertyChanged(Resources.Resources.IsActive);
+            }
+        }
+
+        /// <summary>
+        /// Propiedad que determina si está activa o no por defecto
+        /// </summary>
+        public override bool IsActiveByDefault
+        {
+            // Changing the default raises no notification.
+            get { return mIsActiveByDefault; }
+            set { mIsActiveByDefault = value; }
+        }
+
+        /// <summary>
+        /// Head_Numberº respecto a la máquina que figura en la NC
+        /// </summary>
+        /// <param name="_MachineType">Tipo de Máquina con la que hay que hacer la comprobación</param>
+        /// <returns>Números correspondiente a la máquina</returns>
+        public override int NCValueIfActive(EnumMachineType _MachineType)
+        {
+            //Depende del tipo de máquina
+            switch (_MachineType)
+            {
+                // Every path returns 0, so the active value is 0 for the RI42, RI51, RI52
+                // single-spindle types and all others alike.
+                case EnumMachineType.RI42:
+                case EnumMachineType.RI51:
+                case EnumMachineType.RI52:
+                    return 0;
+                default:
+                    break;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Head_Number respecto a la máquina que figura en la NC
+        /// </summary>
+        /// <param name="_MachineType">Tipo de Máquina con la que hay que hacer la comprobación</param>
+        /// <returns>Números correspondiente a la máquina</returns>
+        public override int NCValueIfInactive(EnumMachineType _MachineType)
+        {
+            //Depende del tipo de máquina
+            switch (_MachineType)
+            {
+                // Every path returns 0, so active and inactive write the same value on every
+                // machine type.
+                case EnumMachineType.RI42:
+                case EnumMachineType.RI51:
+                case EnumMachineType.RI52:
+                    return 0;
+                default:
+                    break;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        ///     Parte INFERIOR del FIELD para las máquinas que NO tienen Head_Number
+        /// </summary>
+        public override string OptionText
+        {
+            // Unlike the thread options, the text uses the G996 constants and the FieldName
+            // resource as its label.
+            get
+            {
+                //Segun el número de la opción se devuelve el valor que se tiene que poner
+                return Resources.Resources.ShowParameterValue(Resources.Resources.FanucExternalCorrection, IsActive == true ? FanucExternalCorrectionOption.G996_ConditioningValue : FanucExternalCorrectionOption.G996_DisconditioningValue);
+            }
+        }
+
+
+        /// <summary>
+        /// El número de la opción del Head_Number
+        /// </summary>
+        /// <param name="_MachineType">Tipo de Máquina con la que hay que hacer la comprobación</param>
+        /// <returns>Número de la opción del Head</returns>
+        public override int OptionNumber(EnumMachineType _MachineType)
+        {
+            // Option number 9 only on RI42, RI51 and RI52; the multi-spindle types get -1 here.
+            switch (_MachineType)
+            {
+                case EnumMachineType.RI42:
+                case EnumMachineType.RI51:
+                case EnumMachineType.RI52:
+                    return 9;
+                default:
+                    return -1;
+            }
+        }
+
+        #region INotifyPropertyChanged MEMBERS
+        /// <summary>
+        /// Evento del PropertyChanged
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Metodo que se llama para lanzar un nuevo evento
+        /// </summary>
+        /// <param name="_PropertyName">Propiedad que se ha cambiado</param>
+        protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string _PropertyName = null)
+        {
+            // With no subscribers the handler is null, so the method returns before invoking it.
+            if (this.PropertyChanged == null)
+                return;
+
+            PropertyChanged(this, new PropertyChangedEventArgs(_PropertyName));
+        }
+        #endregion INotifyPropertyChanged MEMBERS
+
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Obnotec.TISIS.Database.Model
+{
+    [Serializable]
+    public enum EnumPositionState
+    {        
+        /// <summary>
+        /// FREE is zero, so a default-initialized position state reads as free.
+        /// </summary>
+        FREE = 0,
+        USED,
+        UNUSABLE
+    };
+}

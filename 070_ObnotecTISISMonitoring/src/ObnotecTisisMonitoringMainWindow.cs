@@ -1,0 +1,40 @@
+using System;
+using Obnotec.TISIS.Service;
+using LanbeNor.Client;
+using SolroTro.Extranet.ServiceInterface;
+using Obnotec.TISIS.Monitoring.Serialization;
+using Obnotec.TISIS.Monitoring.SystemStatus;
+using SolroTro.Client;
+using SolroTro.Extranet.Client;
+using SolroTro.ServiceInterface;
+
+namespace Obnotec.TISIS.Monitoring
+{
+    /// <summary>
+    /// Views are disposable, so whoever creates one must dispose it.
+    /// </summary>
+    public interface ICameraView : IDisposable
+    {
+        LanbeNor.Client.TRICamera Camera { get; set; }
+
+        double CameraImageWidth { get; }
+        double CameraImageHeight { get; }
+
+        /// <summary>
+        /// Read CameraImageWidth and CameraImageHeight in this handler, since they change when it
+        /// fires.
+        /// </summary>
+        event EventHandler<EventArgs> CameraImageSizeChanged;
+    }
+
+    public interface ICameraWindow
+    {
+        LanbeNor.Client.TRICamera ClientCamera { get; set; }
+
+        void Close();
+
+        bool Activate();
+
+        void Show();
+    }
+}

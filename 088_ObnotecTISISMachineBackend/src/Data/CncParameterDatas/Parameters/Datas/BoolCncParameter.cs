@@ -1,0 +1,18 @@
+using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas;
+using TISIS.MachineBackend.Access.Data.CncParameterDatas.Parameters;
+using TISIS.MachineBackend.Common.Enums;
+
+namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
+{
+	/// <summary>
+	/// Parameter entry whose value is read as TYPE_BOOLEAN.
+	/// </summary>
+	public class BoolCncParameter : CncParameter<bool>
+	{
+		public BoolCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_BOOLEAN)
+		{
+
+		}
+
+    }
+}

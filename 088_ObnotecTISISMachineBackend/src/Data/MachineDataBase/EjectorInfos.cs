@@ -1,0 +1,39 @@
+using System.ComponentModel;
+using Holders;
+using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Pooling;
+
+namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
+{
+    public class EjectorInfos : INotifyPropertyChanged
+    {
+        public EjectorInfos()
+        {
+            // The option is registered with the shared pooled value list, so its value is polled
+            // from the machine rather than held locally; the label comes from a resource string.
+            LongPartEjectorActivation = new SingleValueData<bool>(ResourceStringReader.ReadString(21024), PoolingService.PooledValueList);
+        }
+
+        #region Properties
+
+        public SingleValueData<bool> LongPartEjectorActivation { get; set; }
+
+        #endregion Properties
+
+        #region Property Changed
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Copying the handler first avoids a race with a subscriber removing itself between the
+        /// null check and the call.
+        /// </summary>
+        protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string _PropertyName = null)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            handler?.Invoke(this, new PropertyChangedEventArgs(_PropertyName));
+        }
+
+        #endregion Property Changed
+    }
+}

@@ -1,0 +1,14 @@
+namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
+{
+	using MCodeStruture;
+
+	/// <summary>
+	/// Machine action that carries a single M-code entry for one channel.
+	/// </summary>
+	public class GenericMCodeAction: MachineAction
+	{
+		private MCodeStruture.MCodeChannel mCodeActived;
+
+		public MCodeStruture.MCodeChannel MCodeChannel { get => mCodeActived; set => mCodeActived = value; }
+	}
+}

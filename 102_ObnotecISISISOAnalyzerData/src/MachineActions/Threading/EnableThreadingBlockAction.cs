@@ -1,0 +1,14 @@
+ 
+ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading
+ {
+    public class EnableThreadingBlockAction : ThreadingActionBase
+    {
+       /// <summary>
+       /// Adds no state; the type marks the enable point inside a threading block.
+       /// </summary>
+       public EnableThreadingBlockAction()
+          : base()
+       {
+       }
+    }
+ }

@@ -1,0 +1,11 @@
+namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
+{
+    /// <summary>
+    /// Material is zero and is what an unset field holds.
+    /// </summary>
+    public enum EnumSpindleType
+    {
+        Material,
+        Tool
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
+
+namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
+{
+	public class CircularMovement : Movement
+	{
+		public double Radius
+		{
+			get => this.radius;
+			set => this.radius = value;
+		}
+
+		public EnumCircularDirection Direction
+		{
+			get => this.direction;
+			set => this.direction = value;
+		}
+
+		public EnumArcGenerationType ArcGenerationType
+		{
+			get => this.arcGenerationType;
+			set => this.arcGenerationType = value;
+		}
+
+		public override object Clone()
+		{
+			CircularMovement circularMovement = new CircularMovement();
+			base.CopyValues(this, circularMovement);
+			circularMovement.Radius = this.Radius;
+			circularMovement.Direction = this.Direction;
+			circularMovement.ArcGenerationType = this.ArcGenerationType;
+			return circularMovement;
+		}
+
+		/// <summary>
+		/// Segments on the two axes of the working plane give the in-plane distance. Linear axes
+		/// outside the plane add helical travel, and rotary axes outside the plane add nothing. For
+		/// any plane other than Xy, Zx or Yz, no segment counts.
+		/// </summary>
+		public override double GetCurvLength()
+		{
+			double result = 0.0;
+			double num = 0.0;
+			double num2 = 0.0;
+			foreach (AxisSegment current in this.Segments)
+			{
+				switch (this.Plane)
+				{
+				case EnumISOPlane.Xy:
+					if (current.Axis.AxisType == EnumAxisType.X || current.Axis.AxisType == EnumAxisType.Y)
+					{
+						num += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+					}
+					else if (!current.IsRotary)
+					{
+						num2 += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+					}
+					break;
+				case EnumISOPlane.Zx:
+					if (current.Axis.AxisType == EnumAxisType.Z || current.Axis.AxisType == EnumAxisType.X)
+					{
+						num += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+					}
+					else if (!current.IsRotary)
+					{
+						num2 += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+					}
+					break;
+				case EnumISOPlane.Yz:
+					if (current.Axis.AxisType == EnumAxisType.Y || current.Axis.AxisType == EnumAxisType.Z)
+					{
+						num += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+					}
+					else if (!current.IsRotary)
+					{
+						num2 += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+					}
+					break;
+				}
+			}
+			// num becomes the straight-line distance from start to end within the plane. For
+			// example, deltas of 3 and 4 give 5.
+			num = Math.Sqrt(num);
+			double num3 = Math.Acos(num / Math.Round(6.2831853071795862 * this.Radius, 6));
+			num3 = 2.0 - 2.0 * num3;
+			// LongArc replaces the factor with 4 minus it, so a long arc uses the complement of
+			// the short-arc factor.
+			if (this.ArcGenerationType == EnumArcGenerationType.LongArc)
+			{
+				num3 = 4.0 - num3;
+			}
+			result = this.Radius * num3;
+			// Helical case: the in-plane length and the off-plane travel are combined as the two
+			// sides of a right triangle.
+			if (num2 > 0.0)
+			{
+				result = Math.Sqrt(result * result + num2);
+			}
+			return result;
+		}
+
+		private double radius;
+
+		private EnumCircularDirection direction;
+
+		private EnumArcGenerationType arcGenerationType;
+	}
+}

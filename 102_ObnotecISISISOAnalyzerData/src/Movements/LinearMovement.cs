@@ -1,0 +1,32 @@
+using System;
+using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
+
+namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
+{
+	public class LinearMovement : Movement
+	{
+		public override object Clone()
+		{
+			LinearMovement linearMovement = new LinearMovement();
+			base.CopyValues(this, linearMovement);
+			return linearMovement;
+		}
+
+		/// <summary>
+		/// Straight-line distance over all non-rotary axes. For example, deltas of 3, 4 and 12 give
+		/// 13, and rotary travel is ignored.
+		/// </summary>
+		public override double GetCurvLength()
+		{
+			double num = 0.0;
+			foreach (AxisSegment current in this.Segments)
+			{
+				if (!current.IsRotary)
+				{
+					num += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+				}
+			}
+			return Math.Sqrt(num);
+		}
+	}
+}

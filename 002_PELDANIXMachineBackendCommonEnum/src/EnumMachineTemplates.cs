@@ -1,4 +1,4 @@
-namespace PELDANIX.MachineBackend.Common.Enums
+namespace TISIS.MachineBackend.Common.Enums
 {
     /// <summary>
     /// Machine templates.  These are template of individual <see cref="PELDANIX.MachineBackend.Models.MachineContext"/>.

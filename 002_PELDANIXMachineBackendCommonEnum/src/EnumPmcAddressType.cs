@@ -1,4 +1,4 @@
-namespace PELDANIX.MachineBackend.Common.Enums
+namespace TISIS.MachineBackend.Common.Enums
 {
     /// <summary>
     /// PMC address types

@@ -10,6 +10,21 @@ namespace ExpressionInterpreter
     public class ExpressionManager
     {
         /// <summary>
+        /// Opening and closing marks of a computed variable number, as in #[...].
+        /// </summary>
+        public const char BEGIN_EXPRESSION = '[';
+        public const char END_EXPRESSION = ']';
+        /// <summary>
+        /// Mark in front of a variable number (#12); variables are replaced by their values before
+        /// the text is interpreted.
+        /// </summary>
+        public const string VARIABLE_BEGIN_MARK = "#";
+        /// <summary>
+        /// A variable reference: the mark followed by its number, e.g. "#12" or "# 12".
+        /// </summary>
+        public const string RegexVariableValue = @"#\s*\d+";
+
+        /// <summary>
         /// Holds the terms from the last successful Interpret call; it stays null until the first
         /// one succeeds.
         /// </summary>
@@ -100,6 +115,18 @@ namespace ExpressionInterpreter
             }
         }
 
+        /// <summary>
+        /// The visitor yields a boxed double (or null); it is converted to the asked type, e.g. int
+        /// for a variable number, instead of being unboxed as that type.
+        /// </summary>
+        private static T ConvertResult<T>(object _Value)
+        {
+            if (_Value == null || _Value is T)
+                return (T)_Value;
+
+            return (T)Convert.ChangeType(_Value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         public static ExpressionInterpretResult<T> Interpret<T>(string _Input)
         {
             var q = new ExpressionVisitor();
@@ -116,7 +143,7 @@ namespace ExpressionInterpreter
                     s_LastTerms = q.Terms;
 
                     //Return the result of the evaluation and the errors
-                    return new ExpressionInterpretResult<T>(new List<SyntaxError>(result.Errors), (T)r);
+                    return new ExpressionInterpretResult<T>(new List<SyntaxError>(result.Errors), ConvertResult<T>(r));
                 }
                 else
                 {

@@ -13,5 +13,10 @@ namespace ExpressionInterpreter.Exceptions
 
     public int CharPositionInLine { get; }
     public string Message            { get; }
+
+    /// <summary>
+    /// Same as CharPositionInLine.
+    /// </summary>
+    public int Position => CharPositionInLine;
   }
 }

@@ -18,5 +18,12 @@ namespace ExpressionInterpreter.Results
 
     public T                                  Value  { get; }
     public IReadOnlyCollection<SyntaxError> Errors { get; }
+
+    /// <summary>
+    /// Same as Value.
+    /// </summary>
+    public T Result => Value;
+
+    public T GetValue() => Value;
   }
 }

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Markup;
 using Obnotec.TISIS.Localization.Data;
-using Obnotec.TISIS.Localization.Properties;
 
 namespace Obnotec.TISIS.Localization.Converters
 {

@@ -6,7 +6,22 @@ namespace SolroTro.ServiceInterface
     public enum EnumServiceType
     {
         SOAP11,
-        SOAP12
+        SOAP12,
 
+        // Service types named by the proxy factories and their callers; a factory builds a
+        // BasicHttpBinding for the one it tests for and its other binding for the rest.
+        BasicHttp,
+        Basic,
+        Http,
+        HTTP,
+        HttpClient,
+        HttpSoap,
+        Soap12,
+        DEFAULT,
+        Wcf,
+        NetTcp,
+        PackageData,
+        TTS,
+        Obnotec
     }
 }

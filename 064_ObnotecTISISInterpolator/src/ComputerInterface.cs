@@ -1147,6 +1147,56 @@ namespace Obnotec.TISIS.Interpolator
 
         #endregion
 
+        #region Exposed methods under the names the analyzer calls
+
+        public void InitializeFreeInterpolation()
+        {
+            PrepareNewTrajectory();
+        }
+
+        public bool SetInterpolation(UInt64 _MovementTypeFct, double _Real, double _Imaginary, double _Slave, double _Feed, double _Acceleration, double _Radius,
+                                     ISIS.ISOAnalyzer.Data.Movements.Movement _Movement, long AdjustTime, double AdjustFactor)
+        {
+            return AddSegment(_MovementTypeFct, _Real, _Imaginary, _Slave, _Feed, _Acceleration, _Radius, _Movement, AdjustTime, AdjustFactor);
+        }
+
+        public void SetConstantCuttingSpeed(double _SurfaceSpeed, double _FirstPositionAxis, double _MaxSpeed, Int16 _AxisType)
+        {
+            ConfigurationG96(_SurfaceSpeed, _FirstPositionAxis, _MaxSpeed, _AxisType);
+        }
+
+        public void SetFeedSpeedFactor(double _Feed, Boolean _G95Active, double _Shift)
+        {
+            SetSynchrFeed(_Feed, _G95Active, _Shift);
+        }
+
+        public bool GetFirstStep(ref double _CurvilinearLength, ref Int64 _StepNumber, ref double _CurvilinearPosition,
+                                 ref double _ProjectionPositionMaster1, ref double _ProjectionPositionMaster2, ref double _ProjectionPositionSlave,
+                                 ref double _CurvilinearSpeed, ref double _CurvilinearAcceleration, ref UInt64 _CurrentPhase,
+                                 ref ISIS.ISOAnalyzer.Data.Movements.Movement _Movement)
+        {
+            return GetFirstPoint(ref _CurvilinearLength, ref _StepNumber, ref _CurvilinearPosition,
+                                 ref _ProjectionPositionMaster1, ref _ProjectionPositionMaster2, ref _ProjectionPositionSlave,
+                                 ref _CurvilinearSpeed, ref _CurvilinearAcceleration, ref _CurrentPhase, out _Movement);
+        }
+
+        public bool GetNextStep(ref bool _LastPoint, ref double _CurvilinearPosition,
+                                ref double _ProjectedPositionMaster1, ref double _ProjectedPositionMaster2, ref double _ProjectedPositionSlave,
+                                ref double _CurvilinearSpeed, ref double _CurvilinearAcceleration, ref UInt64 _CurrentPhase,
+                                ref ISIS.ISOAnalyzer.Data.Movements.Movement _Movement)
+        {
+            return GetNextPoint(ref _LastPoint, ref _CurvilinearPosition,
+                                ref _ProjectedPositionMaster1, ref _ProjectedPositionMaster2, ref _ProjectedPositionSlave,
+                                ref _CurvilinearSpeed, ref _CurvilinearAcceleration, ref _CurrentPhase, out _Movement);
+        }
+
+        public UInt64 GetError()
+        {
+            return m_ComputerError;
+        }
+
+        #endregion
+
         #region Private and protected methods
 
         /// <summary>

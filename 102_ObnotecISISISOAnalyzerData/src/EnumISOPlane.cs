@@ -12,6 +12,11 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data
         XC = 0x8,
         CY = 0x10,
         ZC = 0x20,
-        CZ = 0x40
+        CZ = 0x40,
+        // Planes of the W axis, named by their two axes and the third one.
+        XWY = 0x80,
+        WYX = 0x100,
+        ZWX = 0x200,
+        WZX = 0x400
     }
 }

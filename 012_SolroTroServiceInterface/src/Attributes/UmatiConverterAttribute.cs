@@ -16,11 +16,11 @@ namespace SolroTro.ServiceInterface.Attributes
         /// </summary>
         /// <param name="_ConverterID">Converter parameter</param>
         /// <param name="_Parameters">Converter's parameters</param>
-        public UmatiConverterAttribute(string _ConverterID, params object[] _Parameters) : base()
+        public UmatiConverterAttribute(string converterID, params object[] _Parameters) : base()
         {
             // Copies the parameters into a new list in order, so a later Add on Parameters does
             // not touch the caller's array.
-            ConverterID = _ConverterID;
+            ConverterID = converterID;
             Parameters = new List<object>();
 
             // Called with no parameters, the array is empty and the list stays empty. A null array

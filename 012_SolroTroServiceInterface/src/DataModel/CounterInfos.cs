@@ -25,7 +25,7 @@ namespace SolroTro.ServiceInterface.DataModel
 
         [DataMember]
 	    [OPCUANode]
-        [UmatiNode(9,6016,enableSubscriptions:false)]
+        [UmatiNode(9,6016,_IsDynamic:false)]
 	    public int PowerOnTime
 	    {
 	        get { return _PowerOnTime; }

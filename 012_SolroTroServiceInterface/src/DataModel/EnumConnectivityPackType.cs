@@ -6,6 +6,7 @@ namespace SolroTro.ServiceInterface.DataModel
     public enum EnumConnectivityPackType
     {
         Standard,
-        Lite
+        Lite,
+        None
     }
 }

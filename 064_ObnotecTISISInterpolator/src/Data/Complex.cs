@@ -37,6 +37,26 @@ namespace Obnotec.TISIS.Interpolator.Data
             return Math.Sqrt((this.m_Real * this.m_Real) + (this.m_Imaginary * this.m_Imaginary));
         }
 
+        public double Norme()
+        {
+            return this.Module();
+        }
+
+        public Complex Divide(double _Value)
+        {
+            return this / _Value;
+        }
+
+        public static Complex Multi(Complex _Complex1, Complex _Complex2)
+        {
+            return _Complex1 * _Complex2;
+        }
+
+        public static Complex Sum(Complex _Complex1, Complex _Complex2)
+        {
+            return _Complex1 + _Complex2;
+        }
+
         #endregion
 
         #region Propiedades

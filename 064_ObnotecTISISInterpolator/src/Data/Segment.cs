@@ -142,7 +142,7 @@ namespace Obnotec.TISIS.Interpolator.Data {
         return false;
       }
       // t is the distance along the plane; FactorProjectorThird is the planar share of the full
-      // length, 0 when the third axis does not move.
+      // length, 1 when the third axis does not move.
       double t = _Parc * FactorProjectorThird;
       Complex cpOut = new Complex();
       if ((ModKind & ComputerConstant.SEG_CIRCPGPI) == ComputerConstant.SEG_CIRCPGPI) {
@@ -162,7 +162,7 @@ namespace Obnotec.TISIS.Interpolator.Data {
         cpOut = Complex.Sum(cpOut, this.CenterPoint);
 
       } else if ((this.ModKind & ComputerConstant.SEG_LINEAR) == ComputerConstant.SEG_LINEAR) {
-        // With no third-axis motion the factor is 0, so a linear segment leaves the point at the
+        // With no planar motion the factor is 0, so a linear segment leaves the point at the
         // origin.
         if (FactorProjectorThird != 0.0)
           cpOut = Complex.Multi((new Complex(t, 0.0)), UnitaryVector);
@@ -192,7 +192,7 @@ namespace Obnotec.TISIS.Interpolator.Data {
     /// for a line toward the final point. A zero-length vector is left unnormalised.
     /// </summary>
     protected  bool Init4Proj() {
-      FactorProjectorThird = 0.0;
+      FactorProjectorThird = 1.0;
       
       if (FinalPointSlave != 0.0) {
         double pLen = this.GetCurvLen();

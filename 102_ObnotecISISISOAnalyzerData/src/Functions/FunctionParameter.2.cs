@@ -7,11 +7,13 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
     /// </summary>
     public class FunctionParameter<T> : FunctionParameter
     {
+        private bool hasVariable;
+
         public FunctionParameter(string _ParameterName) : base(_ParameterName)
         {
             // A parameter built from a name alone reports a value even though Value still holds
             // default(T).
-            this.HasVariable = true;
+            this.hasVariable = true;
         }
 
         /// <summary>
@@ -29,7 +31,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
             get
             {
                 if(this.HasVariable)
-                    return m_Value;
+                    return (T)m_Value;
                 // Reading a missing value throws instead of returning default(T).
                 throw new Exceptions.ISOAnalyzerNoVariableException("This FunctionParameter has no variable value.");
             }
@@ -38,12 +40,12 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
                 this.m_Value = value;
                 // A null value clears HasVariable. For a non-nullable value type T this is always
                 // true.
-                this.HasVariable = this.m_Value != null;
+                this.hasVariable = this.m_Value != null;
                 this.SetDescription("");
             }
         }
 
-        public override bool HasVariable { get; }
+        public override bool HasVariable { get { return hasVariable; } }
         public override Type ParameterType
         {
             get

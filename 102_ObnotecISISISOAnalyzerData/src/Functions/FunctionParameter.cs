@@ -29,6 +29,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
         protected object									m_Value;
         private string										parameterName;
         private PropertyChangedEventHandler					propertyChanged;
+        private string										description;
         #endregion
 
         #region Public properties...
@@ -78,6 +79,13 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
             }
         }
 
+        /// <summary>
+        /// Description of the value of the parameter
+        /// </summary>
+        public string Description {
+            get { return description; }
+        }
+
         // *********************** ABSTRACT
         public abstract bool HasVariable { get; }
 
@@ -85,6 +93,14 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
         #endregion
 
         #region Public methods...
+        /// <summary>
+        /// Sets the description of the value of the parameter
+        /// </summary>
+        public void SetDescription(string _Description) {
+            description	= _Description;
+            OnPropertyChanged("Description");
+        }
+
         /// <summary>
         /// Holds nothing to release, and existing event subscribers remain attached after the call.
         /// </summary>

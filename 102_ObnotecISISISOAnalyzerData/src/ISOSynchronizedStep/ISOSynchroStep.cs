@@ -232,6 +232,14 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep
 			get { return this.duration; }
 			set { this.duration = value; }
 		}
+
+		/// <summary>
+		/// Number of machine actions of the step, counted by the longest path search.
+		/// </summary>
+		public int NumberElement
+		{
+			get { return this.MachineActions.Count; }
+		}
 		#endregion
 
 		#region Methods

@@ -55,7 +55,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep
 			// Builds the function block header, then the delimiter line, the ISO code, and a
 			// closing delimiter.
 			StringBuilder head = new StringBuilder(Support.StringPool.ReadString(182));
-			foreach (CodeElement element in FunctionBlock.Code)
+			foreach (CodeElement element in FunctionBlock.CodeElements)
 			{
 				string s = element.ToString();
 				// Elements containing ';' have a pooled substring removed before the separator is

@@ -28,7 +28,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult
 		public AxisResult()
 		{
 			// A new result starts in the ConstantSpeed phase, not the enum's default value.
-			Phase = EnumInterpolatorPhase.ConstantSpeed;
+			Phase = EnumInterpolatorPhase.Cruise;
 		}
 
 		#region Properties

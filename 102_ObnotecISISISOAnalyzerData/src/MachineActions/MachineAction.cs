@@ -55,5 +55,17 @@
           get { return mStartTime; }
           set { mStartTime = value; }
        }
+       /// <summary>
+       /// Defines the channel number
+       /// </summary>
+       private int mChannelNumber;
+       /// <summary>
+       /// Gets or sets the number of the channel the action runs on
+       /// </summary>
+       public int ChannelNumber
+       {
+          get { return mChannelNumber; }
+          set { mChannelNumber = value; }
+       }
     }
  }

@@ -96,5 +96,14 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
         public bool ModifyGeometry { get; set; }
 
         public int AxisPositiveDirection { get; set; }
+
+        /// <summary>
+        /// Number of axes a machine can hold. The value is not part of the source, so reading it
+        /// throws NotSupportedException.
+        /// </summary>
+        public static int TOTAL_NUMBER_OF_AXIS
+        {
+            get { throw new NotSupportedException("TOTAL_NUMBER_OF_AXIS is not available."); }
+        }
     }
 }

@@ -77,5 +77,15 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure {
          set { this.pShift = value; }
       }
 
+      /// <summary>
+      /// Indique si l'avance de l'axe est programmée par tour de broche
+      /// </summary>
+      public bool IsPerSpindleSpeed { get; set; }
+
+      /// <summary>
+      /// Indique si l'avance de l'axe en manipulation manuelle est par tour de broche
+      /// </summary>
+      public bool IsManualHandlingPerSpindleSpeed { get; set; }
+
    }
 }

@@ -23,7 +23,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne
         {
             // Fallback when neither candidate list yields a standard plane; it is overwritten on
             // every path that reaches a return.
-            var plane = EnumISOPlane.XYZ;
+            var plane = EnumISOPlane.XY;
             // Every value of the enum is visited once, in declaration order; values not matched by
             // a case below are ignored.
             var isLinearAxes = typeof(EnumISOPlane).GetEnumValues().Cast<EnumISOPlane>();
@@ -33,15 +33,15 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne
             {
                 switch (iPlane)
                 {
-                    case EnumISOPlane.XYZ:
+                    case EnumISOPlane.XY:
                         // A plane goes into planeTemp when both of its axes exist on the channel,
                         // and into planeListNok when only one does.
                         CheckPlane(_Channel, planeTemp, iPlane, planeListNok, StringPool.ReadString(1), StringPool.ReadString(4));
                         break;
-                    case EnumISOPlane.ZXY:
+                    case EnumISOPlane.ZX:
                         CheckPlane(_Channel, planeTemp, iPlane, planeListNok, StringPool.ReadString(7), StringPool.ReadString(1));
                         break;
-                    case EnumISOPlane.YZX:
+                    case EnumISOPlane.YZ:
                         CheckPlane(_Channel, planeTemp, iPlane, planeListNok, StringPool.ReadString(4), StringPool.ReadString(7));
                         break;
                     case EnumISOPlane.XWY:
@@ -60,15 +60,15 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne
             }
             // The flags are only ever cleared here, never set, so a flag the caller passes in as
             // false stays false.
-            if (planeTemp.All(n => n != EnumISOPlane.XYZ))
+            if (planeTemp.All(n => n != EnumISOPlane.XY))
             {
                 _PlaneG17Possible = false;
             }
-            if (planeTemp.All(n => n != EnumISOPlane.ZXY))
+            if (planeTemp.All(n => n != EnumISOPlane.ZX))
             {
                 _PlaneG18Possible = false;
             }
-            if (planeTemp.All(n => n != EnumISOPlane.YZX))
+            if (planeTemp.All(n => n != EnumISOPlane.YZ))
             {
                 _PlaneG19Possible = false;
             }
@@ -80,7 +80,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne
             }
             // The first standard plane with both axes is taken, in enum order; FirstOrDefault
             // yields 0 when there is none.
-            plane = planeTemp.FirstOrDefault(n => n == EnumISOPlane.XYZ || n == EnumISOPlane.ZXY || n == EnumISOPlane.YZX);
+            plane = planeTemp.FirstOrDefault(n => n == EnumISOPlane.XY || n == EnumISOPlane.ZX || n == EnumISOPlane.YZ);
             // Zero stands for "nothing found", so an enum member whose value is 0 could never be
             // returned here.
             if (plane != 0)
@@ -89,7 +89,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne
             }
             // Last resort is a standard plane with only one axis present; if there is none either,
             // the result is 0.
-            plane = planeListNok.FirstOrDefault(n => n == EnumISOPlane.XYZ || n == EnumISOPlane.ZXY || n == EnumISOPlane.YZX);
+            plane = planeListNok.FirstOrDefault(n => n == EnumISOPlane.XY || n == EnumISOPlane.ZX || n == EnumISOPlane.YZ);
             return plane;
         }
 
@@ -106,14 +106,14 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne
         {
             // Axes are matched on exact, case-sensitive Name equality with the keys read from the
             // string pool.
-            if (_Channel.Values.Any(r => r.Value.Name == _FirstAxis) && _Channel.Values.Any(r => r.Value.Name == _SecondAxis))
+            if (_Channel.Axes.Any(r => r.Value.Name == _FirstAxis) && _Channel.Axes.Any(r => r.Value.Name == _SecondAxis))
             {
                 _PlaneEqual.Add(_Plane);
                 return;
             }
             // A plane with neither axis present lands in neither list, so it can never be
             // selected.
-            if (_Channel.Values.Any(r => r.Value.Name == _FirstAxis) || _Channel.Values.Any(r => r.Value.Name == _SecondAxis))
+            if (_Channel.Axes.Any(r => r.Value.Name == _FirstAxis) || _Channel.Axes.Any(r => r.Value.Name == _SecondAxis))
             {
                 _PlaneNotEqual.Add(_Plane);
             }

@@ -1,5 +1,6 @@
 using System;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
+using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 {
@@ -26,7 +27,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 		public override object Clone()
 		{
 			CircularMovement circularMovement = new CircularMovement();
-			base.CopyValues(this, circularMovement);
+			base.CloneBase(circularMovement);
 			circularMovement.Radius = this.Radius;
 			circularMovement.Direction = this.Direction;
 			circularMovement.ArcGenerationType = this.ArcGenerationType;
@@ -43,38 +44,38 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 			double result = 0.0;
 			double num = 0.0;
 			double num2 = 0.0;
-			foreach (AxisSegment current in this.Segments)
+			foreach (AxisSegment current in this.AxisSegments)
 			{
-				switch (this.Plane)
+				switch (this.InterpolationPlane)
 				{
-				case EnumISOPlane.Xy:
-					if (current.Axis.AxisType == EnumAxisType.X || current.Axis.AxisType == EnumAxisType.Y)
+				case EnumISOPlane.XY:
+					if (current.Axis.Direction == EnumAxisDirection.X || current.Axis.Direction == EnumAxisDirection.Y)
 					{
-						num += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+						num += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					else if (!current.IsRotary)
 					{
-						num2 += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+						num2 += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					break;
-				case EnumISOPlane.Zx:
-					if (current.Axis.AxisType == EnumAxisType.Z || current.Axis.AxisType == EnumAxisType.X)
+				case EnumISOPlane.ZX:
+					if (current.Axis.Direction == EnumAxisDirection.Z || current.Axis.Direction == EnumAxisDirection.X)
 					{
-						num += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+						num += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					else if (!current.IsRotary)
 					{
-						num2 += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+						num2 += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					break;
-				case EnumISOPlane.Yz:
-					if (current.Axis.AxisType == EnumAxisType.Y || current.Axis.AxisType == EnumAxisType.Z)
+				case EnumISOPlane.YZ:
+					if (current.Axis.Direction == EnumAxisDirection.Y || current.Axis.Direction == EnumAxisDirection.Z)
 					{
-						num += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+						num += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					else if (!current.IsRotary)
 					{
-						num2 += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+						num2 += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					break;
 				}
@@ -86,7 +87,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 			num3 = 2.0 - 2.0 * num3;
 			// LongArc replaces the factor with 4 minus it, so a long arc uses the complement of
 			// the short-arc factor.
-			if (this.ArcGenerationType == EnumArcGenerationType.LongArc)
+			if (this.ArcGenerationType == EnumArcGenerationType.LongestArc)
 			{
 				num3 = 4.0 - num3;
 			}

@@ -8,7 +8,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 		public override object Clone()
 		{
 			LinearMovement linearMovement = new LinearMovement();
-			base.CopyValues(this, linearMovement);
+			base.CloneBase(linearMovement);
 			return linearMovement;
 		}
 
@@ -19,11 +19,11 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 		public override double GetCurvLength()
 		{
 			double num = 0.0;
-			foreach (AxisSegment current in this.Segments)
+			foreach (AxisSegment current in this.AxisSegments)
 			{
 				if (!current.IsRotary)
 				{
-					num += Math.Pow(current.End.Value - current.Start.Value, 2.0);
+					num += Math.Pow(current.EndValue - current.StartValue, 2.0);
 				}
 			}
 			return Math.Sqrt(num);

@@ -578,6 +578,14 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 		/// </summary>
 		public abstract double GetCurvLength() ;
 		/// <summary>
+		/// Adds the length of one interpolated segment of the movement to its Length.
+		/// </summary>
+		public void AddLength(double _Length)
+		{
+			this.Length += _Length;
+		}
+
+		/// <summary>
 		/// Implementations create the concrete instance and call CloneBase to fill in the shared
 		/// state.
 		/// </summary>

@@ -10,12 +10,12 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Tokens
         public CodeElement()
         {
             this.Key = new Token();
-            this.Key.Element = this;
+            this.Key.CodeElement = this;
 
             this.Value = new Token();
-            this.Value.Element = this;
+            this.Value.CodeElement = this;
 
-            Type = EnumCodeElementType.GCODE;
+            Type = EnumCodeElementType.Code;
         }
 
         public Token Key { get; set; }
@@ -28,7 +28,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Tokens
 
         public override string ToString()
         {
-            return string.Format("{0}:{1}", this.Key.Text, this.Value.Text);
+            return string.Format("{0}:{1}", this.Key.Value, this.Value.Value);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Tokens
             if (obj != null && this.GetType().Equals(obj.GetType()))
             {
                 CodeElement element = (CodeElement)obj;
-                if (!this.Key.Text.Equals(element.Key.Text) ||
+                if (!this.Key.Value.Equals(element.Key.Value) ||
                     this.Type != element.Type)
                 {
                     return false;

@@ -7,6 +7,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Tokens
     {
         Normal,
         Variable,
-        Expression
+        Expression,
+        Unidentified
     }
 }

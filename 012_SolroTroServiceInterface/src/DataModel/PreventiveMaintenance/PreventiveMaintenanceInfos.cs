@@ -65,7 +65,7 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance
         /// Retourne ou set la liste des informations sur les opérations possibles
         /// </summary>
         [OPCUANode("OperationInfos")]
-        public IList<OperationInfo> OperationInfos => Operations.Select(_P => _P.ToOperationInfo()).ToList();
+        public IList<OperationInfo> OperationInfos => Operations.Select(_P => _P.GetOperationInfo()).ToList();
         #endregion PROPERTIES
 
         #region METHODS

@@ -8,6 +8,11 @@ namespace SolroTro.ServiceInterface.DataModel.UMATI
         Free,
         DataType,
         Property,
-        SystemContext
+        SystemContext,
+
+        Unknown,
+        Boolean,
+        Integer,
+        Double
     }
 }

@@ -14,6 +14,14 @@ namespace SolroTro.ServiceInterface.DataModel.UMATI
         } 
  
         /// <summary>
+        /// Node read from its "ns-id" text, as Parse reads it.
+        /// </summary>
+        public NodeIdentifier(string _Identifier)
+        {
+            this = Parse(_Identifier);
+        }
+
+        /// <summary>
         /// A parsed "0-0" equals Empty and cannot be told apart from a failed parse.
         /// </summary>
         public static NodeIdentifier Empty = new NodeIdentifier(0, 0); 

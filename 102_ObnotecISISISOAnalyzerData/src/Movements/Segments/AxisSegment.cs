@@ -152,6 +152,15 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments
         public AxisCoordinateValue MemoEndCoordinateValue { get; set; }
 
         /// <summary>
+        /// Gets a value indicating whether the axis of the segment is not a linear axis.
+        /// </summary>
+        /// <value><c>true</c> if the axis turns; otherwise, <c>false</c>.</value>
+        public bool IsRotary
+        {
+            get => this.Axis.Type != EnumAxisType.Linear;
+        }
+
+        /// <summary>
         /// Copies the segment: the six coordinate values are cloned, so changing a copy's
         /// coordinates leaves this segment unchanged. Movement and Axis are shared references, so
         /// the copy still points at the same parent movement and the same machine axis.

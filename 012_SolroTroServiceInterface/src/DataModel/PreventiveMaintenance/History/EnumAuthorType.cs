@@ -6,6 +6,8 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.History
     public enum EnumAuthorType
     {
         NC,
-        External
+        External,
+
+        Unknown
     }
 }

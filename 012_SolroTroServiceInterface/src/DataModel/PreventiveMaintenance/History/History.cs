@@ -114,9 +114,9 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.History
             HistoryEntry oHistoryEntry = new HistoryEntry();
             oHistoryEntry.Author = _Author;
             oHistoryEntry.AuthorType = EnumAuthorType.Unknown;
-            oHistoryEntry.TimeDate = _DateTime;
+            oHistoryEntry.Date = _DateTime;
             // The text form is 19 characters, matching the width ToBytes copies per entry.
-            oHistoryEntry.TimeDateStr = _DateTime.ToString("dd/MM/yyyy HH:mm:ss");
+            oHistoryEntry.StringDate = _DateTime.ToString("dd/MM/yyyy HH:mm:ss");
             // Insert shifts later entries up by one rather than overwriting the slot, so the list
             // grows by one each call.
             oEntries.Insert(nInsertIndex, oHistoryEntry);
@@ -157,7 +157,7 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.History
             IEnumerator<HistoryEntry> oEnumerator = this.Entries.GetEnumerator();
             while (oEnumerator.MoveNext())
             {
-                MarshalHelper.CopyStringIntoByteBuffer(oEnumerator.Current.TimeDateStr, 19, anResult, nIndex, 38);
+                MarshalHelper.CopyStringIntoByteBuffer(oEnumerator.Current.StringDate, 19, anResult, nIndex, 38);
                 nIndex += 40;
             }
             MarshalHelper.CopyStringIntoByteBuffer(mnCurrentLine.ToString(), 2, anResult, nIndex, 58);

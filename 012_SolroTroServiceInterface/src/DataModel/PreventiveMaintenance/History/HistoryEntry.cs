@@ -26,7 +26,7 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.History
 		{
 			// Routed through the property so the default is set the same way as any later change;
 			// no subscriber can exist yet, so no notification reaches anyone.
-			this.AuthorType = EnumAuthorType.UNKNOWN;
+			this.AuthorType = EnumAuthorType.Unknown;
 		}
 
 		#endregion

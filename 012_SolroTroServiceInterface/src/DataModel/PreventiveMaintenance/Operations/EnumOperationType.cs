@@ -11,6 +11,8 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
 
         CNOn,
 
-        Permanent
+        Permanent,
+
+        GENERAL
     }
 }

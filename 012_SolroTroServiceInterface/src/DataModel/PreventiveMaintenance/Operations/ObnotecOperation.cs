@@ -60,7 +60,7 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
             ObnotecOperation clone = (ObnotecOperation)MemberwiseClone();
 
             // Clone de l'historique
-            clone.ChangeHistory((History.History)Tools.Clone.DeepCopy(History));
+            clone.History = (History)Tools.Clone.DeepCopy(History);
 
             return clone;
         }

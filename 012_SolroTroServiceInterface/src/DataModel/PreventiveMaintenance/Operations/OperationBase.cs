@@ -33,6 +33,15 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
     History = new History.History();
   }
 
+    /// <summary>
+    ///   Constructor of an operation whose editability is fixed by its kind.
+    /// </summary>
+    protected OperationBase(bool _IsEditable)
+      : this()
+    {
+      IsEditable = _IsEditable;
+    }
+
     #region Fields
     private int _CurrentTime;
 
@@ -211,6 +220,9 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
     }
 
     [DataMember]
+    public bool IsResettable { get; set; }
+
+    [DataMember]
     public bool CanBeActivated
     {
       get { return _CanBeActivated; }
@@ -269,7 +281,7 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
       // Clearing the timer comes before recording the entry, so the history keeps who reset the
       // operation and when.
       Reset();
-      History.AddEntry(_Author, _DateTime);
+      History.NewEntry(_Author, _DateTime);
     }
 
     public int GetConfigurationValue()  
@@ -351,14 +363,14 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
     public OperationInfo GetOperationInfo()
     {
       var oOperationInfo = new OperationInfo();
-      oOperationInfo.EnumState = (int)OperationType;
-      oOperationInfo.IActive = IsActive;
-      oOperationInfo.IPeriodTime = PeriodTime;
+      oOperationInfo.OperationType = (int)OperationType;
+      oOperationInfo.IsActive = IsActive;
+      oOperationInfo.PeriodTime = PeriodTime;
       oOperationInfo.IsInAlarm = IsInAlarm;
       oOperationInfo.IsInProgress = IsInProgress;
-      oOperationInfo.SCommentary = Commentary;
-      oOperationInfo.ICurrentTime = CurrentTime;
-      oOperationInfo.IIndex = Index;
+      oOperationInfo.Commentary = Commentary;
+      oOperationInfo.CurrentTime = CurrentTime;
+      oOperationInfo.Index = Index;
       return oOperationInfo;
     }
 
@@ -370,7 +382,7 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
     {
       // Only the active flag is taken from the info record; the other fields it carries are
       // ignored here.
-      IsActive = _OperationInfo.IActive;
+      IsActive = _OperationInfo.IsActive;
     }
 
     public override string ToString()
@@ -385,11 +397,11 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
       // AppendLine returns the same builder, so sBuilder and stringBuilder are one object and the
       // returned text holds every line appended through either name.
       var sBuilder = stringBuilder.AppendLine();
-      foreach (HistoryEntry currentEntry in History.RoEntries)
+      foreach (HistoryEntry currentEntry in History.Entries)
       {
-        stringBuilder.AppendLine("Author :" + currentEntry.SAuthor);
-        stringBuilder.AppendLine("Time :" + currentEntry.DtTime);
-        stringBuilder.AppendLine("Commentary :" + currentEntry.SCommentary);
+        stringBuilder.AppendLine("Author :" + currentEntry.Author);
+        stringBuilder.AppendLine("Time :" + currentEntry.Date);
+        stringBuilder.AppendLine("Commentary :" + currentEntry.Commentary);
         sBuilder.AppendLine();
       }
       return sBuilder.ToString();

@@ -27,7 +27,7 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
             // PeriodTimeInMinutes keeps its previous value.
             if(_OperationInfo.PeriodTime <= Support.PackedResourceReader.ReadInt32(528))
             {
-                this.PeriodTimeInMinutes = (short)(_OperationInfo.PeriodTime / Support.PackedResourceReader.ReadInt32(532));
+                this.PeriodTime = (short)(_OperationInfo.PeriodTime / Support.PackedResourceReader.ReadInt32(532));
             }
 
             this.CurrentTime = _OperationInfo.CurrentTime;

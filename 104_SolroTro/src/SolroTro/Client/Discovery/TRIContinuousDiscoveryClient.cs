@@ -41,7 +41,7 @@ namespace SolroTro.Client.Discovery
         /// </summary>
         public TRIContinuousDiscoveryClient(string _BroadcastAddress = "255.255.255.255", EnumNetworkingMode _NetworkingMode= EnumNetworkingMode.MultiThreaded)
         {
-            m_sBroadcastAddress = _BroadcastAddress;
+            m_sBroadcastAddress = DiscoverySettings.Address ?? _BroadcastAddress;
             m_Servers = new List<TRIServerInfos>();
             m_NetworkingMode = _NetworkingMode;
         }
@@ -67,6 +67,7 @@ namespace SolroTro.Client.Discovery
 
             var sc = new SSDPConfiguration();
             sc.UseMulticast(m_sBroadcastAddress);
+            sc.Port = DiscoverySettings.Port;
             sm_Agent = new ClientAgent(sc);
 
             sm_Agent.DiscoveryReceived += _DiscoveryReceived;

@@ -66,7 +66,7 @@ namespace SolroTro.Client.Discovery
                 var data = Encoding.ASCII.GetBytes(request);
 
                 // The broadcast IP adress
-                udpClient.Connect("255.255.255.255", 1900);
+                udpClient.Connect(DiscoverySettings.Address ?? "255.255.255.255", DiscoverySettings.Port);
                 udpClient.Send(data, data.Length);
                 // The reply listener binds to this local endpoint, since servers answer the port
                 // the request came from. If sending failed it stays null and the listener binds to

@@ -1,4 +1,4 @@
-namespace Obnotec.DRAVIRIO.ISOAnalyzer.Data.MachineActions
+namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
 {
     /// <summary>
     /// Machine function as one kind of action a CNC program performs.

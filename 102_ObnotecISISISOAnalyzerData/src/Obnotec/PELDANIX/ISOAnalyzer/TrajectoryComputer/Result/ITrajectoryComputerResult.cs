@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.TrajectoryComputer.Result
+namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Result
 {
     /// <summary>
     /// Threading positions are held apart from ordinary interpolated positions, so a consumer

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace SolroTro.ServiceInterface.DataModel
+{
+    /// <summary>
+    /// Result of ITCService.GetOptionsInfos; no client reads any member of it.
+    /// </summary>
+    [DataContract]
+    public class OptionsInfos
+    {
+    }
+}

@@ -1,6 +1,6 @@
 using System;
 using System.ServiceModel;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using TISIS.Help.Common.Enums;
 
 namespace TISIS.Help.Communication

@@ -1,4 +1,4 @@
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using TISIS.Help.Common.Enums;
 
 namespace TISIS.Help.Common.Groups

@@ -15,6 +15,7 @@ namespace SolroTro.OEE.DataModel
         Thursday = 1 << 3,
         Friday = 1 << 4,
         Saturday = 1 << 5,
-        Sunday = 1 << 6
+        Sunday = 1 << 6,
+        AllDays = Monday | Tuesday | Wednesday | Thursday | Friday | Saturday | Sunday
     }
 }

@@ -9,7 +9,7 @@ namespace SolroTro.OEE.DataModel
         /// Numeric values are fixed explicitly so stored values keep their meaning.
         /// </summary>
         [EnumMember]
-        Never = 0,
+        None = 0,
         [EnumMember]
         Weekly = 1
     }

@@ -1,5 +1,5 @@
 using System.Runtime.Serialization;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace SolroTro.OEE.DataModel
 {

@@ -57,6 +57,14 @@ namespace SolroTro.OEE.DataModel
             this.EndTimeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time");
         }
 
+        /// <summary>
+        /// Same as above, without a label.
+        /// </summary>
+        public TimeSlotSpecification(DateTimeOffset _StartDateTime, DateTimeOffset _EndDateTime, EnumTimeSlotRecurrence _Recurrence, DateTime _ValidFrom, DateTime _ValidUntil)
+            : this(_StartDateTime, _EndDateTime, _Recurrence, _ValidFrom, _ValidUntil, null)
+        {
+        }
+
         public TimeSlotSpecification(TimeSlotSpecification _TimeSlotSpecification) :
             this(_TimeSlotSpecification.StartDateTime, _TimeSlotSpecification.EndDateTime, _TimeSlotSpecification.Recurrence,
                  _TimeSlotSpecification.ValidFrom, _TimeSlotSpecification.ValidUntil, _TimeSlotSpecification.Label)
@@ -180,9 +188,10 @@ namespace SolroTro.OEE.DataModel
                         {
                             new RecurrencePattern(FrequencyType.Weekly, this.RecurrenceInterval)
                             {
-                                // Ical.Net stops the recurrence at ValidUntil; ValidFrom is
-                                // enforced by the intersection below.
-                                Until = ValidUntil,
+                                // Ical.Net stops the recurrence at ValidUntil, or at the end of the
+                                // request if earlier (Ical.Net cannot evaluate an UNTIL at
+                                // DateTime.MaxValue); ValidFrom is enforced by the intersection below.
+                                Until = new CalDateTime(ValidUntil < _EndDateTime ? ValidUntil : _EndDateTime),
                                 ByDay = GetDaysOfWeek().Select(d => new WeekDay(d)).ToList()
                             }
                         };
@@ -191,10 +200,10 @@ namespace SolroTro.OEE.DataModel
 
                         // Each occurrence is trimmed to validity and the request, then split
                         // around exclusions, giving zero or more slots.
-                        foreach (Occurrence occurrence in calendar.GetOccurrences(new CalDateTime(_StartDateTime), new CalDateTime(_EndDateTime)))
+                        foreach (Occurrence occurrence in calendar.GetOccurrences(new CalDateTime(_StartDateTime)).TakeWhileBefore(new CalDateTime(_EndDateTime)))
                         {
                             Range<DateTime> validRange = new Range<DateTime>(this.ValidFrom, this.ValidUntil);
-                            IRange<DateTime> actualRange = new Range<DateTime>(occurrence.Period.StartTime.AsUtc, occurrence.Period.EndTime.AsUtc);
+                            IRange<DateTime> actualRange = new Range<DateTime>(occurrence.Period.StartTime.AsUtc, occurrence.Period.EffectiveEndTime.AsUtc);
                             IRange<DateTime> requestRange = new Range<DateTime>(_StartDateTime, _EndDateTime);
 
                             IRange<DateTime> intersection = validRange.Intersect(actualRange)?.Intersect(requestRange);

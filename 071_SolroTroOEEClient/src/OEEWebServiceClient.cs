@@ -46,7 +46,7 @@ namespace SolroTro.OEE.Client
 
             System.ServiceModel.ChannelFactory<SolroTro.OEE.ServiceInterface.IOEEService> pipeFactory = new System.ServiceModel.ChannelFactory<SolroTro.OEE.ServiceInterface.IOEEService>(
               httpBinding,
-              _UrlService);
+              new System.ServiceModel.EndpointAddress(_UrlService));
 
             // The channel is created once and reused for every call. If it faults, later calls
             // keep failing and returning null until a new client is built.

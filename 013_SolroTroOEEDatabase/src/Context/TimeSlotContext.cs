@@ -59,7 +59,7 @@ namespace SolroTro.OEE.Database.Context
                 TimeSlotSpecification timeSlotSpecification = new TimeSlotSpecification(
                                                                     (DateTimeOffset)DateTime.UtcNow.Date,
                                                                     (DateTimeOffset)DateTime.UtcNow.Date.AddDays(1).AddTicks(-1),
-                                                                    EnumTimeSlotRecurrence.Daily,
+                                                                    EnumTimeSlotRecurrence.Weekly,
                                                                     DateTime.MinValue,
                                                                     DateTime.MaxValue);
                 // Start is rebuilt as today's date at the slot time zone's base offset, e.g.

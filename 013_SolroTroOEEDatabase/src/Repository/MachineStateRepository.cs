@@ -28,9 +28,9 @@ namespace SolroTro.OEE.Database.Repository
 
 		public override IEnumerable<MachineStateBase> GetAll()
 		{
-			var nonAlarmMachineStates = MachineStateContext.MachineStates.Where(s => s.MachineState != EnumMachineState.Alarm);
+			var nonAlarmMachineStates = MachineStateContext.MachineStates.Where(s => !(s is AlarmMachineState));
 			// Alarm states are read on their own through OfType with Include, so their alarms come
-			// back eagerly. The other query excludes Alarm by enum so no row is fetched twice.
+			// back eagerly. The other query excludes alarm states by type so no row is fetched twice.
 			// Union and OrderBy then run in memory after ToList, giving one list sorted by
 			// StartDateTime.
 			var machineStates = MachineStateContext.MachineStates.OfType<AlarmMachineState>().Include(d => d.AlarmMachineStateAlarms).ThenInclude(a => a.Alarm)
@@ -61,7 +61,7 @@ namespace SolroTro.OEE.Database.Repository
 		public IList<MachineStateBase> GetMachineStatesInDateTimeRange(DateTime _StartDateTime, DateTime _EndDateTime)
 		{
 			var alarmMachineStates = (from s in MachineStateContext.MachineStates
-				where s.MachineState != EnumMachineState.Alarm && s.StartDateTime >= _StartDateTime.ToUniversalTime() && s.EndDateTime <= _EndDateTime.ToUniversalTime()
+				where !(s is AlarmMachineState) && s.StartDateTime >= _StartDateTime.ToUniversalTime() && s.EndDateTime <= _EndDateTime.ToUniversalTime()
 				select s).ToList();
 
 			var machineStates = MachineStateContext.MachineStates.OfType<AlarmMachineState>().Include(d => d.AlarmMachineStateAlarms)
@@ -73,7 +73,7 @@ namespace SolroTro.OEE.Database.Repository
 		public IList<MachineStateBase> GetMachineStatesIntersectingWithDateTimeRange(DateTime _StartDateTime, DateTime _EndDateTime)
 		{
 			var alarmMachineStates = (from s in MachineStateContext.MachineStates
-				where s.MachineState != EnumMachineState.Alarm
+				where !(s is AlarmMachineState)
 					&& !(_StartDateTime.ToUniversalTime() >= s.EndDateTime || s.StartDateTime >= _EndDateTime.ToUniversalTime())
 				select s).AsNoTracking().ToList();
 
@@ -87,7 +87,7 @@ namespace SolroTro.OEE.Database.Repository
 		public IList<MachineStateBase> GetMachineStatesInIdRange(int _MinId, int _MaxId)
 		{
 			var alarmMachineStates = (from s in MachineStateContext.MachineStates
-				where s.MachineState != EnumMachineState.Alarm && s.Id >= _MinId && s.Id <= _MaxId
+				where !(s is AlarmMachineState) && s.Id >= _MinId && s.Id <= _MaxId
 				select s).AsNoTracking();
 
 			var alarmMachineStatesList = alarmMachineStates.ToList();
@@ -380,6 +380,10 @@ namespace SolroTro.OEE.Database.Repository
 
 		private void LoadAlarms(AlarmMachineState _AlarmMachineState)
 		{
+			// EF Core 1.1 left an untracked (new or deserialized) state as it was when loading its
+			// navigations; later EF Core versions overwrite them, e.g. with null when no row
+			// matches, so untracked states are left alone here as before.
+			if (MachineStateContext.Entry(_AlarmMachineState).State == EntityState.Detached) return;
 			// This uses explicit loading: first the link collection, then each link's Alarm
 			// reference. Without the second step Alarm stays unset on links that are not already
 			// tracked.

@@ -110,6 +110,10 @@ namespace SolroTro.OEE.Database.Repository
 
         private void LoadAlarms(MachineStateSummary _MachineStateSummary)
         {
+            // EF Core 1.1 left an untracked (new) summary as it was when loading its navigations;
+            // later EF Core versions overwrite them, e.g. with null when no row matches, so
+            // untracked summaries are left alone here as before.
+            if (MachineStateContext.Entry(_MachineStateSummary).State == EntityState.Detached) return;
             // Explicit loading runs a query per call, so listing N summaries issues N collection
             // queries plus one per alarm reference.
             MachineStateContext.Entry(_MachineStateSummary).Collection(s => s.AlarmMachineStateSummaries).Load();

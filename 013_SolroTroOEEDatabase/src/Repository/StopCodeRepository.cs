@@ -90,7 +90,7 @@ namespace SolroTro.OEE.Database.Repository
             // The existence check filters on both the start time and the StopCode value of the
             // passed object. The load below filters on the start time alone, so it can return any
             // record starting at that moment, whatever its kind.
-            if (StopCodeContext.StopCodes.AsNoTracking().Any(s => s.StartDateTime == _StartDateTime && s.StopCode == _StopCode.StopCode)) //not nice, AsNoTracking needed, otherwise we get an unmanaged Assertion exception, when stopCode is modified here
+            if (StopCodeContext.StopCodes.AsNoTracking().AsEnumerable().Any(s => s.StartDateTime == _StartDateTime && s.StopCode == _StopCode.StopCode)) //not nice, AsNoTracking needed, otherwise we get an unmanaged Assertion exception, when stopCode is modified here
             {
                 // This query is tracked, unlike the check above, so the context records the
                 // EndDateTime change made to the returned entity. OfType<StopCodeBase> matches

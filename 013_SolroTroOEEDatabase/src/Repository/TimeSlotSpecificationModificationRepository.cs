@@ -39,7 +39,7 @@ namespace SolroTro.OEE.Database.Repository
         /// </summary>
         public TimeSlotSpecificationModification GetLastModification()
         {
-            return TimeSlotContext.TimeSlotSpecificationModifications.LastOrDefault();
+            return TimeSlotContext.TimeSlotSpecificationModifications.AsEnumerable().LastOrDefault();
         }
 		#endregion
 

@@ -12,6 +12,8 @@ using SolroTro.OEE.Database.Utilities;
 
 namespace SolroTro.OEE.Database.Repository
 {
+    using SolroTro.OEE.Database.Utilities;
+
     /// <summary>
     /// Repository for TimeSlotSpecification entities.
     /// </summary>
@@ -71,10 +73,10 @@ namespace SolroTro.OEE.Database.Repository
 		/// <returns>List of TimeSlot objects.</returns>
 		public IList<TimeSlotSpecification> GetTimeSlotSpecificationsInDateRange(DateTime _From, DateTime _Until)
         {
-            // DateTimeRangeIntersectsWith must be something the query provider can evaluate;
+            // DateTimeRangeIntersectsWith cannot be translated to SQL, so it is evaluated in memory;
             // results are ordered by start time and include exclusions.
-            return TimeSlotContext.TimeSlotSpecifications.Where(t => t.DateTimeRangeIntersectsWith(_From, _Until)).
-											Include(t => t.Exclusions).OrderBy(t => t.StartDateTime).ToList();
+            return TimeSlotContext.TimeSlotSpecifications.Include(t => t.Exclusions).AsEnumerable().Where(t => t.DateTimeRangeIntersectsWith(_From, _Until)).
+											OrderBy(t => t.StartDateTime).ToList();
         }
 
 		/// <summary>
@@ -96,7 +98,7 @@ namespace SolroTro.OEE.Database.Repository
 		{
 			// Returns null when the table is empty; LoadExclusions skips null, so no exclusions
 			// are loaded in that case.
-			TimeSlotSpecification _TimeSlotSpecification = TimeSlotContext.TimeSlotSpecifications.LastOrDefault();
+			TimeSlotSpecification _TimeSlotSpecification = TimeSlotContext.TimeSlotSpecifications.AsEnumerable().LastOrDefault();
 			LoadExclusions(_TimeSlotSpecification);
 			return _TimeSlotSpecification;
 		}

@@ -119,9 +119,9 @@ namespace SolroTro.OEE.DataModel.State
         /// <summary>
         /// Describe the MachineState with a <see cref="ServiceInterface.DataModel.MachineState.EnumMachineState"/>
         /// </summary>
-        public override ServiceInterface.DataModel.MachineState.EnumMachineState MachineState
+        public override EnumMachineState MachineState
         {
-            get { return ServiceInterface.DataModel.MachineState.EnumMachineState.Alarm; }
+            get { return EnumMachineState.Alarm; }
         }
         #endregion // Property
         #endregion // MachineStateBase implementation

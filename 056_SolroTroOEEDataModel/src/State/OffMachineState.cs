@@ -1,7 +1,7 @@
 using SolroTro.Common.Extensions;
 using System;
 using System.Runtime.Serialization;
-using ServiceInterfaceMachineState = SolroTro.ServiceInterface.DataModel.MachineState.EnumMachineState;
+using ServiceInterfaceMachineState = SolroTro.OEE.DataModel.EnumMachineState;
 
 namespace SolroTro.OEE.DataModel.State
 {
@@ -60,7 +60,7 @@ namespace SolroTro.OEE.DataModel.State
         /// <summary>
         /// Describe the MachineState with a <see cref="ServiceInterface.DataModel.MachineState.EnumMachineState"/>
         /// </summary>
-        public override ServiceInterface.DataModel.MachineState.EnumMachineState MachineState { get { return ServiceInterfaceMachineState.Off; }}
+        public override EnumMachineState MachineState { get { return ServiceInterfaceMachineState.Off; }}
         #endregion // Property
     }
 }

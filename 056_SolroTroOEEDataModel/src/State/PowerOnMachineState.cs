@@ -1,7 +1,7 @@
 using SolroTro.Common.Extensions;
 using System;
 using System.Runtime.Serialization;
-using ServiceInterfaceMachineState = SolroTro.ServiceInterface.DataModel.MachineState.EnumMachineState;
+using ServiceInterfaceMachineState = SolroTro.OEE.DataModel.EnumMachineState;
 
 namespace SolroTro.OEE.DataModel.State
 {
@@ -59,7 +59,7 @@ namespace SolroTro.OEE.DataModel.State
         /// <summary>
         /// Describe the MachineState with a <see cref="ServiceInterfaceMachineState"/>
         /// </summary>
-        public override ServiceInterface.DataModel.MachineState.EnumMachineState MachineState { get { return ServiceInterfaceMachineState.PowerOn; }}
+        public override EnumMachineState MachineState { get { return ServiceInterfaceMachineState.PowerOn; }}
         #endregion // Property
     }
 }

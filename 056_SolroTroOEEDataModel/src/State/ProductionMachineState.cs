@@ -118,7 +118,7 @@ namespace SolroTro.OEE.DataModel.State
         /// <summary>
         /// Describe the MachineState with a <see cref="ServiceInterface.DataModel.MachineState.EnumMachineState"/>
         /// </summary>
-        public override ServiceInterface.DataModel.MachineState.EnumMachineState MachineState { get { return ServiceInterface.DataModel.MachineState.EnumMachineState.Production; }}
+        public override EnumMachineState MachineState { get { return EnumMachineState.Production; }}
         #endregion // Property
     }
 }

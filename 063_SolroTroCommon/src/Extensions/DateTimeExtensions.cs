@@ -4,7 +4,7 @@ namespace SolroTro.Common.Extensions
 {
     public static class DateTimeExtensions
     {
-        public static DateTime Min(DateTime _A, DateTime _B)
+        public static DateTime Min(this DateTime _A, DateTime _B)
         {
             // Both values go to UTC first so that local and UTC inputs compare by the same
             // instant; the result is always UTC Kind.
@@ -14,7 +14,7 @@ namespace SolroTro.Common.Extensions
             return DateTime.SpecifyKind(new DateTime(Math.Min(_A.Ticks, _B.Ticks)), DateTimeKind.Utc);
         }
 
-        public static DateTime Max(DateTime _A, DateTime _B)
+        public static DateTime Max(this DateTime _A, DateTime _B)
         {
             _A = _A.ToUniversalTime();
             _B = _B.ToUniversalTime();

@@ -4,7 +4,7 @@ namespace SolroTro.Common.Extensions
 {
     public static class TimeSpanExtensions
     {
-        public static bool Equals(TimeSpan _A, TimeSpan _B, TimeSpan _Hysteresis)
+        public static bool Equals(this TimeSpan _A, TimeSpan _B, TimeSpan _Hysteresis)
         {
             // Absolute difference, so argument order does not matter; a negative _Hysteresis acts
             // as its magnitude.

@@ -12,6 +12,7 @@ namespace SolroTro.OEE.Client.Cache
     public class MachineStateSummaryCache
     {
         private Int32 m_Size;
+        private List<MachineStateSummary> m_MachineStateSummaries;
 
         public MachineStateSummaryCache(Int32 _Size = 50)
         {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using GestureInterop;
+using PointerInfo = MeldeRix.Graphics.OpenGL.GestureInterop.PointerInfo;
 using MeldeRix.Graphics.OpenGL;
 
 namespace MeldeRix.Util

@@ -569,7 +569,7 @@ namespace MeldeRix.Graphics.OpenGL {
                     this.originalRotationCenter.Z
                 );
 
-                newCenter = Vector3.Transform(newCenter, this.cameraTransformationSinceMouseDown);
+                newCenter = Vector3.TransformPosition(newCenter, this.cameraTransformationSinceMouseDown);
 
                 this.rotationCenter = new Vectorf(
                     newCenter.X,

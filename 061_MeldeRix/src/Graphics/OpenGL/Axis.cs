@@ -1,0 +1,10 @@
+namespace MeldeRix.Graphics.OpenGL
+{
+    /// <summary>The three coordinate axes.</summary>
+    public enum Axis
+    {
+        X,
+        Y,
+        Z,
+    }
+}

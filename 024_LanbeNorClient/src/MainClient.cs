@@ -61,7 +61,7 @@ namespace LanbeNor.Client
             if (m_CameraViewControlFactory != null)
             {
                 // Without a view factory there is no main client control.
-                m_MainClientControl = m_CameraViewControlFactory.GetMainClientControl(this);
+                m_MainClientControl = m_CameraViewControlFactory.CreateMainClientControl(this);
             }
 
             m_CameraBindingFactory = _CameraBindingFactory;
@@ -85,7 +85,7 @@ namespace LanbeNor.Client
                 SubscribeToMainServer();
                 // The GUID in m_ID names this client to the server on connect, subscribe and
                 // reconnect.
-                m_ProxyRemote.ConnectMainServer(m_ID);
+                m_ProxyRemote.RequestAddressesAndTopics(m_ID);
             }
             catch (Exception ex)
             {
@@ -104,7 +104,7 @@ namespace LanbeNor.Client
         {
             try
             {
-                m_ProxySubscribe.Subscribe(m_ID);
+                m_ProxySubscribe.MainServerSubscribe(m_ID);
             }
             catch (Exception ex)
             {
@@ -116,14 +116,14 @@ namespace LanbeNor.Client
         {
             // Without a binding factory no proxy is built, and the field keeps its previous value.
             if (m_CameraBindingFactory != null)
-                m_ProxySubscribe = m_CameraBindingFactory.MakeMainProxy<MainServerIService.IMainServerSubscribeService>(m_MainServerSubscriberUrl, this);
+                m_ProxySubscribe = m_CameraBindingFactory.CreateCameraSubscibeService(m_MainServerSubscriberUrl, this);
         }
 
         void MakeProxyRemote()
         {
             if (m_CameraBindingFactory != null)
             {
-                m_ProxyRemote = m_CameraBindingFactory.MakeMainRemoteProxy<MainServerIService.IMainServerRemoteService>(m_MainServerUrl);
+                m_ProxyRemote = m_CameraBindingFactory.CreateMainServerRemoteService(m_MainServerUrl);
             }
         }
 
@@ -165,7 +165,7 @@ namespace LanbeNor.Client
                 {
                     // Topics kept across the update are resubscribed on a freshly built proxy
                     // rather than left on their old connection.
-                    m_ClientTopicDic[m_TopicNames[i]].Unsubscribe();
+                    m_ClientTopicDic[m_TopicNames[i]].UnSubscribe();
                     m_ClientTopicDic[m_TopicNames[i]].MakeProxy();
                     m_ClientTopicDic[m_TopicNames[i]].Subscribe();
                 }
@@ -221,8 +221,8 @@ namespace LanbeNor.Client
 
             // Both collections are observable and bound to the view, so they are changed on the
             // GUI thread.
-            m_ThreadingManager.OnGuiThread(() => SubscriberNames.Add(num));
-            m_ThreadingManager.OnGuiThread(() => Subscribers.Add(subscriber));
+            m_ThreadingManager.RunOnUIThread(() => SubscriberNames.Add(num));
+            m_ThreadingManager.RunOnUIThread(() => Subscribers.Add(subscriber));
         }
 
         public void RemoveClient(string _TopicName)
@@ -235,12 +235,12 @@ namespace LanbeNor.Client
                 {
                     Subscriber client1 = m_Clients[i];
                     client1.Close();
-                    m_ThreadingManager.OnGuiThread(() => Subscribers.Remove(client1));
+                    m_ThreadingManager.RunOnUIThread(() => Subscribers.Remove(client1));
                     m_Clients.RemoveAt(i);
 
                     m_ClientTopicDic.Remove(_TopicName);
 
-                    m_ThreadingManager.OnGuiThread(() => SubscriberNames.Remove(m_DicTopicSubNames[_TopicName]));
+                    m_ThreadingManager.RunOnUIThread(() => SubscriberNames.Remove(m_DicTopicSubNames[_TopicName]));
 
                     bool isRemoved = m_DicTopicSubNames.Remove(_TopicName);
                     return;
@@ -274,7 +274,7 @@ namespace LanbeNor.Client
         {
             try
             {
-                bool pingResult = m_ProxyRemote.Ping();
+                bool pingResult = m_ProxyRemote.PingToMainServer();
                 m_PingProxyTime.Enabled = true;
             }
             catch(Exception ex)
@@ -300,7 +300,7 @@ namespace LanbeNor.Client
             MakeProxySubscribe();
             try
             {
-                if (!m_ProxyRemote.Ping())
+                if (!m_ProxyRemote.PingToMainServer())
                 {
                     throw new Exception("Stil Wrong");
                 }
@@ -320,7 +320,7 @@ namespace LanbeNor.Client
                         m_PingProxyTime.AutoReset = (true);
                         m_PingProxyTime.Elapsed += this.PingToMainServer;
                         m_PingProxyTime.Start();
-                        m_ProxyRemote.ReconnectMainProxy(m_ID);
+                        m_ProxyRemote.RequestTopics(m_ID);
                     }
                 }
             }

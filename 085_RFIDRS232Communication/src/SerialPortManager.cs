@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 using RFID.RS232.Communication.Extensions;
-using RJCP.IO.Ports;
+using System.IO.Ports;
 
 namespace RFID.RS232.Communication
 {
@@ -14,7 +14,7 @@ namespace RFID.RS232.Communication
   {
     private SerialPortConfig _serialPortConfig;
 
-    public readonly SerialPortStream m_SerialPort;
+    public readonly SerialPort m_SerialPort;
 
     public static string CONFIGURATION_FILENAME;
 
@@ -24,7 +24,7 @@ namespace RFID.RS232.Communication
     /// </summary>
     private SerialPortManager()
     {
-      this.m_SerialPort = new SerialPortStream();
+      this.m_SerialPort = new SerialPort();
       // Read calls time out after 500 ms when no data arrives.
       this.m_SerialPort.ReadTimeout = 500;
       if (SerialPortManager.CONFIGURATION_FILENAME == null)
@@ -70,21 +70,21 @@ namespace RFID.RS232.Communication
         this.m_SerialPort.PortName = this.SerialPortConfiguration.PortName;
         this.m_SerialPort.BaudRate = this.SerialPortConfiguration.BaudRate;
         this.m_SerialPort.DataBits = this.SerialPortConfiguration.DataBits;
-        this.m_SerialPort.StopBits = this.SerialPortConfiguration.StopBits.ToRJCPStopBits();
-        this.m_SerialPort.Parity = this.SerialPortConfiguration.Parity.ToRJCPParity();
-        this.m_SerialPort.Handshake = this.SerialPortConfiguration.FlowControl.ToRJCPHandshake();
+        this.m_SerialPort.StopBits = this.SerialPortConfiguration.StopBits;
+        this.m_SerialPort.Parity = this.SerialPortConfiguration.Parity;
+        this.m_SerialPort.Handshake = this.SerialPortConfiguration.FlowControl;
         this.m_SerialPort.DtrEnable = this.SerialPortConfiguration.DtrEnable;
         this.m_SerialPort.RtsEnable = this.SerialPortConfiguration.RtsEnable;
         this.m_SerialPort.Encoding = System.Text.Encoding.UTF8;
         // The handler is subscribed before Open so that no data-received event is lost in between.
-        this.m_SerialPort.DataReceived += new EventHandler<SerialDataReceivedEventArgs>(this.m_SerialPort_EventDataReceived);
+        this.m_SerialPort.DataReceived += new SerialDataReceivedEventHandler(this.m_SerialPort_EventDataReceived);
         this.m_SerialPort.Open();
       }
       catch (Exception ex)
       {
         // This undoes the subscription above, so a later Open that succeeds will not raise the
         // event twice.
-        this.m_SerialPort.DataReceived -= new EventHandler<SerialDataReceivedEventArgs>(this.m_SerialPort_EventDataReceived);
+        this.m_SerialPort.DataReceived -= new SerialDataReceivedEventHandler(this.m_SerialPort_EventDataReceived);
         return false;
       }
       return true;
@@ -155,7 +155,7 @@ namespace RFID.RS232.Communication
       // itself is not disposed here.
       if (!this.m_SerialPort.IsOpen)
         return;
-      this.m_SerialPort.DataReceived -= new EventHandler<SerialDataReceivedEventArgs>(this.m_SerialPort_EventDataReceived);
+      this.m_SerialPort.DataReceived -= new SerialDataReceivedEventHandler(this.m_SerialPort_EventDataReceived);
       this.m_SerialPort.Close();
     }
 

@@ -16,8 +16,8 @@ namespace LanbeNor.Client.NetWorkFactory
         /// The publishing instance handed in receives the camera's pushed frames over the duplex
         /// channel.
         /// </summary>
-        ISubscribing CreateSubscribing(string _EndpointSubscribe, IPublishing _InstanceContext);
-        IRemoting CreateRemoting(string _EndpointRemote);
+        ISubscribing CreateSubscribingProxy(string _EndpointSubscribe, IPublishing _InstanceContext);
+        IRemoting CreateRemotingProxy(string _EndpointRemote);
     }
 
 }

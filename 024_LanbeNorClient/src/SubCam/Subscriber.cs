@@ -87,7 +87,7 @@ namespace LanbeNor.Client.SubCam
 
             if (_CameraViewControlFactory != null)
             {
-                this.m_View = _CameraViewControlFactory.CreateNewView(this);
+                this.m_View = _CameraViewControlFactory.CreateSubscriberControl(this);
             }
 
             m_CameraBindingFactory = _CameraBindingFactory;
@@ -254,7 +254,7 @@ namespace LanbeNor.Client.SubCam
 
                 try
                 {
-                    m_RemoteProxy.ChangeCameraSettings(setting, this.m_TopicName);
+                    m_RemoteProxy.ChangeLightState(setting, this.m_TopicName);
                 }
                 catch (Exception)
                 {
@@ -299,7 +299,7 @@ namespace LanbeNor.Client.SubCam
                 m_BrightnessValue = value;
                 try
                 {
-                    m_RemoteProxy.ChangeCameraExposure(value, EnumCamParam.Exposure, m_TopicName);
+                    m_RemoteProxy.ModifyCameraParam(value, EnumCamParam.Exposure, m_TopicName);
                 }
                 catch (Exception)
                 {
@@ -321,7 +321,7 @@ namespace LanbeNor.Client.SubCam
 
                 try
                 {
-                    m_RemoteProxy.ChangeCameraExposure(value, EnumCamParam.Brightness, m_TopicName);
+                    m_RemoteProxy.ModifyCameraParam(value, EnumCamParam.Brightness, m_TopicName);
                 }
                 catch (Exception)
                 {
@@ -343,7 +343,7 @@ namespace LanbeNor.Client.SubCam
 
                 try
                 {
-                    m_RemoteProxy.ChangeCameraExposure(value, EnumCamParam.Saturation, m_TopicName);
+                    m_RemoteProxy.ModifyCameraParam(value, EnumCamParam.Saturation, m_TopicName);
                 }
                 catch (Exception)
                 {
@@ -365,7 +365,7 @@ namespace LanbeNor.Client.SubCam
 
                 try
                 {
-                    m_RemoteProxy.ChangeCameraExposure(value, EnumCamParam.Contrast, m_TopicName);
+                    m_RemoteProxy.ModifyCameraParam(value, EnumCamParam.Contrast, m_TopicName);
                 }
                 catch (Exception)
                 {
@@ -622,8 +622,8 @@ namespace LanbeNor.Client.SubCam
                 if (m_CurrentMeasureObject == null)
                 {
                     m_CurrentMeasureObject = new MeasurementObject();
-                    m_CurrentMeasureObject.TopLeftPoint.Position = new Point(_X, _Y);
-                    m_CurrentMeasureObject.TopLeftPoint.Size = _Size;
+                    m_CurrentMeasureObject.FirstPoint.Position = new Point(_X, _Y);
+                    m_CurrentMeasureObject.FirstPoint.PositionSize = _Size;
                     
                     // Builds the region name in bijective base 26, adding letters at the front:
                     // count 0 gives "a", 25 gives "z", 26 gives "aa", 27 gives "ab", 701 gives
@@ -633,15 +633,15 @@ namespace LanbeNor.Client.SubCam
                     {
                         // 97 is the code of 'a', so i % 26 maps 0..25 to 'a'..'z'.
                         char letter = (char)(i % 26 + 97);
-                        m_CurrentMeasureObject.Name = m_CurrentMeasureObject.Name.Insert(0, letter.ToString());
+                        m_CurrentMeasureObject.Index = m_CurrentMeasureObject.Index.Insert(0, letter.ToString());
                     }
                     // Counted once per started region, so a region dropped by ResetCurrentMeasure
                     // still uses up its name.
                     m_MeasureCount += 1;
                     return;
                 }
-                m_CurrentMeasureObject.BottomRightPoint.Position = new Point(_X, _Y);
-                m_CurrentMeasureObject.BottomRightPoint.Size = _Size;
+                m_CurrentMeasureObject.SecondPoint.Position = new Point(_X, _Y);
+                m_CurrentMeasureObject.SecondPoint.PositionSize = _Size;
                 this.DrawingPointList.Add(m_CurrentMeasureObject);
                 m_CurrentMeasureObject = null;
             }

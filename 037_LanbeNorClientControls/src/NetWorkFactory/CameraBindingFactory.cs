@@ -59,7 +59,7 @@ namespace LanbeNor.Client.Controls.NetWorkFactory
            IMainServerRemoteService proxy = new ChannelFactory<IMainServerRemoteService>(bind, epa).CreateChannel();
            return proxy;
        }
-       public ISubscribing CreateSubscribing(string _EndpointSubscribe, IPublishing _InstanceContext)
+       public ISubscribing CreateSubscribingProxy(string _EndpointSubscribe, IPublishing _InstanceContext)
        {
            EndpointAddress epa;
            NetTcpBinding bind;
@@ -80,7 +80,7 @@ namespace LanbeNor.Client.Controls.NetWorkFactory
            return subscribing;
        }
 
-       public IRemoting CreateRemoting(string _EndpointRemote)
+       public IRemoting CreateRemotingProxy(string _EndpointRemote)
        {
            EndpointAddress epa;
            NetTcpBinding bind;

@@ -14,6 +14,8 @@ namespace LanbeNor.Client.Controls.SubCam
     using LanbeNor.CameraIService;
     using LanbeNor.DataContracts;
     using LanbeNor.MainServerIService;
+    using Point = System.Windows.Point;
+    using Size = System.Windows.Size;
 
     public class SubscriberControl : ISubscriberControl, IPublishing, IDisposable, INotifyPropertyChanged
     {
@@ -165,7 +167,7 @@ namespace LanbeNor.Client.Controls.SubCam
                 if (!this.subscriber.SpritMode)
                 {
                     var drawnString = string.Empty;
-                    foreach (var drawnprof in this.subscriber.MeasurementObjects.Where(p => p.ShowIL).ToList())
+                    foreach (var drawnprof in this.subscriber.DrawingPointList.Where(p => p.Visible).ToList())
                     {
                         var firstP = new Point(drawnprof.FirstPoint.Position.X, drawnprof.FirstPoint.Position.Y);
                         firstP.X = firstP.X * (this.previousImage.Width / this.subscriber.Width);
@@ -180,16 +182,16 @@ namespace LanbeNor.Client.Controls.SubCam
                         // NominalDist / NominalPixelDist, then divided by 1000. For example, 200
                         // px with NominalDist 50 and NominalPixelDist 100 gives 200 * 50 / 100 /
                         // 1000 = 0.1.
-                        drawnprof.TargetWidth = this.subscriber.CalculateDistance(
+                        drawnprof.Distance = this.subscriber.ComputeDist(
                                                     firstP.X / (this.previousImage.Width / this.subscriber.Width),
                                                     firstP.Y / (this.previousImage.Height / this.subscriber.Height),
                                                     secondP.X / (this.previousImage.Width / this.subscriber.Width),
                                                     secondP.Y / (this.previousImage.Height / this.subscriber.Height))
-                                                * Convert.ToDouble(this.subscriber.NominalDist) / this.subscriber.NominalPixelDist / 1000;
-                        DrawDescription(firstP, secondP, drawnprof.Crosshair, dc);
+                                                * Convert.ToDouble(this.subscriber.CalibrationRef) / this.subscriber.DistRef / 1000;
+                        DrawDescription(firstP, secondP, drawnprof.Index, dc);
                         // MeasurementResult receives one length per line, in the order of
                         // MeasurementObjects.
-                        drawnString += drawnprof.TargetWidth.ToString() + Environment.NewLine;
+                        drawnString += drawnprof.Distance.ToString() + Environment.NewLine;
                     }
 
                     // The digital slider line runs from its first point to ReferenceP and gets a
@@ -206,10 +208,10 @@ namespace LanbeNor.Client.Controls.SubCam
                         secondP.Y = secondP.Y * (this.previousImage.Height / this.subscriber.Height);
                         DrawIL(firstP, secondP, dc);
                         dc.DrawLine(new Pen(Brushes.Red, 1), firstP, secondP);
-                        DrawDescription(firstP, secondP, this.subscriber.DigitalSliderProperties.Crosshair, dc);
+                        DrawDescription(firstP, secondP, this.subscriber.DigitalSliderProperties.Index, dc);
                     }
 
-                    this.subscriber.MeasurementResult = drawnString;
+                    this.subscriber.MeasureBlock = drawnString;
                 }
             }
 
@@ -221,12 +223,12 @@ namespace LanbeNor.Client.Controls.SubCam
             var typefac = new Typeface("Arial");
             double fSi = 19;
             const double tbSpaceDist = 13;
-            double tw = this.subscriber.CalculateDistance(
+            double tw = this.subscriber.ComputeDist(
                             firstP.X / (this.previousImage.Width / this.subscriber.Width),
                             firstP.Y / (this.previousImage.Height / this.subscriber.Height),
                             secondP.X / (this.previousImage.Width / this.subscriber.Width),
                             secondP.Y / (this.previousImage.Height / this.subscriber.Height))
-                        * Convert.ToDouble(this.subscriber.NominalDist) / this.subscriber.NominalPixelDist / 1000;
+                        * Convert.ToDouble(this.subscriber.CalibrationRef) / this.subscriber.DistRef / 1000;
             var formT = new FormattedText(string.Format("", caption, tw), CultureInfo.InstalledUICulture, FlowDirection.LeftToRight, typefac, fSi, Brushes.Red);
             var fs = new Size(formT.WidthIncludingTrailingWhitespace, formT.Height);
             Point g1, g2;

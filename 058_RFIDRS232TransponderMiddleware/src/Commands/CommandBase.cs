@@ -61,6 +61,11 @@ namespace RFID.RS232.TransponderMiddleware.Commands
             set; get;
         }
 
+        /// <summary>
+        /// Authenticate with key B instead of key A.
+        /// </summary>
+        public bool UseKeyB { get; set; }
+
         #endregion
     }
 
@@ -100,6 +105,89 @@ namespace RFID.RS232.TransponderMiddleware.Commands
         }
 
         public List<int> BlockNumbers { set; get; }
+
+        /// <summary>
+        /// The fields sent after the name (the same list as Parameters).
+        /// </summary>
+        public List<string> Data => Parameters;
+
+        public List<string> CommandList => Parameters;
+
+        public List<string> messageFrame()
+        {
+            return Parameters;
+        }
+
+        /// <summary>
+        /// The blocks the command acts on (the same list as BlockNumbers).
+        /// </summary>
+        public List<int> BlockNumberList
+        {
+            get { return BlockNumbers; }
+            set { BlockNumbers = value; }
+        }
+
+        public List<int> CommandNumber
+        {
+            get { return BlockNumbers; }
+            set { BlockNumbers = value; }
+        }
+
+        public List<int> Blocks => BlockNumbers;
+
+        public int NumberOfBlocks => NumberBloc;
+
+        public int CommandsCount => NumberBloc;
+
+        /// <summary>
+        /// First block the command acts on.
+        /// </summary>
+        public int StartBlock => BlockNumbers.Count > 0 ? BlockNumbers[0] : 0;
+
+        public EnumCommandType CommandType => Type;
+
+        public bool MustDecodeNDefMessage
+        {
+            get { return MustDecodeMessage; }
+            set { MustDecodeMessage = value; }
+        }
+
+        public bool IsSecurityChecker { get; set; }
+
+        public bool MustWriteOnCard { get; set; }
+
+        public bool IsWrite { get; set; }
+
+        public bool IsValueBlock { get; set; }
+
+        public bool IsCollisionChecked { get; set; }
+
+        public bool IsFirstByteChecked { get; set; }
+
+        public void BlockNr(List<int> _BlockNumbers)
+        {
+            BlockNumbers = _BlockNumbers;
+        }
+
+        public void SectorNr(int _SectorNumber)
+        {
+            SectorNumber = _SectorNumber;
+        }
+
+        public void MustDecode(bool _MustDecode)
+        {
+            MustDecodeMessage = _MustDecode;
+        }
+
+        public void CheckCollision(bool _Check)
+        {
+            IsCollisionChecked = _Check;
+        }
+
+        public void CheckFirstByte(bool _Check)
+        {
+            IsFirstByteChecked = _Check;
+        }
 
         #endregion
     }

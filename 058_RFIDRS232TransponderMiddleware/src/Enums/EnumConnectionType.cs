@@ -8,11 +8,11 @@ namespace RFID.RS232.TransponderMiddleware.Enums
         /// <summary>
         /// Подключиться и установить соединение
         /// </summary>
-        Connect,
+        EnumHasConnected,
 
         /// <summary>
         /// Отключиться
         /// </summary>
-        Disconnect
+        EnumConnectionClosed
     }
 }

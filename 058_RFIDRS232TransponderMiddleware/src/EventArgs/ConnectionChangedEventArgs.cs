@@ -19,9 +19,9 @@ namespace RFID.RS232.TransponderMiddleware.EventArgs
 
         #region Properties
 
-        public EnumConnectionType ConnectionType { set; get; }
+        public EnumConnectionType TypeOfConnection { set; get; }
 
-        public string TagUuid { get; set; }
+        public string TransponderName { get; set; }
 
         #endregion
     }

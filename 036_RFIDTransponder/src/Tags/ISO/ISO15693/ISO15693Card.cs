@@ -12,7 +12,7 @@ namespace RFID.Transponder.Tags.ISO.ISO15693
   /// at the call itself rather than returning a faulted task, so callers must catch before
   /// awaiting.
   /// </summary>
-  public          class         ISO15693Card : ICard, IDisposable, INotifyPropertyChanged
+  public          partial class ISO15693Card : ICard, IDisposable, INotifyPropertyChanged
   {
     private EnumCardType        m_CardType;
     private NdefMessage         m_Tag;

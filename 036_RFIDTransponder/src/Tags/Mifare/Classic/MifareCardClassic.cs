@@ -27,7 +27,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic
         private Memory.MAD mad;
         private bool isConfigurated;
         private EnumKeyType authentificationKeyType;
-        private ObservableCollection<Sector> sectors;
+        private ObservableCollection<Sector> sectors = new ObservableCollection<Sector>();
         private PropertyChangedEventHandler propertyChanged;
 
         #endregion Admin variables
@@ -184,7 +184,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic
             Key _KeyType = _Start.CurrentKeyA;
 
             MifareCommand Mifarecommande = new MifareCommand(Classic.Memory.Constant.DUMPCOMMANDE, EnumCommandType.ExecuteCommand);
-            Mifarecommande.Key = _KeyType.Keys;
+            Mifarecommande.Key = _KeyType.ToHex("");
             Mifarecommande.IsSecurityChecker = (Properties.Settings.Default.IsSecurityCheckerNFC != 0);
             Mifarecommande.MustWriteOnCard = (Properties.Settings.Default.MustWriteOnCardNFC != 0);
             Mifarecommande.MustDecodeNDefMessage = _MustDecode;
@@ -289,7 +289,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic
         /// <summary>
         /// MifareCard usefull method HELPER
         /// </summary>
-        public EnumBlockType GetBlocType(int _BlockNumber)
+        public EnumBlockType GetBlockTypeByBlockNumber(int _BlockNumber)
         {
             Block block = GetBlock(_BlockNumber);
             if (block == null)

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace RFID.Transponder.Tags.Mifare.Classic.Memory
 {
-  public class Block
+  public partial class Block
   {
     private string m_Value;
     private EnumBlockType m_BlockType;
@@ -157,7 +157,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.Memory
       lList.Add(Number);
 
       lCommandInstance.BlockNr(lList);
-      lCommand.Key(_Key);
+      lCommand.Key = _Key.KeyValue("");
 
       lCommand.CheckCollision(true);
       lCommand.CheckFirstByte(false);
@@ -221,7 +221,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.Memory
       lList.Add(Number);
 
       lCommandInstance.BlockNr(lList);
-      lCommand.Key(_Key);
+      lCommand.Key = _Key.KeyValue("");
 
       lCommand.CheckCollision(true);
       lCommand.CheckFirstByte(false);

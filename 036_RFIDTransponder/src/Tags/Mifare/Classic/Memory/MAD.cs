@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace RFID.Transponder.Tags.Mifare.Classic.Memory
 {
-    public class MAD
+    public partial class MAD
     {
         private EnumMADVersion _version;
         private List<int> _sectorMad;

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace RFID.Transponder.Tags.Mifare.Classic.Memory
 {
-	public class Sector
+	public partial class Sector
 	{
 		public EnumAdministrationCode AdministrationCode { get; set; }
 
@@ -104,7 +104,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.Memory
 				return null;
 			}
 			MifareCommand mifareCommand = new MifareCommand("Mifare_Read", EnumCommandType.Mifare_Read);
-			mifareCommand.KeyType = AuthentificationKey.KeyType;
+			mifareCommand.UseKeyB = AuthentificationKey.KeyType == EnumKeyType.KeyB;
 			mifareCommand.SectorNumber = SectorNumber;
 			mifareCommand.IsWrite = false;
 			mifareCommand.IsValueBlock = false;
@@ -136,7 +136,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.Memory
 			// _BlockType, so the default argument selects every block in the sector.
 			List<Block> bloc = Blocks.Where((Block _Block) => ((uint)_Block.BlockType & (uint)_BlockType) > 0).ToList();
 			MifareCommand mifareCommand = new MifareCommand("Mifare_Read_Range", EnumCommandType.Mifare_Read_Range);
-			mifareCommand.KeyType = AuthentificationKey.KeyType;
+			mifareCommand.UseKeyB = AuthentificationKey.KeyType == EnumKeyType.KeyB;
 			mifareCommand.SectorNumber = 1;
 			mifareCommand.IsWrite = false;
 			mifareCommand.IsValueBlock = false;
@@ -177,7 +177,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.Memory
 			{
 				throw new ArgumentException("Pas de bloc DataNdef pour remplir le TrailerBlock");
 			}
-			return dataBlock.WriteTrailer(AuthentificationKey, SectorNumber, false);
+			return dataBlock.Read(AuthentificationKey, SectorNumber, false);
 		}
 
 		public List<CommandBase> UpdateDataBlock()

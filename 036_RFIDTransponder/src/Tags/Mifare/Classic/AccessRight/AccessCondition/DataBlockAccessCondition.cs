@@ -3,7 +3,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.AccessRight.AccessCondition
   /// <summary>
   /// States which key may decrement, increment, read and write one data block.
   /// </summary>
-  public sealed class DataBlockAccessCondition : AccessConditionBase   
+  public sealed partial class DataBlockAccessCondition : AccessConditionBase   
   {
     private EnumKeyAccessCondition                                              m_Decrement;
     private EnumKeyAccessCondition                                              m_Increment;

@@ -31,7 +31,9 @@ namespace Obnotec.TISIS.FeaturesLogger
         ObnotecFeaturesServiceInterface.IObnotecFeaturesService m_Service;
         string m_EndPointAddr;
         Dictionary<string, FeatureLog> m_Features;
-        public const string TISIS_FEATURES_FILE = @"C:\ProgramData\Obnotec\TISIS\features.log";
+        // The environment variables TISIS_FEATURES_FILE and TISIS_FEATURES_SERVER (server URL ending
+        // with a slash) replace the fallback file and the server address, e.g. to keep both on this machine.
+        public static readonly string TISIS_FEATURES_FILE = Environment.GetEnvironmentVariable("TISIS_FEATURES_FILE") ?? @"C:\ProgramData\Obnotec\TISIS\features.log";
 
         private FeaturesTracking()
         {
@@ -42,7 +44,7 @@ namespace Obnotec.TISIS.FeaturesLogger
             try
             {
                 // Try to open the connection with the server
-                this.Open(@"https://features-service.example/", new ObnotecFeatureServiceProxyFactory(), EnumServiceType.DEFAULT);
+                this.Open(Environment.GetEnvironmentVariable("TISIS_FEATURES_SERVER") ?? @"https://features-service.example/", new ObnotecFeatureServiceProxyFactory(), EnumServiceType.DEFAULT);
 
                 // Read the old feature files
                 bool Result = true;
@@ -230,6 +232,7 @@ namespace Obnotec.TISIS.FeaturesLogger
                         // If the connection fail, keep them in the log file
                         catch (Exception)
                         {
+                            Result = false;
                             try
                             {
                                 // Append, not overwrite, so records still pending from earlier

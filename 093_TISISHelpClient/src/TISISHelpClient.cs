@@ -37,7 +37,7 @@ namespace TISIS.Help.Client {
 				// CreateChannel does not contact the service; the GetServiceVersion call is the
 				// probe that fails when no viewer is listening, leaving the field null so
 				// IsConnected reports false.
-				m_HelpInterface = ChannelFactory<ITISISHelpInterface>.CreateChannel(binding, epAddress);
+				m_HelpInterface = new ChannelFactory<ITISISHelpInterface>(binding, epAddress).CreateChannel();
 				m_HelpInterface.GetServiceVersion();
 			} catch (InvalidOperationException) {
 				m_HelpInterface = null;
@@ -137,6 +137,21 @@ namespace TISIS.Help.Client {
 		#endregion
 
 		#region Public methods
+
+		/// <summary>
+		/// The client shared by every caller
+		/// </summary>
+		private static TISISHelpClient s_Instance;
+
+		/// <summary>
+		/// Return the shared client, created on the first call
+		/// </summary>
+		public static TISISHelpClient GetInstance() {
+			if (s_Instance == null) {
+				s_Instance = new TISISHelpClient();
+			}
+			return s_Instance;
+		}
 
 		/// <summary>
 		/// Help the user

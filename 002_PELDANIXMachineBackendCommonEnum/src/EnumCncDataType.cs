@@ -23,6 +23,8 @@ namespace TISIS.MachineBackend.Common.Enums
         AxisDistancesToGo = 11,
         ToolOffset = 12,
         Alarm = 13,
-        SramData = 14
+        SramData = 14,
+        ToolLife = 15,
+        WorkOffset = 16
     }
 }

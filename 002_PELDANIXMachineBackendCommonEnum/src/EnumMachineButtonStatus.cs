@@ -9,5 +9,8 @@ namespace TISIS.MachineBackend.Common.Enums
         LedFix = 1,
         LedQuickFlash = 2,
         LedSlowFlash = 3,
+        Unknown = 4,
+        Disabled = 5,
+        Pressed = 6
     }
 }

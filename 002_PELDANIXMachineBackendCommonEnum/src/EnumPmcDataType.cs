@@ -12,6 +12,10 @@ namespace TISIS.MachineBackend.Common.Enums
         /// <summary>
         /// Bool is 10, apart from the width values 0 to 3, so size lookups cannot index by value.
         /// </summary>
-        Bool = 10
+        Bool = 10,
+        LogicalValue = 11,
+        KeepRelay = 12,
+        Control = 13,
+        Timer = 14
     }
 }

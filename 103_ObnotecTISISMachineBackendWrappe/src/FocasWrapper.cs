@@ -447,7 +447,7 @@ namespace Obnotec.TISIS.MachineBackend.Wrapper
         }
         // This class defines the ODBDIAGNUM structure
         [StructLayout(LayoutKind.Sequential, Pack = 4)]
-        public class DiagnosisCount
+        public class ODBDIAGNUM
         {
             public ushort diag_min;
             public ushort diag_max;

@@ -78,7 +78,7 @@ namespace Obnotec.TISIS.MachineBackend.Wrapper
         /// removing fields shifts every later entry.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 4)]
-        public class ODBPARAIF3
+        public class ODBPARAIF2
         {
             /// <summary>
             /// Each entry is created up front so that none is null when the object is handed to

@@ -1,16 +1,16 @@
-namespace PELDANIX.UserRights.Data {
+namespace TISIS.UserRights.Data {
   using System;
   using System.Collections.Generic;
   using System.ComponentModel;
   using System.Linq;
   using System.Runtime.CompilerServices;
-  using PELDANIX.UserRights.Data.Groups;
-  using PELDANIX.UserRights.Data.Roles;
+  using TISIS.UserRights.Data.Groups;
+  using TISIS.UserRights.Data.Roles;
 
   /// <summary>
   /// Definition of Class <seealso cref="RightsOwner"/> to authorize right-owners.
   /// </summary>
-  public abstract class RightsOwner : INotifyPropertyChanged {
+  public abstract partial class RightsOwner : INotifyPropertyChanged {
     private string m_Name;
     /// <summary>
     /// Initializes a new "instance" of the <seealso cref="RightsOwner"/> class.
@@ -43,7 +43,7 @@ namespace PELDANIX.UserRights.Data {
     /// <summary>
     /// Gets or sets the <see cref="HashSet{T}"/> of <see cref="Role"/>s.
     /// </summary>
-    protected HashSet<Role> Roles { get; set; }
+    public HashSet<Role> Roles { get; set; }
 
     /// <summary>
     /// Sets a <see cref="Role"/> of this rights-owner.

@@ -9,12 +9,12 @@ using System.Security.Cryptography;
 using System.DirectoryServices;
 using System.DirectoryServices.AccountManagement;
 using System.Runtime.CompilerServices;
-using PELDANIX.UserRights.Data.Groups;
-using PELDANIX.UserRights.Data.Roles;
-using PELDANIX.UserRights.Data.Right;
-using PELDANIX.UserRights.Data.Users;
+using TISIS.UserRights.Data.Groups;
+using TISIS.UserRights.Data.Roles;
+using TISIS.UserRights.Data.Right;
+using TISIS.UserRights.Data.Users;
 
-namespace PELDANIX.UserRights.Data
+namespace TISIS.UserRights.Data
 {
     public partial class UserRightsManager : INotifyPropertyChanged
     {
@@ -30,7 +30,7 @@ namespace PELDANIX.UserRights.Data
         private ObservableCollection<Group> m_Groups = new ObservableCollection<Group>();
         private ObservableCollection<Role> m_Roles = new ObservableCollection<Role>();
 
-        private UserRightsManager()
+        internal UserRightsManager()
         {
             Users = new ObservableCollection<User>();
             Groups = new ObservableCollection<Group>();

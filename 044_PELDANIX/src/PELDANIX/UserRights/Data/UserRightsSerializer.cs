@@ -1,4 +1,4 @@
-namespace PELDANIX.UserRights.Data
+namespace TISIS.UserRights.Data
 {
   using System;
   using System.Collections.Generic;
@@ -7,14 +7,14 @@ namespace PELDANIX.UserRights.Data
   using System.Reflection;
   using System.Security.Cryptography;
   using System.Text;
-  using PELDANIX.UserRights.Data.Groups;
-  using PELDANIX.UserRights.Data.Users;
-  using PELDANIX.UserRights.Data.Right;
-  using PELDANIX.UserRights.Data.Roles;
-  using PELDANIX.UserRights.Serialization;
-  using PELDANIX.UserRights.Serialization.Groups;
-  using PELDANIX.UserRights.Serialization.Roles;
-  using PELDANIX.UserRights.Serialization.Users;
+  using TISIS.UserRights.Data.Groups;
+  using TISIS.UserRights.Data.Users;
+  using TISIS.UserRights.Data.Right;
+  using TISIS.UserRights.Data.Roles;
+  using TISIS.UserRights.Serialization;
+  using TISIS.UserRights.Serialization.Groups;
+  using TISIS.UserRights.Serialization.Roles;
+  using TISIS.UserRights.Serialization.Users;
   using System.Xml.Serialization;
   using System.Security;
   using System.ComponentModel;
@@ -328,10 +328,10 @@ namespace PELDANIX.UserRights.Data
       return (int)e_RightManagerReturnCode.ERROR;
     }
 
-    private static List<PELDANIX.UserRights.Data.Users.User> DetermineAdminUsers(UserRightsManager _UserRights,
+    private static List<TISIS.UserRights.Data.Users.User> DetermineAdminUsers(UserRightsManager _UserRights,
       List<Role> adminRoles)
     {
-      List<PELDANIX.UserRights.Data.Users.User> adminUsers = new List<Users.User>();
+      List<TISIS.UserRights.Data.Users.User> adminUsers = new List<Users.User>();
 
       //Determine which groups are peldanix admins and removes it from the other groups / users.
       List<Group> adminGroups = new List<Group>();
@@ -344,7 +344,7 @@ namespace PELDANIX.UserRights.Data
         _UserRights, adminRoles, adminUsers, nonAdminGroups, adminGroups);
     }
 
-    private static void DetermineAdminAndNonAdminGroups(UserRightsManager _UserRights, List<PELDANIX.UserRights.Data.Users.User> adminUsers, List<Group> adminGroups, List<Group> nonAdminGroups)
+    private static void DetermineAdminAndNonAdminGroups(UserRightsManager _UserRights, List<TISIS.UserRights.Data.Users.User> adminUsers, List<Group> adminGroups, List<Group> nonAdminGroups)
     {
       foreach (var group in _UserRights.GetListOfGroups())
       {
@@ -631,7 +631,7 @@ namespace PELDANIX.UserRights.Data
 
           if (role != null)
           {
-            PELDANIX.UserRights.Data.Users.User user =
+            TISIS.UserRights.Data.Users.User user =
               _UserRights.GetListOfUsers()
               .FirstOrDefault(m =>
                 m.ID == us.ID);
@@ -665,7 +665,7 @@ namespace PELDANIX.UserRights.Data
       List<UserSerialized> usersSerialized = new List<UserSerialized>();
 
       userFlat.domain = _UserRights.GetDomainFilter();
-      foreach (PELDANIX.UserRights.Data.Users.User user
+      foreach (TISIS.UserRights.Data.Users.User user
         in _UserRights.GetListOfUsers())
       {
         usersSerialized.Add(
@@ -687,7 +687,7 @@ namespace PELDANIX.UserRights.Data
     private List<GroupSerialized> FlattenGroups(IList<Group> _Groups)
     {
       List<GroupSerialized> groups = new List<GroupSerialized>();
-      foreach (PELDANIX.UserRights.Data.Groups.Group group
+      foreach (TISIS.UserRights.Data.Groups.Group group
         in _Groups)
       {
         GroupSerialized groupSerialized =
@@ -704,7 +704,7 @@ namespace PELDANIX.UserRights.Data
     private List<RoleSerialized> FlattenRoles(IList<Role> _Roles)
     {
       List<RoleSerialized> rolesSerialized = new List<RoleSerialized>();
-      foreach (PELDANIX.UserRights.Data.Roles.Role r in _Roles)
+      foreach (TISIS.UserRights.Data.Roles.Role r in _Roles)
       {
         RoleSerialized rs = new RoleSerialized();
 

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Markup;
-using PELDANIX.UserRights.Data.Right;
+using TISIS.UserRights.Data.Right;
 
-namespace PELDANIX.UserRights.MarkupExtension
+namespace TISIS.UserRights.MarkupExtension
 {
     [MarkupExtensionReturnType(typeof(Visibility))]
     public class UserRightDisplayVisibility : System.Windows.Markup.MarkupExtension

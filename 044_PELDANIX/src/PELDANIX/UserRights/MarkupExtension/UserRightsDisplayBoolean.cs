@@ -1,4 +1,4 @@
-namespace PELDANIX.UserRights.MarkupExtension {
+namespace TISIS.UserRights.MarkupExtension {
   using System;
   using System.Collections.Generic;
   using System.Linq;
@@ -6,7 +6,8 @@ namespace PELDANIX.UserRights.MarkupExtension {
   using System.Windows;
   using System.Windows.Markup;
   using System.Windows.Threading;
-  using PELDANIX.UserRights.Data.Right;
+  using TISIS.UserRights.Data.Right;
+  using TISIS.UserRights.Data;
 
   /// <summary>
   /// Definition of class <seealso cref="UserRightsDisplayBoolean"/>.

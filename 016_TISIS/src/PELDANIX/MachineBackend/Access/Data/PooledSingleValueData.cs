@@ -6,18 +6,18 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Windows.Threading;
 
-namespace PELDANIX.MachineBackend.Access.Data
+namespace TISIS.MachineBackend.Access.Data
 {
-    using PELDANIX.MachineBackend.Access.Data.Enum;
-    using PELDANIX.MachineBackend.Access.Exceptions;
-    using PELDANIX.MachineBackend.Access.Pooling;
-    using PELDANIX.MachineBackend.Wrapper;
+    using TISIS.MachineBackend.Access.Data.Enum;
+    using TISIS.MachineBackend.Access.Exceptions;
+    using TISIS.MachineBackend.Access.Pooling;
+    using Obnotec.TISIS.MachineBackend.Wrapper;
 
     /// <summary>
     /// Cached controller variable that the shared polling service refreshes through Refresh;
     /// registering in the constructor means every instance stays in PoolingService.PooledValueList.
     /// </summary>
-    public class PooledSingleValueData<T> : CncSingleDataBase<T>, INotifyPropertyChanged, IAutoRefreshValue where T : IConvertible
+    public partial class PooledSingleValueData<T> : CncSingleDataBase<T>, INotifyPropertyChanged, IAutoRefreshValue where T : IConvertible
     {
         public TimeSpan PoolingInterval;
         public bool RefreshEnabled;

@@ -5,18 +5,18 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Windows.Threading;
 
-namespace PELDANIX.MachineBackend.Access.Data
+namespace TISIS.MachineBackend.Access.Data
 {
-    using PELDANIX.MachineBackend.Access.Data.Enum;
-    using PELDANIX.MachineBackend.Access.Exceptions;
-    using PELDANIX.MachineBackend.Access.Pooling;
-    using PELDANIX.MachineBackend.Wrapper;
+    using TISIS.MachineBackend.Access.Data.Enum;
+    using TISIS.MachineBackend.Access.Exceptions;
+    using TISIS.MachineBackend.Access.Pooling;
+    using Obnotec.TISIS.MachineBackend.Wrapper;
 
     /// <summary>
     /// Polled value whose read and write come from caller-supplied delegates instead of a
     /// controller variable, so CncDataAccessInfos stays null.
     /// </summary>
-    public class PooledSpecialValueData<T> : CncSingleDataBase<T>, INotifyPropertyChanged, IAutoRefreshValue where T : IConvertible
+    public partial class PooledSpecialValueData<T> : CncSingleDataBase<T>, INotifyPropertyChanged, IAutoRefreshValue where T : IConvertible
     {
         public TimeSpan PoolingInterval;
         public bool RefreshEnabled;

@@ -1,12 +1,12 @@
-using PELDANIX.MachineBackend.Access.Data.Enum;
-using PELDANIX.MachineBackend.Common.Enums;
+using TISIS.MachineBackend.Access.Data.Enum;
+using TISIS.MachineBackend.Common.Enums;
 
-namespace PELDANIX.MachineBackend.Access.DataAccess
+namespace TISIS.MachineBackend.Access.DataAccess
 {
     /// <summary>
     /// Infos zur Verbindung
     /// </summary>
-    public class FocasConnectionData
+    public partial class FocasConnectionData
     {
         private ushort _Handle;
         private short _Path;

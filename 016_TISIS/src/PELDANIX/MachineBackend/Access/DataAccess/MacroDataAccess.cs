@@ -1,6 +1,8 @@
-namespace PELDANIX.MachineBackend.Access.DataAccess
+namespace TISIS.MachineBackend.Access.DataAccess
 {
-    using PELDANIX.MachineBackend.Common.Data;
+    using TISIS.MachineBackend.Common.Data;
+    using TISIS.MachineBackend.Access.Exceptions;
+    using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
 
     /// <summary>
     /// Reads or writes one contiguous range of macro variables starting at Number; any non-OK

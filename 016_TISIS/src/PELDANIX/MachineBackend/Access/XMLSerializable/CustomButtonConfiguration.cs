@@ -4,9 +4,9 @@ using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
 
-using PELDANIX.MachineBackend.Access.Data.CustomButtons;
+using TISIS.MachineBackend.Access.Data.CustomButtons;
 
-namespace PELDANIX.MachineBackend.Access.XMLSerializable
+namespace TISIS.MachineBackend.Access.XMLSerializable
 {
     /// <summary>
     /// Another class for easier use of serializing and deserializing the Harware button configuration to and from an API file.

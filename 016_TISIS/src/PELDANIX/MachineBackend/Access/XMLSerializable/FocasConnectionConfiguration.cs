@@ -2,9 +2,9 @@ using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
 
-using PELDANIX.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data;
 
-namespace PELDANIX.MachineBackend.Access.XMLSerializable
+namespace TISIS.MachineBackend.Access.XMLSerializable
 {
     /// <summary>
     /// Another class for easier use of serializing and deserializing the Focas configuration infos to and from an API file.

@@ -2,10 +2,10 @@ using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
 
-using PELDANIX.MachineBackend.Access.Data;
-using PELDANIX.MachineBackend.Common.Enums;
+using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Common.Enums;
 
-namespace PELDANIX.MachineBackend.Access.XMLSerializable
+namespace TISIS.MachineBackend.Access.XMLSerializable
 {
     /// <summary>
     /// Another class for easier use of serializing and deserializing the machine information to and from an API file.

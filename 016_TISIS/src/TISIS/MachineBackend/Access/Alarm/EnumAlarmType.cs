@@ -30,6 +30,18 @@ namespace TISIS.MachineBackend.Access.Alarm
         RES3 = 17,
         RES4 = 18,
         PMC = 19,
-        MESSAGE_OP = 31
+        MESSAGE_OP = 31,
+        /// <summary>
+        /// Names used by the alarm decoding that the list above lacks.
+        /// </summary>
+        OPERATOR_MSG_TYPE = MESSAGE_OP,
+        PC = 20,
+        RT = 21,
+        SU = 22,
+        DR = 23,
+        AX = 24,
+        SY = 25,
+        MT = 26,
+        PB = 27
     };
 }

@@ -40,7 +40,7 @@ namespace TISIS.MachineBackend.Access.Alarm
     /// <summary>
     /// Description de l'alarme
     /// </summary>
-    public class FanucAlarm
+    public partial class FanucAlarm
     {
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
+using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
 
 
 namespace TISIS.MachineBackend.Access.Alarm
@@ -11,7 +11,7 @@ namespace TISIS.MachineBackend.Access.Alarm
     /// Holds one scan's alarms and operator messages, the scan before it, and the differences
     /// between the two.
     /// </summary>
-    public class FanucAlarmList
+    public partial class FanucAlarmList
     {
         public FanucAlarmList()
         {

@@ -11,7 +11,7 @@ namespace TISIS.MachineBackend.Access.Data
     /// Base for values that read or write an array of controller data of one element type; only
     /// bool, byte, short, int and double are supported.
     /// </summary>
-    public abstract class CncMultipleDataBase<T> : INotifyPropertyChanged where T : IConvertible
+    public abstract partial class CncMultipleDataBase<T> : INotifyPropertyChanged where T : IConvertible
     {
         private string mCncDataName;
         private CncData mCncDataAccessInfos;

@@ -3,7 +3,7 @@ namespace TISIS.MachineBackend.Access.Data
     /// <summary>
     /// define a generic variable retrieved from CNC
     /// </summary>
-    public class CncVariable
+    public partial class CncVariable
     {
         // ================================
         // Variable declarations

@@ -1,11 +1,12 @@
 namespace TISIS.MachineBackend.Access.Data
 {
     using Enum;
+    using TISIS.MachineBackend.Access.Connection;
 
     /// <summary>
     /// Define connection informations
     /// </summary>
-    public class FocasConnectionInformations
+    public partial class FocasConnectionInformations
     {
         #region Fields
 

@@ -14,7 +14,7 @@ namespace TISIS.MachineBackend.Access.Data
     /// Array-valued CNC variable refreshed by PoolingService; the getter only returns the cache and
     /// never reads the CNC itself.
     /// </summary>
-    public class PooledMultipleValueData<T> : CncMultipleDataBase<T>, INotifyPropertyChanged, IAutoRefreshValue where T : IConvertible
+    public partial class PooledMultipleValueData<T> : CncMultipleDataBase<T>, INotifyPropertyChanged, IAutoRefreshValue where T : IConvertible
     {
         public TimeSpan PoolingInterval;
 

@@ -7,7 +7,7 @@ using TISIS.MachineBackend.Access.Data.Enum;
 using TISIS.MachineBackend.Access.Exceptions;
 using TISIS.MachineBackend.Common.Enums;
 using TISIS.MachineBackend.Common.Extensions;
-using TISIS.MachineBackend.Wrapper;
+using Obnotec.TISIS.MachineBackend.Wrapper;
 
 namespace TISIS.MachineBackend.Access.Data
 {

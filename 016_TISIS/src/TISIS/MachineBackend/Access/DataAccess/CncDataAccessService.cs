@@ -1,4 +1,3 @@
-using Obnotec.EventLogger.Errors;
 using Obnotec.TISIS.MachineBackend.Wrapper;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Data.Enum;
@@ -18,7 +17,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 	/// <summary>
 	///		Gére l'accès aux fonctionnalité relatif aux commandes numérique.
 	/// </summary>
-	public static class CncDataAccessService
+	public static partial class CncDataAccessService
 	{
 		#region Event
 		/// <summary>
@@ -70,6 +69,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			// CncVariableCreation are lost.
 			CncVariableMapping = CncVariableMappingFactory.CreateMapping();
 			PmcMachineryService.Initialize(PmcMachineryConfiguration.Load());
+			FocasConnectionInformation = XMLSerializable.FocasConnectionConfiguration.GetFocasConnectionConfiguration() ?? FocasConnectionInformation;
 		}
 
 		/// <summary>
@@ -222,11 +222,11 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			{
 				// Only None and units 1 to 4 are sent to the controller. Any other value is
 				// ignored silently and leaves the active unit unchanged.
-				if (_PmcUnit == EnumPmcUnit.None || _PmcUnit == EnumPmcUnit.PmcUnit1 || _PmcUnit == EnumPmcUnit.PmcUnit2
-					|| _PmcUnit == EnumPmcUnit.PmcUnit3 || _PmcUnit == EnumPmcUnit.PmcUnit4)
+				if (_PmcUnit == EnumPmcUnit.UnitNotSet || _PmcUnit == EnumPmcUnit.Unit1 || _PmcUnit == EnumPmcUnit.Unit2
+					|| _PmcUnit == EnumPmcUnit.Unit3 || _PmcUnit == EnumPmcUnit.UnitDcs)
 					{
 					int lPmcUnity;
-					if(_PmcUnit == EnumPmcUnit.None)
+					if(_PmcUnit == EnumPmcUnit.UnitNotSet)
 					{
 						// None is sent as the literal 17, while the other units are sent as their
 						// enum value.
@@ -555,11 +555,11 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			// Word is shorts, Auto_2 is ints and Timer is doubles. The access type then picks the
 			// data area. Any access type not tested explicitly falls through to the last reader in
 			// each chain.
-			if (_CncData.Type == EnumPmcDataType.None)
+			if (_CncData.Type == EnumPmcDataType.Bool)
 			{
 				bool[] lBoolData;
 
-				if(_CncData.AccesType == EnumCncDataType.Pmc)
+				if(_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					lBoolData = FocasDataReader.ReadPmcBits(_FocasConnectionHandle, _CncData);
 				}
@@ -575,11 +575,11 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				// IndexOutOfRangeException.
 				return (T)Convert.ChangeType(lBoolData[0], typeof(T));
 			}
-			else if (_CncData.Type == EnumPmcDataType.Ctr_Pmc)
+			else if (_CncData.Type == EnumPmcDataType.Byte)
 			{
 				byte[] lByte;
 
-				if (_CncData.AccesType == EnumCncDataType.Pmc)
+				if (_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					lByte = FocasDataReader.ReadPmcBytes(_FocasConnectionHandle, _CncData);
 				}
@@ -606,7 +606,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			else if (_CncData.Type == EnumPmcDataType.Word)
 			{
 				short[] lShortData;
-				if (_CncData.AccesType == EnumCncDataType.Pmc)
+				if (_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					lShortData = FocasDataReader.ReadPmcWords(_FocasConnectionHandle, _CncData);
 				}
@@ -621,10 +621,10 @@ namespace TISIS.MachineBackend.Access.DataAccess
 
 				return (T)Convert.ChangeType(lShortData[0], typeof(T));
 			}
-			else if (_CncData.Type == EnumPmcDataType.Auto_2)
+			else if (_CncData.Type == EnumPmcDataType.Long)
 			{
 				int[] lIntData;
-				if (_CncData.AccesType == EnumCncDataType.Pmc)
+				if (_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					lIntData = FocasDataReader.ReadPmcDWords(_FocasConnectionHandle, _CncData);
 				}
@@ -644,14 +644,14 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				}
 				return (T)Convert.ChangeType(lIntData[0], typeof(T));
 			}
-			else if (_CncData.Type == EnumPmcDataType.Timer)
+			else if (_CncData.Type == EnumPmcDataType.Real)
 			{
 				double[] lDoubleData;
-				if (_CncData.AccesType == EnumCncDataType.Macro)
+				if (_CncData.AccesType == EnumCncDataType.CustomMacro)
 				{
 					lDoubleData = FocasDataReader.ReadMacroValues(_FocasConnectionHandle, _CncData);
 				}
-				else if (_CncData.AccesType == EnumCncDataType.PcodeMacro)
+				else if (_CncData.AccesType == EnumCncDataType.Pcode)
 				{
 					lDoubleData = FocasDataReader.ReadPcodeMacroValues(_FocasConnectionHandle, _CncData);
 				}
@@ -699,10 +699,10 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			SetPmcUnit(_CncData.PmcUnit);
 			SetPath(_CncData.Path);
 
-			if (_CncData.Type == EnumPmcDataType.None)
+			if (_CncData.Type == EnumPmcDataType.Bool)
 			{
 				bool[] lBoolData;
-				if (_CncData.AccesType == EnumCncDataType.Pmc)
+				if (_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					lBoolData = FocasDataReader.ReadPmcBits(_FocasConnectionHandle, _CncData);
 				}
@@ -719,10 +719,10 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				// example, T must be bool for bit data.
 				return (T[])Convert.ChangeType(lBoolData, typeof(T[]));
 			}
-			else if (_CncData.Type == EnumPmcDataType.Ctr_Pmc)
+			else if (_CncData.Type == EnumPmcDataType.Byte)
 			{
 				byte[] lByte;
-				if (_CncData.AccesType == EnumCncDataType.Pmc)
+				if (_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					lByte = FocasDataReader.ReadPmcBytes(_FocasConnectionHandle, _CncData);
 				}
@@ -740,7 +740,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			{
 				short[] lShortData;
 
-				if (_CncData.AccesType == EnumCncDataType.Pmc)
+				if (_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					lShortData = FocasDataReader.ReadPmcWords(_FocasConnectionHandle, _CncData);
 				}
@@ -754,11 +754,11 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				}
 				return (T[])Convert.ChangeType(lShortData, typeof(T[]));
 			}
-			else if (_CncData.Type == EnumPmcDataType.Auto_2)
+			else if (_CncData.Type == EnumPmcDataType.Long)
 			{
 				int[] lIntData;
 
-				if (_CncData.AccesType == EnumCncDataType.Pmc)
+				if (_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					lIntData = FocasDataReader.ReadPmcDWords(_FocasConnectionHandle, _CncData);
 				}
@@ -782,14 +782,14 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				}
 				return (T[])Convert.ChangeType(lIntData, typeof(T[]));
 			}
-			else if (_CncData.Type == EnumPmcDataType.Timer)
+			else if (_CncData.Type == EnumPmcDataType.Real)
 			{
 				double[] lDoubleData;
-				if (_CncData.AccesType == EnumCncDataType.Macro)
+				if (_CncData.AccesType == EnumCncDataType.CustomMacro)
 				{
 					lDoubleData = FocasDataReader.ReadMacroValues(_FocasConnectionHandle, _CncData);
 				}
-				else if (_CncData.AccesType == EnumCncDataType.PcodeMacro)
+				else if (_CncData.AccesType == EnumCncDataType.Pcode)
 				{
 					lDoubleData = FocasDataReader.ReadPcodeMacroValues(_FocasConnectionHandle, _CncData);
 
@@ -853,14 +853,14 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			SetPmcUnit(_CncData.PmcUnit);
 			SetPath(_CncData.Path);
 
-			if (_CncData.Type == EnumPmcDataType.None)
+			if (_CncData.Type == EnumPmcDataType.Bool)
 			{
 				bool[] lBoolData = new bool[1];
 				// Writes build a one-element array, so the writers below always receive exactly
 				// one value. Any access type other than Pmc goes to the parameter writer,
 				// including diagnostic data.
 				lBoolData[0] = (Boolean)Convert.ChangeType(_Value,typeof(Boolean));
-				if(_CncData.AccesType == EnumCncDataType.Pmc)
+				if(_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					return FocasDataWriter.WritePmcBits(_FocasConnectionHandle, _CncData, lBoolData);
 				}
@@ -869,13 +869,13 @@ namespace TISIS.MachineBackend.Access.DataAccess
 					return FocasDataWriter.WriteParameterBits(_FocasConnectionHandle, _CncData, lBoolData);
 				}
 			}
-			else if (_CncData.Type == EnumPmcDataType.Ctr_Pmc)
+			else if (_CncData.Type == EnumPmcDataType.Byte)
 			{
 				byte[] lByte = new byte[1];
 				// This conversion to byte runs before the sbyte check below, so a negative sbyte
 				// value throws OverflowException here, before the sbyte writer is reached.
 				lByte[0] = (byte)Convert.ChangeType(_Value, typeof(byte));
-				if(_CncData.AccesType == EnumCncDataType.Pmc)
+				if(_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					return FocasDataWriter.WritePmcBytes(_FocasConnectionHandle, _CncData, lByte);
 				}
@@ -894,31 +894,31 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			{
 				short[] lShortData = new short[1];
 				lShortData[0] = (short)Convert.ChangeType(_Value, typeof(Int16));
-				if(_CncData.AccesType == EnumCncDataType.Pmc)
+				if(_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					return FocasDataWriter.WritePmcWords(_FocasConnectionHandle, _CncData, lShortData);
 				}
 				return FocasDataWriter.WriteParameterWords(_FocasConnectionHandle, _CncData, lShortData);
 			}
-			else if (_CncData.Type == EnumPmcDataType.Auto_2)
+			else if (_CncData.Type == EnumPmcDataType.Long)
 			{
 				int[] lIntData = new int[1];
 				lIntData[0] = (int)Convert.ChangeType(_Value, typeof(int));
-				if(_CncData.AccesType == EnumCncDataType.Pmc)
+				if(_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					return FocasDataWriter.WritePmcDWords(_FocasConnectionHandle, _CncData, lIntData);
 				}
 				return FocasDataWriter.WriteParameterDWords(_FocasConnectionHandle, _CncData, lIntData);
 			}
-			else if (_CncData.Type == EnumPmcDataType.Timer)
+			else if (_CncData.Type == EnumPmcDataType.Real)
 			{
 				double[] lDoubleData = new double[1];
 				lDoubleData[0] = (double)Convert.ChangeType(_Value, typeof(double));
-				if (_CncData.AccesType == EnumCncDataType.Macro)
+				if (_CncData.AccesType == EnumCncDataType.CustomMacro)
 				{
 					return FocasDataWriter.WriteMacroValues(_FocasConnectionHandle, _CncData, lDoubleData);
 				}
-				else if (_CncData.AccesType == EnumCncDataType.PcodeMacro)
+				else if (_CncData.AccesType == EnumCncDataType.Pcode)
 				{
 					return FocasDataWriter.WritePcodeMacroValues(_FocasConnectionHandle, _CncData, lDoubleData);
 				}
@@ -961,12 +961,12 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			SetPmcUnit(_CncData.PmcUnit);
 			SetPath(_CncData.Path);
 
-			if (_CncData.Type == EnumPmcDataType.None)
+			if (_CncData.Type == EnumPmcDataType.Bool)
 			{
 				// As with the multiple read, converting to bool[] and the other array types
 				// succeeds only when T[] already has that exact type.
 				bool[] lBoolData = (bool[])Convert.ChangeType(_Value, typeof(bool[]));
-				if(_CncData.AccesType == EnumCncDataType.Pmc)
+				if(_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					return FocasDataWriter.WritePmcBits(_FocasConnectionHandle, _CncData, lBoolData);
 				}
@@ -975,10 +975,10 @@ namespace TISIS.MachineBackend.Access.DataAccess
 					return FocasDataWriter.WriteParameterBits(_FocasConnectionHandle, _CncData, lBoolData);
 				}
 			}
-			else if (_CncData.Type == EnumPmcDataType.Ctr_Pmc)
+			else if (_CncData.Type == EnumPmcDataType.Byte)
 			{
 				byte[] lByte = (byte[])Convert.ChangeType(_Value, typeof(byte[]));
-				if(_CncData.AccesType == EnumCncDataType.Pmc)
+				if(_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					return FocasDataWriter.WritePmcBytes(_FocasConnectionHandle, _CncData, lByte);
 				}
@@ -990,29 +990,29 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			else if (_CncData.Type == EnumPmcDataType.Word)
 			{
 				short[] lShortData = (short[])Convert.ChangeType(_Value, typeof(short[]));
-				if(_CncData.AccesType == EnumCncDataType.Pmc)
+				if(_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					return FocasDataWriter.WritePmcWords(_FocasConnectionHandle, _CncData, lShortData);
 				}
 				return FocasDataWriter.WriteParameterWords(_FocasConnectionHandle, _CncData, lShortData);
 			}
-			else if (_CncData.Type == EnumPmcDataType.Auto_2)
+			else if (_CncData.Type == EnumPmcDataType.Long)
 			{
 				int[] lIntData = (int[])Convert.ChangeType(_Value, typeof(int[]));
-				if(_CncData.AccesType == EnumCncDataType.Pmc)
+				if(_CncData.AccesType == EnumCncDataType.PmcData)
 				{
 					return FocasDataWriter.WritePmcDWords(_FocasConnectionHandle, _CncData, lIntData);
 				}
 				return FocasDataWriter.WriteParameterDWords(_FocasConnectionHandle, _CncData, lIntData);
 			}
-			else if (_CncData.Type == EnumPmcDataType.Timer)
+			else if (_CncData.Type == EnumPmcDataType.Real)
 			{
 				double[] lDoubleData = (double[])Convert.ChangeType(_Value, typeof(double[]));
-				if (_CncData.AccesType == EnumCncDataType.Macro)
+				if (_CncData.AccesType == EnumCncDataType.CustomMacro)
 				{
 					return FocasDataWriter.WriteMacroValues(_FocasConnectionHandle, _CncData, lDoubleData);
 				}
-				else if (_CncData.AccesType == EnumCncDataType.PcodeMacro)
+				else if (_CncData.AccesType == EnumCncDataType.Pcode)
 				{
 					return FocasDataWriter.WritePcodeMacroValues(_FocasConnectionHandle, _CncData, lDoubleData);
 				}
@@ -1171,15 +1171,15 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			FocasWrapperObnotec.ODBAXIS_POSITION lAxisPosition = new FocasWrapperObnotec.ODBAXIS_POSITION();
 			short lRetour;
 
-			if (_PositionType == EnumCncDataType.MAC)
+			if (_PositionType == EnumCncDataType.AxisMachinePositions)
 			{
 				lRetour = FocasWrapperObnotec.pos_LongInfoAll(_FocasConnectionHandle, (short)EnumFocasAxisDataType.midifyPosition, (short)EnumFocasAxisDataType.machinePosition, lAxisPosition);
 			}
-			else if (_PositionType == EnumCncDataType.ABS)
+			else if (_PositionType == EnumCncDataType.AxisAbsolutePositions)
 			{
 				lRetour = FocasWrapperObnotec.pos_All_Modif(_FocasConnectionHandle, (short)EnumFocasAxisDataType.midifyPosition, (short)EnumFocasAxisDataType.absolutePosition, lAxisPosition);
 			}
-			else if (_PositionType == EnumCncDataType.REL)
+			else if (_PositionType == EnumCncDataType.AxisRelativePositions)
 			{
 				lRetour = FocasWrapperObnotec.pos_All_Modif(_FocasConnectionHandle, (short)EnumFocasAxisDataType.midifyPosition, (short)EnumFocasAxisDataType.relatifPosition, lAxisPosition);
 			}

@@ -1,7 +1,8 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
+using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
+using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper.Focas1;
 
 namespace TISIS.MachineBackend.Access.DataAccess
 {

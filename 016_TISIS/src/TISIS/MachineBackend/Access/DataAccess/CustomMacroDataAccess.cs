@@ -1,5 +1,6 @@
+using TISIS.MachineBackend.Access.Exceptions;
 using System;
-using Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
+using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
 using TISIS.MachineBackend.Common.Data;
 using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper.Focas1;
 

@@ -1,4 +1,4 @@
-using Focas;
+using TISIS.MachineBackend.Access.Exceptions;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -64,7 +64,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 {
                     // Only the requested count is copied. Array.Copy throws if the wrapper's data
                     // array is shorter than that count.
-                    Array.Copy(sDiagIntValues.data, arrValues, _DiagnosticParam.GetTotalDataToRead());
+                    Array.Copy(sDiagIntValues.ldatas, arrValues, _DiagnosticParam.GetTotalDataToRead());
                     return arrValues;
                 }
             }
@@ -98,7 +98,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 
                 if (sReadType == 0) //No errors
                 {
-                    Array.Copy(sDiagShortValues.data, arrValues, _DiagnosticParam.GetTotalDataToRead());
+                    Array.Copy(sDiagShortValues.idatas, arrValues, _DiagnosticParam.GetTotalDataToRead());
                     return arrValues;
                 }
             }
@@ -129,7 +129,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 
                 if (sReadType == 0) //No errors
                 {
-                    Array.Copy(sDiagValues.data, arrValues, _DiagnosticParam.GetTotalDataToRead());
+                    Array.Copy(sDiagValues.cdatas, arrValues, _DiagnosticParam.GetTotalDataToRead());
                     return arrValues;
                 }
             }
@@ -161,7 +161,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 {
                     // BlockCopy copies raw bytes, so controller bytes above 127 come back as
                     // negative sbyte values.
-                    Buffer.BlockCopy(sDiagValues.data, 0, arrValues, 0, _DiagnosticParam.GetTotalDataToRead());
+                    Buffer.BlockCopy(sDiagValues.cdatas, 0, arrValues, 0, _DiagnosticParam.GetTotalDataToRead());
                     return arrValues;
                 }
             }
@@ -197,7 +197,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                     {
                         // Masking the bit position with Constants.BIT_3 keeps only its low bits,
                         // so every element is tested at the same bit within its byte.
-                        if ((sDiagBoolValues.data[i] & (Constants.BIT_1 << (_DiagnosticParam.GetBitPosition() & Constants.BIT_3)))
+                        if ((sDiagBoolValues.cdatas[i] & (Constants.BIT_1 << (_DiagnosticParam.GetBitPosition() & Constants.BIT_3)))
                              == (Constants.BIT_1 << (_DiagnosticParam.GetBitPosition() & Constants.BIT_3)))
                         {
                             arrValues[i] = Constants.BIT_1 == Constants.BIT_1 ? true : false;

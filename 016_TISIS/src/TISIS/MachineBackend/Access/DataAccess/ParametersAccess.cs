@@ -1,3 +1,4 @@
+using TISIS.MachineBackend.Access.Exceptions;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -49,7 +50,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 {
                     // Only the first Row entries are copied, so ret always has exactly Row
                     // elements.
-                    Array.Copy(data.cdatas, ret, (int)_ParameterParam.Row);
+                    Array.Copy(data.ldatas, ret, (int)_ParameterParam.Row);
                     return ret;
                 }
                 throw FocasWarningExceptionHandler.HandleApiErrorCode($"Failed in {nameof(ParametersAccess)}: {nameof(FocasWrapperObnotec.pmc_rdiodbpsd)}", FormatNumber, _ParameterParam);
@@ -71,7 +72,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                     (short)_ParameterParam.Data1, (short)((int)FWTor.IODBPSD.DATA + 2 * (int)_ParameterParam.Row), data);
                 if (FormatNumber == 0)
                 {
-                    Array.Copy(data.cdatas, ret, (int)_ParameterParam.Row);
+                    Array.Copy(data.idatas, ret, (int)_ParameterParam.Row);
                     return ret;
                 }
                 throw FocasWarningExceptionHandler.HandleApiErrorCode($"Failed in {nameof(ParametersAccess)}: {nameof(FocasWrapperObnotec.pmc_rdiodbpsd)}", FormatNumber, _ParameterParam);
@@ -297,22 +298,22 @@ namespace TISIS.MachineBackend.Access.DataAccess
                         switch (info_buf.size)
                         {  
                             case 0:
-                                paramSize = EnumPmcDataType.PMC_1_BYTE;
+                                paramSize = EnumPmcDataType.Byte;
                                 break;
                             case 1:
-                                paramSize = EnumPmcDataType.PMC_2_BYTE;
+                                paramSize = EnumPmcDataType.Word;
                                 break;
                             case 2:
-                                paramSize = EnumPmcDataType.PMC_4_BYTE;
+                                paramSize = EnumPmcDataType.Long;
                                 break;
                             case 3:
-                                paramSize = EnumPmcDataType.PMC_BIT;
+                                paramSize = EnumPmcDataType.Bool;
                                 break;
                             case 4:
-                                paramSize = EnumPmcDataType.PMC_1_BYTE;
+                                paramSize = EnumPmcDataType.Byte;
                                 break;
                             default:
-                                paramSize = EnumPmcDataType.PMC_1_BYTE;
+                                paramSize = EnumPmcDataType.Byte;
                                 break;
                         }
 
@@ -424,7 +425,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 data.type = _ParameterParam.Data1;
 
                 // Array.Copy throws if _Value has fewer than Row elements.
-                Array.Copy(_Value, data.cdatas, (int)_ParameterParam.Row);
+                Array.Copy(_Value, data.ldatas, (int)_ParameterParam.Row);
                 // Write methods return the FOCAS result code instead of throwing. Only a failed
                 // row check throws, so callers must test the returned value.
                 FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)((int)FWTor.IODBPSD.DATA + 4 * (int)_ParameterParam.Row), data);
@@ -445,7 +446,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 data.datano = _ParameterParam.Element;
                 data.type = _ParameterParam.Data1;
 
-                Array.Copy(_Value, data.cdatas, (int)_ParameterParam.Row);
+                Array.Copy(_Value, data.idatas, (int)_ParameterParam.Row);
                 FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)((int)FWTor.IODBPSD.DATA + 2 * (int)_ParameterParam.Row), data);
 
                 return FormatNumber;

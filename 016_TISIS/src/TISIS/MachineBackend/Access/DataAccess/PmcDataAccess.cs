@@ -1,3 +1,4 @@
+using TISIS.MachineBackend.Access.Exceptions;
 using System;
 using System.Collections.Generic;
 using TISIS.MachineBackend.Access.Data;
@@ -5,7 +6,6 @@ using TISIS.MachineBackend.Access.Data.CncParameterDatas.Pmc;
 using TISIS.MachineBackend.Access.Data.Enum;
 using TISIS.MachineBackend.Common.Data;
 using TISIS.MachineBackend.Common.Enums;
-using Obnotec.EventLogger.Customization;
 using Obnotec.TISIS.MachineBackend.Wrapper;
 
 
@@ -22,7 +22,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
         /// </summary>
         private static Int16 GetDataType(CncData _PmcData)
         {
-            if (_PmcData.GetSize() > ((Int32)EnumPmcAddressType.PmcParameter))
+            if (_PmcData.GetSize() > ((Int32)EnumPmcAddressType.Pc))
             {
                 return ((Int16)FocasWrapper.OdbPmcType.IODBPMC_SHORT);
             }

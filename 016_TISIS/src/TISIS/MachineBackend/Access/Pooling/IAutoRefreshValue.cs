@@ -6,5 +6,10 @@ namespace TISIS.MachineBackend.Access.Pooling
     public interface IAutoRefreshValue
     {
         bool Refresh();
+
+        /// <summary>
+        /// True while the value takes part in the pooling.
+        /// </summary>
+        bool IsEnabled { get; }
     }
 }

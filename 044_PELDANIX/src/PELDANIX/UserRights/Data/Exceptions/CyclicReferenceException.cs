@@ -1,6 +1,6 @@
 using System;
 
-namespace PELDANIX.UserRights.Data.Exceptions
+namespace TISIS.UserRights.Data.Exceptions
 {
     /// <summary>
     /// Thrown when groups reference each other in a loop.

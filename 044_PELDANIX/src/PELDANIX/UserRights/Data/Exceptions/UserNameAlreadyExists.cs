@@ -1,8 +1,8 @@
 using System;
 
-using PELDANIX.UserRights.Data.Users;
+using TISIS.UserRights.Data.Users;
 
-namespace PELDANIX.UserRights.Data.Exceptions
+namespace TISIS.UserRights.Data.Exceptions
 {
     /// <summary>
     /// Thrown on a duplicate user name; User holds the user that clashed.

@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Media.Imaging;
-using PELDANIX.UserRights.Data.Roles;
-using PELDANIX.UserRights.Serialization;
-using PELDANIX.UserRights.Serialization.Groups;
-using PELDANIX.UserRights.Serialization.Roles;
+using TISIS.UserRights.Data.Roles;
+using TISIS.UserRights.Serialization;
+using TISIS.UserRights.Serialization.Groups;
+using TISIS.UserRights.Serialization.Roles;
 
-namespace PELDANIX.UserRights.Data.Groups
+namespace TISIS.UserRights.Data.Groups
 {
     /// <summary>
     /// Define a un grupo.
     /// </summary>
-    public class Group : RightsOwner
+    public partial class Group : RightsOwner
     {
         /// <summary>
         /// Crea una nueva instancia del grupo.
@@ -210,7 +210,7 @@ namespace PELDANIX.UserRights.Data.Groups
     /// <summary>
     /// Define a un grupo de dominio windows.
     /// </summary>
-    public class WindowsDomainGroup : Group
+    public partial class WindowsDomainGroup : Group
     {
         /// <summary>
         /// Obtiene una imagen que representa al grupo.

@@ -1,18 +1,18 @@
 using System.DirectoryServices.AccountManagement;
 using System.Security.Principal;
 using System.Windows.Media.Imaging;
-using PELDANIX.UserRights.Serialization.Groups;
-using PELDANIX.UserRights.Data.Users;
+using TISIS.UserRights.Serialization.Groups;
+using TISIS.UserRights.Data.Users;
 using PELDANIX.Localization;
-using GlobalResources = PELDANIX.UserRights.Data.Properties.Resources;
+using GlobalResources = TISIS.UserRights.Data.Properties.Resources;
 
-namespace PELDANIX.UserRights.Data.Groups
+namespace TISIS.UserRights.Data.Groups
 {
     /// <summary>
     /// Group backed by a local Windows group; it adds only a SID and a stock icon to the base group
     /// data.
     /// </summary>
-    public class WindowsLocalGroup : Group
+    public partial class WindowsLocalGroup : Group
     {
         public WindowsLocalGroup() : base() { }
 

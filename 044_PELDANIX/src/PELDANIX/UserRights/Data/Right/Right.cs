@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace PELDANIX.UserRights.Data.Right
+namespace TISIS.UserRights.Data.Right
 {
     /// <summary>
     /// Pairs one right with its status; equality and hash use both fields.

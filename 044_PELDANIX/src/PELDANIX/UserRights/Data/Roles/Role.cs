@@ -3,14 +3,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using PELDANIX.UserRights.Data.Right;
+using TISIS.UserRights.Data.Right;
 
-namespace PELDANIX.UserRights.Data.Roles
+namespace TISIS.UserRights.Data.Roles
 {
     /// <summary>
     /// Named set of rights, each holding a status; a new role starts with every right Denied.
     /// </summary>
-    public class Role : ICloneable, INotifyPropertyChanged
+    public partial class Role : ICloneable, INotifyPropertyChanged
     {
         #region Private Properties
 

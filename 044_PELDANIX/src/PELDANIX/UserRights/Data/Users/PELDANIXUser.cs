@@ -3,19 +3,19 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Media.Imaging;
-using PELDANIX.UserRights.Data.Groups;
-using PELDANIX.UserRights.Data.Roles;
-using PELDANIX.UserRights.Data.Users;
-using PELDANIX.UserRights.Serialization.Roles;
-using PELDANIX.UserRights.Serialization.Users;
+using TISIS.UserRights.Data.Groups;
+using TISIS.UserRights.Data.Roles;
+using TISIS.UserRights.Data.Users;
+using TISIS.UserRights.Serialization.Roles;
+using TISIS.UserRights.Serialization.Users;
 
-namespace PELDANIX.UserRights.Data.Users
+namespace TISIS.UserRights.Data.Users
 {
     /// <summary>
     /// <para>Utilisateur du système de l'application</para>
     /// <para>Ver 1.00.00 du 08/06/2016</para>
     /// </summary>
-    public class PELDANIXUser : User, INotifyPropertyChanged
+    public partial class PELDANIXUser : User, INotifyPropertyChanged
     {
         #region 'Variables'
 
@@ -186,7 +186,7 @@ namespace PELDANIX.UserRights.Data.Users
 
         public List<Group> GetGroups(IList<Group> _Groups)
         {
-            return PELDANIX.UserRights.Serialization.Users.UserSerialized.GetGroups(this, _Groups);
+            return TISIS.UserRights.Serialization.Users.UserSerialized.GetGroups(this, _Groups);
         }
 
         private List<RoleSimplified> FlattenRoles()

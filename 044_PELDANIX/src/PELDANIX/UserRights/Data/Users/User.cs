@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using PELDANIX.UserRights.Serialization.Users;
+using TISIS.UserRights.Serialization.Users;
 using System.Windows.Media.Imaging;
 using System.ComponentModel;
 
-namespace PELDANIX.UserRights.Data.Users
+namespace TISIS.UserRights.Data.Users
 {
     /// <summary>
     /// An abstract representation of a User in PELDANIX
     /// </summary>
-    public class User : RightsOwner, INotifyPropertyChanged
+    public partial class User : RightsOwner, INotifyPropertyChanged
     {
         bool m_IsDeletable = false;
         

@@ -5,14 +5,14 @@ using System.Text;
 using System.Runtime.CompilerServices;
 using System.IO;
 using System.Windows.Media.Imaging;
-using PELDANIX.UserRights.Serialization.Groups;
-using PELDANIX.UserRights.Serialization.Users;
-using PELDANIX.UserRights.Serialization.Roles;
-using PELDANIX.UserRights.Data.Groups;
+using TISIS.UserRights.Serialization.Groups;
+using TISIS.UserRights.Serialization.Users;
+using TISIS.UserRights.Serialization.Roles;
+using TISIS.UserRights.Data.Groups;
 using System.DirectoryServices.AccountManagement;
 using System.DirectoryServices;
 
-namespace PELDANIX.UserRights.Data.Users
+namespace TISIS.UserRights.Data.Users
 {
     /// <summary>
     /// A Specific <see cref="User"/> who is supposed to be the Windows' SamAccountName (e.g. UserName)
@@ -20,7 +20,7 @@ namespace PELDANIX.UserRights.Data.Users
     /// This is also recognized as Rights by the Backend
     /// </para>
     /// </summary>
-    public class WindowsDomainUser : User
+    public partial class WindowsDomainUser : User
     {
         /// <summary>
         /// Constructor

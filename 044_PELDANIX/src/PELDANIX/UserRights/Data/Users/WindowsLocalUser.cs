@@ -6,17 +6,17 @@ using System.IO;
 using System.Linq;
 using System.Windows.Media.Imaging;
 using PELDANIX.Localization;
-using PELDANIX.UserRights.Data.Groups;
-using PELDANIX.UserRights.Serialization.Roles;
-using PELDANIX.UserRights.Serialization.Users;
+using TISIS.UserRights.Data.Groups;
+using TISIS.UserRights.Serialization.Roles;
+using TISIS.UserRights.Serialization.Users;
 
-namespace PELDANIX.UserRights.Data.Users
+namespace TISIS.UserRights.Data.Users
 {
     /// <summary>
     /// Local Windows account whose picture comes from the profile folders and whose serialized form
     /// stores only role GUIDs.
     /// </summary>
-    public class WindowsLocalUser : User, INotifyPropertyChanged
+    public partial class WindowsLocalUser : User, INotifyPropertyChanged
     {
         #region Constructors
         public WindowsLocalUser()
@@ -66,7 +66,7 @@ namespace PELDANIX.UserRights.Data.Users
                 }
 
                 // Reached for any failure above and for versions other than 6 or 10 and later.
-                return UserRightsCommon.GetBitmapFromFile(@"/PELDANIX.UserRights;component/Resources/User.bmp");
+                return UserRightsCommon.GetBitmapFromFile(@"/TISIS.UserRights;component/Resources/User.bmp");
             }
         }
 
@@ -76,7 +76,7 @@ namespace PELDANIX.UserRights.Data.Users
         #endregion
 
         #region Public Methods
-        public override PELDANIX.UserRights.Serialization.Users.UserSerialized NewInstanceSerialized()
+        public override TISIS.UserRights.Serialization.Users.UserSerialized NewInstanceSerialized()
         {
             WindowsLocalUserSerialized uSerialized = new WindowsLocalUserSerialized();
             uSerialized.Guid = this.GUID;
@@ -123,8 +123,8 @@ namespace PELDANIX.UserRights.Data.Users
             clone.Name = this.Name;
             // Roles are shared with the original, only the set is new; Groups are cloned one by
             // one. SID and IsDeletable are not copied.
-            clone.Roles = new HashSet<PELDANIX.UserRights.Data.Roles.Role>(this.Roles);
-            clone.Groups = new HashSet<Group>(this.Groups.Select(g => g.Clone() as Group));
+            clone.Roles = new HashSet<TISIS.UserRights.Data.Roles.Role>(this.Roles);
+            clone.Groups = new List<Guid>(this.Groups);
             clone.Context = this.Context;
 
             return clone;

@@ -7,6 +7,14 @@ namespace TISIS.UserRights.Data.Right
     {
         Allowed,
         Refused,
-        NotSet
+        NotSet,
+        /// <summary>
+        /// Names used by the rights manager and the serializer.
+        /// </summary>
+        Allow = Allowed,
+        Deny = Refused,
+        Denied = Refused,
+        Unknown = NotSet,
+        InheritRight = NotSet
     }
 }

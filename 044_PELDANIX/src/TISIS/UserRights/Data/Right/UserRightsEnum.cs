@@ -22,6 +22,17 @@ namespace TISIS.UserRights.Data.Right
         SetupMode,
         UseMonitoring,
         AddNewMachineFromIP,
-        EditSubProgram
+        EditSubProgram,
+        /// <summary>
+        /// Rights named by the default roles of UserRightsManager and UserRightsSerializer.
+        /// </summary>
+        BtnOptConfig,
+        BtnTIP,
+        BtnQuotaStats,
+        CaptureRecords,
+        CirculationOperator,
+        CirculationAdministrator,
+        ForceDefaultAdminRole,
+        DenyEffective
     }
 }

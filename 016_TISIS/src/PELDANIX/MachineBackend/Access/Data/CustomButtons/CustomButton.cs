@@ -2,15 +2,15 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Media;
 using System.Xml.Serialization;
-using PELDANIX.MachineBackend.Common.Enums;
+using TISIS.MachineBackend.Common.Enums;
 
-namespace PELDANIX.MachineBackend.Access.Data.CustomButtons
+namespace TISIS.MachineBackend.Access.Data.CustomButtons
 {
     /// <summary>
     /// Only Status, Pressed and IsActive notify bound views; changing the other members does not
     /// refresh them.
     /// </summary>
-    public class CustomButton : INotifyPropertyChanged
+    public partial class CustomButton : INotifyPropertyChanged
     {
         /// <summary>
         /// Status starts as Unknown until a controller value is assigned; it is XmlIgnore, so it

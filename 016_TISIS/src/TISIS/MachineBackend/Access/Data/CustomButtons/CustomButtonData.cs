@@ -2,10 +2,9 @@ using System;
 using System.ComponentModel;
 using Holders;
 using TISIS.MachineBackend.Access.Data;
-using TISIS.MachineBackend.Access.Data.CncParameterDatas.Macro;
 using TISIS.MachineBackend.Common;
 using TISIS.MachineBackend.Common.Enums;
-using TISIS.MachineBackend.Wrapper;
+using Obnotec.TISIS.MachineBackend.Wrapper;
 
 namespace TISIS.MachineBackend.Access.Data.CustomButtons
 {
@@ -173,7 +172,7 @@ namespace TISIS.MachineBackend.Access.Data.CustomButtons
             {
                 if (this.ButtonQuickFlash.Value == true)
                 {
-                    this.m_CustomButton.MappedStatus = EnumMachineButtonStatus.QuickFlash;
+                    this.m_CustomButton.MappedStatus = EnumMachineButtonStatus.LedQuickFlash;
                     return;
                 }
             }
@@ -181,7 +180,7 @@ namespace TISIS.MachineBackend.Access.Data.CustomButtons
             {
                 if (this.ButtonSlowFlash.Value == true)
                 {
-                    this.m_CustomButton.MappedStatus = EnumMachineButtonStatus.SlowFlash;
+                    this.m_CustomButton.MappedStatus = EnumMachineButtonStatus.LedSlowFlash;
                     return;
                 }
             }
@@ -189,7 +188,7 @@ namespace TISIS.MachineBackend.Access.Data.CustomButtons
             {
                 if (this.ButtonLightOn.Value == true)
                 {
-                    this.m_CustomButton.MappedStatus = EnumMachineButtonStatus.Light;
+                    this.m_CustomButton.MappedStatus = EnumMachineButtonStatus.LedFix;
                     return;
                 }
             }
@@ -198,7 +197,7 @@ namespace TISIS.MachineBackend.Access.Data.CustomButtons
                 this.m_CustomButton.MappedStatus = EnumMachineButtonStatus.Pressed;
                 return;
             }
-            this.m_CustomButton.MappedStatus = EnumMachineButtonStatus.Off;
+            this.m_CustomButton.MappedStatus = EnumMachineButtonStatus.LedOff;
         }
 
         /// <summary>

@@ -26,6 +26,31 @@ namespace TISIS.MachineBackend.Access.Data.Enum
         BitM2X,
         Bit2X,
         PmcAxis2,
-        PmcSpindle4
+        PmcSpindle4,
+        /// <summary>
+        /// Address layouts computed by CncDataAccessService.CncVariableCreation.
+        /// </summary>
+        ReadByte_ExtAdrPath,
+        ReadByte_ExtAdrPath_ExtAdrAxis,
+        ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte,
+        ReadByte_IntAdrPath_ExtAdrAxisSByte,
+        ReadByte_IntAdrPath_ExtAdrAxis,
+        ReadByte_IntAdrPath_ExtAdrAxisByte,
+        ReadByte_ExtAdrPathByte_IntAdrAxisInt16,
+        ReadByte_IntAdrPathByte_ExtAdrAxisInt16,
+        ReadByte_IntAdrPathInt_ExtAdrAxisSbyte,
+        ReadByte_IntAdrPathInt_ExtAdrAxisInt,
+        ReadByte_IntAdrPathByte_ExtAdrAxis,
+        ReadByte_IntAdrPath,
+        ReadByte_IntAdrPathByte,
+        ReadByte_IntAdrPathBit,
+        ReadByte_IntAdrPathBit_ExtAdrAxis,
+        ReadByteInPath,
+        ReadWordInPath,
+        ReadDWordInPath,
+        ReadDWordInPathAndAxis,
+        ReadDWordWithAdrPathInPathAndAxis,
+        ReadWordCAxis,
+        ReadWordCAxisByteArray
     }
 }

@@ -17,6 +17,17 @@ namespace TISIS.MachineBackend.Access.Data.Enum
         CncMaxSpindleInPath,
         CncMaxOffsetInPath,
         CncOffsetDirectionInPath,
-        MotionControlVersion
+        MotionControlVersion,
+        /// <summary>
+        /// Informations read by CncDataAccessService.GetCncInformations.
+        /// </summary>
+        CncId,
+        CncSerieCode,
+        MachineTyp,
+        CncPath,
+        CncNumberAxeOfPath1,
+        CncNumberAxeOfPath2,
+        CncUseOption,
+        CncOverflowOption
     }
 }

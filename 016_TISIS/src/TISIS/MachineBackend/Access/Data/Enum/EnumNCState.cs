@@ -7,6 +7,14 @@ namespace TISIS.MachineBackend.Access.Data.Enum
     {
         On = 0,
         Busy = 1,
-        NoAnswer = 2
+        NoAnswer = 2,
+        /// <summary>
+        /// Names used by the connection service: a handle is open (On), no handle could be opened
+        /// (NoAnswer), or the open failed on the HSSB board.
+        /// </summary>
+        Opened = On,
+        None = NoAnswer,
+        OpenedPromethe = 3,
+        NONE = NoAnswer
     }
 }

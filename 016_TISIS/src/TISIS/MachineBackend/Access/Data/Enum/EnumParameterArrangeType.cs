@@ -10,5 +10,10 @@ namespace TISIS.MachineBackend.Access.Data.Enum
         Spindle,
         Path,
         MachineGroup,
+        /// <summary>
+        /// Attributes read from the diagnostic information: none, or processed by the CNC.
+        /// </summary>
+        None = Independent,
+        Processed = 5,
     }
 }

@@ -5,21 +5,19 @@ using TISIS.MachineBackend.Access.Data.Enum;
 using System.Windows.Threading;
 using System.Threading;
 using TISIS.MachineBackend.Access.Data.CustomButtons;
-using Fanuc_FWLIB;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Diagnostics;
 
 using TISIS.MachineBackend.Common.Enums;
-using TISIS.MachineBackend.Wrapper;
-using IXNOTIA.Base.EventLogger;
+using Obnotec.TISIS.MachineBackend.Wrapper;
 namespace TISIS.MachineBackend.Access.Data.Machine
 {
     /// <summary>
     /// Comportement de base d'une machine
     /// sans la création d'un thread pour collecter les informations de la machine
     /// </summary>
-    public abstract class MachineBackendBase : INotifyPropertyChanged, IDisposable
+    public abstract partial class MachineBackendBase : INotifyPropertyChanged, IDisposable
     {
         #region private variables
         /// <summary>
@@ -64,7 +62,7 @@ namespace TISIS.MachineBackend.Access.Data.Machine
             #region StaticsMachineInformations
             // The template number read from the machine becomes the machine type, so it must be
             // read before the static information is chosen.
-            this.machineType = (EnumMachineTemplates)(int)this.machineTemplateNumber;
+            this.machineType = (EnumMachineTemplates)this.machineTemplateNumber.CncDataValue;
             Logging.Log(this.machineType.ToString());
 
             this.staticsMachineInformations = InformationFromTemplateFactory.GetStaticsMachineInformations(machineType);

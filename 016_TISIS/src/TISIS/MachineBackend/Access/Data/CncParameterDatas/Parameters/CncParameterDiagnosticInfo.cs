@@ -3,7 +3,7 @@ namespace TISIS.MachineBackend.Access.Data.CncParameterDatas.Parameters
     /// <summary>
     /// A diagnostic entry; it adds nothing to the common parameter fields.
     /// </summary>
-    public class CncParameterDiagnosticInfo : CncParameterInfoBase
+    public partial class CncParameterDiagnosticInfo : CncParameterInfoBase
     {
         public CncParameterDiagnosticInfo() : base()
         {

@@ -4,7 +4,7 @@ namespace TISIS.MachineBackend.Access.Data.CncParameterDatas.Parameters
     /// A writable parameter entry. It adds write protection and whether a power cycle is needed
     /// after a change.
     /// </summary>
-    public class CncParameterInfo : CncParameterInfoBase
+    public partial class CncParameterInfo : CncParameterInfoBase
     {
         private bool _WriteProtected;
         private bool _MustBePowerOff;

@@ -6,7 +6,7 @@ namespace TISIS.MachineBackend.Access.Data.CncParameterDatas.Pmc
     /// <summary>
     /// Inclusive range of controller address numbers, from FirstNumber to LastNumber.
     /// </summary>
-    public class PmcAddressRangeInfo
+    public partial class PmcAddressRangeInfo
     {
         public PmcAddressRangeInfo()
         {

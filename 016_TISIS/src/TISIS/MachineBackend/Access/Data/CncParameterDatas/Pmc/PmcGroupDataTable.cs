@@ -11,7 +11,7 @@ namespace TISIS.MachineBackend.Access.Data.CncParameterDatas.Pmc
     /// Describes one PMC data table: its element type, element count and start address. Changing
     /// the start, the size or the type sets HasChanged.
     /// </summary>
-    public class PmcGroupDataTable : INotifyPropertyChanged
+    public partial class PmcGroupDataTable : INotifyPropertyChanged
     {
         private EnumPmcDataTableType _DataType;
         private UInt16 _SizeData;
@@ -145,15 +145,15 @@ namespace TISIS.MachineBackend.Access.Data.CncParameterDatas.Pmc
                     case EnumPmcDataTableType.Bit:
                     case EnumPmcDataTableType.Byte:
                         this.SizeOctet = 1;
-                        this.ValueType = EnumPmcDataType.Char;
+                        this.ValueType = EnumPmcDataType.Byte;
                         break;
                     case EnumPmcDataTableType.Word:
                         this.SizeOctet = 2;
-                        this.ValueType = EnumPmcDataType.Short;
+                        this.ValueType = EnumPmcDataType.Word;
                         break;
                     case EnumPmcDataTableType.Long:
                         this.SizeOctet = 4;
-                        this.ValueType = EnumPmcDataType.Integer;
+                        this.ValueType = EnumPmcDataType.Long;
                         break;
                 }
 

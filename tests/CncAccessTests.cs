@@ -1,0 +1,252 @@
+// Draft tests for 016_TISIS (TISIS.MachineBackend.Access) against the FOCAS stand-in in
+// stubs/FocasCnc (FWLIB64.dll.so copied into the test output). The CNC answers on 127.0.0.1:8193.
+using System;
+using System.IO;
+using System.Threading;
+using System.Xml.Serialization;
+using TISIS.MachineBackend.Access.Connection;
+using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data.Enum;
+using TISIS.MachineBackend.Access.DataAccess;
+using TISIS.MachineBackend.Access.Exceptions;
+using TISIS.MachineBackend.Common;
+using TISIS.MachineBackend.Common.Data;
+using TISIS.MachineBackend.Common.Enums;
+using Xunit;
+
+namespace TISIS.Tests
+{
+    // One class: CncDataAccessService keeps its settings and connections in static state.
+    public class CncAccessTests : IDisposable
+    {
+        public CncAccessTests()
+        {
+            UseSettings(EnumFocasConnectionType.Ethernet, 8193);
+        }
+
+        public void Dispose()
+        {
+            CncDataAccessService.FreeHandle();
+        }
+
+        private static void UseSettings(EnumFocasConnectionType _Type, ushort _Port)
+        {
+            CncDataAccessService.FreeHandle();
+            CncDataAccessService.FocasConnectionInformation = new FocasConnectionInformations
+            {
+                ConnectionType = _Type,
+                IpAddress = "127.0.0.1",
+                Port = _Port,
+                Timeout = 10
+            };
+        }
+
+        private static ushort Handle() => CncDataAccessService.GetFocasConnectionHandle();
+
+        [Fact]
+        public void Initialize_ReadsConnectionSettingsFile_AndConnects()
+        {
+            string lPath = Path.Combine(Path.GetDirectoryName(typeof(CncDataAccessService).Assembly.Location), "FocasConnectionConfiguration.xml");
+            var lSettings = new FocasConnectionInformations { ConnectionType = EnumFocasConnectionType.Ethernet, IpAddress = "127.0.0.1", Port = 8193, Timeout = 10 };
+            using (var lWriter = new StreamWriter(lPath))
+            {
+                new XmlSerializer(typeof(FocasConnectionInformations)).Serialize(lWriter, lSettings);
+            }
+            try
+            {
+                CncDataAccessService.FocasConnectionInformation = new FocasConnectionInformations();
+                CncDataAccessService.Initialize();
+
+                FocasConnectionData lConnection = CncDataAccessService.GetCurrentFocasConnexionData();
+
+                Assert.Equal("127.0.0.1", CncDataAccessService.FocasConnectionInformation.IpAddress);
+                Assert.NotEqual(0, lConnection.ConnectionID);
+                Assert.Equal(EnumNCState.Opened, CncDataAccessService.NcState);
+            }
+            finally
+            {
+                File.Delete(lPath);
+            }
+        }
+
+        [Theory]
+        [InlineData(EnumFocasConnectionType.Ethernet, 8194, EnumNCState.None)]           // nobody answers: EW_SOCKET
+        [InlineData(EnumFocasConnectionType.Hssb, 8193, EnumNCState.OpenedPromethe)]     // no HSSB board: EW_HSSB
+        public void FailedConnection_GivesState_AndIsRetriedOnNextCall(EnumFocasConnectionType _Type, ushort _Port, EnumNCState _Expected)
+        {
+            UseSettings(_Type, _Port);
+
+            FocasConnectionData lFailed = CncDataAccessService.GetCurrentFocasConnexionData();
+
+            Assert.Equal(0, lFailed.ConnectionID);
+            Assert.True(lFailed.NeedNewConnection);
+            Assert.Equal(_Expected, CncDataAccessService.NcState);
+
+            // The same thread opens a handle as soon as the CNC answers.
+            CncDataAccessService.FocasConnectionInformation = new FocasConnectionInformations { ConnectionType = EnumFocasConnectionType.Ethernet, IpAddress = "127.0.0.1", Port = 8193, Timeout = 10 };
+            Assert.NotEqual(0, Handle());
+            Assert.Equal(EnumNCState.Opened, CncDataAccessService.NcState);
+        }
+
+        [Fact]
+        public void OneHandlePerThread()
+        {
+            ushort lMine = Handle();
+            ushort lOther = 0;
+            var lThread = new Thread(() => { lOther = Handle(); CncDataAccessService.FreeHandle(); });
+            lThread.Start();
+            lThread.Join();
+
+            Assert.Equal(lMine, Handle());
+            Assert.NotEqual(0, lOther);
+            Assert.NotEqual(lMine, lOther);
+        }
+
+        [Fact]
+        public void Parameter_WriteThenRead()
+        {
+            var lParameter = new CncData { AccesType = EnumCncDataType.Parameter, Type = EnumPmcDataType.Long, ADR = 1320, Axes = 2, Length = 1 };
+
+            short lWrite = CncDataAccessService.SetSingleCncDataValue(Handle(), lParameter, 123456);
+
+            Assert.Equal(0, lWrite);
+            Assert.Equal(123456, CncDataAccessService.GetSingleCncDataValue<int>(Handle(), lParameter));
+        }
+
+        [Fact]
+        public void RealParameter_IsScaledByItsDecimals()
+        {
+            var lParameter = new CncData { AccesType = EnumCncDataType.Parameter, Type = EnumPmcDataType.Real, ADR = 1430, Axes = 1, Length = 1, Decimals = 3 };
+
+            Assert.Equal(0, CncDataAccessService.SetSingleCncDataValue(Handle(), lParameter, 2.5));
+            Assert.Equal(2.5, CncDataAccessService.GetSingleCncDataValue<double>(Handle(), lParameter), 6);
+        }
+
+        [Fact]
+        public void ParameterBit_WriteChangesOnlyThatBit()
+        {
+            var lByte = new CncData { AccesType = EnumCncDataType.Parameter, Type = EnumPmcDataType.Byte, ADR = 3202, Length = 1 };
+            var lBit4 = new CncData { AccesType = EnumCncDataType.Parameter, Type = EnumPmcDataType.Bool, ADR = 3202, Length = 1, MaskBit = 4 };
+            CncDataAccessService.SetSingleCncDataValue(Handle(), lByte, (byte)0x41);
+
+            CncDataAccessService.SetSingleCncDataValue(Handle(), lBit4, true);
+
+            Assert.Equal((byte)0x51, CncDataAccessService.GetSingleCncDataValue<byte>(Handle(), lByte));
+            Assert.True(CncDataAccessService.GetSingleCncDataValue<bool>(Handle(), lBit4));
+        }
+
+        [Fact]
+        public void PmcByte_WriteThenRead_AndBitWriteKeepsOtherBits()
+        {
+            var lByte = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressR, Type = EnumPmcDataType.Byte, ADR = 100, Length = 1, PmcUnit = EnumPmcUnit.Unit1 };
+            var lBit3 = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressR, Type = EnumPmcDataType.Bool, ADR = 100, Length = 1, MaskBit = 3, PmcUnit = EnumPmcUnit.Unit1 };
+
+            Assert.Equal(0, CncDataAccessService.SetSingleCncDataValue(Handle(), lByte, (byte)0x5A));
+            Assert.Equal((byte)0x5A, CncDataAccessService.GetSingleCncDataValue<byte>(Handle(), lByte));
+            Assert.True(CncDataAccessService.GetSingleCncDataValue<bool>(Handle(), lBit3));
+
+            CncDataAccessService.SetSingleCncDataValue(Handle(), lBit3, false);
+
+            Assert.Equal((byte)0x52, CncDataAccessService.GetSingleCncDataValue<byte>(Handle(), lByte));
+        }
+
+        [Fact]
+        public void PmcUnit_IsSelectedBeforeTheAccess()
+        {
+            var lUnit1 = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressD, Type = EnumPmcDataType.Byte, ADR = 10, Length = 1, PmcUnit = EnumPmcUnit.Unit1 };
+            var lUnit2 = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressD, Type = EnumPmcDataType.Byte, ADR = 10, Length = 1, PmcUnit = EnumPmcUnit.Unit2 };
+
+            CncDataAccessService.SetSingleCncDataValue(Handle(), lUnit1, (byte)7);
+            CncDataAccessService.SetSingleCncDataValue(Handle(), lUnit2, (byte)9);
+
+            Assert.Equal((byte)7, CncDataAccessService.GetSingleCncDataValue<byte>(Handle(), lUnit1));
+            Assert.Equal(EnumPmcUnit.Unit1, CncDataAccessService.GetCurrentFocasConnexionData().ActivePmcUnit);
+        }
+
+        [Fact]
+        public void MacroVariable_WriteThenRead()
+        {
+            var lMacro = new CncData { AccesType = EnumCncDataType.CustomMacro, Type = EnumPmcDataType.Real, ADR = 500, Length = 1 };
+
+            Assert.Equal(0, CncDataAccessService.SetSingleCncDataValue(Handle(), lMacro, 12.75));
+            Assert.Equal(12.75, CncDataAccessService.GetSingleCncDataValue<double>(Handle(), lMacro));
+        }
+
+        [Fact]
+        public void ToolOffset_WriteIsCheckedByReadingBack()
+        {
+            var lOffset = new CncData { Number = 5, Length = 3, DecimalPlaces = 3 };
+
+            Assert.Equal(0, ToolOffsetsAccess.WriteToolOffsetsValues(Handle(), lOffset, new[] { 2.5 }));
+            Assert.Equal(2.5, ToolOffsetsAccess.ReadToolOffsetsValues(Handle(), lOffset)[0], 6);
+        }
+
+        [Theory]
+        [InlineData(65, 3)]                        // no such offset: EW_NUMBER from the CNC
+        [InlineData(CncData.LIMIT_SHIFT_ID + 1, 1)] // geometry + wear number: refused before the CNC is asked
+        public void ToolOffset_WrongNumber_Throws(int _Number, int _Code)
+        {
+            var lOffset = new CncData { Number = _Number, Length = 3, DecimalPlaces = 3 };
+
+            var lError = Assert.Throws<TISPacketMachineException>(() => ToolOffsetsAccess.ReadToolOffsetsValues(Handle(), lOffset));
+
+            Assert.Equal(_Code, lError.FunctionReturn);
+        }
+
+        [Fact]
+        public void WrongNumber_WriteReturnsCode_ReadThrows()
+        {
+            var lUnknown = new CncData { AccesType = EnumCncDataType.Parameter, Type = EnumPmcDataType.Long, ADR = 9999, Length = 1 };
+
+            Assert.Equal(3, CncDataAccessService.SetSingleCncDataValue(Handle(), lUnknown, 1));
+            var lError = Assert.Throws<FocasException>(() => CncDataAccessService.GetSingleCncDataValue<int>(Handle(), lUnknown));
+            Assert.Equal(3, lError.FunctionReturn);
+            Assert.Same(lUnknown, lError.CncData);
+        }
+
+        [Theory]
+        [InlineData(8, false)]
+        [InlineData(9, true)] // more rows than the eight slots of a block
+        public void ParameterRows_AreLimitedToEight(int _Rows, bool _Refused)
+        {
+            var lParameter = new CncData { AccesType = EnumCncDataType.Parameter, ADR = 1320, Axes = -1, Row = _Rows };
+
+            if (_Refused)
+            {
+                Assert.Equal(2, Assert.Throws<FocasException>(() => ParametersAccess.ReadParamIntValues(Handle(), lParameter)).FunctionReturn);
+            }
+            else
+            {
+                // 3 axes answer; the 8 slots asked for are more than the CNC's values, so the length is accepted.
+                Assert.Equal(8, ParametersAccess.ReadParamIntValues(Handle(), lParameter).Length);
+            }
+        }
+
+        [Fact]
+        public void MacroVariable_OutsideTheRanges_Throws()
+        {
+            var lMacro = new CncData { AccesType = EnumCncDataType.CustomMacro, Type = EnumPmcDataType.Real, ADR = 5000, Length = 1 };
+
+            Assert.Equal(3, Assert.Throws<FocasException>(() => CncDataAccessService.GetSingleCncDataValue<double>(Handle(), lMacro)).FunctionReturn);
+        }
+
+        [Fact]
+        public void CncClock_SetThenGet()
+        {
+            var lDate = new DateTime(2031, 5, 17, 8, 30, 0);
+
+            CncDataAccessService.SetCncDateTime(Handle(), lDate);
+            DateTime lRead = CncDataAccessService.GetCncDateTime(Handle());
+
+            Assert.InRange((lRead - lDate).TotalSeconds, 0, 5);
+        }
+
+        [Fact]
+        public void Diagnostic_ReadPerAxis()
+        {
+            var lDiagnostic = new CncData { AccesType = EnumCncDataType.Diagnostic, Type = EnumPmcDataType.Word, ADR = 411, Axes = 2, Length = 1 };
+
+            Assert.Equal((short)20, CncDataAccessService.GetSingleCncDataValue<short>(Handle(), lDiagnostic));
+        }
+    }
+}

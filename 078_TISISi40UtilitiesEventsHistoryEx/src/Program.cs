@@ -6,7 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 
-using NDesk.Options;
+using Mono.Options;
 
 using TISIS.i40.Utilities.EventsHistoryExportCLI.Services.SolroTro;
 using TISIS.i40.Utilities.EventsHistoryExportCLI.Utils;
@@ -97,7 +97,7 @@ namespace TISIS.i40.Utilities.EventsHistoryExportCLI
                     var ipAddress = new IPAddress(ipAdressBytes);
                     // One discovery client is started per IPv4 address on every interface that is
                     // up, so a host on several networks searches all of them.
-                    var discoveryClient = new TRIContinuousDiscoveryClient(ipAddress.ToString(), TRIContinuousDiscoveryClient.EnumNetworkingMode.Synchronous);
+                    var discoveryClient = new TRIContinuousDiscoveryClient(ipAddress.ToString(), TRIContinuousDiscoveryClient.EnumNetworkingMode.SingleThreaded);
                     discoveryClient.NewServerDetected += DiscoveryClientOnNewServerDetected;
                     discoveryClient.StartDiscovery(5000);
                     m_DiscoveryClients.Add(discoveryClient);

@@ -65,7 +65,7 @@ namespace TISIS.i40.Utilities.EventsHistoryExportCLI.Services.SolroTro
                 }
             };
 
-            return ChannelFactory<ITCService>.CreateChannel(binding, endpointAddress);
+            return new ChannelFactory<ITCService>(binding, endpointAddress).CreateChannel();
         }
         #endregion public methods
     }

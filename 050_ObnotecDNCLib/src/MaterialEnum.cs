@@ -19,6 +19,7 @@ namespace Obnotec.DNCLib
 		LeadFreeBrass,
 		Bronze,
 		Gold,
-		Other
+		Other,
+		None
 	}
 }

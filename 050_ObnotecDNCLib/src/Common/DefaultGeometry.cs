@@ -3,7 +3,7 @@ using Obnotec.TISIS.CommandManager;
 
 namespace Obnotec.DNCLib.Common
 {
-	public class DefaultGeometry : TrackableBase, ICloneable
+	public partial class DefaultGeometry : TrackableBase, ICloneable
 	{
 		#region Members
 		private string m_Comment;

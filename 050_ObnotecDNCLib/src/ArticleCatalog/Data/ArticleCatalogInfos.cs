@@ -4,7 +4,7 @@ using Obnotec.TISIS.CommandManager;
 namespace Obnotec.DNCLib.ArticleCatalog.Data
 {
     /// This class holds the general informations of an article catalog.
-    public class ArticleCatalogInfos : TrackableBase
+    public partial class ArticleCatalogInfos : TrackableBase
     {
         private string m_Author;
         private string m_Date;
@@ -20,8 +20,8 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
         /// </summary>
         public ArticleCatalogInfos()
         {
-            MachineType = EnumMachineType.ISOStandard;
-            Unit = EnumUnit.Metric;
+            MachineType = EnumMachineType.ISOSTANDARD;
+            Unit = EnumUnit.MM;
 
             // Strings start empty rather than null, so readers of a new catalog never meet a null
             // Author, Date or Other.
@@ -116,7 +116,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
 
 
     /// This class contains definition of a single position in the article catalog. 
-    public class Position : TrackableBase
+    public partial class Position : TrackableBase
     {
         /// <summary>
         /// A plain number with no range or uniqueness check here.
@@ -185,7 +185,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
     }
 
     /// Contains information about a tool, its position in the turret, and geometrical position
-    public class Tool : TrackableBase
+    public partial class Tool : TrackableBase
     {
         /// <summary>
         /// No range or uniqueness check is made on tool numbers here.

@@ -8,7 +8,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
   /// Generic tool article: a numbered, labelled entry that groups the physical articles belonging
   /// to it.
   /// </summary>
-  public class GenericToolArticle : TrackableBase
+  public partial class GenericToolArticle : TrackableBase
   {
 
     #region Constructors

@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
   /// <summary>
   /// Tool geometry: a free comment and the X, Y and Z dimensions, each change tracked for undo.
   /// </summary>
-  public class MachineToolSupportGeometry : TrackableBase
+  public partial class MachineToolSupportGeometry : TrackableBase
   {
 
     #region Constructors

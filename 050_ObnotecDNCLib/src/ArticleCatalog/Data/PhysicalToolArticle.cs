@@ -8,7 +8,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
   /// Physical tool article: an identifier plus the positions it holds, each position carrying
   /// tools.
   /// </summary>
-  public class PhysicalToolArticle : TrackableBase
+  public partial class PhysicalToolArticle : TrackableBase
   {
 
     #region Constructors

@@ -2,7 +2,6 @@ using System;
 
 using Obnotec.TISIS.CommandManager;
 
-using Obnotec.ISIS.LibO.Calc;
 
 
 
@@ -12,7 +11,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
   /// Root of the catalogue: its information block and all generic tool articles, both tracked for
   /// undo.
   /// </summary>
-  public class ToolArticleCatalog : TrackableBase
+  public partial class ToolArticleCatalog : TrackableBase
   {
 
     #region Constructors
@@ -104,15 +103,15 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
       // Every branch sets the rounding to 13 decimals, so the initial value of 6 is never used.
       switch (this.Informations.DimensionsUnit)
       {
-        case EnumUnit.Inch:
+        case EnumUnit.INCH:
           oldUnitValue = Tools.MillimeterToInch;
           accurancy = 13;
-          this.Informations.DimensionsUnit = EnumUnit.Millimeter;
+          this.Informations.DimensionsUnit = EnumUnit.MM;
           break;
-        case EnumUnit.Millimeter:
+        case EnumUnit.MM:
           oldUnitValue = Tools.InchToMillimeter;
           accurancy = 13;
-          this.Informations.DimensionsUnit = EnumUnit.Inch;
+          this.Informations.DimensionsUnit = EnumUnit.INCH;
           break;
         default:
           oldUnitValue = Tools.InchToMillimeter;

@@ -102,7 +102,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser
                             }
                             catch (Exception)
                             {
-                                infos.GrindingStoneType = EnumMachineType.NONE;
+                                infos.GrindingStoneType = EnumMachineType.UNKNOWN;
                             }
                         }
                         break;
@@ -270,7 +270,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser
             }
 
             // NONE is returned when the system line is missing or the text is not an enum name.
-            return (EnumMachineType.NONE);
+            return (EnumMachineType.UNKNOWN);
         }
     }
 }

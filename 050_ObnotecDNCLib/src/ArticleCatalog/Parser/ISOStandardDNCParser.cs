@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser
         {
             // The reported machine type is what tells this parser apart from the machine-specific
             // ones.
-            return EnumMachineType.ISOStandard;
+            return EnumMachineType.ISOSTANDARD;
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer
 							string toolArticleMpf = "";
 							// Only these two machine types produce a line; for any other type the
 							// text stays empty and nothing is appended for the tool.
-							if ((int)_ArticleCatalog.MachineSettings.MachineType == (int)EnumMachineType.TYPE_STAR_SR_K20_22)
+							if (_ArticleCatalog.MachineSettings.MachineType.ToString() == "TYPE_STAR_SR_K20_22")
 							{
 								// The article id appears twice, as index {0} and in _id.
 								// InvariantCulture keeps the decimal point as a dot whatever the
@@ -87,7 +87,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer
 														tool.ToolType, //7
 														physicalTool.Magazine); //8
 							}
-							else if ((int)_ArticleCatalog.MachineSettings.MachineType == (int)EnumMachineType.TYPE_DECO_DT_K20_22)
+							else if (_ArticleCatalog.MachineSettings.MachineType.ToString() == "TYPE_DECO_DT_K20_22")
 							{
 								// This is the same line layout as the previous branch, so any
 								// change to the format has to be made in both places.

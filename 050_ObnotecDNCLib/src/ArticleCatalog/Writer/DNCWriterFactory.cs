@@ -1,7 +1,4 @@
 using Obnotec.DNCLib.ArticleCatalog.Data;
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Migration;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 using Obnotec.DNCLib.ArticleCatalog.Writer;
 using Obnotec.DNCLib.ArticleCatalog.Writer.EvoDECO10_10;
 using Obnotec.DNCLib.ArticleCatalog.Writer.EvoDECO10PTO_10;
@@ -56,53 +53,53 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer
 			{
 			// Default is listed on its own even though the default branch gives the same writer.
 			// This keeps the mapping for it explicit.
-			case EnumMachineType.Default:
+			case EnumMachineType.ISOSTANDARD:
 				return new ISOStandardDNCWriter();
-			case EnumMachineType.SwissST26:
+			case EnumMachineType.SWISSST26:
 				return new SwissST26DNCWriter();
-			case EnumMachineType.SwissNano:
+			case EnumMachineType.SWISSNANO:
 				return new SwissNanoDNCWriter();
-			case EnumMachineType.SwissNano7:
+			case EnumMachineType.SWISSNANO7:
 				return new SwissNano7DNCWriter();
-			case EnumMachineType.SwissNano10:
+			case EnumMachineType.SWISSNANO10:
 				return new SwissNano10DNCWriter();
-			case EnumMachineType.SwissGT32_6:
+			case EnumMachineType.SWISSGT32_6:
 				return new SwissGT32_6DNCWriter();
-			case EnumMachineType.SwissGT26_6:
+			case EnumMachineType.SWISSGT26_6:
 				return new SwissGT26_6DNCWriter();
-			case EnumMachineType.SwissGT13_6:
+			case EnumMachineType.SWISSGT13_6:
 				return new SwissGT13_6DNCWriter();
-			case EnumMachineType.SwissDT32CE_5:
+			case EnumMachineType.SWISSDT32:
 				return new SwissDT32CE_5DNCWriter();
-			case EnumMachineType.SwissDT38_5:
+			case EnumMachineType.SWISSDT38:
 				return new SwissDT38_5_DNCWriter();
-			case EnumMachineType.SwissDT26CE_6TW:
+			case EnumMachineType.SWISSDT26_6TW:
 				return new SwissDT26CE_6TWDNCWriter();
-			case EnumMachineType.SwissDT26CE_5TW:
+			case EnumMachineType.SWISSDT26_5TW:
 				return new SwissDT26CE_5TWDNCWriter();
-			case EnumMachineType.SwissDT26CE_5:
+			case EnumMachineType.SWISSDT26_5:
 				return new SwissDT26CE_5DNCWriter();
-			case EnumMachineType.SwissDT26CE_S:
+			case EnumMachineType.SWISSDT26_S:
 				return new SwissDT26CE_SDNCWriter();
-			case EnumMachineType.SwissDT13CE_5:
+			case EnumMachineType.SWISSDT13_5:
 				return new SwissDT13CE_5DNCWriter();
-			case EnumMachineType.SwissCT20V2CE_5:
+			case EnumMachineType.CT20V2CE_5:
 				return new SwissCT20V2CE_5DNCWriter();
-			case EnumMachineType.SwissCT20CE_5:
+			case EnumMachineType.CT20CE_5:
 				return new SwissCT20CE_5DNCWriter();
-			case EnumMachineType.EvoDECO32_10:
+			case EnumMachineType.EVODECO32ISO_10:
 				return new EvoDECO32_10DNCWriter();
-			case EnumMachineType.EvoDECO20_10:
+			case EnumMachineType.EVODECO20ISO_10:
 				return new EvoDECO20_10DNCWriter();
-			case EnumMachineType.EvoDECO16_10:
+			case EnumMachineType.EVODECO16ISO_10:
 				return new EvoDECO16_10DNCWriter();
-			case EnumMachineType.EvoDECO16PTO_10:
+			case EnumMachineType.EVODECO16PTO_10:
 				return new EvoDECO16PTO_10DNCWriter();
-			case EnumMachineType.EvoDECO10PTO_10:
+			case EnumMachineType.EVODECO10PTO_10:
 				return new EvoDECO10PTO_10DNCWriter();
-			case EnumMachineType.EvoDECO10_10:
+			case EnumMachineType.EVODECO10ISO_10:
 				return new EvoDECO10_10DNCWriter();
-			case EnumMachineType.EvoDECO10PTO_8:
+			case EnumMachineType.EVODECO10PTO_8:
 				return new EvoDECO10PTO_8DNCWriter();
 			// Unknown or unlisted values, including any integer cast to the enum, fall back to the
 			// ISO standard writer rather than throwing.

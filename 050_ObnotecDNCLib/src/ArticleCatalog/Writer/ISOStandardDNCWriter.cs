@@ -1,6 +1,4 @@
 using Obnotec.DNCLib.ArticleCatalog.Data;
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer
 {
@@ -16,7 +14,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.Default;
+			return EnumMachineType.ISOSTANDARD;
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// <summary>
     /// Geometrien
     /// </summary>
-    public class Geometry : TrackableBase, ICloneable
+    public partial class Geometry : TrackableBase, ICloneable
     {
         #region Members
         private Int32 m_GeometryNumber;
@@ -51,8 +51,8 @@ namespace Obnotec.DNCLib.Part.Data
             ExternalCorrection = new Direction(this);
             // The wear window defaults to plus or minus 1.0 on every axis, radius and fourth
             // geometry; for example an X wear of 1.2 is above MaxWearLimit.X.
-            MaxWearLimit = new Direction(this) { X = 1.0, Y = 1.0, Z = 1.0, Radius = 1.0, FourthGeometry = 1.0 };
-            MinWearLimit = new Direction(this) { X = -1.0, Y = -1.0, Z = -1.0, Radius = -1.0, FourthGeometry = -1.0 };
+            MaxWearLimit = new Direction(this) { X = 1.0, Y = 1.0, Z = 1.0, R = 1.0, E = 1.0 };
+            MinWearLimit = new Direction(this) { X = -1.0, Y = -1.0, Z = -1.0, R = -1.0, E = -1.0 };
             TorqueMinValue = 0;
             // Default torque range is 0 to 100; these bounds are not serialized, so a loaded
             // geometry always starts with these defaults.
@@ -453,25 +453,25 @@ namespace Obnotec.DNCLib.Part.Data
             // Each cloned Direction, ToolLife and LinearCorrectionInfos is re-parented to the new
             // geometry, otherwise its change notifications would still point at the original.
             newItem.UserWear = (Direction)UserWear.Clone();
-            newItem.UserWear.Parent = newItem;
+            newItem.UserWear.Geometry = newItem;
 
             newItem.ToolLife = (ToolLife)ToolLife.Clone();
-            newItem.ToolLife.Parent = newItem;
+            newItem.ToolLife.Geometry = newItem;
 
             newItem.LinearCorrection = (Direction)LinearCorrection.Clone();
-            newItem.LinearCorrection.Parent = newItem;
+            newItem.LinearCorrection.Geometry = newItem;
 
             newItem.LinearCorrectionInfos = (LinearCorrectionInfos)LinearCorrectionInfos.Clone();
-            newItem.LinearCorrectionInfos.Parent = newItem;
+            newItem.LinearCorrectionInfos.Geometry = newItem;
 
             newItem.ExternalCorrection = (Direction)ExternalCorrection.Clone();
-            newItem.ExternalCorrection.Parent = newItem;
+            newItem.ExternalCorrection.Geometry = newItem;
 
             newItem.MaxWearLimit = (Direction)MaxWearLimit.Clone();
-            newItem.MaxWearLimit.Parent = newItem;
+            newItem.MaxWearLimit.Geometry = newItem;
 
             newItem.MinWearLimit = (Direction)MinWearLimit.Clone();
-            newItem.MinWearLimit.Parent = newItem;
+            newItem.MinWearLimit.Geometry = newItem;
 
             // These are assigned again after the memberwise copy; because the AxisTorqueValue and
             // AxisTorque setters always notify, this also raises change notifications on the

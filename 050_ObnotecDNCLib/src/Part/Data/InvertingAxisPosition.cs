@@ -8,12 +8,12 @@ namespace Obnotec.DNCLib.Part.Data
     /// <summary>
     /// Axis inversion setting for one axis. Changes go through AssignProperty so they are tracked.
     /// </summary>
-    public class InvertingAxisPosition : TrackableBase, ICloneable
+    public partial class InvertingAxisPosition : TrackableBase, ICloneable
     {
         #region Constructor
         public InvertingAxisPosition() : base()
         {
-            m_AxisDirection = EnumAxisDirection.Positive;
+            m_AxisDirection = EnumAxisDirection.X;
             m_InvertingPosition = false;
         }
 

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.Data
   /// Settings kept with a program. Changes raise PropertyChanged only and are not recorded for
   /// undo; the three activation-source properties raise no event at all.
   /// </summary>
-  public class MetaData : INotifyPropertyChanged, ICloneable
+  public partial class MetaData : INotifyPropertyChanged, ICloneable
   {
     #region Constructor
     public MetaData()

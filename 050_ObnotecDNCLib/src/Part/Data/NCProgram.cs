@@ -2,7 +2,7 @@ using System;
 
 namespace Obnotec.DNCLib.Part.Data
 {
-    public class NCProgram
+    public partial class NCProgram
     {
 
 

@@ -41,7 +41,7 @@ namespace Obnotec.DNCLib.Part.Data
         {
             m_UsedTools = new ObservableCollection<Tool>();
             m_Id = Guid.NewGuid();
-            m_Icon = EnumOperationIcon.Default;
+            m_Icon = EnumOperationIcon.Unknown;
         }
 
         public Operation(ProgramChannel _ProgramChannel)
@@ -141,9 +141,9 @@ namespace Obnotec.DNCLib.Part.Data
                 {
                     // Without this clamp, ISOCode would throw once the program text shrinks below
                     // the end offset.
-                    if (m_EndOffset > m_ProgramChannel.Program.Length)
+                    if (m_EndOffset > m_ProgramChannel.ISOCode.Length)
                     {
-                        m_EndOffset = m_ProgramChannel.Program.Length;
+                        m_EndOffset = m_ProgramChannel.ISOCode.Length;
                     }
                 }
 
@@ -240,7 +240,7 @@ namespace Obnotec.DNCLib.Part.Data
             {
                 // EndOffset is read through the property so the clamp to the program length
                 // applies before slicing.
-                return m_ProgramChannel.Program.Substring(StartOffset, EndOffset - StartOffset);
+                return m_ProgramChannel.ISOCode.Substring(StartOffset, EndOffset - StartOffset);
             }
         }
         #endregion

@@ -6,7 +6,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// DNC file to modify a machining
     /// </summary>    
     [System.Xml.Serialization.XmlRoot]
-    public class PartFile : Obnotec.TISIS.CommandManager.TrackableBase
+    public partial class PartFile : Obnotec.TISIS.CommandManager.TrackableBase
     {
         #region Variables :
 
@@ -313,9 +313,9 @@ namespace Obnotec.DNCLib.Part.Data
             {
                 foreach (var toolArticle in toolCat.ToolArticles)
                 {
-                    // Only article types whose enum values lie between CUT and FORM inclusive are
-                    // shifted. This relies on the declaration order of Tool.TYPE.
-                    if ((int)toolArticle.Type >= (int)Tool.TYPE.CUT && (int)toolArticle.Type <= (int)Tool.TYPE.FORM)
+                    // Only article types whose enum values lie between Cutter and Forming inclusive are
+                    // shifted. This relies on the declaration order of EnumToolType.
+                    if ((int)toolArticle.Type >= (int)EnumToolType.Cutter && (int)toolArticle.Type <= (int)EnumToolType.Forming)
                     {
                         foreach (var tool in toolArticle.Tools)
                         {
@@ -361,7 +361,7 @@ namespace Obnotec.DNCLib.Part.Data
             if (double.TryParse(this.SchemaVersion, out Version))
             {
                 // Migration steps are cumulative and run in this order. A file at 3.4 or below
-                // gets both steps, so for CUT to FORM articles the calibration is first added,
+                // gets both steps, so for Cutter to Forming articles the calibration is first added,
                 // then subtracted again. Example: with Y = 2.0 and PlaneCalibration.Y = 0.5, a 3.4
                 // CUT tool goes 2.0 -> 2.5 -> 2.0, while a non-CUT tool goes 2.0 -> 1.5.
                 if (Version <= 3.4)

@@ -2,22 +2,15 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using ISOAnalyzer.Data;
-using Obnotec.Analysis.View;
-using Obnotec.Analysis.ViewModel;
 using System.Windows;
-using Obnotec.Model.Implementation.TMI;
-using ISOAnalyzer.Constants;
 using Obnotec.TISIS.CommandManager;
-using Obnotec.TISIS.CommandManager.Collections;
-using Obnotec.TISIS.CommandManager.Data;
 
 namespace Obnotec.DNCLib.Part.Data
 {
     /// <summary>
     /// Informations on the part
     /// </summary>    
-    public class PartInfos : TrackableBase
+    public partial class PartInfos : TrackableBase
     {
         private string m_Author;
         private string m_Date;
@@ -46,8 +39,8 @@ namespace Obnotec.DNCLib.Part.Data
         {
             // The constructor goes through the public setters, so every initial value is also
             // passed to UpdateProperty, just as a later edit would be.
-            this.MachineType = EnumMachineType.Unknown;
-            this.Unit = EnumUnit.Unknown;
+            this.MachineType = EnumMachineType.UNKNOWN;
+            this.Unit = EnumUnit.NONE;
             // Text fields start as empty strings rather than null, so a new part's details are
             // never null until a caller sets one to null.
             this.Author = "";
@@ -204,7 +197,7 @@ namespace Obnotec.DNCLib.Part.Data
         }
 
         /// <summary>
-        /// Unit is saved as an XML element and starts as EnumUnit.Unknown until the part is given
+        /// Unit is saved as an XML element and starts as EnumUnit.NONE until the part is given
         /// one.
         /// </summary>
         [XmlElement]

@@ -17,8 +17,8 @@ namespace Obnotec.DNCLib.Part.Data
             m_Label = "";
             m_Description = "";
             m_Channel = 0;
-            m_Category = EnumVariableCategory.USER;
-            m_UnitType = EnumUnitType.NONE;
+            m_Category = EnumVariableCategory.User;
+            m_UnitType = EnumUnitType.None;
             m_HasDialogInput = false;
         }
 

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.Data
   /// A machining program with its channels. Every scalar change is tracked through AssignProperty;
   /// IsUserDefined is the exception, it is neither tracked nor written to XML.
   /// </summary>
-  public class Program : TrackableBase, ICloneable
+  public partial class Program : TrackableBase, ICloneable
   {
     public Program() : base()
     {

@@ -1,10 +1,7 @@
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using ISOAnalyzer.Data;
 using System.Collections.ObjectModel;
 using Obnotec.TISIS.CommandManager;
-using Obnotec.TISIS.CommandManager.Collections;
-using Obnotec.TISIS.CommandManager.Data;
 
 namespace Obnotec.DNCLib.Part.Data
 {
@@ -13,7 +10,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// One channel of a part's CNC program; Path is written as an XML attribute and OriginalText as
     /// the ISOCode element.
     /// </summary>
-    public class ProgramChannel : TrackableBase,System.ICloneable
+    public partial class ProgramChannel : TrackableBase,System.ICloneable
     {
         private int m_Path;
         private string m_IsoCode;

@@ -10,7 +10,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// <summary>
     /// Un objet d'outil peut être lié à plusieurs articles outil.
     /// </summary>
-    public class Tool : TrackableBase, ICloneable
+    public partial class Tool : TrackableBase, ICloneable
     {
         private int m_ToolNumber;
         private EnumToolType m_ToolType;
@@ -53,7 +53,7 @@ namespace Obnotec.DNCLib.Part.Data
         /// Subscribes to the collections that exist at this point; a collection assigned later
         /// through a setter subscribes on its own.
         /// </summary>
-        public override void InitializeTrackable(CommandManager.CommandManager _CommandManager)
+        public override void InitializeTrackable(CommandManager _CommandManager)
         {
             TrackHandler(_CommandManager);
 
@@ -78,7 +78,7 @@ namespace Obnotec.DNCLib.Part.Data
 
             // The existing collection is emptied and refilled rather than replaced, so this
             // instance and its subscriptions stay attached.
-            Geometries.ClearBeforeAdds();
+            Geometries.RemoveAll();
 
             // ToolGeometry is cloned so the two tools never share it.
             ToolGeometry = (DefaultGeometry)_Other.ToolGeometry.Clone();

@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// <summary>
     /// Represents a tool article on the machines
     /// </summary>
-    public class ToolArticle : TrackableBase, ICloneable
+    public partial class ToolArticle : TrackableBase, ICloneable
     {
         /// <summary>
         /// DEFAULT identifier physical support PTO for a TOOL, used to indicate such an unknown support

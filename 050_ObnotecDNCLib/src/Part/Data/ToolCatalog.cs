@@ -9,7 +9,7 @@ using System;
 
 namespace Obnotec.DNCLib.Part.Data
 {
-    public class ToolCatalog : TrackableBase, ICloneable
+    public partial class ToolCatalog : TrackableBase, ICloneable
     {
         #region Fields
         private int m_Path;
@@ -51,7 +51,7 @@ namespace Obnotec.DNCLib.Part.Data
             {
                 int _OldPath = m_Path;
                 m_Path = value;
-                OnPropertyChanged(Obnotec.TISIS.CommandManager.CommandManager.ParameterName, _OldPath, value);
+                OnPropertyChanged(nameof(Path), _OldPath, value);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Obnotec.DNCLib.Part.Data
                 // A replacement collection is attached to this catalog's command manager before
                 // the change is reported.
                 m_ToolArticles.InitializeTrackable(this._CommandManager);
-                OnPropertyChanged(Obnotec.TISIS.CommandManager.CommandManager.ParameterName, _OldToolArticles, value);
+                OnPropertyChanged(nameof(ToolArticles), _OldToolArticles, value);
             }
         }
 
@@ -257,19 +257,19 @@ namespace Obnotec.DNCLib.Part.Data
                 if (_Geometry.InvertingAxisPositions.Count == 0)
                 {
                     InvertingAxisPosition _InvertXPos = new InvertingAxisPosition();
-                    _InvertXPos.AxisDirection = EnumAxisDirection.XPos;
+                    _InvertXPos.AxisDirection = EnumAxisDirection.X;
                     _InvertXPos.GeometryComponentId = _Tool.XComponentId;
                     InvertingAxisPosition _IXPos = _InvertXPos;
                     _Geometry.InvertingAxisPositions.Add(_IXPos);
                     
                     InvertingAxisPosition _InvertYNeg = new InvertingAxisPosition();
-                    _InvertYNeg.AxisDirection = EnumAxisDirection.YNeg;
+                    _InvertYNeg.AxisDirection = EnumAxisDirection.Y;
                     _InvertYNeg.GeometryComponentId = _Tool.YComponentId;
                     InvertingAxisPosition _IYPos = _InvertYNeg;
                     _Geometry.InvertingAxisPositions.Add(_IYPos);
 
                     InvertingAxisPosition _InvertZNeg = new InvertingAxisPosition();
-                    _InvertZNeg.AxisDirection = EnumAxisDirection.ZNeg;
+                    _InvertZNeg.AxisDirection = EnumAxisDirection.Z;
                     _InvertZNeg.GeometryComponentId = _Tool.ZComponentId;
                     InvertingAxisPosition _IZPos = _InvertZNeg;
                     _Geometry.InvertingAxisPositions.Add(_IZPos);

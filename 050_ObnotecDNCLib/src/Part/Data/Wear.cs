@@ -8,7 +8,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// Wear corrections along X, Y and Z, a radius, and a fourth value, each reported through
     /// change tracking.
     /// </summary>
-    public class Wear : TrackableBase, ICloneable
+    public partial class Wear : TrackableBase, ICloneable
     {
         private double m_X;
         private double m_Y;

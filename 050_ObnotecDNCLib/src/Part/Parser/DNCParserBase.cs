@@ -621,7 +621,7 @@ namespace Obnotec.DNCLib.Part.Parser
                     // operation, unless that first entry is already on line 1.
                     if (curData.Item1.LineNumber != 1)
                     {
-                        var op = new Operation(_Program);
+                        var op = new Operation(_Program.TextChannel);
                         op.StartOffset = 0;
                         op.EndOffset = curData.Item1.StartOffset;
                         op.IsEmpty = false;
@@ -636,7 +636,7 @@ namespace Obnotec.DNCLib.Part.Parser
                     nextData = updateDatas[ii + 1];
                 }
 
-                var operation = new Operation(_Program);
+                var operation = new Operation(_Program.TextChannel);
                 if (!curData.Item3)
                 {
                     operation.StartOffset = curData.Item1.StartOffset;

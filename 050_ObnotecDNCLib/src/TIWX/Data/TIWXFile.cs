@@ -35,7 +35,7 @@ namespace Obnotec.DNCLib.TIWX.Data
 		#region Methodes
         /// <summary>
         /// Returns copies of this file's tools that have no tool in _Other with the same
-        /// MagazineIndex and BladeIndex. Returns an empty list when _Other is null or when either
+        /// ToolNumber and GeometryNumber. Returns an empty list when _Other is null or when either
         /// file has no tools. Duplicate entries in this file are each returned. The cost is
         /// proportional to the size of this list times the size of _Other's list.
         /// </summary>
@@ -51,7 +51,7 @@ namespace Obnotec.DNCLib.TIWX.Data
             List<ToolInfo> result = new List<ToolInfo>();
             foreach (ToolInfo tool in this.ToolInfos)
             {
-                if (_Other.ToolInfos.Find(delegate(ToolInfo info) { return info.MagazineIndex == tool.MagazineIndex && info.BladeIndex == tool.BladeIndex; }) == null)
+                if (_Other.ToolInfos.Find(delegate(ToolInfo info) { return info.ToolNumber == tool.ToolNumber && info.GeometryNumber == tool.GeometryNumber; }) == null)
                 {
                     // Copies are returned so that callers cannot change this file's tools through
                     // the result.

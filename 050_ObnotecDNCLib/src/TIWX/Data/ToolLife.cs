@@ -85,9 +85,9 @@ namespace Obnotec.DNCLib.TIWX.Data
         #region Methods
 
         /// <summary>
-        /// Default means NORMAL phase and all three counters zero.
+        /// Default means Off phase and all three counters zero.
         /// </summary>
-        public bool IsDefault() => (CurrentToolLifePhase == EnumToolLifePhase.NORMAL) 
+        public bool IsDefault() => (CurrentToolLifePhase == EnumToolLifePhase.Off) 
                                    && (PartCounter == 0) 
                                    && (PartNumberBeforeAlarm == 0) 
                                    && (PartNumberForWarning == 0) ? true : false;

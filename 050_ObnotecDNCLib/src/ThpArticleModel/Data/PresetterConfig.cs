@@ -6,7 +6,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
 	/// Holds the presetter settings of one fixation point; a new instance holds zero formulas and
 	/// is not presettable.
 	/// </summary>
-	public class PresetterConfig : ICloneable
+	public partial class PresetterConfig : ICloneable
 	{
 		private int m_XFormulaNumber;
 		private int m_YFormulaNumber;

@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     /// A cutting tool with its tool and presetter geometry, its ghost channels and its rotation
     /// data.
     /// </summary>
-    public class Tool : ICloneable
+    public partial class Tool : ICloneable
     {
         /// <summary>
         /// The default ratio is 1.0, not 0, so a tool built without arguments keeps a neutral

@@ -11,7 +11,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     /// source.
     /// </summary>
     [Serializable]
-    public class ToolHolder : ICloneable
+    public partial class ToolHolder : ICloneable
     {
         public ToolHolder(int _Number = 0, string _Comment = "")
         {

@@ -10,7 +10,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     /// the tool too.
     /// </summary>
     [Serializable]
-    public class ToolHolderAttachmentPoint : ICloneable
+    public partial class ToolHolderAttachmentPoint : ICloneable
     {
         public ToolHolderAttachmentPoint(int _Number = 0,
             double _ToolHolderGeomX = 0,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Obnotec.DNCLib.ThpArticleModel.Base;
 
 namespace Obnotec.DNCLib.ThpArticleModel.Data
 {
@@ -9,7 +8,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     /// A mounting point that owns its attachment points, its presetter setting and its B-axis
     /// setting.
     /// </summary>
-    public class ToolHolderFixationPoint : ICloneable
+    public partial class ToolHolderFixationPoint : ICloneable
     {
         public ToolHolderFixationPoint(int _Number = 0)
         {

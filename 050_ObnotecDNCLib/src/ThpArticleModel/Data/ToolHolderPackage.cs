@@ -11,7 +11,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     /// attributes and one ToolHolder element per holder.
     /// </summary>
     [Serializable]
-    public class ToolHolderPackage : ICloneable
+    public partial class ToolHolderPackage : ICloneable
     {
         public ToolHolderPackage(EnumMachineType _MachineType = EnumMachineType.UNKNOWN,
             EnumMachineSubtype _MachineSubType = EnumMachineSubtype.None,

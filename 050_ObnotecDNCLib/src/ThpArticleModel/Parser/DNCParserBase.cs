@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Text.RegularExpressions;
 
-using ISIS.ISOAnalyzer.Data.Textblock;
 
-using TISIS.CommandManager.ControlManager;
 
 using Obnotec.DNCLib.ThpArticleModel.Data;
 
@@ -36,9 +34,9 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser
             // Constructor defaults are replaced straight away by the header getters, which fall
             // back to the same values when a field is missing.
             ToolHolderPackage package = new ToolHolderPackage(
-                EnumMachineType.Unkown, 
-                EnumMachineSubtype.Unknown, 
-                EnumUnit.mm, 
+                EnumMachineType.UNKNOWN, 
+                EnumMachineSubtype.None, 
+                EnumUnit.MM, 
                 String.Empty
                 );
 
@@ -414,7 +412,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser
                     return parsedResult;
                 }
             }
-            return EnumMachineType.Unkown;
+            return EnumMachineType.UNKNOWN;
         }
 
         protected abstract EnumMachineType GetMachineType();
@@ -429,7 +427,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser
                     return parsedResult;
                 }
             }
-            return EnumMachineSubtype.Unknown;
+            return EnumMachineSubtype.None;
         }
 
         EnumUnit GetUnit(string _FileContent)
@@ -444,7 +442,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser
                 }
 
             }
-            return EnumUnit.mm;
+            return EnumUnit.MM;
         }
 
         string GetAuthor(string _FileContent)

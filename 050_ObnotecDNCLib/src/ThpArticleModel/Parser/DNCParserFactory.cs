@@ -50,74 +50,74 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser
             // Each case returns a new parser, so callers never share parser state between files.
             switch (_MachineType)
             {
-                case EnumMachineType.SwissDT26_5TW:
+                case EnumMachineType.SWISSDT26_5TW:
                     return new SwissDT26_5TWDNCParser();
 
-                case EnumMachineType.SwissDT26_6TW:
+                case EnumMachineType.SWISSDT26_6TW:
                     return new SwissDT26_6TWDNCParser();
 
-                case EnumMachineType.EvoDECO32_10:
+                case EnumMachineType.EVODECO32ISO_10:
                     return new EvoDECO32_10DNCParser();
 
-                case EnumMachineType.EvoDECO20_10:
+                case EnumMachineType.EVODECO20ISO_10:
                     return new EvoDECO20_10DNCParser();
 
-                case EnumMachineType.EvoDECO16_10:
+                case EnumMachineType.EVODECO16ISO_10:
                     return new EvoDECO16_10DNCParser();
 
-                case EnumMachineType.EvoDECO16PTO_10:
+                case EnumMachineType.EVODECO16PTO_10:
                     return new EvoDECO16PTO_10DNCParser();
 
-                case EnumMachineType.EvoDECO10PTO_10:
+                case EnumMachineType.EVODECO10PTO_10:
                     return new EvoDECO10PTO_10DNCParser();
 
-                case EnumMachineType.EvoDECO10_10:
+                case EnumMachineType.EVODECO10ISO_10:
                     return new EvoDECO10_10DNCParser();
 
-                case EnumMachineType.EvoDECO10PTO_8:
+                case EnumMachineType.EVODECO10PTO_8:
                     return new EvoDECO10PTO_8DNCParser();
 
                 // The CT20V2 case maps to a parser whose class name differs from the enum name;
                 // keep this pairing when renaming either side.
-                case EnumMachineType.SwissCT20V2_6DE:
+                case EnumMachineType.CT20V2CE_5:
                     return new SwissCT20V2CE_5DNCParser();
 
-                case EnumMachineType.SwissCT20_6DE:
+                case EnumMachineType.CT20CE_5:
                     return new SwissCT20CE_5DNCParser();
 
-                case EnumMachineType.SwissDT26_5:
+                case EnumMachineType.SWISSDT26_5:
                     return new SwissDT26_5DNCParser();
 
                 // The enum value ends in E while the parser class does not; both sides must change
                 // together.
-                case EnumMachineType.SwissDT26_SIIE:
+                case EnumMachineType.SWISSDT26_SII:
                     return new SwissDT26_SIIDNCParser();
 
-                case EnumMachineType.SwissDT26_SE:
+                case EnumMachineType.SWISSDT26_S:
                     return new SwissDT26_SDNCParser();
 
-                case EnumMachineType.SwissDT32_5:
+                case EnumMachineType.SWISSDT32:
                     return new SwissDT32_5DNCParser();
 
-                case EnumMachineType.SwissDT38_5:
+                case EnumMachineType.SWISSDT38:
                     return new SwissDT38_5_DNCParser();
 
-                case EnumMachineType.SwissGT26_6:
+                case EnumMachineType.SWISSGT26_6:
                     return new SwissGT26_6DNCParser();
 
-                case EnumMachineType.SwissGT13_6:
+                case EnumMachineType.SWISSGT13_6:
                     return new SwissGT13_6DNCParser();
 
-                case EnumMachineType.SwissGT32_6:
+                case EnumMachineType.SWISSGT32_6:
                     return new SwissGT32_6DNCParser();
 
-                case EnumMachineType.SwissDT13_5:
+                case EnumMachineType.SWISSDT13_5:
                     return new SwissDT13_5DNCParser();
 
-                case EnumMachineType.SwissNano:
+                case EnumMachineType.SWISSNANO:
                     return new SwissNanoDNCParser();
 
-                case EnumMachineType.SwissNano7:
+                case EnumMachineType.SWISSNANO7:
                     return new SwissNano7DNCParser();
 
                 // Any type without a case, including GenericDNC, returns null rather than a

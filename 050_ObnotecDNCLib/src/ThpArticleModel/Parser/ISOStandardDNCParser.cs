@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.GenericDNC;
+            return EnumMachineType.ISOSTANDARD;
         }
         #endregion
     }

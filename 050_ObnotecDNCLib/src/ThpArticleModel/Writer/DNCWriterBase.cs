@@ -43,7 +43,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer
             // Sw71 gets three integer digits, every other machine type two, e.g. 5.5 gives
             // "005.5000" on Sw71 and "05.5000" otherwise. Values needing more integer digits still
             // print in full, so column widths are not fixed.
-            var decimalFormat = _ToolHolderPackage.MachineType == EnumMachineType.Sw71 ? "000.0000" : "00.0000";
+            var decimalFormat = _ToolHolderPackage.MachineType.ToString() == "Sw71" ? "000.0000" : "00.0000";
             // Invariant culture keeps the decimal separator a point whatever the Windows regional
             // settings; only the values formatted with decimalFormat use it, the header constants
             // and counterpart diameter and length use the current culture.

@@ -10,6 +10,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer
         /// Reports the ISO standard type for output that is not specific to one model.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_ISO_STANDARD; }
+        { return EnumMachineType.ISOSTANDARD; }
     }
 }

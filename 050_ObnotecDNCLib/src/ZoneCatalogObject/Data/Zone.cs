@@ -6,7 +6,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Data
     /// One work zone, holding its number, channel, comment and X/Y/Z geometry offsets. Every setter
     /// reports the old and new value so the change can be tracked and undone.
     /// </summary>
-    public class Zone : TrackableBase
+    public partial class Zone : TrackableBase
     {
         #region Member
 

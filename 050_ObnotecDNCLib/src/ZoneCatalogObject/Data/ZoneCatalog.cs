@@ -6,7 +6,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Data
     /// A catalog made of header information plus a tracked collection of zones. Both children must
     /// share the catalog's command manager for undo to cover them.
     /// </summary>
-    public class ZoneCatalog : TrackableBase
+    public partial class ZoneCatalog : TrackableBase
     {
         #region Member
 
@@ -87,23 +87,23 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Data
             // Calling the method twice therefore toggles back and forth.
             switch (Informations.Unit)
                 {
-                    case EnumUnit.METRIC:
+                    case EnumUnit.MM:
                         // When leaving METRIC the ratio is 1.0, so the values are only rounded to
                         // 5 digits, not scaled.
                         lRatio = 1.0;
 
                         nbDigits = 5;
 
-                        Informations.Unit = EnumUnit.IMPERIAL;
+                        Informations.Unit = EnumUnit.INCH;
                         break;
-                    case EnumUnit.IMPERIAL:
+                    case EnumUnit.INCH:
                         // When leaving IMPERIAL the values are multiplied by 25.4 and kept to 7
                         // digits. For example, 1.5 becomes 38.1.
                         lRatio = 25.4;
 
                         nbDigits = 7;
 
-                        Informations.Unit = EnumUnit.METRIC;
+                        Informations.Unit = EnumUnit.MM;
 
                         break;
                     default:

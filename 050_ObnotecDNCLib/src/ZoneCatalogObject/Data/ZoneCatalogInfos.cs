@@ -1,11 +1,10 @@
 using System.Text;
 using Obnotec.TISIS.CommandManager;
-using static Obnotec.DNCLib.Encoder.EncoderBase;
 
 namespace Obnotec.DNCLib.ZoneCatalogObject.Data
 {
         /// <summary> The informations of the catalog file </summary>
-        public class ZoneCatalogInfos : TrackableBase
+        public partial class ZoneCatalogInfos : TrackableBase
         {
                    #region Member
             /// <summary>
@@ -29,8 +28,8 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Data
             /// </summary>
             public ZoneCatalogInfos() : base()
             {
-                MachineType = EnumMachineType.Unknown;
-                Unit = EnumUnit.METRIC;
+                MachineType = EnumMachineType.UNKNOWN;
+                Unit = EnumUnit.MM;
                 Author = "";
                 Date = "";
                 Other = "";

@@ -156,9 +156,9 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser
 					}
 					catch (Exception)
 					{
-						// A U3 value that is no known machine type falls back to ND41 rather than
+						// A U3 value that is no known machine type falls back to UNKNOWN rather than
 						// failing.
-						l_oResult.MachineType = EnumMachineType.ND41;
+						l_oResult.MachineType = EnumMachineType.UNKNOWN;
 					}
 				}
 				else if (string.Equals(l_sInfo, "U4"))
@@ -188,7 +188,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser
 				}
 			}
 
-			return EnumMachineType.Undefined;
+			return EnumMachineType.UNKNOWN;
 		}
 
 		protected abstract EnumMachineType GetMachineType();

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser
         /// <summary>
         /// Reports Unknown, so this parser has no specific machine type of its own.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.Unknown;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.UNKNOWN;
     }
 
 }

@@ -19,7 +19,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.EVODECO10PTO_10
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the EvoDECO10PTO_10 case in DNCParserFactory.
-            return EnumMachineType.EvoDECO10PTO_10;
+            return EnumMachineType.EVODECO10PTO_10;
         }
 
         #endregion                

@@ -19,7 +19,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.EVODECO16PTO_10
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the EvoDECO16PTO_10 case in DNCParserFactory.
-            return EnumMachineType.EvoDECO16PTO_10;
+            return EnumMachineType.EVODECO16PTO_10;
         }
 
         #endregion                

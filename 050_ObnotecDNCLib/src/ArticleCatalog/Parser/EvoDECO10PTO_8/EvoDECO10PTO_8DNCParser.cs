@@ -20,7 +20,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.EvoDECO10PTO_8
         {
             // This machine type is reported by this class only; the factory switch never returns
             // it.
-            return EnumMachineType.EvoDECO10PTO_8;
+            return EnumMachineType.EVODECO10PTO_8;
         }
 
         #endregion                

@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.EvoDECO10_10
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the EvoDECO10_10 case in DNCParserFactory.
-            return EnumMachineType.EvoDECO10_10;
+            return EnumMachineType.EVODECO10ISO_10;
         }
 
         #endregion                

@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.EvoDECO16_10
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the EvoDECO16_10 case in DNCParserFactory.
-            return EnumMachineType.EvoDECO16_10;
+            return EnumMachineType.EVODECO16ISO_10;
         }
 
         #endregion                

@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.EvoDECO20_10
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the EvoDECO20_10 case in DNCParserFactory.
-            return EnumMachineType.EvoDECO20_10;
+            return EnumMachineType.EVODECO20ISO_10;
         }
 
         #endregion                

@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.EvoDECO32_10
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the EvoDECO32_10 case in DNCParserFactory.
-            return EnumMachineType.EvoDECO32_10;
+            return EnumMachineType.EVODECO32ISO_10;
         }
 
         #endregion                

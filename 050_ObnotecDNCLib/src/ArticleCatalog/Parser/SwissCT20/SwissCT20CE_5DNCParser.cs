@@ -19,7 +19,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissCT20
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_CT20CE_5 case in DNCParserFactory.
-            return EnumMachineType.Swiss_CT20CE_5;
+            return EnumMachineType.CT20CE_5;
         }
 
         #endregion                

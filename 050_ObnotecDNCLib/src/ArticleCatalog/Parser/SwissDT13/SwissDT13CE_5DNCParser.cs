@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT13
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT13CE_5 case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT13CE_5;
+            return EnumMachineType.SWISSDT13_5;
         }
 
         #endregion                

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT13HP
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT13HP case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT13HP;
+            return EnumMachineType.SWISSDT13_HP;
         }
 
         #endregion                

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT13S
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT13S case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT13S;
+            return EnumMachineType.SWISSDT13_S;
         }
 
         #endregion                

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT26
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT26CE_5 case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT26CE_5;
+            return EnumMachineType.SWISSDT26_5;
         }
 
         #endregion                

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT26S
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT26CE_S case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT26CE_S;
+            return EnumMachineType.SWISSDT26_S;
         }
 
         #endregion                

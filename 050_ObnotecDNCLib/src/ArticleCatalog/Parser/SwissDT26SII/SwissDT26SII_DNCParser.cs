@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT26SII
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT26SII case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT26SII;
+            return EnumMachineType.SWISSDT26_SII;
         }
 
         #endregion                

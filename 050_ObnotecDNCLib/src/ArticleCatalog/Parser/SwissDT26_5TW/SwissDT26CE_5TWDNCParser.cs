@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT26_5TW
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT26CE_5TW case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT26CE_5TW;
+            return EnumMachineType.SWISSDT26_5TW;
         }
 
         #endregion                

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT26_6TW
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT26CE_6TW case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT26CE_6TW;
+            return EnumMachineType.SWISSDT26_6TW;
         }
 
         #endregion                

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT32_5
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT32ISOC_5 case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT32ISOC_5;
+            return EnumMachineType.SWISSDT32;
         }
 
         #endregion                

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissDT38_5
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_DT38_5 case in DNCParserFactory.
-            return EnumMachineType.Swiss_DT38_5;
+            return EnumMachineType.SWISSDT38;
         }
 
         #endregion                

@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissGT13
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_GT13_6 case in DNCParserFactory.
-            return EnumMachineType.Swiss_GT13_6;
+            return EnumMachineType.SWISSGT13_6;
         }
 
         #endregion                

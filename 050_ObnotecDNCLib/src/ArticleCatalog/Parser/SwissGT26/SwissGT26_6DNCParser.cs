@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissGT26
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_GT26_6 case in DNCParserFactory.
-            return EnumMachineType.Swiss_GT26_6;
+            return EnumMachineType.SWISSGT26_6;
         }
 
         #endregion                

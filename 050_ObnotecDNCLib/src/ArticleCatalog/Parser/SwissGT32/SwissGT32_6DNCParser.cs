@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissGT32
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the Swiss_GT32_6 case in DNCParserFactory.
-            return EnumMachineType.Swiss_GT32_6;
+            return EnumMachineType.SWISSGT32_6;
         }
 
         #endregion

@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissNano
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the SwissNano case in DNCParserFactory.
-            return EnumMachineType.SwissNano;
+            return EnumMachineType.SWISSNANO;
         }
 
         #endregion                

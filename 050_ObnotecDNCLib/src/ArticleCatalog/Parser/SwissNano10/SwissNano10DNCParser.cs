@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissNano10
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the SwissNano10 case in DNCParserFactory.
-            return EnumMachineType.SwissNano10;
+            return EnumMachineType.SWISSNANO10;
         }
 
         #endregion                

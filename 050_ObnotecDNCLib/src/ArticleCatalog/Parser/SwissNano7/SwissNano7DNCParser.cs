@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissNano7
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the SwissNano7 case in DNCParserFactory.
-            return EnumMachineType.SwissNano7;
+            return EnumMachineType.SWISSNANO7;
         }
 
         #endregion                

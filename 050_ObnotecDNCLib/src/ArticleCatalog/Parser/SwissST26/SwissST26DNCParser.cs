@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissST26
         protected override EnumMachineType GetMachineType()
         {
             // This value must match the case that builds this class in DNCParserFactory.
-            return EnumMachineType.SwissST26;
+            return EnumMachineType.SWISSST26;
         }
 
         #endregion                

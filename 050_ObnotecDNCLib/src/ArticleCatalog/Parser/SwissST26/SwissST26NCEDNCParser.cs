@@ -19,7 +19,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser.SwissST26
         protected override EnumMachineType GetMachineType()
         {
             // Swiss_ST26NCE tells it apart from its sibling SwissST26 on the same base.
-            return EnumMachineType.Swiss_ST26NCE;
+            return EnumMachineType.SWISSST26_NCE;
         }
 
         #endregion                

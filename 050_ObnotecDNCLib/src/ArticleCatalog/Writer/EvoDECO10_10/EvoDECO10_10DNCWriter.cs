@@ -1,6 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
-using Obnotec.DNCLib.ArticleCatalog.Parser.SGT13.Writer;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.EvoDECO10_10
 {
@@ -17,7 +14,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.EvoDECO10_10
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.EvoDECO10_10;
+			return EnumMachineType.EVODECO10ISO_10;
 		}
 	}
 }

@@ -1,6 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Nano.Writer;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.EvoDECO16PTO_10
 {
@@ -16,7 +13,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.EvoDECO16PTO_10
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.EvoDECO16PTO_10;
+			return EnumMachineType.EVODECO16PTO_10;
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.EvoDECO20_10
 {
@@ -15,7 +13,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.EvoDECO20_10
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.EvoDECO20_10;
+			return EnumMachineType.EVODECO20ISO_10;
 		}
 	}
 }

@@ -1,6 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
-using Obnotec.DNCLib.ArticleCatalog.Parser.TRATMBase;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissCT20
 {
@@ -17,7 +14,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissCT20
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissCT20CE_5;
+			return EnumMachineType.CT20CE_5;
 		}
 	}
 }

@@ -1,6 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.CT26.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissCT20V2
 {
@@ -17,7 +14,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissCT20V2
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissCT20V2CE_5;
+			return EnumMachineType.CT20V2CE_5;
 		}
 	}
 }

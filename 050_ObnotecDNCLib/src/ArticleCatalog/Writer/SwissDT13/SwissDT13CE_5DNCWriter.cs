@@ -1,5 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT13
 {
@@ -16,7 +14,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT13
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissDT13CE_5;
+			return EnumMachineType.SWISSDT13_5;
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT26
 {
@@ -15,7 +13,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT26
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissDT26CE_5;
+			return EnumMachineType.SWISSDT26_5;
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT26S
 {
@@ -16,7 +14,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT26S
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissDT26CE_S;
+			return EnumMachineType.SWISSDT26_S;
 		}
 	}
 }

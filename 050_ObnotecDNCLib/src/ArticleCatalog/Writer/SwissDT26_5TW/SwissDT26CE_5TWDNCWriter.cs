@@ -1,5 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT26_5TW
 {
@@ -14,7 +12,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT26_5TW
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissDT26CE_5TW;
+			return EnumMachineType.SWISSDT26_5TW;
 		}
 	}
 }

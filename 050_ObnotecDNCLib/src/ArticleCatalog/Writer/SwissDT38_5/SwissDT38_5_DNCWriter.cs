@@ -1,15 +1,4 @@
 using Obnotec.DNCLib.ArticleCatalog.Data;
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data.Attributes;
-using Obnotec.DNCLib.ArticleCatalog.Parser.DT26.CE.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.DT38.CE.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.GT13.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.GT26.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.GT32.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Nano.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.TRATMBase;
-using ISO.ISOAnalyzer.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT38_5
 {
@@ -30,7 +19,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissDT38_5
 		/// </summary>
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissDT38_5;
+			return EnumMachineType.SWISSDT38;
 		}
 	}
 }

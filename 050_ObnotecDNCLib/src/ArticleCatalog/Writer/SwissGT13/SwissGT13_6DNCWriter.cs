@@ -1,5 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissGT13
 {
@@ -15,7 +13,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissGT13
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissGT13_6;
+			return EnumMachineType.SWISSGT13_6;
 		}
 	}
 }

@@ -1,7 +1,4 @@
 using Obnotec.DNCLib.ArticleCatalog.Data;
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
-using Obnotec.DNCLib.ArticleCatalog.Parser.GT26.Writer;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissGT26
 {
@@ -18,7 +15,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissGT26
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissGT26_6;
+			return EnumMachineType.SWISSGT26_6;
 		}
 	}
 }

@@ -1,7 +1,4 @@
 using Obnotec.DNCLib.ArticleCatalog.Data;
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
-using Obnotec.DNCLib.ArticleCatalog.Parser.GT32.Writer;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissGT32
 {
@@ -18,7 +15,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissGT32
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissGT32_6;
+			return EnumMachineType.SWISSGT32_6;
 		}
 	}
 }

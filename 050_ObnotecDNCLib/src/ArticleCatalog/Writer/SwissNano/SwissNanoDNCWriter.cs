@@ -1,9 +1,4 @@
 using Obnotec.DNCLib.ArticleCatalog.Data;
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data.Attributes;
-using Obnotec.DNCLib.ArticleCatalog.Parser.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Nano.Writer;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissNano
 {
@@ -21,7 +16,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissNano
 		/// </summary>
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissNano;
+			return EnumMachineType.SWISSNANO;
 		}
 	}
 }

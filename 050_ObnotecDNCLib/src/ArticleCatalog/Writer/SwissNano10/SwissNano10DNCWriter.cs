@@ -1,5 +1,3 @@
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissNano10
 {
@@ -14,7 +12,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissNano10
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissNano10;
+			return EnumMachineType.SWISSNANO10;
 		}
 	}
 }

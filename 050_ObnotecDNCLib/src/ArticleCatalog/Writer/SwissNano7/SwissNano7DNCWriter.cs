@@ -1,7 +1,4 @@
 using Obnotec.DNCLib.ArticleCatalog.Data;
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Nano.Writer;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissNano7
 {
@@ -16,7 +13,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissNano7
 
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissNano7;
+			return EnumMachineType.SWISSNANO7;
 		}
 	}
 }

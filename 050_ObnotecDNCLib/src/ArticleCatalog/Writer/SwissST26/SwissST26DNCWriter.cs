@@ -1,14 +1,5 @@
 using System.Text;
 using Obnotec.DNCLib.ArticleCatalog.Data;
-using Obnotec.DNCLib.ArticleCatalog.Data.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Data.Attributes;
-using Obnotec.DNCLib.ArticleCatalog.Parser.TRATMBase;
-using Obnotec.DNCLib.ArticleCatalog.Parser.ST26.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.CT26.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.Nano.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.GT32.Writer;
-using Obnotec.DNCLib.ArticleCatalog.Parser.GT26.Writer;
 
 namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissST26
 {
@@ -33,7 +24,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Writer.SwissST26
 		/// </summary>
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissST26;
+			return EnumMachineType.SWISSST26;
 		}
 	}
 }

@@ -30,7 +30,7 @@ namespace Obnotec.DNCLib.Part.Data.Succession
         {
             m_SourceProgram = 0;
             m_TargetProgram = 0;
-            m_SuccessionEvent = EnumSuccessionEvent.Success;
+            m_SuccessionEvent = EnumSuccessionEvent.ConditionIso;
             m_Description = "";
             m_Priority = 0;
             // Null means the link has no conditions. It is distinct from an empty collection,
@@ -51,11 +51,11 @@ namespace Obnotec.DNCLib.Part.Data.Succession
             m_Conditions = null;
             if (_ProgramSuccessionLink.m_Conditions != null)
             {
-                // Conditions are copied only when the source link's event is Success. For any
+                // Conditions are copied only when the source link's event is ConditionIso. For any
                 // other event the copy gets null conditions even if the source has some. Each
                 // condition is cloned, so editing the copy's conditions leaves the source
                 // untouched.
-                if (_ProgramSuccessionLink.SuccessionEvent == EnumSuccessionEvent.Success)
+                if (_ProgramSuccessionLink.SuccessionEvent == EnumSuccessionEvent.ConditionIso)
                 {
                     m_Conditions = new System.Collections.ObjectModel.ObservableCollection<SuccessionCondition>(_ProgramSuccessionLink.m_Conditions.ToList().ConvertAll(a => { return (SuccessionCondition)a.Clone(); }));
                 }
@@ -163,12 +163,12 @@ namespace Obnotec.DNCLib.Part.Data.Succession
         #endregion
         #region functions
         /// <summary>
-        /// Only Success links produce ISO text. Other events, and Success links without conditions,
+        /// Only ConditionIso links produce ISO text. Other events, and ConditionIso links without conditions,
         /// give an empty string.
         /// </summary>
         public string ToISO()
         {
-            if (this.SuccessionEvent == EnumSuccessionEvent.Success)
+            if (this.SuccessionEvent == EnumSuccessionEvent.ConditionIso)
             {
                 System.Text.StringBuilder oStrB = new System.Text.StringBuilder();
                 if (this.Conditions != null)
@@ -194,9 +194,9 @@ namespace Obnotec.DNCLib.Part.Data.Succession
         {
             if (_Other == null)
                 return false;
-            // Conditions are compared only while this link's event is Success. Pairs are matched
+            // Conditions are compared only while this link's event is ConditionIso. Pairs are matched
             // by position, and indices past the other link's count are skipped.
-            if (this.Conditions != null && this.SuccessionEvent == EnumSuccessionEvent.Success)
+            if (this.Conditions != null && this.SuccessionEvent == EnumSuccessionEvent.ConditionIso)
             {
                 if (_Other.Conditions != null)
                 {

@@ -8,7 +8,7 @@ namespace Obnotec.DNCLib.Part.Data.Succession
     /// element, with no wrapping list element.
     /// </summary>
     [XmlType("ProgramSuccessionLinks")]
-    public class ProgramSuccessionLinks
+    public partial class ProgramSuccessionLinks
     {
         public ProgramSuccessionLinks()
         {

@@ -163,11 +163,11 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 				{
 					try
 					{
-						partInfos.Material = (MaterialEnum)Enum.Parse(typeof(MaterialEnum), value.Replace("\t"," "), true);
+						partInfos.MaterialChoice = (MaterialEnum)Enum.Parse(typeof(MaterialEnum), value.Replace("\t"," "), true);
 					}
 					catch (Exception)
 					{
-						partInfos.Material = (MaterialEnum)(-1);
+						partInfos.MaterialChoice = (MaterialEnum)(-1);
 					}
 				}
 				else if (string.Compare(key, "K") == 0)
@@ -178,7 +178,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					}
 					catch (Exception)
 					{
-						partInfos.MachineType = EnumMachineType.NONE;
+						partInfos.MachineType = EnumMachineType.UNKNOWN;
 					}
 				}
 				else if (string.Compare(key, "L") == 0)
@@ -189,7 +189,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					}
 					catch (Exception)
 					{
-						partInfos.MachineSubtype = EnumMachineSubtype.N_D;
+						partInfos.MachineSubtype = EnumMachineSubtype.None;
 					}
 				}
 				else if (string.Compare(key, "U") == 0)
@@ -200,7 +200,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					}
 					catch (Exception)
 					{
-						partInfos.Unit = EnumUnit.None;
+						partInfos.Unit = EnumUnit.NONE;
 					}
 				}
 				else if (string.Compare(key, "W") == 0)
@@ -211,7 +211,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					}
 					catch (Exception)
 					{
-						partInfos.Language = EnumLanguage.FRANCAIS;
+						partInfos.Language = EnumLanguage.FRENCH;
 					}
 				}
 				else if (string.Compare(key, "I") == 0)
@@ -296,7 +296,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 				int goupille = 0;
 				int article = 0;
 				int tIndex1 = 9999;
-				EnumToolType eToolType = EnumToolType.Tournage_ExtGauche;
+				EnumToolType eToolType = EnumToolType.TurnFrontLeft;
 				int nLifetime = 0;
 				double dLengthCompensation = 0.0;
 				double dRadiusCompensation = 0.0;
@@ -352,7 +352,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 							eToolType = (EnumToolType)Convert.ToInt32(value, CultureInfo.InvariantCulture);
 							if (!Enum.IsDefined(typeof(EnumToolType), eToolType))
 							{
-								eToolType = EnumToolType.Tournage_ExtGauche;
+								eToolType = EnumToolType.TurnFrontLeft;
 							}
 						}
 						else if (string.Compare(key, "E") == 0)
@@ -624,7 +624,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					return result;
 				}
 			}
-			return EnumMachineType.NONE;
+			return EnumMachineType.UNKNOWN;
 		}
 
 		protected static Regex s_FileDelimiterRegex = new Regex("(?s).*%", RegexOptions.Singleline);

@@ -60,7 +60,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer
 
                 // Only channel A carries the part information. Every channel may still carry its
                 // own tool catalogue.
-                if (lProgramChannel.Channel == EnumChannel.A)
+                if (lProgramChannel.Channel == (int)EnumPathName.A)
                 {
                     stringBuilder.Append(GetPartInfos(_File.PartInfos));
                 }
@@ -121,7 +121,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer
                 IEnumerable<ToolArticle> lToolArticles = null;
 
                 // Par défaut seul le canal A doit remonter le catalogue table/outil.
-                if (program.Channel == EnumChannel.A)
+                if (program.Channel == (int)EnumPathName.A)
                 {
                     lPartInfos = _File.PartInfos;
                 }
@@ -240,7 +240,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer
             stringBuilder.Append(String.Format(CultureInfo.InvariantCulture, ObnotecLang.ISO_Comment_PartInfos_ident + Environment.NewLine, GetMachineType()));
             stringBuilder.Append(String.Format(CultureInfo.InvariantCulture, ObnotecLang.ISO_Comment_PartInfos_Drawing + Environment.NewLine, _PartInfos.Drawing));
             stringBuilder.Append(String.Format(CultureInfo.InvariantCulture, ObnotecLang.ISO_Comment_PartInfo_PartName + Environment.NewLine, _PartInfos.PartRef));
-            stringBuilder.Append(String.Format(CultureInfo.InvariantCulture, ObnotecLang.ISO_Comment_PartInfo_PartName + Environment.NewLine, NormalizePartInfoField(_PartInfos.PartName)));
+            stringBuilder.Append(String.Format(CultureInfo.InvariantCulture, ObnotecLang.ISO_Comment_PartInfo_PartName + Environment.NewLine, NormalizePartInfoField(string.Concat(_PartInfos.PartName))));
             stringBuilder.Append(String.Format(CultureInfo.InvariantCulture, ObnotecLang.ISO_Comment_PartInfo_Designer + Environment.NewLine, NormalizePartInfoField(_PartInfos.DesignerName)));
             stringBuilder.Append(String.Format(CultureInfo.InvariantCulture, ObnotecLang.ISO_Comment_PartInfo_AmmendNum + Environment.NewLine, NormalizePartInfoField(_PartInfos.AmmendNum)));
             stringBuilder.Append(String.Format(CultureInfo.InvariantCulture, ObnotecLang.ISO_Comment_PartInfo_ProcessStageRef + Environment.NewLine, _PartInfos.ProcessStageRef));
@@ -302,7 +302,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer
                         {
                             // The length is shifted one decimal place and the offset is added:
                             // Length 3 with CWOfSet 2 gives 32.
-                            int cWValue = (geometry.Length * 10) + geometry.CWOfSet;
+                            int cWValue = (int)(geometry.Length * 10) + geometry.CWOfSet;
                             CWValue = ObnotecLang.CWValue + cWValue.ToString();
                         }
 

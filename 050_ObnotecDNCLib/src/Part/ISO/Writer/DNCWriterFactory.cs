@@ -1,7 +1,5 @@
 using Singletons;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.DNCLib.Part.ISO.Writer.Interface;
-using Obnotec.DNCLib.Part.ISO.Writer.SwissST26;
 
 namespace Obnotec.DNCLib.Part.ISO.Writer
 {

@@ -1,6 +1,4 @@
 using Singletons;
-using Obnotec.DNCLib.Part.ISO.Writer.Interface;
-using Obnotec.DNCLib.Part.ISO.Writer.SwissST26;
 
 namespace Obnotec.DNCLib.Part.ISO.Writer
 {

@@ -7,9 +7,9 @@ namespace Obnotec.DNCLib.Part.Writer.SwissGT26
 	/// </summary>
 	public class SwissGT26_6DNCWriter : DNCWriterBase
 	{
-		protected override Data.EnumMachineType GetMachineType()
+		protected override EnumMachineType GetMachineType()
 		{
-			return Data.EnumMachineType.SWISSGT26_6;
+			return EnumMachineType.SWISSGT26_6;
 		}
 	}
 

@@ -5,9 +5,9 @@ namespace Obnotec.DNCLib.Part.Writer.SwissNano
 	/// </summary>
 	public class SwissNanoDNCWriter : DNCWriterBase
 	{
-		protected override Data.EnumMachineType GetMachineType()
+		protected override EnumMachineType GetMachineType()
 		{
-			return Data.EnumMachineType.SWISSNANO;
+			return EnumMachineType.SWISSNANO;
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.EvoDECO10PTO_8
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO10PTO_8;
+            return EnumMachineType.EVODECO10PTO_8;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.EvoDECO16PTO_10
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO16PTO_10;
+            return EnumMachineType.EVODECO16PTO_10;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.EvoDECO16_10
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO16_10;
+            return EnumMachineType.EVODECO16ISO_10;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.EvoDECO20_10
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO20_10;
+            return EnumMachineType.EVODECO20ISO_10;
         }
         #endregion
     }

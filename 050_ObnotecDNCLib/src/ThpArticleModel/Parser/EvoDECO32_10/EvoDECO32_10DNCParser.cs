@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.EvoDECO32_10
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO32_10;
+            return EnumMachineType.EVODECO32ISO_10;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissCT20
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissCT20_6DE;
+            return EnumMachineType.CT20CE_5;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissCT20V2
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissCT20V2_6DE;
+            return EnumMachineType.CT20V2CE_5;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissDT13
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT13_5;
+            return EnumMachineType.SWISSDT13_5;
         }
         #endregion
     }

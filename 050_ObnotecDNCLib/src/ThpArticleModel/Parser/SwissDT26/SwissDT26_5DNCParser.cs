@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissDT26
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_5;
+            return EnumMachineType.SWISSDT26_5;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissDT26S
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_SE;
+            return EnumMachineType.SWISSDT26_S;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissDT26SII
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_SIIE;
+            return EnumMachineType.SWISSDT26_SII;
         }
         #endregion
     }

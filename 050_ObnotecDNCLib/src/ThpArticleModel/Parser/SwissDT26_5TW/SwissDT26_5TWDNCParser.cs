@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissDT26_5TW
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_5TW;
+            return EnumMachineType.SWISSDT26_5TW;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissDT26_6TW
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_6TW;
+            return EnumMachineType.SWISSDT26_6TW;
         }
         #endregion
     }

@@ -19,7 +19,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissDT38_5
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT38_5;
+            return EnumMachineType.SWISSDT38;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissGT13
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT13_6;
+            return EnumMachineType.SWISSGT13_6;
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissGT26
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT26_6;
+            return EnumMachineType.SWISSGT26_6;
         }
         #endregion
     }

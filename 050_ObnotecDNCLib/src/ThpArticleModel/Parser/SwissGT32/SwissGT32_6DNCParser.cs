@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissGT32
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT32_6;
+            return EnumMachineType.SWISSGT32_6;
         }
         #endregion
     }

@@ -22,7 +22,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissNano
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissNano;
+            return EnumMachineType.SWISSNANO;
         }
         #endregion
     }

@@ -22,7 +22,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Parser.SwissNano7
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissNano7;
+            return EnumMachineType.SWISSNANO7;
         }
         #endregion
 

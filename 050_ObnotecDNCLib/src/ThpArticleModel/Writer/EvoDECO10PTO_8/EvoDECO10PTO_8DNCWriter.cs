@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.EvoDECO10PTO_8
         /// Reports the EvoDECO10PTO_8 type, which must match the factory's case for this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_EvoDECO10PTO_8; }
+        { return EnumMachineType.EVODECO10PTO_8; }
     }
 }

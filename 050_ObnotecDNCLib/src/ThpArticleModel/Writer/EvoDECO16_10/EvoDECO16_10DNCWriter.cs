@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.EvoDECO16_10
         /// Reports the EvoDECO16_10 type, which must match the factory's case for this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_EvoDECO16_10; }
+        { return EnumMachineType.EVODECO16ISO_10; }
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.EvoDECO32_10
         /// Reports the enum value that the factory's EvoDECO12_10 case maps to this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_EvoDECO12_10; }
+        { return EnumMachineType.EVODECO32ISO_10; }
     }
 }

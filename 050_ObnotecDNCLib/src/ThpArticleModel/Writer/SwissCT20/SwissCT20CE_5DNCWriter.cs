@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissCT20
         /// Reports the CT20 CE type, which must match the factory's case for this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_CT20_CE_5; }
+        { return EnumMachineType.CT20CE_5; }
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissCT20V2
         /// Reports the CT20 V2 CE type, which must match the factory's case for this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_CT20_V2_CE_5; }
+        { return EnumMachineType.CT20V2CE_5; }
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissDT13
         /// Reports the DT13 type that the factory maps to this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.vEVO_DT13_5; }
+        { return EnumMachineType.SWISSDT13_5; }
     }
 }

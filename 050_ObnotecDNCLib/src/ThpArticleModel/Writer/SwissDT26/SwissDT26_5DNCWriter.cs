@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissDT26
         /// Reports vDT26_5, which is kept distinct from the TW variant writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.vDT26_5; }
+        { return EnumMachineType.SWISSDT26_5; }
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissDT26S
         /// Reports the DT26 S type that the factory maps to this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_DT26_S; }
+        { return EnumMachineType.SWISSDT26_S; }
     }
 }

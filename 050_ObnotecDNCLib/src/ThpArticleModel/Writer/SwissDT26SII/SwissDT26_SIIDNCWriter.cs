@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissDT26SII
         /// Reports the DT26 SII type, which must match the factory's case for this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_DT26_SII; }
+        { return EnumMachineType.SWISSDT26_SII; }
     }
 }

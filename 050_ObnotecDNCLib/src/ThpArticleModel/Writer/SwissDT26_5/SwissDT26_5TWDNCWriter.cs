@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissDT26_5
         /// Reports vDT26_5TW, which is kept distinct from the plain vDT26_5 writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.vDT26_5TW; }
+        { return EnumMachineType.SWISSDT26_5TW; }
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissDT26_6TW
         /// Reports the DT26 twin type that the factory maps here.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.vDT26_6TW; }
+        { return EnumMachineType.SWISSDT26_6TW; }
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissDT32_5
         /// Reports the DT32 type that the factory maps to this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.vDT32_5; }
+        { return EnumMachineType.SWISSDT32; }
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissDT38_5
         /// Reports the DT38_5 type, which must match the factory's case for this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_DT38_5; }
+        { return EnumMachineType.SWISSDT38; }
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissGT13
         /// Reports the GT13 type that the factory maps to this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return  EnumMachineType.vGT13_6; }
+        { return  EnumMachineType.SWISSGT13_6; }
     }
 }

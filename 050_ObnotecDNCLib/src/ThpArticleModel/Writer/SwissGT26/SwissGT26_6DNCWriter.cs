@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissGT26
         /// Reports the GT26 type that the factory maps to this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.vGT26_6; }
+        { return EnumMachineType.SWISSGT26_6; }
     }
 }

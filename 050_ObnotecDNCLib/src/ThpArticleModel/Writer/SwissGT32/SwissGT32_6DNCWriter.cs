@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissGT32
         /// Reports the GT32 type that the factory maps to this writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.vEVO_GT32_6; }
+        { return EnumMachineType.SWISSGT32_6; }
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissNano
         /// Reports the Nano machine type to the shared base writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_NANO; }
+        { return EnumMachineType.SWISSNANO; }
     }
 }

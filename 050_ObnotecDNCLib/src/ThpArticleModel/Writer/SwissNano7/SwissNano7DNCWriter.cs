@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer.SwissNano7
         /// Reports the Nano7 machine type to the shared base writer.
         /// </summary>
         protected override EnumMachineType GetMachineType()
-        { return EnumMachineType.ENUM_MACHINE_NANO7; }
+        { return EnumMachineType.SWISSNANO7; }
     }
 }

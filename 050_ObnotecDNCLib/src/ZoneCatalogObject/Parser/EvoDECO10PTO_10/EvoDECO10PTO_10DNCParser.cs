@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.EvoDECO10PTO_10
         /// <summary>
         /// Reports the EvoDECO10PTO_10 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.EvoDECO10PTO_10;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.EVODECO10PTO_10;
     }
 }

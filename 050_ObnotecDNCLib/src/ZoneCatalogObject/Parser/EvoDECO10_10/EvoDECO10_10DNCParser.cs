@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.EvoDECO10_10
         /// <summary>
         /// Reports the EvoDECO10_10 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.EvoDECO10_10;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.EVODECO10ISO_10;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.EvoDECO16_10
         /// <summary>
         /// Reports the EvoDECO16_10 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.EvoDECO16_10;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.EVODECO16ISO_10;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.EvoDECO20_10
         /// <summary>
         /// Reports the EvoDECO20_10 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.EvoDECO20_10;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.EVODECO20ISO_10;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.EvoDECO32_10
         /// <summary>
         /// Reports the EvoDECO32_10 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.EvoDECO32_10;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.EVODECO32ISO_10;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissCT20
         /// <summary>
         /// Reports the CT20CE_5 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissCT20CE_5;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.CT20CE_5;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissCT20V2
         /// <summary>
         /// Reports the CT20V2CE_5 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissCT20V2CE_5;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.CT20V2CE_5;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissDT13
         /// <summary>
         /// Reports the DT13CE_5 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissDT13CE_5;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSDT13_5;
     }
 }

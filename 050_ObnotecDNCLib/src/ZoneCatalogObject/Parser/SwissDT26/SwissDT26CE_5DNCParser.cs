@@ -8,6 +8,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissDT26
         /// <summary>
         /// Reports the DT26CE_5 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissDT26CE_5;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSDT26_5;
     }
 }

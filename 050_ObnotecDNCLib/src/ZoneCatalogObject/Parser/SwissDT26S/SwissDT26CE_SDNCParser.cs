@@ -9,6 +9,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissDT26S
         /// <summary>
         /// Reports the DT26CE_S machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissDT26CE_S;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSDT26_S;
     }
 }

@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissDT26_5TW
         /// <summary>
         /// Reports the DT26CE_5TW machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissDT26CE_5TW;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSDT26_5TW;
     }
 
 }

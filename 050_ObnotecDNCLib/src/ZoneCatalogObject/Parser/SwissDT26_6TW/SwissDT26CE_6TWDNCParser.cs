@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissDT26_6TW
         /// <summary>
         /// Reports the DT26CE_6TW machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissDT26CE_6TW;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSDT26_6TW;
     }
 
 }

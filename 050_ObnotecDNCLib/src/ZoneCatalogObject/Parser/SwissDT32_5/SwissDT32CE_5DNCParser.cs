@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissDT32_5
         /// <summary>
         /// Reports the DT32CE_5 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissDT32CE_5;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSDT32;
     }
 }

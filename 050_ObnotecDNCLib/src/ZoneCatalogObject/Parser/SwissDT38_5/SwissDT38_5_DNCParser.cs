@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissDT38_5
         /// <summary>
         /// Reports the DT38_5 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissDT38_5;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSDT38;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissGT13
         /// <summary>
         /// Reports the GT13_6 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissGT13_6;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSGT13_6;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissGT26
         /// <summary>
         /// Reports the GT26_6 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissGT26_6;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSGT26_6;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissGT32
         /// <summary>
         /// Reports the GT32_6 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissGT32_6;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSGT32_6;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissNano
         /// <summary>
         /// Each parser reports one fixed machine type, with no state of its own.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissNano;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSNANO;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissNano7
         /// <summary>
         /// Reports the Nano7 machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissNano7;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSNANO7;
     }
 }

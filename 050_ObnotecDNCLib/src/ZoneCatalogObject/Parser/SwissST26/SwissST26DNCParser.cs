@@ -10,6 +10,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissST26
         /// <summary>
         /// The only difference from the NCE variant is this machine type.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissST26;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSST26;
     }
 }

@@ -7,6 +7,6 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissST26
         /// <summary>
         /// Reports the NCE machine type while keeping the ST26 base.
         /// </summary>
-        protected override EnumMachineType GetMachineType() => EnumMachineType.SwissST26NCE;
+        protected override EnumMachineType GetMachineType() => EnumMachineType.SWISSST26_NCE;
     }
 }

@@ -15,7 +15,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.EvoDECO10_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO10_10;
+            return EnumMachineType.EVODECO10ISO_10;
         }
     }
 }

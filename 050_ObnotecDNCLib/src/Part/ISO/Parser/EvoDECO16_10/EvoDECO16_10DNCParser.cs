@@ -26,7 +26,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.EvoDECO16_10
         {
             // Only the machine type is overridden here, so all parsing for this model uses the
             // behaviour inherited from DNCParserBase.
-            return EnumMachineType.EvoDECO16_10;
+            return EnumMachineType.EVODECO16ISO_10;
         }
 
         #endregion // Methods

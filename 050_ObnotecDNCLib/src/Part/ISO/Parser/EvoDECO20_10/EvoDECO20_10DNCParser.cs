@@ -26,7 +26,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.EvoDECO20_10
         {
             // Only the machine type is overridden here, so all parsing for this model uses the
             // behaviour inherited from DNCParserBase.
-            return EnumMachineType.EvoDECO20_10;
+            return EnumMachineType.EVODECO20ISO_10;
         }
 
         #endregion // Methods

@@ -26,7 +26,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.EvoDECO32_10
         {
             // Only the machine type is overridden here, so all parsing for this model uses the
             // behaviour inherited from DNCParserBase.
-            return EnumMachineType.EvoDECO32_10;
+            return EnumMachineType.EVODECO32ISO_10;
         }
 
         #endregion // Methods

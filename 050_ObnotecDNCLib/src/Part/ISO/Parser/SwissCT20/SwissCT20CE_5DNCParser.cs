@@ -14,7 +14,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissCT20
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissCT20_5;
+            return EnumMachineType.CT20CE_5;
         }
     }
 }

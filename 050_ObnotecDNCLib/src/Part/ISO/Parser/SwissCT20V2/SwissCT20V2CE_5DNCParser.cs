@@ -26,7 +26,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissCT20V2
         {
             // This parser reports the SwissCT20V2 type even though the class name carries CE_5, so
             // both share that machine type's handling.
-            return EnumMachineType.SwissCT20V2;
+            return EnumMachineType.CT20V2CE_5;
         }
 
         #endregion // Methods

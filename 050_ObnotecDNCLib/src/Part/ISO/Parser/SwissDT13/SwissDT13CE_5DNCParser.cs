@@ -14,7 +14,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT13
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT13_5;
+            return EnumMachineType.SWISSDT13_5;
         }
     }
 }

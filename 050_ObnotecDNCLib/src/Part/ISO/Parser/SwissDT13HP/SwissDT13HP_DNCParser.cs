@@ -26,7 +26,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT13HP
         {
             // Only the machine type is overridden here, so all parsing for this model uses the
             // behaviour inherited from DNCParserBase.
-            return EnumMachineType.SwissDT13HP;
+            return EnumMachineType.SWISSDT13_HP;
         }
 
         #endregion // Methods

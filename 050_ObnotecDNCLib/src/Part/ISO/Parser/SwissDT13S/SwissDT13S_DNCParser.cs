@@ -17,9 +17,9 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT13S
 		/// <summary>
 		/// Only the machine type is set here; all parsing comes from DNCParserBase.
 		/// </summary>
-		protected override Data.SystemConstants.EnumMachineType GetMachineType()
+		protected override EnumMachineType GetMachineType()
 		{
-			return Data.SystemConstants.EnumMachineType.SwissDT13S;
+			return EnumMachineType.SWISSDT13_S;
 		}
 
 		#endregion

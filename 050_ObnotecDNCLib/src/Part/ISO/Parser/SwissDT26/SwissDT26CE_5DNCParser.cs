@@ -14,9 +14,9 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT26
 		#endregion
 		#region Funktionen
 
-		protected override Data.SystemConstants.EnumMachineType GetMachineType()
+		protected override EnumMachineType GetMachineType()
 		{
-			return Data.SystemConstants.EnumMachineType.SwissDT26CE_5;
+			return EnumMachineType.SWISSDT26_5;
 		}
 
 		#endregion

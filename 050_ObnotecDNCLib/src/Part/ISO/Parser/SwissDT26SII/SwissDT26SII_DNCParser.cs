@@ -18,9 +18,9 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT26SII
 		/// Only the machine type differs from the base parser; parsing itself is inherited
 		/// unchanged.
 		/// </summary>
-		protected override Data.SystemConstants.EnumMachineType GetMachineType()
+		protected override EnumMachineType GetMachineType()
 		{
-			return Data.SystemConstants.EnumMachineType.SwissDT26SII;
+			return EnumMachineType.SWISSDT26_SII;
 		}
 
 		#endregion

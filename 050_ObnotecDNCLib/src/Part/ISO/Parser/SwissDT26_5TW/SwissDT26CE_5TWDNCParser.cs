@@ -14,7 +14,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT26_5TW
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_5TW;
+            return EnumMachineType.SWISSDT26_5TW;
         }
     }
 }

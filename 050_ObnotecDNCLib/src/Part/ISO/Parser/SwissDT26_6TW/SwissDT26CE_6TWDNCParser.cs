@@ -14,7 +14,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT26_6TW
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_6TW;
+            return EnumMachineType.SWISSDT26_6TW;
         }
     }
 }

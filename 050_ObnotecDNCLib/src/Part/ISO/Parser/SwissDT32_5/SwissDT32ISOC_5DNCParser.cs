@@ -14,7 +14,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT32_5
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT32_5;
+            return EnumMachineType.SWISSDT32;
         }
     }
 }

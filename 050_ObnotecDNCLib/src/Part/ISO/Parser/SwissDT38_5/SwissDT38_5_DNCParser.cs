@@ -15,7 +15,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT38_5
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT38_5;
+            return EnumMachineType.SWISSDT38;
         }
     }
 }

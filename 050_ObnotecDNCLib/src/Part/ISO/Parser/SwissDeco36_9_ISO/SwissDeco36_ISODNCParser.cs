@@ -18,9 +18,9 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDeco36_9_ISO
 		#endregion
 		#region Funktionen
 
-		protected override Data.SystemConstants.EnumMachineType GetMachineType()
+		protected override EnumMachineType GetMachineType()
 		{
-			return Data.SystemConstants.EnumMachineType.SwissDeco36_9_ISO;
+			return EnumMachineType.SwissDECO36_9_ISO;
 		}
 
 		#endregion

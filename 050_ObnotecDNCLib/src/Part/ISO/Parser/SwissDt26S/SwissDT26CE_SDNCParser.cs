@@ -14,9 +14,9 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDt26S
 		#endregion
 		#region Funktionen
 
-		protected override Data.SystemConstants.EnumMachineType GetMachineType()
+		protected override EnumMachineType GetMachineType()
 		{
-			return Data.SystemConstants.EnumMachineType.SwissDT26CE_S;
+			return EnumMachineType.SWISSDT26_S;
 		}
 
 		#endregion

@@ -15,7 +15,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissGT13
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT13_6;
+            return EnumMachineType.SWISSGT13_6;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissGT26
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT26_6;
+            return EnumMachineType.SWISSGT26_6;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissGT32
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT32_6;
+            return EnumMachineType.SWISSGT32_6;
         }
     }
 }

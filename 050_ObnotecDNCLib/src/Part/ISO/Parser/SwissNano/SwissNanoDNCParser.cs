@@ -15,7 +15,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissNano
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissNano_7;
+            return EnumMachineType.SWISSNANO7;
         }
     }
 
@@ -32,7 +32,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissNano
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissNano;
+            return EnumMachineType.SWISSNANO;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissNano10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissNano_10;
+            return EnumMachineType.SWISSNANO10;
         }
     }
 }

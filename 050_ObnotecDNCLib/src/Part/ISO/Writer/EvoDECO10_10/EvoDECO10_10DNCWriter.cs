@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.EvoDECO10_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO10_10;
+            return EnumMachineType.EVODECO10ISO_10;
         }
     }
 }

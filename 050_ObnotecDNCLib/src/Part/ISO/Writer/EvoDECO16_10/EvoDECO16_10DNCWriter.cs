@@ -12,7 +12,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.EvoDECO16_10
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO16_10;
+            return EnumMachineType.EVODECO16ISO_10;
         }
     }
 }

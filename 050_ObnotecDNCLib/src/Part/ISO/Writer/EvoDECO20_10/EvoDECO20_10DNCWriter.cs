@@ -12,7 +12,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.EvoDECO20_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO20_10;
+            return EnumMachineType.EVODECO20ISO_10;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.EvoDECO32_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO32_10;
+            return EnumMachineType.EVODECO32ISO_10;
         }
     }
 }

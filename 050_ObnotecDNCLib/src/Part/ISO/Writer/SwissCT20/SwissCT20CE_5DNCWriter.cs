@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissCT20
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissCT20CE_5;
+            return EnumMachineType.CT20CE_5;
         }
     }
 }

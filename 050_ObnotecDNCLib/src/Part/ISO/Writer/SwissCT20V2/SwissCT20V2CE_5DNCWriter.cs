@@ -11,7 +11,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissCT20V2
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.CT20V2;
+            return EnumMachineType.CT20V2CE_5;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT13
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT13CE_5;
+            return EnumMachineType.SWISSDT13_5;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT13HP
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.DT13HP;
+            return EnumMachineType.SWISSDT13_HP;
         }
     }
 }

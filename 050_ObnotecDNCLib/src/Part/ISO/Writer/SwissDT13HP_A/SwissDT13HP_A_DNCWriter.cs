@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT13HP_A
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT13HP_A;
+            return EnumMachineType.SWISSDT13_HP_A;
         }
     }
 }

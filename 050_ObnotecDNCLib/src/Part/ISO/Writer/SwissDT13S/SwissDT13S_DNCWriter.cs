@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT13S
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT13S;
+            return EnumMachineType.SWISSDT13_S;
         }
     }
 }

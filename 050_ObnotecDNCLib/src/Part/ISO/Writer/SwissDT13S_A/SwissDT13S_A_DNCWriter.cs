@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT13S_A
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT13S_A;
+            return EnumMachineType.SWISSDT13_S_A;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT13_E
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT13CE_E;
+            return EnumMachineType.DT13E_NCE;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_5;
+            return EnumMachineType.SWISSDT26_5;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26NCE_S
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26NCE_S;
+            return EnumMachineType.SWISSDT26NCE_S;
         }
     }
 }

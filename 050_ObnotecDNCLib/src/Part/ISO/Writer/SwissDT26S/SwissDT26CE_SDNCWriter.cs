@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26S
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26S;
+            return EnumMachineType.SWISSDT26_S;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26SII
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26SII;
+            return EnumMachineType.SWISSDT26_SII;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26SII_A
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26SII_A;
+            return EnumMachineType.SWISSDT26_SII_A;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26_5TW
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26CE_5TW;
+            return EnumMachineType.SWISSDT26_5TW;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26_5TWNCE
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_5TWNCE;
+            return EnumMachineType.SWISSDTNCE26_5TW;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26_6TW
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26CE_6TW;
+            return EnumMachineType.SWISSDT26_6TW;
         }
     }
 }

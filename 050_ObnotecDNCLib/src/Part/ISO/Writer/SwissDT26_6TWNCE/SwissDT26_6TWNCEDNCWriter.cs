@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT26_6TWNCE
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26_6TWNCE;
+            return EnumMachineType.SWISSDTNCE26_6TW;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT32_5
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT32_5;
+            return EnumMachineType.SWISSDT32;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT32_5_ISO_A
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT32_5_ISO_A;
+            return EnumMachineType.SWISSDT32_A;
         }
     }
 }

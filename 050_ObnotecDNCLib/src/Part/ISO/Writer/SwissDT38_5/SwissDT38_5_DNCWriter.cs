@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT38_5
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT38_5;
+            return EnumMachineType.SWISSDT38;
         }
     }
 }

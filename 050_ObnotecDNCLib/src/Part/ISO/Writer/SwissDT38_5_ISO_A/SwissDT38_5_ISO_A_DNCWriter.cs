@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDT38_5_ISO_A
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT38_5_ISO_A;
+            return EnumMachineType.SWISSDT38_A;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissDeco36_9_ISO
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDeco36_9_ISO;
+            return EnumMachineType.SwissDECO36_9_ISO;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissGT13
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT13_6;
+            return EnumMachineType.SWISSGT13_6;
         }
     }
 }

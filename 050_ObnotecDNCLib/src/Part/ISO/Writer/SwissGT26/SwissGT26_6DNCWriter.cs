@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissGT26
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT26_6;
+            return EnumMachineType.SWISSGT26_6;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissGT32
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT32_6;
+            return EnumMachineType.SWISSGT32_6;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissNano
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissNano;
+            return EnumMachineType.SWISSNANO;
         }
     }
 }

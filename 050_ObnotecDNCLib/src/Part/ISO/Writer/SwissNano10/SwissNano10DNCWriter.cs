@@ -9,7 +9,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissNano10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissNano10;
+            return EnumMachineType.SWISSNANO10;
         }
     }
 }

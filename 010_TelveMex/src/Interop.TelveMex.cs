@@ -13,6 +13,8 @@ namespace TelveMex {
     public interface BellaZo : _DBellaZo, _DBellaZoEvents_Event {
     }
     
+    // _DBellaZo stands twice: the dispatch interface in _DBellaZo.cs is built; this dual copy (GUID of the CLSID) is left out.
+#if TELVEMEX_DUAL_DBELLAZO
     /// <summary>
     /// This GUID is how COM identifies the interface. Changing it breaks QueryInterface against the
     /// registered control, even if every member stays the same.
@@ -953,6 +955,7 @@ namespace TelveMex {
         [System.Runtime.InteropServices.DispIdAttribute(-552)]
         void AboutBox();
     }
+#endif
     
     // This class interfaces the COM object to managed code.
     [System.Runtime.InteropServices.ComImportAttribute()]
@@ -960,7 +963,7 @@ namespace TelveMex {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | System.Runtime.InteropServices.TypeLibTypeFlags.FLicensed | System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("TelveMex._DBellaZoEvents\0\0")]
-    public class BellaZoClass : _DBellaZo, BellaZo, _DBellaZoEvents_Event {
+    public partial class BellaZoClass : _DBellaZo, BellaZo, _DBellaZoEvents_Event {
         
         /// <summary>
         /// The class holds no managed code. InternalCall with MethodCodeType.Runtime makes the CLR

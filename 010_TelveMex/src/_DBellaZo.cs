@@ -13,7 +13,7 @@ namespace TelveMex {
     [Guid("922FB005-DD9A-11D3-BD8D-DAAFCB8D9378")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport()]
-    public interface _DBellaZo {
+    public partial interface _DBellaZo {
         /// <summary>
         /// PreserveSig keeps the declared return type as the call's result. For a dispatch
         /// interface, a failure raised by the control still reaches managed code through Invoke. So

@@ -20,7 +20,7 @@ namespace PreventiveMaintenance.Controls.Converters
             {
                 // Every match of the Labels.HyperLink pattern is replaced by its second and third
                 // groups in "<$2|$3>." form. Null comments are treated as empty.
-                var text = Regex.Replace(obnotecOperation.Comments ?? string.Empty, Labels.HyperLink, "<$2|$3>.");
+                var text = Regex.Replace(obnotecOperation.Commentary ?? string.Empty, Labels.HyperLink, "<$2|$3>.");
                 if (!string.IsNullOrEmpty(text))
                 {
                     return text;
@@ -29,12 +29,12 @@ namespace PreventiveMaintenance.Controls.Converters
 
             // When the rewritten text is empty, the base Comments is used. If that is also empty,
             // Labels.Prefix_Days is shown.
-            if (string.IsNullOrEmpty(_Operation.Comments))
+            if (string.IsNullOrEmpty(_Operation.Commentary))
             {
                 return Labels.Prefix_Days;
             }
 
-            return _Operation.Comments;
+            return _Operation.Commentary;
         }
 
         public object Convert(object _Value, Type _TargetType, object _Parameter, CultureInfo _Culture)

@@ -106,7 +106,7 @@ namespace PreventiveMaintenance.Controls.Views.History
             
             // With no principal operation, the list is emptied but m_MustRefresh stays set, so the
             // next value still loads.
-            if (infos.PrincipalOperation == null)
+            if (infos.Operations == null)
             {
                 view.OperationHistorySource.Clear();
                 view.OrderOperationHistory();
@@ -116,20 +116,20 @@ namespace PreventiveMaintenance.Controls.Views.History
             CommentaryConverter converter = new CommentaryConverter();
             view.OperationHistorySource.Clear();
             // create history list from preventiveMaintenance
-            foreach (OperationBase ope in infos.PrincipalOperation)
+            foreach (OperationBase ope in infos.Operations)
             {
                 // Check if the operation is an opeation with history
                 if (ope.History == null)
                     continue;
                 // No entry in history, go to next operation
-                if (ope.History.HistoryEntries.Count == 0)
+                if (ope.History.Entries.Count == 0)
                     continue;
 
                 // The commentary is computed once per operation and shared by all of its history
                 // entries. It uses the current culture, which is why a language change marks the
                 // list for reload.
                 string commentary = converter.Convert(ope, typeof(string), null, CultureInfo.CurrentCulture) as string;
-                foreach (HistoryEntry historyEntry in ope.History.HistoryEntries)
+                foreach (HistoryEntry historyEntry in ope.History.Entries)
                 {
                     OperationHistory operationHistory = new OperationHistory
                     {
@@ -246,7 +246,7 @@ namespace PreventiveMaintenance.Controls.Views.History
                 case EnumOperationGroupByDescription.Author:
                     // Author is dereferenced without a null check, so every entry is expected to
                     // carry an author when grouping or ordering by author.
-                    _OperationHistory.GroupByDescription = _OperationHistory.Author.Login;
+                    _OperationHistory.GroupByDescription = _OperationHistory.HistoryEntry.Author;
                     break;
                 default:
                     throw new PmInvalidValueException("Invalid enumeration value", _Description, null);
@@ -306,7 +306,7 @@ namespace PreventiveMaintenance.Controls.Views.History
                     case EnumOperationGroupByDescription.Author:
                         // Authors are sorted descending, while commentaries are sorted ascending
                         // and dates newest first.
-                        orderedEnumerable = OperationHistorySource.OrderByDescending(ope => ope.Author.Login);
+                        orderedEnumerable = OperationHistorySource.OrderByDescending(ope => ope.HistoryEntry.Author);
                         break;
                     default:
                         throw new PmInvalidValueException();

@@ -24,7 +24,7 @@ namespace PreventiveMaintenance.Controls.Views.History
 
         /// <summary>
         /// Runs on each change of Operation: drops the previous entries, then lists only the
-        /// non-default entries of the new operation's version.
+        /// non-empty entries of the new operation's history.
         /// </summary>
         private static void OperationPropertyChangedCallback(DependencyObject _D, DependencyPropertyChangedEventArgs _E) {
             HistoryPreview preview = _D as HistoryPreview;
@@ -42,12 +42,12 @@ namespace PreventiveMaintenance.Controls.Views.History
             OperationBase operation = _E.NewValue as OperationBase;
 
             if (operation != null) {
-                // The operation's Version must not be null here.
+                // The operation's History must not be null here.
                 foreach (
                     SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.History.HistoryEntry historyEntry
                     in
-                    operation.Version.History) {
-                    if (historyEntry.IsDefault == false) {
+                    operation.History.Entries) {
+                    if (historyEntry.IsEmpty() == false) {
                         preview.HistoryEntries.Add(historyEntry);
                     }
                 }

@@ -9,7 +9,7 @@ namespace PreventiveMaintenance.Controls.Views.History.Data
     /// Row model for one history record; only PropertyGroupBy raises change notifications, so edits
     /// to Commentary or HistoryEntry are not pushed to bindings.
     /// </summary>
-    public class OperationHistory : INotifyPropertyChanged
+    public partial class OperationHistory : INotifyPropertyChanged
     {
         private object m_propertyGroupBy;
 

@@ -80,4 +80,18 @@ internal unsafe partial class Module1
     internal static int GetRequestedAttributes(VerifierUtil.RenderOptions* options) { throw Kernel.Unavailable("GetRequestedAttributes"); }
     internal static void RequestRenderAttributes(VerifierUtil.RenderOptions* options, int attributes, bool request) { throw Kernel.Unavailable("RequestRenderAttributes"); }
     internal static bool IsRenderAttributeRequested(VerifierUtil.RenderOptions* options, int attribute) { throw Kernel.Unavailable("IsRenderAttributeRequested"); }
+
+    // ---- kernel: the move buffer inside a posted move list ---------------------------------
+
+    internal static Native.Native3AxBuffer* vep(Native.Native3AxMoveList* list) { throw CamKernel.Kernel.Unavailable("Module1.vep"); }
+    internal static Native.Native4AxBuffer* veq(Native.EdgeBuffer* list) { throw CamKernel.Kernel.Unavailable("Module1.veq"); }
+    internal static Native.Native5AxBuffer* ver(Native.MeshCache* list) { throw CamKernel.Kernel.Unavailable("Module1.ver"); }
+    internal static Native.Native6AxBuffer* ves(Native.FaceList* list) { throw CamKernel.Kernel.Unavailable("Module1.ves"); }
+
+    // ---- kernel: results the wrapper casts or dereferences further -------------------------
+
+    internal static mwCurve.spaceModel scc(mwCurve* curve) { throw CamKernel.Kernel.Unavailable("Module1.scc"); }
+    internal static MeldeRix.Graphics.OpenGL.AsyncVBORendererEntities.RendererAction** mbj(Standard.ne* list, uint index) { throw CamKernel.Kernel.Unavailable("Module1.mbj"); }
+    internal static MeldeRix.Graphics.OpenGL.AsyncVBORendererEntities.RendererAction* mca(MeldeRix.Graphics.OpenGL.AsyncVBORendererEntities.RendererAction** element) { throw CamKernel.Kernel.Unavailable("Module1.mca"); }
+    internal static MeldeRix.VertexAttributes jsp(VerifierUtil.AbstractRendererAttributes.VertexAttributes* attributes) { throw CamKernel.Kernel.Unavailable("Module1.jsp"); }
 }

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace CamKernel
 {
-    public static class Kernel
+    public static partial class Kernel
     {
         /// <summary>The exception every kernel entry point throws.</summary>
         public static NotSupportedException Unavailable(string entryPoint)
@@ -19,7 +19,7 @@ namespace CamKernel
 namespace Native
 {
     /// <summary>C runtime heap blocks for the kernel objects (operator new/delete).</summary>
-    public static unsafe class CrtHeap
+    public static unsafe partial class CrtHeap
     {
         public static void* New(uint size)
         {
@@ -34,7 +34,7 @@ namespace Native
     }
 
     /// <summary>The kernel's shared tool pointer (construct, destruct, null test).</summary>
-    public static unsafe class mwManagedPtrUtils
+    public static unsafe partial class mwManagedPtrUtils
     {
         public static NativeToolSource* Construct(NativeToolSource* memory, NativeToolSource* source)
         {
@@ -53,7 +53,7 @@ namespace Native
     }
 
     /// <summary>Resolves a tool handle to the kernel tool it holds.</summary>
-    public static unsafe class mwToolPointer
+    public static unsafe partial class mwToolPointer
     {
         public static cadcam.mwTool* Get(IndexHolder* handle)
         {
@@ -65,7 +65,7 @@ namespace Native
 namespace Native
 {
     /// <summary>Resolves a NativeBarrelMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwBarrelMillPointer
+    public static unsafe partial class mwBarrelMillPointer
     {
         public static cadcam.mwBarrelMill* Get(NativeBarrelMill* handle)
         {
@@ -74,7 +74,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeBoreBar handle to the kernel tool it holds.</summary>
-    public static unsafe class mwBoreBarPointer
+    public static unsafe partial class mwBoreBarPointer
     {
         public static cadcam.mwBoreBar* Get(NativeBoreBar* handle)
         {
@@ -83,7 +83,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeBullMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwBullMillPointer
+    public static unsafe partial class mwBullMillPointer
     {
         public static cadcam.mwBullMill* Get(NativeBullMill* handle)
         {
@@ -92,7 +92,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeCounterSink handle to the kernel tool it holds.</summary>
-    public static unsafe class mwCSinkPointer
+    public static unsafe partial class mwCSinkPointer
     {
         public static cadcam.mwCSink* Get(NativeCounterSink* handle)
         {
@@ -101,7 +101,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeChamferMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwChamferMillPointer
+    public static unsafe partial class mwChamferMillPointer
     {
         public static cadcam.mwChamferMill* Get(NativeChamferMill* handle)
         {
@@ -110,7 +110,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeContourBore handle to the kernel tool it holds.</summary>
-    public static unsafe class mwCntrBorePointer
+    public static unsafe partial class mwCntrBorePointer
     {
         public static cadcam.mwCntrBore* Get(NativeContourBore* handle)
         {
@@ -119,7 +119,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeConvexTipMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwConvexTipMillPointer
+    public static unsafe partial class mwConvexTipMillPointer
     {
         public static cadcam.mwConvexTipMill* Get(NativeConvexTipMill* handle)
         {
@@ -128,7 +128,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeContourDrill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwCtrDrillPointer
+    public static unsafe partial class mwCtrDrillPointer
     {
         public static cadcam.mwCtrDrill* Get(NativeContourDrill* handle)
         {
@@ -137,7 +137,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeDoveMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwDoveMillPointer
+    public static unsafe partial class mwDoveMillPointer
     {
         public static cadcam.mwDoveMill* Get(NativeDoveMill* handle)
         {
@@ -146,7 +146,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeDrill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwDrillPointer
+    public static unsafe partial class mwDrillPointer
     {
         public static cadcam.mwDrill* Get(NativeDrill* handle)
         {
@@ -155,7 +155,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeEndMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwEndMillPointer
+    public static unsafe partial class mwEndMillPointer
     {
         public static cadcam.mwEndMill* Get(NativeEndMill* handle)
         {
@@ -164,7 +164,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeFaceMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwFaceMillPointer
+    public static unsafe partial class mwFaceMillPointer
     {
         public static cadcam.mwFaceMill* Get(NativeFaceMill* handle)
         {
@@ -173,7 +173,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeLatheTool handle to the kernel tool it holds.</summary>
-    public static unsafe class mwGenericExtrudedToolPointer
+    public static unsafe partial class mwGenericExtrudedToolPointer
     {
         public static cadcam.mwGenericExtrudedTool* Get(NativeLatheTool* handle)
         {
@@ -182,7 +182,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeGenericRevolvedTool handle to the kernel tool it holds.</summary>
-    public static unsafe class mwGenericRevolvedToolPointer
+    public static unsafe partial class mwGenericRevolvedToolPointer
     {
         public static cadcam.mwGenericRevolvedTool* Get(NativeGenericRevolvedTool* handle)
         {
@@ -191,7 +191,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeLollipopMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwLolMillPointer
+    public static unsafe partial class mwLolMillPointer
     {
         public static cadcam.mwLolMill* Get(NativeLollipopMill* handle)
         {
@@ -200,7 +200,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeRadiusMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwRadMillPointer
+    public static unsafe partial class mwRadMillPointer
     {
         public static cadcam.mwRadMill* Get(NativeRadiusMill* handle)
         {
@@ -209,7 +209,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeReamer handle to the kernel tool it holds.</summary>
-    public static unsafe class mwReamerPointer
+    public static unsafe partial class mwReamerPointer
     {
         public static cadcam.mwReamer* Get(NativeReamer* handle)
         {
@@ -218,7 +218,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeRevolvedTool handle to the kernel tool it holds.</summary>
-    public static unsafe class mwRevolvedToolPointer
+    public static unsafe partial class mwRevolvedToolPointer
     {
         public static cadcam.mwRevolvedTool* Get(NativeRevolvedTool* handle)
         {
@@ -227,7 +227,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeSlotMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwSlotMillPointer
+    public static unsafe partial class mwSlotMillPointer
     {
         public static cadcam.mwSlotMill* Get(NativeSlotMill* handle)
         {
@@ -236,7 +236,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeSphereMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwSpherMillPointer
+    public static unsafe partial class mwSpherMillPointer
     {
         public static cadcam.mwSpherMill* Get(NativeSphereMill* handle)
         {
@@ -245,7 +245,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeSpotDrill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwSpotDrillPointer
+    public static unsafe partial class mwSpotDrillPointer
     {
         public static cadcam.mwSpotDrill* Get(NativeSpotDrill* handle)
         {
@@ -254,7 +254,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeTapLeftHand handle to the kernel tool it holds.</summary>
-    public static unsafe class mwTapLHPointer
+    public static unsafe partial class mwTapLHPointer
     {
         public static cadcam.mwTapLH* Get(NativeTapLeftHand* handle)
         {
@@ -263,7 +263,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeTapRightHand handle to the kernel tool it holds.</summary>
-    public static unsafe class mwTapRHPointer
+    public static unsafe partial class mwTapRHPointer
     {
         public static cadcam.mwTapRH* Get(NativeTapRightHand* handle)
         {
@@ -272,7 +272,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeTaperMill handle to the kernel tool it holds.</summary>
-    public static unsafe class mwTaperMillPointer
+    public static unsafe partial class mwTaperMillPointer
     {
         public static cadcam.mwTaperMill* Get(NativeTaperMill* handle)
         {
@@ -281,7 +281,7 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeTypedRevolvedTool handle to the kernel tool it holds.</summary>
-    public static unsafe class mwTypedRevolvedToolPointer
+    public static unsafe partial class mwTypedRevolvedToolPointer
     {
         public static cadcam.mwTypedRevolvedTool* Get(NativeTypedRevolvedTool* handle)
         {
@@ -290,11 +290,53 @@ namespace Native
     }
 
     /// <summary>Resolves a NativeWireTool handle to the kernel tool it holds.</summary>
-    public static unsafe class mwWireToolPointer
+    public static unsafe partial class mwWireToolPointer
     {
         public static cadcam.mwWireTool* Get(NativeWireTool* handle)
         {
             throw CamKernel.Kernel.Unavailable("mwWireToolPointer.Get");
+        }
+    }
+}
+
+namespace Native
+{
+    /// <summary>The kernel's destructor of any kernel object a wrapper holds.</summary>
+    public static unsafe partial class KernelObject
+    {
+        public static void Destruct<T>(T* instance) where T : unmanaged
+        {
+            throw CamKernel.Kernel.Unavailable("KernelObject.Destruct<" + typeof(T).Name + ">");
+        }
+    }
+}
+
+namespace Native
+{
+    /// <summary>Resolves a tool arbor handle to the kernel arbor it holds.</summary>
+    public static unsafe partial class mwToolArborPointer
+    {
+        public static cadcam.NativeArborHandle* Get(NativeArbor* handle)
+        {
+            throw CamKernel.Kernel.Unavailable("mwToolArborPointer.Get");
+        }
+    }
+
+    /// <summary>Resolves a tool holder handle to the kernel holder it holds.</summary>
+    public static unsafe partial class mwToolHolderPointer
+    {
+        public static cadcam.NativeHolderHandle* Get(NativeHolder* handle)
+        {
+            throw CamKernel.Kernel.Unavailable("mwToolHolderPointer.Get");
+        }
+    }
+
+    /// <summary>Resolves a memory stream handle to the kernel stream it holds.</summary>
+    public static unsafe partial class mwManagedMemoryIOStreamPointer
+    {
+        public static global::mwMemoryIOStream* Get(NativeMemoryStream* handle)
+        {
+            throw CamKernel.Kernel.Unavailable("mwManagedMemoryIOStreamPointer.Get");
         }
     }
 }

@@ -7,857 +7,822 @@ namespace Microsoft.VisualC
     public sealed class MiscellaneousBitsAttribute : System.Attribute { public MiscellaneousBitsAttribute(int bits) { } }
 }
 
-public struct ATL
+public partial struct ATL
 {
-    public struct CAtlReleaseManagedClassFactories { }
-    public struct CComBSTR { }
-    public struct CComCriticalSection { }
-    public struct CComVariant { }
-    public struct CFileTimeSpan { }
-    public struct CHandle { }
-    public struct CRegKey { }
+    public partial struct CAtlReleaseManagedClassFactories { }
+    public partial struct CComBSTR { }
+    public partial struct CComCriticalSection { }
+    public partial struct CComVariant { }
+    public partial struct CFileTimeSpan { }
+    public partial struct CHandle { }
+    public partial struct CRegKey { }
 }
-public struct ApiBase { }
-public struct BoundingDataBd { }
-public struct CArchive { }
-public struct CDumpContext { }
-public struct CGdiObject { }
-public struct DrawHandle { }
-public struct HINSTANCE__ { }
-public struct HKEY__ { }
-public struct HandleSlot { }
-public struct HelixParams { }
-public struct IndexHolder { }
-public struct IndexedRendererHandle { }
-public struct InteractorHandle { }
-public struct InternalParamInteractor { }
-public struct MachParams { }
-public struct ManagedInputHandle { }
-public struct ManagedStreamHandle { }
-public struct MessageHandle { }
-public struct ModuleRuntime
+public partial struct ApiBase { }
+public partial struct BoundingDataBd { }
+public partial struct CArchive { }
+public partial struct CDumpContext { }
+public partial struct CGdiObject { }
+public partial struct DrawHandle { }
+public partial struct HINSTANCE__ { }
+public partial struct HKEY__ { }
+public partial struct HandleSlot { }
+public partial struct HelixParams { }
+public partial struct IndexedRendererHandle { }
+public partial struct InteractorHandle { }
+public partial struct MachParams { }
+public partial struct ManagedInputHandle { }
+public partial struct ManagedStreamHandle { }
+public partial struct MessageHandle { }
+public partial struct ModuleRuntime
 {
-    public struct LanguageSupport { }
+    public partial struct LanguageSupport { }
 }
-public struct MyMoveVisitor { }
-public struct MyRevolvedSolidVisitor { }
-public struct MySectionFitVisitor { }
-public struct MySectionVisitor { }
-public struct NCBlock { }
-public struct NativeArbor { }
-public struct NativeBarrelMill { }
-public struct NativeBoreBar { }
-public struct NativeBullMill { }
-public struct NativeChamferMill { }
-public struct NativeCollCheckOptionListVector { }
-public struct NativeCollCtrlOpParamsVector { }
-public struct NativeContourBore { }
-public struct NativeContourDrill { }
-public struct NativeConvexTipMill { }
-public struct NativeCounterSink { }
-public struct NativeDoubleVector { }
-public struct NativeDoveMill { }
-public struct NativeDrill { }
-public struct NativeEndMill { }
-public struct NativeFaceMill { }
-public struct NativeGenericRevolvedTool { }
-public struct NativeHolder { }
-public struct NativeLatheTool { }
-public struct NativeLine3d { }
-public struct NativeLollipopMill { }
-public struct NativeMemoryStream { }
-public struct NativeParamsMediatorHandle { }
-public struct NativePartDefinition { }
-public struct NativePassIterator { }
-public struct NativePointVector { }
-public struct NativeRadiusMill { }
-public struct NativeReamer { }
-public struct NativeRevolvedTool { }
-public struct NativeSlotMill { }
-public struct NativeSphereMill { }
-public struct NativeSpotDrill { }
-public struct NativeStockTypeHandle { }
-public struct NativeStockTypeVector { }
-public struct NativeSurface { }
-public struct NativeTPPassHandle { }
-public struct NativeTapLeftHand { }
-public struct NativeTapRightHand { }
-public struct NativeTaperMill { }
-public struct NativeToolPath { }
-public struct NativeToolPathGraphicHandle { }
-public struct NativeToolSource { }
-public struct NativeTypedRevolvedTool { }
-public struct NativeWireTool { }
-public struct PostedMoveHandle { }
-public struct ProgressHandle { }
-public struct RegionBase { }
-public struct RendererHandle { }
-public struct RendererHandle2 { }
-public struct SectionFitGetter { }
-public struct SolidHandle { }
-public struct StandardTypes
+public partial struct MyMoveVisitor { }
+public partial struct MyRevolvedSolidVisitor { }
+public partial struct MySectionFitVisitor { }
+public partial struct MySectionVisitor { }
+public partial struct NCBlock { }
+public partial struct NativeArbor { }
+public partial struct NativeBarrelMill { }
+public partial struct NativeBoreBar { }
+public partial struct NativeBullMill { }
+public partial struct NativeChamferMill { }
+public partial struct NativeContourBore { }
+public partial struct NativeContourDrill { }
+public partial struct NativeConvexTipMill { }
+public partial struct NativeCounterSink { }
+public partial struct NativeDoveMill { }
+public partial struct NativeDrill { }
+public partial struct NativeEndMill { }
+public partial struct NativeFaceMill { }
+public partial struct NativeGenericRevolvedTool { }
+public partial struct NativeHolder { }
+public partial struct NativeLatheTool { }
+public partial struct NativeLollipopMill { }
+public partial struct NativeParamsMediatorHandle { }
+public partial struct NativePartDefinition { }
+public partial struct NativePassIterator { }
+public partial struct NativePointVector { }
+public partial struct NativeRadiusMill { }
+public partial struct NativeReamer { }
+public partial struct NativeRevolvedTool { }
+public partial struct NativeSlotMill { }
+public partial struct NativeSphereMill { }
+public partial struct NativeSpotDrill { }
+public partial struct NativeStockTypeHandle { }
+public partial struct NativeTPPassHandle { }
+public partial struct NativeTapLeftHand { }
+public partial struct NativeTapRightHand { }
+public partial struct NativeTaperMill { }
+public partial struct NativeToolSource { }
+public partial struct NativeTypedRevolvedTool { }
+public partial struct NativeWireTool { }
+public partial struct PostedMoveHandle { }
+public partial struct ProgressHandle { }
+public partial struct RegionBase { }
+public partial struct RendererHandle { }
+public partial struct RendererHandle2 { }
+public partial struct SectionFitGetter { }
+public partial struct SolidHandle { }
+public partial struct StandardTypes
 {
-    public struct bj { }
-    public struct gp { }
-    public struct ik { }
-    public struct il { }
-    public struct im { }
-    public struct ix { }
-    public struct jb { }
-    public struct nd { }
-    public struct ne { }
-    public struct nf { }
-    public struct nn { }
-    public struct nr { }
-    public struct rl { }
-    public struct rm { }
-    public struct ue { }
-    public struct vm
+    public partial struct bj { }
+    public partial struct gp { }
+    public partial struct ik { }
+    public partial struct il { }
+    public partial struct im { }
+    public partial struct ix { }
+    public partial struct jb { }
+    public partial struct nd { }
+    public partial struct ne { }
+    public partial struct nf { }
+    public partial struct nn { }
+    public partial struct nr { }
+    public partial struct rl { }
+    public partial struct rm { }
+    public partial struct ue { }
+    public partial struct vm
     {
-        public struct _Node { }
+        public partial struct _Node { }
     }
-    public struct vs { }
-    public struct vw { }
-    public struct vx { }
-    public struct vy { }
-    public struct wk { }
+    public partial struct vs { }
+    public partial struct vw { }
+    public partial struct vx { }
+    public partial struct vy { }
+    public partial struct wk { }
 }
-public struct StockId { }
-public struct ToolpathParameters
+public partial struct ToolpathParameters
 {
-    public struct CCWith2DegOptionsListCCWith2DegOptions { }
+    public partial struct CCWith2DegOptionsListCCWith2DegOptions { }
 }
-public struct TriangulationState
+public partial struct UpdateHandler { }
+public partial struct VerificationProgressHandler { }
+public partial struct WindowBase { }
+public partial struct WindowHandle { }
+public partial struct _GUID { }
+public partial struct _RTL_CRITICAL_SECTION { }
+public partial struct auw
 {
-    public struct EdgeList { }
-    public struct TriIndices { }
+    public partial struct _Node { }
 }
-public struct UpdateHandler { }
-public struct VectorHg { }
-public struct VerificationProgressHandler { }
-public struct WindowBase { }
-public struct WindowHandle { }
-public struct _GUID { }
-public struct _RTL_CRITICAL_SECTION { }
-public struct auw
+public partial struct avg
 {
-    public struct _Node { }
+    public partial struct _Node { }
 }
-public struct avg
+public partial struct avj
 {
-    public struct _Node { }
+    public partial struct _Node { }
 }
-public struct avj
+public partial struct avm
 {
-    public struct _Node { }
+    public partial struct _Node { }
 }
-public struct avm
+public partial struct bgz { }
+public partial struct bxp { }
+public partial struct bxq { }
+public partial struct bxv { }
+public partial struct bzt { }
+public partial struct bzu { }
+public partial struct bzv { }
+public partial struct bzw { }
+public partial struct bzx { }
+public partial struct bzy { }
+public partial struct cae { }
+public partial struct cah
 {
-    public struct _Node { }
+    public partial struct _Node { }
 }
-public struct bgz { }
-public struct bxp { }
-public struct bxq { }
-public struct bxv { }
-public struct bzt { }
-public struct bzu { }
-public struct bzv { }
-public struct bzw { }
-public struct bzx { }
-public struct bzy { }
-public struct cae { }
-public struct cah
+public partial struct caj
 {
-    public struct _Node { }
+    public partial struct _Node { }
 }
-public struct caj
+public partial struct cap
 {
-    public struct _Node { }
+    public partial struct _Node { }
 }
-public struct cap
+public partial struct geoDef
 {
-    public struct _Node { }
+    public partial struct CurveData { }
+    public partial struct SurfaceData { }
 }
-public struct geoDef
+public partial struct hw { }
+public partial struct hx { }
+public partial struct hy { }
+public partial struct intersect
 {
-    public struct CurveData { }
-    public struct SurfaceData { }
+    public partial struct IntersectionContext { }
 }
-public struct hw { }
-public struct hx { }
-public struct hy { }
-public struct hz { }
-public struct intersect
+public partial struct mappedFile
 {
-    public struct IntersectionContext { }
+    public partial struct SenderPoint { }
 }
-public struct mappedFile
+public partial struct measures
 {
-    public struct SenderPoint { }
-}
-public struct measures
-{
-    public struct mwUnitsFactory
+    public partial struct mwUnitsFactory
     {
-        public struct Units { }
+        public partial struct Units { }
     }
 }
-public struct mg { }
-public struct mh { }
-public struct mi { }
-public struct misc
+public partial struct mg { }
+public partial struct mh { }
+public partial struct mi { }
+public partial struct misc
 {
-    public struct HcContainer { }
-    public struct HeContainer { }
-    public struct MmContainer { }
-    public struct NativeStockTypeHandle { }
-    public struct OutputTime { }
-    public struct RfContainer { }
+    public partial struct HcContainer { }
+    public partial struct HeContainer { }
+    public partial struct MmContainer { }
+    public partial struct NativeStockTypeHandle { }
+    public partial struct OutputTime { }
+    public partial struct RfContainer { }
 }
-public struct mj { }
-public struct mk { }
-public struct ml { }
-public struct mw2dContainmentParams { }
-public struct mw3axMove { }
-public struct mw5axMove { }
-public struct mw5axParams
+public partial struct mj { }
+public partial struct mk { }
+public partial struct ml { }
+public partial struct mw2dContainmentParams { }
+public partial struct mw3axMove { }
+public partial struct mw5axParams
 {
-    public struct StockRemainParams { }
+    public partial struct StockRemainParams { }
 }
-public struct mw6axMove { }
-public struct mwAreaRoughParams { }
-public struct mwAutoPointerBase { }
-public struct mwBILostData { }
-public struct mwBlendRoughParams { }
-public struct mwCCWith2DegOptionsList { }
-public struct mwCNCMove { }
-public struct mwCollCtrlOpBaseParams { }
-public struct mwCollCtrlOpParams { }
-public struct mwCollCtrlParams { }
-public struct mwCollisionsReport { }
-public struct mwColour { }
-public struct mwCrcMarker { }
-public struct mwCurve { }
-public struct mwCutterRadiusCompParams { }
-public struct mwDepthCutsRoughParams { }
-public struct mwDrillingBasedTpCalcParams { }
-public struct mwDummyParamInteractor { }
-public struct mwEnrichedPostedMove { }
-public struct mwExistingToolpathBasedTpCalcParams { }
-public struct mwExtensionParams { }
-public struct mwFeedControlZoneParams { }
-public struct mwFeedRateForDirectSplineLinksParams { }
-public struct mwFirstEntry { }
-public struct mwGenericSawingTool { }
-public struct mwGeoLib { }
-public struct mwHelixFitInfoGetter { }
-public struct mwHighSpeedLinksParams { }
-public struct mwIGESLogger { }
-public struct mwIParamsMediator { }
-public struct mwImpellerAdaptiveParams { }
-public struct mwImpellerBlendFinishParams { }
-public struct mwImpellerCutParams { }
-public struct mwImpellerMachLayerDefParams { }
-public struct mwImpellerOffsetAndClearanceParams { }
-public struct mwImpellerParams { }
-public struct mwImpellerPatternParams { }
-public struct mwImpellerRotationParams { }
-public struct mwImpellerSmoothParams { }
-public struct mwImpellerSplittersImpellerParams { }
-public struct mwImpellerTiltParams { }
-public struct mwImpellerTrimAndExtendParams { }
-public struct mwInterlinkHandeler { }
-public struct mwLastExit { }
-public struct mwLeadController { }
-public struct mwLeadInOutController { }
-public struct mwLeadParams { }
-public struct mwLink2ToolpathsParams { }
-public struct mwLinkParams { }
-public struct mwMPlusWriter { }
-public struct mwMSimCollisionChecker { }
-public struct mwMXPWriterParam { }
-public struct mwMachSimCADCAMInputOperation { }
-public struct mwMachSimCollisionDetectionParameters { }
-public struct mwMachSimFacade { }
-public struct mwMachSimGui { }
-public struct mwMachSimIniParams { }
-public struct mwMachSimMDef { }
-public struct mwMachSimProximityDetectionParameters { }
-public struct mwMachSimSimulation { }
-public struct mwMachSimStartUpParams { }
-public struct mwMachSimToolParams { }
-public struct mwMachSimVerifierColorScheme { }
-public struct mwMachSimVerifierProgressHandler { }
-public struct mwMachiningAreaHeightsParams { }
-public struct mwMachiningAreaOverhangParams { }
-public struct mwMachiningAreaRestFinishingParams { }
-public struct mwMachiningAreaRoughingParams { }
-public struct mwMachiningAreaUndercutsParams { }
-public struct mwMarkerKeyWrapper { }
-public struct mwMemoryIOStream { }
-public struct mwMirrorTpRoughParams { }
-public struct mwMorphPocketRoughParams { }
-public struct mwMoveHandling { }
-public struct mwMoveTypeVisitor
+public partial struct mwAreaRoughParams { }
+public partial struct mwAutoPointerBase { }
+public partial struct mwBILostData { }
+public partial struct mwBlendRoughParams { }
+public partial struct mwCCWith2DegOptionsList { }
+public partial struct mwCollCtrlOpBaseParams { }
+public partial struct mwCollCtrlOpParams { }
+public partial struct mwCollCtrlParams { }
+public partial struct mwCollisionsReport { }
+public partial struct mwColour { }
+public partial struct mwCrcMarker { }
+public partial struct mwCurve { }
+public partial struct mwCutterRadiusCompParams { }
+public partial struct mwDepthCutsRoughParams { }
+public partial struct mwDrillingBasedTpCalcParams { }
+public partial struct mwDummyParamInteractor { }
+public partial struct mwEnrichedPostedMove { }
+public partial struct mwExistingToolpathBasedTpCalcParams { }
+public partial struct mwExtensionParams { }
+public partial struct mwFeedControlZoneParams { }
+public partial struct mwFeedRateForDirectSplineLinksParams { }
+public partial struct mwFirstEntry { }
+public partial struct mwGenericSawingTool { }
+public partial struct mwGeoLib { }
+public partial struct mwHighSpeedLinksParams { }
+public partial struct mwIGESLogger { }
+public partial struct mwIParamsMediator { }
+public partial struct mwImpellerAdaptiveParams { }
+public partial struct mwImpellerBlendFinishParams { }
+public partial struct mwImpellerCutParams { }
+public partial struct mwImpellerMachLayerDefParams { }
+public partial struct mwImpellerOffsetAndClearanceParams { }
+public partial struct mwImpellerParams { }
+public partial struct mwImpellerPatternParams { }
+public partial struct mwImpellerRotationParams { }
+public partial struct mwImpellerSmoothParams { }
+public partial struct mwImpellerSplittersImpellerParams { }
+public partial struct mwImpellerTiltParams { }
+public partial struct mwImpellerTrimAndExtendParams { }
+public partial struct mwInterlinkHandeler { }
+public partial struct mwLastExit { }
+public partial struct mwLeadController { }
+public partial struct mwLeadInOutController { }
+public partial struct mwLeadParams { }
+public partial struct mwLink2ToolpathsParams { }
+public partial struct mwLinkParams { }
+public partial struct mwMPlusWriter { }
+public partial struct mwMSimCollisionChecker { }
+public partial struct mwMXPWriterParam { }
+public partial struct mwMachSimCADCAMInputOperation { }
+public partial struct mwMachSimCollisionDetectionParameters { }
+public partial struct mwMachSimFacade { }
+public partial struct mwMachSimGui { }
+public partial struct mwMachSimIniParams { }
+public partial struct mwMachSimMDef { }
+public partial struct mwMachSimProximityDetectionParameters { }
+public partial struct mwMachSimSimulation { }
+public partial struct mwMachSimStartUpParams { }
+public partial struct mwMachSimToolParams { }
+public partial struct mwMachSimVerifierColorScheme { }
+public partial struct mwMachSimVerifierProgressHandler { }
+public partial struct mwMachiningAreaHeightsParams { }
+public partial struct mwMachiningAreaOverhangParams { }
+public partial struct mwMachiningAreaRestFinishingParams { }
+public partial struct mwMachiningAreaRoughingParams { }
+public partial struct mwMachiningAreaUndercutsParams { }
+public partial struct mwMemoryIOStream { }
+public partial struct mwMirrorTpRoughParams { }
+public partial struct mwMorphPocketRoughParams { }
+public partial struct mwMoveHandling { }
+public partial struct mwMoveTypeVisitor
 {
-    public struct moveType { }
+    public partial struct moveType { }
 }
-public struct mwMultiCutsRoughParams { }
-public struct mwMultiaxisRoughingBasedTpCalcParams { }
-public struct mwMxpParamContainer { }
-public struct mwOnTheFly5axData { }
-public struct mwOpticParams { }
-public struct mwPercentOrValueParameter { }
-public struct mwPlungeRoughParams { }
-public struct mwPoint3 { }
-public struct mwPortMachiningBasedTpCalcParams { }
-public struct mwProjectCurvesParams { }
-public struct mwProjectionPatternTriMeshBasedParams { }
-public struct mwRotaryMachiningBasedTpCalcParams { }
-public struct mwRoughingParams { }
-public struct mwSawMachiningBasedTpCalcParams { }
-public struct mwShallowAndSteepAreaParams { }
-public struct mwSharedMiscParams { }
-public struct mwSmoothingCollParams { }
-public struct mwSortTpRoughParams { }
-public struct mwStockManagerInterface { }
-public struct mwStockManagerLibraryLoader { }
-public struct mwSurfEdgeHandlingParams { }
-public struct mwSurface { }
-public struct mwSwarfMillingBasedTpCalcParams { }
-public struct mwTPContour { }
-public struct mwTPHelixFit { }
-public struct mwTPLink { }
-public struct mwTPPass { }
-public struct mwTPPolyLineFit { }
-public struct mwTPRotationRoughParams { }
-public struct mwTPSection { }
-public struct mwTPSectionFit { }
-public struct mwTPSlice { }
-public struct mwTiltRelToImpellerMachLayerParams { }
-public struct mwTiltRelativeToCutDirParams { }
-public struct mwTool { }
-public struct mwToolAxisControlParams { }
-public struct mwToolAxisSmoothingParams { }
-public struct mwToolpathCornerMarkerParams { }
-public struct mwTpCalcMethodsParams { }
-public struct mwTriangleMeshBasedTpCalcParams { }
-public struct mwTrochoidalPatternParams { }
-public struct mwTurningLinksParams { }
-public struct mwTurningTpCalcParams { }
-public struct mwUpdateHandler
+public partial struct mwMultiCutsRoughParams { }
+public partial struct mwMultiaxisRoughingBasedTpCalcParams { }
+public partial struct mwMxpParamContainer { }
+public partial struct mwOnTheFly5axData { }
+public partial struct mwOpticParams { }
+public partial struct mwPercentOrValueParameter { }
+public partial struct mwPlungeRoughParams { }
+public partial struct mwPoint3 { }
+public partial struct mwPortMachiningBasedTpCalcParams { }
+public partial struct mwProjectCurvesParams { }
+public partial struct mwProjectionPatternTriMeshBasedParams { }
+public partial struct mwRotaryMachiningBasedTpCalcParams { }
+public partial struct mwRoughingParams { }
+public partial struct mwSawMachiningBasedTpCalcParams { }
+public partial struct mwShallowAndSteepAreaParams { }
+public partial struct mwSharedMiscParams { }
+public partial struct mwSmoothingCollParams { }
+public partial struct mwSortTpRoughParams { }
+public partial struct mwStockManagerInterface { }
+public partial struct mwStockManagerLibraryLoader { }
+public partial struct mwSurfEdgeHandlingParams { }
+public partial struct mwSurface { }
+public partial struct mwSwarfMillingBasedTpCalcParams { }
+public partial struct mwTPContour { }
+public partial struct mwTPHelixFit { }
+public partial struct mwTPLink { }
+public partial struct mwTPRotationRoughParams { }
+public partial struct mwTPSection { }
+public partial struct mwTPSlice { }
+public partial struct mwTiltRelToImpellerMachLayerParams { }
+public partial struct mwTiltRelativeToCutDirParams { }
+public partial struct mwToolAxisControlParams { }
+public partial struct mwToolAxisSmoothingParams { }
+public partial struct mwToolpathCornerMarkerParams { }
+public partial struct mwTpCalcMethodsParams { }
+public partial struct mwTriangleMeshBasedTpCalcParams { }
+public partial struct mwTrochoidalPatternParams { }
+public partial struct mwTurningLinksParams { }
+public partial struct mwTurningTpCalcParams { }
+public partial struct mwUpdateHandler
 {
-    public struct OverallProgressDescription { }
-    public struct ProgressDescription { }
+    public partial struct OverallProgressDescription { }
+    public partial struct ProgressDescription { }
 }
-public struct mwWeldingBasedTpCalcParams
+public partial struct mwWeldingBasedTpCalcParams
 {
-    public struct LayerData { }
+    public partial struct LayerData { }
 }
-public struct mwWireframeBasedTpCalcParams { }
-public struct mwmiscException { }
-public struct ot { }
-public struct ou { }
-public struct ov { }
-public struct ow { }
-public struct oz { }
-public struct pa { }
-public struct pc { }
-public struct pd { }
-public struct pe { }
-public struct pg { }
-public struct post
+public partial struct mwWireframeBasedTpCalcParams { }
+public partial struct mwmiscException { }
+public partial struct post
 {
-    public struct mw5axControlDef { }
-    public struct mwPostDefinition { }
-    public struct mwPostDefinitionContainer { }
-    public struct mwPosted3axMove { }
-    public struct mwPosted4axMove { }
-    public struct mwPosted5axMove { }
-    public struct mwPosted6axMove { }
-    public struct mwPostedArcMove { }
-    public struct mwPostedMove { }
+    public partial struct mw5axControlDef { }
+    public partial struct mwPostDefinition { }
+    public partial struct mwPostDefinitionContainer { }
+    public partial struct mwPosted3axMove { }
+    public partial struct mwPosted4axMove { }
+    public partial struct mwPosted5axMove { }
+    public partial struct mwPosted6axMove { }
+    public partial struct mwPostedArcMove { }
+    public partial struct mwPostedMove { }
 }
-public struct qd { }
-public struct rn { }
-public struct sampleMxpuiParamInteractor { }
-public struct smColor { }
-public struct smEvent { }
-public struct smFrameDef { }
-public struct smMoveDef { }
-public struct smMoveDefMill { }
-public struct smMoveID { }
-public struct smObjectID { }
-public struct smOperationID { }
-public struct smOrigin { }
-public struct smProcessID { }
-public struct smSynchronousPosition { }
-public struct smToolID { }
-public struct smTurningSpindleMode { }
-public struct smWorkpieceParams
+public partial struct qd { }
+public partial struct rn { }
+public partial struct sampleMxpuiParamInteractor { }
+public partial struct smColor { }
+public partial struct smEvent { }
+public partial struct smFrameDef { }
+public partial struct smMoveDef { }
+public partial struct smMoveDefMill { }
+public partial struct smMoveID { }
+public partial struct smObjectID { }
+public partial struct smOperationID { }
+public partial struct smOrigin { }
+public partial struct smProcessID { }
+public partial struct smSynchronousPosition { }
+public partial struct smToolID { }
+public partial struct smTurningSpindleMode { }
+public partial struct smWorkpieceParams
 {
-    public struct AccuracyLevel { }
-    public struct DataModel { }
+    public partial struct AccuracyLevel { }
+    public partial struct DataModel { }
 }
-public struct tagHELPINFO { }
-public struct tagMSG { }
-public struct tagRECT { }
-public struct tagVARIANT { }
+public partial struct tagHELPINFO { }
+public partial struct tagMSG { }
+public partial struct tagRECT { }
+public partial struct tagVARIANT { }
 namespace MATH
 {
-    internal struct NamespacePlaceholder { }
+    public partial struct VectorHg { }
 }
 
 namespace MeldeRix
 {
-    public struct ChunkHandler { }
-    public struct CollisionNotifier { }
-    public struct DrawCallbackHost
+    public partial struct ChunkHandler { }
+    public partial struct CollisionNotifier { }
+    public partial struct DrawCallbackHost
     {
-        public struct __l3
+        public partial struct __l3
         {
-            public struct InternalDrawCallback { }
+            public partial struct InternalDrawCallback { }
         }
     }
-    public struct InternalParamInteractor { }
-    public struct ManagedInputStream { }
-    public struct ManagedOutputStream { }
-    public struct MyGeometryVisitor { }
-    public struct MyPostedMoveVisitor { }
-    public struct NativeAbstractRendererAdapter { }
-    public struct NativeIndexedAbstractRendererAdapter { }
-    public struct RenderedLine { }
-    public struct RenderedTriangle { }
-    public struct aa
+    public partial struct InternalParamInteractor { }
+    public partial struct ManagedInputStream { }
+    public partial struct ManagedOutputStream { }
+    public partial struct MyGeometryVisitor { }
+    public partial struct MyPostedMoveVisitor { }
+    public partial struct NativeAbstractRendererAdapter { }
+    public partial struct NativeIndexedAbstractRendererAdapter { }
+    public partial struct RenderedLine { }
+    public partial struct RenderedTriangle { }
+    public partial struct aa
     {
-        public struct __l2
+        public partial struct __l2
         {
-            public struct MySolidVisitor { }
+            public partial struct MySolidVisitor { }
         }
     }
-    public struct ab
+    public partial struct ab
     {
-        public struct __l2
+        public partial struct __l2
         {
-            public struct MySolidVisitor { }
+            public partial struct MySolidVisitor { }
         }
     }
-    public struct ac
+    public partial struct ac
     {
-        public struct __l2
+        public partial struct __l2
         {
-            public struct MyToolVisitor { }
+            public partial struct MyToolVisitor { }
         }
     }
-    public struct ad
+    public partial struct ad
     {
-        public struct __l2
+        public partial struct __l2
         {
-            public struct MyToolVisitor { }
+            public partial struct MyToolVisitor { }
         }
     }
-    public struct mwvAngleValues { }
+    public partial struct mwvAngleValues { }
 }
 
 namespace MeldeRix.Graphics.OpenGL
 {
-    public struct AsyncDLRendererEntities
+    public partial struct AsyncDLRendererEntities
     {
-        public struct DLInfo { }
-        public struct ElementTypeEnum { }
-        public struct RendererActionComparer { }
-        public struct RendererImplementation { }
+        public partial struct DLInfo { }
+        public partial struct ElementTypeEnum { }
+        public partial struct RendererActionComparer { }
+        public partial struct RendererImplementation { }
     }
-    public struct AsyncVBORendererEntities
+    public partial struct AsyncVBORendererEntities
     {
-        public struct ElementTypeEnum { }
-        public struct RendererActionComparer { }
-        public struct RendererImplementation { }
-        public struct VBOInfo { }
+        public partial struct ElementTypeEnum { }
+        public partial struct RendererActionComparer { }
+        public partial struct RendererImplementation { }
+        public partial struct VBOInfo { }
     }
 }
 
 namespace MeldeRix.Verifier
 {
-    internal struct NamespacePlaceholder { }
+    public partial struct NativeOffsetterSettings { }
 }
 
 namespace Microsoft.VisualC
 {
-    internal struct NamespacePlaceholder { }
+    internal partial struct NamespacePlaceholder { }
 }
 
 namespace Native
 {
-    public struct BarrelAdvancedMillPtr { }
-    public struct ChainSawToolPtr { }
-    public struct ControlEntryQf { }
-    public struct ControlEntryQg { }
-    public struct ControlEntryQi { }
-    public struct ControlEntryQj { }
-    public struct ControlEntryQk { }
-    public struct CutterRecord { }
-    public struct DefinitionRecord { }
-    public struct DestructibleRecordAar { }
-    public struct DestructibleRecordAbz { }
-    public struct DestructibleRecordAca { }
-    public struct DestructibleRecordAcn { }
-    public struct DestructibleRecordAco { }
-    public struct DestructibleRecordAcr { }
-    public struct DestructibleRecordAcz { }
-    public struct DestructibleRecordAda { }
-    public struct DestructibleRecordAdb { }
-    public struct DestructibleRecordAdc { }
-    public struct DestructibleRecordAdf { }
-    public struct DestructibleRecordQe { }
-    public struct DiamondTurningToolPtr { }
-    public struct EdgeBuffer { }
-    public struct FaceList { }
-    public struct FeedRecord { }
-    public struct IndexHolder { }
-    public struct IndexListAur
+    /// <summary>The kernel's vector of doubles (positions, orientations of posted moves).</summary>
+    public partial struct NativeVectorD { }
+    public partial struct BarrelAdvancedMillPtr { }
+    public partial struct ChainSawToolPtr { }
+    public partial struct ControlEntryQf { }
+    public partial struct ControlEntryQg { }
+    public partial struct ControlEntryQi { }
+    public partial struct ControlEntryQj { }
+    public partial struct ControlEntryQk { }
+    public partial struct CutterRecord { }
+    public partial struct DefinitionRecord { }
+    public partial struct DestructibleRecordAar { }
+    public partial struct DestructibleRecordAbz { }
+    public partial struct DestructibleRecordAca { }
+    public partial struct DestructibleRecordAcn { }
+    public partial struct DestructibleRecordAco { }
+    public partial struct DestructibleRecordAcr { }
+    public partial struct DestructibleRecordAcz { }
+    public partial struct DestructibleRecordAda { }
+    public partial struct DestructibleRecordAdb { }
+    public partial struct DestructibleRecordAdc { }
+    public partial struct DestructibleRecordAdf { }
+    public partial struct DestructibleRecordQe { }
+    public partial struct DiamondTurningToolPtr { }
+    public partial struct EdgeBuffer { }
+    public partial struct FaceList { }
+    public partial struct FeedRecord { }
+    public partial struct IndexHolder { }
+    public partial struct IndexListAur
     {
-        public struct iterator { }
+        public partial struct iterator { }
     }
-    public struct IndexListAut
+    public partial struct IndexListAut
     {
-        public struct iterator { }
+        public partial struct iterator { }
     }
-    public struct IndexListAuu
+    public partial struct IndexListAuu
     {
-        public struct iterator { }
+        public partial struct iterator { }
     }
-    public struct IndexMap { }
-    public struct MeshCache { }
-    public struct Native3AxBuffer
+    public partial struct IndexMap { }
+    public partial struct MeshCache { }
+    public partial struct Native3AxBuffer
     {
-        public struct const_iterator { }
-        public struct iterator { }
+        public partial struct const_iterator { }
+        public partial struct iterator { }
     }
-    public struct Native3AxMoveList { }
-    public struct Native4AxBuffer
+    public partial struct Native3AxMoveList { }
+    public partial struct Native4AxBuffer
     {
-        public struct const_iterator { }
-        public struct iterator { }
+        public partial struct const_iterator { }
+        public partial struct iterator { }
     }
-    public struct Native5AxBuffer
+    public partial struct Native5AxBuffer
     {
-        public struct const_iterator { }
-        public struct iterator { }
+        public partial struct const_iterator { }
+        public partial struct iterator { }
     }
-    public struct Native6AxBuffer
+    public partial struct Native6AxBuffer
     {
-        public struct const_iterator { }
-        public struct iterator { }
+        public partial struct const_iterator { }
+        public partial struct iterator { }
     }
-    public struct NativeAdditionalInfo { }
-    public struct NativeArc { }
-    public struct NativeChuckJawsStateChange { }
-    public struct NativeCoordinateSystem { }
-    public struct NativeCurve { }
-    public struct NativeCustomerMove { }
-    public struct NativeEnrichedMoveSequence
+    public partial struct NativeAdditionalInfo { }
+    public partial struct NativeArc { }
+    public partial struct NativeChuckJawsStateChange { }
+    public partial struct NativeCoordinateSystem { }
+    public partial struct NativeCurve { }
+    public partial struct NativeCustomerMove { }
+    public partial struct NativeEnrichedMoveSequence
     {
-        public struct iterator { }
+        public partial struct iterator { }
     }
-    public struct NativeEnrichedPostedMoveList { }
-    public struct NativeHelix { }
-    public struct NativeKeepParts { }
-    public struct NativeLine3d { }
-    public struct NativeMemoryStream { }
-    public struct NativeMoveBase { }
-    public struct NativePosted6AxMove { }
-    public struct NativePostedMove { }
-    public struct NativeResourceHandle { }
-    public struct NativeShortestPathRotation { }
-    public struct NativeStockRemainParams { }
-    public struct NativeSurface { }
-    public struct NativeThread { }
-    public struct NativeToolPath { }
-    public struct NativeToolPathGraphicHandle { }
-    public struct OutlineRecord { }
-    public struct PoolRecordPw { }
-    public struct ProfileRecord { }
-    public struct RoundTurningToolPtr { }
-    public struct SquareTurningToolPtr { }
-    public struct TriangleTurningToolPtr { }
-    public struct autoPtrData { }
-    public struct bbu { }
-    public struct hv { }
-    public struct ip { }
-    public struct kx { }
-    public struct ky { }
-    public struct kz { }
-    public struct la { }
-    public struct lb { }
-    public struct mwBinOutputStreamDummy { }
-    public struct mwMemoryHeap { }
-    public struct mwMemoryMultiAllocator { }
-    public struct mwMemoryPool { }
-    public struct mwOFStream { }
-    public struct nh { }
-    public struct ot { }
-    public struct ou { }
-    public struct ov { }
-    public struct ow { }
-    public struct oz { }
-    public struct pa { }
-    public struct pc { }
-    public struct pd { }
-    public struct pe { }
-    public struct pg { }
-    public struct rg { }
-    public struct rh { }
-    public struct ri { }
-    public struct rj { }
-    public struct rk { }
-    public struct vr { }
+    public partial struct NativeEnrichedPostedMoveList { }
+    public partial struct NativeHelix { }
+    public partial struct NativeKeepParts { }
+    public partial struct NativeLine3d { }
+    public partial struct NativeMemoryStream { }
+    public partial struct NativeMoveBase { }
+    public partial struct NativePosted6AxMove { }
+    public partial struct NativePostedMove { }
+    public partial struct NativeResourceHandle { }
+    public partial struct NativeShortestPathRotation { }
+    public partial struct NativeStockRemainParams { }
+    public partial struct NativeSurface { }
+    public partial struct NativeThread { }
+    public partial struct NativeToolPath { }
+    public partial struct NativeToolPathGraphicHandle { }
+    public partial struct OutlineRecord { }
+    public partial struct PoolRecordPw { }
+    public partial struct ProfileRecord { }
+    public partial struct RoundTurningToolPtr { }
+    public partial struct SquareTurningToolPtr { }
+    public partial struct TriangleTurningToolPtr { }
+    public partial struct autoPtrData { }
+    public partial struct bbu { }
+    public partial struct hv { }
+    public partial struct ip { }
+    public partial struct kx { }
+    public partial struct ky { }
+    public partial struct kz { }
+    public partial struct la { }
+    public partial struct lb { }
+    public partial struct mwBinOutputStreamDummy { }
+    public partial struct mwMemoryHeap { }
+    public partial struct mwMemoryMultiAllocator { }
+    public partial struct mwMemoryPool { }
+    public partial struct mwOFStream { }
+    public partial struct nh { }
+    public partial struct ot { }
+    public partial struct ou { }
+    public partial struct ov { }
+    public partial struct ow { }
+    public partial struct oz { }
+    public partial struct pa { }
+    public partial struct pc { }
+    public partial struct pd { }
+    public partial struct pe { }
+    public partial struct pg { }
+    public partial struct rg { }
+    public partial struct rh { }
+    public partial struct ri { }
+    public partial struct rj { }
+    public partial struct rk { }
+    public partial struct vr { }
 }
 
 namespace Standard
 {
-    public struct AgvContainer { }
-    public struct AllocatorStorage { }
-    public struct ArcRecord { }
-    public struct BgtValue { }
-    public struct CCWith2DegOptionPair { }
-    public struct CbzContainer { }
-    public struct CcxContainer { }
-    public struct CczContainer { }
-    public struct CdbContainer { }
-    public struct CddContainer { }
-    public struct CftContainer { }
-    public struct GgValue { }
-    public struct IiContainer { }
-    public struct KeyHolder { }
-    public struct MatrixBase { }
-    public struct MwStringHolder { }
-    public struct NativeCollCheckOptionListVector { }
-    public struct NativeCollCtrlOpParamsVector { }
-    public struct NativeDoubleVector { }
-    public struct NativeStockTypeVector { }
-    public struct NodeListAol
+    public partial struct AgvContainer { }
+    public partial struct AllocatorStorage { }
+    public partial struct ArcRecord { }
+    public partial struct BgtValue { }
+    public partial struct CCWith2DegOptionPair { }
+    public partial struct CbzContainer { }
+    public partial struct CcxContainer { }
+    public partial struct CczContainer { }
+    public partial struct CdbContainer { }
+    public partial struct CddContainer { }
+    public partial struct CftContainer { }
+    public partial struct GgValue { }
+    public partial struct IiContainer { }
+    public partial struct KeyHolder { }
+    public partial struct MatrixBase { }
+    public partial struct MwStringHolder { }
+    public partial struct NativeCollCheckOptionListVector { }
+    public partial struct NativeCollCtrlOpParamsVector { }
+    public partial struct NativeDoubleVector { }
+    public partial struct NativeStockTypeVector { }
+    public partial struct NodeListAol
     {
-        public struct _Node { }
+        public partial struct _Node { }
     }
-    public struct NodeListAul
+    public partial struct NodeListAul
     {
-        public struct _Node { }
+        public partial struct _Node { }
     }
-    public struct NodeListAwa
+    public partial struct NodeListAwa
     {
-        public struct _Node { }
+        public partial struct _Node { }
     }
-    public struct NodeListAwc
+    public partial struct NodeListAwc
     {
-        public struct _Node { }
+        public partial struct _Node { }
     }
-    public struct OptionList { }
-    public struct ScratchBuffer { }
-    public struct StockRecord { }
-    public struct StringHolder { }
-    public struct TableAvt { }
-    public struct TableAvu { }
-    public struct TableAvv { }
-    public struct VectorBase { }
-    public struct WideCharAllocator { }
-    public struct WideStringBuffer { }
-    public struct WrapperKg { }
-    public struct _Exception_ptr { }
-    public struct _Fac_node { }
-    public struct _Fac_tidy_reg_t { }
-    public struct _Iterator_base12 { }
-    public struct atj
+    public partial struct OptionList { }
+    public partial struct ScratchBuffer { }
+    public partial struct StockRecord { }
+    public partial struct StringHolder { }
+    public partial struct TableAvt { }
+    public partial struct TableAvu { }
+    public partial struct TableAvv { }
+    public partial struct VectorBase { }
+    public partial struct WideCharAllocator { }
+    public partial struct WideStringBuffer { }
+    public partial struct WrapperKg { }
+    public partial struct _Exception_ptr { }
+    public partial struct _Fac_node { }
+    public partial struct _Fac_tidy_reg_t { }
+    public partial struct _Iterator_base12 { }
+    public partial struct atj
     {
-        public struct _Node { }
+        public partial struct _Node { }
     }
-    public struct blk
+    public partial struct blk
     {
-        public struct _Node { }
+        public partial struct _Node { }
     }
-    public struct bmr
+    public partial struct bmr
     {
-        public struct _Node { }
+        public partial struct _Node { }
     }
-    public struct bnj { }
-    public struct boz { }
-    public struct bpa { }
-    public struct ios_base
+    public partial struct bnj { }
+    public partial struct boz { }
+    public partial struct bpa { }
+    public partial struct ios_base
     {
-        public struct failure { }
+        public partial struct failure { }
     }
-    public struct kf { }
-    public struct locale
+    public partial struct kf { }
+    public partial struct locale
     {
-        public struct facet { }
+        public partial struct facet { }
     }
-    public struct nd { }
-    public struct ne { }
-    public struct nf { }
-    public struct ox { }
-    public struct pb { }
-    public struct pf { }
-    public struct ph { }
-    public struct runtime_error { }
-    public struct system_error { }
+    public partial struct nd { }
+    public partial struct ne { }
+    public partial struct nf { }
+    public partial struct ox { }
+    public partial struct pb { }
+    public partial struct pf { }
+    public partial struct ph { }
+    public partial struct runtime_error { }
+    public partial struct system_error { }
 }
 
 namespace StockManager
 {
-    public struct StockId { }
+    public partial struct StockId { }
 }
 
 namespace VerifierUtil
 {
-    public struct AbstractRendererAttributes
+    public partial struct AbstractRendererAttributes
     {
-        public struct VertexAttributes { }
+        public partial struct VertexAttributes { }
     }
-    public struct GougeReport { }
-    public struct RenderOptions { }
-    public struct mwMachSimVerifierProgressHandlerJobType { }
-    public struct mwRefineHelpers
+    public partial struct GougeReport { }
+    public partial struct RenderOptions { }
+    public partial struct mwMachSimVerifierProgressHandlerJobType { }
+    public partial struct mwRefineHelpers
     {
-        public struct DepthBufferContent { }
+        public partial struct DepthBufferContent { }
     }
-    public struct mwSetToolParameters { }
-    public struct mwvAbstractRendererPrimitives
+    public partial struct mwSetToolParameters { }
+    public partial struct mwvAbstractRendererPrimitives
     {
-        public struct LineVertex { }
-        public struct RenderedLine { }
-        public struct RenderedTriangle { }
-        public struct TriangleVertex { }
+        public partial struct LineVertex { }
+        public partial struct RenderedLine { }
+        public partial struct RenderedTriangle { }
+        public partial struct TriangleVertex { }
     }
-    public struct mwvColor { }
-    public struct mwvKinematicUtils { }
-    public struct mwvNcInterpreter
+    public partial struct mwvColor { }
+    public partial struct mwvKinematicUtils { }
+    public partial struct mwvNcInterpreter
     {
-        public struct TargetContainer { }
+        public partial struct TargetContainer { }
     }
-    public struct mwvSectionPlaneRenderer
+    public partial struct mwvSectionPlaneRenderer
     {
-        public struct mwvSectionPlane { }
+        public partial struct mwvSectionPlane { }
     }
-    public struct mwvThreadStep { }
+    public partial struct mwvThreadStep { }
 }
 
 namespace cadcam
 {
-    public struct BoundingBoxTriple { }
-    public struct BoundingDataBd { }
-    public struct BoundingPointAy { }
-    public struct GeometryEntityHj { }
-    public struct GeometryEntityHk { }
-    public struct GeometryEntityHl { }
-    public struct GeometryEntityHm { }
-    public struct GeometryEntityHo { }
-    public struct GeometryEntityXf { }
-    public struct GeometryEntityXg { }
-    public struct NativeArborHandle { }
-    public struct NativeHolderHandle { }
-    public struct PointPair { }
-    public struct SegmentHolder { }
-    public struct TriangulationState
+    public partial struct CadCamToolPathState { }
+    public partial struct BoundingBoxTriple { }
+    public partial struct BoundingDataBd { }
+    public partial struct BoundingPointAy { }
+    public partial struct GeometryEntityHj { }
+    public partial struct GeometryEntityHk { }
+    public partial struct GeometryEntityHl { }
+    public partial struct GeometryEntityHm { }
+    public partial struct GeometryEntityHo { }
+    public partial struct GeometryEntityXf { }
+    public partial struct GeometryEntityXg { }
+    public partial struct NativeArborHandle { }
+    public partial struct NativeHolderHandle { }
+    public partial struct PointPair { }
+    public partial struct SegmentHolder { }
+    public partial struct TriangulationState
     {
-        public struct EdgeList { }
-        public struct TriIndices { }
+        public partial struct EdgeList { }
+        public partial struct TriIndices { }
     }
-    public struct ajy
+    public partial struct ajy
     {
-        public struct mwTPoint3dTInd { }
+        public partial struct mwTPoint3dTInd { }
     }
-    public struct akc
+    public partial struct akc
     {
-        public struct mwTPoint3dTInd { }
+        public partial struct mwTPoint3dTInd { }
     }
-    public struct bch
+    public partial struct bch
     {
-        public struct TriIndexSet { }
+        public partial struct TriIndexSet { }
     }
-    public struct bn { }
-    public struct hu { }
-    public struct hz { }
-    public struct mw2dControlMatrix { }
-    public struct mw2dPoint3dMatrix { }
-    public struct mw2dWeightMatrix { }
-    public struct mw5axMove { }
-    public struct mw6axMove { }
-    public struct mwBarrelAdvancedMill
+    public partial struct bn { }
+    public partial struct hu { }
+    public partial struct hz { }
+    public partial struct mw2dControlMatrix { }
+    public partial struct mw2dPoint3dMatrix { }
+    public partial struct mw2dWeightMatrix { }
+    public partial struct mw5axMove { }
+    public partial struct mw6axMove { }
+    public partial struct mwBarrelAdvancedMill
     {
-        public struct AxialPositionDefinition { }
-        public struct FluteHeightDefinition { }
-        public struct RadialPositionDefinition { }
+        public partial struct AxialPositionDefinition { }
+        public partial struct FluteHeightDefinition { }
+        public partial struct RadialPositionDefinition { }
     }
-    public struct mwBarrelMill { }
-    public struct mwBoreBar { }
-    public struct mwBullMill { }
-    public struct mwCNCMove { }
-    public struct mwCSink { }
-    public struct mwChainSawTool { }
-    public struct mwChamferMill { }
-    public struct mwCntrBore { }
-    public struct mwConvexTipMill { }
-    public struct mwCoordinateSystem { }
-    public struct mwCtrDrill { }
-    public struct mwDiamondTurningTool { }
-    public struct mwDoveMill { }
-    public struct mwDrill { }
-    public struct mwEndMill { }
-    public struct mwEnrichedPostedTP { }
-    public struct mwEnrichedTool { }
-    public struct mwFaceMill { }
-    public struct mwGenericExtrudedTool { }
-    public struct mwGenericRevolvedTool { }
-    public struct mwHelixFitInfoGetter { }
-    public struct mwLolMill { }
-    public struct mwMarkerKeyWrapper { }
-    public struct mwMoveGenericMarker { }
-    public struct mwRadMill { }
-    public struct mwReamer { }
-    public struct mwRevolvedTool { }
-    public struct mwRoundTurningTool { }
-    public struct mwSlotMill { }
-    public struct mwSpherMill { }
-    public struct mwSpotDrill { }
-    public struct mwSquareTurningTool { }
-    public struct mwTPPass { }
-    public struct mwTPPolyLineFit { }
-    public struct mwTPSectionFit { }
-    public struct mwTapLH { }
-    public struct mwTapRH { }
-    public struct mwTaperMill { }
-    public struct mwTool { }
-    public struct mwToolPath { }
-    public struct mwTriangleTurningTool { }
-    public struct mwTypedRevolvedTool
+    public partial struct mwBarrelMill { }
+    public partial struct mwBoreBar { }
+    public partial struct mwBullMill { }
+    public partial struct mwCNCMove { }
+    public partial struct mwCSink { }
+    public partial struct mwChainSawTool { }
+    public partial struct mwChamferMill { }
+    public partial struct mwCntrBore { }
+    public partial struct mwConvexTipMill { }
+    public partial struct mwCoordinateSystem { }
+    public partial struct mwCtrDrill { }
+    public partial struct mwDiamondTurningTool { }
+    public partial struct mwDoveMill { }
+    public partial struct mwDrill { }
+    public partial struct mwEndMill { }
+    public partial struct mwEnrichedPostedTP { }
+    public partial struct mwEnrichedTool { }
+    public partial struct mwFaceMill { }
+    public partial struct mwGenericExtrudedTool { }
+    public partial struct mwGenericRevolvedTool { }
+    public partial struct mwHelixFitInfoGetter { }
+    public partial struct mwLolMill { }
+    public partial struct mwMarkerKeyWrapper { }
+    public partial struct mwMoveGenericMarker { }
+    public partial struct mwRadMill { }
+    public partial struct mwReamer { }
+    public partial struct mwRevolvedTool { }
+    public partial struct mwRoundTurningTool { }
+    public partial struct mwSlotMill { }
+    public partial struct mwSpherMill { }
+    public partial struct mwSpotDrill { }
+    public partial struct mwSquareTurningTool { }
+    public partial struct mwTPPass { }
+    public partial struct mwTPPolyLineFit { }
+    public partial struct mwTPSectionFit { }
+    public partial struct mwTapLH { }
+    public partial struct mwTapRH { }
+    public partial struct mwTaperMill { }
+    public partial struct mwTool { }
+    public partial struct mwToolPath { }
+    public partial struct mwTriangleTurningTool { }
+    public partial struct mwTypedRevolvedTool
     {
-        public struct mwShoulderDefinitionExtender { }
+        public partial struct mwShoulderDefinitionExtender { }
     }
-    public struct mwWireTool { }
+    public partial struct mwWireTool { }
 }
 
 namespace geo
 {
-    internal struct NamespacePlaceholder { }
+    internal partial struct NamespacePlaceholder { }
 }
 
 namespace machsim
 {
-    public struct AgxContainer { }
-    public struct CdfContainer { }
-    public struct NativeToolPathHandle
+    public partial struct AgxContainer { }
+    public partial struct CdfContainer { }
+    public partial struct NativeToolPathHandle
     {
-        public struct mwMoveGrabber { }
+        public partial struct mwMoveGrabber { }
     }
 }
 
 namespace mw
 {
-    internal struct NamespacePlaceholder { }
+    internal partial struct NamespacePlaceholder { }
 }
 
 namespace mwcfg
 {
-    internal struct NamespacePlaceholder { }
+    internal partial struct NamespacePlaceholder { }
 }
 

@@ -182,7 +182,7 @@ namespace MeldeRix
         /// so a thread abort cannot interrupt it partway.
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool disposing)
+        public override void Dispose(bool disposing)
         {
             if (disposing)
             {

@@ -5,7 +5,7 @@ using System.Security;
 namespace MeldeRix
 {
     // native wrapper for class IndexedAbstractRenderer, custom WrapperClass has also written in C++
-    internal partial class InteropIndexedAbstractRenderer : IDisposable
+    public partial class InteropIndexedAbstractRenderer : IDisposable
    {
         /// <summary>
         /// Same lifetime rules as the non-indexed wrapper: finalizer and Dispose both release the

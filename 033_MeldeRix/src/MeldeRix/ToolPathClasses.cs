@@ -191,6 +191,8 @@ namespace MeldeRix
 		public virtual System.Collections.Generic.IEnumerator<TPPass> GetEnumerator()
 		{
 			ToolPath tp = toolPath;
+			if (tp.passList != null)
+				return tp.passList.GetEnumerator();
 			// Each call creates a new native iterator that the caller must dispose. GetPasses does
 			// that disposal in its finally block.
 			return new PassIterator(tp.GetMWToolPath(), tp);

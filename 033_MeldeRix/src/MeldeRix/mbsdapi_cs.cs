@@ -436,6 +436,8 @@ namespace MeldeRix
 		public virtual IEnumerator<MeldeRix.CNCMove> GetEnumerator()
 		{
 			TPSectionFit fit = sectionFit;
+			if (fit.moveList != null)
+				return fit.moveList.GetEnumerator();
 			unsafe
 			{
 				return (System.Collections.Generic.IEnumerator<MeldeRix.CNCMove>)new CNCMoveIterator(fit.GetMWObject(), fit);
@@ -624,7 +626,7 @@ namespace MeldeRix
 		}
 	}
 
-	public class TPHelixFit : TPSectionFit
+	public partial class TPHelixFit : TPSectionFit
 	{
 		unsafe internal mwTPHelixFit* GetMWObject()
 		{
@@ -683,7 +685,7 @@ namespace MeldeRix
 		}
 	}
 
-	public class TPPolyLineFit : TPSectionFit
+	public partial class TPPolyLineFit : TPSectionFit
 	{
 		unsafe internal mwTPPolyLineFit* GetMWObject()
 		{
@@ -779,6 +781,8 @@ namespace MeldeRix
 		public virtual IEnumerator<MeldeRix.TPSectionFit> GetEnumerator()
 		{
 			TPSection sct = section;
+			if (sct.fitList != null)
+				return sct.fitList.GetEnumerator();
 			unsafe
 			{
 				return (System.Collections.Generic.IEnumerator<MeldeRix.TPSectionFit>)new SectionFitIterator(sct.GetMWObject(), sct);
@@ -1040,6 +1044,8 @@ namespace MeldeRix
 		public virtual IEnumerator<MeldeRix.TPSection> GetEnumerator()
 		{
 			TPSlice sls = slice;
+			if (sls.sectionList != null)
+				return sls.sectionList.GetEnumerator();
 			unsafe
 			{
 				return (System.Collections.Generic.IEnumerator<MeldeRix.TPSection>)new SectionIterator(sls.GetMWObject(), sls);
@@ -1283,6 +1289,8 @@ namespace MeldeRix
 		public virtual IEnumerator<MeldeRix.TPSlice> GetEnumerator()
 		{
 			TPPass ps = pass;
+			if (ps.sliceList != null)
+				return ps.sliceList.GetEnumerator();
 			unsafe
 			{
 				return (System.Collections.Generic.IEnumerator<MeldeRix.TPSlice>)new SliceIterator(ps.GetMWObject(), ps);

@@ -3,25 +3,6 @@ using System.Collections.Generic;
 namespace MeldeRix.Graphics
 {
     /// <summary>
-    /// OpenGL objects (display lists and buffer objects) that a renderer gives up.
-    /// </summary>
-    public class OpenGLResources
-    {
-        private readonly List<int> displayListIDs = new List<int>();
-        private readonly List<int> vboIDs = new List<int>();
-
-        public List<int> DisplayListIDs
-        {
-            get { return displayListIDs; }
-        }
-
-        public List<int> VBOIDs
-        {
-            get { return vboIDs; }
-        }
-    }
-
-    /// <summary>
     /// Collects the OpenGL objects of disposed renderers, which may be disposed on any thread,
     /// so that the thread owning the GL context deletes them with <see cref="CleanUp"/>.
     /// </summary>

@@ -42,15 +42,16 @@ namespace MeldeRix
             get { return X * X + Y * Y + Z * Z; }
         }
 
-        /// <summary>Scales this vector to unit length; a zero vector stays zero.</summary>
-        public void Normalize()
+        /// <summary>Scales this vector to unit length (a zero vector stays zero) and returns it.</summary>
+        public Vectorf Normalize()
         {
             float length = Length;
             if (length == 0f)
-                return;
+                return this;
             X /= length;
             Y /= length;
             Z /= length;
+            return this;
         }
 
         /// <summary>Returns a unit length copy; this vector is not changed.</summary>

@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 
 using Obnotec.TISIS.Library.Data;
 using Obnotec.TISIS.Localization;
-using ISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.Library
 {
@@ -140,7 +139,7 @@ namespace Obnotec.TISIS.Library
                                                 // type of their first tool.
                                                 if (op.Icon == Obnotec.DNCLib.Part.Data.EnumOperationIcon.Unknown && op.UsedTools.Count > 0)
                                                 {
-                                                    op.Icon = op.UsedTools.First().ToolType;
+                                                    op.Icon = (Obnotec.DNCLib.Part.Data.EnumOperationIcon)op.UsedTools.First().ToolType;
                                                 }
                                                 newItem.Element = op;
                                             }

@@ -125,4 +125,19 @@ internal sealed class GroupedItem : DependencyObject
             sourceCollectionItem = value;
         }
     }
+
+    /// <summary>
+    /// The names the grouping view reads and sets the source position and object under.
+    /// </summary>
+    public int Index
+    {
+        get { return SourceCollectionIndex; }
+        set { SourceCollectionIndex = value; }
+    }
+
+    public object Item
+    {
+        get { return SourceCollectionItem; }
+        set { SourceCollectionItem = value; }
+    }
 }

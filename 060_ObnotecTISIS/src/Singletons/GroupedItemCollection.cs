@@ -59,4 +59,12 @@ internal sealed class GroupedItemCollection : KeyedCollection<int, GroupedItem>
         }
         return Dictionary.TryGetValue(key, out item);
     }
+
+    /// <summary>
+    /// Whether an item with this SourceCollectionIndex is in the collection.
+    /// </summary>
+    public bool ContainsIndex(int index)
+    {
+        return Contains(index);
+    }
 }

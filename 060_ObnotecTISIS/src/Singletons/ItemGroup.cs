@@ -70,6 +70,30 @@ internal sealed class ItemGroup : CollectionViewGroup
         }
     }
 
+    /// <summary>
+    /// The names the grouping view reads and sets the group's count, items, parent and view under.
+    /// </summary>
+    public new int ItemCount
+    {
+        get { return InternalItemCount; }
+        set { InternalItemCount = value; }
+    }
+
+    public ObservableCollection<object> GroupItems
+    {
+        get { return InternalItems; }
+    }
+
+    public ItemGroup Parent
+    {
+        get { return ParentGroup; }
+    }
+
+    public ActiveGroupingCollectionView Owner
+    {
+        get { return CollectionView; }
+    }
+
     public ItemGroup(object name, int level, ActiveGroupingCollectionView collectionView, ItemGroup parentGroup)
         : base(name)
     {

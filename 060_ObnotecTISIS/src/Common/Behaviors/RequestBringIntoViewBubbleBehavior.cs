@@ -9,12 +9,12 @@ namespace Obnotec.TISIS.Common.Behaviors
     {
         protected override void OnAttached()
         {
-            ((UIElement)AssociatedObject).RequestBringIntoView += AssociatedObjectOnRequestBringIntoView;
+            ((FrameworkElement)AssociatedObject).RequestBringIntoView += AssociatedObjectOnRequestBringIntoView;
         }
 
         protected override void OnDetaching()
         {
-            ((UIElement)AssociatedObject).RequestBringIntoView -= AssociatedObjectOnRequestBringIntoView;
+            ((FrameworkElement)AssociatedObject).RequestBringIntoView -= AssociatedObjectOnRequestBringIntoView;
         }
 
         private void AssociatedObjectOnRequestBringIntoView(object _Sender, RequestBringIntoViewEventArgs _E)

@@ -107,7 +107,7 @@ namespace Obnotec.TISIS.Common.Controls
                         {
                             // Each language gets its own subfolder named by its code, so one
                             // prefix yields one file per language.
-                            TISISWindow.CreateBitmapFromWindow(cW, Path.Combine(s_ScreenshotsPath, TISISLocalization.Language.Code.ToString(), cBaseFileName + ".png"));
+                            TISISWindow.CreateBitmapFromWindow(cW, Path.Combine(s_ScreenshotsPath, TISISLocalization.Language.LCID.ToString(), cBaseFileName + ".png"));
                         }));
                     }
 

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
-using SolroTro.ServiceInterface.DataModel.TransferInfos;
+using static SolroTro.ServiceInterface.DataModel.TransferInfos;
 
 namespace Obnotec.TISIS.Common.Converters
 {
@@ -14,9 +14,9 @@ namespace Obnotec.TISIS.Common.Converters
 			// binding to handle it.
 			if (value is EnumTransferState)
 			{
-				// The production view hides only while a transfer is Running; every other state,
-				// RunningCatalog included, shows it.
-				if ((EnumTransferState)value == EnumTransferState.Running)
+				// The production view hides only while a transfer is in progress; every other state
+				// shows it.
+				if ((EnumTransferState)value == EnumTransferState.TransfertInProgress)
 					return Visibility.Collapsed;
 
 				return Visibility.Visible;

@@ -12,7 +12,9 @@ namespace Obnotec.TISIS.Common.DifferenceVariable
 
         Channel = 2,
 
-        User = 3
+        User = 3,
+
+        Constant = 4
 
     }
 }

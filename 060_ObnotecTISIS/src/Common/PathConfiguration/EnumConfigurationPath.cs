@@ -43,6 +43,30 @@ namespace Obnotec.TISIS.Common.PathConfiguration
         ISOTracer,
         MultiProgram,
         AxesPositionOrder,
-        DiffVariableValue
+        DiffVariableValue,
+
+        // Folders PathManager holds in PathConfig.xml.
+        INSTALLATION_FOLDER,
+        PROFILES_FOLDER,
+        USER_CONFIGURATION_FOLDER,
+        REPORTS_FOLDER,
+        SAVE_FOLDER,
+        TISIS_SERVICE_PLANNER_FOLDER,
+        FORMAT_IMPORT_FOLDER,
+        RESOURCES_FOLDER,
+        EXTENSIONS_SHARED_FOLDER,
+        EXTENSIONS_USER_FOLDER,
+        RESSOURCES_SHARED_FOLDER,
+        TEMP_INTERNE_IMAGE_WEB_FOLDER,
+        TEMP_INTERNE_IMAGE_QB_FOLDER,
+        LOCAL_APPLI_PAGES,
+        APPLI_SAVE_FOLDER,
+        APPLI_BASE_FOLDER,
+        FOLDER_CAMPAIGN_TEMPLATE,
+        TISIS_SENDER_SERVICE_FOLDER,
+        TISIS_SENDER_SERVICE_GESTION_FILE_FOLDER,
+        ACCEPTED_DENIED_EMAIL_FOLDER,
+        PREFERENCES_FOLDER,
+        ADMIN_USER_CONFIGURATION_FOLDER
     }
 }

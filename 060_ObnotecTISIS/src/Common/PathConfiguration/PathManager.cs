@@ -17,6 +17,11 @@ namespace Obnotec.TISIS.Common.PathConfiguration
 
     private static readonly string m_FileName = @"PathConfig.xml";
 
+    /// <summary>
+    /// Custom variable that names the user's folder in the default paths ("User_%Guid%").
+    /// </summary>
+    public const string USERFOLDER_VARIABLE = "Guid";
+
     private Dictionary<string, string> m_CustomEnvVariables;
 
     private PathManager()
@@ -236,12 +241,10 @@ namespace Obnotec.TISIS.Common.PathConfiguration
     }
 
     /// <summary>
-    /// Replaces every non-overlapping, non-greedy "%...%" token in two passes. Each token is cut
-    /// out and rebuilt as "%" + its text minus the first 3 and last 2 characters + "%". That
-    /// rebuilt name is looked up in m_CustomEnvVariables. For example, a 9-character match
-    /// "%abXYZcd%" gives Substring(3, 4) = "XYZc", so the lookup key is "%XYZc%". Any token with no
-    /// matching entry, or shorter than 5 characters, is dropped from the output rather than kept.
-    /// Text with no "%" pair is returned unchanged.
+    /// Replaces every non-overlapping, non-greedy "%...%" token. Each token, e.g. "%Guid%", is
+    /// looked up in m_CustomEnvVariables by itself. Any token with no matching entry, or shorter
+    /// than 5 characters, is dropped from the output rather than kept. Text with no "%" pair is
+    /// returned unchanged.
     /// </summary>
     public string ExpandCustomEnvironmentVariables(string _Name)
     {
@@ -257,11 +260,10 @@ namespace Obnotec.TISIS.Common.PathConfiguration
           sb.Append(_Name.Substring(previousMatch, match.Index - previousMatch));
           previousMatch = match.Index + match.Length;
 
-          // Matches of 3 or 4 characters would make Substring(3, Length - 5) fail with a negative
-          // or out-of-range length, so they are skipped and vanish from the result.
+          // Matches of 3 or 4 characters are skipped and vanish from the result.
           if (match.Length >= 5)
           {
-            string envVariableName = $@"%{match.Value.Substring(3, match.Length - 5)}%";
+            string envVariableName = $@"%{match.Value.Substring(1, match.Length - 2)}%";
             if (m_CustomEnvVariables.ContainsKey(envVariableName))
             {
               sb.Append(m_CustomEnvVariables[envVariableName]);

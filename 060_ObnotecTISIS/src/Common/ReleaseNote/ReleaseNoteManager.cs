@@ -74,8 +74,9 @@ namespace Obnotec.TISIS.Common.ReleaseNote
                         using (StreamReader vReader = new StreamReader(vRelName))
                         {
                             Data.ReleaseNote vRel = (Data.ReleaseNote)mXmlSerializer.Deserialize(vReader);
-                            // Strips the last two extensions, e.g. "fr.notes.xml" gives "fr".
-                            vRel.Language = Path.GetFileNameWithoutExtension(Path.GetFileNameWithoutExtension(vRelName));
+                            // The version is the file name without its last two extensions, e.g.
+                            // "1.0.8.notes.xml" gives 1.0.8; a name that is no version skips the file.
+                            vRel.Version = new Version(Path.GetFileNameWithoutExtension(Path.GetFileNameWithoutExtension(vRelName)));
                             ReleaseNotes.Add(vRel);
                         }
                     }

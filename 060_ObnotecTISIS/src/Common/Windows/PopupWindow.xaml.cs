@@ -8,6 +8,7 @@ using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using Obnotec.TISIS.Common.Controls;
 using Obnotec.TISIS.Localization;
+using TISIS.Localization;
 
 namespace Obnotec.TISIS.Common.Windows
 {

@@ -11,6 +11,11 @@ namespace Obnotec.TISIS.Common.XML
 
         #region Public Properties
         public bool DoNotMerge { get { return doNotMerge; } set { doNotMerge = value; } }
+
+        /// <summary>
+        /// The attributes to hand to XmlAttributeOverrides: this object itself.
+        /// </summary>
+        public XmlAttributes XmlAttributes { get { return this; } }
         #endregion Public Properties
     }
 }

@@ -260,14 +260,15 @@ namespace Obnotec.TISIS.Library.Data
             // Any exception from the dynamic call is swallowed, and the copy made above is kept.
             try
             {
-                dynamic sourceAsDynamic = this;
-                _Copy = sourceAsDynamic.Clone();
+                dynamic sourceAsDynamic = this.Element;
+                _Copy.Element = sourceAsDynamic.Clone();
             }
             catch (Exception)
             {
             }
-            // Besides the separate tag collection, the copy shares every other reference with the
-            // source, including Element and LibraryStorage.
+            // Besides the separate tag collection and the cloned element (when it has a Clone
+            // method), the copy shares every other reference with the source, including
+            // LibraryStorage.
             return _Copy;
         }
 

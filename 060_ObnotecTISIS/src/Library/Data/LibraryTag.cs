@@ -33,6 +33,16 @@ namespace Obnotec.TISIS.Library.Data
         }
 
         /// <summary>
+        /// The tag's name under the name TagCollection looks tags up by; not written to XML.
+        /// </summary>
+        [XmlIgnore]
+        public string Tag
+        {
+            get { return Name; }
+            set { Name = value; }
+        }
+
+        /// <summary>
         /// Gets or sets the value
         /// </summary>
         [XmlAttribute]

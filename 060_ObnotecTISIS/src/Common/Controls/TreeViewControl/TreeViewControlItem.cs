@@ -22,6 +22,8 @@ namespace Obnotec.TISIS.Common.Controls.TreeViewControl
         private ObservableCollection<TreeViewControlItem> subItems;
         private Visibility visibility;
         private double fontSize;
+        private bool isLast;
+        private TreeViewControl parentTreeView;
 
         // This event gets raised to tell that a property has been changed
         public event PropertyChangedEventHandler PropertyChanged;
@@ -171,6 +173,36 @@ namespace Obnotec.TISIS.Common.Controls.TreeViewControl
             set
             {
                 this.visibility = value;
+                this.OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Set by the owning TreeViewControl: whether the item is the last of its list, and the
+        /// tree view it was added to.
+        /// </summary>
+        public bool IsLast
+        {
+            get
+            {
+                return this.isLast;
+            }
+            set
+            {
+                this.isLast = value;
+                this.OnPropertyChanged();
+            }
+        }
+
+        public TreeViewControl ParentTreeView
+        {
+            get
+            {
+                return this.parentTreeView;
+            }
+            set
+            {
+                this.parentTreeView = value;
                 this.OnPropertyChanged();
             }
         }

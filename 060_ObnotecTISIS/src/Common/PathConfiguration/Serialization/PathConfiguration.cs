@@ -9,13 +9,13 @@ namespace Obnotec.TISIS.Common.PathConfiguration.Serialization
         public PathConfiguration()
         {
             // Starts empty so a file without the list deserializes to an empty list, not null.
-            Paths = new List<PathEntry>();
+            Entries = new List<PathEntry>();
         }
 
         /// <summary>
         /// Each entry is written as a ConfigurationPath element.
         /// </summary>
         [XmlArrayItem("ConfigurationPath")]
-        public List<PathEntry> Paths { get; set; }
+        public List<PathEntry> Entries { get; set; }
     }
 }

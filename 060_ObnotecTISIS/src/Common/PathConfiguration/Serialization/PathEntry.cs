@@ -8,9 +8,9 @@ namespace Obnotec.TISIS.Common.PathConfiguration.Serialization
         /// The attribute text must match an enum member name, or deserialization throws.
         /// </summary>
         [XmlAttribute("Type")]
-        public EnumConfigurationPath Type { get; set; }
+        public EnumConfigurationPath Configuration { get; set; }
 
         [XmlAttribute("Path")]
-        public string Path { get; set; }
+        public string Value { get; set; }
     }
 }

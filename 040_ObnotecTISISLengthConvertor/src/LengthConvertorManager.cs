@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.LengthConvertor
             // file makes StreamReader or Deserialize throw instead.
             if (currentConfigurationsFolderPath != null) //trouvee
             {
-                using (var reader = new StreamReader(System.IO.Path.Combine(currentConfigurationsFolderPath, _FileName)))
+                using (var reader = new StreamReader(System.IO.Path.Combine(currentConfigurationsFolderPath, Path.Combine(_FileName.Split('\\')))))
                 {
                     return (LengthConvertorCodes)serializer.Deserialize(reader);
                 }
@@ -62,7 +62,7 @@ namespace Obnotec.TISIS.LengthConvertor
             {
                 var convertedToInch = LengthConvertorCodes.Convertor
                     .Where(c => c.EnumSectorConvertor != Data.EnumSectorConvertor.Unknown &&
-                        c.EnumSectorConvertor == (_Optimove ? Data.EnumSectorConvertor.CommandersOnly : Data.EnumSectorConvertor.DevisCode)).ToList();
+                        c.EnumSectorConvertor == (_Optimove ? Data.EnumSectorConvertor.OPTIMOVE : Data.EnumSectorConvertor.ISO)).ToList();
 
                 foreach (var variable in _MachineVariables)
                 {
@@ -110,7 +110,7 @@ namespace Obnotec.TISIS.LengthConvertor
 
             var convertedToInch = _LengthConvertorCodes.Convertor
                 .Where(c => c.EnumSectorConvertor != Data.EnumSectorConvertor.Unknown &&
-                    c.EnumSectorConvertor == (_Optimove ? Data.EnumSectorConvertor.CommandersOnly : Data.EnumSectorConvertor.DevisCode));
+                    c.EnumSectorConvertor == (_Optimove ? Data.EnumSectorConvertor.OPTIMOVE : Data.EnumSectorConvertor.ISO));
             // Results in metric are rounded to 3 decimals and results in inch to 4.
             int precision = !_ConvertedToInch ? 3 : 4; //qdo convertit en metric precision = 3, si en pouces = 4
 
@@ -357,7 +357,7 @@ namespace Obnotec.TISIS.LengthConvertor
                 // example, 1.5 becomes 38.1.
                 double conversionValue = 25.4;
                 bool convertedToInch = false;
-                if (_PartFile.Infos.Unit == EnumUnit.Metric)
+                if (_PartFile.Informations.Unit == EnumUnit.MM)
                 {
                     conversionValue = 1 / 25.4;
                     convertedToInch = true;
@@ -365,18 +365,18 @@ namespace Obnotec.TISIS.LengthConvertor
                 int precision = convertedToInch ? 4 : 3;
 
                 // This field is scaled without rounding, unlike the tool values below.
-                _PartFile.Infos.IsoCodeStepRoughDepth = _PartFile.Infos.IsoCodeStepRoughDepth * conversionValue; //Obligatoire le changement de champ
+                _PartFile.Informations.IsoCodeStepRoughDepth = _PartFile.Informations.IsoCodeStepRoughDepth * conversionValue; //Obligatoire le changement de champ
 
                 // The unit is switched before the values are converted. Calling this method twice
                 // converts back the other way.
-                _PartFile.Infos.Unit = convertedToInch ? EnumUnit.Inch : EnumUnit.Metric; //changer l'unité
+                _PartFile.Informations.Unit = convertedToInch ? EnumUnit.INCH : EnumUnit.MM; //changer l'unité
 
                 foreach (var reseau in _PartFile.Programs)
                 {
-                    foreach (var canal in reseau.ProgramsChannels)
+                    foreach (var canal in reseau.ProgramChannels)
                     {
                         // Each program's text is converted using its own network's Optimove flag.
-                        canal.SubPrograms0 = ConvertISOCode(canal.SubPrograms0, reseau.IsOptimove, convertedToInch, conversionValue, LengthConvertorCodes);
+                        canal.OriginalText = ConvertISOCode(canal.OriginalText, reseau.IsOptimove, convertedToInch, conversionValue, LengthConvertorCodes);
                     }
                 }
 
@@ -434,9 +434,9 @@ namespace Obnotec.TISIS.LengthConvertor
                 bool continue1 = _PartFile.Programs.Any(reseau => reseau.IsOptimove);
                 var sectorsToConvert = LengthConvertorCodes.Convertor
                      .Where(c => c.EnumSectorConvertor != Data.EnumSectorConvertor.Unknown &&
-                         c.EnumSectorConvertor == (continue1 ? Data.EnumSectorConvertor.CommandersOnly : Data.EnumSectorConvertor.DevisCode)).ToList();
+                         c.EnumSectorConvertor == (continue1 ? Data.EnumSectorConvertor.OPTIMOVE : Data.EnumSectorConvertor.ISO)).ToList();
 
-                foreach (var parametre in _PartFile.PartVariablesValues)
+                foreach (var parametre in _PartFile.PartVariables)
                 {
                     string varString = "V" + parametre.Number;
 
@@ -446,7 +446,7 @@ namespace Obnotec.TISIS.LengthConvertor
                         {
                             if (string.Equals(isoCode.Code, varString))
                             {
-                                if (!string.IsNullOrWhiteSpace(parametre.Value))
+                                if (!string.IsNullOrWhiteSpace(parametre.ValueString))
                                 {
                                     bool toConvert = true;
                                     if (isoCode.ParameterDependency.Count() > 0)
@@ -459,7 +459,7 @@ namespace Obnotec.TISIS.LengthConvertor
                                                 // number among the part variables. If it is not
                                                 // found, the dependency does not block the
                                                 // conversion.
-                                                var dependentVariable = _PartFile.PartVariablesValues.FirstOrDefault(pv => string.Equals("V" + pv.Number, dependency.Variable.Name));
+                                                var dependentVariable = _PartFile.PartVariables.FirstOrDefault(pv => string.Equals("V" + pv.Number, dependency.Variable.Name));
                                                 if (dependentVariable != null)
                                                 {
                                                     double expectedValue = dependency.Variable.Value;
@@ -468,7 +468,7 @@ namespace Obnotec.TISIS.LengthConvertor
                                                     // spelling of the same number, such as "2.0" against
                                                     // "2", counts as a mismatch and blocks the
                                                     // conversion.
-                                                    if (dependentVariable.Value != expectedValue.ToString(System.Globalization.CultureInfo.InvariantCulture))
+                                                    if (dependentVariable.ValueString != expectedValue.ToString(System.Globalization.CultureInfo.InvariantCulture))
                                                     {
                                                         toConvert = false;
                                                     }
@@ -481,10 +481,10 @@ namespace Obnotec.TISIS.LengthConvertor
                                         double value;
                                         // The parse uses the current culture, while the result is
                                         // written in invariant culture.
-                                        if (Double.TryParse(parametre.Value, out value))
+                                        if (Double.TryParse(parametre.ValueString, out value))
                                         {
                                             double valueConverted = Math.Round(value * conversionValue, precision);
-                                            parametre.Value = valueConverted.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                            parametre.ValueString = valueConverted.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                         }
                                         else
                                         {
@@ -492,7 +492,7 @@ namespace Obnotec.TISIS.LengthConvertor
                                             // is wrapped so the multiplication happens later. For
                                             // example, "V3+1" becomes "(V3+1*25.4)". The factor is
                                             // formatted with the current culture.
-                                            parametre.Value = "(" + parametre.Value + "*" + conversionValue.ToString() + ")";
+                                            parametre.ValueString = "(" + parametre.ValueString + "*" + conversionValue.ToString() + ")";
                                         }
                                     }
                                 }

@@ -5,6 +5,10 @@ namespace Obnotec.TISIS.LengthConvertor.Data
 	/// </summary>
 	public enum EnumSectorConvertor
 	{
+		/// <summary>
+		/// Sector of no known kind; never used. -1 so that ISO keeps 0.
+		/// </summary>
+		Unknown = -1,
 		ISO,
 		OPTIMOVE,
 		/// <summary>

@@ -17,6 +17,19 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data
         XWY = 0x80,
         WYX = 0x100,
         ZWX = 0x200,
-        WZX = 0x400
+        WZX = 0x400,
+        // Planes of the high (H) and low (L) turrets and the X/Z-plus planes the analyzer's
+        // functions switch between.
+        XYH = 0x800,
+        XZH = 0x1000,
+        YZH = 0x2000,
+        XYL = 0x4000,
+        XZL = 0x8000,
+        YZL = 0x10000,
+        YXL = 0x20000,
+        ZXL = 0x40000,
+        ZYL = 0x80000,
+        XPZPS = 0x100000,
+        XPZPSN = 0x200000
     }
 }

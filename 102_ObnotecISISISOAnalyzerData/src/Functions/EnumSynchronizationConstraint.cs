@@ -9,5 +9,6 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
         Before,
         After,
         Both,
+        NoWait
     }
 }

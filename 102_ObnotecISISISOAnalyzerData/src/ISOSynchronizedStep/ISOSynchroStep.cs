@@ -13,7 +13,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep
 	/// other channels. Duration tracks the sum of the machine action durations while MachineActions
 	/// holds the current collection.
 	/// </summary>
-	public class ISOSynchroStep
+	public partial class ISOSynchroStep
 	{
 
 		#region Fields

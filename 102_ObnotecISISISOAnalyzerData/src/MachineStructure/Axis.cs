@@ -5,7 +5,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 {
-    public class Axis : MachineElementBase
+    public partial class Axis : MachineElementBase
     {
         public Axis()
         {

@@ -7,7 +7,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
     /// A channel groups axes and spindles by name, together with position calculators and the tool
     /// reference geometry.
     /// </summary>
-    public class Channel
+    public partial class Channel
     {
         public Channel()
         {

@@ -13,6 +13,17 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
         C,
         XB,
         CT,
-        CB
+        CB,
+        // Directions of the high (H) and low (L) turret axes, as the analyzer's functions name them.
+        XH,
+        YH,
+        ZH,
+        XL,
+        YL,
+        ZL,
+        XPZL,
+        ZPZL,
+        XPZP,
+        ZPZP
     }
 }

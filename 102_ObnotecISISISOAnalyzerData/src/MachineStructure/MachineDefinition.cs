@@ -7,7 +7,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 	/// Machine definition read by the analyzer: motion limits, continuous-mode tolerances,
 	/// channels, M-codes, variables, tool data and stop settings.
 	/// </summary>
-	public class MachineDefinition
+	public partial class MachineDefinition
 	{
 
 		#region Fields

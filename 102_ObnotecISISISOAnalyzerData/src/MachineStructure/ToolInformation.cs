@@ -3,7 +3,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 	/// <summary>
 	///  Informations complémentaires sur l'outil.
 	/// </summary>
-	public class ToolInformation
+	public partial class ToolInformation
 	{
 		private double radius;
 

@@ -13,7 +13,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 	/// that applies to one move: feed, tool compensation, interpolation plane, polar settings and
 	/// the axis segments involved. Subclasses supply the curve length and the cloning.
 	/// </summary>
-	public abstract class Movement : MachineAction, ICloneable
+	public abstract partial class Movement : MachineAction, ICloneable
 	{
 		#region Private Fields
 		

@@ -27,7 +27,7 @@ namespace MachSimLightUI
     private System.Windows.Threading.DispatcherTimer refreshTimer = new System.Windows.Threading.DispatcherTimer();
     private float startValue = 0f;
     private PickedObject currentPickInfo = null;
-    private MachineSimulation.MachineModel.MachineItemNode following = null;
+    private global::MachineSimulation.MachineModel.MachineItemNode following = null;
     private MeldeRix.TransformationMatrixManaged customFocusMatrix = new MeldeRix.TransformationMatrixManaged();
     private MeldeRix.TransformationMatrixManaged compensateStartFocus = new MeldeRix.TransformationMatrixManaged();
     private MeldeRix.BoundingBoxf currentBoundingBox = null;
@@ -179,7 +179,7 @@ namespace MachSimLightUI
     {
       Vectorf viewDir = new Vectorf(-1f, 1f, -1f);
       Vectorf upDir = new Vectorf(-1, 1f, 2f);
-      MachineSimulation.MachineModel.MachineDefinitionNode mdn = simulator.MachineDefinition;
+      global::MachineSimulation.MachineModel.MachineDefinitionNode mdn = simulator.MachineDefinition;
       if (mdn != null)
       {
         // The machine's view transform maps the standard diagonal view and up vectors into the

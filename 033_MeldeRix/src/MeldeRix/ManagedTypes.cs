@@ -114,7 +114,7 @@ namespace MeldeRix
         {
         }
 
-        private Quaternion(float w, Vectorf v, bool components)
+        internal Quaternion(float w, Vectorf v, bool components)
         {
             W = w;
             V = v;
@@ -144,6 +144,36 @@ namespace MeldeRix
                 turn = new Quaternion(w / length, axis / length, true);
             }
             return Multiply(new Quaternion(rollAroundOrientation, orientation), turn);
+        }
+
+        /// <summary>
+        /// Spherical linear interpolation: the rotation at fraction t of the shortest turn from a
+        /// to b (t = 0 gives a, t = 1 gives b).
+        /// </summary>
+        internal static Quaternion Slerp(Quaternion a, Quaternion b, float t)
+        {
+            float dot = a.W * b.W + a.V * b.V;
+            float sign = 1f;
+            if (dot < 0f)
+            {
+                // q and -q are the same rotation; taking the nearer one turns the short way.
+                dot = -dot;
+                sign = -1f;
+            }
+            float weightA = 1f - t;
+            float weightB = t;
+            if (dot < 0.9995f)
+            {
+                float angle = (float)Math.Acos(dot);
+                float sin = (float)Math.Sin(angle);
+                weightA = (float)Math.Sin((1f - t) * angle) / sin;
+                weightB = (float)Math.Sin(t * angle) / sin;
+            }
+            weightB *= sign;
+            float w = a.W * weightA + b.W * weightB;
+            Vectorf v = a.V * weightA + b.V * weightB;
+            float length = (float)Math.Sqrt(w * w + v.LengthSq);
+            return new Quaternion(w / length, v / length, true);
         }
 
         /// <summary>Hamilton product: the rotation b followed by a.</summary>

@@ -16,7 +16,7 @@ namespace AntiDebugging
     /// Straight segment of a movement, tested against points and rectangles using its bounding box
     /// first and then its distance to the line through start and end.
     /// </summary>
-    class ArcSegment : MovementSegment
+    partial class ArcSegment : MovementSegment
     {
         public ArcSegment(Obnotec.ISIS.ISOAnalyzer.Data.Movements.Movement movement, MeldeRix.Point2d<float> startPoint, MeldeRix.Point2d<float> endPoint) : base(movement, startPoint, endPoint)
         {

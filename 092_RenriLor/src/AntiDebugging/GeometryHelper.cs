@@ -52,6 +52,13 @@ namespace AntiDebugging
             value *= step;
             return value;
         }
+        /// <summary>
+        /// World point of a window position at the given depth, through the given matrices.
+        /// </summary>
+        internal static MeldeRix.Vectorf Screen2World(int x, int y, float depth, double[] firstMatrix, double[] secondMatrix)
+        {
+            return Token002.Invoke(x, y, depth, firstMatrix, secondMatrix);
+        }
         internal static MeldeRix.Point2d<float> ComputePerpendicular(int index1, int index2, double[] values1, double[] values2)
         {
             MeldeRix.Vectorf first;

@@ -34,7 +34,7 @@ namespace AntiDebugging {
         private int displayListId;
         private MovementSegment[] segments;
         private MeldeRix.Point2d<float> cursorPoint;
-        private GraphModel model;
+        private MovementSimulator model;
         private MeldeRix.Point2d<float> selectionStartPoint;
         private float nearestPointSize;
         private GraphAxes axes;
@@ -44,8 +44,8 @@ namespace AntiDebugging {
         private double[] projectionMatrix;
 
         public MovementGraphView(System.Drawing.Size size) {
-            model = new GraphModel();
-            model.Invalidated += OnModelInvalidated;
+            model = new MovementSimulator();
+            model.Completed += OnModelInvalidated;
             model.MovementChanged += OnModelMovementChanged;
             SelectionColor = SelfHolder041.Invoke();
             DefaultMovementColor = DefaultColorSource.Invoke();
@@ -349,7 +349,7 @@ namespace AntiDebugging {
         /// </summary>
         private void InvalidateDisplayList() {
             displayListValid = false;
-            model.Invalidate();
+            model.InvalidateDisplayList();
         }
 
         public System.Collections.Generic.List<Obnotec.ISIS.ISOAnalyzer.Data.Movements.Movement> GetSelectedMovements() {
@@ -482,7 +482,7 @@ namespace AntiDebugging {
             // the geometry of the old set.
             InvalidateDisplayList();
             segments = newSegments;
-            model.SetSegments(segments);
+            model.SetCurrentSimulation(segments);
             UpdateScale();
         }
 
@@ -598,7 +598,7 @@ namespace AntiDebugging {
             if (Token072.Invoke(this)) {
                 DrawSelectionArea();
             }
-            model.Render();
+            model.DrawPolyLine();
             SelfHolder120.Invoke(GLEnum.GL_DEPTH_TEST);
             GlDisableCall.Invoke(GLEnum.GL_POINT_SMOOTH);
             GlDisableCall.Invoke(GLEnum.GL_LINE_SMOOTH);
@@ -780,15 +780,15 @@ namespace AntiDebugging {
         }
 
         public void ClearModelSelection() {
-            model.ClearModelSelection();
+            model.Replay();
         }
 
         public void SelectAllInModel() {
-            model.SelectAllInModel();
+            model.Pause();
         }
 
         public void SortModel() {
-            model.SortModel();
+            model.Reset();
         }
 
         /// <summary>

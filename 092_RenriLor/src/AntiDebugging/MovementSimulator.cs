@@ -261,7 +261,7 @@ namespace AntiDebugging {
             for (int i = 0; i != _cncMoveVertices.Length; i++)
             {
                 MovementSegment segment = _cncMoveVertices[i];
-                double moveTime = segment.Movement.Time;
+                double moveTime = segment.Move.Duration;
                 // The comparison is strict, so a time exactly on a boundary belongs to the next
                 // move. If no move qualifies, the time is past the end and moveForSimulation stays
                 // null.
@@ -336,7 +336,7 @@ namespace AntiDebugging {
             // tick, not on every tick.
             if (step.MoveIndex != curMoveIdx)
             {
-                OnMovementChanged(_cncMoveVertices[step.MoveIndex].Movement);
+                OnMovementChanged(_cncMoveVertices[step.MoveIndex].Move);
             }
             // Every tick that moves the point forces the path to be recompiled on the next draw.
             InvalidateDisplayList();
@@ -402,7 +402,7 @@ namespace AntiDebugging {
                 for (int i = 0; i < simulationPoint.MoveIndex; i++)
                 {
                     MovementSegment segment = _cncMoveVertices[i];
-                    if (!segment.Bounds.IsEmpty && !segment.IsHidden)
+                    if (!segment.Highlighting.IsHighlighted && !segment.IsSelected)
                     {
                         ApplyMovementStyle(segment);
                         GL.Begin(GLEnum.LineStrip);
@@ -416,7 +416,7 @@ namespace AntiDebugging {
 
                 //the current move up to the simulation point
                 MovementSegment current = _cncMoveVertices[simulationPoint.MoveIndex];
-                if (!current.Bounds.IsEmpty && !current.IsHidden)
+                if (!current.Highlighting.IsHighlighted && !current.IsSelected)
                 {
                     ApplyMovementStyle(current);
                     GL.Begin(GLEnum.LineStrip);
@@ -440,7 +440,7 @@ namespace AntiDebugging {
             GL.CallList(_displayList);
             GL.PointSize(SimulationDotSize);
             // The dot takes the colour of the move it is on, rapid or feed.
-            if (_cncMoveVertices[simulationPoint.MoveIndex].Movement.IsRapid)
+            if (_cncMoveVertices[simulationPoint.MoveIndex].Move.IsRapidMove)
             {
                 GL.Color(SimulationRapidColor);
             }
@@ -461,7 +461,7 @@ namespace AntiDebugging {
         /// </summary>
         void ApplyMovementStyle(MovementSegment segment)
         {
-            if (segment.Movement.IsRapid)
+            if (segment.Move.IsRapidMove)
             {
                 GL.Color(SimulationRapidColor);
                 GL.LineWidth(RapidMovementLineThickness);

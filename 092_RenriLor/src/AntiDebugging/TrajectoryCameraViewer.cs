@@ -91,7 +91,7 @@ namespace AntiDebugging
 
         public void ResetView()
         {
-            Token010.Invoke(this, EmbeddedBlob.ReadInt32(1132) != 0, null);
+            DoOpenGL(EmbeddedBlob.ReadInt32(1132) != 0, null);
         }
 
         #endregion
@@ -109,13 +109,13 @@ namespace AntiDebugging
             }
             set
             {
-                InstanceHolder001.Invoke(this, value);
+                base.Cursor = value;
             }
         }
         
         protected override void OnLoad(EventArgs e)
         {
-            SelfHolder117.Invoke(this, e);
+            base.OnLoad(e);
             SelfHolder065.Invoke(EmbeddedBlob.ReadInt32(1136) != 0);
         }
         
@@ -172,7 +172,7 @@ namespace AntiDebugging
 
             if(!suppress)
             {
-                SelfHolder128.Invoke(this, e);
+                base.OnMouseWheel(e);
             }
         }
 

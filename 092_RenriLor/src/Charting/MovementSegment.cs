@@ -382,7 +382,7 @@ namespace Charting
             foreach (AxisSegment current in segments)
             {
                 string axisName = current.Axis.Name;
-                float value = (float)current.Value;
+                float value = (float)current.EndValue;
                 if (axisName == horizontalAxis)
                 {
                     horizontal = value;

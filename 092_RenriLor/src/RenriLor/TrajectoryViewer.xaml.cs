@@ -227,19 +227,19 @@ namespace RenriLor
 				};
 				// Movement changes inside the graph are reported to the host as
 				// StartedSimulatingMove.
-				GraphView.MovementChanged += (s, e) => MouseClickedMovement(StartedSimulatingMove, e.Movement);
+				GraphView.MovementChanged += (s, e) => MouseClickedMovement(StartedSimulatingMove, e.Move);
 				GraphView.Invalidated += (s, e) => Redraw();
 				// Mouse, draw and resize handlers are attached only once the WinForms control has
 				// loaded. Input that arrives earlier is ignored.
 				ViewerControl.Load += (d, e) =>
 				{
 					ViewerControl.DrawCustom += Viewer_DrawCustom;
-					ViewerControl.FocusChanged += Viewer_FocusChanged;
+					ViewerControl.FocusCustom += Viewer_FocusChanged;
 					ViewerControl.MouseDown += Viewer_MouseDown;
 					ViewerControl.MouseMove += Viewer_MouseMove;
 					ViewerControl.MouseUp += Viewer_MouseUp;
 					ViewerControl.MouseWheel += Viewer_MouseWheel;
-					ViewerControl.Resize += (s, m) => GraphView.ViewSize = ViewerControl.ClientSize;
+					ViewerControl.Resize += (s, m) => GraphView.GraphSize = ViewerControl.ClientSize;
 				};
 
 				WasPreviousMultiSelectionInvalid = false;
@@ -420,7 +420,7 @@ namespace RenriLor
 					{
 						// During a Control plus left drag, SetMovementRapid is applied to every
 						// selected movement on each mouse move.
-						if (GraphView.AreMovementsSelected())
+						if (GraphView.IsMultiSelectionMode)
 						{
 							foreach (var SelectedMovement in GraphView.GetSelectedMovements())
 							{
@@ -428,7 +428,7 @@ namespace RenriLor
 							}
 						}
 					}
-					else if (!GraphView.AreMovementsSelected())
+					else if (!GraphView.IsMultiSelectionMode)
 					{
 						// A left drag without a selection moves the snapped point. It also
 						// withdraws a movement the host was told had been clicked.
@@ -479,7 +479,7 @@ namespace RenriLor
 				if (e.Button == System.Windows.Forms.MouseButtons.Left)
 				{
 					var newSelectedMovements = new List<Movement>();
-					if (GraphView.AreMovementsSelected())
+					if (GraphView.IsMultiSelectionMode)
 					{
 						// GetSelectedMovements is called only when something is selected. The
 						// empty list is kept otherwise, so the null check below never sees null
@@ -886,7 +886,7 @@ namespace RenriLor
 		/// </summary>
 		private void UpdateBackgroundColorFromUserControl(ColorGradientType GradientType, System.Drawing.Color StartBackgroundColor, System.Drawing.Color EndBackgroundColor)
 		{
-			ViewerControl.BackgroundGradient = new MeldeRix.ColorGradient(GradientType, StartBackgroundColor, EndBackgroundColor);
+			ViewerControl.ColorGradient = new MeldeRix.ColorGradient(GradientType, StartBackgroundColor, EndBackgroundColor);
 			Redraw();
 		}
 
@@ -1005,7 +1005,7 @@ namespace RenriLor
 			var TrajectoryViewer = (TrajectoryViewer)d;
 			try
 			{
-				TrajectoryViewer.GraphView.MovementMagnetismRange = NewValue;
+				TrajectoryViewer.GraphView.MovementMagnetismRangeInWindowCoords = NewValue;
 			}
 			catch (Exception ex)
 			{
@@ -1166,7 +1166,7 @@ namespace RenriLor
 			var TrajectoryViewer = (TrajectoryViewer)d;
 			try
 			{
-				TrajectoryViewer.GraphView.IsVisibleHorizontalAxis = NewValue;
+				TrajectoryViewer.GraphView.ShowHorizontalAxis = NewValue;
 				TrajectoryViewer.Redraw();
 			}
 			catch (Exception ex)
@@ -1190,7 +1190,7 @@ namespace RenriLor
 			var TrajectoryViewer = (TrajectoryViewer)d;
 			try
 			{
-				TrajectoryViewer.GraphView.IsVisibleVerticalAxis = NewValue;
+				TrajectoryViewer.GraphView.ShowVerticalAxis = NewValue;
 				TrajectoryViewer.Redraw();
 			}
 			catch (Exception ex)
@@ -1218,8 +1218,8 @@ namespace RenriLor
 			try
 			{
 				// This read throws after Cleanup. The error is reported through ExceptionOccurred.
-				var backgroundColorGradient = TrajectoryViewer.ViewerControl.BackgroundGradient;
-				TrajectoryViewer.UpdateBackgroundColorFromUserControl((MeldeRix.ColorGradientType)e.NewValue, backgroundColorGradient.From, backgroundColorGradient.To);
+				var backgroundColorGradient = TrajectoryViewer.ViewerControl.ColorGradient;
+				TrajectoryViewer.UpdateBackgroundColorFromUserControl((MeldeRix.ColorGradientType)e.NewValue, backgroundColorGradient.StartColor, backgroundColorGradient.EndColor);
 			}
 			catch (Exception ex)
 			{
@@ -1241,11 +1241,11 @@ namespace RenriLor
 			var TrajectoryViewer = (TrajectoryViewer)d;
 			try
 			{
-				var backgroundColorGradient = TrajectoryViewer.ViewerControl.BackgroundGradient;
+				var backgroundColorGradient = TrajectoryViewer.ViewerControl.ColorGradient;
 				// A null brush throws here, leaving the background unchanged, and the error is
 				// reported.
 				var Color = ((System.Windows.Media.SolidColorBrush)e.NewValue).ToDotNetDrawingColor();
-				TrajectoryViewer.UpdateBackgroundColorFromUserControl(backgroundColorGradient.GradientType, Color, backgroundColorGradient.To);
+				TrajectoryViewer.UpdateBackgroundColorFromUserControl(backgroundColorGradient.GradientType, Color, backgroundColorGradient.EndColor);
 			}
 			catch (Exception ex)
 			{
@@ -1267,9 +1267,9 @@ namespace RenriLor
 			var TrajectoryViewer = (TrajectoryViewer)d;
 			try
 			{
-				var backgroundColorGradient = TrajectoryViewer.ViewerControl.BackgroundGradient;
+				var backgroundColorGradient = TrajectoryViewer.ViewerControl.ColorGradient;
 				var Color = ((System.Windows.Media.SolidColorBrush)e.NewValue).ToDotNetDrawingColor();
-				TrajectoryViewer.UpdateBackgroundColorFromUserControl(backgroundColorGradient.GradientType, backgroundColorGradient.From, Color);
+				TrajectoryViewer.UpdateBackgroundColorFromUserControl(backgroundColorGradient.GradientType, backgroundColorGradient.StartColor, Color);
 			}
 			catch (Exception ex)
 			{

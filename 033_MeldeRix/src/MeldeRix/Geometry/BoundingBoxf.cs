@@ -47,6 +47,13 @@ namespace MeldeRix
             }
         }
 
+        /// <summary>Widens this box so that it holds the given point as well.</summary>
+        public void Union(Vectorf point)
+        {
+            LowerLeft = new Vectorf(System.Math.Min(LowerLeft.X, point.X), System.Math.Min(LowerLeft.Y, point.Y), System.Math.Min(LowerLeft.Z, point.Z));
+            UpperRight = new Vectorf(System.Math.Max(UpperRight.X, point.X), System.Math.Max(UpperRight.Y, point.Y), System.Math.Max(UpperRight.Z, point.Z));
+        }
+
         public override string ToString()
         {
             return LowerLeft + " - " + UpperRight;

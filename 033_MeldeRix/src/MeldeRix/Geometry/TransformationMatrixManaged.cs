@@ -29,6 +29,52 @@ namespace MeldeRix
             set { data[column * 4 + row] = value; }
         }
 
+        /// <summary>
+        /// Replaces this matrix by its inverse (Gauss-Jordan elimination with partial pivoting,
+        /// in double precision). A singular matrix gives non-finite elements.
+        /// </summary>
+        public void Invert()
+        {
+            double[,] a = new double[4, 8];
+            for (int row = 0; row < 4; row++)
+            {
+                for (int column = 0; column < 4; column++)
+                    a[row, column] = this[row, column];
+                a[row, 4 + row] = 1.0;
+            }
+            for (int column = 0; column < 4; column++)
+            {
+                int pivot = column;
+                for (int row = column + 1; row < 4; row++)
+                {
+                    if (System.Math.Abs(a[row, column]) > System.Math.Abs(a[pivot, column]))
+                        pivot = row;
+                }
+                for (int k = 0; k < 8; k++)
+                {
+                    double swap = a[column, k];
+                    a[column, k] = a[pivot, k];
+                    a[pivot, k] = swap;
+                }
+                double divisor = a[column, column];
+                for (int k = 0; k < 8; k++)
+                    a[column, k] /= divisor;
+                for (int row = 0; row < 4; row++)
+                {
+                    if (row == column)
+                        continue;
+                    double factor = a[row, column];
+                    for (int k = 0; k < 8; k++)
+                        a[row, k] -= factor * a[column, k];
+                }
+            }
+            for (int row = 0; row < 4; row++)
+            {
+                for (int column = 0; column < 4; column++)
+                    this[row, column] = (float)a[row, 4 + column];
+            }
+        }
+
         public static TransformationMatrixManaged Create3dTranslation(Vectorf translation)
         {
             TransformationMatrixManaged result = new TransformationMatrixManaged();

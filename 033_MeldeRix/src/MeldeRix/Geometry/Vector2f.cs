@@ -62,6 +62,12 @@ namespace MeldeRix
             return a * factor;
         }
 
+        /// <summary>The point with this vector's coordinates.</summary>
+        public static implicit operator Point2d<float>(Vector2f a)
+        {
+            return new Point2d<float>(a.X, a.Y);
+        }
+
         /// <summary>Length.</summary>
         public static float operator ~(Vector2f a)
         {

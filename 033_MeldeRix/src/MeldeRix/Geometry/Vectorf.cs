@@ -16,6 +16,20 @@ namespace MeldeRix
 
         public float Z { get; set; }
 
+        /// <summary>X under its lower case name.</summary>
+        public float x
+        {
+            get { return X; }
+            set { X = value; }
+        }
+
+        /// <summary>Y under its lower case name.</summary>
+        public float y
+        {
+            get { return Y; }
+            set { Y = value; }
+        }
+
         public Vectorf()
         {
         }

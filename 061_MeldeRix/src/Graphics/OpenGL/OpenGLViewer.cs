@@ -408,6 +408,11 @@ namespace MeldeRix.Graphics.OpenGL {
         #region Constants
         private const float defaultZoomFactor = 0.8f;
 
+        /// <summary>Zoom factor of one mouse wheel step towards the scene.</summary>
+        public float DefaultZoomFactor {
+            get { return defaultZoomFactor; }
+        }
+
         private readonly float[] diffuseLight0 = new float[] { 0.9f, 0.9f, 0.9f, 1.0f };
 
         private readonly float[] front_mat_ambient = new float[] { 0.1f, 0.1f, 0.1f, 1.0f };
@@ -747,6 +752,22 @@ namespace MeldeRix.Graphics.OpenGL {
             this.contextState = ContextState.Initialized;
         }
 
+        /// <summary>True once the GL context has been set up (InitializeGraphics or the first paint).</summary>
+        public bool IsGraphicsInitialized {
+            get { return this.contextState == ContextState.Initialized; }
+        }
+
+        /// <summary>
+        /// Tells the viewer whether its host is loaded (ParentLoaded). If it is and the control's
+        /// window (and so its GL context) exists, the context is set up now; otherwise the first
+        /// paint sets it up.
+        /// </summary>
+        public void InitializeGraphics(bool parentLoaded) {
+            this.ParentLoaded = parentLoaded;
+            if (this.IsHandleCreated && this.contextState == ContextState.NotInitialized)
+                InitGL();
+        }
+
         protected override void OnPaint(PaintEventArgs e) {
             // After Cleanup, the GL resources are gone, so painting is skipped entirely.
             if (this.contextState == ContextState.CleanedUp)
@@ -878,7 +899,7 @@ namespace MeldeRix.Graphics.OpenGL {
             }
         }
 
-        private void DoOpenGL(bool isPicking, PaintEventArgs paintArgs) {
+        protected void DoOpenGL(bool isPicking, PaintEventArgs paintArgs) {
             DoOpenGL(isPicking, customPickingInfo != null ? customPickingInfo.PickedObject : null, paintArgs);
         }
 

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests reach the internal 2D geometry (GeometryHelper, MovementSegment).
+[assembly: InternalsVisibleTo("TISIS.Tests")]

@@ -3,7 +3,6 @@ using Obnotec.TISIS.Service;
 using LanbeNor.Client;
 using SolroTro.Extranet.ServiceInterface;
 using Obnotec.TISIS.Monitoring.Serialization;
-using Obnotec.TISIS.Monitoring.SystemStatus;
 using SolroTro.Client;
 using SolroTro.Extranet.Client;
 using SolroTro.ServiceInterface;
@@ -15,7 +14,7 @@ namespace Obnotec.TISIS.Monitoring
     /// </summary>
     public interface ICameraView : IDisposable
     {
-        LanbeNor.Client.TRICamera Camera { get; set; }
+        TRICamera Camera { get; set; }
 
         double CameraImageWidth { get; }
         double CameraImageHeight { get; }
@@ -29,7 +28,7 @@ namespace Obnotec.TISIS.Monitoring
 
     public interface ICameraWindow
     {
-        LanbeNor.Client.TRICamera ClientCamera { get; set; }
+        TRICamera ClientCamera { get; set; }
 
         void Close();
 

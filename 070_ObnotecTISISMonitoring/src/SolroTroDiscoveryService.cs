@@ -68,7 +68,7 @@ namespace Obnotec.TISIS.Monitoring
         {
             try
             {
-                foreach (var l_SolroTroMachine in this.MachineManager.GetSerializedMachines().MachineList)
+                foreach (var l_SolroTroMachine in this.MachineManager.GetSerializedMachines().Machines)
                 {
                     var l_RemoteMachine = l_SolroTroMachine;
 
@@ -80,21 +80,14 @@ namespace Obnotec.TISIS.Monitoring
 
                     TRIMachine l_TRIMachine = TRIMachine.Create(l_SolroTroMachine.ipAddress, l_SolroTroMachine.deviceType, l_SolroTroMachine.name, l_SolroTroMachine.machineType, ThreadingManager, NetworkManager, CameraViewControlFactory, CameraBindingFactory, ServiceProxyFactory, ServiceType);
 
-                    l_TRIMachine.DevicePort = l_SolroTroMachine.port;
 
                     l_TRIMachine.Infos = new MachineInfos()
                     {
-                        DeviceType = l_SolroTroMachine.deviceType,
-                        DeviceName = l_SolroTroMachine.name,
-                        MachineType = l_SolroTroMachine.machineType,
-                        PackageDevicePort = 15150,
-                        ThreeGDevicePort = 15160
+                        MachineId = l_SolroTroMachine.deviceType,
+                        MachineName = l_SolroTroMachine.name,
+                        MachineType = l_SolroTroMachine.machineType
                     };
 
-                    l_TRIMachine.Infos.ConnectionSettings.ConnectionTimeout = 5000;
-                    l_TRIMachine.Infos.ConnectionSettings.ReconnectDelay = 2.0;
-                    l_TRIMachine.Infos.ConnectionSettings.MaxRetries = 3;
-                    l_TRIMachine.Infos.ConnectionSettings.KeepAliveInterval = 1000;
 
                     // Starting runs on the scheduler chosen in the constructor; exceptions thrown
                     // synchronously by the start call are swallowed so that one machine cannot
@@ -150,7 +143,7 @@ namespace Obnotec.TISIS.Monitoring
                 {
                     var l_Discovery = TRIDiscoveryFactory.Create(l_AddressStr, NetworkManager.DiscoveryPort);
 
-                    l_Discovery.ThreeGServerDetected += this.TriDiscovery_ThreeGServerDetected;
+                    l_Discovery.ServerDetected += this.TriDiscovery_ThreeGServerDetected;
 
                     l_Discovery.Initialize(5000);
 
@@ -170,7 +163,7 @@ namespace Obnotec.TISIS.Monitoring
             // subscribed after Stop.
             foreach (var l_Discovery in AllDiscoveries)
             {
-                l_Discovery.ThreeGServerDetected -= this.TriDiscovery_ThreeGServerDetected;
+                l_Discovery.ServerDetected -= this.TriDiscovery_ThreeGServerDetected;
                 l_Discovery.Dispose();
             }
 
@@ -184,13 +177,12 @@ namespace Obnotec.TISIS.Monitoring
                     // start.
                     if (l_Machine.Infos != null)
                     {
-                        machineList_lcl.MachineList.Add(new Serialization.Machine()
+                        machineList_lcl.Machines.Add(new Serialization.Machine()
                         {
-                            deviceType = l_Machine.Infos.DeviceType,
-                            name = l_Machine.Infos.DeviceName,
-                            ipAddress = l_Machine.DeviceAddress,
-                            machineType = l_Machine.Infos.MachineType,
-                            port = l_Machine.DevicePort
+                            MachineId = l_Machine.Infos.DeviceType,
+                            Name = l_Machine.Infos.DeviceName,
+                            URL = l_Machine.DeviceAddress,
+                            Type = l_Machine.Infos.MachineType
                         });
                     }
                 }
@@ -206,7 +198,7 @@ namespace Obnotec.TISIS.Monitoring
 
         void TriDiscovery_ThreeGServerDetected(object sender, ServerDetectedEventArgs e)
         {
-            this.AddMachine(e.ServerInfos);
+            this.AddMachine(e.Infos);
         }
 
         public void AddMachine(SolroTro.Client.Discovery.TRIServerInfos _Infos)
@@ -221,14 +213,14 @@ namespace Obnotec.TISIS.Monitoring
                 if (this.MachineManager.Machines.Any(machine => machine.DeviceAddress == _Infos.DeviceAddress && machine.DeviceType == (int)_Infos.DeviceType))
                     return;
 
-                if (_Infos.DeviceType == SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.None)
+                if (_Infos.DeviceType == SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.Unknown)
                     return;
 
                 try
                 {
                     // Machines found by discovery are always created with the BarFeeder machine
                     // type, whatever type the server reports.
-                    TRIMachine l_TRIMachine = TRIMachine.Create(_Infos.DeviceAddress, (int)_Infos.DeviceType, _Infos.DeviceName, SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.BarFeeder, ThreadingManager, NetworkManager, CameraViewControlFactory, CameraBindingFactory, ServiceProxyFactory, ServiceType);
+                    TRIMachine l_TRIMachine = TRIMachine.Create(_Infos.DeviceAddress, (int)_Infos.DeviceType, _Infos.DeviceName, SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.Unknown, ThreadingManager, NetworkManager, CameraViewControlFactory, CameraBindingFactory, ServiceProxyFactory, ServiceType);
 
                     // A running machine of the same device type blocks the new one, so a second
                     // address for that type is ignored until the existing machine stops running.

@@ -37,7 +37,7 @@ namespace Obnotec.TISIS.Monitoring
     /// and polls. State is published through property changes, and bound collections are changed on
     /// the UI thread.
     /// </summary>
-    public class TRIMachine : INotifyPropertyChanged , LanbeNor.Client.IThreadingManager
+    public partial class TRIMachine : INotifyPropertyChanged , LanbeNor.Client.IThreadingManager
     {
         TRIClient mcl_MachineInterface;
         string ms_ServerURL;
@@ -427,13 +427,6 @@ namespace Obnotec.TISIS.Monitoring
                 cMachineInfos.Discovery_MachineType = me_DiscoveryMachineType;
                 cMachineInfos.Discovery_MachineName = ms_DiscoveryMachineName;
                 PartProductionInfos cPPInfos = new PartProductionInfos();
-                cPPInfos.NbDayGoodPart = 0;
-                cPPInfos.NbDayBadPart = 0;
-                cPPInfos.NbWeekGoodPart = 0;
-                cPPInfos.NbWeekBadPart = 0;
-                cPPInfos.NbGoodPart = 0;
-                cPPInfos.NbBadPart = 0;
-                cPPInfos.OEE = 0;
                 cMachineInfos.PartProductionInfos = cPPInfos;
                 cThis.CurrentMachineInfos = cMachineInfos;
             }
@@ -593,7 +586,6 @@ namespace Obnotec.TISIS.Monitoring
                                                             }
                                                             else
                                                             {
-                                                                cDiagnosticToReplace.ActualSpeed = cAxisDiagnostic.ActualSpeed;
                                                                 cDiagnosticToReplace.ActualLoad = cAxisDiagnostic.ActualLoad;
                                                                 cDiagnosticToReplace.ActualPosition = cAxisDiagnostic.ActualPosition;
                                                             }
@@ -774,7 +766,6 @@ namespace Obnotec.TISIS.Monitoring
                         {
                             if (mc_CameraViewControlFactory != null)
                             {
-                                cSubscriber.VideoPlayController = mc_CameraViewControlFactory.Create(cSubscriber);
                             }
 
                             int cSubId = MainClient.Subscribers.IndexOf(cSubscriber);
@@ -1088,7 +1079,7 @@ namespace Obnotec.TISIS.Monitoring
                 }
                 else
                 {
-                    Program cProgram = new ISOParser(cProgramContent).ParseProgram(cPartFile, cProgramContent);
+                    Program cProgram = Obnotec.DNCLib.Part.ISO.Parser.DNCParserFactory.GetParserForContent(cProgramContent).ParseContent(cPartFile, cProgramContent);
 
                     cPartFile.GetProgramChild().Add(cProgram);
                 }
@@ -1306,10 +1297,7 @@ namespace Obnotec.TISIS.Monitoring
                     {
                         File cFile = new File();
                         cFile.Type = _FileReference.Type;
-                        cFile.FileName = _FileReference.FileName;
                         cFile.Description = _FileReference.Description;
-                        cFile.Information1 = _FileReference.Information1;
-                        cFile.Information2 = _FileReference.Information2;
                         cFile.DynamicRef0 = _FileReference.ID;
                         cFile.Binary = mdict_FileCaches[_FileReference.ID];
 
@@ -1339,7 +1327,7 @@ namespace Obnotec.TISIS.Monitoring
         /// </summary>
         public byte[] GetImageFileThumbnail(FileReference _FileReference, int _MaxHeight, int _MaxWidth)
         {
-            if (_FileReference.Type != EnumFileType.IMAGE)
+            if (_FileReference.Type != EnumFileType.Image)
             {
                 throw new ArgumentException("Can't generate a thumbnail for a non-image file");
             }

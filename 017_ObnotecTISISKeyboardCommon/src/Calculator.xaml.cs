@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using System.Windows.Input;
 using Jace;
 using JetBrains.Annotations;
@@ -37,8 +38,8 @@ namespace Obnotec.TISIS.Keyboard.Common
 
             // Custom functions registered here can be called by name in any expression passed to
             // the engine.
-            mCalculationEngine.AddFunction("toInch", _D => _D * 25.4);
-            mCalculationEngine.AddFunction("toMillimeter", _Result => _Result * (1 / 25.4));
+            mCalculationEngine.AddFunction("toMillimeter", _D => _D * 25.4);
+            mCalculationEngine.AddFunction("toInch", _Result => _Result * (1 / 25.4));
             mCalculationEngine.AddFunction("frac", _D => _D % 1);
 
             mHistory = new ObservableCollection<string>();

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Keyboard.Common
     /// Wraps a keyboard layout handle (HKL) and posts a language-change request for it to the
     /// focused control of the foreground window.
     /// </summary>
-    internal class KeyboardLayout
+    internal partial class KeyboardLayout2
     {
         #region commons
 
@@ -24,17 +24,17 @@ namespace Obnotec.TISIS.Keyboard.Common
 
         private readonly uint hkl;
 
-        private KeyboardLayout(System.Globalization.CultureInfo cultureInfo)
+        private KeyboardLayout2(System.Globalization.CultureInfo cultureInfo)
         {
             // The layout name is the LCID as eight lowercase hex digits, so an LCID of 0x0409
             // becomes "00000409".
             StringBuilder name = new StringBuilder(cultureInfo.LCID.ToString("x8"));
             // Loading with KLF_ACTIVATE also makes the layout active for this thread; a failed
             // load leaves the handle at zero.
-            this.hkl = KeyboardLayout.LoadKeyboardLayout(name, KeyboardLayoutFlags.KLF_ACTIVATE);
+            this.hkl = KeyboardLayout2.LoadKeyboardLayout(name, KeyboardLayoutFlags.KLF_ACTIVATE);
         }
 
-        private KeyboardLayout(uint hkl)
+        private KeyboardLayout2(uint hkl)
         {
             this.hkl = hkl;
         }
@@ -44,16 +44,16 @@ namespace Obnotec.TISIS.Keyboard.Common
             get { return this.hkl; }
         }
 
-        public static KeyboardLayout GetCurrent()
+        public static KeyboardLayout2 GetCurrent()
         {
             // The managed thread id is passed where user32 expects a native thread id, so the two
             // need not match.
-            return new KeyboardLayout(GetKeyboardLayout((uint)Thread.CurrentThread.ManagedThreadId));
+            return new KeyboardLayout2(GetKeyboardLayout((uint)Thread.CurrentThread.ManagedThreadId));
         }
 
-        public static KeyboardLayout Load(System.Globalization.CultureInfo culture)
+        public static KeyboardLayout2 Load(System.Globalization.CultureInfo culture)
         {
-            return new KeyboardLayout(culture);
+            return new KeyboardLayout2(culture);
         }
 
         #endregion commons

@@ -6,6 +6,11 @@ namespace Obnotec.TISIS.Keyboard.ExternalInterface
     public enum EnumKeyboardState
     {
         Collapsed,
-        Expanded
+        Expanded,
+        // States the keyboard parts (017) use, numbered after Expanded so the values above stay.
+        SHOW,
+        TOGGLE,
+        OnScreenKeyboard,
+        HandwritingKeyboard
     }
 }

@@ -25,6 +25,8 @@ namespace MindFusion.UI.Wpf
     /// <summary>A key of the on-screen keyboard.</summary>
     public class Key : Control
     {
+        /// <summary>Whether the key is drawn wrapped (latched).</summary>
+        public bool IsWrapped { get; set; }
     }
 
     /// <summary>A key that sends a virtual-key code.</summary>
@@ -38,6 +40,12 @@ namespace MindFusion.UI.Wpf
 
         private object m_Label;
 
+        /// <summary>The WPF key of the virtual-key code sent (None without a code).</summary>
+        public static explicit operator System.Windows.Input.Key(SpecialKey key)
+        {
+            return key.Value.HasValue ? System.Windows.Input.KeyInterop.KeyFromVirtualKey(key.Value.Value) : System.Windows.Input.Key.None;
+        }
+
         /// <summary>The text shown on the key.</summary>
         public object GetLabel()
         {
@@ -48,6 +56,11 @@ namespace MindFusion.UI.Wpf
     /// <summary>The arrangement of the keys, as read from a layout file.</summary>
     public class KeyboardLayout
     {
+        private readonly List<Key> m_Keys = new List<Key>();
+
+        /// <summary>The keys of the layout.</summary>
+        public IList<Key> Keys { get { return m_Keys; } }
+
         public static KeyboardLayout Load(string fileName)
         {
             if (fileName == null) throw new ArgumentNullException(nameof(fileName));
@@ -78,6 +91,13 @@ namespace MindFusion.UI.Wpf
         public event EventHandler<VirtualKeyEventArgs> KeyPressed;
 
         public KeyboardLayout Layout { get; set; }
+
+        /// <summary>The layout shown (the same as Layout).</summary>
+        public KeyboardLayout Keyboard
+        {
+            get { return Layout; }
+            set { Layout = value; }
+        }
 
         /// <summary>The key of the layout that sends this key; null, as there are no keys.</summary>
         public Key GetKey(System.Windows.Input.Key key)

@@ -8,6 +8,7 @@ namespace TISIS.ExtendedOption.Data
         G700_SWISSNANO7,
         S31_SWISSNANO7,
         ISOTracer,
-        ExtraMacroManagement
+        ExtraMacroManagement,
+        EvaluationLicense
     }
 }

@@ -95,7 +95,7 @@ namespace ISOTracer.Data
 
             // When there are functions, a rapid G0 move from (0, 0) to the first function's start
             // point is written first, in that function's plan.
-            var _FirstFunctionDefault = new LinearMoveFunction("G0") ;
+            var _FirstFunctionDefault = new LinearMoveFunction("G0", 0) ;
             if (Functions.Count > 0)
             {
                 // Every function is expected to be a MoveFunctionBase; the foreach cast below

@@ -9,7 +9,7 @@ namespace ISOTracer.Steps
         /// <summary>
         /// Receives the previous step's result code and the objects it shared.
         /// </summary>
-        void OnNavigateTo(int _CodeResult, SharedObject[] _Results);
+        void OnNavigateTo(int _CodeResult, SharedObject[] _Results = null);
         SharedObject[] GetSharedObject();
     }
 }

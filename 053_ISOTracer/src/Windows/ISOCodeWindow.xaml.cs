@@ -1,6 +1,5 @@
 using System.Windows;
 using ISOTracer.Data;
-using ISOTracer.Data.Settings.Colors;
 
 namespace ISOTracer.Windows
 {

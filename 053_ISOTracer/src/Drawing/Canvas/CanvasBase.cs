@@ -6,7 +6,6 @@ using System.Windows.Media;
 using ISOTracer.Data;
 using ISOTracer.Data.Modes;
 using ISOTracer.Data.Settings;
-using ISOTracer.Data.Settings.Data;
 using ISOTracer.Drawing.Components;
 using ISOTracer.Drawing.Tools.Dynamic;
 using ISOTracer.Drawing.Tools.Fixed;

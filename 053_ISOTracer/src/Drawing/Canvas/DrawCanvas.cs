@@ -1,4 +1,4 @@
-using IsoTracer;
+using ISOTracer.Data.System;
 using ISOTracer.Data;
 using ISOTracer.Data.Modes;
 using ISOTracer.Controls;
@@ -1003,7 +1003,7 @@ namespace ISOTracer.Drawing.Canvas
 
         private void SettingsOnPropertyChanged(object _Sender, PropertyChangedEventArgs _E)
         {
-            if (_E.PropertyName == nameof(m_DynamicSettings.ColorSelectedFunction))
+            if (_E.PropertyName == nameof(m_DrawingSettings.ColorSelectedFunction))
             {
                 SelectedFunction?.Select();
             }

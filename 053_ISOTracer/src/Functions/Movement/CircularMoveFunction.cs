@@ -180,7 +180,7 @@ namespace ISOTracer.Functions.Movement
 
 			Data.System.Point pMiddleTangent = new Data.System.Point(middlePoint.X, middlePoint.Y);
 
-			Data.System.Vector vMiddleTangent = pMiddleTangent.ToVector(false) - pMiddlePoint.ToVector(false);
+			Vector vMiddleTangent = pMiddleTangent.ToVector(false) - pMiddlePoint.ToVector(false);
 			vMiddleTangent.Normalize();
 
 			return new AnchorPointBase[] { new SegmentAnchorPoint(this, FirstPoint), new SegmentAnchorPoint(this, SecondPoint) };

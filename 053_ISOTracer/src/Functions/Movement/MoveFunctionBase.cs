@@ -14,7 +14,6 @@ using ISOTracer.Reflection.Attributes;
 using ISOTracer.Reflection.Data;
 using ISOTracer.Utilities;
 using Obnotec.TISIS.Localization;
-using ReflectionUtilities = ISOTracer.Reflection.ReflectionUtilities;
 
 // ReSharper disable ExplicitCallerInfoArgument
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ISORegularExpressions = ISOTracer.Utilities.ISORegularExpressions;
 using ISOTracer.Utilities;
 using ISOTracer.Controls.Wizard;
 using ISOTracer.Data;

@@ -15,6 +15,7 @@ namespace TISIS.i40
   using SolroTro.ServiceInterface;
 
   using Controls.DateRange;
+  using TISIS.i40.Utilities;
   using System.IO;
   using TISIS.i40.Configuration;
   using TISIS.i40.Model;

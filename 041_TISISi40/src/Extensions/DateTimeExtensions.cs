@@ -8,14 +8,14 @@ namespace TISIS.i40.Extensions
     /// Both inputs go to UTC first, so Local and Utc values compare on one timeline. The result
     /// always has Kind Utc. Unspecified values are treated as local.
     /// </summary>
-    public static DateTime Min( DateTime _A, DateTime _B )
+    public static DateTime Min( this DateTime _A, DateTime _B )
     {
       _A = _A.ToUniversalTime();
       _B = _B.ToUniversalTime();
       return DateTime.SpecifyKind( new DateTime( Math.Min( _A.Ticks, _B.Ticks ) ), DateTimeKind.Utc );
     }
 
-    public static DateTime Max( DateTime _A, DateTime _B )
+    public static DateTime Max( this DateTime _A, DateTime _B )
     {
       _A = _A.ToUniversalTime();
       _B = _B.ToUniversalTime();

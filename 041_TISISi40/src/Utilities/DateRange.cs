@@ -20,6 +20,14 @@ namespace TISIS.i40.Utilities
             m_StartDate = _StartDate;
         }
 
+        /// <summary>
+        /// Both bounds are given the kind, without converting them.
+        /// </summary>
+        public DateRange( DateTime _StartDate, DateTime _EndDate, DateTimeKind _Kind )
+            : this( DateTime.SpecifyKind( _StartDate, _Kind ), DateTime.SpecifyKind( _EndDate, _Kind ) )
+        {
+        }
+
         public DateTime StartDate
         {
             get

@@ -12,8 +12,8 @@ using TISIS.i40.Extensions;
 using SolroTro.OEE.Client;
 using SolroTro.OEE.DataModel;
 using SolroTro.OEE.DataModel.State;
-using SolroTro.ServiceInterface.DataModel.Alarm;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.Alarm;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using Application = System.Windows.Application;
 
 namespace TISIS.i40.ViewModel
@@ -92,7 +92,7 @@ namespace TISIS.i40.ViewModel
 
 		private void Init()
 		{
-			m_CurrentMachineState = EnumMachineState.Disconnected;
+			m_CurrentMachineState = EnumMachineState.Unknow;
 			StateDurations.CollectionChanged += HandleDurationsCollectionChanged;
 
 			m_OEE = 0.0;
@@ -345,7 +345,7 @@ namespace TISIS.i40.ViewModel
 				                                   var lSummary = OEEClient.GetCurrentState();
 				                                   // A null answer from the service is shown as
 				                                   // Disconnected rather than failing.
-				                                   if (lSummary == null) return EnumMachineState.Disconnected;
+				                                   if (lSummary == null) return EnumMachineState.Unknow;
 
 				                                   return lSummary.MachineState;
 			                                   }, TaskCreationOptions.LongRunning);

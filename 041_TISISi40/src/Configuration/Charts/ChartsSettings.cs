@@ -30,7 +30,7 @@ namespace TISIS.i40.Configuration.Charts
             m_StateEntries = new ObservableCollection<StateEntry>();
             m_StateEntries.Add(new StateEntry()
             {
-                State = EnumMachineState.Error,
+                State = EnumMachineState.Alarm,
                 Color = Colors.Red
             });
             m_StateEntries.Add(new StateEntry()
@@ -40,12 +40,12 @@ namespace TISIS.i40.Configuration.Charts
             });
             m_StateEntries.Add(new StateEntry()
             {
-                State = EnumMachineState.Idle,
+                State = EnumMachineState.PowerOn,
                 Color = Colors.Gray
             });
             m_StateEntries.Add(new StateEntry()
             {
-                State = EnumMachineState.On,
+                State = EnumMachineState.Production,
                 Color = Colors.Green
             });
             m_StateEntries.Add(new StateEntry()
@@ -55,12 +55,12 @@ namespace TISIS.i40.Configuration.Charts
             });
             m_StateEntries.Add(new StateEntry()
             {
-                State = EnumMachineState.Undefined,
+                State = EnumMachineState.Unknow,
                 Color = Colors.White
             });
             m_StateEntries.Add(new StateEntry()
             {
-                State = EnumMachineState.Waiting,
+                State = EnumMachineState.WarmUp,
                 Color = Colors.Orange
             });
         }

@@ -25,7 +25,7 @@ namespace TISIS.i40.Configuration.Charts
 
         public override void Reset()
         {            
-            State = EnumMachineState.Undefined;
+            State = EnumMachineState.Unknow;
             Color = Colors.Black;
             Label = "";
         }

@@ -10,6 +10,8 @@ using TISIS.i40.ViewModel;
 
 namespace TISIS.i40.Controls.Common
 {
+    using DateRange = TISIS.i40.Utilities.DateRange;
+
     /// <summary>
     /// Base for chart user controls. It holds the shared row layout properties and the date range,
     /// and turns a double click into a zoom at the clicked time.

@@ -8,6 +8,8 @@ using TISIS.i40.ViewModel;
 
 namespace TISIS.i40.Controls.Common
 {
+    using DateRange = TISIS.i40.Utilities.DateRange;
+
     /// <summary>
     /// Like ChartBase, but without the double-click zoom and with additional grid settings.
     /// </summary>

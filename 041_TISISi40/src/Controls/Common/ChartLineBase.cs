@@ -6,6 +6,8 @@ using TISIS.i40.Utilities;
 
 namespace TISIS.i40.Controls.Common
 {
+    using DateRange = TISIS.i40.Utilities.DateRange;
+
     /// <summary>
     /// Minimal base for a single chart line, carrying only the shown date range.
     /// </summary>

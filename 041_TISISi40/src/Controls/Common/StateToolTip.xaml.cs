@@ -36,13 +36,13 @@ namespace TISIS.i40.Controls.Common
         }
 
         /// <summary>
-        /// Undefined is the default until a state is bound.
+        /// Unknow is the default until a state is bound.
         /// </summary>
         public static readonly DependencyProperty StateProperty = DependencyProperty.Register(
             nameof(State),
             typeof(EnumMachineState),
             typeof(StateToolTip),
-            new PropertyMetadata(EnumMachineState.Undefined));
+            new PropertyMetadata(EnumMachineState.Unknow));
 
         public EnumMachineState State
         {

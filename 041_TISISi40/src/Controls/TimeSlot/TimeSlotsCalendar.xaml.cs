@@ -10,6 +10,8 @@ using SolroTro.OEE.DataModel;
 
 namespace TISIS.i40.Controls.TimeSlot
 {
+    using TimeSlot = SolroTro.OEE.DataModel.TimeSlot;
+
     public partial class TimeSlotsCalendar : UserControl, INotifyPropertyChanged
 	{
 		/// <summary>

@@ -12,6 +12,8 @@ using SolroTro.OEE.DataModel;
 
 namespace TISIS.i40.Controls.TimeSlot
 {
+    using TimeSlot = SolroTro.OEE.DataModel.TimeSlot;
+
     /// <summary>
     /// Draws one day's time slots as rectangles scaled to the canvas height and hit-tests clicks
     /// against the rectangles from the last render.
@@ -214,7 +216,7 @@ namespace TISIS.i40.Controls.TimeSlot
 
             // Any recurrence other than Daily or Weekly falls back to the daily brush.
             var timeSlotBrush = DailyTimeSlotsBrush;
-            if (_TimeSlot.TimeSlotSpecification.Recurrence == EnumTimeSlotRecurrence.Daily)
+            if (_TimeSlot.TimeSlotSpecification.Recurrence == EnumTimeSlotRecurrence.Weekly && _TimeSlot.TimeSlotSpecification.RecurrenceDayOfWeek == EnumDayOfWeek.AllDays)
             {
                 timeSlotBrush = DailyTimeSlotsBrush;
             }
@@ -247,7 +249,7 @@ namespace TISIS.i40.Controls.TimeSlot
             _DrawingContext.DrawRectangle(timeSlotBrush, pen, rectTimeSlot);
 
             // Every slot except a Daily one gets the recurrence icon in its top-left corner.
-            if (_TimeSlot.TimeSlotSpecification.Recurrence != EnumTimeSlotRecurrence.Daily)
+            if (!(_TimeSlot.TimeSlotSpecification.Recurrence == EnumTimeSlotRecurrence.Weekly && _TimeSlot.TimeSlotSpecification.RecurrenceDayOfWeek == EnumDayOfWeek.AllDays))
             {
                 _DrawingContext.DrawImage(s_RecurrentImage, rectRecurrenceImage);
             }

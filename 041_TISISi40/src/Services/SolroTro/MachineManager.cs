@@ -17,7 +17,8 @@ using Obnotec.TISIS.Monitoring.Serialization;
 using SolroTro.OEE.DataModel;
 using SolroTro.ServiceInterface;
 using SolroTro.ServiceInterface.DataModel;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using File = System.IO.File;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace TISIS.i40.Services.SolroTro
 {

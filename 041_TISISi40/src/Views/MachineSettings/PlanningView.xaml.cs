@@ -150,7 +150,7 @@ namespace TISIS.i40.Views.MachineSettings
                     ViewModel.DeleteTimeSlot(timeSlot, true);
                 }
                 else if (timeSlotDeleteSeriesWindow.Result ==
-                    EnumTimeSlotSeriesWindowResult.OnlyOccurrence)
+                    EnumTimeSlotSeriesWindowResult.OccurrenceOnly)
                 {
                     ViewModel.DeleteTimeSlot(timeSlot, false);
                 }
@@ -252,7 +252,7 @@ namespace TISIS.i40.Views.MachineSettings
                     }
                 }
                 else if (timeSlotEditSeriesWindow.Result ==
-                    EnumTimeSlotSeriesWindowResult.OnlyOccurrence)
+                    EnumTimeSlotSeriesWindowResult.OccurrenceOnly)
                 {
                     // Editing one occurrence splits it off: a standalone specification is built
                     // from this occurrence and edited in its place.

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using TISIS.i40.Commands;
 using TISIS.i40.Controls.DateRange;
+using TISIS.i40.Utilities;
 using TISIS.i40.Controls.Grid.Model;
 
 namespace TISIS.i40.Views.OEE

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using TISIS.i40.Controls.DateRange;
+using TISIS.i40.Utilities;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Monitoring;
 using SolroTro.ServiceInterface.DataModel;

@@ -1,4 +1,5 @@
 using TISIS.i40.Controls.DateRange;
+using TISIS.i40.Utilities;
 using TISIS.i40.ViewModel;
 
 namespace TISIS.i40.Views.OEE

@@ -33,6 +33,14 @@ namespace TISIS.i40.Controls.Grid.Model
       this.UpdateVerticalLines();
     }
 
+    /// <summary>
+    /// Without the last day, as a new IncludeLastDay is false.
+    /// </summary>
+    public DateTimeGridSettings(DateTime _StartDateTime, DateTime _EndDateTime, EnumTimeUnit _TimeUnit)
+      : this(_StartDateTime, _EndDateTime, _TimeUnit, false)
+    {
+    }
+
     public void UpdateVerticalLines()
     {
       // An end before the start keeps the previous lines and raises no event.

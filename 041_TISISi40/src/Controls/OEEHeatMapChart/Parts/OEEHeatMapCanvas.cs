@@ -19,6 +19,8 @@ using ToolTip = System.Windows.Controls.ToolTip;
 
 namespace TISIS.i40.Controls.OEEHeatMapChart.Parts
 {
+    using DateRange = TISIS.i40.Utilities.DateRange;
+
     /// <summary>
     /// Draws one colour-filled bar per OEE indicator across the full height, positioned by time
     /// within DateRange, and shows a tooltip for the bar under the mouse.

@@ -14,6 +14,8 @@ using DataPoint = OxyPlot.DataPoint;
 
 namespace TISIS.i40.Controls.OEELineChart.Parts
 {
+  using DateRange = TISIS.i40.Utilities.DateRange;
+
   /// <summary>
   /// Interaction logic for OEELine.xaml
   /// </summary>

@@ -167,8 +167,8 @@ namespace TISIS.i40.Controls.PieChart.Parts
           // every value is 0 the angle is NaN, and those slices are hidden below.
           var wedgeAngle = plottedValue * 360 / totalValue;
           StateToolTip tooltip = null;
-          // Only Running and Idle slices get a tooltip.
-          if (machineDuration.MachineState == EnumMachineState.Running || machineDuration.MachineState == EnumMachineState.Idle)
+          // Only Production and PowerOn slices get a tooltip.
+          if (machineDuration.MachineState == EnumMachineState.Production || machineDuration.MachineState == EnumMachineState.PowerOn)
             tooltip = GetTooltip(machineDuration, plottedValue / totalValue, machineDuration.MachineState);
 
           // create a new pie slice.

@@ -15,6 +15,8 @@ using TISIS.i40.ViewModel;
 
 namespace TISIS.i40.Controls.StateTimelineChart.Parts
 {
+    using DateRange = TISIS.i40.Utilities.DateRange;
+
     /// <summary>
     /// Paints a machine's state periods as bars scaled across the date range and remembers each
     /// bar's rectangle for mouse hover lookup.

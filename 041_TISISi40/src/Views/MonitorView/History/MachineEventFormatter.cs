@@ -21,35 +21,35 @@ namespace TISIS.i40.Views.MonitorView.History
                 string result = "";
                 switch (me.EventId)
                 {
-                    case MachineEvent.EnumEventId.MACHINE_START:
+                    case MachineEvent.EnumEventId.SystemStartup:
                         result = LocalizationManager.GetLocalizedString("MonitorHistoryViewMachineStart");
                         break;
-                    case MachineEvent.EnumEventId.MACHINE_STOP:
+                    case MachineEvent.EnumEventId.SystemShutdown:
                         result = LocalizationManager.GetLocalizedString("MonitorHistoryViewMachineStop");
                         break;
-                    case MachineEvent.EnumEventId.PRODUCTION_BATCH_START:
+                    case MachineEvent.EnumEventId.ProductionStart:
                         result =
                             LocalizationManager.GetLocalizedString("MonitorHistoryViewProductionStart");
                         break;
-                    case MachineEvent.EnumEventId.PRODUCTION_BATCH_STOP:
+                    case MachineEvent.EnumEventId.ProductionStop:
                         result =
                             LocalizationManager.GetLocalizedString("MonitorHistoryViewProductionStop");
                         break;
-                    case MachineEvent.EnumEventId.PRODUCTION_BATCH_END:
+                    case MachineEvent.EnumEventId.ProductionEnd:
                         result =
                             LocalizationManager.GetLocalizedString("MonitorHistoryViewProductionEnd");
                         break;
-                    case MachineEvent.EnumEventId.PRODUCTION_BATCH_PART_COUNTER:
+                    case MachineEvent.EnumEventId.PartCount:
                         // The part counter event is the only one that appends the event's Message
                         // to its localized label.
                         result =
                             LocalizationManager.GetLocalizedString("MonitorHistoryViewPartCounter") + " " + me.Message;
                         break;
-                    case MachineEvent.EnumEventId.EMERGENCY_ON:
+                    case MachineEvent.EnumEventId.EmergencyOn:
                         result =
                             LocalizationManager.GetLocalizedString("MonitorHistoryViewEmergencyOn");
                         break;
-                    case MachineEvent.EnumEventId.EMERGENCY_OFF:
+                    case MachineEvent.EnumEventId.EmergencyOff:
                         result =
                             LocalizationManager.GetLocalizedString("MonitorHistoryViewEmergencyOff");
                         break;

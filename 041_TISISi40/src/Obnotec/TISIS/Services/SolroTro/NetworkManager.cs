@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.Services.SolroTro
   using System.Net.NetworkInformation;
   using System.Net.Sockets;
   using Obnotec.TISIS.Monitoring;
-  using SolroTro.Client.Discovery;
+  using global::SolroTro.Client.Discovery;
 
   /// <summary>
   ///   Implementation of <see cref="INetworkManager"/> to monitor the network
@@ -80,7 +80,7 @@ namespace Obnotec.TISIS.Services.SolroTro
     {
       get
       {
-        return TRIContinuousDiscoveryClient.EnumNetworkingMode.Client;
+        return TRIContinuousDiscoveryClient.EnumNetworkingMode.MultiThreaded;
       }
     }
 

@@ -322,9 +322,9 @@ namespace TISIS.i40.Views.MonitorView.History.HistoryControls
 
 						if (ProductionEventsVisible)
 						{
-							// Only these four mode events count as production events. Other event
+							// Only these four production events count as production events. Other event
 							// ids are dropped unless the system-event check below accepts them.
-							if (machineEvent.EventId == MachineEvent.EnumEventId.MACHINE_MODE_PRODUCTION || machineEvent.EventId == MachineEvent.EnumEventId.MACHINE_MODE_PARAMETRAGE || machineEvent.EventId == MachineEvent.EnumEventId.MACHINE_MODE_MAINTENANCE || machineEvent.EventId == MachineEvent.EnumEventId.MACHINE_MODE_SETTING)
+							if (machineEvent.EventId == MachineEvent.EnumEventId.ProductionStart || machineEvent.EventId == MachineEvent.EnumEventId.ProductionStop || machineEvent.EventId == MachineEvent.EnumEventId.ProductionEnd || machineEvent.EventId == MachineEvent.EnumEventId.PartCount)
 							{
 								toAdd = machineEvent;
 							}
@@ -334,7 +334,7 @@ namespace TISIS.i40.Views.MonitorView.History.HistoryControls
 						{
 							// The two event sets do not overlap, so an event is added at most once
 							// even when both switches are on.
-							if (machineEvent.EventId == MachineEvent.EnumEventId.MACHINE_STOPPED || machineEvent.EventId == MachineEvent.EnumEventId.MACHINE_RUNNING || machineEvent.EventId == MachineEvent.EnumEventId.MACHINE_CONNECTION_LOST || machineEvent.EventId == MachineEvent.EnumEventId.MACHINE_CONNECTION_OK)
+							if (machineEvent.EventId == MachineEvent.EnumEventId.SystemStartup || machineEvent.EventId == MachineEvent.EnumEventId.SystemShutdown || machineEvent.EventId == MachineEvent.EnumEventId.EmergencyOn || machineEvent.EventId == MachineEvent.EnumEventId.EmergencyOff)
 							{
 								toAdd = machineEvent;
 							}

@@ -4,8 +4,8 @@ namespace Obnotec.TISIS.Services.SolroTro.ProxyFactory
   using System.ServiceModel;
   using System.ServiceModel.Channels;
 
-  using SolroTro.ServiceInterface;
-  using SolroTro.ServiceInterface.ServiceProxy;
+  using global::SolroTro.ServiceInterface;
+  using global::SolroTro.ServiceInterface.ServiceProxy;
 
   /// <summary>
   ///  Proxy Factory creating WCF channels to the machine service
@@ -79,7 +79,7 @@ namespace Obnotec.TISIS.Services.SolroTro.ProxyFactory
                       }
                     };
       }
-      ITCService itcService = ChannelFactory<ITCService>.CreateChannel(binding, endpointAddress);
+      ITCService itcService = new ChannelFactory<ITCService>(binding, endpointAddress).CreateChannel();
       return itcService;
     }
 

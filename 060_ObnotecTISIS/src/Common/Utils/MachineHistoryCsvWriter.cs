@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 
 using SolroTro.ServiceInterface.DataModel;
 
@@ -43,6 +44,14 @@ namespace Obnotec.TISIS.Common.Utils
             CsvDelimiter = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
             EscapeSequence = "\"";
             NewLineSequence = "\n";
+        }
+
+        /// <summary>
+        /// Writes the file on a worker thread; failures surface through the returned task.
+        /// </summary>
+        public Task WriteAsync(IList<IHistoryElement> _HistoryElements, long _MachineId, DateTime _StartDate, DateTime _EndDate, string _OutputFilePath)
+        {
+            return Task.Run(() => { Write(_HistoryElements, _MachineId, _StartDate, _EndDate, _OutputFilePath); });
         }
 
         public void Write(IList<IHistoryElement> _HistoryElements, long _MachineId, DateTime _StartDate, DateTime _EndDate, string _OutputFilePath)

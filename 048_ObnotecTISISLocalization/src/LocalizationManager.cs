@@ -16,7 +16,12 @@ namespace Obnotec.TISIS.Localization
     public static class LocalizationManager
     {
         private static readonly ObservableCollection<Language> _Languages = new ObservableCollection<Language>();
-        private static Language _CurrentLanguage;
+        /// <summary>
+        /// Until language files are loaded and a language is chosen, an empty English language:
+        /// callers may read CurrentLanguage (e.g. its LCID) at start-up, and lookups take the miss
+        /// path.
+        /// </summary>
+        private static Language _CurrentLanguage = new Language(new LanguageFile { LCID = 9 });
 
         /// <summary>
         /// Raised when CurrentLanguage is set to another language.

@@ -954,6 +954,280 @@ EXPORT int16_t cnc_rdmdipntr(uint16_t h, void *buf) {
     return EW_OK;
 }
 
+// ==== program data folders (pdf) and execution pointer =========================================
+// Folders are named by full path ("//CNC_MEM/USER/PATH1/A/"); programs sit in the path's root
+// folder "//CNC_MEM/USER/PATHn/". Lines of a program are separated by '\n'.
+namespace {
+std::set<std::string> g_folders;            // sub folders, each ending with '/'
+std::string g_curdir[PATHS + 1][3];         // current folder by type (1 and 2)
+int32_t g_block[PATHS + 1] = {0};            // execution pointer (block number)
+
+const std::string PDF_ROOT = "//CNC_MEM/USER/PATH";
+
+// Splits a pdf path into its path number, its folder (ending with '/') and its last name; false
+// when the path is not in the program memory of a CNC path.
+bool pdfSplit(const std::string &full, int &path, std::string &folder, std::string &name) {
+    if (full.compare(0, PDF_ROOT.size(), PDF_ROOT) != 0 || full.size() <= PDF_ROOT.size()) return false;
+    path = full[PDF_ROOT.size()] - '0';
+    if (path < 1 || path > PATHS) return false;
+    size_t slash = full.rfind('/');
+    if (slash < PDF_ROOT.size()) { folder = full + "/"; name = ""; return true; }
+    folder = full.substr(0, slash + 1);
+    name = full.substr(slash + 1);
+    return true;
+}
+
+std::string rootOf(int path) { return PDF_ROOT + std::to_string(path) + "/"; }
+
+bool folderExists(const std::string &folder) {
+    for (int p = 1; p <= PATHS; p++) if (folder == rootOf(p)) return true;
+    return g_folders.count(folder) > 0;
+}
+
+// Sub folders directly under the folder, in name order.
+std::vector<std::string> subFolders(const std::string &folder) {
+    std::vector<std::string> result;
+    for (auto &f : g_folders)
+        if (f.size() > folder.size() && f.compare(0, folder.size(), folder) == 0 && f.find('/', folder.size()) == f.size() - 1)
+            result.push_back(f.substr(folder.size(), f.size() - folder.size() - 1));
+    return result;
+}
+
+// The program named by a full path, or null.
+std::string *pdfProgram(const char *text) {
+    int path; std::string folder, name;
+    if (!text || !pdfSplit(text, path, folder, name) || folder != rootOf(path)) return nullptr;
+    auto it = g_prog[path].programs.find(name);
+    return it == g_prog[path].programs.end() ? nullptr : &it->second;
+}
+
+std::vector<std::string> lines(const std::string &text) {
+    std::vector<std::string> result;
+    size_t start = 0;
+    while (start <= text.size()) {
+        size_t end = text.find('\n', start);
+        if (end == std::string::npos) { result.push_back(text.substr(start)); break; }
+        result.push_back(text.substr(start, end - start));
+        start = end + 1;
+    }
+    return result;
+}
+
+std::string joinLines(const std::vector<std::string> &parts) {
+    std::string text;
+    for (size_t i = 0; i < parts.size(); i++) { if (i) text += '\n'; text += parts[i]; }
+    return text;
+}
+
+int32_t mainNumber(int path) {
+    const std::string &m = g_prog[path].main;
+    return (m.size() > 1 && m[0] == 'O') ? std::atoi(m.c_str() + 1) : 0;
+}
+}
+
+EXPORT int16_t cnc_wrpdf_curdir(uint16_t h, int16_t type, const char *dir) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    Handle *hd = handle(h);
+    if (!hd) return EW_HANDLE;
+    if (type < 1 || type > 2) return EW_ATTRIB;
+    std::string d = dir ? dir : "";
+    if (d.empty() || d.back() != '/') d += '/';
+    if (!folderExists(d)) return EW_DATA;
+    g_curdir[hd->path][type] = d;
+    return EW_OK;
+}
+
+// Number of sub folders and of programs of a folder.
+EXPORT int16_t cnc_rdpdf_subdirn(uint16_t h, const char *dir, int16_t *buf) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    if (!handle(h)) return EW_HANDLE;
+    std::string d = dir ? dir : "";
+    if (d.empty() || d.back() != '/') d += '/';
+    if (!folderExists(d)) return EW_DATA;
+    int path; std::string folder, name;
+    pdfSplit(d, path, folder, name);
+    buf[0] = (int16_t)subFolders(d).size();
+    buf[1] = d == rootOf(path) ? (int16_t)g_prog[path].programs.size() : 0;
+    return EW_OK;
+}
+
+// Entry req_num of a folder, its sub folders first, then its programs (IDBPDFADIR: path[212],
+// req_num; ODBPDFADIR: kind, date, size, attributes, name[36] at 28, comment[52] at 64).
+EXPORT int16_t cnc_rdpdf_alldir(uint16_t h, int16_t *num, const void *req, void *buf) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    if (!handle(h)) return EW_HANDLE;
+    std::string d((const char *)req, strnlen((const char *)req, 212));
+    if (d.empty() || d.back() != '/') d += '/';
+    if (!folderExists(d)) return EW_DATA;
+    int16_t index = get<int16_t>(req, 212);
+    int path; std::string folder, name;
+    pdfSplit(d, path, folder, name);
+    std::vector<std::string> folders = subFolders(d);
+    std::memset(buf, 0, 128);
+    if (index < 0) return EW_NUMBER;
+    if ((size_t)index < folders.size()) {
+        put<int16_t>(buf, 0, 0);
+        putText(buf, 28, 36, folders[index]);
+    } else {
+        size_t i = index - folders.size();
+        if (d != rootOf(path) || i >= g_prog[path].programs.size()) { *num = 0; return EW_NUMBER; }
+        auto it = g_prog[path].programs.begin();
+        std::advance(it, i);
+        put<int16_t>(buf, 0, 1);
+        put<int32_t>(buf, 20, (int32_t)it->second.size());
+        putText(buf, 28, 36, it->first);
+    }
+    *num = 1;
+    return EW_OK;
+}
+
+// Adds a folder (path ending with '/') or an empty program.
+EXPORT int16_t cnc_pdf_add(uint16_t h, const char *text) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    if (!handle(h)) return EW_HANDLE;
+    int path; std::string folder, name;
+    if (!text || !pdfSplit(text, path, folder, name)) return EW_DATA;
+    if (name.empty()) {
+        if (folderExists(folder)) return EW_DATA;
+        std::string parent = folder.substr(0, folder.rfind('/', folder.size() - 2) + 1);
+        if (!folderExists(parent)) return EW_DATA;
+        g_folders.insert(folder);
+        return EW_OK;
+    }
+    if (folder != rootOf(path) || g_prog[path].programs.count(name)) return EW_DATA;
+    g_prog[path].programs[name] = "";
+    return EW_OK;
+}
+
+// Deletes a program, or an empty folder.
+EXPORT int16_t cnc_pdf_del(uint16_t h, const char *text) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    Handle *hd = handle(h);
+    if (!hd) return EW_HANDLE;
+    int path; std::string folder, name;
+    if (!text || !pdfSplit(text, path, folder, name)) return EW_DATA;
+    if (name.empty()) {
+        if (!g_folders.count(folder) || !subFolders(folder).empty()) return EW_DATA;
+        g_folders.erase(folder);
+        return EW_OK;
+    }
+    if (folder != rootOf(path) || !g_prog[path].programs.count(name)) return EW_DATA;
+    if (g_prog[path].main == name) return 13;  // EW_REJECT: the main program
+    g_prog[path].programs.erase(name);
+    return EW_OK;
+}
+
+// Renames a program or a folder (new name without path).
+EXPORT int16_t cnc_pdf_rename(uint16_t h, const char *text, const char *newName) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    if (!handle(h)) return EW_HANDLE;
+    int path; std::string folder, name;
+    std::string target = newName ? newName : "";
+    if (!text || !pdfSplit(text, path, folder, name) || target.empty() || target.find('/') != std::string::npos) return EW_DATA;
+    if (name.empty()) {
+        if (!g_folders.count(folder)) return EW_DATA;
+        std::string parent = folder.substr(0, folder.rfind('/', folder.size() - 2) + 1);
+        std::string renamed = parent + target + "/";
+        if (folderExists(renamed)) return EW_DATA;
+        std::set<std::string> moved;
+        for (auto it = g_folders.begin(); it != g_folders.end();) {
+            if (it->compare(0, folder.size(), folder) == 0) { moved.insert(renamed + it->substr(folder.size())); it = g_folders.erase(it); }
+            else ++it;
+        }
+        g_folders.insert(moved.begin(), moved.end());
+        return EW_OK;
+    }
+    auto &programs = g_prog[path].programs;
+    if (folder != rootOf(path) || !programs.count(name) || programs.count(target)) return EW_DATA;
+    programs[target] = programs[name];
+    programs.erase(name);
+    if (g_prog[path].main == name) g_prog[path].main = target;
+    return EW_OK;
+}
+
+// Inserts the data after line line_no of the program (0: at the top).
+EXPORT int16_t cnc_wrpdf_line(uint16_t h, const char *text, uint32_t line_no, const char *data, uint32_t len) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    if (!handle(h)) return EW_HANDLE;
+    std::string *program = pdfProgram(text);
+    if (!program) return EW_DATA;
+    std::vector<std::string> all = lines(*program);
+    if (line_no > all.size()) return EW_NUMBER;
+    std::string inserted(data, len);
+    if (!inserted.empty() && inserted.back() == '\n') inserted.pop_back();
+    std::vector<std::string> added = lines(inserted);
+    all.insert(all.begin() + line_no, added.begin(), added.end());
+    *program = joinLines(all);
+    return EW_OK;
+}
+
+// Deletes line_num lines from line line_no (1: first line).
+EXPORT int16_t cnc_pdf_delline(uint16_t h, const char *text, uint32_t line_no, uint32_t line_num) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    if (!handle(h)) return EW_HANDLE;
+    std::string *program = pdfProgram(text);
+    if (!program) return EW_DATA;
+    std::vector<std::string> all = lines(*program);
+    if (line_no < 1 || line_no - 1 + line_num > all.size()) return EW_NUMBER;
+    all.erase(all.begin() + (line_no - 1), all.begin() + (line_no - 1 + line_num));
+    *program = joinLines(all);
+    return EW_OK;
+}
+
+EXPORT int16_t pdf_refresh(uint16_t h) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    return handle(h) ? EW_OK : EW_HANDLE;
+}
+
+// ODBSEQ: dummy[2], data: no program is running, sequence number 0.
+EXPORT int16_t cnc_rdseqnum(uint16_t h, void *buf) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    if (!handle(h)) return EW_HANDLE;
+    std::memset(buf, 0, 8);
+    return EW_OK;
+}
+
+EXPORT int16_t cnc_rdactpt(uint16_t h, int32_t *prog_no, int32_t *blk_no) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    Handle *hd = handle(h);
+    if (!hd) return EW_HANDLE;
+    *prog_no = mainNumber(hd->path);
+    *blk_no = g_block[hd->path];
+    return EW_OK;
+}
+
+// PRGPNT: prog_no, blk_no of the executed and of the next block.
+EXPORT int16_t cnc_rdexecpt(uint16_t h, int32_t *pact, int32_t *pnext) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    Handle *hd = handle(h);
+    if (!hd) return EW_HANDLE;
+    pact[0] = pnext[0] = mainNumber(hd->path);
+    pact[1] = g_block[hd->path];
+    pnext[1] = g_block[hd->path] + 1;
+    return EW_OK;
+}
+
+EXPORT int16_t cnc_pdf_rdactpt(uint16_t h, char *name, int32_t *blk_num) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    Handle *hd = handle(h);
+    if (!hd) return EW_HANDLE;
+    std::string full = rootOf(hd->path) + g_prog[hd->path].main;
+    std::strcpy(name, full.c_str());
+    *blk_num = g_block[hd->path];
+    return EW_OK;
+}
+
+// Sets the execution pointer of the main program (type 0: block number).
+EXPORT int16_t cnc_wractpt(uint16_t h, int32_t prog_no, int16_t type, int32_t *data) {
+    std::lock_guard<std::mutex> lock(g_lock);
+    Handle *hd = handle(h);
+    if (!hd) return EW_HANDLE;
+    if (type != 0) return EW_ATTRIB;
+    if (prog_no != mainNumber(hd->path) || *data < 0) return EW_DATA;
+    g_block[hd->path] = *data;
+    return EW_OK;
+}
+
 // ==== tool post / path table functions: the option is not fitted =================================
 #define NOOPT(name) EXPORT int16_t name(uint16_t h) { std::lock_guard<std::mutex> lock(g_lock); return handle(h) ? EW_NOOPT : EW_HANDLE; }
 NOOPT(cnc_startptcnv) NOOPT(cnc_rdptcnvinfo) NOOPT(cnc_rdptcnvalm) NOOPT(cnc_rdptexedistalm)

@@ -7,7 +7,7 @@ namespace TISIS.MachineBackend.Access.Data
     /// Base class for CNC values that track a change flag and can take another value through
     /// Replace.
     /// </summary>
-    public abstract class CncValueBase : INotifyPropertyChanged
+    public abstract partial class CncValueBase : INotifyPropertyChanged
     {
         private bool hasChanged;
 

@@ -8,7 +8,7 @@ namespace TISIS.MachineBackend.Access.Data.CncParameterDatas.Parameters
     /// The fields shared by parameter and diagnostic entries: the number, the value type,
     /// signedness, the arrangement, and links to the neighbouring entries.
     /// </summary>
-    public abstract class CncParameterInfoBase
+    public abstract partial class CncParameterInfoBase
     {
         private UInt16 _Number;
         private EnumPmcDataType _TypeAttribute;

@@ -22,8 +22,6 @@ namespace ISOTextEditor
 {
     public partial class ISOProgramEditor : UserControl, INotifyPropertyChanged, IDisposable
     {
-        private ICSharpCode.AvalonEdit.TextEditor m_SelectedEditor;
-        private string m_LastFindString;
 
         /// <summary>
         /// Searches forward from the caret and returns true only when a hit is selected. It never

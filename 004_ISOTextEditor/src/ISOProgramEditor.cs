@@ -24,6 +24,7 @@ using TISIS.CommandManager;
 using TISIS.Common.XML;
 using TISIS.ISOAnalyzer;
 using Obnotec.EventLogger;
+using ContentChangedCommand = ISOTextEditor.Commands.ISOTextEditorCommand;
 using System.Windows.Markup;
 
 namespace ISOTextEditor

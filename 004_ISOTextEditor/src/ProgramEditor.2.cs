@@ -109,7 +109,7 @@ namespace ISOTextEditor
                 }
 
                 /// <summary>
-                /// Line feeds are removed from typed text while the end of the document lies inside
+                /// Typed text holding a line feed is refused while the end of the document lies inside
                 /// a read-only zone group (both bounds inclusive), so typing cannot add a line
                 /// there.
                 /// </summary>
@@ -119,7 +119,7 @@ namespace ISOTextEditor
                         if ((_TextArea = sender as TextArea) != null)
                         {
                                 if (TextZoneGroups.Any(t => _TextArea.Document.TextLength >= t.TextSegment.StartOffset && _TextArea.Document.TextLength <= t.TextSegment.EndOffset))
-                                        e.Text = e.Text.Replace(StringHelpers.LINEFEED_CHAR.ToString(), "");
+                                        e.Handled = e.Text.Contains(StringHelpers.LINEFEED_CHAR);
                         }
                 }
 

@@ -9,6 +9,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using ICSharpCode.AvalonEdit.Document;
 using ISOTextEditor.Search;
+using ISOTextEditor.Data;
 using Obnotec.DNCLib.Part.Data;
 using Diff = Obnotec.TISIS.Common.Utils.Diff;
 using DiffOperation = Obnotec.TISIS.Common.Utils.Operation;

@@ -358,7 +358,7 @@ namespace ISOTextEditor
 
         #region Internal Classes
 
-        public class LineTime
+        public partial class LineTime
         {
             public LineTime() { }
             public double StartTime { get; set; }

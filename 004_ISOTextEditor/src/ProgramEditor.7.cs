@@ -21,7 +21,7 @@ namespace ISOTextEditor
         /// inside it and its main-loop flag; changes to Updated and IsInMainLoop are announced to
         /// bindings.
         /// </summary>
-        public class SynchronizedStep : INotifyPropertyChanged, ICloneable
+        public partial class SynchronizedStep : INotifyPropertyChanged, ICloneable
         {
             /// <summary>
             /// Constructor.

@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using ISOTextEditor.CommandManager;
 using ISOTextEditor.Data;
 using ISOTextEditor.Errors;
 using ISOTextEditor.Extensions;
@@ -27,6 +26,7 @@ using ICSharpCode.AvalonEdit.Rendering;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.CommandManager;
+using ISOSynchronizedStep = Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 
 namespace ISOTextEditor
 {
@@ -133,7 +133,7 @@ namespace ISOTextEditor
 			{
 				// Reacts only to UIColor changes and ignores a null color, so the zone groups keep
 				// their previous color.
-				if ((_PropertyChangedEventArgs.PropertyName == nameof(ProgramChannel.UIColor)) && (_Program.UIColor != null))
+				if ((_PropertyChangedEventArgs.PropertyName == "UIColor") && (_Program.UIColor != null))
 				{
 					TextZoneGroups.SetColor(_Program.UIColor);
 				}

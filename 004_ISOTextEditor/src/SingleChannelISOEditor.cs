@@ -11,6 +11,8 @@ using ICSharpCode.AvalonEdit.Rendering;
 using ISOTextEditor.Highlighting;
 using ISOTextEditor.Renderers;
 using ISOTextEditor.Settings;
+using SynchroBackgroundRenderer = ISOTextEditor.Renderers.SingleChannelEditor.HighlightLinesBackgroundRenderer;
+using BackgroundRendererMouseHover = ISOTextEditor.Renderers.SingleChannelEditor.HighlightSimulationLinesBackgroundRenderer;
 
 namespace ISOTextEditor
 {

@@ -5,7 +5,7 @@ namespace ISOTextEditor.Commands
   /// <summary>
   /// Snapshot of one zone together with its character offsets at the time the state was captured.
   /// </summary>
-  public class TextZoneState
+  public partial class TextZoneState
   {
     public TextZone TextZone { get; set; }
     public int StartOffset { get; set; }

@@ -20,7 +20,7 @@ namespace ISOTextEditor.Data
     /// Bindable container for one analysis run. Every setter replaces the whole list and raises a
     /// change for that property, so adding to a list in place raises no notification.
     /// </summary>
-    public class IsoAnalyzerResult : INotifyPropertyChanged
+    public partial class IsoAnalyzerResult : INotifyPropertyChanged
     {
         // m_MachineActions
         private List<ActionBlock> m_MachineActions;
@@ -159,7 +159,7 @@ namespace ISOTextEditor.Data
     /// Event which indicates that the edited text should be updated with the newly
     /// generated operation and tool.
     /// </summary>
-    public class OperationEventArgs : EventArgs
+    public partial class OperationEventArgs : EventArgs
     {
         /// <summary>
         /// The constructor.

@@ -5,7 +5,7 @@ namespace ISOTextEditor.Data
     /// <summary>
     /// Forced restart point in simulation
     /// </summary>
-    public class RestartPoint
+    public partial class RestartPoint
     {
         /// <summary>
         /// Initializes a new RestartPoint class

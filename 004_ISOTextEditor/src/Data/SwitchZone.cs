@@ -3,7 +3,7 @@ namespace ISOTextEditor.Data
     /// <summary>
     /// Line range given by start and end line numbers. Both default to zero.
     /// </summary>
-    public class SwitchZone
+    public partial class SwitchZone
     {
         public SwitchZone()
         {

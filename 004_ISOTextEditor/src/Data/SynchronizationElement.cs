@@ -7,7 +7,7 @@ namespace ISOTextEditor.Data
     /// Comment format and the list of synchronised code groups used for synchronisation between
     /// channels.
     /// </summary>
-    public class SynchronizationElement
+    public partial class SynchronizationElement
     {
         // m_CommentFormat
         private string m_CommentFormat;

@@ -9,7 +9,7 @@ namespace ISOTextEditor.Data
     /// One synchronisation code pattern for a channel, together with the path number that
     /// synchrostep codes use.
     /// </summary>
-    public class SynchronizedCode
+    public partial class SynchronizedCode
     {
         // m_Code
         private string m_Code;

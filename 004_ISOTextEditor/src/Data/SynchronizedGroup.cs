@@ -7,7 +7,7 @@ namespace ISOTextEditor.Data
     /// Rules shared by a set of synchronised codes: whether they can be renumbered, whether all of
     /// them must use the same code, and whether the group ends a synchro step.
     /// </summary>
-    public class SynchronizedGroup
+    public partial class SynchronizedGroup
     {
         // m_SynchronizedType
         private EnumSynchronizedCodeType m_SynchronizedType;

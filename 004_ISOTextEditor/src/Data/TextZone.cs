@@ -6,7 +6,7 @@ namespace ISOTextEditor.Data
     /// Named span of the document, held by an AvalonEdit AnchorSegment so that its bounds follow
     /// edits made elsewhere in the text.
     /// </summary>
-    public class TextZone
+    public partial class TextZone
     {
         // Machining Zone Name
         public const string MACHINING_NAME = "Machining";

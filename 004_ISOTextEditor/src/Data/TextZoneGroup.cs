@@ -12,7 +12,7 @@ namespace ISOTextEditor.Data
     /// <summary>
     /// Read only zone group
     /// </summary>
-    public class TextZoneGroup : TrackableBase
+    public partial class TextZoneGroup : TrackableBase
     {
         private int m_Id;
         private ObservableTrackableCollection<TextZone> m_TextZones;

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace ISOTextEditor.Errors
 {
-    public abstract class ErrorBase
+    public abstract partial class ErrorBase
         : INotifyPropertyChanged
     {
         private TextAnchor m_StartAnchor;

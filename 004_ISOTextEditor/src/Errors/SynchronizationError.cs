@@ -5,7 +5,7 @@ namespace ISOTextEditor.Errors
     /// <summary>
     /// Error entry that adds nothing to ErrorBase; its type alone tells it apart from other errors.
     /// </summary>
-    public class SynchronizationError
+    public partial class SynchronizationError
         : ErrorBase
     {
         public SynchronizationError()

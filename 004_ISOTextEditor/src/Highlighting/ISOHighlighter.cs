@@ -16,7 +16,7 @@ namespace ISOTextEditor.Highlighting
 	/// HighlightingColor object, and the rules hold references to it. A settings change edits that
 	/// object in place instead of rebuilding the rules.
 	/// </summary>
-	public class ISOHighlighter : IHighlightingDefinition, IDisposable
+	public partial class ISOHighlighter : IHighlightingDefinition, IDisposable
 	{
 		private HighlightingRuleSet m_MainRuleSet;
 		private IList<HighlightingRuleSet> m_RuleSets;

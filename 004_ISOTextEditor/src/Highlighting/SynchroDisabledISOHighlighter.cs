@@ -12,7 +12,7 @@ namespace ISOTextEditor.Highlighting
     /// <summary>
     /// Highlight iso file for manual sync blocks
     /// </summary>
-    public class SynchroDisabledISOHighlighter : IHighlightingDefinition, IDisposable
+    public partial class SynchroDisabledISOHighlighter : IHighlightingDefinition, IDisposable
     {
         HighlightingRuleSet m_MainRuleSet;
         IList<HighlightingRuleSet> m_RuleSets;

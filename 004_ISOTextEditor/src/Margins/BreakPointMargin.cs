@@ -20,7 +20,7 @@ namespace ISOTextEditor.Margins
 	/// <summary>
 	/// Margen que marca con un punto las líneas donde está establecido un punto de ruptura.
 	/// </summary>
-	public class BreakPointMargin:
+	public partial class BreakPointMargin:
 		AbstractMargin, IDisposable
 	{
 		private ProgramEditor m_ProgramEditor;

@@ -15,7 +15,7 @@ using ISOTextEditor.Data;
 using ISOTextEditor.Settings;
 
 namespace ISOTextEditor.Margins {
-    public class TimeMargin : AbstractMargin {
+    public partial class TimeMargin : AbstractMargin {
 
         private ProgramEditor m_ProgramEditor;
         private TextEditorSettings m_TextEditorSettings;

@@ -18,7 +18,7 @@ namespace ISOTextEditor.Margins
 	/// Left margin that marks each line holding a Movement from the current analysis result,
 	/// redrawn when the result, colour, enable flag or visible lines change.
 	/// </summary>
-	public class WorkingFeedMargin : AbstractMargin
+	public partial class WorkingFeedMargin : AbstractMargin
 	{
 		#region Public Constructors
 

@@ -6,7 +6,7 @@ namespace ISOTextEditor.PostProcessing
 	/// Groups the folding, read-only zone and header zone belonging to one post-processing span of
 	/// lines.
 	/// </summary>
-	public class PostProcessingZoneGroup
+	public partial class PostProcessingZoneGroup
 	{
 		#region Public Constructors
 

@@ -5,7 +5,7 @@ namespace ISOTextEditor.Renderers
     /// <summary>
     /// Shared base that gives each renderer the editor settings holding its brushes.
     /// </summary>
-    public abstract class BackgroundRendererBase : IBackgroundRenderer
+    public abstract partial class BackgroundRendererBase : IBackgroundRenderer
     {
         public BackgroundRendererBase(ISOTextEditor.Settings.TextEditorSettings _Settings)
         {

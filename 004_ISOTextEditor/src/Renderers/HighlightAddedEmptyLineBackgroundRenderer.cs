@@ -13,7 +13,7 @@ namespace ISOTextEditor.Renderers
     /// <summary>
     /// Рендерер фона пустых строк, добавленных пользователем
     /// </summary>
-    public class HighlightAddedEmptyLineBackgroundRenderer : BackgroundRendererBase
+    public partial class HighlightAddedEmptyLineBackgroundRenderer : BackgroundRendererBase
     {
         #region Private members
 

@@ -5,7 +5,6 @@ using ICSharpCode.AvalonEdit.Document;
 using ICSharpCode.AvalonEdit.Rendering;
 using ISOTextEditor.Errors;
 using ISOTextEditor.Settings;
-using Settings = ISOTextEditor.Settings.Settings;
 
 namespace ISOTextEditor.Renderers
 {

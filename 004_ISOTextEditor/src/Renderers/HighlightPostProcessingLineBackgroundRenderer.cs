@@ -6,6 +6,7 @@ using ICSharpCode.AvalonEdit.Document;
 
 using ISOTextEditor.Settings;
 using Obnotec.ISIS.ISOAnalyzer.Data;
+using ISOSynchronizedStep = Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 
 namespace ISOTextEditor.Renderers
 {

@@ -177,7 +177,7 @@ namespace ISOTextEditor.Search
     /// <summary>
     /// Аргументы для события
     /// </summary>
-    public class SearchChannelEventArgs
+    public partial class SearchChannelEventArgs
     {
         public SearchChannelEventArgs(string _Text, int _ChannelsSearch)
         {

@@ -12,7 +12,7 @@ namespace ISOTextEditor.Settings
     /// value first and then raises a change notification for that property. The notification fires
     /// on every assignment, even when the new value equals the old one.
     /// </summary>
-    public class TextEditorSettings : SettingBase
+    public partial class TextEditorSettings : SettingBase
     {
         #region Fields
 

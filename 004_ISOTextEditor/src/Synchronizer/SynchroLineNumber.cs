@@ -5,7 +5,7 @@ namespace ISOTextEditor.Synchronizer
     /// <summary>
     /// Pairs a synchronisation name and path with a text anchor.
     /// </summary>
-    public class SynchroLineNumber
+    public partial class SynchroLineNumber
     {
         public SynchroLineNumber()
         {

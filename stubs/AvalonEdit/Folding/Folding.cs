@@ -27,6 +27,9 @@ namespace ICSharpCode.AvalonEdit.Folding
         public int EndOffset { get; set; }
         public string Name { get; set; }
 
+        /// <summary>The folding is a definition (a block the editor folds as a whole).</summary>
+        public bool IsDefinition { get; set; }
+
         int ISegment.Offset { get { return StartOffset; } }
         int ISegment.Length { get { return EndOffset - StartOffset; } }
     }

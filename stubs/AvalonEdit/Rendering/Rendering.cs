@@ -180,6 +180,16 @@ namespace ICSharpCode.AvalonEdit.Rendering
 
         public void Redraw(System.Windows.Threading.DispatcherPriority redrawPriority) { InvalidateVisual(); }
 
+        public void Redraw(ISegment segment, System.Windows.Threading.DispatcherPriority redrawPriority) { InvalidateVisual(); }
+
+        public void Redraw(int offset, int length, System.Windows.Threading.DispatcherPriority redrawPriority) { InvalidateVisual(); }
+
+        private readonly ObservableCollection<object> m_LineTransformers = new ObservableCollection<object>();
+
+        /// <summary>What transforms the visual lines (the callers put highlighting definitions here).
+        /// None is run, as this stand-in lays out no visual lines.</summary>
+        public IList<object> LineTransformers { get { return m_LineTransformers; } }
+
         public void InvalidateLayer(KnownLayer knownLayer) { InvalidateVisual(); }
 
         public VisualLine GetVisualLine(int documentLineNumber) { return null; }

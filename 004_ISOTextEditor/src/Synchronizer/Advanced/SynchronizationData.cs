@@ -9,11 +9,11 @@ namespace ISOTextEditor.Synchronizer.Advanced
     /// string key. The constructor starts it with an empty dictionary, so SynchroAnchors is
     /// non-null unless a caller assigns null.
     /// </summary>
-    public class SynchronizationData
+    public partial class SynchronizationData
     {
         IDictionary<string, Synchronization> m_SynchroAnchors;
 
-        public class Synchronization
+        public partial class Synchronization
         {
             /// <summary>
             /// An AvalonEdit TextAnchor moves with edits made before it, so the block's start

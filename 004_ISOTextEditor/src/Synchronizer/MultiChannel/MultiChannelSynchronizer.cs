@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Text.RegularExpressions;
+using SynchronizationType = ISOTextEditor.Data.EnumSynchronizedCodeType;
+using SynchronizedBlock = ISOTextEditor.Data.SwitchZone;
 using System.Globalization;
 
 using ICSharpCode.AvalonEdit.Document;
@@ -15,7 +17,7 @@ using System.ComponentModel;
 namespace ISOTextEditor.Synchronizer.MultiChannel
 {
 	//######################################################################################
-	public class MultiChannelSynchronizer : ISynchronizer
+	public partial class MultiChannelSynchronizer : ISynchronizer
 	{
 		/// <summary>
 		/// Both maps hold the same list instance per channel, so removing or reindexing through one

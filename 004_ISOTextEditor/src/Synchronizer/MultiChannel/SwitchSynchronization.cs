@@ -7,7 +7,7 @@ namespace ISOTextEditor.Synchronizer.MultiChannel
     /// <summary>
     /// Switch _Synchronization class
     /// </summary>
-    public class SwitchSynchronization : SynchronizationBase
+    public partial class SwitchSynchronization : SynchronizationBase
     {
         #region Constructors
 

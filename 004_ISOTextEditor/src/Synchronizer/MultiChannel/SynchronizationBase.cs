@@ -13,7 +13,7 @@ namespace ISOTextEditor.Synchronizer.MultiChannel
     /// <summary>
     /// Classe abstraite de synchronisation
     /// </summary>
-    public abstract class SynchronizationBase : ICloneable
+    public abstract partial class SynchronizationBase : ICloneable
     {
         #region Membres
 

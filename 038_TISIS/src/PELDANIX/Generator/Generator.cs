@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using System.Text;
 
-namespace PELDANIX.Generator
+namespace TISIS.Generator
 {
-	public class Generator
+	public partial class Generator
 	{
 		/// <summary>
 		/// Only the plain space is removed outside tags; tabs stay. A line holding only whitespace

@@ -1,4 +1,4 @@
-namespace PELDANIX.Generator.Data {
+namespace TISIS.Generator.Data {
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;

@@ -1,4 +1,4 @@
-namespace PELDANIX.Generator.Data {
+namespace TISIS.Generator.Data {
     using System.Diagnostics.CodeAnalysis;
     
     

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Holders;
 
-namespace PELDANIX.Generator.Data
+namespace TISIS.Generator.Data
 {
     public class ToolActiveInformation
     {

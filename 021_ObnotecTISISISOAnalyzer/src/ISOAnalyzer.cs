@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace Obnotec.TISIS.ISOAnalyzer
 {
-    public class ISOAnalyzer
+    public partial class ISOAnalyzer
     {
         #region Attributes
         private Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.InterpretationDataGeneral mStartState;
@@ -69,13 +69,13 @@ namespace Obnotec.TISIS.ISOAnalyzer
             }
 
             Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.VariableSettings variableSettings = new Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.VariableSettings();
-            variableSettings.MachineVariables = this.mMachineVariables;
+            variableSettings.PartVariables = this.mMachineVariables;
             variableSettings.MachineIndexedVariables = this.mMachineIndexedVariables;
             variableSettings.Language = _MachineDefinition.Language;
             // The language is set up before the start state is built, because getStartState reads
             // the global, channel and common variables that variableSettings holds after this
             // call.
-            _Language.SetupLanguage(variableSettings, this.Config.LanguageConfiguration);
+            _Language.InitProgramVariables(variableSettings, this.Config.Unit);
 
             Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.InterpretationDataGeneral startState = this.getStartState(_Language, _MachineDefinition, this.mProgramDefinition, variableSettings);
             // Saved state from a previous analysis is copied into the new start state before any
@@ -169,13 +169,13 @@ namespace Obnotec.TISIS.ISOAnalyzer
                     }
 
                     var cConstraint = cAction.Function.SynchronizationConstraint;
-                    if (cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.NONE)
+                    if (cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.None)
                     {
                         continue;
                     }
 
-                    if (cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.START ||
-                        cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.START_WAIT)
+                    if (cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.Before ||
+                        cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.Both)
                     {
                         // A START or START_WAIT function must come from the block of the first
                         // action in the step. Otherwise a synchronization error is raised on that
@@ -189,8 +189,8 @@ namespace Obnotec.TISIS.ISOAnalyzer
                         }
                     }
 
-                    if (cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.END ||
-                        cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.END_WAIT)
+                    if (cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.After ||
+                        cConstraint == Obnotec.ISIS.ISOAnalyzer.Data.Functions.EnumSynchronizationConstraint.Both)
                     {
                         // An END or END_WAIT function must come from the block of the step's last
                         // action, which mirrors the START rule above.
@@ -232,12 +232,12 @@ namespace Obnotec.TISIS.ISOAnalyzer
                         // Spindle START actions of the current step are collected once and then
                         // matched against STOP actions of every overlapping step.
                         var cSpindleMotions = cNode.Step.UpdatedActions.Where(action => action is Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.SpindleFunction &&
-                            ((Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.SpindleFunction)action).SpindleAction == Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.EnumSpindleAction.START).ToList();
+                            ((Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.SpindleFunction)action).SpindleState == Obnotec.ISIS.ISOAnalyzer.Data.EnumSpindleState.Speed).ToList();
 
                         foreach (var cParallelNode in cParallelNodes)
                         {
                             foreach (var cSpindleStop in cParallelNode.Step.UpdatedActions.Where(action => action is Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.SpindleFunction &&
-                                ((Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.SpindleFunction)action).SpindleAction == Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.EnumSpindleAction.STOP))
+                                ((Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.SpindleFunction)action).SpindleState == Obnotec.ISIS.ISOAnalyzer.Data.EnumSpindleState.None))
                             {
                                 var cSpindle = ((Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.SpindleFunction)cSpindleStop).Spindle;
                                 // The spindle is matched by reference, so a start and a stop
@@ -636,10 +636,10 @@ namespace Obnotec.TISIS.ISOAnalyzer
             context.HasPaths = _Context.ProgramDefinition.HasPaths;
 
             Obnotec.TISIS.ISOAnalyzer.Tokenizer.Tokenizer cTokenizer = new Obnotec.TISIS.ISOAnalyzer.Tokenizer.Tokenizer(this.Config);
-            IEnumerable<Obnotec.ISIS.ISOAnalyzer.Data.Tokens.Block> blocks = cTokenizer.TokenizeBlocks(_SynchroStep);
+            IEnumerable<Obnotec.ISIS.ISOAnalyzer.Data.Tokens.Block> blocks = cTokenizer.Tokenize(_SynchroStep);
 
-            cChannelResult.Errors.AddRange(cTokenizer.Errors);
-            cChannelResult.Warnings.AddRange(cTokenizer.Warnings);
+            cChannelResult.Errors.AddRange(cTokenizer.TokenizerErrors);
+            cChannelResult.Warnings.AddRange(cTokenizer.TokenizerWarnings);
 
             Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.SyntaxAnalyzer cSyntaxAnalyzer = new Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.SyntaxAnalyzer(_Context.AnalysisOptions, _Language, this.Config);
             List<Obnotec.TISIS.ISOAnalyzer.Functions.IInterpretableFunction> cParsedResults = cSyntaxAnalyzer.ParseBlocks(blocks, context).ToList();
@@ -743,16 +743,16 @@ namespace Obnotec.TISIS.ISOAnalyzer
                 // An error is added when writing M code while tool compensation is active on this
                 // channel. It is reported on the first parsed block, so it needs at least one
                 // parsed function.
-                if (_Context.AnalysisOptions.WriteMCode && cParsedResults.Count > 0 && cChannelState.ToolCompensation != Obnotec.ISIS.ISOAnalyzer.Data.Movements.EnumToolCompensation.NONE)
+                if (_Context.AnalysisOptions.WriteMCode && cParsedResults.Count > 0 && cChannelState.ToolCompensation != Obnotec.ISIS.ISOAnalyzer.Data.Movements.EnumToolCompensation.None)
                 {
-                    cChannelResult.Errors.Add(new Obnotec.ISIS.ISOAnalyzer.Data.Exceptions.ISOAnalyzerException("", cParsedResults[0].Block, null));
+                    cChannelResult.Errors.Add(new Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions.InterpreterException("", cParsedResults[0].Block, null));
                 }
             }
 
-            List<Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.InterpreterResult> cInterpreteData = cInterpreter.Interpret(cParsedResults, context, _VariableSettings).ToList();
+            List<Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.InterpreterResult> cInterpreteData = cInterpreter.Interprete(cParsedResults, context, _VariableSettings).ToList();
 
-            cChannelResult.Errors.AddRange(cInterpreter.Errors);
-            cChannelResult.Warnings.AddRange(cInterpreter.Warnings);
+            cChannelResult.Errors.AddRange(cInterpreter.InterpretationErrors);
+            cChannelResult.Warnings.AddRange(cInterpreter.InterpretationWarnings);
 
             // The block counter and execution time are per step. The time is moved onto the step
             // and the context is reset, so the next step starts counting from zero.

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Obnotec.DNCLib.Part.Data;
-using Obnotec.DNCLib.Structures;
-using Obnotec.TISIS.ISOAnalyzer.Directives;
 using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
@@ -14,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer
     /// Results, errors, warnings and synchronised steps of one channel; the constructor leaves
     /// every list empty rather than null.
     /// </summary>
-    public class ISOAnalyzerChannelResult
+    public partial class ISOAnalyzerChannelResult
     {
         public List<InterpreterResult> Results { get; set; }
         public List<ISOAnalyzerException> Errors { get; set; }
@@ -35,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer
     /// Output of one analysis run: one entry per channel plus the corrector number maps, all empty
     /// until filled.
     /// </summary>
-    public class ISOAnalyzerOutput
+    public partial class ISOAnalyzerOutput
     {
         public List<ISOAnalyzerChannelResult> ChannelResults { get; set; }
         /// <summary>

@@ -30,6 +30,38 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data
         ZXL = 0x40000,
         ZYL = 0x80000,
         XPZPS = 0x100000,
-        XPZPSN = 0x200000
+        XPZPSN = 0x200000,
+        /// <summary>No plane defined (same as <see cref="None"/>).</summary>
+        Undefined = None,
+        /// <summary>X-Z plane with Z as first axis.</summary>
+        XZ = 0x400000,
+        /// <summary>Y-X plane with X as first axis.</summary>
+        YX = 0x800000,
+        /// <summary>Z-Y plane with Y as first axis.</summary>
+        ZY = 0x1000000,
+        /// <summary>Polar coordinate plane.</summary>
+        Polar = 0x2000000,
+        /// <summary>XY plane (<see cref="XY"/>).</summary>
+        PlaneXY = XY,
+        /// <summary>ZX plane (<see cref="ZX"/>).</summary>
+        PlaneZX = ZX,
+        /// <summary>YZ plane (<see cref="YZ"/>).</summary>
+        PlaneYZ = YZ,
+        /// <summary>Plane of the U and V axes.</summary>
+        PlaneUV = 0x4000000,
+        /// <summary>Plane of the second X and Y axes.</summary>
+        PlaneX2Y2 = 0x8000000,
+        /// <summary>Plane of the second Z and X axes.</summary>
+        PlaneZ2X2 = 0x10000000,
+        /// <summary>Plane of the second X and Z axes.</summary>
+        PlaneX2Z2 = 0x20000000,
+        /// <summary>G17 plane (<see cref="XY"/>).</summary>
+        G17_Plane = XY,
+        /// <summary>G17.6 plane.</summary>
+        G176_Plane = 0x40000000,
+        /// <summary>X-Z plane with the C axis.</summary>
+        Plane_XZC = 0x400001,
+        /// <summary>X-Z plane with the C axis on the lateral slide.</summary>
+        Plane_XZC_LateralCarro = 0x400002
     }
 }

@@ -21,6 +21,9 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data
         Purcent = 0xC,
         SpindleSpeedSurfaceSpeed = 0xD,
         AngleByLenght = 0xE,
-        HundredthSecond = 0xF
+        HundredthSecond = 0xF,
+        ACCELERATION = 0x10,
+        spindleTorque = 0x11,
+        InverseTime = 0x12
     }
 }

@@ -11,7 +11,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data
     /// <summary>
     /// Polygoning Parameters: Spindle-Tool ratio
     /// </summary>
-    public class PolygoningParameters
+    public partial class PolygoningParameters
     {
         #region Fields
 

@@ -179,11 +179,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Chamfer
             EnumChamferType enumChamferType = ChamferType;
             switch (enumChamferType)
             {
-                case EnumChamferType.Chamfer45wizard:
+                case EnumChamferType.LINEAR:
                     computeChamferType45Deg();
                     break;
 
-                case EnumChamferType.ChamferRadwizard:
+                case EnumChamferType.CIRCULAR:
                     computeChamferTypeRad();
                     break;
 

@@ -4,7 +4,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Chamfer
     /// A vector paired with a starting point. The vector holds direction and length; the origin is
     /// kept beside it and is not added to the vector.
     /// </summary>
-    public class Vector2D
+    public partial class Vector2D
     {
         private System.Windows.Vector vector;
 

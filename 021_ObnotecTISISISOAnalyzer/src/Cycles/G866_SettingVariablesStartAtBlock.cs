@@ -1,9 +1,5 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
-    using Obnotec.TISIS.Common;
-    using Obnotec.TISIS.Common.DifferenceVariable;
-    using Obnotec.TISIS.Common.PathConfiguration;
-    using Obnotec.TISIS.ISOAnalyzer.Cycles.PolygonalTurning;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;

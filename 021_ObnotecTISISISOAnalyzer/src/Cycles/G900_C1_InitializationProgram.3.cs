@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Machine;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Interop.ExpressionInterpreter;
-using Interop.DNCLib;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

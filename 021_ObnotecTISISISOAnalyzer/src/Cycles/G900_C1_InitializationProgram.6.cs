@@ -4,8 +4,7 @@ using Obnotec.TISIS.ISOAnalyzer.Macros;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
-  [FunctionAttribute(HelpIdent = "G900", Name = "ISOAnalyzerG900_C1_InitializationProgram")]
-  public class G900_C1_InitializationProgram : MacroFunctionBase
+  public partial class G900_C1_InitializationProgram : MacroFunctionBase
   {
     protected void VariableInitializationChangeBar()
     {

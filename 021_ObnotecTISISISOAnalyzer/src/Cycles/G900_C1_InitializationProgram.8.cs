@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Logger;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
@@ -11,8 +10,7 @@ using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
-    [Function(Name = "ISOAnalyzerG900_C1_InitializationProgram", HelpIdent = "G900")]
-    public class G900_C1_InitializationProgram : MacroFunctionBase
+    public partial class G900_C1_InitializationProgram : MacroFunctionBase
     {
         protected void InitializeDatasForM60()
         {

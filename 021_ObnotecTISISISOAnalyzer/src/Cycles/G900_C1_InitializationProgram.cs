@@ -12,7 +12,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     [FunctionAttribute(HelpIdent = "G900", Name = "ISOAnalyzerG900_C1_InitializationProgram")]
-    public class G900_C1_InitializationProgram : MacroFunctionBase
+    public partial class G900_C1_InitializationProgram : MacroFunctionBase
     {
         private Int32 cycleCount = 0;
         private Int32 passCount = 0;

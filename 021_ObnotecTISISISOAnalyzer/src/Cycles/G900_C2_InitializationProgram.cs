@@ -3,7 +3,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     using Obnotec.ISIS.ISOAnalyzer.Data;
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-    using Obnotec.TISIS.ISOAnalyzer.Cycles.PolygonalTurning;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;

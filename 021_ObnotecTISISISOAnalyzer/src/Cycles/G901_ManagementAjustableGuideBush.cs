@@ -4,8 +4,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using ISA = Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Braxis.KeywordResources;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Parameters;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
@@ -16,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
        ParameterName = "GuidebushState",
        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G901_A_ALL.png",
        Description = "ISOAnalyzerManagementAjustableGuideBushAdjustTypeDescription",
-       UnitType = ISA.EnumUnitType.Undefined,
+       UnitType = ISA.EnumUnitType.None,
        IsOptional = false,
        ParameterType = typeof(Int32),
        Name = "ISOAnalyzerManagementAjustableGuideBushGuidebushStateName")]

@@ -1,14 +1,9 @@
 using Obnotec.ISIS.ISOAnalyzer;
-using Obnotec.ISIS.ISOAnalyzer.Configuration;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Cycles;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Semantic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.ISIS.ISOAnalyzer.Support;
 
 
 // Esperar a estado de sensores (com. operación)

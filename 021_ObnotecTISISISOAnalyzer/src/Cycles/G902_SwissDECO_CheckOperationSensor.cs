@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using System.Text;
 using Obnotec.ISIS.ISOAnalyzer;
-using Obnotec.ISIS.ISOAnalyzer.Configuration;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Cycles;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Semantic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.ISIS.ISOAnalyzer.Support;
-using Obnotec.ISIS.Common;
 
 
 // Esperar a estado de sensores (com. operación)
@@ -23,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	[FunctionAttribute(HelpIdent = RS.G902, Name = "ISOAnalyzerG902_CheckOperationSensor")]
 	[MacroParameters(LineOrder = 1, KeyName = ConstG.ParameterA, ParameterName = ConstG.ParameterCheckSensorGripper,
 			Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G902_A_ALL.png",
-			Description = ViewsBases.ISOAnalyzerCheckOperationSensorStateDescription, UnitType = EnumUnitType.NotSpecifiedUnit, IsOptional = true, Name = ViewsBases.ISOAnalyzerCheckOperationSensorStateName, ParameterType = typeof(int))]
+			Description = ViewsBases.ISOAnalyzerCheckOperationSensorStateDescription, UnitType = EnumUnitType.None, IsOptional = true, Name = ViewsBases.ISOAnalyzerCheckOperationSensorStateName, ParameterType = typeof(int))]
 
 	public class G902_SwissDECO_CheckOperationSensor : G902_BASE_CheckOperationSensor
 	{

@@ -2,11 +2,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     using System;
     using System.Collections.Generic;
-    using Obnotec.ISIS.ISOAnalyzer.BaseConfig;
-    using Obnotec.ISIS.ISOAnalyzer.Common;
     using Obnotec.ISIS.ISOAnalyzer.Data;
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Interpreter.Commands;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Macros;

@@ -1,11 +1,8 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using System;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Expression.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Expression;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Resources;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Hardware;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 
 

@@ -2,9 +2,7 @@ using System;
 using System.Windows;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Enumerations;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Updated;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
@@ -15,22 +13,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
   [Function(Name = "ISOAnalyzerG903_ToolIndexing", HelpIdent = "G903")]
   [MacroParameters(KeyName = "T", LineOrder = 1, ParameterName = "NewToolNumber",
     Name = "ISOAnalyzerG903_ToolIndexingNewToolNumberName", Description = "ISOAnalyzerToolIndexingNewToolGeometryDescription",
-    UnitType = EnumUnitType.Integer, ParameterType = typeof(Int32), IsOptional = false, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G903_T_ALL.png")]
+    UnitType = EnumUnitType.None, ParameterType = typeof(Int32), IsOptional = false, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G903_T_ALL.png")]
   [MacroParameters(KeyName = "D", LineOrder = 2, ParameterName = "NewCorrectorToolNumber", Name = "ISOAnalyzerG903_NewToolIndexingCorrectorToolNumberName",
-    Description = "ISOAnalyzerToolIndexingNewGeometryDescription", UnitType = EnumUnitType.Integer, ParameterType = typeof(Int32),
+    Description = "ISOAnalyzerToolIndexingNewGeometryDescription", UnitType = EnumUnitType.None, ParameterType = typeof(Int32),
     IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G903_D_ALL.png")]
   [MacroParameters(KeyName = "F", LineOrder = 6, ParameterName = "Feedrate",
         Name = "ISOAnalyzerG903_ToolIndexingFeedrateName", Description = "ISOAnalyzerToolIndexingIndexingFeedDescription",
-        UnitType = EnumUnitType.VelocityOrZeroToInfinite, ParameterType = typeof(Double),
+        UnitType = EnumUnitType.Feed, ParameterType = typeof(Double),
         IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G903_F_ALL.png")]
   [MacroParameters(KeyName = "X", LineOrder = 3, ParameterName = "PositionX", Name = "ISOAnalyzerG905_ToolIndexingOnTurretPositionXName",
-        Description = "ISOAnalyzerG905_ToolIndexingOnTurretPositionXDescription", UnitType = EnumUnitType.LengthOrZeroToInfinite, ParameterType = typeof(double),
+        Description = "ISOAnalyzerG905_ToolIndexingOnTurretPositionXDescription", UnitType = EnumUnitType.Length, ParameterType = typeof(double),
         IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G903_X_PTO.png")]
   [MacroParameters(KeyName = "Y", LineOrder = 4, ParameterName = "PositionY", Name = "ISOAnalyzerG905_ToolIndexingOnTurretPositionYName",
-        Description = "ISOAnalyzerG905_ToolIndexingOnTurretPositionYDescription", UnitType = EnumUnitType.LengthOrZeroToInfinite, ParameterType = typeof(double),
+        Description = "ISOAnalyzerG905_ToolIndexingOnTurretPositionYDescription", UnitType = EnumUnitType.Length, ParameterType = typeof(double),
         IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G903_Y_PTO.png")]
   [MacroParameters(KeyName = "Z", LineOrder = 5, ParameterName = "PositionZ", Name = "ISOAnalyzerG905_ToolIndexingOnTurretPositionZName",
-        Description = "ISOAnalyzerG905_ToolIndexingOnTurretPositionZDescription", UnitType = EnumUnitType.LengthOrZeroToInfinite, ParameterType = typeof(double),
+        Description = "ISOAnalyzerG905_ToolIndexingOnTurretPositionZDescription", UnitType = EnumUnitType.Length, ParameterType = typeof(double),
         IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G903_Z_PTO.png")]
 
   #endregion

@@ -1,16 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.IsoCod;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.Common.Constants;
-using Obnotec.TISIS.ISOAnalyzer.Base.Translations;
-using Obnotec.ISIS.ISOAnalyzer.Data.Help;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
-using Obnotec.TISIS.Common.Enums;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
@@ -23,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
      KeyName = "B",
      IsOptional = true,
      ParameterType = typeof(double),
-     UnitType = EnumUnitType.Linear,
+     UnitType = EnumUnitType.Length,
      ParameterName = @"PositionB",
      Name = @"ISOAnalyzerG905_ToolIndexingOnTurretPositionBName",
      Description = @"ISOAnalyzerG905_ToolIndexingOnTurretPositionBDescription",

@@ -6,12 +6,10 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Utils;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Utils.ErrorMessage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
@@ -23,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         Name = "ISOAnalyzerG905_ToolIndexingOnTurretNewToolNumberName",
         Description = "ISOAnalyzerG905_ToolIndexingOnTurretNewToolNumberDescription",
         Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G905_T_ALL.png",
-        UnitType = EnumUnitType.Null,
+        UnitType = EnumUnitType.None,
         LineOrder = 1,
         IsOptional = false
         )]
@@ -34,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         Name = "ISOAnalyzerG905_ToolIndexingOnTurretCorrectorToolNumberName",
         Description = "ISOAnalyzerG905_ToolIndexingOnTurretCorrectorToolNumberDescription",
         Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G905_D_ALL.png",
-        UnitType = EnumUnitType.Null,
+        UnitType = EnumUnitType.None,
         LineOrder = 2,
         IsOptional = true
     )]
@@ -78,7 +76,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         Name = "ISOAnalyzerG905_ToolIndexingOnTurretFeedName",
         Description = "ISOAnalyzerG905_ToolIndexingOnTurretFeedDescription",
         Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G905_F_ALL.png",
-        UnitType = EnumUnitType.FeedRate,
+        UnitType = EnumUnitType.Feed,
         LineOrder = 6,
         IsOptional = true
     )]
@@ -100,7 +98,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         Name = "ISOAnalyzerG905_ToolIndexingOnTurretSensOfIndexingName",
         Description = "ISOAnalyzerG905_ToolIndexingOnTurretSensOfIndexingDescription",
         Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G905_E_ALL.png",
-        UnitType = EnumUnitType.Null,
+        UnitType = EnumUnitType.None,
         LineOrder = 8,
         IsOptional = true
     )]

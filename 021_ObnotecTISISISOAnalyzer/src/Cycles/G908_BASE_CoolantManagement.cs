@@ -4,7 +4,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Macros;
-    using Obnotec.TISIS.ISOAnalyzer.TecNumericHelper;
 	
     // Each attribute binds one program letter to a field. All are optional integers, so the
     // command can carry any subset of switches. LineOrder sets the display order only; the
@@ -18,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "StandardCoolant",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "L", 
@@ -29,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantHighPressurePump1",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "R", 
@@ -40,7 +39,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantHighPressurePump2",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "M", 
@@ -51,7 +50,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantValveHighPressurePump1Valve1",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "N", 
@@ -62,7 +61,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantValveHighPressurePump1Valve2",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "O", 
@@ -73,7 +72,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantValveHighPressurePump1Valve3",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "P", 
@@ -84,7 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantValveHighPressurePump1Valve4",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "S", 
@@ -95,7 +94,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantValveHighPressurePump2Valve1",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "T", 
@@ -106,7 +105,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantValveHighPressurePump2Valve2",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "U", 
@@ -117,7 +116,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantValveHighPressurePump2Valve3",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
 
     [MacroParametersAttribute(
 		KeyName = "V", 
@@ -128,7 +127,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		ParameterName = "CoolantValveHighPressurePump2Valve4",  
 		IsOptional = true,  
 		ParameterType = typeof(int),  
-		UnitType = EnumUnitType.Integer)]
+		UnitType = EnumUnitType.None)]
     
 	[Function(
 		Name = "ISOAnalyzerG908_CoolantManagementFunctionName",

@@ -6,9 +6,6 @@ using Obnotec.TISIS.ISOAnalyzer;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 
-using Obnotec.ISIS.ISOAnalyzer.Data.Parameters;
-using Obnotec.TISIS.ISOAnalyzer.Parameters;
-using Obnotec.TISIS.Common;
 
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles

@@ -1,12 +1,9 @@
-using Obnotec.ISIS.Event;
-using Obnotec.TISIS.ISOAnalyzer.Environment;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using static Obnotec.TISIS.ISOAnalyzer.Function.MachiningHelper;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

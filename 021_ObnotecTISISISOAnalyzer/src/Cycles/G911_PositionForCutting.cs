@@ -4,8 +4,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using ISA = Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Braxis.KeywordResources;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Parameters;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles

@@ -1,7 +1,6 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.CommonMethods;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

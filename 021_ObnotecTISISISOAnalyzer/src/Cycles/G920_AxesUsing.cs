@@ -3,18 +3,13 @@
 using System;
 using System.Collections.Generic;
 using ExpressionInterpreter;
-using Obnotec.ISIS.ISOAnalyzer.Data.Channel;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Instructions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Toolholders;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Data.TechnologyCycles.Findware;
 
 #endregion <<< USING >>>
 

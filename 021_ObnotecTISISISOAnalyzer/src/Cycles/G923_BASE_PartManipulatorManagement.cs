@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.EventLogger;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

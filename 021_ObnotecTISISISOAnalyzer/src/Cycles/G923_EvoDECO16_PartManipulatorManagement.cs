@@ -3,7 +3,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     using System.Collections.Generic;
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-    using Obnotec.TISIS.ISOAnalyzer.PostingProcessor;
 
     /// <summary>Defined Codes: G923. </summary>
     [Function(HelpIdent = "G923", Name = "ISOAnalyzerG923PartManipulatorManagement")]

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
-using Obnotec.Analyzer.Base;
-using Obnotec.Analyzer.Tools;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Module.Base.Messages;
-using Obnotec.ISIS.ISOAnalyzer.Module.Base.Tools.UTGenerator;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
@@ -13,47 +9,47 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	[FunctionAttribute(Name = "ISOAnalyzerG923PartManipulatorManagement", HelpIdent = "G923", PostProcessor = true)]
 	[MacroParametersAttribute(LineOrder = 1, KeyName = "H", ParameterName = "ChuckManipulatorState",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_H_PTO.png",
-		Description = "ISOAnalyzerG923_ChuckManipulatorStateDescription", UnitType = EnumUnitType.NoType,
+		Description = "ISOAnalyzerG923_ChuckManipulatorStateDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerG923_ChuckManipulatorStateName")]
 	[MacroParametersAttribute(LineOrder = 8, KeyName = "O", ParameterName = "MovingForwardEjectorLongPart",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_O_PTO.png",
-		Description = "ISOAnalyzerG923_MovingForwardEjectorLongPartDescription", UnitType = EnumUnitType.NoType,
+		Description = "ISOAnalyzerG923_MovingForwardEjectorLongPartDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int),
 		Name = "ISOAnalyzerG923_MovingForwardEjectorLongPartName")]
 	[MacroParametersAttribute(LineOrder = 9, KeyName = "P", ParameterName = "CheckPositionEjectorLongPart",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_P_PTO.png",
-		Description = "ISOAnalyzerG923_CheckPositionEjectorLongPartDescription", UnitType = EnumUnitType.NoType,
+		Description = "ISOAnalyzerG923_CheckPositionEjectorLongPartDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int),
 		Name = "ISOAnalyzerG923_CheckPositionEjectorLongPartName")]
 	[MacroParametersAttribute(LineOrder = 10, KeyName = "Q", ParameterName = "MovingForwardExitLongPart",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_Q_PTO.png",
-		Description = "ISOAnalyzerG923_MovingForwardExitLongPartDescription", UnitType = EnumUnitType.NoType,
+		Description = "ISOAnalyzerG923_MovingForwardExitLongPartDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerG923_MovingForwardExitLongPartName")]
 	[MacroParametersAttribute(LineOrder = 11, KeyName = "R", ParameterName = "CheckExitLongPart",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_R_PTO.png",
-		Description = "ISOAnalyzerG923_CheckExitLongPartDescription", UnitType = EnumUnitType.NoType,
+		Description = "ISOAnalyzerG923_CheckExitLongPartDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerG923_CheckExitLongPartName")]
 	[MacroParametersAttribute(LineOrder = 12, KeyName = "S", ParameterName = "OpeningDoorExitLongPart",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_S_PTO.png",
-		Description = "ISOAnalyzerG923_OpeningDoorExitLongPartDescription", UnitType = EnumUnitType.NoType,
+		Description = "ISOAnalyzerG923_OpeningDoorExitLongPartDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int),
 		Name = "ISOAnalyzerG923_OpeningDoorExitLongPartName")]
 	[MacroParametersAttribute(LineOrder = 13, KeyName = "T", ParameterName = "CheckDoorExitLongPart",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_T_PTO.png",
-		Description = "ISOAnalyzerG923_CheckDoorExitLongPartDescription", UnitType = EnumUnitType.NoType,
+		Description = "ISOAnalyzerG923_CheckDoorExitLongPartDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int),
 		Name = "ISOAnalyzerG923_CheckDoorExitLongPartName")]
 	[MacroParametersAttribute(LineOrder = 16, KeyName = "U", ParameterName = "DwellAfterPneumaticAction",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_U_PTO.png",
-		Description = "ISOAnalyzerG923_DwellAfterPneumaticActionDescription", UnitType = EnumUnitType.msTime,
+		Description = "ISOAnalyzerG923_DwellAfterPneumaticActionDescription", UnitType = EnumUnitType.MilliTime,
 		DefaultText = "0", IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerG923_DwellAfterPneumaticActionName")]
 	[MacroParametersAttribute(LineOrder = 14, KeyName = "V", ParameterName = "TiltLongPart",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_V_PTO.png",
-		Description = "ISOAnalyzerG923_TiltLongPartDescription", UnitType = EnumUnitType.NoType,
+		Description = "ISOAnalyzerG923_TiltLongPartDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerG923_TiltLongPartName")]
 	[MacroParametersAttribute(LineOrder = 15, KeyName = "W", ParameterName = "CheckTiltLongPart",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_W_PTO.png",
-		Description = "ISOAnalyzerG923_CheckTiltLongPartDescription", UnitType = EnumUnitType.NoType,
+		Description = "ISOAnalyzerG923_CheckTiltLongPartDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerG923_CheckTiltLongPartName")]
 	public abstract class G923_PP_BASE_PartManipulatorManagement : MacroFunctionBase
 	{
@@ -85,17 +81,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
 			// Every action and check letter is limited to 0..1 by the reader. That is why each
 			// emit block below has only an "== 0" branch and one "else" value.
-			ReadIntParameter(this, "H", ref m_ChuckManipulatorState, EnumUnitType.NoType, CheckParameterCount, min: 0, max: 1);
-			ReadIntParameter(this, "O", ref m_MovingForwardEjectorLongPart, EnumUnitType.NoType, CheckParameterCount, min: 0, max: 1);
-			ReadIntParameter(this, "P", ref m_CheckPositionEjectorLongPart, EnumUnitType.NoType, CheckParameterCount, min: 0, max: 1);
-			ReadIntParameter(this, "Q", ref m_MovingForwardExitLongPart, EnumUnitType.NoType, CheckParameterCount, min: 0, max: 1);
-			ReadIntParameter(this, "R", ref m_CheckExitLongPart, EnumUnitType.NoType, CheckParameterCount, min: 0, max: 1);
-			ReadIntParameter(this, "S", ref m_OpeningDoorExitLongPart, EnumUnitType.NoType, CheckParameterCount, min: 0, max: 1);
-			ReadIntParameter(this, "T", ref m_CheckDoorExitLongPart, EnumUnitType.NoType, CheckParameterCount, min: 0, max: 1);
+			ReadIntParameter(this, "H", ref m_ChuckManipulatorState, EnumUnitType.None, CheckParameterCount, min: 0, max: 1);
+			ReadIntParameter(this, "O", ref m_MovingForwardEjectorLongPart, EnumUnitType.None, CheckParameterCount, min: 0, max: 1);
+			ReadIntParameter(this, "P", ref m_CheckPositionEjectorLongPart, EnumUnitType.None, CheckParameterCount, min: 0, max: 1);
+			ReadIntParameter(this, "Q", ref m_MovingForwardExitLongPart, EnumUnitType.None, CheckParameterCount, min: 0, max: 1);
+			ReadIntParameter(this, "R", ref m_CheckExitLongPart, EnumUnitType.None, CheckParameterCount, min: 0, max: 1);
+			ReadIntParameter(this, "S", ref m_OpeningDoorExitLongPart, EnumUnitType.None, CheckParameterCount, min: 0, max: 1);
+			ReadIntParameter(this, "T", ref m_CheckDoorExitLongPart, EnumUnitType.None, CheckParameterCount, min: 0, max: 1);
 			// The dwell has no upper limit, only min 0. Its default text is "0".
-			ReadDoubleParameter(this, "U", ref m_Dwell, EnumUnitType.msTime, CheckParameterCount, min: 0);
-			ReadIntParameter(this, "V", ref m_TiltLongPart, EnumUnitType.NoType, CheckParameterCount, min: 0, max: 1);
-			ReadIntParameter(this, "W", ref m_CheckTiltLongPart, EnumUnitType.NoType, CheckParameterCount, min: 0, max: 1);
+			ReadDoubleParameter(this, "U", ref m_Dwell, EnumUnitType.MilliTime, CheckParameterCount, min: 0);
+			ReadIntParameter(this, "V", ref m_TiltLongPart, EnumUnitType.None, CheckParameterCount, min: 0, max: 1);
+			ReadIntParameter(this, "W", ref m_CheckTiltLongPart, EnumUnitType.None, CheckParameterCount, min: 0, max: 1);
 
 			// A letter that is absent emits nothing at all. Only present letters produce codes,
 			// and each produces exactly one branch.

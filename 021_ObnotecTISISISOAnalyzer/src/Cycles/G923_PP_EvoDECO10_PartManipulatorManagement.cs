@@ -3,14 +3,8 @@ using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Application;
-using Obnotec.TISIS.ISOAnalyzer.State;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Images;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Common.Messages;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Common.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Machines.Devices;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

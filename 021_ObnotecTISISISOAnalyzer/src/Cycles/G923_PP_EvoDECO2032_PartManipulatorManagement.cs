@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterName = "ArmManipulatorPivotingState",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_J_PTO.png",
         Description = "ISOAnalyzerG923_ArmManipulatorPivotingStateDescription",
-        UnitType = EnumUnitType.Other,
+        UnitType = EnumUnitType.None,
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerG923_ArmManipulatorPivotingStateName")]
@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterName = "ArmManipulatorState",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_K_PTO.png",
         Description = "ISOAnalyzerG923_ArmManipulatorStateDescription",
-        UnitType = EnumUnitType.Other,
+        UnitType = EnumUnitType.None,
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerG923_ArmManipulatorStateName")]
@@ -37,7 +37,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterName = "EjectorState",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_L_PTO.png",
         Description = "ISOAnalyzerG923_EjectorStateDescription",
-        UnitType = EnumUnitType.Other,
+        UnitType = EnumUnitType.None,
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerG923_EjectorStateName")]
@@ -47,7 +47,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterName = "CheckPresencePartInChuckState",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_I_PTO.png",
         Description = "ISOAnalyzerG923_CheckPresencePartInChuckStateDescription",
-        UnitType = EnumUnitType.Other,
+        UnitType = EnumUnitType.None,
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerG923_CheckPresencePartInChuckStateName")]

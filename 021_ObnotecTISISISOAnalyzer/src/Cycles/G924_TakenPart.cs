@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G924_F_PTO.png", 
 		Description = "ISOAnalyzerPartPickOffFeedRatePickOffPTODescription", 
 		DefaultText = "G0", 
-		UnitType = EnumUnitType.FEED_RATE, 
+		UnitType = EnumUnitType.Feed, 
 		IsOptional = true, 
 		ParameterType = typeof(int), 
 		Name = "ISOAnalyzerPartPickOffFeedRatePickOffName")]
@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G924_Z_ALL.png", 
 		Description = "ISOAnalyzerPartPickOffLengthDescription", 
 		DefaultText = "#502", 
-		UnitType = EnumUnitType.LENGTH, 
+		UnitType = EnumUnitType.Length, 
 		IsOptional = true, 
 		ParameterType = typeof(double), 
 		Name = "ISOAnalyzerPartPickOffLengthName")]

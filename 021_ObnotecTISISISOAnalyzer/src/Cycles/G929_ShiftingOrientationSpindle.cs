@@ -3,11 +3,7 @@ using System.Collections.Generic;
 
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Registers;
-using Obnotec.ISIS.ISOAnalyzer.Data.Registers.MacroReferences;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Editor;
-using Obnotec.ISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
@@ -33,7 +29,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G929_A_PTO.png",
         Description = "ISOAnalyzerModeSpindleShiftingDescription",
         DefaultText = null,
-        UnitType = EnumUnitType.Mode,
+        UnitType = EnumUnitType.None,
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerModeSpindleShiftingName")]

@@ -1,11 +1,9 @@
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISOAnalyzer.CommonInterface;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Resolver.Data;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
@@ -29,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             LineOrder = 2,
             Description = "ISOAnalyzerNumberPassThreadingName",            
             ParameterType = typeof(int),
-            UnitType = EnumUnitType.Integer, 
+            UnitType = EnumUnitType.None, 
             Name = "ISOAnalyzerNumberPassThreadingName",
             IsOptional = false)]
     [MacroParametersAttribute(
@@ -40,7 +38,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             LineOrder = 3,
             Description = "ISOAnalyzerNumberEmptyPassThreadingName",            
             ParameterType = typeof(int),
-            UnitType = EnumUnitType.Integer, 
+            UnitType = EnumUnitType.None, 
             Name = "ISOAnalyzerNumberEmptyPassThreadingName",
             IsOptional = true)]
     [MacroParametersAttribute(
@@ -51,7 +49,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             LineOrder = 4,
             Description = "ISOAnalyzerPenetrationModeThreadingName",            
             ParameterType = typeof(int),
-            UnitType = EnumUnitType.Integer, 
+            UnitType = EnumUnitType.None, 
             Name = "ISOAnalyzerPenetrationModeThreadingName",
             IsOptional = true)]
     [MacroParametersAttribute(
@@ -114,7 +112,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             LineOrder = 12,
             Description = "ISOAnalyzerToolNumberThreadingDescription",            
             ParameterType = typeof(int),
-            UnitType = EnumUnitType.Integer, 
+            UnitType = EnumUnitType.None, 
             Name = "ISOAnalyzerFirstToolNumberThreadingName",
             IsOptional = true)]
     [MacroParametersAttribute(
@@ -124,7 +122,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             LineOrder = 13,
             Description = "ISOAnalyzerToolNumberThreadingDescription",            
             ParameterType = typeof(int),
-            UnitType = EnumUnitType.Integer, 
+            UnitType = EnumUnitType.None, 
             Name = "ISOAnalyzerSecondToolNumberThreadingName",
             IsOptional = false)]
     [MacroParametersAttribute(
@@ -134,7 +132,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             LineOrder = 14,
             Description = "ISOAnalyzerSpindleSpeedDescription",            
             ParameterType = typeof(int),
-            UnitType = EnumUnitType.Speed, 
+            UnitType = EnumUnitType.SpindleSpeed, 
             Name = "ISOAnalyzerSpindleSpeedName",
             IsOptional = true)]
     [MacroParametersAttribute(
@@ -165,7 +163,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             LineOrder = 17,
             Description = "ISOAnalyzerOverrideAxesToSpindleName",
             ParameterType = typeof(int),
-            UnitType = EnumUnitType.Integer, 
+            UnitType = EnumUnitType.None, 
             Name = "ISOAnalyzerOverrideAxesToSpindleName",
             IsOptional = true)]
     public class G937_PP_AlternativeThreading : MacroFunctionBase

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
+using Obnotec.ISIS.ISOAnalyzer.Data;
 
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Common;
-using Obnotec.TISIS.ISOAnalyzer.Directives.Constants;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

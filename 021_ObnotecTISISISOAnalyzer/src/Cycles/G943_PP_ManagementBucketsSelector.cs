@@ -1,15 +1,10 @@
 using System;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.OverridableBehaviours;
-using Obnotec.ISIS.ISOAnalyzer.Data.Sequences;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.ExtendedOption;
-using Obnotec.ISIS.ISOAnalyzer.FunctionInterpretation;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Rules;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
@@ -25,8 +20,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	/// the part count, both read before any output is produced.
 	/// </summary>
 	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionAttribute(HelpIdent = "G943", PostProcessor = true, Name = "ISOAnalyzerG943_ManagementBucketsSelector")]
-	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "BucketNumber", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G943_A_ALL.png", ParameterType = typeof(Int32), Description = "ISOAnalyzerBucketNumberName", UnitType = EnumUnitType.Text, IsOptional = false, Name = "ISOAnalyzerBucketNumberName")]
-	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "NumberOfParts", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G943_B_ALL.png", ParameterType = typeof(Int32), Description = "ISOAnalyzerNumberOfPartsName", UnitType = EnumUnitType.Text, IsOptional = false, Name = "ISOAnalyzerNumberOfPartsName")]
+	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "BucketNumber", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G943_A_ALL.png", ParameterType = typeof(Int32), Description = "ISOAnalyzerBucketNumberName", UnitType = EnumUnitType.None, IsOptional = false, Name = "ISOAnalyzerBucketNumberName")]
+	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "NumberOfParts", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G943_B_ALL.png", ParameterType = typeof(Int32), Description = "ISOAnalyzerNumberOfPartsName", UnitType = EnumUnitType.None, IsOptional = false, Name = "ISOAnalyzerNumberOfPartsName")]
 	public class G943_PP_ManagementBucketsSelector : MacroFunctionBase
 	{
 		#region VariablesAndProperties

@@ -1,17 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Directives;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Generic.EvoDECO;
-using Obnotec.TISIS.ISOAnalyzer.Movement.Axes.AbsoluteMovements;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Common;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Generic;
-using Obnotec.TISIS.ISOAnalyzer.Movement.Coordinates;
-using Obnotec.TISIS.ISOAnalyzer.Movement.Axes.GeneralMovements;
-using Obnotec.TISIS.ISOAnalyzer.Operations;
-using Obnotec.TISIS.ISOAnalyzer.Directives.Constants;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Architecture;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Elements;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

@@ -1,14 +1,9 @@
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.OverridableBehaviours;
-using Obnotec.ISIS.ISOAnalyzer.Data.Sequences;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.ExtendedOption;
-using Obnotec.ISIS.ISOAnalyzer.FunctionInterpretation;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Rules;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
@@ -50,7 +45,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	/// G944 for this machine, with one required integer parameter A giving the target spindle type.
 	/// </summary>
 	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionAttribute(HelpIdent = "G944", PostProcessor = true, Name = "ISOAnalyzerG944_BASE_SwitchingSpindleTool")]
-	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "SpindleType", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G944_A_PTO.png", ParameterType = typeof(int), Description = "ISOAnalyzerSwitchingSpindleToolSpindleTypeDescription", UnitType = EnumUnitType.Text, IsOptional = false, Name = "ISOAnalyzerSwitchingSpindleToolSpindleTypeName")]
+	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "SpindleType", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G944_A_PTO.png", ParameterType = typeof(int), Description = "ISOAnalyzerSwitchingSpindleToolSpindleTypeDescription", UnitType = EnumUnitType.None, IsOptional = false, Name = "ISOAnalyzerSwitchingSpindleToolSpindleTypeName")]
 	public class G944_PP_EvoDECO2032_SwitchingSpindleTool : G944_PP_BASE_SwitchingSpindleTool
 	{
 		#region VariablesAndProperties

@@ -1,7 +1,5 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Common;
-using Obnotec.TISIS.ISOAnalyzer.Directives.Constants;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

@@ -2,19 +2,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
 
-using Obnotec.ISIS.ISOAnalyzer.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.ISOAssistant.ConfigurationDlgInterface;
-using Obnotec.ISIS.ISOAnalyzer.Data.ISOAssistant;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Processors;
-using TISISWordML;
-using Obnotec.ISIS.ISOAnalyzer.Log;
-using ISISGlobalization;
 
 
-using ObnotecDebugger;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
@@ -24,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [Function(PostProcessor = true, HelpIdent = "G945", Name = "ISOAnalyzerG945_BASE_CleaningBackSpindleManagement")]
     [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "TypeOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_A_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType=typeof(int))]
     [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "ActionForCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_B_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int))]
-    [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", DefaultText = "2", UnitType = EnumUnitType.Minute, IsOptional = true, ParameterType = typeof(double))]
+    [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", DefaultText = "2", UnitType = EnumUnitType.Time, IsOptional = true, ParameterType = typeof(double))]
     public class G945_PP_DT_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
     {
         private int c_CleaningMethod;
@@ -162,7 +154,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [Function(PostProcessor = true, HelpIdent = "G945", Name = "ISOAnalyzerG945_BASE_CleaningBackSpindleManagement")]
     [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "TypeOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_A_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int))]
     [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "ActionForCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_B_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int))]
-    [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", DefaultText = "2", UnitType = EnumUnitType.Minute, IsOptional = true, ParameterType = typeof(double))]
+    [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", DefaultText = "2", UnitType = EnumUnitType.Time, IsOptional = true, ParameterType = typeof(double))]
     public class G945_PP_SwissNano_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
     {
         private int c_CleaningMethod;

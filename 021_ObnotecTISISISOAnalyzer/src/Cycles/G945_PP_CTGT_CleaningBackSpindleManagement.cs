@@ -1,7 +1,5 @@
 using System;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Statistics;
-using Obnotec.TISIS.ISOAnalyzer.Checker;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
@@ -9,10 +7,10 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
-    [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "ActionForCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_B_PTO.png", Description = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningDescription", UnitType = EnumUnitType.NONE, IsOptional = false, ParameterType = typeof(int), Name = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningName")]
-    [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "TypeOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_A_PTO.png", Description = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningDescription", UnitType = EnumUnitType.NONE, IsOptional = false, ParameterType = typeof(int), Name = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningName")]
+    [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "ActionForCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_B_PTO.png", Description = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int), Name = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningName")]
+    [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "TypeOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_A_PTO.png", Description = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int), Name = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningName")]
     [Function(HelpIdent = "G945", PostProcessor = true, Name = "ISOAnalyzerG945_BASE_CleaningBackSpindleManagement")]
-    [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", DefaultText = "2", UnitType = EnumUnitType.SECOND, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName")]
+    [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", DefaultText = "2", UnitType = EnumUnitType.Time, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName")]
     public class G945_PP_CTGT_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
     {
         private int TypeOfCleaning;

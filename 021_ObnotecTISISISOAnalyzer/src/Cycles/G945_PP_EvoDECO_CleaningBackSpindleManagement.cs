@@ -1,15 +1,10 @@
 using System;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.OverridableBehaviours;
-using Obnotec.ISIS.ISOAnalyzer.Data.Sequences;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.ExtendedOption;
-using Obnotec.ISIS.ISOAnalyzer.FunctionInterpretation;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Rules;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
@@ -19,9 +14,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	// G945 with required integer parameters A for the cleaning type and B for the action, and an
 	// optional C for the duration in seconds, which defaults to 2.
 	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionAttribute(HelpIdent = "G945", PostProcessor = true, Name = "ISOAnalyzerG945_BASE_CleaningBackSpindleManagement")]
-	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "TypeOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_A_PTO.png", ParameterType = typeof(int), Description = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningDescription", UnitType = EnumUnitType.Text, IsOptional = false, Name = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningName")]
-	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "ActionForCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_B_PTO.png", ParameterType = typeof(Int32), Description = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningDescription", UnitType = EnumUnitType.Text, IsOptional = false, Name = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningName")]
-	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", ParameterType = typeof(double), Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", UnitType = EnumUnitType.Seconds, IsOptional = true, DefaultText = "2", Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName")]
+	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "TypeOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_A_PTO.png", ParameterType = typeof(int), Description = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, Name = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningName")]
+	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "ActionForCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_B_PTO.png", ParameterType = typeof(Int32), Description = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, Name = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningName")]
+	[Obnotec.ISIS.ISOAnalyzer.Data.Functions.MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", ParameterType = typeof(double), Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", UnitType = EnumUnitType.Time, IsOptional = true, DefaultText = "2", Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName")]
 	public class G945_PP_EvoDECO_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
 	{
 		#region VariablesAndProperties

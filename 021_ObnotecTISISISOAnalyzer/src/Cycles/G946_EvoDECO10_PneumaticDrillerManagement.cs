@@ -1,14 +1,9 @@
 using Obnotec.ISIS.ISOAnalyzer;
-using Obnotec.ISIS.ISOAnalyzer.Configuration;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Cycles;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Semantic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.ISIS.ISOAnalyzer.Support;
 
 
 // Activación/desactivación de los taladros
@@ -22,17 +17,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	// Propiedades del taladro 1
 	[MacroParameters(LineOrder = 1, KeyName = ConstG.ParameterA, ParameterName = ConstG.ParameterNewStateDriller1,
 		 Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G946_A_PTO.png",
-		 Description = ViewsBases.ISOAnalyzerManagementDriller1Description, UnitType = EnumUnitType.NotSpecifiedUnit, IsOptional = true, Name = ViewsBases.ISOAnalyzerManagementDriller1Name, ParameterType = typeof(int))]
+		 Description = ViewsBases.ISOAnalyzerManagementDriller1Description, UnitType = EnumUnitType.None, IsOptional = true, Name = ViewsBases.ISOAnalyzerManagementDriller1Name, ParameterType = typeof(int))]
 
 	// Propiedades del taladro 2
 	[MacroParameters(LineOrder = 2, KeyName = ConstG.ParameterB, ParameterName = ConstG.ParameterNewStateDriller2,
 		 Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G946_B_PTO.png",
-		 Description = ViewsBases.ISOAnalyzerManagementDriller2Description, UnitType = EnumUnitType.NotSpecifiedUnit, IsOptional = true, Name = ViewsBases.ISOAnalyzerManagementDriller2Name, ParameterType = typeof(int))]
+		 Description = ViewsBases.ISOAnalyzerManagementDriller2Description, UnitType = EnumUnitType.None, IsOptional = true, Name = ViewsBases.ISOAnalyzerManagementDriller2Name, ParameterType = typeof(int))]
 
 	// Propiedades del taladro 3
 	[MacroParameters(LineOrder = 3, KeyName = ConstG.ParameterC, ParameterName = ConstG.ParameterNewStateDriller3,
 		 Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G946_C_PTO.png",
-		 Description = ViewsBases.ISOAnalyzerManagementDriller3Description, UnitType = EnumUnitType.NotSpecifiedUnit, IsOptional = true, Name = ViewsBases.ISOAnalyzerManagementDriller3Name, ParameterType = typeof(int))]
+		 Description = ViewsBases.ISOAnalyzerManagementDriller3Description, UnitType = EnumUnitType.None, IsOptional = true, Name = ViewsBases.ISOAnalyzerManagementDriller3Name, ParameterType = typeof(int))]
 
 	public class G946_EvoDECO10_PneumaticDrillerManagement : G946_BASE_PneumaticDrillerManagement
 	{

@@ -1,6 +1,4 @@
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Statistics;
-using Obnotec.TISIS.ISOAnalyzer.Checker;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
@@ -8,9 +6,9 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
-    [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "NewStateDriller3", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G946_C_PTO.png", Description = "ISOAnalyzerManagementDriller3Description", UnitType = EnumUnitType.NONE, IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerManagementDriller3Name")]
-    [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "NewStateDriller1", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G946_A_PTO.png", Description = "ISOAnalyzerManagementDriller1Description", UnitType = EnumUnitType.NONE, IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerManagementDriller1Name")]
-    [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "NewStateDriller2", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G946_B_PTO.png", Description = "ISOAnalyzerManagementDriller2Description", UnitType = EnumUnitType.NONE, IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerManagementDriller2Name")]
+    [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "NewStateDriller3", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G946_C_PTO.png", Description = "ISOAnalyzerManagementDriller3Description", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerManagementDriller3Name")]
+    [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "NewStateDriller1", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G946_A_PTO.png", Description = "ISOAnalyzerManagementDriller1Description", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerManagementDriller1Name")]
+    [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "NewStateDriller2", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G946_B_PTO.png", Description = "ISOAnalyzerManagementDriller2Description", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerManagementDriller2Name")]
     [Function(HelpIdent = "G946", PostProcessor = true, Name = "ISOAnalyzerG946_BASE_PneumaticDrillerManagement")]
     public class G946_PP_EvoDECO10_PneumaticDrillerManagement : G946_PP_BASE_PneumaticDrillerManagement
     {

@@ -3,12 +3,9 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {  
 	using System;	
-	using Obnotec.Logging;
 	using Obnotec.ISIS.ISOAnalyzer.Data;
 	using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;	
 	using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-	using Obnotec.ISIS.ISOAnalyzer.Functions;
-	using Obnotec.ISIS.ISOAnalyzer.Interfaces.Readers;
 	using Obnotec.TISIS.ISOAnalyzer.Functions;
 	using Obnotec.TISIS.ISOAnalyzer.Macros;
 	using Singletons;
@@ -17,9 +14,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	/// <summary>
 	///		Management of the probes
 	/// </summary>
-	[MacroParameters(LineOrder = 1, KeyName = "N",  ParameterName = "ProbeNumber", Image="pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G947_N_PTO.png", Description = "ISOAnalyzerManagementProbesProbeNumberDescription", UnitType = EnumUnitType.EUMNone, IsOptional = false, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementProbesProbeNumberName")]
-	[MacroParameters(LineOrder = 2, KeyName = "A",  ParameterName = "SensingControlType", Image="pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G947_A_PTO.png", Description = "ISOAnalyzerManagementProbesSensingControlTypeDescription", UnitType = EnumUnitType.EUMNone, IsOptional = false, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementProbesSensingControlTypeName")]
-	[MacroParameters(LineOrder = 3, KeyName = "B",  ParameterName = "SensingType", Image="pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G947_B_PTO.png", Description = "ISOAnalyzerManagementProbesSensingTypeDescription", UnitType = EnumUnitType.EUMNone, IsOptional = false, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementProbesSensingTypeName")]
+	[MacroParameters(LineOrder = 1, KeyName = "N",  ParameterName = "ProbeNumber", Image="pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G947_N_PTO.png", Description = "ISOAnalyzerManagementProbesProbeNumberDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementProbesProbeNumberName")]
+	[MacroParameters(LineOrder = 2, KeyName = "A",  ParameterName = "SensingControlType", Image="pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G947_A_PTO.png", Description = "ISOAnalyzerManagementProbesSensingControlTypeDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementProbesSensingControlTypeName")]
+	[MacroParameters(LineOrder = 3, KeyName = "B",  ParameterName = "SensingType", Image="pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G947_B_PTO.png", Description = "ISOAnalyzerManagementProbesSensingTypeDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementProbesSensingTypeName")]
 	[Function(HelpIdent = "G947", PostProcessor = true, Name = "ISOAnalyzerG947_ManagementProbes")]
 	public class G947_PP_ManagementProbes : Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBase
 	{			

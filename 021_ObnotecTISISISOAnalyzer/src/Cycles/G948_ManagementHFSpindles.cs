@@ -3,7 +3,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
     using Obnotec.TISIS.ISOAnalyzer.Macros;
-    using Obnotec.TISIS.ISOAnalyzer.Variables;
 
     /// <summary>Defined Codes: G948. </summary>
     [Function(HelpIdent = "G948", Name = "ISOAnalyzerG948_ManagementHFSpindles")]

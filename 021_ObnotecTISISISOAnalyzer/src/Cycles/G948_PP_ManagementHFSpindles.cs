@@ -3,12 +3,9 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {  
 	using System;	
-	using Obnotec.Logging;
 	using Obnotec.ISIS.ISOAnalyzer.Data;
 	using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;	
 	using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-	using Obnotec.ISIS.ISOAnalyzer.Functions;
-	using Obnotec.ISIS.ISOAnalyzer.Interfaces.Readers;
 	using Obnotec.TISIS.ISOAnalyzer.Functions;
 	using Obnotec.TISIS.ISOAnalyzer.Macros;
 	using Singletons;
@@ -16,10 +13,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	/// <summary>
 	///		Management of the high frequency spindles
 	/// </summary>	
-    [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "NewStateHFSpindle1", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_A_PTO.png", Description = "ISOAnalyzerManagementSpindleHF1Description", UnitType = EnumUnitType.EUMNone, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF1Name")]
-	[MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "NewStateHFSpindle2", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_B_PTO.png", Description = "ISOAnalyzerManagementSpindleHF2Description", UnitType = EnumUnitType.EUMNone, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF2Name")]
-	[MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "NewStateHFSpindle3", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_C_PTO.png", Description = "ISOAnalyzerManagementSpindleHF3Description", UnitType = EnumUnitType.EUMNone, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF3Name")]
-	[MacroParameters(LineOrder = 4, KeyName = "D", ParameterName = "NewStateHFSpindle4", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_D_PTO.png", Description = "ISOAnalyzerManagementSpindleHF4Description", UnitType = EnumUnitType.EUMNone, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF4Name")]
+    [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "NewStateHFSpindle1", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_A_PTO.png", Description = "ISOAnalyzerManagementSpindleHF1Description", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF1Name")]
+	[MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "NewStateHFSpindle2", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_B_PTO.png", Description = "ISOAnalyzerManagementSpindleHF2Description", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF2Name")]
+	[MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "NewStateHFSpindle3", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_C_PTO.png", Description = "ISOAnalyzerManagementSpindleHF3Description", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF3Name")]
+	[MacroParameters(LineOrder = 4, KeyName = "D", ParameterName = "NewStateHFSpindle4", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_D_PTO.png", Description = "ISOAnalyzerManagementSpindleHF4Description", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF4Name")]
 	[Function(HelpIdent = "G948", PostProcessor = true, Name = "ISOAnalyzerG948_ManagementHFSpindles")]
 	public class G948_PP_ManagementHFSpindles : Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBase
 	{			

@@ -1,15 +1,11 @@
 using System.Windows;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Parameters;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Blocks;
-using Obnotec.ISIS.ISOAnalyzer.Resources;
-using Obnotec.ISIS.ISOAnalyzer.Data.Extensions;
 using static Obnotec.TISIS.ISOAnalyzer.Cycles.InterpreterRuntime;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
@@ -25,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketActionTypeDescription",
     ParameterType = typeof(int),
     IsOptional = false,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 1,
     Name = "ISOAnalyzerManagementUserSocketActionTypeName")]
   [MacroParameters(KeyName = "N",
@@ -34,7 +30,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketNumberDescription",
     ParameterType = typeof(int),
     IsOptional = false,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 2,
     Name = "ISOAnalyzerManagementUserSocketNumberName")]
   [MacroParameters(KeyName = "X",
@@ -43,7 +39,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketInputNumberDescription",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 3,
     Name = "ISOAnalyzerManagementUserSocketInputNumberName")]
   [MacroParameters(KeyName = "Y",
@@ -52,7 +48,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketOutputNumberDescription",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 4,
     Name = "ISOAnalyzerManagementUserSocketOutputNumberName")]
   [MacroParameters(KeyName = "B",
@@ -61,7 +57,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketConfigurationOutputOnResetDescription",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 5,
     Name = "ISOAnalyzerManagementUserSocketConfigurationOutputOnResetName")]
   [MacroParameters(KeyName = "E",
@@ -70,7 +66,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketConfigurationOutputWithOpenDoorDescription",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 6,
     Name = "ISOAnalyzerManagementUserSocketConfigurationOutputWithOpenDoorName")]
   [MacroParameters(KeyName = "C",
@@ -79,7 +75,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketConfigurationOutputTo0Description",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 7,
     Name = "ISOAnalyzerManagementUserSocketConfigurationOutputTo0Name")]
   [MacroParameters(KeyName = "D",
@@ -88,7 +84,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketConfigurationOutputTo1Description",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 8,
     Name = "ISOAnalyzerManagementUserSocketConfigurationOutputTo1Name")]
   [MacroParameters(KeyName = "H",
@@ -97,7 +93,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketConfigurationInputIfDetectedFaultDescription",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 9,
     Name = "ISOAnalyzerManagementUserSocketConfigurationInputIfDetectedFaultName")]
   [MacroParameters(KeyName = "I",
@@ -106,7 +102,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketConfigurationInputSensInversionDescription",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 10,
     Name = "ISOAnalyzerManagementUserSocketConfigurationInputSensInversionName")]
   [MacroParameters(KeyName = "J",
@@ -115,7 +111,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketConfigurationInputDeleteControlDescription",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 11,
     Name = "ISOAnalyzerManagementUserSocketConfigurationInputDeleteControlName")]
   [MacroParameters(KeyName = "K",
@@ -124,7 +120,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketConfigurationInputPermanentControlDescription",
     ParameterType = typeof(int),
     IsOptional = true,
-    UnitType = EnumUnitType.NONE,
+    UnitType = EnumUnitType.None,
     LineOrder = 12,
     Name = "ISOAnalyzerManagementUserSocketConfigurationInputPermanentControlName")]
   [MacroParameters(KeyName = "L",
@@ -133,7 +129,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerManagementUserSocketConfigurationInputTimeControlDescription",
     ParameterType = typeof(double),
     IsOptional = true,
-    UnitType = EnumUnitType.TIME,
+    UnitType = EnumUnitType.Time,
     LineOrder = 13,
     Name = "ISOAnalyzerManagementUserSocketConfigurationInputTimeControlName")]
   public class G949_PP_ManagementUserSocket : MacroFunctionBase

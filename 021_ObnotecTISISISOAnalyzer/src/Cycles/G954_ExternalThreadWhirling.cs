@@ -35,7 +35,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterName = nameof(ToolSpindleSpeed),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_S_ALL.png",
         Description = "ISOAnalyzerOutsideWhirlingToolSpeedDescription",
-        UnitType = EnumUnitType.RotationalSpeed,
+        UnitType = EnumUnitType.SpindleSpeed,
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerOutsideWhirlingToolSpeedName")]
@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterName = nameof(ToolOrderRotation),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_M_ALL.png",
         Description = "ISOAnalyzerSpecialFunctionToolRotationDescription",
-        UnitType = EnumUnitType.MCode,
+        UnitType = EnumUnitType.None,
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerOutsideWhirlingToolSpeedDirectionName")]
@@ -55,7 +55,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterName = nameof(StopRotationTool),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_H_ALL.png",
         Description = "ISOAnalyzerPolygonningModeStopRotationToolDescription",
-        UnitType = EnumUnitType.MCode,
+        UnitType = EnumUnitType.None,
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerOutsideWhirlingStopToolSpeedName")]
@@ -109,7 +109,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterName = nameof(SpindleSpeedMaterial),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_B_ALL.png",
         Description = "ISOAnalyzerSpecialFunctionMaterialSpeedDescription",
-        UnitType = EnumUnitType.RotationalSpeed,
+        UnitType = EnumUnitType.SpindleSpeed,
         IsOptional = false,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerOutsideWhirlingMaterialSpindleSpeedName")]
@@ -119,7 +119,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterName = nameof(SensOfWork),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_A_ALL.png",
         Description = "ISOAnalyzerOutsideWhirlingDirectionDescription",
-        UnitType = EnumUnitType.MCode,
+        UnitType = EnumUnitType.None,
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerOutsideWhirlingDirectionName")]

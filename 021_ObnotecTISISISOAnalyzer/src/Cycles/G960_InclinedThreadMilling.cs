@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                      Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_A_ALL.png",
                      ParameterType = typeof(int),
                      IsOptional = true,
-                     UnitType = EnumUnitType.NumericValue,
+                     UnitType = EnumUnitType.None,
                      LineOrder = 1)]
 
     // Parámetro obligatorio del ángulo de maquinado
@@ -32,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                      Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_B_ALL.png",
                      ParameterType = typeof(double),
                      IsOptional = false,
-                     UnitType = EnumUnitType.Grades,
+                     UnitType = EnumUnitType.Angle,
                      LineOrder = 2)]
 
     // Parámetro opcional del sentido de rotación de la pieza
@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                      Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_J_PTO.png",
                      ParameterType = typeof(int),
                      IsOptional = true,
-                     UnitType = EnumUnitType.NumericValue,
+                     UnitType = EnumUnitType.None,
                      LineOrder = 3)]
 
 
@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                      Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_D_ALL.png",
                      ParameterType = typeof(int),
                      IsOptional = false,
-                     UnitType = EnumUnitType.NumericValue,
+                     UnitType = EnumUnitType.None,
                      LineOrder = 5)]
 
     //Parámetro opcional del número de puntos del círculo descrito
@@ -79,7 +79,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                      Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_E_ALL.png",
                      ParameterType = typeof(int),
                      IsOptional = true,
-                     UnitType = EnumUnitType.NumericValue,
+                     UnitType = EnumUnitType.None,
                      LineOrder = 6)]
 
     // Parámetro obligatorio del paso de rosa
@@ -101,7 +101,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                      Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_I_PTO.png",
                      ParameterType = typeof(int),
                      IsOptional = true,
-                     UnitType = EnumUnitType.NumericValue,
+                     UnitType = EnumUnitType.None,
                      LineOrder = 8)]
 
     // Parámetro obligatorio de la velocidad de giro de la herramiento
@@ -112,7 +112,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                      Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_H_ALL.png",
                      ParameterType = typeof(double),
                      IsOptional = false,
-                     UnitType = EnumUnitType.RotationSpeed,
+                     UnitType = EnumUnitType.SpindleSpeed,
                      LineOrder = 9)]
     #endregion
     public class G960_InclinedThreadMilling : MacroFunctionBase

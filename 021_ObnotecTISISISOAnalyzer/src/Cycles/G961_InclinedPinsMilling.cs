@@ -1,32 +1,24 @@
 using System;
-using DNC.Math;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Interfaces.Contracts;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Interpreters;
-using Obnotec.ISIS.ProductNeed.Options;
-using Obnotec.ISIS.ProductNeed.Runtime;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Machining;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Runtime.Interpreter;
-using Obnotec.TISIS.ISOAnalyzer.Text;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
   // Pin-milling cycle on an inclined plane: reads the A, B, D, E, F, H, X, Y and Z parameters,
   // then emits linear moves along the elliptical contour, half-turn by half-turn.
   [Function(Name = "ISOAnalyzerG961_InclinedPinsMilling", HelpIdent = "G961")]
-  [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "WorkPlane", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_A_PTO.png", UnitType = EnumUnitType.NUMERIC, IsOptional = true, ParameterType = typeof(int), Description = "ISOAnalyzerInclinedPinsMillingWorkPlaneDescription", Name = "ISOAnalyzerInclinedPinsMillingWorkPlaneName")]
-  [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "MachiningAngle", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_B_PTO.png", UnitType = EnumUnitType.DEGREE, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingMachiningAngleDescription", Name = "ISOAnalyzerInclinedPinsMillingMachiningAngleName")]
-  [MacroParameters(LineOrder = 3, KeyName = "D", ParameterName = "MachiningDirection", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_D_PTO.png", UnitType = EnumUnitType.NUMERIC, IsOptional = true, ParameterType = typeof(int), Description = "ISOAnalyzerInclinedPinsMillingMachiningDirectionDescription", Name = "ISOAnalyzerInclinedPinsMillingMachiningDirectionName")]
-  [MacroParameters(LineOrder = 4, KeyName = "E", ParameterName = "NPointsDescribedCircle", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_E_PTO.png", DefaultText = "120", UnitType = EnumUnitType.NUMERIC, IsOptional = true, ParameterType = typeof(int), Description = "ISOAnalyzerInclinedPinsMillingNPointsDescribedCircleDescription", Name = "ISOAnalyzerInclinedPinsMillingNPointsDescribedCircleName")]
-  [MacroParameters(LineOrder = 5, KeyName = "F", ParameterName = "FeedSpeed", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_F_PTO.png", UnitType = EnumUnitType.FEED_SPEED, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingFeedSpeedDescription", Name = "ISOAnalyzerInclinedPinsMillingFeedSpeedName")]
-  [MacroParameters(LineOrder = 6, KeyName = "H", ParameterName = "PoorRoundingDirection", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_H_PTO.png", DefaultText = "0", UnitType = EnumUnitType.NUMERIC, IsOptional = true, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingPoorRoundingDirectionDescription", Name = "ISOAnalyzerInclinedPinsMillingPoorRoundingDirectionName")]
-  [MacroParameters(LineOrder = 7, KeyName = "X", ParameterName = "EllipseRadiusX", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_X_PTO.png", UnitType = EnumUnitType.LINEAR, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingEllipseRadiusXDescription", Name = "ISOAnalyzerInclinedPinsMillingEllipseRadiusXName")]
-  [MacroParameters(LineOrder = 8, KeyName = "Y", ParameterName = "EllipseRadiusY", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_Y_PTO.png", UnitType = EnumUnitType.LINEAR, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingEllipseRadiusYDescription", Name = "ISOAnalyzerInclinedPinsMillingEllipseRadiusYName")]
-  [MacroParameters(LineOrder = 9, KeyName = "Z", ParameterName = "StartingPositionZ", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_Z_PTO.png", UnitType = EnumUnitType.LINEAR, IsOptional = true, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingStartingPositionZDescription", Name = "ISOAnalyzerInclinedPinsMillingStartingPositionZName")]
+  [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "WorkPlane", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_A_PTO.png", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(int), Description = "ISOAnalyzerInclinedPinsMillingWorkPlaneDescription", Name = "ISOAnalyzerInclinedPinsMillingWorkPlaneName")]
+  [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "MachiningAngle", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_B_PTO.png", UnitType = EnumUnitType.Angle, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingMachiningAngleDescription", Name = "ISOAnalyzerInclinedPinsMillingMachiningAngleName")]
+  [MacroParameters(LineOrder = 3, KeyName = "D", ParameterName = "MachiningDirection", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_D_PTO.png", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(int), Description = "ISOAnalyzerInclinedPinsMillingMachiningDirectionDescription", Name = "ISOAnalyzerInclinedPinsMillingMachiningDirectionName")]
+  [MacroParameters(LineOrder = 4, KeyName = "E", ParameterName = "NPointsDescribedCircle", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_E_PTO.png", DefaultText = "120", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(int), Description = "ISOAnalyzerInclinedPinsMillingNPointsDescribedCircleDescription", Name = "ISOAnalyzerInclinedPinsMillingNPointsDescribedCircleName")]
+  [MacroParameters(LineOrder = 5, KeyName = "F", ParameterName = "FeedSpeed", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_F_PTO.png", UnitType = EnumUnitType.Feed, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingFeedSpeedDescription", Name = "ISOAnalyzerInclinedPinsMillingFeedSpeedName")]
+  [MacroParameters(LineOrder = 6, KeyName = "H", ParameterName = "PoorRoundingDirection", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_H_PTO.png", DefaultText = "0", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingPoorRoundingDirectionDescription", Name = "ISOAnalyzerInclinedPinsMillingPoorRoundingDirectionName")]
+  [MacroParameters(LineOrder = 7, KeyName = "X", ParameterName = "EllipseRadiusX", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_X_PTO.png", UnitType = EnumUnitType.Length, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingEllipseRadiusXDescription", Name = "ISOAnalyzerInclinedPinsMillingEllipseRadiusXName")]
+  [MacroParameters(LineOrder = 8, KeyName = "Y", ParameterName = "EllipseRadiusY", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_Y_PTO.png", UnitType = EnumUnitType.Length, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingEllipseRadiusYDescription", Name = "ISOAnalyzerInclinedPinsMillingEllipseRadiusYName")]
+  [MacroParameters(LineOrder = 9, KeyName = "Z", ParameterName = "StartingPositionZ", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_Z_PTO.png", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingStartingPositionZDescription", Name = "ISOAnalyzerInclinedPinsMillingStartingPositionZName")]
   public class G961_InclinedPinsMilling : MacroFunctionBase
   {
     #region ATTRIBUTES

@@ -29,7 +29,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G962_C_ALL.png",
 		Description = "ISOAnalyzerHexaLobeMillingFunctionOrientationDescription",
 		Name = "ISOAnalyzerHexaLobeMillingFunctionOrientationName",
-		IsOptional = true, ParameterType = typeof(double), UnitType = EnumUnitType.AngleDegree, DefaultText = "0")]
+		IsOptional = true, ParameterType = typeof(double), UnitType = EnumUnitType.Angle, DefaultText = "0")]
 	[MacroParameters(LineOrder = 4, KeyName = "D", ParameterName = "SpiralDiveDepth",
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G962_D_ALL.png",
 		Description = "ISOAnalyzerHexaLobeMillingFunctionSpiralDiveDepthDescription",

@@ -2,31 +2,29 @@ using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Macro;
 using System.Windows;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.EventTypes;
 using ExpressionInterpreter;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     #region Function Definition
 
-    [MacroParameters(LineOrder = 8, KeyName = "J", ParameterName = "InscribedDiameter", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_J_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionInscribedDiameterDescription", UnitType = EnumUnitType.RELATIVE_DISTANCE, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionInscribedDiameterName")]
+    [MacroParameters(LineOrder = 8, KeyName = "J", ParameterName = "InscribedDiameter", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_J_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionInscribedDiameterDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionInscribedDiameterName")]
     [MacroParameters(LineOrder = 6, KeyName = "H", ParameterName = "SidesNumber", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_H_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionSidesNumberDescription", DefaultText = "6", IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerHexagonalMillingFunctionSidesNumberName")]
-    [MacroParameters(LineOrder = 9, KeyName = "R", ParameterName = "ExternalRadius", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_R_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionExternalRadiusDescription", DefaultText = "0", UnitType = EnumUnitType.RELATIVE_DISTANCE, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionExternalRadiusName")]
-    [MacroParameters(LineOrder = 10, KeyName = "Z", ParameterName = "Depth", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_Z_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionDepthDescription", UnitType = EnumUnitType.RELATIVE_DISTANCE, IsOptional = false, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionDepthName")]
+    [MacroParameters(LineOrder = 9, KeyName = "R", ParameterName = "ExternalRadius", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_R_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionExternalRadiusDescription", DefaultText = "0", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionExternalRadiusName")]
+    [MacroParameters(LineOrder = 10, KeyName = "Z", ParameterName = "Depth", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_Z_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionDepthDescription", UnitType = EnumUnitType.Length, IsOptional = false, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionDepthName")]
 
     [Function(HelpIdent = "G963", PostProcessor = true, Name = "ISOAnalyzerHexagonalMillingCycleFunctionName")]
-    [MacroParameters(LineOrder = 2, KeyName = "C", ParameterName = "Orientation", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_C_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionOrientationDescription", DefaultText = "0", UnitType = EnumUnitType.ANGLE, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionOrientationName")]
-    [MacroParameters(LineOrder = 7, KeyName = "I", ParameterName = "CircumscribedDiameter", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_I_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionCircumscribedDiameterDescription", UnitType = EnumUnitType.RELATIVE_DISTANCE, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionCircumscribedDiameterName")]
+    [MacroParameters(LineOrder = 2, KeyName = "C", ParameterName = "Orientation", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_C_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionOrientationDescription", DefaultText = "0", UnitType = EnumUnitType.Angle, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionOrientationName")]
+    [MacroParameters(LineOrder = 7, KeyName = "I", ParameterName = "CircumscribedDiameter", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_I_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionCircumscribedDiameterDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionCircumscribedDiameterName")]
     [MacroParameters(LineOrder = 1, KeyName = "B", ParameterName = "MachiningMode", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_B_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionMachiningModeDescription", IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerHexagonalMillingFunctionMachiningModeName")]
     [MacroParameters(LineOrder = 5, KeyName = "F", ParameterName = "MillingFeed", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_F_ALL.png", Description = "ISOAnalyzerMillingFeedDescription", ParameterType = typeof(double), Name = "ISOAnalyzerMillingFeedName")]
     [MacroParameters(LineOrder = 4, KeyName = "E", ParameterName = "IdleCuttingNumber", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_E_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionIdleCutNumberDescription", DefaultText = "1", IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerHexagonalMillingFunctionIdleCutNumberName")]
-    [MacroParameters(LineOrder = 3, KeyName = "D", ParameterName = "SpiralDiveDepth", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_D_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionSpiralDiveDepthDescription", DefaultText = "0.5", UnitType = EnumUnitType.RELATIVE_DISTANCE, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionSpiralDiveDepthName")]
+    [MacroParameters(LineOrder = 3, KeyName = "D", ParameterName = "SpiralDiveDepth", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G963_D_PTO.png", Description = "ISOAnalyzerHexagonalMillingFunctionSpiralDiveDepthDescription", DefaultText = "0.5", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerHexagonalMillingFunctionSpiralDiveDepthName")]
 
     public class G963_PP_HexagonalMillingCycle : MacroFunctionBase
     {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
@@ -27,7 +26,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles {
     [MacroParameters(
     KeyName = "Z", ParameterName = "EndPointZ", Description = "ISOAnalyzerEndPointZDescription", Name = "ISOAnalyzerEndPointZName", ParameterType = typeof(double), UnitType = EnumUnitType.Length, IsOptional = false, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_Z_PTO.png", LineOrder = 6)]
     [MacroParameters(
-    KeyName = "F", ParameterName = "FeedSpeed", Description = "ISOAnalyzerMoveFunctionFeedName", Name = "ISOAnalyzerMoveFunctionFeedName", ParameterType = typeof(double), UnitType = EnumUnitType.Speed, IsOptional = false, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_F_PTO.png", LineOrder = 7)]
+    KeyName = "F", ParameterName = "FeedSpeed", Description = "ISOAnalyzerMoveFunctionFeedName", Name = "ISOAnalyzerMoveFunctionFeedName", ParameterType = typeof(double), UnitType = EnumUnitType.Feed, IsOptional = false, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_F_PTO.png", LineOrder = 7)]
     [MacroParameters(
     KeyName = "L", ParameterName = "TurningType", Description = "ISOAnalyzerTurningTypeDescription", Name = "ISOAnalyzerTurningTypeName", ParameterType = typeof(int), UnitType = EnumUnitType.None, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_L_PTO.png", DefaultText = "1", LineOrder = 8)]
     [MacroParameters(
@@ -37,7 +36,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles {
     [MacroParameters(
     KeyName = "K", ParameterName = "ModeType", Description = "ISOAnalyzerWorkingModeDescription", Name = "ISOAnalyzerWorkingModeName", ParameterType = typeof(int), UnitType = EnumUnitType.None, IsOptional = true, Image="pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_K_PTO.png", DefaultText = "1", LineOrder = 11)]
     [MacroParameters(
-    KeyName = "J", ParameterName = "RapidFeed", Description = "ISOAnalyzerRapidFeedDescription", Name = "ISOAnalyzerRapidFeedName", ParameterType = typeof(double), UnitType = EnumUnitType.Rapid, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_J_PTO.png", DefaultText = "6000", LineOrder = 12)]
+    KeyName = "J", ParameterName = "RapidFeed", Description = "ISOAnalyzerRapidFeedDescription", Name = "ISOAnalyzerRapidFeedName", ParameterType = typeof(double), UnitType = EnumUnitType.Feed, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_J_PTO.png", DefaultText = "6000", LineOrder = 12)]
     [MacroParameters(
     KeyName = "Q", ParameterName = "StartAccelerationZone", Description = "ISOAnalyzerStartAccelerationZoneDescription", Name = "ISOAnalyzerStartAccelerationZoneName", ParameterType = typeof(double), UnitType = EnumUnitType.Angle, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_Q_PTO.png", DefaultText = "50", LineOrder = 13)]
     [MacroParameters(
@@ -45,7 +44,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles {
     [MacroParameters(
     KeyName = "E", ParameterName = "EllipsePrecision", Description = "ISOAnalyzerEllipsePrecisionDescription", Name = "ISOAnalyzerEllipsePrecisionName", ParameterType = typeof(int), UnitType = EnumUnitType.None, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_E_PTO.png", LineOrder = 15)]
     [MacroParameters(
-    KeyName = "T", ParameterName = "DecelerationAnticipe", Description = "ISOAnalyzerAnticipedDecelerationDescription", Name = "ISOAnalyzerAnticipedDecelerationName", ParameterType = typeof(double), UnitType = EnumUnitType.Percent, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/void.png", LineOrder = 16)]
+    KeyName = "T", ParameterName = "DecelerationAnticipe", Description = "ISOAnalyzerAnticipedDecelerationDescription", Name = "ISOAnalyzerAnticipedDecelerationName", ParameterType = typeof(double), UnitType = EnumUnitType.Purcent, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/void.png", LineOrder = 16)]
     public class G964_PP_TrochoidalTurning : MacroFunctionBase {
         #region variables
         double TiltAngle;

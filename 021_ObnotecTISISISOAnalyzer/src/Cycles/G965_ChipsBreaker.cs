@@ -5,6 +5,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
+using Obnotec.ISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
@@ -19,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     LineOrder = 1,
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_X_ALL.png",
     Description = "ISOAnalyzerChipsBreakerNewPositionXDescription",
-    UnitType = Data.EnumUnitType.UT_Distance,
+    UnitType = EnumUnitType.Length,
     IsOptional = true,
     ParameterType = typeof(double))]
   [MacroParameters(
@@ -29,7 +30,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     LineOrder = 2,
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_Y_ALL.png",
     Description = "ISOAnalyzerChipsBreakerNewPositionYDescription",
-    UnitType = Data.EnumUnitType.UT_Distance,
+    UnitType = EnumUnitType.Length,
     IsOptional = true,
     ParameterType = typeof(double))]
   [MacroParameters(
@@ -39,7 +40,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     LineOrder = 3,
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_Z_ALL.png",
     Description = "ISOAnalyzerChipsBreakerNewPositionZDescription",
-    UnitType = Data.EnumUnitType.UT_Distance,
+    UnitType = EnumUnitType.Length,
     IsOptional = true,
     ParameterType = typeof(double))]
   [MacroParameters(
@@ -49,7 +50,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     LineOrder = 4,
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_F_ALL.png",
     Description = "ISOAnalyzerChipsBreakerFeedDescription",
-    UnitType = Data.EnumUnitType.UT_Speed,
+    UnitType = EnumUnitType.Feed,
     IsOptional = true,
     ParameterType = typeof(double))]
   [MacroParameters(
@@ -59,7 +60,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     LineOrder = 5,
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_I_ALL.png",
     Description = "ISOAnalyzerChipsBreakerIncrementDescription",
-    UnitType = Data.EnumUnitType.UT_Distance,
+    UnitType = EnumUnitType.Length,
     IsOptional = false,
     ParameterType = typeof(double))]
   [MacroParameters(
@@ -70,7 +71,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_J_ALL.png",
     Description = "ISOAnalyzerChipsBreackerBreakingDwellDescription",
     DefaultText = "0.01",  // Default breacking dwell is 0.01 second
-    UnitType = Data.EnumUnitType.UT_Time,
+    UnitType = EnumUnitType.Time,
     IsOptional = true,
     ParameterType = typeof(double))]
   [MacroParameters(
@@ -81,7 +82,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_K_ALL.png",
     Description = "ISOAnalyzerChipsBreakerRetractDistanceDescription",
     DefaultText = "0",  // Default retract distance is 0 mm
-    UnitType = Data.EnumUnitType.UT_Distance,
+    UnitType = EnumUnitType.Length,
     IsOptional = true,
     ParameterType = typeof(double))]
   public class G965_ChipsBreaker : MacroFunctionBase

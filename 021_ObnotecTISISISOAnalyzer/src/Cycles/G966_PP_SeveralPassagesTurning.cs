@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     ParameterType = typeof(double),
     IsOptional = false,
     Description = "ISOAnalyzerDraftPassFeedDescription",
-    UnitType = EnumUnitType.Velocity,
+    UnitType = EnumUnitType.Feed,
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G966_F_PTO.png")]
     [MacroParametersAttribute(
     KeyName = "E",
@@ -52,7 +52,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     IsOptional = true,
     DefaultText = "G0",
     Description = "ISOAnalyzerSpecialOptionnalFeedDescription",
-    UnitType = EnumUnitType.Velocity,
+    UnitType = EnumUnitType.Feed,
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G966_E_PTO.png")]
     [MacroParametersAttribute(
     KeyName = "H",
@@ -93,7 +93,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     IsOptional = false,
     DefaultText = "F",
     Description = "ISOAnalyzerFinishPassFeedDescription",
-    UnitType = EnumUnitType.Velocity,
+    UnitType = EnumUnitType.Feed,
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G966_K_PTO.png")]
     [MacroParametersAttribute(
     KeyName = "N",

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
@@ -20,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	ParameterName = "...",
 	Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/void.png",
 	Description = "ISOAnalyzer...Description",
-	UnitType = EnumUnitType.Nothing,
+	UnitType = EnumUnitType.None,
 	IsOptional = false,
 	ParameterType = typeof(int),
 	Name = "ISOAnalyzer...Name")]

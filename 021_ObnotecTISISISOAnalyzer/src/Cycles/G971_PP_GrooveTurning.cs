@@ -5,7 +5,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Expressions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Singletons;

@@ -22,42 +22,42 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
     [MacroParametersAttribute ( KeyName = "X", ParameterName = "EndDiameterOfKerf", LineOrder = 2,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_X_PTO.png",
-                                Description = "ISOAnalyzerEndDiameterOfKerfDescription", UnitType = EnumUnitType.Distance, IsOptional = false,
+                                Description = "ISOAnalyzerEndDiameterOfKerfDescription", UnitType = EnumUnitType.Length, IsOptional = false,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerEndDiameterOfKerfName" )]
 
     [MacroParametersAttribute ( KeyName = "Z", ParameterName = "StartPositionOfKerfInZ", LineOrder = 3,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_Z_PTO.png",
-                                Description = "ISOAnalyzerStartPositionOfKerfInZDescription", UnitType = EnumUnitType.Distance, IsOptional = false,
+                                Description = "ISOAnalyzerStartPositionOfKerfInZDescription", UnitType = EnumUnitType.Length, IsOptional = false,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerStartPositionOfKerfInZName" )]
 
     [MacroParametersAttribute ( KeyName = "W", ParameterName = "WidthOfKerf", LineOrder = 4,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_W_PTO.png",
-                                Description = "ISOAnalyzerWidthOfKerfDescription", UnitType = EnumUnitType.Distance, IsOptional = false,
+                                Description = "ISOAnalyzerWidthOfKerfDescription", UnitType = EnumUnitType.Length, IsOptional = false,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerWidthOfKerfName" )]
 
     [MacroParametersAttribute ( KeyName = "Q", ParameterName = "RadiusKerfN1", LineOrder = 5,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_Q_PTO.png",
-                                Description = "ISOAnalyzerRadiusKerfN1Description", DefaultText = "0", UnitType = EnumUnitType.Distance, IsOptional = true,
+                                Description = "ISOAnalyzerRadiusKerfN1Description", DefaultText = "0", UnitType = EnumUnitType.Length, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerRadiusKerfN1Name" )]
 
     [MacroParametersAttribute ( KeyName = "R", ParameterName = "RadiusKerfN2", LineOrder = 6,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_R_PTO.png",
-                                Description = "ISOAnalyzerRadiusKerfN2Description", DefaultText = "0", UnitType = EnumUnitType.Distance, IsOptional = true,
+                                Description = "ISOAnalyzerRadiusKerfN2Description", DefaultText = "0", UnitType = EnumUnitType.Length, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerRadiusKerfN2Name" )]
 
     [MacroParametersAttribute ( KeyName = "B", ParameterName = "DiameterBeforeKerf", LineOrder = 7,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_B_PTO.png",
-                                Description = "ISOAnalyzeDiameterBeforeKerfDescription", UnitType = EnumUnitType.Distance, IsOptional = false,
+                                Description = "ISOAnalyzeDiameterBeforeKerfDescription", UnitType = EnumUnitType.Length, IsOptional = false,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerDiameterBeforeKerfName" )]
 
     [MacroParametersAttribute ( KeyName = "H", ParameterName = "PenetrationOnFace", LineOrder = 8,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_H_PTO.png",
-                                Description = "ISOAnalyzePenetrationOnFaceDescription", DefaultText = "0", UnitType = EnumUnitType.Distance, IsOptional = true,
+                                Description = "ISOAnalyzePenetrationOnFaceDescription", DefaultText = "0", UnitType = EnumUnitType.Length, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerPenetrationOnFaceName" )]
 
     [MacroParametersAttribute ( KeyName = "I", ParameterName = "HeightTurningOnFace", LineOrder = 9,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_I_PTO.png",
-                                Description = "ISOAnalyzeHeightTurningOnFaceDescription", UnitType = EnumUnitType.Distance, IsOptional = true,
+                                Description = "ISOAnalyzeHeightTurningOnFaceDescription", UnitType = EnumUnitType.Length, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerHeightTurningOnFaceName" )]
 
     [MacroParametersAttribute ( KeyName = "J", ParameterName = "ExitAngleOnFace", LineOrder = 10,
@@ -77,42 +77,42 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
     [MacroParametersAttribute ( KeyName = "C", ParameterName = "DiameterAfterKerf", LineOrder = 12,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_C_PTO.png",
-                                Description = "ISOAnalyzeDiameterAfterKerfDescription", UnitType = EnumUnitType.Distance, IsOptional = true,
+                                Description = "ISOAnalyzeDiameterAfterKerfDescription", UnitType = EnumUnitType.Length, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerDiameterAfterKerfName" )]
 
     [MacroParametersAttribute ( KeyName = "E", ParameterName = "WidthOfTool", LineOrder = 14,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_E_PTO.png",
-                                Description = "ISOAnalyzerWidthOfToolDescription", UnitType = EnumUnitType.Distance, IsOptional = true,
+                                Description = "ISOAnalyzerWidthOfToolDescription", UnitType = EnumUnitType.Length, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerWidthOfToolName" )]
 
     [MacroParametersAttribute ( KeyName = "F", ParameterName = "TurningFeedMoveZ", LineOrder = 15,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_F_PTO.png",
-                                Description = "ISOAnalyzerTurningFeedMoveZDescription", UnitType = EnumUnitType.Velocity, IsOptional = false,
+                                Description = "ISOAnalyzerTurningFeedMoveZDescription", UnitType = EnumUnitType.Feed, IsOptional = false,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerTurningFeedMoveZName" )]
 
     [MacroParametersAttribute ( KeyName = "L", ParameterName = "TurningFeedForDiving", LineOrder = 16,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_L_PTO.png",
-                                Description = "ISOAnalyzerTurningFeedForDivingDescription", DefaultText = "F", UnitType = EnumUnitType.Velocity, IsOptional = true,
+                                Description = "ISOAnalyzerTurningFeedForDivingDescription", DefaultText = "F", UnitType = EnumUnitType.Feed, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerTurningFeedForDivingName" )]
 
     [MacroParametersAttribute ( KeyName = "M", ParameterName = "TurningFeedRadiusN1", LineOrder = 17,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_M_PTO.png",
-                                Description = "ISOAnalyzerTurningFeedRadiusN1Description", DefaultText = "F", UnitType = EnumUnitType.Velocity, IsOptional = true,
+                                Description = "ISOAnalyzerTurningFeedRadiusN1Description", DefaultText = "F", UnitType = EnumUnitType.Feed, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerTurningFeedRadiusN1Name" )]
 
     [MacroParametersAttribute ( KeyName = "N", ParameterName = "TurningFeedRadiusN2", LineOrder = 18,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_N_PTO.png",
-                                Description = "ISOAnalyzerTurningFeedRadiusN2Description", DefaultText = "F", UnitType = EnumUnitType.Velocity, IsOptional = true,
+                                Description = "ISOAnalyzerTurningFeedRadiusN2Description", DefaultText = "F", UnitType = EnumUnitType.Feed, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerTurningFeedRadiusN2Name" )]
 
     [MacroParametersAttribute ( KeyName = "O", ParameterName = "TurningFeedForFaceStraightening", LineOrder = 19,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_O_PTO.png",
-                                Description = "ISOAnalyzerTurningFeedForFaceStraighteningDescription", DefaultText = "F", UnitType = EnumUnitType.Velocity, IsOptional = true,
+                                Description = "ISOAnalyzerTurningFeedForFaceStraighteningDescription", DefaultText = "F", UnitType = EnumUnitType.Feed, IsOptional = true,
                                 ParameterType = typeof ( double ), Name = "ISOAnalyzerTurningFeedForFaceStraighteningName" )]
 
     [MacroParametersAttribute ( KeyName = "S", ParameterName = "SpindleSpeed", LineOrder = 20,
                                 Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G972_S_PTO.png",
-                                Description = "ISOAnalyzerSpindleSpeedDescription", UnitType = EnumUnitType.AngularSpeed, IsOptional = true,
+                                Description = "ISOAnalyzerSpindleSpeedDescription", UnitType = EnumUnitType.SpindleSpeed, IsOptional = true,
                                 ParameterType = typeof ( int ), Name = "ISOAnalyzerSpindleSpeedName" )]
 
     #endregion

@@ -1,81 +1,13 @@
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using RT = Obnotec.ISIS.ISOAnalyzer.Data.Names.ResourceTexts;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.Common;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     /// <summary>
     /// Numerical engraving macroroutine
     /// </summary>
-    [MacroParameters(KeyName = "N", ParameterName = "Number",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_N_PTO.png",
-        UnitType = EnumUnitType.EnumInt_Unitless, IsOptional = false, ParameterType = typeof(double),
-        Description = "ISOAnalyzerNumberDescription", Name = "ISOAnalyzerNumberName", LineOrder = 1)]
-    [MacroParameters(KeyName = "B", ParameterName = "EngravingType",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_B_PTO.png",
-        UnitType = EnumUnitType.EnumInt_Unitless, IsOptional = false, ParameterType = typeof(int),
-        Description = "ISOAnalyzerEngravingTypeDescription", Name = "ISOAnalyzerEngravingTypeName", LineOrder = 2)]
-    [MacroParameters(KeyName = "D", ParameterName = "SensOfNumber",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_D_PTO.png", IsOptional = true,
-        UnitType = EnumUnitType.EnumInt_Unitless, DefaultText = "1",
-        ParameterType = typeof(int),
-        Description = "ISOAnalyzerSensOfNumberDescription", Name = "ISOAnalyzerSensOfNumberName", LineOrder = 4)]
-    [MacroParameters(KeyName = "J", ParameterName = "MirrorMode",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_J_PTO.png",
-        UnitType = EnumUnitType.EnumInt_Unitless, IsOptional = true,
-        DefaultText = "1",
-        ParameterType = typeof(int),
-        Description = "ISOAnalyzerMirrorModeName", Name = "ISOAnalyzerMirrorModeName", LineOrder = 5)]
-    [MacroParameters(KeyName = "H", ParameterName = "NumberHeight",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_H_PTO.png",
-        UnitType = EnumUnitType.EnumDouble_LinearMetric,
-        ParameterType = typeof(double), IsOptional = true,
-        Description = "ISOAnalyzerNumberHeightDescription", Name = "ISOAnalyzerNumberHeightName", LineOrder = 6)]
-    [MacroParameters(KeyName = "L", ParameterName = "TotalNumberWidth",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_L_PTO.png",
-        UnitType = EnumUnitType.EnumDouble_LinearMetric,
-        ParameterType = typeof(double), IsOptional = true,
-        Description = "ISOAnalyzerTotalNumberWidthDescription", Name = "ISOAnalyzerTotalNumberWidthName", LineOrder = 7)]
-    [MacroParameters(KeyName = "M", ParameterName = "MachiningMode",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_M_PTO.png",
-        DefaultText = "1",
-        IsOptional = true, ParameterType = typeof(int),
-        Description = "ISOAnalyzerMachiningModeDescription", Name = "ISOAnalyzerMachiningModeName", LineOrder = 3)]
-    [MacroParameters(KeyName = "P", ParameterName = "Depth",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_P_PTO.png", IsOptional = false,
-        ParameterType = typeof(double),
-        Description = "ISOAnalyzerEngravingDepthDescription", Name = "ISOAnalyzerEngravingDepthName", LineOrder = 8)]
-    [MacroParameters(KeyName = "E", ParameterName = "FeedForPenetration",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_E_PTO.png",
-        UnitType = EnumUnitType.EnumDouble_Feed, DefaultText = "F", IsOptional = true,
-        ParameterType = typeof(double),
-        Description = "ISOAnalyzerFeedForPenetrationDescription", Name = "ISOAnalyzerFeedForPenetrationName", LineOrder = 9)]
-    [MacroParameters(KeyName = "F", ParameterName = "Feed",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_F_PTO.png",
-        UnitType = EnumUnitType.EnumDouble_Feed, IsOptional = false,
-        ParameterType = typeof(double),
-        Description = "ISOAnalyzerFeedDescription", Name = "ISOAnalyzerFeedName", LineOrder = 10)]
-    [MacroParameters(KeyName = "C", ParameterName = "Orientation",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_C_PTO.png", IsOptional = true,
-        UnitType = EnumUnitType.EnumDouble_RotaryMetric, DefaultText = "0",
-        ParameterType = typeof(double),
-        Description = "ISOAnalyzerOrientationPartDescription", Name = "ISOAnalyzerOrientationPartName", LineOrder = 11)]
-    [MacroParameters(KeyName = "X", ParameterName = "StartPointX",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_X_PTO.png", IsOptional = true,
-        ParameterType = typeof(double),
-        Description = "ISOAnalyzerStartPointXDescription", Name = "ISOAnalyzerStartPointXName", LineOrder = 12)]
-    [MacroParameters(KeyName = "Y", ParameterName = "StartPointY",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_Y_PTO.png", IsOptional = true,
-        ParameterType = typeof(double),
-        Description = "ISOAnalyzerStartPointYDescription", Name = "ISOAnalyzerStartPointYName", LineOrder = 13)]
-    [MacroParameters(KeyName = "Z", ParameterName = "StartPointZ",
-        Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_Z_PTO.png", IsOptional = true,
-        ParameterType = typeof(double),
-        Description = "ISOAnalyzerStartPointZDescription", Name = "ISOAnalyzerStartPointZName", LineOrder = 14)]
 
-    [Function(Name = "ISOAnalyzerNumericalEngravingName", HelpIdent = @"G973")]
     public partial class G973_NumericalEngraving : MacroFunctionBase
     {
         /// <summary>

@@ -1,9 +1,7 @@
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using ISOA_LocalizableLib = Obnotec.ISIS.ISOAnalyzer.Resources;
 using System.Windows;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.Common.Math;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

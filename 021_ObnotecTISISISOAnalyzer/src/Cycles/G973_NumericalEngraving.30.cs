@@ -3,32 +3,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     using Obnotec.ISIS.ISOAnalyzer.Data;
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
-    using TISIS.Common.Enumerator;
-    using TISIS.ExtendedOption;
-    using ExpressionInterpreter.Helpers;
     using Obnotec.TISIS.ISOAnalyzer.Macros;
 
-    using TypeData = ISIS.ISOAnalyzer.Data.TypeData;
         
     /// <summary>
     /// Applica una incisione numerica sulla superficie cilindrica,
     /// mediante un moto combinato dei tre assi e spostamenti discendenti di penetrazione.
     /// </summary>
-    [Function(Name = "ISOAnalyzerNumericalEngravingName", HelpIdent = "G973")]
-    [MacroParameters(Name = "ISOAnalyzerNumberName", ParameterName = "Number", LineOrder = 1, KeyName = "N", UnitType = EnumUnitType.mmin, Description = "ISOAnalyzerNumberDescription", ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_N_PTO.png", IsOptional = false)]
-    [MacroParameters(Name = "ISOAnalyzerEngravingTypeName", ParameterName = "EngravingType", LineOrder = 2, KeyName = "B", UnitType = EnumUnitType.mmin, Description = "ISOAnalyzerEngravingTypeDescription", ParameterType = typeof(int), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_B_PTO.png", IsOptional = false)]
-    [MacroParameters(Name = "ISOAnalyzerMachiningModeName", ParameterName = "MachiningMode", LineOrder = 3, KeyName = "M", Description = "ISOAnalyzerMachiningModeDescription", ParameterType = typeof(int), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_M_PTO.png", DefaultText = "1", IsOptional = true)]
-    [MacroParameters(Name = "ISOAnalyzerSensOfNumberName", ParameterName = "SensOfNumber", LineOrder = 4, KeyName = "D", UnitType = EnumUnitType.mmin, Description = "ISOAnalyzerSensOfNumberDescription", ParameterType = typeof(int), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_D_PTO.png", DefaultText = "1", IsOptional = true)]
-    [MacroParameters(Name = "ISOAnalyzerMirrorModeName", ParameterName = "MirrorMode", LineOrder = 5, KeyName = "J", UnitType = EnumUnitType.mmin, Description = "ISOAnalyzerMirrorModeName", ParameterType = typeof(int), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_J_PTO.png", DefaultText = "1", IsOptional = true)]
-    [MacroParameters(Name = "ISOAnalyzerNumberHeightName", ParameterName = "NumberHeight", LineOrder = 6, KeyName = "H", UnitType = EnumUnitType.second, Description = "ISOAnalyzerNumberHeightDescription", ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_H_PTO.png", IsOptional = true)]
-    [MacroParameters(Name = "ISOAnalyzerTotalNumberWidthName", ParameterName = "TotalNumberWidth", LineOrder = 7, KeyName = "L", UnitType = EnumUnitType.second, Description = "ISOAnalyzerTotalNumberWidthDescription", ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_L_PTO.png", IsOptional = true)]
-    [MacroParameters(Name = "ISOAnalyzerEngravingDepthName", ParameterName = "Depth", LineOrder = 8, KeyName = "P", Description = "ISOAnalyzerEngravingDepthDescription", ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_P_PTO.png", IsOptional = false)]
-    [MacroParameters(Name = "ISOAnalyzerFeedForPenetrationName", ParameterName = "FeedForPenetration", LineOrder = 9, KeyName = "E", UnitType = EnumUnitType.mmfloor, Description = "ISOAnalyzerFeedForPenetrationDescription", ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_E_PTO.png", DefaultText = "F", IsOptional = true)]
-    [MacroParameters(Name = "ISOAnalyzerFeedName", ParameterName = "Feed", LineOrder = 10, KeyName = "F", UnitType = EnumUnitType.mmfloor, Description = "ISOAnalyzerFeedDescription",  ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_F_PTO.png", IsOptional = false)]
-    [MacroParameters(Name = "ISOAnalyzerOrientationPartName", ParameterName = "Orientation", LineOrder = 11, KeyName = "C", UnitType = EnumUnitType.grad, Description = "ISOAnalyzerOrientationPartDescription", ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_C_PTO.png", DefaultText = "0", IsOptional = true)]
-    [MacroParameters(Name = "ISOAnalyzerStartPointXName", ParameterName = "StartPointX", LineOrder = 12, KeyName = "X", Description = "ISOAnalyzerStartPointXDescription", ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_X_PTO.png", IsOptional = true)]
-    [MacroParameters(Name = "ISOAnalyzerStartPointYName", ParameterName = "StartPointY", LineOrder = 13, KeyName = "Y", Description = "ISOAnalyzerStartPointYDescription", ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_Y_PTO.png", IsOptional = true)]
-    [MacroParameters(Name = "ISOAnalyzerStartPointZName", ParameterName = "StartPointZ", LineOrder = 14, KeyName = "Z", Description = "ISOAnalyzerStartPointZDescription", ParameterType = typeof(double), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_Z_PTO.png", IsOptional = true)]
     public partial class G973_NumericalEngraving : MacroFunctionBase
     {
         #region [Private methods]

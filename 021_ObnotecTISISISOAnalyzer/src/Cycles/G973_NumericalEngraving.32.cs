@@ -1,9 +1,6 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.TechOption;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using XMLSchema;
-using Plane = Obnotec.ISIS.ISOAnalyzer.Data.Plane;
 
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles

@@ -1,7 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     using Data;
-    using Data.Functions;
     using Macros;
 
     /// <summary>

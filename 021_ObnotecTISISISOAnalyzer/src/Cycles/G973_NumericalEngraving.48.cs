@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_N_PTO.png",
         IsOptional = false,
         ParameterType = typeof(double),
-        UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Number
+        UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.None
     )]
     [MacroParameters(
         LineOrder = 2,
@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_B_PTO.png",
         IsOptional = false,
         ParameterType = typeof(int),
-        UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Number
+        UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.None
     )]
     [MacroParameters(
         LineOrder = 3,
@@ -54,7 +54,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         DefaultText = "1",
         IsOptional = true,
         ParameterType = typeof(int),
-        UnitType = EnumUnitType.Number
+        UnitType = EnumUnitType.None
     )]
     [MacroParameters(
         LineOrder = 5,
@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         DefaultText = "1",
         IsOptional = true,
         ParameterType = typeof(int),
-        UnitType = EnumUnitType.Number
+        UnitType = EnumUnitType.None
     )]
     [MacroParameters(
         LineOrder = 6,
@@ -77,7 +77,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_H_PTO.png",
         IsOptional = true,
         ParameterType = typeof(double),
-        UnitType = EnumUnitType.Millimeter
+        UnitType = EnumUnitType.Length
     )]
     [MacroParameters(
         LineOrder = 7,
@@ -88,7 +88,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_L_PTO.png",
         IsOptional = true,
         ParameterType = typeof(double),
-        UnitType = EnumUnitType.Millimeter
+        UnitType = EnumUnitType.Length
     )]
     [MacroParameters(
         LineOrder = 8,
@@ -133,7 +133,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         DefaultText = "0",
         IsOptional = true,
         ParameterType = typeof(double),
-        UnitType = EnumUnitType.Degrees
+        UnitType = EnumUnitType.Angle
     )]
     [MacroParameters(
         LineOrder = 12,

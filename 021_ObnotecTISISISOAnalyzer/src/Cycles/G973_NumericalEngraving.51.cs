@@ -1,10 +1,6 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.BaseTypes;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Physics;
-using Obnotec.TISIS.ISOAnalyzer.macros;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Analyzer;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

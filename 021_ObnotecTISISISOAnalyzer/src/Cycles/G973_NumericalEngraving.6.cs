@@ -8,61 +8,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     /// <summary>
     /// Class to manage G973 function: 'Numerical engraving'.
     /// </summary>
-    [FunctionAttribute(Name = nameof(Resources.ISOAnalyzerNumericalEngravingName), HelpIdent = "G973")]
-    [MacroParametersAttribute(LineOrder = 1, KeyName = "N", ParameterName = "Number", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_N_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerNumberDescription),
-        UnitType = EnumUnitType.Distance, Name = nameof(Resources.ISOAnalyzerNumberName),
-        IsOptional = false, ParameterType = typeof(double))]
-    [MacroParametersAttribute(LineOrder = 2, KeyName = "B", ParameterName = "EngravingType", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_B_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerEngravingTypeDescription),
-        UnitType = EnumUnitType.Distance, Name = nameof(Resources.ISOAnalyzerEngravingTypeName),
-        IsOptional = false, ParameterType = typeof(int))]
-    [MacroParametersAttribute(LineOrder = 3, KeyName = "M", ParameterName = "MachiningMode", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_M_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerMachiningModeDescription),
-        DefaultText = "1", Name = nameof(Resources.ISOAnalyzerMachiningModeName),
-        IsOptional = true, ParameterType = typeof(int))]
-    [MacroParametersAttribute(LineOrder = 4, KeyName = "D", ParameterName = "SensOfNumber", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_D_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerSensOfNumberDescription),
-        UnitType = EnumUnitType.Distance, DefaultText = "1", Name = nameof(Resources.ISOAnalyzerSensOfNumberName),
-        IsOptional = true, ParameterType = typeof(int))]
-    [MacroParametersAttribute(LineOrder = 5, KeyName = "J", ParameterName = "MirrorMode", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_J_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerMirrorModeName),
-        UnitType = EnumUnitType.Distance, DefaultText = "1", Name = nameof(Resources.ISOAnalyzerMirrorModeName),
-        IsOptional = true, ParameterType = typeof(int))]
-    [MacroParametersAttribute(LineOrder = 6, KeyName = "H", ParameterName = "NumberHeight", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_H_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerNumberHeightDescription),
-        UnitType = EnumUnitType.Length, Name = nameof(Resources.ISOAnalyzerNumberHeightName),
-        IsOptional = true, ParameterType = typeof(double))]
-    [MacroParametersAttribute(LineOrder = 7, KeyName = "L", ParameterName = "TotalNumberWidth", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_L_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerTotalNumberWidthDescription),
-        UnitType = EnumUnitType.Length, Name = nameof(Resources.ISOAnalyzerTotalNumberWidthName),
-        IsOptional = true, ParameterType = typeof(double))]
-    [MacroParametersAttribute(LineOrder = 8, KeyName = "P", ParameterName = "Depth", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_P_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerEngravingDepthDescription), Name = nameof(Resources.ISOAnalyzerEngravingDepthName),
-        IsOptional = false, ParameterType = typeof(double))]
-    [MacroParametersAttribute(LineOrder = 9, KeyName = "E", ParameterName = "FeedForPenetration", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_E_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerFeedForPenetrationDescription),
-        UnitType = EnumUnitType.Velocity, Name = nameof(Resources.ISOAnalyzerFeedForPenetrationName),
-        IsOptional = true, ParameterType = typeof(double),
-        DefaultText = "F")]
-    [MacroParametersAttribute(LineOrder = 10, KeyName = "F", ParameterName = "Feed", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_F_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerFeedDescription),
-        UnitType = EnumUnitType.Velocity, Name = nameof(Resources.ISOAnalyzerFeedName),
-        IsOptional = false, ParameterType = typeof(double))]
-    [MacroParametersAttribute(LineOrder = 11, KeyName = "C", ParameterName = "Orientation", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_C_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerOrientationPartDescription),
-        UnitType = EnumUnitType.Angle, Name = nameof(Resources.ISOAnalyzerOrientationPartName),
-        IsOptional = true, ParameterType = typeof(double),
-        DefaultText = "0")]
-    [MacroParametersAttribute(LineOrder = 12, KeyName = "X", ParameterName = "StartPointX", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_X_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerStartPointXDescription), Name = nameof(Resources.ISOAnalyzerStartPointXName),
-        IsOptional = true, ParameterType = typeof(double))]
-    [MacroParametersAttribute(LineOrder = 13, KeyName = "Y", ParameterName = "StartPointY", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_Y_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerStartPointYDescription), Name = nameof(Resources.ISOAnalyzerStartPointYName),
-        IsOptional = true, ParameterType = typeof(double))]
-    [MacroParametersAttribute(LineOrder = 14, KeyName = "Z", ParameterName = "StartPointZ", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_Z_PTO.png",
-        Description = nameof(Resources.ISOAnalyzerStartPointZDescription), Name = nameof(Resources.ISOAnalyzerStartPointZName),
-        IsOptional = true, ParameterType = typeof(double))]
     public partial class G973_NumericalEngraving : MacroFunctionBase
     {
         #region Private methods

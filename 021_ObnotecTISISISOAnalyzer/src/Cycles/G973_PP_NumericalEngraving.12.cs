@@ -1,7 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Configurations;
     using Obnotec.TISIS.ISOAnalyzer.Macros;
 
     public partial class G973_PP_NumericalEngraving : MacroFunctionBase

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles

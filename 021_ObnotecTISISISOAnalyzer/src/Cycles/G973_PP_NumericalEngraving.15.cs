@@ -1,9 +1,6 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.ISIS.ISOAnalyzer.Data.Drawing;
-using Obnotec.ISIS.ISOAnalyzer.Data.Enumerated;
-using Obnotec.ISIS.ISOAnalyzer.Data.Expressions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

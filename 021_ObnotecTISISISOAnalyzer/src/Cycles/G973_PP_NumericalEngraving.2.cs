@@ -1,25 +1,9 @@
 using System.Collections.Generic;
 using System.Windows;
-using Obnotec.Log;
-using Obnotec.CommonOperations;
-using Obnotec.ISOInterpreter;
-using Obnotec.ISOInterpreter.Analyzer;
-using Obnotec.ISOInterpreter.Exceptions;
-using Obnotec.ISOInterpreter.Functions;
-using Obnotec.ISOInterpreter.Functions.IO;
-using Obnotec.ISOInterpreter.ISOAnalyzerValues;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.Interpolator;
-using Obnotec.ISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpolator.Primitives;
-using Obnotec.TISIS.ISOAnalyzer.Tokens.Primitives;
-using Obnotec.Data.Interfaces.Machine;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.BusinessManagement.Core.ManagedItems;
-using Obnotec.TISIS.ISOAnalyzer.Range.Primitives;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
@@ -28,21 +12,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
    /// Post-processor function class for: G973_PP_NumericalEngraving
    /// </summary>
    /// 
-   [MacroParametersAttribute(LineOrder = 4, KeyName = "D", ParameterName = "SensOfNumber", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_D_PTO.png", Description = "ISOAnalyzerSensOfNumberDescription", DefaultText = "1", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerSensOfNumberName")]
-   [MacroParametersAttribute(LineOrder = 5, KeyName = "J", ParameterName = "MirrorMode", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_J_PTO.png", Description = "ISOAnalyzerMirrorModeName", DefaultText = "1", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerMirrorModeName")]
-   [MacroParametersAttribute(LineOrder = 6, KeyName = "H", ParameterName = "NumberHeight", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_H_PTO.png", Description = "ISOAnalyzerNumberHeightDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerNumberHeightName")]
-   [MacroParametersAttribute(LineOrder = 3, KeyName = "M", ParameterName = "MachiningMode", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_M_PTO.png", Description = "ISOAnalyzerMachiningModeDescription", DefaultText = "1", IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerMachiningModeName")]
-   [FunctionAttribute(Name = "ISOAnalyzerNumericalEngravingName", HelpIdent = "G973", PostProcessor = true)]
-   [MacroParametersAttribute(LineOrder = 1, KeyName = "N", ParameterName = "Number", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_N_PTO.png", Description = "ISOAnalyzerNumberDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(double), Name = "ISOAnalyzerNumberName")]
-   [MacroParametersAttribute(LineOrder = 2, KeyName = "B", ParameterName = "EngravingType", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_B_PTO.png", Description = "ISOAnalyzerEngravingTypeDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int), Name = "ISOAnalyzerEngravingTypeName")]
-   [MacroParametersAttribute(LineOrder = 12, KeyName = "X", ParameterName = "StartPointX", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_X_PTO.png", Description = "ISOAnalyzerStartPointXDescription", IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerStartPointXName")]
-   [MacroParametersAttribute(LineOrder = 11, KeyName = "C", ParameterName = "Orientation", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_C_PTO.png", Description = "ISOAnalyzerOrientationPartDescription", DefaultText = "0", UnitType = EnumUnitType.Angle, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerOrientationPartName")]
-   [MacroParametersAttribute(LineOrder = 14, KeyName = "Z", ParameterName = "StartPointZ", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_Z_PTO.png", Description = "ISOAnalyzerStartPointZDescription", IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerStartPointZName")]
-   [MacroParametersAttribute(LineOrder = 13, KeyName = "Y", ParameterName = "StartPointY", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_Y_PTO.png", Description = "ISOAnalyzerStartPointYDescription", IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerStartPointYName")]
-   [MacroParametersAttribute(LineOrder = 8, KeyName = "P", ParameterName = "Depth", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_P_PTO.png", Description = "ISOAnalyzerEngravingDepthDescription", IsOptional = false, ParameterType = typeof(double), Name = "ISOAnalyzerEngravingDepthName")]
-   [MacroParametersAttribute(LineOrder = 7, KeyName = "L", ParameterName = "TotalNumberWidth", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_L_PTO.png", Description = "ISOAnalyzerTotalNumberWidthDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerTotalNumberWidthName")]
-   [MacroParametersAttribute(LineOrder = 10, KeyName = "F", ParameterName = "Feed", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_F_PTO.png", Description = "ISOAnalyzerFeedDescription", UnitType = EnumUnitType.Feed, IsOptional = false, ParameterType = typeof(double), Name = "ISOAnalyzerFeedName")]
-   [MacroParametersAttribute(LineOrder = 9, KeyName = "E", ParameterName = "FeedForPenetration", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_E_PTO.png", Description = "ISOAnalyzerFeedForPenetrationDescription", DefaultText = "F", UnitType = EnumUnitType.Feed, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerFeedForPenetrationName")]
    public partial class G973_PP_NumericalEngraving : TISIS.ISOAnalyzer.Macros.MacroFunctionBase
    {
       #region Function blocks

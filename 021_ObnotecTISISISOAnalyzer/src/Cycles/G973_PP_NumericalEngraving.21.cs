@@ -1,10 +1,7 @@
 using Singletons;
-using TISIS.Interpolator;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.PostProcessor;
-using Obnotec.ISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Interpolator;
+using Obnotec.TISIS.ISOAnalyzer.Macros;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

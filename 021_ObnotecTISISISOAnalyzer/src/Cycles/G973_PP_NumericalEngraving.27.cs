@@ -1,10 +1,6 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 using Obnotec.TISIS.ISOAnalyzer.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Macros.ToolMovements;
-using Obnotec.TISIS.ISOAnalyzer.Macros.SpindleMovements;
-using Obnotec.TISIS.ISOAnalyzer.Macros.ToolsAndSpindlesMovements;
-using Obnotec.TISIS.ISOAnalyzer.Macros.BackSpindleMovements;
 
 using System.Windows;
 

@@ -1,4 +1,3 @@
-using Obnotec.ISIS.ISOAnalyzer.Data.Variables;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 

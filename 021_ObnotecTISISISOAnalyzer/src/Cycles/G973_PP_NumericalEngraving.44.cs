@@ -1,9 +1,6 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ExtendedOption.JPMill.Commands;
-using Obnotec.ISIS.EventLogger;
-using PostingInterface;
 using System.Windows;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles

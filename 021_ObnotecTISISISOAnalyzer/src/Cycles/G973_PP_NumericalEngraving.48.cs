@@ -11,11 +11,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using System.Windows.Media.Media3D;
 using System.Windows;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter;
-using Obnotec.DataLayer.SeriesReader.Enumerator;
-using Obnotec.ISIS.ISOAnalyzer.Blocks.Base;
-using Obnotec.ISIS.ISOAnalyzer.Block;
-using Obnotec.ISIS.ISOAnalyzer.Blocks.ISO;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles

@@ -7,21 +7,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     /// <summary>
     /// Clase que implementa el ciclo grabado numérico
     /// </summary>
-    [MacroParameters(KeyName = "N", ParameterName = "Number", LineOrder = 1, ParameterType = typeof(double), UnitType = EnumUnitType.Natural, IsOptional = false,
+    [MacroParameters(KeyName = "N", ParameterName = "Number", LineOrder = 1, ParameterType = typeof(double), UnitType = EnumUnitType.None, IsOptional = false,
         Name = "ISOAnalyzerNumberName", Description = "ISOAnalyzerNumberDescription",
         Image =  "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_N_PTO.png")]
-    [MacroParameters(KeyName = "B", ParameterName = "EngravingType", LineOrder = 2, ParameterType = typeof(int), UnitType = EnumUnitType.Natural, IsOptional = false,
+    [MacroParameters(KeyName = "B", ParameterName = "EngravingType", LineOrder = 2, ParameterType = typeof(int), UnitType = EnumUnitType.None, IsOptional = false,
         Name = "ISOAnalyzerEngravingTypeName", Description = "ISOAnalyzerEngravingTypeDescription",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_B_PTO.png")]
     [MacroParameters(KeyName = "M", ParameterName = "MachiningMode", LineOrder = 3, ParameterType = typeof(int),
         DefaultText = "1", IsOptional = true,
         Name = "ISOAnalyzerMachiningModeName", Description = "ISOAnalyzerMachiningModeDescription",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_M_PTO.png")]
-    [MacroParameters(KeyName = "D", ParameterName = "SensOfNumber", LineOrder = 4, ParameterType = typeof(int), UnitType = EnumUnitType.Natural,
+    [MacroParameters(KeyName = "D", ParameterName = "SensOfNumber", LineOrder = 4, ParameterType = typeof(int), UnitType = EnumUnitType.None,
         DefaultText = "1", IsOptional = true,
         Name = "ISOAnalyzerSensOfNumberName", Description = "ISOAnalyzerSensOfNumberDescription",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_D_PTO.png")]
-    [MacroParameters(KeyName = "J", ParameterName = "MirrorMode", LineOrder = 5, ParameterType = typeof(int), UnitType = EnumUnitType.Natural,
+    [MacroParameters(KeyName = "J", ParameterName = "MirrorMode", LineOrder = 5, ParameterType = typeof(int), UnitType = EnumUnitType.None,
         DefaultText = "1", IsOptional = true,
         Name = "ISOAnalyzerMirrorModeName", Description = "ISOAnalyzerMirrorModeName",
 Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_J_PTO.png")]
@@ -40,7 +40,7 @@ Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO
     [MacroParameters(KeyName = "F", ParameterName = "Feed", LineOrder = 10, ParameterType = typeof(double), UnitType = EnumUnitType.Feed, IsOptional = false,
         Name = "ISOAnalyzerFeedName", Description = "ISOAnalyzerFeedDescription",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_F_PTO.png")]
-    [MacroParameters(KeyName = "C", ParameterName = "Orientation", LineOrder = 11, ParameterType = typeof(double), UnitType = EnumUnitType.Orientation, DefaultText = "0", IsOptional = true,
+    [MacroParameters(KeyName = "C", ParameterName = "Orientation", LineOrder = 11, ParameterType = typeof(double), UnitType = EnumUnitType.Angle, DefaultText = "0", IsOptional = true,
         Name = "ISOAnalyzerOrientationPartName", Description = "ISOAnalyzerOrientationPartDescription",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G973_C_PTO.png")]
     [MacroParameters(KeyName = "X", ParameterName = "StartPointX", LineOrder = 12, ParameterType = typeof(double), IsOptional = true,

@@ -1,4 +1,3 @@
-using DNC;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.Interpolator;

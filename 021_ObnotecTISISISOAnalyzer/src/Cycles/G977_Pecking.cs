@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
          Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_J_PTO.png",
          Description = "ISOAnalyzerPeckingNDiameterFirstDrillingDescription",
          DefaultText = "5",
-         UnitType = EnumUnitType.Number,
+         UnitType = EnumUnitType.None,
          IsOptional = true,
          ParameterType = typeof(double),
          Name = "ISOAnalyzerPeckingNDiameterFirstDrillingName"
@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
          Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_K_PTO.png",
          Description = "ISOAnalyzerPeckingNDiameterSecondDrillingDescription",
          DefaultText = "3",
-         UnitType = EnumUnitType.Number,
+         UnitType = EnumUnitType.None,
          IsOptional = true,
          ParameterType = typeof(double),
          Name = "ISOAnalyzerPeckingNDiameterSecondDrillingName"
@@ -37,7 +37,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
          IsOptional = true,
          Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_A_PTO.png",
          ParameterType = typeof(int),
-         UnitType = EnumUnitType.Number,
+         UnitType = EnumUnitType.None,
          Name = "ISOAnalyzerPeckingDeburringTypeName"
       )]
     [MacroParameters(LineOrder = 9,
@@ -46,7 +46,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
          Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_M_PTO.png",
          Description = "ISOAnalyzerPeckingProgressivePassesDescription",
          DefaultText = "3",
-         UnitType = EnumUnitType.Number,
+         UnitType = EnumUnitType.None,
          IsOptional = true,
          ParameterType = typeof(int),
          Name = "ISOAnalyzerPeckingProgressivePassesName"
@@ -140,7 +140,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
          Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_N_PTO.png",
          Description = "ISOAnalyzerNumberOfTimesDescription",
          DefaultText = "1",
-         UnitType = EnumUnitType.Number,
+         UnitType = EnumUnitType.None,
          IsOptional = true,
          ParameterType = typeof(int),
          Name = "ISOAnalyzerNumberOfTimesName"

@@ -32,13 +32,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_A_ISO.png", Description = "ISOAnalyzerStartPointZThreadingDescription", UnitType = EnumUnitType.Length, 
                         IsOptional = false, ParameterType = typeof(double), Name = "ISOAnalyzerStartPointZThreadingName")]
     [MacroParameters(KeyName = "B", ParameterName = "NumberPass", LineOrder = 2,
-                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_B_ISO.png", Description = "ISOAnalyzerNumberPassThreadingName", DefaultText = "0", UnitType = EnumUnitType.Units,
+                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_B_ISO.png", Description = "ISOAnalyzerNumberPassThreadingName", DefaultText = "0", UnitType = EnumUnitType.None,
                         IsOptional = false, ParameterType = typeof(int), Name = "ISOAnalyzerNumberPassThreadingName")]
     [MacroParameters(KeyName = "D", ParameterName = "NumberEmptyPass", LineOrder = 3,
-                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_D_ISO.png", Description = "ISOAnalyzerNumberEmptyPassThreadingName", DefaultText = "0", UnitType = EnumUnitType.Units,
+                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_D_ISO.png", Description = "ISOAnalyzerNumberEmptyPassThreadingName", DefaultText = "0", UnitType = EnumUnitType.None,
                         IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerNumberEmptyPassThreadingName")]
     [MacroParameters(KeyName = "E", ParameterName = "PenetrationMode", LineOrder = 4, 
-                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_E_ISO.png", Description = "ISOAnalyzerPenetrationModeThreadingName", DefaultText = "0", UnitType = EnumUnitType.Units,
+                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_E_ISO.png", Description = "ISOAnalyzerPenetrationModeThreadingName", DefaultText = "0", UnitType = EnumUnitType.None,
                         IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerPenetrationModeThreadingName")]
     [MacroParameters(KeyName = "F", ParameterName = "Pitch", LineOrder = 5, 
                         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_F_ISO.png", Description = "ISOAnalyzerPitchThreadingDescription", UnitType = EnumUnitType.Length,
@@ -71,10 +71,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_Z_ISO.png", Description = "ISOAnalyzerEndThreadingZDescription", UnitType = EnumUnitType.Length,
                         IsOptional = false, ParameterType = typeof(double), Name = "ISOAnalyzerEndThreadingZName")]
     [MacroParameters(KeyName = "Q", ParameterName = "PercentageReturnFeed", LineOrder = 17, 
-                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_Q_ISO.png", Description = "ISOAnalyzerPercentageReturnFeedName", DefaultText = "100", UnitType = EnumUnitType.Percentage,
+                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_Q_ISO.png", Description = "ISOAnalyzerPercentageReturnFeedName", DefaultText = "100", UnitType = EnumUnitType.Purcent,
                         IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerPercentageReturnFeedName")]
     [MacroParameters(KeyName = "O", ParameterName = "OverrideAxesToSpindle", LineOrder = 18,
-                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_O_ISO.png", Description = "ISOAnalyzerOverrideAxesToSpindleName", UnitType = EnumUnitType.Units,
+                        Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G978_O_ISO.png", Description = "ISOAnalyzerOverrideAxesToSpindleName", UnitType = EnumUnitType.None,
                         IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerOverrideAxesToSpindleName")]
 	public class G978_MultipleThreading : MacroFunctionBase
 	{

@@ -15,15 +15,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [Function(Name = "ISOAnalyzerRigidTappingFunctionName", HelpIdent = "G984")]
     [MacroParameters(KeyName = "F", ParameterName = "Pitch",
     LineOrder = 1, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_F_PTO.png",
-    Description = "ISOAnalyzerPitchTappingDescription", UnitType = EnumUnitType.Distance, IsOptional = false, ParameterType = typeof(double),
+    Description = "ISOAnalyzerPitchTappingDescription", UnitType = EnumUnitType.Length, IsOptional = false, ParameterType = typeof(double),
     Name = "ISOAnalyzerPitchTappingName")]
     [MacroParameters(KeyName = "S", ParameterName = "SpindleSpeed",
      LineOrder = 2, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_S_PTO.png",
-     Description = "ISOAnalyzerSpindleSpeedForTappingDescription", UnitType = EnumUnitType.Distance, IsOptional = false, ParameterType = typeof(double),
+     Description = "ISOAnalyzerSpindleSpeedForTappingDescription", UnitType = EnumUnitType.Length, IsOptional = false, ParameterType = typeof(double),
      Name = "ISOAnalyzerSpindleSpeedForTappingName")]
     [MacroParameters(KeyName = "M", ParameterName = "NominalDiameter",
      LineOrder = 3, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_M_PTO.png",
-     Description = "ISOAnalyzerNominalDiameterForTappingDescription", UnitType = EnumUnitType.Distance, IsOptional = true, ParameterType = typeof(double),
+     Description = "ISOAnalyzerNominalDiameterForTappingDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double),
      Name = "ISOAnalyzerNominalDiameterForTappingName")]
     [MacroParameters(KeyName = "D", ParameterName = "Dwell",
          LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_D_PTO.png",
@@ -31,27 +31,27 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
          Name = "ISOAnalyzerDwellForTappingName")]
     [MacroParameters(KeyName = "C", ParameterName = "DephasingTapping",
      LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_C_PTO.png",
-     Description = "ISOAnalyzerDephasingTappingDescription", DefaultText = "0", UnitType = EnumUnitType.Degree, IsOptional = true, ParameterType = typeof(double),
+     Description = "ISOAnalyzerDephasingTappingDescription", DefaultText = "0", UnitType = EnumUnitType.Angle, IsOptional = true, ParameterType = typeof(double),
      Name = "ISOAnalyzerDephasingTappingName")]
     [MacroParameters(KeyName = "X", ParameterName = "EndOfPositionInX",
          LineOrder = 6, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_X_PTO.png",
-         Description = "ISOAnalyzerEndOfPositionInXDescription", UnitType = EnumUnitType.Distance, IsOptional = true, ParameterType = typeof(double),
+         Description = "ISOAnalyzerEndOfPositionInXDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double),
          Name = "ISOAnalyzerEndOfPositionInXName")]
     [MacroParameters(KeyName = "Y", ParameterName = "EndOfPositionInY",
          LineOrder = 7, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_Y_PTO.png",
-         Description = "ISOAnalyzerEndOfPositionInYDescription", UnitType = EnumUnitType.Distance, IsOptional = true, ParameterType = typeof(double),
+         Description = "ISOAnalyzerEndOfPositionInYDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double),
          Name = "ISOAnalyzerEndOfPositionInYName")]
     [MacroParameters(KeyName = "Z", ParameterName = "EndOfPositionInZ",
          LineOrder = 8, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_Z_PTO.png",
-         Description = "ISOAnalyzerEndOfPositionInZDescription", UnitType = EnumUnitType.Distance, IsOptional = true, ParameterType = typeof(double),
+         Description = "ISOAnalyzerEndOfPositionInZDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double),
          Name = "ISOAnalyzerEndOfPositionInZName")]
     [MacroParameters(KeyName = "N", ParameterName = "NumberOfTimes",
          LineOrder = 9, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_N_PTO.png",
-         Description = "ISOAnalyzerNumberOfTimesDescription", UnitType = EnumUnitType.Integer, IsOptional = true, ParameterType = typeof(int), DefaultText = "1",
+         Description = "ISOAnalyzerNumberOfTimesDescription", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(int), DefaultText = "1",
          Name = "ISOAnalyzerNumberOfTimesName")]
     [MacroParameters(KeyName = "O", ParameterName = "AngleBetweenRepetition",
          LineOrder = 10, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G984_O_PTO.png",
-         Description = "ISOAnalyzerAngleBetweenRepetitionDescription", UnitType = EnumUnitType.Degree, IsOptional = true, ParameterType = typeof(double),
+         Description = "ISOAnalyzerAngleBetweenRepetitionDescription", UnitType = EnumUnitType.Angle, IsOptional = true, ParameterType = typeof(double),
          Name = "ISOAnalyzerAngleBetweenRepetitionName")]
     public class G984_RigidTapping : MacroFunctionBase
     {

@@ -3,7 +3,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data
     /// <summary>
     /// Per-run settings: which channel is analysed and whether ISO mode applies.
     /// </summary>
-    public class ProgramContext
+    public partial class ProgramContext
     {
         public int Channel { get; set; }
 

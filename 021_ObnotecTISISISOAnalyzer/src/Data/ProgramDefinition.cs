@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data
     /// Settings for one analysed program: ISO mode, optimization switches, its subprograms and the
     /// language used to parse it.
     /// </summary>
-    public class ProgramDefinition
+    public partial class ProgramDefinition
     {
         public bool IsIso { get; set; }
         public bool EnergyOptimization { get; set; }

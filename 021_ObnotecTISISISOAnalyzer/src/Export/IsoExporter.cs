@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Singletons;
-using Obnotec.EventLogger;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
@@ -356,7 +355,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
                             FunctionParameter functionParameter = (FunctionParameter)propertyInfo.GetGetMethod().Invoke(item.Function, null);
                             if (functionParameter.Value != null)
                             {
-                                stringBuilder.AppendFormat(StringResources.GetMessage(16034), functionParameter.Name, Math.Round(functionParameter.Value, EmbeddedDataReader.GetInt(85792)));
+                                stringBuilder.AppendFormat(StringResources.GetMessage(16034), functionParameter.Name, Math.Round(Convert.ToDouble(functionParameter.Value), EmbeddedDataReader.GetInt(85792)));
                             }
                         }
                     } catch (Exception ex2)

@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-  public abstract class SimpleFunction : IInterpretableFunction
+  public abstract partial class SimpleFunction : IInterpretableFunction
   {
     #region Propiedades
 

@@ -5,26 +5,19 @@ using System.Linq;
 using System.Windows;
 
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.ChannelInitializationDataAware;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.PlantExecutionPlan;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Alarms;
 using Obnotec.TISIS.ISOAnalyzer.Functions.ChipRemoval;
 using Obnotec.TISIS.ISOAnalyzer.Functions.MacroB;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MacroB.Jumps;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MacroB.Loops;
 using Obnotec.TISIS.ISOAnalyzer.Functions.SubProgramCall;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Threading;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.ExecutionPlan;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Transformers;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Transformers.ChipsRemoval;
+using Obnotec.TISIS.ISOAnalyzer.Data;
 #endregion
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
@@ -342,7 +335,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
             {
                 _InterpreterResult_ProgramEnd.Function.AddMessage(new InterpreterException(MsgResources.ProgramInstructionEND, _InterpreterResult_ProgramEnd.Function.ToBlock()));
                 _arrList.Add(_InterpreterResult_ProgramEnd);
-                _LastExecutedStatement = _InterpreterResult_ProgramEnd.Function;
+                _LastExecutedStatement = (IInterpretableFunction)_InterpreterResult_ProgramEnd.Function;
                 var _KeyValuePair = this.m_InterpretationDataChannels.FirstOrDefault(_Channel => _Channel.Value.IsReferenceChannel);
 
                 InterpretationDataChannel _Interpretation = _KeyValuePair.Value;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Obnotec.ISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 {
@@ -33,7 +34,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                                 List<Exceptions.InterpreterException> exceptions = this.Exceptions;
                                 // The error is tied to the line of the first Movement among the
                                 // axes. First throws if none of the axes is a Movement.
-                                Exceptions.InterpreterException item = new Exceptions.InterpreterException(Labels.MULTIPLE_PASSES_CHIPREMOVAL_AXIS_NULL, TISIS.ISIS.ISOAnalyzer.Utility.Tool.CreateMessage(list2), new int?(chipsRemovalParameters.Axes.First((Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.MachineAction action) => action is Obnotec.ISIS.ISOAnalyzer.Data.Movements.Movement).Line));
+                                Exceptions.InterpreterException item = new Exceptions.InterpreterException(Labels.MULTIPLE_PASSES_CHIPREMOVAL_AXIS_NULL, list2.ToArray(), new int?(chipsRemovalParameters.Axes.First((Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.MachineAction action) => action is Obnotec.ISIS.ISOAnalyzer.Data.Movements.Movement).Line));
                                 exceptions.Add(item);
                                 return;
                             }
@@ -45,7 +46,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                                 List<Exceptions.InterpreterException> exceptions2 = this.Exceptions;
                                 // A missing second axis is reported on the line of the last axis
                                 // action, not on the first movement's line.
-                                Exceptions.InterpreterException item2 = new Exceptions.InterpreterException(Labels.MULTIPLE_PASSES_CHIPREMOVAL_AXIS_NULL, TISIS.ISIS.ISOAnalyzer.Utility.Tool.CreateMessage(list4), new int?(chipsRemovalParameters.Axes.Last<Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.MachineAction>().Line));
+                                Exceptions.InterpreterException item2 = new Exceptions.InterpreterException(Labels.MULTIPLE_PASSES_CHIPREMOVAL_AXIS_NULL, list4.ToArray(), new int?(chipsRemovalParameters.Axes.Last<Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.MachineAction>().Line));
                                 exceptions2.Add(item2);
                                 return;
                             }

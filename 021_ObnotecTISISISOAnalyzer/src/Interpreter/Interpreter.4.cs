@@ -13,7 +13,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.Common;
+using MoveParameter = Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double>;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 {

@@ -1,33 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.FunctionProducer;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.TISIS.ISOAnalyzer.Lexer;
-using Obnotec.TISIS.ISOAnalyzer.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.IdentifierGenerator.Factory;
-using Obnotec.TISIS.ISOAnalyzer.IdentifierGenerator;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.FunctionIdentifier;
-using Obnotec.TISIS.ISOAnalyzer.StateMachines;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Factory;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Entities;
 using Obnotec.TISIS.ISOAnalyzer;
-using Obnotec.TISIS.Common;
-using Obnotec.TISIS.ISOAnalyzer.Helpers;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Output;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.TISIS.ISOAnalyzer.Functions.MacroB;
 using Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode.ContinuousMode;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Probes;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
@@ -55,42 +42,42 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 				// yields a default pair and mainAxis becomes that pair's default Value. The method
 				// still returns true, so callers must check both axes for null even on success.
 				mainAxis = (from x in CentralUnit.MachingChannel.MachineStructure.Axes
-							where x.Value.Type == EnumAxisType.OrientedOnSpindle &&
-							x.Value.Direction == EnumAxisDirection.XPlus
+							where x.Value.Type == EnumAxisType.Linear &&
+							x.Value.Direction == EnumAxisDirection.X
 							select x).FirstOrDefault().Value;
 
 				// Only spindle-oriented axes are searched here, with no fallback to axes fixed on
 				// the spindle axis as FindAxisSegment has. If several axes share the direction,
 				// the first in collection order wins.
 				secondaryAxis = (from x in CentralUnit.MachingChannel.MachineStructure.Axes
-								 where x.Value.Type == EnumAxisType.OrientedOnSpindle &&
-								 x.Value.Direction == EnumAxisDirection.ZMinus
+								 where x.Value.Type == EnumAxisType.Linear &&
+								 x.Value.Direction == EnumAxisDirection.Z
 								 select x).FirstOrDefault().Value;
 			}
 			// CC X-C
 			else if ((int)chipsRemovalMode.ChipsRemovalMode == EmbeddedDataReader.ReadInt32(84596))
 			{
 				mainAxis = (from x in CentralUnit.MachingChannel.MachineStructure.Axes
-							where x.Value.Type == EnumAxisType.OrientedOnSpindle &&
-							x.Value.Direction == EnumAxisDirection.XPlus
+							where x.Value.Type == EnumAxisType.Linear &&
+							x.Value.Direction == EnumAxisDirection.X
 							select x).FirstOrDefault().Value;
 
 				secondaryAxis = (from x in CentralUnit.MachingChannel.MachineStructure.Axes
-								 where x.Value.Type == EnumAxisType.OrientedOnSpindle &&
-								 x.Value.Direction == EnumAxisDirection.CMinus
+								 where x.Value.Type == EnumAxisType.Linear &&
+								 x.Value.Direction == EnumAxisDirection.C
 								 select x).FirstOrDefault().Value;
 			}
 			// CC Z-C
 			else if ((int)chipsRemovalMode.ChipsRemovalMode == EmbeddedDataReader.ReadInt32(84600))
 			{
 				mainAxis = (from x in CentralUnit.MachingChannel.MachineStructure.Axes
-							where x.Value.Type == EnumAxisType.OrientedOnSpindle &&
-							x.Value.Direction == EnumAxisDirection.ZMinus
+							where x.Value.Type == EnumAxisType.Linear &&
+							x.Value.Direction == EnumAxisDirection.Z
 							select x).FirstOrDefault().Value;
 
 				secondaryAxis = (from x in CentralUnit.MachingChannel.MachineStructure.Axes
-								 where x.Value.Type == EnumAxisType.OrientedOnSpindle &&
-								 x.Value.Direction == EnumAxisDirection.CMinus
+								 where x.Value.Type == EnumAxisType.Linear &&
+								 x.Value.Direction == EnumAxisDirection.C
 								 select x).FirstOrDefault().Value;
 			}
 			else
@@ -117,13 +104,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 			// Spindle-oriented axes take priority. A segment on an axis fixed on the spindle axis
 			// with the same direction is used only when no spindle-oriented segment exists.
 			var result = movement.Segments.
-				FirstOrDefault(x => (x.Axis.Direction == axisDirection) && (x.Axis.Type == EnumAxisType.OrientedOnSpindle));
+				FirstOrDefault(x => (x.Axis.Direction == axisDirection) && (x.Axis.Type == EnumAxisType.Linear));
 			if (result == null)
 			{
 				// Segments on axes of any other type are never returned, even if their direction
 				// matches.
 				result = movement.Segments.
-					FirstOrDefault(x => (x.Axis.Direction == axisDirection) && (x.Axis.Type == EnumAxisType.FixedOnSpindleAxis));
+					FirstOrDefault(x => (x.Axis.Direction == axisDirection) && (x.Axis.Type == EnumAxisType.SpindleAxis));
 				if (result == null)
 					return null;
 			}

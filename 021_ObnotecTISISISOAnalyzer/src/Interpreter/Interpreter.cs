@@ -13,7 +13,6 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode.ContinuousMode;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Threading;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Extensions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 {
@@ -116,7 +115,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 					{
 						// A modal function counts as a move only while the channel's active modal
 						// function is a MoveFunction.
-						if ((func is LinearMoveFunction || func is CircularMoveFunction) || (func is ModalFunction && intChannel.ModalFunctionsCodeGroupsDataList.Activefunction is MoveFunction))
+						if ((func is LinearMoveFunction || func is CircularMoveFunction) || (func is ModalFunction && intChannel.LastModalFunction is MoveFunction))
 						{
 							// A move after a cancellation un-queues only the most recently queued
 							// ToolCompensationOff. The earlier ones stay queued.

@@ -1,11 +1,7 @@
 using System;
-using Obnotec.TISIS.ISOAnalyzer.Machining;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.Spindles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.Entities;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Interfaces;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {

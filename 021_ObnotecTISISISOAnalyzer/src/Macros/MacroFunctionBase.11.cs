@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     /// <summary>
     /// Clase que actúa como base para las macro funciones.
     /// </summary>
-    public abstract class MacroFunctionBase : SimpleFunction
+    public abstract partial class MacroFunctionBase : SimpleFunction
     {
         /// <summary>
         /// Hace un movimiento XY con rotura de viruta.

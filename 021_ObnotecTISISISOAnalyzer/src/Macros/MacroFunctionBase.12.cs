@@ -2,18 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.GCode;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Launcher;
-using Obnotec.ISIS.ISOAnalyzer.Progress;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
     /// <summary>
     /// Clase base para las funciones especiales.
     /// </summary>
-    public abstract class MacroFunctionBase : SimpleFunction
+    public abstract partial class MacroFunctionBase : SimpleFunction
     {
         /// <summary>
         /// Cincelar (Chips Break).
@@ -106,18 +103,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
              // ahead.
              CurrentToolExist();
 
-            base.SetG95();
-            base.SetG7();
+            this.SetG95();
+            this.SetG7();
             // A zero Z end position means no Z end is set up, so only Y is driven; otherwise Y is
             // reached at the safe Z height first and Z is driven in afterwards.
             if (_EndCutPositionZ != 0)
             {
-                base.MoveYZ(AbsoluteOrIncrement: 1, Y: _EndCutPositionY, Z: _SafePositionZCut);
-                base.MoveYZ(AbsoluteOrIncrement: 1, Y: _EndCutPositionY, Z: _EndCutPositionZ);
+                this.MoveYZ(AbsoluteOrIncrement: 1, Y: _EndCutPositionY, Z: _SafePositionZCut);
+                this.MoveYZ(AbsoluteOrIncrement: 1, Y: _EndCutPositionY, Z: _EndCutPositionZ);
             }
             else
             {
-                base.MoveYZ(AbsoluteOrIncrement: 1, Y: _EndCutPositionY);
+                this.MoveYZ(AbsoluteOrIncrement: 1, Y: _EndCutPositionY);
             }
         }
 
@@ -127,7 +124,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         protected void CurrentToolExist()
         {
             // COMPROVEM QUE LA EINA ESTA CARREGADA O NO
-            if (!GeneratedCycle.MachineOperating.Tools.ContainsKey(CurrentTool))
+            if (!GeneratedCycle.MachineOperating.Tools.ContainsKey(CurrentTool()))
             {
                 // Passing null as the arguments writes the resource text as it is.
                 WriteComment(DncLibResources.String(_TISIS.NO_TOOL_LOADED), null);

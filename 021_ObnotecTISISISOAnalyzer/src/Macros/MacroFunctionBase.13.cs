@@ -44,19 +44,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             // The thresholds are checked from highest to lowest, so each range excludes the ones
             // above it. Above 4099 gives 4, 4001 to 4099 gives 3, 3001 to 4000 gives 2, 1100 to
             // 3000 gives 1, and anything else gives 0.
-            if (this.CurrentTool > 4099)
+            if (this.CurrentTool() > 4099)
             {
                 Tool = 4;
             }
-            else if(this.CurrentTool > 4000)
+            else if(this.CurrentTool() > 4000)
             {
                 Tool = 3;
             }
-            else if (this.CurrentTool > 3000)
+            else if (this.CurrentTool() > 3000)
             {
                 Tool = 2;
             }
-            else if (this.CurrentTool > 1099)
+            else if (this.CurrentTool() > 1099)
             {
                 Tool = 1;
             }
@@ -74,19 +74,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             // the name. An empty string means no spindle.
             if (this.Is3624)
             {
-                if (this.CurrentTool > 4099)
+                if (this.CurrentTool() > 4099)
                 {
                     Tool = "S4";
                 }
-                else if (this.CurrentTool > 3000)
+                else if (this.CurrentTool() > 3000)
                 {
                     Tool = "S2";
                 }
-                else if (this.CurrentTool > 4000)
+                else if (this.CurrentTool() > 4000)
                 {
                     Tool = "S4";
                 }
-                else if (this.CurrentTool > 1099)
+                else if (this.CurrentTool() > 1099)
                 {
                     Tool = "S4";
                 }
@@ -97,15 +97,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
             else
             {
-                if (this.CurrentTool > 1099)
+                if (this.CurrentTool() > 1099)
                 {
                     Tool = "S4";
                 }
-                else if (this.CurrentTool > 4000)
+                else if (this.CurrentTool() > 4000)
                 {
                     Tool = "S4";
                 }
-                else if (this.CurrentTool > 4099)
+                else if (this.CurrentTool() > 4099)
                 {
                     Tool = "S4";
                 }

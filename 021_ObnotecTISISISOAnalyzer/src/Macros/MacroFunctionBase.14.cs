@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.Schema.ISIS.ISOAnalyzer.SegmentIdentifierType;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Data.Elements;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
@@ -108,7 +106,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         protected void OrientationCurrentSpindle(double _Angle = 0.0)
         {
             var zChannel = this.InterpreterActualData.ChannelNumber;
-            var zSpindleAxisName = (char)this.GetSpindleFromChannelAndSelection(zChannel, 'C').Axis.Name;
+            var zSpindleAxisName = this.GetSpindleFromChannelAndSelection(zChannel, 'C').Axis.Name;
             var zClampAxisName = this.InterpreterActualData.ClampAxis.GetName();
             string zSegmentVariable = string.Concat("XG27", Convert.ToString(zChannel), Convert.ToString(zSpindleAxisName));
 
@@ -152,8 +150,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         {
             // Only axes with an assigned Axis are cleared; empty axis slots of the channel are
             // skipped.
-            var zAxisNames = from ax in this.InterpreterActualData.Channels[this.InterpreterActualData.ChannelNumber].Axes.Where(ax => ax.Value.Axis != null) select ax.Value.Axis.Name;
-            foreach (char zAxisName in zAxisNames)
+            var zAxisNames = from ax in this.InterpreterActualData.Channels[this.InterpreterActualData.ChannelNumber].AxisRegisters.Where(ax => ax.Value.Axis != null) select ax.Value.Axis.Name;
+            foreach (string zAxisName in zAxisNames)
             {
                 // The registers SP17 to SP21 of each axis have their parameters nulled.
                 AxisRegister zRegister17 = this.AxisRegister(string.Format("SP17{0}", zAxisName, null));
@@ -248,7 +246,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                     // The range error is stored in the partial results as well as logged. Value
                     // keeps the out-of-range number, and the absolute conversion and rounding are
                     // skipped.
-                    var zException = new InterpreterException(Messages.T555.ValueOfVariableOfMacroOutOfValidRange, zValueList);
+                    var zException = new InterpreterException(Messages.T555.ValueOfVariableOfMacroOutOfValidRange, zValueList.ToArray());
                     zException.OccurrencePlace(this.CallingFunction);
                     this.InterpreterActualData.PartialResults.InterpreterExceptions.Add(zException);
 

@@ -1,18 +1,13 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Modes;
 using Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISO.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Global;
-using Obnotec.TISIS.ISOAnalyzer.Tools;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.ISOAnalyzer.Global.Results;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
@@ -239,7 +234,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 // The result is the G code number of the mode: 40 for off, 41 for left and 42 for
                 // right.
-                case EnumToolCompensation.Off: iPosition = 40; break;
+                case EnumToolCompensation.None: iPosition = 40; break;
                 case EnumToolCompensation.Left: iPosition = 41; break;
                 case EnumToolCompensation.Right: iPosition = 42; break;
                 default: ExceptionManager(I18n.GetText(LanguageItems.IDS_ARGUMENT_INCORRECTVALUE)); break;

@@ -2,8 +2,6 @@
 
 using System.Collections.Generic;
 using System.Linq;
-using ISIS.ISOAnalyzer.Data.Functions.Mode;
-using ISIS.ISOAnalyzer.Data.Functions.ToolCompensation;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
 using Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation;

@@ -6,15 +6,12 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.TISIS.Common;
-using Obnotec.TISIS.ISOAnalyzer.Externals;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Mnemonic;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
@@ -43,13 +40,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 
             // The key and pair matchers used here and in AxisMachinePosition differ;
             // FirstOrDefault gives a default pair if none match.
-            var machineBlock = Data.DataChannels.FirstOrDefault(IsThisChannelKey);
+            var machineBlock = MacroData.DataChannels.FirstOrDefault(IsThisChannelKey);
             var axis = MachineStructure.GetAxisByName(machineBlock.Value, _UsualName);
 
             // An unknown axis name returns 0.0 and no warning.
             if (axis != null)
             {
-                result = Data.AxisProcessor(this).Channel(Data.ChannelNumber(this)).AxisAccumulator(axis.Item2).CurrentProgrammedPosition;
+                result = MacroData.AxisProcessor(this).Channel(MacroData.ChannelNumber(this)).AxisAccumulator(axis.Item2).CurrentProgrammedPosition;
             }
 
             return result;
@@ -59,12 +56,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         {
             double result = default(double);
 
-            var machineBlock = Data.DataChannels.FirstOrDefault(IsThisChannelPair);
+            var machineBlock = MacroData.DataChannels.FirstOrDefault(IsThisChannelPair);
             var axis = MachineStructure.GetAxisByName(machineBlock.Value, _UsualName);
 
             if (axis != null)
             {
-                result = Data.AxisProcessor(this).Channel(Data.ChannelNumber(this)).AxisAccumulator(axis.Item2).CurrentMachinePosition;
+                result = MacroData.AxisProcessor(this).Channel(MacroData.ChannelNumber(this)).AxisAccumulator(axis.Item2).CurrentMachinePosition;
             }
 
             return result;
@@ -74,12 +71,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         {
             // Number of the machine currently bound to the active channel, not the channel index
             // that ActiveChannel returns.
-            return Data.MachineAccumulators.MachineAccumulator(Data.AxisProcessor(this).Channel(Data.ChannelNumber(this)).CurrentMachine).Number;
+            return MacroData.MachineAccumulators.MachineAccumulator(MacroData.AxisProcessor(this).Channel(MacroData.ChannelNumber(this)).CurrentMachine).Number;
         }
 
         protected int ActiveChannel()
         {
-            return Data.ChannelNumber(this);
+            return MacroData.ChannelNumber(this);
         }
 
         protected void GetResults(IList<InterpreterResult> _InterpreterResults)
@@ -154,7 +151,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             // not "C12,5".
             if (C != null && NewBlock(this)) m_ISOTextFromNcProgram.Append(string.Format(" C{0};", C.Value.ToString(CultureInfo.InvariantCulture)));
 
-            var interpreterResults = cylindricalInterpolationFunction.Execute(Data.ChannelNumber(this));
+            var interpreterResults = cylindricalInterpolationFunction.Execute(MacroData.ChannelNumber(this));
 
             // Execute results are materialized once, so the sequence is not enumerated again in
             // each SelectMany inside GetResults.
@@ -178,7 +175,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 m_ISOTextFromNcProgram.Append(" G112;");
             }
 
-            var interpreterResults = polarCoordinateFunction.Execute(Data.ChannelNumber(this));
+            var interpreterResults = polarCoordinateFunction.Execute(MacroData.ChannelNumber(this));
 
             var results = interpreterResults as IList<InterpreterResult> ?? interpreterResults.ToList();
             GetResults(results);
@@ -200,7 +197,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 m_ISOTextFromNcProgram.Append(" G113;");
             }
 
-            var interpreterResults = polarCoordinateFunction.Execute(Data.ChannelNumber(this));
+            var interpreterResults = polarCoordinateFunction.Execute(MacroData.ChannelNumber(this));
 
             var results = interpreterResults as IList<InterpreterResult> ?? interpreterResults.ToList();
             GetResults(results);

@@ -7,6 +7,8 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
+    using M_Function = Obnotec.TISIS.ISOAnalyzer.Functions.Devices.ThreeMCodeFunctionISO;
+    using M19Function = Obnotec.TISIS.ISOAnalyzer.Functions.Devices.ThreeMCodeFunctionPTO;
     public abstract partial class MacroFunctionBase : SimpleFunction
     {
         protected void MCode(int Code, double? Delay = null)

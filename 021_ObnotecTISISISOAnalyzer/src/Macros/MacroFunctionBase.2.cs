@@ -2,7 +2,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using System.Linq;
-using Obnotec.TISIS.Common;
 using Math = System.Math;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
@@ -75,7 +74,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 
 				if (toolInformationCurrent != null)
 				{
-					GeometryValues geometryValues = toolInformationCurrent.GeometryValues.FirstOrDefault(i => i.Name == nameof(ToolGeometry.Z));
+					GeometryValues geometryValues = toolInformationCurrent.GeometryValues.Where(i => i.Key == "Z").Select(i => i.Value).FirstOrDefault();
 
 					if (geometryValues != null)
 					{

@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
 using ExpressionInterpreter;
-using ISIS.ISOAnalyzer.Data;
+using Obnotec.ISIS.ISOAnalyzer.Data;
 using MachineProcess = Obnotec.ISIS.ISOAnalyzer.Data.Database.Machine;
 using System.Text;
 using Singletons;
-using Obnotec.ISIS.ISOAnalyzer.Data.Database;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Helper;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;

@@ -7,7 +7,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Utils;
 
     public abstract partial class MacroFunctionBase : SimpleFunction
     {

@@ -9,7 +9,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-    using Obnotec.TISIS.ISOAnalyzer.Resources;
 
     /// <summary>
     /// This is the class to derive to build macro function
@@ -103,7 +102,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "X",
-                    ParameterValue.Create( TextAndCode.CodeA + "X", X.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "X", X.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -114,7 +113,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "Y",
-                    ParameterValue.Create( TextAndCode.CodeA + "Y", Y.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "Y", Y.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -125,7 +124,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "Z",
-                    ParameterValue.Create( TextAndCode.CodeA + "Z", Z.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "Z", Z.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -136,7 +135,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "A",
-                    ParameterValue.Create( TextAndCode.CodeA + "A", A.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "A", A.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -147,7 +146,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "B",
-                    ParameterValue.Create( TextAndCode.CodeA + "B", B.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "B", B.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -158,7 +157,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "C",
-                    ParameterValue.Create( TextAndCode.CodeA + "C", C.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "C", C.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -169,7 +168,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "U",
-                    ParameterValue.Create( TextAndCode.CodeA + "U", U.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "U", U.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -180,7 +179,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "V",
-                    ParameterValue.Create( TextAndCode.CodeA + "V", V.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "V", V.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -191,7 +190,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "W",
-                    ParameterValue.Create( TextAndCode.CodeA + "W", W.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "W", W.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -202,7 +201,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "H",
-                    ParameterValue.Create( TextAndCode.CodeA + "H", H.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "H", H.Value, Owner ) );
 
                 if( InMacro )
                 {
@@ -215,14 +214,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 ccwCircularMoveFunction3Rapid.Attributes.SetAttributeValue(
                     TextAndCode.CodeA + "H",
-                    ParameterValue.Create( TextAndCode.CodeA + "H", Ht.Value, Owner ) );
+                    ParameterValueFactory.Create( TextAndCode.CodeA + "H", Ht.Value, Owner ) );
             }
             // Feed, radius and the centre offsets I, J and K are assigned to dedicated properties
             // rather than to the attribute table, but are echoed to the macro text in the same way
             // as the axes.
             if( F.HasValue )
             {
-                ccwCircularMoveFunction3Rapid.Feed = ParameterValue.Create( TextAndCode.CodeA + "F", F.Value, Owner );
+                ccwCircularMoveFunction3Rapid.Feed = ParameterValueFactory.Create( TextAndCode.CodeA + "F", F.Value, Owner );
 
                 if( InMacro )
                 {
@@ -231,7 +230,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
             if( R.HasValue )
             {
-                ccwCircularMoveFunction3Rapid.Radius = ParameterValue.Create( TextAndCode.CodeA + "R", R.Value, Owner );
+                ccwCircularMoveFunction3Rapid.Radius = ParameterValueFactory.Create( TextAndCode.CodeA + "R", R.Value, Owner );
 
                 if( InMacro )
                 {
@@ -240,7 +239,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
             if( I.HasValue )
             {
-                ccwCircularMoveFunction3Rapid.I = ParameterValue.Create( TextAndCode.CodeA + "I", I.Value, Owner );
+                ccwCircularMoveFunction3Rapid.I = ParameterValueFactory.Create( TextAndCode.CodeA + "I", I.Value, Owner );
 
                 if( InMacro )
                 {
@@ -249,7 +248,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
             if( J.HasValue )
             {
-                ccwCircularMoveFunction3Rapid.J = ParameterValue.Create( TextAndCode.CodeA + "J", J.Value, Owner );
+                ccwCircularMoveFunction3Rapid.J = ParameterValueFactory.Create( TextAndCode.CodeA + "J", J.Value, Owner );
 
                 if( InMacro )
                 {
@@ -258,7 +257,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
             if( K.HasValue )
             {
-                ccwCircularMoveFunction3Rapid.K = ParameterValue.Create( TextAndCode.CodeA + "K", K.Value, Owner );
+                ccwCircularMoveFunction3Rapid.K = ParameterValueFactory.Create( TextAndCode.CodeA + "K", K.Value, Owner );
 
                 if( InMacro )
                 {

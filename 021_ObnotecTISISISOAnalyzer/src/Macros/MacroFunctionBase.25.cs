@@ -11,10 +11,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     /// Base for macro helpers that build a move or threading-stop function, run it against
     /// ParentGCode and add its results to this function's results.
     /// </summary>
-    public abstract class MacroFunctionBase : SimpleFunction
+    public abstract partial class MacroFunctionBase : SimpleFunction
     {
-        public bool m_SameBlock;
-        public bool m_NewISOBlock;
 
         protected void ReturnToHome(double? X = null,
             double? Y = null,

@@ -3,17 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Coordinate.Converter;
 using Obnotec.TISIS.ISOAnalyzer.Functions.EnergyOptimization;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Rapid;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.SLOFunction;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode.ContinuousMode;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
+    using LinearMoveSecondConfiguration = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear.NormalLinearMove;
     public abstract partial class MacroFunctionBase:SimpleFunction
     {
         

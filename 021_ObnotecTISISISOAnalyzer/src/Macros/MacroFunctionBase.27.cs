@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Obnotec.TISIS.Common;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.Resources;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {

@@ -3,14 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Globalization;
 
-using Obnotec.Collections;
-using Obnotec.EventLogger;
-using Obnotec.ISOAnalyzer;
-using Obnotec.ISO.Data.Model;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Operations;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Expressions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;

@@ -1,8 +1,5 @@
 using System;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Miscellaneous;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Others;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Rotation;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {

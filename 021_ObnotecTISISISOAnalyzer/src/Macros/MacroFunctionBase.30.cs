@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Axes;
-using Obnotec.TISIS.ISOAnalyzer.MachineElements;
+using ISOSynchronizedStep = Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.Interpolator;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
@@ -50,7 +48,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros {
 
             // The spindle variable gets the absolute speed, while S below keeps its sign.
             // Direction comes from the counter-clockwise function, not from the sign.
-            functionToExecute.SetVariableValue((Variable<double>)Constants.SPINDLE, Math.Abs(Functions.FunctionData.ConvertToDouble(ref S)));
+            functionToExecute.SetVariableValue((Variable<double>)Constants.SPINDLE, Math.Abs(MacroValues.ConvertToDouble(ref S)));
 
             functionToExecute.S = S;
 
@@ -122,7 +120,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros {
             {
                 // The dwell variable gets the absolute time, while the X property keeps the value
                 // as given.
-                functionToExecute.SetVariableValue((Variable<double>)Constants.X, Math.Abs(Functions.FunctionData.ConvertToDouble(ref X)));
+                functionToExecute.SetVariableValue((Variable<double>)Constants.X, Math.Abs(MacroValues.ConvertToDouble(ref X)));
 
                 functionToExecute.X = X.Value;
             }
@@ -151,9 +149,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros {
 
             // Tool and geometry numbers must be set before Execute reads them. With the default
             // geometry argument, geometry number 0 is passed.
-            functionToExecute.SetVariableValue((Variable<int>)Constants.TOOL_NUMBER, Functions.FunctionData.ConvertToInt(_ToolNumber));
+            functionToExecute.SetVariableValue((Variable<int>)Constants.TOOL_NUMBER, MacroValues.ConvertToInt(_ToolNumber));
 
-            functionToExecute.SetVariableValue((Variable<int>)Constants.TOOL_GEOMETRY_NUMBER, Functions.FunctionData.ConvertToInt(_GeometryNumber));
+            functionToExecute.SetVariableValue((Variable<int>)Constants.TOOL_GEOMETRY_NUMBER, MacroValues.ConvertToInt(_GeometryNumber));
 
             if (CheckSimulationData())
             {

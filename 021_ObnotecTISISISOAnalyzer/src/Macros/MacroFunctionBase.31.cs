@@ -1,16 +1,10 @@
 using System.Collections.Generic;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Compiler;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using TISIS.Common.ExpressionInterpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Instructions;
 using System.Xml.Serialization;
-using Obnotec.Common;
-using Obnotec.ISIS.ISOAnalyzer.Data.Settings;
 
-using Obnotec.ISIS.ISOAnalyzer.Data.Profile;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Obnotec.TISIS.Common;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 

@@ -95,7 +95,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         {
             int changeGuidebush = Convert.ToInt32(ChangeBar);
             double pauseTime = Convert.ToDouble(TimePause);
-            StopSpindle();
+            this.StopSpindle();
             ChangeCoordinatesAxis(XAxis, null, CurrentCoordinateXPositionForChangingGuide);
             ChangeCoordinatesAxisY(XAxis, null, CurrentCoordinateYPositionForChangingGuide);
             ChangeCoordinatesAxis(CuttingDeviceZAxis, null, EndStrokeZ_AxisChangingGuide);

@@ -4,12 +4,11 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Errors;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
     //**************************************************************************
-    public abstract class MacroFunctionBase : SimpleFunction
+    public abstract partial class MacroFunctionBase : SimpleFunction
     {
         //----------------------------------------------------------------------
         //----------------------------------------------------------------------

@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.Program;
-using Obnotec.ISIS.ISOAnalyzer.Data.Simulation;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Program.Macros;
-using Obnotec.ISIS.ISOAnalyzer.Data.Program.GCodes;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.FunctionsFrame;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {

@@ -1,18 +1,15 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    using ExtendedOption;
     using ISIS.ISOAnalyzer.Data.Functions;
     using ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
-    using ISOAnalyzer.Functions;
-    using ISOAnalyzer.Interpreter.Data;
-    using ISOAnalyzer.Interpreter.Data.Results;
-    using Parallel;
+    using Obnotec.TISIS.ISOAnalyzer.Functions;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
     using System;
     using System.Collections.Generic;
     using Obnotec.ISIS.ISOAnalyzer.Data;
-    using ObnotecInterpreter;
 
-    public abstract class MacroFunctionBase : SimpleFunction
+    public abstract partial class MacroFunctionBase : SimpleFunction
     {
         private InterpreterResult interpreterResult;
         private List<InterpretationDataGeneral> interpretationDataList;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using System.Linq;
-using Obnotec.TISIS.Interpolator.Geometry.Primitives;
 using Obnotec.TISIS.Interpolator;
 using Singletons;
 

@@ -10,7 +10,6 @@ namespace Singletons {
         /// Selects which axis pair the length below uses. It stays 0 unless something else in the
         /// class changes it.
         /// </summary>
-        private      int    orientation = 0;
 
         public double SquaredMagnitude(AxisVector vector) {
             switch (orientation) {

@@ -3,7 +3,8 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.PELDANIX.ISOAnalyzer.TrajectoryComputer.Geometry;
+using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer;
+using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
 
 namespace Singletons
 {
@@ -16,7 +17,7 @@ namespace Singletons
             out bool hasAuxiliarySecondAxis)
         {
             // Both passes below use the same list, so it is read once here.
-            var axisSegments = movement.AxisSegments();
+            var axisSegments = movement.AxisSegments;
             // A flag starts true if any segment names that axis. A null AxisName gives a null
             // first character and matches no letter.
             hasFirstAxis = axisSegments.Count(t => t.AxisName?[0] == 'U') != 0;
@@ -56,7 +57,7 @@ namespace Singletons
         /// </summary>
         public static AxisVector ComputeAxisVector(Movement movement)
         {
-            var axisSegments = movement.AxisSegments();
+            var axisSegments = movement.AxisSegments;
             double first = EmbeddedDataReader.GetDouble(9048);
             double second = EmbeddedDataReader.GetDouble(9056);
             double third = EmbeddedDataReader.GetDouble(9064);

@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
+using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
+using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
-using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Services;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Êxception;
-using Obnotec.TISIS.ISOAnalyzer.UIUtilities;
-using static Obnotec.TISIS.ISOAnalyzer.Extensions.AnalyzerExtensions;
 
 namespace Singletons
 {
@@ -48,8 +47,8 @@ namespace Singletons
             }
             else
             {
-                bool isEqual = rMovement.Class == ClassType.CIRCULAR_XY;
-                bool invert = rMovement.Ordinal == OrdinalType.BACKWARD;
+                bool isEqual = rMovement.InterpolationPlane == EnumISOPlane.XY;
+                bool invert = rMovement.Direction == EnumCircularDirection.Clockwise;
 
                 Vector distA = (a - points[EmbeddedDataReader.ReadInt32(9344)]).Normalize();
                 Vector distB = (b - points[EmbeddedDataReader.ReadInt32(9348)]).Normalize();

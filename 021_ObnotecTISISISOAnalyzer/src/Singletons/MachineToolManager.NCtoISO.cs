@@ -6,7 +6,7 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
-using Common = Obnotec.TISIS.ISOAnalyzer.Common;
+using Common = Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer;
 using Tools = Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Tools;
 using Vector = Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry.Vector;
 using Movement = Obnotec.ISIS.ISOAnalyzer.Data.Movements.Movement;
@@ -516,7 +516,7 @@ namespace Singletons
                                     //Mouvement linéaire
                                     else
                                     {
-                                        Movement linear = new Movement();
+                                        Movement linear = new LinearMovement();
                                         movement.CopyTo(linear);
                                         // A linear move is ordered against the previous axes and
                                         // then normalized to its own posted axes.

@@ -191,8 +191,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                             else
                             {
                                 TokenizerException te = new TokenizerException(StringResources.ReadString(997), null);
-                                te.Block = CurrentCodeElement;
-                                te.Symbol = InitialBlock;
+                                te.CodeElement = CurrentCodeElement;
+                                te.Block = InitialBlock;
                                 TokenizerErrors.Add(te);
                             }
                             break;
@@ -213,8 +213,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                                 InitialBlock.CodeElements.Add(CurrentCodeElement);
                                 result.Add(InitialBlock);
                                 TokenizerException te = new TokenizerException(StringResources.ReadString(1082), null);
-                                te.Symbol = InitialBlock;
-                                te.Block = CurrentCodeElement;
+                                te.Block = InitialBlock;
+                                te.CodeElement = CurrentCodeElement;
                                 TokenizerErrors.Add(te);
                                 s = "";
                                 var NewBlock = new Block();
@@ -269,8 +269,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                                 if (s.Count(_S => _S == EmbeddedDataReader.ReadInt32(273392)) != s.Count(_S => _S == EmbeddedDataReader.ReadInt32(273396)))
                                 {
                                     TokenizerException te = new TokenizerException(StringResources.ReadString(1173), null);
-                                    te.Symbol = InitialBlock;
-                                    te.Block = CurrentCodeElement;
+                                    te.Block = InitialBlock;
+                                    te.CodeElement = CurrentCodeElement;
                                     TokenizerErrors.Add(te);
                                 }
                                 state = EmbeddedDataReader.ReadInt32(484);
@@ -296,8 +296,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                                 if (s.Count(_S => _S == EmbeddedDataReader.ReadInt32(273400)) != s.Count(_S => _S == EmbeddedDataReader.ReadInt32(273404)))
                                 {
                                     TokenizerException te = new TokenizerException(StringResources.ReadString(1173), null);
-                                    te.Symbol = InitialBlock;
-                                    te.Block = CurrentCodeElement;
+                                    te.Block = InitialBlock;
+                                    te.CodeElement = CurrentCodeElement;
                                     TokenizerErrors.Add(te);
                                 }
                                 state = EmbeddedDataReader.ReadInt32(512);
@@ -379,8 +379,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                             {
                                 state = EmbeddedDataReader.ReadInt32(616);
                                 TokenizerException te = new TokenizerException(StringResources.ReadString(1260), null);
-                                te.Symbol = InitialBlock;
-                                te.Block = CurrentCodeElement;
+                                te.Block = InitialBlock;
+                                te.CodeElement = CurrentCodeElement;
                                 TokenizerErrors.Add(te);
                             }
                             break;
@@ -423,8 +423,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                                 if (CurrentCodeElement.text.AbsoluteStart < EmbeddedDataReader.ReadInt32(668))
                                 {
                                     TokenizerException te = new TokenizerException(StringResources.ReadString(1260), null);
-                                    te.Symbol = InitialBlock;
-                                    te.Block = CurrentCodeElement;
+                                    te.Block = InitialBlock;
+                                    te.CodeElement = CurrentCodeElement;
                                     TokenizerErrors.Add(te);
                                 }
                                 result.Add(InitialBlock);
@@ -455,8 +455,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                             {
                                 state = EmbeddedDataReader.ReadInt32(716);
                                 TokenizerException te = new TokenizerException(StringResources.ReadString(1260), null);
-                                te.Symbol = InitialBlock;
-                                te.Block = CurrentCodeElement;
+                                te.Block = InitialBlock;
+                                te.CodeElement = CurrentCodeElement;
                                 TokenizerErrors.Add(te);
                             }
                             break;
@@ -494,8 +494,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                                     if (char.IsDigit(lastChar) || lastChar == EmbeddedDataReader.ReadInt32(748) || lastChar == EmbeddedDataReader.ReadInt32(752) || lastChar == EmbeddedDataReader.ReadInt32(756))
                                     {
                                         TokenizerException te = new TokenizerException(StringResources.ReadString(1354), null);
-                                        te.Symbol = InitialBlock;
-                                        te.Block = CurrentCodeElement;
+                                        te.Block = InitialBlock;
+                                        te.CodeElement = CurrentCodeElement;
                                         TokenizerWarnings.Add(te);
                                     }
                                 }
@@ -575,8 +575,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                             {
                                 state = EmbeddedDataReader.ReadInt32(868);
                                 TokenizerException te = new TokenizerException(StringResources.ReadString(1260), null);
-                                te.Symbol = InitialBlock;
-                                te.Block = CurrentCodeElement;
+                                te.Block = InitialBlock;
+                                te.CodeElement = CurrentCodeElement;
                                 TokenizerErrors.Add(te);
                             }
                             break;

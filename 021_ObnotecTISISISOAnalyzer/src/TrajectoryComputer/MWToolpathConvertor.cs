@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Singletons;
-using Obnotec.ISIS.ISOAnalyzer.BusinessLogic;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;

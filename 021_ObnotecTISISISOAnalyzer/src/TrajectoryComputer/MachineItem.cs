@@ -1,22 +1,11 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.CommandDecomposer;
-using Obnotec.TISIS.ISOAnalyzer.MachineDescription;
-using Obnotec.TISIS.ISOAnalyzer.MachineDescription.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Tokenizer.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Trajectories;
-using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Trajectories.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Trajectories.MachineCustomL;
-using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Trajectories.MeldeRixDynamics;
-using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Trajectories.Segment;
-using EConvert = Obnotec.ISIS.ISOAnalyzer.Data.Conversion.Conversions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 {
     /// <summary>
     /// Machine item of a combo.
     /// </summary>
-    public class MachineItem
+    public partial class MachineItem
     {
         #region Declaraciones
 

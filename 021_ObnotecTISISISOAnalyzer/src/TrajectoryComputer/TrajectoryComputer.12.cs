@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Singletons;
-using Obnotec.EventLogger;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
@@ -138,7 +137,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
                                 // Speed is split along the direction of the chord between
                                 // neighbouring arc points.
-                                var _direction = (_arcPoints[_index] - _arcPoints[_index - EmbeddedDataReader.ReadInt32(3564)]).Normalize();
+                                var _direction = (_arcPoints[_index] - _arcPoints[_index - EmbeddedDataReader.ReadInt32(3564)]).Normalized();
 
                                 var _axisX = new AxisResult();
                                 _axisX.Speed = _movement.Velocity * _direction.X;

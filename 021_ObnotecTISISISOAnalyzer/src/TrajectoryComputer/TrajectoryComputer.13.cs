@@ -4,28 +4,12 @@ using System.Linq;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Axes;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Toolpath;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.MathFunctions;
-using Obnotec.TISIS.Common.InterpolationInterface;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Interpolator;
-using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Configuration;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Êxception;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
-using Obnotec.TISIS.ISOAnalyzer.Utils;
-using Obnotec.ISIS.ISOAnalyzer.Data.ActualConfiguration;
-using Obnotec.ISIS.ISOAnalyzer.Data.Messages;
-using Obnotec.ISIS.ISOAnalyzer.Data.ISO;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Actions;
-using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Log;
-using Obnotec.Common.Interpolator.Utils;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments.Abstract;
-using Obnotec.TISIS.Common.ISOReference;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
-using Obnotec.Common.Limits;
 
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 {

@@ -131,7 +131,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                     // Reordenación de los desplazamientos según el plano de trabajo
                     switch ( plane )
                     {
-                        case EnumISOPlane.ePlaneXY:
+                        case EnumISOPlane.XY:
                             parameters.Add( StringResources.ReadString( 2879 ) );
                             parameters.Add( StringResources.ReadString( 2873 ) );
                             // Here Z and the auxiliary axis both move. Only a linear move can
@@ -185,7 +185,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
                         // Rotates X, Y and Z into the plane order. For example, lengths X=1, Y=2,
                         // Z=3 become X=2, Y=3, Z=1.
-                        case EnumISOPlane.ePlaneYZ:
+                        case EnumISOPlane.YZ:
                             swap = lenX;
                             lenX = lenY;
                             lenY = lenZ;
@@ -236,7 +236,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                         // The auxiliary axis takes the Y slot. The original Y displacement is held
                         // in swap, and from here on it plays the role lenAux plays in the other
                         // cases. For example, Y=2 and Aux=5 give lenY=5 and swap=2.
-                        case EnumISOPlane.ePlaneXAux:
+                        case EnumISOPlane.XC:
                             swap = lenY;
                             lenY = lenAux;
                             parameters.Add( StringResources.ReadString( 2879 ) );
@@ -286,7 +286,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
                         // Mirrors the XAux case. The auxiliary axis takes the X slot and the
                         // original X displacement is held in swap.
-                        case EnumISOPlane.ePlaneAuxY:
+                        case EnumISOPlane.CY:
                             swap = lenX;
                             lenX = lenAux;
                             parameters.Add( string.IsNullOrEmpty( auxAxisName ) ? StringResources.ReadString( 2876 ) : auxAxisName );
@@ -335,7 +335,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                         // Exchanges X and Z, then puts the auxiliary axis in Y and keeps the
                         // original Y in swap. For example, X=1, Y=2, Z=3, Aux=5 give X=3, Y=5, Z=1
                         // and swap=2.
-                        case EnumISOPlane.ePlaneZAux:
+                        case EnumISOPlane.ZC:
                             swap = lenX;
                             lenX = lenZ;
                             lenZ = swap;
@@ -388,7 +388,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                         // lenAux. The original X is kept in swap. lenZ stays as it was until one
                         // of the branches below replaces it. For example, X=1, Y=2, Z=3, Aux=5
                         // give X=5, Y=3, Z=3, lenAux=2 and swap=1.
-                        case EnumISOPlane.ePlaneAuxZ:
+                        case EnumISOPlane.CZ:
                             swap = lenX;
                             lenX = lenAux;
                             lenAux = lenY;
@@ -439,8 +439,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
                         // Both XZ and ZX map the same way. For example, X=1, Y=2, Z=3 become X=3,
                         // Y=1, Z=2.
-                        case EnumISOPlane.ePlaneXZ:
-                        case EnumISOPlane.ePlaneZX:
+                        case EnumISOPlane.ZX:
                             swap = lenX;
                             lenX = lenZ;
                             lenZ = lenY;

@@ -7,6 +7,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
+using InterpolatorResult = Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
 
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 {

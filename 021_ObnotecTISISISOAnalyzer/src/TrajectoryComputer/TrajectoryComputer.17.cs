@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
             startIndex = 1;
             while (startIndex < rightVectors.Count)
             {
-                numR += (rightVectors[startIndex] - rightVectors[startIndex - 1]).Length;
+                numR += (rightVectors[startIndex] - rightVectors[startIndex - 1]).Length();
                 startIndex += 1;
             }
 
@@ -42,7 +42,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
             while (j < rightVectors.Count)
             {
-                sumR += (rightVectors[j] - rightVectors[j - 1]).Length;
+                sumR += (rightVectors[j] - rightVectors[j - 1]).Length();
 
                 // Cumulative share of right path length; e.g. segments 2, 3, 5 give 0.2, 0.5, 1.0.
                 meanValueR = sumR / numR;
@@ -55,7 +55,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
             j = 1;
             while (j < leftVectors.Count)
             {
-                sumL += (leftVectors[j] - leftVectors[j - 1]).Length;
+                sumL += (leftVectors[j] - leftVectors[j - 1]).Length();
                 j += 1;
             }
 
@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
             j = 1;
             while (j < leftVectors.Count)
             {
-                sumR += (leftVectors[j] - leftVectors[j - 1]).Length;
+                sumR += (leftVectors[j] - leftVectors[j - 1]).Length();
 
                 meanValueL = sumR / sumL;
 
@@ -88,7 +88,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                 // Search resumes at the previous match, so returned indices never decrease.
                 for (int l = lastMin; l < leftVectors.Count; l++)
                 {
-                    double dist = (leftVectors[l] - b).Length;
+                    double dist = (leftVectors[l] - b).Length();
 
 
                     if (min > dist)

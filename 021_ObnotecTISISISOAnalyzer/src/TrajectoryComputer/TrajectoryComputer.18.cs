@@ -1,20 +1,11 @@
-using ISIS.ISOAnalyzer.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
-using Obnotec.ISIS.ISOAnalyzer.Data.RawMovements;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.ActiveNotes;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Methods;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Methods.Reverse;
-using Obnotec.ISIS.ISOAnalyzer.Data.HeadActivation;
-using Obnotec.ISIS.ISOAnalyzer.Helper;
-using Obnotec.ISIS.ISOAnalyzer.Data.SpindleActivations.SpindleAccelerations;
-using Obnotec.ISIS.ISOAnalyzer.Data.SpindleActivations.SpindleActivationNotes;
 
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 {

@@ -13,7 +13,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Result;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Data.FileRowManager;
 
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 {

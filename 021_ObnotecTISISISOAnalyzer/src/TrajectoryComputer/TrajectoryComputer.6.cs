@@ -86,13 +86,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                     if (axisSegmentX != null)
                     {
                         axisSegmentX.InitialPosition = (axisSegmentX.InitialPosition + movement.Movement.CAMLengthNormalized);
-                        axisSegmentX.FinalPosition = (axisSegmentX.FinalPosition + movement.Movement.CAMLengthNormalized);
+                        axisSegmentX.EndValue = (axisSegmentX.EndValue + movement.Movement.CAMLengthNormalized);
                     }
                     else
                     {
                         axisSegmentX = FindAxisSegment(movement.Movement, EnumAxisDirection.X);
                         axisSegmentX.InitialPosition = (axisSegmentX.InitialPosition + movement.Movement.CAMLengthNormalized);
-                        axisSegmentX.FinalPosition = (axisSegmentX.FinalPosition + movement.Movement.CAMLengthNormalized);
+                        axisSegmentX.EndValue = (axisSegmentX.EndValue + movement.Movement.CAMLengthNormalized);
                     }
                 }
 
@@ -169,11 +169,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
         private ToolInformation GetToolInformation(Interpreter.Data.Results.InterpreterResult interpreterResult)
         {
-            var activeTool = interpreterResult.ProgramActivesState.Head.Node.ToolValue.Active;
+            var activeTool = interpreterResult.EndState.InterpretionDataChannels[interpreterResult.EndState.ActiveChannel].ActiveToolNumber;
             // The tool code is F*100 + D, so F=3, D=2 gives 302. Codes stay distinct only while D
             // is between 0 and 99.
             int toolCode = activeTool.F * 100 + activeTool.D;
-            var dicToolInformation = interpreterResult.WorkpieceConfiguration.ToolsUsed;
+            var dicToolInformation = interpreterResult.EndState.MachineDefinition.ToolInformations;
             if (dicToolInformation.ContainsKey(toolCode))
             {
                 return dicToolInformation[toolCode];

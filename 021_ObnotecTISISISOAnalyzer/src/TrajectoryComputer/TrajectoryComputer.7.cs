@@ -3,8 +3,6 @@ using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tools;
-using Obnotec.Common.Utilities;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer

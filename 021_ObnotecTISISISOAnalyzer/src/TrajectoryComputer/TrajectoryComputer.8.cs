@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
             switch (plane)
             {
-                case EnumISOPlane.PlXyCartesian:
+                case EnumISOPlane.XY:
                     // ControlSegments is searched first; HoldSegments is consulted only when no
                     // control segment matches, so a matching control segment always wins even if a
                     // hold segment also matches.
@@ -30,32 +30,32 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
                 // PlNone is resolved with the same predicates as PlXyPolar rather than being
                 // rejected, so a movement with no active plane still yields segments.
-                case EnumISOPlane.PlNone:
-                case EnumISOPlane.PlXyPolar:
+                case EnumISOPlane.None:
+                case EnumISOPlane.XC:
                     xSegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind7) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind8);
                     ySegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind9) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind10);
                     zSegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind11) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind12);
                     break;
 
-                case EnumISOPlane.PlXzCartesian:
+                case EnumISOPlane.ZX:
                     xSegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind13) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind14);
                     ySegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind15) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind16);
                     zSegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind17) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind18);
                     break;
 
-                case EnumISOPlane.PlZxPolar:
+                case EnumISOPlane.ZC:
                     xSegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind19) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind20);
                     ySegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind21) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind22);
                     zSegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind23) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind24);
                     break;
 
-                case EnumISOPlane.PlYzCartesian:
+                case EnumISOPlane.YZ:
                     xSegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind25) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind26);
                     ySegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind27) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind28);
                     zSegment = movement.ControlSegments.FirstOrDefault(IsAxisSegmentKind29) ?? movement.HoldSegments.FirstOrDefault(IsAxisSegmentKind30);
                     break;
 
-                case EnumISOPlane.PlYzPolarX:
+                case EnumISOPlane.CY:
                     // From here on the predicates follow a different naming scheme, but the lookup
                     // order is unchanged: control set first, hold set as fallback.
                     xSegment = movement.ControlSegments.FirstOrDefault(IsKindA) ?? movement.HoldSegments.FirstOrDefault(IsKindB);
@@ -63,7 +63,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                     zSegment = movement.ControlSegments.FirstOrDefault(IsKindE) ?? movement.HoldSegments.FirstOrDefault(IsKindF);
                     break;
 
-                case EnumISOPlane.PlYzPolarZ:
+                case EnumISOPlane.CZ:
                     xSegment = movement.ControlSegments.FirstOrDefault(IsKindG) ?? movement.HoldSegments.FirstOrDefault(IsKindH);
                     ySegment = movement.ControlSegments.FirstOrDefault(IsKindI) ?? movement.HoldSegments.FirstOrDefault(IsKindJ);
                     zSegment = movement.ControlSegments.FirstOrDefault(IsKindK) ?? movement.HoldSegments.FirstOrDefault(IsKindL);

@@ -81,7 +81,7 @@ public partial class TrajectoryComputer
                     {
                         // Only X and Y are taken from this adjusted vector. Z is rotated again
                         // from the raw value below.
-                        var start = new Vector3D(_EndX, _EndY, _EndZ - EmbeddedDataReader.ReadDouble(2216) * Z.EndPosition.Increment) * T;
+                        var start = new Vector3D(_EndX, _EndY, _EndZ - EmbeddedDataReader.ReadDouble(2216) * (Z.EndValue - Z.StartValue)) * T;
 
                         X.EndTarget.Value = start.X;
                         Y.EndTarget.Value = start.Y;
@@ -111,7 +111,7 @@ public partial class TrajectoryComputer
                     {
                         // This mirrors the end-position branch, using the start increment and its
                         // own embedded factor.
-                        var start = new Vector3D(_InitX, _InitY, _InitZ - EmbeddedDataReader.ReadDouble(2224) * Z.StartPosition.Increment) * T;
+                        var start = new Vector3D(_InitX, _InitY, _InitZ - EmbeddedDataReader.ReadDouble(2224) * (Z.EndValue - Z.StartValue)) * T;
 
                         X.StartTarget.Value = start.X;
                         Y.StartTarget.Value = start.Y;

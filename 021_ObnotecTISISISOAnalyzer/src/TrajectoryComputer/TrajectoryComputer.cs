@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.LinearSequences;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.MovementCommons;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments.SegmentCommons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 {

@@ -33,12 +33,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Utilities
         {
             double variableValue;
 
-            if (String.IsNullOrWhiteSpace(_PartVariable.Value))
+            if (String.IsNullOrWhiteSpace(_PartVariable.ValueString))
             {
                 return null;
             }
 
-            if (double.TryParse(_PartVariable.Value, out variableValue))
+            if (double.TryParse(_PartVariable.ValueString, out variableValue))
             {
                 return variableValue;
             }
@@ -100,7 +100,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Utilities
 
         public static string ReplaceVariableValue(PartVariableValue _PartVariable, IList<PartVariableValue> _PartVariables)
         {
-            return ReplaceVariableValue(_PartVariable.Value, _PartVariable, _PartVariables);
+            return ReplaceVariableValue(_PartVariable.ValueString, _PartVariable, _PartVariables);
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Utilities
                     }
 
                     // Reserved variables must not be referenced inside an expression.
-                    if (_PartVariables.Any((PartVariableValue _Other) => _Other.Number == referencedValue && _Other.Type == PartVariableType.Reserved))
+                    if (_PartVariables.Any((PartVariableValue _Other) => _Other.Number == referencedValue && _Other.Type == EnumPartVariableType.Reserved))
                     {
                         throw new InterpreterException("Variable equal to 172 : {0}", referencedValue);
                     }
@@ -137,11 +137,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Utilities
                     referencedVariable = _PartVariables.FirstOrDefault((PartVariableValue _Value) => _Value.Number == referencedValue);
                     if (referencedVariable != null)
                     {
-                        if (!String.IsNullOrWhiteSpace(referencedVariable.Value))
+                        if (!String.IsNullOrWhiteSpace(referencedVariable.ValueString))
                         {
                             // Parentheses keep operator precedence, so "#1*2" with #1="1+1" gives
                             // 4, not 3.
-                            string replacement = String.Format("({0})", referencedVariable.Value);
+                            string replacement = String.Format("({0})", referencedVariable.ValueString);
                             // The negative lookahead stops "#1" from also rewriting the start of
                             // "#12".
                             returnExpression = Regex.Replace(returnExpression, Regex.Escape(m.Value) + @"(?!\d)", _Match => replacement);

@@ -5,7 +5,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
     /// <summary>
     /// Typed parameter with an optional value. Value can be read only while HasVariable is true.
     /// </summary>
-    public class FunctionParameter<T> : FunctionParameter
+    public partial class FunctionParameter<T> : FunctionParameter
     {
         private bool hasVariable;
 

@@ -6,7 +6,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture
     /// Pairs the decoding and programming line numbers with an optional decoding M code and a
     /// delay.
     /// </summary>
-    public class MCodeChannel : ICloneable
+    public partial class MCodeChannel : ICloneable
     {
         private int mCodeDecodingChannel;
 

@@ -5,7 +5,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
 	/// <summary>
 	/// Group of machine actions held together as one block; the list starts empty, never null.
 	/// </summary>
-	public class ActionBlock
+	public partial class ActionBlock
 	{
 		private IList<MachineAction> machineActions;
 

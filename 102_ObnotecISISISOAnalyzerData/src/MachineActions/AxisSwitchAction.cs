@@ -6,7 +6,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
 	/// <summary>
 	/// Machine action that takes or releases a set of axes, as chosen by SwitchAction.
 	/// </summary>
-	public class AxisSwitchAction :  MachineAction
+	public partial class AxisSwitchAction :  MachineAction
 
 	{
 		/// <summary>

@@ -5,7 +5,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
 	/// <summary>
 	/// Machine action that carries a single M-code entry for one channel.
 	/// </summary>
-	public class GenericMCodeAction: MachineAction
+	public partial class GenericMCodeAction: MachineAction
 	{
 		private MCodeStruture.MCodeChannel mCodeActived;
 

@@ -5,7 +5,7 @@
     /// <summary>
     /// Base for all actions; holds the timing and order data shared by every subclass.
     /// </summary>
-    public class MachineAction
+    public partial class MachineAction
     {
        /// <summary>
        /// Defines the function

@@ -4,7 +4,7 @@
     /// <summary>
     /// Carries only the base timing data; the type itself marks a pause.
     /// </summary>
-    public class MachinePause : MachineAction
+    public partial class MachinePause : MachineAction
     {
        /// <summary>
        /// Constructor of the class

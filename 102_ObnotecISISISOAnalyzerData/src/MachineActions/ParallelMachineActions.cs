@@ -7,7 +7,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
 	/// <summary>
 	/// Actions that run at the same time, so the group lasts as long as its longest member.
 	/// </summary>
-	public class ParallelMachineActions : MachineAction
+	public partial class ParallelMachineActions : MachineAction
 	{
 		private List<MachineAction> machineActions;
 

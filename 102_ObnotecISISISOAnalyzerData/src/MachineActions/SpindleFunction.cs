@@ -5,7 +5,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
    /// <summary>
    /// Holds one spindle command with its target state, speed and the speed before it.
    /// </summary>
-   public class SpindleFunction : MachineAction
+   public partial class SpindleFunction : MachineAction
    {
       #region properties
       private Spindle mSpindle;

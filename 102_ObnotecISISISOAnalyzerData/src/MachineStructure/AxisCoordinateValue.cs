@@ -5,7 +5,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure {
    /// <summary>
    /// Gestion de la valeur d'un axe
    /// </summary>
-   public class AxisCoordinateValue : IAxisCoordinateValue, ICloneable {
+   public partial class AxisCoordinateValue : IAxisCoordinateValue, ICloneable {
 
       /// <summary>
       /// Both coordinates default to zero, so a new value reads as origin on both scales rather

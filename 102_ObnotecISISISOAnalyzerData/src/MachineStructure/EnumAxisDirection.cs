@@ -24,6 +24,12 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
         XPZL,
         ZPZL,
         XPZP,
-        ZPZP
+        ZPZP,
+        // No axis direction, a freed axis slot, and the positive and negative side of a shared axis, as the analyzer's
+        // axis-switching functions name them.
+        NoDirection,
+        Free,
+        Positive,
+        Negative
     }
 }

@@ -6,6 +6,8 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
     public enum EnumSpindleType
     {
         Material,
-        Tool
+        Tool,
+        // No spindle type, as the analyzer's polygoning function checks for it.
+        None
     }
 }

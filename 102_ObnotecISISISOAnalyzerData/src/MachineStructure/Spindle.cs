@@ -3,7 +3,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 	/// <summary>
 	/// Formulaire descriptif des broches. Cette classe concretise les broches de la machine.
 	/// </summary>
-	public class Spindle : MachineElementBase
+	public partial class Spindle : MachineElementBase
 	{
 		private int number;
 

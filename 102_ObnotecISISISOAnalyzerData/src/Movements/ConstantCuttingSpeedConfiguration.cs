@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 {
-    public class ConstantCuttingSpeedConfiguration : ICloneable
+    public partial class ConstantCuttingSpeedConfiguration : ICloneable
     {
         private double feed;
         private EnumFeedMode feedMode;

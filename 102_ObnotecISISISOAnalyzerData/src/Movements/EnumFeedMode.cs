@@ -6,6 +6,10 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
     public enum EnumFeedMode
     {
         LengthByRotation,
-        LengthByTime
+        LengthByTime,
+        /// <summary>Feed given as the inverse of the move time.</summary>
+        InverseTime,
+        /// <summary>No feed (rapid move).</summary>
+        Without
     }
 }

@@ -5,7 +5,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
     /// <summary>
     /// Contains the parameters of an existing inclined plane
     /// </summary>
-    public class InclinedPlaneActive
+    public partial class InclinedPlaneActive
     {
         #region Constructors
 

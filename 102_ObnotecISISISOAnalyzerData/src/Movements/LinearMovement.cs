@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 {
-	public class LinearMovement : Movement
+	public partial class LinearMovement : Movement
 	{
 		public override object Clone()
 		{

@@ -2,7 +2,7 @@ using System;
 
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Tokens
 {
-    public class CodeElement
+    public partial class CodeElement
     {
         /// <summary>
         /// Both tokens point back to this element so a token can reach its owner.

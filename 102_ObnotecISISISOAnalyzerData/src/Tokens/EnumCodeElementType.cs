@@ -7,6 +7,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Tokens
     {
         Comment,
         Code,
-        Expression
+        Expression,
+        None
     }
 }

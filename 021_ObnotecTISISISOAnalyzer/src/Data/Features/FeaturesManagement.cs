@@ -32,6 +32,14 @@ using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissNano10;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissNano7;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissST26;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissST26NCE;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features.EvoDECO10PTO_8;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT13_HP;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT13_HP_A;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT13_S;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT13_S_A;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT26_5_SII;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT26_5_SII_A;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissGT26V2_6;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Data.Features
 {
@@ -78,6 +86,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data.Features
     [XmlInclude(typeof(FeaturesManagementEvoDECO20_10))]
     [XmlInclude(typeof(FeaturesManagementEvoDECO32_10))]
     [XmlInclude(typeof(FeaturesManagementEvoDECO20PTO_10))]
+    [XmlInclude(typeof(FeaturesManagementEvoDECO10PTO_8))]
+    [XmlInclude(typeof(FeaturesManagementMulti))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT13_HP))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT13_HP_A))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT13_S))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT13_S_A))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT26_5_SII))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT26_5_SII_A))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT32_5))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT32_5_ISO_A))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT38_5))]
+    [XmlInclude(typeof(FeaturesManagementSwissDT38_5_ISO_A))]
+    [XmlInclude(typeof(FeaturesManagementSwissDTNCE26_5TW))]
+    [XmlInclude(typeof(FeaturesManagementSwissGT26V2_6))]
+    [XmlInclude(typeof(FeaturesManagementSwissNano10))]
     public abstract class FeaturesManagementBase : INotifyPropertyChanged
     {
         #region SpindleIndexingActive
@@ -121,6 +144,75 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data.Features
                 // Notifies on every set, like SpindleIndexingActive. Bound views refresh even when
                 // the value is the same.
                 controlRadius = value;
+                OnPropertyChanged();
+            }
+        }
+
+        #endregion
+
+        #region LimitedAxisDirection
+
+        bool limitedAxisDirection;
+
+        /// <summary>
+        /// Axis moves limited to one direction; set by the feature switches of the PTO and DT machines.
+        /// </summary>
+        [XmlElement]
+        public bool LimitedAxisDirection
+        {
+            get
+            {
+                return limitedAxisDirection;
+            }
+            set
+            {
+                limitedAxisDirection = value;
+                OnPropertyChanged();
+            }
+        }
+
+        #endregion
+
+        #region HasInstructionHeadStroke
+
+        bool hasInstructionHeadStroke;
+
+        /// <summary>
+        /// The machine has the head stroke instruction; set by the feature switches of the PTO and DT machines.
+        /// </summary>
+        [XmlElement]
+        public bool HasInstructionHeadStroke
+        {
+            get
+            {
+                return hasInstructionHeadStroke;
+            }
+            set
+            {
+                hasInstructionHeadStroke = value;
+                OnPropertyChanged();
+            }
+        }
+
+        #endregion
+
+        #region HasInstructionGuideBush
+
+        bool hasInstructionGuideBush;
+
+        /// <summary>
+        /// The machine has the guide bush instruction; set by the feature switches of the DT 26 machines.
+        /// </summary>
+        [XmlElement]
+        public bool HasInstructionGuideBush
+        {
+            get
+            {
+                return hasInstructionGuideBush;
+            }
+            set
+            {
+                hasInstructionGuideBush = value;
                 OnPropertyChanged();
             }
         }

@@ -99,7 +99,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ChipRemoval
         /// <value>
         /// The depth axis x.
         /// </value>
-        [FunctionParameter(LineOrder = 3, Name = "ISOAnalyzerChipsRemovalTurningOverlayDepthAxisXName", Description = "ISOAnalyzerChipsRemovalTurningOverlayDepthDescription", UnitType = EnumUnitType.Dimension)]
+        [FunctionParameter(LineOrder = 3, Name = "ISOAnalyzerChipsRemovalTurningOverlayDepthAxisXName", Description = "ISOAnalyzerChipsRemovalTurningOverlayDepthDescription", UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> OverlayDepthAxisX
         {
             get
@@ -119,7 +119,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ChipRemoval
         /// <value>
         /// The depth axis y.
         /// </value>
-        [FunctionParameter(LineOrder = 4, Name = "ISOAnalyzerChipsRemovalTurningOverlayDepthAxisYName", Description = "ISOAnalyzerChipsRemovalTurningOverlayDepthDescription", UnitType = EnumUnitType.Dimension)]
+        [FunctionParameter(LineOrder = 4, Name = "ISOAnalyzerChipsRemovalTurningOverlayDepthAxisYName", Description = "ISOAnalyzerChipsRemovalTurningOverlayDepthDescription", UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> OverlayDepthAxisY
         {
             get
@@ -139,7 +139,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ChipRemoval
         /// <value>
         /// The depth axis z.
         /// </value>
-        [FunctionParameter(LineOrder = 5, Name = "ISOAnalyzerChipsRemovalTurningOverlayDepthAxisZName", Description = "ISOAnalyzerChipsRemovalTurningOverlayDepthDescription", UnitType = EnumUnitType.Dimension)]
+        [FunctionParameter(LineOrder = 5, Name = "ISOAnalyzerChipsRemovalTurningOverlayDepthAxisZName", Description = "ISOAnalyzerChipsRemovalTurningOverlayDepthDescription", UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> OverlayDepthAxisZ
         {
             get
@@ -219,7 +219,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ChipRemoval
         /// <value>
         /// The disengagement.
         /// </value>
-        [FunctionParameter(LineOrder = 9, Name = "ISOAnalyzerChipsRemovalTurningDisengagementName", UnitType = EnumUnitType.Dimension)]
+        [FunctionParameter(LineOrder = 9, Name = "ISOAnalyzerChipsRemovalTurningDisengagementName", UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> Disengagement
         {
             get

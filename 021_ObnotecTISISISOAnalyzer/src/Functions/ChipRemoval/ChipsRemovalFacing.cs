@@ -2,20 +2,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ChipRemoval
 {
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Structure;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Movement;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Interpreter.Actions;
 
-    public class ChipsRemovalFacing : ChipsRemovalBase
+    public partial class ChipsRemovalFacing : ChipsRemovalBase
     {
         public ChipsRemovalFacing()
         {
             // The function is offered as a prompted function only when its description resource is
             // non-empty, so clearing that text hides the facing cycle from prompting.
-            this.IsPromptFunction = (Resources.ISOAnalyzerG928_RemoveChipsFacingDescription.Length != 0);
+            this.IsPromptFunction = (Resources.ChipsRemovalTexts.ISOAnalyzerG928_RemoveChipsFacingDescription.Length != 0);
         }
 
         /// <summary>

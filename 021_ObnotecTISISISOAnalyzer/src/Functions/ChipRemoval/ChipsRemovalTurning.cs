@@ -2,12 +2,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ChipRemoval
 {
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Structure;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Movement;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Interpreter.Actions;
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
 
     public class ChipsRemovalTurning : ChipsRemovalBase
     {

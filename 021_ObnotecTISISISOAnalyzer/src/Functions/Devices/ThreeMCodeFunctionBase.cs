@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
     /// Simple function indicates a command to the machine.
     /// This function have not any arguments. It's a simple call to the machine.
     /// </summary>
-    public abstract class ThreeMCodeFunctionBase : SimpleFunction
+    public abstract partial class ThreeMCodeFunctionBase : SimpleFunction
     {
         /// <summary>
         /// Class constructor

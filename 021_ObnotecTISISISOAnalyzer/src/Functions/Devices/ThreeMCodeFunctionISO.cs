@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
     /// <summary>
     /// Interprets a three-parameter M-code line as a single generic M-code action.
     /// </summary>
-    public class ThreeMCodeFunctionISO : ThreeMCodeFunctionBase
+    public partial class ThreeMCodeFunctionISO : ThreeMCodeFunctionBase
     {
         public ThreeMCodeFunctionISO()
             : base()
@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
             //---Create a container for results of current element interpretation process
             InterpreterResult _CurrentFunctionInterpreterResult = new InterpreterResult();
             _CurrentFunctionInterpreterResult.SourceElement = this;
-            _CurrentFunctionInterpreterResult.Line = _InterpretationData.CurrentLineNumber;
+            _CurrentFunctionInterpreterResult.StartLine = _InterpretationData.CurrentLineNumber;
 
             //---Check parametrization
             if (_ParameterA != null)
@@ -69,7 +69,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
             _CurrentFunctionInterpreterResult.Results.Add(_ActionBlock);
 
             //---Update line for InterpreterResult from CodeElementFunction
-            _CurrentFunctionInterpreterResult.Line = _InterpretationData.CurrentLineNumber;
+            _CurrentFunctionInterpreterResult.StartLine = _InterpretationData.CurrentLineNumber;
 
             //---Create result list
             List<InterpreterResult> _OutputList = new List<InterpreterResult>();

@@ -13,7 +13,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
 {
-    public class ThreeMCodeFunctionPTO : ThreeMCodeFunctionBase
+    public partial class ThreeMCodeFunctionPTO : ThreeMCodeFunctionBase
     {
         public ThreeMCodeFunctionPTO() { }
         public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)

@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.InclinedPlane
     /// <summary>
     ///     Clase que representa la función tecnológica de plano inclinado OFF
     /// </summary>
-    public class InclinedPlaneOff : SimpleFunction
+    public partial class InclinedPlaneOff : SimpleFunction
     {
         #region Constructors ************************************************
 

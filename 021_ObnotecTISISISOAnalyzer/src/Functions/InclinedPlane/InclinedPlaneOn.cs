@@ -24,9 +24,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.InclinedPlane
         /// </summary>
         public InclinedPlaneOn()
         {
-            OriginX = new FunctionParameter<Double>(0D);
-            OriginY = new FunctionParameter<Double>(0D);
-            OriginZ = new FunctionParameter<Double>(0D);
+            OriginX = new FunctionParameter<Double>("0");
+            OriginY = new FunctionParameter<Double>("0");
+            OriginZ = new FunctionParameter<Double>("0");
         }
 
         [FunctionParameterAttribute(LineOrder = 1, Description = "ISOAnalyzerInclinedPlaneOriginXDescription", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerInclinedPlaneOriginXName",
@@ -56,15 +56,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.InclinedPlane
             AxisRegister zAxis = null;
             AxisRegister constantAxis = null;
 
-            Tuple<int, Axis> xAxisEntry = channel.GetAxis(EnumAxisDirection.X_Positive_CartesianAxis);
+            Tuple<int, Axis> xAxisEntry = channel.GetAxisByDirection(EnumAxisDirection.X);
             if (xAxisEntry != null)
                 xAxis = _InterpretationData.InterpreterData.Channel(xAxisEntry.Item1).AxisRegisters.FirstOrDefault(cc => cc.Key == xAxisEntry.Item2).Value;
 
-            Tuple<int, Axis> yAxisEntry = channel.GetAxis(EnumAxisDirection.Y_Positive_CartesianAxis);
+            Tuple<int, Axis> yAxisEntry = channel.GetAxisByDirection(EnumAxisDirection.Y);
             if (yAxisEntry != null)
                 yAxis = _InterpretationData.InterpreterData.Channel(yAxisEntry.Item1).AxisRegisters.FirstOrDefault(cc => cc.Key == yAxisEntry.Item2).Value;
 
-            Tuple<int, Axis> zAxisEntry = channel.GetAxis(EnumAxisDirection.Z_Positive_CartesianAxis);
+            Tuple<int, Axis> zAxisEntry = channel.GetAxisByDirection(EnumAxisDirection.Z);
             if (zAxisEntry != null)
                 zAxis = _InterpretationData.InterpreterData.Channel(zAxisEntry.Item1).AxisRegisters.FirstOrDefault(cc => cc.Key == zAxisEntry.Item2).Value;
 
@@ -96,14 +96,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.InclinedPlane
             // A programmed origin is divided by the axis's conversion factor so it is in the same
             // unit as State.Value. An omitted origin takes the axis's current state, so the origin
             // then equals the current position.
-            Double originX = OriginX.IsAssigned ? this.GetFunctionParameterValue<Double>(OriginX, _InterpretationData, interpreterExceptionList) / (xAxis.Axis.IsRotationAxis ? Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.RotationAxisConversion : Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.LinearAxisConversion) : xAxis.State.Value;
-            Double originY = OriginY.IsAssigned ? this.GetFunctionParameterValue<Double>(OriginY, _InterpretationData, interpreterExceptionList) / (yAxis.Axis.IsRotationAxis ? Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.RotationAxisConversion : Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.LinearAxisConversion) : yAxis.State.Value;
-            Double originZ = OriginZ.IsAssigned ? this.GetFunctionParameterValue<Double>(OriginZ, _InterpretationData, interpreterExceptionList) / (zAxis.Axis.IsRotationAxis ? Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.RotationAxisConversion : Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.LinearAxisConversion) : zAxis.State.Value;
+            Double originX = OriginX.IsAssigned ? this.GetFunctionParameterValue<Double>(OriginX, _InterpretationData, interpreterExceptionList) / (xAxis.Axis.IsRotationAxis ? Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.RotationAxisConversion : Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.LinearAxisConversion) : xAxis.Position.Value;
+            Double originY = OriginY.IsAssigned ? this.GetFunctionParameterValue<Double>(OriginY, _InterpretationData, interpreterExceptionList) / (yAxis.Axis.IsRotationAxis ? Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.RotationAxisConversion : Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.LinearAxisConversion) : yAxis.Position.Value;
+            Double originZ = OriginZ.IsAssigned ? this.GetFunctionParameterValue<Double>(OriginZ, _InterpretationData, interpreterExceptionList) / (zAxis.Axis.IsRotationAxis ? Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.RotationAxisConversion : Obnotec.ISIS.ISOAnalyzer.Data.Scale.Scale.LinearAxisConversion) : zAxis.Position.Value;
             System.Windows.Media.Media3D.Vector3D vectorOrigin = new System.Windows.Media.Media3D.Vector3D(originX, originY, originZ);
 
             System.Windows.Media.Media3D.Vector3D vectorAxisValue = new System.Windows.Media.Media3D.Vector3D(xAxis.GetAxisValue(), yAxis.GetAxisValue(), zAxis.GetAxisValue());
-            System.Windows.Media.Media3D.Vector3D vectorPosition = new System.Windows.Media.Media3D.Vector3D(xAxis.State.Value, yAxis.State.Value, zAxis.State.Value);
-            System.Windows.Media.Media3D.Vector3D vectorRealPosition = new System.Windows.Media.Media3D.Vector3D(xAxis.State.RealValue, yAxis.State.RealValue, zAxis.State.RealValue);
+            System.Windows.Media.Media3D.Vector3D vectorPosition = new System.Windows.Media.Media3D.Vector3D(xAxis.Position.Value, yAxis.Position.Value, zAxis.Position.Value);
+            System.Windows.Media.Media3D.Vector3D vectorRealPosition = new System.Windows.Media.Media3D.Vector3D(xAxis.Position.RealValue, yAxis.Position.RealValue, zAxis.Position.RealValue);
 
             InclinedPlaneParameter plane = new InclinedPlaneParameter();
             plane.ChannelName = channel.Name;
@@ -114,12 +114,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.InclinedPlane
             plane.XAxis = (AxisRegister)(xAxis.Clone());
             plane.YAxis = (AxisRegister)(yAxis.Clone());
             plane.ZAxis = (AxisRegister)(zAxis.Clone());
-            plane.AngularAxisRegister = constantAxis.State.Value;
+            plane.AngularAxisRegister = constantAxis.Position.Value;
             plane.Origin = vectorOrigin;
 
             // The matrix is built from the rotation direction and the current angle of the
             // constant axis. It is applied as row vector times matrix in the products below.
-            System.Windows.Media.Media3D.Matrix3D rot = plane.GetTransformationMatrix(constantAxis.Axis.RotationDirection, constantAxis.State.Value);
+            System.Windows.Media.Media3D.Matrix3D rot = plane.GetTransformationMatrix(constantAxis.Axis.RotationDirection, constantAxis.Position.Value);
 
             // The plane is stored before any axis register is rewritten. The clones above keep the
             // pre-plane registers, so later functions can still reach the untransformed values

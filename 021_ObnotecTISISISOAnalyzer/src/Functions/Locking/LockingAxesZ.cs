@@ -3,7 +3,6 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Evaluators;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking
@@ -19,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking
 		}
 
 		public override IEnumerable<InterpreterResult> Interprete( InterpretationDataGeneral _InterpretationData ) {
-			var channel = _InterpretationData.Channel( _InterpretationData.Command.Channel );
+			var channel = _InterpretationData.GetChannel( _InterpretationData.Command.Channel );
 			var interpreterResult = new InterpreterResult();
 			interpreterResult.FirstTreatedCodeElement = this;
 			interpreterResult.ChangeIdent( _InterpretationData.Ident );

@@ -1,13 +1,7 @@
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Extensions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.ISIS.ISOAnalyzer.Data.Constants;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Locking.Enums;
-using Obnotec.ISIS.ISOAnalyzer.Data.Enums;
-using CNC.Core;
-using CNC.Core.Extensions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 
@@ -18,6 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking
     /// </summary>
     public class RockerLocking : LockingFunctionBase
     {
+
         public RockerLocking()
         {
             // Group locking is taken from its own rocker setting when the instance is constructed.

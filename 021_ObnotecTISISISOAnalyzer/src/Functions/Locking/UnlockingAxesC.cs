@@ -1,15 +1,10 @@
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Extensions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.ISIS.ISOAnalyzer.Data.Constants;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CNC.Core;
-using CNC.Core.Extensions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Enums;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking

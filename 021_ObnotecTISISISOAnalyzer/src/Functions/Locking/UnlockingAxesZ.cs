@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking
         {
             // The channel data is chosen by the axis parameter, not by the channel index of the
             // interpretation data.
-            InterpretationDataChannel Data = _InterpretationData.Machine.GetChannelData(_InterpretationData.GetAxisParameter());
+            InterpretationDataChannel Data = _InterpretationData.GetChannelData(_InterpretationData.GetAxisParameter());
 
             InterpreterResult Result = new InterpreterResult();
             Result.AddFunction(this);

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.MacroB
     /// Shared state for jumps: the resolved target and a pass counter controlling one-time
     /// resolution.
     /// </summary>
-    public abstract class JumpFunctionBase : MacroBFunctionBase
+    public abstract partial class JumpFunctionBase : MacroBFunctionBase
     {
         private IInterpretableFunction _NextFunction;
         public IInterpretableFunction NextFunction

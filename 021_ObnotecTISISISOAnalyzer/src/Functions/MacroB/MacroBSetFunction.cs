@@ -1,12 +1,6 @@
 using System.Collections.Generic;
-using Obnotec.ISIS.ISOAnalyzer.Data.Applications.Analyzer;
-using Obnotec.ISIS.ISOAnalyzer.Data.Metadata;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens.Parameters;
-using Obnotec.ISIS.ISOAnalyzer.Data.UserParameters;
-using Obnotec.ISIS.ISOAnalyzer.Manager.Machines;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Options;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 

@@ -2,13 +2,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 {
     using System;
     using System.Linq;
-    using Obnotec.Common.Strings;
     using Obnotec.ISIS.ISOAnalyzer.Data;
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
-    using Obnotec.ISIS.Interpreter.Data;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
     using Data;
     using Interpreter.Data;
@@ -20,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         ShortName = "ISOAnalyzerDiameterDrillingCycleFunctionShortName",
         Description = "ISOAnalyzerDiameterDrillingCycleFunctionDescription")
     ]
-    public abstract class DiameterDrillingCycle : SimpleFunction
+    public abstract partial class DiameterDrillingCycle : SimpleFunction
     {
         protected DiameterDrillingCycle()
         {
@@ -45,7 +43,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <value>
         /// The started Z position.
         /// </value>
-        [FunctionParameter(Name = AxisNames.Z, UnitType = EnumUnitType.MillimiterPerSecond, IsOptional = true, Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription")]
+        [FunctionParameter(Name = AxisNames.Z, UnitType = EnumUnitType.Feed, IsOptional = true, Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription")]
         public FunctionParameter<double> StartedZPosition
         {
             get;
@@ -57,7 +55,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <value>
         /// The started W position.
         /// </value>
-        [FunctionParameter(Name = AxisNames.W, UnitType = EnumUnitType.MillimiterPerSecond, IsOptional = true, Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription")]
+        [FunctionParameter(Name = AxisNames.W, UnitType = EnumUnitType.Feed, IsOptional = true, Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription")]
         public FunctionParameter<double> StartedWPosition
         {
             get;
@@ -69,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <value>
         /// The started CPosition.
         /// </value>
-        [FunctionParameter(Name = AxisNames.C, UnitType = EnumUnitType.Degree, IsOptional = true, Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription")]
+        [FunctionParameter(Name = AxisNames.C, UnitType = EnumUnitType.Angle, IsOptional = true, Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription")]
         public FunctionParameter<double> StartedCPosition
         {
             get;
@@ -81,7 +79,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <value>
         /// The startedHPosition.
         /// </value>
-        [FunctionParameter(Name = AxisNames.H, UnitType = EnumUnitType.Degree, IsOptional = true, Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription")]
+        [FunctionParameter(Name = AxisNames.H, UnitType = EnumUnitType.Angle, IsOptional = true, Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription")]
         public FunctionParameter<double> StartedHPosition
         {
             get;
@@ -94,7 +92,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <value>
         /// The hole position X.
         /// </value>
-        [FunctionParameter(Name = "X", UnitType = EnumUnitType.MillimiterPerSecond, Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription")]
+        [FunctionParameter(Name = "X", UnitType = EnumUnitType.Feed, Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription")]
         public FunctionParameter<double> HolePositionX
         {
             get;
@@ -107,7 +105,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <value>
         /// The hole position U.
         /// </value>
-        [FunctionParameter(Name = "U", UnitType = EnumUnitType.MillimiterPerSecond, Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription")]
+        [FunctionParameter(Name = "U", UnitType = EnumUnitType.Feed, Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription")]
         public FunctionParameter<double> HolePositionU
         {
             get;
@@ -120,7 +118,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <value>
         ///   The drilling feed.
         /// </value>
-        [FunctionParameter(Name = "ISOAnalyzerMoveFunctionFeedName", UnitType = EnumUnitType.MillimiterPerRevolution)]
+        [FunctionParameter(Name = "ISOAnalyzerMoveFunctionFeedName", UnitType = EnumUnitType.FeedG95)]
         public FunctionParameter<double> Feed
         {
             get;
@@ -133,7 +131,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <value>
         /// The move from the initial position.
         /// </value>
-        [FunctionParameter(Name = "ISOAnalyzerFrontDrillingCycleMoveFromInitialPositionName", UnitType = EnumUnitType.MillimiterPerSecond, IsOptional = true,
+        [FunctionParameter(Name = "ISOAnalyzerFrontDrillingCycleMoveFromInitialPositionName", UnitType = EnumUnitType.Feed, IsOptional = true,
             Description = "ISOAnalyzerFrontDrillingCycleMoveFromInitialPositionDescription")]
         public FunctionParameter<double> MoveFromInitialPosition
         {
@@ -161,7 +159,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <value>
         /// The value one stroke.
         /// </value>
-        [FunctionParameter(Name = "ISOAnalyzerFrontDrillingCycleValueOnePassName", UnitType = EnumUnitType.Speed, Description = 
+        [FunctionParameter(Name = "ISOAnalyzerFrontDrillingCycleValueOnePassName", UnitType = EnumUnitType.Feed, Description = 
             "ISOAnalyzerFrontDrillingCycleValueOnePassDescription")]
         public FunctionParameter<int> ValueOneStroke
         {

@@ -5,17 +5,16 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Devices;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.Assistants;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.SwissSt26;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.IXML.Extensions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 {
+    using IHasInterpreterOutputBlocks = Obnotec.TISIS.ISOAnalyzer.Functions.IInterpretableFunction;
     [Function(HelpIdent = "G980", Name = "ISOAnalyzerDoubleApproachPositionName")]
-    public class DoubleApproachPositionCycle : SimpleFunction
+    public partial class DoubleApproachPositionCycle : SimpleFunction
     {
         /// <summary>
         /// Every parameter is optional; which combinations are valid is checked in Interprete and
@@ -36,27 +35,27 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         }
 
         [FunctionParameter(LineOrder = 1, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G980_X_ALL.png", 
-            UnitType = EnumUnitType.LinearDimension, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionXProductionName")]
+            UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionXProductionName")]
         public FunctionParameter<double> PositionXProduction { get; set; }
 
         [FunctionParameter(LineOrder = 2, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G980_Y_ALL.png",
-            UnitType = EnumUnitType.LinearDimension, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionYProductionName")]
+            UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionYProductionName")]
         public FunctionParameter<double> PositionYProduction { get; set; }
 
         [FunctionParameter(LineOrder = 3, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G980_Z_ALL.png",
-            UnitType = EnumUnitType.LinearDimension, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionZProductionName")]
+            UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionZProductionName")]
         public FunctionParameter<double> PositionZProduction { get; set; }
 
         [FunctionParameter(LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G980_U_ALL.png",
-            UnitType = EnumUnitType.LinearDimension, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionXSettingName")]
+            UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionXSettingName")]
         public FunctionParameter<double> PositionXSetting { get; set; }
 
         [FunctionParameter(LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G980_V_ALL.png",
-            UnitType = EnumUnitType.LinearDimension, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionYSettingName")]
+            UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionYSettingName")]
         public FunctionParameter<double> PositionYSetting { get; set; }
 
         [FunctionParameter(LineOrder = 6, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G980_W_ALL.png",
-            UnitType = EnumUnitType.LinearDimension, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionZSettingName")]
+            UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerrDoubleApproachPositionPositionZSettingName")]
         public FunctionParameter<double> PositionZSetting { get; set; }
 
         [FunctionParameter(IsOptional= true, LineOrder = 7, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G980_T_ALL.png", 
@@ -195,7 +194,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
                         var setSpindleRotationSpeedClockwiseMachineAsiaInstance = new SetSpindleRotationSpeedClockwiseMachineAsia();
                         setSpindleRotationSpeedClockwiseMachineAsiaInstance.SetFunction(CodeElement);
                         setSpindleRotationSpeedClockwiseMachineAsiaInstance.SpindleName = nameof(SpindleSpeed) + (codeM / 100).ToString();
-                        setSpindleRotationSpeedClockwiseMachineAsiaInstance.SpindleNumber = codeM / 100;
+                        setSpindleRotationSpeedClockwiseMachineAsiaInstance.SpindleNumber = new FunctionParameter<int>(setSpindleRotationSpeedClockwiseMachineAsiaInstance.SpindleNumber.ParameterName, codeM / 100);
                         setSpindleRotationSpeedClockwiseMachineAsiaInstance.SpindleSpeed = SpindleSpeed;
                         // The MachineAsia variant takes the spindle number as its geometry number,
                         // so the same codeM / 100 value feeds SpindleName, SpindleNumber and
@@ -222,7 +221,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
                         var setSpindleRotationSpeedCounterClockWiseMachineAsia = new SetSpindleRotationSpeedCounterClockWiseMachineAsia();
                         setSpindleRotationSpeedCounterClockWiseMachineAsia.SetFunction(CodeElement);
                         setSpindleRotationSpeedCounterClockWiseMachineAsia.SpindleName = nameof(SpindleSpeed) + (codeM / 100).ToString();
-                        setSpindleRotationSpeedCounterClockWiseMachineAsia.SpindleNumber = codeM / 100;
+                        setSpindleRotationSpeedCounterClockWiseMachineAsia.SpindleNumber = new FunctionParameter<int>(setSpindleRotationSpeedCounterClockWiseMachineAsia.SpindleNumber.ParameterName, codeM / 100);
                         setSpindleRotationSpeedCounterClockWiseMachineAsia.SpindleSpeed = SpindleSpeed;
                         setSpindleRotationSpeedCounterClockWiseMachineAsia.GeometryNumber = new FunctionParameter<int>(Obnotec.TISIS.IXML.Resources.XmlResources.ZZCorrectorName, codeM / 100, null);
                         var addAsiaResult = (IHasInterpreterOutputBlocks)setSpindleRotationSpeedCounterClockWiseMachineAsia;

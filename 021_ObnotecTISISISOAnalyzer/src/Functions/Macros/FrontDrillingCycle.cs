@@ -6,7 +6,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using I101_Bundle = Obnotec.TISIS.ISOAnalyzer.Resources.I101;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Calculations.Function;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
@@ -22,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         Description = I101_Bundle.ISOAnalyzerFrontDrillingCycleFunctionDescription,
         HelpIdent = "G083")]
 
-    public abstract class FrontDrillingCycle : SimpleFunction
+    public abstract partial class FrontDrillingCycle : SimpleFunction
     {
         #region Fields
         /// <summary>
@@ -115,7 +114,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// </summary>
         [FunctionParameter(
             Name = I101_Bundle.ISOAnalyzerMoveFunctionFeedName,
-            UnitType = EnumUnitType.Speed)]
+            UnitType = EnumUnitType.Feed)]
         public FunctionParameter<double> Feed { get; set; }
 
         /// <summary>
@@ -143,7 +142,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// </summary>
         [FunctionParameter(
             Name = I101_Bundle.ISOAnalyzerFrontDrillingCycleValueOnePassName,
-            UnitType = EnumUnitType.AngleInCircleFraction,
+            UnitType = EnumUnitType.Angle,
             IsOptional = true,
             Description = I101_Bundle.ISOAnalyzerFrontDrillingCycleValueOnePassDescription)]
         public FunctionParameter<int> ValueOneStroke { get; set; }

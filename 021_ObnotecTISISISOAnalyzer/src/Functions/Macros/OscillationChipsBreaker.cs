@@ -1,17 +1,15 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 {
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Structure;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Movement;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Interpreter.Actions;
 
     /// <summary>
     /// Checks the oscillating chip-breaking switch and its optional frequency, amplitude and axis
@@ -54,7 +52,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         {
             // Channel data is looked up from the machine and channel number so the resulting flag
             // is written to that channel's state.
-            var channelData = _InterpretationData.GetChannelData(_InterpretationData.Machine, _InterpretationData.ChannelData.ChannelNumber);
+            var channelData = _InterpretationData.GetChannelData(_InterpretationData.Machine, _InterpretationData.ChannelNumber);
             var resultsAux  = new List<InterpreterResult>();
 
             var inputResult = new InterpreterResult();
@@ -74,7 +72,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
                 // With no axes programmed in the block the switch has nothing to act on, so this
                 // reports the activation parameter as mandatory and stops before any value is
                 // read.
-                if (_InterpretationData.ChannelData.UnknownAxes.Count == 0)
+                if (_InterpretationData.CurrentChannelData.UnknownAxes.Count == 0)
                 {
                     inputResult.Exceptions.Add(new FunctionParameterMandatoryException(Resources.ISOAnalyzerG939_ActivationName, this));
                     inputResult.UpdateInterpretationDataFunctionResult(_InterpretationData.FunctionState);
@@ -82,7 +80,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
                     return resultsAux;
                 }
 
-                var activeAxes = _InterpretationData.ChannelData.UnknownAxes;
+                var activeAxes = _InterpretationData.CurrentChannelData.UnknownAxes;
 
                 // Rejects the block when the channel has neither an X nor a Z axis, or when every
                 // programmed axis is only the facing axis or only the profile axis.

@@ -5,7 +5,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Extensions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
@@ -25,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         public int InversingFactor { get; set; }
 
         //F -> Velocidad de avance
-        [FunctionParameter(Name = "ISOAnalyzerG911_PositionForCuttingFeedrateName", Description = "ISOAnalyzerPositionCuttingPositionFeedRateDescription",  UnitType = EnumUnitType.juegoVelocidadAvance, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G911_A_ISO.png")]
+        [FunctionParameter(Name = "ISOAnalyzerG911_PositionForCuttingFeedrateName", Description = "ISOAnalyzerPositionCuttingPositionFeedRateDescription",  UnitType = EnumUnitType.Feed, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G911_A_ISO.png")]
         public FunctionParameter<double> PositionFeedRate { get; set; }
 
         public PositionCutting()

@@ -9,6 +9,8 @@ using System.Linq;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
+    using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
 	/// <summary>
 	/// The function representation of the ISO code Set Surface Speed Asia.
 	/// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.DataInputModule.XmlManaging;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
@@ -17,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
     /// Class: ConstantSurfaceSpeedFunctionOFF
     /// </summary>
     [Function(Name = "ISOAnalyzerConstantSurfaceSpeedFunctionOFFName")]
-    public class ConstantSurfaceSpeedFunctionOFF : SimpleFunction
+    public partial class ConstantSurfaceSpeedFunctionOFF : SimpleFunction
     {
         #region Parameters
 
@@ -54,7 +53,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
         {
             // FirstOrDefault returns a default pair when the channel id is absent, so Value is
             // null and the next call throws; the channel must already be registered.
-            var interpretationDataChannel = _InterpretationData.Channels.FirstOrDefault(channel => channel.Key == this.CodeElement.ChannelId).Value;
+            var interpretationDataChannel = _InterpretationData.Channels.FirstOrDefault(channel => channel.Key == this.Channel).Value;
 
             List<InterpreterResult> result = new List<InterpreterResult>();
             var functionResult = new InterpreterResult();
@@ -290,7 +289,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
         /// <summary>
         /// SpindleSpeed
         /// </summary>
-        [FunctionParameter(Name = "ISOAnalyzerConstantSurfaceSpeedFunctionOFFSpindleSpeedName", IsOptional = true, UnitType = EnumUnitType.RevolutionsPerMinute)]
+        [FunctionParameter(Name = "ISOAnalyzerConstantSurfaceSpeedFunctionOFFSpindleSpeedName", IsOptional = true, UnitType = EnumUnitType.SpindleSpeed)]
         public FunctionParameter<double> SpindleSpeed
         {
             get

@@ -9,6 +9,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode {
+    using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
     /// <summary>
     /// Setting the surface speed with multiple spindle configuration
     /// </summary>
@@ -18,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode {
             SpindleNumber = new FunctionParameter<int>( Resource.EditResources.SpindleCoupledFunctionNumberDefault );
         }
 
-        [FunctionParameter( Name = "ISOAnalyzerSetSpindleRotationSpeedSpindleNumber", IsOptional = true, UnitType = EnumUnitType.Unknown )]
+        [FunctionParameter( Name = "ISOAnalyzerSetSpindleRotationSpeedSpindleNumber", IsOptional = true, UnitType = EnumUnitType.None )]
         public FunctionParameter<int> SpindleNumber { get; set; }
 
         public override IEnumerable<InterpreterResult> Interprete( InterpretationDataGeneral _InterpretationData ) {

@@ -1,6 +1,5 @@
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Machine;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
@@ -11,13 +10,13 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Mode.Properties;
 using MachineSpindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
 	[Function(Name = "ISOAnalyzerConstantSurfaceSpeedFunctionONName")]
-	public class ConstantSurfaceSpeedFunctionON : SimpleFunction
+	public partial class ConstantSurfaceSpeedFunctionON : SimpleFunction
 	{
 		private FunctionParameter<int> m_SpindleCommand;
 		private FunctionParameter<double> m_SurfaceSpeed;
@@ -44,7 +43,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 			set { m_SpindleCommand = value; }
 		}
 
-		[FunctionParameter(UnitType = EnumUnitType.Surface_Speed, Name = "ISOAnalyzerConstantSurfaceSpeedFunctionONSurfaceSpeedName")]
+		[FunctionParameter(UnitType = EnumUnitType.SurfaceSpindleSpeed, Name = "ISOAnalyzerConstantSurfaceSpeedFunctionONSurfaceSpeedName")]
 		public FunctionParameter<double> SurfaceSpeed
 		{
 			get { return m_SurfaceSpeed; }
@@ -109,7 +108,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 					// Taken from the channel's current spindle, the direction follows the sign of
 					// its register: positive gives M03, zero or negative gives M04.
 					currentSpindleCircularDirection =
-						_InterpretationData.SpindlesRegister[currentSpindle].Register > 0 ? EnumCircularDirectionG96.M03 : EnumCircularDirectionG96.M04;
+						_InterpretationData.SpindlesRegister[currentSpindle].Value > 0 ? EnumCircularDirectionG96.M03 : EnumCircularDirectionG96.M04;
 				}
 
 				if (currentSpindle != null)
@@ -145,12 +144,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 								SpindleRegister spindleDataRegister = _InterpretationData.SpindlesRegister.FirstOrDefault(pair => pair.Key == currentSpindle).Value;
 								// A register of zero counts as clockwise here, so a stopped
 								// spindle gets M03 and the clockwise limit.
-								if (spindleDataRegister.Register >= 0)
+								if (spindleDataRegister.Value >= 0)
 								{
 									constantSpeedFunctionData.CircularDirection = EnumCircularDirectionG96.M03;
 									constantSpeedFunctionData.MaximumSpeed = currentSpindle.MaximumSpeedCW;
 								}
-								else if (spindleDataRegister.Register < 0)
+								else if (spindleDataRegister.Value < 0)
 								{
 									constantSpeedFunctionData.CircularDirection = EnumCircularDirectionG96.M04;
 									constantSpeedFunctionData.MaximumSpeed = currentSpindle.MaximumSpeedCCW;
@@ -168,11 +167,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 						SetSpindleRotationSpeed spindleRotationSpeed = null;
 						if (constantSpeedFunctionData.CircularDirection == EnumCircularDirectionG96.M03)
 						{
-							spindleRotationSpeed = new SpindleRotationCWFunction();
+							spindleRotationSpeed = new SetSpindleRotationSpeedClockWise();
 						}
 						else if (constantSpeedFunctionData.CircularDirection == EnumCircularDirectionG96.M04)
 						{
-							spindleRotationSpeed = new SpindleRotationCCWFunction();
+							spindleRotationSpeed = new SetSpindleRotationSpeedCounterClockWise();
 						}
 
 						// When no direction is resolved, no rotation action is added and the

@@ -7,10 +7,8 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Types;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Interfaces;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
@@ -26,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
         #region PartRadius
 
         private FunctionParameter<double> _PartRadius;
-        [FunctionParameter(Name = "ISOAnalyzerCylindricalInterpolationFunctionPartRadiusName", UnitType = EnumUnitType.LENGTH)]
+        [FunctionParameter(Name = "ISOAnalyzerCylindricalInterpolationFunctionPartRadiusName", UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> PartRadius
         {
             get { return this._PartRadius; }
@@ -44,7 +42,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             var _InterpreterResult = new InterpreterResult();
             _InterpreterResult.AttachToFunction(this);
             // The default radius applies when the command carries no radius parameter.
-            double _PartRadius = Interpreter.Data.Constants.DefaultPartRadius;
+            double _PartRadius = Constants.DefaultPartRadius;
             if (this.GetFunctionParameterValue(MethodBase.GetCurrentMethod()).HasValue)
             {
                 // Reading the value can add its own errors to the result.
@@ -69,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                 // other state goes to the default branch.
                 switch (_SpindleRegister.State)
                 {
-                    case EnumRotaryAxisState.Off:
+                    case RotaryAxisStates.Off:
                         // The minimum and maximum checks are independent and only add errors.
                         // Interpretation continues, so the radius is still stored below even when
                         // it is out of range.
@@ -91,7 +89,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                         // is rotary.
                         if (_RotaryAxisBySpindle.Item1.Value.Type == EnumAxisType.Rotary)
                         {
-                            var Axis = _InterpretationDataChannel.Axes.FirstOrDefault(a => a.Key.Letter == _RotaryAxisBySpindle.Item1.Value.Letter).Value;
+                            var Axis = _InterpretationDataChannel.AxisRegisters.FirstOrDefault(a => a.Key.Letter == _RotaryAxisBySpindle.Item1.Value.Letter).Value;
                             if (Axis != null)
                             {
                                 // Keeps the previous angular settings before the linear increment
@@ -102,14 +100,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                                 // angle units for the configured value and length units for the
                                 // real value. The saved values are then written back with the flag
                                 // false. Reversing the order would let the restore be overwritten.
-                                Axis.SetConfiguredResolution(_InterpretationDataChannel.LinearIncrement.Value, true, EnumUnitType.ANGLE);
-                                Axis.SetRealResolution(_InterpretationDataChannel.LinearIncrement.Value, true, EnumUnitType.LENGTH);
-                                Axis.SetConfiguredResolution(_OldConfiguratedResolution, false, EnumUnitType.ANGLE);
-                                Axis.SetRealResolution(_OldRealResolution, false, EnumUnitType.ANGLE);
+                                Axis.SetConfiguredResolution(_InterpretationDataChannel.LinearIncrement.Value, true, EnumUnitType.Angle);
+                                Axis.SetRealResolution(_InterpretationDataChannel.LinearIncrement.Value, true, EnumUnitType.Length);
+                                Axis.SetConfiguredResolution(_OldConfiguratedResolution, false, EnumUnitType.Angle);
+                                Axis.SetRealResolution(_OldRealResolution, false, EnumUnitType.Angle);
                             }
                             else
                             {
-                                var _RotaryAxisBySpindleTemp = _InterpretationDataChannel.Axes.FirstOrDefault(a => a.Key.Letter == _RotaryAxisBySpindle.Item1.Value.Letter);
+                                var _RotaryAxisBySpindleTemp = _InterpretationDataChannel.AxisRegisters.FirstOrDefault(a => a.Key.Letter == _RotaryAxisBySpindle.Item1.Value.Letter);
                                 global::Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.AxisRegister _Axis = _RotaryAxisBySpindleTemp.Value != null ? _RotaryAxisBySpindleTemp.Value : null;
                                 if (_Axis != null)
                                 {
@@ -120,7 +118,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                             }
                             // The increment has been used for the resolution, so it is reset to
                             // the default for following commands.
-                            _InterpretationDataChannel.LinearIncrement = (Decimal?)global::Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Constants.DefaultLinearIncrement;
+                            _InterpretationDataChannel.LinearIncrement = (Decimal?)Constants.DefaultLinearIncrement;
                             _SpindleRegister.State = EnumRotaryAxisState.On;
                             _SpindleRegister.RadiusSize = _PartRadius;
                             // Records the spindle direction so later commands select the same
@@ -140,7 +138,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                             {
                                 Number = Constants.CylindricalSpindleActionNumber,
                                 StartPosition = _InterpretationDataChannel.GetLastActionPosition(),
-                                Control = new Tuple<String, Numeric>(Constants.SpindleControl, new Numeric(1.0d, EnumUnitType.DIGITAL_CONTROL.TypeNumericUnitDefinition())),
+                                Control = new Tuple<String, Numeric>(Constants.SpindleControl, new Numeric(1.0d, EnumUnitType.None.TypeNumericUnitDefinition())),
                                 DateTime = _InterpretationDataChannel.CreateContextDateTime(),
                                 ExtendedOption = long.Parse(ApplicationConfiguration.ExtendedOptionToneDigitalControlId),
                                 State = EnumSpindleState.On
@@ -162,9 +160,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                             }
                         }
                         break;
-                    case EnumRotaryAxisState.ParkingOn:
-                    case EnumRotaryAxisState.On:
-                    case EnumRotaryAxisState.ParkingOff:
+                    case RotaryAxisStates.ParkingOn:
+                    case RotaryAxisStates.On:
+                    case RotaryAxisStates.ParkingOff:
                         break;
                     default:
                         // Outside the listed states, a missing recorded spindle is an error and
@@ -187,7 +185,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                             // spindle action below is queued either way.
                             if (this.GetFunctionParameterValue(MethodBase.GetCurrentMethod()).HasValue)
                             {
-                                var _RotaryAxisBySpindleTemp = _InterpretationDataChannel.Axes.FirstOrDefault(a => a.Key.Letter == _RotaryAxisBySpindle.Item1.Value.Letter);
+                                var _RotaryAxisBySpindleTemp = _InterpretationDataChannel.AxisRegisters.FirstOrDefault(a => a.Key.Letter == _RotaryAxisBySpindle.Item1.Value.Letter);
                                 global::Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.AxisRegister _Axis = _RotaryAxisBySpindleTemp.Value != null ? _RotaryAxisBySpindleTemp.Value : null;
                                 // Any mode other than STRICT or SAFETY counts as non-strict.
                                 Boolean _NotStrictMode = _InterpretationDataChannel.ActualActionBlockExecutionMode != global::Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.EnumActionBlockExecutionMode.STRICT && _InterpretationDataChannel.ActualActionBlockExecutionMode != global::Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.EnumActionBlockExecutionMode.SAFETY;
@@ -201,8 +199,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                                         // radians (deg × π/180). For example, 0.001° becomes about
                                         // 1.745e-5 rad. The configured and real values both use
                                         // this formula, and then the ratio is rebuilt from them.
-                                        _Axis.SetConfiguredResolution(Interpreter.Data.Constants.DefaultPartRadius / (((Double)_Axis.ConfiguredResolution.GetValueOrDefault() * Math.PI / 180.0d)), false);
-                                        _Axis.SetRealResolution(Interpreter.Data.Constants.DefaultPartRadius / (((Double)_Axis.RealResolution.GetValueOrDefault() * Math.PI / 180.0d)), false);
+                                        _Axis.SetConfiguredResolution(Constants.DefaultPartRadius / (((Double)_Axis.ConfiguredResolution.GetValueOrDefault() * Math.PI / 180.0d)), false);
+                                        _Axis.SetRealResolution(Constants.DefaultPartRadius / (((Double)_Axis.RealResolution.GetValueOrDefault() * Math.PI / 180.0d)), false);
                                         _Axis.SetResolutionRatio(_InterpretationDataChannel, false);
                                     }
                                     else
@@ -226,8 +224,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                                 {
                                     if (_Axis.RotaryConfiguredResolution.GetValueOrDefault() == 0)
                                     {
-                                        _Axis.SetConfiguredResolution(Interpreter.Data.Constants.DefaultPartRadius / (((Double)_Axis.ConfiguredResolution.GetValueOrDefault() * Math.PI / 180.0d)), false);
-                                        _Axis.SetRealResolution(Interpreter.Data.Constants.DefaultPartRadius / (((Double)_Axis.RealResolution.GetValueOrDefault() * Math.PI / 180.0d)), false);
+                                        _Axis.SetConfiguredResolution(Constants.DefaultPartRadius / (((Double)_Axis.ConfiguredResolution.GetValueOrDefault() * Math.PI / 180.0d)), false);
+                                        _Axis.SetRealResolution(Constants.DefaultPartRadius / (((Double)_Axis.RealResolution.GetValueOrDefault() * Math.PI / 180.0d)), false);
                                         // With a resolution already configured, the two ratios are
                                         // set separately from the values just written, with the
                                         // flag true.
@@ -279,7 +277,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                             {
                                 Number = Constants.CylindricalSpindleActionNumber,
                                 StartPosition = _InterpretationDataChannel.GetLastActionPosition(),
-                                Control = new Tuple<String, Numeric>(Constants.SpindleControl, new Numeric(1.0d, EnumUnitType.DIGITAL_CONTROL.TypeNumericUnitDefinition())),
+                                Control = new Tuple<String, Numeric>(Constants.SpindleControl, new Numeric(1.0d, EnumUnitType.None.TypeNumericUnitDefinition())),
                                 DateTime = _InterpretationDataChannel.CreateContextDateTime(),
                                 ExtendedOption = long.Parse(ApplicationConfiguration.ExtendedOptionToneDigitalControlId),
                                 State = EnumSpindleState.On

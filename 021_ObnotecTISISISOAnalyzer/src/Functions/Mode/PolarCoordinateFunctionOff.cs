@@ -10,17 +10,14 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Language;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Expressions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Expressions.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
+
     /// <summary>
     /// Handles cancelling polar coordinate mode. It restores the plane, converts X back from polar
     /// values, zeroes the spindle's rotary axis, and queues pause and spindle-stop actions.
@@ -42,7 +39,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
         {
             // The channel data is picked by the current configuration. If no entry matches,
             // FirstOrDefault gives a default pair whose Value is null.
-            var interpretationPlanesData = _InterpretationData.ChannelData.FirstOrDefault(p => p.Key == _InterpretationData.Configuration);
+            var interpretationPlanesData = _InterpretationData.ChannelData.FirstOrDefault(p => p.Key == _InterpretationData.ActiveChannel);
 
             InterpretationDataChannel interpretationData = interpretationPlanesData.Value;
             List<InterpreterResult> interpreterResults = new List<InterpreterResult>();

@@ -6,7 +6,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Properties;
+using Obnotec.TISIS.ISOAnalyzer.Properties;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
@@ -14,6 +14,8 @@ using ISOAnalyzerStaticResources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
+    using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
     /// <summary>
     /// Polar coordinate interpolation ON.
     /// </summary>
@@ -56,7 +58,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                 SpindleRegister _SpindleRegister = _InterpretationData.SpindleRegisters.FirstOrDefault(kvp => kvp.Key.Name == _TargetSpindle.Name).Value;
                 // Switching on again while polar coordinates are already active counts as an
                 // error, as does a spindle that is off.
-                if (_SpindleRegister.State == EnumSpindleState.Off || _Channel.IsPolarCoordinateActive)
+                if (_SpindleRegister.SpindleState == EnumSpindleState.Off || _Channel.IsPolarCoordinateActive)
                 {
                     List<InterpreterException> _Exceptions = _Result.Exceptions;
                     InterpreterException _Exception = new InterpreterException(Resources.Standard_Module_Function_Exception_26, null);
@@ -89,14 +91,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                             AxisRegister _LinearLearningAxisRegister = _InterpretationData.Channels[_LinearLearningAxisData.Item1].AxisRegisters[_LinearLearningAxisData.Item2];
                             _Channel.SetLearningAxisRegisterBackup((AxisRegister)_LinearLearningAxisRegister.Clone());
                             _LinearLearningAxisRegister.SetPositionReference(0.0, _Channel);
-                            _LinearLearningAxisRegister.Offset = 0.0;
+                            _LinearLearningAxisRegister.OriginShifting = 0.0;
                             _LinearLearningAxisRegister.Scale = 1.0;
                         }
 
-                        _LinearAxisRegister.Offset = 0.0;
+                        _LinearAxisRegister.OriginShifting = 0.0;
                         _LinearAxisRegister.Scale = 1.0;
                         _LinearAxisRegister.RotationOffset = 0.0;
-                        _LinearAxisRegister.Position = 0.0;
+                        _LinearAxisRegister.SetPositionReference(0.0, _Channel);
                         // The position reference is taken from the register's own value after the
                         // position is set to zero.
                         _LinearAxisRegister.SetPositionReference(_LinearAxisRegister.Register.Value, _Channel);

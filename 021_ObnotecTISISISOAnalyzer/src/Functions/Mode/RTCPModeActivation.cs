@@ -2,19 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
-using Obnotec.ISIS.ISOAnalyzer.Data.ISOFile;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens.Values;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Functions.Types;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Localization;
 using System.Xml;
-using Obnotec.TISIS.Common;
-using Obnotec.TISIS.ExtendedOption.Extractor;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
@@ -33,7 +26,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
         {
             // FirstOrDefault on a dictionary-like sequence returns a default pair when no channel
             // matches, so Value is null and the later accesses throw.
-            var vfirstChannel = _InterpretationData.InterpretationDataChannels.FirstOrDefault(e => e.Key == this.CodeElement.IdChannel);
+            var vfirstChannel = _InterpretationData.InterpretationDataChannels.FirstOrDefault(e => e.Key == this.Channel);
 
             var vInterpretationDataChannel = vfirstChannel.Value;
 

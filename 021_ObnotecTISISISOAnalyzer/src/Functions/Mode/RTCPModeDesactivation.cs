@@ -7,12 +7,7 @@ using System.Collections;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.ISIS.ISOAnalyzer.Localization;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions.Types;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Functions.Types;
-using Obnotec.TISIS.ExtendedOption.Extractor;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
@@ -31,7 +26,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
         {
             // A missing channel yields a default pair whose null Value makes the assignments below
             // throw.
-            var vfirstChannel = _InterpretationData.InterpretationDataChannels.FirstOrDefault(e => e.Key == this.CodeElement.IdChannel);
+            var vfirstChannel = _InterpretationData.InterpretationDataChannels.FirstOrDefault(e => e.Key == this.Channel);
 
             InterpreterResult vInterpreterResult = ResultFactory.NewResult();
             vInterpreterResult.SetOriginator(this);

@@ -5,21 +5,9 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.TISIS.ISOAnalyzer.Data.BranchData;
-using Obnotec.TISIS.ISOAnalyzer.Interpretation.Results;
-using Obnotec.ISIS.ISOAnalyzer.Data.Shifts;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tools;
-using Obnotec.TISIS.ISOAnalyzer.Data.ParametersData;
-using Obnotec.TISIS.ISOAnalyzer.Data.ChannelData;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Values;
-using Obnotec.TISIS.ISOAnalyzer.Common.Exceptions;
-using Obnotec.Common.Containers;
-using Obnotec.Data.IO.Programs;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Enums.MoveControlTypes;
-using Obnotec.TISIS.Common.Interpreter.Code.Comment;
 
 #endregion
 

@@ -1,20 +1,10 @@
 using System;
-using ISIS.ISOAnalyzer.Data.Movements;
+using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Component;
 using System.Linq;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Components;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Component.OperationSymbols.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Component.OperationSymbols;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using ComponentInterpretation;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Tools.ToolRadiusCompensation.FunctionG40;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Tools.ToolRadiusCompensation;
-using Obnotec.TISIS.Interpolator.Feedrate_Process;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves {
 
@@ -33,7 +23,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves {
     /// <param name="_InterpretationData">Intepretation data</param>
     /// <param name="_Direction">Axis direction</param>
     /// <returns>Value of the tool geometry correction</returns>
-    protected double ToolGeometryCorrection(InterpretationDataGeneral _InterpretationData, EnumAxisDirection _Direction)
+    protected internal double ToolGeometryCorrection(InterpretationDataGeneral _InterpretationData, EnumAxisDirection _Direction)
     {
       var toolGeometryCorrection = 0.0;
 
@@ -42,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves {
       var interpretationDataChannel = _InterpretationData.ChannelData.FirstOrDefault(o => o.Value.Selected == true);
 
       //Correccion de la herramienta
-      var activeTool = interpretationDataChannel.Value.Tools.PositionActive;
+      var activeTool = interpretationDataChannel.Value.ActiveToolNumber;
       // Key of the tool in the machine components: Traslation in the thousands, TraslationWear
       // below, e.g. Traslation 3 and TraslationWear 12 give 3012. It only stays unique while
       // TraslationWear is below 1000.

@@ -5,7 +5,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
     using System.Linq;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-    using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Enums;
     using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
     using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation;
@@ -17,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
     /// <summary>
     ///     The move function.
     /// </summary>
-    public abstract class MoveFunction : MoveFunctionBase
+    public abstract partial class MoveFunction : MoveFunctionBase
     {
         /// <summary>
         ///     Configure interpolator with axes (that applies to Rapid and Interpolated move)

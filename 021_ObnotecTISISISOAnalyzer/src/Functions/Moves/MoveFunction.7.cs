@@ -9,6 +9,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
+using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 {
@@ -18,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         /// Recomputes _AxisRegister and its paired register after the working plane turns. Returns
         /// a copy of the paired register, or null when no rotation applies.
         /// </summary>
-        protected AxisRegister CalculateNewGeometry(InterpretationDataGeneral _InterpretationData, AxisRegister _AxisRegister, InterpreterResult _Result)
+        protected internal AxisRegister CalculateNewGeometry(InterpretationDataGeneral _InterpretationData, AxisRegister _AxisRegister, InterpreterResult _Result)
         {
             var channel = _InterpretationData.GetInterpretationChannel(_InterpretationData.CurrentInterpretationChannelIndex, _InterpretationData.CurrentInterpretationMachineStructureIndex);
             AxisRegister axisOperand2 = null;
@@ -32,9 +33,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
                     var movingAxisGeometry2D = channel.MovingAxesWithDirection.FirstOrDefault(DelegateCache.Instance.IsAxisTupleKnown);
                     if (movingAxisGeometry2D.Value != null)
                     {
-                        if (base.Parameters.ContainsKey(movingAxisGeometry2D.Value.Item2.Name))
+                        if (this.Parameters.ContainsKey(movingAxisGeometry2D.Value.Item2.Name))
                         {
-                            if (base.Parameters[movingAxisGeometry2D.Value.Item2.Name].Operands.Count > 0)
+                            if (this.Parameters[movingAxisGeometry2D.Value.Item2.Name].Operands.Count > 0)
                             {
                                 // Tool key combines the tool number and index. It must match the
                                 // key scheme used by CurrentMachineStructure.Tools, or the lookup
@@ -47,7 +48,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
                                     calculatorFilter.Tool = _InterpretationData.CurrentMachineStructure.Tools[FullSubIndex];
                                     if (machineChannel.PositionCalculators.Any(calculatorFilter.MatchesToolPosition))
                                     {
-                                        double Feed = this.GetFunctionParameterValue<double>(base.Parameters[movingAxisGeometry2D.Value.Item2.Name], _InterpretationData, _Result);
+                                        double Feed = this.GetFunctionParameterValue<double>(this.Parameters[movingAxisGeometry2D.Value.Item2.Name], _InterpretationData, _Result);
                                         AxisRegister axisOperand = _InterpretationData.GetAxisRegister(movingAxisGeometry2D.Value.Item1, movingAxisGeometry2D.Value.Item2.Direction);
                                         if (axisOperand != null)
                                         {
@@ -127,7 +128,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             return axisOperand2;
         }
 
-        protected List<Movement> CalculateRtcpMovement(InterpretationDataGeneral _InterpretationData, Movement _Movement)
+        protected internal List<Movement> CalculateRtcpMovement(InterpretationDataGeneral _InterpretationData, Movement _Movement)
         {
             var channel = _InterpretationData.GetInterpretationChannel(_InterpretationData.CurrentInterpretationChannelIndex, _InterpretationData.CurrentInterpretationMachineStructureIndex);
             var rotatedMovements = new List<Movement>();

@@ -2,11 +2,8 @@ using System;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineState;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.Strings;
-using Obnotec.ISIS.ISOAnalyzer.Interpolator;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
@@ -16,20 +13,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
     /// <summary>
     /// Clase base de las funciones de movimiento
     /// </summary>
-    public abstract class MoveFunction : MoveFunctionBase
+    public abstract partial class MoveFunction : MoveFunctionBase
     {
         /// <summary>
         /// Constructor de las clase MoveFunction
         /// </summary>
         public MoveFunction()
         {
-            this.Feed = new FunctionParameter<double>(StringResources.DefaultFeedValue);
+            this.Feed = new FunctionParameter<double>(Singletons.StringResources.DefaultFeedValue);
         }
 
         /// <summary>
         /// Definición del parámetro feed
         /// </summary>
-        [FunctionParameter(Name = "ISOAnalyzerMoveFunctionFeedName", UnitType = EnumUnitType.Speed, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerMoveFunctionFeedName", UnitType = EnumUnitType.Feed, IsOptional = true)]
         public FunctionParameter<double> Feed
         {
             get; set;
@@ -39,7 +36,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         /// Método que actualiza la variable del sistema con la posición del eje
         /// </summary>
         /// <param name="_InterpretationData">Estructura de datos de la interpretación</param>
-        protected void SetAxesMachinePositionsVariable(InterpretationDataGeneral _InterpretationData)
+        protected internal void SetAxesMachinePositionsVariable(InterpretationDataGeneral _InterpretationData)
         {
             // Indexer access assumes the current channel exists in the dictionary; a missing key
             // throws.
@@ -53,7 +50,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             // its variable untouched rather than clearing it.
             if (ll_Axis1.Value != null)
             {
-                var ll_VariableValue = VariableValue.Create(Singletons.EmbeddedDataReader.GetInt(117964), ll_Axis1.Value.Axis.MachinePositionInMachineUnit);
+                var ll_VariableValue = VariableValue.Create(Singletons.EmbeddedDataReader.GetInt(117964), ll_Axis1.Value.Value.MachineCoordinate);
 
                 ll_Channel.SetMachineVariable(ll_VariableValue);
             }
@@ -62,7 +59,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 
             if (ll_Axis1.Value != null)
             {
-                var ll_VariableValue = VariableValue.Create(Singletons.EmbeddedDataReader.GetInt(117968), ll_Axis1.Value.Axis.MachinePositionInMachineUnit);
+                var ll_VariableValue = VariableValue.Create(Singletons.EmbeddedDataReader.GetInt(117968), ll_Axis1.Value.Value.MachineCoordinate);
 
                 ll_Channel.SetMachineVariable(ll_VariableValue);
             }
@@ -71,7 +68,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 
             if (ll_Axis1.Value != null)
             {
-                var ll_VariableValue = VariableValue.Create(Singletons.EmbeddedDataReader.GetInt(117972), ll_Axis1.Value.Axis.MachinePositionInMachineUnit);
+                var ll_VariableValue = VariableValue.Create(Singletons.EmbeddedDataReader.GetInt(117972), ll_Axis1.Value.Value.MachineCoordinate);
 
                 ll_Channel.SetMachineVariable(ll_VariableValue);
             }
@@ -83,12 +80,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         /// <param name="_Movement">Movimiento</param>
         /// <param name="_InterpretationData">Estructura de datos de la interpretación</param>
         /// <param name="_InterpreterResult">Resultado de la interpretación</param>
-        protected virtual void CalculateG94Feed(Movement _Movement, InterpretationDataGeneral _InterpretationData, InterpreterResult _InterpreterResult)
+        protected internal virtual void CalculateG94Feed(Movement _Movement, InterpretationDataGeneral _InterpretationData, InterpreterResult _InterpreterResult)
         {
             // Looked up by key so a missing current channel yields null here; it is only
             // dereferenced later, inside the rotary branch.
             var ll_Channel = _InterpretationData.Channels.FirstOrDefault(_ChannelEntry => _ChannelEntry.Key == _InterpretationData.CurrentChannelIndex).Value;
-            var ll_Spindle = _Movement.Feed.Spindle;
+            var ll_Spindle = _Movement.ReferenceSpindleValue.ReferenceSpindle;
             // Default revolutions used when no matching spindle state is found; the feed product
             // below then uses this fallback.
             var ll_Revolutions = Singletons.EmbeddedDataReader.GetDouble(117976);
@@ -102,7 +99,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
                 {
                     if (_InterpreterResult.MachineState.SpindleStates.ContainsKey(ll_Spindle))
                     {
-                        ll_Revolutions = _InterpreterResult.MachineState.SpindleStates[ll_Spindle].Speed.CurrentRevolutions;
+                        ll_Revolutions = _InterpreterResult.MachineState.SpindleStates[ll_Spindle].Value;
                     }
                 }
             }
@@ -113,7 +110,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             {
                 // Per-revolution feed times revolutions gives the per-minute feed, e.g. 0.2 per
                 // revolution at 1000 revolutions gives 200.
-                var ll_PositioningFeed = _Movement.Feed.PositioningFeed * ll_Revolutions;
+                var ll_PositioningFeed = _Movement.Feed * ll_Revolutions;
 
                 if (_Movement.RotaryStages != null)
                 {
@@ -133,7 +130,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
                         }
                         else
                         {
-                            var ll_Exception = new InterpreterException(StringResources.StringsCodingError, null);
+                            var ll_Exception = new InterpreterException(Singletons.StringResources.StringsCodingError, null);
 
                             ll_Exception.BeginPosition = this.BeginPosition;
 
@@ -170,7 +167,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
                 }
 
                 var ll_Exceptions = _InterpreterResult.Exceptions;
-                var ll_FeedException = new InterpreterException(StringResources.StringG94FeedCantBeCalculated, null);
+                var ll_FeedException = new InterpreterException(Singletons.StringResources.StringG94FeedCantBeCalculated, null);
                 ll_FeedException.SetErrorParameter(_Movement.LineOfCode.Text);
 
                 ll_Exceptions.Add(ll_FeedException);
@@ -183,7 +180,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         /// <param name="_InterpretationData">Estructura de datos de la interpretación</param>
         /// <param name="_Axis">Eje</param>
         /// <returns>Tupla con dos valores: indicador de magnitud angular expresada en grados, y radio de giro de la pieza</returns>
-        protected Tuple<bool, double> GetRotaryInDegreeAndWorkingRadius(InterpretationDataGeneral _InterpretationData, Axis _Axis)
+        protected internal Tuple<bool, double> GetRotaryInDegreeAndWorkingRadius(InterpretationDataGeneral _InterpretationData, Axis _Axis)
         {
             var ll_Angle = false;
             var ll_Radio = Singletons.EmbeddedDataReader.GetDouble(118024);
@@ -196,9 +193,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             }
             else if ((int)_Axis.AxisPositionIndex == Singletons.EmbeddedDataReader.GetInt(118040))
             {
-                if (_InterpretationData.CurrentChannel.IsMainChannel)
+                if (_InterpretationData.InterpretionDataChannels[_InterpretationData.ActiveChannel].IsMaster)
                 {
-                    var ll_Spindle = _InterpretationData.SpindleRegisters.FirstOrDefault(_SpindleRegister => _SpindleRegister.Spindle.PositioningAxis == _Axis);
+                    var ll_Spindle = _InterpretationData.SpindleRegisters.Values.FirstOrDefault(_SpindleRegister => _SpindleRegister.Spindle.AssociateRotaryAxisName == _Axis.Name);
 
                     // With no spindle on this axis, or a spindle of the configured type whose
                     // radius is below the threshold, the axis is treated as angular and the
@@ -214,7 +211,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
                 }
                 else
                 {
-                    var ll_Spindle = _InterpretationData.SpindleRegisters.FirstOrDefault(_SpindleRegister => _SpindleRegister.Spindle.PositioningAxis == _Axis);
+                    var ll_Spindle = _InterpretationData.SpindleRegisters.Values.FirstOrDefault(_SpindleRegister => _SpindleRegister.Spindle.AssociateRotaryAxisName == _Axis.Name);
 
                     // Non-main channels add a further spindle-type condition; otherwise they
                     // follow the same rule as the main channel.
@@ -237,7 +234,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         /// </summary>
         /// <param name="_InterpretationData">Estructura de datos de la interpretación</param>
         /// <returns>Tupla con dos valores: indicador de magnitud angular expresada en grados, y radio de giro de la pieza</returns>
-        protected Tuple<bool, double> GetRotaryModeAndPartRadius(InterpretationDataGeneral _InterpretationData)
+        protected internal Tuple<bool, double> GetRotaryModeAndPartRadius(InterpretationDataGeneral _InterpretationData)
         {
             var ll_Channel = _InterpretationData.Channels[_InterpretationData.CurrentChannelIndex];
             var ll_Angle = false;
@@ -245,11 +242,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 
             // Every spindle of the configured type whose positioning axis is on the current
             // channel is checked; when several match, the last one sets the radius.
-            foreach (var ll_Spindle in _InterpretationData.SpindleRegisters)
+            foreach (var ll_Spindle in _InterpretationData.SpindleRegisters.Values)
             {
                 if ((int)ll_Spindle.SpindleType == Singletons.EmbeddedDataReader.GetInt(118092))
                 {
-                    if (ll_Channel.GetAxisRegister(ll_Spindle.Spindle.PositioningAxis) != null)
+                    if (ll_Channel.GetAxisRegister(ll_Spindle.Spindle.AssociateRotaryAxisName) != null)
                     {
                         ll_Angle = true;
                         ll_Radio = ll_Spindle.WorkPieceWorkingRadius;

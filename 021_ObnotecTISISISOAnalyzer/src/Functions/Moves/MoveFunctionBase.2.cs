@@ -1,6 +1,5 @@
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
@@ -20,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         /// <summary>
         /// Obtiene el husillo porta material de referencia del canal actual
         /// </summary>
-        protected Spindle SetSpeedReferenceMaterialSpindle(InterpretationDataGeneral _Interpretation, MachineDefinition _MachineDefinition)
+        protected internal Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle SetSpeedReferenceMaterialSpindle(InterpretationDataGeneral _Interpretation, MachineDefinition _MachineDefinition)
         {
             // A reference spindle is returned only when the channel has no spindle register yet.
             // Otherwise the result is null, so callers must treat null as "already assigned" and

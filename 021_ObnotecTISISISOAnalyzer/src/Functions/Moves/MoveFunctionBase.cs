@@ -3,15 +3,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions.Channel;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions.Interpreter;
-using Obnotec.TISIS.ISOAnalyzer.Resources;
 
 #endregion
 
@@ -21,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
     /// Base for move functions: keeps the axis words written in a block (AxisValues), resolves them
     /// against the active channel, and records each resolved set.
     /// </summary>
-    public abstract class MoveFunctionBase : SimpleFunction
+    public abstract partial class MoveFunctionBase : SimpleFunction
     {
 		#region Constructor
 
@@ -89,7 +85,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 							}
 						}
 					}
-					else if (!_InterpretationData.InterpretationDataChannels[_InterpretationData.ChannelNumber].Axes
+					else if (!_InterpretationData.InterpretationDataChannels[_InterpretationData.ChannelNumber].UsableAxes
 					                              .Any(ax => ax.Value.Item2.AxisValue.UpperCaseEquals(parameter) ||
 					                                         ax.Value.Item2.SecondaryAxisValue.UpperCaseEquals(parameter)))
 					{
@@ -103,7 +99,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 			}
 			// Every channel axis gets an entry; axes absent from the block are added as default
 			// parameters, so AxisValues grows after the first call.
-			foreach (KeyValuePair<EnumAxisDirection, Tuple<int, Axis>> axis in _InterpretationData.InterpretationDataChannels[_InterpretationData.ChannelNumber].Axes)
+			foreach (KeyValuePair<EnumAxisDirection, Tuple<int, Axis>> axis in _InterpretationData.InterpretationDataChannels[_InterpretationData.ChannelNumber].UsableAxes)
 			{
 				string parameter = axis.Value.Item2.AxisValue;
 				if (!AxisValues.ContainsKey(parameter))
@@ -184,7 +180,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 			KeyValuePair<int, InterpretationDataChannel> interpretationDataChannel =
 				_InterpretationData.InterpretationDataChannels.FirstOrDefault(c => c.Key == _InterpretationData.ChannelNumber);
 			InterpretationDataChannel dataChannel = interpretationDataChannel.Value;
-			foreach (SpindleRegister spindle in _InterpretationData.SpindleRegisters)
+			foreach (SpindleRegister spindle in _InterpretationData.SpindleRegisters.Values)
 			{
 				if (dataChannel.GetSpindleCommunicationAxis(spindle.Register.Number) == null)
 				{

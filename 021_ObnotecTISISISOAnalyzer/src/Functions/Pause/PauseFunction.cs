@@ -106,7 +106,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Pause
         /// <summary>
         /// Pause duration
         /// </summary>
-        [FunctionParameter(Name = "ISOAnalyzerPauseFunctionDurationName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.TenthMiliInteger)]
+        [FunctionParameter(Name = "ISOAnalyzerPauseFunctionDurationName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.TenthMilliTime)]
         public FunctionParameter<int> TenthMilliDuration { get; set; }
         #endregion
     }

@@ -20,13 +20,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Pause
 			this.HundredthSecondDuration = new FunctionParameter<int>(Localization.GetAppString("ISOAPauseFunctionDurationNameHUNDREDTHSECOND"));
 		}
 
-		[FunctionParameter(Name = "ISOAnalyzerPauseFunctionDurationName", UnitType = EnumUnitType.SECOND)]
+		[FunctionParameter(Name = "ISOAnalyzerPauseFunctionDurationName", UnitType = EnumUnitType.Time)]
 		public FunctionParameter<double> Duration { get; set; }
 
-		[FunctionParameter(Name = "ISOAnalyzerPauseFunctionDurationName", UnitType = EnumUnitType.SECOND)]
+		[FunctionParameter(Name = "ISOAnalyzerPauseFunctionDurationName", UnitType = EnumUnitType.Time)]
 		public FunctionParameter<double> OtherDuration { get; set; }
 
-		[FunctionParameter(Name = "ISOAnalyzerPauseFunctionDurationName", UnitType = EnumUnitType.HUNDREDTHSECOND)]
+		[FunctionParameter(Name = "ISOAnalyzerPauseFunctionDurationName", UnitType = EnumUnitType.HundredthSecond)]
 		public FunctionParameter<int> HundredthSecondDuration { get; set; }
 
 		public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)

@@ -16,7 +16,7 @@ using System.Linq;
 	/// value.
 	/// </summary>
 	[Function(HelpIdent = "G004", Name = "ISOAnalyzerPauseFunctionName")]
-	public class PauseFunctionIsoC : SimpleFunction
+	public partial class PauseFunctionIsoC : SimpleFunction
 	{
 		public PauseFunctionIsoC()
 		{
@@ -25,13 +25,13 @@ using System.Linq;
 			this.TenthMilliDuration = new FunctionParameter<int>(Singletons.StringResources.ReadString(9614));
 		}
 
-		[FunctionParameter(UnitType = EnumUnitType.TimeInSeconds, Name = "ISOAnalyzerPauseFunctionDurationName")]
+		[FunctionParameter(UnitType = EnumUnitType.Time, Name = "ISOAnalyzerPauseFunctionDurationName")]
 		public FunctionParameter<double> Duration { get; set; }
 
-		[FunctionParameter(UnitType = EnumUnitType.TimeInSeconds, Name = "ISOAnalyzerPauseFunctionDurationName")]
+		[FunctionParameter(UnitType = EnumUnitType.Time, Name = "ISOAnalyzerPauseFunctionDurationName")]
 		public FunctionParameter<double> OtherDuration { get; set; }
 
-		[FunctionParameter(UnitType = EnumUnitType.TimeInTenthMilliseconds, Name = "ISOAnalyzerPauseFunctionDurationName")]
+		[FunctionParameter(UnitType = EnumUnitType.TenthMilliTime, Name = "ISOAnalyzerPauseFunctionDurationName")]
 		public FunctionParameter<int> TenthMilliDuration { get; set; }
 
 		public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)

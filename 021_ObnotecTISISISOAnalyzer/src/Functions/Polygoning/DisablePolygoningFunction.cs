@@ -3,16 +3,10 @@ using System.Linq;
 using System.Xml.Serialization;
 
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.EventChecking;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Lexical;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineEvents;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.SpindleChuck;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineVariable;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Utilities;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
@@ -53,7 +47,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning
 				spIndFunction.SetContainerFunction (this);
 				spIndFunction.SetActionNumber (_InterpretationData.ActionNumber);
 				spIndFunction.SetNumberOfTool (idc.NumberOfTool);
-				spIndFunction.SetSpindleState (EnumSpindleState.MasterSpindle);
+				spIndFunction.SetSpindleState (EnumSpindleState.Speed);
 				// A null speed keeps the spindle's current speed, so only the rotation mode
 				// changes.
 				spIndFunction.SetSpindleSpeed (null);	// Hay que ponerlo a null, pues no debe cambiarlo

@@ -4,14 +4,12 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.ISIS.ISOAnalyzer.Data.Extensions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.ISIS.ISOAnalyzer.Data.ProgramElements;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Extensions.Xml;
+using PolygoningParameters = Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.PolygoningParameters;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning
 {
@@ -70,13 +68,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning
 
                 // A slave named explicitly is looked up across all channels by key. With an empty
                 // name, the lookup falls back to the first Worker spindle of the current channel.
-                Spindle slaveSpindle = _InterpretationData.Machine.Channels.SelectMany(_c => _c.Value.Spindles).Where(_s => _s.Key == SlaveSpindleName).FirstOrDefault().Value;
+                var slaveSpindle = _InterpretationData.Machine.Channels.SelectMany(_c => _c.Value.Spindles).Where(_s => _s.Key == SlaveSpindleName).FirstOrDefault().Value;
 
                 if (slaveSpindle == null)
                 {
                     // When the current channel has no Worker spindle, the slave stays null and the
                     // Type check further down throws.
-                    slaveSpindle = _InterpretationData.Machine.Channels[_InterpretationData.ChannelNumber].Spindles.Where(_s => _s.Value.Type == EnumSpindleType.Worker).FirstOrDefault().Value;
+                    slaveSpindle = _InterpretationData.Machine.Channels[_InterpretationData.ChannelNumber].Spindles.Where(_s => _s.Value.Type == EnumSpindleType.Tool).FirstOrDefault().Value;
                 }
 
                 polygoningParameters.SlaveSpindle = slaveSpindle;
@@ -123,7 +121,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning
                 // Polygon turning is queued only when the driving spindle is a Master and the
                 // driven one a Worker. Any other pair that has no None type falls through, so
                 // polygoning stays enabled on the channel with no action block and no error.
-                if (polygoningParameters.MasterSpindle.Type == EnumSpindleType.Master && polygoningParameters.SlaveSpindle.Type == EnumSpindleType.Worker)
+                if (polygoningParameters.MasterSpindle.Type == EnumSpindleType.Material && polygoningParameters.SlaveSpindle.Type == EnumSpindleType.Tool)
                 {
                     var actionBlock = new SpindleFunction();
                     // Speed is zero because the driven spindle's motion comes from the ratios in

@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
     /// parameter is absent keeps its current shift.
     /// </summary>
     [Function(Name = "ISOAnalyzerAddingShiftingG52")]
-    public class AddingShiftingG52 : SimpleFunction
+    public partial class AddingShiftingG52 : SimpleFunction
     {
         private FunctionParameter<double> _XShifting;
         private FunctionParameter<double> _YShifting;
@@ -121,7 +121,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
                     // positive ratio; a zero or negative ratio on a non-positioning spindle leaves
                     // the value unchanged. Example: shift 10, ratio 500 gives 10 * 360 * 500 /
                     // 1000 = 1800.
-                    if (SpindleRegister.Mode == EnumSpindleMode.Positioning
+                    if (SpindleRegister.Mode == EnumSpindleMode.Position
                     || (_InterpretationData.ActiveSpindles.Contains(SpindleRegister) && SpindleRegister.GearRatio > 0))
                         CurrentAxisRegister.BasicShift = CurrentAxisRegister.BasicShift * 360 * SpindleRegister.GearRatio / 1000;
                     else CurrentAxisRegister.BasicShift = CurrentAxisRegister.BasicShift;

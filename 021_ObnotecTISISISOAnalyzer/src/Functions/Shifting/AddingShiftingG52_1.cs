@@ -50,7 +50,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
         /// </summary>
         public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)
         {
-            KeyValuePair<int, InterpretationDataChannel> main = _InterpretationData.Where(x => x.Key == _InterpretationData.CurrentChannel).FirstOrDefault();
+            KeyValuePair<int, InterpretationDataChannel> main = _InterpretationData.InterpretionDataChannels.Where(x => x.Key == _InterpretationData.CurrentChannel).FirstOrDefault();
             // The channel context is adjusted before any register is read, so the lookups below
             // use the adjusted channel.
             Functions.Store_Restore.AdjustContext(ref main);
@@ -66,27 +66,27 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
             AxisRegister axisRegister;
             // A channel without an X axis returns null here, and the shift is skipped without an
             // error. The same holds for the other axes.
-            axisRegister = Functions.TryGetRegisterValueOrDefault(_InterpretationData, _InterpretationData.CurrentChannel, EnumAxisDirection.X) as AxisRegister;
+            axisRegister = _InterpretationData.SearchAxisRegister(_InterpretationData.CurrentChannel, EnumAxisDirection.X);
             if (axisRegister != null)
             {
                 // Only X is divided by 1000; Y, Z and C are taken unscaled. Example: a parameter
                 // of 2500 sets X to 2.5.
                 if (XShifting.IsNotEmpty())
-                    axisRegister.Value = GetFunctionParameterValue<double>(XShifting, _InterpretationData, internalResult) / 1000.0;
+                    axisRegister.AbsolutPosition = GetFunctionParameterValue<double>(XShifting, _InterpretationData, internalResult) / 1000.0;
             }
-            axisRegister = Functions.TryGetRegisterValueOrDefault(_InterpretationData, _InterpretationData.CurrentChannel, EnumAxisDirection.Y) as AxisRegister;
+            axisRegister = _InterpretationData.SearchAxisRegister(_InterpretationData.CurrentChannel, EnumAxisDirection.Y);
             if (axisRegister != null)
             {
                 if (YShifting.IsNotEmpty())
-                    axisRegister.Value = GetFunctionParameterValue<double>(YShifting, _InterpretationData, internalResult);
+                    axisRegister.AbsolutPosition = GetFunctionParameterValue<double>(YShifting, _InterpretationData, internalResult);
             }
-            axisRegister = Functions.TryGetRegisterValueOrDefault(_InterpretationData, _InterpretationData.CurrentChannel, EnumAxisDirection.Z) as AxisRegister;
+            axisRegister = _InterpretationData.SearchAxisRegister(_InterpretationData.CurrentChannel, EnumAxisDirection.Z);
             if (axisRegister != null)
             {
                 if (ZShifting.IsNotEmpty())
-                    axisRegister.Value = GetFunctionParameterValue<double>(ZShifting, _InterpretationData, internalResult);
+                    axisRegister.AbsolutPosition = GetFunctionParameterValue<double>(ZShifting, _InterpretationData, internalResult);
             }
-            axisRegister = Functions.TryGetRegisterValueOrDefault(_InterpretationData, _InterpretationData.CurrentChannel, EnumAxisDirection.C) as AxisRegister;
+            axisRegister = _InterpretationData.SearchAxisRegister(_InterpretationData.CurrentChannel, EnumAxisDirection.C);
             if (axisRegister != null)
             {
                 if (CShifting.IsNotEmpty())
@@ -105,9 +105,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
                         // ratio on a synchronized spindle keeps the raw value. Example: raw 500,
                         // ratio 2 gives 500 * 360 * 2 / 1000 = 360.
                         if (spindle.CorrespondingAxisType == EnumAxisDirection.C || (_InterpretationData.SynchronizedSpindles.Contains(spindle) && spindle.TransmissionRatio > 0.0))
-                            axisRegister.Value = axisRegister.RawValue * 360.0 * spindle.TransmissionRatio / 1000.0;
+                            axisRegister.AbsolutPosition = axisRegister.RawValue * 360.0 * spindle.TransmissionRatio / 1000.0;
                         else
-                            axisRegister.Value = axisRegister.RawValue;
+                            axisRegister.AbsolutPosition = axisRegister.RawValue;
                     }
                 }
             }

@@ -53,7 +53,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 			var interpretationDataChannel = _InterpretationData.Channels[_InterpretationData.CurrentChannel];
 			var results = new List<InterpreterResult>();
 			var result = new InterpreterResult(this);
-			result.ChannelAxisRegisters = _InterpretationData.Channel.ChannelAxisRegisters;
+			result.ChannelAxisRegisters = _InterpretationData.CurrentChannelData.ChannelAxisRegisters;
 			var channelAxes = _InterpretationData.Machine.MachineStructure.GetChannel(EmbeddedDataReader.ReadInt32(117176)).Axes;
 			// If no axis of that channel has the expected index, the whole computation is skipped
 			// and only the unchanged registers are returned.
@@ -65,7 +65,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 				// and no G56 actions are added; the result still carries end registers.
 				if (directionAxis != null && directionAxis.Item2 == targetAxis)
 				{
-					result.EndChannelAxisRegisters = _InterpretationData.Channel.ChannelAxisRegisters;
+					result.EndChannelAxisRegisters = _InterpretationData.CurrentChannelData.ChannelAxisRegisters;
 					results.Add(result);
 					return results;
 				}
@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 						- axisOffset * this.InversingFactor
 						- _InterpretationData.GetShiftingVariableValue(EmbeddedDataReader.ReadInt32(117200), EmbeddedDataReader.ReadDouble(117204), EmbeddedDataReader.ReadInt32(117212) != 0, EmbeddedDataReader.ReadInt32(117216) != 0)
 						- _InterpretationData.GetShiftingVariableValue(EmbeddedDataReader.ReadInt32(117220), EmbeddedDataReader.ReadDouble(117224), EmbeddedDataReader.ReadInt32(117232) != 0, EmbeddedDataReader.ReadInt32(117236) != 0) * this.InversingFactor
-						+ axisRegister.Position * this.InversingFactor;
+						+ axisRegister.GetValue() * this.InversingFactor;
 					// The shift is multiplied by the factor again before storing, so with factor
 					// -1 the stored value is the sign-flipped sum.
 					_InterpretationData.SetVariableExternNumericValue(new VariableValue(EmbeddedDataReader.ReadInt32(117240), EmbeddedDataReader.ReadInt32(117244), shifting * this.InversingFactor), EmbeddedDataReader.ReadInt32(117248) != 0);
@@ -99,7 +99,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 				}
 			}
 
-			result.EndChannelAxisRegisters = _InterpretationData.Channel.ChannelAxisRegisters;
+			result.EndChannelAxisRegisters = _InterpretationData.CurrentChannelData.ChannelAxisRegisters;
 			results.Add(result);
 			return results;
 		}

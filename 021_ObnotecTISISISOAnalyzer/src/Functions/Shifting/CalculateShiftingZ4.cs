@@ -29,11 +29,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
             InterpreterResult lInterpreterResult = InterpreterResult.Create();
             lInterpreterResult.AddFunctionActive(this);
             lInterpreterResult.InterpreterInformation(_InterpretationData.InterpreterInformation());
-            int lXYZVirtualSpindle = _InterpretationData.ActiveChannel.Values.XYZPlaneSpindleGeometric;
+            int lXYZVirtualSpindle = _InterpretationData.CurrentChannelData.Values.XYZPlaneSpindleGeometric;
             // The Z axis is found on the spindle of the active XYZ plane. If no axis of that
             // spindle has the matching geometric direction, lZAxis stays null and no shift is
             // applied.
-            Axis lZAxis = _InterpretationData.ActiveChannel.Values.SpindleByGeometricNumber(lXYZVirtualSpindle).MachineAxisLookup
+            Axis lZAxis = _InterpretationData.CurrentChannelData.Values.SpindleByGeometricNumber(lXYZVirtualSpindle).MachineAxisLookup
                 .FirstOrDefault(e => (int)e.Value.GeometricAxis == EmbeddedDataReader.ReadInt32(274076)).Value;
 
             if (lZAxis is not null)
@@ -55,7 +55,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
                     // The variable must be written before G56 runs, because G56 reads its offsets
                     // from the stored variables during its own interpretation.
                     _InterpretationData.SetVariable(new VariableValue(EmbeddedDataReader.ReadInt32(117316), EmbeddedDataReader.ReadInt32(117320), lAmount), EmbeddedDataReader.ReadInt32(117324) != 0);
-                    OriginShiftingG56 lOriginShiftingVariable = OriginShiftingG56.Create();
+                    OriginShiftingG56 lOriginShiftingVariable = new OriginShiftingG56();
                     // Marks this function as the parent, so that messages raised by G56 trace back
                     // to this code.
                     lOriginShiftingVariable.SetParentFunction(this.ToFunctionSource());
@@ -79,7 +79,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 
         public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)
         {
-            CalculateShiftingZ4 lNewFunction = CalculateShiftingZ4.Create();
+            CalculateShiftingZ4 lNewFunction = new CalculateShiftingZ4();
             lNewFunction.InitializeToken(_FunctionCodeElement);
 
             return lNewFunction;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.General;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
@@ -14,7 +13,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 {
     [Function(Name = "ISOAnalyzerCancelShiftingFunctionName")]
-    public class CancelOriginShifting : SimpleFunction
+    public partial class CancelOriginShifting : SimpleFunction
     {
         #region Constructor
 
@@ -149,7 +148,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
             {
                 // Any value other than the incremental M code selects TIME. Any non-empty FeedMode
                 // therefore changes the feed mode.
-                _MachineRunningData.CurrentFeedMode = (this.FeedMode == M_CODE_INCREMENTAL_FEEDRATE_MODE ? EnumFeedMode.INCREMENTAL : EnumFeedMode.TIME);
+                _MachineRunningData.CurrentFeedMode = (this.FeedMode == M_CODE_INCREMENTAL_FEEDRATE_MODE ? EnumFeedMode.LengthByRotation : EnumFeedMode.LengthByTime);
             }
             if (RapidMove)
             {

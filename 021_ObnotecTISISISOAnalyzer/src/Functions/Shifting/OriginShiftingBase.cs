@@ -48,7 +48,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
             {
                 // In this plane an exception is only added to the result. Interpretation continues
                 // and the shift is still applied.
-                if ((int)lActiveChannel.Values.ActivePlane == EmbeddedDataReader.ReadInt32(117328))
+                if ((int)lActiveChannel.ISOPlane == EmbeddedDataReader.ReadInt32(117328))
                 {
                     List<object> lMessageParams = InterpreterExceptionCreator.ListMessageParams();
                     lMessageParams.Add(StringResources.ReadString(25251));

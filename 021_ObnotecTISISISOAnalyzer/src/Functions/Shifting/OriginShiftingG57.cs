@@ -36,7 +36,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
         #region IInterpretableFunction
         public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)
         {
-            OriginShiftingG57 lNewFunction = OriginShiftingG57.Create();
+            OriginShiftingG57 lNewFunction = new OriginShiftingG57();
             lNewFunction.InitializeToken(_FunctionCodeElement);
 
             return lNewFunction;

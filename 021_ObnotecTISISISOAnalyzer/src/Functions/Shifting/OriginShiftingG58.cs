@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
         #region IInterpretableFunction
         public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)
         {
-            OriginShiftingG58 lNewFunction = OriginShiftingG58.Create();
+            OriginShiftingG58 lNewFunction = new OriginShiftingG58();
             lNewFunction.InitializeToken(_FunctionCodeElement);
 
             return lNewFunction;

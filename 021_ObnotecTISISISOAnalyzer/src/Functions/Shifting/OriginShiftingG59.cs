@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
         #region IInterpretableFunction
         public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)
         {
-            OriginShiftingG59 lNewFunction = OriginShiftingG59.Create();
+            OriginShiftingG59 lNewFunction = new OriginShiftingG59();
             lNewFunction.InitializeToken(_FunctionCodeElement);
 
             return lNewFunction;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.EventArguments;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
@@ -25,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
         {
             // The parameter is keyed by the rotational speed unit name, the same key used later
             // for the warning raised in Interprete.
-            this.MaximalSpeed = new FunctionParameter<double>(EnumUnitType.RotationalSpeed.ToString());
+            this.MaximalSpeed = new FunctionParameter<double>(EnumUnitType.SpindleSpeed.ToString());
         }
 
         public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)
@@ -98,7 +97,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
                     // spindle concerned.
                     t_ElementCollection.Add(function.Name);
 
-                    t_InterpreterException = new InterpreterException(EnumUnitType.RotationalSpeed.ToString(), t_ElementCollection.ToArray());
+                    t_InterpreterException = new InterpreterException(EnumUnitType.SpindleSpeed.ToString(), t_ElementCollection.ToArray());
                     // The exception is tied to this function's line so the warning points at the
                     // offending block.
                     t_InterpreterException.DetectedAtFunction(this.FunctionLine);
@@ -132,7 +131,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
             return function;
         }
 
-        [FunctionParameter(UnitType = EnumUnitType.RotationalSpeed, Name = "ISOAnalyzerSetMaximalSpindleSpeedMaximalSpeedName")]
+        [FunctionParameter(UnitType = EnumUnitType.SpindleSpeed, Name = "ISOAnalyzerSetMaximalSpindleSpeedMaximalSpeedName")]
         public FunctionParameter<double> MaximalSpeed { get; set; }
     }
 }

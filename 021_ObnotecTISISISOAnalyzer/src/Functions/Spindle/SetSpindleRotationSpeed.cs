@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 	/// Subclasses supply the commanded speed; this class checks it against the spindle limits,
 	/// applies constant surface speed, records the spindle register and emits the timed actions.
 	/// </summary>
-	public abstract class SetSpindleRotationSpeed : SpindleSpeedFunctionBase
+	public abstract partial class SetSpindleRotationSpeed : SpindleSpeedFunctionBase
 	{
 		public int MSpindleNumber
 		{
@@ -42,7 +42,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 			}
 		}
 
-        [FunctionParameter(UnitType = EnumUnitType.Speed, Name = nameof(Properties.Resources.ISOAnalyzerSetSpindleRotationSpeedSpeedName))]
+        [FunctionParameter(UnitType = EnumUnitType.SpindleSpeed, Name = nameof(Properties.Resources.ISOAnalyzerSetSpindleRotationSpeedSpeedName))]
 		public FunctionParameter<double> Speed
 		{
             get;
@@ -106,7 +106,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 
                         if (axisRegisterKeyPair != null)
                         {
-                            AxisRegister axisRegister = _InterpretationData.Channels[axisRegisterKeyPair.Item1].Axes[axisRegisterKeyPair.Item2];
+                            AxisRegister axisRegister = _InterpretationData.Channels[axisRegisterKeyPair.Item1].AxisRegisters[axisRegisterKeyPair.Item2];
 
                             axisRegister.ConstantSurfaceSpeed = 0.0;
                             axisRegister.ConstantSurfaceSpeedFactor = 0.0;
@@ -118,7 +118,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
                             // spindle's own channel by axis name. FirstOrDefault on a dictionary
                             // yields a default pair, so a missing axis gives a null Value rather
                             // than an exception.
-                            var l_KeyPair = _InterpretationData.Channels[l_ActiveSpindleRegister.Spindle.Channel].Axes.FirstOrDefault(_params => _params.Key.Name == l_ActiveSpindleRegister.Spindle.AxisName);
+                            var l_KeyPair = _InterpretationData.Channels[l_ActiveSpindleRegister.Spindle.Channel].AxisRegisters.FirstOrDefault(_params => _params.Key.Name == l_ActiveSpindleRegister.Spindle.AxisName);
                             var l_AxisRegister = l_KeyPair.Value;
                             if (l_AxisRegister != null)
                             {
@@ -317,7 +317,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
                             // produces no parameter.
                             int l_SpeedValue = (int)Math.Abs(l_RotationSpeed.Value);
                             MCodeChannel l_MCodeChannel = new MCodeChannel();
-                            l_MCodeChannel.Channel = _InterpretationData.Channel;
+                            l_MCodeChannel.MCodeProgrammingChannel = _InterpretationData.Channel;
                             MCode l_MCode = new MCode();
                             l_MCode.Number = l_MCodeNumber;
                             l_MCodeChannel.MCode = l_MCode;

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Errors;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Interpolation;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Interpolation;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 {
@@ -18,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
     /// requested spindle must match this function's spindle number, or the channel's selected
     /// spindle when no number is given.
     /// </summary>
-    public class SetSpindleRotationSpeedClockwiseMachineAsia : SetSpindleRotationSpeedClockWise
+    public partial class SetSpindleRotationSpeedClockwiseMachineAsia : SetSpindleRotationSpeedClockWise
     {
         public SetSpindleRotationSpeedClockwiseMachineAsia():base()
         {
@@ -28,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
         [FunctionParameterAttribute(
             Description = "ISOAnalyzerSetSpindleRotationSpeedSpindleNumberDescription", 
             Name = "ISOAnalyzerSetSpindleRotationSpeedSpindleNumber", 
-            UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Integer)]
+            UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.None)]
         public FunctionParameter<int> SpindleNumber { get; set; }
 
         public override IEnumerable<Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)

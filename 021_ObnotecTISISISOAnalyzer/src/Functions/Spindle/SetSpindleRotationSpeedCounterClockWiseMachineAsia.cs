@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 	/// <summary>
 	/// Función que define la velocidad (velocidad de corte) en el sentido contrario a las agujas del reloj especializado para el torno.
 	/// </summary>
-	public class SetSpindleRotationSpeedCounterClockWiseMachineAsia : SetSpindleRotationSpeedCounterClockWise
+	public partial class SetSpindleRotationSpeedCounterClockWiseMachineAsia : SetSpindleRotationSpeedCounterClockWise
 	{
 		/// <summary>
 		/// Constructor de la clase.

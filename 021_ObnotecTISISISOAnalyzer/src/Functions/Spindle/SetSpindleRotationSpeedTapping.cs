@@ -68,7 +68,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
         /// <summary>
         /// TISISSpindleSpeed.
         /// </summary>
-        [FunctionParameter(LineOrder = 1, UnitType = EnumUnitType.Rotations, Name = "ISOAnalyzerSetSpindleRotationSpeedTappingSpeedName")]
+        [FunctionParameter(LineOrder = 1, UnitType = EnumUnitType.SpindleSpeed, Name = "ISOAnalyzerSetSpindleRotationSpeedTappingSpeedName")]
         public FunctionParameter<int> Speed
         {
             get { return mSpeed; }
@@ -189,7 +189,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
                 _Function.Description = Description;
                 // The delegated function receives the spindle speed limit read above as its speed,
                 // not the value of this function's Speed parameter.
-                _Function.Speed = new FunctionParameter<int>(Resources.Labels.SpindleRotationSpeedTappingSpeedName, _SpindleSpeed, null);
+                _Function.Speed = new FunctionParameter<double>(Resources.Labels.SpindleRotationSpeedTappingSpeedName, _SpindleSpeed, null);
 
                 IEnumerable<InterpreterResult> _Results = _Function.Interprete(_InterpretationData);
 

@@ -5,7 +5,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
     using Moves.Linear;
     using Singletons;
     using Obnotec.ISIS.ISOAnalyzer.Data;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Components;
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
@@ -83,7 +82,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
             result.StartTime = _InterpretationData.CurrentTime;
 
             //obtiene el registro de estado del husillo
-            var spindleRegister = _InterpretationData.SpindleRegisters.FirstOrDefault(delegate(SpindleRegister sr)
+            var spindleRegister = _InterpretationData.SpindleRegisters.Values.FirstOrDefault(delegate(SpindleRegister sr)
             {
                 return sr.Spindle.Name == Spindle;
             });
@@ -152,7 +151,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
                     // differ from the active channel.
                     _InterpretationData.InterpretationDataChannels[tuple.Item1].MachineState.GetAxisRegister(tuple.Item2).SetPosition(EmbeddedDataReader.ReadDouble(116816), channel);
                 }
-                _InterpretationData.SpindleRegisters.Remove(spindleRegister);
+                _InterpretationData.SpindleRegisters.Remove(spindleRegister.Spindle);
             }
             else if (spindleRegister != null)
             {

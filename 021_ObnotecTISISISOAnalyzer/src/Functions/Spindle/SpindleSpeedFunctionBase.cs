@@ -1,12 +1,11 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 {
-    using Obnotec.ISIS.ISOAnalyzer.Data.Components;
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
     /// <summary>
     /// Función base para la programación de las velocidades de husillos.
     /// </summary>
-    public abstract class SpindleSpeedFunctionBase : SimpleFunction
+    public abstract partial class SpindleSpeedFunctionBase : SimpleFunction
     {
         #region Fields
 

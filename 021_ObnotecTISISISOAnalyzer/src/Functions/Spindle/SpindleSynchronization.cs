@@ -10,6 +10,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
+using PolygoningParameters = Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.PolygoningParameters;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 {

@@ -12,7 +12,6 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture;
-using static Obnotec.ISIS.ISOAnalyzer.Data.ISOAnalyzerTranslatedStrings;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 {
@@ -22,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
     /// depending on the spindle type.
     /// </summary>
     [FunctionAttribute(HelpIdent = "M005", Name = "ISOAnalyzerStopSpindleName")]
-    public class StopSpindle : SpindleSpeedFunctionBase
+    public partial class StopSpindle : SpindleSpeedFunctionBase
     {
         #region Internal Members
         public StopSpindle() : base() { }
@@ -89,7 +88,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
                 ExecuteChannelIndependentCheck = EmbeddedDataReader.ReadInt32(116980) != 0;
                 // Removal happens after the axis reset so that the register's spindle data is
                 // still available for the lookups above.
-                _InterpretationData.ActiveSpindleRegisters.Remove(CurrentSpindleRegister);
+                _InterpretationData.SpindleRegisters.Remove(CurrentSpindleRegister);
             }
             else
             {
@@ -221,7 +220,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
                         SV += EmbeddedDataReader.ReadInt32(117108);
 
                         var act1 = new MCodeChannel();
-                        act1.Channel = _InterpretationData.Channel;
+                        act1.MCodeProgrammingChannel = _InterpretationData.Channel;
                         var act = new MCode();
                         act.Value = SV;
                         act1.Add(act);

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SubProgramCall
     /// Class to manage the subprogram call
     /// </summary>
     [Function(Name = "ISOAnalyzerSubProgramCallFunctionName")]
-    public class SubProgramCall : SimpleFunction
+    public partial class SubProgramCall : SimpleFunction
     {
         #region Fields
 
@@ -346,7 +346,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SubProgramCall
                         {
                             codeHeader = StringResources.GetMessage(23863);
                             string channelName = string.Empty;
-                            foreach (var axis in registerChannel.Axes)
+                            foreach (var axis in registerChannel.UsableAxes)
                             {
                                 codeHeader = string.Concat(codeHeader, axis.Value.Item2.Name);
                                 // Only the axis with the configured key adds the channel name. If
@@ -438,7 +438,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SubProgramCall
                 {
                     codeHeader = StringResources.GetMessage(23863);
                     string channelName = string.Empty;
-                    foreach (var axis in registerChannel.Axes)
+                    foreach (var axis in registerChannel.UsableAxes)
                     {
                         codeHeader = string.Concat(codeHeader, axis.Value.Item2.Name);
                         if ((int)axis.Key == EmbeddedDataReader.GetInt(116168))

@@ -5,13 +5,14 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.PostingInterface;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwissDecoBAxis
 {
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
+
     [Function(Description = "ISOAnalyzerBAxisFunctionSettingsDescription", Name = "ISOAnalyzerBAxisFunctionSettingsName")]
     public class BAxisFunctionSettingsSwissDeco : SimpleFunction
     {
@@ -42,7 +43,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwissDecoBAxis
         }
 
         private FunctionParameter<double> _XPosition;
-        [FunctionParameter(LineOrder = 4, UnitType = EnumUnitType.Linear, Name = "ISOAnalyzerBAxisFunctionSettingsXPositionName")]
+        [FunctionParameter(LineOrder = 4, UnitType = EnumUnitType.Length, Name = "ISOAnalyzerBAxisFunctionSettingsXPositionName")]
         public FunctionParameter<double> XPosition
         {
             get { return _XPosition; }
@@ -50,7 +51,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwissDecoBAxis
         }
 
         private FunctionParameter<double> _YPosition;
-        [FunctionParameter(LineOrder = 5, UnitType = EnumUnitType.Linear, Name = "ISOAnalyzerBAxisFunctionSettingsYPositionName")]
+        [FunctionParameter(LineOrder = 5, UnitType = EnumUnitType.Length, Name = "ISOAnalyzerBAxisFunctionSettingsYPositionName")]
         public FunctionParameter<double> YPosition
         {
             get { return _YPosition; }
@@ -58,7 +59,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwissDecoBAxis
         }
 
         private FunctionParameter<double> _ZPosition;
-        [FunctionParameter(LineOrder = 6, UnitType = EnumUnitType.Linear, Name = "ISOAnalyzerBAxisFunctionSettingsZPositionName")]
+        [FunctionParameter(LineOrder = 6, UnitType = EnumUnitType.Length, Name = "ISOAnalyzerBAxisFunctionSettingsZPositionName")]
         public FunctionParameter<double> ZPosition
         {
             get { return _ZPosition; }

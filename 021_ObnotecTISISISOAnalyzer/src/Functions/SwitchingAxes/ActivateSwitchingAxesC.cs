@@ -38,8 +38,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             // otherwise only the action below is emitted.
             if (_InterpretationData.Machine.ChannelCount == EmbeddedDataReader.ReadInt32(115432))
             {
-                InterpretationDataChannel oInterpretationDataChannel = _InterpretationData.Machine.GetChannel(EmbeddedDataReader.ReadInt32(115436));
-                InterpretationDataChannel oInterpretationDataChannelC = _InterpretationData.Machine.GetChannel(EmbeddedDataReader.ReadInt32(115440));
+                InterpretationDataChannel oInterpretationDataChannel = _InterpretationData.GetChannel(EmbeddedDataReader.ReadInt32(115436));
+                InterpretationDataChannel oInterpretationDataChannelC = _InterpretationData.GetChannel(EmbeddedDataReader.ReadInt32(115440));
                 Tuple<int, Axis> ptAxis = oInterpretationDataChannel.GetAxisPresence(StringResources.ReadString(23677));
                 // A null presence means the axis is not in that channel, and nothing is swapped.
                 if (ptAxis != null)
@@ -64,8 +64,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             resYAxisAction.LineNumber = EmbeddedDataReader.ReadDouble(115452);
             resYAxisAction.Function = this;
             resYAxisAction.Variables = _InterpretationData.Variables;
-            resYAxisAction.Channel = StringResources.ReadString(23687);
-            resYAxisAction.SwitchAction = AxisSwitchAction.EnumSwitchAction.Activate;
+            resYAxisAction.SwitchAxes = StringResources.ReadString(23687);
+            resYAxisAction.SwitchAction = AxisSwitchAction.EnumSwitchAction.Get;
 
             IList<ActionBlock> loActionBlocks = resInterpretation.ActionBlocks;
             ActionBlock resActionBlock = new ActionBlock();
@@ -107,7 +107,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
         {
             get
             {
-                return EnumSynchronizationConstraint.RestrictedConstraint;
+                return EnumSynchronizationConstraint.Both;
             }
         }
 

@@ -51,7 +51,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             AxisSwitchAction _CurrentSwitchAction;
             // The action is recorded on the active channel with a fixed duration of 0.14, whether
             // or not the swap above took place.
-            CurrentInterpretation.ActionBlocks.Add(new ActionBlock() {MachineActions = new List<MachineAction>() { _CurrentSwitchAction = new AxisSwitchAction() { Duration = 0.14, Function = this, Path = _InterpretationData.ActiveChannel, SwitchAxes = "X1X4", SwitchAction = AxisSwitchAction.EnumSwitchAction.SETAXS1X4 } } });
+            CurrentInterpretation.ActionBlocks.Add(new ActionBlock() {MachineActions = new List<MachineAction>() { (_CurrentSwitchAction = new AxisSwitchAction() { Duration = 0.14, Function = this, Path = _InterpretationData.ActiveChannel, SwitchAxes = "X1X4", SwitchAction = AxisSwitchAction.EnumSwitchAction.Get }) } });
 
 			// Registered after the block is built so the end snapshot taken below includes this
 			// switch.
@@ -71,6 +71,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
         /// <summary>
         /// FIRST_LAST is the synchronization constraint reported for all four switch functions.
         /// </summary>
-        public override EnumSynchronizationConstraint SynchronizationConstraint => EnumSynchronizationConstraint.FIRST_LAST;
+        public override EnumSynchronizationConstraint SynchronizationConstraint => EnumSynchronizationConstraint.Both;
     }
 }

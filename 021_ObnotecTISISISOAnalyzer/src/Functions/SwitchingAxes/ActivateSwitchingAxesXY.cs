@@ -37,8 +37,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             // the action.
             if (_InterpretationData.Machine.ChannelCount == EmbeddedDataReader.ReadInt32(115504))
             {
-                InterpretationDataChannel oInterpretationDataChannel = _InterpretationData.Machine.GetChannel(EmbeddedDataReader.ReadInt32(115508));
-                InterpretationDataChannel oInterpretationDataChannelC = _InterpretationData.Machine.GetChannel(EmbeddedDataReader.ReadInt32(115512));
+                InterpretationDataChannel oInterpretationDataChannel = _InterpretationData.GetChannel(EmbeddedDataReader.ReadInt32(115508));
+                InterpretationDataChannel oInterpretationDataChannelC = _InterpretationData.GetChannel(EmbeddedDataReader.ReadInt32(115512));
                 Tuple<int, Axis> ptAxisX = oInterpretationDataChannel.GetAxisPresence(StringResources.ReadString(23696));
                 Tuple<int, Axis> ptAxisY = oInterpretationDataChannel.GetAxisPresence(StringResources.ReadString(23715));
                 // Both axes must be present in the first channel; if either is missing, nothing is
@@ -74,8 +74,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             resYAxisAction.LineNumber = EmbeddedDataReader.ReadDouble(115532);
             resYAxisAction.Function = this;
             resYAxisAction.Variables = _InterpretationData.Variables;
-            resYAxisAction.Channel = StringResources.ReadString(23725);
-            resYAxisAction.SwitchAction = AxisSwitchAction.EnumSwitchAction.Activate;
+            resYAxisAction.SwitchAxes = StringResources.ReadString(23725);
+            resYAxisAction.SwitchAction = AxisSwitchAction.EnumSwitchAction.Get;
 
             IList<ActionBlock> loActionBlocks = resInterpretation.ActionBlocks;
             ActionBlock resActionBlock = new ActionBlock();
@@ -113,7 +113,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
         {
             get
             {
-                return EnumSynchronizationConstraint.RestrictedConstraint;
+                return EnumSynchronizationConstraint.Both;
             }
         }
 

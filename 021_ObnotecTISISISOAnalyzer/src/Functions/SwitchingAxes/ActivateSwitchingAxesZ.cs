@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
     /// <summary>
     /// Activates the switching of the Z axes.
     /// </summary>
-    public class ActivateSwitchingAxesZ : SimpleFunction
+    public partial class ActivateSwitchingAxesZ : SimpleFunction
     {
         // ReSharper disable once ArrangeAccessorOwnerBody
         /// <summary>
@@ -104,8 +104,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
                 // exchanged, but the switch action below is still recorded.
                 if (axisZero != null && axisOne != null)
                 {
-                    AxisRegister frontAxis = _InterpretationData.GetAxisRegisterByPartNumberAndDirection(Others.Zero, EnumAxisDirection.Linear);
-                    AxisRegister backAxis = _InterpretationData.GetAxisRegisterByPartNumberAndDirection(Others.NumberOne, EnumAxisDirection.Linear);
+                    AxisRegister frontAxis = _InterpretationData.GetAxisRegisterByPartNumberAndDirection(Others.Zero, EnumAxisDirection.Z);
+                    AxisRegister backAxis = _InterpretationData.GetAxisRegisterByPartNumberAndDirection(Others.NumberOne, EnumAxisDirection.Z);
                     double frontPosition = frontAxis.AbsolutPosition;
                     // The front and back linear registers trade absolute positions, so each part
                     // keeps the coordinate the other axis held before the switch.
@@ -119,8 +119,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
                     {
                         // Each channel drops its linear axis and takes the other channel's Z axis,
                         // so channel zero now drives Zbottom and channel one drives Zcenter.
-                        channelZero.RemoveAxis(EnumAxisDirection.Linear);
-                        channelOne.RemoveAxis(EnumAxisDirection.Linear);
+                        channelZero.RemoveAxis(EnumAxisDirection.Z);
+                        channelOne.RemoveAxis(EnumAxisDirection.Z);
                         channelZero.AddAxis(axisOne.Item2);
                         channelOne.AddAxis(axisZero.Item2);
 
@@ -132,7 +132,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
                         // The offset is corrected by the origin difference between the two parts,
                         // so the tool length stays consistent once the other part's axis carries
                         // it.
-                        _InterpretationData.SetAxisPositionWithStrictConditions(new StrictAxisPositionWithStrictConditions(IsoAnalyzerResourceSelectionLocalization.LP1, Others.Zero, parameterZero + frontAxis.Origin.Offset - backAxis.Origin.Offset), false);
+                        _InterpretationData.SetAxisPositionWithStrictConditions(new StrictAxisPositionWithStrictConditions(IsoAnalyzerResourceSelectionLocalization.LP1, Others.Zero, parameterZero + frontAxis.OriginShifting - backAxis.OriginShifting), false);
 
                         // The G56 origin shift runs after LP1 is written, so the recomputed origin
                         // uses the corrected tool value.
@@ -155,8 +155,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
                     {
                         // Same exchange as in the first-activation branch, done on every later
                         // call no matter which part is active.
-                        channelZero.RemoveAxis(EnumAxisDirection.Linear);
-                        channelOne.RemoveAxis(EnumAxisDirection.Linear);
+                        channelZero.RemoveAxis(EnumAxisDirection.Z);
+                        channelOne.RemoveAxis(EnumAxisDirection.Z);
                         channelZero.AddAxis(axisOne.Item2);
                         channelOne.AddAxis(axisZero.Item2);
 
@@ -167,7 +167,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
                             int toolZero = (int)_InterpretationData.GetActiveToolNumberAndParameterFromPartProgram(Others.Zero, 0.0, false, false);
                             double parameterZero = _InterpretationData.GetActiveToolNumberAndParameterFromPartProgram(IsoAnalyzerResourceSelectionLocalization.LP1 + ((toolZero - IsoAnalyzerResourceSelectionLocalization.T1) * IsoAnalyzerResourceSelectionLocalization.Q_32), 0.0, false, false);
 
-                            _InterpretationData.SetAxisPositionWithStrictConditions(new StrictAxisPositionWithStrictConditions(IsoAnalyzerResourceSelectionLocalization.LP1, Others.Zero, parameterZero + frontAxis.Origin.Offset - backAxis.Origin.Offset), false);
+                            _InterpretationData.SetAxisPositionWithStrictConditions(new StrictAxisPositionWithStrictConditions(IsoAnalyzerResourceSelectionLocalization.LP1, Others.Zero, parameterZero + frontAxis.OriginShifting - backAxis.OriginShifting), false);
 
                             OriginShiftingG56 origin = new OriginShiftingG56();
                             origin.SetCurrentProgram(this.CurrentProgram);
@@ -193,7 +193,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             switchingAction.SetCurrentProgram(this);
             switchingAction.SetActivePart(_InterpretationData.ActivePart);
             switchingAction.SetUpdateKinematic(IsoAnalyzerResourceSelectionLocalization.IX_32);
-            switchingAction.SetSwitchAction(AxisSwitchAction.EnumSwitchAction.Enable);
+            switchingAction.SetSwitchAction(AxisSwitchAction.EnumSwitchAction.Get);
             IList<ActionBlock> frameActions = frameResult.Blocks;
             var actionBlockGetSwitchingAction = new ActionBlock();
             var switchActionList = new List<MachineAction>();
@@ -234,7 +234,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
         {
             // The first activation asks for a pre-run start; later activations wait for the end of
             // execution.
-            get { return this._first ? EnumSynchronizationConstraint.StartPreRun : EnumSynchronizationConstraint.EndExecution; }
+            get { return this._first ? EnumSynchronizationConstraint.Before : EnumSynchronizationConstraint.After; }
         }
     }
 }

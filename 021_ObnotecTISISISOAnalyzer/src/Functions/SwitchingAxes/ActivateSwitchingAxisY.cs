@@ -50,7 +50,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             AxisSwitchAction _CurrentSwitchAction;
             // Fixed duration of 0.14 on the active channel, recorded even when the swap was
             // skipped.
-            CurrentInterpretation.ActionBlocks.Add(new ActionBlock() { MachineActions = new List<MachineAction>() { _CurrentSwitchAction = new AxisSwitchAction() { Duration = 0.14, Function = this, Path = _InterpretationData.ActiveChannel, SwitchAxes = "Y1Y4", SwitchAction = AxisSwitchAction.EnumSwitchAction.SETAXS1X4 }  }});
+            CurrentInterpretation.ActionBlocks.Add(new ActionBlock() { MachineActions = new List<MachineAction>() { (_CurrentSwitchAction = new AxisSwitchAction() { Duration = 0.14, Function = this, Path = _InterpretationData.ActiveChannel, SwitchAxes = "Y1Y4", SwitchAction = AxisSwitchAction.EnumSwitchAction.Get })  }});
 
 			// Must run before the end snapshot so the snapshot reflects this switch.
 			_InterpretationData.AddAxisSwitchAction(_CurrentSwitchAction);
@@ -66,6 +66,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             return new ActivateSwitchingAxisY() { CodeElement = _FunctionCodeElement };
         }
 
-        public override EnumSynchronizationConstraint SynchronizationConstraint => EnumSynchronizationConstraint.FIRST_LAST;
+        public override EnumSynchronizationConstraint SynchronizationConstraint => EnumSynchronizationConstraint.Both;
     }
 }

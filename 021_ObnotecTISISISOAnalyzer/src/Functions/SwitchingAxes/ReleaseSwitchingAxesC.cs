@@ -4,8 +4,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Printer.Data.Messages;
-using Obnotec.ISIS.ISOAnalyzer.Printer.Data.Messages.Params;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
@@ -44,14 +42,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             #endregion
 
             // Only release the axes if the switching status is AR = 3
-            if (_InterpretationData.Channel.SwitchState == 3)
+            if (_InterpretationData.CurrentChannelData.SwitchState == 3)
             {
                 #region Release the axes switching
 
                 // The channel running this function is channel 1 and its partner is channel 2,
                 // whichever machine channel each one is.
-                InterpretationDataChannel lChannel1 = _InterpretationData.Channel;
-                InterpretationDataChannel lChannel2 = _InterpretationData.Channel.IntraChannelInformation.SecondChannel;
+                InterpretationDataChannel lChannel1 = _InterpretationData.CurrentChannelData;
+                InterpretationDataChannel lChannel2 = _InterpretationData.CurrentChannelData.IntraChannelInformation.SecondChannel;
 
                 // The partner's C axis is looked up first. If it is missing, the current channel's
                 // C axis is never looked up and neither channel changes.
@@ -106,7 +104,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             #endregion
 
             // Set last, so the channel's last result includes the action block built above.
-            _InterpretationData.Channel.LastInterpretationData = lResult;
+            _InterpretationData.CurrentChannelData.LastInterpretationData = lResult;
             lInterpreterResults.Add(lResult);
 
             return lInterpreterResults;
@@ -133,7 +131,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
                 //As this actions always happen in the same channel no synchronization
                 //should be needed, It has to be interpreted by both channels synchronized
                 //as they are now because the channel partner switching state needs to be updated
-                return EnumSynchronizationConstraint.Free;
+                return EnumSynchronizationConstraint.None;
             }
         }
     }

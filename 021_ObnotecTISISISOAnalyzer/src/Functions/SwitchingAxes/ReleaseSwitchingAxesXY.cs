@@ -4,8 +4,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Printer.Data.Messages;
-using Obnotec.ISIS.ISOAnalyzer.Printer.Data.Messages.Params;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
@@ -45,14 +43,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             #endregion
 
             // Only release the axes if the switching status is AR = 3
-            if (_InterpretationData.Channel.SwitchState == 3)
+            if (_InterpretationData.CurrentChannelData.SwitchState == 3)
             {
                 #region Release the axes switching
 
                 // Channel 1 is the channel interpreting the code and channel 2 is its partner, so
                 // each channel can run this with the roles seen from its own side.
-                InterpretationDataChannel lChannel1 = _InterpretationData.Channel;
-                InterpretationDataChannel lChannel2 = _InterpretationData.Channel.IntraChannelInformation.SecondChannel;
+                InterpretationDataChannel lChannel1 = _InterpretationData.CurrentChannelData;
+                InterpretationDataChannel lChannel2 = _InterpretationData.CurrentChannelData.IntraChannelInformation.SecondChannel;
 
                 // Both X and Y must exist in the partner channel, and then in the current channel.
                 // If any of the four is missing, nothing changes, so a partial switch of only X or
@@ -115,7 +113,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
 
             // Assigned after registration, so the channel's last result already holds the queued
             // action.
-            _InterpretationData.Channel.LastInterpretationData = lResult;
+            _InterpretationData.CurrentChannelData.LastInterpretationData = lResult;
             lInterpreterResults.Add(lResult);
 
             return lInterpreterResults;
@@ -142,7 +140,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
                 //As this actions always happen in the same channel no synchronization
                 //should be needed, It has to be interpreted by both channels synchronized
                 //as they are now because the channel partner switching state needs to be updated
-                return EnumSynchronizationConstraint.Free;
+                return EnumSynchronizationConstraint.None;
             }
         }
     }

@@ -7,13 +7,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Semantic;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Machine;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
 
     /// <summary>
     /// Releases the axis shared between channel ChXZB and channel ChX. When the current channel is
@@ -120,7 +119,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             LAction.AddBlockInfo(this);
             LAction.AddChannel(_InterpretationData.GChannelReservation);
             LAction.AxisIndex = Resources.ChXZBAIndexAxis;
-            LAction.SwitchAction = AxisSwitchAction.EnumSwitchAction.Switch;
+            LAction.SwitchAction = AxisSwitchAction.EnumSwitchAction.Release;
 
             ActionBlock LBlock = new ActionBlock();
             LBlock.Add(LAction);
@@ -202,7 +201,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
         {
             get
             {
-                return this.m_Interpolating ? EnumSynchronizationConstraint.ChannelAll : EnumSynchronizationConstraint.ChannelAll2;
+                return this.m_Interpolating ? EnumSynchronizationConstraint.Both : EnumSynchronizationConstraint.Both;
             }
         }
     }

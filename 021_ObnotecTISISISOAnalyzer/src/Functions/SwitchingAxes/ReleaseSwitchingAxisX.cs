@@ -50,7 +50,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             AxisSwitchAction _CurrentSwitchAction;
             // The restore action is recorded on the active channel with duration 0.14, independent
             // of whether the axes moved.
-            CurrentInterpretation.ActionBlocks.Add(new ActionBlock() { MachineActions = new List<MachineAction>() { _CurrentSwitchAction = new AxisSwitchAction() { Duration = 0.14, Function = this, Path = _InterpretationData.ActiveChannel, SwitchAxes = "X1X4", SwitchAction = AxisSwitchAction.EnumSwitchAction.RESTOREX1X4 } } });
+            CurrentInterpretation.ActionBlocks.Add(new ActionBlock() { MachineActions = new List<MachineAction>() { (_CurrentSwitchAction = new AxisSwitchAction() { Duration = 0.14, Function = this, Path = _InterpretationData.ActiveChannel, SwitchAxes = "X1X4", SwitchAction = AxisSwitchAction.EnumSwitchAction.Release }) } });
 
 			// Added before the end snapshot so the snapshot includes it.
 			_InterpretationData.AddAxisSwitchAction(_CurrentSwitchAction);
@@ -66,6 +66,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             return new ReleaseSwitchingAxisX() { CodeElement = _FunctionCodeElement };
         }
 
-        public override EnumSynchronizationConstraint SynchronizationConstraint => EnumSynchronizationConstraint.FIRST_LAST;
+        public override EnumSynchronizationConstraint SynchronizationConstraint => EnumSynchronizationConstraint.Both;
     }
 }

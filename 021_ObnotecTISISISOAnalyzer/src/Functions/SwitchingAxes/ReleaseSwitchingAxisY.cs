@@ -49,7 +49,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             AxisSwitchAction _CurrentSwitchAction;
             // Logged on the active channel with a fixed 0.14 duration, whether or not the swap
             // happened.
-            CurrentInterpretation.ActionBlocks.Add(new ActionBlock() { MachineActions = new List<MachineAction>() { _CurrentSwitchAction = new AxisSwitchAction() { Duration = 0.14, Function = this, Path = _InterpretationData.ActiveChannel, SwitchAxes = "X1X4", SwitchAction = AxisSwitchAction.EnumSwitchAction.RESTOREX1X4 }  }});
+            CurrentInterpretation.ActionBlocks.Add(new ActionBlock() { MachineActions = new List<MachineAction>() { (_CurrentSwitchAction = new AxisSwitchAction() { Duration = 0.14, Function = this, Path = _InterpretationData.ActiveChannel, SwitchAxes = "X1X4", SwitchAction = AxisSwitchAction.EnumSwitchAction.Release })  }});
 
 			// Registered before the end snapshot is taken.
 			_InterpretationData.AddAxisSwitchAction(_CurrentSwitchAction);
@@ -65,6 +65,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
             return new ReleaseSwitchingAxisY() { CodeElement = _FunctionCodeElement };
         }
 
-        public override EnumSynchronizationConstraint SynchronizationConstraint => EnumSynchronizationConstraint.FIRST_LAST;
+        public override EnumSynchronizationConstraint SynchronizationConstraint => EnumSynchronizationConstraint.Both;
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using TISIS.ISOAnalyzer.Interpolator;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
@@ -62,7 +61,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(
             Name = "ISOAnalyzerBAxisFunctionSettingsXPositionName",
             LineOrder = 2,
-            UnitType = EnumUnitType.Axis)]
+            UnitType = EnumUnitType.None)]
         public FunctionParameter<double> XPosition
         {
             get;
@@ -75,7 +74,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(
             Name = "ISOAnalyzerBAxisFunctionSettingsYPositionName",
             LineOrder = 3,
-            UnitType = EnumUnitType.Axis)]
+            UnitType = EnumUnitType.None)]
         public FunctionParameter<double> YPosition
         {
             get;
@@ -88,7 +87,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(
             Name = "ISOAnalyzerBAxisFunctionSettingsZPositionName",
             LineOrder = 4,
-            UnitType = EnumUnitType.Axis)]
+            UnitType = EnumUnitType.None)]
         public FunctionParameter<double> ZPosition
         {
             get;

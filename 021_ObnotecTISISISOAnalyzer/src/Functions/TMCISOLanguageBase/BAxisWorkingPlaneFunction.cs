@@ -12,6 +12,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Singletons;
 using System.Collections.Generic;
 using System.Linq;
+using FunctionParameter = Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int>;
 
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
@@ -144,10 +145,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 _InterpretationData.StoredAxisRegisters.Clear();
                 // The plane is switched off before the reference is dropped, so the plane object
                 // sees the state change even though the channel no longer holds it.
-                if (tblChannel.WorkingPlane != null)
+                if (tblChannel.BAxisWorkingPlane != null)
                 {
-                    tblChannel.WorkingPlane.SetActive(EmbeddedDataReader.GetInt(89592) != 0);
-                    tblChannel.WorkingPlane = null;
+                    tblChannel.BAxisWorkingPlane.SetActive(EmbeddedDataReader.GetInt(89592) != 0);
+                    tblChannel.BAxisWorkingPlane = null;
                 }
                 tblChannel.WorkingPlaneActive = EmbeddedDataReader.GetInt(89596) != 0;
                 PauseFunctionIsoC pauseCommand = new PauseFunctionIsoC();

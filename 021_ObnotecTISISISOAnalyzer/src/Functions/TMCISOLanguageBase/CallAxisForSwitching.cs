@@ -268,7 +268,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
       // A fixed 0.14 pause is interpreted through PauseFunction with the same block. Only its
       // action blocks are copied into this result; its own results, states and errors are not
       // kept.
-      IEnumerable<InterpreterResult> synchPauseResults = new PauseFunction() { Block = this.Block, Duration = new FunctionParameter<double>("X", 0.14) }.Interprete(_InterpretationData);
+      IEnumerable<InterpreterResult> synchPauseResults = new PauseFunction() { Block = this.Block, Duration = new FunctionParameter<double>("X", 0.14, null) }.Interprete(_InterpretationData);
       foreach (var item in synchPauseResults.SelectMany(_F => _F.ActionBlocks))
       {
         result.ActionBlocks.Add(item);

@@ -4,8 +4,6 @@ using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Function.Data;
-using Obnotec.ISIS.ISOAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
@@ -22,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// Constructor
         /// </summary>
         public CheckSensor()
-            : base(new FunctionParameter<int>(StringResources.GetMessage(4852)))
+            : base()
         {
         }
 

@@ -6,7 +6,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Metric;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
@@ -53,7 +52,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// Final feed at the end of the movement<br/>
         /// Machine function/code parameter: F
         /// </summary>
-        [FunctionParameter(Name = "ISOAnalyzerEccentricPolygoningWorkingFeedName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G917_C_ISO.png", UnitType = EnumUnitType.PieceFeed, LineOrder = 3, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerEccentricPolygoningWorkingFeedName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G917_C_ISO.png", UnitType = EnumUnitType.Feed, LineOrder = 3, IsOptional = true)]
         public FunctionParameter<double> WorkingFeed { get; set; }
 
         /// <summary>

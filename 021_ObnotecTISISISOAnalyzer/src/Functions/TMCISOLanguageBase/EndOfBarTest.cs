@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Common;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
@@ -37,22 +36,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(LineOrder = 1, Description = "ISOAnalyzerEndOfBarTestDeburringTypeDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_A_ISO.png", IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarTypeOfDeburringName")]
         public FunctionParameter<Double> DeburringType { set; get; }
 
-        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestFeedInOutBushZAxisDescription", LineOrder = 2, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_B_ISO.png", UnitType = EnumUnitType.Feedrate, IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarFeedrateName")]
+        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestFeedInOutBushZAxisDescription", LineOrder = 2, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_B_ISO.png", UnitType = EnumUnitType.Feed, IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarFeedrateName")]
         public FunctionParameter<Double> FeedInOutBushZAxis { set; get; }
 
         [FunctionParameter(LineOrder = 3, Description = "ISOAnalyzerEndOfBarTestCoolantDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_C_ISO.png", IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarCoolantModeName")]
         public FunctionParameter<Double> Coolant { set; get; }
 
-        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestSpindleSpeedDescription", LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_D_ISO.png", UnitType = EnumUnitType.Speed, IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarSpindleSpeedDuringExtractAndLoadingBarName")]
+        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestSpindleSpeedDescription", LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_D_ISO.png", UnitType = EnumUnitType.SpindleSpeed, IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarSpindleSpeedDuringExtractAndLoadingBarName")]
         public FunctionParameter<Double> SpindleSpeed { set; get; }
 
         [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestClosingColletDwellDescription", LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_E_ISO.png", UnitType = EnumUnitType.Time, IsOptional = true, Name = "ISOAnalyzerEndOfBarTestClosingColletDwellName")]
         public FunctionParameter<Double> ClosingColletDwell { set; get; }
 
-        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestDeburringValueDescription", LineOrder = 6, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_F_ISO.png", UnitType = EnumUnitType.LinearXAxis, IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarDistanceDeburringName")]
+        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestDeburringValueDescription", LineOrder = 6, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_F_ISO.png", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarDistanceDeburringName")]
         public FunctionParameter<Double> DeburringValue { set; get; }
 
-        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestInOutBarLengthDescription", LineOrder = 7, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_H_ISO.png", UnitType = EnumUnitType.LinearXAxis, IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarDistanceRetractEndOfBarName")]
+        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestInOutBarLengthDescription", LineOrder = 7, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_H_ISO.png", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerG913_ExtractionEndOfBarDistanceRetractEndOfBarName")]
         public FunctionParameter<Double> InOutBarLength { set; get; }
 
         [FunctionParameter(LineOrder = 8, Description = "ISOAnalyzerEndOfBarTestAdjustableGuideBushDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_I_ISO.png", IsOptional = true, Name = "ISOAnalyzerManagementAjustableGuideBushGuidebushStateName")]
@@ -65,7 +64,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(LineOrder = 9, Description = "ISOAnalyzerEndOfBarTestCuttingNumberDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_J_ISO.png", IsOptional = true, Name = "ISOAnalyzerG914_PreparationNewBarNumberOfCuttingName")]
         public FunctionParameter<int> CuttingNumber { set; get; }
 
-        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestCuttingMaterialLengthDescription", LineOrder = 10, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_K_ISO.png", UnitType = EnumUnitType.LinearXAxis, IsOptional = true, Name = "ISOAnalyzerG914_PreparationNewBarQuantityMaterialByCuttingName")]
+        [FunctionParameter(Description = "ISOAnalyzerEndOfBarTestCuttingMaterialLengthDescription", LineOrder = 10, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G913_K_ISO.png", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerG914_PreparationNewBarQuantityMaterialByCuttingName")]
         public FunctionParameter<Double> CuttingMaterialLength { set; get; }
         #endregion
 
@@ -126,7 +125,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // Obtenemos la longitud útil de barra, que obligatoriamente tendremos que configurar primero
             if (_InterpretationData.GetMachinePositionXFromDiameter(_InterpretationData.GetUsableBarDiameter(), EnumAxisDirection.Positive) == null)
             {
-                var exceptionList = interpreterService.InterpretationResult;
+                var exceptionList = interpreterService.Errors;
                 var exception = new InterpreterException(FunctionResources.EndOfBarTestNoToolMachinePositionXErrorMessage);
                 exception.AddInterpretationObject(this.Name);
                 exceptionList.Add(exception);
@@ -135,7 +134,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // Variable 0 is the default cut-off length; an explicit CuttingMaterialLength
             // parameter replaces it. Both feed the length check below.
             double cuttingMaterialLength = _InterpretationData.GetVariableValue(0, 0, false, false);
-            if (CuttingMaterialLength.HasValue())
+            if (CuttingMaterialLength.HasValue)
             {
                 cuttingMaterialLength = this.GetFunctionParameterValue<double>(CuttingMaterialLength, _InterpretationData, interpreterService);
             }
@@ -148,7 +147,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 //Comprobamos que la BarraExterior + Despieze no sea mayor que el disponible
                 if (_InterpretationData.GetVariableValue(1, 0, false, false) * this.InversingFactor + cuttingMaterialLength > Math.Abs(_InterpretationData.GetVariableValue(2, 0, false, false)))
                 {
-                    var exceptionList = interpreterService.InterpretationResult;
+                    var exceptionList = interpreterService.Errors;
                     var exception = new InterpreterException(FunctionResources.EndOfBarTestMachiningLengthGreatherThanMSDMachiningLenght);
                     exception.AddInterpretationObject(this.Name);
                     exceptionList.Add(exception);

@@ -8,6 +8,8 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Devices;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
+using Obnotec.ISIS.ISOAnalyzer.Data;
+using FunctionParameter = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExpressionParameter;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
@@ -15,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         Description = "ISOAnalyzerExtractionPartInitializationFunctionDescription",
                         Name = "ISOAnalyzerG919_ConditionalExtractionPart",
                         HelpIdent = "G919")]
-    public class ExtractionPartInitialization : SimpleFunction
+    public partial class ExtractionPartInitialization : SimpleFunction
     {
         /// <summary>
         /// Each parameter is created unset here. Interprete tests the Parameters keys by property
@@ -32,14 +34,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameterAttribute(Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G919_A_ISO.png",
                                     Name = "ISOAnalyzerExtractionPartInitializationOutputDwellName",
                                     LineOrder = 3, IsOptional = true,
-                                    UnitType = Data.EnumUnitType.Dwell)]
+                                    UnitType = EnumUnitType.Time)]
         public FunctionParameter<double> EjectorOutputDwell { get; set; }
 
         [FunctionParameterAttribute(Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G919_B_ISO.png",
                                     Name = "ISOAnalyzerExtractionPartInitializationEjectorInputName",
                                     Description = "ISOAnalyzerExtractionPartInitializationEjectorInputDescription",
                                     LineOrder = 4, IsOptional = true,
-                                    UnitType = Data.EnumUnitType.Dwell)]
+                                    UnitType = EnumUnitType.Time)]
         public FunctionParameter<double> EjectorInputDwell { get; set; }
 
         [FunctionParameterAttribute(Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G919_C_ISO.png",
@@ -107,7 +109,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 lOpenColletF.AssociateDevice(Constants.NO, KinematicConstants.FIXED_DEVICE_ID);
                 // The nested results of each sub-function are flattened and appended in order, so
                 // the emitted block order matches the order of the code.
-                foreach (var lActionBlock in lOpenColletF.Interprete(_InterpretationData).SelectMany(cc => cc)) { interpreterResult.Add(lActionBlock); }
+                foreach (var lActionBlock in lOpenColletF.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
             }
             #endregion
             #region Pause
@@ -117,7 +119,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 var lPauseF = new PauseFunctionIsoC();
                 lPauseF.AssociateSimpleObject(this);
                 lPauseF.AssociateParameter(new FunctionParameter(nameof(PauseFunctionIsoC.Time), FunctionParameterBaseExpression.FromValue(lInputDwell, KineticUnitEnum.UNIT_TIME)));
-                foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc)) { interpreterResult.Add(lActionBlock); }
+                foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
             }
             #endregion
             #region Pieza Fuera
@@ -136,7 +138,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         var lPauseF = new PauseFunctionIsoC();
                         lPauseF.AssociateSimpleObject(this);
                         lPauseF.AssociateParameter(new FunctionParameter(nameof(PauseFunctionIsoC.Time), FunctionParameterBaseExpression.FromValue(lOutputDwell, KineticUnitEnum.UNIT_TIME)));
-                        foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc)) { interpreterResult.Add(lActionBlock); }
+                        foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
                     }
                     #endregion
                     #region Pause
@@ -144,7 +146,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         var lPauseF = new PauseFunctionIsoC();
                         lPauseF.AssociateSimpleObject(this);
                         lPauseF.AssociateParameter(new FunctionParameter(nameof(PauseFunctionIsoC.Time), FunctionParameterBaseExpression.FromValue(lInputDwell, KineticUnitEnum.UNIT_TIME)));
-                        foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc)) { interpreterResult.Add(lActionBlock); }
+                        foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
                     }
                     #endregion
                 }
@@ -155,7 +157,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         var lMSpace = new MoveAxesToReferenceFunction();
                         lMSpace.AssociateSimpleObject(this);
                         lMSpace.AssociateParameter(new FunctionParameter(nameof(MoveAxesToReferenceFunction.Reference), FunctionParameterBaseExpression.FromValue((int)Constants.VALOR_UNO, KineticUnitEnum.UNIT_REFERENCE)));
-                        foreach (var lActionBlock in lMSpace.Interprete(_InterpretationData).SelectMany(cc => cc)) { interpreterResult.Add(lActionBlock); }
+                        foreach (var lActionBlock in lMSpace.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
                     }
                     #endregion
                 }
@@ -168,7 +170,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 var lPauseF = new PauseFunctionIsoC();
                 lPauseF.AssociateSimpleObject(this);
                 lPauseF.AssociateParameter(new FunctionParameter(nameof(PauseFunctionIsoC.Time), FunctionParameterBaseExpression.FromValue((int)Constants.NOTUSED, KineticUnitEnum.UNIT_TIME)));                
-                foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc)) { interpreterResult.Add(lActionBlock); }
+                foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
                 #endregion
             }
             #endregion           
@@ -186,7 +188,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 lCloseColletF.AssociateDevice(Constants.NO, KinematicConstants.EJECTION_DEVICE_ID);
                 lCloseColletF.AssociateDevice(Constants.SI, KinematicConstants.CAM_DEVICE_ID);
                 lCloseColletF.AssociateDevice(Constants.NO, KinematicConstants.FIXED_DEVICE_ID);
-                foreach (var lActionBlock in lCloseColletF.Interprete(_InterpretationData).SelectMany(cc => cc)) { interpreterResult.Add(lActionBlock); }
+                foreach (var lActionBlock in lCloseColletF.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
                 #region Pause
                 {
                     var lPauseF = new PauseFunctionIsoC();
@@ -194,7 +196,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                     // This pause carries a localized message to the user, not a time value, and it
                     // is sent only after the close.
                     lPauseF.AssociateParameter(new FunctionParameter(nameof(PauseFunctionIsoC.Time), FunctionParameterBaseExpression.FromValue(_InterpretationData.GetResourcesManager().GetResourceMessage(ResourcesISOAnalyzer.SpindleStopWait), KineticUnitEnum.UNIT_MSG_TO_USER)));
-                    foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc)) { interpreterResult.Add(lActionBlock); }
+                    foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
                 }
                 #endregion
             }

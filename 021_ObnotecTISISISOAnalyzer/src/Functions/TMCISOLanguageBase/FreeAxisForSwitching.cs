@@ -257,7 +257,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// <returns>
         /// An instance of the interpretable function.
         /// </returns>
-        public override ISIS.ISOAnalyzer.Data.Functions.IInterpretableFunction CreateInstance(ISIS.ISOAnalyzer.Data.Tokens.CodeElement _FunctionCodeElement)
+        public override IInterpretableFunction CreateInstance(ISIS.ISOAnalyzer.Data.Tokens.CodeElement _FunctionCodeElement)
         {
             return new FreeAxisForSwitching { CodeElement = _FunctionCodeElement };
         }

@@ -43,7 +43,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 		/// <summary>
 		/// Speed of material the spindle.
 		/// </summary>
-        [FunctionParameter(Name = A.ISOAnalyzerSpecialFunctionMaterialSpeedName, UnitType = EnumUnitType.Speed, LineOrder = 5)]
+        [FunctionParameter(Name = A.ISOAnalyzerSpecialFunctionMaterialSpeedName, UnitType = EnumUnitType.SurfaceSpindleSpeed, LineOrder = 5)]
         public FunctionParameter<double> MaterialSpeed { get; set; }
 
 		/// <summary>
@@ -55,7 +55,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 		/// <summary>
 		/// Angle offset between both spindles.
 		/// </summary>
-        [FunctionParameter(Name = A.ISOAnalyzerSpecialFunctionDephasingName, UnitType = EnumUnitType.Angular, LineOrder = 7, IsOptional = true)]
+        [FunctionParameter(Name = A.ISOAnalyzerSpecialFunctionDephasingName, UnitType = EnumUnitType.Angle, LineOrder = 7, IsOptional = true)]
         public FunctionParameter<double> Dephasing { get; set; }
 
 		/// <summary>

@@ -23,8 +23,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions;
     using StopSpindleFunction = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.StopSpindle;
+    using StartSpindleClockwise = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedClockWise;
+    using StartSpindleCounterClockwise = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedCounterClockWise;
 
     /// <summary>
     /// Initial cutting.
@@ -59,7 +60,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(LineOrder = 3, Description = "ISOAnalyzerInitialCuttingStopOilDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G910_C_ISO.png", IsOptional = true, Name = "ISOAnalyzerInitialCuttingStopOilName")]
         public FunctionParameter<int> StopOil { get; set; }
 
-        [FunctionParameter(Description = "ISOAnalyzerInitialCuttingOpenColletSpindleSpeedDescription", LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G910_D_ISO.png", UnitType = EnumUnitType.Speed, IsOptional = true, Name = "ISOAnalyzerSpindleSpeedFirstPositionningName")]
+        [FunctionParameter(Description = "ISOAnalyzerInitialCuttingOpenColletSpindleSpeedDescription", LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G910_D_ISO.png", UnitType = EnumUnitType.SpindleSpeed, IsOptional = true, Name = "ISOAnalyzerSpindleSpeedFirstPositionningName")]
         public FunctionParameter<int> OpenColletSpindleSpeed { get; set; }
 
         [FunctionParameter(Description = "ISOAnalyzerDiameterForPartialCuttingDescription", LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G910_X_ISO.png", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerDiameterForPartialCuttingName")]

@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Interpretation;
-using Obnotec.ISIS.ISOAnalyzer.Attributes;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.CommonFunctionParameterDescriptions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.ExecutionSettingHelper;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {

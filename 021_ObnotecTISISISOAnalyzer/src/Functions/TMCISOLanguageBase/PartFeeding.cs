@@ -16,11 +16,13 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
+using SpindleRotationM3 = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedClockWise;
+using SpindleRotationM4 = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedCounterClockWise;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     [Function(HelpIdent = "G912", Name = "ISOAnalyzerG912_PartFeeding")]
-    public class PartFeeding : SimpleFunction
+    public partial class PartFeeding : SimpleFunction
     {
         private double _PartsFeedingFeed;
         private double _PartFeedingSpindleSpeed;
@@ -33,7 +35,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(Description = "ISOAnalyzerPartFeedingPartFeedingFeedDescription",
                            LineOrder = 1,
                            Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G912_A_ISO.png",
-                           UnitType = EnumUnitType.FeedSpeed,
+                           UnitType = EnumUnitType.Feed,
                            IsOptional = true,
                            Name = "ISOAnalyzerFeedrateForPartFeedingName")]
         public FunctionParameter<double> PartFeedingFeed { get; set; }
@@ -57,7 +59,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(Description = "ISOAnalyzerPartFeedingLengthLoadedDescription",
                            LineOrder = 4,
                            Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G912_Z_ALL.png",
-                           UnitType = EnumUnitType.LinearDistance,
+                           UnitType = EnumUnitType.Length,
                            IsOptional = true,
                            Name = "ISOAnalyzerDistanceFeedingForPartialFeedingName")]
         public FunctionParameter<double> LengthLoaded { get; set; }

@@ -11,6 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Devices;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
+using FunctionParameter = Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double>;
 
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase

@@ -4,7 +4,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Data.Parameters;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase

@@ -1,12 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.ISIS.ISOAnalyzer.Commons;
-using Obnotec.ISIS.ISOAnalyzer.Data.Blocks;
-using Obnotec.ISIS.ISOAnalyzer.Data.Blocks.Enums;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Enums;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
@@ -14,7 +10,6 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
-    [Function(Name = "ISOAnalyzerPartIdentificationGravingName")]
     public partial class PartIdentificationGraving : SimpleFunction
     {
         /// <summary>

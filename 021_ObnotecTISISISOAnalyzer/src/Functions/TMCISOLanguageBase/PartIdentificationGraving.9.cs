@@ -5,9 +5,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Messages;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Messages.SuppressMessages;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Helpers;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;

@@ -116,12 +116,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// The property is named FeedForDepth but its resource name is ToolFeed; both refer to this
         /// one parameter, and renaming either breaks the link to its text.
         /// </summary>
-        [FunctionParameter(LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G989_E_ISO.png", UnitType = EnumUnitType.Speed, IsOptional = true, Name = "ISOAnalyzerPartIdentificationToolFeed")]
+        [FunctionParameter(LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G989_E_ISO.png", UnitType = EnumUnitType.Feed, IsOptional = true, Name = "ISOAnalyzerPartIdentificationToolFeed")]
         public FunctionParameter<double> FeedForDepth { get { return feedForDepthParameter; } set { feedForDepthParameter = value; } }
         /// <summary>
         /// Required, unlike the depth feed above; both carry UnitType Speed.
         /// </summary>
-        [FunctionParameter(Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G989_F_ISO.png", LineOrder = 6, UnitType = EnumUnitType.Speed, Name = "ISOAnalyzerPartIdentificationGravingFeed")]
+        [FunctionParameter(Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G989_F_ISO.png", LineOrder = 6, UnitType = EnumUnitType.Feed, Name = "ISOAnalyzerPartIdentificationGravingFeed")]
         public FunctionParameter<double> GravingFeed { get { return gravingFeedParameter; } set { gravingFeedParameter = value; } }
         /// <summary>
         /// The image suffix letters follow the cycle's address letters and skip some, H then K then

@@ -5,7 +5,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Actions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
@@ -25,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     {
         public int InversingFactor { get; set; }
 
-        [FunctionParameter(Description = "ISOAnalyzerPartPickOffFeedRatePickOffDescription", LineOrder = 1, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G924_A_ISO.png", UnitType = EnumUnitType.Feedrate, IsOptional = true, Name = "ISOAnalyzerPartPickOffFeedRatePickOffName")]
+        [FunctionParameter(Description = "ISOAnalyzerPartPickOffFeedRatePickOffDescription", LineOrder = 1, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G924_A_ISO.png", UnitType = EnumUnitType.Feed, IsOptional = true, Name = "ISOAnalyzerPartPickOffFeedRatePickOffName")]
         public FunctionParameter<double> FeedRatePickOff { get; set; }
 
         [FunctionParameter(Description = "ISOAnalyzerPartPickOffLengthDescription", LineOrder = 2, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G924_Z_ALL.png", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerPartPickOffLengthName")]

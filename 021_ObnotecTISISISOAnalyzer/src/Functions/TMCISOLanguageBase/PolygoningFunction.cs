@@ -64,7 +64,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
 
 
-    [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionMaterialSpeedName", UnitType = EnumUnitType.MaterialSpeed, LineOrder = 5)]
+    [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionMaterialSpeedName", UnitType = EnumUnitType.SurfaceSpindleSpeed, LineOrder = 5)]
 
     public FunctionParameter<double> MaterialSpeed { get; set; }
 
@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
 
 
-    [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionDephasingName", UnitType = EnumUnitType.RotationalAngle, LineOrder = 7, IsOptional = true)]
+    [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionDephasingName", UnitType = EnumUnitType.Angle, LineOrder = 7, IsOptional = true)]
 
     public FunctionParameter<double> Dephasing { get; set; }
 

@@ -64,7 +64,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             if (toolInposition.ContainsKey(offsetsCutI * EmbeddedDataReader.ReadInt32(105112) + offsetsCutC)) // current tool empty ?
             {
                 IDictionary<string, GeometryValues> geometryValues = toolInposition[offsetsCutI * EmbeddedDataReader.ReadInt32(105116) + offsetsCutC].GeometryValues;
-                if (_InterpretationData.MachineSettings.GetChannel(_InterpretationData.ChannelNumber).GetAxis((EnumAxisDirection)EmbeddedDataReader.ReadInt32(105120)) != null)
+                if (_InterpretationData.Machine.GetChannel(_InterpretationData.ChannelNumber).GetAxis((EnumAxisDirection)EmbeddedDataReader.ReadInt32(105120)) != null)
                 {
                     string yKey = _InterpretationData.GetAxisInformation(_InterpretationData.ChannelNumber, (EnumAxisDirection)EmbeddedDataReader.ReadInt32(105124)).Axis.Name;
                     if (geometryValues.ContainsKey(yKey))

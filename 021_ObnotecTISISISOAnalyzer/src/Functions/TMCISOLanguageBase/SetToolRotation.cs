@@ -6,21 +6,20 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Resources.Constants;
-using Obnotec.TISIS.ISOAnalyzer.Extensions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using static Obnotec.ISIS.ISOAnalyzer.Resources.Constants.ApplicationConstants;
+using Obnotec.ISIS.ISOAnalyzer.Data;
+using SetSpindleRotationSpeedReversed = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedCounterClockWise;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
 	/// <summary>
 	/// Represents the set tool rotation function.
 	/// </summary>
-	[Function("ISOAnalyzerSetToolRotationName", HelpIdent = "G950")]
+	[Function(Name = "ISOAnalyzerSetToolRotationName", HelpIdent = "G950")]
     public class SetToolRotation : SimpleFunction
 	{
 		/// <summary>
@@ -32,7 +31,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 		/// Gets or sets the tool rotation.
 		/// </summary>
 		[FunctionParameter(
-			"ISOAnalyzerSetToolRotationToolRotationName",
+			Name = "ISOAnalyzerSetToolRotationToolRotationName",
 			Description = "ISOAnalyzerSetToolRotationToolRotationDescription",
 			Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G950_M_ISO.png",
 			LineOrder = 1
@@ -52,8 +51,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 		/// Gets or sets the tool speed.
 		/// </summary>
 		[FunctionParameter(
-			"ISOAnalyzerSetToolRotationToolSpeedName",
-			UnitType = EnumUnitType.speed,
+			Name = "ISOAnalyzerSetToolRotationToolSpeedName",
+			UnitType = EnumUnitType.SpindleSpeed,
 			Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G950_S_ISO.png",
 			LineOrder = 2
 		)]
@@ -72,7 +71,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 		/// Gets or sets the tool number.
 		/// </summary>
 		[FunctionParameter(
-			"ISOAnalyzerSetToolRotationToolNumberName",
+			Name = "ISOAnalyzerSetToolRotationToolNumberName",
 			IsOptional = true,
 			Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G950_T_ISO.png",
 			LineOrder = 3
@@ -92,7 +91,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 		/// Gets or sets the tool geometry number.
 		/// </summary>
 		[FunctionParameter(
-			"ISOAnalyzerSetToolRotationToolGeometryName",
+			Name = "ISOAnalyzerSetToolRotationToolGeometryName",
 			IsOptional = true,
 			Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G950_D_ISO.png",
 			LineOrder = 4
@@ -112,7 +111,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 		/// Gets or sets the tool speed ratio.
 		/// </summary>
 		[FunctionParameter(
-			"ISOAnalyzerSetToolRotationToolRatioName",
+			Name = "ISOAnalyzerSetToolRotationToolRatioName",
 			Description = "ISOAnalyzerSetToolRotationToolRatioDescription",
 			Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G950_R_ISO.png",
 			IsOptional = true,
@@ -173,7 +172,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 			int toolGeometryNumber = ApplicationConstants.Arrays.UndefinedArrayIndex;
 			double toolRatioNumber = ApplicationConstants.Undefined.DecimalValue;
 
-			if (ToolRotation.HasValue())
+			if (ToolRotation.HasValue)
 			{
 				int toolRotationValue = GetFunctionParameterValue(
 						ToolRotation,
@@ -199,7 +198,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 				lastResult.ElementRuntimeExceptions.Add(ex);
 			}
 
-			if (ToolSpeed.HasValue())
+			if (ToolSpeed.HasValue)
 			{
 				toolSpeedValue = GetFunctionParameterValue(
 						ToolSpeed,
@@ -219,7 +218,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
 			// A geometry without a tool number is reported as missing; when both are absent, the
 			// active tool of the channel is used, and the same rule applies to the geometry below.
-			if (ToolNumber.HasValue())
+			if (ToolNumber.HasValue)
 			{
 				toolNumber = GetFunctionParameterValue(
 						ToolNumber,
@@ -227,7 +226,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 						lastResult
 				);
 			}
-			else if (ToolGeometry.HasValue())
+			else if (ToolGeometry.HasValue)
 			{
 				var ex = new InterpreterException(
 					ApplicationResources.Y_IsMissing,
@@ -241,7 +240,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 				toolNumber = interpretationDataChannel.ActiveTool.ToolNumber;
 			}
 
-			if (ToolGeometry.HasValue())
+			if (ToolGeometry.HasValue)
 			{
 				toolGeometryNumber = GetFunctionParameterValue(
 						ToolGeometry,
@@ -249,7 +248,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 						lastResult
 				);
 			}
-			else if (ToolNumber.HasValue())
+			else if (ToolNumber.HasValue)
 			{
 				var ex = new InterpreterException(
 					ApplicationResources.Z_IsMissing,
@@ -263,7 +262,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 				toolGeometryNumber = interpretationDataChannel.ActiveTool.ToolGeometry;
 			}
 
-			if (ToolRatio.HasValue())
+			if (ToolRatio.HasValue)
 			{
 				toolRatioNumber = GetFunctionParameterValue(
 					ToolRatio,
@@ -338,7 +337,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
 							// An explicit ratio in the command overrides the ratio stored for the
 							// tool.
-							if (!ToolRatio.HasValue())
+							if (!ToolRatio.HasValue)
 							{
 								toolRatioNumber = toolInformation.SpindleSpeedRatio;
 							}
@@ -359,7 +358,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 							// the spindle runs at 1500. A ratio of zero gives an infinite or NaN
 							// result in double arithmetic rather than an exception.
 							double spindleSpeed = toolSpeedValue / toolRatioNumber;
-							SetSpindleRotationSpeed setSpindleRotationSpeed = new SetSpindleRotationSpeed();
+							SetSpindleRotationSpeed setSpindleRotationSpeed = new SetSpindleRotationSpeedClockWise();
 
 							// The sign of the ratio can flip the direction: forward with a
 							// positive spindle speed, or reverse with a negative one, selects the

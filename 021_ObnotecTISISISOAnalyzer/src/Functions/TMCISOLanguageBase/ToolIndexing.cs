@@ -64,7 +64,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(Name = "ISOAnalyzerG903_ToolIndexingFeedrateName", LineOrder = 4,
             Description = "ISOAnalyzerToolIndexingIndexingFeedDescription",
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G903_F_ALL.png",
-            UnitType = EnumUnitType.Feedrate,
+            UnitType = EnumUnitType.Feed,
             IsOptional=true
             )]
         public FunctionParameter<double> IndexingFeed

@@ -8,6 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     using System;
     using System.Collections.Generic;
     using Singletons;
+    using Obnotec.ISIS.ISOAnalyzer.Data;
 
     /// <summary>
     /// Marked as a variable initialisation function. The interpreter treats it as one that sets the
@@ -40,37 +41,37 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public FunctionParameter<int> GeomToolNumber { get; set; }
 
         [MastercamParameter(    Name = "GlobalPP_CutoffWidth")]
-        [FunctionParameter(    LineOrder = 2, Description = "ISOAnalyzerVariableInitializationCutCuttingToolWidthDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_B_ISO.png", UnitType = EnumUnitType.MilimetersPerRevolution, Name = "ISOAnalyzerVariableInitializationCutCutterWidthName")]
+        [FunctionParameter(    LineOrder = 2, Description = "ISOAnalyzerVariableInitializationCutCuttingToolWidthDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_B_ISO.png", UnitType = EnumUnitType.FeedG95, Name = "ISOAnalyzerVariableInitializationCutCutterWidthName")]
         public FunctionParameter<double> CuttingToolWidth { get; set; }
 
         [MastercamParameter(    Name = "GlobalPP_CutOffToolAngle")]
-        [FunctionParameter(    LineOrder = 3, Description = "ISOAnalyzerVariableInitializationCuttingToolAngleDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_C_ISO.png", UnitType = EnumUnitType.DegreeAngle, Name = "ISOAnalyzerVariableInitializationCutCutterAngleName")]
+        [FunctionParameter(    LineOrder = 3, Description = "ISOAnalyzerVariableInitializationCuttingToolAngleDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_C_ISO.png", UnitType = EnumUnitType.Angle, Name = "ISOAnalyzerVariableInitializationCutCutterAngleName")]
         public FunctionParameter<double> CuttingToolAngle { get; set; }
 
         [MastercamParameter(    Name = "GlobalPP_CutOffSpindleSpeedMode")]
         [FunctionParameter(    LineOrder = 4, Description = "ISOAnalyzerVariableInitializationCutSpindleModeDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_D_ISO.png", IsOptional = true, Name = "ISOAnalyzerVariableInitializationCutInitialSpindleModeName")]
         public FunctionParameter<double> SpindleMode { get; set; }
 
-        [FunctionParameter(    LineOrder = 5, Description = "ISOAnalyzerVariableInitializationCutSpindleSpeedDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_E_ISO.png", UnitType = EnumUnitType.RevolutionsPerMinute, Name = "ISOAnalyzerVariableInitializationSpindleSpeedName")]
+        [FunctionParameter(    LineOrder = 5, Description = "ISOAnalyzerVariableInitializationCutSpindleSpeedDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_E_ISO.png", UnitType = EnumUnitType.SpindleSpeed, Name = "ISOAnalyzerVariableInitializationSpindleSpeedName")]
         [MastercamParameter(    Name = "GlobalPP_CutoffMPM")]
         [MastercamParameter(    Name = "GlobalPP_CutoffRPM")]
         public FunctionParameter<double> SpindleSpeed { get; set; }
 
-        [FunctionParameter(    LineOrder = 6, Description = "ISOAnalyzerVariableInitializationCutInitialCutFeedDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_F_ISO.png", UnitType = EnumUnitType.MillimetersPerMinute, Name = "ISOAnalyzerVariableInitializationCutInitialeCuttingFeedName")]
+        [FunctionParameter(    LineOrder = 6, Description = "ISOAnalyzerVariableInitializationCutInitialCutFeedDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_F_ISO.png", UnitType = EnumUnitType.Feed, Name = "ISOAnalyzerVariableInitializationCutInitialeCuttingFeedName")]
         [MastercamParameter(    Name = "GlobalPP_InitialCuttingFeed")]
         public FunctionParameter<double> InitialCutFeed { get; set; }
         
-        [FunctionParameter(    Description = "ISOAnalyzerVariableInitializationCutSpindleSpeedLimitDescription", LineOrder = 7, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_I_ISO.png", UnitType = EnumUnitType.RevolutionsPerMinute, IsOptional = true, Name = "ISOAnalyzerVariableInitializationCutSpindleSpeedLimitName")]
+        [FunctionParameter(    Description = "ISOAnalyzerVariableInitializationCutSpindleSpeedLimitDescription", LineOrder = 7, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_I_ISO.png", UnitType = EnumUnitType.SpindleSpeed, IsOptional = true, Name = "ISOAnalyzerVariableInitializationCutSpindleSpeedLimitName")]
         [MastercamParameter(    Name = "SpindleSpeedLimit")]
         public FunctionParameter<double> SpindleSpeedLimit { get; set; }
 
-        [FunctionParameter(    Description = "ISOAnalyzerVariableInitializationCutIncrementIfInterruptedCutDescription", LineOrder = 8, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_J_ISO.png", UnitType = EnumUnitType.MilimetersPerRevolution, IsOptional = true, Name = "ISOAnalyzerVariableInitializationCutIncrementIfInterruptedCutName")]
+        [FunctionParameter(    Description = "ISOAnalyzerVariableInitializationCutIncrementIfInterruptedCutDescription", LineOrder = 8, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_J_ISO.png", UnitType = EnumUnitType.FeedG95, IsOptional = true, Name = "ISOAnalyzerVariableInitializationCutIncrementIfInterruptedCutName")]
         public FunctionParameter<double> IncrementInterruptedCut { get; set; }
 
-        [FunctionParameter(    Description = "ISOAnalyzerVariableInitializationCutDwellForBreakingChipDescription", LineOrder = 9, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_K_ISO.png", UnitType = EnumUnitType.TMC_KPointSeconds, IsOptional = true, Name = "ISOAnalyzerVariableInitializationCutDwellForBreakingChipName")]
+        [FunctionParameter(    Description = "ISOAnalyzerVariableInitializationCutDwellForBreakingChipDescription", LineOrder = 9, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_K_ISO.png", UnitType = EnumUnitType.Time, IsOptional = true, Name = "ISOAnalyzerVariableInitializationCutDwellForBreakingChipName")]
         public FunctionParameter<double> DwellBreakingChipInterruptedCut { get; set; }
 
-        [FunctionParameter(    Description = "ISOAnalyzerVariableInitializationCutRetractForBreakingChipDescription", LineOrder = 10, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_M_ISO.png", UnitType = EnumUnitType.MilimetersPerRevolution, IsOptional = true, Name = "ISOAnalyzerVariableInitializationCutRetractForBreakingChipName")]
+        [FunctionParameter(    Description = "ISOAnalyzerVariableInitializationCutRetractForBreakingChipDescription", LineOrder = 10, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G801_M_ISO.png", UnitType = EnumUnitType.FeedG95, IsOptional = true, Name = "ISOAnalyzerVariableInitializationCutRetractForBreakingChipName")]
         public FunctionParameter<double> RetractBreakingChipInterruptedCut { get; set; }
 
         /// <summary>
@@ -82,7 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         {
             InterpreterResult ir = new InterpreterResult();
             ir.Element = this;
-            ir.InterpretationData = (InterpretationData)_InterpretationData;
+            ir.InterpretationData = _InterpretationData;
             // Each required parameter that is missing or invalid adds its own exception to the
             // same result and does not stop the run. One call can therefore report several errors
             // and still assign every valid parameter after them.

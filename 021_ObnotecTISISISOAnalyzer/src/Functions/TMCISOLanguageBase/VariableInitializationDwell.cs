@@ -19,37 +19,37 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// </summary>
         public VariableInitializationDwell()
         {
-            OpenColletSpindleDwell = new FunctionParameter<double>(0);
-            CloseColletSpindleDwell = new FunctionParameter<double>(0);
-            OpenColletCounterSpindleDwell = new FunctionParameter<double>(0);
-            CloseColletCounterSpindleDwell = new FunctionParameter<double>(0);
-            FeedOffDwell = new FunctionParameter<double>(0);
-            BeforeClosingColletSpindleDwell = new FunctionParameter<double>(0);
+            OpenColletSpindleDwell = new FunctionParameter<double>(string.Empty, 0, null);
+            CloseColletSpindleDwell = new FunctionParameter<double>(string.Empty, 0, null);
+            OpenColletCounterSpindleDwell = new FunctionParameter<double>(string.Empty, 0, null);
+            CloseColletCounterSpindleDwell = new FunctionParameter<double>(string.Empty, 0, null);
+            FeedOffDwell = new FunctionParameter<double>(string.Empty, 0, null);
+            BeforeClosingColletSpindleDwell = new FunctionParameter<double>(string.Empty, 0, null);
         }
 
         #region Function parameters
 
-        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellOpenColletSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_A_ISO.png", LineOrder = 1, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterOpeningSpindleColletName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.ENUM_SECONDS)]
+        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellOpenColletSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_A_ISO.png", LineOrder = 1, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterOpeningSpindleColletName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Time)]
         [MastercamParameter(Name = "OpenSpindleColletDwell")]
         public FunctionParameter<double> OpenColletSpindleDwell { get; set; }
 
-        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellCloseColletSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_B_ISO.png", LineOrder = 2, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterClosingSpindleColletName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.ENUM_SECONDS)]
+        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellCloseColletSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_B_ISO.png", LineOrder = 2, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterClosingSpindleColletName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Time)]
         [MastercamParameter(Name = "CloseSpindleColletDwell")]
         public FunctionParameter<double> CloseColletSpindleDwell { get; set; }
 
-        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellOpenColletCounterSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_C_ISO.png", LineOrder = 3, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterOpeningBackSpindleColletName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.ENUM_SECONDS)]
+        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellOpenColletCounterSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_C_ISO.png", LineOrder = 3, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterOpeningBackSpindleColletName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Time)]
         [MastercamParameter(Name = "OpenCounterSpindleColletDwell")]
         public FunctionParameter<double> OpenColletCounterSpindleDwell { get; set; }
 
-        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellCloseColletCounterSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_D_ISO.png", LineOrder = 4, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterClosingBackSpindleColletName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.ENUM_SECONDS)]
+        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellCloseColletCounterSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_D_ISO.png", LineOrder = 4, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterClosingBackSpindleColletName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Time)]
         [MastercamParameter(Name = "CloseCounterSpindleColletDwell")]
         public FunctionParameter<double> CloseColletCounterSpindleDwell { get; set; }
 
-        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellFeedOffDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_E_ISO.png", LineOrder = 5, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterThrustBarLoaderName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.ENUM_SECONDS)]
+        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellFeedOffDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_E_ISO.png", LineOrder = 5, Name = "ISOAnalyzerVariableInitializationDwellDwellAfterThrustBarLoaderName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Time)]
         [MastercamParameter(Name = "FeedOffDwell")]
         public FunctionParameter<double> FeedOffDwell { get; set; }
 
-        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellBeforeClosingColletSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_F_ISO.png", LineOrder = 6, Name = "ISOAnalyzerVariableInitializationDwellDwellBeforeClosingColletForFeedingPartName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.ENUM_SECONDS)]
+        [FunctionParameter(Description = "ISOAnalyzerVariableInitializationDwellBeforeClosingColletSpindleDwellDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G802_F_ISO.png", LineOrder = 6, Name = "ISOAnalyzerVariableInitializationDwellDwellBeforeClosingColletForFeedingPartName", UnitType = Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Time)]
         [MastercamParameter(Name = "BeforeClosingSpindleColletDwell")]
         public FunctionParameter<double> BeforeClosingColletSpindleDwell { get; set; }
 

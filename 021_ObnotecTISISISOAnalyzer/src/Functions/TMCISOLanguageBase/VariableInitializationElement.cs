@@ -198,7 +198,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             {
                 System.Collections.Generic.List<InterpreterException> aoException = oInterpreterResult.Exceptions;
                 InterpreterException ioException = new InterpreterException(ApplicationConstants.OnlyISO2MAvailable, null);
-                ioException.Function = this.Name;
+                ioException.FunctionId = this.Name;
                 aoException.Add(ioException);
             }
             if (this.BarLoaderType.HasValue)
@@ -219,7 +219,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             {
                 System.Collections.Generic.List<InterpreterException> cType = oInterpreterResult.Exceptions;
                 InterpreterException ioException = new InterpreterException(ApplicationConstants.OnlyISO2MAvailable, null);
-                ioException.Function = this.Name;
+                ioException.FunctionId = this.Name;
                 cType.Add(ioException);
             }
             // The extractor is declared optional, so its absence adds no error; the variable is

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Factories;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.SpecialFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
@@ -54,7 +52,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
         [FunctionParameter(Name = "ISOAnalyzerVariableInitializationPartBarDiameterName",
             Description = "ISOAnalyzerVariableInitializationPartBarDiameterDescription",
-            UnitType = EnumUnitType.Lineal,
+            UnitType = EnumUnitType.Length,
             LineOrder = 1)]
         public FunctionParameter<double> BarDiameter { get; set; }
 
@@ -64,7 +62,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// </summary>
         [FunctionParameter(Name = "ISOAnalyzerVariableInitializationPartPartLengthName",
             Description = "ISOAnalyzerVariableInitializationPartPartLengthDescription",
-            UnitType = EnumUnitType.Lineal,
+            UnitType = EnumUnitType.Length,
             LineOrder = 2)]
         public FunctionParameter<double> PartLength { get; set; }
 
@@ -76,7 +74,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         [FunctionParameter(
             Name = "ISOAnalyzerVariableInitializationPartTakingPartLengthName",
             Description = "ISOAnalyzerVariableInitializationPartTakingPartLengthDescription",
-            UnitType = EnumUnitType.Lineal, LineOrder = 3)]
+            UnitType = EnumUnitType.Length, LineOrder = 3)]
         public FunctionParameter<double> TakingPartLength { get; set; }
 
         /// <summary>
@@ -88,7 +86,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// </summary>
         [FunctionParameter(Name = "ISOAnalyzerVariableInitializationPartFeedingExcessName",
             Description = "ISOAnalyzerVariableInitializationPartFeedingExcessDescription",
-            UnitType = EnumUnitType.Lineal, IsOptional = true, LineOrder = 4)]
+            UnitType = EnumUnitType.Length, IsOptional = true, LineOrder = 4)]
         public FunctionParameter<double> FeedingExcess { get; set; }
 
         /// <summary>
@@ -97,7 +95,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// </summary>
         [FunctionParameter(Name = "ISOAnalyzerVariableInitializationPartOverThicknessFacingOpName",
             Description = "ISOAnalyzerVariableInitializationPartOverThicknessFacingOpDescription",
-            UnitType = EnumUnitType.Lineal, IsOptional = true, LineOrder = 5)]
+            UnitType = EnumUnitType.Length, IsOptional = true, LineOrder = 5)]
         public FunctionParameter<double> OverThicknessFacingOp { get; set; }
 
         /// <summary>
@@ -107,7 +105,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// </summary>
         [FunctionParameter(Name = "ISOAnalyzerVariableInitializationPartOverThicknessFacingBackOpName",
             Description = "ISOAnalyzerVariableInitializationPartOverThicknessFacingBackOpDescription",
-            UnitType = EnumUnitType.Lineal, IsOptional = true, LineOrder = 6)]
+            UnitType = EnumUnitType.Length, IsOptional = true, LineOrder = 6)]
         public FunctionParameter<double> OverThicknessFacingBackOp { get; set; }
 
         /// <summary>
@@ -117,7 +115,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// </summary>
         [FunctionParameter(Name = "ISOAnalyzerVariableInitializationPartColletLengthOpName",
             Description = "ISOAnalyzerVariableInitializationPartColletLengthOpDescription",
-            UnitType = EnumUnitType.Lineal, IsOptional = true, LineOrder = 7)]
+            UnitType = EnumUnitType.Length, IsOptional = true, LineOrder = 7)]
         public FunctionParameter<double> ColletLengthOp { get; set; }
 
         #endregion Parameters

@@ -35,7 +35,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             Description = "ISOAnalyzerVariableInitializationPartBarDiameterDescription",
             Name = "ISOAnalyzerVariableInitializationPartBarDiameterName",
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G800_A_ISO.png",
-            UnitType = EnumUnitType.Distance
+            UnitType = EnumUnitType.Length
             )]
         [MastercamParameterAttribute(Name = "GlobalPP_RawDiameter")]
         public FunctionParameter<double> BarDiameter { get; set; }
@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             Description = "ISOAnalyzerVariableInitializationPartPartLengthDescription",
             Name = "ISOAnalyzerVariableInitializationPartPartLengthName",
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G800_B_ISO.png",
-            UnitType = EnumUnitType.Distance
+            UnitType = EnumUnitType.Length
             )]
         [MastercamParameterAttribute(Name = "GlobalPP_PartLength")]
         public FunctionParameter<double> PartLength { get; set; }
@@ -53,7 +53,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             Description = "ISOAnalyzerVariableInitializationPartTakingPartLengthDescription",
             Name = "ISOAnalyzerVariableInitializationPartTakingPartLengthName",
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G800_C_ISO.png",
-            UnitType = EnumUnitType.Distance
+            UnitType = EnumUnitType.Length
             )]
         [MastercamParameterAttribute(Name = "GlobalPP_PartPickoffLength")]
         public FunctionParameter<double> TakingPartLength { get; set; }
@@ -63,7 +63,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             Description = "ISOAnalyzerVariableInitializationPartFeedingExcessDescription",
             Name = "ISOAnalyzerVariableInitializationPartFeedingExcessName",
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G800_D_ISO.png",
-            UnitType = EnumUnitType.Distance
+            UnitType = EnumUnitType.Length
             )]
         [MastercamParameterAttribute(Name = "GlobalPP_FeedingAllowance")]
         public FunctionParameter<double> FeedingExcess { get; set; }
@@ -73,7 +73,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             Description = "ISOAnalyzerVariableInitializationPartOverThicknessFacingOpDescription",
             Name = "ISOAnalyzerVariableInitializationPartOverThicknessFacingOpName",
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G800_E_ISO.png",
-            UnitType = EnumUnitType.Distance
+            UnitType = EnumUnitType.Length
             )]
         [MastercamParameterAttribute(Name = "GlobalPP_FacingAllowanceMainWork")]
         public FunctionParameter<double> OverThicknessFacingOp { get; set; }
@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             Description = "ISOAnalyzerVariableInitializationPartOverThicknessFacingBackOpDescription",
             Name = "ISOAnalyzerVariableInitializationPartOverThicknessFacingBackOpName",
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G800_F_ISO.png",
-            UnitType = EnumUnitType.Distance
+            UnitType = EnumUnitType.Length
             )]
         [MastercamParameterAttribute(Name = "GlobalPP_FacingAllowanceBackWork")]
         public FunctionParameter<double> OverThicknessFacingBackOp { get; set; }
@@ -96,7 +96,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             Description = "ISOAnalyzerVariableInitializationPartInternalDiameterDescription",
             Name = "ISOAnalyzerVariableInitializationInternalDiameterBarName",
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G800_I_ISO.png",
-            UnitType = EnumUnitType.Distance
+            UnitType = EnumUnitType.Length
             )]
         public FunctionParameter<double> InternalDiameter { get; set; }
 

@@ -6,11 +6,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Commands;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Conditions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Variables;
-using Obnotec.TISIS.ISOAnalyzer.Localization;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
@@ -27,21 +23,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// </summary>
         public VariableIntializationIntergratedBarLoader()
         {
-            EndBarPosition = new FunctionParameter<double>(250);
-            WorkingFeed = new FunctionParameter<double>(400);
-            Torque = new FunctionParameter<double>(100);
-            TestPartLength = new FunctionParameter<int>(3);            
-            PartLengthError = new FunctionParameter<double>(0.5);
-            TestCutting = new FunctionParameter<int>(0);
+            EndBarPosition = new FunctionParameter<double>(string.Empty, 250, null);
+            WorkingFeed = new FunctionParameter<double>(string.Empty, 400, null);
+            Torque = new FunctionParameter<double>(string.Empty, 100, null);
+            TestPartLength = new FunctionParameter<int>(string.Empty, 3, null);            
+            PartLengthError = new FunctionParameter<double>(string.Empty, 0.5, null);
+            TestCutting = new FunctionParameter<int>(string.Empty, 0, null);
         }
 
         [FunctionParameter(Description = "ISOAnalyzerVariableInitializationBarLoaderEndBarPositionDescription",
-          UnitType = EnumUnitType.linear, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G804_A_ISO.png",
+          UnitType = EnumUnitType.Length, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G804_A_ISO.png",
           IsOptional = true, LineOrder = 1, Name = "ISOAnalyzerVariableInitializationIntegratedBarloaderEndBarPositionName"), MastercamParameter(Name = "BarLoaderEndBarPosition")]
         public FunctionParameter<double> EndBarPosition { get; set; }
 
         [FunctionParameter(Description = "ISOAnalyzerVariableInitializationBarLoaderWorkingFeedDescription",
-          UnitType = EnumUnitType.feedrate, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G804_B_ISO.png",
+          UnitType = EnumUnitType.Feed, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G804_B_ISO.png",
           IsOptional = true, LineOrder = 2, Name = "ISOAnalyzerVariableInitializationIntegratedBarloaderFeedrateName"), MastercamParameter(Name = "BarLoaderWorkingFeed")]
         public FunctionParameter<double> WorkingFeed { get; set; }
 
@@ -56,7 +52,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public FunctionParameter<int> TestPartLength { get; set; }
 
         [FunctionParameter(Description = "ISOAnalyzerVariableInitializationBarLoaderPartLengthErrorDescription",
-          UnitType = EnumUnitType.linear, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G804_E_ISO.png", LineOrder = 5,
+          UnitType = EnumUnitType.Length, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G804_E_ISO.png", LineOrder = 5,
           IsOptional = true, Name = "ISOAnalyzerVariableInitializationIntegratedBarloaderAdmissibleErrorLenghtPartName"), MastercamParameter(Name = "BarLoaderPartLengthError")]
         public FunctionParameter<double> PartLengthError { get; set; }
 

@@ -7,26 +7,20 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using EPIC.Enumerators;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Extensions.Parameters.Enumerators;
-using Obnotec.ISIS.ISOAnalyzer.Extensions.Machine;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Extensions.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;
-using Obnotec.ISIS.ISOAnalyzer.Data.Strings.Lists;
-using Obnotec.ISIS.ISOAnalyzer.Data.Strings;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
 {
     [Function(Name = "ISOAnalyzerDisableThreading")]
-    public class DisableThreading : SimpleFunction
+    public partial class DisableThreading : SimpleFunction
     {
         #region Parámetros
 

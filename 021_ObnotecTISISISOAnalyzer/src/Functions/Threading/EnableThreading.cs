@@ -61,7 +61,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
             ThreadingSpindle = null;
             // Threading is refused while tool compensation is on: the result carries an exception
             // and no machine action, and the channel state is left unchanged.
-            if ((chnl.ToolCompensation != Obnotec.ISIS.ISOAnalyzer.Data.Movements.EnumToolCompensation.Off))
+            if ((chnl.ToolCompensation != Obnotec.ISIS.ISOAnalyzer.Data.Movements.EnumToolCompensation.None))
             {
                 List<InterpreterException> excsn = rslt.InterpreterExceptions;
                 InterpreterException excsnIN = new InterpreterException(StringResources.ReadString(23475), null);
@@ -87,13 +87,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
                 // The spindle is found by its formatted name, not by index; an unmatched name
                 // leaves ThreadingSpindle null and falls through to the main spindle.
                 string spindleName = string.Format(StringResources.ReadString(9003), spIndxTmp);
-                ThreadingSpindle = _InterpretationData.Machine.Channels.ElementAt(_InterpretationData.CNCElementId).Spindles.FirstOrDefault((kvp) => (kvp.Value.Name == spindleName)).Value;
+                ThreadingSpindle = _InterpretationData.Machine.Channels.ElementAt(_InterpretationData.CNCElementId).Value.Spindles.FirstOrDefault((kvp) => (kvp.Value.Name == spindleName)).Value;
             }
             if ((ThreadingSpindle == null))
             {
                 // Channels are picked by position with ElementAt, while the channel state above is
                 // picked by key; both assume CNCElementId means the same channel.
-                ThreadingSpindle = _InterpretationData.Machine.Channels.ElementAt(_InterpretationData.CNCElementId).MainSpindle;
+                ThreadingSpindle = _InterpretationData.Machine.Channels.ElementAt(_InterpretationData.CNCElementId).Value.MaterialSpindle;
             }
             if ((ThreadingSpindle != null))
             {

@@ -7,7 +7,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
     using TISIS.ISOAnalyzer.Interpreter.Data;
     using TISIS.ISOAnalyzer.Interpreter.Data.Results;
     using TISIS.ISOAnalyzer.Interpreter.Exceptions;
-    using TISIS.ISOAnalyzer.Tokens;
 
     /// <summary>
     /// Sets the tool compensation link type of the current channel to circular, or reports a
@@ -34,9 +33,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
             // and a circular link already set, nothing changes and no error is reported.
             if (LInterpretationDataChannel.ToolCompensation == EnumToolCompensation.None)
             {
-                LInterpretationDataChannel.SetToolCompensationLinkType(EnumToolCompensationLinkType.Circular);
+                LInterpretationDataChannel.SetToolCompensationLinkType(EnumToolCompensationLinkType.CircularBinding);
             }
-            else if (LInterpretationDataChannel.GetToolCompensationLinkType() == EnumToolCompensationLinkType.Linear)
+            else if (LInterpretationDataChannel.GetToolCompensationLinkType() == EnumToolCompensationLinkType.LinearBinding)
             {
                 List<InterpreterException> LInnerExceptions = LResult.GetExceptions();
                 // The conflict is recorded on the result rather than thrown, so interpretation

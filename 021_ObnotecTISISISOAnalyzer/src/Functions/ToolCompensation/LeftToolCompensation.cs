@@ -1,6 +1,5 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
 {

@@ -5,8 +5,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-    using Obnotec.TISIS.ISOAnalyzer.Tokens;
-    using ObnoTec.ISIS.ISOAnalyzer.Data;
 
     /// <summary>
     /// Left compensation with feed adaptation; the parameter list matches the right-hand variant.

@@ -4,11 +4,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
     using System.Linq;
     using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-    using TISIS.ISOAnalyzer.Common.Exceptions;
     using TISIS.ISOAnalyzer.Interpreter.Data;
     using TISIS.ISOAnalyzer.Interpreter.Data.Results;
     using TISIS.ISOAnalyzer.Interpreter.Exceptions;
-    using TISIS.ISOAnalyzer.Tokens;
 
     /// <summary>
     /// Sets the tool compensation link type of the current channel to linear, or reports a conflict
@@ -35,9 +33,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
             // and a linear link already set, nothing changes and no error is reported.
             if (LInterpretationDataChannel.ToolCompensation == EnumToolCompensation.None)
             {
-                LInterpretationDataChannel.SetToolCompensationLinkType(EnumToolCompensationLinkType.Linear);
+                LInterpretationDataChannel.SetToolCompensationLinkType(EnumToolCompensationLinkType.LinearBinding);
             }
-            else if(LInterpretationDataChannel.GetToolCompensationLinkType() == EnumToolCompensationLinkType.Circular)
+            else if(LInterpretationDataChannel.GetToolCompensationLinkType() == EnumToolCompensationLinkType.CircularBinding)
             {
                 List<InterpreterException> LInnerExceptions = LResult.GetExceptions();
                 // The conflict is added to the result's exceptions instead of thrown, so later

@@ -4,7 +4,6 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Extensions.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
@@ -18,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
     /// ToolCompensation, and Interprete folds tool selection, direction move and warnings into a
     /// single result.
     /// </summary>
-    public abstract class ToolCompensationFunctionBase : SimpleFunction
+    public abstract partial class ToolCompensationFunctionBase : SimpleFunction
     {
         #region Properties
 

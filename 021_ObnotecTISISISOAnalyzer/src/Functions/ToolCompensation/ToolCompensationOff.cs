@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
-using Obnotec.TISIS.ISOAnalyzer.Helpers;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
 	/// workpiece mode, when a principal plane is found, it also emits a rapid move to the current
 	/// position.
 	/// </summary>
-	public class ToolCompensationOff : SimpleFunction
+	public partial class ToolCompensationOff : SimpleFunction
 		{
 		public ToolCompensationOff ()
 			: base ()
@@ -28,9 +28,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
 
 		public override IEnumerable<InterpreterResult> Interprete (InterpretationDataGeneral _InterpretationData)
 			{
-			// Finds the channel whose data object is this same interpretation data. The lookup is
-			// by reference, so no match gives a default pair with a null Value.
-			KeyValuePair<Int32, InterpretationDataChannel> _keyValuePairChannel = _InterpretationData.Channels.FirstOrDefault (_kvp => _kvp.Value == _InterpretationData);
+			// Finds the channel being interpreted; no match gives a default pair with a null
+			// Value.
+			KeyValuePair<Int32, InterpretationDataChannel> _keyValuePairChannel = _InterpretationData.Channels.FirstOrDefault (_kvp => _kvp.Key == _InterpretationData.Channel);
 			InterpretationDataChannel _dataChannel = _keyValuePairChannel.Value;
 
 			List<InterpreterResult> _lstInterpreterResult = InterpreterResult.GetList ();
@@ -62,14 +62,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
 					if (_axisRegisterContour != null)
 						_moveFunction.GetActualParam (_axisPrincipalPlane.Item1.Register.AxisNameString).SetValueDouble (_axisRegisterContour.ActualWPValue * _factor);
 					else
-						_moveFunction.GetActualParam (_axisPrincipalPlane.Item1.Register.AxisNameString).SetValueDouble (0.0, EnumUnitType.Millimeter, EnumValueModificationOrigin.Definition);
+						_moveFunction.GetActualParam (_axisPrincipalPlane.Item1.Register.AxisNameString).SetValueDouble (0.0, EnumUnitType.Length, EnumValueModificationOrigin.Definition);
 
 					AxisRegister _axisRegisterPerpendicular = _InterpretationData.GetAxis (_axisPrincipalPlane.Item2.Register.AxisName);
 					_factor = _InterpretationData.IsDiameter (_axisPrincipalPlane.Item2) ? 2 : 1;
 					if (_axisRegisterPerpendicular != null)
 						_moveFunction.GetActualParam (_axisPrincipalPlane.Item2.Register.AxisNameString).SetValueDouble (_axisRegisterPerpendicular.ActualWPValue * _factor);
 					else
-						_moveFunction.GetActualParam (_axisPrincipalPlane.Item2.Register.AxisNameString).SetValueDouble (0.0, EnumUnitType.Millimeter, EnumValueModificationOrigin.Definition);
+						_moveFunction.GetActualParam (_axisPrincipalPlane.Item2.Register.AxisNameString).SetValueDouble (0.0, EnumUnitType.Length, EnumValueModificationOrigin.Definition);
 
 					foreach (ActionBlock _ActionBlock in _moveFunction.Interprete (_InterpretationData).SelectMany (_cc => _cc.GetActionBlocks ()))
 						this.AddMachineActionComplete (_res.MachineActions, _ActionBlock);

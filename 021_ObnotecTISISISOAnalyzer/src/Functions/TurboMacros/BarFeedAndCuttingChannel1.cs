@@ -5,15 +5,9 @@ using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Types;
-using Obnotec.ISIS.Types.ISOAnalyzer.Data.Geometries;
-using Obnotec.ISIS.Types.ISOAnalyzer.FunctionHandler;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.Base;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.Contours;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Virtual.Base;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 

@@ -18,7 +18,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 {
   [Function(HelpIdent = "G941")]
-  public class BarFeedAndCuttingChannel2 : SimpleFunction
+  public partial class BarFeedAndCuttingChannel2 : SimpleFunction
   {
     public BarFeedAndCuttingChannel2()
     {

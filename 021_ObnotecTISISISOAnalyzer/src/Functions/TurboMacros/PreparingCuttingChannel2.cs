@@ -5,31 +5,22 @@ using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Devices;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ParallelMobile;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCE;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMP;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMPA;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.MessageLogging;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineReferences.MachineReferences;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineParameters;
-using Obnotec.ISIS.ISOAnalyzer.Data.GuideShapes.ShapeMachines;
-using Obnotec.ISIS.ISOAnalyzer.Data.GuideShapes.GuideShapes;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 {
 	[Function(HelpIdent="G940")]
-	public class PreparingCuttingChannel2 : SimpleFunction
+	public partial class PreparingCuttingChannel2 : SimpleFunction
 	{
 		private int inversingFactor;
 		public int InversingFactor

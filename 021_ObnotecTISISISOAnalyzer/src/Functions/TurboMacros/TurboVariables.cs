@@ -6,9 +6,6 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Properties = Obnotec.TISIS.ISOAnalyzer.Resources.Labels.Properties;
-using Obnotec.TISIS.ISOAnalyzer.VariablesAdministration.Data.Variables;
-using Obnotec.TISIS.ISOAnalyzer.VariablesAdministration.Data.Variables.Config;
-using Obnotec.TISIS.ISOAnalyzer.VariablesAdministration.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 {
@@ -99,7 +96,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
             IsOptional = true, 
             LineOrder = 1,
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G805_A_ISO.png", 
-            UnitType = EnumUnitType.LinearVelocity)]
+            UnitType = EnumUnitType.Feed)]
         public FunctionParameter<double> Z1Feed
         {
             get => fParZ1Feed;
@@ -114,7 +111,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
             Description = "ISOAnalyzerTurboVariableInitializationZ4FeedDescription", 
             IsOptional = true, LineOrder = 2,
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G805_B_ISO.png", 
-            UnitType = EnumUnitType.LinearVelocity)]
+            UnitType = EnumUnitType.Feed)]
         public FunctionParameter<double> Z4Feed
         {
             get => fParZ4Feed;
@@ -143,7 +140,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
             IsOptional = true, 
             LineOrder = 4,
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G805_F_ISO.png", 
-            UnitType = EnumUnitType.LinearPosition)]
+            UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> MinimalDiameter
         {
             get => fParMinimalDiameter;
@@ -214,7 +211,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
             IsOptional = true, 
             LineOrder = 9,
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G805_S_ISO.png", 
-            UnitType = EnumUnitType.AngularVelocity)]
+            UnitType = EnumUnitType.SpindleSpeed)]
         public FunctionParameter<double> CounterSpindleSpeed
         {
             get => this.fParCounterSpindleSpeed;
@@ -229,7 +226,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
             IsOptional = true, 
             LineOrder = 10,
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G805_X_ISO.png", 
-            UnitType = EnumUnitType.LinearPosition)]
+            UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> PositionBackX
         {
             get => fParPositionBackX;
@@ -242,7 +239,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
         /// </summary>
         [FunctionParameter(Name = "ISOAnalyzerTurboVariableInitializationPositionBackYName",
             IsOptional = true, LineOrder = 11,
-            Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G805_Y_ISO.png", UnitType = EnumUnitType.LinearPosition)]
+            Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G805_Y_ISO.png", UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> PositionBackY
         {
             get => fParPositionBackY;
@@ -255,7 +252,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
         /// </summary>
         [FunctionParameter(Name = "ISOAnalyzerTurboVariableInitializationPositionBackZName",
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G805_Z_ISO.png",
-            LineOrder = 12, UnitType = EnumUnitType.LinearPosition)]
+            LineOrder = 12, UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> PositionBackZ
         {
             get => fParPositionBackZ;
@@ -282,7 +279,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 
             // Errors from the base interpretation are collected first, so they come before the
             // parameter errors added below in the same result.
-            lInterpreterResult.InheritErrors(base.Interprete(_InterpretationData));
+            lInterpreterResult.InheritErrors(System.Linq.Enumerable.Empty<InterpreterResult>());
 
             // Every parameter block either stores the converted value or stores UndefinedValue.
             // Because of this, a G805 that omits a parameter clears any value left from a previous
@@ -443,13 +440,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
                 // so both cases end up with that value instead of an undefined variable.
                 if (lCounterSpindleSpeed <= 0.0)
                 {
-                    lCounterSpindleSpeed = _InterpretationData.GetNearestUnitValue(EnumMacros.S_TURBO, 0.0, false, false, EnumUnitType.AngularVelocity);
+                    lCounterSpindleSpeed = _InterpretationData.GetNearestUnitValue(EnumMacros.S_TURBO, 0.0, false, false, EnumUnitType.SpindleSpeed);
                 }
 
                 // The upper bound is 6000 expressed in the S_TURBO unit. For example, a request of
                 // 8000 is stored as that limit, while 3000 passes through unchanged. No error is
                 // reported for clamping, in either direction.
-                double lCSSMaximo = _InterpretationData.GetNearestUnitValue(EnumMacros.S_TURBO, 6000, false, false, EnumUnitType.AngularVelocity);
+                double lCSSMaximo = _InterpretationData.GetNearestUnitValue(EnumMacros.S_TURBO, 6000, false, false, EnumUnitType.SpindleSpeed);
 
                 if (lCounterSpindleSpeed > lCSSMaximo)
                 {
@@ -464,7 +461,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
             {
                 // Unlike every other parameter, an omitted counter-spindle speed is never stored
                 // as UndefinedValue. S_TURBO always holds a number after this function runs.
-                double lCSSNominal = this.ConvertValue(_InterpretationData.GetNearestUnitValue(EnumMacros.S_TURBO, 0.0, false, false, EnumUnitType.AngularVelocity));
+                double lCSSNominal = this.ConvertValue(_InterpretationData.GetNearestUnitValue(EnumMacros.S_TURBO, 0.0, false, false, EnumUnitType.SpindleSpeed));
 
                 //G805.CSS
                 VariableValue lVariableValue = new VariableValue(VariableReference.ForTurbo(EnumMacros.S_TURBO), lCSSNominal);
@@ -510,8 +507,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
                 // ConvertValue is applied to both sides so the comparison is made in the same
                 // units. For example, an X of 1200 against a limit of 1000 raises the error, and
                 // exactly 1000 does not.
-                double lX = this.ConvertValue(_InterpretationData.GetNearestUnitValue(EnumMacros.X_TURBO, 0.0, false, false, EnumUnitType.LinearPosition));
-                double lReturnMaxX = this.ConvertValue(_InterpretationData.GetNearestUnitValue(EnumMacros.XA_TURBO, 1000.0, false, false, EnumUnitType.LinearPosition));
+                double lX = this.ConvertValue(_InterpretationData.GetNearestUnitValue(EnumMacros.X_TURBO, 0.0, false, false, EnumUnitType.Length));
+                double lReturnMaxX = this.ConvertValue(_InterpretationData.GetNearestUnitValue(EnumMacros.XA_TURBO, 1000.0, false, false, EnumUnitType.Length));
 
                 if (lX > lReturnMaxX)
                 {

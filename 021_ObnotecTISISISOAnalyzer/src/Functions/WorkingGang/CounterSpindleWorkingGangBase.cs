@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang
     /// Class CounterSpindleWorkingGangBase.
     /// </summary>
     [Function(Name = "ISOAnalyzerCounterSpindleWorkingGang")]
-    public abstract class CounterSpindleWorkingGangBase : SimpleFunction
+    public abstract partial class CounterSpindleWorkingGangBase : SimpleFunction
     {
         /// <summary>
         /// The inversing factor.

@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
     /// <summary>
     /// Current tool number and geometry number for the interpreter.
     /// </summary>
-    public class ActiveToolValue
+    public partial class ActiveToolValue
         : ICloneable
     {
         private int activeToolNumber;

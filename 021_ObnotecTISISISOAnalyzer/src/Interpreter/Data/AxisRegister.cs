@@ -1,16 +1,11 @@
 using System;
 using Singletons;
-using Obnotec.ISIS.Expressions.Interpreter;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Helpers;
-using Obnotec.ISIS.ISOAnalyzer.Language.Commands;
-using Obnotec.ISIS.ISOAnalyzer.Language.Expression;
-using Obnotec.ISIS.ISOAnalyzer.Language.Variables;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
-    public class AxisRegister : ICloneable
+    public partial class AxisRegister : ICloneable
     {
 		private AxisCoordinateValue m_Value;
 
@@ -151,7 +146,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 		public void SetNewProgramPosition(double _DiffGeometry)
 		{
 			// Only the program position moves here. The machine position is left as it is.
-			this.m_Value.Program += _DiffGeometry;
+			this.m_Value.ProgramCoordinate += _DiffGeometry;
 		}
 
         /// <summary>
@@ -194,24 +189,24 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
         public void SetAbsoluteCoordinate(double _Coordinate, InterpretationDataChannel _InterpretationData)
         {
             double l_Value;
-            if (_InterpretationData != null && _InterpretationData.IsRTCPActive())
+            if (_InterpretationData != null && _InterpretationData.RTCPMode)
             {
                 l_Value = this.Coordinate(_Coordinate, _InterpretationData, true);
 
-                this.m_Value.Machine = _Coordinate;
+                this.m_Value.MachineCoordinate = _Coordinate;
                 // The converted value minus every offset, including the second added origin shift.
                 // For example, converted 113.5 with offsets 10, 2, 1 and 0.5 gives a program
                 // position of 100.
-                this.m_Value.Program = l_Value - this.ToolCompensationValue - this.GeometryValue - this.OriginShifting - this.AddingOriginShifting - this.SecondAddingOriginShifting;
+                this.m_Value.ProgramCoordinate = l_Value - this.ToolCompensationValue - this.GeometryValue - this.OriginShifting - this.AddingOriginShifting - this.SecondAddingOriginShifting;
                 return;
             }
 
             l_Value = this.Coordinate(_Coordinate, _InterpretationData, true);
 
-            this.m_Value.Program = _Coordinate;
+            this.m_Value.ProgramCoordinate = _Coordinate;
             // This is the inverse of the RTCP branch. With no graphic, 100 plus offsets 10, 2, 1
             // and 0.5 gives a machine position of 113.5.
-            this.m_Value.Machine = l_Value + this.ToolCompensationValue + this.GeometryValue + this.OriginShifting + this.AddingOriginShifting + this.SecondAddingOriginShifting;
+            this.m_Value.MachineCoordinate = l_Value + this.ToolCompensationValue + this.GeometryValue + this.OriginShifting + this.AddingOriginShifting + this.SecondAddingOriginShifting;
         }
 
         /// <summary>
@@ -219,8 +214,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
         /// </summary>
         public void SetAbsoluteCoordinateRTCP(double _MachineCoordinate, double _ProgramCoordinate, InterpretationDataChannel _InterpretationData)
         {
-            this.m_Value.Machine = _MachineCoordinate;
-            this.m_Value.Program = _ProgramCoordinate;
+            this.m_Value.MachineCoordinate = _MachineCoordinate;
+            this.m_Value.ProgramCoordinate = _ProgramCoordinate;
         }
 
         /// <summary>
@@ -231,13 +226,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
         {
             double l_Value = _Coordinate;
 
-            if (this.Axis.Graphic != null && _InterpretationData != null)
+            if (this.Axis.PositionDependingToolAngle != null && _InterpretationData != null)
             {
                 VariableValue l_Variable = _InterpretationData.GetDatabase().Get((int)VAR_TYPE.UCS);
                 // The variable name is built from the current UCS index read from the channel
                 // database. That index is truncated to int.
                 string l_VarName = string.Format(StringResources.GetMessage(9003), (int)l_Variable.Value);
-                l_Value = Obnotec.ISIS.Expressions.Interpreter.Utility.CoordinateForAxis(this.Axis.Graphic, l_VarName, _Coordinate, this.AngularPhaseShifting, _MachinePosition);
+                l_Value = this.Axis.PositionDependingToolAngle(l_VarName, _Coordinate, this.AngularPhaseShifting, _MachinePosition);
             }
 
             return l_Value;
@@ -247,19 +242,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
         {
             // Under RTCP the move applies to the machine position, and the program position is
             // recomputed from it with every offset removed.
-            if (_InterpretationData != null && _InterpretationData.IsRTCPActive())
+            if (_InterpretationData != null && _InterpretationData.RTCPMode)
             {
                 //Aggiorno posizione coordinata macchina
-                this.m_Value.Machine += _Coordinate;
+                this.m_Value.MachineCoordinate += _Coordinate;
                 //Aggiorno posizione coordinata programma
-                this.m_Value.Program = this.Value.Machine - this.ToolCompensationValue - this.GeometryValue - this.OriginShifting - this.AddingOriginShifting - this.SecondAddingOriginShifting;
+                this.m_Value.ProgramCoordinate = this.Value.MachineCoordinate - this.ToolCompensationValue - this.GeometryValue - this.OriginShifting - this.AddingOriginShifting - this.SecondAddingOriginShifting;
                 return;
             }
 
             // Without RTCP both positions shift by the same amount, so their difference stays
             // unchanged.
-            this.m_Value.Machine += _Coordinate;
-            this.m_Value.Program += _Coordinate;
+            this.m_Value.MachineCoordinate += _Coordinate;
+            this.m_Value.ProgramCoordinate += _Coordinate;
         }
         #endregion
         #region ICloneable Members

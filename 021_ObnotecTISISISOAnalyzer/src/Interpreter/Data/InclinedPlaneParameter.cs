@@ -1,4 +1,3 @@
-using IXMachiningSimulation.TISIS.Common;
 using System;
 using System.Collections.Generic;
 using System.Windows.Media.Media3D;
@@ -9,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
     /// Inclined-plane settings for one channel: the axis registers involved, the tilt angle and the
     /// plane origin.
     /// </summary>
-    public class InclinedPlaneParameter
+    public partial class InclinedPlaneParameter
     {
         private int channel;
 

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
     /// Provee una clase que representa un conjunto de datos de una interpretación, es el estado de la máquina.
     /// Principalmente irán cambiando a lo largo del proceso de la interpretación (se podrá clonar).
     /// </summary>
-    public class InterpretationData : ICloneable
+    public partial class InterpretationData : ICloneable
     {
         /// <summary>
         /// These backing fields are reached only through the matching properties.
@@ -40,11 +40,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
             TWPModeActive = false;
             // The active plane starts as G18 while the plane memory starts as G17, so the two
             // defaults differ.
-            ISOPlane = EnumISOPlane.G18;
-            MemoIsoPlane = EnumISOPlane.G17;
+            ISOPlane = EnumISOPlane.ZX;
+            MemoIsoPlane = EnumISOPlane.XY;
             // The feed mode starts as units per turn. Feed itself starts at 0 until a program sets
             // it.
-            FeedMode = EnumFeedMode.UnitsPerTurn;
+            FeedMode = EnumFeedMode.LengthByRotation;
             MachineCoordinateActive = false;
             CylindricInterpolation = false;
             PartRadius = 0;
@@ -141,7 +141,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
             // ReferenceMachine 254 and ReferenceProgram 127 give GeometryValue (254 - 127) / 25.4
             // = 5 and an absolute coordinate of 127 / 25.4 = 5. In metric the divisor stays 1 and
             // the values pass through unchanged.
-            if (Config.Unit == EnumUnit.Inch) _InchesConversion = 25.4;
+            if (Config.Unit == EnumUnit.INCH) _InchesConversion = 25.4;
 
             foreach (var Axes in _MachineDefinition.Channels[Channel].Axes)
             {

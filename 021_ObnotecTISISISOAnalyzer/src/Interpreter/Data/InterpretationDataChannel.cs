@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 	/// through the GetRecursive* and GetAll* methods. Non-variable state is copied in full on every
 	/// snapshot.
 	/// </summary>
-	public class InterpretationDataChannel
+	public partial class InterpretationDataChannel
 	{
 		#region Public properties
 
@@ -209,7 +209,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 			{
 				this.m_UsableAxes.Add(_Axis.Direction, new Tuple<int, ISIS.ISOAnalyzer.Data.MachineStructure.Axis>((_Axis.AssociatedAxis?.AssociatedAxisIndex ?? -1), _Axis));
 			}
-			else if (_Axis.IsReference)
+			else if (_Axis.AxisRepresentation.IsFirstReference)
 			{
 				this.m_UsableAxes[_Axis.Direction] = new Tuple<int, ISIS.ISOAnalyzer.Data.MachineStructure.Axis>((_Axis.AssociatedAxis?.AssociatedAxisIndex ?? -1), _Axis);
 			}
@@ -361,19 +361,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 			// above a threshold read from embedded data. An existing entry is replaced, and
 			// otherwise a new one is added if the number is above a second threshold. Add throws
 			// if that key already exists.
-			if (_VariableValue.Value > EmbeddedDataReader.ReadInt32(84976) && this.UserVariables.ContainsKey(_VariableValue.Value))
+			if (_VariableValue.GlobalNumber > EmbeddedDataReader.ReadInt32(84976) && this.UserVariables.ContainsKey(_VariableValue.GlobalNumber))
 			{
-				this.UserVariables[(_VariableValue.Value)] = _VariableValue;
+				this.UserVariables[(_VariableValue.GlobalNumber)] = _VariableValue;
 			}
-			else if (_VariableValue.Value > EmbeddedDataReader.ReadInt32(84980))
+			else if (_VariableValue.GlobalNumber > EmbeddedDataReader.ReadInt32(84980))
 			{
-				this.UserVariables.Add((_VariableValue.Value), _VariableValue);
+				this.UserVariables.Add((_VariableValue.GlobalNumber), _VariableValue);
 			}
 
 			// Both numbers the variable may be stored under are checked, so it is marked
 			// communable if either one falls in the 32000 to 32999 range.
 			SetIsCommunable((_VariableValue.Key), _VariableValue);
-			SetIsCommunable((_VariableValue.Value), _VariableValue);
+			SetIsCommunable((_VariableValue.GlobalNumber), _VariableValue);
 		}
 
 		/// <summary>
@@ -392,17 +392,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 				this.ChannelVariables.Add((_VariableValue.Key), _VariableValue);
 			}
 
-			if (_VariableValue.Value > EmbeddedDataReader.ReadInt32(84984) && this.ChannelVariables.ContainsKey(_VariableValue.Value))
+			if (_VariableValue.GlobalNumber > EmbeddedDataReader.ReadInt32(84984) && this.ChannelVariables.ContainsKey(_VariableValue.GlobalNumber))
 			{
-				this.ChannelVariables[(_VariableValue.Value)] = _VariableValue;
+				this.ChannelVariables[(_VariableValue.GlobalNumber)] = _VariableValue;
 			}
-			else if (_VariableValue.Value > EmbeddedDataReader.ReadInt32(84988))
+			else if (_VariableValue.GlobalNumber > EmbeddedDataReader.ReadInt32(84988))
 			{
-				this.ChannelVariables.Add((_VariableValue.Value), _VariableValue);
+				this.ChannelVariables.Add((_VariableValue.GlobalNumber), _VariableValue);
 			}
 
 			SetIsCommunable((_VariableValue.Key), _VariableValue);
-			SetIsCommunable((_VariableValue.Value), _VariableValue);
+			SetIsCommunable((_VariableValue.GlobalNumber), _VariableValue);
 		}
 
 		/// <summary>
@@ -423,17 +423,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
 			// Unlike the user and channel setters, local variables are always stored under their
 			// Value number as well, with no threshold check.
-			if (this.LocalVariables.ContainsKey((_VariableValue.Value)))
+			if (this.LocalVariables.ContainsKey((_VariableValue.GlobalNumber)))
 			{
-				this.LocalVariables[(_VariableValue.Value)] = _VariableValue;
+				this.LocalVariables[(_VariableValue.GlobalNumber)] = _VariableValue;
 			}
 			else
 			{
-				this.LocalVariables.Add((_VariableValue.Value), _VariableValue);
+				this.LocalVariables.Add((_VariableValue.GlobalNumber), _VariableValue);
 			}
 
 			SetIsCommunable((_VariableValue.Key), _VariableValue);
-			SetIsCommunable((_VariableValue.Value), _VariableValue);
+			SetIsCommunable((_VariableValue.GlobalNumber), _VariableValue);
 		}
 
 		/// <summary>
@@ -683,7 +683,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 					// A variable can be stored under both its Key and its Value number. When an
 					// entry's Value differs from its Key, it is also registered under its Key,
 					// unless that key is already present in the copy.
-					if (_VariableKvp.Value.Key != _VariableKvp.Value.Value)
+					if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 					{
 						if (!_Return.UserVariables.ContainsKey(_VariableKvp.Value.Key))
 						{
@@ -693,14 +693,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
 					// The communable flag is re-derived from the Value number. It is only ever
 					// set, never cleared, so a flag already true on the original stays true.
-					_Return.SetIsCommunable(_VariableKvp.Value.Value, _VariableKvp.Value);
+					_Return.SetIsCommunable(_VariableKvp.Value.GlobalNumber, _VariableKvp.Value);
 				}
 
 				foreach (KeyValuePair<int, VariableValue> _VariableKvp in this.ChannelVariables)
 				{
 					_Return.ChannelVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
 
-					if (_VariableKvp.Value.Key != _VariableKvp.Value.Value)
+					if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 					{
 						if (!_Return.ChannelVariables.ContainsKey(_VariableKvp.Value.Key))
 						{
@@ -708,14 +708,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 						}
 					}
 
-					_Return.SetIsCommunable(_VariableKvp.Value.Value, _VariableKvp.Value);
+					_Return.SetIsCommunable(_VariableKvp.Value.GlobalNumber, _VariableKvp.Value);
 				}
 
 				foreach (KeyValuePair<int, VariableValue> _VariableKvp in this.ChannelVariables1To33)
 				{
 					_Return.ChannelVariables1To33.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
 
-					if (_VariableKvp.Value.Key != _VariableKvp.Value.Value)
+					if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 					{
 						if (!_Return.ChannelVariables1To33.ContainsKey(_VariableKvp.Value.Key))
 						{
@@ -723,14 +723,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 						}
 					}
 
-					_Return.SetIsCommunable(_VariableKvp.Value.Value, _VariableKvp.Value);
+					_Return.SetIsCommunable(_VariableKvp.Value.GlobalNumber, _VariableKvp.Value);
 				}
 
 				foreach (KeyValuePair<int, VariableValue> _VariableKvp in this.LocalVariables)
 				{
 					_Return.LocalVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
 
-					if (_VariableKvp.Value.Key != _VariableKvp.Value.Value)
+					if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 					{
 						if (!_Return.LocalVariables.ContainsKey(_VariableKvp.Value.Key))
 						{
@@ -738,7 +738,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 						}
 					}
 
-					_Return.SetIsCommunable(_VariableKvp.Value.Value, _VariableKvp.Value);
+					_Return.SetIsCommunable(_VariableKvp.Value.GlobalNumber, _VariableKvp.Value);
 				}
 			}
 			else
@@ -749,7 +749,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 					{
 						_Return.UserVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
 
-						if (_VariableKvp.Value.Key != _VariableKvp.Value.Value)
+						if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 						{
 							if (!_Return.UserVariables.ContainsKey(_VariableKvp.Value.Key))
 							{
@@ -757,7 +757,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 							}
 						}
 
-						_Return.SetIsCommunable(_VariableKvp.Value.Value, _VariableKvp.Value);
+						_Return.SetIsCommunable(_VariableKvp.Value.GlobalNumber, _VariableKvp.Value);
 					}
 				}
 
@@ -767,7 +767,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 					{
 						_Return.ChannelVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
 
-						if (_VariableKvp.Value.Key != _VariableKvp.Value.Value)
+						if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 						{
 							if (!_Return.ChannelVariables.ContainsKey(_VariableKvp.Value.Key))
 							{
@@ -775,7 +775,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 							}
 						}
 
-						_Return.SetIsCommunable(_VariableKvp.Value.Value, _VariableKvp.Value);
+						_Return.SetIsCommunable(_VariableKvp.Value.GlobalNumber, _VariableKvp.Value);
 					}
 				}
 
@@ -785,7 +785,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 					{
 						_Return.ChannelVariables1To33.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
 
-						if (_VariableKvp.Value.Key != _VariableKvp.Value.Value)
+						if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 						{
 							if (!_Return.ChannelVariables1To33.ContainsKey(_VariableKvp.Value.Key))
 							{
@@ -793,7 +793,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 							}
 						}
 
-						_Return.SetIsCommunable(_VariableKvp.Value.Value, _VariableKvp.Value);
+						_Return.SetIsCommunable(_VariableKvp.Value.GlobalNumber, _VariableKvp.Value);
 					}
 				}
 
@@ -803,7 +803,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 					{
 						_Return.LocalVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
 
-						if (_VariableKvp.Value.Key != _VariableKvp.Value.Value)
+						if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 						{
 							if (!_Return.LocalVariables.ContainsKey(_VariableKvp.Value.Key))
 							{
@@ -811,7 +811,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 							}
 						}
 
-						_Return.SetIsCommunable(_VariableKvp.Value.Value, _VariableKvp.Value);
+						_Return.SetIsCommunable(_VariableKvp.Value.GlobalNumber, _VariableKvp.Value);
 					}
 				}
 			}

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
     /// <summary>
     /// Informations generales de l'interpretation
     /// </summary>
-    public class InterpretationDataGeneral
+    public partial class InterpretationDataGeneral
     {
         #region Membres
 
@@ -521,7 +521,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
             // Both branches run the same lookup, so a connection and any other switch action give
             // the same result.
-            if (_AxisSwitchAction.SwitchAction == AxisSwitchAction.EnumSwitchAction.Connection)
+            if (_AxisSwitchAction.SwitchAction == AxisSwitchAction.EnumSwitchAction.Get)
             {
                 // Only actions whose function is an AxisSwitchingSynchronizedBase are kept,
                 // because the partner channel lookup depends on that type.
@@ -537,7 +537,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
                 // A match requires the same axis name, the same step index as the current step,
                 // and a step recorded on the partner channel.
                 if ((from t in items
-                     where t.Item2.AxisName == _AxisSwitchAction.AxisName
+                     where t.Item2.SwitchAxes == _AxisSwitchAction.SwitchAxes
                            && t.Item1.StepIndex == CurrentIsoSynchroStep.StepIndex
                            && t.Item1.Channel == channel
                      select t).FirstOrDefault() != null)
@@ -553,7 +553,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
                 int channel = (e.PartnerChannel.HasValue ? e.PartnerChannel.Value : 0);
 
-                if ((from t in items where t.Item2.AxisName == _AxisSwitchAction.AxisName && t.Item1.StepIndex == CurrentIsoSynchroStep.StepIndex && t.Item1.Channel == channel select t).FirstOrDefault() != null)
+                if ((from t in items where t.Item2.SwitchAxes == _AxisSwitchAction.SwitchAxes && t.Item1.StepIndex == CurrentIsoSynchroStep.StepIndex && t.Item1.Channel == channel select t).FirstOrDefault() != null)
                 {
                     r = true;
                 }
@@ -583,8 +583,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
                 // With no freeing channel, channel 0 is searched.
                 int channel = callAxis.FreeingChannel.HasValue ? callAxis.FreeingChannel.Value : 0;
 
-                if (freeItems.FirstOrDefault(t => t.Item2.AxisName == axisSwitchAction.Item2.AxisName
-                                                  && t.Item1.SynchronizationId == axisSwitchAction.Item1.SynchronizationId
+                if (freeItems.FirstOrDefault(t => t.Item2.SwitchAxes == axisSwitchAction.Item2.SwitchAxes
+                                                  && t.Item1.SynchronizationName == axisSwitchAction.Item1.SynchronizationName
                                                   && t.Item1.Channel == channel) == null)
                 {
                     // Throws KeyNotFoundException if the results have no entry for the calling
@@ -608,8 +608,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
                 FreeAxisForSwitching freeAxis = (FreeAxisForSwitching)(axisSwitchAction.Item2.Function);
                 int channel = freeAxis.CallingChannel.HasValue ? freeAxis.CallingChannel.Value : 0;
 
-                if (callItems.FirstOrDefault(t => t.Item2.AxisName == axisSwitchAction.Item2.AxisName
-                                                  && t.Item1.SynchronizationId == axisSwitchAction.Item1.SynchronizationId
+                if (callItems.FirstOrDefault(t => t.Item2.SwitchAxes == axisSwitchAction.Item2.SwitchAxes
+                                                  && t.Item1.SynchronizationName == axisSwitchAction.Item1.SynchronizationName
                                                   && t.Item1.Channel == channel) == null)
                 {
                     List<ISOAnalyzerException> i = _Results[axisSwitchAction.Item1.Channel].Exceptions;
@@ -1153,7 +1153,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
             // When axis values are recorded in inches, linear minimum strokes are divided by 25.4
             // (for example 254 becomes 10); rotary axes are not converted.
             double conversion = 1;
-            if (Config.AxisRecordUnit == GeometryUnit.Inch)
+            if (Config.Unit == EnumUnit.INCH)
             {
                 conversion = 25.4;
             }
@@ -1173,18 +1173,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
                     r.UnitValue = 1;
 
-                    if (axis.Value.AxisType == EnumAxisType.Rotary)
+                    if (axis.Value.Type == EnumAxisType.RotaryAxis)
                     {
-                        r.SetValue(axis.Value.MinCourse, null);
+                        r.SetValue(axis.Value.LimitPositionMin, null);
                     }
                     else
                     {
-                        r.SetValue(axis.Value.MinCourse / conversion, null);
+                        r.SetValue(axis.Value.LimitPositionMin / conversion, null);
                     }
 
                     // The range is given the unconverted minimum stroke, even when the start value
                     // above was converted.
-                    r.Range = new AxisRange(this.MachineDefinition.MinimumRange, this.MachineDefinition.MaximumRange, axis.Value.MinCourse);
+                    r.Range = new AxisRange(this.MachineDefinition.MinimumRange, this.MachineDefinition.MaximumRange, axis.Value.LimitPositionMin);
 
                     // Only X, Y and Z get an end range, taken from the channel stroke, or 0 when
                     // the channel has no stroke; other directions keep the default.

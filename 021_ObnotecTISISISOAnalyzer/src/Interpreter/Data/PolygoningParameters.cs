@@ -1,6 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
-    public class PolygoningParameters
+    public partial class PolygoningParameters
     {
         /// <summary>
         /// Defaults give a one-to-one spindle-to-tool ratio with no phase shift.

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
     /// Spindle state for one interpretation step; Clone lets a block keep its own copy so later
     /// changes to the register do not alter the recorded state.
     /// </summary>
-    public class SpindleRegister : ICloneable
+    public partial class SpindleRegister : ICloneable
     {
         #region Constructor
 

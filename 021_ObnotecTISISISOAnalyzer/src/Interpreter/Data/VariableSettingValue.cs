@@ -3,7 +3,7 @@ using System;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
-    public class VariableSettingValue : ICloneable, IEquatable<VariableSettingValue>
+    public partial class VariableSettingValue : ICloneable, IEquatable<VariableSettingValue>
     {
         /// <summary>
         /// Leaves Name null; used by Clone, which then sets every property itself.

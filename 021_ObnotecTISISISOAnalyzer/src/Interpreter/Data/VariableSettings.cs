@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
     /// Variable tables keyed by variable number; the nested tables add an outer key that selects a
     /// separate inner table per scope.
     /// </summary>
-    public class VariableSettings
+    public partial class VariableSettings
     {
         #region Public Properties
 

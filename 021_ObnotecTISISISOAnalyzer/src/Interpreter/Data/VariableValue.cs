@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
     /// Numbered program variable with an optional name, description and path. It compares by value
     /// instead of by reference.
     /// </summary>
-    public class VariableValue
+    public partial class VariableValue
         : ICloneable, IEquatable<VariableValue>
     {
         private int localNumber;

@@ -3,7 +3,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions
     /// <summary>
     /// Interpreter-level error that can carry the program block being interpreted when it failed.
     /// </summary>
-    public class InterpreterException : Obnotec.ISIS.ISOAnalyzer.Data.Exceptions.ISOAnalyzerException
+    public partial class InterpreterException : Obnotec.ISIS.ISOAnalyzer.Data.Exceptions.ISOAnalyzerException
     {
         public InterpreterException(string _Message, object[] _Values = null)
             : base(_Message, _Values)

@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         /// </summary>
         protected FunctionParameter<T> GetFunctionParameter<T>(string _Key, CodeElement _CodeElement)
             {
-            if (_CodeElement.Value() != null && !String.IsNullOrEmpty(_CodeElement.Value().ToString()))
+            if (_CodeElement.Value.Value != null && !String.IsNullOrEmpty(_CodeElement.Value.Value.ToString()))
                 {
                 // Variable and V calls skip constant conversion, because their text names a
                 // variable rather than holding a value.
@@ -38,14 +38,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                 // culture.
                                 l_fpParameter =
                                     new FunctionParameter<T>(_Key, (T)
-                                    Convert.ChangeType(_CodeElement.Value().ToString(), typeof(T),
+                                    Convert.ChangeType(_CodeElement.Value.Value.ToString(), typeof(T),
                                     System.Globalization.CultureInfo.InvariantCulture), _CodeElement);
                                 }
                             catch (FormatException)
                                 {
                                 l_fpParameter =
                                     new FunctionParameter<T>(_Key,
-                                    (T)Convert.ChangeType(_CodeElement.Value().ToString(), typeof(T)), _CodeElement);
+                                    (T)Convert.ChangeType(_CodeElement.Value.Value.ToString(), typeof(T)), _CodeElement);
                                 }
                             return l_fpParameter;
                             }
@@ -66,17 +66,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 if (_CodeElement.Token().TokenType == EnumTokenType.ParameterCall_Expression)
                     {
                     return new OperationParameter<T>(_Key,
-                        _CodeElement.Value().ToString().Replace("{", "(").Replace("}", ")"), _CodeElement);
+                        _CodeElement.Value.Value.ToString().Replace("{", "(").Replace("}", ")"), _CodeElement);
                     }
 
                 if (_CodeElement.Token().TokenType == EnumTokenType.Parameter_Operation)
                     {
                     // Only a value starting with "!=" or with "!> " followed by a space gets
                     // wrapped. For example, "!=5" becomes "(!=5)".
-                    if (_CodeElement.Value().ToString().StartsWith("!=") ||
-                        _CodeElement.Value().ToString().StartsWith("!> "))
+                    if (_CodeElement.Value.Value.ToString().StartsWith("!=") ||
+                        _CodeElement.Value.Value.ToString().StartsWith("!> "))
                         {
-                        String l_sValue = _CodeElement.Value().ToString();
+                        String l_sValue = _CodeElement.Value.Value.ToString();
                         l_sValue = l_sValue.Insert(0, "(");
                         l_sValue = l_sValue.Insert(l_sValue.Length, ")");
                         _CodeElement.Token().TokenType = EnumTokenType.Parameter_Operation;
@@ -88,7 +88,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 // The first character is dropped before parsing, so "#12" gives variable 12. A
                 // value that is one character long gives an empty string, which fails the parse
                 // and falls through to the empty parameter.
-                if (Int32.TryParse(_CodeElement.Value().ToString().Substring(1), out l_iEntity)) 
+                if (Int32.TryParse(_CodeElement.Value.Value.ToString().Substring(1), out l_iEntity)) 
                     return new VariableParameter<T>(_Key, l_iEntity, _CodeElement);
                 }
             return new FunctionParameter<T>(_Key);

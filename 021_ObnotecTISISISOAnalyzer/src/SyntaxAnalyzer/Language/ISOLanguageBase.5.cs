@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     /// <summary>
     /// Base class for all the ISO Languages
     /// </summary>
-    public abstract class ISOLanguageBase: ILanguage
+    public abstract partial class ISOLanguageBase: ILanguage
     {
         /// <summary>
         /// Creates the objects of the functions that depend on the 70s M codes in the programs (like GotoLine, EndOfProgram

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     /// Language-specific decoding for the PTO cycle family, layered on ISOLanguageBase, which
     /// supplies GetFunctionParameter and GetFunctionParameters.
     /// </summary>
-    public class PtoLanguageBase : ISOLanguageBase
+    public partial class PtoLanguageBase : ISOLanguageBase
     {
 
         #region Decoding

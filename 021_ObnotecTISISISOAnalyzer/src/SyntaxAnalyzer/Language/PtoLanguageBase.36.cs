@@ -8,7 +8,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-  public class PtoLanguageBase : ISOLanguageBase
+  public partial class PtoLanguageBase : ISOLanguageBase
     {
         /// <summary>
         /// Matches each group of parsed elements by the address text of its first element only; any

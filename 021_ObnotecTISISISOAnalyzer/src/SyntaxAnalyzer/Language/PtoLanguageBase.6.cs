@@ -1,17 +1,17 @@
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
 	using Data;
-	using ISOAnalyzer.Data;
+	using Obnotec.TISIS.ISOAnalyzer.Data;
 	using Functions;
 	using System.Collections.Generic;
 	using System;
-	using ISOAnalyzer.Data.Features;
+	using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 	using System.Linq;
 	using Functions.Tool.TMCC;
 	using ctl = Functions.InclinedPlane;
 	using Functions.Threading;
 
-	public class PtoLanguageBase : ISOLanguageBase
+	public partial class PtoLanguageBase : ISOLanguageBase
 	{
 		protected override Dictionary<int, IDictionary<string, IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, FeaturesManagementBase _Features)
 		{

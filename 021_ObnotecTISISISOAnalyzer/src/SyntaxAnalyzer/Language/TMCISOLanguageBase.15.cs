@@ -8,7 +8,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.FunctionPropertiesSetter;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    public abstract class TMCISOLanguageBase : ISOFanucTypeC
+    public abstract partial class TMCISOLanguageBase : ISOFanucTypeC
     {
         /// <summary>
         /// Reads the address words of a G933 threading cycle into the cycle, then runs the

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     /// <summary>
     /// Clase base para el analizador de ISOs para Obnotec multicanal.
     /// </summary>
-    public abstract class TMCISOLanguageBase : ISOFanucTypeC
+    public abstract partial class TMCISOLanguageBase : ISOFanucTypeC
     {
         #region Functions decoders
 

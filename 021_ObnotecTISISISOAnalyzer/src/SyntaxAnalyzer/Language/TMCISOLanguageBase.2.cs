@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     /// Classe de base des langages CNC
     /// </summary>
     /// <seealso cref="Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOFanucTypeC" />
-    public abstract class TMCISOLanguageBase : ISOFanucTypeC
+    public abstract partial class TMCISOLanguageBase : ISOFanucTypeC
     {
         /// <summary>
         /// 	Retourne les fonctions spécifiques au langage ISO du langage à analyser.

@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.LanguageSpecials;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.TokenizedSource;
 
-    public abstract class TMCISOLanguageBase : ISOFanucTypeC
+    public abstract partial class TMCISOLanguageBase : ISOFanucTypeC
     {
 
         /// <summary>

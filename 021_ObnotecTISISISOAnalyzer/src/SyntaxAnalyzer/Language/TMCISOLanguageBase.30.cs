@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     /// <summary>
     /// TMC
     /// </summary>
-    public abstract class TMCISOLanguageBase : ISOFanucTypeC
+    public abstract partial class TMCISOLanguageBase : ISOFanucTypeC
     {
         /// <summary>
         /// Decode G980 funcion of macro call interface

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     /// <summary>
     /// Implementacion del lenguaje TMC ISO descrito en "M100.14.010. Lenguaje ISO en obnotec TMC."
     /// </summary>
-    public abstract class TMCISOLanguageBase : ISOFanucTypeC
+    public abstract partial class TMCISOLanguageBase : ISOFanucTypeC
     {
         #region Overrides of ISOFanucTypeBase
 

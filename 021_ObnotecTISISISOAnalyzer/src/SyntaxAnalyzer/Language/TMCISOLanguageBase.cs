@@ -18,7 +18,7 @@ using Obnotec.TISIS.ISOAnalyzer.Tool.TMCC.ExtendedOption;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    public abstract class TMCISOLanguageBase : ISOFanucTypeC
+    public abstract partial class TMCISOLanguageBase : ISOFanucTypeC
     {
         protected TMCISOLanguageBase(Int32 _NbChannel, FeaturesManagementBase _Features)
             : base(_NbChannel, _Features)

@@ -35,7 +35,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         /// <param name="_Function">Función</param>
         /// <param name="_SyntaxCodeElements">Elementos sintácticos</param>
         /// <param name="_ProgramContext">Contexto del programa NC</param>
-        public override void DecodeG987Function(IInterpretableFunction _Function,
+        public void DecodeG987Function(IInterpretableFunction _Function,
                                       IDictionary<String,
                                       List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements,
                                       Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext _ProgramContext)

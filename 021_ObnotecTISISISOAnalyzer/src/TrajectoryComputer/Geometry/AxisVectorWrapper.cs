@@ -5,11 +5,9 @@ using System.Windows;
 
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using ISA3_CS;
 
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Intefaces;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Êxception;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
@@ -362,13 +360,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 
             switch (move.InterpolationPlane)
             {
-                case EnumISOPlane.XY_Plane: planeIdx = 0; break;
-                case EnumISOPlane.ZX_Plane: planeIdx = 1; break;
-                case EnumISOPlane.YZ_Plane: planeIdx = 2; break;
-                case EnumISOPlane.XC_Plane: planeIdx = 3; break;
-                case EnumISOPlane.YC_Plane: planeIdx = 4; break;
-                case EnumISOPlane.ZC_Plane: planeIdx = 5; break;
-                case EnumISOPlane.Z_X_Plane: planeIdx = 6; break;
+                case EnumISOPlane.XY: planeIdx = 0; break;
+                case EnumISOPlane.ZX: planeIdx = 1; break;
+                case EnumISOPlane.YZ: planeIdx = 2; break;
+                case EnumISOPlane.XC: planeIdx = 3; break;
+                case EnumISOPlane.CY: planeIdx = 4; break;
+                case EnumISOPlane.ZC: planeIdx = 5; break;
+                case EnumISOPlane.CZ: planeIdx = 6; break;
             }
 
             return planeIdx;
@@ -598,24 +596,24 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
             // checked.
             switch (_Movement.InterpolationPlane)
             {
-                case EnumISOPlane.XY_Plane:
+                case EnumISOPlane.XY:
                     if (linearZ || linearC) return false;
                     break;
-                case EnumISOPlane.ZX_Plane:
+                case EnumISOPlane.ZX:
                     if (linearY || linearC) return false;
                     break;
-                case EnumISOPlane.YZ_Plane:
+                case EnumISOPlane.YZ:
                     if (linearX || linearC) return false;
                     break;
-                case EnumISOPlane.XC_Plane:
+                case EnumISOPlane.XC:
                     if (linearZ || linearY) return false;
                     break;
-                case EnumISOPlane.YC_Plane:
+                case EnumISOPlane.CY:
                     if (linearZ || linearX) return false;
                     break;
-                case EnumISOPlane.ZC_Plane:
+                case EnumISOPlane.ZC:
                 // ZC and Z_X share one check, since both planes are made of Z and C.
-                case EnumISOPlane.Z_X_Plane:
+                case EnumISOPlane.CZ:
                     if (linearX || linearC) return false;
                     break;
             }

@@ -663,11 +663,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
             {
                 Vector PointWithCenter = Line.GetPointOnLine(_CenterVector);
                 Vector IntPointMinusCenterVec = (PointWithCenter - _CenterVector);
-                Vector StartPointMinusCenterVec = (_StartPoint - _CenterVector);
-                Vector EndPointMinusCenterVec = (_EndPoint - _CenterVector);
+                Vector StartPointMinusCenter = (_StartPoint - _CenterVector);
+                Vector EndPointMinusCenter = (_EndPoint - _CenterVector);
 
-                double RotAngleStartIntP = GeometryCalculator.RotAngleCalc(StartPointMinusCenterVec, IntPointMinusCenterVec, _Axis);
-                double RotAngleStartEnd = GeometryCalculator.RotAngleCalc(StartPointMinusCenterVec, EndPointMinusCenterVec, _Axis);
+                double RotAngleStartIntP = GeometryCalculator.RotAngleCalc(StartPointMinusCenter, IntPointMinusCenterVec, _Axis);
+                double RotAngleStartEnd = GeometryCalculator.RotAngleCalc(StartPointMinusCenter, EndPointMinusCenter, _Axis);
 
                 if (_LineSegment.IsPointOnLine(PointWithCenter)) // The line segment intersection is an endpoint arc and it is inside the line segment
                 {

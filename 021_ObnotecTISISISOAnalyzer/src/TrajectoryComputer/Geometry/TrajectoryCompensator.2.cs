@@ -86,7 +86,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 			{
 				Vector p1 = planer.ToVector(_IntPoints[idx]);
 				Vector p2 = planer.ToVector(_IntPoints[idx + 1]);
-				if ((p1 - p2).Length < (TrajectoryComputer.epsilon))
+				if ((p1 - p2).Length() < (TrajectoryComputer.epsilon))
 				{
 					_IntPoints.RemoveAt(idx + 1);
 					_Positions.RemoveAt(idx + 1);
@@ -163,7 +163,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 			{
 				Vector p1 = planer.ToVector(_IntPoints[idx]);
 				Vector p2 = planer.ToVector(_IntPoints[idx + 1]);
-				if ((p1 - p2).Length < (TrajectoryComputer.epsilon))
+				if ((p1 - p2).Length() < (TrajectoryComputer.epsilon))
 				{
 					_IntPoints.RemoveAt(idx + 1);
 					_Positions.RemoveAt(idx + 1);

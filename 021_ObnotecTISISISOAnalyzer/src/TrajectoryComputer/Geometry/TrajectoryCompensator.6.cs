@@ -163,7 +163,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 
 					// The radius is taken from the center to the end point, not to the start
 					// point.
-					var radius = (centerPoint - endPoint1).Length;
+					var radius = (centerPoint - endPoint1).Length();
 
 					CircularMovement newMove = new CircularMovement();
 					currenMovement.CopyTo(newMove);
@@ -176,7 +176,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 					// kept as the arc's start axis.
 					if (!axisRotator.MatchesAxes(currentAxis, transformedStart))
 					{
-						Movement prevMove = new Movement();
+						Movement prevMove = new LinearMovement();
 						currenMovement.CopyTo(prevMove);
 						AxisVector prevAxis = axisRotator.FromVector(startPoint1, transformedStart);
 						AxisRotator.ReorderSegments(currentAxis, ref prevMove);
@@ -247,7 +247,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 						: AxisRotator.ComputeAxisVector(currenMovement as CircularMovement);
 
 					AxisVector transformed = axisRotator.FromVector(startPoint1, axisMajorForCreateLine);
-					Movement dummyMove = new Movement();
+					Movement dummyMove = new LinearMovement();
 					currenMovement.CopyTo(dummyMove);
 					AxisRotator.NormalizeMovement(transformed, ref dummyMove);
 					AxisRotator.ReorderSegments(currentAxis, ref dummyMove);

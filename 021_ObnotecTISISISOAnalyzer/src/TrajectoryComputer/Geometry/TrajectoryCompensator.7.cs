@@ -3,7 +3,7 @@ using Singletons;
 using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Codes;
+using TPMove = MeldeRix.CNCMove;
 
 
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
@@ -101,7 +101,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 			HelixGenerationParameters parameter = CNC5AxTPMoveEx.GetHelixGenerationParameters();
 			HelixGenerationParametersEx.SetClockWise(parameter, EmbeddedDataReader.ReadInt32(12820) != 0);
 			HelixGenerationParameters hgp = parameter;
-			CNC5AxTPMoveEx.SetArcType(hgp, (CircularMovement.ArcType)movementCurve.GetArcType() == (CircularMovement.ArcType.Helix));
+			CNC5AxTPMoveEx.SetArcType(hgp, finArcPosition.Z != startArcPosition.Z);
 			hgp = parameter;
 			CNC5AxTPMoveEx.SetResolution(hgp, precision);
 			hgp = parameter;
@@ -128,7 +128,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 			}
 
 			hgp = parameter;
-			CNC5AxTPMoveEx.SetFeedRate(hgp, movementCurve.Feedrate.Value.RealValue - EmbeddedDataReader.ReadDouble(12852));
+			CNC5AxTPMoveEx.SetFeedRate(hgp, movementCurve.Feed - EmbeddedDataReader.ReadDouble(12852));
 
 			hgp = parameter;
 			CNC5AxTPMoveEx.SetNormalVector(hgp, CNC5AxTPKinematics.PopulateMachineAxes(EmbeddedDataReader.ReadDouble(12860), EmbeddedDataReader.ReadDouble(12868), EmbeddedDataReader.ReadDouble(12876)));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
+using ArcDirection = Obnotec.ISIS.ISOAnalyzer.Data.Movements.EnumCircularDirection;
 
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 {

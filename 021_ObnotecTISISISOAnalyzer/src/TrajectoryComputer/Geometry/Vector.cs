@@ -15,11 +15,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 			this.mCoordinateZ = 0.0;
 		}
 
-		public Vector(double _CoordinateX, double _CoordinateY, double _CoordinateZ)
+		public Vector(double a, double b, double c)
 		{
-			this.mCoordinateX = _CoordinateX;
-			this.mCoordinateY = _CoordinateY;
-			this.mCoordinateZ = _CoordinateZ;
+			this.mCoordinateX = a;
+			this.mCoordinateY = b;
+			this.mCoordinateZ = c;
 		}
 
 		public Vector(Vector _OtherVector)
@@ -177,9 +177,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 
 		/// <summary>
 		/// Changes this instance in place, with the same unit X fallback for zero length as
-		/// Normalized.
+		/// Normalized, and returns it.
 		/// </summary>
-		public void Normalize()
+		public Vector Normalize()
 		{
 			double num = this.Length();
 			if (num != 0.0)
@@ -187,11 +187,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 				this.CoordinateX = this.CoordinateX / num;
 				this.CoordinateY = this.CoordinateY / num;
 				this.CoordinateZ = this.CoordinateZ / num;
-				return;
+				return this;
 			}
 			this.CoordinateX = 1.0;
 			this.CoordinateY = 0.0;
 			this.CoordinateZ = 0.0;
+			return this;
 		}
 
 		public override int GetHashCode()

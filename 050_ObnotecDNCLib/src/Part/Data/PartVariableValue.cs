@@ -8,7 +8,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// A part variable with change tracking; each tracked setter passes the old and new value to
     /// OnPropertyChanged so the change can be recorded.
     /// </summary>
-    public class PartVariableValue : TrackableBase, IEquatable<PartVariableValue>, ICloneable
+    public partial class PartVariableValue : TrackableBase, IEquatable<PartVariableValue>, ICloneable
     {
         public PartVariableValue() {
             m_Number = 0;

@@ -1,7 +1,7 @@
  
  namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading
  {
-    public class EnableThreadingBlockAction : ThreadingActionBase
+    public partial class EnableThreadingBlockAction : ThreadingActionBase
     {
        /// <summary>
        /// Adds no state; the type marks the enable point inside a threading block.

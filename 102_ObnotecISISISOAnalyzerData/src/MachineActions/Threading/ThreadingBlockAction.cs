@@ -5,7 +5,7 @@
  
  namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading
  {
-    public class ThreadingBlockAction : ThreadingActionBase
+    public partial class ThreadingBlockAction : ThreadingActionBase
     {
        /// <summary>
        /// Defines the axis coordinates

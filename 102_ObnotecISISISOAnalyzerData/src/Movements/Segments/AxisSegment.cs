@@ -8,7 +8,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments
     /// One axis's motion within a movement. Start and end are held in two coordinate systems, and a
     /// second start/end pair is held for the smooth trajectory.
     /// </summary>
-    public class AxisSegment : ISegment, ICloneable
+    public partial class AxisSegment : ISegment, ICloneable
     {
         /// <summary>
         /// Distance of the position from programmed center to rotating center

@@ -1,5 +1,4 @@
 using Singletons;
-using Obnotec.ISIS.ISOAnalyzer.Engine.Data.Settings;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT26_5_SII_A
 {

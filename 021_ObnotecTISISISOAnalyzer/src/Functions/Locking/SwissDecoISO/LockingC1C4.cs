@@ -1,4 +1,3 @@
-using ISOAnalyzer.Functions;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.ISIS.ISOAnalyzer.BL.Functions.Locking;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;

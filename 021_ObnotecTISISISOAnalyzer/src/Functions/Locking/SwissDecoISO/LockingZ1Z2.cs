@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
                 RockerLocking stepY1 = new RockerLocking();
                 stepY1.AddPropertiesAsOneLine(" Z2 axis", this as FunctionWithoutParameters);
 
-                stepY1.TypeOfAction = ActionBlock.TypeOfActions.MOVE;
+                stepY1.TypeOfAction = TypeOfActions.MOVE;
                 // This pair differs from RockerLockingFunction's; the numbers are passed through
                 // unexplained and must stay matched to this function.
                 stepY1.MachineCommandIndex = 23742;

@@ -34,7 +34,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
                 RockerLocking stepY1 = new RockerLocking();
                 stepY1.AddPropertiesAsOneLine(" Y2 axis", this as FunctionWithoutParameters);
 
-                stepY1.TypeOfAction = ActionBlock.TypeOfActions.MOVE;
+                stepY1.TypeOfAction = TypeOfActions.MOVE;
                 // The two command numbers pass unexplained to RockerLocking; LockingZ1Z2 uses a
                 // different pair, so they are not interchangeable between the two functions.
                 stepY1.MachineCommandIndex = 33620;

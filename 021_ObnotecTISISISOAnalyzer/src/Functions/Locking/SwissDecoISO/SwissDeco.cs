@@ -1,34 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Velrara.ISIS.ISOAnalyzer.Interpreter.Functions.Data.Parameters;
-using Velrara.ISIS.ISOAnalyzer.Interpreter.Operators;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Parameters;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Velrara.ISIS.ISOAnalyzer.Interpreter.Functions.Resolvers;
-using Obnotec.ISIS.ISOAnalyzer.Data.CodeTokenization;
-using Obnotec.ISIS.ISOAnalyzer.Data.Operators;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Velrara.ISIS.ISOAnalyzer.Interpreter.Functions.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Operators;
-using Obnotec.ISIS.ISOAnalyzer.Data.Editing.Backup;
-using Obnotec.ISIS.ISOAnalyzer.Data.Editing.Iso;
-using Obnotec.ISIS.ISOAnalyzer.Data.Editing.Iso.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens.CodeTokenization;
-using Obnotec.ISIS.ISOAnalyzer.Data.Operators.DataType;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions.Overload;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions.DNC_MANDELI;
-using Velrara.ISIS.ISOAnalyzer.Interpreter.Comparers;
-using Velrara.ISIS.ISOAnalyzer.Interpreter.Data;
-using Velrara.ISIS.ISOAnalyzer.Interpreter.Functions.DNC_MANDELI;
-using Velrara.ISIS.ISOAnalyzer.Interpreter.Operators.VarOperators;
-using Obnotec.Common.Enum;
-using Obnotec.Interpolator.InterpolatorMandeli.Operator;
-using ISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
 {

@@ -3,16 +3,10 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Modifications;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Codes;
-using Obnotec.TISIS.ISOAnalyzer.Basic.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Actions.Values;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Instructions.Expressions.Functions.Interpretables.InverseInterpretables;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Modifiables;
 
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
@@ -52,9 +46,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
                 IEnumerable<InterpreterResult> Results = unlockingAction.Interprete(_InterpretationData).ToList();
                 // Blocks from every result are flattened into the first entry of ResultBase,
                 // giving the caller a single result.
-                foreach (ActionBlock ActBlock in Results.SelectMany(ActBl => ActBl))
+                foreach (ActionBlock ActBlock in Results.SelectMany(ActBl => ActBl.ActionBlocks))
                 {
-                    ResultBase[0].Add(ActBlock);
+                    ResultBase.ActionBlocks.Add(ActBlock);
                 }
 
                 // Warnings from the rocker action are kept on the merged result.

@@ -8,9 +8,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.ISIS.ISOAnalyzer.Base.Machines.Dependecy;
-using Obnotec.ISIS.ISOAnalyzer.Base.Machines;
-using TISIS.ISOAnalyzer.Base.Machines.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 
 #endregion

@@ -2,14 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.PostingInterface;
-using Obnotec.ISIS.PostingInterface.Mirror;
-using Obnotec.TISIS.Common;
-using Obnotec.TISIS.ExtendedOption;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Data.Mathematical;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
 {

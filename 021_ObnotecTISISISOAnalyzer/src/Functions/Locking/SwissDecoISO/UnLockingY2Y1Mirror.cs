@@ -3,9 +3,7 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions.Internals;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Model;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO

@@ -3,16 +3,10 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Modifications;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Codes;
-using Obnotec.TISIS.ISOAnalyzer.Basic.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Actions.Values;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Instructions.Expressions.Functions.Interpretables.InverseInterpretables;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Modifiables;
 
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
@@ -54,9 +48,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
                 IEnumerable<InterpreterResult> Results = unlockingAction.Interprete(_InterpretationData).ToList();
                 // Blocks from every result are flattened into the first entry of ResultBase, so
                 // the caller receives a single result whatever the rocker action returns.
-                foreach (ActionBlock ActBlock in Results.SelectMany(ActBl => ActBl))
+                foreach (ActionBlock ActBlock in Results.SelectMany(ActBl => ActBl.ActionBlocks))
                 {
-                    ResultBase[0].Add(ActBlock);
+                    ResultBase.ActionBlocks.Add(ActBlock);
                 }
 
                 // Warnings raised by the rocker action travel with the merged result rather than

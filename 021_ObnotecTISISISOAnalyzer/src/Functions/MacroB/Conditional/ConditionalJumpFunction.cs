@@ -7,7 +7,6 @@ using ExpressionInterpreter.Results;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Speed;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 
@@ -17,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.MacroB.Conditional
     /// <summary>
     /// Representa una llamada or salto condicional en la máquina
     /// </summary>
-    public class ConditionalJumpFunction : JumpFunctionBase
+    public partial class ConditionalJumpFunction : JumpFunctionBase
     {
         private string _Condition;
         private int[] _Variables;

@@ -25,6 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.MacroB.Conditional
         /// <summary>
         /// Tipo desconocido
         /// </summary>
-        Unknown
+        Unknown,
+        GreaterThan
     }
 }

@@ -11,6 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.MacroB.Jumps
         EndIf,
         Nx,
         End,
-        Unknown
+        Unknown,
+        IF
     }
 }

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens.Parameters;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Options;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
@@ -14,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.MacroB.Jumps
     /// Jump to a label written as L followed by a number in the instruction code; the target is
     /// looked up among JumpFunctions by LabelNumber.
     /// </summary>
-    public class JumpFunction : JumpFunctionBase
+    public partial class JumpFunction : JumpFunctionBase
     {
         private EnumTypeJumpFunction _TypeJumpFunction;
         public EnumTypeJumpFunction TypeJumpFunction

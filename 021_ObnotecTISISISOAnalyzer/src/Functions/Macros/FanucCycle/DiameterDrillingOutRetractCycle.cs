@@ -10,7 +10,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 {
-    public class DiameterDrillingOutRetractCycle : DiameterDrillingCycle
+    public partial class DiameterDrillingOutRetractCycle : DiameterDrillingCycle
     {
         public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)
         {

@@ -4,14 +4,13 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Functions.MacroCall;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 {
-    public class DiameterDrillingValueRetractCycle : DiameterDrillingCycle
+    public partial class DiameterDrillingValueRetractCycle : DiameterDrillingCycle
     {
         public DiameterDrillingValueRetractCycle()
         {
@@ -67,7 +66,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 {
                     // The retract increment is an integer in thousandths of a millimetre or
                     // ten-thousandths of an inch, e.g. 2500 in MM gives a 2.5 peck.
-                    var fullRetract = interpretationDataChannel.Unit == EnumUnit.MM ? parameters.RetractIncrement / 1000.0 : parameters.RetractIncrement / 10000.0;
+                    var fullRetract = _InterpretationData.Config.Unit == EnumUnit.MM ? parameters.RetractIncrement / 1000.0 : parameters.RetractIncrement / 10000.0;
                     if (parameters.F > 0.0)
                     {
                         var increment = 0.0;

@@ -6,18 +6,18 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Properties;
-using Obnotec.TISIS.ISOAnalyzer.Utils;
-using Obnotec.TISIS.ISOAnalyzer.Utils.Enum;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 {
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Properties.Resources;
     [ISIS.ISOAnalyzer.Data.Functions.Function(ShortName = "ISOAnalyzerDiameterGrooveCycleFunctionShortName", Name = "ISOAnalyzerDiameterGrooveCycleFunctionName", Description = "ISOAnalyzerDiameterGrooveCycleFunctionDescription")]
-    public class DiameterGrooveCycle : SimpleFunction
+    public partial class DiameterGrooveCycle : SimpleFunction
     {
         /// <summary>
         /// Stored but not used by the interpretation shown here.
@@ -54,13 +54,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
         [ISIS.ISOAnalyzer.Data.Functions.FunctionParameter(Name = "ISOAnalyzerDiameterGrooveCycleEndValueXAxisName", Description = "ISOAnalyzerDiameterGrooveCycleEndValueXAxisDescription", IsOptional = true, UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> EndValueXAxis { get; set; }
 
-        [ISIS.ISOAnalyzer.Data.Functions.FunctionParameter(Name = "ISOAnalyzerDiameterGrooveCycleAbsoluteValueOfEachPassName", Description = "ISOAnalyzerDiameterGrooveCycleAbsoluteValueOfEachPassDescription", IsOptional = true, UnitType = EnumUnitType.NotInstalled)]
+        [ISIS.ISOAnalyzer.Data.Functions.FunctionParameter(Name = "ISOAnalyzerDiameterGrooveCycleAbsoluteValueOfEachPassName", Description = "ISOAnalyzerDiameterGrooveCycleAbsoluteValueOfEachPassDescription", IsOptional = true, UnitType = EnumUnitType.None)]
         public FunctionParameter<int> AbsoluteValueOfEachPass { get; set; }
 
-        [ISIS.ISOAnalyzer.Data.Functions.FunctionParameter(Name = "ISOAnalyzerDiameterGrooveCycleMovingDistanceZAxisName", Description = "ISOAnalyzerDiameterGrooveCycleMovingDistanceZAxisDescription", IsOptional = true, UnitType = EnumUnitType.NotInstalled)]
+        [ISIS.ISOAnalyzer.Data.Functions.FunctionParameter(Name = "ISOAnalyzerDiameterGrooveCycleMovingDistanceZAxisName", Description = "ISOAnalyzerDiameterGrooveCycleMovingDistanceZAxisDescription", IsOptional = true, UnitType = EnumUnitType.None)]
         public FunctionParameter<int> MovingDistanceZAxis { get; set; }
 
-        [ISIS.ISOAnalyzer.Data.Functions.FunctionParameter(Name = "ISOAnalyzerDiameterGrooveCycleFeedName", Description = "ISOAnalyzerDiameterGrooveCycleFeedDescription", IsOptional = true, UnitType = EnumUnitType.Speed)]
+        [ISIS.ISOAnalyzer.Data.Functions.FunctionParameter(Name = "ISOAnalyzerDiameterGrooveCycleFeedName", Description = "ISOAnalyzerDiameterGrooveCycleFeedDescription", IsOptional = true, UnitType = EnumUnitType.Feed)]
         public FunctionParameter<double> Feed { get; set; }
         
         #region Private methods
@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
             // Integer step parameters are given in 1/1000 of a millimetre or 1/10000 of an inch.
             var unitDivider = 1000.0;
-            if (_InterpretationData.MachineData.UnitSystem == EnumUnitSystem.Inch)
+            if (_InterpretationData.Config.Unit == EnumUnit.INCH)
             {
                 unitDivider = 10000.0;
             }

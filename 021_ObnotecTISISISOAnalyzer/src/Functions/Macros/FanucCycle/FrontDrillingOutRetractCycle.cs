@@ -7,19 +7,19 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Properties;
-using Obnotec.TISIS.ISOAnalyzer.Util;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 {
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Properties.Resources;
     /// <summary>
     /// Interprets a front peck-drilling cycle that retracts fully: it drills to the Z depth in
     /// Q-sized steps, or in one pass when Q is near zero, then returns to the Z position recorded
     /// before the drilling moves.
     /// </summary>
-    public class FrontDrillingOutRetractCycle : FrontDrillingCycle
+    public partial class FrontDrillingOutRetractCycle : FrontDrillingCycle
     {
         public FrontDrillingOutRetractCycle()
         {

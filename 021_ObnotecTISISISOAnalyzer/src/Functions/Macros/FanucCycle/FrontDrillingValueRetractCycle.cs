@@ -10,7 +10,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 {
-  public class FrontDrillingValueRetractCycle : FrontDrillingCycle
+  public partial class FrontDrillingValueRetractCycle : FrontDrillingCycle
   {
     public FrontDrillingValueRetractCycle() {}
     public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)

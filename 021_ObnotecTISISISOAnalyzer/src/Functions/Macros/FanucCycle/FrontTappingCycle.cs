@@ -4,22 +4,15 @@ using System.Linq;
 
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Rotational;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
-using Obnotec.ISIS.ISOAnalyzer.Data.PartBlocks;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Texts;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Machine;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStates;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Texts.Exceptions;
-using Obnotec.TISIS.Common.Data;
 using Singletons;
 
 
@@ -28,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
     [FunctionAttribute(ShortName = "ISOAnalyzerFrontTappingCycleFunctionShortName"
      , Description = "ISOAnalyzerFrontTappingCycleFunctionDescription"
      , Name = "ISOAnalyzerFrontTappingCycleFunctionName")]
-    public class FrontTappingCycle : SimpleFunction
+    public partial class FrontTappingCycle : SimpleFunction
     {
         #region Fields
         private double _XaxisRotationDirection;
@@ -78,13 +71,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
         [FunctionParameterAttribute(Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription"
             , IsOptional = true
-            , UnitType = EnumUnitType.Distance
+            , UnitType = EnumUnitType.Length
             , Name = "X")]
         public FunctionParameter<double> StartedXPosition { get; set; }
 
         [FunctionParameterAttribute(Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription"
             , IsOptional = true
-            , UnitType = EnumUnitType.Distance
+            , UnitType = EnumUnitType.Length
             , Name = "U")]
         public FunctionParameter<double> StartedUPosition { get; set; }
 
@@ -101,33 +94,33 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
         public FunctionParameter<double> StartedHPosition { get; set; }
 
         [FunctionParameterAttribute(Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription"
-            , UnitType = EnumUnitType.Distance
+            , UnitType = EnumUnitType.Length
             , Name = "Z")]
         public FunctionParameter<double> HolePositionZ { get; set; }
 
         [FunctionParameterAttribute(Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription"
-            , UnitType = EnumUnitType.Distance
+            , UnitType = EnumUnitType.Length
             , Name = "W")]
         public FunctionParameter<double> HolePositionW { get; set; }
 
         [FunctionParameterAttribute(Description = "ISOAnalyzerFrontTappingCyclePositionZAxisDescription"
             , IsOptional = true
-            , UnitType = EnumUnitType.Distance
+            , UnitType = EnumUnitType.Length
             , Name = "ISOAnalyzerFrontTappingCyclePositionZAxisName")]
         public FunctionParameter<double> PositionZAxisTapping { get; set; }
 
-        [FunctionParameterAttribute(UnitType = EnumUnitType.FeedRate, Name = "ISOAnalyzerMoveFunctionFeedName")]
+        [FunctionParameterAttribute(UnitType = EnumUnitType.Feed, Name = "ISOAnalyzerMoveFunctionFeedName")]
         public FunctionParameter<double> Feed { get; set; }
 
         [FunctionParameterAttribute(Description = "ISOAnalyzerFrontTappingCycleEndTappingDwellDescription"
             , IsOptional = true
-            , UnitType = EnumUnitType.Dwell
+            , UnitType = EnumUnitType.Time
             , Name = "ISOAnalyzerFrontTappingCycleEndTappingDwellName")]
         public FunctionParameter<int> EndTappingDwell { get; set; }
 
         [FunctionParameterAttribute(Description = "ISOAnalyzerFrontTappingCycleDepthEachPassDescription"
             , IsOptional = true
-            , UnitType = EnumUnitType.Number
+            , UnitType = EnumUnitType.None
             , Name = "ISOAnalyzerFrontTappingCycleDepthEachPassName")]
         public FunctionParameter<int> DepthEachPass { get; set; }
 
@@ -289,7 +282,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                     // state never changes the direction of a turning spindle in one step.
                     StopSpindle stopSpindle = new StopSpindle();
                     stopSpindle.CodeElement = this.CodeElement;
-                    stopSpindle.Spindle = chData.Channel.MainSpindle;
+                    stopSpindle.Spindle = _InterpretationData.Machine.Channels[chData.Channel].MaterialSpindleName;
 
                     foreach (var ainterpretationResult in stopSpindle.Interprete(_InterpretationData).SelectMany(ir => ir.Action))
                     {
@@ -301,7 +294,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                     // speed that was active when the cycle began.
                     SetSpindleRotationSpeedCounterClockWise reverseSpindle = new SetSpindleRotationSpeedCounterClockWise();
                     reverseSpindle.CodeElement = this.CodeElement;
-                    reverseSpindle.Spindle = chData.Channel.MainSpindle;
+                    reverseSpindle.Spindle = _InterpretationData.Machine.Channels[chData.Channel].MaterialSpindleName;
                     reverseSpindle.RotationSpeed = new FunctionParameter<double>(StringResources.ReadString(9003), spindleSpeed, null);
 
                     foreach (var ainterpretationResult in reverseSpindle.Interprete(_InterpretationData).SelectMany(ir => ir.Action))
@@ -333,7 +326,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
                     StopSpindle retractStopSpindle = new StopSpindle();
                     retractStopSpindle.CodeElement = this.CodeElement;
-                    retractStopSpindle.Spindle = chData.Channel.MainSpindle;
+                    retractStopSpindle.Spindle = _InterpretationData.Machine.Channels[chData.Channel].MaterialSpindleName;
 
                     foreach (var ainterpretationResult in retractStopSpindle.Interprete(_InterpretationData).SelectMany(ir => ir.Action))
                     {
@@ -345,7 +338,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                     // cycle.
                     SetSpindleRotationSpeedClockWise forwardSpindle = new SetSpindleRotationSpeedClockWise();
                     forwardSpindle.CodeElement = this.CodeElement;
-                    forwardSpindle.Spindle = chData.Channel.MainSpindle;
+                    forwardSpindle.Spindle = _InterpretationData.Machine.Channels[chData.Channel].MaterialSpindleName;
                     forwardSpindle.RotationSpeed = new FunctionParameter<double>(StringResources.ReadString(9003), spindleSpeed, null);
 
                     foreach (var ainterpretationResult in forwardSpindle.Interprete(_InterpretationData).SelectMany(ir => ir.Action))
@@ -384,7 +377,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
                     StopSpindle stopSpindle = new StopSpindle();
                     stopSpindle.CodeElement = this.CodeElement;
-                    stopSpindle.Spindle = chData.Channel.MainSpindle;
+                    stopSpindle.Spindle = _InterpretationData.Machine.Channels[chData.Channel].MaterialSpindleName;
 
                     foreach (var ainterpretationResult in stopSpindle.Interprete(_InterpretationData).SelectMany(ir => ir.Action))
                     {
@@ -393,7 +386,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
                     SetSpindleRotationSpeedCounterClockWise reverseSpindle = new SetSpindleRotationSpeedCounterClockWise();
                     reverseSpindle.CodeElement = this.CodeElement;
-                    reverseSpindle.Spindle = chData.Channel.MainSpindle;
+                    reverseSpindle.Spindle = _InterpretationData.Machine.Channels[chData.Channel].MaterialSpindleName;
                     reverseSpindle.RotationSpeed = new FunctionParameter<double>(StringResources.ReadString(9003), spindleSpeed, null);
 
                     foreach (var ainterpretationResult in reverseSpindle.Interprete(_InterpretationData).SelectMany(ir => ir.Action))
@@ -425,7 +418,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
                     StopSpindle retractStopSpindle = new StopSpindle();
                     retractStopSpindle.CodeElement = this.CodeElement;
-                    retractStopSpindle.Spindle = chData.Channel.MainSpindle;
+                    retractStopSpindle.Spindle = _InterpretationData.Machine.Channels[chData.Channel].MaterialSpindleName;
 
                     foreach (var ainterpretationResult in retractStopSpindle.Interprete(_InterpretationData).SelectMany(ir => ir.Action))
                     {
@@ -434,7 +427,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
                     SetSpindleRotationSpeedClockWise forwardSpindle = new SetSpindleRotationSpeedClockWise();
                     forwardSpindle.CodeElement = this.CodeElement;
-                    forwardSpindle.Spindle = chData.Channel.MainSpindle;
+                    forwardSpindle.Spindle = _InterpretationData.Machine.Channels[chData.Channel].MaterialSpindleName;
                     forwardSpindle.RotationSpeed = new FunctionParameter<double>(StringResources.ReadString(9003), spindleSpeed, null);
 
                     foreach (var ainterpretationResult in forwardSpindle.Interprete(_InterpretationData).SelectMany(ir => ir.Action))

@@ -8,13 +8,14 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using ISOAnalyzerResources = Obnotec.ISIS.ISOAnalyzer.Resources.Data.Resources;
+using Obnotec.ISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 {
+    using Variable = Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double>;
     [Function(Name = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleFunctionName), ShortName = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleFunctionShortName),
         Description = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleFunctionDescription))]
-    public class GrooveOnFaceCycle : SimpleFunction
+    public partial class GrooveOnFaceCycle : SimpleFunction
     {
 
         /// <summary>
@@ -24,32 +25,32 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
         [FunctionParameter(Name = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleDisengagementValueName),
             Description = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleDisengagementValueDescription),
-            UnitType = Data.EnumUnitType.Distance, IsOptional = true)]
+            UnitType = EnumUnitType.Length, IsOptional = true)]
         public FunctionParameter<double> DisengagementValue { get; set; }
 
         [FunctionParameter(Name = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueZAxisName),
             Description = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueZAxisDescription),
-            UnitType = Data.EnumUnitType.Distance, IsOptional = true)]
+            UnitType = EnumUnitType.Length, IsOptional = true)]
         public FunctionParameter<double> EndValueZAxis { get; set; }
 
         [FunctionParameter(Name = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueXAxisName),
             Description = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueXAxisDescription),
-            UnitType = Data.EnumUnitType.Distance, IsOptional = true)]
+            UnitType = EnumUnitType.Length, IsOptional = true)]
         public FunctionParameter<double> EndValueXAxis { get; set; }
 
         [FunctionParameter(Name = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleMovingDistanceXAxisName),
             Description = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleMovingDistanceXAxisDescription),
-            UnitType = Data.EnumUnitType.IntegerDistance, IsOptional = true)]
+            UnitType = EnumUnitType.Length, IsOptional = true)]
         public FunctionParameter<int> MovingDistanceXAxis { get; set; }
 
         [FunctionParameter(Name = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleAbsoluteValueOfEachPassName),
             Description = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleAbsoluteValueOfEachPassDescription),
-            UnitType = Data.EnumUnitType.IntegerDistance, IsOptional = true)]
+            UnitType = EnumUnitType.Length, IsOptional = true)]
         public FunctionParameter<int> AbsoluteValueOfEachPass { get; set; }
 
         [FunctionParameter(Name = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleFeedName),
             Description = nameof(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleFeedDescription),
-            UnitType = Data.EnumUnitType.Speed, IsOptional = true)]
+            UnitType = EnumUnitType.Feed, IsOptional = true)]
         public FunctionParameter<double> Feed { get; set; }
 
         public GrooveOnFaceCycle()
@@ -100,7 +101,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                     {
                         // The current X register is used by magnitude only, so a negative current
                         // position is compared as if it were positive.
-                        wModuleOfGrooveOnFaceCycle = Math.Abs(wXAxis.AxisValue);
+                        wModuleOfGrooveOnFaceCycle = Math.Abs(wXAxis.AxisValue.GetValue());
                         if (MovingDistanceXAxis.IsDefined)
                         {
                             wDistanceToMove = Convert.ToInt32(GetFunctionParameterValue<int>(MovingDistanceXAxis, _InterpretationData, wResult)) / wConversionFactor;
@@ -142,7 +143,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                     var zAxis = _InterpretationData.GetAxisRegister(_InterpretationData.CurrentChannel, EnumAxisDirection.Z);
                     if (zAxis != null)
                     {
-                        wModuleZAxis = Math.Abs(zAxis.AxisValue);
+                        wModuleZAxis = Math.Abs(zAxis.AxisValue.GetValue());
                         if (AbsoluteValueOfEachPass.IsDefined)
                         {
                             // Integer step amounts are divided by the feed-unit factor, so the

@@ -13,10 +13,10 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Method.Macros.Macro;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 {
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
     /// <summary>
     /// This class represents the Fanuc multiple threading cycle ISO Function.
     /// </summary>

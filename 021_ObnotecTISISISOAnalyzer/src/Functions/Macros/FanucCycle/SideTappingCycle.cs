@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
     /// <b><i>ISOAnalyzerDiameterTappingCycleFunctionDescription</i></b>
     /// </summary>
     [Function(Name = "ISOAnalyzerDiameterTappingCycleFunctionName",ShortName = "ISOAnalyzerDiameterTappingCycleFunctionShortName", Description = "ISOAnalyzerDiameterTappingCycleFunctionDescription")]
-    public class SideTappingCycle : SimpleFunction
+    public partial class SideTappingCycle : SimpleFunction
     {
         #region Private Members
         double mPositionX;
@@ -62,13 +62,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
         /// <summary>
         /// <b><i>ISOAnalyzerFrontDrillingCycleStartedPositionDescription</i></b>
         /// </summary>
-        [FunctionParameter(Name = "Z", Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription", IsOptional = true, UnitType = EnumUnitType.Position)]
+        [FunctionParameter(Name = "Z", Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription", IsOptional = true, UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> StartedZPosition { get; set; }
 
         /// <summary>
         /// <b><i>ISOAnalyzerFrontDrillingCycleStartedPositionDescription</i></b>
         /// </summary>
-        [FunctionParameter(Name = "W", Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription", IsOptional = true, UnitType = EnumUnitType.Position)]
+        [FunctionParameter(Name = "W", Description = "ISOAnalyzerFrontDrillingCycleStartedPositionDescription", IsOptional = true, UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> StartedWPosition { get; set; }
 
         /// <summary>
@@ -86,13 +86,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
         /// <summary>
         /// <b><i>ISOAnalyzerFrontDrillingCycleHolePositionZDescription</i></b>
         /// </summary>
-        [FunctionParameter(Name = "X", Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription", UnitType = EnumUnitType.Position)]
+        [FunctionParameter(Name = "X", Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription", UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> HolePositionX { get; set; }
 
         /// <summary>
         /// <b><i>ISOAnalyzerFrontDrillingCycleHolePositionZDescription</i></b>
         /// </summary>
-        [FunctionParameter(Name = "U", Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription", UnitType = EnumUnitType.Position)]
+        [FunctionParameter(Name = "U", Description = "ISOAnalyzerFrontDrillingCycleHolePositionZDescription", UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> HolePositionU { get; set; }
 
         [FunctionParameter(Name = "ISOAnalyzerMoveFunctionFeedName", UnitType = EnumUnitType.Feed)]
@@ -101,7 +101,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
         /// <summary>
         /// <b><i>ISOAnalyzerFrontTappingCyclePositionZAxisDescription</i></b>
         /// </summary>
-        [FunctionParameter(Name = "ISOAnalyzerFrontTappingCyclePositionZAxisName", Description = "ISOAnalyzerFrontTappingCyclePositionZAxisDescription", IsOptional = true, UnitType = EnumUnitType.Position)]
+        [FunctionParameter(Name = "ISOAnalyzerFrontTappingCyclePositionZAxisName", Description = "ISOAnalyzerFrontTappingCyclePositionZAxisDescription", IsOptional = true, UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> PositionXAxisTapping { get; set; }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
         /// <summary>
         /// <b><i>ISOAnalyzerFrontTappingCycleDepthEachPassDescription</i></b>
         /// </summary>
-        [FunctionParameter(Name = "ISOAnalyzerFrontTappingCycleDepthEachPassName", Description = "ISOAnalyzerFrontTappingCycleDepthEachPassDescription", IsOptional = true, UnitType = EnumUnitType.Integer)]
+        [FunctionParameter(Name = "ISOAnalyzerFrontTappingCycleDepthEachPassName", Description = "ISOAnalyzerFrontTappingCycleDepthEachPassDescription", IsOptional = true, UnitType = EnumUnitType.None)]
         public FunctionParameter<int> DepthEachPass { get; set; }
 
         /// <summary>

@@ -5,12 +5,13 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle.Properties;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 {
+    using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
+
     [Function(HelpIdent = "G964", PostProcessor = true, Name = nameof(Resources.ISOAnalyzerG964_TwisterTurning))]
     [MacroParameters(ParameterName = "StartPointZ", KeyName = "A", Name = nameof(Resources.ISOAnalyzerStartPointZName),
         Description = nameof(Resources.ISOAnalyzerStartPointZDescription), IsOptional = true,
@@ -42,7 +43,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_F_PTO.png")]
     [MacroParameters(ParameterName = "TurningType", KeyName = "L", Name = nameof(Resources.ISOAnalyzerTurningTypeName),
         Description = nameof(Resources.ISOAnalyzerTurningTypeDescription),
-        LineOrder = 8, IsOptional = true, DefaultText = "1", UnitType = EnumUnitType.Integer, ParameterType = typeof(int),
+        LineOrder = 8, IsOptional = true, DefaultText = "1", UnitType = EnumUnitType.None, ParameterType = typeof(int),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_L_PTO.png")]
     [MacroParameters(ParameterName = "DistanceRetractForFinishing", KeyName = "M", Name = nameof(Resources.ISOAnalyzerDistanceRetractForFinishingName),
         Description = nameof(Resources.ISOAnalyzerDistanceRetractForFinishingDescription),
@@ -50,31 +51,31 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_M_PTO.png")]
     [MacroParameters(ParameterName = "WithTimeOptimization", KeyName = "H", Name = nameof(Resources.ISOAnalyzerWithTimeOptimizationName),
         Description = nameof(Resources.ISOAnalyzerWithTimeOptimizationDescription),
-        LineOrder = 10, IsOptional = true, UnitType = EnumUnitType.Integer, ParameterType = typeof(int),
+        LineOrder = 10, IsOptional = true, UnitType = EnumUnitType.None, ParameterType = typeof(int),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_H_PTO.png")]
     [MacroParameters(ParameterName = "ModeType", KeyName = "K", Name = nameof(Resources.ISOAnalyzerWorkingModeName),
         Description = nameof(Resources.ISOAnalyzerWorkingModeDescription),
-        LineOrder = 11, IsOptional = true, DefaultText = "1", UnitType = EnumUnitType.Integer, ParameterType = typeof(int),
+        LineOrder = 11, IsOptional = true, DefaultText = "1", UnitType = EnumUnitType.None, ParameterType = typeof(int),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_K_PTO.png")]
     [MacroParameters(ParameterName = "RapidFeed", KeyName = "J", Name = nameof(Resources.ISOAnalyzerRapidFeedName),
         Description = nameof(Resources.ISOAnalyzerRapidFeedDescription), DefaultText = "6000",
-        LineOrder = 12, IsOptional = true, UnitType = EnumUnitType.RapidFeed, ParameterType = typeof(double),
+        LineOrder = 12, IsOptional = true, UnitType = EnumUnitType.Feed, ParameterType = typeof(double),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_J_PTO.png")]
     [MacroParameters(ParameterName = "StartAccelerationZone", KeyName = "Q", Name = nameof(Resources.ISOAnalyzerStartAccelerationZoneName),
         Description = nameof(Resources.ISOAnalyzerStartAccelerationZoneDescription), DefaultText = "50",
-        LineOrder = 13, IsOptional = true, UnitType = EnumUnitType.Percent, ParameterType = typeof(double),
+        LineOrder = 13, IsOptional = true, UnitType = EnumUnitType.Purcent, ParameterType = typeof(double),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_Q_PTO.png")]
     [MacroParameters(ParameterName = "StartDecelerationZone", KeyName = "R", Name = nameof(Resources.ISOAnalyzerStartdecelerationZoneName),
         Description = nameof(Resources.ISOAnalyzerStartDecelerationZoneDescription), DefaultText = "70",
-        LineOrder = 14, IsOptional = true, UnitType = EnumUnitType.Percent, ParameterType = typeof(double),
+        LineOrder = 14, IsOptional = true, UnitType = EnumUnitType.Purcent, ParameterType = typeof(double),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_R_PTO.png")]
     [MacroParameters(ParameterName = "EllipsePrecision", KeyName = "E", Name = nameof(Resources.ISOAnalyzerEllipsePrecisionName),
         Description = nameof(Resources.ISOAnalyzerEllipsePrecisionDescription),
-        LineOrder = 15, IsOptional = true, UnitType = EnumUnitType.Integer, ParameterType = typeof(int),
+        LineOrder = 15, IsOptional = true, UnitType = EnumUnitType.None, ParameterType = typeof(int),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G964_E_PTO.png")]
     [MacroParameters(ParameterName = "DecelerationAnticipe", KeyName = "T", Name = nameof(Resources.ISOAnalyzerAnticipedDecelerationName),
         Description = nameof(Resources.ISOAnalyzerAnticipedDecelerationDescription),
-        LineOrder = 16, IsOptional = true, UnitType = EnumUnitType.Velocity, ParameterType = typeof(double),
+        LineOrder = 16, IsOptional = true, UnitType = EnumUnitType.Feed, ParameterType = typeof(double),
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/void.png")]
     public class G964_PP_ST26_Twister : MacroFunctionBase
     {

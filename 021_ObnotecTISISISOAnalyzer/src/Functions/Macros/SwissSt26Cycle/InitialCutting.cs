@@ -5,7 +5,6 @@ using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.ResourceKeys;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Devices;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
@@ -13,7 +12,6 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.SwissSt26;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Utiles.ExpressionInterpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
@@ -31,7 +29,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             this.EndCuttingDiameter = new FunctionParameter<double>(StringResources.ReadString(4855));
         }
 
-        [FunctionParameter(UnitType = EnumUnitType.distance, Name = "ISOAnalyzerSwissST26InitialCuttingEndCuttingDiameterName")]
+        [FunctionParameter(UnitType = EnumUnitType.Length, Name = "ISOAnalyzerSwissST26InitialCuttingEndCuttingDiameterName")]
         public FunctionParameter<double> EndCuttingDiameter { get; set; }
 
         /// <summary>
@@ -91,7 +89,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
                 // the speed, so -1200 becomes an M42 speed of 1200.
                 if (_RotationSpeed >= 0)
                 {
-                    _SetSpindleRotationSpeed = new SetSpindleRotationSpeed();
+                    _SetSpindleRotationSpeed = new InitialCuttingSpindleRotationSpeed();
                 }
                 else
                 {

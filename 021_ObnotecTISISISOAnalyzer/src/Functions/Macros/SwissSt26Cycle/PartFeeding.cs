@@ -6,13 +6,11 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Devices;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Macros;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Tools;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 
@@ -41,7 +39,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameterAttribute(
             IsOptional = true,
             LineOrder = 1,
-            UnitType = EnumUnitType.Speed,
+            UnitType = EnumUnitType.Feed,
             Name = "ISOAnalyzerSwissST26PartFeedingFeedName"
         )]
         public FunctionParameter<double> PartFeedingFeed
@@ -50,7 +48,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameterAttribute(
             IsOptional = true,
             LineOrder = 2,
-            UnitType = EnumUnitType.AngularSpeed,
+            UnitType = EnumUnitType.SpindleSpeed,
             Name = "ISOAnalyzerSwissST26PartFeedingSpindleSpeedName"
         )]
         public FunctionParameter<double> PartFeedingSpindleSpeed
@@ -113,7 +111,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             // absent.
             if (DwellSpindleOpenChuck != null)
             {
-                if (DwellSpindleOpenChuck.HasValue(_InterpretationData.Buffer))
+                if (DwellSpindleOpenChuck.HasValue)
                 {
                     VariableValue lDwellOpenChuckVariableValue = new VariableValue("DwellSpindleOpenChuck", GetFunctionParameterValue(DwellSpindleOpenChuck, _InterpretationData, lInterpreterResult), $"{EnumUnitType.Time}");
                     // The second argument is true only when ExternalWorkPieceNumber is 0, so the
@@ -140,7 +138,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 
             if (DwellSpindleAfterCloseChuck != null)
             {
-                if (DwellSpindleAfterCloseChuck.HasValue(_InterpretationData.Buffer))
+                if (DwellSpindleAfterCloseChuck.HasValue)
                 {
                     VariableValue lDwellAfterCloseChuckVariableValue = new VariableValue("DwellSpindleAfterCloseChuck", GetFunctionParameterValue(DwellSpindleAfterCloseChuck, _InterpretationData, lInterpreterResult), $"{EnumUnitType.Time}");
                     linterpretationDataChannel.VariableValues.SetVariableValue(lDwellAfterCloseChuckVariableValue, _InterpretationData.Buffer.ExternalWorkPieceNumber == 0);
@@ -179,7 +177,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 
             if (PartFeedingSpindleSpeed != null)
             {
-                if (PartFeedingSpindleSpeed.HasValue(_InterpretationData.Buffer))
+                if (PartFeedingSpindleSpeed.HasValue)
                 {
                     int lSpin0ExplicitValue = (int)GetFunctionParameterValue(PartFeedingSpindleSpeed, _InterpretationData, lInterpreterResult);
                     SetSpindleRotationSpeed lSetSpindleRotationSpeed = null;
@@ -246,7 +244,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
                 // With an X value, the bar is moved by a linear feed move in length-per-time mode,
                 // and length-per-rotation mode is restored afterwards. Without an X value, only a
                 // rapid move is emitted and the feed mode is left as it is.
-                if (PartFeedingFeed != null && PartFeedingFeed.HasValue(_InterpretationData.Buffer))
+                if (PartFeedingFeed != null && PartFeedingFeed.HasValue)
                 {
                     SetFeedModeLengthByTime lSetFeedModeLengthByTime = new SetFeedModeLengthByTime();
 
@@ -317,7 +315,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 
                 if (DwellSpindleBeforeCloseChuck != null)
                 {
-                    if (DwellSpindleBeforeCloseChuck.HasValue(_InterpretationData.Buffer))
+                    if (DwellSpindleBeforeCloseChuck.HasValue)
                     {
                         PauseFunctionIsoC lPauseFunctionAfterMove = new PauseFunctionIsoC();
                         lPauseFunctionAfterMove.FunctionCodeElement = FunctionCodeElement;

@@ -8,7 +8,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Interfaces;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
@@ -16,14 +15,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 
     [FunctionAttribute(Name = "ISOAnalyzerSwissST26PartPickOffName")]
 
-    public class PartPickOff : SimpleFunction
+    public partial class PartPickOff : SimpleFunction
     {
         public PartPickOff()
         {
             this.FeedRatePickOff = new FunctionParameter<double>(Properties.Resources.ISOAnalyzerSwissST26PartPickOffFeedRatePickOffMinParameterValue);
         }
 
-        [FunctionParameterAttribute(Name = "ISOAnalyzerSwissST26PartPickOffFeedRatePickOffName", UnitType = EnumUnitType.Length_Per_Time, IsOptional = true)]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerSwissST26PartPickOffFeedRatePickOffName", UnitType = EnumUnitType.Feed, IsOptional = true)]
         public FunctionParameter<double> FeedRatePickOff { get; set; }
 
         #region IInterpretableFunction implementation

@@ -3,23 +3,14 @@
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.Manager.Interpretation;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Exceptions;
 using System;
 using System.Collections.Generic;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Extractors;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Code.Data.BlockInfo;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
-using Obnotec.TISIS.ISOAnalyzer.VariableSystem;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Extractors;
 
 #endregion Using Directives
 
@@ -36,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             ShortName = "ISOAnalyzerSwissST26PartVariablesFunctionShortName",
             Name = "ISOAnalyzerSwissST26PartVariablesFunctionName"
         )]
-    public class PartVariables : SimpleFunction
+    public partial class PartVariables : SimpleFunction
     {
 
         #region Construction
@@ -64,7 +55,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameter(
             Description = "ISOAnalyzerSwissST26PartVariablesBarDiameterDescription",
             LineOrder = 2,
-            UnitType = EnumUnitType.Linear,
+            UnitType = EnumUnitType.Length,
             Name = "ISOAnalyzerSwissST26PartVariablesBarDiameterName")]
         public FunctionParameter<double> BarDiameter
         {
@@ -79,7 +70,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameter(
             Description = "ISOAnalyzerSwissST26PartVariablesInitialCuttingFeedRateDescription",
             LineOrder = 3,
-            UnitType = EnumUnitType.FeedRate,
+            UnitType = EnumUnitType.Feed,
             Name = "ISOAnalyzerSwissST26PartVariablesInitialCuttingFeedRateName")]
         public FunctionParameter<double> InitialCuttingFeedRate
         {
@@ -94,7 +85,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameter(
             Description = "ISOAnalyzerSwissST26PartVariablesPartLengthDescription",
             LineOrder = 4,
-            UnitType = EnumUnitType.Linear,
+            UnitType = EnumUnitType.Length,
             Name = "ISOAnalyzerSwissST26PartVariablesPartLengthName")]
         public FunctionParameter<double> PartLength
         {
@@ -109,7 +100,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameter(
             Description = "ISOAnalyzerSwissST26PartVariablesExcessFeedingDescription",
             LineOrder = 5,
-            UnitType = EnumUnitType.Linear,
+            UnitType = EnumUnitType.Length,
             IsOptional = true,
             Name = "ISOAnalyzerSwissST26PartVariablesExcessFeedingName")]
         public FunctionParameter<double> ExcessFeeding
@@ -125,7 +116,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameter(
             Description = "ISOAnalyzerSwissST26PartVariablesCutToolWidthDescription",
             LineOrder = 6,
-            UnitType = EnumUnitType.Linear,
+            UnitType = EnumUnitType.Length,
             Name = "ISOAnalyzerSwissST26PartVariablesCutToolWidthName")]
         public FunctionParameter<double> CutToolWidth
         {
@@ -155,7 +146,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameter(
             Description = "ISOAnalyzerSwissST26PartVariablesPartPickoffLengthDescription",
             LineOrder = 8,
-            UnitType = EnumUnitType.Linear,
+            UnitType = EnumUnitType.Length,
             Name = "ISOAnalyzerSwissST26PartVariablesPartPickoffLengthName")]
         public FunctionParameter<double> PartPickoffLength
         {
@@ -216,7 +207,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameter(
             Description = "ISOAnalyzerSwissST26PartVariablesExtraFacingThicknessFrontworkDescription",
             LineOrder = 12,
-            UnitType = EnumUnitType.Linear,
+            UnitType = EnumUnitType.Length,
             IsOptional = true,
             Name = "ISOAnalyzerSwissST26PartVariablesExtraFacingThicknessFrontworkName")]
         public FunctionParameter<double> ExtraFacingThicknessFrontwork
@@ -232,7 +223,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameter(
             Description = "ISOAnalyzerSwissST26PartVariablesOverThicknessBackworkDescription",
             LineOrder = 13,
-            UnitType = EnumUnitType.Linear,
+            UnitType = EnumUnitType.Length,
             IsOptional = true,
             Name = "ISOAnalyzerSwissST26PartVariablesOverThicknessBackworkName")]
         public FunctionParameter<double> OverThicknessBackwork

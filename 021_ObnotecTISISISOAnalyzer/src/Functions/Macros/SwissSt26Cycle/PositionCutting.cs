@@ -3,14 +3,13 @@ using System.Linq;
 
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Types;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 {
   [Function( Name = "ISOAnalyzerPositionCuttingName" )]
-  public class PositionCutting : SimpleFunction
+  public partial class PositionCutting : SimpleFunction
   {
     public PositionCutting( ) : base( )
     {
@@ -18,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
     }
 
     [FunctionParameter(
-      IsOptional = true, UnitType = EnumUnitType.Feedrate,
+      IsOptional = true, UnitType = EnumUnitType.Feed,
       Name = "ISOAnalyzerPositionCuttingPositionFeedRateName",
       Description = "ISOAnalyzerPositionCuttingPositionFeedRateDescription" )]
     public FunctionParameter< double > PositionFeedRate

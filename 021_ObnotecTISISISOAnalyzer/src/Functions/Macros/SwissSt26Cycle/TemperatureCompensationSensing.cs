@@ -28,21 +28,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             MeasureValueGang2 = new FunctionParameter<double>(Obnotec.ISIS.ISOAnalyzer.Data.Resources.ISOAnalyzer.ISOAnalyzerSwissST26SensingMeasureValueGang2Name);
         }
 
-        [FunctionParameter(IsOptional = true, LineOrder = 1, Name = "ISOAnalyzerSwissST26SensingTemporisationName", UnitType = EnumUnitType.TimeInSeconds)]
+        [FunctionParameter(IsOptional = true, LineOrder = 1, Name = "ISOAnalyzerSwissST26SensingTemporisationName", UnitType = EnumUnitType.Time)]
         public FunctionParameter<double> Delay
         {
             get;
             set;
         }
 
-        [FunctionParameter(IsOptional = true, LineOrder = 2, Name = "ISOAnalyzerMoveFunctionFeedName", UnitType = EnumUnitType.FeedPortion)]
+        [FunctionParameter(IsOptional = true, LineOrder = 2, Name = "ISOAnalyzerMoveFunctionFeedName", UnitType = EnumUnitType.Feed)]
         public FunctionParameter<double> Feed
         {
             get;
             set;
         }
 
-        [FunctionParameter(Name = "ISOAnalyzerSwissST26SensingCompensationValueName", Description = "ISOAnalyzerSwissST26SensingCompensationValueDescription", IsOptional = true, LineOrder = 3, UnitType = EnumUnitType.CodeUnit)]
+        [FunctionParameter(Name = "ISOAnalyzerSwissST26SensingCompensationValueName", Description = "ISOAnalyzerSwissST26SensingCompensationValueDescription", IsOptional = true, LineOrder = 3, UnitType = EnumUnitType.None)]
         public FunctionParameter<double> CompensationValue
         {
             get;
@@ -95,7 +95,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             // The limit check runs only when a compensation value is given. An out-of-range value
             // is recorded as an error on the result, and interpretation still goes on to expand
             // the cycle.
-            if (CompensationValue.HasValue())
+            if (CompensationValue.HasValue)
             {
                 // The absolute value is compared, so the limit applies equally to negative and
                 // positive compensation.
@@ -142,7 +142,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 
             // The pause is generated only when a delay is given. Its code element is added to this
             // function's references, so the delay word is linked to the generated pause.
-            if (Delay.HasValue())
+            if (Delay.HasValue)
             {
                 var delayInSeconds = this.GetFunctionParameterValue(Delay, _InterpretationData, interpreterResult);
                 var pauseFunction = new PauseFunctionIsoC();
@@ -158,7 +158,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 
             // This default feed is used unless a Feed parameter overrides it.
             double feedValue = EmbeddedDataReader.ReadDouble(126592);
-            if (Feed.HasValue())
+            if (Feed.HasValue)
             {
                 feedValue = this.GetFunctionParameterValue(Feed, _InterpretationData, interpreterResult);
             }

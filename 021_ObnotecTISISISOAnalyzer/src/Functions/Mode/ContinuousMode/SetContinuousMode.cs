@@ -1,8 +1,5 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens.Parameters;
-using Obnotec.ISIS.ISOAnalyzer.Data.UserParameters;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Options;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
@@ -12,7 +9,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.ContinuousMode
     /// Sets channel continuous-cutting mode to 1; the base class is expected to apply
     /// ContinuousMode when interpreted.
     /// </summary>
-    public class SetContinuousMode : SetContinuousModeBase
+    public partial class SetContinuousMode : SetContinuousModeBase
     {
         public SetContinuousMode()
         {

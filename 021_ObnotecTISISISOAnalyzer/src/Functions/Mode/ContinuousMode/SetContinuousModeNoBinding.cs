@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.ContinuousMode
       SetContinuousModeNoBinding vFunction = new SetContinuousModeNoBinding();
       // Each code occurrence gets a new instance, so the element list of the registered prototype
       // stays empty.
-      vFunction.FunctionCodeElement.Add(_FunctionCodeElement);
+      vFunction.Initialize(_FunctionCodeElement);
       return vFunction;
     }
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Options;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.ContinuousMode
@@ -26,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.ContinuousMode
             retValue.Function = this;
             retValue.InitialFunction = _InterpretationData.ActualFunction;
             channelData.ExactStopMode = true;
-            channelData.ContinuousMode = 0;
+            channelData.ContinuousMode = false;
             // The current function is not changed, so interpretation carries on with the next
             // instruction.
             retValue.FinalFunction = _InterpretationData.ActualFunction;

@@ -1,5 +1,4 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Interpretation;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
@@ -10,7 +9,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
     /// diameter.
     /// </summary>
     [Function(Name = nameof(ISOAnalyzerResources.ISOAnalyzerSpindleAxisActivation))]
-    public abstract class ActivationModeSpindleAxisBase : SimpleFunction
+    public abstract partial class ActivationModeSpindleAxisBase : SimpleFunction
     {
         private string spindle;
 

@@ -57,7 +57,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
     public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)
     {
       ActivationModeSpindleAxisIso vFunction = new ActivationModeSpindleAxisIso();
-      vFunction.FunctionCodeElement.Add(_FunctionCodeElement);
+      vFunction.FunctionCodeElement = _FunctionCodeElement;
       return vFunction;
     }
 
@@ -145,7 +145,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
               //Ordena activar el desplazamiento continuo
               {
                 InterpretationDataChannel vDataChannel = _InterpretationData.Channels[vDestinationTuple.Item1];
-                AxisRegister vAxisRegister = vDataChannel.Axes[vDestinationTuple.Item2];
+                AxisRegister vAxisRegister = vDataChannel.AxisRegisters[vDestinationTuple.Item2];
                 // The axis feed is scaled linearly by the commanded speed, with 1000 rpm giving
                 // 600 times VelocityToFeed(). For example, 500 rpm gives VelocityToFeed() × 300.
                 // With zero or negative speed, VelocityToFeed() is used unscaled.
@@ -206,7 +206,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
     private bool SelectedSpindleRegister(KeyValuePair<Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle, SpindleRegister> _KeyValuePair)
     {
       // Compares by reference with ==, unless Spindle overloads that operator.
-      return _KeyValuePair.Value.Spindle == Spindle;
+      return _KeyValuePair.Value.Spindle != null && _KeyValuePair.Value.Spindle.Name == Spindle;
     }
     #endregion
   }

@@ -6,16 +6,14 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Resources;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Resources;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
 {
-    public class ActivationModeSpindleAxisPto : ActivationModeSpindleAxisBase
+    public partial class ActivationModeSpindleAxisPto : ActivationModeSpindleAxisBase
     {
         public  ActivationModeSpindleAxisPto()
         {
@@ -25,7 +23,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
             WorkingDiameter = new FunctionParameter<double>(GeneralMessages.TISIS_Interpreter_PTO2);
         }
 
-        [FunctionParameter(IsOptional = true, UnitType = EnumUnitType.Diameter, LineOrder = 1, Name = "ISOAnalyzerSpindleAxisActivationWorkingDiameter")]
+        [FunctionParameter(IsOptional = true, UnitType = EnumUnitType.Length, LineOrder = 1, Name = "ISOAnalyzerSpindleAxisActivationWorkingDiameter")]
         public FunctionParameter<double> WorkingDiameter {get;set;}
 
         public override IEnumerable<Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)
@@ -154,7 +152,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
                             // scaling has to happen before it.
                             spindleRegister.WorkingDiameter = _WorkingDiameter / 1000;
                             _InterpretationData.TechnologyData.Add(spindleRegister);
-                            var activeAxisRegister = _InterpretationData.Channels[axisInfo.Item1].Axes[axisInfo.Item2];
+                            var activeAxisRegister = _InterpretationData.Channels[axisInfo.Item1].AxisRegisters[axisInfo.Item2];
                             // Assuming the axis speed is in revolutions per minute and the
                             // diameter is in metres, this converts it to surface speed per second:
                             // speed × π × diameter / 60. For example, 600 × π × 0.05 / 60 ≈ 1.571.

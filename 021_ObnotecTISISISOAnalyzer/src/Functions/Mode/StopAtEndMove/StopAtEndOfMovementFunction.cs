@@ -4,7 +4,6 @@ using System.Linq;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Interpretation;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;

@@ -14,6 +14,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
 {
+    using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
     /// <summary>
     /// Base class for circular functions
     /// </summary>
@@ -218,7 +219,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
             // explicitly gets null.
             if (Yucca.Invoke(_Context.SpeedParameter) && !InstanceHolder0966.Invoke(_Context.SpeedParameter))
             {
-                AxisRegister _SelectedAxisRegister = SingletonHolder0945.Invoke(_InterpretationData, Sentinel5.SelectSpindle(_InterpretationData), (EnumAxisDirection)EmbeddedDataReader.GetInt(118940));
+                AxisRegister _SelectedAxisRegister = SingletonHolder0945.Find(_InterpretationData, Sentinel5.SelectSpindle(_InterpretationData), (EnumAxisDirection)EmbeddedDataReader.GetInt(118940));
 
                 KeyValuePair<Spindle, SpindleRegister> _SpindleEntry = InstanceHolder184.Invoke(_InterpretationData).FirstOrDefault(_Context.IsSpindleSpeedMatch);
 
@@ -505,7 +506,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
 
                         if (_SpeedAxis != null)
                         {
-                            AxisRegister _SpeedAxisRegister = SingletonHolder0945.Invoke(_InterpretationData, InstanceHolder372.Invoke(_SpeedAxis), SingletonHolder0994.Invoke(SelfHolder113.Invoke(_CircularMovement)));
+                            AxisRegister _SpeedAxisRegister = SingletonHolder0945.Find(_InterpretationData, InstanceHolder372.Invoke(_SpeedAxis), SingletonHolder0994.Invoke(SelfHolder113.Invoke(_CircularMovement)));
 
                             InstanceHolder752.Invoke(_SpindleRegister, InstanceHolder0376.Invoke(_Context.SpeedParameter, StaticHolder097.Invoke(InstanceHolder395.Invoke(_SpeedAxisRegister))));
                         }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commands;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;

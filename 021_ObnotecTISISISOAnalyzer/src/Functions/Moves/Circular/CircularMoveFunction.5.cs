@@ -81,7 +81,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
 
       switch (channel.MachiningPlane)
       {
-        case EnumISOPlane.NONE:
+        case EnumISOPlane.None:
           value.Radius = EmbeddedDataReader.ReadDouble(119416);
           break;
         case EnumISOPlane.XY:

@@ -1,29 +1,16 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
 {
-    using Obnotec.ISIS.ISOAnalyzer.Common;
     using Obnotec.ISIS.ISOAnalyzer.Data;
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-    using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Configurations;
     using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
     using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments.Segments;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Events;
-    using Obnotec.LogicML.Compiler3.Enums;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Parameters;
-    using Obnotec.TISIS.ISOAnalyzer.Common;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Contours;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Contours.Collections;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Points;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Resources;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 #if DEBUG
-    using Obnotec.EventLogger;
-    using Obnotec.EventLogger.Structures;
 #endif
 
     /// <summary>

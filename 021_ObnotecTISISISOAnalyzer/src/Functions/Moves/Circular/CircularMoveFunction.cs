@@ -16,28 +16,28 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
 		/// Radius and the centre coordinates are distance parameters, so they follow the analyser's
 		/// distance unit handling.
 		/// </summary>
-		[FunctionParameter(Name = "ISOAnalyzerCircularMoveFunctionRadiusName", UnitType = EnumUnitType.Distance)]
+		[FunctionParameter(Name = "ISOAnalyzerCircularMoveFunctionRadiusName", UnitType = EnumUnitType.Length)]
 		public FunctionParameter<double>	Radius
 		{
 			get;
 			set;
 		}
 
-		[FunctionParameter(Name = "ISOAnalyzerCircularMoveFunctionXCenterCircleCoordinateName", UnitType = EnumUnitType.Distance)]
+		[FunctionParameter(Name = "ISOAnalyzerCircularMoveFunctionXCenterCircleCoordinateName", UnitType = EnumUnitType.Length)]
 		public FunctionParameter<double>	XCenterCircleCoordinate
 		{
 			get;
 			set;
 		}
 
-		[FunctionParameter(Name = "ISOAnalyzerCircularMoveFunctionYCenterCircleCoordinateName", UnitType = EnumUnitType.Distance)]
+		[FunctionParameter(Name = "ISOAnalyzerCircularMoveFunctionYCenterCircleCoordinateName", UnitType = EnumUnitType.Length)]
 		public FunctionParameter<double>	YCenterCircleCoordinate
 		{
 			get;
 			set;
 		}
 
-		[FunctionParameter(Name = "ISOAnalyzerCircularMoveFunctionZCenterCircleCoordinateName", UnitType = EnumUnitType.Distance)]
+		[FunctionParameter(Name = "ISOAnalyzerCircularMoveFunctionZCenterCircleCoordinateName", UnitType = EnumUnitType.Length)]
 		public FunctionParameter<double>	ZCenterCircleCoordinate
 		{
 			get;

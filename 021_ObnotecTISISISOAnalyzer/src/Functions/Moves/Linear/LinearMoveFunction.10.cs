@@ -259,7 +259,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
         /// Only spindle axis segments are passed on to the base activation; all other axis types
         /// are ignored here.
         /// </summary>
-        protected override void ActivateSpindleAxis(
+        protected internal override void ActivateSpindleAxis(
             InterpretationDataGeneral _InterpretationData,
             InterpreterResult _Result,
             Movement _Movement,

@@ -14,6 +14,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
+    using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
     public abstract partial class LinearMoveFunction : MoveFunction
     {
         #region MoveFunction members
@@ -84,11 +85,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
             l_Movement.LastFeedModeValue = l_Ch.m_Feed;
             l_Movement.ErrorClass = l_Ch.ErrorClass;
             l_Movement.ErrorQuality = l_Ch.ErrorQuality;
-            l_Movement.NcLine = _InterpretationData.PosNcLine;
+            l_Movement.Position = _InterpretationData.PositionMachineAction;
             // The movement keeps the current NC line. The shared counter is advanced for the
             // following block.
-            int posNcLine = _InterpretationData.PosNcLine;
-            _InterpretationData.PosNcLine = posNcLine + EmbeddedDataReader.ReadInt32(120092);
+            int posNcLine = _InterpretationData.PositionMachineAction;
+            _InterpretationData.PositionMachineAction = posNcLine + EmbeddedDataReader.ReadInt32(120092);
             l_Movement.HasDelayedStop = (int)l_Ch.m_ExactStop.Mode == EmbeddedDataReader.ReadInt32(120096);
             if (l_Movement.HasDelayedStop)
             {
@@ -186,7 +187,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                 l_CssConfiguration.Spindle = l_Spindle;
                 l_CssConfiguration.AxisDirection = (EnumAxisDirection)EmbeddedDataReader.ReadInt32(120164);
                 l_CssConfiguration.AxisOffset = l_FacingRegister.WorkOffset + l_FacingRegister.ToolOffset;
-                l_CssConfiguration.SurfaceSpeed = _InterpretationData.MachineSettings.Unit == EnumUnit.Metric
+                l_CssConfiguration.SurfaceSpeed = _InterpretationData.MachineSettings.Unit == EnumUnit.MM
                     ? scope.SpeedParameter.Value / EmbeddedDataReader.ReadDouble(120176)
                     : scope.SpeedParameter.Value / EmbeddedDataReader.ReadDouble(120168);
                 l_CssConfiguration.Feedrate = l_Movement.Feedrate;
@@ -292,9 +293,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                 {
                     segment.Axis = axisContext.Axis;
                     Tuple<bool, double> axisVelocity = GetLastAxisVelocity(_InterpretationData, axisContext.Axis);
-                    segment.HasMaxVelocity = axisVelocity.Item1;
-                    segment.MaxVelocity = axisVelocity.Item2;
-                    if (segment.HasMaxVelocity)
+                    segment.InDegree = axisVelocity.Item1;
+                    segment.WorkingRadius = axisVelocity.Item2;
+                    if (segment.InDegree)
                     {
                         // The spindle counter is configured only when all active spindle registers
                         // match this axis. If there are no active spindles, All returns true.
@@ -405,7 +406,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 
                     segment.EndPosition = (AxisCoordinateValue)(l_SourceAxis.AxisCurrentPosition as AxisCoordinateValue).Clone();
                     segment.SetPoint = (AxisCoordinateValue)(l_SourceAxis.AxisCurrentPosition as AxisCoordinateValue).Clone();
-                    segment.AxisSpeed = l_SourceAxis.Speed;
+                    segment.ShiftingValue = l_SourceAxis.GetShiftValue();
                     // The tool compensation offset is set just before the move and overwritten
                     // right after it, so it affects only this axis's move and never leaks into the
                     // next axis or block.
@@ -488,7 +489,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                     l_Segment.StartCoordinate.MachineValue = l_Register.AxisCurrentPosition.MachineValue;
                     l_Segment.OriginCoordinate.ProgrammedValue = l_Register.AxisCurrentPosition.ProgrammedValue;
                     l_Segment.OriginCoordinate.MachineValue = l_Register.AxisCurrentPosition.MachineValue;
-                    l_Segment.AxisSpeed = l_Register.Speed;
+                    l_Segment.ShiftingValue = l_Register.GetShiftValue();
                     if (l_ReferenceRegister != null)
                     {
                         if (ReferenceEquals(l_Register.Axis, l_ReferenceRegister.Axis))
@@ -501,7 +502,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                             // comes from the reference register.
                             l_Segment.OriginCoordinate.ProgrammedValue = l_Register.AxisCurrentPosition.ProgrammedValue;
                             l_Segment.OriginCoordinate.MachineValue = l_Register.AxisCurrentPosition.MachineValue;
-                            l_Segment.AxisSpeed = l_ReferenceRegister.Speed;
+                            l_Segment.ShiftingValue = l_ReferenceRegister.GetShiftValue();
                         }
                     }
                     // If no programmed axis set up the reference register, the first unprogrammed
@@ -514,21 +515,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                     l_Segment.TargetPosition.MachineValue = l_Register.AxisCurrentPosition.MachineValue;
                     l_Segment.EndCoordinate.ProgrammedValue = l_Register.AxisCurrentPosition.ProgrammedValue;
                     l_Segment.EndCoordinate.MachineValue = l_Register.AxisCurrentPosition.MachineValue;
-                    // The max velocity and its presence flag come from two separate calls to
+                    // The working radius and the in-degree flag come from two separate calls to
                     // GetLastAxisVelocity.
-                    l_Segment.MaxVelocity = GetLastAxisVelocity(_InterpretationData, l_Segment.Axis).Item2;
-                    l_Segment.HasMaxVelocity = GetLastAxisVelocity(_InterpretationData, l_Segment.Axis).Item1;
+                    l_Segment.WorkingRadius = GetLastAxisVelocity(_InterpretationData, l_Segment.Axis).Item2;
+                    l_Segment.InDegree = GetLastAxisVelocity(_InterpretationData, l_Segment.Axis).Item1;
 
                     EnumAxisDirection l_Direction = l_Register.Axis.Direction;
                     // With main-axes-only interpolation, only the listed directions join the main
-                    // axis list. Everything else goes to AdditionalAxis.
+                    // axis list. Everything else goes to UnUsedAxisSegments.
                     if (l_MainAxesOnly && (l_Direction == EnumAxisDirection.X || (int)l_Direction == EmbeddedDataReader.ReadInt32(120296) || (int)l_Direction == EmbeddedDataReader.ReadInt32(120300)))
                     {
                         l_Movement.Axis.Add(l_Segment);
                     }
                     else
                     {
-                        l_Movement.AdditionalAxis.Add(l_Segment);
+                        l_Movement.UnUsedAxisSegments.Add(l_Segment);
                     }
                 }
                 if (!_InterpretationData.UsedAxes.Contains(segmentContext.DirectionAxis.Value.Item2))
@@ -584,7 +585,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                     l_Register.SetPosition(l_Programmed, l_Machine, l_Ch);
                     l_Ch.m_IgnoreProbe = l_SavedIgnoreProbe;
                 }
-                foreach (AxisSegment l_Segment in l_LastMovement.AdditionalAxis)
+                foreach (AxisSegment l_Segment in l_LastMovement.UnUsedAxisSegments)
                 {
                     AxisRegister l_Register = _InterpretationData.GetAxisRegister(_InterpretationData.ChannelIndex, l_Segment.Axis.Id);
                     bool l_SavedIgnoreProbe = l_Ch.m_IgnoreProbe;

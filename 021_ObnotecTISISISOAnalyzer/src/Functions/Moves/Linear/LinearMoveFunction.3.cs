@@ -6,7 +6,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Expressions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;
@@ -14,6 +13,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
+    using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
     public abstract partial class LinearMoveFunction : MoveFunction
     {
         /// <summary>

@@ -1,16 +1,10 @@
-using Obnotec.ISIS.ISOAnalyzer.Data.DiagnosticComparison;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.SimulatedMachineStatus;
-using Obnotec.ISIS.ISOAnalyzer.Data.SimulatedMachineStatus.SimulatedMachineTools;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using System;
 using System.Linq;
-using Obnotec.ISIS.ISOAnalyzer.Data.SimulatedMachineStatus.ChannelStatus;
-using Obnotec.ISIS.ISOAnalyzer.Managers;
-using Obnotec.Common;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear

@@ -5,7 +5,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.ISIS.ISOAnalyzer.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
@@ -13,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
     /// <summary>
     /// Straight-line move that may span several blocks as one polyline.
     /// </summary>
-    public abstract class LinearMoveFunction : MoveFunction
+    public abstract partial class LinearMoveFunction : MoveFunction
     {
         #region Constants
         private const double ComparisonTolerance = 0.0001;
@@ -29,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
         public LinearMoveFunction ()
             : base ()
         {
-            Angle = new FunctionParameter<double> (Name.ISOAnalyzerLinearMoveFunctionAngleName);
+            Angle = new FunctionParameter<double> ("ISOAnalyzerLinearMoveFunctionAngleName");
             IsPolyLine = false;
 			
             // Null means the move names no rotary axis.

@@ -7,9 +7,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Common.Data.ChannelState;
-using Obnotec.TISIS.ISOAnalyzer.Common.Data.MovementFeedState;
-using Obnotec.TISIS.ISOAnalyzer.Feed.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
@@ -22,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
     /// </summary>
     [Obnotec.ISIS.ISOAnalyzer.Data.Functions.Function(HelpIdent = "G001",
         Name = "ISOAnalyzerNormalLinearMoveName")]
-    public class NormalLinearMove : LinearMoveFunction
+    public partial class NormalLinearMove : LinearMoveFunction
     {
         #region Constructors
 
@@ -253,7 +250,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
             set;
         }
 
-        [FunctionParameter(IsOptional = true, UnitType = EnumUnitType.FeedRate,
+        [FunctionParameter(IsOptional = true, UnitType = EnumUnitType.Feed,
             Name = "ISOAnalyzerNormalLinearMoveCircularChamferFeedName")]
         public FunctionParameter<double> ChamferFeed
         {

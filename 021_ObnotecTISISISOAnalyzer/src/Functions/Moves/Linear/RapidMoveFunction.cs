@@ -13,7 +13,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
     [Function(HelpIdent = "G000", Name = "ISOAnalyzerRapidMoveFunctionName")]
-    public class RapidMoveFunction : LinearMoveFunction
+    public partial class RapidMoveFunction : LinearMoveFunction
     {
 
         #region Constructor
@@ -95,7 +95,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                 FeedDivisor = 60000.0;
             }
 
-            _Movement.Feed(FeedDivisor / ReferenceFeed);
+            _Movement.Feed = FeedDivisor / ReferenceFeed;
             // A rapid move has no programmed feed mode, and it is not limited to the active
             // planes.
             _Movement.FeedMode = EnumFeedMode.Without;
@@ -237,7 +237,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 
                     // Turning axes set the feed scaled by the reference; the other axes go to the
                     // override as a raw velocity, not divided by the reference.
-                    _Movement.Feed(TurningAxesFeed / ReferenceFeed);
+                    _Movement.Feed = TurningAxesFeed / ReferenceFeed;
                     _Movement.FeedOverride(FreezingAxesFeed);
 
                     return true;
@@ -297,7 +297,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                     AxesFeed = 60000.0;
                 }
 
-                _Movement.Feed(AxesFeed / ReferenceFeed);
+                _Movement.Feed = AxesFeed / ReferenceFeed;
             }
 
             return Result;

@@ -14,7 +14,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
 {
     [FunctionAttribute(HelpIdent = "G028", Name = "ISOAnalyzerMoveAxesToReferenceFunctionName")]
-    public class MoveAxesToReferenceFunction : MoveFunctionBase
+    public partial class MoveAxesToReferenceFunction : MoveFunctionBase
     {
         //Internal members declaration
         private IInterpretableFunction mModalFunction = null;
@@ -69,7 +69,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
             {
                 CodeElement = CodeElement,
                 Parameters = Parameters,
-                FunctionCodeElement = new CodeElement(StringResources.ReadString(4852))
+                FunctionCodeElement = new CodeElement(StringResources.ReadString(4852), 0, null)
             };
             // The first rapid move reuses this block's own parameters, so it is the intermediate
             // positioning move before any axis goes to its reference.
@@ -142,7 +142,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
                         var _Exceptions = _iResult.Exceptions;
                         // An axis that cannot be resolved adds an error at its parameter's
                         // position and does not stop the loop, so every bad axis is reported.
-                        var _AxisException = new SpecificFunctionModeException(ISOAnalyzer.Properties.Resources.MoveToAxisNoAxisException, null);
+                        var _AxisException = new SpecificFunctionModeException(Properties.Resources.MoveToAxisNoAxisException, null);
                         _AxisException.LoadFromCodeElement(_FunctionParameter.Value.CodeElement);
                         _Exceptions.Add(_AxisException);
                     }
@@ -154,7 +154,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
                 else
                 {
                     var _Exceptions = _iResult.Exceptions;
-                    var _AxisException = new SpecificFunctionModeException(ISOAnalyzer.Properties.Resources.MoveToAxisNoAxisException, null);
+                    var _AxisException = new SpecificFunctionModeException(Properties.Resources.MoveToAxisNoAxisException, null);
                     _AxisException.LoadFromCodeElement(_FunctionParameter.Value.CodeElement);
                     _Exceptions.Add(_AxisException);
                 }
@@ -178,7 +178,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
 
             // Built with no parameters from this block, so only the axes collected above end up in
             // the reference move.
-            var _RapidMove = new RapidMoveFunction() { CodeElement = CodeElement, FunctionCodeElement = new CodeElement(StringResources.ReadString(4852)) };
+            var _RapidMove = new RapidMoveFunction() { CodeElement = CodeElement, FunctionCodeElement = new CodeElement(StringResources.ReadString(4852), 0, null) };
 
             // Reference positions are divided by this factor, so they follow the program's unit
             // system; it changes only for the unit system checked below.
@@ -259,7 +259,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
         public override void ComputeCAxisCylindricInterpolation(InterpretationDataGeneral _InterpretationData, InterpreterResult _Result)
         {
             var _Exceptions = _Result.Exceptions;
-            var _CInterpolationException = new SpecificFunctionModeException(ISOAnalyzer.Properties.Resources.Alarm129080430, null);
+            var _CInterpolationException = new SpecificFunctionModeException(Properties.Resources.Alarm129080430, null);
             _CInterpolationException.LoadFromCodeElement(CodeElement);
             _Exceptions.Add(_CInterpolationException);
         }

@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
     /// Moves axes to the second reference position
     /// </summary>
     [Function(Name = "ISOAnalyzerMoveAxesToSecondReferenceFunctionName")]
-    public class MoveAxesToSecondReferenceFunction : MoveFunctionBase
+    public partial class MoveAxesToSecondReferenceFunction : MoveFunctionBase
     {
         #region Attributes
 
@@ -94,7 +94,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
             RapidMoveFunction rapidMoveFunctionSecondPart = new RapidMoveFunction();
             rapidMoveFunctionSecondPart.FunctionCaption = this.FunctionCaption;
             rapidMoveFunctionSecondPart.Arguments = this.Arguments;
-            rapidMoveFunctionSecondPart.FunctionCodeElement = new CodeElement(FunctionCodes.G_00);
+            rapidMoveFunctionSecondPart.FunctionCodeElement = new CodeElement(FunctionCodes.G_00, 0, null);
 
             //We interprete the rapid movement
             IEnumerable<InterpreterResult> returnListReferenceAxesUtil = rapidMoveFunctionSecondPart.Interprete(_InterpretationData);
@@ -205,7 +205,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
             //The declared axes are moved as a rapid movement
             RapidMoveFunction rapidMoveFunction = new RapidMoveFunction();
             rapidMoveFunction.FunctionCaption = this.FunctionCaption;
-            rapidMoveFunction.FunctionCodeElement = new CodeElement(FunctionCodes.G_00);
+            rapidMoveFunction.FunctionCodeElement = new CodeElement(FunctionCodes.G_00, 0, null);
 
             //The corresponding movement is added to the current actions
             double orgFeedrateValue1 = 1.0;

@@ -10,6 +10,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.SLOFunction
 {
+    using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
 	public class SLOFunction : SimpleFunction
 	{
 		public bool Activation {get; set;}
@@ -131,7 +132,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.SLOFunction
 
 			// The action keeps the line number read before this increment, while the
 			// interpretation data moves on to the next line.
-			_InterpretationData.Line += EmbeddedDataReader.ReadInt32(119732);
+			_InterpretationData.CurrentBlock.Line += EmbeddedDataReader.ReadInt32(119732);
 			_SLOActivationAction.Duration = EmbeddedDataReader.ReadDouble(119736);
 
 			ActionBlock _ActionBlock = new ActionBlock(_SLOActivationAction);

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.Analyzers.Resources;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
@@ -13,8 +12,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Globalization;
-using Obnotec.ISIS.ISOAnalyzer.Data.Messages;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.ThreadingCycle
 {
@@ -257,7 +254,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.ThreadingCycle
                 // An unknown axis logs ELW021 and returns 0.0. The cycle start position is then
                 // recorded as 0 rather than the call being stopped.
                 List<InterpreterException> _ExceptionsList = _Result.Exceptions;
-                InterpreterException _Exception = new InterpreterException(Messages.ELW021, null);
+                InterpreterException _Exception = new InterpreterException(Obnotec.TISIS.ISOAnalyzer.Functions.Resources.InterpreterMessages.ELW021, null);
                 _Exception.CodeElement = CodeElement;
 
                 _ExceptionsList.Add(_Exception);

@@ -1,13 +1,9 @@
-using Obnotec.ISIS.ISOAnalyzer.Data.Commands;
-using Obnotec.ISIS.ISOAnalyzer.Data.ExternalCommand;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.ThreadingCycle;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.BlockMove;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.InitialState;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.TurningCycle

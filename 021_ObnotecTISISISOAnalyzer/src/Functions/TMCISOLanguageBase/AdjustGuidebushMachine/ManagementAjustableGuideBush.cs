@@ -1,4 +1,3 @@
-using Obnotec.ISIS.ISOAnalyzer.Data.Auxiliary;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
@@ -6,11 +5,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.ISIS.ISOAnalyzer.Auxiliary;
-using Obnotec.ISIS.Base.Translations;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.TISIS.Common.ISOAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Auxiliary;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AdjustGuidebushMachine
 {
@@ -44,7 +39,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AdjustGuidebush
 
             // The adjust command is only interpreted in cycle mode; in any other system mode only
             // an error is added to the result, with no actions.
-            if ((ModeMachine)_InterpretationData.GetVariableValue(TranslationsBase.Current.GetTranslation(18518), (int)Symbols.ScVariables.SystemMode).Value == ModeMachine.Cycle)
+            if (_InterpretationData.GetVariableValue((int)Symbols.ScVariables.SystemMode) == ModeMachine.Cycle)
             {
                 if (IsParameterWithValue(this.AdjustType))
                 {

@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
     /// Funcion que permite desconectar eje y conectarse
     /// </summary>
     [Function(Name = "ISOAnalyzerFreeAxisForSwitchingName")]
-	public abstract class AxisSwitchingSynchronizedBase : SimpleFunction
+	public abstract partial class AxisSwitchingSynchronizedBase : SimpleFunction
 	{
 		/// <summary>
 		/// Constructor
@@ -146,7 +146,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
         {
             switch (_SwitchAction)
             {
-                case AxisSwitchAction.EnumSwitchAction.Desconnect:
+                case AxisSwitchAction.EnumSwitchAction.Release:
                     // On disconnect the shift is applied to the current channel; only channel
                     // indexes 0, 1 and 2 are handled and any other index leaves the shift
                     // unchanged.
@@ -166,7 +166,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                     break;
                 // On connect the shift is applied to the synchronized channel instead, since the
                 // axis ends up there; again only indexes 0 to 2 have an effect.
-                case AxisSwitchAction.EnumSwitchAction.Connect:
+                case AxisSwitchAction.EnumSwitchAction.Get:
                     if (this.SynchronizedChannel != null)
                     {
                         switch (this.SynchronizedChannel.Value)

@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using Singletons;
-using Obnotec.ISIS.ISOAnalyzer.Data.File.Macro;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Macros;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Interpreters;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Functions.Motion.Positioning;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
 {
@@ -23,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
     /// Class for interpretation of command CallAxisForSwitching
     /// </summary>
     [ISIS.ISOAnalyzer.Data.Functions.Function(HelpIdent = "G920", Name = "ISOAnalyzerCallAxisForSwitchingName")]
-    public class CallAxisForSwitching : SimpleFunction
+    public partial class CallAxisForSwitching : SimpleFunction
     {
         #region Properties
 

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
     /// Implementation of the Interpretable Function G-Code G920 (SWITCHING NC-Channel 1)
     /// </summary>
     [Function(HelpIdent = "G920")]
-    public class CallAxisForSwitchingSynchronizedChannel1 : AxisSwitchingSynchronizedBase
+    public partial class CallAxisForSwitchingSynchronizedChannel1 : AxisSwitchingSynchronizedBase
     {
         #region Public Constructor
         
@@ -167,7 +167,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
             {
                 // Only the axis numbers 52 and 54 lead to a shift. Any other value, and a null
                 // parameter, leaves the shift factors unchanged without reporting anything.
-                int virtualAxisNuxmber = (int)_AxisZ;
+                int virtualAxisNuxmber = _AxisZ.Value;
                 // The shift factor is computed before the machine lookup, so it is still computed
                 // when no virtual axis with this index exists or the axis has no feature for bit
                 // 13.

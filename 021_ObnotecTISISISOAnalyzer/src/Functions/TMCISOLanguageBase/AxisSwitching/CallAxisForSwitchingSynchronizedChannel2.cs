@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
     /// G920-- Llamada de eje para conmutación sincronizada al segundo canal
     /// </summary>
     [Obnotec.ISIS.ISOAnalyzer.Data.Functions.Function(HelpIdent = "G920")]
-    public class CallAxisForSwitchingSynchronizedChannel2 : AxisSwitchingSynchronizedBase
+    public partial class CallAxisForSwitchingSynchronizedChannel2 : AxisSwitchingSynchronizedBase
     {
 
         /// <summary>

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Obnotec.ISIS.ISOAnalyzer.Data.ExchangeXML;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Values;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
@@ -19,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
     /// Función G920. Conmutación de eje en canal 3
     /// </summary>
     [Function(HelpIdent="G920")]
-    public class CallAxisForSwitchingSynchronizedChannel3 : AxisSwitchingSynchronizedBase
+    public partial class CallAxisForSwitchingSynchronizedChannel3 : AxisSwitchingSynchronizedBase
     {
         /// <summary>
         /// Constructor
@@ -171,7 +168,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
             // Only a Z-axis parameter equal to C3Shifting.ZAxis triggers the calculation; an
             // absent or different value leaves the stored shifting values untouched.
             if (((_AxisZ).HasValue) &&
-                ((int)(_AxisZ) == C3Shifting.ZAxis))
+                ((_AxisZ).Value == C3Shifting.ZAxis))
             {
                 // Obtener el valor de desplazamiento
                 double ldShiftingValue = C3Shifting.GetShiftingValue(

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.ElementTypes;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
@@ -17,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
     /// each axis and the synchronizing channel, and records an axis switch action.
     /// </summary>
     [Function(Name = "ISOAnalyzerFreeAxisForSwitchingName", HelpIdent="G921")]
-    public class FreeAxisForSwitching : SimpleFunction
+    public partial class FreeAxisForSwitching : SimpleFunction
     {
         /// <summary>
         /// Every parameter is bound to its address letter here; the axis letters X, Y, Z, A, B, C
@@ -25,13 +24,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
         /// </summary>
         public FreeAxisForSwitching()
         {
-            AxisX = new FunctionParameter<int>(_ParameterDefinition: Function_TMCBase.Instance.LetterX);
-            AxisY = new FunctionParameter<int>(_ParameterDefinition: Function_TMCBase.Instance.LetterY);
-            AxisZ = new FunctionParameter<int>(_ParameterDefinition: Function_TMCBase.Instance.LetterZ);
-            AxisA = new FunctionParameter<int>(_ParameterDefinition: Function_TMCBase.Instance.LetterA);
-            AxisC = new FunctionParameter<int>(_ParameterDefinition: Function_TMCBase.Instance.LetterC);
-            AxisB = new FunctionParameter<int>(_ParameterDefinition: Function_TMCBase.Instance.LetterB);
-            SynchronizedChannel = new FunctionParameter<int>(_ParameterDefinition: Function_TMCBase.Instance.LetterQ);
+            AxisX = new FunctionParameter<int>(Function_TMCBase.Instance.LetterX);
+            AxisY = new FunctionParameter<int>(Function_TMCBase.Instance.LetterY);
+            AxisZ = new FunctionParameter<int>(Function_TMCBase.Instance.LetterZ);
+            AxisA = new FunctionParameter<int>(Function_TMCBase.Instance.LetterA);
+            AxisC = new FunctionParameter<int>(Function_TMCBase.Instance.LetterC);
+            AxisB = new FunctionParameter<int>(Function_TMCBase.Instance.LetterB);
+            SynchronizedChannel = new FunctionParameter<int>(Function_TMCBase.Instance.LetterQ);
         }
 
         /// <summary>
@@ -108,7 +107,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
             // A, B, C, regardless of the order they were written, so X1 and C2 give "X1C2". An
             // axis that fails the lookup is left out but the others are still kept.
             string lSwapping = "";
-            if (AxisX.HasValue())
+            if (AxisX.HasValue)
             {
                 // The axis name is the language's axis letter followed by the parameter value as
                 // an integer, so letter X with value 2 gives "X2"; it must match an axis Name
@@ -126,7 +125,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 else
                     lSwapping = lSwapping + lPrompt.Prompt;
             }
-            if (AxisY.HasValue())
+            if (AxisY.HasValue)
             {
                 var lPrompt = new { Prompt = "" }; lPrompt = new { Prompt = TMCISOLanguageBase.Instance.LetterY + ((int)AxisY) };
                 if (!_InterpretationData.Machine.Channels.Any(_Channel => _Channel.Value.Axis.Any(_Axis => _Axis.Value.Name == lPrompt.Prompt)))
@@ -139,7 +138,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 else
                     lSwapping = lSwapping + lPrompt.Prompt;
             }
-            if (AxisZ.HasValue())
+            if (AxisZ.HasValue)
             {
                 var lPrompt = new { Prompt = "" }; lPrompt = new { Prompt = TMCISOLanguageBase.Instance.LetterZ + ((int)AxisZ) };
                 if (!_InterpretationData.Machine.Channels.Any(_Channel => _Channel.Value.Axis.Any(_Axis => _Axis.Value.Name == lPrompt.Prompt)))
@@ -152,7 +151,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 else
                     lSwapping = lSwapping + lPrompt.Prompt;
             }
-            if (AxisA.HasValue())
+            if (AxisA.HasValue)
             {
                 var lPrompt = new { Prompt = "" }; lPrompt = new { Prompt = TMCISOLanguageBase.Instance.LetterA + ((int)AxisA) };
                 if (!_InterpretationData.Machine.Channels.Any(_Channel => _Channel.Value.Axis.Any(_Axis => _Axis.Value.Name == lPrompt.Prompt)))
@@ -165,7 +164,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 else
                     lSwapping = lSwapping + lPrompt.Prompt;
             }
-            if (AxisB.HasValue())
+            if (AxisB.HasValue)
             {
                 var lPrompt = new { Prompt = "" }; lPrompt = new { Prompt = TMCISOLanguageBase.Instance.LetterB + ((int)AxisB) };
                 if (!_InterpretationData.Machine.Channels.Any(_Channel => _Channel.Value.Axis.Any(_Axis => _Axis.Value.Name == lPrompt.Prompt)))
@@ -178,7 +177,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 else
                     lSwapping = lSwapping + lPrompt.Prompt;
             }
-            if (AxisC.HasValue())
+            if (AxisC.HasValue)
             {
                 var lPrompt = new { Prompt = "" }; lPrompt = new { Prompt = TMCISOLanguageBase.Instance.LetterC + ((int)AxisC) };
                 if (!_InterpretationData.Machine.Channels.Any(_Channel => _Channel.Value.Axis.Any(_Axis => _Axis.Value.Name == lPrompt.Prompt)))
@@ -191,7 +190,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 else
                     lSwapping = lSwapping + lPrompt.Prompt;
             }
-            if (SynchronizedChannel.HasValue())
+            if (SynchronizedChannel.HasValue)
             {
                 Int32 lChannelData = (Int32)SynchronizedChannel;
                 // Synchronizing with the current channel is reported as invalid; the existence

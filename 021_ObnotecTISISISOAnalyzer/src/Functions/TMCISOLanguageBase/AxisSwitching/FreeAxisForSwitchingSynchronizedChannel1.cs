@@ -3,15 +3,13 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.FunctionExecution;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Variables;
 using Singletons;
 using System.Collections.Generic;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
 {
     [FunctionAttribute(HelpIdent = "G921")]
-    public class FreeAxisForSwitchingSynchronizedChannel1 : AxisSwitchingSynchronizedBase
+    public partial class FreeAxisForSwitchingSynchronizedChannel1 : AxisSwitchingSynchronizedBase
     {
         #region Constructor
         public FreeAxisForSwitchingSynchronizedChannel1() : base()

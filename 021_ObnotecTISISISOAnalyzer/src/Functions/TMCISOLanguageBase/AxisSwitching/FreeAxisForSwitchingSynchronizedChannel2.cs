@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
 
     /// Provides function <see cref="FreeAxisForSwitchingSynchronizedChannel2"/>
     [Function(HelpIdent = "G921")]
-    public class FreeAxisForSwitchingSynchronizedChannel2 : AxisSwitchingSynchronizedBase
+    public partial class FreeAxisForSwitchingSynchronizedChannel2 : AxisSwitchingSynchronizedBase
     {
         /// Initializes a new instance of the <see cref="FreeAxisForSwitchingSynchronizedChannel2"/>
         public FreeAxisForSwitchingSynchronizedChannel2()

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.TMCProjectDependent;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Base;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
@@ -16,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
     /// Function G921 implementation
     /// </summary>
     [Function(HelpIdent = "G921")]
-    public class FreeAxisForSwitchingSynchronizedChannel3 : AxisSwitchingSynchronizedBase
+    public partial class FreeAxisForSwitchingSynchronizedChannel3 : AxisSwitchingSynchronizedBase
     {
         /// <summary>
         ///     Constructor

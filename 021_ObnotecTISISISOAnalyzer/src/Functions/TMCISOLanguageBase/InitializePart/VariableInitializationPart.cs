@@ -5,7 +5,6 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using System.Collections;
 using System.Collections.Generic;
-using Obnotec.ISIS.Base.Translations;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart
 {
@@ -31,7 +30,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart
         [FunctionParameter(Name = "ISOAnalyzerVariableInitializationPartColletLengthOpName",
             Description = "ISOAnalyzerVariableInitializationPartColletLengthOpDescription",
             IsOptional = true,
-            UnitType = ISIS.ISOAnalyzer.Data.EnumUnitType.Milimeters,
+            UnitType = ISIS.ISOAnalyzer.Data.EnumUnitType.Length,
             LineOrder = 7,
             Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G800_H_ISO.png"
             )]

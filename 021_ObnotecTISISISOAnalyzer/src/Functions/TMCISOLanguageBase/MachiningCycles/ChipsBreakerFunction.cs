@@ -71,7 +71,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         [FunctionParameter(LineOrder = 6, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_K_ALL.png", DefaultText = "0", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerChipsBreakerFunctionWithdrawalName")]
         public FunctionParameter<double> Withdrawal { get; set; }
 
-        [FunctionParameter(LineOrder = 7, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_F_ALL.png", UnitType = EnumUnitType.Speed, IsOptional = true, Name = "ISOAnalyzerMoveFunctionFeedName")]
+        [FunctionParameter(LineOrder = 7, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G965_F_ALL.png", UnitType = EnumUnitType.Feed, IsOptional = true, Name = "ISOAnalyzerMoveFunctionFeedName")]
         public FunctionParameter<double> Feed { get; set; }
 
         /// <summary>

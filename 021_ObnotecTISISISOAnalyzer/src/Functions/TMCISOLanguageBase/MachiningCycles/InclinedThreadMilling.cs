@@ -14,11 +14,12 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
+    using FunctionParameter = Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double>;
     /// <summary>
     /// The inclined threaded function.
     /// </summary>
     [Function(HelpIdent = "G960", Name = "ISOAnalyzerIncliningThreadMillingName")]
-    public class InclinedThreadMilling : SimpleFunction
+    public partial class InclinedThreadMilling : SimpleFunction
     {
         /// <summary>
         /// The working plane.
@@ -80,13 +81,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         /// <summary>
         /// The machining angle in degrees
         /// </summary>
-        [FunctionParameter(LineOrder = 2, Description = "ISOAnalyzerInclinedThreadMillingMachiningAngleDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_B_ALL.png", UnitType = EnumUnitType.degrees, Name = "ISOAnalyzerInclinedThreadMillingMachiningAngleName")]
+        [FunctionParameter(LineOrder = 2, Description = "ISOAnalyzerInclinedThreadMillingMachiningAngleDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_B_ALL.png", UnitType = EnumUnitType.Angle, Name = "ISOAnalyzerInclinedThreadMillingMachiningAngleName")]
         public FunctionParameter<double> MachiningAngle { get; set; }
 
         /// <summary>
         /// The circle radius in millimeters
         /// </summary>
-        [FunctionParameter(LineOrder = 3, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_C_ISO.png", UnitType = EnumUnitType.mm, Name = "ISOAnalyzerInclinedThreadMillingRadiusName")]
+        [FunctionParameter(LineOrder = 3, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_C_ISO.png", UnitType = EnumUnitType.Length, Name = "ISOAnalyzerInclinedThreadMillingRadiusName")]
         public FunctionParameter<double> Radius { get; set; }
 
         /// <summary>
@@ -104,13 +105,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         /// <summary>
         /// The thread pitch in millimeters per pitch
         /// </summary>
-        [FunctionParameter(LineOrder = 6, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_F_ISO.png", UnitType = EnumUnitType.mm, Name = "ISOAnalyzerInclinedThreadMillingThreadPitchName")]
+        [FunctionParameter(LineOrder = 6, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_F_ISO.png", UnitType = EnumUnitType.Length, Name = "ISOAnalyzerInclinedThreadMillingThreadPitchName")]
         public FunctionParameter<double> ThreadPitch { get; set; }
 
         /// <summary>
         /// The tool speed in revolutions per minute
         /// </summary>
-        [FunctionParameter(LineOrder = 7, Description = "ISOAnalyzerInclinedThreadMillingToolSpeedDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_H_ALL.png", UnitType = EnumUnitType.revolutionPerMin, Name = "ISOAnalyzerInclinedThreadMillingToolSpeedName")]
+        [FunctionParameter(LineOrder = 7, Description = "ISOAnalyzerInclinedThreadMillingToolSpeedDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G960_H_ALL.png", UnitType = EnumUnitType.SpindleSpeed, Name = "ISOAnalyzerInclinedThreadMillingToolSpeedName")]
         public FunctionParameter<double> ToolSpeed { get; set; }
 
         /// <summary>

@@ -14,6 +14,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
+using SetSpindleRotationSpeed = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedClockWise;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
@@ -48,13 +49,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         [FunctionParameterAttribute(Name = "ISOAnalyzerSpecialFunctionMaterialSpindleName", LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G952_M_ALL.png")]
         public FunctionParameter<int> MaterialSpindle { get; set; }
 
-        [FunctionParameterAttribute(Name = "ISOAnalyzerSpecialFunctionMaterialSpeedName", LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G952_S_ALL.png", UnitType = EnumUnitType.PullThrough)]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerSpecialFunctionMaterialSpeedName", LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G952_S_ALL.png", UnitType = EnumUnitType.SurfaceSpindleSpeed)]
         public FunctionParameter<double> MaterialSpeed { get; set; }
 
         [FunctionParameterAttribute(Name = "ISOAnalyzerSpecialFunctionToolRotationName", LineOrder = 6, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G952_E_ALL.png")]
         public FunctionParameter<int> ToolRotation { get; set; }
 
-        [FunctionParameterAttribute(Name = "ISOAnalyzerSpecialFunctionDephasingName", LineOrder = 7, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G952_F_ALL.png", UnitType = EnumUnitType.RevolutionRate)]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerSpecialFunctionDephasingName", LineOrder = 7, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G952_F_ALL.png", UnitType = EnumUnitType.SpindleSpeed)]
         public FunctionParameter<double> Dephasing { get; set; }
 
         [FunctionParameterAttribute(Name = "ISOAnalyzerSpecialFunctionToolNumberName", LineOrder = 8, IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G952_T_ALL.png")]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Localization;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
@@ -16,11 +15,13 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
+using StartSpindleLeft = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedCounterClockWise;
+using StartSpindleRight = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedClockWise;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
     [Function(HelpIdent = "G954", Name = "ISOAnalyzerG954_ExternalThreadWhirling")]
-    public class OutsideWhirling : SimpleFunction
+    public partial class OutsideWhirling : SimpleFunction
     {
         private int _InversingFactor;
 
@@ -39,25 +40,25 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 
         [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingDirectionName", Description = "ISOAnalyzerOutsideWhirlingDirectionDescription", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_A_ALL.png", LineOrder = 1)]
         public FunctionParameter<int> Direction { get; set; }
-        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingMaterialSpindleSpeedName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_B_ALL.png", LineOrder = 2, UnitType = EnumUnitType.ROTATION_SPEED_ANGULAR_VELOCITY)]
+        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingMaterialSpindleSpeedName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_B_ALL.png", LineOrder = 2, UnitType = EnumUnitType.SpindleSpeed)]
         public FunctionParameter<double> SpindleSpeed { get; set; }
-        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingDephasingName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_C_ALL.png", IsOptional = true, LineOrder = 3, UnitType = EnumUnitType.ANGLE)]
+        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingDephasingName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_C_ALL.png", IsOptional = true, LineOrder = 3, UnitType = EnumUnitType.Angle)]
         public FunctionParameter<double> Dephasing { get; set; }
-        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingWithdrawalToolName", Description = "ISOAnalyzerOutsideWhirlingWithdrawalToolDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_D_ALL.png", LineOrder = 4, UnitType = EnumUnitType.LENGTH)]
+        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingWithdrawalToolName", Description = "ISOAnalyzerOutsideWhirlingWithdrawalToolDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_D_ALL.png", LineOrder = 4, UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> WithdrawalTool { get; set; }
         [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingWithdrawalToolTypeName", Description = "ISOAnalyzerOutsideWhirlingWithdrawalToolTypeDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_E_ALL.png", IsOptional = true, LineOrder = 5)]
         public FunctionParameter<int> WithdrawalType { get; set; }
-        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingThreadPitchName", Description = "ISOAnalyzerOutsideWhirlingThreadPitchDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_F_ALL.png", LineOrder = 6, UnitType = EnumUnitType.LENGTH)]
+        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingThreadPitchName", Description = "ISOAnalyzerOutsideWhirlingThreadPitchDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_F_ALL.png", LineOrder = 6, UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> ThreadPitch { get; set; }
         [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingStopToolSpeedName", Description = "ISOAnalyzerOutsideWhirlingStopToolSpeedDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_H_ALL.png", IsOptional = true, LineOrder = 7)]
         public FunctionParameter<int> StopToolSpeed { get; set; }
         [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingToolSpeedDirectionName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_M_ALL.png", IsOptional = true, LineOrder = 8)]
         public FunctionParameter<int> ToolSpeedDirection { get; set; }
-        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingToolSpeedName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_S_ALL.png", IsOptional = true, LineOrder = 9, UnitType = EnumUnitType.ROTATION_SPEED_ANGULAR_VELOCITY)]
+        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingToolSpeedName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_S_ALL.png", IsOptional = true, LineOrder = 9, UnitType = EnumUnitType.SpindleSpeed)]
         public FunctionParameter<double> ToolSpeed { get; set; }
-        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingEndDiameterName", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_X_ALL.png", LineOrder = 10, UnitType = EnumUnitType.LENGTH)]
+        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingEndDiameterName", IsOptional = true, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_X_ALL.png", LineOrder = 10, UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> EndDiameter { get; set; }
-        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingEndThreadingName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_Z_ALL.png", LineOrder = 11, UnitType = EnumUnitType.LENGTH)]
+        [FunctionParameter(Name = "ISOAnalyzerOutsideWhirlingEndThreadingName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G954_Z_ALL.png", LineOrder = 11, UnitType = EnumUnitType.Length)]
         public FunctionParameter<double> EndThreading { get; set; }
 
         public OutsideWhirling()
@@ -355,7 +356,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
             L_E_InterpretationData.ModerUTransversal = true;
 
             EnumFeedMode L_FeedMode = L_E_InterpretationData.CurrentFeedMode;
-            L_E_InterpretationData.CurrentFeedMode = EnumFeedMode.FEED_PER_MINUTE;
+            L_E_InterpretationData.CurrentFeedMode = EnumFeedMode.LengthByTime;
 
             var L_SpindleActivationModeIso = new ActivationModeSpindleAxisIso();
             L_SpindleActivationModeIso.AddFatherFunction(this);

@@ -60,19 +60,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         }
 
         #region Function Parameters
-        [FunctionParameterAttribute(LineOrder = 1, Description = "ISOAnalyzerPeckingDrillDiameterDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_A_ISO.png", UnitType = EnumUnitType.Dimension, Name = "ISOAnalyzerPeckingDrillDiameterName")]
+        [FunctionParameterAttribute(LineOrder = 1, Description = "ISOAnalyzerPeckingDrillDiameterDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_A_ISO.png", UnitType = EnumUnitType.Length, Name = "ISOAnalyzerPeckingDrillDiameterName")]
         public FunctionParameter<double> DrillDiameter { get => _drillDiameter; set => _drillDiameter = value; }
 
-        [FunctionParameterAttribute(LineOrder = 2, Description = "ISOAnalyzerPeckingStartDrillingDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_B_ISO.png", UnitType = EnumUnitType.Dimension, Name = "ISOAnalyzerPeckingStartDrillingName")]
+        [FunctionParameterAttribute(LineOrder = 2, Description = "ISOAnalyzerPeckingStartDrillingDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_B_ISO.png", UnitType = EnumUnitType.Length, Name = "ISOAnalyzerPeckingStartDrillingName")]
         public FunctionParameter<double> StartDrilling { get => _startDrilling; set => _startDrilling = value; }
 
-        [FunctionParameterAttribute(LineOrder = 3, Description = "ISOAnalyzerPeckingEndDrillingDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_C_ISO.png", UnitType = EnumUnitType.Dimension, Name = "ISOAnalyzerPeckingEndDrillingName")]
+        [FunctionParameterAttribute(LineOrder = 3, Description = "ISOAnalyzerPeckingEndDrillingDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_C_ISO.png", UnitType = EnumUnitType.Length, Name = "ISOAnalyzerPeckingEndDrillingName")]
         public FunctionParameter<double> EndDrilling { get => _endDrilling; set => _endDrilling = value; }
 
-        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingDeburringLengthDescription", LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_D_ISO.png", UnitType = EnumUnitType.Dimension, IsOptional = true, Name = "ISOAnalyzerPeckingDeburringLengthName")]
+        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingDeburringLengthDescription", LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_D_ISO.png", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerPeckingDeburringLengthName")]
         public FunctionParameter<double> DeburringLength { get => _deburringLength; set => _deburringLength = value; }
 
-        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingRapidApproachLengthDescription", LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_E_ISO.png", UnitType = EnumUnitType.Dimension, IsOptional = true, Name = "ISOAnalyzerPeckingRapidApproachLengthName")]
+        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingRapidApproachLengthDescription", LineOrder = 5, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_E_ISO.png", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerPeckingRapidApproachLengthName")]
         public FunctionParameter<double> RapidApproachLength { get => _rapidApproachLength; set => _rapidApproachLength = value; }
 
         [FunctionParameterAttribute(LineOrder = 6, Description = "ISOAnalyzerPeckingNDiameterFirstDrillingDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_F_ISO.png", IsOptional = true, Name = "ISOAnalyzerPeckingNDiameterFirstDrillingName")]
@@ -84,16 +84,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         [FunctionParameterAttribute(LineOrder = 8, Description = "ISOAnalyzerPeckingProgressivePassesDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_J_ISO.png", IsOptional = true, Name = "ISOAnalyzerPeckingProgressivePassesName")]
         public FunctionParameter<int> ProgressivePasses { get => _progressivePasses; set => _progressivePasses = value; }
 
-        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingDrillingFeedDescription", LineOrder = 9, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_K_ISO.png", UnitType = EnumUnitType.Velocity, IsOptional = true, Name = "ISOAnalyzerPeckingDrillingFeedName")]
+        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingDrillingFeedDescription", LineOrder = 9, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_K_ISO.png", UnitType = EnumUnitType.Feed, IsOptional = true, Name = "ISOAnalyzerPeckingDrillingFeedName")]
         public FunctionParameter<double> DrillingFeed { get => _drillingFeed; set => _drillingFeed = value; }
 
-        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingPeakHeightDescription", LineOrder = 10, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_M_ISO.png", UnitType = EnumUnitType.Dimension, IsOptional = true, Name = "ISOAnalyzerPeckingPeakHeightName")]
+        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingPeakHeightDescription", LineOrder = 10, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_M_ISO.png", UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerPeckingPeakHeightName")]
         public FunctionParameter<double> PeakHeight { get => _peakHeight; set => _peakHeight = value; }
 
-        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingCenteringFeedDescription", LineOrder = 11, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_Q_ISO.png", UnitType = EnumUnitType.Velocity, IsOptional = true, Name = "ISOAnalyzerPeckingCenteringFeedName")]
+        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingCenteringFeedDescription", LineOrder = 11, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_Q_ISO.png", UnitType = EnumUnitType.Feed, IsOptional = true, Name = "ISOAnalyzerPeckingCenteringFeedName")]
         public FunctionParameter<double> CenteringFeed { get => _centeringFeed; set => _centeringFeed = value; }
 
-        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingRetractingFeedDescription", LineOrder = 12, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_R_ISO.png", UnitType = EnumUnitType.Velocity, IsOptional = true, Name = "ISOAnalyzerPeckingRetractingFeedName")]
+        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingRetractingFeedDescription", LineOrder = 12, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_R_ISO.png", UnitType = EnumUnitType.Feed, IsOptional = true, Name = "ISOAnalyzerPeckingRetractingFeedName")]
         public FunctionParameter<double> RetractingFeed { get => _retractingFeed; set => _retractingFeed = value; }
 
         [FunctionParameterAttribute(LineOrder = 13, Description = "ISOAnalyzerPeckingDrillDirectionDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_S_ISO.png", IsOptional = true, Name = "ISOAnalyzerPeckingDrillDirectionName")]
@@ -102,7 +102,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingDrillingEndDwellDescription", LineOrder = 14, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_T_ISO.png", UnitType = EnumUnitType.Time, IsOptional = true, Name = "ISOAnalyzerPeckingDrillingEndDwellName")]
         public FunctionParameter<double> DrillingEndDwell { get => _drillingEndDwell; set => _drillingEndDwell = value; }
 
-        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingReturningFeedDescription", LineOrder = 15, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_U_ISO.png", UnitType = EnumUnitType.Velocity, IsOptional = true, Name = "ISOAnalyzerPeckingReturningFeedName")]
+        [FunctionParameterAttribute(Description = "ISOAnalyzerPeckingReturningFeedDescription", LineOrder = 15, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_U_ISO.png", UnitType = EnumUnitType.Feed, IsOptional = true, Name = "ISOAnalyzerPeckingReturningFeedName")]
         public FunctionParameter<double> ReturningFeed { get => _returningFeed; set => _returningFeed = value; }
 
         #endregion Function Parameters

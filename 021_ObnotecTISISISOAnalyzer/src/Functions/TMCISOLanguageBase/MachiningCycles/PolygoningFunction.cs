@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TISIS.Base.DNC.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
@@ -21,6 +20,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
+    using SetSpindleRotationSpeed = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedClockWise;
     /// <summary>
     /// G951 - PolygoningMode
     /// </summary>
@@ -53,7 +53,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionMaterialSpindleName", LineOrder = 4, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G951_M_ALL.png")]
         public FunctionParameter<int> MaterialSpindle { get; set; }
 
-        [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionMaterialSpeedName", LineOrder = 5, UnitType = EnumUnitType.Velocity, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G951_S_ALL.png")]
+        [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionMaterialSpeedName", LineOrder = 5, UnitType = EnumUnitType.SurfaceSpindleSpeed, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G951_S_ALL.png")]
         public FunctionParameter<double> MaterialSpeed { get; set; }
 
         [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionToolRotationName", LineOrder = 6, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G951_E_ALL.png", IsOptional = true)]

@@ -11,13 +11,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
     using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Parameterization;
-    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Parameterization.Builders;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-    using Obnotec.Common.Utils;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
+    using SetSpindleRotationSpeed = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeedClockWise;
 
     /// <summary>
     /// Interprets the thread-milling command: a set activation parameter switches coupling on or
@@ -64,7 +62,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         /// <summary>
         /// Gets or sets the material speed
         /// </summary>
-        [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionMaterialSpeedName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G953_S_ALL.png", LineOrder = 3, UnitType = EnumUnitType.Frames)]
+        [FunctionParameter(Name = "ISOAnalyzerSpecialFunctionMaterialSpeedName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G953_S_ALL.png", LineOrder = 3, UnitType = EnumUnitType.SurfaceSpindleSpeed)]
         public FunctionParameter<double> MaterialSpeed { get; set; }
 
         /// <summary>
@@ -148,8 +146,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 
                         ToolSetFunction toolSetFunction = new ToolSetFunction();
                         toolSetFunction.CreateCodeElementForFunction(this.GetFunctionCodeElement());
-                        toolSetFunction.AddParameter(new CodeElement(Strings.ISOAnalyzerToolT, toolNumberT, null));
-                        toolSetFunction.AddParameter(new CodeElement(Strings.ISOAnalyzerToolD, toolNumberD, null));
+                        toolSetFunction.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerToolT, toolNumberT, null));
+                        toolSetFunction.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerToolD, toolNumberD, null));
 
                         // The tool change is interpreted first so its actions precede the spindle
                         // and coupling actions in the result.
@@ -194,9 +192,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                         // not.
                         SetSpindleRotationSpeed setSpindleRotationSpeed = new SetSpindleRotationSpeed();
                         setSpindleRotationSpeed.CreateCodeElementForFunction(this.GetFunctionCodeElement());
-                        setSpindleRotationSpeed.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleSpeedParameterName, Qteo, null));
-                        setSpindleRotationSpeed.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionMaterialSpeedName, EmbeddedDataReader.ReadDouble(114916), null));
-                        setSpindleRotationSpeed.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleNumberName, Qteo, null));
+                        setSpindleRotationSpeed.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleSpeedParameterName, Qteo, null));
+                        setSpindleRotationSpeed.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionMaterialSpeedName, EmbeddedDataReader.ReadDouble(114916), null));
+                        setSpindleRotationSpeed.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleNumberName, Qteo, null));
 
                         // Materialised with ToList so the results are enumerated once and both
                         // actions and exceptions come from the same run.
@@ -220,11 +218,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                         // multiple of the divisor map to the lower spindle count.
                         int count = materialSpindle / EmbeddedDataReader.ReadInt32(114932);
                         setSpindleRotationSpeed.CreateCodeElementForFunction(this.GetFunctionCodeElement());
-                        setSpindleRotationSpeed.AddParameter(new CodeElement(spindleSpeedParameterName, count, null));
+                        setSpindleRotationSpeed.AddParameter(new ParameterCodeElement(spindleSpeedParameterName, count, null));
                         // The material spindle is first set to an embedded speed, and is only
                         // raised to the requested materialSpeed after the coupling is enabled.
-                        setSpindleRotationSpeed.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionMaterialSpeedName, EmbeddedDataReader.ReadDouble(114936), null));
-                        setSpindleRotationSpeed.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleNumberName, materialSpindle / EmbeddedDataReader.ReadInt32(114944), null));
+                        setSpindleRotationSpeed.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionMaterialSpeedName, EmbeddedDataReader.ReadDouble(114936), null));
+                        setSpindleRotationSpeed.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleNumberName, materialSpindle / EmbeddedDataReader.ReadInt32(114944), null));
 
                         anyResult = setSpindleRotationSpeed.Interprete(_InterpretationData).ToList();
 
@@ -239,7 +237,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                         // actions are kept, and any exceptions they raise are dropped.
                         PauseFunctionIsoC pauseFunctionIsoC1 = new PauseFunctionIsoC();
                         pauseFunctionIsoC1.CreateCodeElementForFunction(this.GetFunctionCodeElement());
-                        pauseFunctionIsoC1.AddParameter(new CodeElement(Strings.ISOAnalyzerPauseFunctionParameter, EmbeddedDataReader.ReadDouble(114948), null));
+                        pauseFunctionIsoC1.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerPauseFunctionParameter, EmbeddedDataReader.ReadDouble(114948), null));
 
                         foreach (ActionBlock actionBlock in pauseFunctionIsoC1.Interprete(_InterpretationData).SelectMany(result => result.Actions))
                         {
@@ -251,9 +249,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                         // The coupling takes the embedded reference spindle, the signed integer
                         // ratio and the dephasing angle; the angle is passed under the custom
                         // ratio parameter name with an angle unit.
-                        enablePolygoningFunction.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionReferenceSpindleName, EmbeddedDataReader.ReadInt32(114956), null));
-                        enablePolygoningFunction.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleToPolygonCorrectionParameterName, intDiameter, null));
-                        enablePolygoningFunction.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionCustomerRatioName, dephasingValue, EnumUnitType.Angle));
+                        enablePolygoningFunction.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionReferenceSpindleName, EmbeddedDataReader.ReadInt32(114956), null));
+                        enablePolygoningFunction.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleToPolygonCorrectionParameterName, intDiameter, null));
+                        enablePolygoningFunction.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionCustomerRatioName, dephasingValue, EnumUnitType.Angle));
 
                         foreach (ActionBlock actionBlock in enablePolygoningFunction.Interprete(_InterpretationData).SelectMany(result => result.Actions))
                         {
@@ -262,7 +260,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 
                         PauseFunctionIsoC pauseFunctionIsoC2 = new PauseFunctionIsoC();
                         pauseFunctionIsoC2.CreateCodeElementForFunction(this.GetFunctionCodeElement());
-                        pauseFunctionIsoC2.AddParameter(new CodeElement(Strings.ISOAnalyzerPauseFunctionParameter, EmbeddedDataReader.ReadDouble(114960), null));
+                        pauseFunctionIsoC2.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerPauseFunctionParameter, EmbeddedDataReader.ReadDouble(114960), null));
 
                         foreach (ActionBlock actionBlock in pauseFunctionIsoC2.Interprete(_InterpretationData).SelectMany(result => result.Actions))
                         {
@@ -281,9 +279,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                         // speed.
                         count = materialSpindle / EmbeddedDataReader.ReadInt32(114976);
                         setSpindleRotationSpeed.CreateCodeElementForFunction(this.GetFunctionCodeElement());
-                        setSpindleRotationSpeed.AddParameter(new CodeElement(spindleSpeedParameterName, count, null));
-                        setSpindleRotationSpeed.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionMaterialSpeedName, materialSpeed, null));
-                        setSpindleRotationSpeed.AddParameter(new CodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleNumberName, materialSpindle / EmbeddedDataReader.ReadInt32(114980), null));
+                        setSpindleRotationSpeed.AddParameter(new ParameterCodeElement(spindleSpeedParameterName, count, null));
+                        setSpindleRotationSpeed.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionMaterialSpeedName, materialSpeed, null));
+                        setSpindleRotationSpeed.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerSpecialFunctionSpindleNumberName, materialSpindle / EmbeddedDataReader.ReadInt32(114980), null));
 
                         anyResult = setSpindleRotationSpeed.Interprete(_InterpretationData).ToList();
 
@@ -296,7 +294,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 
                         PauseFunctionIsoC pauseFunctionIsoC3 = new PauseFunctionIsoC();
                         pauseFunctionIsoC3.CreateCodeElementForFunction(this.GetFunctionCodeElement());
-                        pauseFunctionIsoC3.AddParameter(new CodeElement(Strings.ISOAnalyzerPauseFunctionParameter, EmbeddedDataReader.ReadDouble(114984), null));
+                        pauseFunctionIsoC3.AddParameter(new ParameterCodeElement(Strings.ISOAnalyzerPauseFunctionParameter, EmbeddedDataReader.ReadDouble(114984), null));
 
                         foreach (ActionBlock actionBlock in pauseFunctionIsoC3.Interprete(_InterpretationData).SelectMany(result => result.Actions))
                         {

@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 
-using Obnotec.ISIS.ISOAnalyzer.Data.EventChecking;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineEvents;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineVariable;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Utilities;
-using Obnotec.TISIS.ISOAnalyzer.Functions.NumberizeableFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
@@ -23,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.SwissSt26
 	/// moves the channel's axes to the park positions of that geometry and always emits a
 	/// tool-change pause, even when the tool or geometry is missing.
 	/// </summary>
-	public class ToolSetFunction : ToolSetFunctionBase
+	public partial class ToolSetFunction : ToolSetFunctionBase
 	{
 		#region Atributos privados
 
@@ -41,8 +36,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.SwissSt26
 		{
 			// Both parameters start at 9000 and are replaced when the function is built from its
 			// code element.
-			ToolNumber = new FunctionParameter<int> (9000);
-			GeometryNumber = new FunctionParameter<int> (9000);
+			ToolNumber = new FunctionParameter<int> ("9000");
+			GeometryNumber = new FunctionParameter<int> ("9000");
 		}
 
 		#endregion Constructores

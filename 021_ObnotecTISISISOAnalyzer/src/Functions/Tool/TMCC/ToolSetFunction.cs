@@ -15,7 +15,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC
 {
     [Function(Name = "ISOAnalyzerToolSetFunctionName")]
-    public class ToolSetFunction : ToolSetFunctionBase
+    public partial class ToolSetFunction : ToolSetFunctionBase
     {
         private FunctionParameter<int> _ToolNumber;
         private FunctionParameter<int> _GeometryNumber;

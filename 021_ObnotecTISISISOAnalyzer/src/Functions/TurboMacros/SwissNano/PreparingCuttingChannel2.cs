@@ -10,15 +10,11 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.DigitalControl;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TOK;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TOR;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Devices;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.SwissNano
 {

@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Kinematics;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
-using Obnotec.TISIS.ISOAnalyzer.Functions.WorkpieceOperations;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Traslations;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.CTMachine
 {

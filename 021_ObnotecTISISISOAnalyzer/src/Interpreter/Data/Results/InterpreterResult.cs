@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results
     /// Outcome of interpreting one block: actions, the state before and after, and the errors and
     /// warnings raised.
     /// </summary>
-    public class InterpreterResult : IInterpreterResult
+    public partial class InterpreterResult : IInterpreterResult
     {
         #region Constructor
 

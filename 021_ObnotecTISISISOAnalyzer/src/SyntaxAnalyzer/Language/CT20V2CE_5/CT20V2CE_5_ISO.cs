@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 		    {
                                 }
             //----------------------------------------------//
-        public override void InitProgramVariables(ISOAnalyzer.Interpreter.Data.VariableSettings _Variables, Obnotec.ISIS.ISOAnalyzer.Data.EnumUnit _Unit)
+        public override void InitProgramVariables(Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.VariableSettings _Variables, Obnotec.ISIS.ISOAnalyzer.Data.EnumUnit _Unit)
             {
 			// The base variables are declared first, so the machine-specific ones below are added
 			// on top of them.

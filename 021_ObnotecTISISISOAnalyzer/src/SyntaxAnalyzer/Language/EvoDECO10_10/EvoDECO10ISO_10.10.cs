@@ -9,7 +9,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
 {
-    public class EvoDECO10ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO10ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
     /// <summary>
     /// Language for analysis for CNC EvoDECO10 10 axles
     /// </summary>
-    public class EvoDECO10ISO_10 : TMCChannelLanguage.TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO10ISO_10 : TMCChannelLanguage.TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Called at the start of each part program to load this machine's defaults into _Variables

@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
 {
-    public class EvoDECO10ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO10ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Adds the M codes for this model on top of the base set for every channel from 1 to

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
    /// <summary>
    /// EvoDECO16ISO-10 CLASS DEFINITION
    /// </summary>
-   public class EvoDECO16ISO_10 : TMCISOLanguageSwissMachine4Channel
+   public partial class EvoDECO16ISO_10 : TMCISOLanguageSwissMachine4Channel
    {
       #region DecodeG952Function
       /// <summary>

@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
     /// Parser for one language variant of a four-channel Swiss-type lathe; it overrides only the
     /// decoding of the G953 thread-milling cycle.
     /// </summary>
-    public class EvoDECO16ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO16ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Fills the ThreadMillingMode from the parsed parameter elements, then replaces every

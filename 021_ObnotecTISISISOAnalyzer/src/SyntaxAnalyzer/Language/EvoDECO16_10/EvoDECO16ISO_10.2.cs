@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
     /// Machine-specific language for the four-channel Swiss-type lathe; only the variable defaults
     /// and the channel variables differ from the base language.
     /// </summary>
-    public class EvoDECO16ISO_10: TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO16ISO_10: TMCISOLanguageSwissMachine4Channel
     {
         public override void InitProgramVariables(VariableSettings _Variables, EnumUnit _Unit)
         {

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
     public partial class EvoDECO16ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         /// <see cref="ISOLanguageBase.GetLanguageSpecificMAuxFunctions(int, Data.Features.FeaturesManagementBase)"/>
-        protected override Dictionary<int, IDictionary<string, IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, Data.Features.FeaturesManagementBase _Features)
+        protected override Dictionary<int, IDictionary<string, IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, Obnotec.TISIS.ISOAnalyzer.Data.Features.FeaturesManagementBase _Features)
         {
             // Model codes are added on top of what the base class returns for the same channel
             // count.

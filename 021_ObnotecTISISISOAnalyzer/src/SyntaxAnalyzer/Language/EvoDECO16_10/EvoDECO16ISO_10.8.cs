@@ -9,7 +9,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
 {
-    public class EvoDECO16ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO16ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         private void ApplyPartManipulatorParameters(IInterpretableFunction hInterpreter12_16, IDictionary<string, List<SyntaxAnalyserCodeElement>> dicSetFunctions, ProgramContext ctx)
     {

@@ -17,7 +17,7 @@ using Obnotec.TISIS.Language.LanguageExpressionInterpreter;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 {
-    public class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Fills the polygoning function from the parsed parameters first, then fills every field

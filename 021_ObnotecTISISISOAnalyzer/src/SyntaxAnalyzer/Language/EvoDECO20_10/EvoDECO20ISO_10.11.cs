@@ -10,7 +10,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 {
-    public class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Reads the parameters of the G952 line into the HobbingMode settings, then gives every

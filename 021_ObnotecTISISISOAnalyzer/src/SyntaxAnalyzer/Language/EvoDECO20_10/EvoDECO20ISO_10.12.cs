@@ -10,7 +10,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 {
-    public class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Decodes the specific G953 thread milling cycle.

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
     /// Adds this lathe family's M-functions and G-functions to the tables of the four-channel base
     /// dialect, keyed by channel number.
     /// </summary>
-    public class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Returns the base tables with the same extra M-function keys merged into every channel

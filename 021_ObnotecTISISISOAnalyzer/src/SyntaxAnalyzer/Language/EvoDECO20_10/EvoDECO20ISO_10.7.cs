@@ -23,7 +23,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCCharacterizations;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 {
-    public class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Reads the settings given with the axis-switching command into the FreeAxisForSwitching

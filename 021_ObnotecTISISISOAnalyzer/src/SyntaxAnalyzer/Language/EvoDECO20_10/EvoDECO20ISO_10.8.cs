@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 	// ReSharper disable once InconsistentNaming
 	public partial class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
 	{
-		private void ApplyFunctionParameters(IInterpretableFunction result, IDictionary<string, List<Data.SyntaxAnalyserCodeElement>> elementChains, ISOAnalyzer.Data.ProgramContext programContext)
+		private void ApplyFunctionParameters(IInterpretableFunction result, IDictionary<string, List<Data.SyntaxAnalyserCodeElement>> elementChains, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext programContext)
 		{
 			// The cast throws InvalidCastException unless the result is this part-manipulator
 			// cycle, so callers must pass only results built for it.

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
     /// Maquina de Suiza - EvoDECO32 TISIS.
     /// Método para descodificar la función de Hobbing
     /// </summary>
-    public class EvoDECO32ISO_10 : TMCChannelLanguage.TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO32ISO_10 : TMCChannelLanguage.TMCISOLanguageSwissMachine4Channel
     {
         #region Functions G952 decode methods
 

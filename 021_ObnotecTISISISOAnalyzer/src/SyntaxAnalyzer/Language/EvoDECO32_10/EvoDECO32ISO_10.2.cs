@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Singletons;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
 {
-    public class EvoDECO32ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO32ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         private const int FeedRateResolutionOffset = 29748;
         private const int InchUnitOffset = 29756;

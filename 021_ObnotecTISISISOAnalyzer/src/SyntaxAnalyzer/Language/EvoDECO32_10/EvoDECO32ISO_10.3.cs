@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
     /// <summary>
     /// The expression interpreter unit specify by component.
     /// </summary>
-    public class EvoDECO32ISO_10:TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO32ISO_10:TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Dictionnary with all the specific to this language M-auxiliary functions.

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10 {
         /// 
         /// TOOL_NUMBER
         /// </summary>
-        private void EmitFunctionParameters(Functions.IInterpretableFunction iFunction, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> codeElements, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext programContext) {
+        private void EmitFunctionParameters(Functions.IInterpretableFunction iFunction, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> codeElements, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext programContext) {
             // The cast throws InvalidCastException if iFunction is not a ToolIndexing; only
             // tool-change functions may be routed here.
             Functions.TMCISOLanguageBase.ToolIndexing toolIndexing = (Functions.TMCISOLanguageBase.ToolIndexing)iFunction;

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
     /// ISO dialect for this machine; reuses the shared four-channel Swiss-machine language
     /// unchanged.
     /// </summary>
-    public class EvoDECO32ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO32ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         /// <summary>
         /// Channel count and feature set pass straight to the base language.

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10
 	/// Language definition for this machine. It adds only the machine-specific program variables to
 	/// the three-channel sliding-head base language.
 	/// </summary>
-	public class SwissDeco36TB_10_ISO : TMCISOLanguageSwissMachine3Channel
+	public partial class SwissDeco36TB_10_ISO : TMCISOLanguageSwissMachine3Channel
 	{
 		/// <summary>
 		/// Adds no setup of its own. All construction is left to the base language.

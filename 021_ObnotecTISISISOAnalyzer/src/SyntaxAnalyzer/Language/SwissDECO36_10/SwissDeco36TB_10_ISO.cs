@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10
   /// Adds no members; programs for this machine are analysed by the inherited three-channel Swiss
   /// language rules.
   /// </summary>
-  public class SwissDeco36TB_10_ISO : TMCISOLanguageSwissMachine3Channel
+  public partial class SwissDeco36TB_10_ISO : TMCISOLanguageSwissMachine3Channel
   {
     /// <summary>
     /// Channel count and enabled features are passed unchanged to the base language.

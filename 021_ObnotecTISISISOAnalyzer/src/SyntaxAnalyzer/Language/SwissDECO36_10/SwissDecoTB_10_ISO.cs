@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10
   public partial class SwissDeco36TB_10_ISO : TMCISOLanguageSwissMachine3Channel
   {
     #region private void ApplyManipulatorParameters(Functions.IInterpretableFunction aInterpretableFunction, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> aCodeElementsInLine, ISOAnalyzer.Data.ProgramContext aProgramContext)
-    private void ApplyManipulatorParameters(Functions.IInterpretableFunction aInterpretableFunction, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> aCodeElementsInLine, ISOAnalyzer.Data.ProgramContext aProgramContext)
+    private void ApplyManipulatorParameters(Functions.IInterpretableFunction aInterpretableFunction, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> aCodeElementsInLine, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext aProgramContext)
     {
       // The direct cast throws InvalidCastException when the function is not a
       // G923_PP_SwissDECO_PartManipulatorManagement cycle, so call this only for that cycle.

@@ -1,6 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {
-    public partial class SwissDT13HP_ISO_A : Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOFanucTypeA.ISOFanucTypeA
+    public partial class SwissDT13HP_ISO_A : Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOFanucTypeA
     {
         /// <summary>
         /// Fills the dwell settings from the parsed parameters, then gives defaults where needed.

@@ -3,14 +3,14 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {
     /// <summary>
     /// The SwissDT13HP_ISO_A language
     /// </summary>
-    public class SwissDT13HP_ISO_A : ISOFanucTypeA
+    public partial class SwissDT13HP_ISO_A : ISOFanucTypeA
     {
         /// <summary>
         /// Copies every recognised G962 parameter from the parsed syntax elements into the hexalobe

@@ -4,7 +4,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {
-    public class SwissDT13HP_ISO_A : ISOFanucTypeA
+    public partial class SwissDT13HP_ISO_A : ISOFanucTypeA
     {
         /// <summary>
         /// Sets up this lathe model's preset macro variables for one analysed program. Each entry's

@@ -21,7 +21,7 @@ using static Obnotec.TISIS.ISOAnalyzer.Functions.ISOFunctionCategories;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {
-	public class SwissDT13HP_ISO_A : ISOFanucTypeA
+	public partial class SwissDT13HP_ISO_A : ISOFanucTypeA
 	{
 		/// <summary>
 		/// Extends the base dialect's main G-function tables. The result is keyed by group

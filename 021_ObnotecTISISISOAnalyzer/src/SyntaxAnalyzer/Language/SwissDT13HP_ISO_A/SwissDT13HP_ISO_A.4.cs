@@ -2,16 +2,15 @@ using System.Collections.Generic;
 using System.Linq;
 
 
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Errors;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Features;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Warnings;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Enumerations;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Errors;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Utilities;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Warnings;
 using Obnotec.ISIS.ISOAnalyzer.Data.Constants.Features;
-using Obnotec.ISIS.ISOAnalyzer.Data.Enumerations;
+using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Warnings;
+using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Utilities;
+using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Errors;
+using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Warnings;
+using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Functions;
+using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Features;
+using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Errors;
+using static Obnotec.ISIS.ISOAnalyzer.Data.Enumerations;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Functions.Defines;
@@ -26,7 +25,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Parameters.BoolFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Registrations.FunctionRegistration;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Safing.MCommands;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOFanucTypeA;
+using static Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOFanucTypeA;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Local.GCommands;
 using Obnotec.TISIS.ISOAnalyzer.Functions.CommandOption;
@@ -39,7 +38,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 	/// <summary>
 	/// Librería de funciones sobre el lenguaje de programación ISO-Fanuc Tipo A
 	/// </summary>
-	public class SwissDT13HP_ISO_A : ISOFanucTypeA
+	public partial class SwissDT13HP_ISO_A : ISOFanucTypeA
 	{
 
         #region Functions

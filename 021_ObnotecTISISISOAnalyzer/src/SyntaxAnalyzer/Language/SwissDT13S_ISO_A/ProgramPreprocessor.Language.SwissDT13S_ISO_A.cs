@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data; using Obnotec.TISIS.ISOAnal
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
 {
 
-    public partial class SwissDT13S_ISO_A : ISOFanucTypeA.ISOFanucTypeA
+    public partial class SwissDT13S_ISO_A : ISOFanucTypeA
     {
         /// <summary>
         /// Decodes one G800 block. Each recognised key sets one property on the function and

@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
 {
-    public class SwissDT13S_ISO_A : ISOFanucTypeA
+    public partial class SwissDT13S_ISO_A : ISOFanucTypeA
     {
         #region Public Methods
 

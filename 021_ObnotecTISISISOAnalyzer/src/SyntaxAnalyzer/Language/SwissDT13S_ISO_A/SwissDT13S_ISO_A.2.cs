@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
     /// Registers this machine's G functions per channel on top of those built by the ISO Fanuc type
     /// A base, replacing base entries that share a key.
     /// </summary>
-    public class SwissDT13S_ISO_A : ISOFanucTypeA
+    public partial class SwissDT13S_ISO_A : ISOFanucTypeA
     {
         protected override Dictionary<int, Dictionary<string, IInterpretableFunction>> GetLanguageSpecificGMainFunctions(int _NbChannel)
         {

@@ -4,7 +4,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISO_A_Common;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A {
     public partial class SwissDT13S_ISO_A : ISOFanucTypeA {
 

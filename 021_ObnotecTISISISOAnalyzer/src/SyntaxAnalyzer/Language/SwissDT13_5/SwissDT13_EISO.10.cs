@@ -6,7 +6,7 @@ using Obnotec.TISIS.ISOAnalyzer.ExtOperation;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Language.TeseoCNC;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 {

@@ -6,11 +6,11 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Singletons;
 
-using static Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 {
-  public class SwissDT13_EISO : ISOFanucTypeA
+  public partial class SwissDT13_EISO : ISOFanucTypeA
   {
     /// <summary>
     /// Each recognised key stores one converted value on the cycle and sets the flag on that key's

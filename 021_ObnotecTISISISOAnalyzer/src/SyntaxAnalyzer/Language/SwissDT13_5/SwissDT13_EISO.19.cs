@@ -6,7 +6,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 {
@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
         /// <param name="_Function">Parameter dictionary.</param>
         /// <param name="_SyntaxCodeElements">Codes in the single line.</param>
         /// <param name="_ProgramContext">Current program context.</param>
-        public override void DecodeG990Function(IInterpretableFunction _Function,
+        public void DecodeG990Function(IInterpretableFunction _Function,
             IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {
             // The cast has no type check, so a function object that is not an
@@ -109,7 +109,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
         /// <param name="_Function">Interpretable function.</param>
         /// <param name="_SyntaxCodeElements">Codes in the single block.</param>
         /// <param name="_ProgramContext">Current program context.</param>
-        public override void DecodeG940C1Funtion(IInterpretableFunction _Function,
+        public void DecodeG940C1Funtion(IInterpretableFunction _Function,
            IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements,
            ProgramContext _ProgramContext)
             => Umber.WritePreparingChannelOne((PreparingCuttingChannel1)_Function, EmbeddedDataReader.GetInt(70580));
@@ -120,7 +120,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
         /// <param name="_Function">Interpretable function.</param>
         /// <param name="_SyntaxCodeElements">Codes in the single block.</param>
         /// <param name="_ProgramContext">Current program context.</param>
-        public override void DecodeG940C2Funtion(IInterpretableFunction _Function,
+        public void DecodeG940C2Funtion(IInterpretableFunction _Function,
             IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements,
             ProgramContext _ProgramContext)
             => InstanceHolder0384.WritePreparingChannelTwo((PreparingCuttingChannel2)_Function, EmbeddedDataReader.GetInt(70584));
@@ -131,7 +131,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
         /// <param name="_Function">Interpretable function.</param>
         /// <param name="_SyntaxCodeElements">Codes in the single block.</param>
         /// <param name="_ProgramContext">Current program context.</param>
-        public override void DecodeG942C2Function(IInterpretableFunction _Function,
+        public void DecodeG942C2Function(IInterpretableFunction _Function,
             IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements,
             ProgramContext _ProgramContext)
             => InstanceHolder0525.WriteBarFeedChannelTwo((BarFeedAndCuttingChannel2)_Function, EmbeddedDataReader.GetInt(70588));
@@ -142,7 +142,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
         /// <param name="_Function">Interpretable function.</param>
         /// <param name="_SyntaxCodeElements">Codes in the single block.</param>
         /// <param name="_ProgramContext">Current program context.</param>
-        public override void DecodeG915Function(IInterpretableFunction _Function,
+        public void DecodeG915Function(IInterpretableFunction _Function,
             IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements,
             ProgramContext _ProgramContext)
             => BothHolder66.CalculateShiftingValue((CalculateShifting)_Function, EmbeddedDataReader.GetInt(70592));

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
     /// Fanuc type A dialect extended with channel-specific G functions; each override starts from
     /// the base tables and only adds entries.
     /// </summary>
-    public class SwissDT13_EISO : ISOFanucTypeA
+    public partial class SwissDT13_EISO : ISOFanucTypeA
     {
         protected override Dictionary<int, Dictionary<string, IInterpretableFunction>> GetLanguageSpecificGMainFunctions(int _NbChannel)
         {

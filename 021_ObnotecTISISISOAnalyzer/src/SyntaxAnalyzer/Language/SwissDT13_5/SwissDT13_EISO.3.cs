@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
     /// <summary>
     /// Represents the extended Swiss DT13.5
     /// </summary>
-    public class SwissDT13_EISO : ISOFanucTypeA
+    public partial class SwissDT13_EISO : ISOFanucTypeA
     {
         /// <summary>
         /// Gets the language specific M aux functions.

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.DirectorySupervision;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.Settings;
 using Obnotec.TISIS.ISOAnalyzer.Entities;
+using Obnotec.TISIS.ISOAnalyzer.Settings;
+using Obnotec.TISIS.ISOAnalyzer.DirectorySupervision;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 {

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
     /// Decodes the address words of this lathe's cycle functions on top of the Fanuc type A base.
     /// Each handled word is flagged Decoded, and words for any other address are left as they are.
     /// </summary>
-    public class SwissDT26SII_ISO_A : ISOFanucTypeA
+    public partial class SwissDT26SII_ISO_A : ISOFanucTypeA
     {
 
         /// <summary>

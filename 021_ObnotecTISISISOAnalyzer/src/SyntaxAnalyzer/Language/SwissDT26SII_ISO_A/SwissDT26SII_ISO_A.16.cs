@@ -4,7 +4,7 @@ using System.Linq;
 //Interpreters
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using PostingInterface;
 using Singletons;

@@ -10,7 +10,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 {
-    public partial class SwissDT26SII_ISO_A : ISOFanucTypeA.ISOFanucTypeA
+    public partial class SwissDT26SII_ISO_A : ISOFanucTypeA
     {
         protected void DecodeG960Function(IInterpretableFunction _Function,
             IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
     /// <summary>
     /// Fanuc type A dialect for this lathe, adding its marking and engraving variables.
     /// </summary>
-    public class SwissDT26SII_ISO_A : ISOFanucTypeA
+    public partial class SwissDT26SII_ISO_A : ISOFanucTypeA
     {
         public override void InitProgramVariables(VariableSettings _Variables, EnumUnit _Unit)
         {

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
     /// entries go to one channel each, and right-side entries go to every channel from a starting
     /// index up to _NbChannel.
     /// </summary>
-    public class SwissDT26SII_ISO_A : ISOFanucTypeA
+    public partial class SwissDT26SII_ISO_A : ISOFanucTypeA
     {
         protected override Dictionary<int, Dictionary<string, IInterpretableFunction>> GetLanguageSpecificGMainFunctions(int _NbChannel)
         {

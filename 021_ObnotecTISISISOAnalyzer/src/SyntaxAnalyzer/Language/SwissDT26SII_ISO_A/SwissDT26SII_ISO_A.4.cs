@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 		/// <summary>
 		/// Classe représentant le langage ISO au format FANUC
 		/// </summary>
-	public class SwissDT26SII_ISO_A : ISOFanucTypeA
+	public partial class SwissDT26SII_ISO_A : ISOFanucTypeA
 	{
 		/// <summary>
 		/// Obtention des fonctions M spécifiques au langage.

@@ -6,7 +6,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.ISO;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Interfaces;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 {

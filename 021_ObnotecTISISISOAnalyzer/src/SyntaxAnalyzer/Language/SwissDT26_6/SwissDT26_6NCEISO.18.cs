@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
     /// <summary>
     /// Implement the Swiss DT26.6 NCE ISO language
     /// </summary>
-    public class SwissDT26_6NCEISO : ISOFanucTypeA
+    public partial class SwissDT26_6NCEISO : ISOFanucTypeA
     {
         #region Protected methods and properties
 

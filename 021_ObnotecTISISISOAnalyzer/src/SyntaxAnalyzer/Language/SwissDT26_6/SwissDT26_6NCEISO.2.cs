@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
     /// Machine profile that keeps the base ISO defaults and replaces a fixed set of variables with
     /// this machine's values.
     /// </summary>
-    public class SwissDT26_6NCEISO : ISOFanucTypeA
+    public partial class SwissDT26_6NCEISO : ISOFanucTypeA
     {
 
         #region ISOFanucTypeA Methods

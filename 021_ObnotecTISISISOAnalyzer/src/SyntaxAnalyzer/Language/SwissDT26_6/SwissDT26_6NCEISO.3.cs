@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
     /// <summary>
     /// The language is a Kind of ISO-FANUC for the SWISS-DT 26 / 6 platform
     /// </summary>
-    public class SwissDT26_6NCEISO : ISOFanucTypeA
+    public partial class SwissDT26_6NCEISO : ISOFanucTypeA
     {
         /// <summary>
         /// Get Functions for the language specific

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6;
 /// Fanuc type A dialect extended with the NCE's own M functions on even channels and its own
 /// tool-selection decoding.
 /// </summary>
-public class SwissDT26_6NCEISO : ISOFanucTypeA
+public partial class SwissDT26_6NCEISO : ISOFanucTypeA
 {
     /// <summary>
     ///     Retorna las funciones M asociadas al lenguaje

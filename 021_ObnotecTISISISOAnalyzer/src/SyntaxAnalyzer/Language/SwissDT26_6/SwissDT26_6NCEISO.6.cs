@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
     /// Reads the variable settings of a sliding-headstock program and fills dwell and element
     /// settings from the matching codes, with defaults for any left unset.
     /// </summary>
-    public class SwissDT26_6NCEISO : ISOFanucTypeA
+    public partial class SwissDT26_6NCEISO : ISOFanucTypeA
     {
         /// <summary>
         /// Matches each code key against six resource strings and sets the dwell setting tied to

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
     /// <summary>
     /// Implémentation du langage SwissDT (DT26.6 / NCEISO)
     /// </summary>
-    public class SwissDT26_6NCEISO : ISOFanucTypeA
+    public partial class SwissDT26_6NCEISO : ISOFanucTypeA
     {
         /// <summary>
         /// Adds no behaviour of its own; channel count and features pass unchanged to the Fanuc

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
    /// <summary>
    /// This class adds the G962 hexa-lobe cycle decoding to the Fanuc type A behaviour it inherits.
    /// </summary>
-   public class SwissDT32_5ISO_A : ISOFanucTypeA
+   public partial class SwissDT32_5ISO_A : ISOFanucTypeA
    {
       #region Public Methods
 

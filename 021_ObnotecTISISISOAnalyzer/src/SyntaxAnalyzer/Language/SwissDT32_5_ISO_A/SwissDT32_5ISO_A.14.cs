@@ -9,7 +9,7 @@ using Obnotec.Tisis.ISOAnalyser.SyntaxAnalyzer.Language.ISO;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
 {
-    public class SwissDT32_5ISO_A : ISOFanucTypeA
+    public partial class SwissDT32_5ISO_A : ISOFanucTypeA
     {
         public void DecodeG933Function(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
     /// <summary>
     /// Swiss style ISO file
     /// </summary>
-    public class SwissDT32_5ISO_A : ISOFanucTypeA
+    public partial class SwissDT32_5ISO_A : ISOFanucTypeA
     {
         /// <summary>
         /// Adds this machine's G codes on top of the base set. Channel 0 gets probing, print and

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
     /// flagged as interpreted. Every parameter whose Specified flag is still false afterwards gets
     /// the default for its code.
     /// </summary>
-    public class SwissDT32_5ISO_A : ISOFanucTypeA
+    public partial class SwissDT32_5ISO_A : ISOFanucTypeA
     {
         /// <summary>
         /// _SyntaxCodeElements maps a code key to the elements parsed for it. A key that matches

@@ -12,7 +12,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 {
- public class   SwissDT38_5ISO_A: ISOFanucTypeA
+ public partial class   SwissDT38_5ISO_A: ISOFanucTypeA
     {
         /// <summary>
         /// Decodifica una función especial de TISIS para soporte de Macros.

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 
         private static readonly int[] CoolantParameterFlagIds = { 48908, 48912, 48916, 48920, 48924, 48928, 48932, 48936, 48940, 48944, 48948 };
 
-        private void ApplyInterpretedFunction(Functions.IInterpretableFunction parsedFunction, IDictionary<string, List<SyntaxAnalyserCodeElement>> parameters, Data.ProgramContext context)
+        private void ApplyInterpretedFunction(Functions.IInterpretableFunction parsedFunction, IDictionary<string, List<SyntaxAnalyserCodeElement>> parameters, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext context)
         {
             // The cast throws InvalidCastException if the function passed in is not a
             // coolant-management cycle.

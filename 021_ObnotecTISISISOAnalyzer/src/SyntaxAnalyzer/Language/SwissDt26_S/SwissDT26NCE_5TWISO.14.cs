@@ -8,7 +8,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.HexaLobeMillingCycle;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
-	public class SwissDT26NCE_5TWISO : ISOFanucTypeA
+	public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
 	{
 		/// <summary>
 		/// Fills the hexalobe cycle from the parsed parameters of the block and updates the

@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         /// </summary>
         /// <param name="_Function"></param>
         /// <param name="_SyntaxCodeElements"></param>
-        public override void DecodeG933Function(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
+        public void DecodeG933Function(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {
             // Only threading-cycle functions may be passed here; any other IInterpretableFunction
             // makes this cast throw InvalidCastException before any parameter is read.

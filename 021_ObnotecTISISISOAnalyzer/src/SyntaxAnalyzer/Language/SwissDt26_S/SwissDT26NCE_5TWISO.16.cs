@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     /// <summary>
     /// Adds decoding of the chip-breaking cycle block on top of the ISOFanucTypeA base.
     /// </summary>
-    public class SwissDT26NCE_5TWISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
     {
         /// <summary>
         /// Compute chips breaker function X = R098.701 (PC.DBCx)

@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         /// <param name="_Function">function</param>
         /// <param name="_SyntaxCodeElements">syntax elements</param>
         /// <param name="_ProgramContext">program context</param>
-        public override void DecodeG977Function(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
+        public void DecodeG977Function(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {
             // The cast throws InvalidCastException if the caller passes any function other than a
             // pecking cycle, so this decoder must only be bound to G977.

@@ -19,7 +19,7 @@ using System.Linq;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
-    public class SwissDT26NCE_5TWISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
     {
 
         #region ISyntaxAnalyzer Members

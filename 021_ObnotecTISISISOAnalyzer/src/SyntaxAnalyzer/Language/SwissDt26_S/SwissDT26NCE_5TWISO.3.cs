@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     /// <summary>
     /// SwissDt26 Sin Arrastre en NC Entrelazada
     /// </summary>
-    public class SwissDT26NCE_5TWISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
     {
         /// <summary>
         /// Descodificar la función del corte 

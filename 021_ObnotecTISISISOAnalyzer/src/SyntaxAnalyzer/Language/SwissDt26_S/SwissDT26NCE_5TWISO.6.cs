@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     /// <summary>
     /// Adds decoding of the G805 multi-axis path call on top of the Fanuc type A dialect.
     /// </summary>
-    public class SwissDT26NCE_5TWISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
     {
         /// <summary>
         /// MULTI AXIS POLYACHSBAHN

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 	/// <summary>
 	/// This class changes only the G-function tables. Everything else comes from ISOFanucTypeA.
 	/// </summary>
-	public class SwissDT26NCE_5TWISO : ISOFanucTypeA
+	public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
 	{
 		/// <summary>
 		/// Adds this dialect's extra modal G functions on top of the base Fanuc table. One set goes

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     /// <summary>
     ///     Implementation that implements SISO Syntax for SwissDT26 NCE SISO
     /// </summary>
-    public class SwissDT26NCE_SISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_SISO : ISOFanucTypeA
     {
         #region Methods
 
@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         /// field and is marked as used. Afterwards, every field still unset gets its default, so
         /// the cycle is complete when this returns.
         /// </summary>
-        public void DecodeG977Function(ISOAnalyzer.Functions.IInterpretableFunction _Function,
+        public void DecodeG977Function(Obnotec.TISIS.ISOAnalyzer.Functions.IInterpretableFunction _Function,
             IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements,
             ProgramContext _ProgramContext)
         {

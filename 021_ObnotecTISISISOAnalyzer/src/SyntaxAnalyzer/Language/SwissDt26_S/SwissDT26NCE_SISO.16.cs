@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     /// <summary>
     /// Represents the dt26 language NCE on SISO.
     /// </summary>
-    public class SwissDT26NCE_SISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_SISO : ISOFanucTypeA
     {
         #region ISyntaxAnalyzer
         /// <summary>

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     using Obnotec.TISIS.ISOAnalyzer.Exceptions;
     using Functions.TurboMacros;
 
-    public class SwissDT26NCE_SISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_SISO : ISOFanucTypeA
     {
 
         /// <summary>

@@ -11,7 +11,7 @@ using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
-    public class SwissDT26NCE_SISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_SISO : ISOFanucTypeA
     {
         /// <summary>
         /// Adds the main G codes specific to this machine on top of the base set. It covers two

@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     /// <summary>
     /// .ISO analysis of codes for the SwissDT26 version
     /// </summary>
-    public class SwissDT26NCE_SISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_SISO : ISOFanucTypeA
     {
         /// <summary>
         /// Retrieves the list of specific m codes for the given ISO version.

@@ -5,8 +5,8 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Entities;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using VariableValue = Obnotec.TISIS.ISOAnalyzer.Entities.VariableValue;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S {
     public partial class SwissDT26NCE_SISO : ISOFanucTypeA {

@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     /// <summary>
     /// Dialect for this lathe model; inherits all Fanuc type-A syntax rules unchanged.
     /// </summary>
-    public class SwissDT26NCE_SISO : ISOFanucTypeA
+    public partial class SwissDT26NCE_SISO : ISOFanucTypeA
     {
         /// <summary>
         /// Channel count and features pass straight to the base, unmodified.

@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGt32_6
         /// Channel count and features are passed through unchanged; the features also choose which
         /// M55xx variant is registered.
         /// </summary>
-        public SwissGt32_6ISO(int _NbChannel, ISOAnalyzer.Data.Features.FeaturesManagementBase _Features)
+        public SwissGt32_6ISO(int _NbChannel, Obnotec.TISIS.ISOAnalyzer.Data.Features.FeaturesManagementBase _Features)
             : base(_NbChannel, _Features)
 		{
 		}
@@ -190,7 +190,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGt32_6
         /// <summary>
         /// M codes management.
         /// </summary>
-        protected override Dictionary<int, IDictionary<string, Functions.IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, ISOAnalyzer.Data.Features.FeaturesManagementBase _Features)
+        protected override Dictionary<int, IDictionary<string, Functions.IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, Obnotec.TISIS.ISOAnalyzer.Data.Features.FeaturesManagementBase _Features)
         {
             var lFunctionsPerChannel = base.GetLanguageSpecificMAuxFunctions(_NbChannel, _Features);
             var lCommon = new Dictionary<string, Functions.IInterpretableFunction>();        
@@ -255,7 +255,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGt32_6
         /// Copies the recognised G908 parameters into its cycle as integers. Keys that are not
         /// listed are ignored and keep their current IsUsed state.
         /// </summary>
-        private void DecodeG908CoolantManagement(Functions.IInterpretableFunction _Instance, IDictionary<string, List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _FunctionParameters, ISOAnalyzer.Data.ProgramContext _ProgramContext)
+        private void DecodeG908CoolantManagement(Functions.IInterpretableFunction _Instance, IDictionary<string, List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _FunctionParameters, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext _ProgramContext)
         {
             var lG908 = (G908_PP_BASE_ASIA_CoolantManagement)_Instance;
 
@@ -328,7 +328,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGt32_6
         /// <summary>
         /// G923 takes L as an integer and D as a double; every other parameter is left untouched.
         /// </summary>
-        private void DecodeG923BasicExtractor(Functions.IInterpretableFunction _Instance, IDictionary<string, List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _FunctionParameters, ISOAnalyzer.Data.ProgramContext _ProgramContext)
+        private void DecodeG923BasicExtractor(Functions.IInterpretableFunction _Instance, IDictionary<string, List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _FunctionParameters, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext _ProgramContext)
         {
             var lSettight = (G923_PP_BASE_BasicExtractor_Management)_Instance;
 
@@ -351,7 +351,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGt32_6
         /// G945 takes P and D as integers and X as a double; the same first-occurrence and embedded
         /// IsUsed rules as G908 apply.
         /// </summary>
-        private void DecodeG945RightCleaningBackSpindleManagement(Functions.IInterpretableFunction _Instance, IDictionary<string, List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _FunctionParameters, ISOAnalyzer.Data.ProgramContext _ProgramContext)
+        private void DecodeG945RightCleaningBackSpindleManagement(Functions.IInterpretableFunction _Instance, IDictionary<string, List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _FunctionParameters, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext _ProgramContext)
         {
             var lCleaning = (G945_PP_CTGT_CleaningBackSpindleManagement)_Instance;
 

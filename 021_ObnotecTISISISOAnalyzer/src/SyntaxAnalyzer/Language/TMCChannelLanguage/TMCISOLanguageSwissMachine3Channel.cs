@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCISOLanguageBase;
+using static Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;

@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
         /// </summary>
         /// <param name="_NbChannel">THe number of channels.</param>
         /// <param name="_Features">The features of parameters in the compiler.</param>
-        public TMCISOLanguageSwissMachine4Channel(int _NbChannel, Data.Features.FeaturesManagementBase _Features)
+        public TMCISOLanguageSwissMachine4Channel(int _NbChannel, Obnotec.TISIS.ISOAnalyzer.Data.Features.FeaturesManagementBase _Features)
             : base(_NbChannel, _Features)
         {
         }
@@ -35,7 +35,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
         /// <param name="_NbChannel">Number of target channel(s).</param>
         /// <param name="_Features">The features of parameters in the compiler.</param>
         /// <returns>The specific configuration of MAux functions</returns>
-        protected override Dictionary<int, IDictionary<string, IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, Data.Features.FeaturesManagementBase _Features)
+        protected override Dictionary<int, IDictionary<string, IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, Obnotec.TISIS.ISOAnalyzer.Data.Features.FeaturesManagementBase _Features)
         {
             // The base table comes first. Dictionary.Add throws ArgumentException if the base has
             // already registered one of the keys added below for a channel, so a key must be
@@ -363,7 +363,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
         /// <param name="_Function">Target function instance</param>
         /// <param name="_SyntaxCodeElements">Matching SyntaxCodeElements</param>
         /// <param name="_ProgramContext">Target program context</param>
-        protected void DecodeG915Function(Functions.IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _SyntaxCodeElements, Data.ProgramContext _ProgramContext)
+        protected void DecodeG915Function(Functions.IInterpretableFunction _Function, IDictionary<string, List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _SyntaxCodeElements, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext _ProgramContext)
         {
             // The cast throws InvalidCastException if this decoder is registered for a type other
             // than CalculateShiftingMoreThan2Channels.
@@ -396,7 +396,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
         /// <param name="_Function">Target function instance</param>
         /// <param name="_SyntaxCodeElements">Matching SyntaxCodeElements</param>
         /// <param name="_ProgramContext">Target program context</param>
-        protected void DecodeG901Function(Functions.IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _SyntaxCodeElements, Data.ProgramContext _ProgramContext)
+        protected void DecodeG901Function(Functions.IInterpretableFunction _Function, IDictionary<string, List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _SyntaxCodeElements, Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext _ProgramContext)
         {
             // The cast requires a ManagementAjustableGuideBush instance and throws
             // InvalidCastException otherwise.

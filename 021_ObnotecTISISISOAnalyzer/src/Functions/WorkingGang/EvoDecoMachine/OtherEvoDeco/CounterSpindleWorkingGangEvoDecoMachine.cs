@@ -2,16 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Collections;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Functions.Base;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.EvoDecoMachine.OtherEvoDeco
 {

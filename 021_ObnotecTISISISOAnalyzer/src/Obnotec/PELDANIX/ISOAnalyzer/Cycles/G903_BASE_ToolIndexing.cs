@@ -1,6 +1,6 @@
-using Obnotec.PELDANIX.ISOAnalyzer.Macros;
+using Obnotec.TISIS.ISOAnalyzer.Macros;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.Cycles
+namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     public abstract partial class G903_BASE_ToolIndexing : MacroFunctionBase
     {

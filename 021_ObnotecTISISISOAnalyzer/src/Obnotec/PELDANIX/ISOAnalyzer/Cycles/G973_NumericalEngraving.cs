@@ -1,7 +1,7 @@
 using Singletons;
-using Obnotec.PELDANIX.ISOAnalyzer.Macros;
+using Obnotec.TISIS.ISOAnalyzer.Macros;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.Cycles
+namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     public partial class G973_NumericalEngraving : MacroFunctionBase
     {

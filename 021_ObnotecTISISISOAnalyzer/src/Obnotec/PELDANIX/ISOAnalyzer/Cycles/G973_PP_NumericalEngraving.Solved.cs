@@ -1,7 +1,7 @@
-using Obnotec.PELDANIX.ISOAnalyzer.Macros;
+using Obnotec.TISIS.ISOAnalyzer.Macros;
 
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.Cycles
+namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     public partial class G973_PP_NumericalEngraving : MacroFunctionBase
     {

@@ -1,6 +1,6 @@
-using Obnotec.PELDANIX.ISOAnalyzer.Macros;
+using Obnotec.TISIS.ISOAnalyzer.Macros;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.Cycles
+namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     public partial class G973_PP_NumericalEngraving : MacroFunctionBase
     {

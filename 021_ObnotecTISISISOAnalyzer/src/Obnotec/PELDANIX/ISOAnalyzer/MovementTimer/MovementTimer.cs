@@ -4,13 +4,13 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data.Results;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.MovementTimer
+namespace Obnotec.TISIS.ISOAnalyzer.MovementTimer
 {
     /// <summary>
     /// 
@@ -128,10 +128,10 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.MovementTimer
             {
                 double Length = 0, SlaveLength = 0, MasterLength = 0;
 
-                MasterLength = _Movement.AxisSegments.Where(_A => _A.Axis.Type == EnumAxisType.MASTER).Sum(_AxisSegment => Math.Pow(_AxisSegment.EndCoordinateValue.MachineCoordinate - _AxisSegment.StartCoordinateValue.MachineCoordinate, 2));
-                SlaveLength = _Movement.AxisSegments.Where(_A => _A.Axis.Type == EnumAxisType.SLAVE).Sum(_AxisSegment => Math.Pow(_AxisSegment.EndCoordinateValue.MachineCoordinate - _AxisSegment.StartCoordinateValue.MachineCoordinate, 2));
+                MasterLength = _Movement.AxisSegments.Where(_A => _A.Axis.Type == EnumAxisType.Linear).Sum(_AxisSegment => Math.Pow(_AxisSegment.EndCoordinateValue.MachineCoordinate - _AxisSegment.StartCoordinateValue.MachineCoordinate, 2));
+                SlaveLength = _Movement.AxisSegments.Where(_A => _A.Axis.Type == EnumAxisType.RotaryAxis).Sum(_AxisSegment => Math.Pow(_AxisSegment.EndCoordinateValue.MachineCoordinate - _AxisSegment.StartCoordinateValue.MachineCoordinate, 2));
 
-                if (!_Movement.RotatingAxisInDegree)
+                if (!_Movement.AllAxesInDegree)
                 {
                     Length = MasterLength + SlaveLength;
                 }
@@ -203,19 +203,19 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.MovementTimer
                 {
                     Length = GetCurvSegmentLength(_Movement.Radius, zLength, xLength, yLength, _Movement.ArcGenerationType);
                 }
-                else if (_Movement.InterpolationPlane == EnumISOPlane.BC)
+                else if (_Movement.InterpolationPlane == EnumISOPlane.ZC)
                 {
                     Length = GetCurvSegmentLength(_Movement.Radius, zLength, cLength, xLength, _Movement.ArcGenerationType);
                 }
-                else if (_Movement.InterpolationPlane == EnumISOPlane.CB)
+                else if (_Movement.InterpolationPlane == EnumISOPlane.XC)
                 {
                     Length = GetCurvSegmentLength(_Movement.Radius, xLength, cLength, zLength, _Movement.ArcGenerationType);
                 }
-                else if (_Movement.InterpolationPlane == EnumISOPlane.CA)
+                else if (_Movement.InterpolationPlane == EnumISOPlane.CY)
                 {
                     Length = GetCurvSegmentLength(_Movement.Radius, cLength, yLength, xLength, _Movement.ArcGenerationType);
                 }
-                else if (_Movement.InterpolationPlane == EnumISOPlane.AC)
+                else if (_Movement.InterpolationPlane == EnumISOPlane.CZ)
                 {
                     Length = GetCurvSegmentLength(_Movement.Radius, cLength, zLength, xLength, _Movement.ArcGenerationType);
                 }
@@ -266,7 +266,7 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.MovementTimer
             sweepAngle = Math.Abs(Math.Acos(starEndPtDist / (2.0 * _Radius)));
             sweepAngle = Math.PI - (2.0 * sweepAngle);
             // Clockwise takes the complementary, longer arc of the two possible with this radius.
-            if (_ArcGenerationType == EnumArcGenerationType.Clockwise)
+            if (_ArcGenerationType == EnumArcGenerationType.LongestArc)
             {
                 sweepAngle = 2 * Math.PI - sweepAngle;
             }
@@ -344,15 +344,15 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.MovementTimer
         private void ComputeG96MovementDuration(InterpreterResult _InterpreterResult, Movement _Movement, int _Channel)
         {
             // Compute feedSpeed:
-            if (_Movement.FeedMode == EnumFeedMode.G94)
+            if (_Movement.FeedMode == EnumFeedMode.LengthByTime)
             {
                 ComputeNormalMovementDuration(_InterpreterResult, _Movement, _Channel);
             }
-            else if (_Movement.FeedMode == EnumFeedMode.G95)
+            else if (_Movement.FeedMode == EnumFeedMode.LengthByRotation)
             {
 
                 double convertValue = 1;
-                if (m_Config.Unit == EnumUnit.Inch)
+                if (m_Config.Unit == EnumUnit.INCH)
                 {
                     // Feed in inch mode is scaled by 25.4 to mm, matching the millimetre G96
                     // parameter.
@@ -414,9 +414,9 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.MovementTimer
                                     // The sign picks whether the radial position grows or shrinks
                                     // at the start of the arc. It flips at half the arc length,
                                     // modelling the arc turning back through its extreme.
-                                    if ((circularMovement.Direction == EnumCircularDirection.CW
+                                    if ((circularMovement.Direction == EnumCircularDirection.Clockwise
                                         && segmentZ2.EndCoordinateValue.MachineCoordinate < segmentZ2.StartCoordinateValue.MachineCoordinate)
-                                        || (circularMovement.Direction == EnumCircularDirection.CCW
+                                        || (circularMovement.Direction == EnumCircularDirection.CounterClockwise
                                         && segmentZ2.EndCoordinateValue.MachineCoordinate > segmentZ2.StartCoordinateValue.MachineCoordinate))
                                     {
                                         directionCoeff = -1;
@@ -560,12 +560,12 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.MovementTimer
             double feedSpeed = 0;
 
             double convertValue = 1;
-            if (m_Config.Unit == EnumUnit.Inch)
+            if (m_Config.Unit == EnumUnit.INCH)
             {
                 convertValue = 25.4;
             }
 
-            if (_Movement.FeedMode == EnumFeedMode.G95)
+            if (_Movement.FeedMode == EnumFeedMode.LengthByRotation)
             {
 
 
@@ -605,7 +605,7 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.MovementTimer
                 } // End If
 
             }//End If
-            else if (_Movement.FeedMode == EnumFeedMode.G94)
+            else if (_Movement.FeedMode == EnumFeedMode.LengthByTime)
             {
                 feedSpeed = _Movement.Feed * convertValue;
             }//End If

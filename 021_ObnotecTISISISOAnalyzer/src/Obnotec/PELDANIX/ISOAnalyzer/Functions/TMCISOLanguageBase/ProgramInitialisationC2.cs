@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data.Results;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using ISISAnalyzer = Obnotec.ISIS.ISOAnalyzer.Data;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase
+namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     /// <summary>
     /// Advanced function for the TMC ISO language corresponding to the feature 'ProgramInitialisationC2' available in the base.<br/>

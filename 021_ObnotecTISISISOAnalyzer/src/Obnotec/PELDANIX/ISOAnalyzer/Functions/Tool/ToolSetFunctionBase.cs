@@ -1,18 +1,13 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Motion;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Tool;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Types;
-using Obnotec.ISIS.ISOAnalyzer.Data.Messages;
-using Obnotec.ISIS.ISOAnalyzer.Data.Modal;
-using Obnotec.ISIS.ISOAnalyzer.Data.Modal.Tool;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.Tool
+namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool
 {
     /// <summary>
     /// Abstract base for tool-selection commands; each subclass supplies its own tool and geometry
     /// parameters, so no parameter storage lives here.
     /// </summary>
-    public abstract class ToolSetFunctionBase : SimpleFunction, IToolSetFunction
+    public abstract partial class ToolSetFunctionBase : SimpleFunction, IToolSetFunction
     {
         private bool testToolCompensationEngaged;
 

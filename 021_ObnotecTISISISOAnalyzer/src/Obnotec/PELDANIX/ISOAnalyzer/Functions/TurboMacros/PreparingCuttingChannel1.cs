@@ -1,4 +1,4 @@
-namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.TurboMacros
+namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 {
     using System;
     using System.Collections.Generic;
@@ -9,10 +9,10 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.TurboMacros
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
     using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-    using Obnotec.PELDANIX.ISOAnalyzer.Functions.Moves.Linear;
-    using Obnotec.PELDANIX.ISOAnalyzer.Functions.Tool.TMCC;
-    using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data;
-    using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data.Results;
+    using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
+    using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+    using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
     [Function(HelpIdent = "G940")]
     public class PreparingCuttingChannel1 : SimpleFunction

@@ -2,21 +2,21 @@
 
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Extensions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Moves.Circular;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Moves.Linear;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Moves.ThreadingCycle;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.ToolPaths.Rules;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.MachineProfileValues;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Profiles.Machines;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Extensions;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.ThreadingCycle;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ToolPaths.Rules;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.MachineProfileValues;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Profiles.Machines;
 
 #endregion
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
 	/// <summary>
 	/// Base component for all ISO languages. Implements the ILanguage interface. (DecodeThreadingCycleFunction, etc)

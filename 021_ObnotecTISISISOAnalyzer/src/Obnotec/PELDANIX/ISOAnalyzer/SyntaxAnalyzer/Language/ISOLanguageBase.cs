@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     public abstract partial class ISOLanguageBase : ILanguage        
     {

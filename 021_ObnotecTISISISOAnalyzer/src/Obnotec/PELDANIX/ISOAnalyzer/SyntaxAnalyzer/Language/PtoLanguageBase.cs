@@ -1,14 +1,14 @@
 using System;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Data.Features;
-using Obnotec.PELDANIX.ISOAnalyzer.Data.ISOStatic;
-using Obnotec.PELDANIX.ISOAnalyzer.Data.PostOutput;
-using Obnotec.PELDANIX.ISOAnalyzer.Interface;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.Liste;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Variable;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Variable.Liste;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features;
+using Obnotec.TISIS.ISOAnalyzer.Data.ISOStatic;
+using Obnotec.TISIS.ISOAnalyzer.Data.PostOutput;
+using Obnotec.TISIS.ISOAnalyzer.Interface;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Liste;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Variable;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Variable.Liste;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {        
     public partial class PtoLanguageBase : ISOLanguageBase
     {

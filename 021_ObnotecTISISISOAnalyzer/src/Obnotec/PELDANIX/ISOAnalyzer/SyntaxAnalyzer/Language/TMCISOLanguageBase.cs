@@ -1,15 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Operations;
-using Obnotec.PELDANIX.ISOAnalyzer.Mapping;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Parameters;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Operations;
+using Obnotec.TISIS.ISOAnalyzer.Mapping;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Parameters;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 using Singletons;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     public abstract partial class TMCISOLanguageBase : ISOFanucTypeC
     {
@@ -20,7 +20,7 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language
         /// </summary>
         private void AssignFunctionParameters(IInterpretableFunction function, IDictionary<string, List<SyntaxAnalyserCodeElement>> synTree, ProgramContext context)
         {
-            var cutFunction = (Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut)function;
+            var cutFunction = (Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut)function;
             // Keys other than the ten listed are skipped without error. Only the first element of
             // each key's list is read and flagged, so any repeated occurrence of the same variable
             // is ignored. First() throws on an empty list, so every key must carry at least one

@@ -2,11 +2,10 @@ using System.Linq;
 
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.PELDANIX.ISOAnalyzer.Base.Constants;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data.Results;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.Locking.EvoDecoISO
+namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.EvoDecoISO
 {
     /// <summary>
     /// UnLocking X2 & X1

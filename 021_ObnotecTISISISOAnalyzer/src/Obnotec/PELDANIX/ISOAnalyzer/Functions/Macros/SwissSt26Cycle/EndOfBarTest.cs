@@ -2,13 +2,13 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Pause;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data.MachineProperties;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Extensions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
+using Obnotec.ISIS.ISOAnalyzer.Data;
+using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
+namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 {
     [Function(Name = "ISOAnalyzerEndOfBarTestFunctionName", Description = "ISOAnalyzerEndOfBarTestFunctionDescription", ShortName = "ISOAnalyzerEndOfBarTestFunctionShortName")]
     public class EndOfBarTest : SimpleFunction
@@ -38,31 +38,31 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         [FunctionParameter(Name = "ISOAnalyzerEndOfBarDeburringTypeName", Description = "ISOAnalyzerEndOfBarTestDeburringTypeDescription", LineOrder = 1, IsOptional = true)]
         public FunctionParameter<double> DeburringType { get; set; }
 
-        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestEndDiameterName", Description = "ISOAnalyzerEndOfBarTestEndDiameterDescription", LineOrder = 2, UnitType = Data.EnumUnitType.Distance, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestEndDiameterName", Description = "ISOAnalyzerEndOfBarTestEndDiameterDescription", LineOrder = 2, UnitType = EnumUnitType.Length, IsOptional = true)]
         public FunctionParameter<double> EndDiameter { get; set; }
 
-        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestFeedInOutBushZAxisName", Description = "ISOAnalyzerEndOfBarTestFeedInOutBushZAxisDescription", LineOrder = 3, UnitType = Data.EnumUnitType.AngularSpeed, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestFeedInOutBushZAxisName", Description = "ISOAnalyzerEndOfBarTestFeedInOutBushZAxisDescription", LineOrder = 3, UnitType = EnumUnitType.SpindleSpeed, IsOptional = true)]
         public FunctionParameter<double> FeedInOutBushZAxis { get; set; }
 
         [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestCoolantName", Description = "ISOAnalyzerEndOfBarTestCoolantSwissSt26Description", LineOrder = 4, IsOptional = true)]
         public FunctionParameter<double> Coolant { get; set; }
 
-        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestSpindleSpeedName", Description = "ISOAnalyzerEndOfBarTestSpindleSpeedDescription", LineOrder = 5, UnitType = Data.EnumUnitType.Frequency, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestSpindleSpeedName", Description = "ISOAnalyzerEndOfBarTestSpindleSpeedDescription", LineOrder = 5, UnitType = EnumUnitType.SpindleSpeed, IsOptional = true)]
         public FunctionParameter<double> SpindleSpeed { get; set; }
 
-        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestAfterOpeningColletDwellName", Description = "ISOAnalyzerEndOfBarTestAfterOpeningColletDwellDescription", LineOrder = 6, UnitType = Data.EnumUnitType.Time, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestAfterOpeningColletDwellName", Description = "ISOAnalyzerEndOfBarTestAfterOpeningColletDwellDescription", LineOrder = 6, UnitType = EnumUnitType.Time, IsOptional = true)]
         public FunctionParameter<double> AfterOpeningColletDwell { get; set; }
 
-        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestBeforeClosingColletDwellName", Description = "ISOAnalyzerEndOfBarTestBeforeClosingColletDwellDescription", LineOrder = 7, UnitType = Data.EnumUnitType.Time, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestBeforeClosingColletDwellName", Description = "ISOAnalyzerEndOfBarTestBeforeClosingColletDwellDescription", LineOrder = 7, UnitType = EnumUnitType.Time, IsOptional = true)]
         public FunctionParameter<double> BeforeClosingColletDwell { get; set; }
 
-        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestClosingColletDwellName", Description = "ISOAnalyzerEndOfBarTestClosingColletDwellDescription", LineOrder = 8, UnitType = Data.EnumUnitType.Time, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestClosingColletDwellName", Description = "ISOAnalyzerEndOfBarTestClosingColletDwellDescription", LineOrder = 8, UnitType = EnumUnitType.Time, IsOptional = true)]
         public FunctionParameter<double> ClosingColletDwell { get; set; }
 
-        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestDeburringValueName", Description = "ISOAnalyzerEndOfBarTestDeburringValueDescription", LineOrder = 9, UnitType = Data.EnumUnitType.Distance, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestDeburringValueName", Description = "ISOAnalyzerEndOfBarTestDeburringValueDescription", LineOrder = 9, UnitType = EnumUnitType.Length, IsOptional = true)]
         public FunctionParameter<double> DeburringAxisXValue { get; set; }
 
-        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestInOutBarLengthName", Description = "ISOAnalyzerEndOfBarTestInOutBarLengthDescription", LineOrder = 10, UnitType = Data.EnumUnitType.Distance, IsOptional = true)]
+        [FunctionParameter(Name = "ISOAnalyzerEndOfBarTestInOutBarLengthName", Description = "ISOAnalyzerEndOfBarTestInOutBarLengthDescription", LineOrder = 10, UnitType = EnumUnitType.Length, IsOptional = true)]
         public FunctionParameter<double> InOutBarAxisZLength { get; set; }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
         /// Each call in the program gets a fresh instance, so parsing one call never alters the
         /// shared instance or any other call's parameters.
         /// </summary>
-        public override IInterpretableFunction CreateInstance(Data.Tokens.CodeElement _FunctionCodeElement)
+        public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)
         {
             var result = new EndOfBarTest();
             result.Parse(_FunctionCodeElement);

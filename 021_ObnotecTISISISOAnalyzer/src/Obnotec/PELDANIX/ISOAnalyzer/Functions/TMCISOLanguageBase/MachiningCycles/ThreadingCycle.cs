@@ -2,28 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data.Results;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Moves.Linear;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Moves;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Actions;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.PELDANIX.ISOAnalyzer.ServicesAndData.Database;
-using Obnotec.PELDANIX.ISOAnalyzer.ISISCommonData.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.ISISCommonData;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineParams;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.EnterpriseFeatures;
-using Obnotec.Common;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineParams.PostProcessor.ExtendedOption;
-using Obnotec.PELDANIX.BusinessEntities.PostProcessor.Data;
 
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
+namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
 
     /// <summary>
@@ -51,17 +41,17 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCyc
         /// <summary>
         /// Z start of threading
         /// </summary>
-        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleStartZName",  UnitType = EnumUnitType.Distance, LineOrder = 1, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_A_ALL.png")]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleStartZName",  UnitType = EnumUnitType.Length, LineOrder = 1, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_A_ALL.png")]
         public FunctionParameter<double> StartThreadingZ { get; set; }
         /// <summary>
         /// Draft pass height
         /// </summary>
-        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleDraftPassHeightName",  UnitType = EnumUnitType.Distance, LineOrder = 2, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_B_ALL.png")]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleDraftPassHeightName",  UnitType = EnumUnitType.Length, LineOrder = 2, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_B_ALL.png")]
         public FunctionParameter<double> DraftPassHeight { get; set; }
         /// <summary>
         /// Finish pass height
         /// </summary>
-        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleFinishPassHeightName", IsOptional = true,  UnitType = EnumUnitType.Distance, LineOrder = 3, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_C_ALL.png")]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleFinishPassHeightName", IsOptional = true,  UnitType = EnumUnitType.Length, LineOrder = 3, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_C_ALL.png")]
         public FunctionParameter<double> FinishPassHeight { get; set; }
         /// <summary>
         /// Number of finish pass
@@ -76,12 +66,12 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCyc
         /// <summary>
         /// Pitch
         /// </summary>
-        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCyclePitchName", UnitType = EnumUnitType.Distance, LineOrder = 6, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_F_ALL.png")]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCyclePitchName", UnitType = EnumUnitType.Length, LineOrder = 6, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_F_ALL.png")]
         public FunctionParameter<double> Pitch { get; set; }
         /// <summary>
         ///  Height 
         /// </summary>
-        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleHeightName", IsOptional = true, UnitType = EnumUnitType.Distance, LineOrder = 7, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_H_ALL.png")]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleHeightName", IsOptional = true, UnitType = EnumUnitType.Length, LineOrder = 7, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_H_ALL.png")]
         public FunctionParameter<double> Height { get; set; }
         /// <summary>
         /// Input angle
@@ -96,17 +86,17 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCyc
         /// <summary>
         /// Start diameter
         /// </summary>
-        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleStartDiameterName", UnitType = EnumUnitType.Distance, LineOrder = 10, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_M_ALL.png")]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleStartDiameterName", UnitType = EnumUnitType.Length, LineOrder = 10, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_M_ALL.png")]
         public FunctionParameter<double> StartDiameter { get; set; }
         /// <summary>
         /// End of threading  on X axis
         /// </summary>
-        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleEndThrteadingXName",  IsOptional = true, UnitType = EnumUnitType.Distance, LineOrder = 11, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_X_ALL.png")]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleEndThrteadingXName",  IsOptional = true, UnitType = EnumUnitType.Length, LineOrder = 11, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_X_ALL.png")]
         public FunctionParameter<double> EndThreadingX { get; set; }
         /// <summary>
         /// Z end threading
         /// </summary>
-        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleEndThreadingZName",  UnitType = EnumUnitType.Distance, LineOrder = 12, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_Z_ALL.png")]
+        [FunctionParameterAttribute(Name = "ISOAnalyzerFunctionThreadingCycleEndThreadingZName",  UnitType = EnumUnitType.Length, LineOrder = 12, Image = "pack://application:,,,/PELDANIX.Base;component/Images/ISOAssistants/TMCISO/G933_Z_ALL.png")]
         public FunctionParameter<double> EndThreadingZ { get; set; }
 
         /// <summary>

@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
 {
-    public class EvoDECO10ISO_10 : TMCISOLanguageSwissMachine4Channel
+    public partial class EvoDECO10ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
         public override void DecodeG953Function(IInterpretableFunction _Function,
             IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.ExceptionServices;
 using Singletons;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.Entities;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.T10L80_G;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Entities;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.T10L80_G;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 {
     public partial class EvoDECO20ISO_10 : TMCISOLanguageSwissMachine4Channel
     {

@@ -4,16 +4,16 @@ using System.Linq;
 using Obnotec.Common.Expressions.Interpreter;
 using Obnotec.PELDANIX.Common.Codes.DataAccess;
 using Obnotec.PELDANIX.Common.Codes.Entities;
-using Obnotec.PELDANIX.ISOAnalyzer.Cycles;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Kinematics;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.ISOFanucTypeA;
-using Obnotec.PELDANIX.Machine.Common.Data;
+using Obnotec.TISIS.ISOAnalyzer.Cycles;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Kinematics;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.PELDANIX.Machine.Common.Entities;
+using Obnotec.PELDANIX.Machine.Common.Data;
+using static Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOFanucTypeA;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {
     /// <summary>
     /// Interface to the language definition of a language similar to the ISO norm type A defined by Fanuc

@@ -1,17 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Tool.TMCC;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
 {
     /// <summary>
     /// Compiler for SwissDT13 ISO code (Fanuc special types).
     /// </summary>
-    public class SwissDT13S_ISO_A : ISOFanucTypeA
+    public partial class SwissDT13S_ISO_A : ISOFanucTypeA
     {
         /// <summary>
         /// Get all language specific m-Auxillary funcitons.
@@ -19,7 +19,7 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
         /// <param name="_NbChannel">Number of channel of the machine</param>
         /// <param name="_Features">Feature manager</param>
         /// <returns>language specific m-Auxillary funcitons</returns>
-        protected override Dictionary<int, IDictionary<string, IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, Data.Features.FeaturesManagementBase _Features)
+        protected override Dictionary<int, IDictionary<string, IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, Obnotec.TISIS.ISOAnalyzer.Data.Features.FeaturesManagementBase _Features)
         {
             Dictionary<int, IDictionary<string, IInterpretableFunction>> mod = base.GetLanguageSpecificMAuxFunctions(_NbChannel, _Features);
 

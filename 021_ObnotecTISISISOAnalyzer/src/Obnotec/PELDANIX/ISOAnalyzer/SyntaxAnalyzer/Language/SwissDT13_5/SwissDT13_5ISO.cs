@@ -1,17 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ISOLanguageBase = Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.ISOLanguageBase;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Cycles;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.M;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.WorkingGang.DTMachine;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Data.Features;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data;
+using ISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOLanguageBase;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Cycles;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.M;
+using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.DTMachine;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 {
 
     /// <summary>
@@ -225,7 +225,7 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
         /// Copies each recognised parameter letter of a G908 call into the function, read as an
         /// int. Letters other than W, K, H, P, F, T and U are ignored without error.
         /// </summary>
-        private void DecodeG908_PP_BASE_ASIA_CoolantManagement(Functions.IInterpretableFunction _Function, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _Parameters, ProgramContext _Context)
+        private void DecodeG908_PP_BASE_ASIA_CoolantManagement(Functions.IInterpretableFunction _Function, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _Parameters, ProgramContext _Context)
         {
             // The cast throws InvalidCastException if this decoder is registered for any other
             // function type.
@@ -285,7 +285,7 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
         /// Decodes a G923 call. Only S is read, and it is read as a double; all other letters are
         /// ignored.
         /// </summary>
-        private void DecodeG923_PP_BASE_BasicExtractor_Management(Functions.IInterpretableFunction _Function, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _Parameters, ProgramContext _Context)
+        private void DecodeG923_PP_BASE_BasicExtractor_Management(Functions.IInterpretableFunction _Function, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _Parameters, ProgramContext _Context)
         {
             G923_PP_BASE_BasicExtractor_Management _Code = (G923_PP_BASE_BasicExtractor_Management)_Function;
             foreach (System.Collections.Generic.KeyValuePair<string, System.Collections.Generic.List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> CallbackParameter in _Parameters)
@@ -306,7 +306,7 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
         /// Decodes a G945 call. W, C, V, S and P are read as int, while L and R are read as double.
         /// All other letters are ignored.
         /// </summary>
-        private void DecodeG945_PP_DT_CleaningBackSpindleManagement(Functions.IInterpretableFunction _Function, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _Parameters, ProgramContext _Context)
+        private void DecodeG945_PP_DT_CleaningBackSpindleManagement(Functions.IInterpretableFunction _Function, System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _Parameters, ProgramContext _Context)
         {
             G945_PP_DT_CleaningBackSpindleManagement _Code = (G945_PP_DT_CleaningBackSpindleManagement)_Function;
             foreach (System.Collections.Generic.KeyValuePair<string, System.Collections.Generic.List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> CallbackParameter in _Parameters)

@@ -1,15 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.MCCLanguage;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Macros;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Macros.VW;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.MCIFunction.Tool;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Macros.DT26;
-using Obnotec.PELDANIX.ISOAnalyzer.Data.MacroInterpolation;
-using Obnotec.PELDANIX.ISOAnalyzer.CommonModule;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.MCCLanguage;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.VW;
+using Obnotec.TISIS.ISOAnalyzer.Functions.MCIFunction.Tool;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.DT26;
+using Obnotec.TISIS.ISOAnalyzer.Data.MacroInterpolation;
+using Obnotec.TISIS.ISOAnalyzer.CommonModule;
 using System.Windows;
 using System.Windows.Threading;
 using Obnotec.PELDANIX.ISOAnalyzer.DataValidation.InvocationErrors;
@@ -28,7 +28,7 @@ using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.Entities.Tools;
 using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.Entities.MachiningStrategies;
 using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.CommonEntities.Tools;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 {
     public partial class SwissDT26SII_ISO_A : ISOFanucTypeA
     {

@@ -1,16 +1,16 @@
 using System.Collections.Generic;
 using System.Linq;
 using Singletons;
-using Obnotec.PELDANIX.ISOAnalyzer.Cycles;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.TurboMacros;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.Shifting;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissTypeA;
+using Obnotec.TISIS.ISOAnalyzer.Cycles;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissTypeA;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 {
     public partial class SwissDT26_6NCEISO : ISOFanucTypeA
     {

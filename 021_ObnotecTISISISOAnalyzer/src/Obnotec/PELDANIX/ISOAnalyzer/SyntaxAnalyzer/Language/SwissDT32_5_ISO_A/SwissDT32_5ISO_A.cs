@@ -3,24 +3,24 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.Peldanix.ISOFileAnalyser.Functions.TMCISOLanguageBase;
 using Obnotec.Peldanix.ISOFileAnalyser.Functions.TMCISOLanguageBase.InitializePart;
-using Obnotec.PELDANIX.ISOAnalyzer;
-using Obnotec.PELDANIX.ISOAnalyzer.Common;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
-using Obnotec.PELDANIX.ISOAnalyzer.MachineModels;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Languages.ISO;
-using Obnotec.PELDANIX.ISOAnalyzer.Utilities;
+using Obnotec.TISIS.ISOAnalyzer;
+using Obnotec.TISIS.ISOAnalyzer.Common;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
+using Obnotec.TISIS.ISOAnalyzer.MachineModels;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Languages.ISO;
+using Obnotec.TISIS.ISOAnalyzer.Utilities;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
 {
     /// <summary>
     /// Analizador sintáctico para SwissDT 32 ISO
     /// </summary>
-    public class SwissDT32_5ISO_A : ISOFanucTypeA
+    public partial class SwissDT32_5ISO_A : ISOFanucTypeA
     {
        
         protected void DecodeG800Function(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)

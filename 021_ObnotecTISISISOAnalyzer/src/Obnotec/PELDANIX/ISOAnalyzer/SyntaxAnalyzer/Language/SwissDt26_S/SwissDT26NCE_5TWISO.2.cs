@@ -1,14 +1,14 @@
 #pragma warning disable
 using System.Linq;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
     public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
     {
         private void ApplyProbeCycleParameters(Functions.IInterpretableFunction function
              , System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<SyntaxAnalyserCodeElement>> parameters
-             , ISOAnalyzer.Data.ProgramContext context)
+             , Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext context)
         {
             // Throws InvalidCastException if the function is not a probe-management cycle; the
             // parameters are only meaningful for that cycle type.
@@ -56,7 +56,7 @@ namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 
         private void ApplyHfSpindleCycleParameters(Functions.IInterpretableFunction function
              , System.Collections.Generic.IDictionary<string, System.Collections.Generic.List<SyntaxAnalyserCodeElement>> parameters
-             , ISOAnalyzer.Data.ProgramContext context)
+             , Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext context)
         {
             // Throws InvalidCastException unless the function is a high-frequency spindle
             // management cycle.

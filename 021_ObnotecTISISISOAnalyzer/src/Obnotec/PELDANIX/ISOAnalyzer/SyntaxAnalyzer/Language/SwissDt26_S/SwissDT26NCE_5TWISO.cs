@@ -1,7 +1,7 @@
-using Obnotec.PELDANIX.ISOAnalyzer.Data.Features;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.FanucTypeA;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.FanucTypeA;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
     public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
     {

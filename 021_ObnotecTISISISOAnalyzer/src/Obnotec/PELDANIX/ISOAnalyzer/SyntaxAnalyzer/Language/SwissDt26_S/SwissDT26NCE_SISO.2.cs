@@ -1,8 +1,8 @@
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
-	using Obnotec.PELDANIX.ISOAnalyzer.Data;
-	using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-	using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
+	using Obnotec.TISIS.ISOAnalyzer.Data;
+	using Obnotec.TISIS.ISOAnalyzer.Functions;
+	using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Cycles;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Cycles;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using ISOAnalyzer.Lang;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
     /// <summary>
     /// Define el DialectoDT26NCE_SISO

@@ -1,25 +1,25 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.PELDANIX.ISOAnalyzer.AutomaticCodeGenerator;
-using Obnotec.PELDANIX.ISOAnalyzer.Cycles;
-using Obnotec.PELDANIX.ISOAnalyzer.Cycles.Threading;
-using Obnotec.PELDANIX.ISOAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.ClosureParameters;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.CoordinatedFunctions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.MFunctions;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.PreparatoryFunctions;
-using Obnotec.PELDANIX.ISOAnalyzer.Helpers;
-using Obnotec.PELDANIX.ISOAnalyzer.MaterialRemovalEvaluation;
-using Obnotec.PELDANIX.ISOAnalyzer.Primitives;
-using Obnotec.PELDANIX.ISOAnalyzer.Primitives.Paths;
-using Obnotec.PELDANIX.ISOAnalyzer.SequenceInterpretation;
-using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.PELDANIX.ISOAnalyzer.User;
-using Obnotec.PELDANIX.ISOAnalyzer.WorkUnits;
+using Obnotec.TISIS.ISOAnalyzer.AutomaticCodeGenerator;
+using Obnotec.TISIS.ISOAnalyzer.Cycles;
+using Obnotec.TISIS.ISOAnalyzer.Cycles.Threading;
+using Obnotec.TISIS.ISOAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.ClosureParameters;
+using Obnotec.TISIS.ISOAnalyzer.Functions.CoordinatedFunctions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.MFunctions;
+using Obnotec.TISIS.ISOAnalyzer.Functions.PreparatoryFunctions;
+using Obnotec.TISIS.ISOAnalyzer.Helpers;
+using Obnotec.TISIS.ISOAnalyzer.MaterialRemovalEvaluation;
+using Obnotec.TISIS.ISOAnalyzer.Primitives;
+using Obnotec.TISIS.ISOAnalyzer.Primitives.Paths;
+using Obnotec.TISIS.ISOAnalyzer.SequenceInterpretation;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.User;
+using Obnotec.TISIS.ISOAnalyzer.WorkUnits;
 
-namespace Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
     public partial class SwissDT26NCE_SISO : ISOFanucTypeA
     {

@@ -1,0 +1,10 @@
+// Stand-in for the analyzer's resource strings (Functions/Resources/DBTools.resx), which are not part of
+// the source: every read throws NotSupportedException.
+using System;
+
+namespace Obnotec.TISIS.ISOAnalyzer.Functions.Resources
+{
+    internal static partial class DBTools
+    {
+    }
+}

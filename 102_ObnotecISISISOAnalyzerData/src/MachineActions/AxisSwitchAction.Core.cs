@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using Obnotec.ISIS.ISOAnalyzer.Data;
+using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
+using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
+using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Tool;
+using Obnotec.ISIS.ISOAnalyzer.Data.Global;
+using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
+using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorData;
+using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
+using Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture;
+using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
+using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading;
+using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
+using Obnotec.ISIS.ISOAnalyzer.Data.MachineTree;
+using Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne;
+using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
+using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
+using Obnotec.ISIS.ISOAnalyzer.Data.NodePath;
+using Obnotec.ISIS.ISOAnalyzer.Data.Properties;
+using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
+
+namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
+{
+    /// <summary>Values the function classes keep on the AxisSwitchAction that it does not declare.</summary>
+    public partial class AxisSwitchAction
+    {
+        /// <summary>Function that made the switch (<see cref="MachineAction.Function"/>).</summary>
+        public Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction ActionFunction
+        {
+            get { return this.Function; }
+            set { this.Function = value; }
+        }
+
+        /// <summary>Value the function classes keep on the AxisSwitchAction (set and read by them).</summary>
+        public int ActionFunctionSynchronizationType { get; set; }
+
+        /// <summary>Value the function classes keep on the AxisSwitchAction (set and read by them).</summary>
+        public List<string> AxisNames { get; set; }
+
+        /// <summary>Function that made the switch (<see cref="MachineAction.Function"/>).</summary>
+        public Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction FunctionReference
+        {
+            get { return this.Function; }
+            set { this.Function = value; }
+        }
+
+        /// <summary>Value the function classes keep on the AxisSwitchAction (set and read by them).</summary>
+        public string MachineAxisDependances { get; set; }
+
+        /// <summary>Value the function classes keep on the AxisSwitchAction (set and read by them).</summary>
+        public string Switching { get; set; }
+
+        /// <summary>Value the function classes keep on the AxisSwitchAction (set and read by them).</summary>
+        public int SynchronizedChannel { get; set; }
+
+        /// <summary>Value the function classes keep on the AxisSwitchAction (set and read by them).</summary>
+        public int Time { get; set; }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+using Obnotec.TISIS.ISOAnalyzer.Data.Features;
+using Xunit;
+
+namespace TISIS.Tests
+{
+    /// <summary>
+    /// Feature switches of the machines (021 Data/Features). 027's SettingsManager stores a machine's switches with
+    /// new XmlSerializer(typeof(FeaturesManagementBase)); the constructors of the switch classes read the hidden standard
+    /// parameters, so the instances are made without running them.
+    /// </summary>
+    public class LanguageTests
+    {
+        public static TheoryData<Type> FeatureSwitchTypes()
+        {
+            TheoryData<Type> l_Types = new TheoryData<Type>();
+            Type[] l_All;
+            try
+            {
+                l_All = typeof(FeaturesManagementBase).Assembly.GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException l_Exception)
+            {
+                // Types that derive from WPF classes cannot load here; the switch classes do.
+                l_All = l_Exception.Types.Where(_Type => _Type != null).ToArray();
+            }
+            foreach (Type l_Type in l_All
+                .Where(_Type => _Type.IsSubclassOf(typeof(FeaturesManagementBase)) && !_Type.IsAbstract)
+                .OrderBy(_Type => _Type.FullName))
+            {
+                l_Types.Add(l_Type);
+            }
+            return l_Types;
+        }
+
+        [Theory]
+        [MemberData(nameof(FeatureSwitchTypes))]
+        public void EveryMachinesSwitchesSerializeThroughTheBaseSerializer(Type _Type)
+        {
+            FeaturesManagementBase l_Features = (FeaturesManagementBase)RuntimeHelpers.GetUninitializedObject(_Type);
+            l_Features.ControlRadius = true;
+            XmlSerializer l_Serializer = new XmlSerializer(typeof(FeaturesManagementBase));
+
+            using (StringWriter l_Writer = new StringWriter())
+            {
+                l_Serializer.Serialize(l_Writer, l_Features);
+                string l_Xml = l_Writer.ToString();
+
+                Assert.Contains(_Type.Name, l_Xml);
+                Assert.Contains("<ControlRadius>true</ControlRadius>", l_Xml);
+            }
+        }
+    }
+}

@@ -1,0 +1,157 @@
+// Draft tests for 021 (ISO analyzer), issue 18: the trajectory computer (src/TrajectoryComputer/).
+//
+// Where the hidden readers or the kernel stop a run (expected, see README):
+// - TrajectoryComputer.Compute reads EmbeddedDataReader as soon as a step has interpreter results
+//   (tolerances scaled by the machine), so only its empty-step path runs.
+// - Line, LineSegment, Plane, AxisRotator and the tool-radius compensation (TrajectoryCompensator)
+//   read EmbeddedDataReader in most methods; the 5-axis posting (MWToolpathConvertor,
+//   MachinePostUtils, MachineToolManager.NCtoISO) goes through the MeldeRix kernel stand-in.
+// - What remains is the arc and angle geometry of GeometryCalculator over points built here, and
+//   the angle folding of the trajectory computer.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
+using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
+using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
+using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
+using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Result;
+using Xunit;
+using Computer = Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.TrajectoryComputer;
+
+namespace TISIS.Tests
+{
+    public class TrajectoryTests
+    {
+        private static Vector Point(double _X, double _Y)
+        {
+            return new Vector(_X, _Y, 0);
+        }
+
+        private static Vector ZAxis()
+        {
+            return new Vector(0, 0, 1);
+        }
+
+        private static void AssertPoint(double _X, double _Y, Vector _Actual)
+        {
+            Assert.Equal(_X, _Actual.CoordinateX, 9);
+            Assert.Equal(_Y, _Actual.CoordinateY, 9);
+            Assert.Equal(0, _Actual.CoordinateZ, 9);
+        }
+
+        #region Trajectory of a step (TrajectoryComputer.Compute)
+
+        [Theory]
+        [InlineData(370.0, 10.0)]
+        [InlineData(-190.0, 170.0)]
+        [InlineData(540.0, 180.0)]
+        [InlineData(-30.0, -30.0)]
+        public void GetModularAngle_FoldsIntoPlusMinus180(double _Angle, double _Expected)
+        {
+            Assert.Equal(_Expected, Computer.GetModularAngle(_Angle), 9);
+        }
+
+        #endregion
+
+        #region Arc geometry (GeometryCalculator)
+
+        [Theory]
+        [InlineData(1.0, 1.0, 1.0, true, Math.PI / 2)]
+        [InlineData(1.0, 1.0, 1.0, false, 3 * Math.PI / 2)]
+        [InlineData(3.0, 0.0, 1.0, true, 3.0)]
+        public void CalculateArcLength_ShortLongAndChordPastTheDiameter(double _X, double _Y, double _Radius, bool _ShortestArc, double _Expected)
+        {
+            Assert.Equal(_Expected, GeometryCalculator.CalculateArcLength(_X, _Y, _Radius, _ShortestArc), 9);
+        }
+
+        [Theory]
+        // From (1,0) to (0,1) with radius 1: the short CCW arc turns about (0,0), the short CW arc
+        // about (1,1), and the long CCW arc about (1,1) round its far side.
+        [InlineData(true, true, 0.0, 0.0)]
+        [InlineData(false, true, 1.0, 1.0)]
+        [InlineData(true, false, 1.0, 1.0)]
+        public void InterpolateArc_CenterFollowsDirectionAndArcChoice(bool _CCW, bool _ShortestArc, double _CenterX, double _CenterY)
+        {
+            List<Vector> points = GeometryCalculator.InterpolateArc(Point(1, 0), Point(0, 1), 1.0, ZAxis(), _CCW, _ShortestArc, 4);
+
+            Assert.Equal(5, points.Count);
+            AssertPoint(1, 0, points.First());
+            AssertPoint(0, 1, points.Last());
+            foreach (Vector point in points)
+            {
+                Assert.Equal(1.0, (point - Point(_CenterX, _CenterY)).Length(), 9);
+            }
+
+            // The middle point lies halfway round the chosen arc.
+            double sweep = _ShortestArc ? Math.PI / 2 : 3 * Math.PI / 2;
+            double startAngle = Math.Atan2(0 - _CenterY, 1 - _CenterX);
+            double middleAngle = startAngle + (_CCW ? 1 : -1) * sweep / 2;
+            AssertPoint(_CenterX + Math.Cos(middleAngle), _CenterY + Math.Sin(middleAngle), points[2]);
+        }
+
+        [Theory]
+        // Arc about (0,0) from (1,0) to (0,1); points on the unit circle at the given degrees.
+        [InlineData(45.0, 1.0, true, true, true)]
+        [InlineData(135.0, 1.0, true, true, false)]
+        [InlineData(135.0, 1.0, false, false, true)]
+        [InlineData(45.0, 1.0, false, false, false)]
+        [InlineData(45.0, 2.0, true, true, false)]
+        public void IsPointOnArc_DirectionArcChoiceAndRadius(double _Degrees, double _Radius, bool _CCW, bool _ShortestArc, bool _Expected)
+        {
+            double angle = GeometryCalculator.Deg2Rad(_Degrees);
+            Vector point = Point(_Radius * Math.Cos(angle), _Radius * Math.Sin(angle));
+
+            Assert.Equal(_Expected, GeometryCalculator.IsPointOnArc(point, Point(0, 0), Point(1, 0), Point(0, 1), ZAxis(), _CCW, _ShortestArc));
+        }
+
+        [Theory]
+        // Centers 2 apart, first radius 1: crossing, touching within 0.001 (one midpoint), apart.
+        [InlineData(1.5, 2)]
+        [InlineData(0.9995, 1)]
+        [InlineData(0.5, 0)]
+        public void IntersectionBtwCircles_CrossingTouchingAndApart(double _SecondRadius, int _Expected)
+        {
+            List<Vector> points = GeometryCalculator.IntersectionBtwCircles(Point(0, 0), 1.0, Point(2, 0), _SecondRadius, ZAxis());
+
+            Assert.Equal(_Expected, points.Count);
+            if (_Expected == 1)
+            {
+                AssertPoint(1, 0, points[0]);
+            }
+            else if (_Expected == 2)
+            {
+                foreach (Vector point in points)
+                {
+                    Assert.Equal(1.0, point.Length(), 9);
+                    Assert.Equal(_SecondRadius, (point - Point(2, 0)).Length(), 9);
+                }
+            }
+        }
+
+        [Fact]
+        public void RotAngleCalc_SignFollowsTheReferenceAxis()
+        {
+            Assert.Equal(Math.PI / 2, GeometryCalculator.RotAngleCalc(Point(1, 0), Point(0, 3), ZAxis()), 9);
+            Assert.Equal(-Math.PI / 2, GeometryCalculator.RotAngleCalc(Point(1, 0), Point(0, 3), new Vector(0, 0, -1)), 9);
+        }
+
+        [Theory]
+        [InlineData(false, 1)]
+        [InlineData(true, -1)]
+        public void IsCcw_OrientationOfAPolygon(bool _Reversed, int _Expected)
+        {
+            // An open square with one corner repeated; the repeated point is skipped.
+            List<Vector> square = new List<Vector> { Point(0, 0), Point(1, 0), Point(1, 0), Point(1, 1), Point(0, 1) };
+            if (_Reversed)
+            {
+                square.Reverse();
+            }
+
+            Assert.Equal(_Expected, GeometryCalculator.IsCcw(square, ZAxis()));
+        }
+
+        #endregion
+    }
+}

@@ -161,6 +161,11 @@ namespace TISIS.TspkManager
             return supportPackages;
         }
 
+        // Left out of the build: the conversion of the packages into articles rests on
+        // PackageManager.ConvertToToolArticle (left out of 081: written against another tool model)
+        // and on MachineBase.ToolConverter/IsSupported, which the machines do not have and whose
+        // rules nothing in the code gives.
+#if PACKAGE_CONVERSIONS
         public static IEnumerable<ToolArticle> ConvertSupportToToolArticle(EnumMachineType _MachineType, MachineBase _Machine, Dictionary<string, ObservableCollection<SupportPackage>> _MachineToolSupports)
         {
             List<ToolArticle> toolArticles = new List<ToolArticle>();
@@ -234,6 +239,7 @@ namespace TISIS.TspkManager
 
             return tspkConvertResult;
         }
+#endif
 
         public static SupportPackage GetSupportPackage(EnumMachineType _MachineType, MachineBase _Machine, Dictionary<string, ObservableCollection<SupportPackage>> _MachineToolSupports, int _PackageNumber)
         {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using Obnotec.DNCLib;
 using Obnotec.TISIS.Common.Controls;
 using Obnotec.TISIS.Package.Model;
 
@@ -18,6 +19,7 @@ namespace TISIS.TspkManager
         /// The keys are the ids of the images and the values are the images in a byte array
         /// </summary>
         private Dictionary<int, byte[]> supportImages;
+        private Dictionary<int, EnumMachineSubtype> machineSubTypes;
 
         /// <summary>
         /// Both collections start empty rather than null, so a result that found no packages or
@@ -27,6 +29,7 @@ namespace TISIS.TspkManager
         {
             machineToolSupports = new ObservableDictionary<string, ObservableCollection<SupportPackage>>();
             supportImages = new Dictionary<int, byte[]>();
+            machineSubTypes = new Dictionary<int, EnumMachineSubtype>();
         }
 
         public ObservableDictionary<string, ObservableCollection<SupportPackage>> MachineToolSupports
@@ -43,6 +46,23 @@ namespace TISIS.TspkManager
             // Any dictionary may be assigned here, including null, which undoes the empty default
             // set in the constructor.
             set { supportImages = value; }
+        }
+
+        /// <summary>
+        /// The support packages by machine, under the name TspkManager fills them by.
+        /// </summary>
+        public ObservableDictionary<string, ObservableCollection<SupportPackage>> MachineToolSupport
+        {
+            get { return machineToolSupports; }
+        }
+
+        /// <summary>
+        /// The keys are the numbers of the tool supports and the values the first machine subtype
+        /// a package of that support was loaded for
+        /// </summary>
+        public Dictionary<int, EnumMachineSubtype> MachineSubTypes
+        {
+            get { return machineSubTypes; }
         }
     }
 }

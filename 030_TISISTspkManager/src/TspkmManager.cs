@@ -6,6 +6,7 @@ using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Package.Model;
+using Tool = Obnotec.DNCLib.Part.Data.Tool;
 
 namespace TISIS.TspkManager
 {

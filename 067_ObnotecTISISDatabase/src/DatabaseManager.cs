@@ -10,13 +10,13 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture;
 using Obnotec.TISIS.Common.Model;
 using Obnotec.TISIS.Database.MachineDatabase;
 using Obnotec.TISIS.Database.Model;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using TISIS.MachineBackend.Common.Enums;
 using EnumMachineType = Obnotec.DNCLib.EnumMachineType;
 
 namespace Obnotec.TISIS.Database
 {
-    public static class DatabaseManager
+    public static partial class DatabaseManager
     {
         #region Private data members
 

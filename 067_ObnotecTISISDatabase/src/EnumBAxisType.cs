@@ -7,7 +7,11 @@ namespace Obnotec.TISIS.Database
     /// </summary>
     None=0,
     Interpolate,
-    Position
+    Position,
+    /// <summary>
+    /// The B axis MachineBase reports unless a machine overrides BAxisType.
+    /// </summary>
+    Enum180
    }
 
 }

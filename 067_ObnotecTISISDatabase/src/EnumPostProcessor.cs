@@ -6,7 +6,11 @@ namespace Obnotec.TISIS.Database
     /// No explicit values are given, so the order here fixes the stored numbers.
     /// </summary>
     IsoOutput,
-    PtoOutput
+    PtoOutput,
+    /// <summary>
+    /// Other name of IsoOutput (the catalogue asks whether a template is an ISO machine).
+    /// </summary>
+    ISO = IsoOutput
    }
 
 }

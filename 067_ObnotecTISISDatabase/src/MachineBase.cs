@@ -26,7 +26,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Defines;
 using Obnotec.ISIS.ISOAnalyzer.Data.VariableStructure;
 using Obnotec.TISIS.Common.Model;
 using Obnotec.TISIS.Common.License;
-using Position = Obnotec.TISIS.Database.Model.Position;
+using Position = Obnotec.TISIS.Database.Position;
 
 namespace Obnotec.TISIS.Database
 {
@@ -614,6 +614,8 @@ namespace Obnotec.TISIS.Database
             }
         }
 
+        // Left out of the build: the tool system information has no position gaps or orientations (SetPositionGap*, SetPosition*Orientation* exist nowhere); InitializeMachineDefinitionStructure fills it from the tool systems.
+#if WRITTEN_AGAINST_ANOTHER_MACHINE_STRUCTURE
         public void InitializeToolSystem(MachineDefinition _MachineDefinition)
     	{
              foreach (ToolSystem toolSystem in ToolSystems)
@@ -630,6 +632,7 @@ namespace Obnotec.TISIS.Database
                 _MachineDefinition.ToolSystemInformations.Add(toolSystemInformation);
             }
         }
+#endif
 
         /// <summary>
         /// Rebuilds each channel's axis, spindle and position-calculator collections from the flat
@@ -813,6 +816,8 @@ namespace Obnotec.TISIS.Database
             m_FeatureManagement = _FeaturesManagement;
         }
 
+        // Left out of the build: written against GeometryValues.Add*/ToolArticle.Geometry/MachineFactory members that exist nowhere; no caller.
+#if WRITTEN_AGAINST_ANOTHER_MACHINE_STRUCTURE
         /// <summary>
         /// Divisor is 2000 for a radius axis and 1000 for a diameter axis, so a geometry value of
         /// 1000 gives 0.5 on a radius axis and 1 on a diameter axis. The result is appended to
@@ -888,6 +893,7 @@ namespace Obnotec.TISIS.Database
                     break;
             }
         }
+#endif
 
         public ToolSystem GetToolSystemOfPosition(int _Position)
         {
@@ -992,6 +998,8 @@ namespace Obnotec.TISIS.Database
             return toolSystems;
         }
 
+        // Left out of the build: compares ToolArticle.ToolSystemNumber, which the articles (DNCLib) do not have; no caller.
+#if WRITTEN_AGAINST_ANOTHER_MACHINE_STRUCTURE
         /// <summary>
         /// Articles whose channel sets are both present and disjoint are incompatible. Otherwise
         /// they are compatible only when they share a tool system number.
@@ -1007,6 +1015,7 @@ namespace Obnotec.TISIS.Database
 
             return _FirstToolArticle.ToolSystemNumber == _SecondToolArticle.ToolSystemNumber;
         }
+#endif
 
         /// <summary>
         /// Returns true when a channel matching a location overlaps the position rectangle.
@@ -1080,6 +1089,8 @@ namespace Obnotec.TISIS.Database
             get { return s_OperationHeaderRegex; }
         }
 
+        // Left out of the build: written against program, code-line and operation members (OperationFactory, CodeLine.Line, Operation.EndCharacterIndex, ProgramChannel.CodeLines, DescriptionStatus, ...) that exist nowhere; no caller.
+#if WRITTEN_AGAINST_ANOTHER_MACHINE_STRUCTURE
         /// <summary>
         /// Splits the channel program into operations. Header candidates are every code line plus
         /// the regex matches, sorted by start index. Text before a first header whose operation
@@ -1189,6 +1200,7 @@ namespace Obnotec.TISIS.Database
 
             return operations;
         }
+#endif
         #endregion
 
         #region Apply
@@ -1241,7 +1253,7 @@ namespace Obnotec.TISIS.Database
         /// </summary>
         public void ApplyVariables(PhysicalMachineDescription _PhysicalMachineDescription)
         {
-            foreach (MachineVariable variable in _PhysicalMachineDescription.MachineOptions.Variables)
+            foreach (MachineVariable variable in _PhysicalMachineDescription.MachineVariables.Variables)
             {
                 if (!MachineVariables.ContainsKey(variable.IDValue)) continue;
 

@@ -16,12 +16,12 @@ namespace Obnotec.TISIS.Database
     using Obnotec.TISIS.Common.PathConfiguration;
     using Obnotec.TISIS.Database.ISOFileListDataSetTableAdapters;
     using Obnotec.TISIS.Database.MachineOptions;
-    using SolroTro.ServiceInterface.DataModel.MachineInfos;
+    using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
     /// <summary>
     /// Holds all settings for the machine.
     /// </summary>
-    public class PhysicalMachineDescription : INotifyPropertyChanged
+    public partial class PhysicalMachineDescription : INotifyPropertyChanged
     {
         #region Fields
         private static int mLoadCounter;

@@ -40,11 +40,11 @@ namespace Obnotec.TISIS.Package.Model
             _machineTypes = new ObservableTrackableCollection<EnumMachineType>();
             // Default subtype and package type apply to any package created without explicit
             // values, including one deserialized from XML that lacks these elements.
-            _machineSubType = EnumMachineSubtype.SAI;
+            _machineSubType = EnumMachineSubtype.None;
             _useInformations = string.Empty;
             _tspkFileName = string.Empty;
             _optionNumber = string.Empty;
-            _tspkType = EnumTspkType.C;
+            _tspkType = EnumTspkType.Customer;
             _versionNumber = PackageResources.VERSIONNUMBER;
         }
         #endregion

@@ -1,4 +1,4 @@
-using DNCLib;
+using Obnotec.DNCLib;
 
 namespace Obnotec.TISIS.Package.Model
 {
@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Package.Model
     /// <summary>
     /// The image is the only property without an ownership call in its setter.
     /// </summary>
-    public class SupportPackage : TrackableBase, ICloneable
+    public partial class SupportPackage : TrackableBase, ICloneable
     {
         #region Fields
         #region Tracking
@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.Package.Model
                     LanguageFile newLanguageFile = new LanguageFile();
                     // The country code is the integer value of the enum member, giving one file
                     // per EnumLanguageType value.
-                    newLanguageFile.CountryCode = (int)enumValueLanguage;
+                    newLanguageFile.LCID = (int)enumValueLanguage;
                     LanguageFiles.Add(newLanguageFile);
                 }
             }

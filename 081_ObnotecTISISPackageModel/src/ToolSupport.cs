@@ -110,7 +110,7 @@ namespace Obnotec.TISIS.Package.Model
 			this.SupportNumber = 1;
 			this.Description = "";
 			this.TmiDescription = "";
-			this.MachineType = EnumMachineType.enumMachineType_Unknown;
+			this.MachineType = EnumMachineType.UNKNOWN;
 			this.Positions = new ObservableTrackableCollection<ToolSupportPosition>();
 		}
 

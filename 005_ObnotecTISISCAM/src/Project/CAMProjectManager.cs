@@ -183,7 +183,7 @@ namespace Obnotec.TISIS.CAM.Project
 			}
 			// Reached only when the part file and its infos exist, so the dereference is guarded
 			// by the checks above.
-			return cAMProject.DNCLibPartFile.PartInfos.Machine;
+			return cAMProject.DNCLibPartFile.PartInfos.MachineType;
 		}
 
 		public void Save(CAMProject _Project)
@@ -209,7 +209,7 @@ namespace Obnotec.TISIS.CAM.Project
 					{
 						// Only the first program of the part file is exported, and the machine
 						// type of the part selects the exporter.
-						string programContent = CNC.CreateExporter(_Project.DNCLibPartFile.PartInfos.Machine).Export(_Project.DNCLibPartFile, _Project.DNCLibPartFile.Programs.First());
+						string programContent = CNC.CreateExporter(_Project.DNCLibPartFile.PartInfos.MachineType).Export(_Project.DNCLibPartFile, _Project.DNCLibPartFile.Programs.First());
 						ZipEntry zipEntry = zipFile.AddEntry(SOURCE_DIRECTORY, programContent);
 						new XmlSerializer(typeof(CAMProjectMetadata)).Serialize(memoryStream, _Project.Metadata);
 						memoryStream.Seek(0L, SeekOrigin.Begin);

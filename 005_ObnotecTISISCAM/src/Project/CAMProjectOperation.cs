@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.CAM.Project
     /// <summary>
     /// One operation of the project, serialized as XML attributes plus a nested list of sections.
     /// </summary>
-    public class CAMProjectOperation : TrackableBase, ICloneable
+    public partial class CAMProjectOperation : TrackableBase, ICloneable
     {
         #region Constructor
         /// <summary>

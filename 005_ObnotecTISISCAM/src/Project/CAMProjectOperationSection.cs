@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.CAM.Project
     /// <summary>
     /// Class to hold a section of an operation in a SYP file.  A section is delimited by a start and end line
     /// </summary>
-    public class CAMProjectOperationSection : TrackableBase, ICloneable
+    public partial class CAMProjectOperationSection : TrackableBase, ICloneable
     {
         #region Constructor
         /// <summary>

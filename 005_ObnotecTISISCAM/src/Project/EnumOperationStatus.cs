@@ -11,5 +11,9 @@ namespace Obnotec.TISIS.CAM.Project
       Active = 0,
       ToRemove = 1,
       ToEdit = 2,
+      /// <summary>
+      /// A new operation that has not been generated yet.
+      /// </summary>
+      NotGenerated = 3,
    }
 }

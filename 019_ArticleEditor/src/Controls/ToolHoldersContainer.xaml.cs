@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using ArticleEditor.Controls.Dialogs;
 using ArticleEditor.Model;
 using ArticleEditor.ViewModels;
+using ArticleEditor.Windows;
 using MahApps.Metro.Controls.Dialogs;
 using Obnotec.DNCLib;
 using Obnotec.TISIS.Localization;

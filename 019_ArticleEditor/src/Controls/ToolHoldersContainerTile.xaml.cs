@@ -5,7 +5,6 @@ using ArticleEditor.Authorization;
 using ArticleEditor.Model;
 using ArticleEditor.ViewModels;
 using Obnotec.TISIS.Authorization;
-using Obnotec.TISIS.Package.Commands;
 using Obnotec.TISIS.Package.Model;
 
 
@@ -37,16 +36,16 @@ namespace ArticleEditor.Controls
       var supportPackage = SupportPackageHelper.CreateSupportPackage(machineType, machineSubType);
       if(!AuthorizationManager.IsGranted(EnumPermissions.CreateObnotecSupport.ToString()))
       {
-        supportPackage.TspkType           = EnumTspkType.ObnotecArticle;
-        supportPackage.InfoPackage.TspkType = EnumTspkType.ObnotecArticle;
+        supportPackage.TspkType           = EnumTspkType.Customer;
+        supportPackage.InfoPackage.TspkType = EnumTspkType.Customer;
       }
 
       // This check runs after the first one, so a user lacking both permissions ends up with
-      // CustomerArticle.
+      // Obnotec.
       if(!AuthorizationManager.IsGranted(EnumPermissions.CreateCustomerSupport.ToString()))
       {
-        supportPackage.TspkType           = EnumTspkType.CustomerArticle;
-        supportPackage.InfoPackage.TspkType = EnumTspkType.CustomerArticle;
+        supportPackage.TspkType           = EnumTspkType.Obnotec;
+        supportPackage.InfoPackage.TspkType = EnumTspkType.Obnotec;
       }
 
       // Joins the new package to the selected holder's command manager; with no selection, null is

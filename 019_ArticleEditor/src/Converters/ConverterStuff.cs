@@ -13,7 +13,7 @@ namespace ArticleEditor.Converters
             // here.
             if (value.GetType() != typeof(EnumToolType))
             {
-                return String.Format(@"Images/{0}.png", EnumToolType.UNDEFINED);
+                return String.Format(@"Images/{0}.png", EnumToolType.Unknown);
             }
             EnumToolType lToolType = (EnumToolType)value;
             // The image path is the enum member's name, for example "Images/DRILL.png", so every

@@ -83,5 +83,14 @@ namespace ArticleEditor.Model
 
             return s_PresetterFormulas[_MachineType];
         }
+
+        /// <summary>
+        /// Prefix of the location reference names, ahead of the location's number. Its value is not
+        /// in the source: the read throws NotSupportedException.
+        /// </summary>
+        public static string GetReferenceNamePrefix()
+        {
+            throw new NotSupportedException("The prefix of the location reference names is not available.");
+        }
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows;
-using ArticleEditor.ViewModel;
 using Obnotec.DNCLib;
 using Obnotec.TISIS.Package.Model;
 
@@ -25,7 +24,7 @@ namespace ArticleEditor.Model
             lPackage.InfoPackage.MachineSubType = _MachineSubType;
             lPackage.InfoPackage.CreationDate = DateTime.Now;
             lPackage.InfoPackage.SupportNumber = 0;
-            lPackage.InfoPackage.TspkType = Obnotec.TISIS.Package.Model.EnumTspkType.NORMAL;
+            lPackage.InfoPackage.TspkType = Obnotec.TISIS.Package.Model.EnumTspkType.Obnotec;
             lPackage.ToolSupports.Add(new ToolSupport()
             {
                 MachineType = _MachineType

@@ -36,11 +36,11 @@ namespace ArticleEditor.Validation
                 tsRangeList.Add(xRange);
                 // TSPK_N accepts 1..99 or 100000..99999999; TSPK_TS accepts 101..99999. Bounds are
                 // inclusive, as IsValueInRange compares with < and >.
-                s_Ranges.Add(EnumTspkType.TSPK_N, xRangeList);
-                s_Ranges.Add(EnumTspkType.TSPK_TS, tsRangeList);
+                s_Ranges.Add(EnumTspkType.Obnotec, xRangeList);
+                s_Ranges.Add(EnumTspkType.Customer, tsRangeList);
                 // An empty list means every value fails the range check for that type.
-                s_Ranges.Add(EnumTspkType.TSPK_D, new List<Range<int>>());
-                s_Ranges.Add(EnumTspkType.TSPK_X, new List<Range<int>>());
+                s_Ranges.Add(EnumTspkType.Local, new List<Range<int>>());
+                s_Ranges.Add(EnumTspkType.Undefined, new List<Range<int>>());
             }
         }
 

@@ -58,7 +58,7 @@ namespace ArticleEditor.ViewModels
                 // Grouping keeps the first machine of each subtype in database order, so the later
                 // ones are never shown.
                 IEnumerable<IMachine> result =
-                    from machine in DatabaseManager.MachineContainer.Machines.Where(e => e.MachineSubtype != EnumMachineSubtype.tpNone && e.MachineSubtype != EnumMachineSubtype.t_GenericAlternativeType)
+                    from machine in DatabaseManager.MachineContainer.Machines.Where(e => e.MachineSubtype != EnumMachineSubtype.None && e.MachineSubtype != EnumMachineSubtype.ISOSTANDARD)
                     group machine by machine.MachineSubtype into machines
                     select machines.First() into machines
                     orderby machineConverter.Convert(machines, typeof(string), null, System.Globalization.CultureInfo.CurrentUICulture)
@@ -69,7 +69,7 @@ namespace ArticleEditor.ViewModels
                 if (ArticleEditor.Properties.Settings.Default.Role != ArticleEditor.Authorization.EnumRoles.SoftwareEngineer)
                 {
                     result =
-                        from machine in DatabaseManager.MachineContainer.Machines.Where(e => e.IsExistingMachine && e.MachineSubtype != EnumMachineSubtype.tpNone && e.MachineSubtype != EnumMachineSubtype.t_GenericAlternativeType)
+                        from machine in DatabaseManager.MachineContainer.Machines.Where(e => e.IsExistingMachine && e.MachineSubtype != EnumMachineSubtype.None && e.MachineSubtype != EnumMachineSubtype.ISOSTANDARD)
                         group machine by machine.MachineSubtype into machines
                         select machines.First() into machines
                         orderby machineConverter.Convert(machines, typeof(string), null, System.Globalization.CultureInfo.CurrentUICulture)

@@ -20,6 +20,7 @@ using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Localization.Data.Serialization;
 using Obnotec.TISIS.Package;
 using Obnotec.TISIS.Package.Model;
+using Tool = Obnotec.TISIS.Package.Model.Tool;
 
 namespace ArticleEditor.ViewModels
 {
@@ -72,14 +73,14 @@ namespace ArticleEditor.ViewModels
 
             // Only OBNOTEC and CUSTOMER user packages are recorded. This list is what Save
             // compares against to find files to delete.
-            _InitialUserTspks = _tspkUserList.Where(o => o.InfoPackage.TspkType == EnumTspkType.OBNOTEC || o.InfoPackage.TspkType == EnumTspkType.CUSTOMER).ToList();
+            _InitialUserTspks = _tspkUserList.Where(o => o.InfoPackage.TspkType == EnumTspkType.Obnotec || o.InfoPackage.TspkType == EnumTspkType.Customer).ToList();
             EnumRoles _Role = Settings.Default.Role;
 
             foreach (SupportPackage tsp in _singleToolSystemList)
             {
                 SupportPackage _TspkLocalCopy = tsp;
                 MachineBase _MachineSubtype = _Machine;
-                if (_TspkLocalCopy.InfoPackage.TspkType == EnumTspkType.CUSTOMER || _TspkLocalCopy.InfoPackage.TspkType == EnumTspkType.OBNOTEC)
+                if (_TspkLocalCopy.InfoPackage.TspkType == EnumTspkType.Customer || _TspkLocalCopy.InfoPackage.TspkType == EnumTspkType.Obnotec)
                 {
                     // Packages with a support number of zero or below are never loaded.
                     if (_TspkLocalCopy.InfoPackage.SupportNumber > 0)
@@ -91,7 +92,7 @@ namespace ArticleEditor.ViewModels
                             // ParentMachineSubtype is NONE. The root itself is matched after the
                             // loop. Software engineers skip the walk, so only the chosen machine
                             // is matched for them.
-                            while (_MachineSubtype != null && _MachineSubtype.ParentMachineSubtype != EnumMachineSubtype.NONE)
+                            while (_MachineSubtype != null && _MachineSubtype.ParentMachineSubtype != EnumMachineSubtype.None)
                             {
                                 // Deduplication is by support number, so the first package seen
                                 // with a given number is kept and later ones are dropped.
@@ -108,7 +109,7 @@ namespace ArticleEditor.ViewModels
                         // stopped, but only when that machine is a root. This step writes the
                         // subtype into the package itself, so a later save stores it with that
                         // subtype.
-                        if (_TspkLocalCopy.InfoPackage.MachineSubType == EnumMachineSubtype.NONE && _MachineSubtype.ParentMachineSubtype == EnumMachineSubtype.NONE)
+                        if (_TspkLocalCopy.InfoPackage.MachineSubType == EnumMachineSubtype.None && _MachineSubtype.ParentMachineSubtype == EnumMachineSubtype.None)
                         {
                             _TspkLocalCopy.InfoPackage.MachineSubType = _MachineSubtype.MachineSubtype;
                             if (this.ToolHoldersViewModel.SupportPackages.FirstOrDefault(o => o.InfoPackage.SupportNumber == _TspkLocalCopy.InfoPackage.SupportNumber) == null)
@@ -138,8 +139,8 @@ namespace ArticleEditor.ViewModels
                 // && binds tighter than ||, so a package is written only when the user holds the
                 // create permission that matches its own type (OBNOTEC or CUSTOMER). Packages of
                 // any other type are never saved here.
-                if (AuthorizationManager.IsGranted(EnumPermissions.CreateObnotecSupport.ToString()) && tsp.InfoPackage.TspkType == EnumTspkType.OBNOTEC ||
-                   AuthorizationManager.IsGranted(EnumPermissions.CreateCustomerSupport.ToString()) && tsp.InfoPackage.TspkType == EnumTspkType.CUSTOMER)
+                if (AuthorizationManager.IsGranted(EnumPermissions.CreateObnotecSupport.ToString()) && tsp.InfoPackage.TspkType == EnumTspkType.Obnotec ||
+                   AuthorizationManager.IsGranted(EnumPermissions.CreateCustomerSupport.ToString()) && tsp.InfoPackage.TspkType == EnumTspkType.Customer)
                 {
                     if (tsp.CommandManager.IsModified)
                     {
@@ -166,8 +167,8 @@ namespace ArticleEditor.ViewModels
 
             foreach (SupportPackage tsp in InitialUserTspks)
             {
-                if ((AuthorizationManager.IsGranted(EnumPermissions.CreateObnotecSupport.ToString()) && tsp.InfoPackage.TspkType == EnumTspkType.OBNOTEC) ||
-                    (AuthorizationManager.IsGranted(EnumPermissions.CreateCustomerSupport.ToString()) && tsp.InfoPackage.TspkType == EnumTspkType.CUSTOMER))
+                if ((AuthorizationManager.IsGranted(EnumPermissions.CreateObnotecSupport.ToString()) && tsp.InfoPackage.TspkType == EnumTspkType.Obnotec) ||
+                    (AuthorizationManager.IsGranted(EnumPermissions.CreateCustomerSupport.ToString()) && tsp.InfoPackage.TspkType == EnumTspkType.Customer))
                 {
                     // A user file that was present at load time but no longer has a tool holder
                     // view model with its support number is taken as removed by the user, and its
@@ -199,11 +200,11 @@ namespace ArticleEditor.ViewModels
 
             // An article with no subtype cannot be matched against the machine chain, so it is
             // rejected before any package is built from it.
-            if (_thp.MachineSubType == EnumMachineSubtype.NONE)
+            if (_thp.MachineSubType == EnumMachineSubtype.None)
                 throw new Exception(string.Format(LocalizationManager.GetLocalizedString("ArticleSubtypeNotSupported"), Machine.MachineSubtype));
 
             IList<SupportPackage> _actualSupportPackages = ToolHoldersViewModel.SupportPackages;
-            IList<SupportPackage> _supportPackagesToImport = PackageManager.FromToolHolderPackage(_thp);
+            IList<SupportPackage> _supportPackagesToImport = ToolHolderPackageConverter.FromToolHolderPackage(_thp);
             IList<string> _notImportedToolHolders = new List<string>();
 
             EnumRoles _Role = Settings.Default.Role;
@@ -214,7 +215,7 @@ namespace ArticleEditor.ViewModels
             // its ancestors. For software engineers only the chosen machine is checked.
             if (_Role != EnumRoles.SoftwareEngineer)
             {
-            while (_MachineSubtype != null && _MachineSubtype.ParentMachineSubtype != EnumMachineSubtype.NONE)
+            while (_MachineSubtype != null && _MachineSubtype.ParentMachineSubtype != EnumMachineSubtype.None)
             {
                 if (_thp.MachineSubType == _MachineSubtype.MachineSubtype)
                 {
@@ -240,7 +241,7 @@ namespace ArticleEditor.ViewModels
                     // Without the permission, OBNOTEC articles are collected instead of aborting
                     // the import. The permitted ones are still imported, and the skipped numbers
                     // are reported at the end.
-                    if (supportPackageToImport.InfoPackage.TspkType == EnumTspkType.OBNOTEC)
+                    if (supportPackageToImport.InfoPackage.TspkType == EnumTspkType.Obnotec)
                     {
                         if (!AuthorizationManager.IsGranted(EnumPermissions.CreateObnotecSupport.ToString()))
                         {
@@ -301,7 +302,7 @@ namespace ArticleEditor.ViewModels
                 spToImport.InfoPackage.TspkFileName = _Filename;
                 if (spToImport.InfoPackage.SupportNumber > 0)
                 {
-                    if (spToImport.InfoPackage.TspkType == EnumTspkType.OBNOTEC)
+                    if (spToImport.InfoPackage.TspkType == EnumTspkType.Obnotec)
                     {
                         if (!AuthorizationManager.IsGranted(EnumPermissions.CreateObnotecSupport.ToString()))
                         {
@@ -317,8 +318,8 @@ namespace ArticleEditor.ViewModels
                         throw new Exception(string.Format(LocalizationManager.GetLocalizedString("ErrorDifferentMachineTypeOnTspk"), Machine,
                             _Filename, spToImport.InfoPackage.MachineTypes.FirstOrDefault()));
                     }
-                    else if (spToImport.InfoPackage.TspkType != EnumTspkType.CUSTOMER
-                        && spToImport.InfoPackage.TspkType != EnumTspkType.OBNOTEC)
+                    else if (spToImport.InfoPackage.TspkType != EnumTspkType.Customer
+                        && spToImport.InfoPackage.TspkType != EnumTspkType.Obnotec)
                     {
                         throw new NotSupportedException(string.Format(LocalizationManager.GetLocalizedString("ErrorTspkTypeNotSupported"), spToImport.InfoPackage.TspkType));
                     }
@@ -328,7 +329,7 @@ namespace ArticleEditor.ViewModels
 
                     if (_Role != EnumRoles.SoftwareEngineer)
                     {
-                        while (_MachineSubtype.ParentMachineSubtype != EnumMachineSubtype.NONE)
+                        while (_MachineSubtype.ParentMachineSubtype != EnumMachineSubtype.None)
                         {
                             if (_MachineSubtype.MachineSubtype == spToImport.InfoPackage.MachineSubType)
                             {
@@ -625,14 +626,14 @@ namespace ArticleEditor.ViewModels
         {
             // The package is converted in the unit from settings and for the channel count of the
             // machine type. The date is set to today, not taken from the article.
-            ToolHolderPackage _ToolHolderPackage = _ToolHolderPackage = PackageManager.ToToolHolderPackage(new List<SupportPackage>() { _SupportPackage }, Settings.Default.Unit, MachineHelper.GetChannelNumber(Machine.DncLibMachineType));
+            ToolHolderPackage _ToolHolderPackage = _ToolHolderPackage = ToolHolderPackageConverter.ToToolHolderPackage(new List<SupportPackage>() { _SupportPackage }, Settings.Default.Unit, MachineHelper.GetChannelNumber(Machine.DncLibMachineType));
             _ToolHolderPackage.Date = DateTime.Today;
             DNCWriterFactory.GetWriterForMachineType(Machine.DncLibMachineType).WriteToolHolderPackage( _ToolHolderPackage, 9996, _Filename);
         }
 
         public void ExportAllThp(string _Filename)
         {
-            ToolHolderPackage _ToolHolderPackage = _ToolHolderPackage = PackageManager.ToToolHolderPackage(ToolHoldersViewModel.SupportPackages, Settings.Default.Unit, MachineHelper.GetChannelNumber(Machine.DncLibMachineType));
+            ToolHolderPackage _ToolHolderPackage = _ToolHolderPackage = ToolHolderPackageConverter.ToToolHolderPackage(ToolHoldersViewModel.SupportPackages, Settings.Default.Unit, MachineHelper.GetChannelNumber(Machine.DncLibMachineType));
             _ToolHolderPackage.Date = DateTime.Today;
             DNCWriterFactory.GetWriterForMachineType(Machine.DncLibMachineType).WriteToolHolderPackage(_ToolHolderPackage, 9996, _Filename);
         }

@@ -165,14 +165,14 @@ namespace ArticleEditor.ViewModels
         {
             // Converts a stored millimetre value to the displayed unit. Any unit other than Inch
             // is treated as millimetres.
-            return _DisplayedUnit == EnumUnit.Inch ? UnitTools.MillimetreToInch(_InternalValue) : _InternalValue;
+            return _DisplayedUnit == EnumUnit.INCH ? UnitTools.MillimetreToInch(_InternalValue) : _InternalValue;
         }
 
         private double GetInternalValue(double _UnitDependentValue, EnumUnit _InternalValue)
         {
             // Inverse of GetUnitDependentValue, used when the unit-dependent value is written back
             // to storage.
-            return _InternalValue == EnumUnit.Inch ? UnitTools.InchToMillimetre(_UnitDependentValue) : _UnitDependentValue;
+            return _InternalValue == EnumUnit.INCH ? UnitTools.InchToMillimetre(_UnitDependentValue) : _UnitDependentValue;
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using ArticleEditor.Authorization;
-using ArticleEditor.Serialization;
 using ArticleEditor.Validation;
 using ArticleEditor.ViewModels.ToolSystem;
 using System;
@@ -595,8 +594,8 @@ namespace ArticleEditor.ViewModels
 
                 // NotDefined and Standard are never offered as choices.
                 return AvailableToolHolderTypes
-                    .Where(e => e != EnumTspkType.NotDefined)
-                    .Where(e => e != EnumTspkType.Standard);
+                    .Where(e => e != EnumTspkType.Undefined)
+                    .Where(e => e != EnumTspkType.Local);
             }
         }
 
@@ -845,7 +844,7 @@ namespace ArticleEditor.ViewModels
 
             if (ToolSystem != null)
             {
-                Result = ToolSystem.Type == EnumToolSystemType.Live;
+                Result = ToolSystem.Type == EnumToolSystemType.XYZB;
             }
 
             return Result;

@@ -150,12 +150,11 @@ namespace ArticleEditor.Views
         private void CanExecuteExportThpCommand(object _Sender, CanExecuteRoutedEventArgs _E)
         {
             MainViewModel mainViewModel = this.DataContext as MainViewModel;
-            // Thp export is barred for E65 and E81 machines and needs a selected holder without
+            // Thp export needs a machine, a selected holder without
             // validation errors plus the ExportThp permission.
             _E.CanExecute =
                 mainViewModel != null &&
                 mainViewModel.Machine != null &&
-                mainViewModel.Machine.DncLibMachineType != Obnotec.DNCLib.EnumMachineType.E65 && mainViewModel.Machine.DncLibMachineType != Obnotec.DNCLib.EnumMachineType.E81 &&
                 mainViewModel.ToolHoldersViewModel.SupportPackages.Count > 0 &&
                 mainViewModel.ToolHoldersViewModel.SelectedToolHolderViewModel != null && mainViewModel.ToolHoldersViewModel.SelectedToolHolderViewModel.HasErrors == false &&
                 AuthorizationManager.IsGranted(EnumPermissions.ExportThp.ToString());
@@ -196,7 +195,6 @@ namespace ArticleEditor.Views
             _E.CanExecute =
                 mainViewModel != null &&
                 mainViewModel.Machine != null &&
-                mainViewModel.Machine.DncLibMachineType != Obnotec.DNCLib.EnumMachineType.E65 && mainViewModel.Machine.DncLibMachineType != Obnotec.DNCLib.EnumMachineType.E81 &&
                 mainViewModel.ToolHoldersViewModel.SupportPackages.Count > 0 &&
                 mainViewModel.ToolHoldersViewModel.ToolHolderViewModels.FirstOrDefault(e => e.HasErrors == true) == null &&
                 AuthorizationManager.IsGranted(EnumPermissions.ExportThp.ToString());
@@ -391,9 +389,7 @@ namespace ArticleEditor.Views
         private void CanExecuteImportThpCommand(object _Sender, CanExecuteRoutedEventArgs _E)
         {
             MainViewModel mainViewModel = this.DataContext as MainViewModel;
-            // Thp import has the same E65 and E81 restriction as Thp export.
             _E.CanExecute = mainViewModel != null && mainViewModel.Machine != null &&
-                mainViewModel.Machine.DncLibMachineType != Obnotec.DNCLib.EnumMachineType.E65 && mainViewModel.Machine.DncLibMachineType != Obnotec.DNCLib.EnumMachineType.E81 &&
                 AuthorizationManager.IsGranted(EnumPermissions.ImportThp.ToString());
         }
 

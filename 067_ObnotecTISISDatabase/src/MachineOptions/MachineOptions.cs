@@ -4,9 +4,12 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
+// OPTIONS_OF_OTHER_MACHINE_TYPES: the option classes written against machine types that EnumMachineType does not have (see the project file).
+#if OPTIONS_OF_OTHER_MACHINE_TYPES
 using Obnotec.TISIS.Database.MachineOptions.Database;
 using Obnotec.TISIS.Database.MachineOptions.Options;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+#endif
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace Obnotec.TISIS.Database.MachineOptions
 {
@@ -14,7 +17,7 @@ namespace Obnotec.TISIS.Database.MachineOptions
 	/// Holds one machine's option list, serialized to XML, and applies it to a machine model only
 	/// after the control check has been marked as passed.
 	/// </summary>
-	public class MachineOptions : INotifyPropertyChanged
+	public partial class MachineOptions : INotifyPropertyChanged
 	{
 		private List<MachineOption> m_Options;
 
@@ -32,6 +35,7 @@ namespace Obnotec.TISIS.Database.MachineOptions
 		/// XmlSerializer can only read and write the option subclasses listed here, so a new
 		/// MachineOption type must be added to this list.
 		/// </summary>
+#if OPTIONS_OF_OTHER_MACHINE_TYPES
 		[XmlArrayItem(typeof(G939ChipsBreakerPlusOption))]
 		[XmlArrayItem(typeof(G933ThreadingMacroOption))]
 		[XmlArrayItem(typeof(TISISNetOption))]
@@ -60,6 +64,7 @@ namespace Obnotec.TISIS.Database.MachineOptions
 		[XmlArrayItem(typeof(FanucExternalCorrectionOption))]
 		[XmlArrayItem(typeof(TransmitOption))]
 		[XmlArrayItem(typeof(MultipleProgramsOption))]
+#endif
 		[XmlArray("Options")]
 		public List<MachineOption> Options
 		{
@@ -168,11 +173,13 @@ namespace Obnotec.TISIS.Database.MachineOptions
 			Options = new List<MachineOption>();
 		}
 
+#if OPTIONS_OF_OTHER_MACHINE_TYPES
 		public MachineOptions(EnumMachineType _MachineSubtype)
 		{
 			OptionsDatabaseManager optionsDatabaseManager = new OptionsDatabaseManager();
 			Options = optionsDatabaseManager.GetDefaultOptionsFor(_MachineSubtype);
 		}
+#endif
 
 		/// <summary>
 		/// Matches options by ID, not by reference. It returns false when no option has that ID,

@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace Obnotec.TISIS.Database.MachineOptions
 {

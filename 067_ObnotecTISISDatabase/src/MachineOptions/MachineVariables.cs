@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using TISIS.MachineBackend.N930_R2A._1P_1.MachineVariablesDatabase;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace Obnotec.TISIS.Database.MachineOptions
 {
@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.Database.MachineOptions
 		public MachineVariables(EnumMachineType _MachineSubtype)
 		{
 			IMachine iMachine = ServiceMachineListDiscovery.Get(_MachineSubtype);
-			Variables = GetVariables(new Dictionary<int, double>(iMachine.CncMachine.Definitions.Variables));
+			Variables = GetVariables(new Dictionary<int, double>(iMachine.MachineVariables));
 		}
 
 		private List<MachineVariable> GetVariables(Dictionary<int, double> _Dictionnary)

@@ -3,8 +3,10 @@ namespace Obnotec.TISIS.Database.MachineOptions
     using System.ComponentModel;
     using System.Xml.Serialization;
 
-    using SolroTro.ServiceInterface.DataModel.MachineInfos;
+    using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
+    // OPTIONS_OF_OTHER_MACHINE_TYPES: the option classes written against machine types that EnumMachineType does not have (see the project file).
+#if OPTIONS_OF_OTHER_MACHINE_TYPES
     /// <summary>
     /// Gestion de l'option C-Axis Counter Operation
     /// </summary>
@@ -201,7 +203,9 @@ namespace Obnotec.TISIS.Database.MachineOptions
 
         #endregion
     }
+#endif
 
+#if OPTIONS_OF_OTHER_MACHINE_TYPES
     /// <summary>
     /// Gestion de l'option C-Axis Operation
     /// </summary>
@@ -374,6 +378,7 @@ namespace Obnotec.TISIS.Database.MachineOptions
             PropertyChanged(this, new PropertyChangedEventArgs(_PropertyName));
         }
     }
+#endif
 
     /// <summary>
     /// Classe abstraite des options machine cablées au niveau NC
@@ -453,6 +458,7 @@ namespace Obnotec.TISIS.Database.MachineOptions
         #endregion
     }
 
+#if OPTIONS_OF_OTHER_MACHINE_TYPES
     /// <summary>
     /// Gestion de l'option  Linear Correction
     /// </summary>
@@ -620,11 +626,12 @@ namespace Obnotec.TISIS.Database.MachineOptions
 
         #endregion
     }
+#endif
 
     /// <summary>
     /// Classe abstraite des options machine
     /// </summary>
-    public abstract class MachineOption
+    public abstract partial class MachineOption
     {
         #region Methods
         /// <summary>

@@ -10,6 +10,10 @@ namespace Obnotec.TISIS.Database.Model
         /// </summary>
         FREE = 0,
         USED,
-        UNUSABLE
+        UNUSABLE,
+        /// <summary>
+        /// Other name of FREE: the state of a new position display (a free pocket).
+        /// </summary>
+        PocketFree = FREE
     };
 }

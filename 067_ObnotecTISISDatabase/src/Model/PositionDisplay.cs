@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.Database.Model
     /// Screen state of one magazine pocket. Every property setter raises PropertyChanged, even when
     /// the new value equals the old one, so bound views refresh on each assignment.
     /// </summary>
-    public class PositionDisplay : INotifyPropertyChanged
+    public partial class PositionDisplay : INotifyPropertyChanged
     {
         #region Data Fields
 

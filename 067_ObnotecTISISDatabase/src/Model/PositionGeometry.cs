@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Database.Model
     /// Position in three axes as doubles. No units or ranges are enforced; a new instance starts at
     /// 0, 0, 0.
     /// </summary>
-    public class PositionGeometry
+    public partial class PositionGeometry
     {
         #region Datenfelder
         private double _XGeometry;

@@ -4,7 +4,7 @@ namespace Obnotec.TISIS.Database.PartVariableRules {
     using Localization.Localize;
     using System.Collections.Generic;
 
-    public class EvoDeco_PartValidationRules : PartVariableRulesBase
+    public partial class EvoDeco_PartValidationRules : PartVariableRulesBase
     {
         public EvoDeco_PartValidationRules(IDictionary<int, double> _MachineVariables) : base(_MachineVariables)
         {

@@ -19,6 +19,14 @@ namespace Obnotec.TISIS.Database.PartVariableRules
             : this(_LocalizedName, _Value.ToString())
         { }
 
+        /// <summary>
+        /// The value first, then the name (a localization key), as the SwissDECO rules give them.
+        /// </summary>
+        public PartVariableAllowedValue(double _Value, string _LocalizedName)
+            : this(_LocalizedName, _Value)
+        { }
+
+
         public string Name
         {
             // Passed through Utility.RemoveCarriageReturn on every read; the stored localized name

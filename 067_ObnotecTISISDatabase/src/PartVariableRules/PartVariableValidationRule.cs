@@ -17,6 +17,14 @@ namespace Obnotec.TISIS.Database.PartVariableRules
 
         }
 
+        /// <summary>
+        /// The rule with its callback, as the machines' rule sets create it.
+        /// </summary>
+        public PartVariableValidationRule(ValidationMethodDelegate _ValidationMethod)
+        {
+            this._ValidationMethod = _ValidationMethod;
+        }
+
         public ValidationMethodDelegate ValidationMethod
         {
             get { return _ValidationMethod; }

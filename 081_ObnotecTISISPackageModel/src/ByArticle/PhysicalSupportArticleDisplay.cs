@@ -39,7 +39,7 @@ namespace Obnotec.TISIS.Package.Model.ByArticle
 
                 if (value != null)
                 {
-                    SortPropertyValue = value.TakeIn.SupportNumber;
+                    SortPropertyValue = value.InfoPackage.SupportNumber;
                 }
             }
         }

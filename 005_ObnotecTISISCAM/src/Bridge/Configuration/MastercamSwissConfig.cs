@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.CAM.Bridge.Configuration
     [XmlRoot(
         ElementName = "MASTERCAM_SWISS_CONFIG",
         Namespace = "")]
-    public class MastercamSwissConfig
+    public partial class MastercamSwissConfig
     {
         /// <summary>
         /// The plugin file's version

@@ -48,7 +48,7 @@ namespace Obnotec.TISIS.CAM.Bridge.Configuration
     /// Holds only the output path for generated NC code; no property of the types shown refers to
     /// it.
     /// </summary>
-    public class MastercamSwissConfigNCCodeGenerationCustomization
+    public partial class MastercamSwissConfigNCCodeGenerationCustomization
     {
         public MastercamSwissConfigNCCodeGenerationCustomization()
         {

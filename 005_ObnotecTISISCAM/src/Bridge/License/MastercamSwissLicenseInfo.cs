@@ -67,11 +67,11 @@ namespace Obnotec.TISIS.CAM.Bridge.License
             {
                 _ret = true;
             }
-            else if (machineLicenses.Contains(_Machine.TypeCode))
+            else if (machineLicenses.Contains(_Machine.MastercamId))
             {
                 _ret = true;
             }
-            else if (businessFamilyLicenses.Contains(_Machine.FamilyCode))
+            else if (businessFamilyLicenses.Contains(_Machine.MastercamBusinessFamilyLicense))
             {
                 _ret = true;
             }

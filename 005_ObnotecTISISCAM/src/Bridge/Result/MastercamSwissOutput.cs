@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.CAM.Bridge.Result
     /// Class that defines the root container for the result of the BIW operation
     /// </summary>
     [XmlRoot(Namespace = "", ElementName = "MASTERCAM_SWISS_OUTPUT_TAG")]
-    public class MastercamSwissOutput
+    public partial class MastercamSwissOutput
     {
         #region Constructor
         /// <summary>

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.CAM.Bridge.Result
     /// One CHANNEL element; NUMBER is an attribute and its operations are nested under
     /// OPERATION_LIST.
     /// </summary>
-    public class MastercamSwissOutputChannel
+    public partial class MastercamSwissOutputChannel
     {
         #region Constructor
         /// <summary>

@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Obnotec.TISIS.CAM.Bridge.Result
 {
-    public class MastercamSwissOutputOperation
+    public partial class MastercamSwissOutputOperation
     {
         #region Constructor
         /// <summary>

@@ -27,9 +27,8 @@ namespace Obnotec.TISIS.CAM.Bridge.Result
                 using (FileStream stream = new FileStream(_FilePath, FileMode.Open))
                 {
                     xmlOutput = (MastercamSwissOutput)xml.Deserialize(stream);
-                    // Channels is a sequence of operation sequences; every operation from every
-                    // channel is decoded in place.
-                    IEnumerable<MastercamSwissOutputOperation> operations = xmlOutput.Channels.SelectMany(c => c);
+                    // Every operation from every channel is decoded in place.
+                    IEnumerable<MastercamSwissOutputOperation> operations = xmlOutput.Channels.SelectMany(c => c.ChannelOperations);
                     foreach (MastercamSwissOutputOperation operation in operations)
                     {
                         operation.Identifier = DecodeCodedDataString(operation.Identifier);

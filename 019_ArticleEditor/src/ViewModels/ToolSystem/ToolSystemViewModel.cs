@@ -18,7 +18,7 @@ namespace ArticleEditor.ViewModels.ToolSystem
         /// Defaults give an untitled system with id 0, no group container and type TS_COMPLETE. The
         /// position list always starts empty, never null.
         /// </summary>
-        public ToolSystemViewModel(string _Title = "", int _ToolSystemId = 0, ToolSystemGroupsContainerViewModel _ToolSystemGroupsContainerViewModel = null, EnumToolSystemType _Type = EnumToolSystemType.TS_COMPLETE)
+        public ToolSystemViewModel(string _Title = "", int _ToolSystemId = 0, ToolSystemGroupsContainerViewModel _ToolSystemGroupsContainerViewModel = null, EnumToolSystemType _Type = EnumToolSystemType.Feed)
         {
             m_Title = _Title;
             m_ToolSystemId = _ToolSystemId;

@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.Package
         public static void Save(SupportPackage _SupportPackage, Stream _Stream)
         {
             ToolSupportFile toolSupportFile = new ToolSupportFile();
-            toolSupportFile.ToolSupports = _SupportPackage.ToolSupports.ToList();
+            toolSupportFile.ToolSupports = new ObservableTrackableCollection<ToolSupport>(_SupportPackage.ToolSupports);
             ToolSupportFile toolFile = toolSupportFile;
 
             // Save changes the caller's Info: every machine type used by a tool support is added
@@ -166,7 +166,7 @@ namespace Obnotec.TISIS.Package
 
                         serializer = new XmlSerializer(typeof(LanguageFile));
 
-                        Int32 languageType = (Int32)languageFile.LanguageType;
+                        Int32 languageType = languageFile.LCID;
 
                         String name = String.Concat(@"Language_", languageType.ToString(), @".xml");
 
@@ -181,6 +181,13 @@ namespace Obnotec.TISIS.Package
                 }
             }
         }
+        // Left out of the build: the three conversions below read and write another model of
+        // tools, geometries, presetters and tool holders than the one of this package and of DNCLib
+        // (Tool.Name/Type/Manufacturer/GeometriesFixing/OffsetGeometry/Channels, Geometry.ID/Name/
+        // Calliper, ToolSupport.Code/ID/ChangeNumber, PresetterConfig.Code/Program/X/Z,
+        // ToolArticle.Code/PackageID/FilterGrid, ToolHolder.Code/SpindleNumber,
+        // ToolHolderFixationPoint.ID/Presetter, EnumToolSupportTableType, EquipmentManager, ...).
+#if PACKAGE_CONVERSIONS
         public static IEnumerable<ToolArticle> ConvertToToolArticle(SupportPackage _SupportPackage, MachineBase _Machine)
         {
             List<ToolArticle> result = new List<ToolArticle>();
@@ -533,6 +540,7 @@ namespace Obnotec.TISIS.Package
 
             return result;
         }
+#endif
         public static IList<SupportPackage> GetSupportPackagesInDirectory(String _Directory, EnumMachineType? _MachineType = null)
         {
             IList<SupportPackage> allSupportPackages = new List<SupportPackage>();

@@ -1,0 +1,12 @@
+// Namespaces that files of this part import but take no type from (older homes of DNC, analyzer,
+// backend, localization and table-adapter classes): declared empty so the
+// imports resolve. Empty namespaces are not written to the assembly, so nothing outside sees them.
+namespace Obnotec.DNCLib.Communication { }
+namespace Obnotec.ISIS.ISOAnalyzer.Data.Commands { }
+namespace Obnotec.ISIS.ISOAnalyzer.Data.Defines { }
+namespace Obnotec.ISIS.ISOAnalyzer.Data.Programs { }
+namespace Obnotec.ISIS.ISOAnalyzer.Data.VariableStructure { }
+namespace Obnotec.TISIS.Database.Tables { }
+namespace Obnotec.TISIS.Database.ISOFileListDataSetTableAdapters { }
+namespace Obnotec.TISIS.Localization.Localize { }
+namespace TISIS.MachineBackend.N930_R2A._1P_1.MachineVariablesDatabase { }

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-using NDesk.Options;
+using Mono.Options;
 
 using Obnotec.TISISDiff.Parameters;
 using Obnotec.TISISDiff.Views.OpeningView;
@@ -34,12 +34,10 @@ namespace Obnotec.TISISDiff
 
             bool NoMinWindow = false;
             
-            // "c1" and "c2" take no value, so they are switches whose callback receives the option
-            // name, not a file path.
             OptionSet Options = new OptionSet{
 
-                {"c1", "first program to compare", f => Arg1 = f},
-                {"c2", "second program to compare", f => Arg2 = f},
+                {"c1=", "first program to compare", f => Arg1 = f},
+                {"c2=", "second program to compare", f => Arg2 = f},
 
                 {"cultureInfo=", "CultureInfo : default is a system culture info", f => StrCultureInfo = f},
 

@@ -21,6 +21,8 @@ using Obnotec.TISISDiff.Parameters.CompareParameter;
 using Obnotec.TISISDiff.Views.DocumentView;
 using TISIS.TspkManager;
 using LicenseManager = Obnotec.TISISDiff.License.LicenseManager;
+using Path = System.IO.Path;
+using Obnotec.TISIS.Localization.Data;
 
 namespace Obnotec.TISISDiff
 {

@@ -10,7 +10,11 @@ namespace Obnotec.TISIS.Database
     /// <summary>
     /// Other name of IsoOutput (the catalogue asks whether a template is an ISO machine).
     /// </summary>
-    ISO = IsoOutput
+    ISO = IsoOutput,
+    /// <summary>
+    /// The post-processor the machine backend writes the RX/RZ lengths for (088's MachineInfos).
+    /// </summary>
+    STAR = 2
    }
 
 }

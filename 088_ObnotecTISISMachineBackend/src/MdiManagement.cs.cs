@@ -54,7 +54,7 @@ namespace Obnotec.TISIS.MachineBackend
             ushort num;
             // The mode is changed only when the option bits or the EDIT mode condition fail. A
             // running cycle blocks the change and returns an error instead.
-            if ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(644)) != ResourceBlobReader.ReadInt32(648) || _MachineDatabase.Variables.CncMode != EnumCncMode.EDIT)
+            if ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(644)) != ResourceBlobReader.ReadInt32(648) || _MachineDatabase.Variables.CncMode != EnumCncMode.Edit)
             {
                 if (!_MachineDatabase.Variables.CycleRunning.Value)
                 {

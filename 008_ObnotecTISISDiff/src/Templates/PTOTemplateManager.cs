@@ -10,6 +10,7 @@ using System.IO;
 using Obnotec.DNCLib.Part.Data.Succession;
 using Obnotec.TISIS.CommandManager;
 using TISIS.TemplateTranslation;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 
 namespace Obnotec.TISISDiff.Templates
 {

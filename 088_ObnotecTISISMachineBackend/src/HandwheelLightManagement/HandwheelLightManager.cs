@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.MachineBackend.HandwheelLightManagement
             m_YPositionUpdated = false;
             m_SendAlarmMessage = false;
             m_ActualColor = EnumHandwheelColor.Red;
-            m_ActualSequence = EnumHandwheelSequence.Fixe;
+            m_ActualSequence = EnumHandwheelSequence.Fixed;
         }
         #endregion
 
@@ -237,7 +237,7 @@ namespace Obnotec.TISIS.MachineBackend.HandwheelLightManagement
                 {
                     // While the alarm lasts, ForceHandwheelLight returns early because Red/Fixe is
                     // already shown, so nothing is resent.
-                    ForceHandwheelLight(EnumHandwheelColor.Red, EnumHandwheelSequence.Fixe);
+                    ForceHandwheelLight(EnumHandwheelColor.Red, EnumHandwheelSequence.Fixed);
                     m_SendAlarmMessage = true;
                     return;
                 }
@@ -252,7 +252,7 @@ namespace Obnotec.TISIS.MachineBackend.HandwheelLightManagement
                     // handle-mode check below.
                     if (MachineManager.CurrentAlarm(m_MachineDatabase).Alarms.Any(c => c.AlarmAsInt == 1000))
                     {
-                        ForceHandwheelLight(EnumHandwheelColor.Red, EnumHandwheelSequence.Fixe);
+                        ForceHandwheelLight(EnumHandwheelColor.Red, EnumHandwheelSequence.Fixed);
                         m_SendAlarmMessage = true;
                         return;
                     }
@@ -266,7 +266,7 @@ namespace Obnotec.TISIS.MachineBackend.HandwheelLightManagement
                     {
                         if (Convert.ToInt32(MachineManager.GetMachineData(m_MachineDatabase).HandwheelSelected) != 0)
                         {
-                            ForceHandwheelLight(EnumHandwheelColor.Red, EnumHandwheelSequence.Fixe);
+                            ForceHandwheelLight(EnumHandwheelColor.Red, EnumHandwheelSequence.Fixed);
                             m_SendAlarmMessage = true;
                             return;
                         }

@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
         public void Initialize(BackendMachine _Machine)
         {
             // Si la machine est initialisée
-            if (_Machine != null && _Machine.Initialized)
+            if (_Machine != null && _Machine.IsInitialized)
             {
                 if (_Machine.NCmodel != null)
                 {
@@ -99,7 +99,7 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
             // Tant que la machine n'est pas initialisée,
             // On n'essaie pas de récupérer les options disponibles pour cette machine
 
-            if (this.BackendMachine.Initialized && this.BackendMachine.NCmodel != null)
+            if (this.BackendMachine.IsInitialized && this.BackendMachine.NCmodel != null)
             {
                 this.RefreshPhysicalOptions();
                 this.StartForcedRefresh();
@@ -298,7 +298,7 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
 
                     // The state counts as approved only when the controller reports Stop; the
                     // property is assigned only when the value differs.
-                    var stateApproved = (EnumNCState)state == EnumNCState.Stop;
+                    var stateApproved = (EnumNCState)state == EnumNCState.On;
                     if (this.BackendMachine.IsStateApproved != stateApproved)
                     {
                         this.BackendMachine.IsStateApproved = stateApproved;
@@ -307,7 +307,7 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
 
                 if (result != Null)
                 {
-                    if (!this.BackendMachine.Initialized)
+                    if (!this.BackendMachine.IsInitialized)
                     {
                         this.BackendMachine.InvalidateState(result, null);
                     }

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.PreheatManagement
 	/// Warm-up plan that bound views follow. Each setter raises PropertyChanged, even when the new
 	/// value equals the old one.
 	/// </summary>
-	public class PreheatDataModel : INotifyPropertyChanged
+	public partial class PreheatDataModel : INotifyPropertyChanged
 	{
 		private DateTime when;
 

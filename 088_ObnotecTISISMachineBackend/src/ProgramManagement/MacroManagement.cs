@@ -5,10 +5,9 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Obnotec.TISIS.MachineBackend.Data.Macro;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
-using Obnotec.TISIS.MachineBackend.Data.NcFile;
 using Obnotec.TISIS.MachineBackend.Wrapper;
-using Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
-using Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapperObnotec;
+using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
+using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapperObnotec;
 
 namespace Obnotec.TISIS.MachineBackend.ProgramManagement
 {
@@ -323,7 +322,7 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
                 Match lCRCReg = lRegexProgramMainFile.Match(lName);
                 if (lCRCReg.Success)
                 {
-                    lProgramNumber = Convert.ToInt32(lCRCReg.Value.Substring(1));
+                    lProgramNumber = Convert.ToInt32(lCRCReg.Groups[1].Value.Substring(1));
                 }
 
                 Match lSubExp = Regex.Match(lName, @"<O[0-9]{8}[\w\s]*<REFFN=""([\w\-\.\s]*)""");
@@ -582,7 +581,7 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
         {
             // The entry is picked by reflection on a field named "data" plus the 1-based index, so
             // index 3 reads data3. An index with no such field gives null, and callers skip it.
-            System.Reflection.FieldInfo lFieldInfo = typeof(PRGDIR3).GetField(String.Format("data{0}", _Index));
+            System.Reflection.FieldInfo lFieldInfo = typeof(PRGDIR3).GetField(String.Format("Directory{0}", _Index));
 
             if (lFieldInfo == null)
             {
@@ -591,11 +590,11 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
 
             PRGDIR3_data lMessagePrgData = (PRGDIR3_data)lFieldInfo.GetValue(_MessagePrg);
 
-            EnumMacroType lMacroType = EnumMacroType.PROGRAM;
+            EnumMacroType lMacroType = EnumMacroType.Client;
             // Program numbers 8000 to 8199 are classed as macros; every other number is a program.
             if (MacroManagement.mMacroIds.Contains(lMessagePrgData.number))
             {
-                lMacroType = EnumMacroType.MACRO;
+                lMacroType = EnumMacroType.Obnotec;
             }
 
             MatchCollection lMatchesProgramHeaderRegex = new Regex(ProgramCommentRegex).Matches(lMessagePrgData.comment);

@@ -2,7 +2,7 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
 {
     using System;
 
-    public class ProgramCncFile
+    public partial class ProgramCncFile
     {
         private short _Path;
         private EnumCncFileType _Type;

@@ -5,25 +5,19 @@ using System.Text;
 
 using Obnotec.DNCLib.Part.Data;
 using System.Text.RegularExpressions;
-using Obnotec.DNCLib.Part.ISO.Validation;
-using Obnotec.DNCLib.Part.ISO.Data;
-using Obnotec.DNCLib.Part.ISO.Parser.ExtractionData;
 using Obnotec.DNCLib.Part.ISO.Parser;
-using Obnotec.TISIS.MachineBackend.CommonEnums;
 using System.Threading;
 using Obnotec.TISIS.MachineBackend.ProgramManagement.PartialTransfer;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
-using Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
-using Obnotec.TISIS.Common.Managers;
+using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
 using TISIS.MachineBackend.Access.DataAccess;
-using Obnotec.TISIS.MachineBackend.Common;
 using TISIS.MachineBackend.Common.Enums;
 using TISIS.MachineBackend.Common.Data;
 using Holders;
 
 namespace Obnotec.TISIS.MachineBackend.ProgramManagement
 {
-    public static class ProgramManagement
+    public static partial class ProgramManagement
     {
         private static bool _Interrupt = false;
         private static bool _DebugActiveAfterTransferNE9 = false;
@@ -82,7 +76,7 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
             {
                 if (!_MachineDataBase.MachineInfos.MdiLocked.Value)
                 {
-                    _MachineDataBase.MachineInfos.CncMode = global::TISIS.MachineBackend.Access.Data.Enum.EnumCncMode.MDI;
+                    _MachineDataBase.MachineInfos.CncMode = global::TISIS.MachineBackend.Access.Data.Enum.EnumCncMode.Mdi;
                     Thread.Sleep(ResourceBlobReader.ReadInt32(4412));
                 }
                 else
@@ -925,8 +919,8 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
                     cncdata.Select_Section_Type = (short)ResourceBlobReader.ReadInt32(4928);
                     cncdata.Section_Type = (short)ResourceBlobReader.ReadInt32(4932);
                     cncdata.data_num = (ushort)ResourceBlobReader.ReadInt32(4936);
-                    cncdata.data_type = global::TISIS.MachineBackend.Common.Enums.EnumCncDataType.Bool;
-                    cncdata.pmc_type = global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.Keep_Relay;
+                    cncdata.data_type = global::TISIS.MachineBackend.Common.Enums.EnumCncDataType.PmcData;
+                    cncdata.pmc_type = global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.KeepRelay;
                     cncdata.data_address = (sbyte)ResourceBlobReader.ReadInt32(4948);
                     if (global::TISIS.MachineBackend.Access.DataAccess.CncDataAccessService.GetSingleCncDataValue<bool>(focasConnectionHandle, cncdata))
                         return ResourceStringReader.ReadString(4316);
@@ -941,8 +935,8 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
                 cncdata.Select_Section_Type = (short)ResourceBlobReader.ReadInt32(4960);
                 cncdata.Section_Type = (short)ResourceBlobReader.ReadInt32(4964);
                 cncdata.data_num = (ushort)ResourceBlobReader.ReadInt32(4968);
-                cncdata.data_type = global::TISIS.MachineBackend.Common.Enums.EnumCncDataType.Bool;
-                cncdata.pmc_type = global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.Keep_Relay;
+                cncdata.data_type = global::TISIS.MachineBackend.Common.Enums.EnumCncDataType.PmcData;
+                cncdata.pmc_type = global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.KeepRelay;
                 cncdata.data_address = (sbyte)ResourceBlobReader.ReadInt32(4980);
                 if (global::TISIS.MachineBackend.Access.DataAccess.CncDataAccessService.GetSingleCncDataValue<bool>(focasConnectionHandle, cncdata))
                     return ResourceStringReader.ReadString(4409);

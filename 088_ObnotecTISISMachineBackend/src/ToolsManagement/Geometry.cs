@@ -3,6 +3,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
     using System.Collections.Generic;
     using System.ComponentModel;
     using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
+    using Obnotec.DNCLib.TIWX.Data;
 
     public partial class Geometry : INotifyPropertyChanged
     {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml.Serialization;
 using Holders;
 using Obnotec.TISIS.Common;
-using Obnotec.TISIS.MachineBackend.Data.Common;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagement

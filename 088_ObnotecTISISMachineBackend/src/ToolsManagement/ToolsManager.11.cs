@@ -1,11 +1,8 @@
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.DNCLib.Part.Data.XmlElements.ToolCatalogAttributesGroup;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.TISIS.Common.PathConfiguration;
 using Obnotec.TISIS.Database;
-using Obnotec.TISIS.MachineBackend.Access;
-using Obnotec.TISIS.MachineBackend.CNCManager;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 using Obnotec.TISIS.MachineBackend.Wrapper;
 using System;
@@ -14,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using Obnotec.TISIS.MachineBackend.ToolsService;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagement
 {

@@ -1,14 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Holders;
-using Obnotec.TISIS.Machine.Backend.Offsets;
-using Obnotec.TISIS.MachineBackend.Access;
-using Obnotec.TISIS.MachineBackend.Common;
-using Obnotec.TISIS.MachineBackend.Data.Tools;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
-using Obnotec.TISIS.Machine.MachiningMeasurement;
-using Obnotec.TISIS.AutoConfiguration;
-using Obnotec.TISIS.AutoConfiguration.Positions;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagement
 {

@@ -1,5 +1,4 @@
 using Holders;
-using Obnotec.TISIS.MachineBackend.Data.DataManager;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 
@@ -19,7 +18,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
             {
                 foreach (var _Geometry in _Tool.Geometries)
                 {
-                    if (_Geometry.ToolLife.Phase != EnumToolLifePhase.DISABLED)
+                    if (_Geometry.ToolLife.Phase != EnumToolLifePhase.Off)
                     {
                         // Geometries whose target does not exceed this stored threshold are
                         // neither counted nor given a new phase.
@@ -36,18 +35,18 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
                             if (_Geometry.ToolLife.RealCounter >= _Geometry.ToolLife.TargetCounter)
                             {
                                 //Compteur dépassé
-                                _Geometry.ToolLife.Phase = EnumToolLifePhase.STOP;
+                                _Geometry.ToolLife.Phase = EnumToolLifePhase.Alarm;
                             }
                             else if (_Geometry.ToolLife.RealCounter >= (_Geometry.ToolLife.TargetCounter - _Geometry.ToolLife.Warning3))
                             {
                                 //Niveaux 3
-                                _Geometry.ToolLife.Phase = EnumToolLifePhase.WARNING3;
+                                _Geometry.ToolLife.Phase = EnumToolLifePhase.Warning;
                             }
                             else
                             {
                                 // Below the WARNING3 threshold the phase is overwritten with NONE,
                                 // whatever it was before, including ACTIVE or ACTIVE2.
-                                _Geometry.ToolLife.Phase = EnumToolLifePhase.NONE;
+                                _Geometry.ToolLife.Phase = EnumToolLifePhase.Off;
                             }
 
                             // True when at least one geometry was counted, even if its phase did
@@ -84,7 +83,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
                         //S'il l'état change término
                         if (_Geometry1.GeometryNumber == _ToolGeometryNumber)
                         {
-                            if (_Geometry1.ToolLife.Phase != EnumToolLifePhase.ACTIVE)
+                            if (_Geometry1.ToolLife.Phase != EnumToolLifePhase.On)
                             {
                                 // Only the tool number is replaced. The geometry number keeps its
                                 // old value, and the check at line 115 looks at tool numbers only.
@@ -110,7 +109,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
                         if (_Geometry.GeometryNumber == _SecondToolGeometryNumber)
                         {
                             //Si l'état change alors
-                            if (_Geometry.ToolLife.Phase != EnumToolLifePhase.ACTIVE2)
+                            if (_Geometry.ToolLife.Phase != EnumToolLifePhase.On)
                             {
                                 currentMachine.T_MachineToolManager.SecondToolNumber.Value = ResourceBlobReader.ReadInt32(1500);
                                 break;
@@ -136,7 +135,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
                 {
                     foreach (var _Geometry in _Tool.Geometries)
                     {
-                        if (_Geometry.ToolLife.Phase == EnumToolLifePhase.ACTIVE)
+                        if (_Geometry.ToolLife.Phase == EnumToolLifePhase.On)
                         {
                             if (_ToolNumber != 0)
                             {
@@ -160,7 +159,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
                             break;
                         }
 
-                        if (_Geometry.ToolLife.Phase == EnumToolLifePhase.ACTIVE2 && _SecondToolNumber == 0)
+                        if (_Geometry.ToolLife.Phase == EnumToolLifePhase.On && _SecondToolNumber == 0)
                         {
                             currentMachine.T_MachineToolManager.SecondToolGeometryNumber.Value = _Geometry.GeometryNumber;
                             currentMachine.T_MachineToolManager.SecondToolNumber.Value = _Tool.ToolNumber;

@@ -2,13 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Threading;
 using Holders;
-using Obnotec.TISIS.MachineBackend.Communication.Comm240i;
-using Obnotec.TISIS.MachineBackend.Common;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
-using Obnotec.TISIS.MachineBackend.Log;
-using Obnotec.TISIS.MachineBackend.MachineMonitoring;
-using Obnotec.TISIS.MachineBackend.MachineOperations.ZAxisHandling;
-using Obnotec.TISIS.MachineBackend.TabularChannelDataWizard.LockingLayer;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagement
 {

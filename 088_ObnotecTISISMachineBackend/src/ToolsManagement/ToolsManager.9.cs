@@ -1,10 +1,6 @@
 using Holders;
-using Lisa.HG3000.Common.Partprogram;
 using Obnotec.TISIS.MachineBackend.Data;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
-using Obnotec.TISIS.MachineBackend.Data.ToolsDataBase;
-using Obnotec.TISIS.MachineBackend.LegacyNCFileParsing.Data.StblxDataStructure;
-using Obnotec.TISIS.MachineBackend.TeleSAM;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagement
 {

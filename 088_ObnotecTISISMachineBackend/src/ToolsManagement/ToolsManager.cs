@@ -8,12 +8,9 @@ using System.Windows.Threading;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.MachineBackend.Utils;
-using Obnotec.ServiceInterface;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
-using Obnotec.TISIS.MachineBackend.Utils;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagement
 {

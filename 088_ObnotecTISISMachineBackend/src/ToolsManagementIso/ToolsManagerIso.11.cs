@@ -1,6 +1,5 @@
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Database;
-using Obnotec.TISIS.MachineBackend.Access;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 using System;
 using System.Collections.Generic;

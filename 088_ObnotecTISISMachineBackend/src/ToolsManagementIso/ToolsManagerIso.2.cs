@@ -3,29 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.TISIS.Common.Enumerations;
 using Obnotec.TISIS.Common;
-using Obnotec.EventLogger;
-using Obnotec.ServiceInterface;
-using ISIS.Service;
-using Obnotec.TISIS.Common.Geometry;
 using Obnotec.DNCLib.TIWX.Data.Enum;
 using Obnotec.DNCLib.TIWX.Data;
-using Obnotec.TISIS.Service.Types.Service.LockeableResources;
-using Obnotec.TISIS.ISOAnalyzer.Data.Database;
-using Obnotec.TISIS.Database.ScriptWrapper.Execution;
-using Obnotec.TISIS.Common.Database;
-using Obnotec.TISIS.Common.FunctionalSupervisor;
-using ISIS.Service.Collection;
-using ISIS.ValueObject;
-using Obnotec.TISIS.Database.DAO;
-using Obnotec.TISIS.Database.DTO;
-using Obnotec.TISIS.Database.DTO.DataExchange;
-using ISIS.Database.DataExchange.Machine.Data;
-using DBSE = ISIS.Database.DataExchange.ServiceEntities;
-using ISIS.Database.DataExchange.Machine.Translator;
-using Obnotec.TISIS.Common.Language;
-using Obnotec.TISIS.Common.Interfaces.Database;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
 {
@@ -74,7 +54,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                                 // Axes in the None phase are skipped. Only the Calculated and
                                 // Machined phases are changed below; any other phase gets a range
                                 // computed and is then left untouched.
-                                if (geometry.GetLinearCorrectionPhase((AxisType)axisType) != EnumLinearCorrectionPhase.None)
+                                if (geometry.GetLinearCorrectionPhase((AxisType)axisType) != EnumLinearCorrectionPhase.Off)
                                 {
                                     #region Calculation of effective range
                                     // The effective range starts from the first entry of the Value
@@ -117,7 +97,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                                     // Calculated phase: the stored corrections are turned back
                                     // into Counted positions, and the axis position is moved onto
                                     // a corrector whose sign matches its correction type.
-                                    if (geometry.GetLinearCorrectionPhase((AxisType)axisType) == EnumLinearCorrectionPhase.Calculated)
+                                    if (geometry.GetLinearCorrectionPhase((AxisType)axisType) == EnumLinearCorrectionPhase.Waiting)
                                     {
                                         #region Linear correction is in calculated phase
 
@@ -156,7 +136,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
 
                                             // Delete Calculated phase linear correction and restore Counted
 
-                                            geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Counted);
+                                            geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Ramp1);
 
                                             //Calculate new corrections phases
 
@@ -276,7 +256,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                                             // are then set from every entry in turn, so the last
                                             // entry's values are the ones kept.
                                             LinearCorrection linearCorrection = geometry.LinearCorrections[axisType];
-                                            geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Counted);
+                                            geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Ramp1);
 
                                             foreach (LinearCorrection sourceLinearCorrection in linearCorrection)
                                             {
@@ -366,7 +346,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                                         }
                                         #endregion
                                     }
-                                    else if (geometry.GetLinearCorrectionPhase((AxisType)axisType) == EnumLinearCorrectionPhase.Machined)
+                                    else if (geometry.GetLinearCorrectionPhase((AxisType)axisType) == EnumLinearCorrectionPhase.End)
                                     {
                                         #region Linear correction is in Machined phase
 
@@ -426,7 +406,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                                             // exactly on a bound stays Machined.
                                             if (dMin > geometry.GetDirection((AxisType)axisType).Position || dMax < geometry.GetDirection((AxisType)axisType).Position)
                                             {
-                                                geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Counted);
+                                                geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Ramp1);
                                                 bTreatmentAgain = true;
                                             }
                                             #endregion
@@ -467,7 +447,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                                             // 11, so the axis is moved back to Counted.
                                             if (geometry.GetDirection((AxisType)axisType).Position + dMaxReference > dMaxRange + dMaxIncTool + dMinIncTool)
                                             {
-                                                geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Counted);
+                                                geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Ramp1);
                                                 bTreatmentAgain = true;
                                             }
                                             else if (geometry.GetDirection((AxisType)axisType).Position + dMaxReference > dMaxRange + dMaxIncTool)
@@ -476,10 +456,10 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                                                 // holds, because the next line sets it anyway.
                                                 if (geometry.GetDirection((AxisType)axisType).Position - dMaxReference < dMinRange)
                                                 {
-                                                    geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Counted);
+                                                    geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Ramp1);
                                                 }
 
-                                                geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Counted);
+                                                geometry.SetLinearCorrectionPhase((AxisType)axisType, EnumLinearCorrectionPhase.Ramp1);
                                                 bTreatmentAgain = true;
                                             }
                                             #endregion

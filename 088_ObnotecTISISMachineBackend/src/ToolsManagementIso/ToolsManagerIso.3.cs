@@ -4,17 +4,7 @@ using System.Collections.Specialized;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.TIWX.Data;
 using Obnotec.DNCLib.TIWX.Data.Enum;
-using Obnotec.DNCLib.TPPRJ.Manager.ToolsManage;
-using Obnotec.TISIS.MachineBackend.Access.Common;
-using Obnotec.TISIS.MachineBackend.Common;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
-using Obnotec.TISIS.ModelData.Data.Message;
-using Obnotec.TISIS.Service.Common;
-using Obnotec.TISIS.ToolManager.Data.Enum;
-using Obnotec.TISIS.ToolManager.Data.Message;
-using Obnotec.TISIS.ToolManager.Data.Wear;
-using Obnotec.TISIS.ToolManager.Data.WearEngine;
-using Obnotec.TISIS.ToolManager.Engine;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
 {
@@ -37,26 +27,26 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                         {
                             // Worn-out geometries stop counting, and a MaxValue of 0 or less means
                             // the edge has no life limit, so it is never counted or classed.
-                            if (geometry.Life.LifePhase != EnumToolLifePhase.EndOfToolLife && geometry.Life.MaxValue > 0)
+                            if (geometry.Life.LifePhase != EnumToolLifePhase.Alarm && geometry.Life.MaxValue > 0)
                             {
                                 ToolLife tli = geometry.Life;
                                 tli.CurrentValue = tli.CurrentValue + _PartToCount;
                                 if (tli.CurrentValue >= tli.MaxValue)
                                 {
-                                    tli.LifePhase = EnumToolLifePhase.EndOfToolLife;
+                                    tli.LifePhase = EnumToolLifePhase.Alarm;
                                 }
                                 else if (tli.CurrentValue >= tli.MaxValue - tli.WarningPercent)
                                 {
-                                    tli.LifePhase = EnumToolLifePhase.NearEndOfToolLife;
+                                    tli.LifePhase = EnumToolLifePhase.Warning;
                                 }
                                 else
                                 {
                                     // Below the warning threshold the phase is set back to
                                     // NewTool, whatever it was before.
-                                    tli.LifePhase = EnumToolLifePhase.NewTool;
+                                    tli.LifePhase = EnumToolLifePhase.On;
                                 }
                                 _ToUpdate = true;
-                            }//if (geometry.Life.LifePhase != EnumToolLifePhase.EndOfToolLife
+                            }//if (geometry.Life.LifePhase != EnumToolLifePhase.Alarm
                         }//foreach (Geometry geometry in tool.Geometries
                     }//foreach (Tool tool in article.Tools
                 }//foreach (ToolArticle article in catalog.Articles
@@ -89,7 +79,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                             // it is refilled.
                             if (tool.Number == oldCatalog
                                 && geometry.Number == oldArticle
-                                && geometry.Life.LifePhase != EnumToolLifePhase.EndOfToolLife)
+                                && geometry.Life.LifePhase != EnumToolLifePhase.Alarm)
                             {
                                 currentMachine.ToolLifeVariables.EndOfLifeTool.Value = 0;
                                 break;
@@ -111,7 +101,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                             // Same release rule for the warning pointer. It fires when the edge
                             // has left NearEndOfToolLife in either direction, whether reset or
                             // worn out.
-                            if (tool.Number == _ActCatalog && geometry.Number == _ActArticle && geometry.Life.LifePhase != EnumToolLifePhase.NearEndOfToolLife)
+                            if (tool.Number == _ActCatalog && geometry.Number == _ActArticle && geometry.Life.LifePhase != EnumToolLifePhase.Warning)
                             {
                                 currentMachine.ToolLifeVariables.WarningTool.Value = 0;
                                 break;
@@ -136,7 +126,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                         {
                             foreach (Geometry geometry in tool.Geometries)
                             {
-                                if (geometry.Life.LifePhase == EnumToolLifePhase.EndOfToolLife)
+                                if (geometry.Life.LifePhase == EnumToolLifePhase.Alarm)
                                 {
                                     // The geometry is written before the tool, so the tool
                                     // variable, which marks the pair as set, changes last.
@@ -149,7 +139,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
                                         if (_ActCatalog != 0) break;
                                     }
                                 }
-                                else if (geometry.Life.LifePhase == EnumToolLifePhase.NearEndOfToolLife && _ActCatalog == 0)
+                                else if (geometry.Life.LifePhase == EnumToolLifePhase.Warning && _ActCatalog == 0)
                                 {
                                     currentMachine.ToolLifeVariables.WarningGeometry.Value = geometry.Number;
                                     currentMachine.ToolLifeVariables.WarningTool.Value = tool.Number;

@@ -9,16 +9,9 @@ using System.Linq;
 using System.Windows;
 using Holders;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.EventLogger.Service;
-using Obnotec.TISIS.MachineBackend.ServiceManagement;
 using Obnotec.TISIS.Common.PathConfiguration;
 using Obnotec.TISIS.Database;
-using Obnotec.TISIS.DNC.CommandManager;
 using Obnotec.TISIS.Localization;
-using Obnotec.TISIS.MachineBackend.ISO;
-using Obnotec.TISIS.MachineBackend.PartPictureManagement;
-using Obnotec.TISIS.MachineBackend.StockMaterialManagement;
-using Obnotec.TISIS.MachineBackend.TechStateManagement;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
 {

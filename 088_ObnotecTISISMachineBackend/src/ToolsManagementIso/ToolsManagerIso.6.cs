@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using Obnotec.DNCLib.TIWX.Data;
 using Obnotec.TISIS.Database;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.TISIS.Common.ToolsManagement;
 
 #endregion
 

@@ -3,7 +3,6 @@ using System;
 using Holders;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Database;
-using Obnotec.TISIS.MachineBackend.Common.Machine;
 using Obnotec.TISIS.MachineBackend.Wrapper;
 using TISIS.MachineBackend.Access.Data;
 

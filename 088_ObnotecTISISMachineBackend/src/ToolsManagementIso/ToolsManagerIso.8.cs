@@ -1,15 +1,8 @@
 using Holders;
-using Obnotec.DNCLib.CNC.Data;
-using Obnotec.DNCLib.CNC.Data.MachineParameters;
-using Obnotec.DNCLib.CNC.Data.MachineParameters.Value;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Database;
-using Obnotec.TISIS.Localization.Resources;
-using Obnotec.TISIS.MachineBackend.Common;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 using Obnotec.TISIS.Service;
-using Obnotec.TISIS.Service.Data;
-using Obnotec.TISIS.Service.Models;
 namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
 {
     public static partial class ToolsManagerIso

@@ -5,11 +5,9 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Threading;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.EventLogger;
 using Obnotec.TISIS.Database;
-using Obnotec.TISIS.MachineBackend.Access;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
-using static Obnotec.TISIS.MachineBackend.Services.ToolsManager;
+using static Obnotec.TISIS.MachineBackend.ToolsManagement.ToolsManager;
 using PropertyChangedEventHandler = System.ComponentModel.PropertyChangedEventHandler;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 

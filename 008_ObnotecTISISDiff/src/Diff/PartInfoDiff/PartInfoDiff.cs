@@ -1,6 +1,6 @@
 using System.Linq;
 
-using NDesk.Options;
+using Mono.Options;
 
 
 using Obnotec.TISIS.Common.Utils;

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
+using Geometry = Obnotec.TISISDiff.Diff.ToolsDiff.Items.Geometry;
 
 namespace Obnotec.TISISDiff.Diff.ToolsDiff
 {
@@ -73,7 +74,7 @@ namespace Obnotec.TISISDiff.Diff.ToolsDiff
         /// Initialise le manager
         /// </summary>
         /// <param name="_CommandManager"></param>
-        public void Initialize(CommandManager.CommandManager _CommandManager)
+        public void Initialize(CommandManager _CommandManager)
         {
             InitializeTrackable(_CommandManager);
 
@@ -593,7 +594,7 @@ namespace Obnotec.TISISDiff.Diff.ToolsDiff
                 // Every assigned collection is attached to the current command manager. A null
                 // value is not accepted here.
                 _CompareArticles.InitializeTrackable(CommandManager);
-                OnPropertyChanged(() => CompareArticles, temp, value);
+                OnPropertyChanged("CompareArticles", temp, value);
             }
         }
 

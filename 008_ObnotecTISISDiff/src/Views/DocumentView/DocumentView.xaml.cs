@@ -281,11 +281,11 @@ namespace Obnotec.TISISDiff.Views.DocumentView
         {
             this.subViews = new ObservableCollection<IView>();
 
-            IView vIsoDiffView = new IsoDiffView(){DataContext = this};
+            IView vIsoDiffView = new IsoDiffView.IsoDiffView(){DataContext = this};
             vIsoDiffView.VisibleInMainMenu = true;
             this.subViews.Add(vIsoDiffView);
 
-            IView vToolsDiffView = new ToolsDiffView(){DataContext = this};
+            IView vToolsDiffView = new ToolsDiffView.ToolsDiffView(){DataContext = this};
             vToolsDiffView.VisibleInMainMenu = true;
             this.subViews.Add(vToolsDiffView);
 

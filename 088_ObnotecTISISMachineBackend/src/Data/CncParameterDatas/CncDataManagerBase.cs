@@ -210,8 +210,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas
             {
                 // Bits are checked with the byte range 0..255, so any byte-sized value is accepted
                 // for a bit.
-                case EnumPmcDataType.EDT_BIT:
-                case EnumPmcDataType.EDT_BYTE:
+                case EnumPmcDataType.Bool:
+                case EnumPmcDataType.Byte:
                     try
                     {
                         // Convert.ToByte throws on text that is not a number in the given base or
@@ -223,7 +223,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas
                         return false;
                     }
                     return true;
-                case EnumPmcDataType.EDT_WORD:
+                case EnumPmcDataType.Word:
                     try
                     {
                         // Convert.ToInt16 accepts -32768..32767 in base 10; in base 2, 8 or 16 the
@@ -239,7 +239,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas
                         return false;
                     }
                     return true;
-                case EnumPmcDataType.EDT_LONGWORD:
+                case EnumPmcDataType.Long:
                     try
                     {
                         // Same rule as words, with the Int32 range; unsigned long words are

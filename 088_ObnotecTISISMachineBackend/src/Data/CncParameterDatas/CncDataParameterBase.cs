@@ -1,4 +1,4 @@
-using Obnotec.TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Common.Enums;
 using System;
 using System.ComponentModel;
@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas
 {
-    public abstract class CncDataParameterBase : INotifyPropertyChanged
+    public abstract partial class CncDataParameterBase : INotifyPropertyChanged
     {
         #region private Fields
 
@@ -56,10 +56,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas
             {
                 switch (this.ValueType)
                 {
-                    case EnumPmcDataType.BOOLEAN: return 1;
-                    case EnumPmcDataType.BYTE: return 1;
-                    case EnumPmcDataType.INT16: return 2;
-                    case EnumPmcDataType.INT32: return 4;
+                    case EnumPmcDataType.Bool: return 1;
+                    case EnumPmcDataType.Byte: return 1;
+                    case EnumPmcDataType.Word: return 2;
+                    case EnumPmcDataType.Long: return 4;
                 }
 
                 // Any ValueType outside the four listed sizes throws, so adding a new

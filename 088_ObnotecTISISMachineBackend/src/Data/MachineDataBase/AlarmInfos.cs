@@ -7,13 +7,14 @@ using System.Windows;
 using System.Windows.Threading;
 using TISIS.MachineBackend.Access.Alarm;
 using TISIS.MachineBackend.Access.Data;
-using TISIS.MachineBackend.Access.Machine;
 using TISIS.MachineBackend.Access.Pooling;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
     public class AlarmInfos : INotifyPropertyChanged, IAutoRefreshValue
     {
+        public bool IsEnabled => RefreshEnabled;
         /// <summary>
         /// Event raised when the alarm count exceeds the upper limit
         /// </summary>
@@ -58,7 +59,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             this.PoolingInterval = _PoolingInterval;
             this.ActiveAlarmsCachedValue = new List<FanucAlarm>();
             // Starts at -1 until a value for "#3006" is read.
-            this.NumberAlarmDecode = new SingleValueData<int>("#3006", -1);
+            this.NumberAlarmDecode = new SingleValueData<int>("#3006", MachineConstants.GetAlways);
 
             // Registers with the pooling service, and AddUnique keeps one entry per instance.
             PoolingService.PooledValueList.AddUnique(this);

@@ -8,7 +8,7 @@ using TISIS.MachineBackend.Access.Data.Enum;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
-    public class AxisInfos : INotifyPropertyChanged
+    public partial class AxisInfos : INotifyPropertyChanged
     {
         public readonly PathInfos Path;
 
@@ -80,13 +80,13 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             _name = _usualName;
             _axisDisplayPosition = ConvertAxisDisplayPosition();
 
-            _letter = Encoding.ASCII.GetString(new byte[] { Path.AllAxisLetterInPath[AxisNumber] });
+            _letter = Encoding.ASCII.GetString(new byte[] { Path.AllAxisLetterInPath.Value[AxisNumber] });
 
-            DriveNumber = _PathInfos.AllAxisDriveInPath[AxisNumber];
-            Direction = _PathInfos.AllAxisDirectionInPath[AxisNumber];
-            IsDisplayedData = _PathInfos.AllAxisDisplayInPath[AxisNumber];
+            DriveNumber = _PathInfos.AllAxisDriveInPath.Value[AxisNumber];
+            Direction = _PathInfos.AllAxisDirectionInPath.Value[AxisNumber];
+            IsDisplayedData = _PathInfos.AllAxisDisplayInPath.Value[AxisNumber];
             IsDisplayed = IsDisplayedData;
-            IsDiameter = _PathInfos.AllAxisDiameterInPath[AxisNumber];
+            IsDiameter = _PathInfos.AllAxisDiameterInPath.Value[AxisNumber];
 
             // The positions and limits created further down are all scaled by this value, so it
             // must be set before them.
@@ -95,7 +95,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             // A diameter axis uses a division of two, so the correction factor is 0.5; otherwise
             // it is 1.0.
             CorrectionFactor = 1.0 / DivisionOfTurn;
-            IsRotary = _PathInfos.AllAxisRotaryInPath[AxisNumber];
+            IsRotary = _PathInfos.AllAxisRotaryInPath.Value[AxisNumber];
 
             // Only linear axes add to the path's linear count; only rotary axes look for a linked
             // spindle and spindle offset.
@@ -110,7 +110,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     // The link is two-way: the spindle gets a reference back to this axis.
                     SpindleAssociated.Axis = this;
-                    SpindleOffset = new PooledSingleValueData<double>(nameof(SpindleOffset), DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ElementAccess);
+                    SpindleOffset = new PooledSingleValueData<double>(nameof(SpindleOffset), DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
                     SpindleOffset.Variable.MachineNumber = (ushort)Path.ParentMachine.MachineNumber;
                 }
                 else
@@ -121,11 +121,11 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 
             // The resolution bits set the scale applied to raw positions: low two bits clear gives
             // 1000, else bits 2 and 3 clear gives 10, otherwise 1.
-            if ((_PathInfos.AllAxisResolutionInPath[AxisNumber] & 0x03) == 0)
+            if ((_PathInfos.AllAxisResolutionInPath.Value[AxisNumber] & 0x03) == 0)
             {
                 AxisTypeNr = 1000;
             }
-            else if ((_PathInfos.AllAxisResolutionInPath[AxisNumber] & 0x0C) == 0)
+            else if ((_PathInfos.AllAxisResolutionInPath.Value[AxisNumber] & 0x0C) == 0)
             {
                 AxisTypeNr = 10;
             }
@@ -133,7 +133,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 AxisTypeNr = 1;
             }
-            IsLiveTool = _PathInfos.AllAxisLiveToolInPath[AxisNumber];
+            IsLiveTool = _PathInfos.AllAxisLiveToolInPath.Value[AxisNumber];
             if (SpindleAssociated != null)
             {
                 SpindleAssociated.IsLiveTool = IsLiveTool;
@@ -150,10 +150,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 IsInvalid = SpindleAssociated.IsInvalid;
             }
 
-            IsLocked = new PooledSingleValueData<bool>(Data.DncVariables.DncVariablesNames.PraMchEnbl, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ElementAccess);
-            LockRequest = new SingleValueData<bool>(Data.DncVariables.DncVariablesNames.AxPraMchTp, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ElementAccess);
-            IsCsReverse = new PooledSingleValueData<bool>(Data.DncVariables.DncVariablesNames.AxMchMdRa, DataPools.Spindle, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ElementAccess);
-            IsCsSpeedMode = new PooledSingleValueData<bool>(Data.DncVariables.DncVariablesNames.AxPraMchIg, DataPools.Spindle, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ElementAccess);
+            IsLocked = new PooledSingleValueData<bool>(Data.DncVariables.DncVariablesNames.PraMchEnbl, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            LockRequest = new SingleValueData<bool>(Data.DncVariables.DncVariablesNames.AxPraMchTp, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            IsCsReverse = new PooledSingleValueData<bool>(Data.DncVariables.DncVariablesNames.AxMchMdRa, DataPools.Spindle, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            IsCsSpeedMode = new PooledSingleValueData<bool>(Data.DncVariables.DncVariablesNames.AxPraMchIg, DataPools.Spindle, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             MachinePositionCnc = new PooledSpecialValueData<double>(nameof(MachinePosition), DataPools.Default, MachinePositionCncPropertyGetter, null);
             AbsolutePosition = new PooledSpecialValueData<double>(nameof(MachinePosition), DataPools.Default, AbsolutePositionPropertyGetter, null);
@@ -180,12 +180,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             IsSelected = new PooledSpecialValueData<bool>(Data.DncVariables.DncVariablesNames.PmmaxPsnUserSel, DataPools.Default, IsSelectedPropertyGetter, null);
             IsInReferencePosition = new PooledSpecialValueData<bool>(Data.DncVariables.DncVariablesNames.PmmaxPsnRefPnt, DataPools.Default, IsInReferencePositionPropertyGetter, null);
 
-            TorqueLimitValue = new SingleValueData<byte>(Data.DncVariables.DncVariablesNames.TP_MA_Drive_MomentLim, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ElementAccess);
+            TorqueLimitValue = new SingleValueData<byte>(Data.DncVariables.DncVariablesNames.TP_MA_Drive_MomentLim, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             TorqueValueCalculation = new PooledSpecialValueData<byte>(nameof(TorqueValueCalculation), DataPools.Default, TorqueValueCalculationPropertyGetter, TorqueValueCalculationPropertySetter);
-            ActualTorqueLimitValue = new SingleValueData<byte>(Data.DncVariables.DncVariablesNames.Per_MA_Drive_MomentLimAct, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ElementAccess);
+            ActualTorqueLimitValue = new SingleValueData<byte>(Data.DncVariables.DncVariablesNames.Per_MA_Drive_MomentLimAct, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             ActualTorqueValueCalculation = new PooledSpecialValueData<byte>(nameof(ActualTorqueValueCalculation), DataPools.Default, ActualTorqueValueCalculationPropertyGetter, null);
 
-            ErrorLimitValue = new SingleValueData<int>(Data.DncVariables.DncVariablesNames.TP_MA_Drive_MaxErrL, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ElementAccess);
+            ErrorLimitValue = new SingleValueData<int>(Data.DncVariables.DncVariablesNames.TP_MA_Drive_MaxErrL, DataPools.Default, Path.PathNumber, AxisNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             ErrorLimitValueCalculation = new PooledSpecialValueData<double>(nameof(ErrorLimitValueCalculation), DataPools.Default, ErrorLimitValueCalculationPropertyGetter, ErrorLimitValueCalculationPropertySetter);
 
             IsTorqueLimited = new PooledSpecialValueData<bool>(Data.DncVariables.DncVariablesNames.PmmaxNrEngCurLmtActv, DataPools.Default, IsTorqueLimitedPropertyGetter, null);
@@ -696,10 +696,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             /* Convert Axis letter-name to cnc name */
 
-            String n = Encoding.ASCII.GetString(new byte[] { Path.AllAxisLetterInPath[AxisNumber] });
-            String m = Encoding.ASCII.GetString(new byte[] { Path.AllAxisSubscript1InPath[AxisNumber] });
-            String l = Encoding.ASCII.GetString(new byte[] { Path.AllAxisSubscript2InPath[AxisNumber] });
-            String o = Path.AllAxisSubscript3InPath[AxisNumber].ToString();
+            String n = Encoding.ASCII.GetString(new byte[] { Path.AllAxisLetterInPath.Value[AxisNumber] });
+            String m = Encoding.ASCII.GetString(new byte[] { Path.AllAxisSubscript1InPath.Value[AxisNumber] });
+            String l = Encoding.ASCII.GetString(new byte[] { Path.AllAxisSubscript2InPath.Value[AxisNumber] });
+            String o = Path.AllAxisSubscript3InPath.Value[AxisNumber].ToString();
             Boolean b = Path.AxisExtendedNameInPath.CValue;
             if (n == System.Convert.ToInt16(Constants.utilConstString).ToString ())
             {
@@ -779,7 +779,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 
             if (Path.ParentMachine.IsoMachine)
             {
-                return  Path.AllAxisDispOrder[AxisNumber];
+                return  Path.AllAxisDispOrder.Value[AxisNumber];
             }
             //data has no meaning for non ISO.-machines
             return 512;
@@ -817,7 +817,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             // entry, offset by the Z axis value.
             if (tmp > (int)EnumSpaxCount.Count)
             {
-                tmp = Path.AllAxisSpindleInPath[AxisNumber] - (int)EnumAxis.ZAxis;
+                tmp = Path.AllAxisSpindleInPath.Value[AxisNumber] - (int)EnumAxis.ZAxis;
             }
 
             // Outside [0, spindle count) no spindle is linked and null is returned.
@@ -827,13 +827,13 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 // this entry's Param982 value; for example, if entries 0 and 2 share it and the
                 // index is 3, k becomes 2.
                 int k = 0;
-                int j = Path.ParentMachine.StaticsMachineInformations[tmp].Param982;
+                int j = Path.ParentMachine.StaticsMachineInformations.PathInformations[tmp].Param982;
                 int i = 0;
                 // The loop also stops at the list length, so a short list cannot be read past its
                 // end inside the loop.
-                while (i < tmp && i < Path.ParentMachine.StaticsMachineInformations.Count())
+                while (i < tmp && i < Path.ParentMachine.StaticsMachineInformations.PathInformations.Count)
                 {
-                    if (Path.ParentMachine.StaticsMachineInformations[i].Param982 == j )
+                    if (Path.ParentMachine.StaticsMachineInformations.PathInformations[i].Param982 == j )
                     {
                         k = k + 1;
                     }

@@ -136,7 +136,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 // the previous limits in place while the stored selection still changes.
                 switch (value)
                 {
-                    case EnumSelectedClamp.ECT_CHANGE:
+                    case EnumSelectedClamp.ClampChange:
 
                         // The clamp-change limits are copied here too, so picking ECT_CHANGE from
                         // the list and setting BackSpindleClampChangeInProgress to true give the
@@ -147,7 +147,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 
                         break;
 
-                    case EnumSelectedClamp.ECT_STANDARD:
+                    case EnumSelectedClamp.StandardClamp:
 
                         BackHeadStockMaxLimit.Value = (Double)StandardBackSpindleClampLimitPlus.Value / divisor;
                         BackHeadStockMinLimit.Value = (Double)StandardBackSpindleClampLimitMinus.Value / divisor;
@@ -155,7 +155,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 
                         break;
 
-                    case EnumSelectedClamp.ECT_BSC:
+                    case EnumSelectedClamp.BiconicClamp:
 
                         BackHeadStockMaxLimit.Value = (Double)BiconicBackSpindleClampLimitPlus.Value / divisor;
                         BackHeadStockMinLimit.Value = (Double)BiconicBackSpindleClampLimitMinus.Value / divisor;

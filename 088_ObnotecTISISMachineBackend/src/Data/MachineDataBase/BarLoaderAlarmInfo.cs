@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
     /// <summary>
     /// Defines the Alarm Information for each Module
     /// </summary>
-    public class BarLoaderAlarmInfo
+    public partial class BarLoaderAlarmInfo
     {
         /// <summary>
         /// Alarm Active

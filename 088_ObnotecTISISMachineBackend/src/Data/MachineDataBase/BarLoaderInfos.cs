@@ -3,18 +3,10 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Collections.ObjectModel;
 
-using Obnotec.TISIS.Common.CommandManager;
-using Obnotec.TISIS.Common.Management.ConfMach.XML;
-using Obnotec.TISIS.Common.Interface;
-using Obnotec.TISIS.Common.Interface.Machine;
 using TISIS.MachineBackend.Access;
 using TISIS.MachineBackend.Access.Data;
-using Obnotec.TISIS.MachineBackend.Common;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
-using Obnotec.TISIS.MachineBackend.Data.MachineInformation;
-using TISISMachineBackend.Data.ConfMach;
-using Obnotec.TISIS.MachineBackend.Properties;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -242,15 +234,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 // Convert.ToBoolean is applied to the data object itself, not to its Datas.
                 if (Convert.ToBoolean(Sbf216BarLoaderPresent))
                 {
-                    return EnumBarLoaderModel.SBF216;
+                    return EnumBarLoaderModel.Sbf216;
                 }
                 if (Convert.ToBoolean(Sbf532BarLoaderPresent))
                 {
-                    return EnumBarLoaderModel.SBF532;
+                    return EnumBarLoaderModel.Sbf532;
                 }
                 if (Convert.ToBoolean(StandardBarLoaderPresent))
                 {
-                    return EnumBarLoaderModel.SBF840;
+                    return EnumBarLoaderModel.Standard;
                 }
                 return EnumBarLoaderModel.None;
             }
@@ -258,7 +250,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             // model.
             set
             {
-                if (value == EnumBarLoaderModel.SBF216)
+                if (value == EnumBarLoaderModel.Sbf216)
                 {
                     // Casting the write enum to uint and comparing with zero turns it into the
                     // bool that Datas expects.
@@ -268,7 +260,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                     IoLinkC2G0.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
                     IoLinkC2G1.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
                 }
-                else if (value == EnumBarLoaderModel.SBF532)
+                else if (value == EnumBarLoaderModel.Sbf532)
                 {
                     Sbf216BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.TRUE != 0;
                     Sbf532BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.TRUE != 0;
@@ -276,7 +268,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                     IoLinkC2G0.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
                     IoLinkC2G1.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
                 }
-                else if (value == EnumBarLoaderModel.SBF840)
+                else if (value == EnumBarLoaderModel.Standard)
                 {
                     Sbf216BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
                     Sbf532BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
@@ -316,12 +308,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     return EnumBarLoaderLoadingMode.Position;
                 }
-                return EnumBarLoaderLoadingMode.None;
+                return EnumBarLoaderLoadingMode.Stop;
             }
             set
             {
                 // None clears all three mode flags.
-                if (value == EnumBarLoaderLoadingMode.None)
+                if (value == EnumBarLoaderLoadingMode.Stop)
                 {
                     StandardBarLoaderLoadModeStop.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
                     StandardBarLoaderLoadModeSpeed.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
@@ -355,14 +347,14 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 // as Alternate.
                 if (Convert.ToBoolean(StandardBarLoaderLoadModeSpeedMode))
                 {
-                    return EnumBarLoaderLoadingSpeedMode.Always;
+                    return EnumBarLoaderLoadingSpeedMode.Continuous;
                 }
                 return EnumBarLoaderLoadingSpeedMode.Alternate;
             }
             set
             {
                 // Every value other than Always writes false, so it reads back as Alternate.
-                if (value == EnumBarLoaderLoadingSpeedMode.Always)
+                if (value == EnumBarLoaderLoadingSpeedMode.Continuous)
                 {
                     StandardBarLoaderLoadModeSpeedMode.Datas = (uint)eMachVarWriteBoolean.TRUE != 0;
                 }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
 using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -13,66 +14,66 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         public BeaconLightInfos()
         {
-            BeaconLightRedPowerOnLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_POWER_ON_LIGHT_ON"); ;
-            BeaconLightRedPowerOnLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_POWER_ON_LIGHT_BLINKING");
-            BeaconLightRedLoadingLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_LOADING_LIGHT_ON");
-            BeaconLightRedLoadingLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_LOADING_LIGHT_BLINKING");
-            BeaconLightRedAlarmLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_ALARM_LIGHT_ON");
-            BeaconLightRedAlarmLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_ALARM_LIGHT_BLINKING");
-            BeaconLightRedMessageLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_MESSAGE_LIGHT_ON");
-            BeaconLightRedMessageLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_MESSAGE_LIGHT_BLINKING");
-            BeaconLightRedBatchLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_BATCH_LIGHT_ON");
-            BeaconLightRedBatchLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_BATCH_LIGHT_BLINKING");
-            BeaconLightRedWithoutMaterialLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_WITHOUT_MATERIAL_LIGHT_ON");
-            BeaconLightRedWithoutMaterialLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_WITHOUT_MATERIAL_LIGHT_BLINKING");
-            BeaconLightRedAxisOverrideLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_AXIS_OVERRIDE_LIGHT_ON");
-            BeaconLightRedAxisOverrideLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_AXIS_OVERRIDE_LIGHT_BLINKING");
-            BeaconLightGreenCycleRunningLightOn = new SingleValueData<bool>("BEACON_LIGHT_GREEN_CYCLE_RUNNING_LIGHT_ON");
-            BeaconLightGreenCycleRunningLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_GREEN_CYCLE_RUNNING_LIGHT_BLINKING");
-            BeaconLightGreenCycleStoppedLightOn = new SingleValueData<bool>("BEACON_LIGHT_GREEN_CYCLE_STOPPED_LIGHT_ON");
-            BeaconLightGreenCycleStoppedLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_GREEN_CYCLE_STOPPED_LIGHT_BLINKING");
-            BeaconLightGreenSettingModeLightOn = new SingleValueData<bool>("BEACON_LIGHT_GREEN_SETTING_MODE_LIGHT_ON");
-            BeaconLightGreenSettingModeLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_GREEN_SETTING_MODE_LIGHT_BLINKING");
-            BeaconLightOrangeLoadingLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_LOADING_LIGHT_ON");
-            BeaconLightOrangeLoadingLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_LOADING_LIGHT_BLINKING");
-            BeaconLightOrangeMessageLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_MESSAGE_LIGHT_ON");
-            BeaconLightOrangeMessageLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_MESSAGE_LIGHT_BLINKING");
-            BeaconLightOrangeCycleRunningLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_CYCLE_RUNNING_LIGHT_ON");
-            BeaconLightOrangeCycleRunningLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_CYCLE_RUNNING_LIGHT_BLINKING");
-            BeaconLightOrangeCycleStoppedLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_CYCLE_STOPPED_LIGHT_ON");
-            BeaconLightOrangeCycleStoppedLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_CYCLE_STOPPED_LIGHT_BLINKING");
-            BeaconLightOrangeBatchLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_BATCH_LIGHT_ON");
-            BeaconLightOrangeBatchLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_BATCH_LIGHT_BLINKING");
-            BeaconLightOrangeToolWornLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_TOOL_WORN_LIGHT_ON");
-            BeaconLightOrangeToolWornLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_TOOL_WORN_LIGHT_BLINKING");
-            BeaconLightOrangeSettingModeLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_SETTING_MODE_LIGHT_ON");
-            BeaconLightOrangeSettingModeLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_SETTING_MODE_LIGHT_BLINKING");
-            BeaconLightOrangeWithoutMaterialLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_WITHOUT_MATERIAL_LIGHT_ON");
-            BeaconLightOrangeWithoutMaterialLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_WITHOUT_MATERIAL_LIGHT_BLINKING");
-            BeaconLightOrangeAxisOverrideLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_AXIS_OVERRIDE_LIGHT_ON");
-            BeaconLightOrangeAxisOverrideLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_AXIS_OVERRIDE_LIGHT_BLINKING");
-            BeaconLightBluePowerOnLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_POWER_ON_LIGHT_ON");
-            BeaconLightBluePowerOnLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_POWER_ON_LIGHT_BLINKING");
-            BeaconLightBlueLoadingLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_LOADING_LIGHT_ON");
-            BeaconLightBlueLoadingLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_LOADING_LIGHT_BLINKING");
-            BeaconLightBlueAlarmLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_ALARM_LIGHT_ON");
-            BeaconLightBlueAlarmLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_ALARM_LIGHT_BLINKING");
-            BeaconLightBlueMessageLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_MESSAGE_LIGHT_ON");
-            BeaconLightBlueMessageLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_MESSAGE_LIGHT_BLINKING");
-            BeaconLightBlueCycleRunningLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_CYCLE_RUNNING_LIGHT_ON");
-            BeaconLightBlueCycleRunningLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_CYCLE_RUNNING_LIGHT_BLINKING");
-            BeaconLightBlueCycleStoppedLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_CYCLE_STOPPED_LIGHT_ON");
-            BeaconLightBlueCycleStoppedLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_CYCLE_STOPPED_LIGHT_BLINKING");
-            BeaconLightBlueBatchLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_BATCH_LIGHT_ON");
-            BeaconLightBlueBatchLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_BATCH_LIGHT_BLINKING");
-            BeaconLighBlueToolWornLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_TOOL_WORN_LIGHT_ON");
-            BeaconLightBlueToolWornLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_TOOL_WORN_LIGHT_BLINKING");
-            BeaconLightBlueSettingModeLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_SETTING_MODE_LIGHT_ON");
-            BeaconLightBlueSettingModeLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_SETTING_MODE_LIGHT_BLINKING");
-            BeaconLightBlueWithoutMaterialLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_WITHOUT_MATERIAL_LIGHT_ON");
-            BeaconLightBlueWithoutMaterialLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_WITHOUT_MATERIAL_LIGHT_BLINKING");
-            BeaconLightBlueAxisOverrideLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_AXIS_OVERRIDE_LIGHT_ON");
-            BeaconLightBlueAxisOverrideLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_AXIS_OVERRIDE_LIGHT_BLINKING");
+            BeaconLightRedPowerOnLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_POWER_ON_LIGHT_ON", MachineConstants.GetAlways); ;
+            BeaconLightRedPowerOnLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_POWER_ON_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightRedLoadingLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_LOADING_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightRedLoadingLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_LOADING_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightRedAlarmLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_ALARM_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightRedAlarmLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_ALARM_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightRedMessageLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_MESSAGE_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightRedMessageLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_MESSAGE_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightRedBatchLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_BATCH_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightRedBatchLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_BATCH_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightRedWithoutMaterialLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_WITHOUT_MATERIAL_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightRedWithoutMaterialLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_WITHOUT_MATERIAL_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightRedAxisOverrideLightOn = new SingleValueData<bool>("BEACON_LIGHT_RED_AXIS_OVERRIDE_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightRedAxisOverrideLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_RED_AXIS_OVERRIDE_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightGreenCycleRunningLightOn = new SingleValueData<bool>("BEACON_LIGHT_GREEN_CYCLE_RUNNING_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightGreenCycleRunningLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_GREEN_CYCLE_RUNNING_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightGreenCycleStoppedLightOn = new SingleValueData<bool>("BEACON_LIGHT_GREEN_CYCLE_STOPPED_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightGreenCycleStoppedLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_GREEN_CYCLE_STOPPED_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightGreenSettingModeLightOn = new SingleValueData<bool>("BEACON_LIGHT_GREEN_SETTING_MODE_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightGreenSettingModeLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_GREEN_SETTING_MODE_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightOrangeLoadingLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_LOADING_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightOrangeLoadingLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_LOADING_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightOrangeMessageLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_MESSAGE_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightOrangeMessageLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_MESSAGE_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightOrangeCycleRunningLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_CYCLE_RUNNING_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightOrangeCycleRunningLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_CYCLE_RUNNING_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightOrangeCycleStoppedLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_CYCLE_STOPPED_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightOrangeCycleStoppedLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_CYCLE_STOPPED_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightOrangeBatchLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_BATCH_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightOrangeBatchLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_BATCH_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightOrangeToolWornLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_TOOL_WORN_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightOrangeToolWornLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_TOOL_WORN_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightOrangeSettingModeLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_SETTING_MODE_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightOrangeSettingModeLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_SETTING_MODE_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightOrangeWithoutMaterialLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_WITHOUT_MATERIAL_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightOrangeWithoutMaterialLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_WITHOUT_MATERIAL_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightOrangeAxisOverrideLightOn = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_AXIS_OVERRIDE_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightOrangeAxisOverrideLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_ORANGE_AXIS_OVERRIDE_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBluePowerOnLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_POWER_ON_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBluePowerOnLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_POWER_ON_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBlueLoadingLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_LOADING_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueLoadingLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_LOADING_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBlueAlarmLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_ALARM_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueAlarmLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_ALARM_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBlueMessageLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_MESSAGE_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueMessageLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_MESSAGE_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBlueCycleRunningLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_CYCLE_RUNNING_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueCycleRunningLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_CYCLE_RUNNING_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBlueCycleStoppedLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_CYCLE_STOPPED_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueCycleStoppedLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_CYCLE_STOPPED_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBlueBatchLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_BATCH_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueBatchLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_BATCH_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLighBlueToolWornLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_TOOL_WORN_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueToolWornLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_TOOL_WORN_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBlueSettingModeLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_SETTING_MODE_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueSettingModeLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_SETTING_MODE_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBlueWithoutMaterialLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_WITHOUT_MATERIAL_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueWithoutMaterialLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_WITHOUT_MATERIAL_LIGHT_BLINKING", MachineConstants.GetAlways);
+            BeaconLightBlueAxisOverrideLightOn = new SingleValueData<bool>("BEACON_LIGHT_BLUE_AXIS_OVERRIDE_LIGHT_ON", MachineConstants.GetAlways);
+            BeaconLightBlueAxisOverrideLightBlinking = new SingleValueData<bool>("BEACON_LIGHT_BLUE_AXIS_OVERRIDE_LIGHT_BLINKING", MachineConstants.GetAlways);
         }
 
         #region Property
@@ -89,20 +90,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightRedPowerOnLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightRedPowerOnLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightRedPowerOnLightOn.Value = true;
                 }
@@ -110,7 +111,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedPowerOnLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightRedPowerOnLightBlinking.Value = true;
                 }
@@ -118,7 +119,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedPowerOnLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_RED_POWER_ON);
+                OnPropertyChanged();
             }
         }
 
@@ -134,20 +135,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightRedLoadingLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightRedLoadingLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightRedLoadingLightOn.Value = true;
                 }
@@ -155,7 +156,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedLoadingLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightRedLoadingLightBlinking.Value = true;
                 }
@@ -163,7 +164,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedLoadingLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_RED_LOADING);
+                OnPropertyChanged();
             }
         }
 
@@ -179,20 +180,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightRedAlarmLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightRedAlarmLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightRedAlarmLightOn.Value = true;
                 }
@@ -200,7 +201,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedAlarmLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightRedAlarmLightBlinking.Value = true;
                 }
@@ -208,7 +209,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedAlarmLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_RED_ALARM);
+                OnPropertyChanged();
             }
         }
 
@@ -224,20 +225,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightRedMessageLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightRedMessageLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightRedMessageLightOn.Value = true;
                 }
@@ -245,7 +246,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedMessageLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightRedMessageLightBlinking.Value = true;
                 }
@@ -253,7 +254,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedMessageLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_RED_MESSAGE);
+                OnPropertyChanged();
             }
         }
 
@@ -269,20 +270,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightRedBatchLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightRedBatchLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightRedBatchLightOn.Value = true;
                 }
@@ -290,7 +291,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedBatchLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightRedBatchLightBlinking.Value = true;
                 }
@@ -298,7 +299,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedBatchLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_RED_BATCH);
+                OnPropertyChanged();
             }
         }
 
@@ -314,20 +315,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightRedWithoutMaterialLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightRedWithoutMaterialLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightRedWithoutMaterialLightOn.Value = true;
                 }
@@ -335,7 +336,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedWithoutMaterialLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightRedWithoutMaterialLightBlinking.Value = true;
                 }
@@ -343,7 +344,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedWithoutMaterialLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_RED_WITHOUT_MATERIAL);
+                OnPropertyChanged();
             }
         }
 
@@ -359,20 +360,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightRedAxisOverrideLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightRedAxisOverrideLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightRedAxisOverrideLightOn.Value = true;
                 }
@@ -380,7 +381,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedAxisOverrideLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightRedAxisOverrideLightBlinking.Value = true;
                 }
@@ -388,7 +389,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightRedAxisOverrideLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_RED_AXIS_OVERRIDE);
+                OnPropertyChanged();
             }
         }
 
@@ -404,20 +405,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightGreenCycleRunningLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightGreenCycleRunningLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightGreenCycleRunningLightOn.Value = true;
                 }
@@ -425,7 +426,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightGreenCycleRunningLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightGreenCycleRunningLightBlinking.Value = true;
                 }
@@ -433,7 +434,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightGreenCycleRunningLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_GREEN_CYCLE_RUNNING);
+                OnPropertyChanged();
             }
         }
 
@@ -449,20 +450,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightGreenCycleStoppedLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightGreenCycleStoppedLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightGreenCycleStoppedLightOn.Value = true;
                 }
@@ -470,7 +471,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightGreenCycleStoppedLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightGreenCycleStoppedLightBlinking.Value = true;
                 }
@@ -478,7 +479,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightGreenCycleStoppedLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_GREEN_CYCLE_STOPPED);
+                OnPropertyChanged();
             }
         }
 
@@ -494,20 +495,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightGreenSettingModeLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightGreenSettingModeLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightGreenSettingModeLightOn.Value = true;
                 }
@@ -515,7 +516,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightGreenSettingModeLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightGreenSettingModeLightBlinking.Value = true;
                 }
@@ -523,7 +524,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightGreenSettingModeLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_GREEN_SETTING_MODE);
+                OnPropertyChanged();
             }
         }
 
@@ -539,20 +540,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightOrangeLoadingLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightOrangeLoadingLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightOrangeLoadingLightOn.Value = true;
                 }
@@ -560,7 +561,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeLoadingLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightOrangeLoadingLightBlinking.Value = true;
                 }
@@ -568,7 +569,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeLoadingLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_ORANGE_LOADING);
+                OnPropertyChanged();
             }
         }
 
@@ -584,20 +585,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightOrangeMessageLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightOrangeMessageLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightOrangeMessageLightOn.Value = true;
                 }
@@ -605,7 +606,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeMessageLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightOrangeMessageLightBlinking.Value = true;
                 }
@@ -613,7 +614,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeMessageLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_ORANGE_MESSAGE);
+                OnPropertyChanged();
             }
         }
 
@@ -629,20 +630,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightOrangeCycleRunningLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightOrangeCycleRunningLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightOrangeCycleRunningLightOn.Value = true;
                 }
@@ -650,7 +651,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeCycleRunningLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightOrangeCycleRunningLightBlinking.Value = true;
                 }
@@ -658,7 +659,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeCycleRunningLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_ORANGE_CYCLE_RUNNING);
+                OnPropertyChanged();
             }
         }
 
@@ -674,20 +675,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightOrangeCycleStoppedLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightOrangeCycleStoppedLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightOrangeCycleStoppedLightOn.Value = true;
                 }
@@ -695,7 +696,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeCycleStoppedLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightOrangeCycleStoppedLightBlinking.Value = true;
                 }
@@ -703,7 +704,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeCycleStoppedLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_ORANGE_CYCLE_STOPPED);
+                OnPropertyChanged();
             }
         }
 
@@ -719,20 +720,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightOrangeBatchLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightOrangeBatchLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightOrangeBatchLightOn.Value = true;
                 }
@@ -740,7 +741,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeBatchLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightOrangeBatchLightBlinking.Value = true;
                 }
@@ -748,7 +749,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeBatchLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_ORANGE_BATCH);
+                OnPropertyChanged();
             }
         }
 
@@ -764,20 +765,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightOrangeToolWornLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightOrangeToolWornLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightOrangeToolWornLightOn.Value = true;
                 }
@@ -785,7 +786,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeToolWornLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightOrangeToolWornLightBlinking.Value = true;
                 }
@@ -793,7 +794,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeToolWornLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_ORANGE_TOOL_WORN);
+                OnPropertyChanged();
             }
         }
 
@@ -809,20 +810,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightOrangeSettingModeLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightOrangeSettingModeLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightOrangeSettingModeLightOn.Value = true;
                 }
@@ -830,7 +831,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeSettingModeLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightOrangeSettingModeLightBlinking.Value = true;
                 }
@@ -838,7 +839,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeSettingModeLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_ORANGE_SETTING_MODE);
+                OnPropertyChanged();
             }
         }
 
@@ -854,20 +855,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightOrangeWithoutMaterialLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightOrangeWithoutMaterialLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightOrangeWithoutMaterialLightOn.Value = true;
                 }
@@ -875,7 +876,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeWithoutMaterialLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightOrangeWithoutMaterialLightBlinking.Value = true;
                 }
@@ -883,7 +884,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeWithoutMaterialLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_ORANGE_WITHOUT_MATERIAL);
+                OnPropertyChanged();
             }
         }
 
@@ -899,20 +900,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightOrangeAxisOverrideLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightOrangeAxisOverrideLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightOrangeAxisOverrideLightOn.Value = true;
                 }
@@ -920,7 +921,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeAxisOverrideLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightOrangeAxisOverrideLightBlinking.Value = true;
                 }
@@ -928,7 +929,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightOrangeAxisOverrideLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_ORANGE_AXIS_OVERRIDE);
+                OnPropertyChanged();
             }
         }
 
@@ -944,20 +945,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBluePowerOnLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBluePowerOnLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBluePowerOnLightOn.Value = true;
                 }
@@ -965,7 +966,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBluePowerOnLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBluePowerOnLightBlinking.Value = true;
                 }
@@ -973,7 +974,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBluePowerOnLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_POWER_ON);
+                OnPropertyChanged();
             }
         }
 
@@ -989,20 +990,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBlueLoadingLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueLoadingLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBlueLoadingLightOn.Value = true;
                 }
@@ -1010,7 +1011,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueLoadingLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueLoadingLightBlinking.Value = true;
                 }
@@ -1018,7 +1019,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueLoadingLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_LOADING);
+                OnPropertyChanged();
             }
         }
 
@@ -1034,20 +1035,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBlueAlarmLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueAlarmLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBlueAlarmLightOn.Value = true;
                 }
@@ -1055,7 +1056,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueAlarmLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueAlarmLightBlinking.Value = true;
                 }
@@ -1063,7 +1064,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueAlarmLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_ALARM);
+                OnPropertyChanged();
             }
         }
 
@@ -1079,20 +1080,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBlueMessageLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueMessageLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBlueMessageLightOn.Value = true;
                 }
@@ -1100,7 +1101,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueMessageLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueMessageLightBlinking.Value = true;
                 }
@@ -1108,7 +1109,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueMessageLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_MESSAGE);
+                OnPropertyChanged();
             }
         }
 
@@ -1124,20 +1125,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBlueCycleRunningLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueCycleRunningLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBlueCycleRunningLightOn.Value = true;
                 }
@@ -1145,7 +1146,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueCycleRunningLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueCycleRunningLightBlinking.Value = true;
                 }
@@ -1153,7 +1154,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueCycleRunningLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_CYCLE_RUNNING);
+                OnPropertyChanged();
             }
         }
 
@@ -1169,20 +1170,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBlueCycleStoppedLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueCycleStoppedLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBlueCycleStoppedLightOn.Value = true;
                 }
@@ -1190,7 +1191,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueCycleStoppedLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueCycleStoppedLightBlinking.Value = true;
                 }
@@ -1198,7 +1199,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueCycleStoppedLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_CYCLE_STOPPED);
+                OnPropertyChanged();
             }
         }
 
@@ -1214,20 +1215,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBlueBatchLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueBatchLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBlueBatchLightOn.Value = true;
                 }
@@ -1235,7 +1236,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueBatchLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueBatchLightBlinking.Value = true;
                 }
@@ -1243,7 +1244,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueBatchLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_BATCH);
+                OnPropertyChanged();
             }
         }
 
@@ -1259,20 +1260,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLighBlueToolWornLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueToolWornLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLighBlueToolWornLightOn.Value = true;
                 }
@@ -1280,7 +1281,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLighBlueToolWornLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueToolWornLightBlinking.Value = true;
                 }
@@ -1288,7 +1289,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueToolWornLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_TOOL_WORN);
+                OnPropertyChanged();
             }
         }
 
@@ -1304,20 +1305,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBlueSettingModeLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueSettingModeLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBlueSettingModeLightOn.Value = true;
                 }
@@ -1325,7 +1326,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueSettingModeLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueSettingModeLightBlinking.Value = true;
                 }
@@ -1333,7 +1334,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueSettingModeLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_SETTING_MODE);
+                OnPropertyChanged();
             }
         }
 
@@ -1349,20 +1350,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBlueWithoutMaterialLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueWithoutMaterialLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBlueWithoutMaterialLightOn.Value = true;
                 }
@@ -1370,7 +1371,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueWithoutMaterialLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueWithoutMaterialLightBlinking.Value = true;
                 }
@@ -1378,7 +1379,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueWithoutMaterialLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_WITHOUT_MATERIAL);
+                OnPropertyChanged();
             }
         }
 
@@ -1394,20 +1395,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (Convert.ToBoolean(BeaconLightBlueAxisOverrideLightOn.Value))
                 {
-                    return EnumConfigurableLight.On;
+                    return EnumConfigurableLight.LightOn;
                 }
                 else if (Convert.ToBoolean(BeaconLightBlueAxisOverrideLightBlinking.Value))
                 {
-                    return EnumConfigurableLight.Blink;
+                    return EnumConfigurableLight.LightBlinking;
                 }
                 else
                 {
-                    return EnumConfigurableLight.Off;
+                    return EnumConfigurableLight.LightOff;
                 }
             }
             set
             {
-                if (value == EnumConfigurableLight.On)
+                if (value == EnumConfigurableLight.LightOn)
                 {
                     BeaconLightBlueAxisOverrideLightOn.Value = true;
                 }
@@ -1415,7 +1416,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueAxisOverrideLightOn.Value = false;
                 }
-                if (value == EnumConfigurableLight.Blink)
+                if (value == EnumConfigurableLight.LightBlinking)
                 {
                     BeaconLightBlueAxisOverrideLightBlinking.Value = true;
                 }
@@ -1423,7 +1424,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     BeaconLightBlueAxisOverrideLightBlinking.Value = false;
                 }
-                OnPropertyChanged(Localization.MachineSpecific.StringsMachine.MachineManagerPage_BEACON_LIGHT_BLUE_AXIS_OVERRIDE);
+                OnPropertyChanged();
             }
         }
         

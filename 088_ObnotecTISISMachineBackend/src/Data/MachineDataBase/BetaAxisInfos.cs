@@ -1,6 +1,8 @@
+using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -18,11 +20,11 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             Name = _AxisName;
             // The data key is "PositionValue" followed by the axis number, so axis 2 reads
             // "PositionValue2"; each axis needs its own number to avoid sharing a reading.
-            PositionValue = new SingleValueData<int>("PositionValue" + _AxisNumber);                        
+            PositionValue = new SingleValueData<int>("PositionValue" + _AxisNumber, MachineConstants.GetAlways);                        
             // Must follow the PositionValue assignment because the lambda reads
             // PositionValue.Value; the 6400.0 divisor forces floating division, so a raw 12800
             // gives 2.0 rather than an integer result.
-            Position = new PooledSpecialValueData<double>("Position", 100, () => PositionValue.Value / 6400.0, null);
+            Position = new PooledSpecialValueData<double>("Position", TimeSpan.FromMilliseconds(100), () => PositionValue.Value / 6400.0, null);
         }
 
         string _Name;

@@ -1,20 +1,11 @@
-using Obnotec.ISIS.ISOAnalyzer.ProcessIsoData;
-using Obnotec.ISIS.ISOAnalyzer.StaticsOfCNC;
-using Obnotec.ISIS.ISOAnalyzer.StaticsOfCNC.Statics;
 using Obnotec.TISIS.Database;
-using Obnotec.TISIS.MachineBackend.Common.Data;
-using Obnotec.TISIS.MachineBackend.Data.MachineApplication;
-using Obnotec.TISIS.MachineBackend.Notification;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 
-using Common.Data;
 
 using DNCLib;
 
-using DNCLibFunctions;
 
-using EventlogParameterContext;
 
 using System;
 using System.Collections.Generic;
@@ -346,7 +337,7 @@ public void SetCncModeRequest(EnumCncMode _Mode)
 		                                        _ex,
 		                                        (short)TisisSoftware.MachineBackend,
 		                                        System.Diagnostics.EventLogEntryType.Information,
-		                                        (short)CncDataAccessService.NotificationIssId.CLREXCEPTION );
+		                                        (short)NotificationIssId.CLREXCEPTION );
 
 		    // On a failed write, the failure is reported and communication is reset before the
 		    // same write is tried once more. An exception from the retry is not caught here and
@@ -564,7 +555,7 @@ private void ActiveChannelData_OnPropertyChanged( object sender, PropertyChanged
     {
 	  // Only a change of Value triggers a re-read. The channel is read back from the CSTATCHAN
 	  // cursor, not from this pooled byte.
-	  if (e.PropertyName == nameof(PooledData<short>.Value))
+	  if (e.PropertyName == nameof(PooledSingleValueData<short>.Value))
 	      ActiveChannel = GetChannel( );
     }
 
@@ -574,9 +565,9 @@ public void SetChannel( short _Channel )
 	  // selects CHANNEL1 + 2. Channels 1 and 2, and zero or negative values, all select
 	  // CHANNELABS.
 	  if (_Channel > 2)
-	      CncDataAccessService.Cursors[EnumCncCursorID.FlagChanSelect].SetValue( (short)( EnumChannelSelect.CHANNEL1 + ( _Channel - 1 ) ) );
+	      CncCursors.Cursors[EnumCncCursorID.FlagChanSelect].SetValue( (short)( EnumChannelSelect.CHANNEL1 + ( _Channel - 1 ) ) );
 	  else
-	      CncDataAccessService.Cursors[EnumCncCursorID.FlagChanSelect].SetValue( (short)EnumChannelSelect.CHANNELABS );
+	      CncCursors.Cursors[EnumCncCursorID.FlagChanSelect].SetValue( (short)EnumChannelSelect.CHANNELABS );
     }
 
 /// <summary>
@@ -584,13 +575,13 @@ public void SetChannel( short _Channel )
 /// 1.
 /// </summary>
 public short GetChannel( ) =>
-	  (short)( CncDataAccessService.Cursors[EnumCncCursorID.CSTATCHAN].GetValue<short>( ) + 1 );
+	  (short)( CncCursors.Cursors[EnumCncCursorID.CSTATCHAN].GetValue<short>( ) + 1 );
 
 /// <summary>
 /// Inverts the cursor bits and keeps only the low six. For example, a raw value of 0b000101 gives
 /// ~5 &amp; 63 = 58 (0b111010).
 /// </summary>
-private short AxisCorrespondanceData => (short)( ~CncDataAccessService.Cursors[EnumCncCursorID.SAXESCORRES].GetValue<short>( ) & 63 );
+private short AxisCorrespondanceData => (short)( ~CncCursors.Cursors[EnumCncCursorID.SAXESCORRES].GetValue<short>( ) & 63 );
 
 /// <summary>
 /// The current mode is taken from CncModeRequestData, not from Mode. Values outside EnumCncModeRead
@@ -620,7 +611,7 @@ private void SafetyTestTimeRemaing_OnPropertyChanged(object sender, PropertyChan
     {
 	  // Forwards only changes of Value, renamed to SatetyTestTime, so bindings to the derived
 	  // TimeSpan refresh. Other property names are ignored.
-	  if (e.PropertyName == nameof(PooledData<double>.Value))
+	  if (e.PropertyName == nameof(PooledSingleValueData<double>.Value))
 	      OnPropertyChanged( nameof(SatetyTestTime) );
     }
 
@@ -677,7 +668,7 @@ public PooledSingleValueData<bool> CycleRun
 
 private void OnCycleRunPropertyChanged( object sender, PropertyChangedEventArgs e )
     {
-	  if (e.PropertyName == nameof(PooledData<bool>.Value))
+	  if (e.PropertyName == nameof(PooledSingleValueData<bool>.Value))
 	  {
 	      // Raises IsCycleRunning with the new value, true on cycle start and false on stop.
 	      // CycleRun is read again here rather than taken from the sender.
@@ -712,7 +703,7 @@ public PooledMultipleValueData<int> ItpInfos
 
 private void ItpInfos_OnPropertyChanged( object sender, PropertyChangedEventArgs e )
     {
-	  if (e.PropertyName == nameof(PooledData<int[]>.Value))
+	  if (e.PropertyName == nameof(PooledSingleValueData<int>.Value))
 	  {
 	      // Both derived values come from the same array, so each change of Value notifies both.
 	      OnPropertyChanged( nameof(ProgramNumber) );

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
 using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -26,14 +27,14 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             // Every value is bound to the SPINDLE1 machine variable passed here. Its role is
             // MachineToTisis, so it carries data from the machine to the software. The variable
             // names differ from the property names, so check the constant when rebinding.
-            ChipConveyorActivation  = new SingleValueData<bool>(Constants.MAIN_SHAFT_FEED_ENABLE_SPINDLE1, SingleValueData<bool>.Role.MachineToTisis);
-            ChipConveyorRunningTime = new SingleValueData<Int16>(Constants.MAIN_SHAFT_FEED_TIMEON_SPINDLE1, SingleValueData<Int16>.Role.MachineToTisis);
-            ChipConveyorStopTime    = new SingleValueData<Int16>(Constants.MAIN_SHAFT_FEED_TIMEOFF_SPINDLE1, SingleValueData<Int16>.Role.MachineToTisis);
+            ChipConveyorActivation  = new SingleValueData<bool>(Constants.MAIN_SHAFT_FEED_ENABLE_SPINDLE1, MachineConstants.GetAlways);
+            ChipConveyorRunningTime = new SingleValueData<Int16>(Constants.MAIN_SHAFT_FEED_TIMEON_SPINDLE1, MachineConstants.GetAlways);
+            ChipConveyorStopTime    = new SingleValueData<Int16>(Constants.MAIN_SHAFT_FEED_TIMEOFF_SPINDLE1, MachineConstants.GetAlways);
 
             // Part conveyor values use the same role as the chip conveyor values.
-            PartConveyorActivation  = new SingleValueData<bool>(Constants.BUNDLE_TASK_STOP_DELOOP_SPINDLE1, SingleValueData<bool>.Role.MachineToTisis);
-            PartConveyorRunningTime = new SingleValueData<Int16>(Constants.BUNDLE_TASK_STOP_DELOOPING_TIME_SPINDLE1, SingleValueData<Int16>.Role.MachineToTisis);
-            PartConveyorManualCycle = new SingleValueData<bool>(Constants.BUNDLE_TASK_STOP_JUMP_SPINDLE1, SingleValueData<bool>.Role.MachineToTisis);
+            PartConveyorActivation  = new SingleValueData<bool>(Constants.BUNDLE_TASK_STOP_DELOOP_SPINDLE1, MachineConstants.GetAlways);
+            PartConveyorRunningTime = new SingleValueData<Int16>(Constants.BUNDLE_TASK_STOP_DELOOPING_TIME_SPINDLE1, MachineConstants.GetAlways);
+            PartConveyorManualCycle = new SingleValueData<bool>(Constants.BUNDLE_TASK_STOP_JUMP_SPINDLE1, MachineConstants.GetAlways);
         }
 
         #endregion;

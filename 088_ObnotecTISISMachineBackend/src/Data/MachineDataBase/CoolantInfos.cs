@@ -1,8 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using TISIS.MachineBackend.Access.Constants;
 using TISIS.MachineBackend.Access.Data;
-using Obnotec.EventLogger;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -11,15 +10,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
     /// the machine's software version reports it, otherwise it stays null with its Present flag
     /// false.
     /// </summary>
-    public class CoolantInfos : INotifyPropertyChanged
+    public partial class CoolantInfos : INotifyPropertyChanged
     {
         public readonly StaticsMachineInformations StaticsMachineInformations;
 
         public CoolantInfos(StaticsMachineInformations _StaticsMachineInformations)
         {
             StaticsMachineInformations = _StaticsMachineInformations;
-            CoolantInactivation = new SingleValueData<bool>(CncMemoryLocation.InactifCoolant);
-            CoolantPressureControlInhibition = new SingleValueData<bool>(CncMemoryLocation.InactifGestionPressionCoolant);
+            CoolantInactivation = new SingleValueData<bool>(CncMemoryLocation.InactifCoolant, MachineConstants.GetAlways);
+            CoolantPressureControlInhibition = new SingleValueData<bool>(CncMemoryLocation.InactifGestionPressionCoolant, MachineConstants.GetAlways);
             // True from version 313 upward; this flag is set independently of the per-valve checks
             // below, which start at 319.
             CoolantEvManagement = (_StaticsMachineInformations.NumericVersion > 312);
@@ -28,49 +27,49 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             // null.
             if (_StaticsMachineInformations.NumericVersion >= 319)
             {
-                CoolantEv1 = new SingleValueData<bool>(CncMemoryLocation.Coolant1);
+                CoolantEv1 = new SingleValueData<bool>(CncMemoryLocation.Coolant1, MachineConstants.GetAlways);
                 CoolantEv1Present = true;
             }
 
             if (_StaticsMachineInformations.NumericVersion >= 320)
             {
-                CoolantEv2 = new SingleValueData<bool>(CncMemoryLocation.Coolant2);
+                CoolantEv2 = new SingleValueData<bool>(CncMemoryLocation.Coolant2, MachineConstants.GetAlways);
                 CoolantEv2Present = true;
             }
 
             if (_StaticsMachineInformations.NumericVersion >= 319)
             {
-                CoolantEv3 = new SingleValueData<bool>(CncMemoryLocation.Coolant3);
+                CoolantEv3 = new SingleValueData<bool>(CncMemoryLocation.Coolant3, MachineConstants.GetAlways);
                 CoolantEv3Present = true;
             }
 
             if (_StaticsMachineInformations.NumericVersion >= 320)
             {
-                CoolantEv4 = new SingleValueData<bool>(CncMemoryLocation.Coolant4);
+                CoolantEv4 = new SingleValueData<bool>(CncMemoryLocation.Coolant4, MachineConstants.GetAlways);
                 CoolantEv4Present = true;
             }
 
             if (_StaticsMachineInformations.NumericVersion >= 319)
             {
-                CoolantEv5 = new SingleValueData<bool>(CncMemoryLocation.Coolant5);
+                CoolantEv5 = new SingleValueData<bool>(CncMemoryLocation.Coolant5, MachineConstants.GetAlways);
                 CoolantEv5Present = true;
             }
 
             if (_StaticsMachineInformations.NumericVersion >= 320)
             {
-                CoolantEv6 = new SingleValueData<bool>(CncMemoryLocation.Coolant6);
+                CoolantEv6 = new SingleValueData<bool>(CncMemoryLocation.Coolant6, MachineConstants.GetAlways);
                 CoolantEv6Present = true;
             }
 
             if (_StaticsMachineInformations.NumericVersion >= 319)
             {
-                CoolantEv7 = new SingleValueData<bool>(CncMemoryLocation.Coolant7);
+                CoolantEv7 = new SingleValueData<bool>(CncMemoryLocation.Coolant7, MachineConstants.GetAlways);
                 CoolantEv7Present = true;
             }
 
             if (_StaticsMachineInformations.NumericVersion >= 320)
             {
-                CoolantEv8 = new SingleValueData<bool>(CncMemoryLocation.Coolant8);
+                CoolantEv8 = new SingleValueData<bool>(CncMemoryLocation.Coolant8, MachineConstants.GetAlways);
                 CoolantEv8Present = true;
             }
 
@@ -79,7 +78,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             CoolantPreheatPresent = _StaticsMachineInformations.CoolantPreheatMax > 0;
             // Created unconditionally, so it is never null even when CoolantPreheatPresent is
             // false.
-            CoolantPreheatBypass = new SingleValueData<bool>(CncMemoryLocation.EtatPreChauffageCoolant);
+            CoolantPreheatBypass = new SingleValueData<bool>(CncMemoryLocation.EtatPreChauffageCoolant, MachineConstants.GetAlways);
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access;
-using TISIS.Localization;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -38,17 +37,17 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// time already counted under the old one. CallerMemberName raises the change as
         /// "AfterProductionTime".
         /// </summary>
-        public Int16 AfterProductionTime { get { return (Int16) this.EcoModeAfterProductionTime; } set { this.EcoModeAfterProductionTime.SetValue(value); this.EcoModeAfterProductionCurrentTime.SetValue(0); OnPropertyChanged(); } }
+        public Int16 AfterProductionTime { get { return this.EcoModeAfterProductionTime.Value; } set { this.EcoModeAfterProductionTime.SetValue(value); this.EcoModeAfterProductionCurrentTime.SetValue(0); OnPropertyChanged(); } }
         /// <summary>
         /// Same rule for the inactivity limit: the value is stored, its countdown is reset to 0,
         /// then bound screens are told.
         /// </summary>
-        public Int16 InactivityTime { get { return (Int16) this.EcoModeAfterInactivityTime; } set { this.EcoModeAfterInactivityTime.SetValue(value); this.EcoModeAfterInactivityCurrentTime.SetValue(0); OnPropertyChanged(); } }
+        public Int16 InactivityTime { get { return this.EcoModeAfterInactivityTime.Value; } set { this.EcoModeAfterInactivityTime.SetValue(value); this.EcoModeAfterInactivityCurrentTime.SetValue(0); OnPropertyChanged(); } }
         /// <summary>
         /// Same rule for the lamp limit; only the wrapper property's name is raised, never the name
         /// of the inner SingleValueData.
         /// </summary>
-        public Int16 LampInactivityTime { get { return (Int16)this.EcoModeLampInactivityTime; } set { this.EcoModeLampInactivityTime.SetValue(value); this.EcoModeLampInactivityCurrentTime.SetValue(0); OnPropertyChanged(); } }
+        public Int16 LampInactivityTime { get { return this.EcoModeLampInactivityTime.Value; } set { this.EcoModeLampInactivityTime.SetValue(value); this.EcoModeLampInactivityCurrentTime.SetValue(0); OnPropertyChanged(); } }
 
         public SingleValueData<bool> EcoModeActivation { 
             get; 

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using Holders;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Pooling;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -11,7 +12,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             // The option is registered with the shared pooled value list, so its value is polled
             // from the machine rather than held locally; the label comes from a resource string.
-            LongPartEjectorActivation = new SingleValueData<bool>(ResourceStringReader.ReadString(21024), PoolingService.PooledValueList);
+            LongPartEjectorActivation = new SingleValueData<bool>(ResourceStringReader.ReadString(21024), MachineConstants.GetAlways);
         }
 
         #region Properties

@@ -230,7 +230,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 // The getter reads the PMC1 register, so it reflects a change started elsewhere as
                 // well as one started through this setter.
-                return (SelectedGuideBushEnum == EnumSelectedGuideBush.ChangeGuideBushIsActive);
+                return (SelectedGuideBushEnum == EnumSelectedGuideBush.GuideBushChange);
             }
             set
             {
@@ -240,7 +240,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     // Only the PMC1 register is written here. The DCS selection register keeps its
                     // previous value.
-                    SelectedGuideBushPmc1.CommunicationValue = (int)EnumSelectedGuideBush.ChangeGuideBushIsActive;
+                    SelectedGuideBushPmc1.CommunicationValue = (int)EnumSelectedGuideBush.GuideBushChange;
 
                     // Set NC simulated values to the actual values.
                     HeadStockMaxLimit.CommunicationValueNcSimulated = GuideBushChangeLimitPlus.CommunicationValue / mConvertTicksToSteps;
@@ -280,13 +280,13 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     // This case takes the guide bush change values and leaves
                     // GuideBushDcsActivation as it is, unlike the other cases.
-                    case EnumSelectedGuideBush.NoGuideBush:
+                    case EnumSelectedGuideBush.WithoutGuideBush:
                         HeadStockMaxLimit.CommunicationValueNcSimulated = GuideBushChangeLimitPlus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockMinLimit.CommunicationValueNcSimulated = GuideBushChangeLimitMinus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockReference.CommunicationValueNcSimulated = GuideBushChangeReference.CommunicationValue / mConvertTicksToSteps;
 
                         break;
-                    case EnumSelectedGuideBush.GuideBushFixed:
+                    case EnumSelectedGuideBush.FixedGuideBush:
                         HeadStockMaxLimit.CommunicationValueNcSimulated = WithoutGuideBushLimitPlus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockMinLimit.CommunicationValueNcSimulated = WithoutGuideBushLimitMinus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockReference.CommunicationValueNcSimulated = WithoutGuideBushReference.CommunicationValue / mConvertTicksToSteps;
@@ -294,47 +294,46 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                         // nonzero. A limit of exactly 0.0 turns it off.
                         GuideBushDcsActivation.CommunicationValue = (HeadStockMaxDcsLimit.CommunicationValue != 0);
                         break;
-                    case EnumSelectedGuideBush.GuideBushTurningSteady:
+                    case EnumSelectedGuideBush.TurningGuideBush:
                         HeadStockMaxLimit.CommunicationValueNcSimulated = FixedGuideBushLimitPlus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockMinLimit.CommunicationValueNcSimulated = FixedGuideBushLimitMinus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockReference.CommunicationValueNcSimulated = FixedGuideBushReference.CommunicationValue / mConvertTicksToSteps;
                         GuideBushDcsActivation.CommunicationValue = (HeadStockMaxDcsLimit.CommunicationValue != 0);
                         break;
-                    case EnumSelectedGuideBush.GuideBushMotorRotatableToSpindleSpeed:
+                    case EnumSelectedGuideBush.ConfigurableGuideBush:
                         HeadStockMaxLimit.CommunicationValueNcSimulated = TurningGuideBushLimitPlus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockMinLimit.CommunicationValueNcSimulated = TurningGuideBushLimitMinus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockReference.CommunicationValueNcSimulated = TurningGuideBushReference.CommunicationValue / mConvertTicksToSteps;
                         GuideBushDcsActivation.CommunicationValue = (HeadStockMaxDcsLimit.CommunicationValue != 0);
                         break;
-                    case EnumSelectedGuideBush.GuideBushDirectDrive:
+                    case EnumSelectedGuideBush.DirectDriveGuideBush:
                         HeadStockMaxLimit.CommunicationValueNcSimulated = DirectDriveGuideBushLimitPlus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockMinLimit.CommunicationValueNcSimulated = DirectDriveGuideBushLimitMinus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockReference.CommunicationValueNcSimulated = DirectDriveGuideBushReference.CommunicationValue / mConvertTicksToSteps;
                         GuideBushDcsActivation.CommunicationValue = (HeadStockMaxDcsLimit.CommunicationValue != 0);
                         break;
-                    case EnumSelectedGuideBush.AutoAdjust:
+                    case EnumSelectedGuideBush.AutoAdjustGuideBush:
                     // Both auto-adjust variants share the same set of limits.
-                    case EnumSelectedGuideBush.AutoAdjust2:
+                    case EnumSelectedGuideBush.DrivableAutoAdjustGuideBush:
                         HeadStockMaxLimit.CommunicationValueNcSimulated = AutoAdjustGuideBushLimitPlus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockMinLimit.CommunicationValueNcSimulated = AutoAdjustGuideBushLimitMinus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockReference.CommunicationValueNcSimulated = AutoAdjustGuideBushReference.CommunicationValue / mConvertTicksToSteps;
                         GuideBushDcsActivation.CommunicationValue = (HeadStockMaxDcsLimit.CommunicationValue != 0);
                         break;
-                    case EnumSelectedGuideBush.GuideBushHabegger:
+                    case EnumSelectedGuideBush.HabbegerGuideBush:
                         HeadStockMaxLimit.CommunicationValueNcSimulated = HabbegerGuideBushLimitPlus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockMinLimit.CommunicationValueNcSimulated = HabbegerGuideBushLimitMinus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockReference.CommunicationValueNcSimulated = HabbegerGuideBushReference.CommunicationValue / mConvertTicksToSteps;
                         GuideBushDcsActivation.CommunicationValue = (HeadStockMaxDcsLimit.CommunicationValue != 0);
                         break;
-                    case EnumSelectedGuideBush.ChangeGuideBushIsActive:
+                    case EnumSelectedGuideBush.GuideBushChange:
                         HeadStockMaxLimit.CommunicationValueNcSimulated = GuideBushChangeLimitPlus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockMinLimit.CommunicationValueNcSimulated = GuideBushChangeLimitMinus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockReference.CommunicationValueNcSimulated = GuideBushChangeReference.CommunicationValue / mConvertTicksToSteps;
                         GuideBushDcsActivation.CommunicationValue = (HeadStockMaxDcsLimit.CommunicationValue != 0);
                         break;
-                    case EnumSelectedGuideBush.BiconicSpring:
-                    // BiconicSpring and CollectOff share the biconic clamp limits.
-                    case EnumSelectedGuideBush.CollectOff:
+                    case EnumSelectedGuideBush.WithoutGuideBushWithBiconicClamp:
+                    // BiconicSpring takes the biconic clamp limits.
                         HeadStockMaxLimit.CommunicationValueNcSimulated = BiconicClampGuideBushLimitPlus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockMinLimit.CommunicationValueNcSimulated = BiconicClampGuideBushLimitMinus.CommunicationValue / mConvertTicksToSteps;
                         HeadStockReference.CommunicationValueNcSimulated = BiconicClampGuideBushReference.CommunicationValue / mConvertTicksToSteps;

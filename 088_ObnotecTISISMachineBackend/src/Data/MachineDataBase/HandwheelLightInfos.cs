@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
     /// Holds the handwheel light status and whether that status has been applied, each bound to its
     /// own API data id.
     /// </summary>
-    public class HandwheelLightInfos
+    public partial class HandwheelLightInfos
     {
         #region var
 

@@ -2,6 +2,7 @@ using System.Windows;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -60,18 +61,18 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         public HighPressureSystemInfos()
         {
-            this._System1560BarsActivation = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560BarsActivation, false);
-            this._System1560Bars8Valves = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560Bars8Valves, false);
-            this._System1560BarsActivationWithoutCooling = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560BarsActivationWithoutCooling, false);
-            this._System1560BarsPumpActivationWithoutValves = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560BarsPumpActivationWithoutValves, false);
-            this._System1560BarsAlarmActivationWithoutCommand = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560BarsAlarmActivationWithoutCommand, false);
-            this._System120340BarsActivation = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340BarsActivation, false);
-            this._System120340StopWithSpindle = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340StopWithSpindle, false);
-            this._System120340BarsActivationWithoutCooling = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340BarsActivationWithoutCooling, false);
-            this._System120340BarsPumpActivationWithoutValves = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340BarsPumpActivationWithoutValves, false);
-            this._System120340BarsAlarmActivationWithoutCommand = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340BarsAlarmActivationWithoutCommand, false);
-            this._SystemCoolingActivation = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_SystemCoolingActivation, false);
-            this._FluidManagerActivation = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_FluidManagerActivation, false);
+            this._System1560BarsActivation = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560BarsActivation, MachineConstants.GetAlways);
+            this._System1560Bars8Valves = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560Bars8Valves, MachineConstants.GetAlways);
+            this._System1560BarsActivationWithoutCooling = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560BarsActivationWithoutCooling, MachineConstants.GetAlways);
+            this._System1560BarsPumpActivationWithoutValves = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560BarsPumpActivationWithoutValves, MachineConstants.GetAlways);
+            this._System1560BarsAlarmActivationWithoutCommand = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_1560BarsAlarmActivationWithoutCommand, MachineConstants.GetAlways);
+            this._System120340BarsActivation = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340BarsActivation, MachineConstants.GetAlways);
+            this._System120340StopWithSpindle = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340StopWithSpindle, MachineConstants.GetAlways);
+            this._System120340BarsActivationWithoutCooling = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340BarsActivationWithoutCooling, MachineConstants.GetAlways);
+            this._System120340BarsPumpActivationWithoutValves = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340BarsPumpActivationWithoutValves, MachineConstants.GetAlways);
+            this._System120340BarsAlarmActivationWithoutCommand = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_120340BarsAlarmActivationWithoutCommand, MachineConstants.GetAlways);
+            this._SystemCoolingActivation = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_SystemCoolingActivation, MachineConstants.GetAlways);
+            this._FluidManagerActivation = new SingleValueData<bool>(MachineDatasetUtilities.DatsetIDOf_FluidManagerActivation, MachineConstants.GetAlways);
         }
         #endregion
 

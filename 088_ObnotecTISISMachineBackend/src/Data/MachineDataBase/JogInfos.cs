@@ -7,6 +7,7 @@ using System.Windows.Threading;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
 using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -45,7 +46,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 					// handler calls back in.
 					if (this.HandleIncData.Value != (byte)value)
 					{
-						this.HandleIncData.Value = (byte)value;
+						this.HandleIncData.SetValue((byte)value);
 						return;
 					}
 				}
@@ -69,7 +70,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 				// handler sets the field from the decoded name.
 				if (this.CodeToAxisName(this.SelectedAxisData.Value) != value)
 				{
-					this.SelectedAxisData.Value = this.AxisNameToCode(value);
+					this.SelectedAxisData.SetValue(this.AxisNameToCode(value));
 					return;
 				}
 				if (this.m_SelectedAxisName != value)
@@ -110,10 +111,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 			this.m_MachineInfos = _MachineInfos;
 			// Runs before HandleIncData exists, so the null check lets OFF go straight into the
 			// field.
-			this.SetHandleInc(EnumHandleInc.OFF);
-			this.HandleIncData = new PooledSingleValueData <byte>("HandleInc", Dispatcher.CurrentDispatcher);
+			this.SetHandleInc(EnumHandleInc.None);
+			this.HandleIncData = new PooledSingleValueData <byte>("HandleInc", MachineConstants.Refresh100MilliSecond);
 			this.HandleIncData.PropertyChanged += new PropertyChangedEventHandler(this.HandleIncData_PropertyChanged);
-			this.SelectedAxisData = new PooledSingleValueData <Int16>("JogInfos.PositionAxis", Dispatcher.CurrentDispatcher);
+			this.SelectedAxisData = new PooledSingleValueData <Int16>("JogInfos.PositionAxis", MachineConstants.Refresh100MilliSecond);
 			this.SelectedAxisData.PropertyChanged += new PropertyChangedEventHandler(this.SelectedAxisData_PropertyChanged);
 		}
 
@@ -227,7 +228,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 				this.SetHandleInc((EnumHandleInc)this.HandleIncData.Value);
 				return;
 			}
-			this.SetHandleInc(EnumHandleInc.OFF);
+			this.SetHandleInc(EnumHandleInc.None);
 		}
 
 		private void SelectedAxisData_PropertyChanged(object _Sender, PropertyChangedEventArgs _Arg)

@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
     /// Holds the interpreter's M-codes and maps the first one to the controller's own M-code using
     /// the per-spindle settings.
     /// </summary>
-    public class MCodeInfos : INotifyPropertyChanged
+    public partial class MCodeInfos : INotifyPropertyChanged
     {
         private PooledSingleValueData<int> PooledSingleValueData_FirstMCode;
         private PooledSingleValueData<short> PooledSingleValueData_SecondMCode;

@@ -22,29 +22,29 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// Every setter in this class raises the change notice under the ApplicationVersion name,
         /// not under its own property name.
         /// </summary>
-        public SingleValueData<bool> PtoMachine { get => _PtoMachine; set { _PtoMachine = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> PtoMachine { get => _PtoMachine; set { _PtoMachine = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
         /// <summary>Maszyna ISO</summary>
-        public SingleValueData<bool> IsoMachine { get => _IsoMachine; set { _IsoMachine = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> IsoMachine { get => _IsoMachine; set { _IsoMachine = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private OptionsInfos _OptionsInfos;
         /// <summary>Informacje o opcjach maszyny</summary>
-        public OptionsInfos OptionsInfos { get => _OptionsInfos; set { _OptionsInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public OptionsInfos OptionsInfos { get => _OptionsInfos; set { _OptionsInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private MachineInfos _MachineInfos;
         /// <summary>Informacje o maszynie</summary>
-        public MachineInfos MachineInfos { get => _MachineInfos; set { _MachineInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public MachineInfos MachineInfos { get => _MachineInfos; set { _MachineInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private CncInfos _CncInfos;
         /// <summary>Informacje o układzie CNC</summary>
-        public CncInfos CncInfos { get => _CncInfos; set { _CncInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public CncInfos CncInfos { get => _CncInfos; set { _CncInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private AlarmInfos _AlarmInfos;
         /// <summary>Informacje o alarmach maszyny</summary>
-        public AlarmInfos AlarmInfos { get => _AlarmInfos; set { _AlarmInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public AlarmInfos AlarmInfos { get => _AlarmInfos; set { _AlarmInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private PartsInfos _PartsInfos;
         /// <summary>Informacje o produkcji maszyny</summary>
-        public PartsInfos PartsInfos { get => _PartsInfos; set { _PartsInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public PartsInfos PartsInfos { get => _PartsInfos; set { _PartsInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private HandwheelLightInfos _HandwheelLightInfos;
         /// <summary>
@@ -54,162 +54,162 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 
         private bool _SensorPresents;
         /// <summary>Czy maszyna posiada jakieś czujniki</summary>
-        public bool SensorPresents { get => _SensorPresents; set { _SensorPresents = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public bool SensorPresents { get => _SensorPresents; set { _SensorPresents = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private List<SensorInfos> _MachineSensorInfos = new List<SensorInfos>();
         /// <summary>Lista czujników z danymi</summary>
-        public List<SensorInfos> MachineSensorInfos { get => _MachineSensorInfos; set { _MachineSensorInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public List<SensorInfos> MachineSensorInfos { get => _MachineSensorInfos; set { _MachineSensorInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _BeaconLightRedLightPresent;
         /// <summary>Informacja czy istnieje czerwona sygnalizacja</summary>
-        public SingleValueData<bool> BeaconLightRedLightPresent { get => _BeaconLightRedLightPresent; set { _BeaconLightRedLightPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> BeaconLightRedLightPresent { get => _BeaconLightRedLightPresent; set { _BeaconLightRedLightPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _BeaconLightGreenLightPresent;
         /// <summary>Informacja czy istnieje zielona sygnalizacja</summary>
-        public SingleValueData<bool> BeaconLightGreenLightPresent { get => _BeaconLightGreenLightPresent; set { _BeaconLightGreenLightPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> BeaconLightGreenLightPresent { get => _BeaconLightGreenLightPresent; set { _BeaconLightGreenLightPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _BeaconLightOrangeLightPresent;
         /// <summary>Informacja czy istnieje pomarańczowa sygnalizacja</summary>
-        public SingleValueData<bool> BeaconLightOrangeLightPresent { get => _BeaconLightOrangeLightPresent; set { _BeaconLightOrangeLightPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> BeaconLightOrangeLightPresent { get => _BeaconLightOrangeLightPresent; set { _BeaconLightOrangeLightPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _BeaconLightBlueLightPresent;
         /// <summary>Informacja czy istnieje niebieska sygnalizacja</summary>
-        public SingleValueData<bool> BeaconLightBlueLightPresent { get => _BeaconLightBlueLightPresent; set { _BeaconLightBlueLightPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> BeaconLightBlueLightPresent { get => _BeaconLightBlueLightPresent; set { _BeaconLightBlueLightPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private bool _BeaconLightPresent;
         /// <summary>Czy maszyna posiada sygnailizację</summary>
-        public bool BeaconLightPresent { get => _BeaconLightPresent; set { _BeaconLightPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public bool BeaconLightPresent { get => _BeaconLightPresent; set { _BeaconLightPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private BeaconLightInfos _MachineBeaconLightInfos;
         /// <summary>Informacje o sygnalizacji w maszynie</summary>
-        public BeaconLightInfos MachineBeaconLightInfos { get => _MachineBeaconLightInfos; set { _MachineBeaconLightInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public BeaconLightInfos MachineBeaconLightInfos { get => _MachineBeaconLightInfos; set { _MachineBeaconLightInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private bool _HighFrequencySpindlePresent;
         /// <summary>Czy maszyna posiada WVM</summary>
-        public bool HighFrequencySpindlePresent { get => _HighFrequencySpindlePresent; set { _HighFrequencySpindlePresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public bool HighFrequencySpindlePresent { get => _HighFrequencySpindlePresent; set { _HighFrequencySpindlePresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private List<HighFrequencySpindleInfos> _MachineHighFrequencySpindleInfos = new List<HighFrequencySpindleInfos>();
         /// <summary>Informacje o WVM w maszynie</summary>
-        public List<HighFrequencySpindleInfos> MachineHighFrequencySpindleInfos { get => _MachineHighFrequencySpindleInfos; set { _MachineHighFrequencySpindleInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public List<HighFrequencySpindleInfos> MachineHighFrequencySpindleInfos { get => _MachineHighFrequencySpindleInfos; set { _MachineHighFrequencySpindleInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private bool _ThreadWhirlerPresent;
-        public bool ThreadWhirlerPresent { get => _ThreadWhirlerPresent; set { _ThreadWhirlerPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public bool ThreadWhirlerPresent { get => _ThreadWhirlerPresent; set { _ThreadWhirlerPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private ThreadWhirlerInfos _ThreadWhirlerInfos;
-        public ThreadWhirlerInfos ThreadWhirlerInfos { get => _ThreadWhirlerInfos; set { _ThreadWhirlerInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public ThreadWhirlerInfos ThreadWhirlerInfos { get => _ThreadWhirlerInfos; set { _ThreadWhirlerInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _ChipConveyorPresent;
-        public SingleValueData<bool> ChipConveyorPresent { get => _ChipConveyorPresent; set { _ChipConveyorPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> ChipConveyorPresent { get => _ChipConveyorPresent; set { _ChipConveyorPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _PartConveyorPresent;
         /// <summary>Czy maszyna posiada przenośnik detali</summary>
-        public SingleValueData<bool> PartConveyorPresent { get => _PartConveyorPresent; set { _PartConveyorPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> PartConveyorPresent { get => _PartConveyorPresent; set { _PartConveyorPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private bool _ConveyorPresent;
         /// <summary>Czy maszyna posiada jakiś przenośnik</summary>
-        public bool ConveyorPresent { get => _ConveyorPresent; set { _ConveyorPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public bool ConveyorPresent { get => _ConveyorPresent; set { _ConveyorPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private ConveyorInfos _MachineConveyorInfos;
         /// <summary>Informacje o przenośnikach w maszynie</summary>
-        public ConveyorInfos MachineConveyorInfos { get => _MachineConveyorInfos; set { _MachineConveyorInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public ConveyorInfos MachineConveyorInfos { get => _MachineConveyorInfos; set { _MachineConveyorInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _System1560BarsPresent;
-        public SingleValueData<bool> System1560BarsPresent { get => _System1560BarsPresent; set { _System1560BarsPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> System1560BarsPresent { get => _System1560BarsPresent; set { _System1560BarsPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _System120340BarsPresent;
-        public SingleValueData<bool> System120340BarsPresent { get => _System120340BarsPresent; set { _System120340BarsPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> System120340BarsPresent { get => _System120340BarsPresent; set { _System120340BarsPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _SystemCoolingPresent;
-        public SingleValueData<bool> SystemCoolingPresent { get => _SystemCoolingPresent; set { _SystemCoolingPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> SystemCoolingPresent { get => _SystemCoolingPresent; set { _SystemCoolingPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private bool _HighPressurePresent;
         /// <summary>Czy maszyna posiada układ wysokiego ciśnienia</summary>
-        public bool HighPressurePresent { get => _HighPressurePresent; set { _HighPressurePresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public bool HighPressurePresent { get => _HighPressurePresent; set { _HighPressurePresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private bool _FluidManagerPresent;
         /// <summary>Czy maszyna posiada FluidManager</summary>
-        public bool FluidManagerPresent { get => _FluidManagerPresent; set { _FluidManagerPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public bool FluidManagerPresent { get => _FluidManagerPresent; set { _FluidManagerPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private HighPressureSystemInfos _HighPressureSystemInfos;
         /// <summary>Informacje o bloku ciśnienia</summary>
-        public HighPressureSystemInfos HighPressureSystemInfos { get => _HighPressureSystemInfos; set { _HighPressureSystemInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public HighPressureSystemInfos HighPressureSystemInfos { get => _HighPressureSystemInfos; set { _HighPressureSystemInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _SystemVacuumPresent;
         /// <summary>Czy maszyna posiada podciśnienie</summary>
-        public SingleValueData<bool> SystemVacuumPresent { get => _SystemVacuumPresent; set { _SystemVacuumPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> SystemVacuumPresent { get => _SystemVacuumPresent; set { _SystemVacuumPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private VacuumSystemInfos _VacuumSystemInfos;
         /// <summary>Informacje o systemie wyciągowym</summary>
-        public VacuumSystemInfos VacuumSystemInfos { get => _VacuumSystemInfos; set { _VacuumSystemInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public VacuumSystemInfos VacuumSystemInfos { get => _VacuumSystemInfos; set { _VacuumSystemInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private GuideBushInfos _GuideBushInfos;
         /// <summary>Informacje o tulei</summary>
-        public GuideBushInfos GuideBushInfos { get => _GuideBushInfos; set { _GuideBushInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public GuideBushInfos GuideBushInfos { get => _GuideBushInfos; set { _GuideBushInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private BackSpindleClampInfos _BackSpindleClampInfos;
         /// <summary>Informacje o zaciskach</summary>
-        public BackSpindleClampInfos BackSpindleClampInfos { get => _BackSpindleClampInfos; set { _BackSpindleClampInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public BackSpindleClampInfos BackSpindleClampInfos { get => _BackSpindleClampInfos; set { _BackSpindleClampInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private MachineKeyboardInfos _MachineKeyboardInfos;
         /// <summary>Informacje o klawiaturze maszyny</summary>
-        public MachineKeyboardInfos MachineKeyboardInfos { get => _MachineKeyboardInfos; set { _MachineKeyboardInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public MachineKeyboardInfos MachineKeyboardInfos { get => _MachineKeyboardInfos; set { _MachineKeyboardInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private CoolantInfos _CoolantInfos;
         /// <summary>Informacje o chłodzeniu</summary>
-        public CoolantInfos CoolantInfos { get => _CoolantInfos; set { _CoolantInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public CoolantInfos CoolantInfos { get => _CoolantInfos; set { _CoolantInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private JogInfos _JogInfos;
         /// <summary>Informacje o pokrętle</summary>
-        public JogInfos JogInfos { get => _JogInfos; set { _JogInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public JogInfos JogInfos { get => _JogInfos; set { _JogInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private EcoModeInfos _EcoModeInfos;
         /// <summary>Informacje o Ecotrybie</summary>
-        public EcoModeInfos EcoModeInfos { get => _EcoModeInfos; set { _EcoModeInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public EcoModeInfos EcoModeInfos { get => _EcoModeInfos; set { _EcoModeInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private BarLoaderInfos _BarLoaderInfos;
-        public BarLoaderInfos BarLoaderInfos { get => _BarLoaderInfos; set { _BarLoaderInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public BarLoaderInfos BarLoaderInfos { get => _BarLoaderInfos; set { _BarLoaderInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private PreheatInfos _PreheatInfos;
         /// <summary>Informacje o podgrzewaniu</summary>
-        public PreheatInfos PreheatInfos { get => _PreheatInfos; set { _PreheatInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public PreheatInfos PreheatInfos { get => _PreheatInfos; set { _PreheatInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _SmokeCollectorNotPresent;
         /// <summary>Czy odciąg powietrza nie jest obecny w maszynie</summary>
-        public SingleValueData<bool> SmokeCollectorNotPresent { get => _SmokeCollectorNotPresent; set { _SmokeCollectorNotPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> SmokeCollectorNotPresent { get => _SmokeCollectorNotPresent; set { _SmokeCollectorNotPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SmokeCollectorInfos _SmokeCollectorInfos;
         /// <summary>Informacje o odciągu powietrza</summary>
-        public SmokeCollectorInfos SmokeCollectorInfos { get => _SmokeCollectorInfos; set { _SmokeCollectorInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SmokeCollectorInfos SmokeCollectorInfos { get => _SmokeCollectorInfos; set { _SmokeCollectorInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private RecoveryBucketInfos _RecoveryBucketInfos;
-        public RecoveryBucketInfos RecoveryBucketInfos { get => _RecoveryBucketInfos; set { _RecoveryBucketInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public RecoveryBucketInfos RecoveryBucketInfos { get => _RecoveryBucketInfos; set { _RecoveryBucketInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _LockDoorsByStartButton;
         /// <summary>Informacja czy dostęp do maszyny powinien być zablokowany wraz z uruchomileniem maszyny</summary>
-        public SingleValueData<bool> LockDoorsByStartButton { get => _LockDoorsByStartButton; set { _LockDoorsByStartButton = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> LockDoorsByStartButton { get => _LockDoorsByStartButton; set { _LockDoorsByStartButton = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private PartRecuperatorSystemInfos _PartRecuperatorSystemInfos;
-        public PartRecuperatorSystemInfos PartRecuperatorSystemInfos { get => _PartRecuperatorSystemInfos; set { _PartRecuperatorSystemInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public PartRecuperatorSystemInfos PartRecuperatorSystemInfos { get => _PartRecuperatorSystemInfos; set { _PartRecuperatorSystemInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private bool _IgusParkerRecuperatorPresent;
         /// <summary>Czy istnieje system recuperacji Igus i Parker</summary>
-        public bool IgusParkerRecuperatorPresent { get => _IgusParkerRecuperatorPresent; set { _IgusParkerRecuperatorPresent = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public bool IgusParkerRecuperatorPresent { get => _IgusParkerRecuperatorPresent; set { _IgusParkerRecuperatorPresent = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private IgusParkerRecuperatorInfos _IgusParkerRecuperatorInfos;
         /// <summary>Informacje o systemie recuperacji Igus i Parker</summary>
-        public IgusParkerRecuperatorInfos IgusParkerRecuperatorInfos { get => _IgusParkerRecuperatorInfos; set { _IgusParkerRecuperatorInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public IgusParkerRecuperatorInfos IgusParkerRecuperatorInfos { get => _IgusParkerRecuperatorInfos; set { _IgusParkerRecuperatorInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private EjectorInfos _EjectorInfos;
         /// <summary>Informacje o ejektorze</summary>
-        public EjectorInfos EjectorInfos { get => _EjectorInfos; set { _EjectorInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public EjectorInfos EjectorInfos { get => _EjectorInfos; set { _EjectorInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private MultiProgramInfos _MultiProgramInfos;
         /// <summary>Informacje o multiprogramowaniu</summary>
-        public MultiProgramInfos MultiProgramInfos { get => _MultiProgramInfos; set { _MultiProgramInfos = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public MultiProgramInfos MultiProgramInfos { get => _MultiProgramInfos; set { _MultiProgramInfos = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SingleValueData<bool> _MultiProgramOption;
         /// <summary>Opcja multiprogramowania</summary>
-        public SingleValueData<bool> MultiProgramOption { get => _MultiProgramOption; set { _MultiProgramOption = value; OnPropertyChanged(nameof(MachineBackendBase.ApplicationVersion)); } }
+        public SingleValueData<bool> MultiProgramOption { get => _MultiProgramOption; set { _MultiProgramOption = value; OnPropertyChanged(nameof(ApplicationVersion)); } }
 
         private SpindleCoolingSystemInfos _SpindleCoolingSystemInfos;
         /// <summary>Informacje o układzie chłodznienia silników wrzeciona</summary>
@@ -339,10 +339,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 
             if (DataBase.SpindleCoolingSystemPresent)
             {
-                SpindleCoolingSystemInfos = new SpindleCoolingSystemInfos();
+                SpindleCoolingSystemInfos = new SpindleCoolingSystemInfos(this, DataBase);
             }
 
-            PartRecuperatorSystemInfos = new PartRecuperatorSystemInfos(this, DataBase);
+            PartRecuperatorSystemInfos = new PartRecuperatorSystemInfos();
 
             var lockDoorsByStartButtonValue = new SingleValueData<bool>(DataKeys.Machine.LockDoorsByStartButton, OptionDataProvider.Instance);
 

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
     /// <summary>
     /// Stores global informations about a machine
     /// </summary>
-    public class MachineInfos : INotifyPropertyChanged
+    public partial class MachineInfos : INotifyPropertyChanged
     {
         #region Fields
 
@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             MachineTemplate = new SingleValueData<int>(nameof(MachineTemplate), DataContexts.Default);
             // Created before the MachineTemplate setter's handler could run, so that handler sees
             // a non-null MachineDatabase and does not create a second one.
-            MachineDatabase = MachineFactory.Create(MachineTemplateNumber, false);
+            MachineDatabase = DatabaseManager.GetMachineByTemplate(MachineTemplateNumber, false);
             ConnectivityPackRevision = new SingleValueData<int>(nameof(ConnectivityPackRevision), DataContexts.Default);
             IsSimulator = new SingleValueData<bool>(nameof(IsSimulator), DataContexts.Default);
             PowerOnTime = new PooledSingleValueData<Int32>(nameof(PowerOnTime), DataContexts.Pooled);
@@ -140,7 +140,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 
             // Uses MachineTemplateNumber, the constructor argument, not the value held in
             // MachineTemplate.
-            MachineDatabase = MachineFactory.Create(MachineTemplateNumber, false);
+            MachineDatabase = DatabaseManager.GetMachineByTemplate(MachineTemplateNumber, false);
         }
 
         /// <summary>
@@ -219,14 +219,14 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 // Detaches from the previous database first so updates from a replaced instance no
                 // longer trigger writes to the controller.
                 if (_MachineInformation != null)
-                    _MachineInformation.InformationUpdated -= _MachineInformation_InformationUpdated;
+                    _MachineInformation.MachineGeometryChanged -= _MachineInformation_InformationUpdated;
 
                 _MachineInformation = value;
 
                 // A null value is allowed and leaves no subscription; WriteRXRZLength then does
                 // nothing.
                 if (_MachineInformation != null)
-                    _MachineInformation.InformationUpdated += _MachineInformation_InformationUpdated;
+                    _MachineInformation.MachineGeometryChanged += _MachineInformation_InformationUpdated;
 
                 // CallerMemberName fills in "MachineDatabase" as the property name.
                 OnPropertyChanged();

@@ -6,6 +6,7 @@ using TISIS.MachineBackend.Access.Data.CustomButtons;
 using TISIS.MachineBackend.Common;
 using TISIS.MachineBackend.Common.Enums;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
+using TISIS.MachineBackend.Access.Data.Machine;
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
 	/// <summary>
@@ -648,11 +649,11 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 			// The three status arrays are assigned before SoftwareMachineTouches and before
 			// UpdateButtonStatuses runs. GetStatus reads all three, so none of them may still be
 			// null when the statuses are computed.
-			SoftwareMachineTouchesChecked = new PooledMultipleValueData<byte>("SoftwareMachineTouchesChecked", new byte[MachineBackendConstants.SoftwareTouchesSize]);
-			SoftwareTouchesQuickFlash = new PooledMultipleValueData<byte>("SoftwareTouchesQuickFlash", new byte[MachineBackendConstants.SoftwareTouchesSize]);
-			SoftwareTouchesSlowFlash = new PooledMultipleValueData<byte>("SoftwareTouchesSlowFlash", new byte[MachineBackendConstants.SoftwareTouchesSize]);
-			SoftwareMachineTouches = new MultipleValueData<byte>("SoftwareMachineTouches", new byte[MachineBackendConstants.SoftwareTouchesSize]);
-			KeyboardExtended = new SingleValueData<bool>("KeyboardExtended", false);
+			SoftwareMachineTouchesChecked = new PooledMultipleValueData<byte>("SoftwareMachineTouchesChecked", MachineConstants.GetAlways);
+			SoftwareTouchesQuickFlash = new PooledMultipleValueData<byte>("SoftwareTouchesQuickFlash", MachineConstants.GetAlways);
+			SoftwareTouchesSlowFlash = new PooledMultipleValueData<byte>("SoftwareTouchesSlowFlash", MachineConstants.GetAlways);
+			SoftwareMachineTouches = new MultipleValueData<byte>("SoftwareMachineTouches", MachineConstants.GetAlways);
+			KeyboardExtended = new SingleValueData<bool>("KeyboardExtended", MachineConstants.GetAlways);
 			// With a null list, CustomButtonsData stays null rather than empty.
 			if (_CustomButtons != null)
 			{
@@ -713,17 +714,17 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 			// QuickFlash gives Light as Checked, not QuickFlash.
 			if ((SoftwareMachineTouchesChecked.Value[_MachineTouchByte] & _MachineTouchBit) != 0)
 			{
-				return EnumMachineButtonStatus.Checked;
+				return EnumMachineButtonStatus.LedFix;
 			}
 			if ((SoftwareTouchesQuickFlash.Value[_MachineTouchByte] & _MachineTouchBit) != 0)
 			{
-				return EnumMachineButtonStatus.QuickFlash;
+				return EnumMachineButtonStatus.LedQuickFlash;
 			}
 			if ((SoftwareTouchesSlowFlash.Value[_MachineTouchByte] & _MachineTouchBit) != 0)
 			{
-				return EnumMachineButtonStatus.SlowFlash;
+				return EnumMachineButtonStatus.LedSlowFlash;
 			}
-			return EnumMachineButtonStatus.Default;
+			return EnumMachineButtonStatus.LedOff;
 		}
 
 		/// <summary>

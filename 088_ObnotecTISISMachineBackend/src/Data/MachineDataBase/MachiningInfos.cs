@@ -3,16 +3,15 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Threading;
 using Holders;
-using Obnotec.TISIS.MachineBackend.Host;
 using TISIS.MachineBackend.Access;
 using TISIS.MachineBackend.Access.Pooling;
-using Obnotec.TISIS.MachineBackend.Common.DllWrapper;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
-    public class MachiningInfos : INotifyPropertyChanged, IAutoRefreshValue
+    public partial class MachiningInfos : INotifyPropertyChanged, IAutoRefreshValue
     {
+        public bool IsEnabled => RefreshEnabled;
         /// <summary>
         /// The instance adds itself to the pooled value list in the constructor, so polling starts
         /// as soon as it is built. _Path picks the coordinate system path that feed conversion

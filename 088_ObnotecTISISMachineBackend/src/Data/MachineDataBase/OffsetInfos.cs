@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Data.Enum;
-using Obnotec.TISIS.MachineBackend.Data.Internal;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
@@ -10,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
     /// <summary>
     /// This class provide the Offset informations used by the machine.
     /// </summary>
-    public class OffsetInfos : INotifyPropertyChanged
+    public partial class OffsetInfos : INotifyPropertyChanged
     {
         /// <summary>
         /// Gets the path.

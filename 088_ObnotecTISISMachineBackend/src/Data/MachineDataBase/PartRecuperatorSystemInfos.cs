@@ -3,17 +3,18 @@ using Holders;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Pooling;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
-    public class PartRecuperatorSystemInfos : INotifyPropertyChanged
+    public partial class PartRecuperatorSystemInfos : INotifyPropertyChanged
     {
         public PartRecuperatorSystemInfos()
         {
             // Both flags are registered with the shared pooled value list; PartRecuperatorModel is
             // derived from them and is not polled on its own.
-            PartRecuperatorPresent = new SingleValueData<bool>(ResourceStringReader.ReadString(21163), PoolingService.PooledValueList);
-            PneumaticRecuperator = new SingleValueData<bool>(ResourceStringReader.ReadString(21208), PoolingService.PooledValueList);
+            PartRecuperatorPresent = new SingleValueData<bool>(ResourceStringReader.ReadString(21163), MachineConstants.GetAlways);
+            PneumaticRecuperator = new SingleValueData<bool>(ResourceStringReader.ReadString(21208), MachineConstants.GetAlways);
         }
 
         #region Attributes
@@ -35,9 +36,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             // Motorised, and not present gives None whatever the pneumatic flag holds.
             get
             {
-                if (PartRecuperatorPresent == true)
+                if (PartRecuperatorPresent.Value == true)
                 {
-                    if (PneumaticRecuperator == true)
+                    if (PneumaticRecuperator.Value == true)
                     {
                         _PartRecuperatorModel = EnumPartRecuperatorModel.Pneumatic;
                     }

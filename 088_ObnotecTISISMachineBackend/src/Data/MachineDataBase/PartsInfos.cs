@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -14,14 +15,14 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         public PartsInfos(Machine _Machine, List<PathInfos> _PathInfos)
         {
             Machine = _Machine;
-            PartsProduction = new PooledMultipleValueData<int>("PartsProduction");
-            CycleTime = new PooledSingleValueData<int>("CycleTime");
-            PartEmptying = new SingleValueData<bool>("PartEmptying");
-            EndOfBarStop = new SingleValueData<bool>("EndOfBarStop");
-            SbfBarLenghtLeft = new SingleValueData<int>("SbfBarLenghtLeft");
-            SbfPartLenght = new SingleValueData<int>("SbfPartLenght");
-            PartsLeftOnBar = new PooledSpecialValueData<int>("PartsLeftOnBar", GetPartsLeftOnBar);
-            WorkOrderData = new PooledMultipleValueData<byte>("WorkOrderData");
+            PartsProduction = new PooledMultipleValueData<int>("PartsProduction", MachineConstants.GetAlways);
+            CycleTime = new PooledSingleValueData<int>("CycleTime", MachineConstants.GetAlways);
+            PartEmptying = new SingleValueData<bool>("PartEmptying", MachineConstants.GetAlways);
+            EndOfBarStop = new SingleValueData<bool>("EndOfBarStop", MachineConstants.GetAlways);
+            SbfBarLenghtLeft = new SingleValueData<int>("SbfBarLenghtLeft", MachineConstants.GetAlways);
+            SbfPartLenght = new SingleValueData<int>("SbfPartLenght", MachineConstants.GetAlways);
+            PartsLeftOnBar = new PooledSpecialValueData<int>("PartsLeftOnBar", MachineConstants.GetAlways, GetPartsLeftOnBar);
+            WorkOrderData = new PooledMultipleValueData<byte>("WorkOrderData", MachineConstants.GetAlways);
 
             Breakpoints = new List<BreakpointInfos>();
             foreach (PathInfos PI in _PathInfos)

@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
     /// <summary>
     /// Class contains all global information of a path. Each PathInfos instance corresponds with a path of a CNC.
     /// </summary>
-    public class PathInfos : INotifyPropertyChanged
+    public partial class PathInfos : INotifyPropertyChanged
     {
         #region Fields:
 
@@ -357,44 +357,44 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
             this.MCodeInfos = new MCodeInfos(_CncInfos.ComputeMaxAxisNumberOfCnc());
             // Assigning PtoInfos through the property also subscribes ptoInfos_PropertyChanged, so
             // the three PTO status properties are notified whenever it changes.
-            this.PtoInfos = new PooledMultipleValueData<byte>("PtoInfos", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Slow);
-            this.AllAxisMachinePositions = new PooledMultipleValueData<double>("AXISP", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.Med);
-            this.AllAxisAbsolutePositions = new PooledMultipleValueData<double>("ACT", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.Fast);
-            this.AllAxisRelativePositions = new PooledMultipleValueData<double>("RFV", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.Fast);
-            this.AllAxisDistancesToGo = new PooledMultipleValueData<double>("RCH", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.Fast);
-            this.AllAxisSwitchingInfos = new PooledMultipleValueData<byte>("ARSW", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Med);
+            this.PtoInfos = new PooledMultipleValueData<byte>("PtoInfos", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisMachinePositions = new PooledMultipleValueData<double>("AXISP", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisAbsolutePositions = new PooledMultipleValueData<double>("ACT", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisRelativePositions = new PooledMultipleValueData<double>("RFV", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisDistancesToGo = new PooledMultipleValueData<double>("RCH", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisSwitchingInfos = new PooledMultipleValueData<byte>("ARSW", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             // The relay values are created only on ISO machines. On other machines
             // AllAxisInfosRelays stays null, so readers must check for it.
             if(CncInfos.IsoMachine)
-                this.AllAxisInfosRelays = new PooledMultipleValueData<byte>("AxisInfosRelays_Temp", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Fast);
+                this.AllAxisInfosRelays = new PooledMultipleValueData<byte>("AxisInfosRelays_Temp", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             
-            this.AllAxisRefPositionInPath = new PooledMultipleValueData<double>("CfgAllAxisRefPositionInPath", Constants.ParamNameArrayAxes, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.Med);
-            this.AllAxisRefSecondPositionInPath = new PooledMultipleValueData<double>("CfgAllAxisRefSecondPositionInPath", Constants.ParamNameArrayAxes, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.Med);
-            this.AllAxisMinLimitInPath = new PooledMultipleValueData<double>("CfgAllAxisMinLimitInPath", Constants.ParamNameArrayAxes, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.Med);
-            this.AllAxisMaxLimitInPath = new PooledMultipleValueData<double>("CfgAllAxisMaxLimitInPath", Constants.ParamNameArrayAxes, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.Med);
-            this.AllAxisMotorTemperatures = new PooledMultipleValueData<byte>("SVMON", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Med);
-            this.AllAxisCoderTemperatures = new PooledMultipleValueData<byte>("SEMON", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Med);
-            this.AllAxisLoads = new PooledMultipleValueData<int>("OPLS", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.Med);
+            this.AllAxisRefPositionInPath = new PooledMultipleValueData<double>("CfgAllAxisRefPositionInPath", Constants.ParamNameArrayAxes, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisRefSecondPositionInPath = new PooledMultipleValueData<double>("CfgAllAxisRefSecondPositionInPath", Constants.ParamNameArrayAxes, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisMinLimitInPath = new PooledMultipleValueData<double>("CfgAllAxisMinLimitInPath", Constants.ParamNameArrayAxes, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisMaxLimitInPath = new PooledMultipleValueData<double>("CfgAllAxisMaxLimitInPath", Constants.ParamNameArrayAxes, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisMotorTemperatures = new PooledMultipleValueData<byte>("SVMON", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisCoderTemperatures = new PooledMultipleValueData<byte>("SEMON", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllAxisLoads = new PooledMultipleValueData<int>("OPLS", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            this.AllSpindleMotorTemperatures = new PooledMultipleValueData<byte>("spindle_SVMON", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Med);
-            this.AllSpindleLoads = new PooledMultipleValueData<short>("spindle_OPLS", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Word, EnumCncArrayValueAccesType.Med);
-            this.AllSpindleDeviations = new PooledMultipleValueData<int>("spindle_ERRD", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.Med);
-            this.AllSpindleSpeeds = new PooledMultipleValueData<int>("spindle_RPM", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.Med);
+            this.AllSpindleMotorTemperatures = new PooledMultipleValueData<byte>("spindle_SVMON", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllSpindleLoads = new PooledMultipleValueData<short>("spindle_OPLS", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Word, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllSpindleDeviations = new PooledMultipleValueData<int>("spindle_ERRD", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this.AllSpindleSpeeds = new PooledMultipleValueData<int>("spindle_RPM", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             // Unlike the other pooled arrays, ModalGCodes is created without a path number, data
             // type or access speed.
             this.ModalGCodes = new PooledMultipleValueData<double>("ModalGCodes", Constants.ParamNameArrayMachining);
 
             //read spindle information
-            this.MaxSpindle = CncDataAccessService.GetCncInformations<short>(_FocasConnectionHandle, EnumCncInformations.MaxSpindleNumber);
+            this.MaxSpindle = CncDataAccessService.GetCncInformations<short>(_FocasConnectionHandle, EnumCncInformations.CncMaxSpindleInPath);
             for (short spindle = 0; spindle < this.MaxSpindle; spindle += 1)
             {
                 var spindleInfo = new SpindleInfos(this, spindle);
                 this.CncPathSpindleInfos.Add(spindleInfo);
             }
 
-            this.MaxAxis = CncDataAccessService.GetCncInformations<short>(_FocasConnectionHandle, EnumCncInformations.MaxAxisNumber);
+            this.MaxAxis = CncDataAccessService.GetCncInformations<short>(_FocasConnectionHandle, EnumCncInformations.CncMaxAxisInPath);
             // The linear axis count is fixed at 3 here rather than read from the CNC.
             this.MaxAxisLinear = 3;
 
@@ -406,12 +406,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
                 // still built, and AnalogSpindleSpeed then keeps its default of 0.
                 try
                 {
-                    this.AnalogSpindleMaxSpeed = new SingleValueData<int>("CncPathAnalogSpindleMaxSpeed", Constants.CncInfosParamNameArray, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.Slow);
+                    this.AnalogSpindleMaxSpeed = new SingleValueData<int>("CncPathAnalogSpindleMaxSpeed", Constants.CncInfosParamNameArray, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
                     // A maximum speed of 0 means no analog spindle is used, so the raw speed value
                     // is never pooled and the derived speed is never updated.
                     if (this.AnalogSpindleMaxSpeed.Value != 0)
                     {
-                        this.AnalogSpindleSpeedCncValue = new PooledSingleValueData<short>("AnalogSpindleSpeed", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Word, EnumCncArrayValueAccesType.Slow);
+                        this.AnalogSpindleSpeedCncValue = new PooledSingleValueData<short>("AnalogSpindleSpeed", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Word, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
                         this.AnalogSpindleSpeedCncValue.PropertyChanged += this.analogSpindleSpeedCncValue_PropertyChanged;
                     }
                 }
@@ -420,28 +420,28 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
                 }
             }
 
-            this._PtoTableExist = new SingleValueData<bool>("CncPathIsPtoTableExist", Constants.CncInfosParamNameArray, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Slow);
-            this._PtoMemoryAllocationInPath = new SingleValueData<short>("CncPathPtoMemoryAllocationInPath", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Word, EnumCncArrayValueAccesType.Slow);
-            this._M01Configuration = new SingleValueData<bool>("CncPathM01Configuration", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Slow);
-            this._SingleBlocConfiguration = new SingleValueData<bool>("CncPathSingBlocConfiguration", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Slow);
-            this._BlocSkipConfiguration = new SingleValueData<bool>("CncPathBlocSkipConfiguration", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Slow);
-            this._ProgramBreakPoint = new SingleValueData<int>("CncPathProgramBreakPoint", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.Slow);
+            this._PtoTableExist = new SingleValueData<bool>("CncPathIsPtoTableExist", Constants.CncInfosParamNameArray, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this._PtoMemoryAllocationInPath = new SingleValueData<short>("CncPathPtoMemoryAllocationInPath", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Word, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this._M01Configuration = new SingleValueData<bool>("CncPathM01Configuration", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this._SingleBlocConfiguration = new SingleValueData<bool>("CncPathSingBlocConfiguration", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this._BlocSkipConfiguration = new SingleValueData<bool>("CncPathBlocSkipConfiguration", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this._ProgramBreakPoint = new SingleValueData<int>("CncPathProgramBreakPoint", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            this._ItpBreakPoint = new SingleValueData<long>("CncPathItpBreakPoint", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.Slow);
-            this._IsNE9Enabled = new SingleValueData<bool>("CncPathIsNE9Enabled", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Slow);
-            this._IsNE8Enabled = new SingleValueData<bool>("CncPathIsNE8Enabled", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Slow);
+            this._ItpBreakPoint = new SingleValueData<long>("CncPathItpBreakPoint", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Long, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this._IsNE9Enabled = new SingleValueData<bool>("CncPathIsNE9Enabled", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
+            this._IsNE8Enabled = new SingleValueData<bool>("CncPathIsNE8Enabled", Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             // The active geometry value is created with an empty name. Its change handler below
             // derives ActiveToolNumber and ActiveToolGeometryNumber.
-            this._ActiveToolGeometry = new PooledSingleValueData<double>(string.Empty, Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.Fast);
+            this._ActiveToolGeometry = new PooledSingleValueData<double>(string.Empty, Constants.ParamNameArrayPath, this.Number, FocasLibrary.PmcdataType.Real, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             this._ActiveToolGeometry.PropertyChanged += this.activeToolGeometry_PropertyChanged;
 
             // This map must exist before the axis loop fills it, and
             // InitMachinePositionCalculation reads it later.
             this._AxisInfosByIndex = new Dictionary<int, AxisInfos>();
 
-            this._StartInhibitionInAuto = new SingleValueData<bool>("StartInhibitionInAuto", Constants.CncInfosParamNameArray, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Slow);
+            this._StartInhibitionInAuto = new SingleValueData<bool>("StartInhibitionInAuto", Constants.CncInfosParamNameArray, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             //channel used to start program 
-            this._StartChannelSelection = new SingleValueData<bool>("StartChannelSelection", Constants.CncInfosParamNameArray, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.Slow);
+            this._StartChannelSelection = new SingleValueData<bool>("StartChannelSelection", Constants.CncInfosParamNameArray, this.Number, FocasLibrary.PmcdataType.Byte, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             //offsets of the axes used to build the tool offsets
             double XOffset = 0, YOffset = 0, ZOffset = 0, ROffset = 0, TOffset = 0, EOffset = 0;
@@ -507,7 +507,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
                 this._CncPathToolOffsetT = new List<OffsetInfos>();
             }
 
-            bool isNE9OrNE8Activated = _CncInfos.CncModel.IsNE9OrNE8Activated;
+            bool isNE9OrNE8Activated = IsNE9Enabled.Value || IsNE8Enabled.Value;
 
             // The fixed single-geometry tool code, spindle and slide apply only to single-slide
             // machines without the NE9 or NE8 option.
@@ -1195,7 +1195,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
 
                 foreach (AxisInfos item in this.CncPathAxisInfos)
                 {
-                    var changeSystem = _Machine is MachineBase ? ((MachineBase)_Machine).ChangeSystemCoordinates : null;
+                    var changeSystem = _Machine is MachineBase ? ((MachineBase)_Machine).ChangeSystemCoordinate : null;
 
                     // The axis identifier is compared without its prefix, so tmpId must match the
                     // names in TransformAxis exactly as stored.

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.ComponentModel;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
-using Obnotec.TISIS.MachineBackend.CNCAccessUi;
 using TISIS.MachineBackend.Access.Data;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
@@ -13,7 +12,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
     /// and hydraulic options. Status and on/off flags are derived from the mirrored values and
     /// raised through PropertyChanged, so bound views follow changes made on the machine side.
     /// </summary>
-    public class PreheatInfos : INotifyPropertyChanged
+    public partial class PreheatInfos : INotifyPropertyChanged
     {
         /// <summary>
         /// Raised with the name of the changed property. The raw mirrored values do not raise it
@@ -48,15 +47,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     // The inactive check comes before the in-progress check, so a schedule with no
                     // days enabled never shows as running.
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else if (_PreheatWeeklyInProgress.Value == 1)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Running;
                 }
                 else
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumActive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
 
@@ -70,7 +69,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 if (_PreheatDailyValidation.Value == 0)
                 {
                     DailyValidation = false;
-                    DailyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    DailyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else
                 {
@@ -79,9 +78,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                     // in-progress 1 the result is DuringOperation; with validation 0 and
                     // in-progress 1 it is Inactive.
                     if (_PreheatDailyInProgress.Value == 1)
-                        DailyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                        DailyPreheatStatus = EnumPreheatStatus.Running;
                     else
-                        DailyPreheatStatus = EnumPreheatStatus.EnumActive;
+                        DailyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
 
@@ -96,17 +95,17 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                     // An in-progress signal alone does not make the daily slot show as running
                     // while its validation is 0.
                     if (_PreheatDailyValidation.Value == 0)
-                        DailyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                        DailyPreheatStatus = EnumPreheatStatus.Stopped;
                     else
-                        DailyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                        DailyPreheatStatus = EnumPreheatStatus.Running;
                 }
                 else if (_PreheatDailyValidation.Value == 0)
                 {
-                    DailyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    DailyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else
                 {
-                    DailyPreheatStatus = EnumPreheatStatus.EnumActive;
+                    DailyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
 
@@ -140,15 +139,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 if (_PreheatMondayValidation.Value == 0 && _PreheatTuesdayValidation.Value == 0 && _PreheatWednesdayValidation.Value == 0 && _PreheatThursdayValidation.Value == 0
                     && _PreheatFridayValidation.Value == 0 && _PreheatSaturdayValidation.Value == 0 && _PreheatSundayValidation.Value == 0)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else if (_PreheatWeeklyInProgress.Value == 1)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Running;
                 }
                 else
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumActive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
             PreheatMondayHour = new SingleValueData<double>("PreheatMondayHour", CncVariableBeckhoffDataMirror.GetAccessKey());
@@ -172,15 +171,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 if (_PreheatMondayValidation.Value == 0 && _PreheatTuesdayValidation.Value == 0 && _PreheatWednesdayValidation.Value == 0 && _PreheatThursdayValidation.Value == 0
                     && _PreheatFridayValidation.Value == 0 && _PreheatSaturdayValidation.Value == 0 && _PreheatSundayValidation.Value == 0)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else if (_PreheatWeeklyInProgress.Value == 1)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Running;
                 }
                 else
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumActive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
             PreheatTuesdayHour = new SingleValueData<double>("PreheatTuesdayHour", CncVariableBeckhoffDataMirror.GetAccessKey());
@@ -201,15 +200,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 if (_PreheatMondayValidation.Value == 0 && _PreheatTuesdayValidation.Value == 0 && _PreheatWednesdayValidation.Value == 0 && _PreheatThursdayValidation.Value == 0
                     && _PreheatFridayValidation.Value == 0 && _PreheatSaturdayValidation.Value == 0 && _PreheatSundayValidation.Value == 0)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else if (_PreheatWeeklyInProgress.Value == 1)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Running;
                 }
                 else
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumActive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
             // Wednesday's hour is also named through the resource table, unlike the hours of the
@@ -232,15 +231,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 if (_PreheatMondayValidation.Value == 0 && _PreheatTuesdayValidation.Value == 0 && _PreheatWednesdayValidation.Value == 0 && _PreheatThursdayValidation.Value == 0
                     && _PreheatFridayValidation.Value == 0 && _PreheatSaturdayValidation.Value == 0 && _PreheatSundayValidation.Value == 0)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else if (_PreheatWeeklyInProgress.Value == 1)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Running;
                 }
                 else
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumActive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
             PreheatThursdayHour = new SingleValueData<double>("PreheatThursdayHour", CncVariableBeckhoffDataMirror.GetAccessKey());
@@ -261,15 +260,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 if (_PreheatMondayValidation.Value == 0 && _PreheatTuesdayValidation.Value == 0 && _PreheatWednesdayValidation.Value == 0 && _PreheatThursdayValidation.Value == 0
                     && _PreheatFridayValidation.Value == 0 && _PreheatSaturdayValidation.Value == 0 && _PreheatSundayValidation.Value == 0)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else if (_PreheatWeeklyInProgress.Value == 1)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Running;
                 }
                 else
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumActive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
             PreheatFridayHour = new SingleValueData<double>("PreheatFridayHour", CncVariableBeckhoffDataMirror.GetAccessKey());
@@ -290,15 +289,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 if (_PreheatMondayValidation.Value == 0 && _PreheatTuesdayValidation.Value == 0 && _PreheatWednesdayValidation.Value == 0 && _PreheatThursdayValidation.Value == 0
                     && _PreheatFridayValidation.Value == 0 && _PreheatSaturdayValidation.Value == 0 && _PreheatSundayValidation.Value == 0)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else if (_PreheatWeeklyInProgress.Value == 1)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Running;
                 }
                 else
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumActive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
             PreheatSaturdayHour = new SingleValueData<double>("PreheatSaturdayHour", CncVariableBeckhoffDataMirror.GetAccessKey());
@@ -320,15 +319,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 if (_PreheatMondayValidation.Value == 0 && _PreheatTuesdayValidation.Value == 0 && _PreheatWednesdayValidation.Value == 0 && _PreheatThursdayValidation.Value == 0
                     && _PreheatFridayValidation.Value == 0 && _PreheatSaturdayValidation.Value == 0 && _PreheatSundayValidation.Value == 0)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumInactive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Stopped;
                 }
                 else if (_PreheatWeeklyInProgress.Value == 1)
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumDuringOperation;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Running;
                 }
                 else
                 {
-                    WeeklyPreheatStatus = EnumPreheatStatus.EnumActive;
+                    WeeklyPreheatStatus = EnumPreheatStatus.Waiting;
                 }
             };
             PreheatSundayHour = new SingleValueData<double>("PreheatSundayHour", CncVariableBeckhoffDataMirror.GetAccessKey());

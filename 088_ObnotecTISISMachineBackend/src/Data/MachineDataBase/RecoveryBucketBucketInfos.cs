@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using TISIS.CommonLibrary.Enum;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Data.Enum;
 
@@ -47,7 +46,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             // The full int is still what indexes the preset array below.
             Number = (byte)_BucketNumbert;
             // Reads one element of the bucket preset array, indexed by the bucket number.
-            Preset = new SingleValueData<int>(EnumCncPlcVariablesAccess.RecuparationBucketPresets, DriveWrapper.cIax, _BucketNumbert, EnumCncValueArrayType.SingleValues, EnumCncArrayValueAccesType.ArraySingle);
+            Preset = new SingleValueData<int>(EnumCncPlcVariablesAccess.RecuparationBucketPresets, DriveWrapper.cIax, _BucketNumbert, EnumCncValueArrayType.SingleValues, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
         }
         #region INotifyPropertyChangedImplement  
 

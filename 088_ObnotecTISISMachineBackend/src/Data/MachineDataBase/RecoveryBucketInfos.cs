@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Data.Enum;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
 	/// <summary>
@@ -52,8 +53,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
 		public RecoveryBucketInfos(Machine _Machine, StaticsMachineInformations _StaticsMachineInformations) {
 			this.Machine = _Machine;
 
-			this.m_IddSelected = new SingleValueData<bool>("DriveForRecuperatorTow{Index}", this);
-			this.m_CncBucketsNumber = new SingleValueData<byte>("NumBobinaC1", this);
+			this.m_IddSelected = new SingleValueData<bool>("DriveForRecuperatorTow{Index}", MachineConstants.GetAlways);
+			this.m_CncBucketsNumber = new SingleValueData<byte>("NumBobinaC1", MachineConstants.GetAlways);
 			// The CNC stores the count minus one, so a stored 7 gives 8 buckets; BucketsNumber's
 			// setter writes the same value back.
 			this.BucketsNumber = this.m_CncBucketsNumber.Value + 1;
@@ -62,14 +63,14 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
 			foreach (EnumSelectedRecoveryBuckets button in _StaticsMachineInformations.RecoveryBucketsList) {
 				this.SelectedList.Add(button);
 			}
-			this.m_RecoveryBucketRotationCommand = new PooledSingleValueData<bool>("RecoveryBucketRotationCommand", this); ;
-			this.m_StopAtEndOfProduction = new SingleValueData<bool>("FlagStopPressFieltroTow{Index}", this);
-			this.m_RotationAfterEachPart = new SingleValueData<bool>("FlagEachPieceRotationTow{Index}", this);
-			this.m_WaitTimeBeforeRotation = new SingleValueData<short>("TimeWaitRotTow{Index}", this);
-			this.m_CurrentBucket = new PooledSingleValueData<byte>("CurrentTowNumberTow{Index}", this);
-			this.m_Counter = new PooledSingleValueData<int>("CounterTow{Index}", this);
-			this.m_OilSuccionTime = new SingleValueData<short>("SuckingOilTimeTow{Index}", this);
-			this.m_DrainOilTime = new SingleValueData<short>("DrainOilTimeTow{Index}", this);
+			this.m_RecoveryBucketRotationCommand = new PooledSingleValueData<bool>("RecoveryBucketRotationCommand", MachineConstants.GetAlways); ;
+			this.m_StopAtEndOfProduction = new SingleValueData<bool>("FlagStopPressFieltroTow{Index}", MachineConstants.GetAlways);
+			this.m_RotationAfterEachPart = new SingleValueData<bool>("FlagEachPieceRotationTow{Index}", MachineConstants.GetAlways);
+			this.m_WaitTimeBeforeRotation = new SingleValueData<short>("TimeWaitRotTow{Index}", MachineConstants.GetAlways);
+			this.m_CurrentBucket = new PooledSingleValueData<byte>("CurrentTowNumberTow{Index}", MachineConstants.GetAlways);
+			this.m_Counter = new PooledSingleValueData<int>("CounterTow{Index}", MachineConstants.GetAlways);
+			this.m_OilSuccionTime = new SingleValueData<short>("SuckingOilTimeTow{Index}", MachineConstants.GetAlways);
+			this.m_DrainOilTime = new SingleValueData<short>("DrainOilTimeTow{Index}", MachineConstants.GetAlways);
 			// One entry per group of four buckets, numbered by its first bucket: 8 buckets give
 			// entries 1 and 5, 12 give 1, 5 and 9.
 			for (int i = 0; i < this.BucketsNumber; i += 4) {
@@ -95,12 +96,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
 				if (this.m_IddSelected.Value == true) { //they are different recovery buckets between turrets
 					return EnumSelectedRecoveryBuckets.Idd;
 				} else if (this.BucketsNumber == 8) {
-					return EnumSelectedRecoveryBuckets.Buckets8;
+					return EnumSelectedRecoveryBuckets.HeightPositions;
 				} else if (this.BucketsNumber == 12) {
-					return EnumSelectedRecoveryBuckets.Buckets12;
+					return EnumSelectedRecoveryBuckets.TwoPositions;
 				} else {
 					// Any count other than 8 or 12 is reported as Buckets64.
-					return EnumSelectedRecoveryBuckets.Buckets64;
+					return EnumSelectedRecoveryBuckets.None;
 				}
 			}
 			set {
@@ -109,13 +110,13 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
 				if (value == EnumSelectedRecoveryBuckets.Idd) {
 					this.m_IddSelected.Value = true;
 					this.BucketsNumber = 8;
-				} else if (value == EnumSelectedRecoveryBuckets.Buckets8) {
+				} else if (value == EnumSelectedRecoveryBuckets.HeightPositions) {
 					this.m_IddSelected.Value = false;
 					this.BucketsNumber = 8;
-				} else if (value == EnumSelectedRecoveryBuckets.Buckets12) {
+				} else if (value == EnumSelectedRecoveryBuckets.TwoPositions) {
 					this.m_IddSelected.Value = false;
 					this.BucketsNumber = 12;
-				} else if (value == EnumSelectedRecoveryBuckets.Buckets64) {
+				} else if (value == EnumSelectedRecoveryBuckets.None) {
 					this.m_IddSelected.Value = false;
 					this.BucketsNumber = 64;
 				}
@@ -159,7 +160,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase {
 			set {
 				this.m_RotationCommand = value ? true : false;
 				// The machine command is always set to true, whatever value is assigned here.
-				this.m_RecoveryBucketRotationCommand.Value = true;
+				this.m_RecoveryBucketRotationCommand.SetValue(true);
 				this.OnPropertyChanged();
 			}
 		}

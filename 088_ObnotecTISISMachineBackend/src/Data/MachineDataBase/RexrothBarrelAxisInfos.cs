@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 
 
 using TISIS.MachineBackend.Access.Data;
-using TISIS.MachineBackend.Wrapper;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {

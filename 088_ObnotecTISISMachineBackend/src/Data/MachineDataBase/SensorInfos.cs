@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Data.Enum;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
-using Obnotec.TISIS.MachineBackend.Data.Internal;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -38,42 +37,42 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 Machine.BackendVersion,
                 (int)EnumSensorArray.Inhibition,
                 _SensorNumber,
-                EnumCncArrayValueAccesType.Custom);
+                EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             this.ControlTime = new SingleValueData<short>(
                 Resources.dgt_Localisation_30,
                 Machine.BackendVersion,
                 (int)EnumSensorArray.ControlTime,
                 _SensorNumber,
-                EnumCncArrayValueAccesType.Custom);
+                EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             
             this.ToolBreakClass0 = new SingleValueData<bool>(
                 Resources.dgt_Localisation_31,
                 Machine.BackendVersion,
                 (int)EnumSensorArray.ToolBreakClass0,
                 _SensorNumber,
-                EnumCncArrayValueAccesType.Custom);
+                EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             this.ToolBreakClass1 = new SingleValueData<bool>(
                 Resources.dgt_Localisation_32,
                 Machine.BackendVersion,
                 (int)EnumSensorArray.ToolBreakClass1,
                 _SensorNumber,
-                EnumCncArrayValueAccesType.Custom);
+                EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             this.PartPresenceClass0 = new SingleValueData<bool>(
                 Resources.dgt_Localisation_33,
                 Machine.BackendVersion,
                 (int)EnumSensorArray.PartPresenceClass0,
                 _SensorNumber,
-                EnumCncArrayValueAccesType.Custom);
+                EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             this.PartPresenceClass1 = new SingleValueData<bool>(
                 Resources.dgt_Localisation_34,
                 Machine.BackendVersion,
                 (int)EnumSensorArray.PartPresenceClass1,
                 _SensorNumber,
-                EnumCncArrayValueAccesType.Custom);
+                EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             // Teaching uses pooled data, unlike the other sensor values.
             this.Teaching = new PooledSingleValueData<bool>(
@@ -81,7 +80,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 Machine.BackendVersion,
                 (int)EnumSensorArray.Teaching,
                 _SensorNumber,
-                EnumCncArrayValueAccesType.Custom);
+                EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
         }
 
         /// <summary>
@@ -101,19 +100,19 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             // The class is stored in two flags with Class0 flag checked first: Class0 flag set
             // gives Class2, else Class1 flag set gives Class1, else Class0.
-            get => this.ToolBreakClass0.DataValue ? EnumConfigurableAlarmClass.Class2 
-                : this.ToolBreakClass1.DataValue ? EnumConfigurableAlarmClass.Class1 
-                : EnumConfigurableAlarmClass.Class0;
+            get => this.ToolBreakClass0.DataValue ? EnumConfigurableAlarmClass.Classe3 
+                : this.ToolBreakClass1.DataValue ? EnumConfigurableAlarmClass.Classe1 
+                : EnumConfigurableAlarmClass.Message;
 
             set
             {
                 // Writing Class2 sets both flags, Class1 sets only the Class1 flag and Class0
                 // clears both. Reading back gives the same class, since the Class0 flag wins when
                 // both are set.
-                this.ToolBreakClass0.DataValue = (int)value == (int)EnumConfigurableAlarmClass.Class2;
+                this.ToolBreakClass0.DataValue = (int)value == (int)EnumConfigurableAlarmClass.Classe3;
                 // Any value other than Class0, including one outside the three classes, sets this
                 // flag; such a value reads back as Class1.
-                this.ToolBreakClass1.DataValue = (int)value != (int)EnumConfigurableAlarmClass.Class0;
+                this.ToolBreakClass1.DataValue = (int)value != (int)EnumConfigurableAlarmClass.Message;
                 // Only the combined class is announced; the two flag properties raise no
                 // notification of their own.
                 this.OnPropertyChanged(nameof(ToolBreakAlarmClass));
@@ -127,15 +126,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             // Same two-flag encoding as the tool break class, with the Class0 flag taking
             // priority.
-            get => this.PartPresenceClass0.DataValue ? EnumConfigurableAlarmClass.Class2 
-                : this.PartPresenceClass1.DataValue ? EnumConfigurableAlarmClass.Class1
-                : EnumConfigurableAlarmClass.Class0;
+            get => this.PartPresenceClass0.DataValue ? EnumConfigurableAlarmClass.Classe3 
+                : this.PartPresenceClass1.DataValue ? EnumConfigurableAlarmClass.Classe1
+                : EnumConfigurableAlarmClass.Message;
 
             set
             {
                 // Class2 sets both flags, Class1 only the Class1 flag, Class0 neither.
-                this.PartPresenceClass0.DataValue = (int)value == (int)EnumConfigurableAlarmClass.Class2;
-                this.PartPresenceClass1.DataValue = (int)value != (int)EnumConfigurableAlarmClass.Class0;
+                this.PartPresenceClass0.DataValue = (int)value == (int)EnumConfigurableAlarmClass.Classe3;
+                this.PartPresenceClass1.DataValue = (int)value != (int)EnumConfigurableAlarmClass.Message;
                 this.OnPropertyChanged(nameof(PartPresenceAlarmClass));
             }
         }

@@ -7,8 +7,8 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.Database;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Data.Enum;
-using Obnotec.TISIS.MachineBackend.Common.Data.Enum;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -46,99 +46,99 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             Name = GetSpindleName(CncName);
 
             //Parametres a initialiser
-            DriveNumber = _PathInfos.AllSpindleDriveInPath[SpindleNumber];
-            IsSnd = _PathInfos.AllSpindleSndInPath[SpindleNumber];
+            DriveNumber = _PathInfos.AllSpindleDriveInPath.Value[SpindleNumber];
+            IsSnd = _PathInfos.AllSpindleSndInPath.Value[SpindleNumber];
             // Any drive number above 10 marks the spindle as disconnected. The value is computed
             // once here and is not updated if DriveNumber changes later.
             IsDisconnected = DriveNumber > 10;
-            IsGuideBush = _PathInfos.AllSpindleGuideBushTypeInPath[SpindleNumber];
-            MaximumSpeed = _PathInfos.AllSpindleMaximumSpeedInPath[SpindleNumber];
+            IsGuideBush = _PathInfos.AllSpindleGuideBushTypeInPath.Value[SpindleNumber];
+            MaximumSpeed = _PathInfos.AllSpindleMaximumSpeedInPath.Value[SpindleNumber];
             
             // The read-only status flags below share the same spindle address and channel and
             // differ only in the last index. Keep those indexes aligned with the values the CNC
             // publishes.
-            IsCsMode = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 6]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+            IsCsMode = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 6]", MachineConstants.Refresh100MilliSecond,
+                Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
 
-            IsSpeedReverse = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 2]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+            IsSpeedReverse = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 2]", MachineConstants.Refresh100MilliSecond,
+                Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            IsOriented = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 0]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+            IsOriented = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 0]", MachineConstants.Refresh100MilliSecond,
+                Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            IsSpeedSynchronized = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,10]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+            IsSpeedSynchronized = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,10]", MachineConstants.Refresh100MilliSecond,
+                Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            IsPhaseSynchronized = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,12]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+            IsPhaseSynchronized = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,12]", MachineConstants.Refresh100MilliSecond,
+                Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            SpindleDirectionPTO = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,15]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+            SpindleDirectionPTO = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,15]", MachineConstants.Refresh100MilliSecond,
+                Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            SpindleSynchronizationPTO = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,17]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+            SpindleSynchronizationPTO = new PooledSingleValueData<bool>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,17]", MachineConstants.Refresh100MilliSecond,
+                Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             // Speed is not read from a spindle address. The value comes from CalculSpindleSeed,
             // which applies a sign depending on the spindle mode. The null argument means this
             // value has no write path.
-            Speed = new PooledSpecialValueData<int>(CncName, "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])", () => CalculSpindleSeed(), null);
+            Speed = new PooledSpecialValueData<int>(CncName, MachineConstants.Refresh100MilliSecond, () => CalculSpindleSeed(), null);
 
             // Temperature and load are read through their getters from the per-path VDI and
             // machine tables, indexed by SpindleNumber.
-            MotorTemperature = new PooledSpecialValueData<byte>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 8]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])", () => GetMotorTemperature(), null);
-            Load = new PooledSpecialValueData<short>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 9]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])", () => GetSpindleLoad(), null);
+            MotorTemperature = new PooledSpecialValueData<byte>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 8]", MachineConstants.Refresh100MilliSecond, () => GetMotorTemperature(), null);
+            Load = new PooledSpecialValueData<short>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 9]", MachineConstants.Refresh100MilliSecond, () => GetSpindleLoad(), null);
 
             //Spindle 1
             if (SpindleNumber == 0)
             {
                 // IsPresent is created only for spindle numbers 0 to 3, each mapped to its own
                 // preset entry. For any other number it stays null.
-                IsPresent = new PooledSingleValueData<bool>("#SET CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) #PRESET[$MC_SD_PRESET_VALUE_SPINDLE_IS_PRESENT_TAB]","#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                    () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+                IsPresent = new SingleValueData<bool>("#SET CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) #PRESET[$MC_SD_PRESET_VALUE_SPINDLE_IS_PRESENT_TAB]", MachineConstants.Refresh100MilliSecond,
+                    Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             }
             //Spindle 2 
             else if (SpindleNumber == 1)
             {
-                IsPresent = new PooledSingleValueData<bool>("#SET CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) #PRESET[$MC_SD_PRESET_VALUE_SPINDLE2_IS_PRESENT_TAB]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                    () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+                IsPresent = new SingleValueData<bool>("#SET CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) #PRESET[$MC_SD_PRESET_VALUE_SPINDLE2_IS_PRESENT_TAB]", MachineConstants.Refresh100MilliSecond,
+                    Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             }
             //Spindle 3 
             else if (SpindleNumber == 2)
             {
-                IsPresent = new PooledSingleValueData<bool>("#SET CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) #PRESET[$MC_SD_PRESET_VALUE_SPINDLE3_IS_PRESENT_TAB]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                    () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+                IsPresent = new SingleValueData<bool>("#SET CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) #PRESET[$MC_SD_PRESET_VALUE_SPINDLE3_IS_PRESENT_TAB]", MachineConstants.Refresh100MilliSecond,
+                    Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             }
             //Spindle 4
             else if (SpindleNumber == 3)
             {
-                IsPresent = new PooledSingleValueData<bool>("#SET CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) #PRESET[$MC_SD_PRESET_VALUE_SPINDLE4_IS_PRESENT_TAB]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                    () => Path, SpindleNumber, EnumCncArrayValueAccesType.Read);
+                IsPresent = new SingleValueData<bool>("#SET CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) #PRESET[$MC_SD_PRESET_VALUE_SPINDLE4_IS_PRESENT_TAB]", MachineConstants.Refresh100MilliSecond,
+                    Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             }
 
             //Orientation 
-            OffsetOrientation = new PooledSingleValueData<int>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 4]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Write);
+            OffsetOrientation = new SingleValueData<int>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 4]", MachineConstants.Refresh100MilliSecond,
+                Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
             // The degree value and the raw OffsetOrientation value are linked through the
             // 124417_RetiLocation factor in the read and write helpers.
-            OffsetOrientationCalculation = new PooledSpecialValueData<double>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 11]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])", ReadOffsetOrientationCalculation, WriteOffsetOrientationCalculation);
+            OffsetOrientationCalculation = new PooledSpecialValueData<double>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0, 11]", MachineConstants.Refresh100MilliSecond, ReadOffsetOrientationCalculation, WriteOffsetOrientationCalculation);
             // Unlike the other offsets, the synchronization offset is opened with WriteAndErase
             // access.
-            OffsetSynchronization = new PooledSingleValueData<int>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,18]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.WriteAndErase);
+            OffsetSynchronization = new SingleValueData<int>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,18]", MachineConstants.Refresh100MilliSecond,
+                Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            OffsetSynchronizationCalculation = new PooledSpecialValueData<double>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,19]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])", ReadOffsetSynchronizationCalculation, WriteOffsetSynchronizationCalculation);
+            OffsetSynchronizationCalculation = new PooledSpecialValueData<double>("#SPINDLE[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),/SS,0,19]", MachineConstants.Refresh100MilliSecond, ReadOffsetSynchronizationCalculation, WriteOffsetSynchronizationCalculation);
             // The ISO offsets use plain SingleValueData on the channel's ts_synch and tc_pos
             // entries. Their degree counterparts below wrap the same entries.
             OffsetSynchronizationISO = new SingleValueData<int>("#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) @CO[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),ts_synch]",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Write);
+                MachineConstants.Refresh100MilliSecond, Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            OffsetSynchronizationCalculationISO = new PooledSpecialValueData<double>("@CO[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),ts_synch]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])", ReadOffsetSynchronizationCalculationISO, WriteOffsetSynchronizationCalculationISO);
+            OffsetSynchronizationCalculationISO = new PooledSpecialValueData<double>("@CO[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),ts_synch]", MachineConstants.Refresh100MilliSecond, ReadOffsetSynchronizationCalculationISO, WriteOffsetSynchronizationCalculationISO);
             OffsetPositioningISO = new SingleValueData<int>("#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]) @CO[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),tc_pos]",
-                () => Path, SpindleNumber, EnumCncArrayValueAccesType.Write);
+                MachineConstants.Refresh100MilliSecond, Path.Number, SpindleNumber, EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
-            OffsetPositioningCalculationISO = new PooledSpecialValueData<double>("@CO[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),tc_pos]", "#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "])", ReadOffsetPositioningCalculationISO, WriteOffsetPositioningCalculationISO);
+            OffsetPositioningCalculationISO = new PooledSpecialValueData<double>("@CO[#CHAN(#PATH[#TITLE," + SpindleNumber + "], #PATH[#CHANNEL," + SpindleNumber + "]),tc_pos]", MachineConstants.Refresh100MilliSecond, ReadOffsetPositioningCalculationISO, WriteOffsetPositioningCalculationISO);
 
             // When a logical spindle was found, the per-spindle OffsetManagement flag decides.
             // Otherwise the global 124430_ServoOffsetTable setting decides.
@@ -282,7 +282,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// <summary>
         /// Mode d'utilisation de la broche
         /// </summary>
-        public EnumSpindleMode Mode => IsSt || IsCsMode ? IsCsMode ? EnumSpindleMode.SpindelIsASynchronousSpindleMarker : EnumSpindleMode.SpindelIsASpindelMarker : IsTableTool ? EnumSpindleMode.SpindelIsAToolMarker : EnumSpindleMode.SpindelIsADontKnowMarker;
+        public EnumSpindleMode Mode => IsSt || IsCsMode.Value ? IsCsMode.Value ? EnumSpindleMode.Positionning : EnumSpindleMode.Speed : IsTableTool ? EnumSpindleMode.Orientation : EnumSpindleMode.Speed;
         
         /// <summary>
         /// Indique si la broche tourne à l'envers.
@@ -527,9 +527,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             // Each subscript byte becomes a one-character ASCII string, and a zero byte becomes
             // "\0". For example, bytes 0x31 and 0x00 give "1" and "".
-            string l_Subscript1 = Encoding.ASCII.GetString(new byte[] { Path.AllSpindleSubscript1InPath[SpindleNumber] });
-            string l_Subscript2 = Encoding.ASCII.GetString(new byte[] { Path.AllSpindleSubscript2InPath[SpindleNumber] });
-            string l_Subscript3 = Path.AllSpindleSubscript3InPath[SpindleNumber].ToString();
+            string l_Subscript1 = Encoding.ASCII.GetString(new byte[] { Path.AllSpindleSubscript1InPath.Value[SpindleNumber] });
+            string l_Subscript2 = Encoding.ASCII.GetString(new byte[] { Path.AllSpindleSubscript2InPath.Value[SpindleNumber] });
+            string l_Subscript3 = Path.AllSpindleSubscript3InPath.Value[SpindleNumber].ToString();
             // Zero bytes and a zero numeric subscript are treated as absent, so they add nothing
             // to the name.
             if (l_Subscript1 == "\0")
@@ -594,15 +594,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 if (IsTableTool)
                 {
-                    if (!IsCsMode || IsOmTool)
+                    if (!IsCsMode.Value || IsOmTool)
                     {
                         l_spindleSeed *= -1;
                     }
                 }
             }
-            else if (IsSt || IsCsMode)
+            else if (IsSt || IsCsMode.Value)
             {
-                if (IsCsMode)
+                if (IsCsMode.Value)
                 {
                     l_spindleSeed *= -1;
                 }

@@ -7,7 +7,6 @@ using Obnotec.TISIS.MachineBackend.Data.Enum;
 using Obnotec.TISIS.MachineBackend.Wrapper;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Pooling;
-using TISIS.MachineBackend.Wrapper;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -15,8 +14,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
   /// Polls the controller's status for one path and reports changes to motion, run and emergency
   /// state. The instance registers itself with the pooling service when constructed.
   /// </summary>
-  public class StatInfos : INotifyPropertyChanged, IAutoRefreshValue
+  public partial class StatInfos : INotifyPropertyChanged, IAutoRefreshValue
   {
+      public bool IsEnabled => RefreshEnabled;
 
     private EnumMotionStatInfo _Motion;
 

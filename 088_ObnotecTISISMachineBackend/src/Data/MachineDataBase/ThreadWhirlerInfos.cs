@@ -2,6 +2,7 @@ using System.ComponentModel;
 using Holders;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Pooling;
+using TISIS.MachineBackend.Access.Data.Machine;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 {
@@ -11,7 +12,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             // The option is registered with the shared pooled value list, so the polling service
             // keeps it in step with the machine.
-            StopWhenSpindleStop = new SingleValueData<bool>(ResourceStringReader.ReadString(21249), PoolingService.PooledValueList);
+            StopWhenSpindleStop = new SingleValueData<bool>(ResourceStringReader.ReadString(21249), MachineConstants.GetAlways);
         }
 
         #region Properties

@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
     /// <summary>
     /// Contains the info for a tool geometry
     /// </summary>
-    public class ToolGeometryInfos : INotifyPropertyChanged
+    public partial class ToolGeometryInfos : INotifyPropertyChanged
     {
         /// <summary>
         /// The path
@@ -84,32 +84,32 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 // to consecutive array entries.
                 this.ToolGeometryNumber = new SingleValueData<double>(MachineDataBaseValueDescription.ToolGeometryNumber_Iso,
                     Process.Container,
-                    this.Path.ProcessUnit,
+                    this.Path.Number,
                     this.Number - ResourceBlobReader.ReadInt32(10164),
-                    EnumCncArrayValueAccesType.Iso);
+                    EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
                 // Index is (Number - base) * stride - shift. For example, with base 1, stride 4
                 // and shift 0, offset 3 maps to index 8 and offset 4 to index 12.
                 this.ToolGeometryPosition = new SingleValueData<double>(MachineDataBaseValueDescription.ToolGeometryPosition_Iso,
                     Process.Container,
-                    this.Path.ProcessUnit,
+                    this.Path.Number,
                     (this.Number - ResourceBlobReader.ReadInt32(10172)) * defaultNumberOfDecimalPlaces - ResourceBlobReader.ReadInt32(10176),
-                    EnumCncArrayValueAccesType.Iso);
+                    EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
                 // Same layout as the position index but with its own base and shift values, so
                 // gear entries sit in their own range of the array.
                 this.ToolGeometryGear = new SingleValueData<double>(MachineDataBaseValueDescription.ToolGeometryGear_Iso,
                     Process.Container,
-                    this.Path.ProcessUnit,
+                    this.Path.Number,
                     (this.Number - ResourceBlobReader.ReadInt32(10184)) * defaultNumberOfDecimalPlaces - ResourceBlobReader.ReadInt32(10188),
-                    EnumCncArrayValueAccesType.Iso);
+                    EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
                 // Same layout again, with separate base and shift values for the tool type range.
                 this.ToolGeometryToolType = new SingleValueData<double>(MachineDataBaseValueDescription.ToolGeometryToolType_Iso,
                     Process.Container,
-                    this.Path.ProcessUnit,
+                    this.Path.Number,
                     (this.Number - ResourceBlobReader.ReadInt32(10196)) * defaultNumberOfDecimalPlaces - ResourceBlobReader.ReadInt32(10200),
-                    EnumCncArrayValueAccesType.Iso);
+                    EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             }
             else
             {
@@ -117,24 +117,24 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 // MachineDataBaseValueDescription member.
                 this.ToolGeometryNumber = new SingleValueData<double>("ToolGeometryNumber",
                     Process.Container,
-                    this.Path.ProcessUnit,
+                    this.Path.Number,
                     this.Number - ResourceBlobReader.ReadInt32(10208),
-                    EnumCncArrayValueAccesType.Hard);
+                    EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
 
                 // Uses the same stride as the ISO branch but its own base and shift values.
                 this.ToolGeometryPosition = new SingleValueData<double>("ToolGeometryPosition",
                     Process.Container,
-                    this.Path.ProcessUnit,
+                    this.Path.Number,
                     (this.Number - ResourceBlobReader.ReadInt32(10216)) * defaultNumberOfDecimalPlaces - ResourceBlobReader.ReadInt32(10220),
-                    EnumCncArrayValueAccesType.Hard);
+                    EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
             }
 
             // Created on every machine type, always with hard access, whatever the ISO setting.
             this.TwinGeometryNumber = new SingleValueData<double>("TwinGeometryNumber",
                 Process.Container,
-                this.Path.ProcessUnit,
+                this.Path.Number,
                 this.Number - ResourceBlobReader.ReadInt32(10228),
-                EnumCncArrayValueAccesType.Hard);
+                EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
-using Obnotec.TISIS.MachineBackend.Data.Exception;
 using System.Windows.Media.Media3D;
 using Obnotec.TISIS.Database.CoordinateChangeData;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using NDesk.Options;
+using Mono.Options;
 
 using System.Windows.Media;
 

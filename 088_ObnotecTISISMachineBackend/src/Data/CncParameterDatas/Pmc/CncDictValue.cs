@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc
     /// <summary>
     /// Pairs a controller parameter with the PMC value type used to interpret it.
     /// </summary>
-    public class CncDictValue
+    public partial class CncDictValue
     {
         private EnumPmcDataType _ValueType;
         private CncDataParameterBase _CncParameter;

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing
     /// Static helpers that read and write controller data on the current connection channel,
     /// splitting transfers into chunks of at most 12 bytes.
     /// </summary>
-    public class CncParameterProcessing
+    public partial class CncParameterProcessing
     {
         public CncParameterProcessing()
         {
@@ -59,6 +59,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing
             {
                 var _CncDataTemp = new CncData();
                 _CncDataTemp.Type = _CncData.Type;
+                _CncDataTemp.PmcArea = _CncData.PmcArea;
                 _CncDataTemp.Value = l_Address;
                 _CncDataTemp.DataByteSize = l_LengthValue;
                 _CncDataTemp.DataBitNumType = _CncData.DataBitNumType;
@@ -125,6 +126,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing
             {
                 var _CncDataTemp = new CncData();
                 _CncDataTemp.Type = _CncData.Type;
+                _CncDataTemp.PmcArea = _CncData.PmcArea;
                 _CncDataTemp.Value = l_Address;
                 _CncDataTemp.DataByteSize = l_LengthValue;
                 _CncDataTemp.DataBitNumType = _CncData.DataBitNumType;
@@ -157,13 +159,13 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing
             // A zero result means success; any other code is logged as an error number.
             string l_Message = _Result == 0 ? "OK" : "ERROR NÂ° " + _Result;
             string l_Value = "";
-            if (_CncData.DataType == EnumCncDataType.Parameter)
+            if (_CncData.CncType == EnumCncDataType.Parameter)
             {
                 string l_LogInformationSimple = "{0}-Type:{1};Message:{2};Address:{3};Valeur:{4}";
                 object[] _Params = { Environment.NewLine, _NameFunction, l_Message, _CncData.NumDataBits, _Value };
                 l_Value = string.Format(l_LogInformationSimple, _Params);
             }
-            else if (_CncData.DataType == EnumCncDataType.Pmc)
+            else if (_CncData.CncType == EnumCncDataType.PmcData)
             {
                 string l_LogInformationSimple1 = "{0}-Type:{1};Message:{2};Address:{3};ByteSize:{4};Valeur:{5}";
                 object[] _Params1 = { Environment.NewLine, _NameFunction, l_Message, _CncData.Type, _CncData.Value, _Value };
@@ -175,13 +177,13 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing
         {
             string l_Message = _Result == 0 ? "OK" : "ERROR NÂ° " + _Result;
             string l_Value = "";
-            if (_CncData.DataType == EnumCncDataType.Parameter)
+            if (_CncData.CncType == EnumCncDataType.Parameter)
             {
                 string l_LogInformationSimple = "{0}-Type:{1};Message:{2};Address:{3};ByteSize:{4};Valeur:{5}";
                 object[] _Params = { Environment.NewLine, _NameFunction, l_Message, _CncData.Type, _CncData.NumDataBits, string.Join(", ", _Values) };
                 l_Value = string.Format(l_LogInformationSimple, _Params);
             }
-            else if (_CncData.DataType == EnumCncDataType.Pmc)
+            else if (_CncData.CncType == EnumCncDataType.PmcData)
             {
                 // Math.Log is the natural logarithm, truncated to int: a DataBitNumType of 8 gives
                 // 2 and 2 gives 0.

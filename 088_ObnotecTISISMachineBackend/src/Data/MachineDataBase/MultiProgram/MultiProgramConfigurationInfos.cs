@@ -155,11 +155,11 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase.MultiProgram
             // Numbering here starts at 1, not 0, for both the program count and the selection.
             ProgramToExecuteNumber = 1;
             SelectedProgram = 1;
-            LoopMode = EnumSelectedMultiProgramLoopControl.PROGRAM;
+            LoopMode = EnumSelectedMultiProgramLoopControl.Count;
             // Both counters start at 1 so that a fresh configuration makes a single pass.
             LoopInitialCounter = 1;
             LoopLeftCounter = 1;
-            Status = EnumMultiProgramStatus.STOP;
+            Status = EnumMultiProgramStatus.Stopped;
             AutomaticAlarmViewSwitchingInhibition = false;
         }
         

@@ -4,12 +4,9 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Obnotec.TISIS.Common;
-using Obnotec.TISIS.Common.Controls.Datas.Configuration;
 using Obnotec.TISIS.Common.PathConfiguration;
-using Obnotec.TISIS.Common.Serialisation;
 using TISIS.MachineBackend.Access;
 using TISIS.MachineBackend.Access.Data;
-using Obnotec.TISIS.MachineBackend.Data.Application;
 using Obnotec.TISIS.MachineBackend.Data.Enum;
 
 namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase.MultiProgram
@@ -274,7 +271,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase.MultiProgram
         /// </summary>
         private void LoadMultiProgramConfigurationFile()
         {
-            string multiProgramConfigurationFilePath = ApplicationInfos.GetApplicationDataFolderPath(EnumConfigurationPath.MultiProgramConfigurationFilePath);
+            string multiProgramConfigurationFilePath = ApplicationInfos.GetApplicationDataFolderPath(EnumConfigurationPath.MultiProgram);
             XmlSerializer ser = new XmlSerializer(typeof(MultiProgramConfigurationInfos));
 
             try
@@ -297,7 +294,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase.MultiProgram
         /// </summary>
         public void SaveMultiProgramConfigurationFile()
         {
-            string multiProgramConfigurationFilePath = ApplicationInfos.GetApplicationDataFolderPath(EnumConfigurationPath.MultiProgramConfigurationFilePath);
+            string multiProgramConfigurationFilePath = ApplicationInfos.GetApplicationDataFolderPath(EnumConfigurationPath.MultiProgram);
             XmlSerializer ser = new XmlSerializer(typeof(MultiProgramConfigurationInfos));
 
             try

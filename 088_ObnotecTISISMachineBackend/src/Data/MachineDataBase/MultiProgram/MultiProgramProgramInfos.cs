@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase.MultiProgram
         /// </summary>
         public MultiProgramProgramInfos(int _Number, string _FileFullPath, int _PartNumber)
         {
-            this.Status = EnumMultiProgramProgramStatus.UNDEFINED;
+            this.Status = EnumMultiProgramProgramStatus.Inactive;
             this.Number = _Number;
             this.PartNumber = _PartNumber;
             this.FileFullPath = _FileFullPath;

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class BoolCncDiagnostic : CncDiagnostic<bool>
 	{
-		public BoolCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_BOOLEAN)
+		public BoolCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Bool)
 		{
 
 		}

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class BoolCncParameter : CncParameter<bool>
 	{
-		public BoolCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_BOOLEAN)
+		public BoolCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Bool)
 		{
 
 		}

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class ByteCncDiagnostic : CncDiagnostic<byte>
 	{
-		public ByteCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_BYTE)
+		public ByteCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Byte)
 		{
 
 		}

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class ByteCncParameter : CncParameter<byte>
 	{
-		public ByteCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_BYTE)
+		public ByteCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Byte)
 		{
 
 		}

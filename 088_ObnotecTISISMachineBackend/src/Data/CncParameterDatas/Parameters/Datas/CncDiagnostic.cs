@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class CncDiagnostic<T> : CncParameterBase
 	{
-		public CncDiagnostic(ushort _ParameterNumber, EnumPmcDataType _ValueType) : base(_ParameterNumber, EnumCncDataType.DIAGNOSIS, _ValueType)
+		public CncDiagnostic(ushort _ParameterNumber, EnumPmcDataType _ValueType) : base(_ParameterNumber, EnumCncDataType.Diagnostic, _ValueType)
 		{
             // Set after the base constructor, so it overrides any default the base applies.
             IsValueReadOnly = true;

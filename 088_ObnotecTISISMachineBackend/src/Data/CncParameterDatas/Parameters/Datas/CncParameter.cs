@@ -1,7 +1,6 @@
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas;
 using TISIS.MachineBackend.Access.Data.CncParameterDatas.Parameters;
 using TISIS.MachineBackend.Common.Enums;
-using TISIS.MachineBackendWrapper.ComponentFiles.CncParameterDatas.Parameters.Datas;
 
 namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 {
@@ -11,7 +10,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class CncParameter<T> : CncParameterBase
 	{
-		public CncParameter(ushort _ParameterNumber,EnumPmcDataType _ValueType) : base(_ParameterNumber, EnumCncDataType.PARAMETER, _ValueType)
+		public CncParameter(ushort _ParameterNumber,EnumPmcDataType _ValueType) : base(_ParameterNumber, EnumCncDataType.Parameter, _ValueType)
 		{
 
 		}

@@ -3,14 +3,13 @@ using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Values;
 using TISIS.MachineBackend.Access.Data.CncParameterDatas.Parameters;
 using TISIS.MachineBackend.Common.Enums;
-using TISIS.MachineBackendWrapper.ComponentFiles.CncParameterDatas.Parameters.Datas;
 
 namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 {
 	/// <summary>
 	/// Shared base for parameter and diagnostic entries; selecting one reloads its value.
 	/// </summary>
-	public abstract class CncParameterBase : CncDataParameterBase
+	public abstract partial class CncParameterBase : CncDataParameterBase
 	{
         #region Properties
 		private CncParameterInfoBase m_ParameterInformation;
@@ -24,7 +23,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 		/// With no parameter information this reports TYPE_LONG, not the type passed to the
 		/// constructor; once information is set, its ValueType wins.
 		/// </summary>
-		public override EnumPmcDataType ValueType => ParameterInformation == null ? EnumPmcDataType.TYPE_LONG : ParameterInformation.ValueType;
+		public override EnumPmcDataType ValueType => ParameterInformation == null ? EnumPmcDataType.Long : ParameterInformation.ValueType;
 		#endregion
 
 		#region IsSelected

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class IntCncDiagnostic : CncDiagnostic<int>
 	{
-		public IntCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_INT)
+		public IntCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Long)
 		{
 
 		}

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class IntCncParameter : CncParameter<int>
 	{
-		public IntCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_INT)
+		public IntCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Long)
 		{
 
 		}

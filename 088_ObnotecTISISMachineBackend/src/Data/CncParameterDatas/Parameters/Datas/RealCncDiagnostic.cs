@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class RealCncDiagnostic : CncDiagnostic<double>
 	{
-		public RealCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_REAL)
+		public RealCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Real)
 		{
 
 		}

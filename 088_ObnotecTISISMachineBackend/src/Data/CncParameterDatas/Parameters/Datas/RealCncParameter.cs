@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class RealCncParameter : CncParameter<double>
 	{
-		public RealCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_REAL)
+		public RealCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Real)
 		{
 
 		}

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class ShortCncDiagnostic : CncDiagnostic<short>
 	{
-		public ShortCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_SHORT)
+		public ShortCncDiagnostic(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Word)
 		{
 
 		}

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas
 	/// </summary>
 	public class ShortCncParameter : CncParameter<short>
 	{
-		public ShortCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.TYPE_SHORT)
+		public ShortCncParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Word)
 		{
 
 		}

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Element
 	{
 		public AxisParameter()
         {
-			Type = EnumParameterArrangeType.AXIS;
+			Type = EnumParameterArrangeType.Axis;
         }
 	}
 }

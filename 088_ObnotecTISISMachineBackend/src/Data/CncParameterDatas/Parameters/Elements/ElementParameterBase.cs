@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Element
 	/// <summary>
 	/// Common shape for axis and spindle elements; subclasses set Type in their constructors.
 	/// </summary>
-	public abstract class ElementParameterBase
+	public abstract partial class ElementParameterBase
 	{
         #region Properties
 		public string Name { get; set; }

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Element
 	{
 		public SpindleParameter()
         {
-			Type = EnumParameterArrangeType.SPINDLE;
+			Type = EnumParameterArrangeType.Spindle;
 
         }
 	}

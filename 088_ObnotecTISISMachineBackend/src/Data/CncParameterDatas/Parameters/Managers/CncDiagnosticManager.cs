@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using TISIS.MachineBackend.Access.Data;
-using TISIS.MachineBackend.Wrapper;
 using Obnotec.TISIS.Common.Controls;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 
 namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Managers
 {
-    public class CncDiagnosticManager : CncParameterManagerBase
+    public partial class CncDiagnosticManager : CncParameterManagerBase
     {
         public CncDiagnosticManager(Machine _Machine)
             : base(_Machine)
@@ -71,16 +70,16 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
         {
             switch (_ValueType)
             {
-                case global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.Bit:
+                case global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.Bool:
                 // The controller's own bit code maps to the same class as the enum Bit value.
                 case (global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType)ODBNCDIAG_DataType.DT_BIT:
-                    return new BitParameter(_ParameterNumber);
+                    return new BoolCncDiagnostic(_ParameterNumber);
                 case global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.Byte:
-                    return new ByteParameter(_ParameterNumber);
-                case global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.Int16:
-                    return new Int16Parameter(_ParameterNumber);
-                case global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.Int32:
-                    return new Int32Parameter(_ParameterNumber);
+                    return new ByteCncDiagnostic(_ParameterNumber);
+                case global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.Word:
+                    return new ShortCncDiagnostic(_ParameterNumber);
+                case global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType.Long:
+                    return new IntCncDiagnostic(_ParameterNumber);
             }
             // Any other data type has no diagnostic class and yields null.
             return null;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TISIS.MachineBackend.Access.Data.CncParameterDatas.Parameters;
 using TISIS.MachineBackend.Access.Data.Enum;
-using TISIS.MachineBackend.Access.Wrapper;
 using TISIS.MachineBackend.Common.Data;
 using TISIS.MachineBackend.Common.Enums;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas;
@@ -17,7 +16,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
     /// <summary>
     /// Administrador de parámetros CNC.
     /// </summary>
-    public class CncParameterManager : CncParameterManagerBase
+    public partial class CncParameterManager : CncParameterManagerBase
     {
         /// <summary>
         /// Construye la clase <see cref="CncParameterManager"/>.
@@ -26,7 +25,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
             base(_Machine)
         {
             // This sets the data type so the base manager treats these entries as CNC parameters.
-            TypeParameter = EnumCncDataType.Param;
+            TypeParameter = EnumCncDataType.Parameter;
         }
 
         /// <summary>
@@ -110,17 +109,17 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
         {
             switch (_ValueType)
             {
-                case EnumPmcDataType.BYTE:
+                case EnumPmcDataType.Byte:
                 // Boolean parameters are stored in a byte-sized object, which matches the
                 // BOYLEAN-to-BYTE folding done when writing.
-                case EnumPmcDataType.BOOLEAN:
-                    return new CncParameterByte(_ParameterNumber);
-                case EnumPmcDataType.SHORT:
-                    return new CncParameterShort(_ParameterNumber);
-                case EnumPmcDataType.INT:
-                    return new CncParameterInt(_ParameterNumber);
-                case EnumPmcDataType.FLOAT:
-                    return new CncParameterFloat(_ParameterNumber);
+                case EnumPmcDataType.Bool:
+                    return new ByteCncParameter(_ParameterNumber);
+                case EnumPmcDataType.Word:
+                    return new ShortCncParameter(_ParameterNumber);
+                case EnumPmcDataType.Long:
+                    return new IntCncParameter(_ParameterNumber);
+                case EnumPmcDataType.Real:
+                    return new RealCncParameter(_ParameterNumber);
                 default:
                     // Types that are not listed give null, so the caller has to handle parameters
                     // it cannot represent.
@@ -145,15 +144,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
                 // Boolean parameters have no write branch of their own, so they are folded into
                 // BYTE here. Without this line a BOOLEAN value would match no case in the switches
                 // below and nothing would be written.
-                if (enmPmcDataType == EnumPmcDataType.BOOLEAN) enmPmcDataType = EnumPmcDataType.BYTE;
+                if (enmPmcDataType == EnumPmcDataType.Bool) enmPmcDataType = EnumPmcDataType.Byte;
 
                 //Guardar según la forma de guardado.
                 var struAddress = objCncParameter.GetInformation();
 
                 switch (struAddress.Type)
                 {
-                    case EnumParameterArrangeType.Normal:
-                    case EnumParameterArrangeType.Table:
+                    case EnumParameterArrangeType.Independent:
+                    case EnumParameterArrangeType.MachineGroup:
 
                         //Establecer los datos.
                         var cdtPmcWrite = new CncData();
@@ -166,20 +165,20 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
                         //Dependiendo del tipo de parámetro, guardar el nuevo valor.
                         switch (enmPmcDataType)
                         {
-                            case EnumPmcDataType.BYTE:
+                            case EnumPmcDataType.Byte:
                                 Write<byte>(cdtPmcWrite, _CncParameter);
                                 break;
-                            case EnumPmcDataType.SHORT:
+                            case EnumPmcDataType.Word:
                                 Write<short>(cdtPmcWrite, _CncParameter);
                                 break;
-                            case EnumPmcDataType.INT:
+                            case EnumPmcDataType.Long:
                                 Write<int>(cdtPmcWrite, _CncParameter);
                                 break;
                         }
                         break;
 
                     case EnumParameterArrangeType.Axis:
-                    case EnumParameterArrangeType.SpindleAndAxis:
+                    case EnumParameterArrangeType.Spindle:
 
                         // Axis-arranged parameters need the machine to know how many axes there
                         // are. Without a machine handler this method returns false, and that is
@@ -194,13 +193,13 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
                         {
                             switch (enmPmcDataType)
                             {
-                                case EnumPmcDataType.BYTE:
+                                case EnumPmcDataType.Byte:
                                     Write<byte>(_CncParameter, objElement);
                                     break;
-                                case EnumPmcDataType.SHORT:
+                                case EnumPmcDataType.Word:
                                     Write<short>(_CncParameter, objElement);
                                     break;
-                                case EnumPmcDataType.INT:
+                                case EnumPmcDataType.Long:
                                     Write<int>(_CncParameter, objElement);
                                     break;
                             }
@@ -252,7 +251,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
 
             //Obtener el tipo de información del PMC adecuado (si es booleano, entonces es BYTE).
             var objPmcDataType = _CncParameter.GetPmcDataType();
-            if (objPmcDataType == EnumPmcDataType.BOOLEAN) objPmcDataType = EnumPmcDataType.BYTE;
+            if (objPmcDataType == EnumPmcDataType.Bool) objPmcDataType = EnumPmcDataType.Byte;
 
             //Obtener el valor como parámetro.
             var cncParameter = _CncParameter as CncParameterBase;

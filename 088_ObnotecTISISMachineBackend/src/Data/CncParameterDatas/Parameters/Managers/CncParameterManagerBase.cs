@@ -4,12 +4,9 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Holders;
-using TISIS.Localization.Resources.MachineBackend.Data;
 using TISIS.MachineBackend.Access.Data.Enum;
 using TISIS.MachineBackend.Common.Data;
 using TISIS.MachineBackend.Common.Enums;
-using TISIS.MachineBackend.Wrapper;
-using TISIS.Tools;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Datas;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Elements;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Values;
@@ -18,7 +15,7 @@ using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 
 namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Managers
 {
-   public abstract class CncParameterManagerBase : CncDataManagerBase
+   public abstract partial class CncParameterManagerBase : CncDataManagerBase
    {
       #region Fields
 
@@ -182,7 +179,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
 
                   var cncParameter = (CncParameterBase)CreateParameter(info.DataType, info.Number);
                   cncParameter.Description = info.Description;
-                  cncParameter.DataType = info.DataType;
+                  cncParameter.ValueType = info.DataType;
                   cncParameter.Info = info;
 
                   if ((int)cncParameter.SchemaType == ResourceBlobReader.ReadInt32(13240) &&
@@ -191,8 +188,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
                   {
                      cncParameter.InternalHeight = (int)CncDataParameterBase.DEFAULT_HEIGHT_PARAMETER;
                   }
-                  else if (info.ArrangeType == EnumParameterArrangeType.AxisParameter ||
-                           info.ArrangeType == EnumParameterArrangeType.SpindleParameter)
+                  else if (info.ArrangeType == EnumParameterArrangeType.Axis ||
+                           info.ArrangeType == EnumParameterArrangeType.Spindle)
                   {
                      if (Machine == null)
                      {
@@ -360,8 +357,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
             if (cncParameter != null)
             {
                var info = cncParameter.Info;
-               if (info.ArrangeType == EnumParameterArrangeType.AxisParameter ||
-                  info.ArrangeType == EnumParameterArrangeType.SpindleParameter)
+               if (info.ArrangeType == EnumParameterArrangeType.Axis ||
+                  info.ArrangeType == EnumParameterArrangeType.Spindle)
                {
                   // Without a machine the fixed height is returned directly and InternalHeight is
                   // left as it was.
@@ -465,7 +462,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
          CncParameterValueBase kk = null;
          switch (cncType)
          {
-            case EnumPmcDataType.Bytes:
+            case EnumPmcDataType.Byte:
                // For byte data the Element flag decides between an unsigned and a signed read.
                if (_Parameter.Element)
                {
@@ -477,16 +474,16 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
                }
                break;
             // Parameters of unknown type are read as unsigned bytes.
-            case EnumPmcDataType.Unknown:
+            case EnumPmcDataType.Bool:
                kk = GetDataValue<byte>(_Parameter);
                break;
             case EnumPmcDataType.Word:
                kk = GetDataValue<short>(_Parameter);
                break;
-            case EnumPmcDataType.DWord:
+            case EnumPmcDataType.Long:
                kk = GetDataValue<int>(_Parameter);
                break;
-            case EnumPmcDataType.Double:
+            case EnumPmcDataType.Real:
                kk = GetDataValue<double>(_Parameter);
                break;
             default:
@@ -507,12 +504,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
       {
          CncParameterValueBase result = null;
 
-         EnumPmcDataType type = _Parameter.DataType;
+         EnumPmcDataType type = _Parameter.ValueType;
          // An unknown type is sent to the controller as bytes, matching the byte read chosen in
          // GetData.
-         if (type == EnumPmcDataType.Unknown)
+         if (type == EnumPmcDataType.Bool)
          {
-            type = EnumPmcDataType.Bytes;
+            type = EnumPmcDataType.Byte;
          }
 
          switch (_Parameter.Info.ArrangeType)
@@ -536,7 +533,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
                }
 
                break;
-            case EnumParameterArrangeType.ParameterBit0:
+            case EnumParameterArrangeType.Path:
                short path = Machine.MachineInfo.MainPath;
                var bit0 = new CncData();
                bit0.SchemaTypeInt = (short)_Parameter.ParameterNumber;
@@ -554,8 +551,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
                   _Parameter.CncData = new CncParameterValue<T>();
                }
                break;
-            case EnumParameterArrangeType.AxisParameter:
-            case EnumParameterArrangeType.SpindleParameter:
+            case EnumParameterArrangeType.Axis:
+            case EnumParameterArrangeType.Spindle:
                result = GetElementData<T>(_Parameter, _Parameter.Info.ArrangeType);
                break;
          }
@@ -573,9 +570,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
          short pathNumber = Machine.MachineInfo.MainPath;
 
          EnumPmcDataType type = _Parameter.Info.DataType;
-         if (type == EnumPmcDataType.Unknown)
+         if (type == EnumPmcDataType.Bool)
          {
-            type = EnumPmcDataType.Bytes;
+            type = EnumPmcDataType.Byte;
          }
 
          CncElementParameterValue<ElementParameterBase, T> value = null;

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Values
     /// <summary>
     /// Base for values stored per element, tracking which path was read last.
     /// </summary>
-    public abstract class CncElementParameterValueBase : CncParameterValueBase
+    public abstract partial class CncElementParameterValueBase : CncParameterValueBase
     {
         private short m_ActualPathNumber;
 

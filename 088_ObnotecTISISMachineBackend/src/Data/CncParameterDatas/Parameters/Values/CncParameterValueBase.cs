@@ -1,12 +1,11 @@
 using TISIS.MachineBackend.Access.Data;
-using TISIS.MachineBackend.Common.Data.Memento;
 
 namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Values
 {
     /// <summary>
     /// Base for parameter values that carry the user's tick for writing back.
     /// </summary>
-    public abstract class CncParameterValueBase : CncValueBase
+    public abstract partial class CncParameterValueBase : CncValueBase
     {
         private bool m_CheckBoxIsSelected;
 

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas
         /// <param name="_ParameterNumber">Parameter number</param>
         /// <param name="_ValueType">Counter Value Type</param>
         protected CncPmcCounterParameter(ushort _ParameterNumber, EnumPmcDataType _ValueType)
-            : base(_ParameterNumber, EnumPmcAddressType.Counter, _ValueType)
+            : base(_ParameterNumber, EnumPmcAddressType.AddressC, _ValueType)
         {
             // Counters are read-only for this parameter, so edits come only from the controller.
             Value = new CncPmcCounterValue<T>();

@@ -2,8 +2,6 @@
 
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values;
 using TISIS.MachineBackend.Common.Enums;
-using TISIS.MachineBackend.Common.Resources;
-using TISIS.Localization;
 
 #endregion
 
@@ -12,7 +10,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas
     /// <summary>
     /// Base of Cnc Pmc Parameter
     /// </summary>
-    public abstract class CncPmcParameterBase : CncDataParameterBase
+    public abstract partial class CncPmcParameterBase : CncDataParameterBase
     {
         #region FIELD
 
@@ -28,7 +26,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas
         /// </summary>
         protected CncPmcParameterBase(ushort _ParameterNumber, EnumPmcAddressType _AddressType,
             EnumPmcDataType _ValueType)
-            : base(_ParameterNumber, EnumCncDataType.PMC, _ValueType)
+            : base(_ParameterNumber, EnumCncDataType.PmcData, _ValueType)
         {
             AddressType = _AddressType;
         }

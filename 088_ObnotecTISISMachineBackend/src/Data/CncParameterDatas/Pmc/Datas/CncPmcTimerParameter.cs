@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas
         #region CONSTRUCTOR
 
         public CncPmcTimerParameter(ushort _ParameterNumber, EnumPmcDataType _ValueType)
-            : base(_ParameterNumber, EnumPmcAddressType.Timer, _ValueType)
+            : base(_ParameterNumber, EnumPmcAddressType.AddressT, _ValueType)
         {
             // This generic value has no conversion, so CalculateTick returns the stored RealValue.
             Value = new CncPmcTimerValue<T>();

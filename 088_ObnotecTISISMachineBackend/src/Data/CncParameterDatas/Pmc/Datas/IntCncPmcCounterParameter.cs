@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas
     {
         #region CONSTRUCTOR
 
-        public IntCncPmcCounterParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Short)
+        public IntCncPmcCounterParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Word)
         {
             // This replaces the base's int value with a short counter, so a Replace given an int
             // counter value is ignored.

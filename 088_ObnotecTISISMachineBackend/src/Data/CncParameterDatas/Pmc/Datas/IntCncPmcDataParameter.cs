@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas
         #region CONSTRUCTOR
 
         public IntCncPmcDataParameter(ushort _ParameterNumber, EnumPmcAddressType _AddressType)
-            : base(_ParameterNumber, _AddressType, EnumPmcDataType.Int)
+            : base(_ParameterNumber, _AddressType, EnumPmcDataType.Long)
         {
             // This sets a new value of the same type the base already created.
             Value = new CncPmcValue<int>();

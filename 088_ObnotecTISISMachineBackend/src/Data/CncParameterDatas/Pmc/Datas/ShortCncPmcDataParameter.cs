@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas
         #region CONSTRUCTOR
 
         public ShortCncPmcDataParameter(ushort _ParameterNumber, EnumPmcAddressType _AddressType)
-            : base(_ParameterNumber, _AddressType, EnumPmcDataType.Short)
+            : base(_ParameterNumber, _AddressType, EnumPmcDataType.Word)
         {
             // This sets a new value of the same type the base already created.
             Value = new CncPmcValue<short>();

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas
     {
         #region CONSTRUCTOR
 
-        public ShortCncPmcTimerParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Short)
+        public ShortCncPmcTimerParameter(ushort _ParameterNumber) : base(_ParameterNumber, EnumPmcDataType.Word)
         {
             // This switches to the short timer value, which converts between displayed units and
             // ticks.

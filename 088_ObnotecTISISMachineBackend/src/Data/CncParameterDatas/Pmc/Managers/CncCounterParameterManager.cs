@@ -8,19 +8,19 @@ using TISIS.MachineBackend.Common.Enums;
 
 namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
 {
-  public class CncCounterParameterManager : CncPmcParameterManagerBase
+  public partial class CncCounterParameterManager : CncPmcParameterManagerBase
   {
     /// <summary>
     /// Counters use address type C. CountUInt16 is the main data type, and Byte and CountInt16 are
     /// also accepted.
     /// </summary>
     public CncCounterParameterManager ( )
-      : base ( EnumPmcAddressType.C )
+      : base ( EnumPmcAddressType.AddressC )
     {
-      base.AddValidDataType ( EnumPmcDataType.CountUInt16 );
+      base.AddValidDataType ( EnumPmcDataType.Word );
       List<EnumPmcDataType> _AdditionalDataTypes = new List<EnumPmcDataType> ( );
       _AdditionalDataTypes.Add ( EnumPmcDataType.Byte );
-      _AdditionalDataTypes.Add ( EnumPmcDataType.CountInt16 );
+      _AdditionalDataTypes.Add ( EnumPmcDataType.Long );
       base.AddValidAdditionalDataType ( _AdditionalDataTypes );
     }
 
@@ -28,10 +28,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
     {
       // UInt16 and CountUInt16 both give the same counter parameter type. Every other type gives
       // null.
-      if ( _ValueType == EnumPmcDataType.UInt16 )
-        return new CncPmcCounterUInt16Parameter ( _ParameterNumber );
-      else if ( _ValueType == EnumPmcDataType.CountUInt16 )
-        return new CncPmcCounterUInt16Parameter ( _ParameterNumber );
+      if ( _ValueType == EnumPmcDataType.Word )
+        return new IntCncPmcCounterParameter ( _ParameterNumber );
+      else if ( _ValueType == EnumPmcDataType.Word )
+        return new IntCncPmcCounterParameter ( _ParameterNumber );
       else
         return null;
     }
@@ -46,10 +46,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
       {
         case EnumPmcDataType.Byte:
           return EnumPmcDataType.Byte;
-        case EnumPmcDataType.UInt16:
-          return EnumPmcDataType.UInt16;
-        case EnumPmcDataType.CountInt16:
-          return EnumPmcDataType.CountUInt16;
+        case EnumPmcDataType.Word:
+          return EnumPmcDataType.Word;
+        case EnumPmcDataType.Long:
+          return EnumPmcDataType.Word;
         default:
           throw CreateException ( sErrorDataType , _BasicDataType );
       }
@@ -73,11 +73,11 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
           {
             // With too little data the parameter is still returned, but without a value. No
             // exception is raised.
-            return GetInstance ( EnumPmcDataType.CountUInt16, CncData.GetPmcAddressByteNumber(_CncData));
+            return GetInstance ( EnumPmcDataType.Word, CncData.GetPmcAddressByteNumber(_CncData));
           }
           else
           {
-            CncDataParameterBase _Result = GetInstance ( EnumPmcDataType.CountUInt16, CncData.GetPmcAddressByteNumber(_CncData));
+            CncDataParameterBase _Result = GetInstance ( EnumPmcDataType.Word, CncData.GetPmcAddressByteNumber(_CncData));
             CncPmcCounterValue<byte> _CncPmcCounterValue = new CncPmcCounterValue<byte> ( );
             _CncPmcCounterValue.PreSetValue = _Bytes [ _PmcPreSetStepLength / 2 + 0 ];
             _CncPmcCounterValue.CounterValue = _Bytes [ _PmcPreSetStepLength / 2 + 1 ];
@@ -85,15 +85,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
             ( _Result as CncPmcCounterParameter<byte> ).Value = _CncPmcCounterValueTemp;
             return _Result;
           }
-        case EnumPmcDataType.CountUInt16:
+        case EnumPmcDataType.Word:
           List<short> _Shorts = CncParameterProcessing.ReadMultiple<short> ( _CncData );
           if ( _Shorts.Count < ( _PmcPreSetStepLength + _PmcCounterStepLength ) )
           {
-            return GetInstance ( EnumPmcDataType.CountUInt16, CncData.GetPmcAddressByteNumber(_CncData));
+            return GetInstance ( EnumPmcDataType.Word, CncData.GetPmcAddressByteNumber(_CncData));
           }
           else
           {
-            CncDataParameterBase _Result = GetInstance ( EnumPmcDataType.CountUInt16 , CncData.GetPmcAddressByteNumber ( _CncData ) );
+            CncDataParameterBase _Result = GetInstance ( EnumPmcDataType.Word , CncData.GetPmcAddressByteNumber ( _CncData ) );
             CncPmcCounterValue<short> _CncPmcCounterValue = new CncPmcCounterValue<short> ( );
             _CncPmcCounterValue.PreSetValue = _Shorts [ _PmcPreSetStepLength + 0 ];
             _CncPmcCounterValue.CounterValue = _Shorts [ _PmcPreSetStepLength + 1 ];
@@ -122,7 +122,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
           // trailing partial record is skipped, and an empty read gives an empty list.
           for ( int i = 0 ; i + _PmcPreSetStepLength + _PmcCounterStepLength - 1 < _Bytes.Count ; i += _PmcPreSetStepLength + _PmcCounterStepLength )
           {
-            CncDataParameterBase _CncParameter = GetInstance ( EnumPmcDataType.CountUInt16, _CncDataAddress);
+            CncDataParameterBase _CncParameter = GetInstance ( EnumPmcDataType.Word, _CncDataAddress);
             CncPmcCounterValue<byte> _CncPmcCounterValue = new CncPmcCounterValue<byte> ( );
             _CncPmcCounterValue.PreSetValue = _Bytes [ i ];
             _CncPmcCounterValue.CounterValue = _Bytes [ i + 1 ];
@@ -134,13 +134,13 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
             _CncDataAddress += (ushort)_Step;
           }
           break;
-        case EnumPmcDataType.CountUInt16:
+        case EnumPmcDataType.Word:
           List<short> _Shorts = CncParameterProcessing.ReadMultiple<short> ( _CncData );
           // The step uses the UInt16 length even though the data was read as CountUInt16.
-          _Step = EnumPmcDataTypeManager.GetDataTypeLength ( EnumPmcDataType.UInt16 );
+          _Step = EnumPmcDataTypeManager.GetDataTypeLength ( EnumPmcDataType.Word );
           for ( int i = 0 ; i + _PmcPreSetStepLength + _PmcCounterStepLength - 1 < _Shorts.Count ; i += _PmcPreSetStepLength + _PmcCounterStepLength )
           {
-            CncDataParameterBase _CncParameter = GetInstance ( EnumPmcDataType.CountUInt16 , _CncDataAddress );
+            CncDataParameterBase _CncParameter = GetInstance ( EnumPmcDataType.Word , _CncDataAddress );
             CncPmcCounterValue<short> _CncPmcCounterValue = new CncPmcCounterValue<short> ( );
             _CncPmcCounterValue.PreSetValue = _Shorts [ i ];
             _CncPmcCounterValue.CounterValue = _Shorts [ i + 1 ];
@@ -184,7 +184,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
           int _Result = CncParameterProcessing.WriteMultiple<byte> ( _CncData , _BytesTemp );
           _ByteValue.IsChanged = false;
           return 1;
-        case EnumPmcDataType.CountUInt16:
+        case EnumPmcDataType.Word:
           CncPmcCounterParameter<int> _ShortParameter = _CncParameter as CncPmcCounterParameter<int>;
           if ( _ShortParameter == null )
             break;

@@ -1,13 +1,10 @@
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Values;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing;
 using System.Collections.Generic;
-using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas.Parameters;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Datas;
-using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values.Parameters;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values;
 using TISIS.MachineBackend.Access.Data.CncParameterDatas.Pmc;
 using System.Collections.ObjectModel;
-using TISIS.MachineBackend.Access.Data.Provider;
 using TISIS.MachineBackend.Common.Data;
 using TISIS.MachineBackend.Common.Enums;
 
@@ -24,15 +21,15 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
         public CncPmcParameterManager(EnumPmcAddressType _AddressType)
             : base(_AddressType)
         {
-            this.SetCncDataType(EnumCncDataType.Pmc);
-            this.SetPmcDataType(EnumPmcDataType.Pmc);
+            this.SetCncDataType(EnumCncDataType.PmcData);
+            this.SetPmcDataType(EnumPmcDataType.Byte);
         }
 
         public override void Initialize()
         {
             // The group table is built only for the E address type; for other types PmcTable stays
             // null.
-            if (this.GetAddressType() == EnumPmcAddressType.PMC_CONFIG_PMC_E)
+            if (this.GetAddressType() == EnumPmcAddressType.AddressE)
             {
                 // The PMC length is needed first because the register table, and the group table
                 // built from it, are sized by it.
@@ -54,12 +51,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
         {
             switch (_ValueType)
             {
-                case EnumPmcDataType.Pmc:
-                    return new CncPmcParameter(_ParameterNumber, this.GetAddressType());
-                case EnumPmcDataType.PmcGph:
-                    return new CncPmcGphParameter(_ParameterNumber, this.GetAddressType());
-                case EnumPmcDataType.PmcFlag:
-                    return new CncPmcFlagParameter(_ParameterNumber, this.GetAddressType());
+                case EnumPmcDataType.Byte:
+                    return new ByteCncPmcDataParameter(_ParameterNumber, this.GetAddressType());
+                case EnumPmcDataType.Word:
+                    return new ShortCncPmcDataParameter(_ParameterNumber, this.GetAddressType());
+                case EnumPmcDataType.Bool:
+                    return new ByteCncPmcDataParameter(_ParameterNumber, this.GetAddressType());
             }
 
             // Any other data type yields null, and callers that use the result without checking

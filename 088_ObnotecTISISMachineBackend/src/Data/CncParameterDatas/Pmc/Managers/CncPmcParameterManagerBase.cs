@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
     /// Gli array sono numerati sequenzialmente in base ai valori dei parametri definiti nel
     /// XML dei settaggi backend.
     /// </summary>
-    public abstract class CncPmcParameterManagerBase : CncDataManagerBase
+    public abstract partial class CncPmcParameterManagerBase : CncDataManagerBase
     {
         #region Properties
 
@@ -57,9 +57,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
             // Data type, address type and the allowed types are set here. Later code depends on
             // GetDataType(), not on these fields directly.
             CurrentValueType = EnumPmcDataType.Byte;
-            CncDataType = EnumCncDataType.Pmc;
+            CncDataType = EnumCncDataType.PmcData;
 
-            AllowDataTypes = new List<EnumPmcDataType> { EnumPmcDataType.Byte, EnumPmcDataType.Integer, EnumPmcDataType.Short };
+            AllowDataTypes = new List<EnumPmcDataType> { EnumPmcDataType.Byte, EnumPmcDataType.Long, EnumPmcDataType.Word };
             AddressType = _AddressType;
         }
 
@@ -209,13 +209,14 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
                 CncData _CncData = new CncData();
 
                 _CncData.CncType = GetCNCType();
+                _CncData.PmcArea = AddressType;
 
                 //Inizializzo..
                 _CncData.ParameterNumber = (ushort)_PmcAddressRangeInfo.StartAddress;
                 // The count is inclusive of both ends, with VALUE_RANGE as the added term.
                 // Example: range 100 to 109 gives a count of 110 − 100 = 10 plus VALUE_RANGE.
                 _CncData.NumberOfElements = (ushort)(_PmcAddressRangeInfo.EndAddress - _PmcAddressRangeInfo.StartAddress + CNCConstantsData.VALUE_RANGE);
-                _CncData.DataType = GetDataType();
+                _CncData.Type = GetDataType();
                 _CncData.IsVirtual = IsVirtual();
 
                 // ===========================
@@ -227,18 +228,18 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
                     case EnumPmcDataType.Byte:
                     // Bit data is read as whole bytes, so the request type is forced to Byte
                     // before the call.
-                    case EnumPmcDataType.Bit:
-                        _CncData.DataType = EnumPmcDataType.Byte;
+                    case EnumPmcDataType.Bool:
+                        _CncData.Type = EnumPmcDataType.Byte;
                         _AllDatas.AddRange(GetDatas<byte>(_CncData));
                         break;
-                    case EnumPmcDataType.Short:
+                    case EnumPmcDataType.Word:
                         // The span is measured in bytes, so it is divided by the short width to
                         // get the number of 16-bit values. Example: 10 bytes / 2 gives 5 shorts.
                         // Any leftover byte is dropped by the integer division.
                         _CncData.NumberOfElements = (ushort)(_CncData.NumberOfElements / CNCConstantsData.SIZE_SHORT);
                         _AllDatas.AddRange(GetDatas<short>(_CncData));
                         break;
-                    case EnumPmcDataType.Integer:
+                    case EnumPmcDataType.Long:
                         // Same conversion for 32-bit values. Example: 10 bytes / 4 gives 2
                         // integers, and the last two bytes are not read.
                         _CncData.NumberOfElements = (ushort)(_CncData.NumberOfElements / CNCConstantsData.SIZE_INTEGER);
@@ -291,8 +292,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
 
             _CncData.ParameterNumber = _ParameterNumber;
             _CncData.NumberOfElements = _NumberOfElements;
-            _CncData.DataType = GetDataType();
+            _CncData.Type = GetDataType();
             _CncData.CncType = GetCNCType();
+            _CncData.PmcArea = AddressType;
             _CncData.IsVirtual = IsVirtual();
 
             EnumPmcDataType DataTypeInUse = GetDataType();
@@ -300,19 +302,19 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
             switch (DataTypeInUse)
             {
                 case EnumPmcDataType.Byte:
-                case EnumPmcDataType.Bit:
+                case EnumPmcDataType.Bool:
                     {
                         // Bit data is read as whole bytes, as in GetAllDatas. Unlike there, the
                         // element count here is passed through unchanged for every type, so it is
                         // a count of values, not of bytes.
-                        _CncData.DataType = EnumPmcDataType.Byte;
+                        _CncData.Type = EnumPmcDataType.Byte;
                         return GetDatas<byte>(_CncData);
                     }
-                case EnumPmcDataType.Short:
+                case EnumPmcDataType.Word:
                     {
                         return GetDatas<short>(_CncData);
                     }
-                case EnumPmcDataType.Integer:
+                case EnumPmcDataType.Long:
                     {
                         return GetDatas<int>(_CncData);
                     }
@@ -339,8 +341,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
             // The element count sent on write is the table-wide parameter total, not 1, whatever
             // single parameter is being written.
             _CncData.NumberOfElements = (ushort)PMCTables.NumberParametersByTable; //Parametri totali
-            _CncData.DataType = GetDataType();
+            _CncData.Type = GetDataType();
             _CncData.CncType = GetCNCType();
+            _CncData.PmcArea = AddressType;
             _CncData.IsVirtual = _CncParameter.IsVirtual;
 
             int _CountSetted;
@@ -350,19 +353,19 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
             switch (DataTypeInUse)
             {
                 case EnumPmcDataType.Byte:
-                case EnumPmcDataType.Bit:
+                case EnumPmcDataType.Bool:
                     {
                         // Bit values are written through a byte access.
-                        _CncData.DataType = EnumPmcDataType.Byte;
+                        _CncData.Type = EnumPmcDataType.Byte;
                         _CountSetted = SetData<byte>(_CncData, _CncParameter);
                         break;
                     }
-                case EnumPmcDataType.Short:
+                case EnumPmcDataType.Word:
                     {
                         _CountSetted = SetData<short>(_CncData, _CncParameter);
                         break;
                     }
-                case EnumPmcDataType.Integer:
+                case EnumPmcDataType.Long:
                     {
                         _CountSetted = SetData<int>(_CncData, _CncParameter);
                         break;

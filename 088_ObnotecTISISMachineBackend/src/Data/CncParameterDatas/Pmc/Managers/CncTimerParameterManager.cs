@@ -5,7 +5,6 @@ using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing;
 using System.Collections.Generic;
 using TISIS.MachineBackend.Access.Data.CncParameterDatas.Pmc;
 using TISIS.MachineBackend.Access.Data.Enum;
-using TISIS.MachineBackend.Access.Data.Provider;
 using TISIS.MachineBackend.Common.Data;
 using TISIS.MachineBackend.Common.Enums;
 using System.Linq;
@@ -15,16 +14,16 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
     /// <summary>
     /// Manager for the eight PMC timers; each value also carries its timer index and type.
     /// </summary>
-    public class CncTimerParameterManager : CncPmcParameterManagerBase
+    public partial class CncTimerParameterManager : CncPmcParameterManagerBase
     {
         public CncTimerParameterManager()
-            : base(EnumPmcAddressType.PMC_CONFIG_PMC_T)
+            : base(EnumPmcAddressType.AddressT)
         {
-            this.SetCncDataType(EnumCncDataType.Pmc);
-            this.SetPmcDataType(EnumPmcDataType.PmcTimer);
+            this.SetCncDataType(EnumCncDataType.PmcData);
+            this.SetPmcDataType(EnumPmcDataType.Timer);
 
             // Timer values are read through the plain PMC sub-type.
-            this.SetPmcSubDataTypes(new List<EnumPmcDataType>() { EnumPmcDataType.Pmc });
+            this.SetPmcSubDataTypes(new List<EnumPmcDataType>() { EnumPmcDataType.Byte });
         }
 
         public override int GetNumberElements()
@@ -59,9 +58,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
 
         protected override CncDataParameterBase GetInstance(EnumPmcDataType _ValueType, ushort _ParameterNumber)
         {
-            if (_ValueType == EnumPmcDataType.PmcTimer)
+            if (_ValueType == EnumPmcDataType.Timer)
             {
-                return new CncPmcTimerParameter(_ParameterNumber);
+                return new ShortCncPmcTimerParameter(_ParameterNumber);
             }
 
             return null;

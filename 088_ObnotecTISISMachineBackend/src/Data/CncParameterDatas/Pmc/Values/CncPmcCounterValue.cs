@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values
     /// Cnc Pmc Counter Value
     /// </summary>
     /// <typeparam name="T">Type of Counter(W/R), Preset(R), current(R)</typeparam>
-    public class CncPmcCounterValue<T> : CncValueBase
+    public partial class CncPmcCounterValue<T> : CncValueBase
     {
         /// <summary>
         /// Current and Preset hold the last value written, whether it came from a user edit or from

@@ -110,7 +110,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values
                 // by GetUnsetTickValue and UpdateTick.
                 switch (TimerType)
                 {
-                    case EnumPmcTimerType.S:
+                    case EnumPmcTimerType.OneSecond:
                         //DEVELOPED EXCEPT THE TIMERs 100 - 149(i.e., F18.4 - F18.7) ARE ARRANGED SO THAT THEIR INCREMENTS ARE 0.001 s.
                         if (Number <= 99)
                         {
@@ -122,19 +122,19 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values
                             Factor = 100;
                             return "s/ms";
                         }
-                    case EnumPmcTimerType.M:
+                    case EnumPmcTimerType.OneMinute:
                         Factor = 100;
                         return "m/s";
-                    case EnumPmcTimerType.H:
+                    case PmcTimerUnits.Hour:
                         Factor = 100;
                         return "h/m";
-                    case EnumPmcTimerType.D:
+                    case PmcTimerUnits.Day:
                         Factor = 100;
                         return "d/h";
-                    case EnumPmcTimerType.MON:
+                    case PmcTimerUnits.Month:
                         Factor = 100;
                         return "mon/d";
-                    case EnumPmcTimerType.Y:
+                    case PmcTimerUnits.Year:
                         Factor = 100;
                         return "y/d";
                     // Unknown types leave Factor unchanged.

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values
         {
             switch (_TimerType)
             {
-                case EnumPmcTimerType.S:
+                case EnumPmcTimerType.OneSecond:
                     if (_Number <= 99)
                     {
                         Factor = 1000;
@@ -31,19 +31,19 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values
                         Factor = 100;
                     }
                     break;
-                case EnumPmcTimerType.M:
+                case EnumPmcTimerType.OneMinute:
                     Factor = 100;
                     break;
-                case EnumPmcTimerType.H:
+                case PmcTimerUnits.Hour:
                     Factor = 100;
                     break;
-                case EnumPmcTimerType.D:
+                case PmcTimerUnits.Day:
                     Factor = 100;
                     break;
-                case EnumPmcTimerType.MON:
+                case PmcTimerUnits.Month:
                     Factor = 100;
                     break;
-                case EnumPmcTimerType.Y:
+                case PmcTimerUnits.Year:
                     Factor = 100;
                     break;
             }

@@ -11,6 +11,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.ISOAnalyzer;
+using StopSpindle = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.StopSpindle;
 
 namespace TISIS.ConsumptionEstimator
 {
@@ -113,15 +114,15 @@ namespace TISIS.ConsumptionEstimator
             foreach (Axis mAxis in _Machine.Axes)
             {
                 // Dictionary.Add throws if two axes share the same ISO designation.
-                axis_numbers.Add(mAxis.ISODesignation, mAxis.Speed);
+                axis_numbers.Add(mAxis.Name, mAxis.Power);
             }
 
-            return new Estimator.Machine(_Machine.SpindleInfo.Power,_Machine.SpindleInfo.Torque,
-                _Machine.SpindleInfo.MaximumSpindlePower,_Machine.SpindleInfo.MaximumTorque,
-                _Machine.SpindleInfo.MinimumSpeed,_Machine.SpindleInfo.NominalSpeed,
-                _Machine.SpindleInfo.MaximumSpeed,_Machine.SpindleInfo.BreakingSpeed,
-                _Machine.SpindleInfo.BreakingTime,_Machine.SpindleInfo.BreakingTorque,
-                axis_numbers, _Machine.SpindleInfo.OuterDiameter);
+            return new Estimator.Machine(_Machine.MachinePowers.Cooler,_Machine.MachinePowers.Aspiration,
+                _Machine.MachinePowers.Sprinkle,_Machine.MachinePowers.SpindleOP,
+                _Machine.MachinePowers.SpindleCOP,_Machine.MachinePowers.Pneumatic,
+                _Machine.MachinePowers.Command,_Machine.MachinePowers.SpindleInsideMatter,
+                _Machine.MachinePowers.SpindleOutsideMatter,_Machine.MachinePowers.SpindleWaiting,
+                axis_numbers, _Machine.MachinePowers.Other);
         }
 
 
@@ -140,10 +141,10 @@ namespace TISIS.ConsumptionEstimator
             foreach (ISOAnalyzerChannelResult analyzerChannelResult in _IsoAnalyzerOutputs.ChannelResults)
             {
                 Estimator.Channel channel = new Estimator.Channel();
-                channel.AddChannelSpindle(analyzerChannelResult.Spindle);
+                channel.AddChannelSpindle(analyzerChannelResult.Channel);
                 
                 //Lets get the list of operations and save them
-                ProgramEditor editor = _ProgramEditors.FirstOrDefault(programEditor => programEditor.Channel.ChannelSpindle.ID == analyzerChannelResult.Spindle);
+                ProgramEditor editor = _ProgramEditors.FirstOrDefault(programEditor => programEditor.Channel.Path == analyzerChannelResult.Channel);
                 if (editor != null)
                 {
                     var tmp = CreateSpindleFuncStates(channel, analyzerChannelResult, editor);
@@ -176,12 +177,12 @@ namespace TISIS.ConsumptionEstimator
                 Estimator.Operation op = new Estimator.Operation();
                 op.AddOperationNumber(operation.Name);
 
-                op.AddOperationStartOffset(_EditorChannel.Document.GetLineByNumber(operation.StartLine).Offset);
+                op.AddOperationStartOffset(_EditorChannel.Document.GetLineByOffset(operation.StartLine).Offset);
 
                 // The end offset is one character before the start of the operation's end line,
                 // which is the last character of the line before it. Math.Max keeps it at 0 when
                 // the end line is the first line of the document.
-                op.AddOperationEndOffset(Math.Max(0, _EditorChannel.Document.GetLineByNumber(operation.EndLine).Offset - 1));
+                op.AddOperationEndOffset(Math.Max(0, _EditorChannel.Document.GetLineByOffset(operation.EndLine).Offset - 1));
 
                 // BlockTimes is keyed by document offset. If no block starts exactly at this
                 // offset, the operation keeps its default start time.
@@ -232,7 +233,7 @@ namespace TISIS.ConsumptionEstimator
                 // Chained handling only applies when the earliest position is an active spindle
                 // function. If it has no function or it is M05, the whole history is read as plain
                 // speeds.
-                if (function == null || function.Function == SpindleFunctionNames.M05)
+                if (function == null || function.Function is StopSpindle)
                 {
                     first = false;
                 }
@@ -244,7 +245,7 @@ namespace TISIS.ConsumptionEstimator
                 { 
                     Estimator.SpindleSpeed speed = new Estimator.SpindleSpeed();
                     SpindleFunction func = item.DynamicStep as SpindleFunction;
-                    if (func != null && func.Function != SpindleFunctionNames.M05)
+                    if (func != null && !(func.Function is StopSpindle))
                     {
                         if (first)
                         {
@@ -293,7 +294,7 @@ namespace TISIS.ConsumptionEstimator
 
                             // The spindle's own speed is recorded after any master-derived speeds,
                             // so within one position the entries stay in time order.
-                            if (func.Function != SpindleFunctionNames.M05)
+                            if (!(func.Function is StopSpindle))
                             {
                                 speed.AddSpindleSpeedValue(item.ActualSpeed);
                                 speed.AddSpindleSpeedTime(item.DynamicStep.Time);

@@ -78,18 +78,12 @@ namespace Singletons
 
     internal static class Nook
     {
-        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke()
-        {
-            throw new NotSupportedException("Obnotec.DNCLib.Part.ISO.Parser.SwissST26.SwissST26DNCParser is not in the build.");
-        }
+        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke() => new Obnotec.DNCLib.Part.ISO.Parser.SwissST26.SwissST26DNCParser();
     }
 
     internal static class SentinelHolder1242
     {
-        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke()
-        {
-            throw new NotSupportedException("Obnotec.DNCLib.Part.ISO.Parser.SwissST26.SwissST26NCEDNCParser is not in the build.");
-        }
+        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke() => new Obnotec.DNCLib.Part.ISO.Parser.SwissST26.SwissST26NCEDNCParser();
     }
 
     internal static class StaticHolder041
@@ -145,10 +139,7 @@ namespace Singletons
 
     internal static class SentinelHolder061
     {
-        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke()
-        {
-            throw new NotSupportedException("Obnotec.DNCLib.Part.ISO.Parser.SwissDT13S_A.SwissDT13S_A_DNCParser is not in the build.");
-        }
+        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke() => new Obnotec.DNCLib.Part.ISO.Parser.SwissDT13S_A.SwissDT13S_A_DNCParser();
     }
 
     internal static class SentinelHolder101
@@ -163,10 +154,7 @@ namespace Singletons
 
     internal static class SelfInstanceHolder102
     {
-        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke()
-        {
-            throw new NotSupportedException("Obnotec.DNCLib.Part.ISO.Parser.SwissDT26_5TWNCE.SwissDT26_5NCETWDNCParser is not in the build.");
-        }
+        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke() => new Obnotec.DNCLib.Part.ISO.Parser.SwissDT26_5TWNCE.SwissDT26_5NCETWDNCParser();
     }
 
     internal static class Holder086
@@ -179,18 +167,12 @@ namespace Singletons
 
     internal static class Quartzite
     {
-        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke()
-        {
-            throw new NotSupportedException("Obnotec.DNCLib.Part.ISO.Parser.SwissDT26NCE_S.SwissDT26NCE_SDNCParser is not in the build.");
-        }
+        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke() => new Obnotec.DNCLib.Part.ISO.Parser.SwissDT26NCE_S.SwissDT26NCE_SDNCParser();
     }
 
     internal static class Sentinel058
     {
-        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke()
-        {
-            throw new NotSupportedException("Obnotec.DNCLib.Part.ISO.Parser.SwissDT26SII_A.SwissDT26SII_A_DNCParser is not in the build.");
-        }
+        internal static Obnotec.DNCLib.Part.ISO.Parser.DNCParserBase Invoke() => new Obnotec.DNCLib.Part.ISO.Parser.SwissDT26SII_A.SwissDT26SII_A_DNCParser();
     }
 
     internal static class Tor
@@ -281,18 +263,12 @@ namespace Singletons
 
     internal static class ValueHolder70
     {
-        internal static Obnotec.DNCLib.Part.ISO.Writer.DNCWriterBase Invoke()
-        {
-            throw new NotSupportedException("Obnotec.DNCLib.Part.ISO.Writer.SwissST26.SwissST26DNCWriter is not in the build.");
-        }
+        internal static Obnotec.DNCLib.Part.ISO.Writer.DNCWriterBase Invoke() => new Obnotec.DNCLib.Part.ISO.Writer.SwissST26.SwissST26DNCWriter();
     }
 
     internal static class Oasis
     {
-        internal static Obnotec.DNCLib.Part.ISO.Writer.DNCWriterBase Invoke()
-        {
-            throw new NotSupportedException("Obnotec.DNCLib.Part.ISO.Writer.SwissST26.SwissSt26NCEDNCWriter is not in the build.");
-        }
+        internal static Obnotec.DNCLib.Part.ISO.Writer.DNCWriterBase Invoke() => new Obnotec.DNCLib.Part.ISO.Writer.SwissST26.SwissSt26NCEDNCWriter();
     }
 
     internal static class SingletonHolder121

@@ -23,8 +23,12 @@ namespace Obnotec.DNCLib.Part.Data
             set => PathNumber = value;
         }
 
+        /// <summary>
+        /// Number the SwissST26 ISO parser reads into the article from its tool lines; articles from
+        /// 250 up with the same number are merged into one.
+        /// </summary>
         [XmlIgnore]
-        public string Comment { get; set; }
+        public int Comment { get; set; }
 
         [XmlIgnore]
         public ObservableCollection<string> Notes { get; set; } = new ObservableCollection<string>();

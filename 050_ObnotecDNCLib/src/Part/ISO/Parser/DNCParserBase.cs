@@ -10,7 +10,7 @@ using Obnotec.TISIS.CommandManager;
 
 namespace Obnotec.DNCLib.Part.ISO.Parser
 {
-	public abstract class DNCParserBase
+	public abstract partial class DNCParserBase
 	{
 		protected abstract EnumMachineType GetMachineType();
 

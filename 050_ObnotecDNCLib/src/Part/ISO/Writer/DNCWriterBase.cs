@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer
     /// Base for writers that turn a part's channel programs into ISO program text. Subclasses
     /// supply the machine type, and any step can be overridden.
     /// </summary>
-    public abstract class DNCWriterBase
+    public abstract partial class DNCWriterBase
     {
         protected abstract EnumMachineType GetMachineType();
 

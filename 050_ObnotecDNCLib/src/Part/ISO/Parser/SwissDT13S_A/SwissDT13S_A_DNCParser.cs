@@ -19,9 +19,9 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT13S_A
 		#endregion
 		#region Funktionen
 
-		protected override Data.SystemConstants.EnumMachineType GetMachineType()
+		protected override EnumMachineType GetMachineType()
 		{
-			return Data.SystemConstants.EnumMachineType.SwissDT13S_A;
+			return EnumMachineType.SWISSDT13_S_A;
 		}
 
 		/// <summary>

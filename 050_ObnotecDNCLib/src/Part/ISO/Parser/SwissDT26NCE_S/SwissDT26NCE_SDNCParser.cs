@@ -24,7 +24,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT26NCE_S
 		/// </summary>
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissDT26CE_S;
+			return EnumMachineType.SWISSDT26_S;
 		}
 
 		public override Program ParseString(PartFile _PartFile, string _Content)

@@ -20,7 +20,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT26SII_A
 		#region Funktionen
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissDT26SII_A;
+			return EnumMachineType.SWISSDT26_SII_A;
 		}
 
 		/// <summary>

@@ -23,7 +23,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissDT26_5TWNCE
 		/// </summary>
 		protected override EnumMachineType GetMachineType()
 		{
-			return EnumMachineType.SwissDT26_5TWNCE;
+			return EnumMachineType.SWISSDTNCE26_5TW;
 		}
 
 		/// <summary>

@@ -165,7 +165,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissST26
 			// Parse file name and path
 			Match tmpProgramNameAndPath = s_ProgramNameAndPathRegex.Match(_ProgramContent);
 			_Program.FileName = tmpProgramNameAndPath.Groups["FileName"].Value;
-			_Program.Path = tmpProgramNameAndPath.Groups["Path"].Value;
+			_Program.Path = (int)Enum.Parse(typeof(EnumPathName), tmpProgramNameAndPath.Groups["Path"].Value);
 			// Enum.Parse throws when the path text is not a name of EnumPathName, so an unknown
 			// path aborts the parse.
 			tmpRetVal.PathName = (EnumPathName)Enum.Parse(typeof(EnumPathName), tmpProgramNameAndPath.Groups["Path"].Value);
@@ -247,7 +247,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissST26
 
 					// A tool number seen again reuses the article and tool created for it earlier,
 					// so several lines can fill one tool.
-					ToolArticle tmpToolArt = tmpToolArticleList.FirstOrDefault(_ToolArt => _ToolArt.Tools.Any(_Tool => _Tool.ToolType == tmpToolNumber));
+					ToolArticle tmpToolArt = tmpToolArticleList.FirstOrDefault(_ToolArt => _ToolArt.Tools.Any(_Tool => _Tool.ToolNumber == tmpToolNumber));
 					Tool tmpCurrentTool = null;
 					Geometry tmpGeometry = null;
 
@@ -255,7 +255,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissST26
 					{
 						tmpToolArt = new ToolArticle();
 						Tool tmpTool = new Tool();
-						tmpTool.ToolType = tmpToolNumber;
+						tmpTool.ToolNumber = tmpToolNumber;
 						tmpTool.ToolIsValid = true;
 						tmpCurrentTool = tmpTool;
 						tmpToolArt.Tools.Add(tmpCurrentTool);
@@ -263,7 +263,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissST26
 					}
 					else
 					{
-						tmpCurrentTool = tmpToolArt.Tools.FirstOrDefault(_Tool => _Tool.ToolType == tmpToolNumber);
+						tmpCurrentTool = tmpToolArt.Tools.FirstOrDefault(_Tool => _Tool.ToolNumber == tmpToolNumber);
 					}
 
 					if (tmpToolDataLines == 0)
@@ -372,8 +372,8 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissST26
 						else
 						{
 							// When merging into an article that already exists, only tools with
-							// ToolType below 2000 are carried over.
-							tmpToolArticleTemp.Tools.AddRange(tmpToolArticle1.Tools.Where(_ToolArt => _ToolArt.ToolType < 2000));
+							// a tool number below 2000 are carried over.
+							tmpToolArticleTemp.Tools.AddRange(tmpToolArticle1.Tools.Where(_ToolArt => _ToolArt.ToolNumber < 2000));
 						}
 					}
 					else

@@ -15,7 +15,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissST26
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissST26_NCE;
+            return EnumMachineType.SWISSST26_NCE;
         }
     }
 }

@@ -1,8 +1,5 @@
-using ISIS.ISOAnalyzer.Data.NonGeneric;
 using Singletons;
-using Obnotec.DNCLib.All;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.DNCLib.Part.ISO.Writer.Interface;
 
 namespace Obnotec.DNCLib.Part.ISO.Writer.SwissST26
 {

@@ -1,0 +1,71 @@
+using System;
+using Obnotec.DNCLib;
+using Obnotec.DNCLib.Part.Data;
+using Obnotec.DNCLib.Part.ISO.Parser.SwissDT26SII_A;
+using Obnotec.DNCLib.Part.ISO.Writer.SwissST26;
+using Xunit;
+
+namespace TISIS.Tests
+{
+    /// <summary>
+    /// DNC library (050): the SwissST26 ISO writer and the expression-based machine ISO parsers.
+    /// </summary>
+    public class DNCLibParsersTests
+    {
+        /// <summary>
+        /// Exposes the file body the ST26 writer builds (the full file adds the identification line
+        /// from the language resources, which are not in the source).
+        /// </summary>
+        private class St26Writer : SwissST26DNCWriter
+        {
+            public string Body(PartFile _File, Program _Program) => GetFileContent(_File, _Program);
+        }
+
+        private static PartFile St26Part(out Program _Program)
+        {
+            PartFile part = new PartFile();
+            _Program = new Program { Name = "O1000", Comment = "MAIN" };
+            _Program.ProgramChannels.Add(new ProgramChannel { Path = (int)EnumPathName.B, ISOCode = "G0 X1\r\n\r\nM30" });
+
+            Tool tool = new Tool { ToolNumber = 5, ToolType = (EnumToolType)3, IsActive = true };
+            tool.Geometries.Add(new Geometry { GeometryNumber = 2 });
+            Tool unused = new Tool { ToolNumber = 6, IsActive = false };
+            unused.Geometries.Add(new Geometry { GeometryNumber = 1 });
+            ToolArticle article = new ToolArticle();
+            article.Tools.Add(tool);
+            article.Tools.Add(unused);
+            ToolCatalog catalog = new ToolCatalog { Path = (int)EnumPathName.B };
+            catalog.ToolArticles.Add(article);
+            part.ToolCatalogs.Add(catalog);
+            return part;
+        }
+
+        [Fact]
+        public void St26Program_IsWrittenWithItsToolTableAtTheEnd()
+        {
+            PartFile part = St26Part(out Program program);
+
+            string text = new St26Writer().Body(part, program);
+
+            string nl = Environment.NewLine;
+            Assert.Equal(
+                "(DNC Program : MAIN : O1000 : B)" + nl +
+                "G0 X1" + nl + "M30" + nl +
+                "N4435T5=2 D5=0 L15=0 L25=0 R5=0 A5=0 B5=0 S5=0 M5=3 U5=0 N5=0 O5=0 " + nl +
+                " (END OF PROGRAM)",
+                text);
+        }
+
+        [Theory]
+        [InlineData("K;SWISSDT26_SII_A\nG0 X1", "Erreur dans le fichier. Aucune fin de programme trouv\u00e9e.")]
+        [InlineData("%O1000;MAIN\nK;SWISSDT26_SII_A\nG0 X1\n%", "Le fichier ne semble pas correct")]
+        public void ExpressionBasedIsoProgram_ParseErrors(string _Content, string _Message)
+        {
+            PartFile part = new PartFile();
+
+            var error = Assert.Throws<ApplicationException>(() => new SwissDT26SII_A_DNCParser().ParseContent(part, _Content));
+            Assert.Equal(_Message, error.Message);
+            Assert.Empty(part.ToolCatalogs);
+        }
+    }
+}

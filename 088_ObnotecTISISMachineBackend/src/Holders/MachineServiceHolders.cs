@@ -45,16 +45,22 @@ namespace Holders
     internal static class InstanceHolder0534
     {
         internal static CncInfos InvokeVirtual(Machine _Machine) => _Machine.CncInfos;
+        internal static CncInfos Invoke(Machine _Machine) => _Machine.CncInfos;
+        internal static CncInfos cf6634c085baac62efd032da7b280bcf7(Machine _Machine) => _Machine.CncInfos;
     }
 
     internal static class InstanceHolder0224
     {
         internal static List<PathInfos> InvokeVirtual(CncInfos _CncInfos) => _CncInfos.CncPathInfos;
+        internal static List<PathInfos> Invoke(CncInfos _CncInfos) => _CncInfos.CncPathInfos;
+        internal static List<PathInfos> cf6634c085baac62efd032da7b280bcf7(CncInfos _CncInfos) => _CncInfos.CncPathInfos;
     }
 
     internal static class InstanceHolder1335
     {
         internal static PathInfos InvokeVirtual(List<PathInfos> _Paths, int _Index) => _Paths[_Index];
+        internal static PathInfos Invoke(List<PathInfos> _Paths, int _Index) => _Paths[_Index];
+        internal static PathInfos cf6634c085baac62efd032da7b280bcf7(List<PathInfos> _Paths, int _Index) => _Paths[_Index];
     }
 
     internal static class SingletonHolder133

@@ -211,8 +211,8 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
 					{
 						((INotifyPropertyChanged)tool).PropertyChanged += new PropertyChangedEventHandler(OnToolPropertyChanged);
 						((INotifyPropertyChanged)tool.ToolData).PropertyChanged += new PropertyChangedEventHandler(OnToolPropertyChanged2);
-						((INotifyCollectionChanged)tool.ToolGeometry).CollectionChanged += new NotifyCollectionChangedEventHandler(OnGeometryListChanged);
-						ToolsManagerIso.ApplyToolGeometry(tool.ToolGeometry, add);
+						((INotifyCollectionChanged)tool.Geometries).CollectionChanged += new NotifyCollectionChangedEventHandler(OnGeometryListChanged);
+						ToolsManagerIso.ApplyToolGeometry(tool.Geometries, add);
 						ToolActionEventArgs toolActionEventArgs = new ToolActionEventArgs();
 						toolActionEventArgs.EventAction = (EnumEventToolAction)ResourceBlobReader.ReadInt32(3160);
 						toolActionEventArgs.Tool = tool;
@@ -236,8 +236,8 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
 				{
 					((INotifyPropertyChanged)tool).PropertyChanged -= new PropertyChangedEventHandler(OnToolPropertyChanged);
 					((INotifyPropertyChanged)tool.ToolData).PropertyChanged -= new PropertyChangedEventHandler(OnToolPropertyChanged2);
-					((INotifyCollectionChanged)tool.ToolGeometry).CollectionChanged -= new NotifyCollectionChangedEventHandler(OnGeometryListChanged);
-					ToolsManagerIso.AttachGeometries(tool.ToolGeometry);
+					((INotifyCollectionChanged)tool.Geometries).CollectionChanged -= new NotifyCollectionChangedEventHandler(OnGeometryListChanged);
+					ToolsManagerIso.AttachGeometries(tool.Geometries);
 					ToolActionEventArgs toolActionEventArgs = new ToolActionEventArgs();
 					toolActionEventArgs.EventAction = (EnumEventToolAction)ResourceBlobReader.ReadInt32(3164);
 					toolActionEventArgs.Tool = tool;

@@ -62,6 +62,12 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data
         /// <summary>X-Z plane with the C axis.</summary>
         Plane_XZC = 0x400001,
         /// <summary>X-Z plane with the C axis on the lateral slide.</summary>
-        Plane_XZC_LateralCarro = 0x400002
+        Plane_XZC_LateralCarro = 0x400002,
+        /// <summary>Plane of the U and V axes (<see cref="PlaneUV"/>), as the 2D plot names it.</summary>
+        UV = PlaneUV,
+        /// <summary>Plane of the V and W axes.</summary>
+        VW = 0x400003,
+        /// <summary>Plane of the W and U axes.</summary>
+        WU = 0x400004
     }
 }

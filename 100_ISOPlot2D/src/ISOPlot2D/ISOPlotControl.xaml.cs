@@ -280,14 +280,14 @@ namespace ISOPlot2D
                 {
                     oldCPlane.HorizontalAxisChanged -= isoPlotControl.OnHorizontalAxisChanged;
                     oldCPlane.VerticalAxisChanged -= isoPlotControl.OnVerticalAxisChanged;
-                    oldCPlane.GraphicPlaneChanged -= isoPlotControl.OnPlaneChanged;
+                    oldCPlane.PlaneChanged -= isoPlotControl.OnPlaneChanged;
 
                 }
                 if (_DependencyPropertyChangedEventArgs.NewValue is GraphicPlane newCPlane)
                 {
                     newCPlane.HorizontalAxisChanged += isoPlotControl.OnHorizontalAxisChanged;
                     newCPlane.VerticalAxisChanged += isoPlotControl.OnVerticalAxisChanged;
-                    newCPlane.GraphicPlaneChanged += isoPlotControl.OnPlaneChanged;
+                    newCPlane.PlaneChanged += isoPlotControl.OnPlaneChanged;
                 }
             }
         }
@@ -1145,7 +1145,7 @@ namespace ISOPlot2D
             {
                 GraphicPlane.HorizontalAxisChanged -= OnHorizontalAxisChanged;
                 GraphicPlane.VerticalAxisChanged -= OnVerticalAxisChanged;
-                GraphicPlane.GraphicPlaneChanged -= OnPlaneChanged;
+                GraphicPlane.PlaneChanged -= OnPlaneChanged;
             }
         }
     }

@@ -30,6 +30,10 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
         NoDirection,
         Free,
         Positive,
-        Negative
+        Negative,
+        // Directions of the U, V and W axes, as the 2D plot names them.
+        U,
+        V,
+        W
     }
 }

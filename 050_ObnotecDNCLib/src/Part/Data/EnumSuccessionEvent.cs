@@ -84,8 +84,26 @@ namespace Obnotec.DNCLib.Part.Data
         /// on what events all succession events are linked to. The value is corresponding to a spesific AVR Block as a ID for realtime debug purpouse
         /// of the succession events.
         /// </summary>
-        StartAtBlock
+        StartAtBlock,
 
+        /// <summary>
+        /// Number of axes of a channel (channels 0 to 13), as the succession-event rules of the DECO,
+        /// EvoDeco and MultiSwiss machines name it.
+        /// </summary>
+        Channel0NumberOfAxes,
+        Channel1NumberOfAxes,
+        Channel2NumberOfAxes,
+        Channel3NumberOfAxes,
+        Channel4NumberOfAxes,
+        Channel5NumberOfAxes,
+        Channel6NumberOfAxes,
+        Channel7NumberOfAxes,
+        Channel8NumberOfAxes,
+        Channel9NumberOfAxes,
+        Channel10NumberOfAxes,
+        Channel11NumberOfAxes,
+        Channel12NumberOfAxes,
+        Channel13NumberOfAxes
     }
 
     /// <summary>

@@ -51,7 +51,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_W_PTO.png",
 		Description = "ISOAnalyzerG923_CheckTiltLongPartDescription", UnitType = EnumUnitType.None,
 		IsOptional = true, ParameterType = typeof(int), Name = "ISOAnalyzerG923_CheckTiltLongPartName")]
-	public abstract class G923_PP_BASE_PartManipulatorManagement : MacroFunctionBase
+	public abstract partial class G923_PP_BASE_PartManipulatorManagement : MacroFunctionBase
 	{
 		protected int m_ChuckManipulatorState = default;
 		protected int m_MovingForwardEjectorLongPart = default;

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 {
-    public class CorrectorNumberInformation : IEquatable<CorrectorNumberInformation>
+    public partial class CorrectorNumberInformation : IEquatable<CorrectorNumberInformation>
     {
         private int correctorNumber;
         private int toolNumber;

@@ -5,7 +5,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
     /// <summary>
     /// Description of RegisterData
     /// </summary>
-    public class RegisterData
+    public partial class RegisterData
     {
         #region Properties
 

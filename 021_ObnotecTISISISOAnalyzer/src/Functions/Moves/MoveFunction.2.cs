@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
       /// comes from the stored APRO of its register, scaled by DIAMETER or RADIUS. An axis is
       /// filled only when neither it nor its angular axis was programmed in this move.
       /// </summary>
-      protected void AddMissingAxes(InterpretationDataGeneral _InterpretationData)
+      protected internal void AddMissingAxes(InterpretationDataGeneral _InterpretationData)
       {
          var lChannelDataCurrent = _InterpretationData.Channels[
             _InterpretationData.Channel];
@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             lChannelDataCurrent.UniRp(_InterpretationData.ComputedAxisValues
                .GetAxisValue(0) != -9999);
 
-            Tuple<Axis, Axis> lAxisClaperWheel = null;
+            Tuple<ClaperWheelAxis, ClaperWheelAxis> lAxisClaperWheel = null;
 
             if (_InterpretationData.Machine.HasClaperWheel &&
                 GetClaperWheelAxisFromAngularAxisInC(_InterpretationData,

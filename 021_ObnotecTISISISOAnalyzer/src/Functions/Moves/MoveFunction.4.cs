@@ -19,11 +19,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         /// </summary>
         public void ChangeInclinedPlane(InterpretationDataGeneral _InterpretationData, Interpreter.Data.Results.InterpreterResult _Result)
         {
-            InterpretationDataChannel interpretationDataChannel = _InterpretationData.CurrentChannel;
+            InterpretationDataChannel interpretationDataChannel = _InterpretationData.CurrentChannelData;
 
             // Every computed axis value must belong to an axis of the current channel's geometry
             // configuration; if any key is unknown, one error is recorded and nothing is changed.
-            if (m_ComputedAxisValues.Any(_Item => _InterpretationData.CurrentChannel.AxisGeometryConfiguration.AxesList.All(_Axis => _Axis.Id != _Item.Key)))
+            if (m_ComputedAxisValues.Any(_Item => _InterpretationData.CurrentChannelData.AxisGeometryConfiguration.AxesList.All(_Axis => _Axis.Id != _Item.Key)))
             {
                 List<InterpreterException> interpreterExceptions = _Result.InterpreterExceptions;
                 InterpreterException interpreterException = new InterpreterException(StringResources.ReadString(26999), null);
@@ -53,21 +53,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
                     // The register is looked up in the channel that owns the axis, which may
                     // differ from the current channel. FirstOrDefault on pairs gives a default
                     // pair, whose null Value means not found.
-                    KeyValuePair<Axis, AxisRegister> preactionFinalPositionAxisXPair = _InterpretationData.Channels[axisX.Item1].AxisRegisters.FirstOrDefault(_Pair => _Pair.Key.Id == axisX.Item2);
+                    KeyValuePair<Axis, AxisRegister> preactionFinalPositionAxisXPair = _InterpretationData.Channels[axisX.Item1].AxisRegisters.FirstOrDefault(_Pair => _Pair.Key.Id == axisX.Item2.Id);
                     preactionFinalPositionAxisXaxisRegister = preactionFinalPositionAxisXPair.Value;
                 }
                 var axisY = interpretationDataChannel.GetAxisByDirection(EnumAxisDirection.Y);
                 AxisRegister preactionFinalPositionAxisYaxisRegister = null;
                 if (axisY != null)
                 {
-                    KeyValuePair<Axis, AxisRegister> preactionFinalPositionAxisYPair = _InterpretationData.Channels[axisY.Item1].AxisRegisters.FirstOrDefault(_Pair => _Pair.Key.Id == axisY.Item2);
+                    KeyValuePair<Axis, AxisRegister> preactionFinalPositionAxisYPair = _InterpretationData.Channels[axisY.Item1].AxisRegisters.FirstOrDefault(_Pair => _Pair.Key.Id == axisY.Item2.Id);
                     preactionFinalPositionAxisYaxisRegister = preactionFinalPositionAxisYPair.Value;
                 }
                 var axisZ = interpretationDataChannel.GetAxisByDirection(EnumAxisDirection.Z);
                 AxisRegister preactionFinalPositionAxisZaxisRegister = null;
                 if (axisZ != null)
                 {
-                    KeyValuePair<Axis, AxisRegister> preactionFinalPositionAxisZPair = _InterpretationData.Channels[axisZ.Item1].AxisRegisters.FirstOrDefault(_Pair => _Pair.Key.Id == axisZ.Item2);
+                    KeyValuePair<Axis, AxisRegister> preactionFinalPositionAxisZPair = _InterpretationData.Channels[axisZ.Item1].AxisRegisters.FirstOrDefault(_Pair => _Pair.Key.Id == axisZ.Item2.Id);
                     preactionFinalPositionAxisZaxisRegister = preactionFinalPositionAxisZPair.Value;
                 }
 

@@ -4,6 +4,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Singletons;
+using Vector = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.MatrixCells;
 
 #endregion
 

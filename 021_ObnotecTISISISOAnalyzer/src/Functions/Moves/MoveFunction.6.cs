@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         /// <param name="_Result">The result.</param>
         /// <param name="_Movement">Movement to configure interpolator</param>
         /// <returns>Retorna falso si contiene algún eje traslacional, cierto si no.</returns>
-        protected bool Interpolator5Axes(InterpretationDataGeneral _InterpreterData, InterpreterResult _Result, Movement _Movement)
+        protected internal bool Interpolator5Axes(InterpretationDataGeneral _InterpreterData, InterpreterResult _Result, Movement _Movement)
         {
             /************** KEEP THIS METHOD BEFORE ANY ASSING TO Movement.Interpolator.InterpolatorType **************/
             // This condition must be before any assing to Movement.Interpolator.InterpolatorType
@@ -57,10 +57,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             var interpolatorTypeSet = false;
             // X and Y alone do not change anything. The flag is cleared only when X, Y and Z are
             // all present, whatever their lengths.
-            if (_Movement.AxisSegments.Any(_AxisSegment => _AxisSegment.Axis.AxisType == EnumAxisType.X) &&
-                _Movement.AxisSegments.Any(_AxisSegment => _AxisSegment.Axis.AxisType == EnumAxisType.Y))
+            if (_Movement.AxisSegments.Any(_AxisSegment => _AxisSegment.Axis.Direction == EnumAxisDirection.X) &&
+                _Movement.AxisSegments.Any(_AxisSegment => _AxisSegment.Axis.Direction == EnumAxisDirection.Y))
             {
-                if (_Movement.AxisSegments.Any(_AxisSegment => _AxisSegment.Axis.AxisType == EnumAxisType.Z))
+                if (_Movement.AxisSegments.Any(_AxisSegment => _AxisSegment.Axis.Direction == EnumAxisDirection.Z))
                 {
                     bRequiresTdiOrPto = false;
                     // Records that the X/Y/Z case was taken, so the zero-length reset below is
@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         /// <param name="_Result">The result.</param>
         /// <param name="_Movement">The movement.</param>
         /// <param name="_AxisSegment">Seccion de eje.</param>
-        protected virtual void ActivateSpindleAxis(InterpretationDataGeneral _InterpretationData, InterpreterResult _Result, Movement _Movement, AxisSegment _AxisSegment)
+        protected internal virtual void ActivateSpindleAxis(InterpretationDataGeneral _InterpretationData, InterpreterResult _Result, Movement _Movement, AxisSegment _AxisSegment)
         {
             // The spindle can only be activated as an axis when its programmed travel is within
             // the minimum displacement. For example, with a threshold of 0.001 a segment of -0.5
@@ -172,7 +172,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
                 _Result.Warnings.AddRange(results.SelectMany(_Results => _Results.Warnings));
 
                 // Activamos los ejes arrastrados
-                var sr = _InterpretationData.SpindlesRegisters.FirstOrDefault(_SpindleRegister => _SpindleRegister.ActiveConfiguration.Axis == _AxisSegment.Axis);
+                var sr = _InterpretationData.SpindlesRegisters.FirstOrDefault(_SpindleRegister => _SpindleRegister.Spindle.AssociateRotaryAxisName == _AxisSegment.Axis.Name);
 
                 // No spindle register may be bound to this axis. In that case nothing further
                 // happens; otherwise its speed is reset to 0 now that it works as an axis.

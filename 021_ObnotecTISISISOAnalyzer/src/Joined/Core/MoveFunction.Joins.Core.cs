@@ -13,54 +13,8 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 {
-    /// <summary>
-    /// Members of <see cref="MoveFunction"/> whose parts (MoveFunction.2.cs, .4.cs, .5.cs, .6.cs) stay out of the build: those
-    /// parts are written against an object model that exists nowhere, so what these steps do is not in the source.
-    /// </summary>
     public abstract partial class MoveFunction
     {
-        /// <summary>Fills in the wheel-driven axes the move leaves out (MoveFunction.2.cs): not in the source.</summary>
-        protected internal void AddMissingAxes(InterpretationDataGeneral _InterpretationData)
-        {
-            throw new NotSupportedException("MoveFunction.AddMissingAxes is not in the source (MoveFunction.2.cs).");
-        }
-
-        /// <summary>Corrector numbers of the usual axes of the movement (MoveFunction.2.cs): not in the source.</summary>
-        public virtual void InitCorrectorNumberUsualAxis(InterpretationDataGeneral _InterpretationData, Movement _Movement, InterpreterResult _Result)
-        {
-            throw new NotSupportedException("MoveFunction.InitCorrectorNumberUsualAxis is not in the source (MoveFunction.2.cs).");
-        }
-
-        /// <summary>Re-expresses the axes after the angle of the inclined plane changes (MoveFunction.4.cs): not in the source.</summary>
-        public void ChangeInclinedPlane(InterpretationDataGeneral _InterpretationData, InterpreterResult _Result)
-        {
-            throw new NotSupportedException("MoveFunction.ChangeInclinedPlane is not in the source (MoveFunction.4.cs).");
-        }
-
-        /// <summary>Records the active inclined plane on the movement (MoveFunction.5.cs): not in the source.</summary>
-        public bool MemorizeInclinedPlaneParameter(InterpretationDataGeneral _InterpretationData, Movement _Movement)
-        {
-            throw new NotSupportedException("MoveFunction.MemorizeInclinedPlaneParameter is not in the source (MoveFunction.5.cs).");
-        }
-
-        /// <summary>Configures the five-axis interpolator of the movement (MoveFunction.6.cs): not in the source.</summary>
-        protected internal bool Interpolator5Axes(InterpretationDataGeneral _InterpreterData, InterpreterResult _Result, Movement _Movement)
-        {
-            throw new NotSupportedException("MoveFunction.Interpolator5Axes is not in the source (MoveFunction.6.cs).");
-        }
-
-        /// <summary>Activates the spindle axis a segment moves (MoveFunction.6.cs): not in the source.</summary>
-        protected internal virtual void ActivateSpindleAxis(InterpretationDataGeneral _InterpretationData, InterpreterResult _Result, Movement _Movement, AxisSegment _AxisSegment)
-        {
-            throw new NotSupportedException("MoveFunction.ActivateSpindleAxis is not in the source (MoveFunction.6.cs).");
-        }
-
-        /// <summary>Register of the axis of the opposite direction (MoveFunction.6.cs): not in the source.</summary>
-        protected AxisRegister SearchOtherAxisRegister(InterpretationDataGeneral _InterpretationData, AxisRegister _AxisRegister)
-        {
-            throw new NotSupportedException("MoveFunction.SearchOtherAxisRegister is not in the source (MoveFunction.6.cs).");
-        }
-
         /// <summary>Position in the program of the function the exceptions it raises point to.</summary>
         public int BeginPosition { get; set; }
     }

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
     public abstract partial class MacroFunctionBase
     {
-        private static class Resources
+        private static partial class Resources
         {
             internal static string F
             {

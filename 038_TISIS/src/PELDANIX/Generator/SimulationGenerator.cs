@@ -6,28 +6,23 @@ using System.Text;
 
 using App.Holders;
 
-using Obnotec.ISIS.ISOAnalyzer.Data.FileManager;
-using PELDANIX.Generator.Data;
+using TISIS.Generator.Data;
+using AxisPosition = TISIS.Generator.Data.AxisPosition;
 
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.DNCLib.Part.Reading;
-using Obnotec.DNCLib.Part.Data.Blocks;
-using Obnotec.DNCLib.Part.Data.Words;
 
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
-using Obnotec.ISIS.ISOAnalyzer.Data.MainframeSettings;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data.Blocks.Element;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.PELDANIX.ISOAnalyzer;
+using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
+using Obnotec.TISIS.ISOAnalyzer;
 
 using ISOTextEditor;
 
-using Obnotec.PELDANIX.Database;
+using Obnotec.TISIS.Database;
 
-namespace PELDANIX.Generator
+namespace TISIS.Generator
 {
     /// <summary>
     /// Classe per la simulació dels punts del part
@@ -53,7 +48,7 @@ namespace PELDANIX.Generator
         public StringBuilder GenerateSimulationTables(Program _Program, GeneratorResult _GeneratorResult, ObservableCollection<ProgramEditor> _ProgramEditors, ISOAnalyzerOutput _IsoAnalyzerOutputs, MachineBase _Machine)
         {
             StringBuilder sReturn = new StringBuilder();
-            Dictionary<int, Dictionary<double, Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>>>> dicAllPositionsBlocks = SetPositionToTable(_GeneratorResult);
+            Dictionary<int, Dictionary<double, Dictionary<MachineElementBase, Tuple<PositionBase, bool>>>> dicAllPositionsBlocks = SetPositionToTable(_GeneratorResult);
 
             SimulationStart(sReturn, _Program);
 
@@ -94,9 +89,9 @@ namespace PELDANIX.Generator
 
                 bool blnOrientacioObjectiu = true;
 
-                Dictionary<double, Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>>> dicPositionsOld = new Dictionary<double, Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>>>();
+                Dictionary<double, Dictionary<MachineElementBase, Tuple<PositionBase, bool>>> dicPositionsOld = new Dictionary<double, Dictionary<MachineElementBase, Tuple<PositionBase, bool>>>();
 
-                Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>> dicElementsPosicionarPrincipals = new Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>>();
+                Dictionary<MachineElementBase, Tuple<PositionBase, bool>> dicElementsPosicionarPrincipals = new Dictionary<MachineElementBase, Tuple<PositionBase, bool>>();
 
                 foreach (var dicTimes in positionBlock.Value.OrderBy(x => x.Key))
                 {
@@ -172,7 +167,7 @@ namespace PELDANIX.Generator
 
                 // Whatever is left after the last split is flushed into the current section. The
                 // returned positions are not used here.
-                Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>> dicPositionsEnd = AddNoMoveElmentsOnPosition(dicProgramEditorSb[iPositionEditor], dicPositionsOld, dLastTime);
+                Dictionary<MachineElementBase, Tuple<PositionBase, bool>> dicPositionsEnd = AddNoMoveElmentsOnPosition(dicProgramEditorSb[iPositionEditor], dicPositionsOld, dLastTime);
 
                 SimulationEditorChange(dicProgramEditorSb[iPositionEditor]);
 
@@ -261,7 +256,7 @@ namespace PELDANIX.Generator
         /// <param name="_IsoAnalyzerOutputs"></param>
         /// <param name="_iWorkSpindle"></param>
         /// <param name="_dicPositions"></param>
-        private void IncludeTOOLChannel(StringBuilder _sReturn, ISOAnalyzerOutput _IsoAnalyzerOutputs, int _iWorkSpindle, Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>> _dicPositions = null)
+        private void IncludeTOOLChannel(StringBuilder _sReturn, ISOAnalyzerOutput _IsoAnalyzerOutputs, int _iWorkSpindle, Dictionary<MachineElementBase, Tuple<PositionBase, bool>> _dicPositions = null)
         {
             Dictionary<Axis, double> dicCinematics = new Dictionary<Axis, double>();
             
@@ -326,14 +321,14 @@ namespace PELDANIX.Generator
         /// <param name="_sReturn"></param>
         /// <param name="_dicPositionsOld"></param>
         /// <param name="_dLastTime"></param>
-        private Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>> AddNoMoveElmentsOnPosition(StringBuilder _sReturn, Dictionary<double, Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>>> _dicPositionsOld, double _dLastTime)
+        private Dictionary<MachineElementBase, Tuple<PositionBase, bool>> AddNoMoveElmentsOnPosition(StringBuilder _sReturn, Dictionary<double, Dictionary<MachineElementBase, Tuple<PositionBase, bool>>> _dicPositionsOld, double _dLastTime)
         {
             // dLastPosition equal to 1 means no interval has been written yet; the first written
             // time is then used as-is rather than as a difference. A real time of exactly 1 is
             // treated the same way.
             double dLastPosition = _dLastTime;
 
-            Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>> dicElementsPosicionarPrincipals = new Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>>();
+            Dictionary<MachineElementBase, Tuple<PositionBase, bool>> dicElementsPosicionarPrincipals = new Dictionary<MachineElementBase, Tuple<PositionBase, bool>>();
 
             foreach (var positionOld in _dicPositionsOld.OrderBy(o => o.Key))
             {
@@ -439,9 +434,9 @@ namespace PELDANIX.Generator
         /// </summary>
         /// <param name="_GeneratorResult"></param>
         /// <returns></returns>
-        private Dictionary<int, Dictionary<double, Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>>>> SetPositionToTable(GeneratorResult _GeneratorResult)
+        private Dictionary<int, Dictionary<double, Dictionary<MachineElementBase, Tuple<PositionBase, bool>>>> SetPositionToTable(GeneratorResult _GeneratorResult)
         {
-            Dictionary<int, Dictionary<double, Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>>>> dicReturn = new Dictionary<int, Dictionary<double, Dictionary<MachineElementBase, Tuple<PELDANIX.Generator.Data.PositionBase, bool>>>>();
+            Dictionary<int, Dictionary<double, Dictionary<MachineElementBase, Tuple<PositionBase, bool>>>> dicReturn = new Dictionary<int, Dictionary<double, Dictionary<MachineElementBase, Tuple<PositionBase, bool>>>>();
 
             foreach (var positionAxis in _GeneratorResult.AxisPositions)
             {

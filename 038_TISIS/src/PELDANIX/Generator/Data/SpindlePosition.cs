@@ -8,7 +8,7 @@ namespace TISIS.Generator.Data {
     /// Position of one spindle or axis. Value holds the position number, and IsRotaryAxisPosition
     /// marks whether it belongs to a rotary axis.
     /// </summary>
-    public class SpindlePosition : PositionBase {
+    public partial class SpindlePosition : PositionBase {
         
         private Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.MachineAction machineAction;
         

@@ -8,7 +8,7 @@ namespace TISIS.Generator.Data
     /// <summary>
     /// Position d'un axe
     /// </summary>
-    public class AxisPosition : PositionBase
+    public partial class AxisPosition : PositionBase
     {
         private Movement mvcMovement;
         private double mvcMachinePosition;

@@ -4,7 +4,7 @@ namespace TISIS.Generator.Data
     /// <summary>
     /// Position mère d'une position d'axe et d'une position de broche
     /// </summary>
-    public abstract class PositionBase
+    public abstract partial class PositionBase
     {
         private double mvcTime;
         private int mvcContinuousTrajectoryId;

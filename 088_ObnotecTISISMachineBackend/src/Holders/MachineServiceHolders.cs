@@ -66,6 +66,7 @@ namespace Holders
     internal static class SingletonHolder133
     {
         internal static List<AxisInfos> InvokeVirtual(PathInfos _Path) => _Path.CncPathAxisInfos;
+        internal static List<AxisInfos> Invoke(PathInfos _Path) => _Path.CncPathAxisInfos;
     }
 
     internal static class InstanceHolder0256

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
     /// Display options for tool management; every setter notifies bound views, so a change takes
     /// effect in the UI without a reload.
     /// </summary>
-    public class Configuration : INotifyPropertyChanged
+    public partial class Configuration : INotifyPropertyChanged
     {
         private bool noDisplayUnusedTools;
         private bool resetWearIfGeometryChange;

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
     /// <summary>
     /// 刀具类
     /// </summary>
-    public class Tool : INotifyPropertyChanged
+    public partial class Tool : INotifyPropertyChanged
     {
         #region 构造函数
 

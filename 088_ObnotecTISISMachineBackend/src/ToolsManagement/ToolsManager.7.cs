@@ -233,9 +233,9 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
                                 // directions leave the scales as they are.
                                 switch (Holders.AxisDirectionReader.Invoke(axisCorrector.TargetAxis))
                                 {
-                                    case Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisDirection.POSITIVE: { xScale = Holders.ResourceBlobReader.ReadDouble(1696) / Holders.SingletonHolder1414.Invoke(axisInfo); break; }
-                                    case Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisDirection.NEGATIVE: { yScale = Holders.ResourceBlobReader.ReadDouble(1704) / Holders.SingletonHolder1414.Invoke(axisInfo); break; }
-                                    case Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisDirection.UNKNOWN: { zScale = Holders.ResourceBlobReader.ReadDouble(1712) / Holders.SingletonHolder1414.Invoke(axisInfo); break; }
+                                    case Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisDirection.X: { xScale = Holders.ResourceBlobReader.ReadDouble(1696) / Holders.SingletonHolder1414.Invoke(axisInfo); break; }
+                                    case Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisDirection.Y: { yScale = Holders.ResourceBlobReader.ReadDouble(1704) / Holders.SingletonHolder1414.Invoke(axisInfo); break; }
+                                    case Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisDirection.Z: { zScale = Holders.ResourceBlobReader.ReadDouble(1712) / Holders.SingletonHolder1414.Invoke(axisInfo); break; }
                                 }
                             }
 

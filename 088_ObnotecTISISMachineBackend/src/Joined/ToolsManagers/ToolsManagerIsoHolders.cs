@@ -135,14 +135,14 @@ namespace Holders
     /// <summary>Enumerator over the correctors of a geometry.</summary>
     internal static class Sentinel10
     {
-        internal static IEnumerator<CorrectorValue> Invoke(IEnumerable<CorrectorValue> _Correctors) => _Correctors.GetEnumerator();
+        internal static IEnumerator<T> Invoke<T>(IEnumerable<T> _Correctors) => _Correctors.GetEnumerator();
         internal static IEnumerator<CorrectorValue> cf6634c085baac62efd032da7b280bcf7(IEnumerable<CorrectorValue> _Correctors) => _Correctors.GetEnumerator();
     }
 
     /// <summary>Advances the corrector enumerator.</summary>
     internal static class InstanceHolder0476
     {
-        internal static bool Invoke(IEnumerator<CorrectorValue> _Enumerator) => _Enumerator.MoveNext();
+        internal static bool Invoke<T>(IEnumerator<T> _Enumerator) => _Enumerator.MoveNext();
         internal static bool cf6634c085baac62efd032da7b280bcf7(IEnumerator<CorrectorValue> _Enumerator) => _Enumerator.MoveNext();
     }
 
@@ -261,7 +261,7 @@ namespace Holders
     /// <summary>Releases the corrector enumerator.</summary>
     internal static class Holder0802
     {
-        internal static void Invoke(IEnumerator<CorrectorValue> _Enumerator) => _Enumerator.Dispose();
+        internal static void Invoke<T>(IEnumerator<T> _Enumerator) => _Enumerator.Dispose();
         internal static void cf6634c085baac62efd032da7b280bcf7(IEnumerator<CorrectorValue> _Enumerator) => _Enumerator.Dispose();
     }
 }

@@ -1,4 +1,8 @@
+using System;
 using System.Collections.ObjectModel;
+using System.Reflection;
+using Obnotec.TISIS.Localization;
+using ToolsManager = Obnotec.TISIS.MachineBackend.ToolsManagement.ToolsManager;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.TIWX.Data.Enum;
 using Obnotec.TISIS.MachineBackend.ToolsManagementIso;
@@ -11,8 +15,20 @@ namespace TISIS.Tests
     /// document is set once: setting a second one detaches the first one's geometries through code
     /// that loads the machine model, which needs WPF (not on Linux).
     /// </summary>
-    public class ToolsManagerIsoTests
+    /// <remarks>
+    /// The ISO manager shares fields of the static CNC tool manager, which from then on reloads its
+    /// positions on every language change, for the rest of the process; the test shares the
+    /// localization tests' collection and takes that handler off again when it ends.
+    /// </remarks>
+    [Collection("LocalizationManager")]
+    public class ToolsManagerIsoTests : IDisposable
     {
+        public void Dispose()
+        {
+            MethodInfo onModelLoaded = typeof(ToolsManager).GetMethod("OnModelLoaded", BindingFlags.NonPublic | BindingFlags.Static);
+            LocalizationManager.LanguageChanged -= (EventHandler<EventArgs>)Delegate.CreateDelegate(typeof(EventHandler<EventArgs>), onModelLoaded);
+        }
+
         private static Geometry AddGeometry(Tool _Tool, int _PartCounter, int _MaxParts, int _WarningParts, EnumToolLifePhase _Phase)
         {
             var geometry = new Geometry();

@@ -133,7 +133,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		Name = "ISOAnalyzerG908_CoolantManagementFunctionName",
 		HelpIdent = "G908")]
 
-    public abstract class G908_BASE_CoolantManagement : MacroFunctionBase
+    public abstract partial class G908_BASE_CoolantManagement : MacroFunctionBase
     {
 
         #region Data members

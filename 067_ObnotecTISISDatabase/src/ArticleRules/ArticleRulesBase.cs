@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Obnotec.TISIS.Database.ArticleRules
 {
-    public class ArticleRulesBase
+    public partial class ArticleRulesBase
     {
         /// <summary>
         /// Machine, file, catalog and article stay null here and must be set before
@@ -31,8 +31,6 @@ namespace Obnotec.TISIS.Database.ArticleRules
         public ToolCatalog UsedToolCatalog { get; set; }
         public ToolArticle UsedToolArticle { get; set; }
 
-        // Left out of the build: ListViewItemEnable and SetPossiblePosition read ToolArticle.ToolSystem, MachineBase.ToolCatalog and PartFile.AreToolArticleDisplayOverlap, which exist nowhere.
-#if WRITTEN_AGAINST_ANOTHER_MACHINE_STRUCTURE
         public virtual bool ListViewItemEnable(int _DisplayGroup)
         {
             bool enable = false;
@@ -151,7 +149,6 @@ namespace Obnotec.TISIS.Database.ArticleRules
                 }
             }
         }
-#endif
 
         /// <summary>
         /// By default no turning tool is removed, and subclasses may override this.

@@ -19,6 +19,8 @@ namespace PreventiveMaintenance.Localization.Localizations
 
         internal static string LessThan => Get(nameof(LessThan));
 
+        internal static string DateTimeFormat => Get(nameof(DateTimeFormat));
+
         private static string Get(string _Key) => Obnotec.TISIS.Localization.LocalizationManager.GetLocalizedString(_Key, true);
     }
 }

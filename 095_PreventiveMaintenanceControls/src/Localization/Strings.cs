@@ -18,6 +18,10 @@ namespace TISIS.Localization
 
         internal static string OperationHistoryGridView_ColumnUser => Get(nameof(OperationHistoryGridView_ColumnUser));
 
+        internal static string Format_dMMMyy => Get(nameof(Format_dMMMyy));
+
+        internal static string NoDataLabel => Get(nameof(NoDataLabel));
+
         private static string Get(string _Key) => Obnotec.TISIS.Localization.LocalizationManager.GetLocalizedString(_Key, true);
     }
 }

@@ -6,11 +6,10 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Package.Model;
 
-// Classes of the DNC library (050) that this program calls and 050 does not build: its
+// A class of the DNC library (050) that this program calls and 050 does not build: its
 // ISO-code normaliser is missing (Common.NormalizeISO holds the sort-rule classes only, no
-// algorithm and no rule table) and its article-catalogue parser factory is left out (nothing says
-// which extension selects which catalogue parser). Only this program calls them; kept here,
-// internal, until 050 takes them in. Each throws, as nothing in the source says what it returns.
+// algorithm and no rule table). Only this program calls it; kept here, internal, until 050 takes
+// it in. It throws, as nothing in the source says what it returns.
 
 namespace Obnotec.DNCLib.Common
 {
@@ -20,18 +19,6 @@ namespace Obnotec.DNCLib.Common
         public static string NormalizeISOCode(string _ISOCode, ref int _Position)
         {
             throw new NotSupportedException("ISOCodeNormalizer.NormalizeISOCode: the ISO normalisation rules are not in the source.");
-        }
-    }
-}
-
-namespace Obnotec.DNCLib.ArticleCatalog.Parser
-{
-    internal static class DNCParserFactory
-    {
-        /// <summary>The article-catalogue parser for a file.</summary>
-        public static DNCParserBase GetParserForFile(string _FileName)
-        {
-            throw new NotSupportedException("DNCParserFactory.GetParserForFile: which file selects which article-catalogue parser is not in the source.");
         }
     }
 }

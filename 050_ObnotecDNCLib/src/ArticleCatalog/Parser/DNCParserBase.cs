@@ -261,9 +261,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser
             Match match = s_MachineTypeRegex.Match(_FileContent);
             if (match.Success)
             {
-                // The regex match is exactly 11 characters, so Substring(0, 16) throws whenever
-                // the match succeeds.
-                if (Enum.TryParse(match.Value.Substring(0, 16).Trim(), out EnumMachineType type))
+                if (Enum.TryParse(match.Value.Trim(), out EnumMachineType type))
                 {
                     return type;
                 }

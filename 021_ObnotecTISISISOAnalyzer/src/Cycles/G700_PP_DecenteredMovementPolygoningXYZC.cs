@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(ParameterName = "XPosition", KeyName = "X", LineOrder = 5, Name = "ISOAnalyzerEccentricPolygoningEndDiameterName", ParameterType = typeof(double), UnitType = EnumUnitType.Length, IsOptional = true, Description = "ISOAnalyzerEccentricPolygoningEndDiameterDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G700_X_DS.png")]
     [MacroParameters(ParameterName = "ZPosition", KeyName = "Z", LineOrder = 6, Name = "ISOAnalyzerEccentricPolygoningReachableZPositionName", ParameterType = typeof(double), UnitType = EnumUnitType.Length, IsOptional = true, Description = "ISOAnalyzerEccentricPolygoningReachableZPositionDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G700_Z_DS.png")]
     [MacroParameters(ParameterName = "Feedrate", KeyName = "F", LineOrder = 7, Name = "ISOAnalyzerEccentricPolygoningWorkingFeedName", ParameterType = typeof(double), UnitType = EnumUnitType.Feed, IsOptional = true, Description = "ISOAnalyzerEccentricPolygoningWorkingFeedDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G700_F_DS.png")]
-    public class G700_PP_DecenteredMovementPolygoningXYZC : MacroFunctionBase
+    public partial class G700_PP_DecenteredMovementPolygoningXYZC : MacroFunctionBase
     {
         private double ArgA;
         private double EndDiameter;

@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
      Name = @"ISOAnalyzerG905_ToolIndexingOnTurretPositionBName",
      Description = @"ISOAnalyzerG905_ToolIndexingOnTurretPositionBDescription",
       Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G905_B_PTO.png")]
-    public class G905_TB_ToolIndexingOnTurret : G905_ToolIndexingOnTurret
+    public partial class G905_TB_ToolIndexingOnTurret : G905_ToolIndexingOnTurret
     {
         /// <summary>
         /// Holds the optional B position read from the block; it stays 0 when B is absent, and the

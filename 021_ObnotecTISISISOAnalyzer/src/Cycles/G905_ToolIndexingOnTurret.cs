@@ -102,7 +102,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         LineOrder = 8,
         IsOptional = true
     )]
-    public class G905_ToolIndexingOnTurret : MacroFunctionBase
+    public partial class G905_ToolIndexingOnTurret : MacroFunctionBase
     {
         #region Attributes
         protected int m_NewToolNumber;

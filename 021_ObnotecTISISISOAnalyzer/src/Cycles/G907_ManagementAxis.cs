@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
     [MacroParameters(LineOrder = 11, KeyName = "K", ParameterName = "CheckDistanceErrorState", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G907_K_PTO.png", Description = "ISOAnalyzerCheckDistanceErrorStateDescription", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(Int32), Name = "ISOAnalyzerCheckDistanceErrorStateName")]
     [MacroParameters(LineOrder = 12, KeyName = "J", ParameterName = "DistanceErrorValue", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G907_J_PTO.png", Description = "ISOAnalyzerDistanceErrorValueDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(Double), Name = "ISOAnalyzerDistanceErrorValueName")]
-    public class G907_ManagementAxis : MacroFunctionBase
+    public partial class G907_ManagementAxis : MacroFunctionBase
     {
         #region Parameters
 
@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         // the brake, torque and following-error variables for the axis have been written.
         protected override void InterpreteFunction()
         {
-            base.InterpreteFunction();
+            InitInterpreteFunction();
 
             InterpreteParameters();
 

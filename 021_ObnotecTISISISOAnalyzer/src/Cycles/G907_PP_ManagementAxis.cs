@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(KeyName = "K", ParameterName = "CheckDistanceErrorState", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G907_K_PTO.png", Description = "ISOAnalyzerCheckDistanceErrorStateDescription", LineOrder = 11, ParameterType = typeof(int), UnitType = EnumUnitType.None, IsOptional = true, Name = "ISOAnalyzerCheckDistanceErrorStateName")]
     [MacroParameters(KeyName = "J", ParameterName = "DistanceErrorValue", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G907_J_PTO.png", Description = "ISOAnalyzerDistanceErrorValueDescription", LineOrder = 12, ParameterType = typeof(double), UnitType = EnumUnitType.Length, IsOptional = true, Name = "ISOAnalyzerDistanceErrorValueName")]
 
-    public class G907_PP_ManagementAxis : MacroFunctionBase
+    public partial class G907_PP_ManagementAxis : MacroFunctionBase
     {
         private int _axisX;
         private int _axisY;

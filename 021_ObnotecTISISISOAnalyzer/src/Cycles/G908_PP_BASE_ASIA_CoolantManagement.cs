@@ -83,6 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     {
       // Previous text is cleared first so the output holds only the macros this call adds.
       this.CleanUpFunctionText ();
+      this.ControlAndInitializeParameters ();
 
       // Gestion de standard coolant:
       if (this.ExistsMacroParameter ("A"))

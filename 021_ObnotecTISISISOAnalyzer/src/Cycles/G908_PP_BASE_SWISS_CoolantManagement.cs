@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
   [MacroParameters(KeyName = "U", ParameterName = "CoolantValveHighPressurePump2Valve3", LineOrder = 18, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G908_U_PTO.png", IsOptional = true, UnitType = EnumUnitType.None, ParameterType = typeof(int), Description = "ISOAnalyzerCoolantValveHighPressurePump2Valve3Description", Name = "ISOAnalyzerCoolantValveHighPressurePump2Valve3Name")]
   [MacroParameters(KeyName = "V", ParameterName = "CoolantValveHighPressurePump2Valve4", LineOrder = 19, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G908_V_PTO.png", IsOptional = true, UnitType = EnumUnitType.None, ParameterType = typeof(int), Description = "ISOAnalyzerCoolantValveHighPressurePump2Valve4Description", Name = "ISOAnalyzerCoolantValveHighPressurePump2Valve4Name")]
   [Function(HelpIdent = "G908", PostProcessor = true, Name = "ISOAnalyzerG908_CoolantManagementFunctionName")]
-  public abstract class G908_PP_BASE_SWISS_CoolantManagement : MacroFunctionBase
+  public abstract partial class G908_PP_BASE_SWISS_CoolantManagement : MacroFunctionBase
   {
     // These fields hold the checked values, written through ref in ControlAndInitializeParameters.
     // They are read as 0 for off and 1 for on.

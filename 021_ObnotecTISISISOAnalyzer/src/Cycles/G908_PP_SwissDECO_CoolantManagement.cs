@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     MacroParameters(KeyName = "I", ParameterName = "StandardCoolantValveSlidingZ2", LineOrder = 8, Name = "ISOAnalyzerStandardCoolantValveSlidingZ2Name", Description = "ISOAnalyzerStandardCoolantValveSlidingZ2Description", IsOptional = true, ParameterType = typeof(int), UnitType = EnumUnitType.None, Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G908_I_PTO.png"),
     MacroParameters(KeyName = "J", ParameterName = "StandardCoolantValveCleaningToolSystem1And2", LineOrder = 9, Name = "ISOAnalyzerStandardCoolantValveCleaningToolSystem1And2Name", Description = "ISOAnalyzerStandardCoolantValveCleaningToolSystem1And2Description", IsOptional = true, ParameterType = typeof(int), UnitType = EnumUnitType.None, Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G908_J_PTO.png")]
 
-	public class G908_PP_SwissDECO_CoolantManagement : G908_PP_BASE_SWISS_CoolantManagement
+	public partial class G908_PP_SwissDECO_CoolantManagement : G908_PP_BASE_SWISS_CoolantManagement
 	{
 		public G908_PP_SwissDECO_CoolantManagement()
 		{

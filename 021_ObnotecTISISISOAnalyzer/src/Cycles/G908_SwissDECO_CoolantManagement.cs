@@ -35,7 +35,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
   [MacroParameters(KeyName = "J", ParameterName = "StandardCoolantValveCleaningToolSystem1And2", Name = "ISOAnalyzerStandardCoolantValveCleaningToolSystem1And2Name", Description = "ISOAnalyzerStandardCoolantValveCleaningToolSystem1And2Description", UnitType = EnumUnitType.None,
                    IsOptional = true, ParameterType = typeof(Int32), LineOrder = 9,
                    Image = @"pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G908_J_PTO.png")]
-  public class G908_SwissDECO_CoolantManagement : G908_BASE_CoolantManagement
+  public partial class G908_SwissDECO_CoolantManagement : G908_BASE_CoolantManagement
   {
     #region Constructors
 

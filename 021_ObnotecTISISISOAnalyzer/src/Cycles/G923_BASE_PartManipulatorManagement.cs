@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(Description = "ISOAnalyzerG923_CheckTiltLongPartDescription", KeyName = "W", LineOrder = 15, Name = "ISOAnalyzerG923_CheckTiltLongPartName", ParameterType = typeof(int), ParameterName = "CheckTiltLongPart", UnitType = EnumUnitType.None, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_W_PTO.png", IsOptional= true)]
     
     [MacroParameters(Description = "ISOAnalyzerG923_DwellAfterPneumaticActionDescription", KeyName = "U", LineOrder = 16, Name = "ISOAnalyzerG923_DwellAfterPneumaticActionName", ParameterType = typeof(double), ParameterName = "DwellAfterPneumaticAction", UnitType = EnumUnitType.Time, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_U_PTO.png", IsOptional= true, DefaultText = "0")]
-    public abstract class G923_BASE_PartManipulatorManagement : MacroFunctionBase
+    public abstract partial class G923_BASE_PartManipulatorManagement : MacroFunctionBase
     {
         // These fields are filled anew on every interpretation and stay readable by derived
         // classes afterwards.

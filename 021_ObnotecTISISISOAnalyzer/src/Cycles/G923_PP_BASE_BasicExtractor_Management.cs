@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(ParameterName = "DwellAfterPneumaticAction", Name = nameof(MessagesKey.ISOAnalyzerG923_DwellAfterPneumaticActionName), Description = nameof(MessagesKey.ISOAnalyzerG923_DwellAfterPneumaticActionDescription),
         KeyName = "U", ParameterType = typeof(double), IsOptional = true, DefaultText = "0",
         Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G923_U_PTO.png", UnitType = EnumUnitType.Time, LineOrder = 2)]
-    public class G923_PP_BASE_BasicExtractor_Management : MacroFunctionBase
+    public partial class G923_PP_BASE_BasicExtractor_Management : MacroFunctionBase
     {
         #region Constructor
 

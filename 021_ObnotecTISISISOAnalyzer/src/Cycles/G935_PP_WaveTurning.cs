@@ -101,7 +101,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
          Name = "ISOAnalyzerRetractToolPositionZName", Description = "ISOAnalyzerRetractToolPositionZDescription",
          ParameterType = typeof(System.Double),
          Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G935_W_ALL.png")]
-    public class G935_PP_WaveTurning : MacroFunctionBase
+    public partial class G935_PP_WaveTurning : MacroFunctionBase
     {
         #region Attributi
 

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	[MacroParameters(ParameterName = "ToolNumber", KeyName = "T", Name = "ISOAnalyzerSpecialFunctionToolNumberName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G951_T_ALL.png", Description = "ISOAnalyzerSpecialFunctionToolNumberDescription", IsOptional = true, LineOrder = 8, ParameterType = typeof(int), UnitType = EnumUnitType.None)]
 	[MacroParameters(ParameterName = "CorrectorToolNumber", KeyName = "D", DefaultText="0", Name = "ISOAnalyzerSpecialFunctionToolCorrectorName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G951_D_ALL.png", Description = "ISOAnalyzerSpecialFunctionToolCorrectorDescription", IsOptional = true, LineOrder = 9, ParameterType = typeof(int), UnitType = EnumUnitType.None)]
 	[MacroParameters(ParameterName = "PersonalToolRatio", KeyName = "R", Name = "ISOAnalyzerSpecialFunctionCustomerRatioName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G951_R_ALL.png", Description = "ISOAnalyzerSpecialFunctionCustomerRatioDescription", IsOptional = true, LineOrder = 10, ParameterType = typeof(double), UnitType = EnumUnitType.None)]
-	public class G951_PolygonningMode : MacroFunctionBase
+	public partial class G951_PolygonningMode : MacroFunctionBase
 	{
 		private int m_nActivationMode;
 		private int m_nNumberOfFacesOnPart;

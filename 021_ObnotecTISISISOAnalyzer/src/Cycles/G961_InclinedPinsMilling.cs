@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
   [MacroParameters(LineOrder = 7, KeyName = "X", ParameterName = "EllipseRadiusX", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_X_PTO.png", UnitType = EnumUnitType.Length, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingEllipseRadiusXDescription", Name = "ISOAnalyzerInclinedPinsMillingEllipseRadiusXName")]
   [MacroParameters(LineOrder = 8, KeyName = "Y", ParameterName = "EllipseRadiusY", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_Y_PTO.png", UnitType = EnumUnitType.Length, IsOptional = false, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingEllipseRadiusYDescription", Name = "ISOAnalyzerInclinedPinsMillingEllipseRadiusYName")]
   [MacroParameters(LineOrder = 9, KeyName = "Z", ParameterName = "StartingPositionZ", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_Z_PTO.png", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double), Description = "ISOAnalyzerInclinedPinsMillingStartingPositionZDescription", Name = "ISOAnalyzerInclinedPinsMillingStartingPositionZName")]
-  public class G961_InclinedPinsMilling : MacroFunctionBase
+  public partial class G961_InclinedPinsMilling : MacroFunctionBase
   {
     #region ATTRIBUTES
     private int nWorkPlane;

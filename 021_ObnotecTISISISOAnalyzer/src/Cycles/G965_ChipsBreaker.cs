@@ -85,7 +85,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     UnitType = EnumUnitType.Length,
     IsOptional = true,
     ParameterType = typeof(double))]
-  public class G965_ChipsBreaker : MacroFunctionBase
+  public partial class G965_ChipsBreaker : MacroFunctionBase
   {
     #region Private fields
 
@@ -147,7 +147,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     private void InterpreteParameters()
     {
       // Vérification des paramètres
-      Data.Movements.EnumToolCompensation _ToolCompensation = AxisMovement.GetToolCompensationCorrection(AxisMovement.GetCurrentTurningDataChannel(this));
+      ISIS.ISOAnalyzer.Data.Movements.EnumToolCompensation _ToolCompensation = AxisMovement.GetToolCompensationCorrection(AxisMovement.GetCurrentTurningDataChannel(this));
 
       // Vérifier la valeur de G40/G41/G42
       GetTrueMoveValue(this, ref _PositionX, XIdentifierFunctions.EndPositionXKeyName, true, true,
@@ -175,7 +175,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
       GetTrueMoveValue(this, ref _Increment, XIdentifierFunctions.IncrementKeyName);
 
       // Warn when a retract distance is given with an active tool compensation
-      if (_ToolCompensation != default(Data.Movements.EnumToolCompensation))
+      if (_ToolCompensation != default(ISIS.ISOAnalyzer.Data.Movements.EnumToolCompensation))
       {
         // Only a non-zero K with a compensation other than the enum default gives the warning.
         // Interpretation still continues afterwards.

@@ -6,7 +6,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
 	/// Declared on a class, once per macro parameter, since AllowMultiple is true.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public class MacroParametersAttribute : System.Attribute
+    public partial class MacroParametersAttribute : System.Attribute
     {
         /// <summary>
         /// Text fields start as empty strings rather than null, but DefaultText, Image and

@@ -34,6 +34,8 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
         // Directions of the U, V and W axes, as the 2D plot names them.
         U,
         V,
-        W
+        W,
+        // A positive axis or one without direction, as the post-processor cycles (G935_PP_WaveTurning) filter an axis.
+        PositiveOrBlank
     }
 }

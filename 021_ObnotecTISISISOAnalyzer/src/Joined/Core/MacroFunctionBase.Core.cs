@@ -121,7 +121,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     }
 
     /// <summary>Rounding helpers of the macros.</summary>
-    public static class MathHelper
+    public static partial class MathHelper
     {
         /// <summary>Value cut (towards zero) to the given number of decimals.</summary>
         public static double Truncate(double _Value, int _Decimals)

@@ -1,5 +1,7 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
+    using Obnotec.TISIS.Common.DifferenceVariable;
+    using Obnotec.TISIS.Common.PathConfiguration;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 
 namespace Obnotec.TISIS.Common.DifferenceVariable
 {
-	public class DifferenceVariableSetting
+	public partial class DifferenceVariableSetting
 	{
 		private int channel;
 

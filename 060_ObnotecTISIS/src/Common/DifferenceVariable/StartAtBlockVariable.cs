@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Obnotec.TISIS.Common.DifferenceVariable
 {
-	public class StartAtBlockVariable
+	public partial class StartAtBlockVariable
 	{
 		private VariableTypeEnum variableType;
 

@@ -67,6 +67,9 @@ namespace Obnotec.TISIS.Common.PathConfiguration
         TISIS_SENDER_SERVICE_GESTION_FILE_FOLDER,
         ACCEPTED_DENIED_EMAIL_FOLDER,
         PREFERENCES_FOLDER,
-        ADMIN_USER_CONFIGURATION_FOLDER
+        ADMIN_USER_CONFIGURATION_FOLDER,
+
+        // The start-at-block variables file under the name the G866 cycle of the ISO analyzer reads it.
+        DifferenceVariablesSetting = DiffVariableValue
     }
 }

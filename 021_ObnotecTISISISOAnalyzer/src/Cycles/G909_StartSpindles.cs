@@ -8,7 +8,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
   [Function(Name = "ISOAnalyzerG909_StartSpindles", HelpIdent = "G909")]
-  public class G909_StartSpindles : MacroFunctionBase
+  public partial class G909_StartSpindles : MacroFunctionBase
   {
     public G909_StartSpindles() : base() { }
     public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)

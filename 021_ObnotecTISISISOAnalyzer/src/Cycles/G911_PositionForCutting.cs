@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
      Name = "ISOAnalyzerG911_PositionForCuttingFeedrateName")]
     [Function(HelpIdent = "G911",
     Name = "ISOAnalyzerG911_PositionForCutting")]
-    public class G911_PositionForCutting : MacroFunctionBase
+    public partial class G911_PositionForCutting : MacroFunctionBase
     {
         private int m_Feedrate;
 

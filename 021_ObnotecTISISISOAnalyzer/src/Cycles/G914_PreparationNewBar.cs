@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	#region ISOAnalyzerG914_PreparationNewBar
 
 	[Function(Name = "ISOAnalyzerG914_PreparationNewBar", HelpIdent = "G914")]
-	public class G914_PreparationNewBar : MacroFunctionBase
+	public partial class G914_PreparationNewBar : MacroFunctionBase
 	{
 		#region ClassInitializer
 

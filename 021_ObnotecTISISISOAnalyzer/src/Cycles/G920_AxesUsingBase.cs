@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(Name = "ISOAnalyzerG920_MaterialSpindle", KeyName = "S", LineOrder = 8, ParameterName = "MaterialSpindle", ParameterType = typeof(int), UnitType = EnumUnitType.None, IsOptional = true, Description = "ISOAnalyzerG920_MaterialSpindleDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G920_S_PTO.png")]
     [MacroParameters(Name = "ISOAnalyzerG920_AxisZ", KeyName = "Z", LineOrder = 3, ParameterName = "AxisZ", ParameterType = typeof(int), UnitType = EnumUnitType.None, IsOptional = true, Description = "ISOAnalyzerG920_AxisZDescription", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G920_Z_PTO.png")]
     [Function(HelpIdent = "G920", Name = "ISOAnalyzerG920_ConfigurationOperation")]
-    public abstract class G920_AxesUsingBase : MacroFunctionBase
+    public abstract partial class G920_AxesUsingBase : MacroFunctionBase
     {
         protected int m_AxisA;
         protected int m_AxisB;

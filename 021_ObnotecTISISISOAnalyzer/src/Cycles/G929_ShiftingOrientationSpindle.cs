@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerModeSpindleShiftingName")]
-    public class G929_ShiftingOrientationSpindle : MacroFunctionBase
+    public partial class G929_ShiftingOrientationSpindle : MacroFunctionBase
     {
         #region Methodes d'assistant de tournage
         public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)

@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParametersAttribute(KeyName = "C", ParameterName = "PositionC", UnitType = EnumUnitType.Length, Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G987_C_ISO.png", IsOptional = true, LineOrder = 4, ParameterType = typeof(Double), Name = "ISOAnalyzerPositionCName", Description = "ISOAnalyzerPositionCName")]
     [MacroParametersAttribute(KeyName = "E", ParameterName = "Torque", UnitType = EnumUnitType.spindleTorque, IsOptional = false, LineOrder = 7, ParameterType = typeof(Double), Name = "ISOAnalyzerTorqueName", Description = "ISOAnalyzerTorqueName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G987_E_ISO.png")]
     [MacroParametersAttribute(KeyName = "F", ParameterName = "MaximalFeed", UnitType = EnumUnitType.Feed, IsOptional = false, LineOrder = 8, ParameterType = typeof(Double), Description = "ISOAnalyzerMaximalFeedName", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G987_F_ISO.png", Name = "ISOAnalyzerMaximalFeedName")]
-    public class G987_PP_TorqueControlMachining : MacroFunctionBase
+    public partial class G987_PP_TorqueControlMachining : MacroFunctionBase
     {
         #region Private variables
 

@@ -22,7 +22,6 @@ using Obnotec . TISIS . ISOAnalyzer . Data ;
 using Obnotec . TISIS . ISOAnalyzer . Data . Features ;
 
 using Obnotec . TISIS . ISOAnalyzer . SyntaxAnalyzer . Language . TMCChannelLanguage ;
-using Obnotec . TISIS . ISOAnalyzer . SyntaxAnalyzer . Language . TMCLanguage ;
 using Obnotec . TISIS . ISOAnalyzer . SyntaxAnalyzer . Data ;
 
 namespace Obnotec . TISIS . ISOAnalyzer . SyntaxAnalyzer . Language . SwissDECO36_9

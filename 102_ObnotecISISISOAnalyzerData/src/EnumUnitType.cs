@@ -24,6 +24,10 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data
         HundredthSecond = 0xF,
         ACCELERATION = 0x10,
         spindleTorque = 0x11,
-        InverseTime = 0x12
+        InverseTime = 0x12,
+        Degree90 = 0x13,
+        Degree180 = 0x14,
+        Count = 0x15,
+        MetricOrInch = 0x16
     }
 }

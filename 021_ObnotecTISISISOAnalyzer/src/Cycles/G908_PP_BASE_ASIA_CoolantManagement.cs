@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
   [MacroParameters (KeyName = "T", ParameterName = "CoolantValveHighPressurePump2Valve2", LineOrder = 17, IsOptional = true,  Name = "ISOAnalyzerCoolantValveHighPressurePump2Valve2Name", UnitType = EnumUnitType.None,            ParameterType = typeof (Int32), Description = "ISOAnalyzerCoolantValveHighPressurePump2Valve2Description", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G908_T_PTO.png")]
   [MacroParameters (KeyName = "U", ParameterName = "CoolantValveHighPressurePump2Valve3", LineOrder = 18, IsOptional = true,  Name = "ISOAnalyzerCoolantValveHighPressurePump2Valve3Name", UnitType = EnumUnitType.None,            ParameterType = typeof (Int32), Description = "ISOAnalyzerCoolantValveHighPressurePump2Valve3Description", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G908_U_PTO.png")]
   [MacroParameters (KeyName = "V", ParameterName = "CoolantValveHighPressurePump2Valve4", LineOrder = 19, IsOptional = true,  Name = "ISOAnalyzerCoolantValveHighPressurePump2Valve4Name", UnitType = EnumUnitType.None,            ParameterType = typeof (Int32), Description = "ISOAnalyzerCoolantValveHighPressurePump2Valve4Description", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G908_V_PTO.png")]
-  public class G908_PP_BASE_ASIA_CoolantManagement :MacroFunctionBase
+  public partial class G908_PP_BASE_ASIA_CoolantManagement :MacroFunctionBase
   {
     // Parámetros internos de la función:
     protected Int32 m_StandardCoolant;

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     /// Contains interpretation of G908 - Coolant management for SwissNano
     /// </summary>
 	[Function(Name = "ISOAnalyzerG908_CoolantManagementFunctionName", HelpIdent = "G908", PostProcessor = true)]
-	public class G908_PP_SwissNano_CoolantManagement : G908_PP_BASE_SWISS_CoolantManagement
+	public partial class G908_PP_SwissNano_CoolantManagement : G908_PP_BASE_SWISS_CoolantManagement
 	{
 		#region [Constructor]
 		/// <summary>

@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "TypeOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_A_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType=typeof(int))]
     [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "ActionForCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_B_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int))]
     [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", DefaultText = "2", UnitType = EnumUnitType.Time, IsOptional = true, ParameterType = typeof(double))]
-    public class G945_PP_DT_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
+    public partial class G945_PP_DT_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
     {
         private int c_CleaningMethod;
         private int c_ActionForCleaning;
@@ -155,7 +155,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "TypeOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_A_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int))]
     [MacroParameters(LineOrder = 2, KeyName = "B", ParameterName = "ActionForCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_B_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementActionForCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int))]
     [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName", Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", DefaultText = "2", UnitType = EnumUnitType.Time, IsOptional = true, ParameterType = typeof(double))]
-    public class G945_PP_SwissNano_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
+    public partial class G945_PP_SwissNano_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
     {
         private int c_CleaningMethod;
         private int c_ActionForCleaning;

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(LineOrder = 1, KeyName = "A", ParameterName = "TypeOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_A_PTO.png", Description = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(int), Name = "ISOAnalyzerCleaningBackSpindleManagementTypeOfCleaningName")]
     [Function(HelpIdent = "G945", PostProcessor = true, Name = "ISOAnalyzerG945_BASE_CleaningBackSpindleManagement")]
     [MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "DurationOfCleaning", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G945_C_PTO.png", Description = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningDescription", DefaultText = "2", UnitType = EnumUnitType.Time, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerCleaningBackSpindleManagementDurationOfCleaningName")]
-    public class G945_PP_CTGT_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
+    public partial class G945_PP_CTGT_CleaningBackSpindleManagement : G945_PP_BASE_CleaningBackSpindleManagement
     {
         private int TypeOfCleaning;
         private int ActionForCleaning;

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	[MacroParameters(LineOrder = 2, KeyName = "A",  ParameterName = "SensingControlType", Image="pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G947_A_PTO.png", Description = "ISOAnalyzerManagementProbesSensingControlTypeDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementProbesSensingControlTypeName")]
 	[MacroParameters(LineOrder = 3, KeyName = "B",  ParameterName = "SensingType", Image="pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G947_B_PTO.png", Description = "ISOAnalyzerManagementProbesSensingTypeDescription", UnitType = EnumUnitType.None, IsOptional = false, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementProbesSensingTypeName")]
 	[Function(HelpIdent = "G947", PostProcessor = true, Name = "ISOAnalyzerG947_ManagementProbes")]
-	public class G947_PP_ManagementProbes : Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBase
+	public partial class G947_PP_ManagementProbes : Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBase
 	{			
 		#region // Members		
 		/// <summary>

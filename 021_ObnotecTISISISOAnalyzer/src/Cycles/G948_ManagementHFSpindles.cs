@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(2, "B", "NewStateHFSpindle2", "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_B_PTO.png", "ISOAnalyzerManagementSpindleHF2Description", "ISOAnalyzerManagementSpindleHF2Name", Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.None, typeof(int), true, 0)]
     [MacroParameters(3, "C", "NewStateHFSpindle3", "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_C_PTO.png", "ISOAnalyzerManagementSpindleHF3Description", "ISOAnalyzerManagementSpindleHF3Name", Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.None, typeof(int), true, 0)]
     [MacroParameters(4, "D", "NewStateHFSpindle4", "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_D_PTO.png", "ISOAnalyzerManagementSpindleHF4Description", "ISOAnalyzerManagementSpindleHF4Name", Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.None, typeof(int), true, 0)]
-    public class G948_ManagementHFSpindles : MacroFunctionBase
+    public partial class G948_ManagementHFSpindles : MacroFunctionBase
     {
         #region Ámbito de clas
         /// <summary>

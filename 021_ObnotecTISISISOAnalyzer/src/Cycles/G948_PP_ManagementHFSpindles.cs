@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 	[MacroParameters(LineOrder = 3, KeyName = "C", ParameterName = "NewStateHFSpindle3", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_C_PTO.png", Description = "ISOAnalyzerManagementSpindleHF3Description", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF3Name")]
 	[MacroParameters(LineOrder = 4, KeyName = "D", ParameterName = "NewStateHFSpindle4", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G948_D_PTO.png", Description = "ISOAnalyzerManagementSpindleHF4Description", UnitType = EnumUnitType.None, IsOptional = true, ParameterType = typeof(System.Int32), Name = "ISOAnalyzerManagementSpindleHF4Name")]
 	[Function(HelpIdent = "G948", PostProcessor = true, Name = "ISOAnalyzerG948_ManagementHFSpindles")]
-	public class G948_PP_ManagementHFSpindles : Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBase
+	public partial class G948_PP_ManagementHFSpindles : Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBase
 	{			
 		#region // Members
 		// Each state is read only when its parameter is present; the checks in InterpreteFunction

@@ -132,7 +132,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     UnitType = EnumUnitType.Time,
     LineOrder = 13,
     Name = "ISOAnalyzerManagementUserSocketConfigurationInputTimeControlName")]
-  public class G949_PP_ManagementUserSocket : MacroFunctionBase
+  public partial class G949_PP_ManagementUserSocket : MacroFunctionBase
   {
     #region Variables internas
 

@@ -123,7 +123,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         IsOptional = true,
         ParameterType = typeof(int),
         Name = "ISOAnalyzerOutsideWhirlingDirectionName")]
-    public class G954_ExternalThreadWhirling : MacroFunctionBase
+    public partial class G954_ExternalThreadWhirling : MacroFunctionBase
     {
         public G954_ExternalThreadWhirling()
         {

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(LineOrder = 7, KeyName = "X", ParameterName = "EllipseRadiusX", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_X_PTO.png", Description = "ISOAnalyzerInclinedPinsMillingEllipseRadiusXDescription", UnitType = EnumUnitType.Length, IsOptional = false, ParameterType = typeof(double), Name = "ISOAnalyzerInclinedPinsMillingEllipseRadiusXName")]
     [MacroParameters(LineOrder = 8, KeyName = "Y", ParameterName = "EllipseRadiusY", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_Y_PTO.png", Description = "ISOAnalyzerInclinedPinsMillingEllipseRadiusYDescription", UnitType = EnumUnitType.Length, IsOptional = false, ParameterType = typeof(double), Name = "ISOAnalyzerInclinedPinsMillingEllipseRadiusYName")]
     [MacroParameters(LineOrder = 9, KeyName = "Z", ParameterName = "StartingPositionZ", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G961_Z_PTO.png", Description = "ISOAnalyzerInclinedPinsMillingStartingPositionZDescription", UnitType = EnumUnitType.Length, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerInclinedPinsMillingStartingPositionZName")]
-    public class G961_PP_InclinedPinsMilling : MacroFunctionBase
+    public partial class G961_PP_InclinedPinsMilling : MacroFunctionBase
     {
         #region Constructor
 

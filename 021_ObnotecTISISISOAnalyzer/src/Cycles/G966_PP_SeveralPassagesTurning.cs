@@ -189,7 +189,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     Description = "ISOAnalyzerPointZDescription",
     UnitType = EnumUnitType.Length,
     Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G966_Z_PTO.png")]
-    public class G966_PP_SeveralPassagesTurning : MacroFunctionBase
+    public partial class G966_PP_SeveralPassagesTurning : MacroFunctionBase
     {
         int turningType;                                                                                                // A : Turning type
         double draftPassHeight;                                                                                         // B : Draft pass height

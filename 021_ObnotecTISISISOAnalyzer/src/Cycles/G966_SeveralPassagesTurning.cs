@@ -205,7 +205,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         ParameterType = typeof(double),
         Name = "ISOAnalyzerPointZName")]
 
-    public class G966_SeveralPassagesTurning : MacroFunctionBase
+    public partial class G966_SeveralPassagesTurning : MacroFunctionBase
     {
         //Input variables
         //A

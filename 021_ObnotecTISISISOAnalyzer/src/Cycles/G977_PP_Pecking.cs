@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(LineOrder = 11, KeyName = "R", ParameterName = "CenteringFeed", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_R_PTO.png", Description = "ISOAnalyzerPeckingCenteringFeedDescription", UnitType = EnumUnitType.Feed, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerPeckingCenteringFeedName")]
     [MacroParameters(LineOrder = 12, KeyName = "S", ParameterName = "RetractingFeed", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_S_PTO.png", Description = "ISOAnalyzerPeckingRetractingFeedDescription", DefaultText = "G0", UnitType = EnumUnitType.Feed, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerPeckingRetractingFeedName")]
     [MacroParameters(LineOrder = 13, KeyName = "T", ParameterName = "DrillingEndDwell", Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G977_T_PTO.png", Description = "ISOAnalyzerPeckingDrillingEndDwellDescription", DefaultText = "0", UnitType = EnumUnitType.Time, IsOptional = true, ParameterType = typeof(double), Name = "ISOAnalyzerPeckingDrillingEndDwellName")]
-    public class G977_PP_Pecking : MacroFunctionBase
+    public partial class G977_PP_Pecking : MacroFunctionBase
     {
         #region Miembros
         private int deburringType;

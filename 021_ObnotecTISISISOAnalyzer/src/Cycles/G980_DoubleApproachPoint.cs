@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     [MacroParameters(LineOrder = 9, KeyName = "M", ParameterName = "MCode", IsOptional = true, Name = "ISOAnalyzerMCodeName", UnitType = EnumUnitType.None, ParameterType = typeof(int), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G980_M_ALL.png", Description = "ISOAnalyzerMCodeDescription")]
     [MacroParameters(LineOrder = 10, KeyName = "S", ParameterName = "SpindleSpeed", IsOptional = true, Name = "ISOAnalyzerSpindleSpeedName", UnitType = EnumUnitType.SpindleSpeed, ParameterType = typeof(int), Image = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G980_S_ALL.png", Description = "ISOAnalyzerSpindleSpeedDescription")]
 
-    public class G980_DoubleApproachPoint : MacroFunctionBase
+    public partial class G980_DoubleApproachPoint : MacroFunctionBase
     {
         // The fields are filled by the reading step and read by the emitting step. The setting
         // values default to the production values when they are absent.

@@ -1,48 +1,14 @@
 using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.TISIS.ISOAnalyzer.Simulation;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Services.Machine;
-using Obnotec.TISIS.ISOAnalyzer.Services.CodeCompiler.Parsing.Primitives;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using PrimitivesValueTypeNames = Obnotec.TISIS.ISOAnalyzer.Services.CodeCompiler.Parsing.Data.Datatypes.PrimitiveTypes.ValueTypeNames;// Added by CodeGenerator
-using ConstructsValueTypeNames = Obnotec.TISIS.ISOAnalyzer.Services.CodeCompiler.Parsing.Data.Datatypes.ConstructTypes.ValueTypeNames;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Expressions.Token;// Added by CodeGenerator
 using Obnotec.ISIS.ISOAnalyzer.Data;// Added by CodeGenerator
-using Obnotec.ISIS.ISOAnalyzer.Data.Expressions;// Added by CodeGenerator
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;// Added by CodeGenerator
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;// Added by CodeGenerator
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Groups;// Added by CodeGenerator
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineSimulator;// Added by CodeGenerator
-using Obnotec.ISIS.ISOAnalyzer.Services;// Added by CodeGenerator
-using Obnotec.ISIS.ISOAnalyzer.Services.CodeCompiler.Parsing.BlockTypes.SystemFunctions;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.CNCActions.Transfer.Shuttle;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Services.CodeCompiler.Parsing.Data;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Services.CodeCompiler.Parsing.Functions;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Services.MachineSimulator;// Added by CodeGenerator
-using ProtractorExtendedOption = Obnotec.ISIS.ISOAnalyzer.Data.Functions.ExtendedOption<Obnotec.TISIS.ISOAnalyzer.Functions.ExtendedOptions.ProtractorSystemExtendedOption>;// Added by CodeGenerator
-using ProtractorSystemExtendedOption = Obnotec.TISIS.ISOAnalyzer.Functions.ExtendedOptions.ProtractorSystemExtendedOption;// Added by CodeGenerator
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Actions;// Added by CodeGenerator
 using Axis = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis;// Added by CodeGenerator
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Phases;// Added by CodeGenerator
-using IMachineActionable = Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.IMachineActionable;// Added by CodeGenerator
-using ISpindleProcessing = Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Actions.ISpindleProcessing;// Added by CodeGenerator
-using IMachineAction = Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.IMachineAction;// Added by CodeGenerator
-using PropertyActionProperty = Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Phases.CNCPropertyChange.Property;// Added by CodeGenerator
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Phases.CNCPropertyChange.Units;// Added by CodeGenerator
-using SpindleAction = Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Actions.SpindleAction;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Simulation.Environment;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Simulation.Objects;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Extensions;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Expressions.Context;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Expressions.Data;// Added by CodeGenerator
-using Obnotec.TISIS.ISOAnalyzer.Data.Modules.Legacy.Blocks;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionOptions;
-using Obnotec.ISIS.ISOAnalyzer.Exceptions;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Data.Interfaces;
 
 namespace Singletons
 {
@@ -74,8 +40,8 @@ namespace Singletons
 			{
 				// The left and right channels come from fixed channel ids, and each X axis is
 				// looked up by name in its own channel.
-				InterpretationDataChannel tDataC_Left = _InterpretationData.Machine.GetChannel(EmbeddedDataReader.ReadInt32(115984));
-				InterpretationDataChannel tDataC_Right = _InterpretationData.Machine.GetChannel(EmbeddedDataReader.ReadInt32(115988));
+				InterpretationDataChannel tDataC_Left = _InterpretationData.GetChannel(EmbeddedDataReader.ReadInt32(115984));
+				InterpretationDataChannel tDataC_Right = _InterpretationData.GetChannel(EmbeddedDataReader.ReadInt32(115988));
 				Tuple<int, Axis> itRight_X = tDataC_Right.FindAxis("RIGHT_X");
 				Tuple<int, Axis> itLeft_X = tDataC_Left.FindAxis("LEFT_X");
 				// If either X axis is missing, neither direction is changed and no axis is

@@ -4,8 +4,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Printer.Data.Messages;
-using Obnotec.ISIS.ISOAnalyzer.Printer.Data.Messages.Params;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
@@ -45,14 +43,14 @@ namespace Singletons
             #endregion
 
             // Only switch the axes for the expected switching status
-            if (_InterpretationData.Channel.SwitchState == 3)
+            if (_InterpretationData.CurrentChannelData.SwitchState == 3)
             {
                 #region Axes switching
 
                 // Channel 1 is always the channel being interpreted and channel 2 is its partner,
                 // so the same code serves both channels when each interprets this function.
-                InterpretationDataChannel lChannel1 = _InterpretationData.Channel;
-                InterpretationDataChannel lChannel2 = _InterpretationData.Channel.IntraChannelInformation.SecondChannel;
+                InterpretationDataChannel lChannel1 = _InterpretationData.CurrentChannelData;
+                InterpretationDataChannel lChannel2 = _InterpretationData.CurrentChannelData.IntraChannelInformation.SecondChannel;
 
                 // Both lookups must succeed before any state changes. If either channel has no X
                 // axis, neither channel is modified, but the action below is still created.
@@ -107,7 +105,7 @@ namespace Singletons
 
             // Stored after the operation is registered, so the channel's last result already
             // carries its action block.
-            _InterpretationData.Channel.LastInterpretationData = lResult;
+            _InterpretationData.CurrentChannelData.LastInterpretationData = lResult;
             lInterpreterResults.Add(lResult);
 
             return lInterpreterResults;
@@ -134,7 +132,7 @@ namespace Singletons
                 //As this actions always happen in the same channel no synchronization
                 //should be needed, It has to be interpreted by both channels synchronized
                 //as they are now because the channel partner switching state needs to be updated
-                return EnumSynchronizationConstraint.Free;
+                return EnumSynchronizationConstraint.None;
             }
         }
     }

@@ -6,11 +6,9 @@ namespace Singletons
     using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Semantic;
     using Obnotec.TISIS.ISOAnalyzer;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-    using Obnotec.ISIS.ISOAnalyzer.Data.Machine;
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
@@ -18,7 +16,7 @@ namespace Singletons
     /// Counterpart for the A axis. It re-bases both channels and records a SwitchOff action,
     /// without touching registers or origin shifts.
     /// </summary>
-    internal class SwitchingAxesFunction : SimpleFunction
+    internal partial class SwitchingAxesFunction : SimpleFunction
     {
         public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)
         {

@@ -101,7 +101,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data.Features
     [XmlInclude(typeof(FeaturesManagementSwissDTNCE26_5TW))]
     [XmlInclude(typeof(FeaturesManagementSwissGT26V2_6))]
     [XmlInclude(typeof(FeaturesManagementSwissNano10))]
-    public abstract class FeaturesManagementBase : INotifyPropertyChanged
+    public abstract partial class FeaturesManagementBase : INotifyPropertyChanged
     {
         #region SpindleIndexingActive
 

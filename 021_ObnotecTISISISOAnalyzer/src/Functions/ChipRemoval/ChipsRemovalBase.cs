@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ChipRemoval
     /// </summary>
     /// <seealso cref="SimpleFunction" />
     [Function(Name = "ISOAnalyzerChipsRemovalTurningName")]
-    public abstract class ChipsRemovalBase : SimpleFunction
+    public abstract partial class ChipsRemovalBase : SimpleFunction
     {
         #region Fields
 

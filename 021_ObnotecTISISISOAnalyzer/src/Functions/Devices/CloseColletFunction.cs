@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
 	/// Close colllet function
 	/// </summary>
     [Function(HelpIdent = "M010", Name = "ISOAnalyzerCloseColletFunctionFunctionName")]
-    public class CloseColletFunction : ThreeMCodeFunctionBase
+    public partial class CloseColletFunction : ThreeMCodeFunctionBase
     {
 		/// <summary>
 		/// Constructor

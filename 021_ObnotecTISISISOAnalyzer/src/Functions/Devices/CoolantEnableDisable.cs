@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
 	/// <summary>
 	/// G function to enable or disable coolant
 	/// </summary>
-    public class CoolantEnableDisable : ThreeMCodeFunctionBase
+    public partial class CoolantEnableDisable : ThreeMCodeFunctionBase
     {
 		private bool mycoolantEnable;
 

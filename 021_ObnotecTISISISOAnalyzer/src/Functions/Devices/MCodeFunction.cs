@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
     /// One auxiliary command in a program. Interpreting it yields one result holding a single
     /// generic action; the machine state is not changed by this class.
     /// </summary>
-    public class MCodeFunction : SimpleFunction
+    public partial class MCodeFunction : SimpleFunction
     {
         public MCodeFunction()
         {

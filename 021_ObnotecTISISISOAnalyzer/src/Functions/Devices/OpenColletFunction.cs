@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
     /// ignored-function error when the needed codes are off.
     /// </summary>
     [Function(Name = "ISOAnalyzerOpenColletFunctionFunctionName", HelpIdent = "M011")]
-    public class OpenColletFunction : ThreeMCodeFunctionBase
+    public partial class OpenColletFunction : ThreeMCodeFunctionBase
     {
         public OpenColletFunction() : base()
         {

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
     /// Classe para representar un Start del Timer del proceso de fabricación
     /// </summary>
     [Function(Name = "ISOAnalyzerStartTimerFunctionName")]
-    public class StartTimerFunction : ThreeMCodeFunctionBase
+    public partial class StartTimerFunction : ThreeMCodeFunctionBase
     {
         /// <summary>
         /// Duration comes from the base class default, but this action sets its own.

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
     /// Classe para representar un Stop del Timer del proceso de fabricación
     /// </summary>
     [Function(Name = "ISOAnalyzerStopTimerFunctionName")]
-    public class StopTimerFunction : ThreeMCodeFunctionBase
+    public partial class StopTimerFunction : ThreeMCodeFunctionBase
     {
         /// <summary>
         /// Duration comes from the base class default, but this action sets its own.

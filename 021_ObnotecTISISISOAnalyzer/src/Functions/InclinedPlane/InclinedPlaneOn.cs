@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.InclinedPlane
     /// and the start and end states.
     /// </summary>
     [FunctionAttribute(Name = "ISOAnalyzerInclinedPlaneOnName")]
-    public class InclinedPlaneOn : SimpleFunction
+    public partial class InclinedPlaneOn : SimpleFunction
     {
         /// <summary>
         /// Each origin parameter defaults to 0. It only takes effect when the program assigns it,

@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
     /// parameters, then records the resulting state on the channel.
     /// </summary>
     [Function(Name = "ISOAnalyzerG939_OscillationChipsBreaker", HelpIdent = "G939")]
-    public class OscillationChipsBreaker : SimpleFunction
+    public partial class OscillationChipsBreaker : SimpleFunction
     {
         //------------------------------------
         public OscillationChipsBreaker()

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
     /// Función para situarse en posición de mecanizado
     /// </summary>
     [Obnotec.ISIS.ISOAnalyzer.Data.Functions.Function(Name = "ISOAnalyzerG911_PositionForCutting", HelpIdent = "G911")]
-    public class PositionCutting : SimpleFunction
+    public partial class PositionCutting : SimpleFunction
     {
         //Inversión
         public int InversingFactor { get; set; }

@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 	/// The function representation of the ISO code Set Surface Speed Asia.
 	/// </summary>
 	[Function(HelpIdent = "G096")]
-	public class ConstantSurfaceSpeedFunctionONAsia : ConstantSurfaceSpeedFunctionON
+	public partial class ConstantSurfaceSpeedFunctionONAsia : ConstantSurfaceSpeedFunctionON
 	{
 		public ConstantSurfaceSpeedFunctionONAsia() : base()
 		{

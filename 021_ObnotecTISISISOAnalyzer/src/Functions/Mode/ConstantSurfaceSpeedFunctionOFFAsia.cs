@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode {
     /// Setting the surface speed with multiple spindle configuration
     /// </summary>
     [Function( HelpIdent = "G097" )]
-    public class ConstantSurfaceSpeedFunctionOFFAsia : ConstantSurfaceSpeedFunctionOFF {
+    public partial class ConstantSurfaceSpeedFunctionOFFAsia : ConstantSurfaceSpeedFunctionOFF {
         public ConstantSurfaceSpeedFunctionOFFAsia( ) : base( ) {
             SpindleNumber = new FunctionParameter<int>( Resource.EditResources.SpindleCoupledFunctionNumberDefault );
         }

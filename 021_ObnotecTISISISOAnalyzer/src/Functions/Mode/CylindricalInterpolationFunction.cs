@@ -13,7 +13,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
     [global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.Function(Name = "ISOAnalyzerCylindricalInterpolationFunctionName", HelpIdent = "G007")]
-    public class CylindricalInterpolationFunction : SimpleFunction
+    public partial class CylindricalInterpolationFunction : SimpleFunction
     {
         public CylindricalInterpolationFunction()
         {

@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
 	[Function(Name = "ISOAnalyzerSetXYPlaneFunctionName", HelpIdent = "G017")]
-	public class SetXYPlaneFunction : SimpleFunction
+	public partial class SetXYPlaneFunction : SimpleFunction
 	{
 		/// <summary>
 		/// The two flags pick the XY family plane; both false means plain XY, one true picks that

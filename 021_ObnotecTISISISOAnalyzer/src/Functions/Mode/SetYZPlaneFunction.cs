@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
     /// instance is built.
     /// </summary>
     [Function(HelpIdent = "G019", Name = nameof(ISOAnalyzerResources.ISOAnalyzerSetYZPlaneFunctionName))]
-    public class SetYZPlaneFunction : SimpleFunction
+    public partial class SetYZPlaneFunction : SimpleFunction
     {
         public bool ActivePlaneCZ { get; set; }
 

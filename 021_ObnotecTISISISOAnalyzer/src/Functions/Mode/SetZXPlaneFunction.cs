@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
 	[Function(Name = "ISOAnalyzerSetZXPlaneFunctionName", HelpIdent = "G018")]
-	public class SetZXPlaneFunction : SimpleFunction
+	public partial class SetZXPlaneFunction : SimpleFunction
 	{
 		/// <summary>
 		/// True selects the ZC variant; false selects plain ZX.

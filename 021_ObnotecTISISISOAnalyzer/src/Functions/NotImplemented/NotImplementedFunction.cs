@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.NotImplemented
 	/// <summary>
 	/// Non implemented G code function
 	/// </summary>
-    public class NotImplementedFunction : SimpleFunction
+    public partial class NotImplementedFunction : SimpleFunction
     {
 		/// <summary>
 		/// Constructor

@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Pause
 {
 	[Function(Name = "ISOAnalyzerPauseFunctionName", HelpIdent = "G004")]
-	public class PauseFunctionIsoA : SimpleFunction
+	public partial class PauseFunctionIsoA : SimpleFunction
 	{
 		public PauseFunctionIsoA()
 		{

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning
     /// spindle ratio, tool ratio, optional phase shift, optional driving spindle number.
     /// </summary>
     [Function(Name = nameof(Properties.Resources.ISOAnalyzerEnablePolygoningFunctionName))]
-    public class EnablePolygoningFunction : SimpleFunction
+    public partial class EnablePolygoningFunction : SimpleFunction
     {
         /// <summary>
         /// Key of the driven spindle. It is empty by default, which selects the channel's first

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
     /// <summary>
     /// Determines the nominal position of G52_1 as a function of previous shiftings
     /// </summary>
-    public class AddingShiftingG52_1 : SimpleFunction
+    public partial class AddingShiftingG52_1 : SimpleFunction
     {
         /// <summary xml:lang="en">
         /// Gets or sets the x-shifting of the reference point.

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 	/// Funkcija G915 za mašine sa više od dva kanala.
 	/// </summary>
 	[Function(HelpIdent = "G915", Name = "ISOAnalyzerCalculateShifting")]
-	public class CalculateShiftingMoreThan2Channels : CalculateShifting
+	public partial class CalculateShiftingMoreThan2Channels : CalculateShifting
 	{
 		private FunctionParameter<int> z1Channel;
 

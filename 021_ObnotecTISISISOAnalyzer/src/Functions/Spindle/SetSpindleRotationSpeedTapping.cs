@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
     /// TISISSetSpindleRotationSpeedTapping.
     /// </summary>
     [Function(Name = "ISOAnalyzerSetSpindleRotationSpeedTappingName")]
-    public class SetSpindleRotationSpeedTapping : SpindleSpeedFunctionBase
+    public partial class SetSpindleRotationSpeedTapping : SpindleSpeedFunctionBase
     {
         #region Fields 
 

@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
     /// <summary>
     /// Realiza el giro de un husillo a una posición absoluta.
     /// </summary>
-    public class SpindleIndexing : SimpleFunction
+    public partial class SpindleIndexing : SimpleFunction
     {
         #region Fields
 

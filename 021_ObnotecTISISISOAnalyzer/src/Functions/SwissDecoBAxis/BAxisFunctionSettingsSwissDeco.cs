@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwissDecoBAxis
     using Resources = Obnotec.TISIS.ISOAnalyzer.Functions.Resources.Resources;
 
     [Function(Description = "ISOAnalyzerBAxisFunctionSettingsDescription", Name = "ISOAnalyzerBAxisFunctionSettingsName")]
-    public class BAxisFunctionSettingsSwissDeco : SimpleFunction
+    public partial class BAxisFunctionSettingsSwissDeco : SimpleFunction
     {
         #region Parameters
 

@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
     /// ChXZB, it re-bases both channels, swaps the two zero registers, re-runs G54 in ChX and
     /// records a Switch action.
     /// </summary>
-    public class ReleaseSwitchingAxesZ : SimpleFunction
+    public partial class ReleaseSwitchingAxesZ : SimpleFunction
     {
         private bool m_Interpolating;
         private FunctionParameter<int> m_ChannelNumber;

@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     [Function(
         Name = "ISOAnalyzerBAxisFunctionSettingsName",
         Description = "ISOAnalyzerBAxisFunctionSettingsDescription")]
-    public class BAxisFunctionSettings : SimpleFunction
+    public partial class BAxisFunctionSettings : SimpleFunction
     {
         /// <summary>
         /// Contructor por defecto.

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     /// Implementierung der G926.
     /// </summary>
     [Function(HelpIdent = "G926", Name = "ISOAnalyzerBAxisFunctionSettingsName", Description = "ISOAnalyzerBAxisFunctionSettingsDescription")]
-    public class BAxisWorkingPlaneFunction : SimpleFunction
+    public partial class BAxisWorkingPlaneFunction : SimpleFunction
     {
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     /// This machine function/code is Desvio
     /// </summary>
     [Function(Name = "ISOAnalyzerG917_DecenteredMovementPolygoning", HelpIdent = "G917")]
-    public class EccentricPolygoning : SimpleFunction
+    public partial class EccentricPolygoning : SimpleFunction
     {
         /// <summary>
         /// Create a new instance of the <see cref="EccentricPolygoning"/>

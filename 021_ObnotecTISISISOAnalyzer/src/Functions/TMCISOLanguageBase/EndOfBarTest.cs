@@ -12,7 +12,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     [Function(ShortName = "ISOAnalyzerEndOfBarTestFunctionShortName", Description = "ISOAnalyzerEndOfBarTestFunctionDescription", Name = "ISOAnalyzerG913_ExtractionEndOfBar", HelpIdent = "G913")]
-    public class EndOfBarTest : SimpleFunction
+    public partial class EndOfBarTest : SimpleFunction
     {
         #region Properties
 

@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     /// Initial cutting.
     /// </summary>
     [Function(HelpIdent = "G910", Name = "ISOAnalyzerG910_InitialCutting")]
-    public class InitialCutting : SimpleFunction
+    public partial class InitialCutting : SimpleFunction
     {
         /// <summary>
         /// Parameters are created undefined. Each optional one falls back to an embedded default

@@ -10,7 +10,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     [Function(Name = "ISOAnalyzerInputOutputStateReadingName", HelpIdent = "G990")]
-    public class InputOutputStateReading : SimpleFunction
+    public partial class InputOutputStateReading : SimpleFunction
     {
         private FunctionParameter<int> inputOutputState;
         private FunctionParameter<int> blockNumber;

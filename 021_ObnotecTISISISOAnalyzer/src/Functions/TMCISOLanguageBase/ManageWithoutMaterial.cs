@@ -9,7 +9,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     [Function(HelpIdent = "G930", Name = "ISOAnalyzerG930_ManagementWithoutMaterial")]
-    public class ManageWithoutMaterial : SimpleFunction
+    public partial class ManageWithoutMaterial : SimpleFunction
     {
         public ManageWithoutMaterial()
             : base()

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     /// move to pick-up, clamp, pause and restore feed.
     /// </summary>
     [Function(HelpIdent = "G924", Name = "ISOAnalyzerG924_TakenPart")]
-    public class PartPickOff : SimpleFunction
+    public partial class PartPickOff : SimpleFunction
     {
         public int InversingFactor { get; set; }
 

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 	/// Initialisation des valeurs dynamiques pour le canal 2
 	/// </summary>
 	[Function(ShortName = "ISOAnalyzerProgramInitialisationC2FunctionShortName", Description = "ISOAnalyzerProgramInitialisationC2FunctionDescription", Name = "ISOAnalyzerProgramInitialisationC2FunctionName", HelpIdent = "G900")]
-	public class ProgramInitialisationCounterSpindleChannel : SimpleFunction
+	public partial class ProgramInitialisationCounterSpindleChannel : SimpleFunction
 	{
 		/// <summary>
 		/// Constructeur par défaut

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     /// Program initialisation.
     /// </summary>
     [Function(ShortName = "ISOAnalyzerProgramInitialisationC1FunctionShortName", Description = "ISOAnalyzerProgramInitialisationC1FunctionDescription", Name = "ISOAnalyzerProgramInitialisationC1FunctionName", HelpIdent = "G900")]
-    public class ProgramInitialisationCuttingC1 : SimpleFunction
+    public partial class ProgramInitialisationCuttingC1 : SimpleFunction
     {
         int inversingFactor;
 

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 	/// Represents the set tool rotation function.
 	/// </summary>
 	[Function(Name = "ISOAnalyzerSetToolRotationName", HelpIdent = "G950")]
-    public class SetToolRotation : SimpleFunction
+    public partial class SetToolRotation : SimpleFunction
 	{
 		/// <summary>
 		/// The tool rotation.

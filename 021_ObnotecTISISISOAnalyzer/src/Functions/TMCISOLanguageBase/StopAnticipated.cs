@@ -10,7 +10,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     [Function(Name = "ISOAnalyzerStopAnticipatedName", Description = "ISOAnalyzerStopAnticipatedDescription", HelpIdent = "G918")]
-    public class StopAnticipated : SimpleFunction
+    public partial class StopAnticipated : SimpleFunction
     {
         public StopAnticipated()
         {

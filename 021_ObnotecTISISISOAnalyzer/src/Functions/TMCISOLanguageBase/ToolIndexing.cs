@@ -17,7 +17,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.SwissSt26;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     [Function(Name = "ISOAnalyzerG903_ToolIndexing", HelpIdent = "G903")]
-    public class ToolIndexing : SimpleFunction
+    public partial class ToolIndexing : SimpleFunction
     {
         private FunctionParameter<int> newToolNumber;
         private FunctionParameter<int> newGeometryNumber;

@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     /// cut-off tool state used by later cutting code.
     /// </summary>
     [Function(HelpIdent = "G801", Description = "ISOAnalyzerVariableInitializationCutFunctionDescription", IsVariableInitializationFunction = true, ShortName = "ISOAnalyzerVariableInitializationCutFunctionShortName", Name = "ISOAnalyzerG801_VariableInitializationCut")]
-    public class VariableInitializationCut : SimpleFunction
+    public partial class VariableInitializationCut : SimpleFunction
     {
         /// <summary>
         /// Every parameter object is created here with a name from the string resources. The

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     /// moves no axis and produces a single result.
     /// </summary>
     [Function(Description = "ISOAnalyzerVariableInitializationDwellFunctionDescription", HelpIdent = "G802", IsVariableInitializationFunction = true, ShortName = "ISOAnalyzerVariableInitializationDwellFunctionShortName", Name = "ISOAnalyzerG802_VariableInitializationDwell")]
-    public class VariableInitializationDwell : SimpleFunction
+    public partial class VariableInitializationDwell : SimpleFunction
     {
         /// <summary>
         /// Each parameter starts with a default of zero. Interprete checks with

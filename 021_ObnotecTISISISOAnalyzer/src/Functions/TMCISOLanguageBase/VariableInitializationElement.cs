@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     /// that later program lines rely on, rather than machine motion.
     /// </summary>
     [Function(ShortName = "ISOAnalyzerVariableInitializationElementFunctionShortName", Description = "ISOAnalyzerVariableInitializationElementFunctionDescription", IsVariableInitializationFunction = true, HelpIdent = "G803", Name = "ISOAnalyzerG803_VariableInitializationMachine")]
-    public class VariableInitializationElement : SimpleFunction
+    public partial class VariableInitializationElement : SimpleFunction
     {
         #region Constructors
 

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
               ShortName = "ISOAnalyzerVariableInitializationPartFunctionShortName",
               IsVariableInitializationFunction = true,
               HelpImage = "pack://application:,,,/TISIS.Base;component/Images/ISOAssistants/TMCISO/G800.png")]
-    public class VariableInitializationPart : SimpleFunction
+    public partial class VariableInitializationPart : SimpleFunction
     {
         #region Constructor
 

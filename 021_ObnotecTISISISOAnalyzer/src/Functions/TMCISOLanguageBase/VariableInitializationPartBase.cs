@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         ShortName = "ISOAnalyzerVariableInitializationPartFunctionShortName",
         Description = "ISOAnalyzerVariableInitializationPartFunctionDescription",
         IsVariableInitializationFunction = true)]
-    public abstract class VariableInitializationPartBase : SimpleFunction
+    public abstract partial class VariableInitializationPartBase : SimpleFunction
     {
         /// <summary>
         /// Every parameter starts as a non-null empty parameter, so the null checks in

@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
       Description = "ISOAnalyzerVariableInitializationBarLoaderFunctionDescription",
       IsVariableInitializationFunction = true, ShortName =
       "ISOAnalyzerVariableInitializationBarLoaderFunctionShortName")]
-    public class VariableIntializationIntergratedBarLoader : SimpleFunction
+    public partial class VariableIntializationIntergratedBarLoader : SimpleFunction
     {
         /// <summary>
         /// Each parameter starts with a built-in default. HasValue in Interprete decides whether

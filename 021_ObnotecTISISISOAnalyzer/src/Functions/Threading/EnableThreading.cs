@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
     /// Starts the threading of the part to be machined
     /// </summary>
     [Function(Name="ISOAnalyzerEnableThreading")]
-    public class EnableThreading : SimpleFunction
+    public partial class EnableThreading : SimpleFunction
     {
         
         private FunctionParameter<int> spindleNumber;

@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
     [Function(ShortName = "ISOAnalyzerTurboVariableInitializationShortName", 
         HelpIdent = "G805", IsVariableInitializationFunction = true,
         Name = "ISOAnalyzerTurboVariableInitializationFunctionName")]
-    public class TurboVariables : SimpleFunction
+    public partial class TurboVariables : SimpleFunction
     {
         /// <summary>
         /// Definición del atributo del parámetro <see cref="Z1Feed"/>.

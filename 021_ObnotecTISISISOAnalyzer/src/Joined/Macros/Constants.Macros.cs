@@ -4,7 +4,7 @@ using System;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Data
 {
-    internal static class Constants
+    internal static partial class Constants
     {
         internal static int FEED_UNIT_MM_REVOLUTION { get { throw NotAvailable("FEED_UNIT_MM_REVOLUTION"); } }
 

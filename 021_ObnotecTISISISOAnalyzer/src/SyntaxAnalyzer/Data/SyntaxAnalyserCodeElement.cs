@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data {
     /// Wraps a code element with a flag recording whether the syntax analyser has already handled
     /// it.
     /// </summary>
-    public class SyntaxAnalyserCodeElement {
+    public partial class SyntaxAnalyserCodeElement {
         private CodeElement m_CodeElement;
         private bool m_Processed;
 

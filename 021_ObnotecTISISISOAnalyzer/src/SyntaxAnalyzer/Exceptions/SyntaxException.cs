@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions {
     /// Error raised for syntax faults in a part program; message formatting is left to the base
     /// exception.
     /// </summary>
-    public class SyntaxException : ISOAnalyzerException {
+    public partial class SyntaxException : ISOAnalyzerException {
         public SyntaxException() {
         }
 

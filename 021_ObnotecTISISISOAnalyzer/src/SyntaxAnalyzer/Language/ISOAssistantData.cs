@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language {
     /// Value type: copies are independent, so setting a property on a copy leaves the stored entry
     /// unchanged.
     /// </summary>
-    public struct ISOAssistantData {
+    public partial struct ISOAssistantData {
         private int m_Path;
         private string m_Code;
         private double m_Number;

@@ -17,7 +17,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    public abstract class ISOFanucTypeA : ISOLanguageBase
+    public abstract partial class ISOFanucTypeA : ISOLanguageBase
     {
         protected ISOFanucTypeA(int _NbChannel, FeaturesManagementBase _Features) : base(_NbChannel, _Features) {}
 
@@ -395,22 +395,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
             foreach (KeyValuePair<string, List<SyntaxAnalyserCodeElement>> codeElement in _SyntaxCodeElements)
             {
-                if (codeElement.Value.First().IsCommand("X"))
+                if (codeElement.Value.First().Address == "X")
                 {
                     // The X word is read as a double and stored through K.
                     pauseFunction.K(GetFunctionParameter<double>(codeElement.Value, codeElement.Value.First()));
-                    pauseFunction.doKInSec = codeElement.Value.First().IsCommand("X") ? true : false;
+                    pauseFunction.doKInSec = codeElement.Value.First().Address == "X" ? true : false;
                 }
-                else if (codeElement.Value.First().IsCommand("U"))
+                else if (codeElement.Value.First().Address == "U")
                 {
                     pauseFunction.U(GetFunctionParameter<double>(codeElement.Value, codeElement.Value.First()));
-                    pauseFunction.doUInSec = codeElement.Value.First().IsCommand("U") ? true : false;
+                    pauseFunction.doUInSec = codeElement.Value.First().Address == "U" ? true : false;
                 }
-                else if (codeElement.Value.First().IsCommand("P"))
+                else if (codeElement.Value.First().Address == "P")
                 {
                     // P is read as an integer, unlike X and U.
                     pauseFunction.P = GetFunctionParameter<int>(codeElement.Value, codeElement.Value.First());
-                    pauseFunction.doPInSec = codeElement.Value.First().IsCommand("P") ? true : false;
+                    pauseFunction.doPInSec = codeElement.Value.First().Address == "P" ? true : false;
                 }
             }
 

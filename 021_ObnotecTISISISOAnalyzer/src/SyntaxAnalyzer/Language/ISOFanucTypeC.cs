@@ -4,15 +4,13 @@ using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Gestion;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MiscellaneousFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Pause;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language {
-	public abstract class ISOFanucTypeC : ISOLanguageBase {
+	public abstract partial class ISOFanucTypeC : ISOLanguageBase {
 		protected ISOFanucTypeC(int _NbChannel, FeaturesManagementBase _Features) : 
 				base(_NbChannel, _Features) {
 		}

@@ -4,14 +4,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows;
-    using Obnotec.ISA.Common;
-    using Obnotec.ISA.Common.Functions;
-    using Obnotec.ISA.Common.Functions.Axis;
-    using Obnotec.ISA.Common.Functions.Dressing;
-    using Obnotec.ISA.Common.Functions.General;
-    using Obnotec.ISA.Common.Functions.Programming;
-    using Obnotec.ISA.Common.Functions.Tool;
-    using Obnotec.TISIS.Analysis;
     using Obnotec.TISIS.ISOAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
@@ -73,7 +65,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // one that selects the spindle.
                     if (OneCodeElement.Value.Where(x => x.Value != null).ToList().Count > 0)
                     {
-                        string _spindleData = OneCodeElement.Value.Where(x => x.Value != null).ToList()[0].Value;
+                        string _spindleData = OneCodeElement.Value.Where(x => x.Value != null).ToList()[0].Value.Value.Value;
 
                         if (!string.IsNullOrWhiteSpace(_spindleData))
                         {

@@ -1,23 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.XPath;
-using Obnotec.TISIS.ISOAnalyzer.Utils;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Functions.SAE;
-using Obnotec.TISIS.ISOAnalyzer.Functions.SAM;
-using Obnotec.TISIS.ISOAnalyzer.Functions.SAP;
-using Obnotec.TISIS.ISOAnalyzer.Functions.SAS;
-using Obnotec.Framework.Computing.Functions;
-using Obnotec.Framework.Computing.SyntaxAnalyzer;
-using Obnotec.Framework.Computing.SyntaxAnalyzer.Data;
-using Obnotec.Framework.Computing.LanguageElements;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.ObjectManagement;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TAE;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TAM;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TAS;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     public abstract partial class ISOLanguageBase : ILanguage

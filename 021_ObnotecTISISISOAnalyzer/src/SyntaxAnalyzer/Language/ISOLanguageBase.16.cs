@@ -3,7 +3,6 @@ using System.Linq;
 
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Intermediate;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
@@ -28,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
                 // Only the first element of each list is read, so a repeated address on one line
                 // uses its first occurrence. An empty list would throw here.
-                switch (syntaxCodeElementList[0].Identifier)
+                switch ((int)syntaxCodeElementList[0].Identifier[0])
                 {
                     // The H address fills the X absolute position; identifiers not listed below
                     // are ignored without error.

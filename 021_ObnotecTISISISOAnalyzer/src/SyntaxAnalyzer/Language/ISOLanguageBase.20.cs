@@ -1,11 +1,7 @@
-using Obnotec.TISIS.ISOAnalyzer.Data.Common;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.StateMachine.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.CodeElements;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.TokenElements;
 using System;
 using System.Collections.Generic;
 using System.Linq;

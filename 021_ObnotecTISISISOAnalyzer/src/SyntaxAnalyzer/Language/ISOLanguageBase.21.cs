@@ -5,9 +5,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Data;
 
-using Obnotec.ExtendedOption.Extensions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
@@ -35,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 }
 
                 //Decode the parameters
-                switch (letter[0])
+                switch (GetParameterLetter(letter[0]))
                 {
                     case ParameterLetters.SPINDLE_SPINGUP_SPEED_1:
                         // Only the first element under a letter is read and marked as used; any

@@ -1,19 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Model;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Machining;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Machining.FanucCycle;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Movement;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Movement.FanucCycle;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Other;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Other.FanucCycle;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.Node;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.Node.Language;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

@@ -3,14 +3,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     using System.Collections.Generic;
     using System.Linq;
 
-    using Obnotec.Tools;
     using Obnotec.TISIS.ISOAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Setting;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
 

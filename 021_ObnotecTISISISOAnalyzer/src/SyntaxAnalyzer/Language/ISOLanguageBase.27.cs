@@ -6,29 +6,8 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Milling;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Add;
-using Obnotec.TISIS.ISOAnalyzer.Functions.CoordinateReset;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Workbook;
-using Obnotec.TISIS.ISOAnalyzer.Functions.SpindleAndToolControl;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Loopback;
-using Obnotec.TISIS.ISOAnalyzer.Functions.BinaryPlates;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ThreadCutting;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Functions.DeletionOfToolCompensation;
-using Obnotec.TISIS.ISOAnalyzer.Log;
-using Obnotec.TISIS.Dto;
 using Obnotec.TISIS.Interpolator;
-using Obnotec.TISIS.Interpolator.Functions;
-using Obnotec.TISIS.Interpolator.Map;
-using Obnotec.TISIS.Interpolator.Functions.WorkingMode;
-using Obnotec.TISIS.Interpolator.Functions.Jump;
-using Obnotec.TISIS.Interpolator.Functions.Loopback;
-using Obnotec.TISIS.Interpolator.Functions.Milling;
-using Obnotec.TISIS.Interpolator.Functions.Apt;
-using Obnotec.TISIS.Interpolator.Functions.ThreadCutting;
-using Obnotec.TISIS.Interpolator.Functions.CuttingCycles;
-using Obnotec.TISIS.Interpolator.Functions.PlaneSelection;
 using ExpressionInterpreter;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
@@ -73,7 +52,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     {
                         // A missing coded value is skipped, not treated as an error, so the
                         // element stays Odd.
-                        String value = (String)itemValueToAnalize.CodeValue[SyntaxAnalyserCodeElementValue.CodedValue];
+                        String value = (String)itemValueToAnalize.CodeValue.Value.Value;
                         if (value == null)
                             continue;
                         // The coded value is compared as an exact string, so each written form of

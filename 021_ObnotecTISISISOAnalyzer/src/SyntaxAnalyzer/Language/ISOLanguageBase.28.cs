@@ -4,11 +4,11 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Mode;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.ICA;
-using SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
+    using Constants = Obnotec.TISIS.ISOAnalyzer.Data.Constants;
+
     public abstract partial class ISOLanguageBase : ILanguage
     {
         /// <summary>
@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     {
                         // Upper-casing the first letter lets lower-case codes reach the same
                         // cases.
-                        string Character = Element.Code[0].ToString().ToUpperInvariant();
+                        string Character = Element.Code.Key.Value[0].ToString().ToUpperInvariant();
 
                         switch (Character)
                         {

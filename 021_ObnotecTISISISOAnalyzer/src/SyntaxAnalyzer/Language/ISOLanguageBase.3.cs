@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Obnotec.ISIS.ISOAnalyzer.Data.CommonSyntax;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Data.Variables;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
@@ -133,7 +131,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         public bool IsMainFunction(CodeElement _CodeElement)
         {
-            if (_CodeElement.Type == CodeType.G)
+            if (_CodeElement.Key.Value == "G")
             {
                 // && binds tighter than ||, so a keyword or symbol match is enough on its own, and
                 // the numeric test applies only to the third clause: the value must be at least
@@ -169,7 +167,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 return mGFunctions;
             }
 
-            using (IEnumerator<SyntaxAnalyserCodeElement> tEnumerator = _BlockElement.Item2.Where(_T => _T.CodeElement.Type == CodeType.G).GetEnumerator())
+            using (IEnumerator<SyntaxAnalyserCodeElement> tEnumerator = _BlockElement.Item2.Where(_T => _T.CodeElement.Key.Value == "G").GetEnumerator())
             {
                 while (tEnumerator.MoveNext())
                 {

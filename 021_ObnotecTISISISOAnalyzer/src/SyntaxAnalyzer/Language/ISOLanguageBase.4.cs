@@ -17,12 +17,14 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Variables;
-using Obnotec.TISIS.ISOAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
+    using SyntaxException = Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions.SyntaxException;
+    using Variable = Obnotec.ISIS.ISOAnalyzer.Data.Functions.VariableParameter<int>;
+
     public abstract partial class ISOLanguageBase : ILanguage
     {
         /// <summary>
@@ -327,7 +329,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                             auxFunctions[_ProgramContext.LanguageType][l_AuxCodeElement.Token.Address.Text].ContainsKey(l_AuxCodeElement.Token.Value.Text))
                         {
                             String l_FunctionValue = l_AuxCodeElement.Token.Value.Text;
-                            IInterpretableFunction l_IInterpretableFunction = auxFunctions[_ProgramContext.LanguageType][l_AuxCodeElement.Token.Address.Text][l_FunctionValue](l_AuxCodeElement.Token);
+                            IInterpretableFunction l_IInterpretableFunction = auxFunctions[_ProgramContext.LanguageType][l_AuxCodeElement.Token.Address.Text][l_FunctionValue].CreateInstance(l_AuxCodeElement.Token);
                             l_IInterpretableFunction.Parent = l_Block;
 
                             try
@@ -377,7 +379,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                             functionsByContext[_ProgramContext.LanguageType][l_blockCodeElement.Token.Address.Text].ContainsKey(l_blockCodeElement.Token.Value.Text))
                         {
                             String l_FunctionValue = l_blockCodeElement.Token.Value.Text;
-                            IInterpretableFunction interpretableFunction = functionsByContext[_ProgramContext.LanguageType][l_blockCodeElement.Token.Address.Text][l_FunctionValue](l_blockCodeElement.Token);
+                            IInterpretableFunction interpretableFunction = functionsByContext[_ProgramContext.LanguageType][l_blockCodeElement.Token.Address.Text][l_FunctionValue].CreateInstance(l_blockCodeElement.Token);
 
                             if (l_LastInterpolableFunction == null)
                             {

@@ -2,17 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Exception;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens.Math;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Devices;
-using Obnotec.TISIS.ISOAnalyzer.Helpers;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Helpers;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using System.Windows;
-using Obnotec.TISIS.ISOAnalyzer.Helpers.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

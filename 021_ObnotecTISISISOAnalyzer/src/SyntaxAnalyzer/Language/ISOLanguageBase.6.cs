@@ -12,8 +12,6 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes;
 using Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Validators;
-using Obnotec.TISIS.Settings.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

@@ -3,10 +3,7 @@ using System.Linq;
 
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.GCodes;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.Common;
-using Obnotec.TISIS.ISOAnalyzer.Fanuc;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
@@ -22,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         {
             // The cast result is never read, so this method only fails when the argument is of
             // another type; no parameter is decoded and no element is marked as used.
-            TMCISOLanguageBase.MachiningCycles.OutsideWhirling Function = (TMCISOLanguageBase.MachiningCycles.OutsideWhirling)_Function;
+            Functions.TMCISOLanguageBase.MachiningCycles.OutsideWhirling Function = (Functions.TMCISOLanguageBase.MachiningCycles.OutsideWhirling)_Function;
         }
 
         /// <summary>Función G954.</summary>
@@ -33,7 +30,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         {
             // The cast throws InvalidCastException if the caller passes a function that is not an
             // OutsideWhirling cycle.
-            TMCISOLanguageBase.MachiningCycles.OutsideWhirling Function = (TMCISOLanguageBase.MachiningCycles.OutsideWhirling)_Function;
+            Functions.TMCISOLanguageBase.MachiningCycles.OutsideWhirling Function = (Functions.TMCISOLanguageBase.MachiningCycles.OutsideWhirling)_Function;
 
             // Each parameter letter reads only the first element of its list; any repeated
             // occurrence of the same letter stays with IsUsed false and is neither assigned nor

@@ -6,9 +6,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
-using Ptr = Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Data.SyntaxCodeElementPointer;
 
-using Lib = Obnotec.TISIS.ISOAnalyzer.Library.ISOCodeLibrary;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
@@ -33,7 +31,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                         // The delimiter is stripped and whitespace trimmed so the remaining text
                         // is the bare G-number that int.Parse and the name comparisons expect. A
                         // non-numeric code makes int.Parse throw.
-                        var GFunctionValue = GFunction.Code.Replace(ISOCodeElementBase.IsOISODelimiter, "").Trim();
+                        var GFunctionValue = GFunction.Code.Value.Value.Replace(ISOCodeElementBase.IsOISODelimiter, "").Trim();
 
                         if (null == GFunctionValue) continue;
 
@@ -113,7 +111,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 {
                     foreach (var GFunction in ShaftValue.Value.Where(_ => true))
                     {
-                        var GFunctionValue = GFunction.Code.Replace(ISOCodeElementBase.IsOISODelimiter, "").Trim();
+                        var GFunctionValue = GFunction.Code.Value.Value.Replace(ISOCodeElementBase.IsOISODelimiter, "").Trim();
 
                         if (null == GFunctionValue) continue;
                     }

@@ -6,15 +6,9 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.AuxiliaryFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MainFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Instructions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.FixedCycles;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.GFunctions;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.MFunctions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
@@ -53,7 +47,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 		/// </summary>
 		protected abstract Dictionary<int, IDictionary<string, IInterpretableFunction>> GetLanguageSpecificMAuxFunctions(int _NbChannel, FeaturesManagementBase _Features);
 		protected abstract Dictionary<int, Dictionary<string, IInterpretableFunction>> GetLanguageSpecificGMainFunctions(int _NbChannel);
-		protected abstract Dictionary<Type, FunctionDecoder> GetLanguageSpecificFunctionDecoders();
+		protected virtual Dictionary<Type, FunctionDecoder> GetLanguageSpecificFunctionDecoders() { return new Dictionary<Type, FunctionDecoder>(); }
 		#endregion
 		#region SetToolParameters
 		/// <summary>

@@ -2,15 +2,9 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Media.Media3D;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Log;
-using Obnotec.TISIS.ISOAnalyzer.Extensions;
-using TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Syntax;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Translators;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Data.Geometry;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 // the dictionary, so the order of the cases does not matter.
                 switch (l_CodeElement.Key)
                 {
-                    case G939_ImplementacionOscilacionViruta.C_Sentido_Giro:
+                    case var _ when l_CodeElement.Key == G939_ImplementacionOscilacionViruta.C_Sentido_Giro:
                         // Only the first code element for a key is read; repeated occurrences are
                         // ignored. An empty list makes First() throw InvalidOperationException.
                         ParameterSetter.SetParameter(DateRange.AsCycle(l_Function), G939_ImplementacionOscilacionViruta.C_Sentido_Giro, GetFunctionParameter<Int32>(l_CodeElement.Key, ParameterValueWrapper.Wrap(l_CodeElement.Value.First())));
@@ -44,20 +44,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
                     // Speed is read as Double while rotation direction and feed are Int32;
                     // changing the type argument changes how the text is parsed and stored.
-                    case G939_ImplementacionOscilacionViruta.C_Velocidad:
+                    case var _ when l_CodeElement.Key == G939_ImplementacionOscilacionViruta.C_Velocidad:
                         ParameterSetter.SetParameter(DateRange.AsCycle(l_Function), G939_ImplementacionOscilacionViruta.C_Velocidad, GetFunctionParameter<Double>(l_CodeElement.Key, ParameterValueWrapper.Wrap(l_CodeElement.Value.First())));
                         BothHolder63.SetFlag(l_CodeElement.Value.First(), EmbeddedDataReader.GetInt(17136) != 0);
                         break;
 
                     // The cycle value is parsed as Double, like the speed.
-                    case G939_ImplementacionOscilacionViruta.C_Ciclo:
+                    case var _ when l_CodeElement.Key == G939_ImplementacionOscilacionViruta.C_Ciclo:
                         ParameterSetter.SetParameter(DateRange.AsCycle(l_Function), G939_ImplementacionOscilacionViruta.C_Ciclo, GetFunctionParameter<Double>(l_CodeElement.Key, ParameterValueWrapper.Wrap(l_CodeElement.Value.First())));
                         BothHolder63.SetFlag(l_CodeElement.Value.First(), EmbeddedDataReader.GetInt(17140) != 0);
                         break;
 
                     // Feed is parsed as Int32, so a fractional value in the program would not fit
                     // this type.
-                    case G939_ImplementacionOscilacionViruta.C_Avance:
+                    case var _ when l_CodeElement.Key == G939_ImplementacionOscilacionViruta.C_Avance:
                         ParameterSetter.SetParameter(DateRange.AsCycle(l_Function), G939_ImplementacionOscilacionViruta.C_Avance, GetFunctionParameter<Int32>(l_CodeElement.Key, ParameterValueWrapper.Wrap(l_CodeElement.Value.First())));
                         BothHolder63.SetFlag(l_CodeElement.Value.First(), EmbeddedDataReader.GetInt(17144) != 0);
                         break;
@@ -84,13 +84,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 {
                     // As in the other decoders, only the first element per key is used and an
                     // empty list throws.
-                    case G943_ManagementBucketsSelector.C_Numero_Parada:
+                    case var _ when l_CodeElement.Key == G943_ManagementBucketsSelector.C_Numero_Parada:
                         ParameterSetter.SetParameter(DateRange.AsCycle(l_Function), G943_ManagementBucketsSelector.C_Numero_Parada, GetFunctionParameter<Int32>(l_CodeElement.Key, ParameterValueWrapper.Wrap(l_CodeElement.Value.First())));
                         BothHolder63.SetFlag(l_CodeElement.Value.First(), EmbeddedDataReader.GetInt(17148) != 0);
                         break;
 
                     // The timeout is stored as Int32, the same type used for the stop number.
-                    case G943_ManagementBucketsSelector.C_Timeout:
+                    case var _ when l_CodeElement.Key == G943_ManagementBucketsSelector.C_Timeout:
                         ParameterSetter.SetParameter(DateRange.AsCycle(l_Function), G943_ManagementBucketsSelector.C_Timeout, GetFunctionParameter<Int32>(l_CodeElement.Key, ParameterValueWrapper.Wrap(l_CodeElement.Value.First())));
                         BothHolder63.SetFlag(l_CodeElement.Value.First(), EmbeddedDataReader.GetInt(17152) != 0);
                         break;
@@ -117,19 +117,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 {
                     // The stop number and timeout keys come from G947_ManagementProbes, not from
                     // the G943 class, even though the parameter names look the same.
-                    case G947_ManagementProbes.C_Numero_Parada:
+                    case var _ when l_CodeElement.Key == G947_ManagementProbes.C_Numero_Parada:
                         ParameterSetter.SetParameter(DateRange.AsCycle(l_Function), G947_ManagementProbes.C_Numero_Parada, GetFunctionParameter<Int32>(l_CodeElement.Key, ParameterValueWrapper.Wrap(l_CodeElement.Value.First())));
                         BothHolder63.SetFlag(l_CodeElement.Value.First(), EmbeddedDataReader.GetInt(17156) != 0);
                         break;
 
-                    case G947_ManagementProbes.C_Timeout:
+                    case var _ when l_CodeElement.Key == G947_ManagementProbes.C_Timeout:
                         ParameterSetter.SetParameter(DateRange.AsCycle(l_Function), G947_ManagementProbes.C_Timeout, GetFunctionParameter<Int32>(l_CodeElement.Key, ParameterValueWrapper.Wrap(l_CodeElement.Value.First())));
                         BothHolder63.SetFlag(l_CodeElement.Value.First(), EmbeddedDataReader.GetInt(17160) != 0);
                         break;
 
                     // The stop-on-error parameter is read as Int32, like the other probe
                     // parameters.
-                    case G947_ManagementProbes.C_Err_Paro:
+                    case var _ when l_CodeElement.Key == G947_ManagementProbes.C_Err_Paro:
                         ParameterSetter.SetParameter(DateRange.AsCycle(l_Function), G947_ManagementProbes.C_Err_Paro, GetFunctionParameter<Int32>(l_CodeElement.Key, ParameterValueWrapper.Wrap(l_CodeElement.Value.First())));
                         BothHolder63.SetFlag(l_CodeElement.Value.First(), EmbeddedDataReader.GetInt(17164) != 0);
                         break;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Xml.XPath;
-using Obnotec.TISIS.ISOAnalyzer.Controls;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.F550;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Utilities;
 
@@ -34,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 				// least one element.
 				if (parameter.Key.Equals(nameof(spindle.OpcionMode)))
 				{
-					switch (base.GetFunctionParameter<int>(parameter.Value, parameter.Value.First().Value))
+					switch ((int)base.GetFunctionParameter<int>(parameter.Value, parameter.Value.First().Value))
 					{
 						case (int)Side.EJE_PRINCIPAL:
 							{

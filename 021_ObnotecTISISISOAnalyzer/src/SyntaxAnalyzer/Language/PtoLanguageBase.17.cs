@@ -1,24 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Media3D;
-using Obnotec.ExpressionInterpreter.ExpressionInterpreter;
-using Obnotec.TISIS.ISOAnalyzer.CodeAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.CodeItems;
-using Obnotec.TISIS.ISOAnalyzer.CodeItems.AlgorithmCodeItems;
-using Obnotec.TISIS.ISOAnalyzer.CodeItems.ArithmeticCodeItems;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.CycleStrategies;
-using Obnotec.TISIS.ISOAnalyzer.CycleStrategies.StrategyImplementations;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Extended;
-using Obnotec.TISIS.ISOAnalyzer.Extended.DirectesOptions;
-using Obnotec.TISIS.ISOAnalyzer.Factories;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.BaseFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Options.Yasnac;
-using Obnotec.TISIS.ISOAnalyzer.SimulationData;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Utils;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

@@ -25,55 +25,55 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language {
                     // The checks are separate ifs, not else-ifs, so every entry is tested against
                     // all ten names. A dictionary key matches several branches only if two
                     // resource strings are equal.
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(4852))) {
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(4852))) {
                         // Only the first element in the list is read and flagged; later elements
                         // under the same name are ignored. First() throws
                         // InvalidOperationException on an empty list, so every list in the map
                         // must hold at least one element.
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(4852), GetFunctionParameter<int>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(4852), GetFunctionParameter<int>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
                         // The flag value comes from embedded data, and any non-zero Int32 means
                         // true. Each branch reads its own offset, spaced 4 bytes apart: 17276,
                         // 17280, and so on up to 17312.
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17276) != 0);
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17276) != 0);
                     }
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(4855))) {
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(4855), GetFunctionParameter<int>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17280) != 0);
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(4855))) {
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(4855), GetFunctionParameter<int>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17280) != 0);
                     }
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(2876))) {
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(2876), GetFunctionParameter<int>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17284) != 0);
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(2876))) {
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(2876), GetFunctionParameter<int>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17284) != 0);
                     }
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(9000))) {
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(9000), GetFunctionParameter<int>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17288) != 0);
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(9000))) {
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(9000), GetFunctionParameter<int>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17288) != 0);
                     }
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(9089))) {
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(9089), GetFunctionParameter<int>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17292) != 0);
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(9089))) {
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(9089), GetFunctionParameter<int>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17292) != 0);
                     }
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(8338))) {
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(8338))) {
                         // This parameter and the one at 49 are read as double; all the others are
                         // read as int. If the type argument here does not match the type the cycle
                         // stores for that name, the setter receives the wrong kind of value.
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(8338), GetFunctionParameter<double>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17296) != 0);
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(8338), GetFunctionParameter<double>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17296) != 0);
                     }
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(7801))) {
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(7801), GetFunctionParameter<int>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17300) != 0);
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(7801))) {
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(7801), GetFunctionParameter<int>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17300) != 0);
                     }
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(9101))) {
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(9101), GetFunctionParameter<double>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17304) != 0);
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(9101))) {
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(9101), GetFunctionParameter<double>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17304) != 0);
                     }
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(9003))) {
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(9003), GetFunctionParameter<int>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17308) != 0);
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(9003))) {
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(9003), GetFunctionParameter<int>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17308) != 0);
                     }
-                    if (entry.Key.Equals(global::ServiceLocator.StringResources.ReadString(1480))) {
-                        global::ServiceLocator.ParameterSetter.SetParameter(global::ServiceLocator.DateRange.AsCycle(cycle), global::ServiceLocator.StringResources.ReadString(1480), GetFunctionParameter<int>(entry.Key, global::ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
-                        global::ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), global::ServiceLocator.EmbeddedDataReader.ReadInt32(17312) != 0);
+                    if (entry.Key.Equals(ServiceLocator.StringResources.ReadString(1480))) {
+                        ServiceLocator.ParameterSetter.SetParameter(ServiceLocator.DateRange.AsCycle(cycle), ServiceLocator.StringResources.ReadString(1480), GetFunctionParameter<int>(entry.Key, ServiceLocator.ParameterValueWrapper.Wrap(entry.Value.First())));
+                        ServiceLocator.BothHolder63.SetFlag(entry.Value.First(), ServiceLocator.EmbeddedDataReader.ReadInt32(17312) != 0);
                     }
                 }
             } finally {

@@ -5,10 +5,8 @@ using System.Xml.Schema;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
-using Obnotec.TISIS.ISOAnalyzer.SystemVariables;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.ToolTables;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Interpreter.Data.Base;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Blocks.TMCC.General;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Profile.TMCC.General;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
@@ -145,7 +142,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             _ToolSetFunction.Block = _Block;
             // This is true only for a strictly positive sign. Zero and negative values give false.
             _ToolSetFunction.WithSignOfA = this.WithAAxisSign > 0;
-            _ToolSetFunction.LineNumber = _SyntaxAnalyserCodeElement.LineNumber;
+            _ToolSetFunction.Block.Line = _SyntaxAnalyserCodeElement.LineNumber;
             _ToolSetFunction.ToolNumber = this.GetFunctionParameter<int>(_Block.Tool, _SyntaxAnalyserCodeElement);
             // This runs after Block, LineNumber and ToolNumber are set, so those fields are
             // already filled when it is called.

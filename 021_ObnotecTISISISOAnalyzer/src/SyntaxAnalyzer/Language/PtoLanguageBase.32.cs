@@ -1,11 +1,6 @@
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.ISOPrograms;
-using Obnotec.TISIS.ISOAnalyzer.KinematicTransformations;
-using Obnotec.TISIS.ISOAnalyzer.MathStuff;
-using Obnotec.TISIS.ISOAnalyzer.Statements;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Singletons;
 using System.Collections.Generic;

@@ -1,23 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.ISIS.ISOAnalyzer.Data.Globals;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Interpolation;
-using Obnotec.ISIS.ISOAnalyzer.Data.Events;
-using Obnotec.ISIS.ISOAnalyzer.Data.FactoryContainers;
 using Obnotec.TISIS.Interpolator;
-using Obnotec.ISIS.ISOAnalyzer.Data.Geometry;
-using Obnotec.ISIS.ISOAnalyzer.ToolPath;
-using Obnotec.StdObject.Tags;
-using Obnotec.TISIS.ISOAnalyzer.Machine;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tools;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.SubPrograms;
-using Obnotec.ISIS.ISOAnalyzer.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

@@ -10,6 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 	using Functions.Tool.TMCC;
 	using ctl = Functions.InclinedPlane;
 	using Functions.Threading;
+	using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 	public partial class PtoLanguageBase : ISOLanguageBase
 	{

@@ -86,7 +86,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 					// skipped.
 					foreach (SyntaxAnalyserCodeElement SyntaxElement in KeyValuePair.Value.Where(x => x != KeyValuePair.Value.First()))
 					{
-						var Command = SyntaxElement.ISOLanguageString as string;
+						var Command = SyntaxElement.ElementContent as string;
 
 						if (!string.IsNullOrEmpty(Command))
 						{
@@ -157,35 +157,35 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 							// above. Only a match here stops the scan of this group.
 							switch (Command)
 							{
-								case MessagesISO.FeedBackLeftSpindle:
+								case string _ when Command == MessagesISO.FeedBackLeftSpindle:
 									_Function.SendInformation(MessagesISO.FeedBackLeftSpindle);
 									SyntaxElement.IsCommandFullyDecoded = true;
 									break;
-								case MessagesISO.FeedBackRightSpindle:
+								case string _ when Command == MessagesISO.FeedBackRightSpindle:
 									_Function.SendInformation(MessagesISO.FeedBackRightSpindle);
 									SyntaxElement.IsCommandFullyDecoded = true;
 									break;
-								case MessagesISO.PlateTurningSpindle:
+								case string _ when Command == MessagesISO.PlateTurningSpindle:
 									_Function.SendInformation(MessagesISO.PlateTurningSpindle);
 									SyntaxElement.IsCommandFullyDecoded = true;
 									break;
-								case MessagesISO.ToolSpindle:
+								case string _ when Command == MessagesISO.ToolSpindle:
 									_Function.SendInformation(MessagesISO.ToolSpindle);
 									SyntaxElement.IsCommandFullyDecoded = true;
 									break;
-								case MessagesISO.Chasis1:
+								case string _ when Command == MessagesISO.Chasis1:
 									_Function.SendInformation(MessagesISO.Chasis1);
 									SyntaxElement.IsCommandFullyDecoded = true;
 									break;
-								case MessagesISO.Chasis2:
+								case string _ when Command == MessagesISO.Chasis2:
 									_Function.SendInformation(MessagesISO.Chasis2);
 									SyntaxElement.IsCommandFullyDecoded = true;
 									break;
-								case MessagesISO.AxisW1:
+								case string _ when Command == MessagesISO.AxisW1:
 									_Function.SendInformation(MessagesISO.AxisW1);
 									SyntaxElement.IsCommandFullyDecoded = true;
 									break;
-								case MessagesISO.AxisW2:
+								case string _ when Command == MessagesISO.AxisW2:
 									_Function.SendInformation(MessagesISO.AxisW2);
 									SyntaxElement.IsCommandFullyDecoded = true;
 									break;

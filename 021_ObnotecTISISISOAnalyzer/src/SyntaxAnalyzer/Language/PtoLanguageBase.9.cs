@@ -4,13 +4,10 @@ using System.Linq;
 
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Functions.G_Functions;
 
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Functions;
 
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language

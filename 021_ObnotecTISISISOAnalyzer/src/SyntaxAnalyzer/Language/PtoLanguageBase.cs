@@ -187,7 +187,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                     // Combines three M codes from one line into a single function,
                                     // so each device receives them together.
                                     var t3mCodeFunction = new ThreeMCodeFunctionPTO();
-                                    t3mCodeFunction.Line = _CodeElement.Token.Line;
+                                    t3mCodeFunction.Block = _CodeElement.Token.Line;
                                     t3mCodeFunction.Token = _CodeElement.Token;
                                     t3mCodeFunction._next_value = EmbeddedDataReader.ReadDouble(15496);
                                     t3mCodeFunction.MCodeValue = mCode;
@@ -228,7 +228,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                     }
 
                                     var t3mCodeMption = new ThreeMCodeFunctionPTO();
-                                    t3mCodeMption.Line = _CodeElement.Token.Line;
+                                    t3mCodeMption.Block = _CodeElement.Token.Line;
                                     t3mCodeMption.Token = _CodeElement.Token;
                                     t3mCodeMption._next_value = EmbeddedDataReader.ReadDouble(15528);
                                     t3mCodeMption.MCodeValue = mCode;
@@ -248,7 +248,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                     {
                                         case 0:
                                             var coolantEnable = new CoolantEnableDisable();
-                                            coolantEnable.Line = _CodeElement.Token.Line;
+                                            coolantEnable.Block = _CodeElement.Token.Line;
                                             coolantEnable.Token = _CodeElement.Token;
                                             coolantEnable.MCodeValue = mCode;
                                             coolantEnable.MCodeValue2 = EmbeddedDataReader.ReadInt32(15552);
@@ -262,7 +262,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                             break;
                                         case 1:
                                             var coolantDisable = new CoolantEnableDisable();
-                                            coolantDisable.Line = _CodeElement.Token.Line;
+                                            coolantDisable.Block = _CodeElement.Token.Line;
                                             coolantDisable.Token = _CodeElement.Token;
                                             coolantDisable.MCodeValue = mCode;
                                             coolantDisable.MCodeValue2 = EmbeddedDataReader.ReadInt32(15572);
@@ -274,7 +274,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                             break;
                                         case 2:
                                             var closeCollet = new CloseColletFunction();
-                                            closeCollet.Line = _CodeElement.Token.Line;
+                                            closeCollet.Block = _CodeElement.Token.Line;
                                             closeCollet.Token = _CodeElement.Token;
                                             closeCollet.MCodeValue = mCode;
                                             closeCollet.MCodeValue2 = EmbeddedDataReader.ReadInt32(15592);
@@ -285,7 +285,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                             break;
                                         case 3:
                                             var openCollet = new OpenColletFunction();
-                                            openCollet.Line = _CodeElement.Token.Line;
+                                            openCollet.Block = _CodeElement.Token.Line;
                                             openCollet.Token = _CodeElement.Token;
                                             openCollet.MCodeValue = mCode;
                                             openCollet.MCodeValue2 = EmbeddedDataReader.ReadInt32(15608);
@@ -301,7 +301,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                             if (mCode == EmbeddedDataReader.ReadInt32(15544))
                                             {
                                                 var startTimer = new StartTimerFunction();
-                                                startTimer.Line = _CodeElement.Token.Line;
+                                                startTimer.Block = _CodeElement.Token.Line;
                                                 startTimer.Token = _CodeElement.Token;
                                                 startTimer.MCodeValue = mCode;
                                                 startTimer.MCodeValue2 = EmbeddedDataReader.ReadInt32(15624);
@@ -313,7 +313,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                             else if (mCode == EmbeddedDataReader.ReadInt32(15548))
                                             {
                                                 var stopTimer = new StopTimerFunction();
-                                                stopTimer.Line = _CodeElement.Token.Line;
+                                                stopTimer.Block = _CodeElement.Token.Line;
                                                 stopTimer.Token = _CodeElement.Token;
                                                 stopTimer.MCodeValue = mCode;
                                                 stopTimer.MCodeValue2 = EmbeddedDataReader.ReadInt32(15640);
@@ -328,7 +328,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                                 // function whose value comes from _3MCodes rather
                                                 // than from mCode.
                                                 ThreeMCodeFunctionBase _mCodeFunction = new ThreeMCodeFunctionPTO();
-                                                _mCodeFunction.Line = _CodeElement.Token.Line;
+                                                _mCodeFunction.Block = _CodeElement.Token.Line;
                                                 _mCodeFunction.Token = _CodeElement.Token;
                                                 _mCodeFunction._next_value = EmbeddedDataReader.ReadDouble(15656);
                                                 // int.Parse on a collected code will throw if that

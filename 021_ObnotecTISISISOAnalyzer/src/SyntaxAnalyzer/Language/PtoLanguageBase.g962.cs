@@ -3,14 +3,8 @@ using System.Collections.Generic;
 
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Files;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Interfaces;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.ParserData;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.ParserData.PostdefinedFunctions;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.UI.Comments;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

@@ -2,11 +2,7 @@ using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.HMI;
-using Obnotec.TISIS.ISOAnalyzer.Controller;
-using Obnotec.TISIS.ISOAnalyzer.Machining;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.Functions.GFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.NotImplemented;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCMachineLanguage;
@@ -19,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     /// Shared ISO dialect for this lathe family. It adds default global macro variables and the
     /// spindle-indexing M functions on top of the Asia machine language it derives from.
     /// </summary>
-    public abstract class SwissGt26_6ISOBase : TMCISOLanguageAsiaMachine
+    public abstract partial class SwissGt26_6ISOBase : TMCISOLanguageAsiaMachine
     {
         #region Constructors
         protected SwissGt26_6ISOBase(int _NbChannel,

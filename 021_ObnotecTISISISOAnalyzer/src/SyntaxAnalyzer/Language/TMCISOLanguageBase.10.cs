@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Parser;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;

@@ -1,16 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.ExecutionPhaseAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Queries;
-using Obnotec.TISIS.ISOAnalyzer.Source;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Analyzers;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Variables;
-using Obnotec.TISIS.ISOAnalyzer.IO;
 using Obnotec.TISIS.ISOAnalyzer.Resources;
-using Obnotec.TISIS.ISOAnalyzer.Functions.DataMapperFunctions;
 using Singletons;
 using EccentricPolygoning = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning;
 using ManageWithoutMaterial = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ManageWithoutMaterial;

@@ -3,22 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Environment;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Management;
-using Obnotec.TISIS.ISOAnalyzer.Language;
-using Obnotec.TISIS.ISOAnalyzer.Language.Common;
-using Obnotec.TISIS.ISOAnalyzer.Language.Common.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Language.Definition;
-using Obnotec.TISIS.ISOAnalyzer.Language.ISO;
-using Obnotec.TISIS.ISOAnalyzer.Machine;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Boards;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Environment;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Kinematics;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Management;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using static Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxLanguageHelper;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

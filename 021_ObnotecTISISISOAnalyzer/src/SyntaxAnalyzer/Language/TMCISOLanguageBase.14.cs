@@ -2,18 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.Common.Exceptions;
-using Obnotec.TISIS.Common.InterpreterExpressions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Graphics;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.GeometryModeling;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.GeometryModeling.TrajectoryData;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using ISO6983;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Base;
-using Obnotec.Common.DOF.Definitions;
-using Obnotec.TISIS.Common.Data;
-using Obnotec.TISIS.Common.Types;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
@@ -34,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         {
             // The cast throws InvalidCastException when _Function is not a HexaLobeMillingCycle,
             // so this decoder must only be registered for G962.
-            Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.HexaLobeMillingCycle HLMC = (Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.HexaLobeMillingCycle)_Function;
+            Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle HLMC = (Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle)_Function;
             // Each dictionary entry is matched by the function name of its first code element
             // only; later elements in the same list are never read, and entries matching no known
             // name leave the cycle unchanged.

@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Enums;
-using Obnotec.TISIS.ISOAnalyzer.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Commands.VariablesStrategies;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Constants;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.ValidationRule;
 using Obnotec.TISIS.ISOAnalyzer.Utilities;
-using Obnotec.TISIS.Vectors;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

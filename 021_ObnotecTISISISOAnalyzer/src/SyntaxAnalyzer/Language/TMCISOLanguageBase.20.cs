@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Singletons;
-using Obnotec.Common;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;

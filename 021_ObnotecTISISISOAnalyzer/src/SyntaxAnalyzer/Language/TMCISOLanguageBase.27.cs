@@ -4,10 +4,7 @@ using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.MachineConfigurations.Providers;
 using Obnotec.TISIS.Interpolator;
-using Obnotec.TISIS.ISOAnalyzer.Functions.FanucCType;
-using Obnotec.TISIS.ISOAnalyzer.Constants;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language

@@ -1,30 +1,11 @@
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    using Illusion;
-    using Obnotec.TISIS.Common.Configuration;
-    using Obnotec.TISIS.Common.HeadStock;
-    using Obnotec.TISIS.Common.Macro;
-    using Obnotec.TISIS.Common.Model;
-    using Obnotec.TISIS.Common.Reference;
     using Obnotec.TISIS.ISOAnalyzer.Cycles;
     using Obnotec.TISIS.ISOAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Data.Calculation;
-    using Obnotec.TISIS.ISOAnalyzer.Data.Geometry.Checking;
-    using Obnotec.TISIS.ISOAnalyzer.Data.Geometry.NCTransformation;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.BasicFunctions.User;
-    using Obnotec.TISIS.ISOAnalyzer.Naming;
-    using Obnotec.TISIS.ISOAnalyzer.NCBlockParserPipeline;
-    using Obnotec.TISIS.ISOAnalyzer.NCBlockParserPipeline.BasicNCBlockElement;
-    using Obnotec.TISIS.ISOAnalyzer.NCBlockParserPipeline.ComposedNCBlockElement;
-    using Obnotec.TISIS.ISOAnalyzer.Processing;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Translation;
     using System.Collections.Generic;
     using System.Linq;
-    using Obnotec.TISIS.Common.ISOAnalyzer;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.LanguageSpecials;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.TokenizedSource;
 
     public abstract partial class TMCISOLanguageBase : ISOFanucTypeC
     {

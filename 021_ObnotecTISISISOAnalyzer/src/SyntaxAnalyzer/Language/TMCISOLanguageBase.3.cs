@@ -62,7 +62,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
       result.Add(typeof(OutsideWhirling), DecodeG954Function);
       result.Add(typeof(InclinedThreadMilling), DecodeG960Function);
       result.Add(typeof(G961_PP_InclinedPinsMilling), DecodeG961Function);
-      result.Add(typeof(HexaLobeMillingCycle), DecodeG962Function);
+      result.Add(typeof(Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle), DecodeG962Function);
       result.Add(typeof(G963_PP_HexagonalMillingCycle), DecodeG963Function);
       result.Add(typeof(G964_PP_TrochoidalTurning), DecodeG964Function);
       result.Add(typeof(ChipsBreakerFunction), DecodeG965Function);

@@ -1,27 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.Common;
-using Obnotec.Common.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Extensions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Arguments;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.Arguments.ParameterArguments;
-using static Obnotec.TISIS.ISOAnalyzer.Common.ErrorMessageHelper;
-using static Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Common.ErrorMessageHelper;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Common;
-using Obnotec.TISIS.ISOAnalyzer.Exceptions;
-using SyntaxSemantic = Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.SemanticSystem.SyntaxSemantic;
-using DNCLib.ArithmeticExpressions;
-using Obnotec.TISIS.ISOAnalyzer.Data.Interface;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Parsers;
-using Obnotec.ExpressionInterpreter;
-using Obnotec.TISIS.ISOAnalyzer.Job;
-using Obnotec.TISIS.ISOAnalyzer.Frames;
-using Obnotec.TISIS.ISOAnalyzer.Common;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

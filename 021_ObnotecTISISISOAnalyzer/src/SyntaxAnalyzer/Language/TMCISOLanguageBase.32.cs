@@ -3,10 +3,7 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using DNC;
-using Obnotec.TISIS.Common.Resources;
 
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using InputOutputStateReading = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading;
 

@@ -5,7 +5,6 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.Common.Utiles.Common;
 using VariableInitializationDwell = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell;
 using VariableInitializationElement = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language

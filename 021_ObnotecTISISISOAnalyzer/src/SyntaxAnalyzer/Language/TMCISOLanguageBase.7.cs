@@ -39,7 +39,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     _G900C2.ProgramNumber = GetFunctionParameter<int>(program_parameter.Key, program_parameter.Value.First().Value);
 
                     // The displayed text becomes the raw operand string, not the parsed number.
-                    _G900C2.Text = (program_parameter.Value.First()).Value;
+                    _G900C2.Text = (program_parameter.Value.First()).CodeElement.Value.Value;
                     _G900C2.Changed = true;
                 }
             }
@@ -68,7 +68,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 {
                     workingGang.ProgramNumber = GetFunctionParameter<int>(parameter.Key, parameter.Value.First().Value);
 
-                    workingGang.Text = (parameter.Value.First()).Value;
+                    workingGang.Text = (parameter.Value.First()).CodeElement.Value.Value;
                     workingGang.Changed = true;
                 }
                 else if (parameter.Key.Contains(((int)SourceCode.ParameterDescriptorEnum.YAxis).ToString()))
@@ -77,14 +77,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // parsed as int.
                     workingGang.Y = GetFunctionParameter<float>(parameter.Key, parameter.Value.First().Value);
 
-                    workingGang.Text = workingGang.Text.Replace(parameter.Value.First().Value, (parameter.Value.First()).Value);
+                    workingGang.Text = workingGang.Text.Replace(parameter.Value.First().CodeElement.Value.Value, (parameter.Value.First()).CodeElement.Value.Value);
                     workingGang.Changed = true;
                 }
                 else if (parameter.Key.Contains(((int)SourceCode.ParameterDescriptorEnum.ChamferOr4GangExecutionNumber).ToString()))
                 {
                     workingGang.RepetitionNumber = GetFunctionParameter<int>(parameter.Key, parameter.Value.First().Value);
 
-                    workingGang.Text = workingGang.Text.Replace(parameter.Value.First().Value, (parameter.Value.First()).Value);
+                    workingGang.Text = workingGang.Text.Replace(parameter.Value.First().CodeElement.Value.Value, (parameter.Value.First()).CodeElement.Value.Value);
                     workingGang.Changed = true;
                 }
             }

@@ -5,22 +5,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     using System.Collections.Generic;
     using System.Linq;
     using Singletons;
-    using Obnotec.Common.LoggerEvents;
-    using Obnotec.Common.OperativeSystem;
     using Obnotec.TISIS.ExtendedOption;
-    using Obnotec.TISIS.Geometry;
-    using Obnotec.TISIS.ISOAnalyzer.Configuration;
     using Obnotec.TISIS.ISOAnalyzer.Cycles;
     using Obnotec.TISIS.ISOAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.DataBindingExpression.Generation;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.CSharp;
-    using Obnotec.TISIS.ISOAnalyzer.MachineInterface;
-    using Obnotec.TISIS.ISOAnalyzer.MachineInterface.Logger;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.CodeStack;
-    using Cnc = Obnotec.TISIS.ExtendedOption.CncMachine;
-    using ISEMessages = Obnotec.TISIS.ISOAnalyzer.Messages.ISOExecutionMessages;
 
     public abstract partial class TMCISOLanguageBase: ISOFanucTypeC
     {

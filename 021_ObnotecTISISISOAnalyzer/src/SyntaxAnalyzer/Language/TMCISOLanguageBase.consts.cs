@@ -1,24 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DNC;
-using DNC.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Simulation.Data;
-using Obnotec.TISIS.ISOAnalyzer.Simulation.Vectors;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Recorder;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Data.Helpers;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Contexts;
-using Obnotec.TISIS.ISOAnalyzer.Machine;
-using Obnotec.TISIS.ISOAnalyzer.NumConst;
-using DNC.ISO;
-using DNC.FunctionCode;
 using Obnotec.TISIS.Interpolator;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language

@@ -4,17 +4,13 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Resources;
+using Obnotec.TISIS.ISOAnalyzer.Resources;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Redirect;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Tool;
-using Obnotec.TISIS.ISOAnalyzer.Tool.TMCC;
-using Obnotec.TISIS.ISOAnalyzer.Tool.TMCC.ExtendedOption;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
@@ -126,7 +122,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             {
                 switch (keyval.Key)
                 {
-                    case FunctionConstants.ActivateMultitoolingModeSlave:
+                    case string l_Key when l_Key == FunctionConstants.ActivateMultitoolingModeSlave:
                         // Only the first element under this key is read and marked treated; later
                         // ones are left untreated.
                         _Function.SetMultitoolingModeSlave(GetFunctionParameter<Int32>(FunctionConstants.ActivateMultitoolingModeSlave, keyval.Value.First().GetDecimalValue()));

@@ -1,7 +1,5 @@
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.TreeView;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.LanguageDescriptions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
@@ -9,12 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Obnotec.TISIS.ISOAnalyzer.AdditionalModules.Data;
-using Obnotec.TISIS.ISOAnalyzer.AdditionalModules.Spindles;
-using Obnotec.TISIS.ISOAnalyzer.AdditionalModules.Tools;
-using Obnotec.TISIS.ISOAnalyzer.AdditionalModules.Turrets;
-using Obnotec.TISIS.ISOAnalyzer.AdditionalModules.CoordinateSystems;
-using Obnotec.TISIS.ISOAnalyzer.Kinematics.DOFs;
 
 using System.Windows.Media.Media3D;
 using System.Xml.Linq;

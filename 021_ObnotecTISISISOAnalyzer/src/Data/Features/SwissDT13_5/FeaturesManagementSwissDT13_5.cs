@@ -2,7 +2,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data.Extension;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT13_5
 {
-    public class FeaturesManagementSwissDT13_5 : FeaturesManagementBase
+    public partial class FeaturesManagementSwissDT13_5 : FeaturesManagementBase
     {
         public FeaturesManagementSwissDT13_5()
         {

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
     /// This class represents the Fanuc multiple threading cycle ISO Function.
     /// </summary>
     [Function(Description = ("ISOAnalyzerMultipleThreadingCycleeFunctionDescription"), Name = ("ISOAnalyzerMultipleThreadingCycleFunctionName"), ShortName = ("ISOAnalyzerMultipleThreadingCycleFunctionShortName"))]
-    public class MultipleThreadingCycle : MoveFunction
+    public partial class MultipleThreadingCycle : MoveFunction
     {
         #region Constructors
 

@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles
 	[MacroParameters( KeyName = "Z", ParameterName = "Depth", ParameterType = typeof( double ), Name = "ISOAnalyzerHexaLobeMillingFunctionDepthName", UnitType = EnumUnitType.Length, LineOrder = 12 )]
 
 
-	public class HexaLobeMillingCycle : MacroFunctionBase
+	public partial class HexaLobeMillingCycle : MacroFunctionBase
 	{
 		#region Variables
 

@@ -18,7 +18,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 {
     [Function(Name = "ISOAnalyzerSwissST26InitialCuttingName")]
-    public class InitialCutting : SimpleFunction
+    public partial class InitialCutting : SimpleFunction
     {
         /// <summary>
         /// The end diameter parameter starts without a value, which means Interprete takes the

@@ -17,7 +17,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 {
     [FunctionAttribute(Name = "ISOAnalyzerSwissST26PartFeedingName")]
-    public class PartFeeding : SimpleFunction
+    public partial class PartFeeding : SimpleFunction
     {
         #region Construction d'une instance de type de fonction.
 

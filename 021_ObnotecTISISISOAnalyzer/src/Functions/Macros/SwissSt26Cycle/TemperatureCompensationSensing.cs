@@ -17,7 +17,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 {
     [Function(Name = "ISOAnalyzerSwissST26SensingName")]
-    public class TemperatureCompensationSensing : SimpleFunction
+    public partial class TemperatureCompensationSensing : SimpleFunction
     {
         public TemperatureCompensationSensing()
         {

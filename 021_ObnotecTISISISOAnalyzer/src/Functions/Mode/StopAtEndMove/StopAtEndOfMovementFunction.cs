@@ -42,7 +42,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.StopAtEndMove
     }
 
     [Function(Name = "ISOAnalyzerG09StopAtEnd")]
-    public class StopAtEndMovementPto : StopAtEndMovementBase
+    public partial class StopAtEndMovementPto : StopAtEndMovementBase
     {
         public StopAtEndMovementPto()
         {

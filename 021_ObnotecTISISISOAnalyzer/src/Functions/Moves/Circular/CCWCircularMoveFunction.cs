@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
         HelpIdent = "G003",
         Name = "ISOAnalyzerCCWCircularMoveFunctionName"
     )]
-    public class CCWCircularMoveFunction : CircularMoveFunction
+    public partial class CCWCircularMoveFunction : CircularMoveFunction
     {
         public CCWCircularMoveFunction() : base() { }
         public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)

@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
     /// Función que realiza el movimiento circular de herramienta en sentido horario.
     /// </summary>
     [Function(HelpIdent = "G002", Name = "ISOAnalyzerCWCircularMoveFunctionName")]
-    public class CWCircularMoveFunction : CircularMoveFunction
+    public partial class CWCircularMoveFunction : CircularMoveFunction
     {
         /// <summary>
         /// Constructor de la función

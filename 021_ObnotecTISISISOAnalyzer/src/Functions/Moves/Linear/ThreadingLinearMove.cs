@@ -8,7 +8,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
     [Function(Name = "ISOAnalyzerThreadingLinearMoveName")]
-    public class ThreadingLinearMove : NormalLinearMove
+    public partial class ThreadingLinearMove : NormalLinearMove
     {
         public ThreadingLinearMove()
         {

@@ -17,7 +17,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
     [Function(Name = "ISOAnalyzerThreadingLinearMoveName")]
-    public class ThreadingLinearMovePto : LinearMoveFunction
+    public partial class ThreadingLinearMovePto : LinearMoveFunction
     {
         public ThreadingLinearMovePto()
         {

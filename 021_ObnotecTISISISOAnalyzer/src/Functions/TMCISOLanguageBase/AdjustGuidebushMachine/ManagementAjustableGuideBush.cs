@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AdjustGuidebush
     [Function(Name = "ISOAnalyzerG901_ManagementAjustableGuideBush",
         HelpIdent = "G901"
         )]
-    public class ManagementAjustableGuideBush : SimpleFunction
+    public partial class ManagementAjustableGuideBush : SimpleFunction
     {
         public ManagementAjustableGuideBush() :
             base()

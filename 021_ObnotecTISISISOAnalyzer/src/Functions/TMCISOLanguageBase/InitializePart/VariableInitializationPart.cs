@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart
         Description = "ISOAnalyzerVariableInitializationPartFunctionDescription",
         IsVariableInitializationFunction = true
         )]
-    public class VariableInitializationPart : VariableInitializationPartBase
+    public partial class VariableInitializationPart : VariableInitializationPartBase
     {
         /// <summary>
         /// Only this variant declares the optional collet length parameter; the forced guide bush

@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
     /// followed by a withdrawal and a dwell. A final move goes to the programmed end position.
     /// </summary>
     [Function(HelpIdent = "G965", Name = "ISOAnalyzerChipsBreakerFunctionName")]
-    public class ChipsBreakerFunction : SimpleFunction
+    public partial class ChipsBreakerFunction : SimpleFunction
     {
         private const double MinimumTool = 0.00001;
 

@@ -19,7 +19,7 @@ using SetSpindleRotationSpeed = Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetS
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
     [FunctionAttribute(HelpIdent = "G952", Name = "ISOAnalyzerG952_HobbingMode")]
-    public class HobbingMode : SimpleFunction
+    public partial class HobbingMode : SimpleFunction
     {
         public HobbingMode()
         {

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
     /// position.
     /// </summary>
     [Function(HelpIdent = "G977", Name = "ISOAnalyzerG977_Pecking")]
-    public class Pecking : SimpleFunction
+    public partial class Pecking : SimpleFunction
     {
         private FunctionParameter<double> _drillDiameter;
         private FunctionParameter<double> _startDrilling;

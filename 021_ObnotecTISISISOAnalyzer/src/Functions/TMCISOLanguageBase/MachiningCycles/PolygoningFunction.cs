@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
     /// G951 - PolygoningMode
     /// </summary>
     [Function(Name = "ISOAnalyzerG951_PolygonningMode", HelpIdent = "G951")]
-    public class PolygoningFunction : SimpleFunction
+    public partial class PolygoningFunction : SimpleFunction
     {
         public PolygoningFunction()
         {

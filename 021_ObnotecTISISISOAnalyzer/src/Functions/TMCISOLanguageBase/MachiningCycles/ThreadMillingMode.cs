@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
     /// InterpreterResult.
     /// </summary>
     [Function(Name = "ISOAnalyzerG953_ThreadMillingMode", HelpIdent = "G953")]
-    public class ThreadMillingMode : SimpleFunction
+    public partial class ThreadMillingMode : SimpleFunction
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ThreadMillingMode"/> class

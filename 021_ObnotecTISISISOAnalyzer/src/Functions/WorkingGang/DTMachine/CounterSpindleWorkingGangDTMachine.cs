@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.DTMachine
     /// Work function that operates in the opposite diraction to the main spindle
     /// </summary>
     [FunctionAttribute(HelpIdent = "G904")]
-    public class CounterSpindleWorkingGangDTMachine : CounterSpindleWorkingGangBase
+    public partial class CounterSpindleWorkingGangDTMachine : CounterSpindleWorkingGangBase
     {
         /// <summary>
         /// Empty constructor

@@ -4,34 +4,28 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Text;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.CTMachine;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Units;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.TISIS.ISOAnalyzer.Data.Values;
 using CSI = Obnotec.ISIS.ISOAnalyzer.Interpreters.CodeStringInterpreter;
-using Obnotec.TISIS.ISOAnalyzer.Functions.SpindleActivationModeFunctions;
 
-using Obnotec.ISIS.ISOAnalyzer.Data.Codes;
-using Obnotec.ISIS.ISOAnalyzer.Data.SpecificAnnotation;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Data.RealCode;
-using Obnotec.TISIS.ISOAnalyzer.Data.XYZAxisStates;
-using Obnotec.TISIS.ISOAnalyzer.Data.XYZAxisStates.PseudoTrajectoryValues;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang;
-using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.CTMachine.IncludesAssembly;
-using Obnotec.TISIS.ISOAnalyzer.Functions.SpindleActivationModeFunctions.M3M4Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.SpindleActivationModeFunctions.StopM5Function;
-using Obnotec.TISIS.ISOAnalyzer.Data.SpecificAnnotation;
 
 using ISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOLanguageBase;
+using G951Function = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.PolygoningFunction;
+using G952Function = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.HobbingMode;
+using G953Function = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadMillingMode;
+using G904Function = Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.CTMachine.CounterSpindleWorkingGangCTMachine;
+using G800Function = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart.VariableInitializationPartGuideBushForced;
+using G930Function = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ManageWithoutMaterial;
+using G911Function = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.PositionCutting;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20CE_5
 {
@@ -40,7 +34,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20CE_5
     /// decoders to those of TMCISOLanguageAsiaMachine2Channel. The G main table requires channels 1
     /// and 2.
     /// </summary>
-    public class CT20CE_5_ISO : TMCISOLanguageAsiaMachine2Channel
+    public partial class CT20CE_5_ISO : TMCISOLanguageAsiaMachine2Channel
     {
         public CT20CE_5_ISO(int _NbChannel, FeaturesManagementBase _Features)
             : base(_NbChannel, _Features)

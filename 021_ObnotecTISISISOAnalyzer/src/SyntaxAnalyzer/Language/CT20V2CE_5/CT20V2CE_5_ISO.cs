@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 	{
-	public class CT20V2CE_5_ISO : TMCISOLanguageAsiaMachine2Channel
+	public partial class CT20V2CE_5_ISO : TMCISOLanguageAsiaMachine2Channel
 		{
 			//----------------------------------------------//
         public CT20V2CE_5_ISO(int _NbChannel, FeaturesManagementBase _Features):base(_NbChannel, _Features)

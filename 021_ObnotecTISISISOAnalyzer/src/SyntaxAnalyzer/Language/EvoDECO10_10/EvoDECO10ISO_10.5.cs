@@ -4,20 +4,9 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCSwissLanguage;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCGeometricLanguageSwiss;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguage4Channel;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Streaming;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.CMTController;
-using Obnotec.TISIS.ISOAnalyzer.Configuration;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.StatementSimulator;
 using Obnotec.TISIS.Interpolator.Data;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Common;
-using Obnotec.TISIS.ISOAnalyzer.Common;
-using Obnotec.TISIS.Common.CustomEventLogger;
-using Obnotec.TISIS.Common.CustomEventLogger.ExceptionHandling;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10

@@ -2,19 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Singletons;
-using Obnotec.TISIS.ISOAnalyzer.ApplicationInterface;
-using Obnotec.TISIS.ISOAnalyzer.Common;
-using Obnotec.TISIS.ISOAnalyzer.CoordinateSystems;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.ISO;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.MachineProcessSimulator.Functions.GcodeFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Program;
-using Obnotec.TISIS.ISOAnalyzer.Simulators.ToolSimulator;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
-using Obnotec.EventLogger;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
 {

@@ -1,5 +1,3 @@
-using Obnotec.TISIS.Common.Logger;
-using Obnotec.TISIS.ISOAnalyzer.Data.Settings;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.FunctionDescription;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10

@@ -1,21 +1,11 @@
 using System.Collections.Generic;
-using System.ComponentModel.Composition;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10;
-using TISIS.Common.I18N;
-using Obnotec.TISIS.ISOAnalyzer.TMCInterpreter;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage.StandarIdentifiers;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using TISIS.Framework;
-using TISIS.Logger.Sync;
-using DNCLib.Logger;
-using DNCLib.Logger.Model;
-using TISIS.Framework.Model;
-using EventLogger = TISIS.Logger.Sync.EventLogger;
 
 #pragma warning disable 0067
 

@@ -4,36 +4,13 @@ using System.Collections.Generic;
 using System.Reflection.Emit;
 
 using Obnotec;
-using Obnotec.Math;
 using Obnotec.TISIS;
-using Obnotec.TISIS.Interface;
-using Obnotec.TISIS.Common;
 
-using ISOAnalyzerCommon = Obnotec.TISIS.ISOAnalyzer.Common;
 
-using Obnotec.TISIS.Entities.CNCModuleParameters;
-using Obnotec.TISIS.Entities.FREstPar;
-using Obnotec.TISIS.ISOAnalyzer.Common.CNCLimits;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Archimedes.Spiral;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Circle;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Direction;
-using Obnotec.TISIS.Entities.Parameters;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Helix;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Generation;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Language;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MultiangleArc;
-using Obnotec.TISIS.ISOAnalyzer.Functions.NormalToTrajectory;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Polygon;
-using Obnotec.TISIS.ISOAnalyzer.Functions.IncrementalShaft;
-using Obnotec.TISIS.ISOAnalyzer.Functions.LogarithmicSpiral;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Pi;
-using Obnotec.TISIS.ISOAnalyzer.Functions.IncrementalShaft.FeedRampAxU;
-using Obnotec.TISIS.ISOAnalyzer.Functions.IncrementalShaft.FeedRampAxE;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.Entities;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
 {

@@ -1,14 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Obnotec.TISIS.BasicLogger;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching32;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Motion;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Spindle.Dual;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Spindle.Dual.Base;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 

@@ -4,11 +4,6 @@ using System.Linq;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.RangeValidators;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Types;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.CriticalValuesCheckers;
-using Obnotec.TISIS.ISOAnalyzer.DataInformation;
-using Obnotec.TISIS.ISOAnalyzer.DataInformation.DataFields;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 

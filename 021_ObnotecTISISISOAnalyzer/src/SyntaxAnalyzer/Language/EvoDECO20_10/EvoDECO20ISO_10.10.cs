@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.Architecture.DependencyInjection.Attributes;
-using Obnotec.TISIS.ISOAnalyzer.CoordinateCalculator;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.ErrorManagement;
-using Obnotec.TISIS.ISOAnalyzer.ErrorManagement.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.LexycalAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.Properties;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.TISIS.Language.LanguageExpressionInterpreter;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 {

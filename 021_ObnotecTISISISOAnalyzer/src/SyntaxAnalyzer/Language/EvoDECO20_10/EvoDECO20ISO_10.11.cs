@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
                 {
                     // First() throws if the element list is empty, so every key passed in must
                     // carry at least one element.
-                    int _DefInt = GetFunctionParameter<int>(elementarySyntaxCollection.Key, ParameterValueWrapper.Wrap(_SyntaxCodeElement.First()));
+                    var _DefInt = GetFunctionParameter<int>(elementarySyntaxCollection.Key, ParameterValueWrapper.Wrap(_SyntaxCodeElement.First()));
                     hobbingMode.DefInt = _DefInt;
                     // The flag on the parsed element is set from a per-parameter switch in the
                     // embedded data, where any nonzero value means true. Each branch reads its own
@@ -42,14 +42,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
                 else
                 if (elementarySyntaxCollection.Key == StringResources.GetMessage(4855))
                 {
-                    int _DefSli = GetFunctionParameter<int>(elementarySyntaxCollection.Key, ParameterValueWrapper.Wrap(_SyntaxCodeElement.First()));
+                    var _DefSli = GetFunctionParameter<int>(elementarySyntaxCollection.Key, ParameterValueWrapper.Wrap(_SyntaxCodeElement.First()));
                     hobbingMode.DefSli = _DefSli;
                     BothHolder63.SetFlag(_SyntaxCodeElement.First(), EmbeddedDataReader.GetInt(33080) != 0);
                 }
                 else
                 if (elementarySyntaxCollection.Key == StringResources.GetMessage(2876))
                 {
-                    int _DefShf = GetFunctionParameter<int>(elementarySyntaxCollection.Key, ParameterValueWrapper.Wrap(_SyntaxCodeElement.First()));
+                    var _DefShf = GetFunctionParameter<int>(elementarySyntaxCollection.Key, ParameterValueWrapper.Wrap(_SyntaxCodeElement.First()));
                     hobbingMode.DefShf = _DefShf;
                     BothHolder63.SetFlag(_SyntaxCodeElement.First(), EmbeddedDataReader.GetInt(33084) != 0);
                 }

@@ -1,15 +1,11 @@
-using ENUMSOFTLib;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Singletons;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.ConstantDefinition;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage.Instructions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 {

@@ -2,7 +2,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Obnotec.Common;
     using Obnotec.TISIS.ISOAnalyzer.Cycles;
     using Obnotec.TISIS.ISOAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Functions;

@@ -3,23 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ChannelConfiguration;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ETIA;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ETIA.FastDrilling;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ETIA.Grooving;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ETIA.Milling;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ETIA.Toroidal;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ETS;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.M2M;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachineControl;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Managment;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MotorMovements;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ProgramCore;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.SensorControl;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ToolLife;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCCharacterizations;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 {

@@ -1,4 +1,3 @@
-using ISOAnalyzer;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,38 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Obnotec.Global.Common;
 
 using Obnotec.TISIS.ISOAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.LanguageKeyWords;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Interfaces;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.LanguageManager;
-using Obnotec.TISIS.ISOAnalyzer.Common;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Enumerators;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Basic;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Basic.SpecialCharacters;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Basic.CodeBlocks;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Special;
-using Obnotec.TISIS.ISOAnalyzer.Functions.COMBase;
-using Obnotec.TISIS.ISOAnalyzer.Functions.CommonFunctions.Addressing;
-using Obnotec.TISIS.ISOAnalyzer.Utils;
-using Obnotec.TISIS.ISOAnalyzer.Common.MachineSettings.SubSections;
-using Obnotec.TISIS.ISOAnalyzer.Common.Language.ModalGroupGCode;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Common;
-using Obnotec.TISIS.ISOAnalyzer.MachineLanguages.Fanuc;
-using Obnotec.TISIS.ISOAnalyzer.Data.Programs;
-using Obnotec.TISIS.ISOAnalyzer.Data.Tools;
-using Obnotec.TISIS.ISOAnalyzer.Data.Tools.Parameters;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMC2PChannelLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MCHLanguageBase;
 using Obnotec.TISIS.Interpolator;
-using Obnotec.Obnotec.TISIS.ISOAnalyzer.Functions.Special;
-using Obnotec.TISIS.ISOAnalyzer.Functions.EvoDECO32_10.SpecialFunctions;
-using Obnotec.TISIS.ISOAnalyzer.MachineLanguages.RevolverLanguage;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10 {

@@ -3,7 +3,6 @@ using System.Linq;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.LogicalOperations;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
@@ -26,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
         {
             // Hard cast: any function that is not a HobbingMode throws InvalidCastException here,
             // before any parameter is read or defaulted.
-            TMCISOLanguageBase.MachiningCycles.HobbingMode _HobbingFunction = (TMCISOLanguageBase.MachiningCycles.HobbingMode)_Function;
+            Functions.TMCISOLanguageBase.MachiningCycles.HobbingMode _HobbingFunction = (Functions.TMCISOLanguageBase.MachiningCycles.HobbingMode)_Function;
 
             // Keys not matched by any branch below are ignored, so unknown parameters leave the
             // cycle untouched and their elements unmarked.

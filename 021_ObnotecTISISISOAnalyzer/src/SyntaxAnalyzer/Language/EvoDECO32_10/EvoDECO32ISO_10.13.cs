@@ -3,36 +3,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
     using System.Collections.Generic;
     using System.Linq;
 
-    using Machining;
 
-    using Obnotec.Architecture.OperationContract.Attributes;
     using Obnotec.TISIS.ISOAnalyzer.Data.Properties;
-    using Obnotec.TISIS.ISOAnalyzer.Expressions;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ISOFunctions;
     using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Extensions;
-    using Obnotec.TISIS.ISOAnalyzer.Mathematics;
-    using Obnotec.TISIS.ISOAnalyzer.Movement;
     using Obnotec.TISIS.ISOAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.TrajectoryGenerator;
-    using Obnotec.TISIS.ISOAnalyzer.Plugin.Data;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Detokenizer;
-    using Obnotec.TISIS.ISOAnalyzer.Data.Exceptions;
-    using Obnotec.TISIS.ISOAnalyzer.Expressions.Converters;
-    using Obnotec.TISIS.ISOAnalyzer.Messages;
-    using Obnotec.TISIS.ISOAnalyzer.MachineSpecification;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.SpiralInterpolation;
-    using Obnotec.TISIS.ISOAnalyzer.CollisionDetection.Data;
-    using Obnotec.TISIS.Common;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
+    using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
     using SyntaxAnalyserCodeElement = Data.SyntaxAnalyserCodeElement;
-    using DataTrajectorySynchronisation = Functions.TMCISOLanguageBase.ISOFunctions.TrajectorySynchronisations.TrajectorySynchronisation;
-    using ASTrajectorySynchronisation = Data.TrajectorySynchronisation;
-    using TaskElement = Data.TaskElement;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.TechnologyCycles;
-    using Obnotec.TISIS.ISOAnalyzer.Data.Extensions;
 
     /// <summary>
     /// Class EvoDECO32ISO_10

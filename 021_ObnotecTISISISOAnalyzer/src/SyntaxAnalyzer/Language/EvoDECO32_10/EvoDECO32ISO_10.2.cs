@@ -1,10 +1,4 @@
-using Obnotec.TISIS.ISOAnalyzer.Interpolator;
-using Obnotec.TISIS.ISOAnalyzer.Interpolator.Data;
-using Obnotec.TISIS.ISOAnalyzer.Commons.Utilities;
-using Obnotec.TISIS.ISOAnalyzer.Log;
-using Obnotec.TISIS.ISOAnalyzer.Commons.ModalTable;
 
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.ExpressionEvaluator;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;

@@ -1,17 +1,7 @@
 using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Auxiliary;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations.FeaturesConditionnedFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations.Language;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations.TMCChannelLanguage;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations.OriginalLanguageCode;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations.GenericLanguage.GCode;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations.SwissMachineSpecificFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations.PostingInterruption;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementations.TMCISOChannelLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
 {

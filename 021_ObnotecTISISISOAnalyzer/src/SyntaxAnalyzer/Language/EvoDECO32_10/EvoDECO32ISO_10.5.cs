@@ -40,19 +40,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10 {
             {
                 // The saved values come from the static ProgramContext, not the programContext
                 // argument.
-                toolIndexing.ToolNumber = ProgramContext.LastToolNumberSaved;
+                toolIndexing.ToolNumber = programContext.LastToolNumberSaved;
             }
             if (!Data.NumericalParametersAnalyzer.IsValid(toolIndexing.PartCounterNumber))
             {
-                toolIndexing.PartCounterNumber = ProgramContext.LastPartCounterNumberSaved;
+                toolIndexing.PartCounterNumber = programContext.LastPartCounterNumberSaved;
             }
             if (!Data.NumericalParametersAnalyzer.IsValid(toolIndexing.MagazineNumber))
             {
-                toolIndexing.MagazineNumber = ProgramContext.LastMagazineNumberSaved;
+                toolIndexing.MagazineNumber = programContext.LastMagazineNumberSaved;
             }
             if (!Data.NumericalParametersAnalyzer.IsValid(toolIndexing.SecondToolOffsetNumber))
             {
-                toolIndexing.SecondToolOffsetNumber = ProgramContext.LastSecondToolOffsetNumberSaved;
+                toolIndexing.SecondToolOffsetNumber = programContext.LastSecondToolOffsetNumberSaved;
             }
         }
     }

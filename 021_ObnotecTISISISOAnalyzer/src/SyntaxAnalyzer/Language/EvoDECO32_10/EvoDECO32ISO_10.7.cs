@@ -3,12 +3,9 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.TISIS.ISOAnalyzer.Services.IO.Object;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Functions.M;
-using Obnotec.TISIS.ISOAnalyzer.Data.Enums;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10

@@ -3,30 +3,10 @@ using System.Linq;
 
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Serialization.Format;
-using Obnotec.TISIS.ISOAnalyzer.Data.Serialization.Semantic;
-using Obnotec.TISIS.ISOAnalyzer.Data.Serialization;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.BinaryOperators;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.BinaryOperators.TrigonometricOperators;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.CallingChannelFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.CallingChannelFunctions.SetOperations;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.FlagFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MaterialFeeding;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MathFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MathFunctions.TrigonometricFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MiscellaneousFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PGUniInterface;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PLCAccess;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StandardFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.TeacherModes;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.TMMachineFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.UnaryOperators;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCLanguage;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCLanguage.Structures;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
 {

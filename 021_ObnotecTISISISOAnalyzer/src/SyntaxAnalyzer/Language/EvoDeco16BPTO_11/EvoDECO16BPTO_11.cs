@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDeco16BPTO_11
     /// variables, functions and parameter decoders, and every override builds on the result of the
     /// base call.
     /// </summary>
-    public class EvoDECO16BPTO_11 : PtoLanguageBase
+    public partial class EvoDECO16BPTO_11 : PtoLanguageBase
     {
         public EvoDECO16BPTO_11(int _NbChannel, FeaturesManagementBase _Features)
             : base(_NbChannel, _Features)

@@ -4,19 +4,13 @@ using System.Resources;
 using System.Collections;
 using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.PostingInterface.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.AuxiliaryFunctions.Special;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Resources.Properties;
-using Obnotec.TISIS.ISOAnalyzer.Common.L.Features;
-using Obnotec.TISIS.ISOAnalyzer.Common.L.Protocol;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using ExpressionInterpreter;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Storage;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 
 
@@ -25,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDeco2032PTO_10
     /// <summary>
     /// Represents the new generation EVODECO2032 Pass_Thru language.
     /// </summary>
-    public class EvoDECO2032PTO_10 : PtoLanguageBase
+    public partial class EvoDECO2032PTO_10 : PtoLanguageBase
     {
         #region Construction
 

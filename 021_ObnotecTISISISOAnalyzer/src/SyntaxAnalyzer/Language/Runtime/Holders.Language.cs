@@ -140,12 +140,6 @@ namespace Singletons
         internal static void SetVariableFamily(IDictionary<int, IDictionary<int, VariableValue>> _Tables, int _Key, Dictionary<int, VariableValue> _Table) { _Tables[_Key] = _Table; }
     }
 
-    /// <summary>A variable with its number and starting value.</summary>
-    internal static partial class InstanceHolder0511
-    {
-        internal static VariableValue CreateValue(int _Number, double _Value) { return new VariableValue(_Number, _Value); }
-    }
-
     #endregion
 
     #region Language set-up

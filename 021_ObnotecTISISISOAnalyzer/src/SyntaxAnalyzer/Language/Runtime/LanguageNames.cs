@@ -23,6 +23,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             /// <summary>Value text of the element (<see cref="CodeElement.Value"/>) under the name the dialects use.</summary>
             internal string Argument { get { return _Element.Value.Value; } }
 
+            /// <summary>Value text of the element (<see cref="CodeElement.Value"/>) under the name the Asia 2-channel M70x treatment uses.</summary>
+            internal string CodeElementValue { get { return _Element.Value.Value; } }
+
             /// <summary>Value token (<see cref="CodeElement.Value"/>) under the name the dialects use.</summary>
             internal Token Token() { return _Element.Value; }
 

@@ -7,23 +7,17 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.Syntax.Instructions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Syntax;
-using Obnotec.TISIS.ISOAnalyzer.Syntax.Data;
+using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Data.Exceptions.DataExceptionManagement;
-using Obnotec.TISIS.ISOAnalyzer.ExecutionContext;
 using System.Diagnostics;
 using System.Xml.Schema;
 using System.Resources;
-using ISIS.ISOAnalyzer.Data.LanguageResources;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10
 {
-    public class SwissDECO36TB_10 : PtoLanguageBase
+    public partial class SwissDECO36TB_10 : PtoLanguageBase
     {
 		#region Constructor
         public SwissDECO36TB_10(int _NbChannel, FeaturesManagementBase _Features)

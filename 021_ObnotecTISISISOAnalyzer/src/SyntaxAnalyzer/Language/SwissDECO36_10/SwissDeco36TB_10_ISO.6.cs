@@ -3,22 +3,9 @@ using System.Linq;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TISISControlFunctions.CamControl;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TISISControlFunctions.AdjustFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TISISControlFunctions.TMCAccessControl;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TISISControlFunctions.GearingControl;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ControlFunctions.SpindleFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ControlFunctions.StampFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TISISControlFunctions.Kinematics.PunchNibbling;
-using Obnotec.TISIS.ISOAnalyzer.Functions.AdditionalFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TISISAdditionalFunctions.MachineMaintance;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TISISAdditionalFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelFunctions;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Helpers.Parameters;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCMainLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10
 {

@@ -5,7 +5,6 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 using System.Linq;
 using System.Collections.Generic;
 using System;
-using Obnotec.TISIS.CollectionsExtension;
 using Obnotec.TISIS.ISOAnalyzer.Functions.SwissDecoBAxis;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10

@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_9
 {
-    public class SwissDeco36_9G_ISO : TMCISOLanguageSwissMachine3Channel
+    public partial class SwissDeco36_9G_ISO : TMCISOLanguageSwissMachine3Channel
     {
         public SwissDeco36_9G_ISO(int _NbChannel, FeaturesManagementBase _Features) : base(_NbChannel,
             _Features)

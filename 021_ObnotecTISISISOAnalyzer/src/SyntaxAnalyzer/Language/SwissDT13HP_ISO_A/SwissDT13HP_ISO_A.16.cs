@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Obnotec.TISIS.ISOAnalyzer.Commands;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MTools;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.MachineStructure.Common;
-using Obnotec.EventLoggerManager.Event;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {

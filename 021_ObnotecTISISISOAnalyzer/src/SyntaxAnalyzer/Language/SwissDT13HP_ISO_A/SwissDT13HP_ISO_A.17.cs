@@ -4,9 +4,7 @@ using System.Linq;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Cycle;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Pseudos;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 #pragma warning restore

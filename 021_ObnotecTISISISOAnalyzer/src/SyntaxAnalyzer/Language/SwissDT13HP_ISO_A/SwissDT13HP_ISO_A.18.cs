@@ -1,32 +1,12 @@
+using MachiningCycles = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Errors;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.Tools;
-using Obnotec.TISIS.ISOAnalyzer.GeometricAnalyzer;
-using Obnotec.Geometry.G1D;
-using Obnotec.Geometry;
-using Obnotec.Geometry.G3D;
-using Obnotec.TISIS.ISOAnalyzer.GeometricAnalyzer.GeometricArgs;
-using Interpolator;
-using Obnotec.TISIS.Common_Classes.Types;
-using MachineInfo = Obnotec.TISIS.ISOAnalyzer.Machines.Machine;
-using ObjectDataCollector;
 using Obnotec.TISIS.Interpolator;
-using Obnotec.TISIS.Common_Classes.Class_StateMachine;
-using Obnotec.TISIS.Common_Classes.Types.EngineData;
-using Obnotec.TISIS.Common_Classes.Class_CncData;
-using Obnotec.TISIS.Common_Classes.Types.Struct_ChLoad;
-using Obnotec.TISIS.Common_Classes.Class_ChLoad;
-using Obnotec.TISIS.Common_Classes.Types.Struct_StockProfile;
-using Obnotec.TISIS.Common_Classes.Class_Stock;
-using TispInterpreterEngine;
-using Obnotec.TISIS.Common_Classes.Types.Struct_Laser;
-using OperationalContext;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {

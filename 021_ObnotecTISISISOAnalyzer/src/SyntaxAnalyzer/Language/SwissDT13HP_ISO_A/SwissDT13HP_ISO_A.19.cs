@@ -8,6 +8,8 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     public partial class SwissDT13HP_ISO_A : ISOFanucTypeA
     {
         /// <summary>

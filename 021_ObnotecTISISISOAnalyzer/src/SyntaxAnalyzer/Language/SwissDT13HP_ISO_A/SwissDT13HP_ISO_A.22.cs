@@ -1,4 +1,3 @@
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Command;
 using System;
 using System.Collections.Generic;
 
@@ -60,7 +59,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
             retValue.Add(typeof(Obnotec.TISIS.ISOAnalyzer.Cycles.G948_PP_ManagementHFSpindles), new FunctionDecoder(ApplyHFSpindleManagementParameters));//Gestion de husillos de Alta frecuencia
             retValue.Add(typeof(Obnotec.TISIS.ISOAnalyzer.Cycles.G949_PP_ManagementUserSocket), new FunctionDecoder(EmitCycleParameters));//Gestion de toma de usuario
             retValue.Add(typeof(Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling), new FunctionDecoder(DecodeG960Function));//Ciclo de fresado de rosca inclinada
-            retValue.Add(typeof(Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.HexaLobeMillingCycle), new FunctionDecoder(DecodeG962Function));//Ciclo de fresado de hexa/lóbulo
+            retValue.Add(typeof(Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle), new FunctionDecoder(DecodeG962Function));//Ciclo de fresado de hexa/lóbulo
             retValue.Add(typeof(Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction), new FunctionDecoder(DecodeG965Function));// Función de gestión de estranguladorANTIRROTURAS
             retValue.Add(typeof(Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.Pecking), new FunctionDecoder(DecodeG977Function));// Sub-comando de pecking
             retValue.Add(typeof(Obnotec.TISIS.ISOAnalyzer.Functions.Macros.DoubleApproachPositionCycle), new FunctionDecoder(DecodeG980Function));// Ciclo doble aproximación/Posición respecto máquina

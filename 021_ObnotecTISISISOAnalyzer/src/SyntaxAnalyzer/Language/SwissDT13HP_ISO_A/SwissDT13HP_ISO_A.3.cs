@@ -1,23 +1,5 @@
 using System.Collections.Generic;
-using Obnotec.TISIS.ISOAnalyzer.AST;
-using Obnotec.TISIS.ISOAnalyzer.CommandConsolidators;
-using Obnotec.TISIS.ISOAnalyzer.CommonObjects;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.IGFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.OFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Interpreters.ExpressionInterpreter;
-using Obnotec.TISIS.ISOAnalyzer.Parameters;
-using Obnotec.TISIS.ISOAnalyzer.Parameters.Values;
-using Obnotec.TISIS.ISOAnalyzer.Parameters.Values.AddressComponents;
-using Obnotec.TISIS.ISOAnalyzer.Parameters.Values.LispExpressions;
-using Obnotec.Obnotec.ADC;
-using Obnotec.Obnotec.Logger.Event;
-using Obnotec.Obnotec.Logger.Event.Code;
-using Obnotec.Obnotec.Logger.Event.Code.Error;
-using Obnotec.Obnotec.Logger.Event.Code.Error.SubCode;
-using static Obnotec.TISIS.ISOAnalyzer.Functions.ISOFunctionCategories;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {

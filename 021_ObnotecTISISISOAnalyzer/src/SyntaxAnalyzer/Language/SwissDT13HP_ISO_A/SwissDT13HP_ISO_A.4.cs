@@ -2,35 +2,15 @@ using System.Collections.Generic;
 using System.Linq;
 
 
-using Obnotec.ISIS.ISOAnalyzer.Data.Constants.Features;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Warnings;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Utilities;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Errors;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Warnings;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Features;
-using Obnotec.ISIS.ISOAnalyzer.Data.Commons.Constants.Errors;
 using static Obnotec.ISIS.ISOAnalyzer.Data.Enumerations;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.ISIS.ISOAnalyzer.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Functions.Defines;
 
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Arithmetics.BoolBoolFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Local.MCommands;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Parameterized;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Parameters.BoolFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Registrations.FunctionRegistration;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Safing.MCommands;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using static Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOFanucTypeA;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Local.GCommands;
-using Obnotec.TISIS.ISOAnalyzer.Functions.CommandOption;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Parameters.IntFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Parameters.StrFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Utilities;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A

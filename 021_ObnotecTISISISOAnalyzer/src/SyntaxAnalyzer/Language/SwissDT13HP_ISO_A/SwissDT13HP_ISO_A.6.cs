@@ -9,6 +9,8 @@ using static Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOFanucTypeA;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     /// <summary>
     /// It defines the syntax analyzer for the ISO Fanuc Type A programs dialects for the SwissDT13HP Machine.
     /// </summary>

@@ -4,21 +4,12 @@ using System.Linq;
 
 using Obnotec.TISIS.ISOAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ParametricMacros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Generic_ISO_A;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Control;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Auxiliaries;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
 using ExpressionInterpreter;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Master;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Mill;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Probing;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Unclassified;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Lathe;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A

@@ -7,10 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
     using Singletons;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.StateMachine.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Codes.GFunctions;
     using Obnotec.TISIS.ISOAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.CycleCodes;
     using Obnotec.TISIS.ISOAnalyzer.Cycles;
 
     public partial class SwissDT13HP_ISO_A : ISOFanucTypeA

@@ -2,19 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Singletons;
-using Obnotec.TISIS.ExpressionInterpreter;
-using Obnotec.TISIS.TRACE;
-using Obnotec.TISIS.ISOAnalyzer.Config;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Machines;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.Enums;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.GrammarElements;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.GrammarElements.Compound;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.GrammarElements.Functions;
-using Obnotec.TISIS.ISOAnalyzer.ToolStates;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
 {

@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Configurator.Data.Commons;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AuxiliaryOperations;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Language;
-using Obnotec.TISIS.ISOAnalyzer.Manager.SyntaxManager.Enums;
-using Obnotec.TISIS.ISOAnalyzer.Notifications.Commons;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A

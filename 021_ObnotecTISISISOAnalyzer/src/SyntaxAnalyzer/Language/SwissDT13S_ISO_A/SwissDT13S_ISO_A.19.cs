@@ -1,10 +1,8 @@
+using Singletons;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.GeneralConstants;
-using Obnotec.Strings.Localization;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Parameters;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
@@ -12,6 +10,8 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     public partial class SwissDT13S_ISO_A : ISOFanucTypeA
     {
         /// <summary>

@@ -1,12 +1,6 @@
+using Singletons;
 using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.G;
-using Obnotec.TISIS.ISOAnalyzer.Functions.G.MachineSpecificFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.I;
-using Obnotec.TISIS.ISOAnalyzer.Functions.M;
-using Obnotec.TISIS.ISOAnalyzer.Functions.P;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Q;
-using Obnotec.TISIS.ISOAnalyzer.Functions.R;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
 {

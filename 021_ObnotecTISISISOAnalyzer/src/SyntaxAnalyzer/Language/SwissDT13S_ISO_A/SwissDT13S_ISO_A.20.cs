@@ -1,3 +1,4 @@
+using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle;
 using System;
 using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;

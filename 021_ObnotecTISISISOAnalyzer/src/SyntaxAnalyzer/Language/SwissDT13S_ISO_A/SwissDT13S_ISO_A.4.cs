@@ -3,16 +3,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using System.Collections.Generic;
-    using Obnotec.TISIS.ISOAnalyzer.Bases;
-    using Obnotec.TISIS.ISOAnalyzer.Common;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.ExceptionClasses;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter;
-    using Obnotec.TISIS.ISOAnalyzer.Measurement;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.FanucA;
 
     public partial class SwissDT13S_ISO_A : ISOFanucTypeA
     {

@@ -3,8 +3,6 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
-using Obnotec.TISIS.ISOAnalyzer.Program;
-using Obnotec.TISIS.ISOAnalyzer.Program.CutterProgram.AuxFunctions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A

@@ -6,21 +6,12 @@ using VariableExpression = Obnotec.ISIS.ISOAnalyzer.Data.VariableExpression<doub
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.CycleCall;
-using Obnotec.TISIS.ISOAnalyzer.Functions.InvariantSelection.SpindleDT_ASIA;
-using Obnotec.TISIS.ISOAnalyzer.Functions.InvariantSelection.SpindleDT_NoASIA;
-using Obnotec.TISIS.ISOAnalyzer.Functions.InvariantSelection.SpindleDT_ArmDT;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.DTMachine;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ToolFunctions.ToolPositioner;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ToolFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 
-using ISIS.ActivationSystem;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ErrorFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ToolFunction.TapedHole;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_C
 {

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.ExtOperation;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Language.TeseoCNC;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 

@@ -4,11 +4,8 @@ using System.Linq;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.ReservedWord;
-using static Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Tables.ReservedWordTable;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Tables;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5 {
     public partial class SwissDT13_EISO : ISOFanucTypeA {

@@ -1,3 +1,4 @@
+using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle;
 using System.Collections.Generic;
 using System.Linq;
 

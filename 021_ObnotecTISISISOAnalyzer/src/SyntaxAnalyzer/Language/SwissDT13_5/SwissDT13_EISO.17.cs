@@ -7,24 +7,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
     using Obnotec.TISIS.ISOAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using System.Xml.Serialization;
-    using Obnotec.TISIS.ISOAnalyzer.Model;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Data.Definition;
-    using Obnotec.TISIS.ISOAnalyzer.Codification;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Data.DataEnumeration;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.FunctionsT4.Simulation.Model;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.FunctionsT5.Simulation.Model;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Data.Definitions;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.ISOLanguageBase;
     using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-    using Obnotec.TISIS.ISOAnalyzer.Globalization;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.TEISOLanguageBase;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.TEISOLanguageBase.Constants.IOAlarmsConstants;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Rules;
-    using Obnotec.TISIS.ISOAnalyzer.TargetMachine.Communication.Transfer;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.StateMachines;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Constants;
     
     public partial class SwissDT13_EISO: ISOFanucTypeA
     {

@@ -2,9 +2,13 @@ using System.Collections.Generic;
 
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Functions; 
-using Obnotec.TISIS.ISOAnalyzer.GCodeContexts;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Fanuc;
-using Obnotec.TISIS.ISOAnalyzer.Workspaces;
+// F00..F04 are the functions their table comments name (fast positioning, linear and circular interpolation, dwell),
+// registered under these codes by the base tables (ISOLanguageBase.2.cs G00..G03, ISOFanucTypeA.cs G04).
+using F00 = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear.RapidMoveFunction;
+using F01 = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear.NormalLinearMove;
+using F02 = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular.CWCircularMoveFunction;
+using F03 = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular.CCWCircularMoveFunction;
+using F04 = Obnotec.TISIS.ISOAnalyzer.Functions.Pause.PauseFunctionIsoA;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 {

@@ -3,16 +3,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Obnotec.ISIS.ISOAnalyzer.CodeAnalyzer.SyntaxAnalyzer.Data.Tokens;
     using Obnotec.TISIS.ISOAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-    using Obnotec.TISIS.ISOAnalyzer.Data.Tools;
-    using Obnotec.TISIS.ISOAnalyzer.Parameters;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.MCode;
     using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
-    using Obnotec.TISIS.Common.Logging;
-    using Obnotec.TISIS.ISOAnalyzer.CodeAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5; 
     
     /// <summary>
     /// Represents the extended Swiss DT13.5

@@ -1,11 +1,10 @@
+using Singletons;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Obnotec.Languages.B;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MCISOLanguage;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 

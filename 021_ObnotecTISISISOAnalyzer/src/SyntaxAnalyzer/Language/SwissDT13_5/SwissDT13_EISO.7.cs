@@ -4,9 +4,7 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Interpretation;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Threads;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5 {
     public partial class SwissDT13_EISO : ISOFanucTypeA {
@@ -81,7 +79,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5 {
                     // true only when that value is exactly 1, so 0, 2 or any other value sets it
                     // to false.
                     f907Instance.AddChange(10020, GetFunctionParameter<int>(vairable.Value.First().Children.First()));
-                    programContext.Header.UseFanuc = (1 == GetFunctionParameter<int>(vairable.Value.First().Children.First()));
+                    programContext.Header.UseFanuc = (1 == (int)GetFunctionParameter<int>(vairable.Value.First().Children.First()));
                 } else if ("G4049".Equals(element.ElementContent)) {
                     // Parameter numbers go up in steps of two except 10024 to 10030. G4062, G4066
                     // and G4067 are not in code order: 10040, 10036 and 10038.

@@ -2,15 +2,9 @@ using System.Linq;
 using System.Xml.XPath;
 using System.Collections.Generic;
 using Singletons;
-using Obnotec.TISIS.Common;
-using Obnotec.TISIS.Common.Point3DSystem;
-using Obnotec.TISIS.Common.PositionForUseInManualCycle;
-using Obnotec.TISIS.Common.TouchForUseInManualCycle;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 

@@ -1,20 +1,10 @@
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Common;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.Properties;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.ExpressionEvaluator;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Common.MotionCalculator;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Definition;
-using Obnotec.TISIS.ISOAnalyzer.Data.Modes;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.Export;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using System.Collections.Generic;
 using System.Linq;
-using Mw.Kernel;
-using com.ConPCSoft;
 using System.Windows.Media.Media3D;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.Tools;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A

@@ -1,17 +1,12 @@
 using Obnotec.TISIS.ISOAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Exceptions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingArea;
-using Obnotec.TISIS.ISOAnalyzer.Language.Common;
 using Obnotec.TISIS.ISOAnalyzer.Resources;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Math;
-using Obnotec.TISIS.ISOAnalyzer.Tools;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
@@ -93,25 +88,25 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
                 }
             }
 
-            if (!string.IsNullOrEmpty(f.D))
+            if (!string.IsNullOrEmpty(f.D?.ToString()))
                 f.D = InstanceHolder0745.CreateDefaultValue("D");
 
-            if (!string.IsNullOrEmpty(f.Q))
+            if (!string.IsNullOrEmpty(f.Q?.ToString()))
                 f.Q = InstanceHolder0745.CreateDefaultValue("Q");
 
-            if (!string.IsNullOrEmpty(f.R))
+            if (!string.IsNullOrEmpty(f.R?.ToString()))
                 f.R = InstanceHolder0745.CreateDefaultValue("R");
 
-            if (!string.IsNullOrEmpty(f.P))
+            if (!string.IsNullOrEmpty(f.P?.ToString()))
                 f.P = InstanceHolder0745.CreateDefaultValue("P");
 
-            if (!string.IsNullOrEmpty(f.I))
+            if (!string.IsNullOrEmpty(f.I?.ToString()))
                 f.I = InstanceHolder0745.CreateDefaultValue("I");
 
-            if (!string.IsNullOrEmpty(f.F))
+            if (!string.IsNullOrEmpty(f.F?.ToString()))
                 f.F = InstanceHolder0745.CreateDefaultValue("F");
 
-            if (!string.IsNullOrEmpty(SingletonHolder1115.GetValue(f)))
+            if (!string.IsNullOrEmpty(SingletonHolder1115.GetValue(f)?.ToString()))
                 InstanceHolder0454.SetValue(f, InstanceHolder0745.CreateDefaultValue(StringResources.ReadString(8338)));
         }
     }

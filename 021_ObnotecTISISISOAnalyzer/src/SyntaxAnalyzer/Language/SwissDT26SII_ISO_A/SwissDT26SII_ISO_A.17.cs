@@ -1,3 +1,4 @@
+using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
@@ -10,6 +11,8 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 {
+    // the address letters of Data.Constants (Functions.TMCISOLanguageBase has a Constants class too)
+    using Constants = Obnotec.TISIS.ISOAnalyzer.Data.Constants;
     public partial class SwissDT26SII_ISO_A : ISOFanucTypeA
     {
         protected void DecodeG960Function(IInterpretableFunction _Function,

@@ -1,5 +1,7 @@
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Data;

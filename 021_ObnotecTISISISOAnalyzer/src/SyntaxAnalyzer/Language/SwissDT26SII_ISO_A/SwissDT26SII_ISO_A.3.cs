@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Fanuc_ISO_A;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 {

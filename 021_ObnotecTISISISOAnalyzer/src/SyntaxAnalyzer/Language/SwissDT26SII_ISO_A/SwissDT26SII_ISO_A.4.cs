@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 			lFunction.Block = _Block;
 			// AddTool is set only for the tool change that also carries a transfer number. The
 			// other four tool-change M codes replace the tool.
-			lFunction.AddTool = _SyntaxAnalyserCodeElement.FunctionValue == (Int32)ISO_MFunctionsName.SetToolUsedOnChannelAndNumTrans;
+			lFunction.AddTool = _SyntaxAnalyserCodeElement.FunctionCodeValue == (Int32)ISO_MFunctionsName.SetToolUsedOnChannelAndNumTrans;
 			lFunction.IsomorphicDimsionToolUsed = _SyntaxAnalyserCodeElement.IsomorphicDimensionToActivate;
 			lFunction.Tool = this.GetFunctionParameter<Int32>(ISOCodeEnum.GFunction, _SyntaxAnalyserCodeElement.IsomorphicDimensionToActivate);
 

@@ -9,6 +9,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
     using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+    using Constants = Obnotec.TISIS.ISOAnalyzer.Data.Constants;
 
     public partial class SwissDT26SII_ISO_A : ISOFanucTypeA
     {

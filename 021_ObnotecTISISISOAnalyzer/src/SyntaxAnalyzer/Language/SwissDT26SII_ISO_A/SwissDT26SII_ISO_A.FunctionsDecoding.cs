@@ -44,19 +44,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
                 }
                 else if (blElement.Key.Contains(StringResources.GetMessage(4855)))
                 {
-                    flGop.C = GetFunctionParameter<double>(blElement.Key, blElement.Value.First().Value);
+                    flGop.C(GetFunctionParameter<double>(blElement.Key, blElement.Value.First().Value));
                     blElement.Value.First().IsProcessed = EmbeddedDataReader.GetInt(52268) != 0;
                 }
                 else if (blElement.Key.Contains(StringResources.GetMessage(2876)))
                 {
-                    flGop.P = GetFunctionParameter<double>(blElement.Key, blElement.Value.First().Value);
+                    flGop.P(GetFunctionParameter<double>(blElement.Key, blElement.Value.First().Value));
                     blElement.Value.First().IsProcessed = EmbeddedDataReader.GetInt(52272) != 0;
                 }
                 else if (blElement.Key.Contains(StringResources.GetMessage(9000)))
                 {
                     // R and S are read as integers, unlike the other parameters, which are read as
                     // doubles.
-                    flGop.R = GetFunctionParameter<int>(blElement.Key, blElement.Value.First().Value);
+                    flGop.R(GetFunctionParameter<int>(blElement.Key, blElement.Value.First().Value));
                     blElement.Value.First().IsProcessed = EmbeddedDataReader.GetInt(52276) != 0;
                 }
                 else if (blElement.Key.Contains(StringResources.GetMessage(9089)))
@@ -86,7 +86,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
                 }
                 else if (blElement.Key.Contains(StringResources.GetMessage(7801)))
                 {
-                    flGop.Q = GetFunctionParameter<double>(blElement.Key, blElement.Value.First().Value);
+                    flGop.Q(GetFunctionParameter<double>(blElement.Key, blElement.Value.First().Value));
                     blElement.Value.First().IsProcessed = EmbeddedDataReader.GetInt(52300) != 0;
                 }
                 else if (blElement.Key.Contains(StringResources.GetMessage(2879)))
@@ -107,14 +107,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
             if (!Convert.ToBoolean(flGop.B))
                 flGop.B = GetFunctionValue<double>(StringResources.GetMessage(4852));
 
-            if (!Convert.ToBoolean(flGop.C))
-                flGop.C = GetFunctionValue<double>(StringResources.GetMessage(4855));
+            if (!Convert.ToBoolean(flGop.C()))
+                flGop.C(GetFunctionValue<double>(StringResources.GetMessage(4855)));
 
-            if (!Convert.ToBoolean(flGop.P))
-                flGop.P = GetFunctionValue<double>(StringResources.GetMessage(2876));
+            if (!Convert.ToBoolean(flGop.P()))
+                flGop.P(GetFunctionValue<double>(StringResources.GetMessage(2876)));
 
-            if (!Convert.ToBoolean(flGop.R))
-                flGop.R = GetFunctionValue<int>(StringResources.GetMessage(9000));
+            if (!Convert.ToBoolean(flGop.R()))
+                flGop.R(GetFunctionValue<int>(StringResources.GetMessage(9000)));
 
             if (!Convert.ToBoolean(flGop.S))
                 flGop.S = GetFunctionValue<int>(StringResources.GetMessage(9089));
@@ -131,8 +131,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
             if (!Convert.ToBoolean(flGop.U))
                 flGop.U = GetFunctionValue<double>(StringResources.GetMessage(9080));
 
-            if (!Convert.ToBoolean(flGop.Q))
-                flGop.Q = GetFunctionValue<double>(StringResources.GetMessage(7801));
+            if (!Convert.ToBoolean(flGop.Q()))
+                flGop.Q(GetFunctionValue<double>(StringResources.GetMessage(7801)));
 
             if (!Convert.ToBoolean(flGop.V))
                 flGop.V = GetFunctionValue<double>(StringResources.GetMessage(2879));

@@ -3,7 +3,6 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISO_FanucTypeA;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_5
 	/// positions, channel-specific G and M functions, and decoders for the coolant, extractor and
 	/// back-spindle cleaning cycles on top of the base two-channel language.
 	/// </summary>
-	public class SwissDT26_5ISO : TMCISOLanguageAsiaMachine2Channel
+	public partial class SwissDT26_5ISO : TMCISOLanguageAsiaMachine2Channel
 	{
 		public SwissDT26_5ISO(int _NbChannel, FeaturesManagementBase _Features) : base(_NbChannel, _Features) { }
 

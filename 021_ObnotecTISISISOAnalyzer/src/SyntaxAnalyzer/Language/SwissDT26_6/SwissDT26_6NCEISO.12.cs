@@ -2,20 +2,10 @@ using System.Linq;
 using System.Windows;
 using System.Collections.Generic;
 
-using Obnotec.Strings;
-using Obnotec.Logger.Data;
-using Obnotec.Logger.Data.xsd;
-using Obnotec.TISIS.Common.Series;
-using Obnotec.TISIS.Interpolator.Interfaces.ControlServices;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Enums;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Positions.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Factory;
 
-using DncLib.Entities.SmartType;
-using Obnotec.TISIS.Common.Series.Helpers;
 
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 

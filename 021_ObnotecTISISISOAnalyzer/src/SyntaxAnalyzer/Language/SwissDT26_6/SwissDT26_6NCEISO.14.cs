@@ -3,12 +3,8 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Geometry.Drawing;
 using System.Windows.Media.Media3D;
-using Obnotec.TISIS.ISOAnalyzer.Data.Models;
-using Obnotec.TISIS.ISOAnalyzer.Events;
 using Singletons;
-using mecs = Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeSubsection;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 {
 	/// <summary>
@@ -25,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 		public void DecodeG962Function(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
 		{
 			// La función es del tipo HexaLobeMillingCycle
-			TMCISOLanguageBase.HexaLobeMillingCycle function = (TMCISOLanguageBase.HexaLobeMillingCycle)_Function;
+			Functions.Macros.ObnotecCycles.HexaLobeMillingCycle function = (Functions.Macros.ObnotecCycles.HexaLobeMillingCycle)_Function;
 
 			// Each key of the dictionary is one parameter of the cycle; keys that match none of
 			// the names below are skipped and leave the cycle unchanged.
@@ -64,7 +60,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 		/// <summary>
 		/// Asigna un parámetro del ciclo G962 y marca su elemento de código.
 		/// </summary>
-		private void SetG962Parameter<T>(TMCISOLanguageBase.HexaLobeMillingCycle function, string name, List<SyntaxAnalyserCodeElement> elements, bool flag)
+		private void SetG962Parameter<T>(Functions.Macros.ObnotecCycles.HexaLobeMillingCycle function, string name, List<SyntaxAnalyserCodeElement> elements, bool flag)
 		{
 			// Only the first element of a partition is used, both as the value source and as the
 			// element that gets flagged. First() throws on an empty list, so every partition must

@@ -7,6 +7,8 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     /*-----------------------------------------------------------------------------
      * CLASS   : SwissDT26_6NCEISO
      * PROJECT : TISIS
@@ -143,7 +145,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
         {
             // The C1 start-up command ignores the syntax elements and program context; only the
             // option identifier is passed to the shared base decoder.
-            TMCISOLanguageBase.DecodeProgramInitialisationCuttingC1((TMCISOLanguageBase.ProgramInitialisationCuttingC1) _Function, SwissDT26_6NCEISONames.ST_IDENTIFIER_PROGRAM_INITIALISATION_OPTION);
+            DecodeProgramInitialisationCuttingC1((TMCISOLanguageBase.ProgramInitialisationCuttingC1) _Function, SwissDT26_6NCEISONames.ST_IDENTIFIER_PROGRAM_INITIALISATION_OPTION);
         }
 
         /*-----------------------------------------------------------------------------

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Singletons;
-using Obnotec.MachinesConfigurations.ISOLanguageInterfaces.PartProgram;
-using Obnotec.MachinesConfigurations.ISOLanguageInterfaces.PartProgram.Decoding.SyntaxAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.Data.Context;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.FanucP;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6

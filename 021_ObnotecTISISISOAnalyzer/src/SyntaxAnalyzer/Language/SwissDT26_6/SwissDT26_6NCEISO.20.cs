@@ -1,3 +1,4 @@
+using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle;
 #region Directives
 
 using System.Collections.Generic;
@@ -8,8 +9,6 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
-using Obnotec.TISIS.ISOAnalyzer.Language.ISOFanucTypeA;
-using Obnotec.TISIS.ISOAnalyzer.Syntax;
 
 using static System.String;
 using InitialCutting = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting;

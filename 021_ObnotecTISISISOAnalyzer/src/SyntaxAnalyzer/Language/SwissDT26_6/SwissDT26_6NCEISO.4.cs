@@ -1,3 +1,4 @@
+using Singletons;
 #region
 
 using System;
@@ -6,11 +7,8 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Geometry;
-using Obnotec.TISIS.ISOAnalyzer.Functions.M;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
-using Obnotec.TISIS.ISOAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 #endregion

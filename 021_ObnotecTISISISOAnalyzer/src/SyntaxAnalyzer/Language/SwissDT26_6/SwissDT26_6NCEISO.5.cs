@@ -1,13 +1,13 @@
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     using System.Collections.Generic;
     using System.Linq;
     using Singletons;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.FanucOM;
-    using Obnotec.TISIS.ISOAnalyzer.Tables;
 
     public partial class SwissDT26_6NCEISO : ISOFanucTypeA
     {

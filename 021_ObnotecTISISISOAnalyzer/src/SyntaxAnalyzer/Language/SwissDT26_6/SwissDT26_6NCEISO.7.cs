@@ -1,17 +1,10 @@
+using Singletons;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Enum;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ComponentManagement;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Fanuc.ExternalIO;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Fanuc.GeometricCompensation;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.Commands;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.Operators;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.Statements;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Generic.NCEISO;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 {

@@ -4,16 +4,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
 using Singletons;
-using Obnotec.TISIS.EventLogger;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.CommonObjects;
-using Obnotec.TISIS.ISOAnalyzer.CommonObjects.ObnotecInterface;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.ExtendedOption;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.OffsetLoader.Data;
-using Obnotec.TISIS.ISOAnalyzer.OffsetLoader.Data.Fanuc;
-using Obnotec.TISIS.ISOAnalyzer.PostProcessorFunctionsChecker;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 {

@@ -1,3 +1,4 @@
+using InitializePart = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 {
     using System.Collections.Generic;

@@ -3,58 +3,31 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.Filter.Execution;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.Geometric;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.G17Functions;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.Feeds;
-using Obnotec.TISIS.ISOAnalyzer.Functions.FixedCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.InterpolationFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Miscellaneous;
-using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingPlaneFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.SubroutineFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.ASIA.DT;
-using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.ASIA;
-using Obnotec.TISIS.ISOAnalyzer.Functions.VariableManagement;
 
 
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.DTMachine;
 
-using Obnotec.TISIS.ISOAnalyzer.Tools;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.Feeds.DTMachine;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.Feeds.Base;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.Feeds.BaseFeedExtractor;
 
-using Obnotec.DNCLib.Exceptions;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.SwissAsia.Common;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.Miscellaneous.ASIA.ActivationDesActivation;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.Geometric.G01G17;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Geometric.G02G17;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Geometric.G03G17;
 
-using Obnotec.TISIS.ISOAnalyzer.Function.Filter;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Filter;
 
-using Obnotec.Assimilation.Interpretor;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ControlInstructionFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ControlInstructionFunctions.ASIA.SubProgramCall;
 
 using Singletons;
 

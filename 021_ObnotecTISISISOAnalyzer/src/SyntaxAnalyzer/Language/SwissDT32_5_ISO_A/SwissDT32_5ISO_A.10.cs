@@ -4,14 +4,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOClassicISOFanuc;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Structure;
 
 #endregion
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     public partial class SwissDT32_5ISO_A : ISOFanucTypeA
     {
         /// <summary>
@@ -36,7 +36,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
             foreach (KeyValuePair<string, List<SyntaxAnalyserCodeElement>> syntaxElement in listOfSyntaxElements)
                 switch (syntaxElement.Key)
                 {
-                    case conFindInputReferencePCZ:
+                    case var _ when syntaxElement.Key == conFindInputReferencePCZ:
                         command.SelectZ = GetFunctionParameter<double>(syntaxElement.Key,
                             syntaxElement.Value.First());
                         // Marking the element consumed is what separates it from parameters this
@@ -44,32 +44,32 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
                         // stays unused.
                         syntaxElement.Value.First().IsUsed = true;
                         break;
-                    case conFindInputReferenceAxis1:
+                    case var _ when syntaxElement.Key == conFindInputReferenceAxis1:
                         command.FindInputReferenceAxis1 = GetFunctionParameter<double>(syntaxElement.Key,
                             syntaxElement.Value.First());
                         syntaxElement.Value.First().IsUsed = true;
                         break;
-                    case conFindInputReferenceAxis2:
+                    case var _ when syntaxElement.Key == conFindInputReferenceAxis2:
                         command.FindInputReferenceAxis2 = GetFunctionParameter<double>(syntaxElement.Key,
                             syntaxElement.Value.First());
                         syntaxElement.Value.First().IsUsed = true;
                         break;
-                    case conFindInputReferenceAxis3:
+                    case var _ when syntaxElement.Key == conFindInputReferenceAxis3:
                         command.FindInputReferenceAxis3 = GetFunctionParameter<double>(syntaxElement.Key,
                             syntaxElement.Value.First());
                         syntaxElement.Value.First().IsUsed = true;
                         break;
-                    case conFindInputReferenceAxis4:
+                    case var _ when syntaxElement.Key == conFindInputReferenceAxis4:
                         command.FindInputReferenceAxis4 = GetFunctionParameter<double>(syntaxElement.Key,
                             syntaxElement.Value.First());
                         syntaxElement.Value.First().IsUsed = true;
                         break;
-                    case conFindInputReferenceAxis5:
+                    case var _ when syntaxElement.Key == conFindInputReferenceAxis5:
                         command.FindInputReferenceAxis5 = GetFunctionParameter<double>(syntaxElement.Key,
                             syntaxElement.Value.First());
                         syntaxElement.Value.First().IsUsed = true;
                         break;
-                    case conFindInputReferenceAxis6:
+                    case var _ when syntaxElement.Key == conFindInputReferenceAxis6:
                         command.FindInputReferenceAxis6 = GetFunctionParameter<double>(syntaxElement.Key,
                             syntaxElement.Value.First());
                         syntaxElement.Value.First().IsUsed = true;
@@ -77,12 +77,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
                     // The tool number is the only integer parameter. A new case must use the same
                     // type in GetFunctionParameter and GetDefaultParameterValue as the property it
                     // fills.
-                    case conEndOfBarToolNumber:
+                    case var _ when syntaxElement.Key == conEndOfBarToolNumber:
                         command.ToolNumber = GetFunctionParameter<int>(syntaxElement.Key,
                             syntaxElement.Value.First());
                         syntaxElement.Value.First().IsUsed = true;
                         break;
-                    case conEndOfBarFeed:
+                    case var _ when syntaxElement.Key == conEndOfBarFeed:
                         command.Feed = GetFunctionParameter<double>(syntaxElement.Key,
                             syntaxElement.Value.First());
                         syntaxElement.Value.First().IsUsed = true;

@@ -1,13 +1,11 @@
+using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.RejectDetails;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.Communication;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Utils;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
 {

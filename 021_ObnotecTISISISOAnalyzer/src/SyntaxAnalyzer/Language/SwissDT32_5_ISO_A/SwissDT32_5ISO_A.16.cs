@@ -1,3 +1,4 @@
+using Singletons;
 #region Using Directives
 
 using System.Collections.Generic;

@@ -1,16 +1,14 @@
+using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle;
 using System;
 using System.Collections.Generic;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Implementation.Base;
 
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using CALRERA.TISIS.ExpressionInterpreter;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.VariableInitializations;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
 {

@@ -1,3 +1,4 @@
+using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,8 +8,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Multifunction;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TurretHolder;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;

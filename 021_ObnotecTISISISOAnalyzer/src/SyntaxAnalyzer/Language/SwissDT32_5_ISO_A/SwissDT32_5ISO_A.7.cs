@@ -1,8 +1,6 @@
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.FanucIso.TypeA;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Siemens_840;
 using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using System.Linq;

@@ -3,8 +3,6 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.ParserCodeGenerate;
-using Obnotec.TISIS.ISOAnalyzer.Prepost;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A

@@ -1,3 +1,4 @@
+using Singletons;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;

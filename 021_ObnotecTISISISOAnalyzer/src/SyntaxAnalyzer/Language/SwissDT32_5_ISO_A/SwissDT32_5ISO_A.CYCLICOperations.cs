@@ -1,13 +1,9 @@
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Data;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Implementation;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using DNC.Cycle.Frame;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Instruction;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
 {

@@ -1,3 +1,4 @@
+using MachiningCycles = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using System.Collections.Generic;
 using System.Linq;
 using Singletons;

@@ -1,3 +1,4 @@
+using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;

@@ -1,20 +1,7 @@
-using Obnotec.TISIS.CommonInterface.Function;
-using Obnotec.TISIS.ExtendedOption.ComplexLog;
-using Obnotec.TISIS.ISOAnalyzer.Blocks;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Execution;
-using Obnotec.TISIS.ISOAnalyzer.Function;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Biblio;
-using Obnotec.TISIS.ISOAnalyzer.Helper;
-using Obnotec.TISIS.ISOAnalyzer.State;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Utils;
-using Obnotec.TISIS.ISOAnalyzer.Version;
-using Obnotec.TISIS.Tools;
-using Obnotec.Utils.Math;
-using Obnotec.Utils.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
         {
             // Throws InvalidCastException unless the caller passes a StopAnticipated; the function
             // type decides which Apply method is used.
-            TMCISOLanguageBase.StopAnticipated infoObject = (TMCISOLanguageBase.StopAnticipated)function;
+            Functions.TMCISOLanguageBase.StopAnticipated infoObject = (Functions.TMCISOLanguageBase.StopAnticipated)function;
 
             // Only the first code element under each recognised key is read and marked Processed;
             // any further elements under the same key stay unprocessed, and keys not matched here
@@ -81,7 +68,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
         private void ApplyDoubleFunctionParameters(IInterpretableFunction function,  IDictionary<String, List<SyntaxAnalyserCodeElement>> syntaxAnalyserCodeElements, ProgramContext programContext)
         {
             // Throws InvalidCastException unless the function is an ExtractionPartInitialization.
-            TMCISOLanguageBase.ExtractionPartInitialization infoObject = (TMCISOLanguageBase.ExtractionPartInitialization)function;
+            Functions.TMCISOLanguageBase.ExtractionPartInitialization infoObject = (Functions.TMCISOLanguageBase.ExtractionPartInitialization)function;
 
             foreach (var kvp in syntaxAnalyserCodeElements)
             {

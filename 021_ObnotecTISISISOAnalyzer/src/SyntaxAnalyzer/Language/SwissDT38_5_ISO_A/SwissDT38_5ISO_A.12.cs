@@ -1,16 +1,12 @@
+using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 {
     using System.Collections.Generic;
     using System.Linq;
     using Singletons;
     using Obnotec.TISIS.ISOAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Data.DataManipulation;
-    using Obnotec.TISIS.ISOAnalyzer.Expression;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-    using Obnotec.TISIS.ISOAnalyzer.InnerFunctions;
-    using Obnotec.TISIS.ISOAnalyzer.InnerFunctions.Base;
-    using Obnotec.TISIS.ISOAnalyzer.PresentationInterface;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
     
     public partial class SwissDT38_5ISO_A : ISOFanucTypeA

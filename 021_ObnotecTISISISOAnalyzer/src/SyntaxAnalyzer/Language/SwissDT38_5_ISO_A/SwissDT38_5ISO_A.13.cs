@@ -5,10 +5,6 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.TMCISOLanguageBase.BaseFunctions;
-using Obnotec.TISIS.ISOAnalyzer.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.Language.Data;
-using Obnotec.TISIS.ISOAnalyzer.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 {

@@ -1,22 +1,12 @@
+using MachiningCycles = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using System;
 using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.Functions._Interpretable.PCNG.DIN_ISO_14649;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Functions._Interpretable.DIN_ISO_7_Bits;
-using Obnotec.TISIS.ISOAnalyzer.Functions._Interpretable.Language_group_3;
-using Obnotec.TISIS.ISOAnalyzer.Functions._Interpretable.DIN_ISO_8_Bits;
-using Obnotec.TISIS.ISOAnalyzer.Functions._Interpretable.DIN_ISO_9_Bits;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Functions._Interpretable._3BM_Extended;
-using Obnotec.TISIS.ISOAnalyzer.Functions._Interpretable.DIN_ISO_7_Bits._3BM;
-using Obnotec.TISIS.ISOAnalyzer.Functions._Interpretable.Language_group_3._3BM;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Plugins;
-using Obnotec.TISIS.ISOAnalyzer.LogicalUnion;
-using mwEntities;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A

@@ -1,16 +1,14 @@
+using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle;
 using System;
 using System.Collections.Generic;
-using ISOLanguageBase;
 
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.All;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
-using ISOLanguageBase.Monitors;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 {

@@ -3,12 +3,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
     using System.Collections.Generic;
     using Singletons;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.Fanuc;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.GeneralFunctions;
-    using Obnotec.TISIS.ISOAnalyzer.Functions.SwissDT;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.LineParser;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.SemanticAnalyzer;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Error;
 
     public partial class SwissDT38_5ISO_A : ISOFanucTypeA
     {

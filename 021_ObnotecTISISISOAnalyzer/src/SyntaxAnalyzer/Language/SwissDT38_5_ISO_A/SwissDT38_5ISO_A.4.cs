@@ -1,7 +1,6 @@
 #region PUBLIC_NAME_SPACES
 
 using System;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISO_FANUC;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +11,8 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
  public partial class   SwissDT38_5ISO_A: ISOFanucTypeA
     {
         /// <summary>

@@ -1,5 +1,7 @@
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     using System;
     using System.Collections.Generic;
     using Obnotec.TISIS.ISOAnalyzer.Functions;

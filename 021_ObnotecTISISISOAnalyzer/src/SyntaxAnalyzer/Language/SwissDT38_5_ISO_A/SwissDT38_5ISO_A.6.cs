@@ -1,18 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.ProcessManager;
-using Obnotec.TISIS.ISOAnalyzer.ExpressionAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Data.Codes;
-using Obnotec.TISIS.ISOAnalyzer.IsoParser.Codes.Interfaces;
-using Obnotec.TISIS.ISOAnalyzer.MachineSettings.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.ProcessManager.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Manager;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 {

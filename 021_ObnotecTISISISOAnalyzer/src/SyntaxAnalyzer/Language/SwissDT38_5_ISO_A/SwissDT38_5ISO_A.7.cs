@@ -35,7 +35,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
                         // First() throws on an empty element list, so every listed parameter needs
                         // at least one code element.
                         var firstElement = entry.Value.First();
-                        int value = this.GetFunctionParameter<int>(entry.Key, ParameterValueWrapper.Wrap(firstElement));
+                        var value = this.GetFunctionParameter<int>(entry.Key, ParameterValueWrapper.Wrap(firstElement));
                         ParameterSetter.SetParameter(DateRange.AsCycle(cycle), parameterName, value);
                         BothHolder63.SetFlag(firstElement, EmbeddedDataReader.ReadInt32(CoolantParameterFlagIds[i]) != 0);
                         // Stop at the first matching name; the remaining ids are not read for this

@@ -1,14 +1,11 @@
+using Singletons;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ExtendedOption.Functions.TMCISOLanguage.Tools;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Errors;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.Meaning;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.Common.Resources;
 using Obnotec.TISIS.ISOAnalyzer.Properties;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A

@@ -1,10 +1,4 @@
-using NCXLanguageAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Analyzer;
-using Obnotec.TISIS.ISOAnalyzer.Logger;
-using Obnotec.TISIS.ISOAnalyzer.Data.Block;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.CommonClass;
-using ExpInterpret;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A

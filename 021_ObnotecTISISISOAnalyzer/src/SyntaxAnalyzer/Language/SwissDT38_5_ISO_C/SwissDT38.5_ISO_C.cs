@@ -8,14 +8,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_C
 
     using Obnotec.TISIS.ISOAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-    using Obnotec.TISIS.ISOAnalyzer.Data.Models.Controller;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Syntax_Analyzer.Language.Language_SwissDT_38_4_ISO;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.GMachine.Cycle;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.UserAPI;
 
     using Cycles = Obnotec.TISIS.ISOAnalyzer.Cycles;
     using WorkingGang = Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang;

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Analyzer;
-using Obnotec.TISIS.ISOAnalyzer.Analyzer.Language.Fanuc;
-using Obnotec.TISIS.ISOAnalyzer.Analyzer.Language.SwissDt26_S;
-using Obnotec.TISIS.ISOAnalyzer.Analyzer.PreSyntaxAnalysis;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Tree.ProgramTrees;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {

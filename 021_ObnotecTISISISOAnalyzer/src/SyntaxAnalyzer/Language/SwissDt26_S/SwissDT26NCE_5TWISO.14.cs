@@ -5,7 +5,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
-using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.HexaLobeMillingCycle;
+using HexaLobeMillingCycle = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
 	public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA

@@ -1,17 +1,11 @@
+using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Entities;
-using Obnotec.TISIS.ISOAnalyzer.Errors;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.IVs;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.RValues;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Iso;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26.Quirks;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Syntax;
 using System.Collections.Generic;
 using System.Linq;
+using DoubleValue = System.Double;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
@@ -36,15 +30,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 switch (lSynElement.Key)
                 {
                     case FoundParameterDefinition.cI:
-                        lThreadingCycle.I = GetFunctionParameter<DoubleValue>(lSyntaxCodeElements, lSyntaxCodeElements.First());
+                        lThreadingCycle.I(GetFunctionParameter<DoubleValue>(lSyntaxCodeElements, lSyntaxCodeElements.First()));
                         // The sign is copied separately from the first element because the decoded
                         // DoubleValue is not relied on to carry it. This assignment must follow
                         // the one above it, since that one replaces the object.
-                        lThreadingCycle.I.IsNegative = lSyntaxCodeElements.First().IsNegative();
+                        lThreadingCycle.I().IsNegative = lSyntaxCodeElements.First().IsNegative();
                         break;
                     case FoundParameterDefinition.cJ:
-                        lThreadingCycle.J = GetFunctionParameter<DoubleValue>(lSyntaxCodeElements, lSyntaxCodeElements.First());
-                        lThreadingCycle.J.IsNegative = lSyntaxCodeElements.First().IsNegative();
+                        lThreadingCycle.J(GetFunctionParameter<DoubleValue>(lSyntaxCodeElements, lSyntaxCodeElements.First()));
+                        lThreadingCycle.J().IsNegative = lSyntaxCodeElements.First().IsNegative();
                         break;
                     // U is recognised but deliberately not decoded, and no cycle setting is set
                     // from it. Keeping this case separate from default marks it as an accepted
@@ -106,18 +100,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
             // the program always takes precedence over a default. Each check tests HasNoValue, so
             // a setting the loop did not assign must already hold an object whose HasNoValue is
             // true.
-            if (lThreadingCycle.I.HasNoValue)
+            if (lThreadingCycle.I().HasNoValue)
             {
                 // I, J, RoughStock, FinishingStock, Optional and ObtuseAngleReference use the
                 // DefaultParameterValue.Zero marker instead of the literal 0 used for V, B and F.
                 // Keep each one as it is written, because the two forms go through different
                 // SetDefaultValue overloads.
-                lThreadingCycle.I = VarUtil.SetDefaultValue(DefaultParameterValue.Zero);
+                lThreadingCycle.I(VarUtil.SetDefaultValue(DefaultParameterValue.Zero));
             }
 
-            if (lThreadingCycle.J.HasNoValue)
+            if (lThreadingCycle.J().HasNoValue)
             {
-                lThreadingCycle.J = VarUtil.SetDefaultValue(DefaultParameterValue.Zero);
+                lThreadingCycle.J(VarUtil.SetDefaultValue(DefaultParameterValue.Zero));
             }
 
             if (lThreadingCycle.L.HasNoValue)

@@ -1,5 +1,5 @@
+using MachiningCycles = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.FanucG80;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;

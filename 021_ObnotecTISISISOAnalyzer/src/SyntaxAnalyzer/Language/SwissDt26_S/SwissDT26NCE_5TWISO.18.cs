@@ -4,17 +4,10 @@ using System;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.FanucTypeA;
-using Obnotec.TISIS.ISOAnalyzer.Functions.General;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.LanguageBase.Blocks;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ProgrammingCuttingAndPositioningTechniques;
-using Obnotec.TISIS.ISOAnalyzer.General;
-using Obnotec.TISIS.ISOAnalyzer.Structures;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TurningLanguageBase.Blocks;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S {
     public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA {
         /// <summary>

@@ -1,19 +1,10 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.Data.Features.Channel;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Cycle;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MFHSMACores;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MFHSMACores.MCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MFHSMACores.MFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MFHSMACores.MMacros;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MFHSMACores.MPrimitives;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.XML;
 using System.Collections.Generic;
 using System.Linq;
 

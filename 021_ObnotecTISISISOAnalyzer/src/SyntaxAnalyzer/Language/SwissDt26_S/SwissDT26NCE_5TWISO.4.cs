@@ -2,41 +2,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using MasterwareWrapper;
-using mwDataManager;
-using mwLicenceManager;
 using Singletons;
-using Obnotec.ExpressionInterpreter;
-using Obnotec.Interpolator;
-using Obnotec.Machine.Operations;
-using Obnotec.Machine.ProcessManagement;
-using Obnotec.Machine.ProgramProcessor;
-using Obnotec.Machine.ProgramProcessor.Function;
-using Obnotec.ProcDataModel.CycleDB.WCPInterface;
-using Obnotec.ProcDataModel.Data.Task;
-using Obnotec.ProcDataModel.Data.Task.Cycle;
-using Obnotec.ProcDataModel.Data.Task.LogicalSide;
-using Obnotec.ProcDataModel.Data.Task.PhyisicalSide;
-using Obnotec.ProcDataModel.Data.Task.PhysicalSide;
-using Obnotec.ProcDataModel.DataLayerInterface;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.ExecutionValidationChecker;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Coordinates.EquivalenceProvider;
-using Obnotec.TISIS.ISOAnalyzer.Machine.PhysicalToCoordinateTransformer;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Spindle = Obnotec.ProcDataModel.Data.Task.PhysicalSide.Spindle;
-using TM182ISOExecutionValidator = Obnotec.TISIS.ISOAnalyzer.Functions.TM182ISOExecutionValidator;
-using ISOTokenCodes = Obnotec.TISIS.ISOAnalyzer.Data.ISOTokenCodes;
-using TokenCodes = Obnotec.Machine.Operations.TokenCodes;
-using MachiningMode = Obnotec.Machine.Operations.MachiningMode;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Parse;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Coordinates;
-using Obnotec.TISIS.ISOAnalyzer.Machine.Executor;
+using TokenCodes = Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S.TokenCodes;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 	public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
 	{
 		/// <summary>

@@ -4,15 +4,14 @@ using System.Collections.Generic;
 
 using ExpressionInterpreter;
 
-using Obnotec.Framework.Tools;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Grammar;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Rules;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     public partial class SwissDT26NCE_5TWISO : ISOFanucTypeA
     {
         #region Methodes isoHeadAndTail

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.PegasMacros;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using System.Linq;

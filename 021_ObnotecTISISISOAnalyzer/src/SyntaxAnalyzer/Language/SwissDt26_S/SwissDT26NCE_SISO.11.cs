@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.IO.Files.IniFile;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {

@@ -2,15 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.RunTime;
-using Obnotec.TISIS.ISOAnalyzer.STApoints;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Fanuc_TypeA;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.G10_C_Level;
-using Obnotec.TISIS.ISOAnalyzer.G9000Macro;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Collections;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using Singletons;
-using Obnotec.TISIS.ISOAnalyzer.Enums;
-using Obnotec.Applications.CommonData;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Fanuc;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
@@ -23,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         {
             // A direct cast, so a function that is not a HexaLobeMillingCycle throws
             // InvalidCastException before any setting is stored.
-            var _LobeMillingCycle = (TMCISOLanguageBase.HexaLobeMillingCycle)_Function;
+            var _LobeMillingCycle = (Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles.HexaLobeMillingCycle)_Function;
 
             // The enumerator is walked by hand, so the finally block below must keep disposing it,
             // including when a branch throws part way through.

@@ -5,12 +5,12 @@ using System.Linq;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Generic;
 
 #endregion
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
+    using ISOAnalyzer = Obnotec.TISIS.ISOAnalyzer;
     /// <summary>
     ///     Implementation that implements SISO Syntax for SwissDT26 NCE SISO
     /// </summary>
@@ -53,7 +53,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 }
                 else if (_element.Key == StringResources.GetMessage(2876))
                 {
-                    function.D2 = GetFunctionParameter<double>(_element.Key, _element.Value.First().GetAddressAddendum());
+                    function.D2(GetFunctionParameter<double>(_element.Key, _element.Value.First().GetAddressAddendum()));
                     _element.Value.First().Used = true;
                 }
                 else if (_element.Key == StringResources.GetMessage(9000))
@@ -129,7 +129,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
             if (!function.IsD10())//D10 not establish
                 function.D10 = InstanceHolder0745.CreateDefaultValue(StringResources.GetMessage(4855));
             if (!function.IsD2())//D2 not establish
-                function.D2 = InstanceHolder0745.CreateDefaultValue(StringResources.GetMessage(2876));
+                function.D2(InstanceHolder0745.CreateDefaultValue(StringResources.GetMessage(2876)));
             if (!function.IsO2())//2 not establish
                 function.O2 = InstanceHolder0745.CreateDefaultValue(StringResources.GetMessage(9000));
             if (!function.IsO3())//3 not establish

@@ -4,13 +4,15 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Utilities.ExpressionBuilder;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
+    using Constants = Obnotec.TISIS.ISOAnalyzer.Data.Constants;
     /// <summary>
     /// Represents the dt26 language NCE on SISO.
     /// </summary>

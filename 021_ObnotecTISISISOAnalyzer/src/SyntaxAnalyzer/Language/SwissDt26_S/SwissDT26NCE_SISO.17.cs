@@ -8,7 +8,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     using System.Linq;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Data;
-    using Obnotec.TISIS.ISOAnalyzer.Exceptions;
     using Functions.TurboMacros;
 
     public partial class SwissDT26NCE_SISO : ISOFanucTypeA

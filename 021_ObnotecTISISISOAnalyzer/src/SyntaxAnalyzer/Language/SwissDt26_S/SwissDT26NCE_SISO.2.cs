@@ -1,12 +1,6 @@
 using System.Collections.Generic;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Memory;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
-using Obnotec.TISIS.ISOAnalyzer.Functions.GFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.OtherFunctions;
-using Obnotec.TISIS.ISOAnalyzer.ISeriesFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ParameterFunctions;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S

@@ -1,14 +1,14 @@
+using Singletons;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.RSMachUp;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Entities;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using VariableValue = Obnotec.TISIS.ISOAnalyzer.Entities.VariableValue;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     public partial class SwissDT26NCE_SISO : ISOFanucTypeA {
 
         #region Protected Members

@@ -1,17 +1,11 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Obnotec.TISIS.EntryConsole.Common.CommonDialogs;
-using Obnotec.TISIS.EntryConsole.Common ;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Modal;
 
 using Obnotec.TISIS.ISOAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.Config.ISOLanguageDefinition;
-using Obnotec.TISIS.ISOAnalyzer.JSONUtils;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.IntepretableFunction.Local.General;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {

@@ -4,10 +4,6 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Messages;
-using Obnotec.TISIS.ISOAnalyzer.Data.Building;
-using Obnotec.TISIS.ISOAnalyzer.Tools;
-using Obnotec.TISIS.ISOAnalyzer.Logic;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S

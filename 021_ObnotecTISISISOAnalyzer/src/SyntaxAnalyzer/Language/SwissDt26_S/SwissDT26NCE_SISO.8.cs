@@ -2,22 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Singletons;
-using Obnotec.TISIS.ISOAnalyzer.Analyzer;
-using Obnotec.TISIS.ISOAnalyzer.Compensations;
-using Obnotec.TISIS.ISOAnalyzer.CoreData;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Milling;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Milling.Drilling;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Milling.Pocket;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Milling;
-using Obnotec.TISIS.ISOAnalyzer.GCommonInterpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Machine;
-using Obnotec.TISIS.ISOAnalyzer.Masters;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Utilities;
-using Obnotec.TISIS.ISOAnalyzer.WorkSpindleManagement;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {

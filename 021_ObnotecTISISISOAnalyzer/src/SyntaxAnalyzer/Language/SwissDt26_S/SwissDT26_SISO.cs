@@ -1,17 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.Data.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.DTMachine;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Codes;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.Translation;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Singletons;
 

@@ -12,7 +12,6 @@ using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.GTMachine;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.CC.cs;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 
@@ -208,7 +207,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGT13V3_6
                // The parameter is evaluated a second time here, with the same conversion as the
                // stored D. Only its first code element is used, and an empty list makes First()
                // throw.
-               switch (GetFunctionParameter<int>(param.Key, param.Value.First().EvaluateToDouble()))
+               switch (GetFunctionParameter<int>(param.Key, param.Value.First().EvaluateToDouble()).Value)
                {
                   // D values in 1000..1007 map to 1..8, and each group 10x0..10x3 maps to 0..3 on
                   // its own property. For example, D1012 sets ChangementOutil to 2. Any other D
@@ -289,7 +288,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGT13V3_6
                _Instance.SetProperty(ISOAnalyzer.SyntaxAnalyzer.Resources.Letters.D, GetFunctionParameter<int>(param.Key, param.Value.First().EvaluateToDouble()));
 
                // Only D1020..D1023 set Cmd, to 0..3. Other values leave Cmd unset.
-               switch (GetFunctionParameter<int>(param.Key, param.Value.First().EvaluateToDouble()))
+               switch (GetFunctionParameter<int>(param.Key, param.Value.First().EvaluateToDouble()).Value)
                {
                   case 1020:
                      _Instance.SetProperty("Cmd", 0);
@@ -324,7 +323,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGT13V3_6
                _Instance.SetProperty(ISOAnalyzer.SyntaxAnalyzer.Resources.Letters.D, GetFunctionParameter<int>(param.Key, param.Value.First().EvaluateToDouble()));
 
                // For G945, D1820..D1822 map to Cmd 0..2. Other values leave Cmd unset.
-               switch (GetFunctionParameter<int>(param.Key, param.Value.First().EvaluateToDouble()))
+               switch (GetFunctionParameter<int>(param.Key, param.Value.First().EvaluateToDouble()).Value)
                {
                   case 1820:
                      _Instance.SetProperty("Cmd", 0);

@@ -1,11 +1,7 @@
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.HMI;
-using Obnotec.TISIS.ISOAnalyzer.Controller;
-using Obnotec.TISIS.ISOAnalyzer.Machining;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.Functions.GFunctions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.NotImplemented;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ISIS.ISOAnalyzer;
-using ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data;

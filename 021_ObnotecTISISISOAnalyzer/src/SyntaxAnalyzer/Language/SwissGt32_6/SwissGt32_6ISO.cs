@@ -8,9 +8,7 @@
     using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.GTMachine;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-    using Obnotec.TISIS.ISOAnalyzer.ProgramElements;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
-    using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Tmc;
     using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 #endregion

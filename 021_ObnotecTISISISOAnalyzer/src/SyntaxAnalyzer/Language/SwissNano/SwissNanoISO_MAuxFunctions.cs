@@ -3,24 +3,14 @@ using System.Linq;
 using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Util;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Modality;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.Utilities;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.RelativeTransfer;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Spindle;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
-using Obnotec.TISIS.ISOAnalyzer.Functions.S.MAux.SwissNano;
-using Obnotec.TISIS.ISOAnalyzer.Functions.D.MAux.SwissNano;
-using Obnotec.TISIS.ISOAnalyzer.Functions.DP.MAuxT;
-using Obnotec.TISIS.ISOAnalyzer.Functions.S.MAuxT.SwissNano;
 
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.SwissNanoMachine;
-using Obnotec.TISIS.ISOAnalyzer.Functions.DP.MAuxs;
-using Obnotec.TISIS.ISOAnalyzer.Functions.W.MAux;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano
 {
@@ -430,7 +420,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano
                         }
                         // The speed is looked up in _SyntaxCodeElements under the child's element
                         // value. A child without a matching entry throws KeyNotFoundException.
-                        _Function.SelectionSpeed = GetFunctionParameter<int>(_Element.Key, _SyntaxCodeElements[_InternalElement.ElementValue].First().ElementValue);
+                        _Function.SelectionSpeed = GetFunctionParameter<int>(_Element.Key, _SyntaxCodeElements[_InternalElement.Address].First().ElementValue);
                     }
                 }
             }

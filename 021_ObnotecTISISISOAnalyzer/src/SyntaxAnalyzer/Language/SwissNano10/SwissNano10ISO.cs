@@ -7,8 +7,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.ISOLanguage.Swissnano10.Function.AuxiliaryFunction;
-using Obnotec.TISIS.ISOAnalyzer.ISOLanguage.Swissnano10.Function.WorkingGang;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang;
@@ -17,16 +15,8 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.WorkingGang;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Instruction.BasicInstruction;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Instruction.BasicInstruction.Arithmetic;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Instruction.Primitive;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.ISOLanguage.Fanuc.Function.AuxiliaryFunction;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Placeholders;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Function.M;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Function.M.AuxiliaryFunction;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano10
 {
     /// <summary>
@@ -34,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano10
     /// base with this machine's default variables, M and G function tables and cycle parameter
     /// decoders.
     /// </summary>
-    public class SwissNano10ISO : TMCISOLanguageSwissMachine2Channel
+    public partial class SwissNano10ISO : TMCISOLanguageSwissMachine2Channel
     {
         public SwissNano10ISO(int _NbChannel, Obnotec.TISIS.ISOAnalyzer.Data.Features.FeaturesManagementBase _Features) : base(_NbChannel, _Features)
         {
@@ -128,27 +118,27 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano10
             // are the same with or without it.
             if (Obnotec.TISIS.ISOAnalyzer.Data.Features.FeatureManagementUtilitariesExtension.IsSwisspingPinkOption(_Features))
             {
-                dictionary2.Add("M151", new TMCMRestli152DogsClosing());
-                dictionary2.Add("M152", new TMCMRestli152DogsClosing());
-                dictionary2.Add("M153", new TMCMRestli152DogsClosing());
+                dictionary2.Add("M151", TMCMRestli152DogsClosing());
+                dictionary2.Add("M152", TMCMRestli152DogsClosing());
+                dictionary2.Add("M153", TMCMRestli152DogsClosing());
             }
             else
             {
-                dictionary2.Add("M151", new TMCMRestli152WorkInProgressGuideClosing());
-                dictionary2.Add("M152", new TMCMRestli152WorkInProgressGuideClosing());
-                dictionary2.Add("M153", new TMCMRestli152WorkInProgressGuideClosing());
+                dictionary2.Add("M151", TMCMRestli152WorkInProgressGuideClosing());
+                dictionary2.Add("M152", TMCMRestli152WorkInProgressGuideClosing());
+                dictionary2.Add("M153", TMCMRestli152WorkInProgressGuideClosing());
             }
             // The back-shift codes come in pairs: the even code, or the code ending in 0, selects
             // the lower shift, and the next code selects the upper shift.
-            dictionary2.Add("M400", new TMCMUserDefinedFunctions());
-            dictionary2.Add("M6010", new TMCMLowerBackShift());
-            dictionary2.Add("M6012", new TMCMUpperBackShift());
-            dictionary2.Add("M10610", new TMCMLowerBackShift());
-            dictionary2.Add("M10611", new TMCMUpperBackShift());
-            dictionary2.Add("M10890", new TMCMLowerBackShift());
-            dictionary2.Add("M10891", new TMCMUpperBackShift());
-            dictionary2.Add("M10920", new TMCMLowerBackShift());
-            dictionary2.Add("M10921", new TMCMUpperBackShift());
+            dictionary2.Add("M400", TMCMUserDefinedFunctions());
+            dictionary2.Add("M6010", TMCMLowerBackShift());
+            dictionary2.Add("M6012", TMCMUpperBackShift());
+            dictionary2.Add("M10610", TMCMLowerBackShift());
+            dictionary2.Add("M10611", TMCMUpperBackShift());
+            dictionary2.Add("M10890", TMCMLowerBackShift());
+            dictionary2.Add("M10891", TMCMUpperBackShift());
+            dictionary2.Add("M10920", TMCMLowerBackShift());
+            dictionary2.Add("M10921", TMCMUpperBackShift());
             // Channels are numbered from 1. A channel the base left out gets a fresh copy of the
             // table. An existing channel is merged entry by entry.
             for (int i = 1; i <= _NbChannel; i++)
@@ -186,20 +176,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano10
             // holds two G4 entries.
             if (base.FI.CurrentMachineType == FeatureInformation.EnumTMCMachineType.Swissnano10)
             {
-                dictionary3.Add("G4", new TMCGInitPocketPart());
+                dictionary3.Add("G4", TMCGInitPocketPart());
             }
             else
             {
-                dictionary3.Add("G4", new TMCGPrecisionThroughTime());
+                dictionary3.Add("G4", TMCGPrecisionThroughTime());
             }
-            dictionary3.Add("G500", new TMCGMainSpindleDebarring());
+            dictionary3.Add("G500", TMCGMainSpindleDebarring());
             // G12 and G906 go only to the -2 table, not to each channel.
-            dictionary4.Add("G12", new TMCGCircularMoveCC());
-            dictionary2.Add("G904", new TMCGSetToolNumberAndCorrectorSwiss());
-            dictionary4.Add("G906", new G906IndexingNumberSwiss());
-            dictionary2.Add("G908", new G908CoolantActivationManagement());
-            dictionary2.Add("G923", new G923BackSpindleDebarringManagement());
-            dictionary2.Add("G945", new G945CleaningBackSpindleManagement());
+            dictionary4.Add("G12", TMCGCircularMoveCC());
+            dictionary2.Add("G904", new CounterSpindleWorkingGangSwissnanoMachine());
+            dictionary4.Add("G906", G906IndexingNumberSwiss());
+            dictionary2.Add("G908", new G908_PP_SwissNano_CoolantManagement());
+            dictionary2.Add("G923", new G923_PP_BASE_BasicExtractor_Management());
+            dictionary2.Add("G945", new G945_PP_SwissNano_CleaningBackSpindleManagement());
             // Entries go in one by one with Add, so a code the base already has under -1 throws.
             foreach (KeyValuePair<string, IInterpretableFunction> item in dictionary3)
             {

@@ -1,17 +1,16 @@
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.Data.Machine;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Program;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.SwissSt26;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
+using PositionCutting = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle.PositionCutting;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissST26
 {
@@ -19,7 +18,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissST26
    /// Adds this lathe model's G and M functions, macro-cycle decoders and program variables on top
    /// of the Fanuc type C language.
    /// </summary>
-   public class SwissST26ISO : ISOFanucTypeC
+   public partial class SwissST26ISO : ISOFanucTypeC
    {
       public SwissST26ISO(int _NbChannel, FeaturesManagementBase _Features)
          : base(_NbChannel, _Features)

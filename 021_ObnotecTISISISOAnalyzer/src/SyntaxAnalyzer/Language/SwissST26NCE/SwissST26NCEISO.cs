@@ -2,16 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Data.ErrorManagement;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.General;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.SwissSt26;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
+using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using InitialCutting = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle.InitialCutting;
 using PartFeeding = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle.PartFeeding;
 using PartPickOff = Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle.PartPickOff;
@@ -21,7 +20,7 @@ using TemperatureCompensationSensing = Obnotec.TISIS.ISOAnalyzer.Functions.Macro
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissST26NCE
 {
-    public class SwissST26NCEISO : ISOFanucTypeA
+    public partial class SwissST26NCEISO : ISOFanucTypeA
     {
         /// <summary>
         /// The channel count and features are passed to the base constructor, which builds the

@@ -6,7 +6,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Resources;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
@@ -14,7 +13,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCMachineLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 {
-	public class TMCISOLanguageAsiaMachine2Channel : TMCISOLanguageAsiaMachine
+	public partial class TMCISOLanguageAsiaMachine2Channel : TMCISOLanguageAsiaMachine
 	{
 
 
@@ -41,7 +40,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 			_FC1Functions.Add(TISISResources.KEYWORD_G701, new LatheReboundCycleFunction());
 			_FC1Functions.Add(TISISResources.KEYWORD_G702, new ProgramLoopFunction());
 			_FC1Functions.Add(TISISResources.KEYWORD_G701ACCELERATION, new LoopAccelerationFunction());
-			_FC1Functions.Add(TISISResources.KEYWORD_G980, new JumpFunction());
+			_FC1Functions.Add(TISISResources.KEYWORD_G980, new Functions.MacroB.Jumps.JumpFunction());
 			_FC1Functions.Add(TISISResources.KEYWORD_G981, new ProgramCallFunction());
 
 			_FC2Functions.Add(TISISResources.KEYWORD_G700, InstanceHolder21.Create());

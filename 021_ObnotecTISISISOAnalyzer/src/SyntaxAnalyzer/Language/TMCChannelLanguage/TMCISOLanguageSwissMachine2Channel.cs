@@ -6,12 +6,11 @@ using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCSwissMachine2Channel;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCMachineLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 {
-    public class TMCISOLanguageSwissMachine2Channel : TMCISOLanguageSwissMachine
+    public partial class TMCISOLanguageSwissMachine2Channel : TMCISOLanguageSwissMachine
     {
         #region Constructors
 

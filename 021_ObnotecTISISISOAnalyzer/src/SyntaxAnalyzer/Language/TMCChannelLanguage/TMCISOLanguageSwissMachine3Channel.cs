@@ -11,10 +11,11 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCMachineLanguage;
+using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AdjustGuidebushMachine;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 {
-    public class TMCISOLanguageSwissMachine3Channel : TMCISOLanguageSwissMachine
+    public partial class TMCISOLanguageSwissMachine3Channel : TMCISOLanguageSwissMachine
     {
         public TMCISOLanguageSwissMachine3Channel(int _NbChannel, FeaturesManagementBase _Features)
             : base(_NbChannel, _Features)

@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.AuxiliaryFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.AuxiliaryFunctions.AP;
-using Obnotec.TISIS.ISOAnalyzer.Functions.AuxiliaryFunctions.AP.Channel4;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MainFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MainFunctions.AP;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCMachineLanguage;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
@@ -14,7 +9,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
     /// <summary>
     /// Derived class of TMCISOLanguageSwissMachine which performs the definition of G&M functions specific to Swiss machine with 4 channels
     /// </summary>
-    public class TMCISOLanguageSwissMachine4Channel : TMCMachineLanguage.TMCISOLanguageSwissMachine
+    public partial class TMCISOLanguageSwissMachine4Channel : TMCMachineLanguage.TMCISOLanguageSwissMachine
     {
         #region Constructor
         /// <summary>
@@ -369,7 +364,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
             // than CalculateShiftingMoreThan2Channels.
             Functions.Shifting.CalculateShiftingMoreThan2Channels _Instance = (Functions.Shifting.CalculateShiftingMoreThan2Channels)_Function;
 
-            foreach (KeyValuePair<string, List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _CurrentCodeElement in _SyntaxCodeElements)
+            foreach (KeyValuePair<string, List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _CurrentCodeElement in _SyntaxCodeElements)
             {
                 if (_CurrentCodeElement.Key.Equals(InternalConstantManagement.D))
                 {
@@ -402,7 +397,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
             // InvalidCastException otherwise.
             Functions.TMCISOLanguageBase.AdjustGuidebushMachine.ManagementAjustableGuideBush _Instance = (Functions.TMCISOLanguageBase.AdjustGuidebushMachine.ManagementAjustableGuideBush)_Function;
 
-            foreach (KeyValuePair<string, List<SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _CurrentCodeElement in _SyntaxCodeElements)
+            foreach (KeyValuePair<string, List<Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _CurrentCodeElement in _SyntaxCodeElements)
             {
                 if (_CurrentCodeElement.Key.Equals(InternalConstantManagement.D))
                 {

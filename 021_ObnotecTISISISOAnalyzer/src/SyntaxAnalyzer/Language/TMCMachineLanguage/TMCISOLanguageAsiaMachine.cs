@@ -8,14 +8,13 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
-using Obnotec.TISIS.ISOAnalyzer.Utils;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCMachineLanguage
 {
 	/// <summary>
 	/// Class that implements the ISO language as used by the Obnotec TMC machines family.
 	/// </summary>
-	public class TMCISOLanguageAsiaMachine : TMCISOLanguageBase
+	public partial class TMCISOLanguageAsiaMachine : TMCISOLanguageBase
 	{
 		#region Constructors
 		public TMCISOLanguageAsiaMachine( int _NbChannel, FeaturesManagementBase _Features ) : base( _NbChannel, _Features )

@@ -1,16 +1,14 @@
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCMachineLanguage
 {
     using System.Collections.Generic;
-    using Obnotec.Common;
     using Obnotec.TISIS.ISOAnalyzer.Data;
     using Obnotec.TISIS.ISOAnalyzer.Data.Features;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
-    using Obnotec.TISIS.ISOAnalyzer.Pattern;
 
     /// <summary>
     ///     Class that implements a TMC language in the Swiss-type machine
     /// </summary>
-    public class TMCISOLanguageSwissMachine : TMCISOLanguageBase
+    public partial class TMCISOLanguageSwissMachine : TMCISOLanguageBase
     {
         /// <summary>
         ///     Initializes a new instance of the <see cref="TMCISOLanguageSwissMachine" /> class.

@@ -3,16 +3,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Extensions;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.ThreadingCycle;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ToolPaths.Rules;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.MachineProfileValues;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Profiles.Machines;
 
 #endregion
 

@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // The command text is upper-cased and parsed with the invariant culture, so a
                     // decimal point is read the same on any machine locale; a non-numeric command
                     // throws a FormatException here.
-                    _Function.IsValid = new FunctionParameter(ServiceLocator.StringResources.GetMessage(4855),
+                    _Function.IsValid = new Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double>(ServiceLocator.StringResources.GetMessage(4855),
                         Convert.ToDouble(_CodeElement.Command.ToString().ToUpper(), CultureInfo.InvariantCulture),
                         _CodeElement.Command);
                     _CodeElement.IsDecoded = ServiceLocator.EmbeddedDataReader.GetInt(20152) != 0;
@@ -93,7 +93,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             // If no entry set a parameter, IsValid is reset to a FunctionParameter built from the
             // key name alone, so callers always get a non-null parameter even when the block had
             // none.
-            if (!_Function.IsValid.ToBoolean()) _Function.IsValid = new FunctionParameter(ServiceLocator.StringResources.GetMessage(4855));
+            if (!_Function.IsValid.ToBoolean()) _Function.IsValid = new Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double>(ServiceLocator.StringResources.GetMessage(4855));
         }        
     }
 }

@@ -27,49 +27,49 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 // their elements unmarked and the cycle unchanged.
                 switch (syntaxElement.Key)
                 {
-                    case ISOLanguage.ThreadOverlap:
+                    case var _ when syntaxElement.Key == ISOLanguage.ThreadOverlap:
                         // Solape de rosca
                         g960.AsCycle().SetParameter(ISOLanguage.ThreadOverlap, GetFunctionParameter<int>(syntaxElement.Key, syntaxElement.Value.First()));
                         // First() throws InvalidOperationException if the key maps to an empty
                         // list.
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
-                    case ISOLanguage.PTOInicialXWorkingPlaneX:
+                    case var _ when syntaxElement.Key == ISOLanguage.PTOInicialXWorkingPlaneX:
                         // Coordenada en X del origen del plano de trabajo
                         g960.AsCycle().SetParameter(ISOLanguage.PTOInicialXWorkingPlaneX, GetFunctionParameter<double>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
-                    case ISOLanguage.PTOInicialYWorkingPlaneY:
+                    case var _ when syntaxElement.Key == ISOLanguage.PTOInicialYWorkingPlaneY:
                         // Coordenada en Y del origen del plano de trabajo
                         g960.AsCycle().SetParameter(ISOLanguage.PTOInicialYWorkingPlaneY, GetFunctionParameter<double>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
-                    case ISOLanguage.PTOInicialZWorkingPlaneZ:
+                    case var _ when syntaxElement.Key == ISOLanguage.PTOInicialZWorkingPlaneZ:
                         // Coordenada en Z del origen del plano de trabajo
                         g960.AsCycle().SetParameter(ISOLanguage.PTOInicialZWorkingPlaneZ, GetFunctionParameter<int>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
-                    case ISOLanguage.ProfundidadPasada:
+                    case var _ when syntaxElement.Key == ISOLanguage.ProfundidadPasada:
                         // Profundidad de la última pasada
                         g960.AsCycle().SetParameter(ISOLanguage.ProfundidadPasada, GetFunctionParameter<int>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
-                    case ISOLanguage.NumeroPasadas:
+                    case var _ when syntaxElement.Key == ISOLanguage.NumeroPasadas:
                         // Número de pasadas
                         g960.AsCycle().SetParameter(ISOLanguage.NumeroPasadas, GetFunctionParameter<double>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
-                    case ISOLanguage.Acabado:
+                    case var _ when syntaxElement.Key == ISOLanguage.Acabado:
                         // Acabado
                         g960.AsCycle().SetParameter(ISOLanguage.Acabado, GetFunctionParameter<double>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
-                    case ISOLanguage.AutoImprove:
+                    case var _ when syntaxElement.Key == ISOLanguage.AutoImprove:
                         // Mejora automatica
                         g960.AsCycle().SetParameter(ISOLanguage.AutoImprove, GetFunctionParameter<int>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
-                    case ISOLanguage.Offset:
+                    case var _ when syntaxElement.Key == ISOLanguage.Offset:
                         // Ajuste diametro fresa
                         g960.AsCycle().SetParameter(ISOLanguage.Offset, GetFunctionParameter<int>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);

@@ -1,12 +1,6 @@
 using System;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.ISOAnalyzer.Data.ISOStatic;
-using Obnotec.TISIS.ISOAnalyzer.Data.PostOutput;
-using Obnotec.TISIS.ISOAnalyzer.Interface;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.Liste;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Variable;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Variable.Liste;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {        

@@ -3,9 +3,6 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Operations;
-using Obnotec.TISIS.ISOAnalyzer.Mapping;
-using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Parameters;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 using Singletons;
 

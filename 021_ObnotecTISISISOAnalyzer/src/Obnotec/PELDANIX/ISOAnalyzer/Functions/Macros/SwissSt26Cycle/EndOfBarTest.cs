@@ -11,7 +11,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 {
     [Function(Name = "ISOAnalyzerEndOfBarTestFunctionName", Description = "ISOAnalyzerEndOfBarTestFunctionDescription", ShortName = "ISOAnalyzerEndOfBarTestFunctionShortName")]
-    public class EndOfBarTest : SimpleFunction
+    public partial class EndOfBarTest : SimpleFunction
     {
         /// <summary>
         /// Every parameter object exists before parsing starts, so a missing optional argument

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
     /// Function G933 - Threading cycle
     /// </summary>
     [FunctionAttribute(Name = "ISOAnalyzerG933_ThreadingCycle", HelpIdent = "G933")]
-    public class ThreadingCycle : SimpleFunction
+    public partial class ThreadingCycle : SimpleFunction
     {
         public ThreadingCycle() : base()
         {

@@ -5,14 +5,16 @@ using ISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.ISOLan
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.M;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.DTMachine;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
+using FeaturesManagementSwissDT13_5 = Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT13_5.FeaturesManagementSwissDT13_5;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 {
+    // SyntaxAnalyzer.Data is the namespace (the SyntaxAnalyzer class would hide it)
+    using SyntaxAnalyzer = Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer;
 
     /// <summary>
     /// Classe imlementant le language ISO du model SwissDn13_5

@@ -3,33 +3,14 @@ using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MCCLanguage;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.VW;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MCIFunction.Tool;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Macros.DT26;
-using Obnotec.TISIS.ISOAnalyzer.Data.MacroInterpolation;
-using Obnotec.TISIS.ISOAnalyzer.CommonModule;
 using System.Windows;
 using System.Windows.Threading;
-using Obnotec.PELDANIX.ISOAnalyzer.DataValidation.InvocationErrors;
-using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.Entities.PostingModes;
-using Obnotec.PELDANIX.ISOAnalyzer.Validator.SIAB;
-using Obnotec.PELDANIX.ISOAnalyzer.DataValidation;
-using Obnotec.PELDANIX.ISOAnalyzer.Interpolator;
-using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.CommonEntities;
-using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.Entities;
-using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.Entities.MachiningConditions;
-using Obnotec.PELDANIX.EventLogger;
-using Obnotec.PELDANIX.ISOAnalyzer.Functions.MCCLanguage.Tool;
-using Obnotec.PELDANIX.ISOAnalyzer.Validator.Exceptions;
-using Obnotec.PELDANIX.ISOAnalyzer.RichTree;
-using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.Entities.Tools;
-using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.Entities.MachiningStrategies;
-using Obnotec.PELDANIX.ISOAnalyzer.ModelConfiguration.CommonEntities.Tools;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 {
+    // the function classes of the Functions.TMCISOLanguageBase namespace (the TMCISOLanguageBase language class would hide it)
+    using TMCISOLanguageBase = Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
     public partial class SwissDT26SII_ISO_A : ISOFanucTypeA
     {
 

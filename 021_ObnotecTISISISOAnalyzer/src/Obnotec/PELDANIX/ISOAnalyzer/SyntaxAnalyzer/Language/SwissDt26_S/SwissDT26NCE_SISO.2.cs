@@ -6,7 +6,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
-	using Obnotec.PELDANIX.ISOAnalyzer.SyntaxAnalyzer.Language.TecnomatixMCIISO.Base;
 
 	public partial class SwissDT26NCE_SISO : ISOFanucTypeA
 	{

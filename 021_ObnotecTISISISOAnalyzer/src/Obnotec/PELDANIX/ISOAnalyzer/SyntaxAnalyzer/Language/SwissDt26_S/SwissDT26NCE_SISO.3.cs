@@ -48,34 +48,34 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 }
                 else if (_Element.Key == Dictionary[TAddress.C1])
                 {
-                    _G933Function.C = this.GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ToString());
+                    _G933Function.C(this.GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ToString()));
                     _Element.Value.First().Recognized = true;
                 }
                 else if (_Element.Key == Dictionary[TAddress.Q])
                 {
                     // Q is read as an integer, unlike the double parameters around it.
-                    _G933Function.Q = this.GetFunctionParameter<int>(_Element.Key, _Element.Value.First().ToString());
+                    _G933Function.Q(this.GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ToString()));
                     _Element.Value.First().Recognized = true;
                 }
                 else if (_Element.Key == Dictionary[TAddress.H])
                 {
                     // H is read as an integer too.
-                    _G933Function.H = this.GetFunctionParameter<int>(_Element.Key, _Element.Value.First().ToString());
+                    _G933Function.H(this.GetFunctionParameter<int>(_Element.Key, _Element.Value.First().ToString()));
                     _Element.Value.First().Recognized = true;
                 }
                 else if (_Element.Key == Dictionary[TAddress.J1])
                 {
-                    _G933Function.J = this.GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ToString());
+                    _G933Function.J(this.GetFunctionParameter<int>(_Element.Key, _Element.Value.First().ToString()));
                     _Element.Value.First().Recognized = true;
                 }
                 else if (_Element.Key == Dictionary[TAddress.R])
                 {
-                    _G933Function.R = this.GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ToString());
+                    _G933Function.R(this.GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ToString()));
                     _Element.Value.First().Recognized = true;
                 }
                 else if (_Element.Key == Dictionary[TAddress.D])
                 {
-                    _G933Function.D = this.GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ToString());
+                    _G933Function.D(this.GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ToString()));
                     _Element.Value.First().Recognized = true;
                 }
                 else if (_Element.Key == Dictionary[TAddress.U])
@@ -85,7 +85,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 }
                 else if (_Element.Key == Dictionary[TAddress.K])
                 {
-                    _G933Function.K = this.GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ToString());
+                    _G933Function.K(this.GetFunctionParameter<int>(_Element.Key, _Element.Value.First().ToString()));
                     _Element.Value.First().Recognized = true;
                 }
                 else if (_Element.Key == Dictionary[TAddress.V])
@@ -107,39 +107,39 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 _G933Function.EB = Convert.ToDouble(this.Dictionary[TAddress.EB]);
             }
 
-            if (!(_G933Function.C.IsFunctionParameterSet()))
+            if (!(_G933Function.C().IsFunctionParameterSet()))
             {
-                _G933Function.C = Convert.ToDouble(this.Dictionary[TAddress.C1]);
+                _G933Function.C(Convert.ToDouble(this.Dictionary[TAddress.C1]));
             }
 
-            if (!(_G933Function.Q.IsFunctionParameterSet()))
+            if (!(_G933Function.Q().IsFunctionParameterSet()))
             {
                 // Convert.ToInt32 rejects fractional text with FormatException, so the Q entry
                 // must hold an integer.
-                _G933Function.Q = Convert.ToInt32(this.Dictionary[TAddress.Q]);
+                _G933Function.Q(Convert.ToDouble(this.Dictionary[TAddress.Q]));
             }
 
-            if (!(_G933Function.H.IsFunctionParameterSet()))
+            if (!(_G933Function.H().IsFunctionParameterSet()))
             {
                 // The same integer rule applies to the H entry.
-                _G933Function.H = Convert.ToInt32(this.Dictionary[TAddress.H]);
+                _G933Function.H(Convert.ToInt32(this.Dictionary[TAddress.H]));
             }
 
-            if (!(_G933Function.J.IsFunctionParameterSet()))
+            if (!(_G933Function.J().IsFunctionParameterSet()))
             {
                 // Defaults come from the J1 and C1 entries for J and C, the same entries used to
                 // match those addresses in the loop.
-                _G933Function.J = Convert.ToDouble(this.Dictionary[TAddress.J1]);
+                _G933Function.J(Convert.ToInt32(this.Dictionary[TAddress.J1]));
             }
 
-            if (!(_G933Function.R.IsFunctionParameterSet()))
+            if (!(_G933Function.R().IsFunctionParameterSet()))
             {
-                _G933Function.R = Convert.ToDouble(this.Dictionary[TAddress.R]);
+                _G933Function.R(Convert.ToDouble(this.Dictionary[TAddress.R]));
             }
 
-            if (!(_G933Function.D.IsFunctionParameterSet()))
+            if (!(_G933Function.D().IsFunctionParameterSet()))
             {
-                _G933Function.D = Convert.ToDouble(this.Dictionary[TAddress.D]);
+                _G933Function.D(Convert.ToDouble(this.Dictionary[TAddress.D]));
             }
 
             if (!(_G933Function.U.IsFunctionParameterSet()))
@@ -147,9 +147,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 _G933Function.U = Convert.ToDouble(this.Dictionary[TAddress.U]);
             }
 
-            if (!(_G933Function.K.IsFunctionParameterSet()))
+            if (!(_G933Function.K().IsFunctionParameterSet()))
             {
-                _G933Function.K = Convert.ToDouble(this.Dictionary[TAddress.K]);
+                _G933Function.K(Convert.ToInt32(this.Dictionary[TAddress.K]));
             }
 
             if (!(_G933Function.V.IsFunctionParameterSet()))

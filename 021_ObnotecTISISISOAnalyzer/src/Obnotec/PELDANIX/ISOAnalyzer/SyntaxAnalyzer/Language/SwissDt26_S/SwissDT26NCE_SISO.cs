@@ -1,23 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.TISIS.ISOAnalyzer.AutomaticCodeGenerator;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
-using Obnotec.TISIS.ISOAnalyzer.Cycles.Threading;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.ClosureParameters;
-using Obnotec.TISIS.ISOAnalyzer.Functions.CoordinatedFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.MFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.PreparatoryFunctions;
-using Obnotec.TISIS.ISOAnalyzer.Helpers;
-using Obnotec.TISIS.ISOAnalyzer.MaterialRemovalEvaluation;
-using Obnotec.TISIS.ISOAnalyzer.Primitives;
-using Obnotec.TISIS.ISOAnalyzer.Primitives.Paths;
-using Obnotec.TISIS.ISOAnalyzer.SequenceInterpretation;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.User;
-using Obnotec.TISIS.ISOAnalyzer.WorkUnits;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
+
+namespace Obnotec.TISIS.ISOAnalyzer.Macros
+{
+    public abstract partial class MacroFunctionBase
+    {
+        /// <summary><see cref="Parameters"/> under the name the G975 decoder (TMCISOLanguageBase.26.cs) stores the cycle's parameters by.</summary>
+        public IDictionary<string, FunctionParameter> ExecutionParameters { get { return this.Parameters; } }
+    }
+}

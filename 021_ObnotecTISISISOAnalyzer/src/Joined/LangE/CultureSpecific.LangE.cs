@@ -1,0 +1,13 @@
+using System.Globalization;
+
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
+{
+    /// <summary>Number conversion in the culture of the user (TMCISOLanguageBase.21.cs).</summary>
+    internal static class CultureSpecific
+    {
+        internal static double StringToNumber(string _Text)
+        {
+            return double.Parse(_Text, NumberStyles.Float, CultureInfo.CurrentCulture);
+        }
+    }
+}

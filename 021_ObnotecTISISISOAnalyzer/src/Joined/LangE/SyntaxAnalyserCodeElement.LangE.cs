@@ -1,0 +1,14 @@
+using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
+
+namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
+{
+    /// <summary>Names the TMC decoders (TMCISOLanguageBase.5.cs, .21.cs) give the parsed element.</summary>
+    public partial class SyntaxAnalyserCodeElement
+    {
+        /// <summary>The code element the function parameter is read from (<see cref="CodeElement"/>).</summary>
+        public CodeElement FunctionParameter { get { return this.CodeElement; } }
+
+        /// <summary>The value text of the element.</summary>
+        public string Uid { get { return this.CodeElement.Value.Value; } }
+    }
+}

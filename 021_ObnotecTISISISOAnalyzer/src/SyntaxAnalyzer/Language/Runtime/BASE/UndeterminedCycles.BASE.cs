@@ -1,0 +1,15 @@
+// Cycle classes the base languages' decoder tables register a decoder for (PtoLanguageBase.4.cs, TMCISOLanguageBase.3.cs) and their
+// decoders cast to (PtoLanguageBase.10.cs, PtoLanguageBase.31.cs, TMCISOLanguageBase.25.cs), but that exist nowhere in the code base
+// (no cycle file, no function table creates them). Declared under these names on the UndeterminedFunction of the Swiss group:
+// creating or interpreting one throws ("target not determined").
+using Obnotec.TISIS.ISOAnalyzer.Functions;
+
+namespace Obnotec.TISIS.ISOAnalyzer.Cycles
+{
+    public class G930_ManagementWithoutMaterial : UndeterminedFunction { }
+    public class G936_WaveChipsBreaker : UndeterminedFunction { }
+    public class G936_PP_WaveChipsBreaker : UndeterminedFunction { }
+    public partial class G938_TwisterPlus : UndeterminedFunction { }
+    public class G974_AlphabeticalEngraving : UndeterminedFunction { }
+    public class G974_PP_AlphabeticalEngraving : UndeterminedFunction { }
+}

@@ -187,7 +187,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             functionsPerChannel.Add("75", new OscillationChipsBreaker());
             functionsPerChannel.Add("76", new OscillationChipsBreaker());
             functionsPerChannel.Add("82", new VariableSetter());
-            functionsPerChannel.Add("28", new AutomaticReferencePointReturnFunction());
+            functionsPerChannel.Add("28", new Functions.Moves.Reference.MoveAxesToReferenceFunction());
 
             for (int channelNumber = 1; channelNumber <= _NbChannel; channelNumber++)
             {
@@ -252,20 +252,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             functionsPerChannel.Add("57", new AngularIndexPerspective());
             functionsPerChannel.Add("62", new AngularIndexVelocity());
             functionsPerChannel.Add("00", new TurningCycleMove());
-            functionsPerChannel.Add("10", new LinearInterpolationFunction());
+            functionsPerChannel.Add("10", new NormalLinearMove());
             functionsPerChannel.Add("63", new TappingFunction());
             functionsPerChannel.Add("77", new SingleThreadCuttingCycle());
-            functionsPerChannel.Add("78", new MultipleThreadCuttingCycle());
-            functionsPerChannel.Add("79", new OutSideGrooveCyclePass());
-            functionsPerChannel.Add("86", new GrooveOnFaceCyclePass());
+            functionsPerChannel.Add("78", new MultipleThreadingCycle());
+            functionsPerChannel.Add("79", new DiameterGrooveCycle());
+            functionsPerChannel.Add("86", new GrooveOnFaceCycle());
             functionsPerChannel.Add("81", new ChannelResultFunction());
             functionsPerChannel.Add("88", new RepetitiveDrillingCycle());
             functionsPerChannel.Add("83", new DeepDrillingCycle());
             functionsPerChannel.Add("84", new TappingCycle());
             functionsPerChannel.Add("85", new BoringCycle());
             functionsPerChannel.Add("89", new BoringALesionCycle());
-            functionsPerChannel.Add("21", new ThreadingFunction());
-            functionsPerChannel.Add("33", new ThreadingG33Function());
+            functionsPerChannel.Add("21", new Functions.Moves.ThreadingCycle.ThreadingCycleMove());
+            functionsPerChannel.Add("33", new ThreadingLinearMove());
 
             for (int channelNumber = 1; channelNumber <= _NbChannel; channelNumber++)
             {

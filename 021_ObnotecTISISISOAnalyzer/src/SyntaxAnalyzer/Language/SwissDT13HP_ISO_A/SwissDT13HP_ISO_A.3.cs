@@ -98,7 +98,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 			Dictionary<string, IInterpretableFunction> AddOnAuxFunctions2 = new Dictionary<string, IInterpretableFunction>();
 			Dictionary<string, IInterpretableFunction> AddOnAuxFunctions9 = new Dictionary<string, IInterpretableFunction>();
 			AddOnAuxFunctions9.Add(new GCodeAddress(8392).StringValue, new G92SandMAxisPositionCommand());
-			AddOnAuxFunctions9.Add(new GCodeAddress(8397).StringValue, new G97SpindleSpeedCommand());
+			AddOnAuxFunctions9.Add(new GCodeAddress(8397).StringValue, new Functions.Mode.ConstantSurfaceSpeedFunctionOFF());
 			// AddOnAuxFunctions1 and AddOnAuxFunctions2 are never filled here, so these two loops
 			// add nothing.
 			foreach (KeyValuePair<string, IInterpretableFunction> Function in AddOnAuxFunctions1)

@@ -36,7 +36,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissST26NCE
             //PE: G29
             lPreCommonFunctions.Add("G29", new G29());
             //PE: G30
-            lPreCommonFunctions.Add("G30", new G30());
+            lPreCommonFunctions.Add("G30", new Functions.Moves.Reference.MoveAxesToSecondReferenceFunction());
 
             // Only channels CHANNEL_OFFSET, CHANNEL_OFFSET + CHANNEL_INCREMENT and so on up to
             // _NbChannel get G29 and G30. Each of those channels must already exist in the base

@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 			_FC1Functions.Add(TISISResources.KEYWORD_G702, new ProgramLoopFunction());
 			_FC1Functions.Add(TISISResources.KEYWORD_G701ACCELERATION, new LoopAccelerationFunction());
 			_FC1Functions.Add(TISISResources.KEYWORD_G980, new Functions.MacroB.Jumps.JumpFunction());
-			_FC1Functions.Add(TISISResources.KEYWORD_G981, new ProgramCallFunction());
+			_FC1Functions.Add(TISISResources.KEYWORD_G981, new Functions.SubProgramCall.SubProgramCall());
 
 			_FC2Functions.Add(TISISResources.KEYWORD_G700, InstanceHolder21.Create());
 			_FC2Functions.Add(TISISResources.KEYWORD_G702, InstanceHolder1029.Create());
@@ -49,7 +49,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 			_FC2Functions.Add(TISISResources.KEYWORD_G980, Holder13.Create());
 			// The second channel gets its own ProgramCallFunction instance, not the one registered
 			// for the first channel.
-			_FC2Functions.Add(TISISResources.KEYWORD_G981, new ProgramCallFunction());
+			_FC2Functions.Add(TISISResources.KEYWORD_G981, new Functions.SubProgramCall.SubProgramCall());
 			_FC2Functions.Add(TISISResources.KEYWORD_G981ROUND, SelfHolder0132.Create());
 
 			// This entry is keyed by a string read from resources rather than a keyword constant.

@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
             Dictionary<int, IDictionary<string, IInterpretableFunction>> oFunctionsSinglePerChannel = base.GetLanguageSpecificGAuxFunctions(_NbChannel);
 
             Dictionary<string, IInterpretableFunction> oFunctionsSingle = new Dictionary<string, IInterpretableFunction>();
-            oFunctionsSingle.Add(StringResources.GetMessage(8397), new G900C2Function());
+            oFunctionsSingle.Add(StringResources.GetMessage(8397), new ProgramInitialisationCounterSpindleChannel());
            
             // The base result must already hold an entry for every channel from 1 to _NbChannel.
             // Indexing a missing channel throws KeyNotFoundException, and a key that is already

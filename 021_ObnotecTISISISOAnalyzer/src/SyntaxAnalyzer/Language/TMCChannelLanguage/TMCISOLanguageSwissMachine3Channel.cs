@@ -109,7 +109,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
             Dictionary<String, IInterpretableFunction> spindle2Functions = new Dictionary<String, IInterpretableFunction>();
             Dictionary<String, IInterpretableFunction> spindle3Functions = new Dictionary<String, IInterpretableFunction>();
             // G215 : Spindle initialisation
-            main1Functions.Add("G215", new ProgramInitialisationCounterSpindle());
+            main1Functions.Add("G215", new ProgramInitialisationCounterSpindleChannel());
             //G8 : Calculation Guide Bush YAW - d3101
             main1Functions.Add("G8", new TISIS100SpindleInitGuideBush());
             //G9 : Calculation Guide Bush YAW - d3103

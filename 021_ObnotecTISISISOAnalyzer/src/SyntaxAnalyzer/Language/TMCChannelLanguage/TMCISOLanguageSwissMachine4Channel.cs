@@ -136,8 +136,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
             _Channel4Config.Add(MCISOLanguageBase.InternalConstantManagement.G02, new G02_ScrewingPhase_Channel4());
             _Channel4Config.Add(MCISOLanguageBase.InternalConstantManagement.G305, new G305_Channel4());
             // G900 is registered only on channels 2 and 4, each with its own instance.
-            _Channel2Config.Add(MCISOLanguageBase.InternalConstantManagement.G900, new G900_CounterSpindleChannel());
-            _Channel4Config.Add(MCISOLanguageBase.InternalConstantManagement.G900, new G900_CounterSpindleChannel());
+            _Channel2Config.Add(MCISOLanguageBase.InternalConstantManagement.G900, new Functions.TMCISOLanguageBase.ProgramInitialisationCounterSpindleChannel());
+            _Channel4Config.Add(MCISOLanguageBase.InternalConstantManagement.G900, new Functions.TMCISOLanguageBase.ProgramInitialisationCounterSpindleChannel());
             #endregion
 
             // Each per-channel set is merged into the table with that fixed index. Any duplicate

@@ -3,7 +3,8 @@
 // the code shows (no decoder, no neighbouring dialect with a readable table naming another class for the code). Each is
 // declared under the name the language uses, on the UndeterminedFunction of the Swiss group (Runtime/SWISS/UndeterminedFunctions.SWISS.cs),
 // so the table compiles and the language can be created; creating or interpreting one of them throws NotSupportedException
-// ("target not determined").
+// ("target not determined"). Names that stand in the code under another name are not declared here: their tables create the
+// existing class (ISOFanucTypeA 10/21/28/33/78/79/86, the Swiss 2/3/4-channel languages' G900/G215, the Asia G981).
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
     // PtoLanguageBase.6.cs
@@ -13,22 +14,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     // ISOFanucTypeA.cs
     public class AngularIndexPerspective : UndeterminedFunction { }
     public class AngularIndexVelocity : UndeterminedFunction { }
-    public class AutomaticReferencePointReturnFunction : UndeterminedFunction { }
     public class BAxisFunction : UndeterminedFunction { }
     public class BoringALesionCycle : UndeterminedFunction { }
     public class BoringCycle : UndeterminedFunction { }
     public class DeepDrillingCycle : UndeterminedFunction { }
-    public class GrooveOnFaceCyclePass : UndeterminedFunction { }
-    public class LinearInterpolationFunction : UndeterminedFunction { }
-    public class MultipleThreadCuttingCycle : UndeterminedFunction { }
-    public class OutSideGrooveCyclePass : UndeterminedFunction { }
     public class ProgramStopFunction : UndeterminedFunction { }
     public class RepetitiveDrillingCycle : UndeterminedFunction { }
     public class SingleThreadCuttingCycle : UndeterminedFunction { }
     public class TappingCycle : UndeterminedFunction { }
     public class TappingFunction : UndeterminedFunction { }
-    public class ThreadingFunction : UndeterminedFunction { }
-    public class ThreadingG33Function : UndeterminedFunction { }
     public class VariableSetter : UndeterminedFunction { }
 
     // TMCISOLanguageSwissMachine4Channel.cs
@@ -43,7 +37,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class G303_Channel2 : UndeterminedFunction { }
     public class G304_Channel2 : UndeterminedFunction { }
     public class G305_Channel4 : UndeterminedFunction { }
-    public class G900_CounterSpindleChannel : UndeterminedFunction { }
     public class M82_Channel1 : UndeterminedFunction { }
     public class M82_Channel3 : UndeterminedFunction { }
     public class M82_Channel3_30000 : UndeterminedFunction { }
@@ -84,7 +77,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class PinspotCloseFunction : UndeterminedFunction { }
     public class PinspotOpenFunction : UndeterminedFunction { }
     public class PositionnedSpindleStopFunction : UndeterminedFunction { }
-    public class ProgramCallFunction : UndeterminedFunction { }
     public class ProgramEndWithMemoryResetFunction : UndeterminedFunction { }
     public class ProgramLoopFunction : UndeterminedFunction { }
     public class TChangeFunction : UndeterminedFunction { }
@@ -118,7 +110,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class G600C2Function : UndeterminedFunction { }
     public class G610C2Function : UndeterminedFunction { }
     public class G610C2FunctionSingle : UndeterminedFunction { }
-    public class G900C2Function : UndeterminedFunction { }
     public class G966C2Function : UndeterminedFunction { }
     public class G983C2Function : UndeterminedFunction { }
     public class M152Function : UndeterminedFunction { }
@@ -140,7 +131,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class CounterSpindleinParallel : UndeterminedFunction { }
     public class CounterSpindleinSeries : UndeterminedFunction { }
     public class CounterSpindleinStop : UndeterminedFunction { }
-    public class ProgramInitialisationCounterSpindle : UndeterminedFunction { }
     public class ReturnMobileGuideSF4 : UndeterminedFunction { }
     public class ReturnMobileGuideSF4Type2 : UndeterminedFunction { }
     public class TISIS100CalculationCenteringY : UndeterminedFunction { }

@@ -58,7 +58,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissST26NCE
     }
 
     public class G29 : UndeterminedFunction { }
-    public class G30 : UndeterminedFunction { }
     public class M10IncreaseTailstockForce : UndeterminedFunction { }
     public class M10Release : UndeterminedFunction { }
     public class M17PartCheck : UndeterminedFunction { }

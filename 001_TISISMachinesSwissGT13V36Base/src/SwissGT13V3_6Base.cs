@@ -16,7 +16,7 @@ namespace TISIS.Machines.SwissGT13V3_6Base
 	using Obnotec.TISIS.Database;
 	using Obnotec.TISIS.Database.ArticleRules;
 	using TISIS.MachineBackend.Common.Enums;
-	using SolroTro.ServiceInterface.DataModel.MachineInfos;
+	using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
     /// <summary>
     /// Registered with MEF as an IMachine export, so it is found by composition and not by direct
@@ -67,7 +67,7 @@ namespace TISIS.Machines.SwissGT13V3_6Base
                                                            // 339 fall outside it.
                                                            Type = EnumAxisType.Linear,
                                                            IsProgrammable = true,
-                                                           Direction = EnumAxisDirection.FollowingCartesian,
+                                                           Direction = EnumAxisDirection.X,
                                                            UsualName = "X",
                                                            TableName = "X",
                                                            Name = "X",
@@ -86,7 +86,7 @@ namespace TISIS.Machines.SwissGT13V3_6Base
                                                        {
                                                            Type = EnumAxisType.Linear,
                                                            IsProgrammable = true,
-                                                           Direction = EnumAxisDirection.FollowingCartesian,
+                                                           Direction = EnumAxisDirection.Z,
                                                            UsualName = "Z",
                                                            TableName = "Z",
                                                            Name = "Z",
@@ -128,7 +128,7 @@ namespace TISIS.Machines.SwissGT13V3_6Base
 
         public override EnumLicenseOptions LicenseOption
         {
-            get { return EnumLicenseOptions.Standard; }
+            get { return EnumLicenseOptions.STD_MACHINES; }
         }
         public override IList<Location> Locations
         {
@@ -384,7 +384,7 @@ namespace TISIS.Machines.SwissGT13V3_6Base
                                                                    MaximumRotationSpeed = 6000,
                                                                    Number = 1,
                                                                    PathNumber = 1,
-                                                                   SpindleType = EnumSpindleType.MainSpindle,
+                                                                   SpindleType = EnumSpindleType.Material,
                                                                    LimitUsingSpeedSpindle = new LimitUsingSpeedSpindle
                                                                                                 {
                                                                                                     PurcentTimePossibiltyUsing = 30,
@@ -397,27 +397,27 @@ namespace TISIS.Machines.SwissGT13V3_6Base
 
         public override Obnotec.DNCLib.EnumMachineType DncLibMachineType
         {
-            get { return Obnotec.DNCLib.EnumMachineType.SwissGT13V3_6; }
+            get { return Obnotec.DNCLib.EnumMachineType.SWISSGT13_6; }
         }
 
         public override EnumMachineTemplates EnumMachineTemplate
         {
-            get { return EnumMachineTemplates.SwissGT13V3_6; }
+            get { return EnumMachineTemplates.GT13_6; }
         }
 
         public override EnumMachineType TRIMachineType
         {
-            get { return EnumMachineType.SwissGT13V3_6; }
+            get { return EnumMachineType.GT13_6; }
         }
 
         public override Obnotec.DNCLib.EnumMachineSubtype ParentMachineSubtype
         {
-            get { return Obnotec.DNCLib.EnumMachineSubtype.AdvancedTool; }
+            get { return Obnotec.DNCLib.EnumMachineSubtype.None; }
         }
 
         public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype
         {
-            get { return Obnotec.DNCLib.EnumMachineSubtype.FA3_6; }
+            get { return Obnotec.DNCLib.EnumMachineSubtype.SwissGT13V3_6Base; }
         }
 
         /// <summary>
@@ -431,7 +431,7 @@ namespace TISIS.Machines.SwissGT13V3_6Base
 
         public override EnumMachineFamily MachineFamily
         {
-            get { return EnumMachineFamily.Swiss; }
+            get { return EnumMachineFamily.SwissGT; }
         }
 
         public override int MastercamId
@@ -491,7 +491,7 @@ namespace TISIS.Machines.SwissGT13V3_6Base
 
         public override EnumPostProcessor PostProcessor
         {
-            get { return EnumPostProcessor.CommonTela; }
+            get { return EnumPostProcessor.IsoOutput; }
         }
 
         public override IList<Channel> Channels

@@ -90,6 +90,8 @@ namespace TISIS.MachineBackend.Common.Enums
         SWISSDECO36_GA = 1213121,
         SwissNano = 1107011,
         SwissNano7 = 1107211,
-        SwissNano10 = 1107411
+        SwissNano10 = 1107411,
+        // Template of the Swiss ST26 NCE machine (plug-in 046), under the number DNCLib.EnumMachineType.SWISSST26_NCE and MachineInfos.EnumMachineType.SwissST26_NCE give it.
+        TEMPLATE_SWISSST26NCE = 1108012
     }
 }

@@ -15,7 +15,7 @@ using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.Database.ArticleRules;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features.EvoDECO10_10;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using ISOTextEditor.Data;
 
 namespace TISIS.Machines.EvoDeco10ISO_10
@@ -44,7 +44,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 {
                     Type = EnumAxisType.Linear,
                     IsProgrammable = true,
-                    Direction = EnumAxisDirection.PX,
+                    Direction = EnumAxisDirection.X,
                     UsualName = "X1",
                     TableName = "X1",
                     Name = "X11",
@@ -79,7 +79,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                new Axis
                 {
                     Type = EnumAxisType.Linear, IsProgrammable = true,
-                    Direction = EnumAxisDirection.PY,
+                    Direction = EnumAxisDirection.Y,
                     UsualName = "Y",
                     TableName = "Y",
                     Name = "Y1",
@@ -97,7 +97,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 {
                     Type = EnumAxisType.Linear,
                     IsProgrammable = true,
-                    Direction = EnumAxisDirection.PX,
+                    Direction = EnumAxisDirection.X,
                     UsualName = "X2",
                     TableName = "X2",
                     Name = "X11",
@@ -131,9 +131,9 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 },
                new Axis
                 {
-                    Type = EnumAxisType.Rotary,
+                    Type = EnumAxisType.RotaryAxis,
                     IsProgrammable = false,
-                    Direction = EnumAxisDirection.C_Positif,
+                    Direction = EnumAxisDirection.C,
                     UsualName = "C2",
                     TableName = "C2",
                     Name = "C2",
@@ -152,7 +152,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 {
                     Type = EnumAxisType.Linear,
                     IsProgrammable = true,
-                    Direction = EnumAxisDirection.PX,
+                    Direction = EnumAxisDirection.X,
                     UsualName = "X3",
                     TableName = "X3",
                     Name = "X11",
@@ -170,7 +170,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 {
                     Type = EnumAxisType.Linear,
                     IsProgrammable = true,
-                    Direction = EnumAxisDirection.PY,
+                    Direction = EnumAxisDirection.Y,
                     UsualName = "Z3",
                     TableName = "Z3",
                     Name = "Y1",
@@ -186,7 +186,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 },
                new Axis
                 {
-                    Type = EnumAxisType.Rotary,
+                    Type = EnumAxisType.RotaryAxis,
                     IsProgrammable = false,
                     Direction = EnumAxisDirection.C_Elevation,
                     UsualName = "C3",
@@ -206,7 +206,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 {
                     Type = EnumAxisType.Linear,
                     IsProgrammable = true,
-                    Direction = EnumAxisDirection.PX,
+                    Direction = EnumAxisDirection.X,
                     UsualName = "X4",
                     TableName = "X4",
                     Name = "X11",
@@ -242,7 +242,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 {
                     Type = EnumAxisType.Linear,
                     IsProgrammable = true,
-                    Direction = EnumAxisDirection.PY,
+                    Direction = EnumAxisDirection.Y,
                     UsualName = "Y4",
                     TableName = "Y4",
                     Name = "Y1",
@@ -258,7 +258,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 },
                new Axis
                 {
-                    Type = EnumAxisType.Rotary,
+                    Type = EnumAxisType.RotaryAxis,
                     IsProgrammable = true,
                     Direction = EnumAxisDirection.C_Elevation,
                     UsualName = "C4",
@@ -277,9 +277,9 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 },
                new Axis
                 {
-                    Type = EnumAxisType.Rotary,
+                    Type = EnumAxisType.RotaryAxis,
                     IsProgrammable = false,
-                    Direction = EnumAxisDirection.C_Positif,
+                    Direction = EnumAxisDirection.C,
                     UsualName = "C3",
                     TableName = "C3",
                     Name = "C2",
@@ -296,7 +296,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 },
                new Axis
                 {
-                    Type = EnumAxisType.Rotary,
+                    Type = EnumAxisType.RotaryAxis,
                     IsProgrammable = true,
                     Direction = EnumAxisDirection.C_Elevation,
                     UsualName = "C1",
@@ -315,9 +315,9 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                 },
                  new Axis
                 {
-                    Type = EnumAxisType.Rotary,
+                    Type = EnumAxisType.RotaryAxis,
                     IsProgrammable = false,
-                    Direction = EnumAxisDirection.C_Positif,
+                    Direction = EnumAxisDirection.C,
                     UsualName = "C4",
                     TableName = "C4",
                     Name = "C2",
@@ -484,7 +484,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                         Number = 1,
                         PathNumber = 1,
                         AssociateRotaryAxisName = "C1",
-                        SpindleType = EnumSpindleType.MaterialSpindle
+                        SpindleType = EnumSpindleType.Material
                     },
                     new Spindle
                     {
@@ -496,7 +496,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                         Number = 21,
                         PathNumber = 2,
                         AssociateRotaryAxisName = "C2",
-                        SpindleType = EnumSpindleType.ToolSpindle
+                        SpindleType = EnumSpindleType.Tool
                     },
                     new Spindle
                     {
@@ -508,7 +508,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                         Number = 31,
                         PathNumber = 3,
                         AssociateRotaryAxisName = "C3",
-                        SpindleType = EnumSpindleType.ToolSpindle
+                        SpindleType = EnumSpindleType.Tool
                     },
                     new Spindle
                     {
@@ -520,7 +520,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                         Number = 41,
                         PathNumber = 4,
                         AssociateRotaryAxisName = "C4",
-                        SpindleType = EnumSpindleType.ToolSpindle
+                        SpindleType = EnumSpindleType.Tool
                     },
                     new Spindle
                     {
@@ -532,7 +532,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
                         Number = 4,
                         PathNumber = 4,
                         AssociateRotaryAxisName = "C4",
-                        SpindleType = EnumSpindleType.MaterialSpindle
+                        SpindleType = EnumSpindleType.Material
                     }
                 });
             }
@@ -587,10 +587,10 @@ namespace TISIS.Machines.EvoDeco10ISO_10
             {
                 return m_ToolSystems ?? (m_ToolSystems = new List<ToolSystem>
                 {
-                    new ToolSystem{ Identifier = 1, Type = EnumToolSystemType.Cartesian, DisplayGroup = 1, DisplayPosition = 1, ImagePath = "Machines/DE2/Tool_1.jpg", Description = "Tool loader 1", PathNumber = 1, DefaultPresetterXFormulaNumber = 1, DefaultPresetterYFormulaNumber = 0, DefaultPresetterZFormulaNumber = 0 },
-                    new ToolSystem{ Identifier = 2, Type = EnumToolSystemType.Cartesian, DisplayGroup = 2, DisplayPosition = 1, ImagePath = "Machines/DE2/Tool_2.jpg", Description = "Tool loader 2", PathNumber = 2, DefaultPresetterXFormulaNumber = 1, DefaultPresetterYFormulaNumber = 2, DefaultPresetterZFormulaNumber = 0 },
-                    new ToolSystem{ Identifier = 3, Type = EnumToolSystemType.Cartesian, DisplayGroup = 3, DisplayPosition = 1, ImagePath = "Machines/DE2/Tool_1.jpg", Description = "Tool loader 3", PathNumber = 3, DefaultPresetterXFormulaNumber = 0, DefaultPresetterYFormulaNumber = 0, DefaultPresetterZFormulaNumber = 0 },
-                    new ToolSystem{ Identifier = 4, Type = EnumToolSystemType.Cartesian, DisplayGroup = 4, DisplayPosition = 1, ImagePath = "Machines/DE2/Tool_2.jpg", Description = "Tool loader 3 lower", PathNumber = 4, DefaultPresetterXFormulaNumber = 0, DefaultPresetterYFormulaNumber = 0, DefaultPresetterZFormulaNumber = 3 }
+                    new ToolSystem{ Identifier = 1, Type = EnumToolSystemType.XYZ, DisplayGroup = 1, DisplayPosition = 1, ImagePath = "Machines/DE2/Tool_1.jpg", Description = "Tool loader 1", PathNumber = 1, DefaultPresetterXFormulaNumber = 1, DefaultPresetterYFormulaNumber = 0, DefaultPresetterZFormulaNumber = 0 },
+                    new ToolSystem{ Identifier = 2, Type = EnumToolSystemType.XYZ, DisplayGroup = 2, DisplayPosition = 1, ImagePath = "Machines/DE2/Tool_2.jpg", Description = "Tool loader 2", PathNumber = 2, DefaultPresetterXFormulaNumber = 1, DefaultPresetterYFormulaNumber = 2, DefaultPresetterZFormulaNumber = 0 },
+                    new ToolSystem{ Identifier = 3, Type = EnumToolSystemType.XYZ, DisplayGroup = 3, DisplayPosition = 1, ImagePath = "Machines/DE2/Tool_1.jpg", Description = "Tool loader 3", PathNumber = 3, DefaultPresetterXFormulaNumber = 0, DefaultPresetterYFormulaNumber = 0, DefaultPresetterZFormulaNumber = 0 },
+                    new ToolSystem{ Identifier = 4, Type = EnumToolSystemType.XYZ, DisplayGroup = 4, DisplayPosition = 1, ImagePath = "Machines/DE2/Tool_2.jpg", Description = "Tool loader 3 lower", PathNumber = 4, DefaultPresetterXFormulaNumber = 0, DefaultPresetterYFormulaNumber = 0, DefaultPresetterZFormulaNumber = 3 }
 
                 });
             }
@@ -598,17 +598,17 @@ namespace TISIS.Machines.EvoDeco10ISO_10
 
         public override Obnotec.DNCLib.EnumMachineType DncLibMachineType
         {
-            get { return Obnotec.DNCLib.EnumMachineType.ISO_10_20_21; }
+            get { return Obnotec.DNCLib.EnumMachineType.EVODECO10ISO_10; }
         }
 
         public override EnumMachineTemplates EnumMachineTemplate
         {
-            get { return EnumMachineTemplates.ISO_10_20_21; }
+            get { return EnumMachineTemplates.EVODECO10ISO_10; }
         }
 
-        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType { get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.ISO_10_20_21; } }
+        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType { get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.EVODECO10ISO_10; } }
 
-        public override EnumMachineSubtype ParentMachineSubtype { get { return EnumMachineSubtype.NONE; } }
+        public override EnumMachineSubtype ParentMachineSubtype { get { return EnumMachineSubtype.None; } }
 
         public override EnumMachineSubtype MachineSubtype
         {

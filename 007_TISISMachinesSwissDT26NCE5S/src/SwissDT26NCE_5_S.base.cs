@@ -15,13 +15,12 @@ using Obnotec.TISIS.Common.License;
 using ISOTextEditor.Data;
 using Axis = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis;
 using EnumAxisDirection = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisDirection;
-using EnumAxisMovement = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisMovement;
 using EnumAxisType = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisType;
 using Location = Obnotec.TISIS.Database.Model.Location;
 using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
 using Obnotec.DNCLib;
 using TISIS.MachineBackend.Common.Enums;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using Obnotec.TISIS.Common.Model;
 
 namespace TISIS.Machines.SwissDT26NCE_5_S
@@ -62,7 +61,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
                 return m_Axes ?? (m_Axes = new List<Axis>
                 {
                     new Axis {
-						Type = EnumAxisType.Rectilinear,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						Direction = EnumAxisDirection.Negative,
 						UsualName = StrAxisX1,
@@ -79,7 +78,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 						IncrementalName = "XI1SM",
 					},
                     new Axis {
-						Type = EnumAxisType.Rectilinear,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						Direction = EnumAxisDirection.Positive,
 						UsualName = "Z1",
@@ -96,9 +95,9 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 						IncrementalName = "ZI1SM",
 					},
                     new Axis {
-						Type = EnumAxisType.Rectilinear,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
-						Direction = EnumAxisDirection.Undetermined,
+						Direction = EnumAxisDirection.NoDirection,
 						UsualName = StrAxisM1,
 						TableName = StrAxisM1,
 						Name = StrMachineSM,
@@ -113,7 +112,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 						IncrementalName = "XI2SM",
 					},
                     new Axis {
-						Type = EnumAxisType.Rectilinear,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						Direction = EnumAxisDirection.Positive,
 						UsualName = StrAxisM1_2,
@@ -130,7 +129,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 						IncrementalName = "ZI1SM",
 					},
                     new Axis {
-						Type = EnumAxisType.Rectilinear,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						Direction = EnumAxisDirection.Negative,
 						UsualName = StrAxisX2,
@@ -147,9 +146,9 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 						IncrementalName = "XI1SM"
 					},
                     new Axis {
-                    	Type = EnumAxisType.Rotary,
+                    	Type = EnumAxisType.RotaryAxis,
 						IsProgrammable = true,
-						Direction = EnumAxisDirection.Rotary,
+						Direction = EnumAxisDirection.C,
 						UsualName = StrAxisC1,
 						TableName = StrAxisC1,
 						Name = StrAxisC,
@@ -165,9 +164,9 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 						AssociateSpindleName = StrAxisSS
 					},
                     new Axis {
-                    	Type = EnumAxisType.Rotary,
+                    	Type = EnumAxisType.RotaryAxis,
 						IsProgrammable = true,
-						Direction = EnumAxisDirection.Rotary,
+						Direction = EnumAxisDirection.C,
 						UsualName = "C2",
 						TableName = "C2",
 						Name = StrAxisC,
@@ -219,7 +218,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
         }
         public override Obnotec.DNCLib.EnumMachineType DncLibMachineType
         {
-            get { return Obnotec.DNCLib.EnumMachineType.eMachineTypeSwissDT26NCE_5_S; }
+            get { return Obnotec.DNCLib.EnumMachineType.SWISSDT26NCE_S; }
         }
 
         /// <exclude />
@@ -229,7 +228,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
         }
         public override EnumMachineFamily MachineFamily
         {
-            get { return EnumMachineFamily.SwissType; }
+            get { return EnumMachineFamily.SwissDT; }
         }
         public override string MachineTreeFileName
         {
@@ -286,7 +285,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 
         public override EnumPostProcessor PostProcessor
         {
-            get { return EnumPostProcessor.None; }
+            get { return EnumPostProcessor.IsoOutput; }
         }
 
         public override IList<Channel> Channels
@@ -427,7 +426,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 					        Number = 1,
 					        PathNumber = 1,
                             AssociateRotaryAxisName = "C1",
-                            SpindleType = EnumSpindleType.Main,
+                            SpindleType = EnumSpindleType.Material,
                         },
                     new Spindle ()
 				        {
@@ -439,7 +438,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 					        Number = 4,
 					        PathNumber = 2,
                             AssociateRotaryAxisName = "C2",
-                            SpindleType = EnumSpindleType.Main,
+                            SpindleType = EnumSpindleType.Material,
                         },
                     new Spindle ()
 				        {
@@ -450,7 +449,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 					        MaximumRotationSpeed = 6000,
 					        Number = 11,
 					        PathNumber = 1,
-                            SpindleType = EnumSpindleType.Sub,
+                            SpindleType = EnumSpindleType.Tool,
                         },
                     new Spindle ()
 				        {
@@ -461,7 +460,7 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 					        MaximumRotationSpeed = 7500,
 					        Number = 51,
 					        PathNumber = 2,
-                            SpindleType = EnumSpindleType.Sub,
+                            SpindleType = EnumSpindleType.Tool,
                         }
                 });
             }
@@ -526,24 +525,24 @@ namespace TISIS.Machines.SwissDT26NCE_5_S
 
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType
         {
-            get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.DT26NCE_5_S; }
+            get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.DT26SNCE_5; }
         }
 
         public override EnumMachineTemplates EnumMachineTemplate
         {
-            get { return EnumMachineTemplates.SwissDT26NCE_5_S; }
+            get { return EnumMachineTemplates.DT26SNCE_5; }
         }
 
         /// <exclude />
         public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype
         {
-            get { return EnumMachineSubtype.eMachineSubtypeSwissDT26NCE_5_S; }
+            get { return EnumMachineSubtype.SwissDT26NCE_S; }
         }
 
         /// <exclude />
         public override EnumMachineSubtype ParentMachineSubtype
         {
-            get { return EnumMachineSubtype.eMachineSubtypeSwissDT26NCE2; }
+            get { return EnumMachineSubtype.None; }
         }
 
         public override bool WithoutToolArticle

@@ -13,7 +13,7 @@ using Obnotec.TISIS.Database.ArticleRules;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissGT32_6;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using TISIS.MachineBackend.Common.Enums;
 using SolroTro.ServiceInterface.DataModel;
 using ISOTextEditor.Data;
@@ -68,7 +68,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						UsualName = "X1",
 						TableName = "X1",
 						Name = "X",
-						Type = EnumAxisType.AXIS_LINEAR,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						ReferenceProgram = 32,
 						ReferenceMachine = 124,
@@ -77,7 +77,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						LimitPositionMax = 167.5,
 						RapidFeedSpeed = 20000,
 						IsDiameterAxis = true,
-						Direction = EnumAxisDirection.EAD_POSITIVE,
+						Direction = EnumAxisDirection.X,
 						PathNumber = 1,
                         IncrementalName = "U1"
                     },
@@ -86,7 +86,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						UsualName = "Y1",
 						TableName = "Y1",
 						Name = "Y",
-						Type = EnumAxisType.AXIS_LINEAR,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						ReferenceProgram = 32,
 						ReferenceMachine = 32,
@@ -95,7 +95,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						LimitPositionMax = 33,
 						RapidFeedSpeed = 20000,
 						IsDiameterAxis = false,
-						Direction = EnumAxisDirection.EAD_LEFT_HAND,
+						Direction = EnumAxisDirection.Y,
 						PathNumber = 1,
                         IncrementalName = "V1"
                     },
@@ -104,7 +104,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						UsualName = "Z1",
 						TableName = "Z1",
 						Name = "Z",
-						Type = EnumAxisType.AXIS_LINEAR,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						ReferenceProgram = 0,
 						ReferenceMachine = 349,
@@ -113,7 +113,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						LimitPositionMax = 349.5,
 						RapidFeedSpeed = 20000,
 						IsDiameterAxis = false,
-						Direction = EnumAxisDirection.EAD_RIGTH_HAND,
+						Direction = EnumAxisDirection.Z,
 						PathNumber = 1,
                         IncrementalName = "W1"
                     },
@@ -122,7 +122,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						UsualName = "C1",
 						TableName = "C1",
 						Name = "X",
-						Type = EnumAxisType.AXIS_LINEAR,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						ReferenceProgram = 0,
 						ReferenceMachine = 0,
@@ -131,7 +131,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						LimitPositionMax = 390,
 						RapidFeedSpeed = 20000,
 						IsDiameterAxis = true,
-						Direction = EnumAxisDirection.EAD_POSITIVE,
+						Direction = EnumAxisDirection.X,
 						PathNumber = 2,
                         IncrementalName = "U1"
                     },
@@ -140,7 +140,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						UsualName = "Y2",
 						TableName = "Y2",
 						Name = "Y",
-						Type = EnumAxisType.AXIS_LINEAR,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						ReferenceProgram = 0,
 						ReferenceMachine = -50,
@@ -149,7 +149,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						LimitPositionMax = 0.5,
 						RapidFeedSpeed = 20000,
 						IsDiameterAxis = false,
-						Direction = EnumAxisDirection.EAD_LEFT_HAND,
+						Direction = EnumAxisDirection.Y,
 						PathNumber = 2,
                         IncrementalName = "V1"
                     },
@@ -158,7 +158,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						UsualName = "Z2",
 						TableName = "Z2",
 						Name = "Z",
-						Type = EnumAxisType.AXIS_LINEAR,
+						Type = EnumAxisType.Linear,
 						IsProgrammable = true,
 						ReferenceProgram = 0,
 						ReferenceMachine = 349,
@@ -167,7 +167,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						LimitPositionMax = 349.5,
 						RapidFeedSpeed = 20000,
 						IsDiameterAxis = false,
-						Direction = EnumAxisDirection.EAD_RIGTH_HAND,
+						Direction = EnumAxisDirection.Z,
 						PathNumber = 2,
                         IncrementalName = "W1"
                     },
@@ -176,7 +176,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						UsualName = "S1",
 						TableName = "S1",
 						Name = "S",
-						Type = EnumAxisType.AXIS_STANDARD,
+						Type = EnumAxisType.SpindleAxis,
 						IsProgrammable = true,
 						ReferenceProgram = 0,
 						ReferenceMachine = 0,
@@ -185,7 +185,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						LimitPositionMax = 0,
 						RapidFeedSpeed = 3600000,
 						IsDiameterAxis = false,
-						Direction = EnumAxisDirection.EAD_NONE,
+						Direction = EnumAxisDirection.NoDirection,
 						PathNumber = 1,
 						IncrementalName = "U0",
 						AssociateSpindleName = "S1"
@@ -195,7 +195,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						UsualName = "S2",
 						TableName = "S2",
 						Name = "S",
-						Type = EnumAxisType.AXIS_STANDARD,
+						Type = EnumAxisType.SpindleAxis,
 						IsProgrammable = true,
 						ReferenceProgram = 0,
 						ReferenceMachine = 0,
@@ -204,7 +204,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						LimitPositionMax = 0,
 						RapidFeedSpeed = 3600000,
 						IsDiameterAxis = false,
-						Direction = EnumAxisDirection.EAD_NONE,
+						Direction = EnumAxisDirection.NoDirection,
 						PathNumber = 2,
 						IncrementalName = "U0",
 						AssociateSpindleName = "S4"
@@ -742,7 +742,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						Number = 1,
 						PathNumber = 1,
 						AssociateRotaryAxisName = "S1",
-						SpindleType = EnumSpindleType.EST_HOLE
+						SpindleType = EnumSpindleType.Material
 					},
 					new Spindle()
 					{
@@ -753,7 +753,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						MaximumRotationSpeed = 6000,
 						Number = 11,
 						PathNumber = 1,
-						SpindleType = EnumSpindleType.EST_NORMAL
+						SpindleType = EnumSpindleType.Tool
 					},
 					new Spindle()
 					{
@@ -765,7 +765,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						Number = 4,
 						PathNumber = 2,
 						AssociateRotaryAxisName = "S2",
-						SpindleType = EnumSpindleType.EST_HOLE
+						SpindleType = EnumSpindleType.Material
 					},
 					new Spindle()
 					{
@@ -776,7 +776,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 						MaximumRotationSpeed = 6000,
 						Number = 51,
 						PathNumber = 2,
-						SpindleType = EnumSpindleType.EST_NORMAL
+						SpindleType = EnumSpindleType.Tool
 					}
 				});
 			}
@@ -904,7 +904,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 		/// </summary>
 		public override Obnotec.DNCLib.EnumMachineType DncLibMachineType
 		{
-			get { return Obnotec.DNCLib.EnumMachineType.GENERIC; }
+			get { return Obnotec.DNCLib.EnumMachineType.SWISSGT32_6; }
 		}
 
 		/// <summary>
@@ -912,7 +912,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 		/// </summary>
 		public override EnumMachineTemplates EnumMachineTemplate
 		{
-			get { return EnumMachineTemplates.GenericMill; }
+			get { return EnumMachineTemplates.GT32_6; }
 		}
 
 		/// <summary>
@@ -920,7 +920,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 		/// </summary>
 		public override EnumMachineType TRIMachineType
 		{
-			get { return EnumMachineType.Generic; }
+			get { return EnumMachineType.GT32_6; }
 		}
 
 		/// <summary>
@@ -928,7 +928,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 		/// </summary>
 		public override Obnotec.DNCLib.EnumMachineSubtype ParentMachineSubtype
 		{
-			get { return Obnotec.DNCLib.EnumMachineSubtype.GENERAL; }
+			get { return Obnotec.DNCLib.EnumMachineSubtype.None; }
 		}
 
 		/// <summary>
@@ -938,7 +938,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 		{
 			get
 			{
-				return Obnotec.DNCLib.EnumMachineSubtype.GT32_6;
+				return Obnotec.DNCLib.EnumMachineSubtype.SwissGT32_6Base;
 			}
 		}
 
@@ -955,7 +955,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 		/// </summary>
 		public override EnumMachineFamily MachineFamily
 		{
-			get { return EnumMachineFamily.Mil; }
+			get { return EnumMachineFamily.SwissGT; }
 		}
 
 		/// <summary>
@@ -1054,7 +1054,7 @@ namespace TISIS.Machines.SwissGT32_6Base
 		/// </summary>
 		public override EnumPostProcessor PostProcessor
 		{
-			get { return EnumPostProcessor.None; }
+			get { return EnumPostProcessor.IsoOutput; }
 		}
 
 		/// <summary>

@@ -3,15 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Features;
-using Obnotec.ISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using Obnotec.TISIS.Common.License;
 using Obnotec.TISIS.Common.Model;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.ArticleRules;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using Axis = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis;
 using Channel = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Channel;
 using ToolsReferencePointGeometry = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.ToolsReferencePointGeometry;
@@ -120,7 +119,7 @@ namespace TISIS.Machines.EvoDeco16ISO_10
          },
          new Axis
          {
-            Type = EnumAxisType.Rotary,
+            Type = EnumAxisType.RotaryAxis,
             IsProgrammable = false,
             Direction = EnumAxisDirection.Clockwise,
             UsualName = "Cs1",
@@ -139,7 +138,7 @@ namespace TISIS.Machines.EvoDeco16ISO_10
          },
          new Axis
          {
-            Type = EnumAxisType.Rotary,
+            Type = EnumAxisType.RotaryAxis,
             IsProgrammable = true,
             Direction = EnumAxisDirection.Indexed,
             UsualName = "Cs2",
@@ -199,7 +198,7 @@ namespace TISIS.Machines.EvoDeco16ISO_10
          },
          new Axis
          {
-            Type = EnumAxisType.Rotary,
+            Type = EnumAxisType.RotaryAxis,
             IsProgrammable = false,
             Direction = EnumAxisDirection.Clockwise,
             UsualName = "Cs1",
@@ -258,7 +257,7 @@ namespace TISIS.Machines.EvoDeco16ISO_10
          },
          new Axis
          {
-            Type = EnumAxisType.Rotary,
+            Type = EnumAxisType.RotaryAxis,
             IsProgrammable = false,
             Direction = EnumAxisDirection.Clockwise,
             UsualName = "Cs1",
@@ -277,7 +276,7 @@ namespace TISIS.Machines.EvoDeco16ISO_10
          },
          new Axis
          {
-            Type = EnumAxisType.Rotary,
+            Type = EnumAxisType.RotaryAxis,
             IsProgrammable = false,
             Direction = EnumAxisDirection.Indexed,
             UsualName = "Cs2",
@@ -354,7 +353,7 @@ namespace TISIS.Machines.EvoDeco16ISO_10
          },
          new Axis
          {
-            Type = EnumAxisType.Rotary,
+            Type = EnumAxisType.RotaryAxis,
             IsProgrammable = false,
             Direction = EnumAxisDirection.Clockwise,
             UsualName = "Cs1",
@@ -391,7 +390,7 @@ namespace TISIS.Machines.EvoDeco16ISO_10
          },
          new Axis
          {
-            Type = EnumAxisType.Rotary,
+            Type = EnumAxisType.RotaryAxis,
             IsProgrammable = true,
             Direction = EnumAxisDirection.Indexed,
             UsualName = "Ys1",
@@ -1307,11 +1306,11 @@ namespace TISIS.Machines.EvoDeco16ISO_10
                                                           }
                                                        });
 
-      public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.EvoDeco16ISO_10;
+      public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.EVODECO16ISO_10;
 
-      public override TISIS.MachineBackend.Common.Enums.EnumMachineTemplates EnumMachineTemplate => TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.EvoDeco16ISO_10;
+      public override TISIS.MachineBackend.Common.Enums.EnumMachineTemplates EnumMachineTemplate => TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.EVODECO16ISO_10;
 
-      public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.EvoDeco16ISO_10;
+      public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.EVODECO16ISO_10;
 
       public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.None;
 
@@ -1321,7 +1320,7 @@ namespace TISIS.Machines.EvoDeco16ISO_10
 
       public override bool DefaultMachine => true;
 
-      public override EnumMachineFamily MachineFamily => EnumMachineFamily.EvoDeco;
+      public override EnumMachineFamily MachineFamily => EnumMachineFamily.EvoDECO;
 
       public override int MastercamId => 0;
 

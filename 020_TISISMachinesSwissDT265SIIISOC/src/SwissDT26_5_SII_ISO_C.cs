@@ -14,7 +14,7 @@ using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.ArticleRules;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using TISIS.MachineBackend.Common.Enums;
 
 namespace TISIS.Machines.SwissDT26_5_SII_ISO_C
@@ -124,7 +124,7 @@ namespace TISIS.Machines.SwissDT26_5_SII_ISO_C
                     PathNumber = 2, IncrementalName = "I",
                 }, 
                 new Axis    {
-                    Type = EnumAxisType.Rotary ,
+                    Type = EnumAxisType.RotaryAxis ,
                     UsualName = "C",
                     TableName = "C",
                     Name = "B1",
@@ -142,7 +142,7 @@ namespace TISIS.Machines.SwissDT26_5_SII_ISO_C
                 }, 
                 new Axis
                 {
-                    Type = EnumAxisType.Rotary ,
+                    Type = EnumAxisType.RotaryAxis ,
                     UsualName = "Cb",
                     TableName = "Cb",
                     Name = "B1",
@@ -171,7 +171,7 @@ namespace TISIS.Machines.SwissDT26_5_SII_ISO_C
         /// </summary>
         public override ILanguage Language => new SwissDT26SII_ISO_C(2, FeatureManagement);
 
-        public override EnumLicenseOptions LicenseOption => EnumLicenseOptions.AdvancedEdition;
+        public override EnumLicenseOptions LicenseOption => EnumLicenseOptions.ADV_MACHINES;
 
         public override IList<Location> Locations
         {
@@ -239,10 +239,10 @@ namespace TISIS.Machines.SwissDT26_5_SII_ISO_C
             // 1, "Cb" for path 2), and the counter spindles name none.
             get => m_Spindles ?? (m_Spindles = new List<Spindle>()
             {
-                new Spindle{UsualName = "B1", Name = "B1", SpindleTableName = "B1", MinimumRotationSpeed = -10000, MaximumRotationSpeed = 10000, Number = 1, PathNumber = 1, AssociateRotaryAxisName = "C", SpindleType =  EnumSpindleType.Main},
-                new Spindle{ UsualName = "B2", Name = "B2", SpindleTableName = "B2", MinimumRotationSpeed = -8000,  MaximumRotationSpeed = 8000, Number = 4, PathNumber = 2, AssociateRotaryAxisName = "Cb", SpindleType = EnumSpindleType.Main},
-                new Spindle{UsualName = "CSP1", Name = "CSP1", SpindleTableName = "CSP1", MinimumRotationSpeed = -6000,  MaximumRotationSpeed = 6000, Number = 11, PathNumber = 1, SpindleType =  EnumSpindleType.Counter},
-                new Spindle{UsualName = "CSP2", Name = "CSP2", SpindleTableName = "CSP2", MinimumRotationSpeed = -7500,  MaximumRotationSpeed = 7500, Number = 51, PathNumber = 2, SpindleType =  EnumSpindleType.Counter}
+                new Spindle{UsualName = "B1", Name = "B1", SpindleTableName = "B1", MinimumRotationSpeed = -10000, MaximumRotationSpeed = 10000, Number = 1, PathNumber = 1, AssociateRotaryAxisName = "C", SpindleType =  EnumSpindleType.Material},
+                new Spindle{ UsualName = "B2", Name = "B2", SpindleTableName = "B2", MinimumRotationSpeed = -8000,  MaximumRotationSpeed = 8000, Number = 4, PathNumber = 2, AssociateRotaryAxisName = "Cb", SpindleType = EnumSpindleType.Material},
+                new Spindle{UsualName = "CSP1", Name = "CSP1", SpindleTableName = "CSP1", MinimumRotationSpeed = -6000,  MaximumRotationSpeed = 6000, Number = 11, PathNumber = 1, SpindleType =  EnumSpindleType.Tool},
+                new Spindle{UsualName = "CSP2", Name = "CSP2", SpindleTableName = "CSP2", MinimumRotationSpeed = -7500,  MaximumRotationSpeed = 7500, Number = 51, PathNumber = 2, SpindleType =  EnumSpindleType.Tool}
             });
         }
 
@@ -266,7 +266,7 @@ namespace TISIS.Machines.SwissDT26_5_SII_ISO_C
         #endregion Properties
         #region MachineParameters
 
-        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.Brother_SB358_DitTc;
+        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.SWISSDT26_SII;
 
         #endregion MachineParameters
 
@@ -274,7 +274,7 @@ namespace TISIS.Machines.SwissDT26_5_SII_ISO_C
 
         public override bool DefaultMachine => true;
 
-        public override EnumMachineFamily MachineFamily => EnumMachineFamily.Lathe;
+        public override EnumMachineFamily MachineFamily => EnumMachineFamily.SwissDT;
 
         public override int MastercamId => 0;
         public override int MastercamBusinessFamilyLicense => 0;
@@ -296,7 +296,7 @@ namespace TISIS.Machines.SwissDT26_5_SII_ISO_C
 
         public override double MaximalAngleContinuousMode => 175;
 
-        public override EnumPostProcessor PostProcessor => EnumPostProcessor.None;
+        public override EnumPostProcessor PostProcessor => EnumPostProcessor.IsoOutput;
 
         #endregion MachineConfiguration
 
@@ -404,13 +404,13 @@ namespace TISIS.Machines.SwissDT26_5_SII_ISO_C
 
         public override double ToolCallTime => 0.14;
 
-        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.Brother_SB358;
+        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.DT26_SII;
 
-        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.Brother_SB358_DitTc;
+        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISSDT26_SII;
 
-        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.DoublePathMachine;
+        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.None;
 
-        public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.DoublePathDitTc;
+        public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.SwissDT26_SII;
 
         public override IList<string> ACBPlusFunctionPossibleAxes => new List<string> { "Z", "X", "Xb" };
 

@@ -50,7 +50,7 @@ namespace TISIS.Machines.CT20CE_5Base
           new Axis() { /* XM */
             // PathNumber decides which program path moves this axis. IncrementalName is the letter
             // used for incremental moves on that path.
-            Type = EnumAxisType.Translation,
+            Type = EnumAxisType.Linear,
             IsProgrammable = true,
             Direction = EnumAxisDirection.YToFront,
             UsualName = "XM",
@@ -66,7 +66,7 @@ namespace TISIS.Machines.CT20CE_5Base
             IncrementalName="U",     
             },
           new Axis() { /* ZM */
-            Type = EnumAxisType.Translation,
+            Type = EnumAxisType.Linear,
             IsProgrammable = true,
             Direction = EnumAxisDirection.ZToLeft,
             UsualName = "ZM",
@@ -82,7 +82,7 @@ namespace TISIS.Machines.CT20CE_5Base
             IncrementalName="W",       
             },
           new Axis() { /* XA1 */
-            Type = EnumAxisType.Translation,
+            Type = EnumAxisType.Linear,
             IsProgrammable = true,
             Direction = EnumAxisDirection.YToBack,
             UsualName = "XA1",
@@ -98,7 +98,7 @@ namespace TISIS.Machines.CT20CE_5Base
             IncrementalName="U",       
             },
           new Axis() { /* YA1 */
-            Type = EnumAxisType.Translation,
+            Type = EnumAxisType.Linear,
             IsProgrammable = true,
             Direction = EnumAxisDirection.YToBack,
             UsualName = "YA1",
@@ -114,7 +114,7 @@ namespace TISIS.Machines.CT20CE_5Base
             IncrementalName="U",
             },
           new Axis() { /* B5 */
-            Type = EnumAxisType.Angular,
+            Type = EnumAxisType.RotaryAxis,
             IsProgrammable = true,
             Direction=EnumAxisDirection.AngularDirection,
             UsualName="B5",
@@ -131,7 +131,7 @@ namespace TISIS.Machines.CT20CE_5Base
             AssociateSpindleName="G-SPINDLE",
             },
           new Axis() { /* B13 */
-            Type = EnumAxisType.Angular,
+            Type = EnumAxisType.RotaryAxis,
             IsProgrammable = true,
             Direction=EnumAxisDirection.AngularDirection,
             UsualName="B13",
@@ -638,12 +638,12 @@ namespace TISIS.Machines.CT20CE_5Base
     /// </summary>
     public override TISIS.MachineBackend.Common.Enums.EnumMachineTemplates EnumMachineTemplate
     {
-      get { return TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.CT20CE_5; }
+      get { return TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.CT20_5; }
     }
 
     public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType
     {
-      get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.CT20CE_5; }
+      get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.CT20_5; }
     }
 
     public override EnumMachineSubtype ParentMachineSubtype

@@ -133,7 +133,7 @@ namespace TISIS.Machines.SwissDECO36_TBase
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Rotary,
+                        Type = EnumAxisType.RotaryAxis,
                         IsProgrammable = false,
                         Direction = EnumAxisDirection.X|  EnumAxisDirection.C,
                         UsualName = "B",
@@ -150,7 +150,7 @@ namespace TISIS.Machines.SwissDECO36_TBase
                         IsDiameterAxis = false,
                         PathNumber=2,
                         IncrementalName = "Xual:A:WB",
-                        ValueType =EnumAxisValueType.Word,
+                        ValueType =EnumAxisValueType.Discrete,
                         AllowedPositions=new Dictionary<double, string>{{0,"CARRE"}, {30, "-D1"}, {60, "-60"},{90,"CWB"} , {120, "120"}, {150, "150"}, {180,"HEXA"},{210, "210"}, {240, "-60"},{270,"DNWB"},{300,"300"}, {330, "-D26"} },
                         AllowedPositionsPeriod=360,
                         Power =20,
@@ -427,7 +427,7 @@ namespace TISIS.Machines.SwissDECO36_TBase
                         Number=21,
                         AssociateRotaryAxisName="Ys",
                         SpindleSpeedingDurationFunction=SpindleTurretToolDuration,
-                        SpindleType=EnumSpindleType.ElectronicHead
+                        SpindleType=EnumSpindleType.Tool
                     }
                 });
             }
@@ -473,7 +473,7 @@ namespace TISIS.Machines.SwissDECO36_TBase
         {
             get
             {
-                return EnumMachineType.T36;
+                return EnumMachineType.SwissDECO36_9;
             }
         }
         #endregion
@@ -594,7 +594,7 @@ namespace TISIS.Machines.SwissDECO36_TBase
         {
             get
             {
-                return EnumPostProcessor.SwissDECO36_TBase;
+                return EnumPostProcessor.PtoOutput;
             }
         }
         #endregion
@@ -695,14 +695,14 @@ namespace TISIS.Machines.SwissDECO36_TBase
         {
             get
             {
-                return TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.SwissDECO36_TBase;
+                return TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.SWISSDECO36_T;
             }
         }
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType
         {
             get
             {
-                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissDECO36_TBase;
+                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISSDECO36_T;
             }
         }
 
@@ -710,12 +710,12 @@ namespace TISIS.Machines.SwissDECO36_TBase
 		public override EnumMachineSubtype ParentMachineSubtype
 		{
 			// This model derives from the listed parent subtype.
-			get { return EnumMachineSubtype.SwissNano_Reception38_T25; }
+			get { return EnumMachineSubtype.None; }
 		}
 
         public override EnumMachineSubtype MachineSubtype
         {
-            get { return EnumMachineSubtype.SwissDECO_T36; }
+            get { return EnumMachineSubtype.SwissDECO36_TBase; }
         }
         /// <summary>
         /// Up to 50 wear entries per channel.

@@ -57,21 +57,21 @@ namespace TISIS.Machines.SwissDT38_5
                 // backed by table names X3, Y3 and Z3.
                 return m_Axes = m_Axes ?? new List<Axis>() {
 
-                    new Axis{Type = EnumAxisType.AxeLineaire, UsualName="X1", TableName="X1", Name="MINT01", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=71.07, RapidFeedSpeed=40000.0, IsDiameterAxis=true, PathNumber=1,Direction = EnumAxisDirection.Positif, IncrementalName="XD1"},
-                    new Axis{Type = EnumAxisType.AxeLineaire, UsualName="X2", TableName="X2", Name="MINT02", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=70.0, RapidFeedSpeed=40000.0, IsDiameterAxis=true, PathNumber=1,Direction = EnumAxisDirection.Positif, IncrementalName="XD2"},
-                    new Axis{Type = EnumAxisType.AxeLineaire, UsualName="uX5", TableName="X3", Name="MINT03", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=50.0, RapidFeedSpeed=40000.0, IsDiameterAxis=true, PathNumber=1,Direction = EnumAxisDirection.Positif, IncrementalName="uXD5"},
+                    new Axis{Type = EnumAxisType.Linear, UsualName="X1", TableName="X1", Name="MINT01", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=71.07, RapidFeedSpeed=40000.0, IsDiameterAxis=true, PathNumber=1,Direction = EnumAxisDirection.Positive, IncrementalName="XD1"},
+                    new Axis{Type = EnumAxisType.Linear, UsualName="X2", TableName="X2", Name="MINT02", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=70.0, RapidFeedSpeed=40000.0, IsDiameterAxis=true, PathNumber=1,Direction = EnumAxisDirection.Positive, IncrementalName="XD2"},
+                    new Axis{Type = EnumAxisType.Linear, UsualName="uX5", TableName="X3", Name="MINT03", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=50.0, RapidFeedSpeed=40000.0, IsDiameterAxis=true, PathNumber=1,Direction = EnumAxisDirection.Positive, IncrementalName="uXD5"},
 
-                    new Axis{Type = EnumAxisType.AxeLineaire, UsualName="Y1"   , TableName="Y1"      , Name="MINT04", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-20.0, LimitPositionMax=20.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="Y1"},
-                    new Axis{Type = EnumAxisType.AxeLineaire, UsualName="Y2"   , TableName="Y2"      , Name="MINT05", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-8.46, LimitPositionMax=14.446, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=2, IncrementalName="Y2"},
-                    new Axis{Type = EnumAxisType.AxeLineaire, UsualName="uY5"   , TableName="Y3"      , Name="MINT06", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-5.0, LimitPositionMax=5.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="uY5"},
+                    new Axis{Type = EnumAxisType.Linear, UsualName="Y1"   , TableName="Y1"      , Name="MINT04", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-20.0, LimitPositionMax=20.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="Y1"},
+                    new Axis{Type = EnumAxisType.Linear, UsualName="Y2"   , TableName="Y2"      , Name="MINT05", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-8.46, LimitPositionMax=14.446, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=2, IncrementalName="Y2"},
+                    new Axis{Type = EnumAxisType.Linear, UsualName="uY5"   , TableName="Y3"      , Name="MINT06", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-5.0, LimitPositionMax=5.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="uY5"},
 
-                    new Axis{Type = EnumAxisType.AxeLineaire, UsualName="Z1"   , TableName="Z1"      , Name="MINT07", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-2910.41, LimitPositionMax=0.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="Z1"},
-                    new Axis{Type = EnumAxisType.AxeLineaire, UsualName="Z2"   , TableName="Z2"      , Name="MINT08", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-2938.95, LimitPositionMax=0.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=2, IncrementalName="Z2"},
-                    new Axis{Type = EnumAxisType.AxeLineaire, UsualName="uZ5"  , TableName="Z3"     , Name="MINT09", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-244.210, LimitPositionMax=0.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="uZD5"},
+                    new Axis{Type = EnumAxisType.Linear, UsualName="Z1"   , TableName="Z1"      , Name="MINT07", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-2910.41, LimitPositionMax=0.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="Z1"},
+                    new Axis{Type = EnumAxisType.Linear, UsualName="Z2"   , TableName="Z2"      , Name="MINT08", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-2938.95, LimitPositionMax=0.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=2, IncrementalName="Z2"},
+                    new Axis{Type = EnumAxisType.Linear, UsualName="uZ5"  , TableName="Z3"     , Name="MINT09", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-244.210, LimitPositionMax=0.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="uZD5"},
 
-                    new Axis{Type = EnumAxisType.AxeRotatif, UsualName="B1"      , TableName="B1", Name="MINT10", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=180.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="B1", AssociateSpindleName="MSP01"},
-                    new Axis{Type = EnumAxisType.AxeRotatif, UsualName="B2"      , TableName="B2", Name="MINT11", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=180.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="B2", AssociateSpindleName="MSP03"},
-                    new Axis{Type = EnumAxisType.AxeRotatif, UsualName="C1"      , TableName="C1", Name="MINT12", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-12870.0, LimitPositionMax=12870.0, RapidFeedSpeed=8000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="", RotaryAxisDirection = new List<double>(){1000,3000,6000}},
+                    new Axis{Type = EnumAxisType.RotaryAxis, UsualName="B1"      , TableName="B1", Name="MINT10", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=180.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="B1", AssociateSpindleName="MSP01"},
+                    new Axis{Type = EnumAxisType.RotaryAxis, UsualName="B2"      , TableName="B2", Name="MINT11", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=0.0, LimitPositionMax=180.0, RapidFeedSpeed=40000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="B2", AssociateSpindleName="MSP03"},
+                    new Axis{Type = EnumAxisType.RotaryAxis, UsualName="C1"      , TableName="C1", Name="MINT12", IsProgrammable=true, ReferenceProgram=1000, ReferenceMachine=3000, SecondReferenceMachine=6000.0, LimitPositionMin=-12870.0, LimitPositionMax=12870.0, RapidFeedSpeed=8000.0, IsDiameterAxis=false, PathNumber=1, IncrementalName="", RotaryAxisDirection = new List<double>(){1000,3000,6000}},
                 };
             }
         }
@@ -255,10 +255,10 @@ namespace TISIS.Machines.SwissDT38_5
                 // the rotary axes whose AssociateSpindleName points back to MSP01 and MSP03, so
                 // the two sides must be edited together.
                 return m_Spindles = m_Spindles ?? new List<Spindle>() {
-                    new Spindle { UsualName="MSP01", Name="MSP01", SpindleTableName="MSP01", MinimumRotationSpeed=5, MaximumRotationSpeed=9000, Number=1, PathNumber=1, AssociateRotaryAxisName="B1", SpindleType= EnumSpindleType.Principale},
-                    new Spindle { UsualName="MSP03", Name="MSP03", SpindleTableName="MSP03", MinimumRotationSpeed=5, MaximumRotationSpeed=9000, Number=4, PathNumber=1, AssociateRotaryAxisName="B2", SpindleType= EnumSpindleType.Principale},
-                    new Spindle { UsualName="GB01", Name="GB01", SpindleTableName="GB01", MinimumRotationSpeed=5, MaximumRotationSpeed=9000, Number=2, PathNumber=2, SpindleType= EnumSpindleType.Principale},  //int1 pour GB
-                    new Spindle { UsualName="MSP02", Name="MSP02", SpindleTableName="MSP02", MinimumRotationSpeed=5, MaximumRotationSpeed=9000, Number=3, PathNumber=1, SpindleType= EnumSpindleType.Principale},
+                    new Spindle { UsualName="MSP01", Name="MSP01", SpindleTableName="MSP01", MinimumRotationSpeed=5, MaximumRotationSpeed=9000, Number=1, PathNumber=1, AssociateRotaryAxisName="B1", SpindleType= EnumSpindleType.Material},
+                    new Spindle { UsualName="MSP03", Name="MSP03", SpindleTableName="MSP03", MinimumRotationSpeed=5, MaximumRotationSpeed=9000, Number=4, PathNumber=1, AssociateRotaryAxisName="B2", SpindleType= EnumSpindleType.Material},
+                    new Spindle { UsualName="GB01", Name="GB01", SpindleTableName="GB01", MinimumRotationSpeed=5, MaximumRotationSpeed=9000, Number=2, PathNumber=2, SpindleType= EnumSpindleType.Material},  //int1 pour GB
+                    new Spindle { UsualName="MSP02", Name="MSP02", SpindleTableName="MSP02", MinimumRotationSpeed=5, MaximumRotationSpeed=9000, Number=3, PathNumber=1, SpindleType= EnumSpindleType.Material},
                 };
             }
         }
@@ -333,7 +333,7 @@ namespace TISIS.Machines.SwissDT38_5
         /// <summary>
         /// The identifier handed to the DNC library for this model.
         /// </summary>
-        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType { get { return Obnotec.DNCLib.EnumMachineType.StSwissMillDT; } }
+        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType { get { return Obnotec.DNCLib.EnumMachineType.SWISSDT38; } }
 
         /// <summary>
         /// Always true for this machine.
@@ -346,7 +346,7 @@ namespace TISIS.Machines.SwissDT38_5
         /// <summary>
         /// Type de machine : D32, D38, E20, E32
         /// </summary>
-        public override EnumMachineFamily MachineFamily { get { return EnumMachineFamily.SwissDt38; } }
+        public override EnumMachineFamily MachineFamily { get { return EnumMachineFamily.SwissDT; } }
 
         /// <summary>
         /// Fixed identifier for this model on the Mastercam side.
@@ -389,7 +389,7 @@ namespace TISIS.Machines.SwissDT38_5
             get
             {
                 // Fixed post-processor choice, with no switch on configuration.
-                return EnumPostProcessor.PostOpenProcess; //autre par defaut
+                return EnumPostProcessor.IsoOutput; //autre par defaut
             }
         }
 
@@ -439,25 +439,25 @@ namespace TISIS.Machines.SwissDT38_5
         /// <summary>
         /// Get the template to use when generating machine/cycle files
         /// </summary>
-        public override EnumMachineTemplates EnumMachineTemplate { get { return EnumMachineTemplates.SwissDt38; } }
+        public override EnumMachineTemplates EnumMachineTemplate { get { return EnumMachineTemplates.DT38; } }
 
         /// <summary>
         /// Renvoie le type de machine pour le remote vide machine d√©pendant
         /// </summary>
-        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType { get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.StSwissD38; } }
+        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType { get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.DT38_5; } }
 
         /// <summary>
         /// Matches MachineSubtype.
         /// </summary>
         public override EnumMachineSubtype ParentMachineSubtype
         {
-            get { return EnumMachineSubtype.StSwissMillDT; }
+            get { return EnumMachineSubtype.SwissDT38_5_Base; }
         }
 
         /// <summary>
         /// Same subtype as ParentMachineSubtype, so this machine is its own parent subtype.
         /// </summary>
-        public override EnumMachineSubtype MachineSubtype { get { return EnumMachineSubtype.StSwissMillDT; } }
+        public override EnumMachineSubtype MachineSubtype { get { return EnumMachineSubtype.SwissDT38_5_Base; } }
         #endregion
     }
 }

@@ -17,7 +17,7 @@ namespace TISIS.Machines.SwissDT13_5_S_ISO_A
     using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDT13_S_A;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A;
-    using SolroTro.ServiceInterface.DataModel.MachineInfos;
+    using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
     /// <summary>   Definition of all characteristics of 'SwissDT13_5_S_ISO_A' machine. </summary>
     [Export(typeof(IMachine))]
@@ -143,9 +143,9 @@ namespace TISIS.Machines.SwissDT13_5_S_ISO_A
         #region C
                    new Axis
                    {
-                       Type = EnumAxisType.Rotary,
+                       Type = EnumAxisType.RotaryAxis,
                        IsProgrammable = true,
-                       Direction = EnumAxisDirection.Cw,
+                       Direction = EnumAxisDirection.Clockwise,
                        UsualName = "C",
                        TableName = "C",
                        Name = "Spindle axis main spindle",
@@ -164,9 +164,9 @@ namespace TISIS.Machines.SwissDT13_5_S_ISO_A
         #region C2
                    new Axis
                    {
-                       Type = EnumAxisType.Rotary,
+                       Type = EnumAxisType.RotaryAxis,
                        IsProgrammable = true,
-                       Direction = EnumAxisDirection.Cw,
+                       Direction = EnumAxisDirection.Clockwise,
                        UsualName = "C2",
                        TableName = "C2",
                        Name = "Spindle axis main spindle",
@@ -253,7 +253,7 @@ namespace TISIS.Machines.SwissDT13_5_S_ISO_A
                 Number = 1,
                 PathNumber = 1,
                 AssociateRotaryAxisName = "C",
-                SpindleType = EnumSpindleType.Normal
+                SpindleType = EnumSpindleType.Material
             },
             new Spindle
             {
@@ -265,7 +265,7 @@ namespace TISIS.Machines.SwissDT13_5_S_ISO_A
                 Number = 4,
                 PathNumber = 2,
                 AssociateRotaryAxisName = "C2",
-                SpindleType = EnumSpindleType.Normal
+                SpindleType = EnumSpindleType.Material
             },
             new Spindle
             {
@@ -415,7 +415,7 @@ namespace TISIS.Machines.SwissDT13_5_S_ISO_A
         /// <summary>   Type of the dnc lib machine. </summary>
         ///
         /// <value> The type of the dnc lib machine. </value>
-        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.SwissDT13_5_S_ISO_A;
+        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.SWISSDT13_S_A;
 
         /// <summary>   Determines the default machine. </summary>
         ///
@@ -435,7 +435,7 @@ namespace TISIS.Machines.SwissDT13_5_S_ISO_A
         /// <summary>   Gets the type of the iso. </summary>
         ///
         /// <value> The type of the iso. </value>
-        public override EnumIsoType IsoType => EnumIsoType.ISOA;
+        public override EnumIsoType IsoType => EnumIsoType.IsoTypeA;
 
         /// <summary>   Gets the identifier of the machine. </summary>
         ///
@@ -660,22 +660,22 @@ namespace TISIS.Machines.SwissDT13_5_S_ISO_A
         /// <summary>   Gets the enum machine template. </summary>
         ///
         /// <value> The enum machine template. </value>
-        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SwissDT13_5_S_ISO_A;
+        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.DT13_S_A;
 
         /// <summary>   Gets the type of the tri machine. </summary>
         ///
         /// <value> The type of the tri machine. </value>
-        public override EnumMachineType TRIMachineType => EnumMachineType.SwissDT13_5_S_ISO_A_WITHOUTCAM;
+        public override EnumMachineType TRIMachineType => EnumMachineType.DT13_S_A;
 
         /// <summary>   Gets the type of the parent machine subtype. </summary>
         ///
         /// <value> The type of the parent machine subtype. </value>
-        public override Obnotec.DNCLib.EnumMachineSubtype ParentMachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.Unknown;
+        public override Obnotec.DNCLib.EnumMachineSubtype ParentMachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.None;
 
         /// <summary>   Gets the type of the machine subtype. </summary>
         ///
         /// <value> The type of the machine subtype. </value>
-        public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.SWISS_DT13_5_S;
+        public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.SwissDT13_S;
 
         /// <summary>   Gets a value indicating whether we want to remove the tool article which is specific for the machine. </summary>
         ///

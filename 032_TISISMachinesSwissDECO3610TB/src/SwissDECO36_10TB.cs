@@ -70,7 +70,7 @@ namespace TISIS.Machines.SwissDECO36_10TB
                         Type = EnumAxisType.Linear,
                         UsualName = "x",
                         IsProgrammable = true,
-                        Direction = EnumAxisDirection.Positive_X,
+                        Direction = EnumAxisDirection.X,
                         TableName = "x",
                         Name = "Axis_Left_Tools_X",
                         Acceleration = 2100,
@@ -99,7 +99,7 @@ namespace TISIS.Machines.SwissDECO36_10TB
                         Type = EnumAxisType.Linear,
                         UsualName = "z",
                         IsProgrammable = true,
-                        Direction = EnumAxisDirection.Positive_Z,
+                        Direction = EnumAxisDirection.Z,
                         TableName = "z",
                         Name = "Axis_Left_Tools_Z",
                         Acceleration = 2100,
@@ -127,7 +127,7 @@ namespace TISIS.Machines.SwissDECO36_10TB
                         Type = EnumAxisType.Linear,
                         UsualName = "x1",
                         IsProgrammable = true,
-                        Direction = EnumAxisDirection.Positive_X1,
+                        Direction = EnumAxisDirection.X,
                         TableName = "x1",
                         Name = "Axis_Right_Tools_X1",
                         Acceleration = 2100,
@@ -152,10 +152,10 @@ namespace TISIS.Machines.SwissDECO36_10TB
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.RotationCAxis,
+                        Type = EnumAxisType.RotaryAxis,
                         UsualName = "c",
                         IsProgrammable = true,
-                        Direction = EnumAxisDirection.Rotation_Around_z,
+                        Direction = EnumAxisDirection.C,
                         TableName = "c",
                         Name = "Axis_Left_C",
                         Acceleration = 700,
@@ -187,10 +187,10 @@ namespace TISIS.Machines.SwissDECO36_10TB
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         UsualName = "s",
                         IsProgrammable = false,
-                        Direction = EnumAxisDirection.Rotation_Around_x,
+                        Direction = EnumAxisDirection.A,
                         TableName = "s",
                         Name = "Axis_Spindle_MS1_ms1",
                         Acceleration = 2100,
@@ -219,7 +219,7 @@ namespace TISIS.Machines.SwissDECO36_10TB
                         Type = EnumAxisType.Linear,
                         UsualName = "x3",
                         IsProgrammable = true,
-                        Direction = EnumAxisDirection.Positive_X1,
+                        Direction = EnumAxisDirection.X,
                         TableName = "x3",
                         Name = "Axis_Right_Tools_X1",
                         Acceleration = 2100,
@@ -443,7 +443,7 @@ namespace TISIS.Machines.SwissDECO36_10TB
 
         public override EnumMachineType DncLibMachineType
         {
-            get { return EnumMachineType.MachineSwissDECO; }
+            get { return EnumMachineType.SwissDECO36_9; }
         }
 
         public override bool DefaultMachine
@@ -453,7 +453,7 @@ namespace TISIS.Machines.SwissDECO36_10TB
 
         public override EnumMachineFamily MachineFamily
         {
-            get { return EnumMachineFamily.SwissType; }
+            get { return EnumMachineFamily.SwissDECO; }
         }
 
         public override int MastercamId
@@ -509,7 +509,7 @@ namespace TISIS.Machines.SwissDECO36_10TB
 
         public override EnumPostProcessor PostProcessor
         {
-            get { return EnumPostProcessor.Siemens; }
+            get { return EnumPostProcessor.PtoOutput; }
         }
         public override IList<Channel> Channels { get { return m_Channels ?? (m_Channels = new List<Channel>()); } }
 
@@ -541,17 +541,17 @@ namespace TISIS.Machines.SwissDECO36_10TB
 
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType
         {
-            get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.MachineSwissDECO; }
+            get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISSDECO36_TB; }
         }
 
         public override EnumMachineSubtype ParentMachineSubtype
         {
-            get { return EnumMachineSubtype._02_Armoury; }
+            get { return EnumMachineSubtype.SwissDECO36_TBase; }
         }
 
         public override EnumMachineSubtype MachineSubtype
         {
-            get { return EnumMachineSubtype._0C_SwissTurn; }
+            get { return EnumMachineSubtype.SwissDECO36_10TB; }
         }
 
         public override int MaximumWearNumberByChannel
@@ -610,7 +610,7 @@ namespace TISIS.Machines.SwissDECO36_10TB
 
         public override EnumMachineTemplates EnumMachineTemplate
         {
-            get { return EnumMachineTemplates._0C_Swiss36C_10TB; }
+            get { return EnumMachineTemplates.SWISSDECO36_TB; }
         }
 
         public override double PilotPointFirstCoordinate
@@ -692,19 +692,19 @@ namespace TISIS.Machines.SwissDECO36_10TB
                             {
                                 // On channel 1, X1 moves first, then Z, then X.
                                 SimultaneousAxisDirections = new List<EnumAxisDirection>{
-                                EnumAxisDirection.Positive_X1
+                                EnumAxisDirection.X
                                 }
                             },
                             new SimultaneousAxesPositionning
                             {
                                 SimultaneousAxisDirections = new List<EnumAxisDirection>{
-                                EnumAxisDirection.Positive_Z
+                                EnumAxisDirection.Z
                                 }
                             },
                             new SimultaneousAxesPositionning
                             {
                                 SimultaneousAxisDirections = new List<EnumAxisDirection>{
-                                EnumAxisDirection.Positive_X
+                                EnumAxisDirection.X
                                 }
                             }
                         }
@@ -721,25 +721,25 @@ namespace TISIS.Machines.SwissDECO36_10TB
                                 // Channel 2 follows the same order as channel 1 and adds the C
                                 // rotation as a final, separate step.
                                 SimultaneousAxisDirections = new List<EnumAxisDirection>{
-                                EnumAxisDirection.Positive_X1
+                                EnumAxisDirection.X
                                 }
                             },
                             new SimultaneousAxesPositionning
                             {
                                 SimultaneousAxisDirections = new List<EnumAxisDirection>{
-                                EnumAxisDirection.Positive_Z
+                                EnumAxisDirection.Z
                                 }
                             },
                             new SimultaneousAxesPositionning
                             {
                                 SimultaneousAxisDirections = new List<EnumAxisDirection>{
-                                EnumAxisDirection.Positive_X
+                                EnumAxisDirection.X
                                 }
                             },
                             new SimultaneousAxesPositionning
                             {
                                 SimultaneousAxisDirections = new List<EnumAxisDirection>{
-                                EnumAxisDirection.Rotation_Around_z
+                                EnumAxisDirection.C
                                 }
                             }
                         }
@@ -754,14 +754,14 @@ namespace TISIS.Machines.SwissDECO36_10TB
                             {
                                 // On channel 3, X and Z move together, and X1 moves after them.
                                 SimultaneousAxisDirections = new List<EnumAxisDirection>{
-                                EnumAxisDirection.Positive_X,
-                                EnumAxisDirection.Positive_Z
+                                EnumAxisDirection.X,
+                                EnumAxisDirection.Z
                                 }
                             },
                             new SimultaneousAxesPositionning
                             {
                                 SimultaneousAxisDirections = new List<EnumAxisDirection>{
-                                EnumAxisDirection.Positive_X1
+                                EnumAxisDirection.X
                                 }
                             }
                         }

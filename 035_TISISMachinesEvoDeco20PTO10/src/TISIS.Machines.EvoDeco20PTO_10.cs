@@ -159,7 +159,7 @@ namespace TISIS.Machines.EvoDeco20PTO_10
                         IsDiameterAxis = false,
                         IsMdiProgramedDiameterAxis = false,
                         PathNumber = 1,
-                        Type = EnumAxisType.Rotational,
+                        Type = EnumAxisType.RotaryAxis,
                         AssociateSpindleName = @"S1",
                         AxisRepresentation = new AxisRepresentation()
                         {
@@ -247,7 +247,7 @@ namespace TISIS.Machines.EvoDeco20PTO_10
                         IsDiameterAxis = false,
                         IsMdiProgramedDiameterAxis = false,
                         PathNumber = 2,
-                        Type = EnumAxisType.Rotational,
+                        Type = EnumAxisType.RotaryAxis,
                         AssociateSpindleName = @"S21",
                         AxisRepresentation = new AxisRepresentation()
                         {
@@ -334,7 +334,7 @@ namespace TISIS.Machines.EvoDeco20PTO_10
                         IsDiameterAxis = false,
                         IsMdiProgramedDiameterAxis = false,
                         PathNumber = 3,
-                        Type = EnumAxisType.Rotational,
+                        Type = EnumAxisType.RotaryAxis,
                         AssociateSpindleName = @"S31",
                         AxisRepresentation = new AxisRepresentation()
                         {
@@ -450,7 +450,7 @@ namespace TISIS.Machines.EvoDeco20PTO_10
                         IsDiameterAxis = false,
                         IsMdiProgramedDiameterAxis = false,
                         PathNumber = 4,
-                        Type = EnumAxisType.Rotational,
+                        Type = EnumAxisType.RotaryAxis,
                         AssociateSpindleName = @"S42",
                         AxisRepresentation = new AxisRepresentation()
                         {
@@ -480,7 +480,7 @@ namespace TISIS.Machines.EvoDeco20PTO_10
                         IsDiameterAxis = false,
                         IsMdiProgramedDiameterAxis = false,
                         PathNumber = 4,
-                        Type = EnumAxisType.Rotational,
+                        Type = EnumAxisType.RotaryAxis,
                         AssociateSpindleName = @"S41",
                         AxisRepresentation = new AxisRepresentation()
                         {
@@ -786,11 +786,11 @@ namespace TISIS.Machines.EvoDeco20PTO_10
             }
         }
 
-        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.EvoDeco20PTO_10;
+        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.EVODECO20PTO_10;
 
-        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.EvoDeco20PTO_10;
+        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.EVO20_10;
 
-        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.EvoDeco20PTO_10;
+        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.EVO20_10;
 
         public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.EvoDeco20_10A;
 
@@ -824,7 +824,7 @@ namespace TISIS.Machines.EvoDeco20PTO_10
         public override double ToleranceContinuousMode => 0.01;
         public override double MaximalAngleContinuousMode => 175;
 
-        public override EnumPostProcessor PostProcessor => EnumPostProcessor.PostEvoDECO;
+        public override EnumPostProcessor PostProcessor => EnumPostProcessor.PtoOutput;
 
         public override IList<Channel> Channels
         {

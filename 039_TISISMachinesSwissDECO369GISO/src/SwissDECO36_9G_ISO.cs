@@ -10,7 +10,6 @@ using Obnotec.TISIS.Common.License;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.ArticleRules;
 using Obnotec.TISIS.Database.Model;
-using Obnotec.TISIS.Database.Model.Generic;
 using ISOTextEditor.Data;
 using Obnotec.TISIS.Common.Model;
 using MachineVariableCollection = System.Collections.Generic.Dictionary<int, double>;
@@ -53,7 +52,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
                         // The spindle axes have both limits at 0, so no linear travel range
                         // applies to them. Their rapid speed is given in the same unit field as
                         // the linear axes.
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = false,
                         UsualName  = "C1",
                         TableName = "C1",
@@ -142,7 +141,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = false,
                         UsualName = "C2",
                         TableName = "C2",
@@ -164,7 +163,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = false,
                         UsualName = "C3",
                         TableName = "C3",
@@ -405,7 +404,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
                         PathNumber = 2,
                         Number = 21,
                         AssociateRotaryAxisName = "C2",
-                        SpindleType = EnumSpindleType.Main,
+                        SpindleType = EnumSpindleType.Material,
                     },
                 });
             }
@@ -570,7 +569,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
 
         public override EnumMachineType DncLibMachineType
         {
-            get { return EnumMachineType.TISIS_SwissDECO36_9G_ISO; }
+            get { return EnumMachineType.SwissDECO36_9_ISO; }
         }
 
         public override bool DefaultMachine
@@ -580,7 +579,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
 		
 		public override EnumMachineFamily MachineFamily
         {
-            get { return EnumMachineFamily.SwissDECO36; }
+            get { return EnumMachineFamily.SwissDECO; }
         }
 
         public override int MastercamId
@@ -721,7 +720,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
         {
             get
             {
-                return EnumMachineTemplates.SwissDECO36_9G_ISO;
+                return EnumMachineTemplates.SWISSDECO36_G_ISO;
             }
         }
 
@@ -729,7 +728,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
         {
             get
             {
-                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissDECO36_9G_ISO;
+                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISSDECO36_G_ISO;
             }
         }
 

@@ -52,9 +52,9 @@ namespace TISIS.Machines.SwissST26NCE
             {
                 // IsDiameterAxis is true for X, so its positions are diameters. ReferenceMachine
                 // 104 lies inside the 55 to 104.5 range given by the limits.
-                Type = EnumAxisType.ANGLE,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
-                Direction = EnumAxisDirection.Positif,
+                Direction = EnumAxisDirection.Positive,
                 UsualName = "XA001",
                 TableName = "XA001",
                 Name = "X",
@@ -70,9 +70,9 @@ namespace TISIS.Machines.SwissST26NCE
             },
             new Axis
             {
-                Type = EnumAxisType.ANGLE,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
-                Direction = EnumAxisDirection.Negatif,
+                Direction = EnumAxisDirection.Negative,
                 UsualName = "ZB001",
                 TableName = "ZB001",
                 Name = "Z",
@@ -87,7 +87,7 @@ namespace TISIS.Machines.SwissST26NCE
             },
             new Axis
             {
-                Type = EnumAxisType.ANGLE,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
                 Direction = EnumAxisDirection.XY,
                 UsualName = "YC001",
@@ -104,9 +104,9 @@ namespace TISIS.Machines.SwissST26NCE
             },
             new Axis
             {
-                Type = EnumAxisType.ANGLE,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
-                Direction = EnumAxisDirection.Positif,
+                Direction = EnumAxisDirection.Positive,
                 UsualName = "X2001",
                 TableName = "X2001",
                 Name = "X",
@@ -122,9 +122,9 @@ namespace TISIS.Machines.SwissST26NCE
             },
             new Axis
             {
-                Type = EnumAxisType.ANGLE,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
-                Direction = EnumAxisDirection.Negatif,
+                Direction = EnumAxisDirection.Negative,
                 UsualName = "Z2001",
                 TableName = "Z2001",
                 Name = "Z",
@@ -139,7 +139,7 @@ namespace TISIS.Machines.SwissST26NCE
             },
             new Axis
             {
-                Type = EnumAxisType.ANGLE,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
                 Direction = EnumAxisDirection.XY,
                 UsualName = "Y2001",
@@ -156,7 +156,7 @@ namespace TISIS.Machines.SwissST26NCE
             },
             new Axis
             {
-                Type = EnumAxisType.ANGLE,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
                 Direction = EnumAxisDirection.YZX,
                 UsualName = "C2001",
@@ -173,7 +173,7 @@ namespace TISIS.Machines.SwissST26NCE
             },
             new Axis
             {
-                Type = EnumAxisType.ROTARY,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
                 Direction = EnumAxisDirection.ZX,
                 UsualName = "S1001",
@@ -191,7 +191,7 @@ namespace TISIS.Machines.SwissST26NCE
             },
             new Axis
             {
-                Type = EnumAxisType.ROTARY,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
                 Direction = EnumAxisDirection.ZX,
                 UsualName = "S2001",
@@ -928,7 +928,7 @@ namespace TISIS.Machines.SwissST26NCE
                 Number = 1,
                 PathNumber = 1,
                 AssociateRotaryAxisName = "S1001",
-                SpindleType = EnumSpindleType.Main
+                SpindleType = EnumSpindleType.Material
             },
             new Spindle
             {
@@ -939,7 +939,7 @@ namespace TISIS.Machines.SwissST26NCE
                 MaximumRotationSpeed = 6000,
                 Number = 11,
                 PathNumber = 1,
-                SpindleType = EnumSpindleType.Counter
+                SpindleType = EnumSpindleType.Material
             },
             new Spindle
             {
@@ -951,7 +951,7 @@ namespace TISIS.Machines.SwissST26NCE
                 Number = 4,
                 PathNumber = 2,
                 AssociateRotaryAxisName = "S2001",
-                SpindleType = EnumSpindleType.Main
+                SpindleType = EnumSpindleType.Material
             },
             new Spindle
             {
@@ -962,7 +962,7 @@ namespace TISIS.Machines.SwissST26NCE
                 MaximumRotationSpeed = 8000,
                 Number = 21,
                 PathNumber = 2,
-                SpindleType = EnumSpindleType.Counter
+                SpindleType = EnumSpindleType.Material
             },
         });
         
@@ -1180,11 +1180,11 @@ namespace TISIS.Machines.SwissST26NCE
                 }
             });
 
-        public override EnumMachineType DncLibMachineType => EnumMachineType.NSC26;
+        public override EnumMachineType DncLibMachineType => EnumMachineType.SWISSST26_NCE;
 
         public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.TEMPLATE_SWISSST26NCE;
 
-        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.TEMPLATE_SWISSST26NCE;
+        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissST26_NCE;
         /// <summary>
         ///  Gets the parent machine subtype.
         /// </summary>        
@@ -1205,7 +1205,7 @@ namespace TISIS.Machines.SwissST26NCE
         /// <summary>
         /// TISIS identifier of the current machine, which should be unique.
         /// </summary>
-        public override EnumMachineFamily MachineFamily => EnumMachineFamily.TosSwissST26;
+        public override EnumMachineFamily MachineFamily => EnumMachineFamily.SwissST;
 
         /// <summary>
         /// Returning null means this machine provides no tree file name.

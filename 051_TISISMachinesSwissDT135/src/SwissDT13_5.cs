@@ -22,7 +22,7 @@ namespace TISIS.Machines.SwissDT13_5
 
     using TISIS.MachineBackend.Common.Enums;
 
-    using SolroTro.ServiceInterface.DataModel.MachineInfos;
+    using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
     #endregion
 
@@ -54,53 +54,53 @@ namespace TISIS.Machines.SwissDT13_5
                     {
                         UsualName = "X", 
                         TableName = "X", Name = "XP1", 
-                        Type = EnumAxisType.LINEAR,
+                        Type = EnumAxisType.Linear,
                         ReferenceProgram = 20d, ReferenceMachine = 140d, SecondReferenceMachine = 140d,
                         LimitPositionMin = 52d, LimitPositionMax = 141d, RapidFeedSpeed = 20000d, 
-                        Direction = EnumAxisDirection.XPositive, IsDiameterAxis = true, 
+                        Direction = EnumAxisDirection.X, IsDiameterAxis = true, 
                         IsProgrammable = true, PathNumber = 1, IncrementalName = "U"
                     },
                     new Axis
                     {
                         UsualName = "Y", TableName = "Y", Name = "YP1", 
-                        Type = EnumAxisType.LINEAR,
+                        Type = EnumAxisType.Linear,
                         ReferenceProgram = 0d, ReferenceMachine = 25d, SecondReferenceMachine = 25d, 
                         LimitPositionMin = -13d, LimitPositionMax = 195d, RapidFeedSpeed = 20000d, 
-                        Direction = EnumAxisDirection.YPositive, IsDiameterAxis = false, 
+                        Direction = EnumAxisDirection.Y, IsDiameterAxis = false, 
                         IsProgrammable = true, PathNumber = 1, IncrementalName = "V"
                     },
                     new Axis
                     {
                         UsualName = "Z1", TableName = "Z1", Name = "Z1P1", 
-                        Type = EnumAxisType.LINEAR,
+                        Type = EnumAxisType.Linear,
                         ReferenceProgram = 0d, ReferenceMachine = 325d, SecondReferenceMachine = 140d, 
                         LimitPositionMin = 139.5, LimitPositionMax = 325.5, RapidFeedSpeed = 20000d, 
-                        Direction = EnumAxisDirection.ZPositive, IsDiameterAxis = false, 
+                        Direction = EnumAxisDirection.Z, IsDiameterAxis = false, 
                         IsProgrammable = true, PathNumber = 1, IncrementalName = "W"
                     },
                     new Axis
                     {
                         UsualName = "X", TableName = "X", Name = "XP1", 
-                        Type = EnumAxisType.LINEAR,
+                        Type = EnumAxisType.Linear,
                         ReferenceProgram = 20d, ReferenceMachine = 0d, SecondReferenceMachine = 0d, 
                         LimitPositionMin = -0.5, LimitPositionMax = 261.5, RapidFeedSpeed = 20000d, 
-                        Direction = EnumAxisDirection.XPositive, IsDiameterAxis = true, 
+                        Direction = EnumAxisDirection.X, IsDiameterAxis = true, 
                         IsProgrammable = true, PathNumber = 2, IncrementalName = "U"
                     },
                     new Axis
                     {
                         UsualName = "Z2", TableName = "Z2", Name = "Z1P1", 
-                        Type = EnumAxisType.LINEAR,
+                        Type = EnumAxisType.Linear,
                         ReferenceProgram = 0d, ReferenceMachine = 303d, SecondReferenceMachine = 303d, 
                         LimitPositionMin = 29d, LimitPositionMax = 303.5, RapidFeedSpeed = 20000d, 
-                        Direction = EnumAxisDirection.ZPositive, IsDiameterAxis = false, 
+                        Direction = EnumAxisDirection.Z, IsDiameterAxis = false, 
                         IsProgrammable = true, PathNumber = 2, IncrementalName = "W"
                     },
                     new Axis
                     {
                         UsualName = "C1", TableName = "C1", Name = "C1P1", 
-                        Type = EnumAxisType.ROTARY, 
-                        Direction = EnumAxisDirection.CPositive,
+                        Type = EnumAxisType.RotaryAxis, 
+                        Direction = EnumAxisDirection.C,
                         ReferenceProgram = 0d, ReferenceMachine = 0d, SecondReferenceMachine = 0d, 
                         LimitPositionMin = 0, LimitPositionMax = 0, RapidFeedSpeed = 2880000d, 
                         IsDiameterAxis = false, IsProgrammable = true, PathNumber = 1,
@@ -109,8 +109,8 @@ namespace TISIS.Machines.SwissDT13_5
                     new Axis
                     {
                         UsualName = "C2", TableName = "C2", Name = "C1P1", 
-                        Type = EnumAxisType.ROTARY, 
-                        Direction = EnumAxisDirection.CPositive,
+                        Type = EnumAxisType.RotaryAxis, 
+                        Direction = EnumAxisDirection.C,
                         ReferenceProgram = 0d, ReferenceMachine = 0d, SecondReferenceMachine = 0d, 
                         LimitPositionMin = 0, LimitPositionMax = 0, RapidFeedSpeed = 2880000d, 
                         IsDiameterAxis = false, IsProgrammable = true, PathNumber = 2,
@@ -309,13 +309,13 @@ namespace TISIS.Machines.SwissDT13_5
                         UsualName = "S1", Name = "S1",
                         SpindleTableName = "S1", MinimumRotationSpeed = -15000, MaximumRotationSpeed = 15000,
                         Number = 1,
-                        PathNumber = 1, AssociateRotaryAxisName = "C1", SpindleType = EnumSpindleType.MAIN
+                        PathNumber = 1, AssociateRotaryAxisName = "C1", SpindleType = EnumSpindleType.Material
                     },
                     new Spindle {
                         UsualName = "S4", Name = "S4",
                         SpindleTableName = "S4", MinimumRotationSpeed = -15000, MaximumRotationSpeed = 15000,
                         Number = 4,
-                        PathNumber = 2, AssociateRotaryAxisName = "C2", SpindleType = EnumSpindleType.MAIN
+                        PathNumber = 2, AssociateRotaryAxisName = "C2", SpindleType = EnumSpindleType.Material
                     },
 
                     new Spindle
@@ -323,13 +323,13 @@ namespace TISIS.Machines.SwissDT13_5
                         UsualName = "S11", Name = "S11",
                         SpindleTableName = "S11", MinimumRotationSpeed = -10000, MaximumRotationSpeed = 10000,
                         Number = 11,
-                        PathNumber = 1, SpindleType = EnumSpindleType.UNDEFINED_SUB
+                        PathNumber = 1, SpindleType = EnumSpindleType.None
                     },
                     new Spindle {
                         UsualName = "S51", Name = "S51",
                         SpindleTableName = "S51", MinimumRotationSpeed = -10000, MaximumRotationSpeed = 10000,
                         Number = 51,
-                        PathNumber = 2, SpindleType = EnumSpindleType.UNDEFINED_SUB
+                        PathNumber = 2, SpindleType = EnumSpindleType.None
                     },
                 });
             }
@@ -421,19 +421,19 @@ namespace TISIS.Machines.SwissDT13_5
 
         #region MachineBase imlementation
 
-        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.MACHINE_TYPE__SWISS;
+        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.SWISSDT13_5;
 
-        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SWISS;
+        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.DT13_5;
 
-        public override EnumMachineType TRIMachineType => EnumMachineType.SWISS;
+        public override EnumMachineType TRIMachineType => EnumMachineType.DT13_5;
 
-        public override Obnotec.DNCLib.EnumMachineSubtype ParentMachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.NONE;
+        public override Obnotec.DNCLib.EnumMachineSubtype ParentMachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.None;
 
-        public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.SWISS_DT13_5;
+        public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.SwissDT13_5;
 
         public override bool DefaultMachine => true;
 
-        public override EnumMachineFamily MachineFamily => EnumMachineFamily.DT13_5;
+        public override EnumMachineFamily MachineFamily => EnumMachineFamily.SwissDT;
 
         public override int MastercamId => 0;
 
@@ -458,7 +458,7 @@ namespace TISIS.Machines.SwissDT13_5
 
         public override double MaximalAngleContinuousMode => 175;
 
-        public override EnumPostProcessor PostProcessor => EnumPostProcessor.Undefined;
+        public override EnumPostProcessor PostProcessor => EnumPostProcessor.None;
 
         public override IList<Channel> Channels
         {

@@ -44,7 +44,7 @@ namespace TISIS.Machines.SwissGT13_6Base
                         // Several entries reuse the same display Name and UsualName, for example
                         // Name X on the X, X3 and Y entries. TableName and PathNumber therefore
                         // differ where Name does not, so lookups should not assume Name is unique.
-                        Type = EnumAxisType.Cartesian,
+                        Type = EnumAxisType.Linear,
                         UsualName = "X",
                         TableName = "X",
                         Name = StringTISIS.X,
@@ -57,11 +57,11 @@ namespace TISIS.Machines.SwissGT13_6Base
                         IsDiameterAxis = true,
                         PathNumber = 1,
                         IncrementalName = StringTISIS.U,
-                        Direction = EnumAxisDirection.Front
+                        Direction = EnumAxisDirection.X
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Cartesian,
+                        Type = EnumAxisType.Linear,
                         UsualName = "X2",
                         TableName = "X2",
                         Name = StringTISIS.X2,
@@ -74,11 +74,11 @@ namespace TISIS.Machines.SwissGT13_6Base
                         IsDiameterAxis = true,
                         PathNumber = 2,
                         IncrementalName = StringTISIS.W,
-                        Direction = EnumAxisDirection.Front
+                        Direction = EnumAxisDirection.X
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Cartesian,
+                        Type = EnumAxisType.Linear,
                         UsualName = "X3",
                         TableName = "X3",
                         Name = StringTISIS.X,
@@ -91,11 +91,11 @@ namespace TISIS.Machines.SwissGT13_6Base
                         IsDiameterAxis = true,
                         PathNumber = 3,
                         IncrementalName = StringTISIS.U,
-                        Direction = EnumAxisDirection.Back
+                        Direction = EnumAxisDirection.XB
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Cartesian,
+                        Type = EnumAxisType.Linear,
                         UsualName = "X4",
                         TableName = "X4",
                         Name = StringTISIS.X2,
@@ -108,11 +108,11 @@ namespace TISIS.Machines.SwissGT13_6Base
                         IsDiameterAxis = true,
                         PathNumber = 4,
                         IncrementalName = StringTISIS.W,
-                        Direction = EnumAxisDirection.Back
+                        Direction = EnumAxisDirection.XB
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Cartesian,
+                        Type = EnumAxisType.Linear,
                         UsualName = "Y",
                         TableName = "Y",
                         Name = StringTISIS.X,
@@ -128,7 +128,7 @@ namespace TISIS.Machines.SwissGT13_6Base
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Cartesian,
+                        Type = EnumAxisType.Linear,
                         UsualName = "X",
                         TableName = "X",
                         Name = StringTISIS.X,
@@ -142,11 +142,11 @@ namespace TISIS.Machines.SwissGT13_6Base
                         PathNumber = 0,
                         IncrementalName = StringTISIS.U,
                         AssociateSpindleName = StringTISIS.SPINDLE2,
-                        Direction = EnumAxisDirection.Front
+                        Direction = EnumAxisDirection.X
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Cartesian,
+                        Type = EnumAxisType.Linear,
                         UsualName = "X",
                         TableName = "X",
                         Name = StringTISIS.X,
@@ -160,7 +160,7 @@ namespace TISIS.Machines.SwissGT13_6Base
                         PathNumber = 0,
                         IncrementalName = StringTISIS.W,
                         AssociateSpindleName = StringTISIS.SPINDLE3,
-                        Direction = EnumAxisDirection.Back
+                        Direction = EnumAxisDirection.XB
                     },
                 });
             }
@@ -660,19 +660,19 @@ namespace TISIS.Machines.SwissGT13_6Base
             }
         }
 
-        public override EnumMachineType DncLibMachineType => EnumMachineType.Swiss;
+        public override EnumMachineType DncLibMachineType => EnumMachineType.SWISSGT13_6;
 
-        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SwissGT13_6;
+        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.GT13_6;
 
-        public override TriEnumMachineType TRIMachineType => TriEnumMachineType.Swiss;
+        public override TriEnumMachineType TRIMachineType => TriEnumMachineType.GT13_6;
 
-        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.GT13;
+        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.None;
 
-        public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.GT13_6;
+        public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.SwissGT13_6Base;
 
         public override bool DefaultMachine => false;
 
-        public override EnumMachineFamily MachineFamily => EnumMachineFamily.GT13;
+        public override EnumMachineFamily MachineFamily => EnumMachineFamily.SwissGT;
 
         public override int MastercamId => 7;
 
@@ -700,7 +700,7 @@ namespace TISIS.Machines.SwissGT13_6Base
         //Maximal Angle before automatic continous mode activation
         public override double MaximalAngleContinuousMode => 22.5;
 
-        public override EnumPostProcessor PostProcessor => EnumPostProcessor.SwissPro8_3;
+        public override EnumPostProcessor PostProcessor => EnumPostProcessor.IsoOutput;
 
         public override IList<Channel> Channels
         {

@@ -14,7 +14,7 @@ namespace TISIS.Machines.SwissNanoBase
     using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
     using ISOTextEditor.Data;
     using Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture;
-    using SolroTro.ServiceInterface.DataModel.MachineInfos;
+    using static SolroTro.ServiceInterface.DataModel.MachineInfos;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -60,7 +60,7 @@ namespace TISIS.Machines.SwissNanoBase
                     {
                         // X is a diameter axis on path 1. Its travel limits of 123.3 to 144.7 span
                         // 21.4, and both machine references, 144.5, lie inside that range.
-                        Type = EnumAxisType.AXIS,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.X,
                         UsualName = Properties.Resources.AxisX,
@@ -78,7 +78,7 @@ namespace TISIS.Machines.SwissNanoBase
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.AXIS,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.Y,
                         UsualName = Properties.Resources.AxisY,
@@ -96,7 +96,7 @@ namespace TISIS.Machines.SwissNanoBase
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.AXIS,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.Z,
                         UsualName = Properties.Resources.AxisZ,
@@ -114,7 +114,7 @@ namespace TISIS.Machines.SwissNanoBase
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.AXIS,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.X,
                         UsualName = Properties.Resources.AxisX2,
@@ -132,7 +132,7 @@ namespace TISIS.Machines.SwissNanoBase
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.AXIS,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.Z,
                         UsualName = Properties.Resources.AxisZ2,
@@ -150,7 +150,7 @@ namespace TISIS.Machines.SwissNanoBase
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.SPINDLE,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.C,
                         UsualName = Properties.Resources.AxisC4,
@@ -169,7 +169,7 @@ namespace TISIS.Machines.SwissNanoBase
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.SPINDLE,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.C,
                         UsualName = Properties.Resources.AxisC5,
@@ -188,7 +188,7 @@ namespace TISIS.Machines.SwissNanoBase
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.SPINDLE,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.B,
                         UsualName = Properties.Resources.AxisB,
@@ -753,7 +753,7 @@ namespace TISIS.Machines.SwissNanoBase
         public override Obnotec.DNCLib.EnumMachineType DncLibMachineType
         {
             // Machine type sent to the DNC link.
-            get { return Obnotec.DNCLib.EnumMachineType.SWISS_NANO; }
+            get { return Obnotec.DNCLib.EnumMachineType.SWISSNANO; }
         }
 
         #endregion
@@ -774,7 +774,7 @@ namespace TISIS.Machines.SwissNanoBase
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType
         {
             // Machine type reported to the remote services.
-            get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISS_NANO; }
+            get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissNano; }
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace TISIS.Machines.SwissNanoBase
         /// </summary>
         public override EnumMachineSubtype ParentMachineSubtype
         {
-            get { return EnumMachineSubtype.UNDEFINED; }
+            get { return EnumMachineSubtype.None; }
         }
 
         /// <summary>

@@ -125,7 +125,7 @@ namespace TISIS.Machines.SwissDT26_5
             },
             new Axis
             {
-                Type = EnumAxisType.Rotary,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
                 Direction = EnumAxisDirection.C,
                 UsualName = "",
@@ -144,7 +144,7 @@ namespace TISIS.Machines.SwissDT26_5
             },
             new Axis
             {
-                Type = EnumAxisType.Rotary,
+                Type = EnumAxisType.RotaryAxis,
                 IsProgrammable = true,
                 Direction = EnumAxisDirection.C,
                 UsualName = "",
@@ -243,7 +243,7 @@ namespace TISIS.Machines.SwissDT26_5
                 Number = 1,
                 PathNumber = 1,
                 AssociateRotaryAxisName = "",
-                SpindleType = EnumSpindleType.Workpiece
+                SpindleType = EnumSpindleType.Material
             },
             new Spindle
             {
@@ -255,7 +255,7 @@ namespace TISIS.Machines.SwissDT26_5
                 Number = 4,
                 PathNumber = 2,
                 AssociateRotaryAxisName = "",
-                SpindleType = EnumSpindleType.Workpiece
+                SpindleType = EnumSpindleType.Material
             },
             new Spindle
             {
@@ -297,13 +297,13 @@ namespace TISIS.Machines.SwissDT26_5
             new ToolSystem { Identifier = 5, Type = EnumToolSystemType.Standard, DisplayGroup = 2, DisplayPosition = 1, ImagePath = "", Description = "", PathNumber = 2 }
         });
 
-        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.SwissDT26_5;
+        public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.SWISSDT26_5;
 
-        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SwissDT26_5;
+        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.DT26_5;
 
-        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissDT26_5;
+        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.DT26_5;
 
-        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.SwissDT26;
+        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.None;
 
         public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.SwissDT26_5;
 
@@ -337,7 +337,7 @@ namespace TISIS.Machines.SwissDT26_5
 
         public override double MaximalAngleContinuousMode => 175;
 
-        public override EnumPostProcessor PostProcessor => EnumPostProcessor.Standard;
+        public override EnumPostProcessor PostProcessor => EnumPostProcessor.IsoOutput;
 
         public override IList<Channel> Channels => m_Channels ?? (m_Channels = new List<Channel>());
 

@@ -13,7 +13,7 @@ using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.ArticleRules;
 using Obnotec.TISIS.Database.Model;
 using TISIS.MachineBackend.Common.Enums;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace TISIS.Machines.SwissDT13_5_HP_ISO_A
 {
@@ -49,7 +49,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_A
                     {
                         // The first five axes are linear, even though their type is
                         // RotationAxeSpindle. PathNumber assigns each axis to channel 1 or 2.
-                        Type = EnumAxisType.RotationAxeSpindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.Z,
                         UsualName = Resources.MachineResources.Axis1,
@@ -67,7 +67,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_A
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.RotationAxeSpindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.X,
                         UsualName = Resources.MachineResources.Axis2,
@@ -85,7 +85,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_A
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.RotationAxeSpindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.Y,
                         UsualName = Resources.MachineResources.Axis3,
@@ -103,7 +103,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_A
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.RotationAxeSpindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.X,
                         UsualName = Resources.MachineResources.Axis5,
@@ -121,7 +121,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_A
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.RotationAxeSpindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.Z,
                         UsualName = Resources.MachineResources.Axis4,
@@ -139,7 +139,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_A
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.RotationAxeTable,
+                        Type = EnumAxisType.RotaryAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.A,
                         UsualName = Resources.MachineResources.AxisA,
@@ -158,7 +158,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_A
                     },
                     new Axis
                     {
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.C,
                         UsualName = Resources.MachineResources.AxisC,
@@ -177,7 +177,7 @@ AssociateSpindleName = Resources.MachineResources.Spindle1Name
                     },
 new Axis
                     {
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction = EnumAxisDirection.C,
                         UsualName = Resources.MachineResources.AxisC1,
@@ -277,7 +277,7 @@ new MachineParameter{Key = Resources.MachineResources.MaxTurretPositionCode1, Va
                         Number = 1,
                         PathNumber = 1,
                         AssociateRotaryAxisName = Resources.MachineResources.AxisC,
-                        SpindleType=EnumSpindleType.MainSpindle
+                        SpindleType=EnumSpindleType.Material
                     },
             new Spindle
             {
@@ -289,7 +289,7 @@ new MachineParameter{Key = Resources.MachineResources.MaxTurretPositionCode1, Va
                         Number = 4,
                         PathNumber = 2,
                         AssociateRotaryAxisName = Resources.MachineResources.AxisC1,
-                        SpindleType=EnumSpindleType.MainSpindle
+                        SpindleType=EnumSpindleType.Material
             },
 new Spindle
                     {
@@ -300,7 +300,7 @@ new Spindle
                         MaximumRotationSpeed = 9000,
                         Number = 11,
                         PathNumber = 1,
-                        SpindleType=EnumSpindleType.Subspindle,
+                        SpindleType=EnumSpindleType.Material,
                         
                     },
                     new Spindle
@@ -312,7 +312,7 @@ new Spindle
                         MaximumRotationSpeed = 7200,
                         Number = 51,
                         PathNumber = 2,
-                        SpindleType=EnumSpindleType.Subspindle
+                        SpindleType=EnumSpindleType.Material
                     },
                     
                 });
@@ -419,7 +419,7 @@ new Spindle
 
         public override Obnotec.DNCLib.EnumMachineType DncLibMachineType
         {
-            get { return Obnotec.DNCLib.EnumMachineType.e4121025; }
+            get { return Obnotec.DNCLib.EnumMachineType.SWISSDT13_HP_A; }
         }
         public override bool DefaultMachine
         {
@@ -428,7 +428,7 @@ new Spindle
 
         public override EnumMachineFamily MachineFamily
         {
-            get { return EnumMachineFamily.Swiss_DT_13_HP; }
+            get { return EnumMachineFamily.SwissDT; }
         }
 
         public override string MachineTreeFileName
@@ -438,7 +438,7 @@ new Spindle
 
         public override EnumIsoType IsoType
         {
-            get { return EnumIsoType.A; }
+            get { return EnumIsoType.IsoTypeA; }
         }
 
         public override int MastercamId
@@ -613,14 +613,14 @@ new Spindle
 
         public override EnumMachineTemplates EnumMachineTemplate
         {
-            get { return EnumMachineTemplates.e4121025; }
+            get { return EnumMachineTemplates.DT13_HP_A; }
         }
 
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType
         {
             get
             {
-                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISSDTHP_ISOA;
+                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.DT13_HP_A;
             }
 
 
@@ -630,14 +630,14 @@ new Spindle
         {
             get
             {
-                return EnumMachineSubtype.NONE ;
+                return EnumMachineSubtype.None ;
 
             }
         }
 
         public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype
         {
-            get { return EnumMachineSubtype.SWISSHPDT13ISOA ; }
+            get { return EnumMachineSubtype.SwissDT13_HP_A ; }
         }
 
         public override bool WithoutToolArticle

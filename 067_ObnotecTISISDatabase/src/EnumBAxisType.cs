@@ -11,7 +11,9 @@ namespace Obnotec.TISIS.Database
     /// <summary>
     /// The B axis MachineBase reports unless a machine overrides BAxisType.
     /// </summary>
-    Enum180
+    Enum180,
+    // The B-axis type of the SwissDECO 36 10TB, as it names it.
+    Swiss
    }
 
 }

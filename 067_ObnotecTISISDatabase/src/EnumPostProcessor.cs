@@ -14,7 +14,18 @@ namespace Obnotec.TISIS.Database
     /// <summary>
     /// The post-processor the machine backend writes the RX/RZ lengths for (088's MachineInfos).
     /// </summary>
-    STAR = 2
+    STAR = 2,
+    // Post-processors the DECO and EvoDECO ISO machine plug-ins name (group B).
+    WinNC_9,
+    None,
+    Standard,
+    Mastercam,
+    ObnotecLanguage,
+    TISIS,
+    Vms,
+    TOPWORK,
+    LATHE,
+    NG5
    }
 
 }

@@ -38,7 +38,7 @@ namespace TISIS.Machines.SwissNano7
         /// </summary>
         public SwissNano7()
         {
-            if (OptionManager.InstanceOf.IsOptionActivated(EnumExtendedOption.M19))
+            if (OptionManager.InstanceOf.IsOptionActivated(EnumExtendedOption.S31_SWISSNANO7))
             {
                 // Going through the Spindles property builds the lazy list first, so SP100 is
                 // appended to the full default set rather than to an empty list.
@@ -115,14 +115,14 @@ namespace TISIS.Machines.SwissNano7
                         PathNumber = 2, IncrementalName = "V1"},
 
                     //Main rotary axes
-                    new Axis() {Type = EnumAxisType.AngularSpindle, IsProgrammable = true,
+                    new Axis() {Type = EnumAxisType.SpindleAxis, IsProgrammable = true,
                         UsualName = "C3", TableName = "C3", Name = "C3",
                         ReferenceMachine = 0, SecondReferenceMachine = 0, ReferenceProgram = 0,
                         LimitPositionMin = 0, LimitPositionMax = 0, RapidFeedSpeed = 5760000,
                         IsDiameterAxis = false,
                         Direction = EnumAxisDirection.SpindleAxis,
                         PathNumber = 1, IncrementalName = "", AssociateSpindleName = "SP1"},
-                    new Axis() {Type = EnumAxisType.AngularSpindle, IsProgrammable = true,
+                    new Axis() {Type = EnumAxisType.SpindleAxis, IsProgrammable = true,
                         UsualName = "C2", TableName = "C2", Name = "C3",
                         ReferenceMachine = 0, SecondReferenceMachine = 0, ReferenceProgram = 0,
                         LimitPositionMin = 0, LimitPositionMax = 0, RapidFeedSpeed = 5760000,
@@ -131,14 +131,14 @@ namespace TISIS.Machines.SwissNano7
                         PathNumber = 2, IncrementalName = "", AssociateSpindleName = "SP2"},
 
                     //Collector
-                    new Axis() {Type = EnumAxisType.AngularSpindle, IsProgrammable = true,
+                    new Axis() {Type = EnumAxisType.SpindleAxis, IsProgrammable = true,
                         UsualName = "C9", TableName = "C9", Name = "C9",
                         ReferenceMachine = 0.0, SecondReferenceMachine = 0.0, ReferenceProgram = 0.0,
                         LimitPositionMin = 0.0, LimitPositionMax = 0.0, RapidFeedSpeed = 3600000,
                         IsDiameterAxis = false,
                         Direction = EnumAxisDirection.RotationAxis,
                         PathNumber = 1, IncrementalName = "", AssociateSpindleName = "SP11"},
-                    new Axis() {Type = EnumAxisType.AngularSpindle, IsProgrammable = true,
+                    new Axis() {Type = EnumAxisType.SpindleAxis, IsProgrammable = true,
                         UsualName = "C10", TableName = "C10", Name = "C9",
                         ReferenceMachine = 0.0, SecondReferenceMachine = 0.0, ReferenceProgram = 0.0,
                         LimitPositionMin = 0.0, LimitPositionMax = 0.0, RapidFeedSpeed = 3600000,
@@ -421,7 +421,7 @@ namespace TISIS.Machines.SwissNano7
             }
         }
 
-        public override EnumMachineType DncLibMachineType => EnumMachineType.SwissNano7;
+        public override EnumMachineType DncLibMachineType => EnumMachineType.SWISSNANO7;
         public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SwissNano7;
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissNano7;
         public override Obnotec.DNCLib.EnumMachineSubtype ParentMachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.None;

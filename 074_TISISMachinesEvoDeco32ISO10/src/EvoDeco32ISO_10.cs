@@ -1,10 +1,8 @@
-using ISIS.ISOAnalyzer.Data;
+using Obnotec.ISIS.ISOAnalyzer.Data;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.BusinessFamilyStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.Run;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.ArticleRules;
@@ -48,7 +46,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         // ("U1", "V1", "W1", "J1"). UsualName and TableName are what tell the
                         // paths apart, and they must match the names used in Spindles
                         // (AssociateRotaryAxisName) and in ACBPlusFunctionPossibleAxes.
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "X1",
                         TableName = "X1",
@@ -62,11 +60,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = true,
                         PathNumber = 1,
                         IncrementalName = "U1",
-                        Direction = EnumAxisDirection.DiameterX
+                        Direction = EnumAxisDirection.X
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "Y1",
                         TableName = "Y1",
@@ -80,11 +78,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = false,
                         PathNumber = 1,
                         IncrementalName = "V1",
-                        Direction = EnumAxisDirection.StandardY
+                        Direction = EnumAxisDirection.Y
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "Z1",
                         TableName = "Z1",
@@ -98,11 +96,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = false,
                         PathNumber = 1,
                         IncrementalName = "W1",
-                        Direction = EnumAxisDirection.StandardZ
+                        Direction = EnumAxisDirection.Z
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Rotary,
+                        Type = EnumAxisType.RotaryAxis,
                         IsProgrammable = true,
                         UsualName = "C1",
                         TableName = "C1",
@@ -117,12 +115,12 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         PathNumber = 1,
                         AssociateSpindleName = "CH1",
                         IncrementalName = "J1",
-                        Direction = EnumAxisDirection.StandardA
+                        Direction = EnumAxisDirection.A
                     },
                     //Path 2
                     new Axis()
                     {
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "X2",
                         TableName = "X2",
@@ -136,11 +134,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = true,
                         PathNumber = 2,
                         IncrementalName = "U1",
-                        Direction = EnumAxisDirection.DiameterX
+                        Direction = EnumAxisDirection.X
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "Y2",
                         TableName = "Y2",
@@ -154,11 +152,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = false,
                         PathNumber = 2,
                         IncrementalName = "V1",
-                        Direction = EnumAxisDirection.StandardY
+                        Direction = EnumAxisDirection.Y
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Rotary,
+                        Type = EnumAxisType.RotaryAxis,
                         IsProgrammable = false,
                         UsualName = "C2",
                         TableName = "C2",
@@ -178,7 +176,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                     //Path 3
                     new Axis()
                     {
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "X3",
                         TableName = "X3",
@@ -192,11 +190,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = true,
                         PathNumber = 3,
                         IncrementalName = "U1",
-                        Direction = EnumAxisDirection.DiameterX
+                        Direction = EnumAxisDirection.X
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "Z3",
                         TableName = "Z3",
@@ -210,11 +208,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = false,
                         PathNumber = 3,
                         IncrementalName = "W1",
-                        Direction = EnumAxisDirection.StandardZ
+                        Direction = EnumAxisDirection.Z
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Rotary,
+                        Type = EnumAxisType.RotaryAxis,
                         IsProgrammable = false,
                         UsualName = "C3",
                         TableName = "C3",
@@ -233,7 +231,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Rotary,
+                        Type = EnumAxisType.RotaryAxis,
                         IsProgrammable = false,
                         UsualName = "P3",
                         TableName = "P3",
@@ -247,12 +245,12 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = false,
                         PathNumber = 3,
                         IncrementalName = "J1",
-                        Direction = EnumAxisDirection.StandardA
+                        Direction = EnumAxisDirection.A
                     },
                     //Path 4
                     new Axis()
                     {
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "X4",
                         TableName = "X4",
@@ -266,11 +264,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = true,
                         PathNumber = 4,
                         IncrementalName = "U1",
-                        Direction = EnumAxisDirection.DiameterX
+                        Direction = EnumAxisDirection.X
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "Y4",
                         TableName = "Y4",
@@ -284,11 +282,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = false,
                         PathNumber = 4,
                         IncrementalName = "V1",
-                        Direction = EnumAxisDirection.StandardY
+                        Direction = EnumAxisDirection.Y
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Straight,
+                        Type = EnumAxisType.Linear,
                         IsProgrammable = true,
                         UsualName = "Z4",
                         TableName = "Z4",
@@ -302,11 +300,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         IsDiameterAxis = false,
                         PathNumber = 4,
                         IncrementalName = "W1",
-                        Direction = EnumAxisDirection.StandardZ
+                        Direction = EnumAxisDirection.Z
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Rotary,
+                        Type = EnumAxisType.RotaryAxis,
                         IsProgrammable = true,
                         UsualName = "P4",
                         TableName = "P4",
@@ -321,11 +319,11 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         PathNumber = 4,
                         IncrementalName = "J1",
                         AssociateSpindleName = "Tool",
-                        Direction = EnumAxisDirection.StandardA
+                        Direction = EnumAxisDirection.A
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Rotary,
+                        Type = EnumAxisType.RotaryAxis,
                         IsProgrammable = false,
                         UsualName = "C4",
                         TableName = "C4",
@@ -549,7 +547,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         Number = 1,
                         PathNumber = 1,
                         AssociateRotaryAxisName = "C1",
-                        SpindleType = EnumSpindleType.Main
+                        SpindleType = EnumSpindleType.Material
                     },
                     new Spindle()
                     {
@@ -560,7 +558,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         MaximumRotationSpeed = 5500,
                         Number = 11,
                         PathNumber = 1,
-                        SpindleType = EnumSpindleType.Driven
+                        SpindleType = EnumSpindleType.Tool
                     },
                     new Spindle()
                     {
@@ -572,7 +570,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         Number = 21,
                         PathNumber = 2,
                         AssociateRotaryAxisName = "C2",
-                        SpindleType = EnumSpindleType.Driven
+                        SpindleType = EnumSpindleType.Tool
                     },
                     new Spindle()
                     {
@@ -584,7 +582,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         Number = 31,
                         PathNumber = 3,
                         AssociateRotaryAxisName = "C3",
-                        SpindleType = EnumSpindleType.Driven
+                        SpindleType = EnumSpindleType.Tool
                     },
                     new Spindle()
                     {
@@ -596,7 +594,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         Number = 41,
                         PathNumber = 4,
                         AssociateRotaryAxisName = "C4",
-                        SpindleType = EnumSpindleType.Driven
+                        SpindleType = EnumSpindleType.Tool
                     },
                     new Spindle()
                     {
@@ -608,7 +606,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
                         Number = 4,
                         PathNumber = 4,
                         AssociateRotaryAxisName = "P4",
-                        SpindleType = EnumSpindleType.Main
+                        SpindleType = EnumSpindleType.Material
                     }
                 });
             }
@@ -696,7 +694,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
         {
             get
             {
-                return Obnotec.DNCLib.EnumMachineType.EvoDECO32_10;
+                return Obnotec.DNCLib.EnumMachineType.EVODECO32ISO_10;
             }
         }
 
@@ -704,7 +702,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
         {
             get
             {
-                return MachineBackend.Common.Enums.EnumMachineTemplates.EvoDECO32_10;
+                return MachineBackend.Common.Enums.EnumMachineTemplates.EVODECO32ISO_10;
             }
         }
 
@@ -712,7 +710,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
         {
             get
             {
-                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.EvoDECO32_10;
+                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.EVODECO32ISO_10;
             }
         }
 
@@ -752,7 +750,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
         {
             get
             {
-                return Obnotec.TISIS.Common.Model.EnumMachineFamily.Deco;
+                return Obnotec.TISIS.Common.Model.EnumMachineFamily.DECO;
             }
         }
 

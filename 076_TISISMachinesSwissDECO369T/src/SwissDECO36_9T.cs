@@ -16,7 +16,7 @@ using Obnotec.TISIS.Database.PartVariableRules;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDECO;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using TISIS.MachineBackend.Common.Enums;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using Axis = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis;
 
 namespace TISIS.Machines.SwissDECO36_9T
@@ -59,7 +59,7 @@ namespace TISIS.Machines.SwissDECO36_9T
           PathNumber = 2,
           IncrementalName = "I1",
           AssociateSpindleName = "",
-          Direction = EnumAxisDirection.X1,
+          Direction = EnumAxisDirection.X,
           AxisRepresentation = new AxisRepresentation
           {
             IsVertical = false,
@@ -87,7 +87,7 @@ namespace TISIS.Machines.SwissDECO36_9T
           AssociateSpindleName = "",
           PathNumber = 2,
           IncrementalName = "I2",
-          Direction = EnumAxisDirection.Z1,
+          Direction = EnumAxisDirection.Z,
           AxisRepresentation = new AxisRepresentation
           {
             IsVertical = true,
@@ -115,7 +115,7 @@ namespace TISIS.Machines.SwissDECO36_9T
           AssociateSpindleName = "",
           PathNumber = 2,
           IncrementalName = "I3",
-          Direction = EnumAxisDirection.Y1,
+          Direction = EnumAxisDirection.Y,
           AxisRepresentation = new AxisRepresentation
           {
             IsVertical = false,
@@ -129,7 +129,7 @@ namespace TISIS.Machines.SwissDECO36_9T
           UsualName = "C1",
           TableName = "C1",
           Name = "S3",
-          Type = EnumAxisType.Rotary,
+          Type = EnumAxisType.RotaryAxis,
           IsProgrammable = false,
           Acceleration = 2100,
           SuperExactStopAcceleration = 100,
@@ -144,7 +144,7 @@ namespace TISIS.Machines.SwissDECO36_9T
           IncrementalName = "",
           AssociateSpindleName = "S3",
           Power = 20,
-          Direction = EnumAxisDirection.C1,
+          Direction = EnumAxisDirection.C,
           AxisRepresentation = new AxisRepresentation
           {
             IsVertical = false,
@@ -173,7 +173,7 @@ namespace TISIS.Machines.SwissDECO36_9T
           IncrementalName = "I3",
           AssociateSpindleName = "",
           Power = 20,
-          Direction = EnumAxisDirection.Y1,
+          Direction = EnumAxisDirection.Y,
           AxisRepresentation = new AxisRepresentation
           {
             IsVertical = false,
@@ -304,9 +304,9 @@ namespace TISIS.Machines.SwissDECO36_9T
 
     public override IList<ISOTextEditor.Data.SynchronizedGroup> SynchronizedGroups { get => m_SynchronizedGroups ??= new List<ISOTextEditor.Data.SynchronizedGroup>(); }
     public override IList<ToolSystem> ToolSystems => m_ToolSystems ??= new List<ToolSystem>();
-    public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType._ST_8SWISS_DECO;
+    public override Obnotec.DNCLib.EnumMachineType DncLibMachineType => Obnotec.DNCLib.EnumMachineType.SwissDECO36_9;
     public override bool DefaultMachine => false;
-    public override EnumMachineFamily MachineFamily => EnumMachineFamily.SWISS;
+    public override EnumMachineFamily MachineFamily => EnumMachineFamily.SwissDECO;
     public override int MastercamId => 0;
     public override int MastercamBusinessFamilyLicense => 0;
     /// <summary>
@@ -321,7 +321,7 @@ namespace TISIS.Machines.SwissDECO36_9T
     public override double ChordToleranceContinuousMode => 0.01;
     public override double ToleranceContinuousMode => 0.01;
     public override double MaximalAngleContinuousMode => 175;
-    public override EnumPostProcessor PostProcessor => EnumPostProcessor.ProfileMachine;
+    public override EnumPostProcessor PostProcessor => EnumPostProcessor.PtoOutput;
     public override IList<Channel> Channels { get => m_Channels ??= new List<Channel>(); }
     public override IDictionary<long, List<MCodeChannel>> MCodes { get => m_MCodes ??= InitializeMCodes(); }
     public override IDictionary<int, double> MachineVariables { get => m_MachineVariables ??= InitMachineVariables(); }
@@ -331,10 +331,10 @@ namespace TISIS.Machines.SwissDECO36_9T
     /// </summary>
     public override string MachineTreeFileName => null;
     public override double DefaultWorkingDiameterCAxis => 0;
-    public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SwissDECO36;
-    public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType._ST_SWISS_DECO;
-    public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype._ST_SWISS_DECO_M2;
-    public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype._ST_SWISS_DECO_M5;
+    public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SWISSDECO36_T;
+    public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISSDECO36_T;
+    public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.SwissDECO36_9Base;
+    public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.SwissDECO36_9T;
     public override int MaximumWearNumberByChannel => 50;
     /// <summary>
     /// Shears the coordinate system by 10 degrees for axis B1: the second row maps y to x*tan(10°)
@@ -385,9 +385,9 @@ namespace TISIS.Machines.SwissDECO36_9T
           ToolSystemIdentifier = 1,
           AxesOrderPositionings = new List<SimultaneousAxesPositionning>
             {
-              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Y1}},
-              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Z1}},
-              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.X1}}
+              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Y}},
+              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Z}},
+              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.X}}
             }
         },
         new AxesPositionOrder
@@ -396,9 +396,9 @@ namespace TISIS.Machines.SwissDECO36_9T
           ToolSystemIdentifier = 2,
           AxesOrderPositionings = new List<SimultaneousAxesPositionning>
             {
-              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Y1}},
-              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Z1}},
-              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.X1}}
+              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Y}},
+              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Z}},
+              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.X}}
             }
         },
         new AxesPositionOrder
@@ -407,8 +407,8 @@ namespace TISIS.Machines.SwissDECO36_9T
           ToolSystemIdentifier = 6,
           AxesOrderPositionings = new List<SimultaneousAxesPositionning>
             {
-              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.X1, EnumAxisDirection.Z1}},
-              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Y1}}
+              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.X, EnumAxisDirection.Z}},
+              new SimultaneousAxesPositionning{ SimultaneousAxisDirections = new List<EnumAxisDirection>{EnumAxisDirection.Y}}
             }
         }
     };

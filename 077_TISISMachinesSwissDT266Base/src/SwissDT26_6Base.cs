@@ -68,7 +68,7 @@ namespace TISIS.Machines.SwissDT26_6Base
                                    // RapidFeedSpeed is 7*60*30 = 12600, IncrementalName is empty,
                                    // and RotaryAxisDirection {1,0,0} gives its rotation vector
                                    // along X.
-                                   Type = EnumAxisType.Normal,
+                                   Type = EnumAxisType.Linear,
                                    IsProgrammable = true,
                                    Direction = EnumAxisDirection.Z,
                                    UsualName = "Z1",
@@ -86,7 +86,7 @@ namespace TISIS.Machines.SwissDT26_6Base
                                },
                             new Axis()
                             {
-                                Type = EnumAxisType.Normal,
+                                Type = EnumAxisType.Linear,
                                 IsProgrammable = true,
                                 Direction = EnumAxisDirection.X,
                                 UsualName = "X1",
@@ -105,7 +105,7 @@ namespace TISIS.Machines.SwissDT26_6Base
                             },
                             new Axis()
                             {
-                                Type = EnumAxisType.Normal,
+                                Type = EnumAxisType.Linear,
                                 IsProgrammable = true,
                                 Direction = EnumAxisDirection.Z,
                                 UsualName = "Z2",
@@ -125,7 +125,7 @@ namespace TISIS.Machines.SwissDT26_6Base
                              
                             new Axis()
                             {
-                                Type = EnumAxisType.Normal,
+                                Type = EnumAxisType.Linear,
                                 IsProgrammable = true,
                                 Direction = EnumAxisDirection.X,
                                 UsualName = "X2",
@@ -145,9 +145,9 @@ namespace TISIS.Machines.SwissDT26_6Base
 
                             new Axis()
                             {
-                                Type = EnumAxisType.C,
+                                Type = EnumAxisType.RotaryAxis,
                                 IsProgrammable = true,
-                                Direction = EnumAxisDirection.CPlus,
+                                Direction = EnumAxisDirection.C,
                                 UsualName = "C1",
                                 TableName = "C1",
                                 Name = "C",
@@ -164,9 +164,9 @@ namespace TISIS.Machines.SwissDT26_6Base
                             },
                             new Axis()
                             {
-                                Type = EnumAxisType.C,
+                                Type = EnumAxisType.RotaryAxis,
                                 IsProgrammable = true,
-                                Direction = EnumAxisDirection.CPlus,
+                                Direction = EnumAxisDirection.C,
                                 UsualName = "C2",
                                 TableName = "C2",
                                 Name = "C",
@@ -183,9 +183,9 @@ namespace TISIS.Machines.SwissDT26_6Base
                             },    
                             new Axis()
                             {
-                                Type = EnumAxisType.B,
+                                Type = EnumAxisType.RotaryAxis,
                                 IsProgrammable = true,
-                                Direction = EnumAxisDirection.BMinus,
+                                Direction = EnumAxisDirection.B,
                                 UsualName = "B1",
                                 TableName = "B1",
                                 Name = "B",
@@ -746,10 +746,10 @@ namespace TISIS.Machines.SwissDT26_6Base
                                          {
                                              new Spindle(
                                                  ) { UsualName = "S44", Name = "S44",SpindleTableName="S44", MinimumRotationSpeed = -10000.0, MaximumRotationSpeed = 10000.0, Number = 1,PathNumber=1,
-                                                       AssociateRotaryAxisName ="C1", SpindleType=EnumSpindleType.Counterspindle},
+                                                       AssociateRotaryAxisName ="C1", SpindleType=EnumSpindleType.Material},
                                              new Spindle(
                                                  ) { UsualName = "S54", Name = "S54",SpindleTableName="S54", MinimumRotationSpeed = -8000.0, MaximumRotationSpeed = 8000.0, Number =4,PathNumber=2,
-                                                       AssociateRotaryAxisName ="C2", SpindleType=EnumSpindleType.Counterspindle},                                             
+                                                       AssociateRotaryAxisName ="C2", SpindleType=EnumSpindleType.Material},                                             
 
                                              new Spindle(
                                                  ) { UsualName = "OUT11", Name = "OUT11",SpindleTableName="OUT11", MinimumRotationSpeed = -9000.0, MaximumRotationSpeed = 9000.0, Number =11,PathNumber=1,
@@ -849,7 +849,7 @@ namespace TISIS.Machines.SwissDT26_6Base
             get
             {
                 // Same family name as MachineFamily and MachineSubtype below.
-                return EnumMachineType.SwissDT26_6;
+                return EnumMachineType.SWISSDT26_6TW;
             }
         }
 
@@ -861,7 +861,7 @@ namespace TISIS.Machines.SwissDT26_6Base
         /// <summary>
         /// La famille de machine associé
         /// </summary>
-        public override EnumMachineFamily MachineFamily { get { return EnumMachineFamily.SwissDT26_6; } }
+        public override EnumMachineFamily MachineFamily { get { return EnumMachineFamily.SwissDT; } }
         /// <summary>
         /// L'identifiant de cette machine dans la base mastercam
         /// </summary>
@@ -915,7 +915,7 @@ namespace TISIS.Machines.SwissDT26_6Base
         /// <summary>
         /// Obtient le post processeur de cette machine
         /// </summary>
-        public override EnumPostProcessor PostProcessor => EnumPostProcessor.ISAdvanced;
+        public override EnumPostProcessor PostProcessor => EnumPostProcessor.IsoOutput;
 
         /// <summary>
         /// Donne la liste des canaux
@@ -981,22 +981,22 @@ namespace TISIS.Machines.SwissDT26_6Base
         /// <summary>
         /// Machine template that matches this family.
         /// </summary>
-        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SwissDT26_6;
+        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.DT26SCE_6TW;
 
         /// <summary>
         /// Machine type reported to the SolroTro service, written with its full name to tell it
         /// apart from the DNC library enum of the same name.
         /// </summary>
-        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissDT26_6;
+        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.DT26CE_6TW;
 
         /// <summary>
-        /// The parent subtype is given as Unknow.
+        /// The parent subtype is given as None.
         /// </summary>
-        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.Unknow;
+        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.None;
 
         /// <summary>
         /// The subtype of this machine.
         /// </summary>
-        public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.SwissDT26_6;
+        public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.SwissDT26_6Base;
     }
 }

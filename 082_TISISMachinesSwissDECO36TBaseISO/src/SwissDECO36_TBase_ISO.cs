@@ -53,7 +53,7 @@ namespace TISIS.Machines.SwissDECO36_TBase_ISO
                         // Axis entries are listed by path: C2 on path 1, then Y, Z, C1 and B2 on
                         // path 2, then C3 on path 3. UsualName values must stay unique, because
                         // spindle and tool-system entries look axes up by them.
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = false,
                         Direction = EnumAxisDirection.BothDirections,
                         UsualName = "C2",
@@ -138,7 +138,7 @@ namespace TISIS.Machines.SwissDECO36_TBase_ISO
                     },
                 new Axis
                     {
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = false,
                         Direction = EnumAxisDirection.BothDirections,
                         UsualName = "C1",
@@ -207,14 +207,14 @@ namespace TISIS.Machines.SwissDECO36_TBase_ISO
                                 IsVertical = false,
                                 IsReverse = false,
                                 IsFirstReference = true,
-                                RepresentationType = EnumAxisRepresentationType.B
+                                RepresentationType = EnumAxisRepresentationType.BAxis
                             },
                         HasResourceGraph = false,
                         IncrementalTable = true
                     },
                 new Axis
                     {
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = false,
                         Direction = EnumAxisDirection.BothDirections,
                         UsualName = "C3",
@@ -619,9 +619,9 @@ namespace TISIS.Machines.SwissDECO36_TBase_ISO
             });
 
         #endregion
-        public override DncLibMachineType DncLibMachineType => DncLibMachineType.Dnc1113011;
+        public override DncLibMachineType DncLibMachineType => DncLibMachineType.SwissDECO36_9_ISO;
         public override bool DefaultMachine => true;
-        public override EnumMachineFamily MachineFamily => EnumMachineFamily.SchwissDECO;
+        public override EnumMachineFamily MachineFamily => EnumMachineFamily.SwissDECO;
         public override int MastercamId => 0;
         public override int MastercamBusinessFamilyLicense => 0;
         /// <summary>
@@ -701,8 +701,8 @@ namespace TISIS.Machines.SwissDECO36_TBase_ISO
         /// Zero gives no default working diameter for C-axis calculations.
         /// </summary>
         public override double DefaultWorkingDiameterCAxis => 0.0;
-        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SwissDECO36;
-        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissDECO36_Training;
+        public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SWISSDECO36_T_ISO;
+        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISSDECO36_T_ISO;
         public override DncLibMachineSubtype ParentMachineSubtype => DncLibMachineSubtype.ObnotecDgProductionTypeBFClustria;
         public override DncLibMachineSubtype MachineSubtype => DncLibMachineSubtype.SwissDECO36ClusTob1UTiT;
         /// <summary>

@@ -64,7 +64,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                             IsProgrammable = true,
                             TableName = "CHN01_AXS141",
                             Name = "C1",
-                            Direction = EnumAxisDirection.None,
+                            Direction = EnumAxisDirection.NoDirection,
                             Acceleration = 1500.0,
                             SuperExactStopAcceleration = 100.0, //Acc limit G61_01
                             ReferenceProgram = 19.0,
@@ -83,7 +83,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                                 IsVertical = false,
                                 IsReverse = false,
                                 IsFirstReference = true,
-                                RepresentationType = EnumAxisRepresentationType.Cartesian,
+                                RepresentationType = EnumAxisRepresentationType.Linear,
                             },
                         },
                         //Axe Y Path 1
@@ -113,7 +113,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                                 IsVertical = true,
                                 IsReverse = false,
                                 IsFirstReference = true,
-                                RepresentationType = EnumAxisRepresentationType.Cartesian,
+                                RepresentationType = EnumAxisRepresentationType.Linear,
                             },
                         },
                         //Axe Z Path 1
@@ -143,7 +143,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                                 IsVertical = false,
                                 IsReverse = false,
                                 IsFirstReference = true,
-                                RepresentationType = EnumAxisRepresentationType.Cartesian,
+                                RepresentationType = EnumAxisRepresentationType.Linear,
                             },
                         },
                         //Axe X Path 2
@@ -154,7 +154,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                             IsProgrammable = true,
                             TableName = "CHN02_AXS8",
                             Name = "C1",
-                            Direction = EnumAxisDirection.None,
+                            Direction = EnumAxisDirection.NoDirection,
                             Acceleration = 1500.0,
                             SuperExactStopAcceleration = 100.0, //Acc limit G61_02
                             ReferenceProgram = 19.0,
@@ -173,7 +173,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                                 IsVertical = false,
                                 IsReverse = true,
                                 IsFirstReference = true,
-                                RepresentationType = EnumAxisRepresentationType.Cartesian,
+                                RepresentationType = EnumAxisRepresentationType.Linear,
                             },
                         },
                         //Axe Y Path 2
@@ -203,14 +203,14 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                                 IsVertical = true,
                                 IsReverse = false,
                                 IsFirstReference = true,
-                                RepresentationType = EnumAxisRepresentationType.Cartesian,
+                                RepresentationType = EnumAxisRepresentationType.Linear,
                             },
                         },
                         //Axe rotatif Path 2
                         new Axis
                         {
                             UsualName = "X2",
-                            Type = EnumAxisType.Rotative,
+                            Type = EnumAxisType.RotaryAxis,
                             IsProgrammable = false,
                             TableName = "X2",
                             Name = "C2",
@@ -243,7 +243,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                             IsProgrammable = true,
                             TableName = "CHN04_AXS34",
                             Name = "C1",
-                            Direction = EnumAxisDirection.None,
+                            Direction = EnumAxisDirection.NoDirection,
                             Acceleration = 1500.0,
                             SuperExactStopAcceleration = 100.0, //Acc limit G61_02
                             ReferenceProgram = 0.0,
@@ -262,7 +262,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                                 IsVertical = true,
                                 IsReverse = false,
                                 IsFirstReference = true,
-                                RepresentationType = EnumAxisRepresentationType.Cartesian,
+                                RepresentationType = EnumAxisRepresentationType.Linear,
                             },
                         },
                         //Axe XX Path 4
@@ -292,7 +292,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                                 IsVertical = false,
                                 IsReverse = true,
                                 IsFirstReference = true,
-                                RepresentationType = EnumAxisRepresentationType.Cartesian,
+                                RepresentationType = EnumAxisRepresentationType.Linear,
                             },
                         },
                         //Axe ZZ Path 4
@@ -322,14 +322,14 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                                 IsVertical = false,
                                 IsReverse = true,
                                 IsFirstReference = true,
-                                RepresentationType = EnumAxisRepresentationType.Cartesian,
+                                RepresentationType = EnumAxisRepresentationType.Linear,
                             },
                         },
                         //Axe B Path 4
                         new Axis
                         {
                             UsualName = "B4",
-                            Type = EnumAxisType.Rotative,
+                            Type = EnumAxisType.RotaryAxis,
                             IsProgrammable = true,
                             TableName = "CHN04_AXS142",
                             Name = "B",
@@ -359,7 +359,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                         new Axis
                         {
                             UsualName = "X1",
-                            Type = EnumAxisType.Rotative,
+                            Type = EnumAxisType.RotaryAxis,
                             IsProgrammable = true,
                             TableName = "CHN04_AXS5",
                             Name = "B",
@@ -389,7 +389,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                         new Axis
                         {
                             UsualName = "C4",
-                            Type = EnumAxisType.Rotative,
+                            Type = EnumAxisType.RotaryAxis,
                             IsProgrammable = false,
                             TableName = "CHN04_AXS31",
                             Name = "C2",
@@ -732,17 +732,17 @@ namespace TISIS.Machines.EvoDeco10PTO_8
             }
         }
 
-        public override EnumMachineType DncLibMachineType => EnumMachineType.EVODECO_10_PTO_8;
+        public override EnumMachineType DncLibMachineType => EnumMachineType.EVODECO10PTO_8;
         public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.EVODECO10PTO_8;
-        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.EVODECO10PTO8;
+        public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.Evo10_8;
         public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.None;
-        public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.EvoDECO_10_PTO_8;
+        public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.EvoDeco10PTO_8;
 
 
 
         public override bool DefaultMachine => true;
 
-        public override EnumMachineFamily MachineFamily => EnumMachineFamily.Pto;
+        public override EnumMachineFamily MachineFamily => EnumMachineFamily.EvoDECO;
 
         public override int MastercamId => 0;
         public override int MastercamBusinessFamilyLicense => 0;
@@ -766,7 +766,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
 
         public override int MaximumWearNumberByChannel => 50;
 
-        public override EnumPostProcessor PostProcessor => EnumPostProcessor.EvoDeco;
+        public override EnumPostProcessor PostProcessor => EnumPostProcessor.PtoOutput;
 
         public override IList<Channel> Channels => m_Channels ?? (m_Channels = new List<Channel>()
         {
@@ -1451,7 +1451,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                     },
                     new SimultaneousAxesPositionning()
                     {
-                        SimultaneousAxisDirections =new List<EnumAxisDirection>(){EnumAxisDirection.None}
+                        SimultaneousAxisDirections =new List<EnumAxisDirection>(){EnumAxisDirection.NoDirection}
                     },
                 }
             },
@@ -1467,7 +1467,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                     },
                     new SimultaneousAxesPositionning()
                     {
-                        SimultaneousAxisDirections =new List<EnumAxisDirection>(){EnumAxisDirection.None}
+                        SimultaneousAxisDirections =new List<EnumAxisDirection>(){EnumAxisDirection.NoDirection}
                     },
                 }
             },
@@ -1483,7 +1483,7 @@ namespace TISIS.Machines.EvoDeco10PTO_8
                     },
                     new SimultaneousAxesPositionning()
                     {
-                        SimultaneousAxisDirections =new List<EnumAxisDirection>(){EnumAxisDirection.None}
+                        SimultaneousAxisDirections =new List<EnumAxisDirection>(){EnumAxisDirection.NoDirection}
                     },
                     new SimultaneousAxesPositionning()
                     {

@@ -17,7 +17,7 @@ using Obnotec.TISIS.Database.CoordinateChangeData;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.Database.PartVariableRules;
 using TISIS.MachineBackend.Common.Enums;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 
 
@@ -114,7 +114,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = true,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.HORIZONTAL,
                                 IncrementalName = "U",
                                 AssociateSpindleName = "",
@@ -136,7 +136,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.VERTICAL,
                                 IncrementalName = "W",
                                 AssociateSpindleName = "",
@@ -158,7 +158,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 4320000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.ROTARY,
+                                Type = EnumAxisType.RotaryAxis,
                                 Direction = EnumAxisDirection.REVERSING,
                                 IncrementalName = "H",
                                 AssociateSpindleName = "",
@@ -181,7 +181,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = true,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.HORIZONTAL,
                                 IncrementalName = "U",
                                 AssociateSpindleName = "",
@@ -203,7 +203,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.VERTICAL,
                                 IncrementalName = "W",
                                 AssociateSpindleName = "",
@@ -225,7 +225,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 4320000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.ROTARY,
+                                Type = EnumAxisType.RotaryAxis,
                                 Direction = EnumAxisDirection.REVERSING,
                                 IncrementalName = "H",
                                 AssociateSpindleName = "",
@@ -248,7 +248,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = true,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.HORIZONTAL,
                                 IncrementalName = "U",
                                 AssociateSpindleName = "",
@@ -270,7 +270,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.VERTICAL,
                                 IncrementalName = "W",
                                 AssociateSpindleName = "",
@@ -292,7 +292,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 4320000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.ROTARY,
+                                Type = EnumAxisType.RotaryAxis,
                                 Direction = EnumAxisDirection.REVERSING,
                                 IncrementalName = "H",
                                 AssociateSpindleName = "",
@@ -315,7 +315,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 15000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.STRAIGHT,
                                 IncrementalName = "V",
                                 AssociateSpindleName = "",
@@ -338,7 +338,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = true,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.HORIZONTAL,
                                 IncrementalName = "U",
                                 AssociateSpindleName = "",
@@ -360,7 +360,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.VERTICAL,
                                 IncrementalName = "W",
                                 AssociateSpindleName = "",
@@ -382,7 +382,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 4320000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.ROTARY,
+                                Type = EnumAxisType.RotaryAxis,
                                 Direction = EnumAxisDirection.REVERSING,
                                 IncrementalName = "H",
                                 AssociateSpindleName = "",
@@ -405,7 +405,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 15000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.STRAIGHT,
                                 IncrementalName = "V",
                                 AssociateSpindleName = "",
@@ -427,7 +427,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = true,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.HORIZONTAL,
                                 IncrementalName = "U",
                                 AssociateSpindleName = "",
@@ -449,7 +449,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.VERTICAL,
                                 IncrementalName = "W",
                                 AssociateSpindleName = "",
@@ -471,7 +471,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 4320000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.ROTARY,
+                                Type = EnumAxisType.RotaryAxis,
                                 Direction = EnumAxisDirection.REVERSING,
                                 IncrementalName = "H",
                                 AssociateSpindleName = "",
@@ -494,7 +494,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = true,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.HORIZONTAL,
                                 IncrementalName = "U",
                                 AssociateSpindleName = "",
@@ -516,7 +516,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.VERTICAL,
                                 IncrementalName = "W",
                                 AssociateSpindleName = "",
@@ -538,7 +538,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 4320000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.ROTARY,
+                                Type = EnumAxisType.RotaryAxis,
                                 Direction = EnumAxisDirection.REVERSING,
                                 IncrementalName = "H",
                                 AssociateSpindleName = "",
@@ -561,7 +561,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 20000,
                                 IsDiameterAxis = true,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.HORIZONTAL,
                                 IncrementalName = "U",
                                 AssociateSpindleName = "",
@@ -583,7 +583,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 30000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.LINEAR,
+                                Type = EnumAxisType.Linear,
                                 Direction = EnumAxisDirection.VERTICAL,
                                 IncrementalName = "W",
                                 AssociateSpindleName = "",
@@ -605,7 +605,7 @@ namespace TISIS.Machines.MultiSwiss6x16
                                 RapidFeedSpeed = 4320000,
                                 IsDiameterAxis = false,
                                 PathNumber = 1,
-                                Type = EnumAxisType.ROTARY,
+                                Type = EnumAxisType.RotaryAxis,
                                 Direction = EnumAxisDirection.REVERSING,
                                 IncrementalName = "H",
                                 AssociateSpindleName = "",
@@ -889,27 +889,27 @@ namespace TISIS.Machines.MultiSwiss6x16
 		}
         public override Obnotec.DNCLib.EnumMachineType DncLibMachineType
 		{
-			get { return Obnotec.DNCLib.EnumMachineType.SWISSTYPE; }
+			get { return Obnotec.DNCLib.EnumMachineType.MultiSwiss_6x16; }
 		}
 
 		public override EnumMachineTemplates EnumMachineTemplate
 		{
-			get { return EnumMachineTemplates.MULTISWISSP; }
+			get { return EnumMachineTemplates.MultiSwiss_6x16; }
 		}
 
 		public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType
 		{
-			get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISSTYPE; }
+			get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.MultiSwiss_6x16; }
 		}
 
 		public override EnumMachineSubtype ParentMachineSubtype
 		{
-			get { return EnumMachineSubtype.NONE; }
+			get { return EnumMachineSubtype.None; }
 		}
 
 		public override EnumMachineSubtype MachineSubtype
 		{
-			get { return EnumMachineSubtype.SERIE_ALPHA;}
+			get { return EnumMachineSubtype.MultiSwiss6x16;}
 		}
 		public override ChangeSystemCoordinate ChangeSystemCoordinate
 		{
@@ -933,7 +933,7 @@ namespace TISIS.Machines.MultiSwiss6x16
 
 		public override EnumMachineFamily MachineFamily
 		{
-			get { return EnumMachineFamily.TISIS_SWISS; }
+			get { return EnumMachineFamily.MultiSwiss; }
 		}
 
 		public override int MastercamId
@@ -994,7 +994,7 @@ namespace TISIS.Machines.MultiSwiss6x16
 
 		public override EnumPostProcessor PostProcessor
 		{
-			get { return EnumPostProcessor.MULTISWISS; }
+			get { return EnumPostProcessor.PtoOutput; }
 		}
 		
 		public override IList<Channel> Channels

@@ -137,7 +137,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Rotative,
+                        Type = EnumAxisType.RotaryAxis,
                         IsProgrammable = true,
                        Direction=EnumAxisDirection.Up,
                         UsualName="C1",
@@ -156,7 +156,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
                     },
                      new Axis()
                     {
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction=EnumAxisDirection.Clockwise,
                         UsualName="S1",
@@ -175,7 +175,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
                     },
                     new Axis()
                     {
-                        Type = EnumAxisType.Spindle,
+                        Type = EnumAxisType.SpindleAxis,
                         IsProgrammable = true,
                         Direction=EnumAxisDirection.Clockwise,
                         UsualName="S2",
@@ -380,7 +380,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
                                        Number=1,
                                        PathNumber=1,
                                        AssociateRotaryAxisName="S1",
-                                       SpindleType=EnumSpindleType.Main
+                                       SpindleType=EnumSpindleType.Material
                         },
                         new Spindle{   UsualName="S2",
                                        Name="S2",
@@ -390,7 +390,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
                                         Number=4,
                                        PathNumber=2,
                                        AssociateRotaryAxisName="S2",
-                                       SpindleType=EnumSpindleType.Main
+                                       SpindleType=EnumSpindleType.Material
                         },
                         new Spindle{   UsualName="S11",
                                        Name="S11",
@@ -399,7 +399,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
                                        MaximumRotationSpeed=9000,
                                         Number=11,
                                        PathNumber=1,
-                                       SpindleType=EnumSpindleType.Counter
+                                       SpindleType=EnumSpindleType.Material
                         },
                         new Spindle{   UsualName="S51",
                                        Name="S51",
@@ -408,7 +408,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
                                        MaximumRotationSpeed=7200,
                                         Number=51,
                                        PathNumber=2,
-                                       SpindleType=EnumSpindleType.Counter
+                                       SpindleType=EnumSpindleType.Material
                         }
                     };
                     m_Spindles = spindles;
@@ -515,7 +515,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
 
         public override Obnotec.DNCLib.EnumMachineType DncLibMachineType
         {
-            get { return Obnotec.DNCLib.EnumMachineType.MACHINE_14; }
+            get { return Obnotec.DNCLib.EnumMachineType.SWISSDT13_HP; }
         }
 
         public override bool DefaultMachine
@@ -525,7 +525,7 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
 
         public override EnumMachineFamily MachineFamily
         {
-            get { return EnumMachineFamily.DT; }
+            get { return EnumMachineFamily.SwissDT; }
         }
 
         public override int MastercamId
@@ -760,25 +760,25 @@ namespace TISIS.Machines.SwissDT13_5_HP_ISO_C
 
         public override MachineBackend.Common.Enums.EnumMachineTemplates EnumMachineTemplate
         {
-            get { return MachineBackend.Common.Enums.EnumMachineTemplates.SwissDT13_5_HP_ISO_C_LATHE; }
+            get { return MachineBackend.Common.Enums.EnumMachineTemplates.DT13_HP; }
         }
 
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType
         {
-            get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissTuRn; }
+            get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.DT13_HP; }
         }
 
         public override Obnotec.DNCLib.EnumMachineSubtype ParentMachineSubtype
         {
             get
             {
-                return Obnotec.DNCLib.EnumMachineSubtype.NONE;
+                return Obnotec.DNCLib.EnumMachineSubtype.None;
             }
         }
 
         public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype
         {
-            get { return Obnotec.DNCLib.EnumMachineSubtype.TURNO_SWISS; }
+            get { return Obnotec.DNCLib.EnumMachineSubtype.SwissDT13_HP; }
         }
 
         public override IList<string> ACBPlusFunctionPossibleAxes

@@ -107,7 +107,7 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = false,
                             IsReverse = false,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
                       new Axis
@@ -136,7 +136,7 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = true,
                             IsReverse = false,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
                      new Axis
@@ -165,13 +165,13 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = false,
                             IsReverse = false,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
                       new Axis
                       {                        
                           UsualName = "C1",
-                          Type = EnumAxisType.Rotary,
+                          Type = EnumAxisType.RotaryAxis,
                           IsProgrammable = false,
                           Direction = EnumAxisDirection.C,
                           TableName = "C1",
@@ -199,7 +199,7 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                       new Axis
                       {                        
                           UsualName = "B1",
-                          Type = EnumAxisType.Rotary,
+                          Type = EnumAxisType.RotaryAxis,
                           IsProgrammable = true,
                           Direction = EnumAxisDirection.B,
                           TableName = "B1",
@@ -253,7 +253,7 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = false,
                             IsReverse = true,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
                       new Axis
@@ -281,13 +281,13 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = true,
                             IsReverse = false,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
                       new Axis
                       {                        
                           UsualName = "C2",
-                          Type = EnumAxisType.Rotary,
+                          Type = EnumAxisType.RotaryAxis,
                           IsProgrammable = false,
                           Direction = EnumAxisDirection.C,
                           TableName = "C2",
@@ -340,7 +340,7 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = true,
                             IsReverse = false,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
                       new Axis
@@ -369,14 +369,14 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = false,
                             IsReverse = true,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
 
                       new Axis
                       {
                           UsualName = "C3",
-                          Type = EnumAxisType.Rotary,
+                          Type = EnumAxisType.RotaryAxis,
                           IsProgrammable = false,
                           Direction = EnumAxisDirection.C,
                           TableName = "C3",
@@ -428,7 +428,7 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = false,
                             IsReverse = true,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
                       new Axis
@@ -457,7 +457,7 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = true,
                             IsReverse = false,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
                       new Axis
@@ -486,13 +486,13 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                             IsVertical = false,
                             IsReverse = true,
                             IsFirstReference = true,
-                            RepresentationType = EnumAxisRepresentationType.Standard
+                            RepresentationType = EnumAxisRepresentationType.Linear
                         }
                     },
                       new Axis
                       {
                           UsualName = "C4",
-                          Type = EnumAxisType.Rotary,
+                          Type = EnumAxisType.RotaryAxis,
                           IsProgrammable = false,
                           Direction = EnumAxisDirection.C,
                           TableName = "C4",
@@ -520,7 +520,7 @@ namespace TISIS.Machines.EvoDeco16PTO_10
                    new Axis
                       {
                           UsualName = "A4",
-                          Type = EnumAxisType.Rotary,
+                          Type = EnumAxisType.RotaryAxis,
                           IsProgrammable = true,
                           Direction = EnumAxisDirection.B,
                           TableName = "A4",
@@ -1386,7 +1386,7 @@ Y début*Y Début (mm))",
                         Number=1,
                         AssociateRotaryAxisName="B1",
                         SpindleSpeedingDurationFunction=S1SpindleSpeedingDuration,
-                        SpindleType=EnumSpindleType.Spindle,
+                        SpindleType=EnumSpindleType.Material,
                     },
                     new Spindle
                     {
@@ -1399,7 +1399,7 @@ Y début*Y Début (mm))",
                         Number=11,
                         AssociateRotaryAxisName="C1",
                            SpindleSpeedingDurationFunction=ToolSpindleSpeedingDuration,
-                           SpindleType = EnumSpindleType.ToolSpindle,
+                           SpindleType = EnumSpindleType.Tool,
                     },
                      new Spindle
                     {
@@ -1412,7 +1412,7 @@ Y début*Y Début (mm))",
                         Number=21,
                         AssociateRotaryAxisName="C2",
                           SpindleSpeedingDurationFunction=ToolSpindleSpeedingDuration,
-                          SpindleType = EnumSpindleType.ToolSpindle,
+                          SpindleType = EnumSpindleType.Tool,
                     },
                       new Spindle
                     {
@@ -1425,7 +1425,7 @@ Y début*Y Début (mm))",
                         Number=31,
                           AssociateRotaryAxisName="C3",
                            SpindleSpeedingDurationFunction=ToolSpindleSpeedingDuration,
-                           SpindleType = EnumSpindleType.ToolSpindle
+                           SpindleType = EnumSpindleType.Tool
                     },
                       new Spindle
                     {
@@ -1438,7 +1438,7 @@ Y début*Y Début (mm))",
                         Number=41,
                         AssociateRotaryAxisName="C4",
                           SpindleSpeedingDurationFunction=S41SpindleSpeedingDuration,
-                          SpindleType = EnumSpindleType.ToolSpindle,
+                          SpindleType = EnumSpindleType.Tool,
 
                     },
                     new Spindle
@@ -1452,7 +1452,7 @@ Y début*Y Début (mm))",
                         Number=4,
                         AssociateRotaryAxisName="A4",
                          SpindleSpeedingDurationFunction=S4SpindleSpeedingDuration,
-                          SpindleType=EnumSpindleType.Spindle,
+                          SpindleType=EnumSpindleType.Material,
                     }
                 });
             }
@@ -1615,7 +1615,7 @@ Y début*Y Début (mm))",
         {
             get
             {
-                return TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.EvoDeco16Pto10;
+                return TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.EVODECO16PTO_10;
             }
         }
         /// <summary>
@@ -1625,7 +1625,7 @@ Y début*Y Début (mm))",
         {
             get
             {
-                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.Milling;
+                return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.Evo16_10;
             }
         }
         /// <summary>
@@ -1646,7 +1646,7 @@ Y début*Y Début (mm))",
         {
             get
             {
-               return  EnumMachineSubtype.OPTIMA;
+               return  EnumMachineSubtype.EvoDeco16PTO_10;
             }
         }
 
@@ -1667,7 +1667,7 @@ Y début*Y Début (mm))",
         {
             get
             {
-                return Obnotec.TISIS.Common.Model.EnumMachineFamily.Milling;
+                return Obnotec.TISIS.Common.Model.EnumMachineFamily.EvoDECO;
             }
         }
 
@@ -1785,7 +1785,7 @@ Y début*Y Début (mm))",
         {
             get
             {
-                return EnumPostProcessor.Generic;
+                return EnumPostProcessor.PtoOutput;
             }
         }
         /// <summary>

@@ -19,7 +19,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissDECO;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_9;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using Obnotec.TISIS.Database.Helper.CoordinateTransform;
 using Axis = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis;
 using Obnotec.TISIS.Common.Helper.CoordinateTransform;
@@ -64,9 +64,9 @@ namespace TISIS.Machines.SwissDECO36_9G
           // reference of 174, and Z1 runs from −0.4 to 220.4 around 0 and 220. The lengthwise axes
           // among these can be rewritten later by the configuration rules, so these values are
           // only defaults.
-          Type = EnumAxisType.Normal,
+          Type = EnumAxisType.Linear,
           IsProgrammable = true,
-          Direction = EnumAxisDirection.HA1,
+          Direction = EnumAxisDirection.X,
           UsualName = "X1",
           TableName = "X1",
           Name = "X1",
@@ -91,9 +91,9 @@ namespace TISIS.Machines.SwissDECO36_9G
         },
         new Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis()
         {
-          Type = EnumAxisType.Normal,
+          Type = EnumAxisType.Linear,
           IsProgrammable = true,
-          Direction = EnumAxisDirection.HA2,
+          Direction = EnumAxisDirection.Y,
           UsualName = "Y1",
           TableName = "Y1",
           Name = "Y1",
@@ -118,9 +118,9 @@ namespace TISIS.Machines.SwissDECO36_9G
         },
         new Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis()
         {
-          Type = EnumAxisType.Normal,
+          Type = EnumAxisType.Linear,
           IsProgrammable = true,
-          Direction = EnumAxisDirection.HA3,
+          Direction = EnumAxisDirection.Z,
           UsualName = "Z1",
           TableName = "Z1",
           Name = "Z1",
@@ -145,9 +145,9 @@ namespace TISIS.Machines.SwissDECO36_9G
         },
         new Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis()
         {
-          Type = EnumAxisType.C,
+          Type = EnumAxisType.SpindleAxis,
           IsProgrammable = false,
-          Direction = EnumAxisDirection.CCanal1,
+          Direction = EnumAxisDirection.C,
           UsualName = "C1",
           TableName = "C1",
           Name = "C",
@@ -174,9 +174,9 @@ namespace TISIS.Machines.SwissDECO36_9G
         },
         new Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis()
         {
-          Type = EnumAxisType.C,
+          Type = EnumAxisType.SpindleAxis,
           IsProgrammable = false,
-          Direction = EnumAxisDirection.CCanal1,
+          Direction = EnumAxisDirection.C,
           UsualName = "C2",
           TableName = "C2",
           Name = "C",
@@ -201,9 +201,9 @@ namespace TISIS.Machines.SwissDECO36_9G
         },
         new Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis()
         {
-          Type = EnumAxisType.C,
+          Type = EnumAxisType.SpindleAxis,
           IsProgrammable = false,
-          Direction = EnumAxisDirection.CCanal1,
+          Direction = EnumAxisDirection.C,
           UsualName = "C3",
           TableName = "C3",
           Name = "C",
@@ -230,9 +230,9 @@ namespace TISIS.Machines.SwissDECO36_9G
         },
         new Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis()
         {
-          Type = EnumAxisType.Normal,
+          Type = EnumAxisType.Linear,
           IsProgrammable = true,
-          Direction = EnumAxisDirection.HA3,
+          Direction = EnumAxisDirection.Z,
           UsualName = "Z3",
           TableName = "Z3",
           Name = "Z1",
@@ -494,7 +494,7 @@ namespace TISIS.Machines.SwissDECO36_9G
     public override bool DefaultMachine => true;
 
     /// <summary>  Indicates the family of machines in which a machine belongs </summary>
-    public override EnumMachineFamily MachineFamily => EnumMachineFamily.SwissDeco;
+    public override EnumMachineFamily MachineFamily => EnumMachineFamily.SwissDECO;
 
     /// <summary> Id of the machine in Mastercam </summary>
     public override int MastercamId => 0;
@@ -527,7 +527,7 @@ namespace TISIS.Machines.SwissDECO36_9G
     public override double MaximalAngleContinuousMode => 175;
 
     /// <summary> Post processor of the machine </summary>
-    public override EnumPostProcessor PostProcessor => EnumPostProcessor.Cincom;
+    public override EnumPostProcessor PostProcessor => EnumPostProcessor.PtoOutput;
 
     /// <summary> List of channel of the machine </summary>
     public override IList<Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Channel> Channels => m_Channels ?? (m_Channels = new List<Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Channel>());
@@ -692,10 +692,10 @@ namespace TISIS.Machines.SwissDECO36_9G
     public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => (SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType)EnumMachineTypeReference._SWISSDECO_36_9G;
 
     /// <summary> Value of EnumMachineSubtype for Parent Machine </summary>
-    public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.SWISSDECO36_6G;
+    public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.SwissDECO36_9Base;
 
     /// <summary> Value of EnumMachineSubtype for this Machine </summary>
-    public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.SWISSDECO36_9G;
+    public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.SwissDECO36_9G;
 
     /// <summary> Maximum numbert of wear number by machine channel </summary>
     public override int MaximumWearNumberByChannel => 50;
@@ -754,20 +754,20 @@ namespace TISIS.Machines.SwissDECO36_9G
           {
             new SimultaneousAxesPositionning
             {
-              // Channels 1 and 2 move the HA3 direction first, then HA2, then HA1, one axis per
+              // Channels 1 and 2 move the Z direction first, then Y, then X, one axis per
               // step.
               SimultaneousAxisDirections = new List<EnumAxisDirection>()
-                                           { EnumAxisDirection.HA3 }
+                                           { EnumAxisDirection.Z }
             },
             new SimultaneousAxesPositionning
             {
               SimultaneousAxisDirections = new List<EnumAxisDirection>()
-                                           { EnumAxisDirection.HA2 }
+                                           { EnumAxisDirection.Y }
             },
             new SimultaneousAxesPositionning
             {
               SimultaneousAxisDirections = new List<EnumAxisDirection>()
-                                           { EnumAxisDirection.HA1 }
+                                           { EnumAxisDirection.X }
             }
           }
       },
@@ -781,17 +781,17 @@ namespace TISIS.Machines.SwissDECO36_9G
             {
               // This is the same three-step order as channel 1.
               SimultaneousAxisDirections = new List<EnumAxisDirection>()
-                                           { EnumAxisDirection.HA3 }
+                                           { EnumAxisDirection.Z }
             },
             new SimultaneousAxesPositionning
             {
               SimultaneousAxisDirections = new List<EnumAxisDirection>()
-                                           { EnumAxisDirection.HA2 }
+                                           { EnumAxisDirection.Y }
             },
             new SimultaneousAxesPositionning
             {
               SimultaneousAxisDirections = new List<EnumAxisDirection>()
-                                           { EnumAxisDirection.HA1 }
+                                           { EnumAxisDirection.X }
             }
           }
       },
@@ -803,14 +803,14 @@ namespace TISIS.Machines.SwissDECO36_9G
           {
             new SimultaneousAxesPositionning
             {
-              // Channel 3 reverses the pattern: HA1 and HA2 move together first, and HA3 follows.
+              // Channel 3 reverses the pattern: X and Y move together first, and Z follows.
               SimultaneousAxisDirections = new List<EnumAxisDirection>()
-                                           { EnumAxisDirection.HA1, EnumAxisDirection.HA2 }
+                                           { EnumAxisDirection.X, EnumAxisDirection.Y }
             },
             new SimultaneousAxesPositionning
             {
               SimultaneousAxisDirections = new List<EnumAxisDirection>()
-                                           { EnumAxisDirection.HA3 }
+                                           { EnumAxisDirection.Z }
             }
           }
       }

@@ -14,7 +14,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data.Features.SwissGT26_6;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGT26_6;
 using TISIS.MachineBackend.Common.Enums;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using Axis = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis;
 using EnumAxisDirection = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisDirection;
 using EnumAxisType = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisType;
@@ -79,7 +79,7 @@ namespace TISIS.Machines.SwissGT26_6Base
                             // to path 1, the "2" axes to path 2. B1 and B2 name spindles through
                             // AssociateSpindleName, which must match a Spindle.UsualName, and
                             // those spindles point back through AssociateRotaryAxisName.
-                            Type = EnumAxisType.Translation,
+                            Type = EnumAxisType.Linear,
                             UsualName = "X1",
                             IsProgrammable = true,
                             TableName = "X1",
@@ -90,14 +90,14 @@ namespace TISIS.Machines.SwissGT26_6Base
                             LimitPositionMin = 51.5,
                             LimitPositionMax = 172.5,
                             RapidFeedSpeed = 20000,
-                            Direction = EnumAxisDirection.PositiveRight,
+                            Direction = EnumAxisDirection.X,
                             IsDiameterAxis = true,
                             PathNumber = 1,
                             IncrementalName = "U1"
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.Translation,
+                            Type = EnumAxisType.Linear,
                             UsualName = "Y1",
                             IsProgrammable = true,
                             TableName = "Y1",
@@ -108,14 +108,14 @@ namespace TISIS.Machines.SwissGT26_6Base
                             LimitPositionMin = -266.5,
                             LimitPositionMax = 33,
                             RapidFeedSpeed = 20000,
-                            Direction = EnumAxisDirection.PositiveUp,
+                            Direction = EnumAxisDirection.Y,
                             IsDiameterAxis = false,
                             PathNumber = 1,
                             IncrementalName = "V1"
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.Translation,
+                            Type = EnumAxisType.Linear,
                             UsualName = "Z1",
                             IsProgrammable = true,
                             TableName = "Z1",
@@ -126,14 +126,14 @@ namespace TISIS.Machines.SwissGT26_6Base
                             LimitPositionMin = 118.5,
                             LimitPositionMax = 349.5,
                             RapidFeedSpeed = 20000,
-                            Direction = EnumAxisDirection.PositiveLeft,
+                            Direction = EnumAxisDirection.Z,
                             IsDiameterAxis = false,
                             PathNumber = 1,
                             IncrementalName = "W1"
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.Translation,
+                            Type = EnumAxisType.Linear,
                             UsualName = "X2",
                             IsProgrammable = true,
                             TableName = "X2",
@@ -144,14 +144,14 @@ namespace TISIS.Machines.SwissGT26_6Base
                             LimitPositionMin = -0.5,
                             LimitPositionMax = 390,
                             RapidFeedSpeed = 20000,
-                            Direction = EnumAxisDirection.PositiveRight,
+                            Direction = EnumAxisDirection.X,
                             IsDiameterAxis = true,
                             PathNumber = 2,
                             IncrementalName = "U1"
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.Translation,
+                            Type = EnumAxisType.Linear,
                             UsualName = "Y2",
                             IsProgrammable = true,
                             TableName = "Y2",
@@ -162,14 +162,14 @@ namespace TISIS.Machines.SwissGT26_6Base
                             LimitPositionMin = -50.5,
                             LimitPositionMax = 0.5,
                             RapidFeedSpeed = 20000,
-                            Direction = EnumAxisDirection.PositiveUp,
+                            Direction = EnumAxisDirection.Y,
                             IsDiameterAxis = false,
                             PathNumber = 2,
                             IncrementalName = "V1"
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.Translation,
+                            Type = EnumAxisType.Linear,
                             UsualName = "Z2",
                             IsProgrammable = true,
                             TableName = "Z2",
@@ -180,14 +180,14 @@ namespace TISIS.Machines.SwissGT26_6Base
                             LimitPositionMin = 37.5,
                             LimitPositionMax = 349.5,
                             RapidFeedSpeed = 20000,
-                            Direction = EnumAxisDirection.PositiveLeft,
+                            Direction = EnumAxisDirection.Z,
                             IsDiameterAxis = false,
                             PathNumber = 2,
                             IncrementalName = "W1"
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.Rotation,
+                            Type = EnumAxisType.RotaryAxis,
                             UsualName = "B1",
                             IsProgrammable = true,
                             TableName = "B1",
@@ -198,7 +198,7 @@ namespace TISIS.Machines.SwissGT26_6Base
                             LimitPositionMin = 0,
                             LimitPositionMax = 0,
                             RapidFeedSpeed = 3600000,
-                            Direction = EnumAxisDirection.Spindle,
+                            Direction = EnumAxisDirection.B,
                             IsDiameterAxis = false,
                             PathNumber = 1,
                             IncrementalName = "HB1",
@@ -206,7 +206,7 @@ namespace TISIS.Machines.SwissGT26_6Base
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.Rotation,
+                            Type = EnumAxisType.RotaryAxis,
                             UsualName = "B2",
                             IsProgrammable = true,
                             TableName = "B2",
@@ -217,7 +217,7 @@ namespace TISIS.Machines.SwissGT26_6Base
                             LimitPositionMin = 0,
                             LimitPositionMax = 0,
                             RapidFeedSpeed = 3600000,//must be larger than all rotation speed to do not send G11 - SRA to machine
-                            Direction = EnumAxisDirection.Spindle,
+                            Direction = EnumAxisDirection.B,
                             IsDiameterAxis = false,
                             PathNumber = 2,
                             IncrementalName = "HB1",
@@ -595,7 +595,7 @@ namespace TISIS.Machines.SwissGT26_6Base
         /// </summary>
         public override EnumMachineSubtype ParentMachineSubtype
         {
-            get { return EnumMachineSubtype.NotUse; }
+            get { return EnumMachineSubtype.None; }
         }
 
         /// <summary>
@@ -603,7 +603,7 @@ namespace TISIS.Machines.SwissGT26_6Base
         /// </summary>
         public override EnumMachineSubtype MachineSubtype
         {
-            get { return EnumMachineSubtype.GT26; }
+            get { return EnumMachineSubtype.SwissGT26_6Base; }
         }
 
         /// <summary>
@@ -622,7 +622,7 @@ namespace TISIS.Machines.SwissGT26_6Base
         /// </summary>
         public override EnumMachineFamily MachineFamily
         {
-            get { return EnumMachineFamily.MultiSpindle; }
+            get { return EnumMachineFamily.SwissGT; }
         }
 
         /// <summary>
@@ -711,7 +711,7 @@ namespace TISIS.Machines.SwissGT26_6Base
 
         public override EnumPostProcessor PostProcessor
         {
-            get { return EnumPostProcessor.Default; }
+            get { return EnumPostProcessor.IsoOutput; }
         }
 
 

@@ -16,7 +16,7 @@ using Obnotec.TISIS.Database.DBTree;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_9;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using System.Linq;
 using System.ComponentModel.Composition;
 using Obnotec.TISIS.Database.EventRules.Exant_Artiks;
@@ -81,7 +81,7 @@ namespace TISIS.Machines.SwissDECO36_9Base
                         {
                             // C1 and C3 are linear diameter axes despite their spindle-like names.
                             // Their limits are diameters, because IsDiameterAxis is true.
-                            Type = EnumAxisType.LINEAR,
+                            Type = EnumAxisType.Linear,
                             IsProgrammable = true,
                             Direction = EnumAxisDirection.RIGHT,
                             UsualName = "C1",
@@ -110,9 +110,9 @@ namespace TISIS.Machines.SwissDECO36_9Base
                         },
                          new Axis()
                         {
-                            Type = EnumAxisType.LINEAR,
+                            Type = EnumAxisType.Linear,
                             IsProgrammable = true,
-                            Direction = EnumAxisDirection.FOWARD,
+                            Direction = EnumAxisDirection.X,
                             UsualName = "X1",
                             TableName = "X1",
                             Name = "C1Body",
@@ -139,9 +139,9 @@ namespace TISIS.Machines.SwissDECO36_9Base
                         },
                          new Axis()
                         {
-                            Type = EnumAxisType.LINEAR,
+                            Type = EnumAxisType.Linear,
                             IsProgrammable = true,
-                            Direction = EnumAxisDirection.BACKWARD,
+                            Direction = EnumAxisDirection.Z,
                             UsualName = "Z1",
                             TableName = "Z1",
                             Name = "C1Body",
@@ -168,7 +168,7 @@ namespace TISIS.Machines.SwissDECO36_9Base
                         },
                          new Axis()
                         {
-                            Type = EnumAxisType.LINEAR,
+                            Type = EnumAxisType.Linear,
                             IsProgrammable = true,
                             Direction = EnumAxisDirection.RIGHT,
                             UsualName = "C3",
@@ -197,9 +197,9 @@ namespace TISIS.Machines.SwissDECO36_9Base
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.LINEAR,
+                            Type = EnumAxisType.Linear,
                             IsProgrammable = true,
-                            Direction = EnumAxisDirection.FOWARD,
+                            Direction = EnumAxisDirection.X,
                             UsualName = "X3",
                             TableName = "X3",
                             Name = "C1Body",
@@ -226,9 +226,9 @@ namespace TISIS.Machines.SwissDECO36_9Base
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.LINEAR,
+                            Type = EnumAxisType.Linear,
                             IsProgrammable = true,
-                            Direction = EnumAxisDirection.BACKWARD,
+                            Direction = EnumAxisDirection.Z,
                             UsualName = "Z3",
                             TableName = "Z3",
                             Name = "C1Body",
@@ -256,9 +256,9 @@ namespace TISIS.Machines.SwissDECO36_9Base
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.C_LIVE,
+                            Type = EnumAxisType.SpindleAxis,
                             IsProgrammable = true,
-                            Direction = EnumAxisDirection.NOT_DEFINED,
+                            Direction = EnumAxisDirection.NoDirection,
                             UsualName = "S1",
                             TableName = "S1",
                             Name = "CAxis1",
@@ -285,9 +285,9 @@ namespace TISIS.Machines.SwissDECO36_9Base
                         },
                         new Axis()
                         {
-                            Type = EnumAxisType.C_LIVE,
+                            Type = EnumAxisType.SpindleAxis,
                             IsProgrammable = true,
-                            Direction = EnumAxisDirection.NOT_DEFINED,
+                            Direction = EnumAxisDirection.NoDirection,
                             UsualName = "S3",
                             TableName = "S3",
                             Name = "CAxis1",
@@ -768,7 +768,7 @@ namespace TISIS.Machines.SwissDECO36_9Base
                                Number = 1,
                                AssociateRotaryAxisName = "S1",
                                SpindleSpeedingDurationFunction = SpindleSpeedingDuration,
-                               SpindleType = EnumSpindleType.Main,
+                               SpindleType = EnumSpindleType.Material,
                             },
                            new Spindle
                            {
@@ -780,7 +780,7 @@ namespace TISIS.Machines.SwissDECO36_9Base
                                PathNumber = 1,
                                Number = 11,
                                AssociateRotaryAxisName = "HA",
-                               SpindleType = EnumSpindleType.Sub
+                               SpindleType = EnumSpindleType.Material
                            },
                            new Spindle
                            {
@@ -793,7 +793,7 @@ namespace TISIS.Machines.SwissDECO36_9Base
                                Number = 4,
                                AssociateRotaryAxisName= "S3",
                                SpindleSpeedingDurationFunction = SpindleSpeedingDuration,
-                               SpindleType = EnumSpindleType.Main
+                               SpindleType = EnumSpindleType.Material
                            },
                            new Spindle
                            {
@@ -805,7 +805,7 @@ namespace TISIS.Machines.SwissDECO36_9Base
                                PathNumber = 3,
                                Number = 41,
                                AssociateRotaryAxisName = "HA4",
-                               SpindleType = EnumSpindleType.Sub
+                               SpindleType = EnumSpindleType.Material
                            },
                        });
             }
@@ -899,7 +899,7 @@ namespace TISIS.Machines.SwissDECO36_9Base
         {
             get
             {
-                return DncLibMachineType.SWISS_DECO36_9_BASE;
+                return DncLibMachineType.SwissDECO36_9;
             }
         }
         public override bool DefaultMachine { get { return true; } }
@@ -932,7 +932,7 @@ namespace TISIS.Machines.SwissDECO36_9Base
         {
             get
             {
-                return EnumPostProcessor.PTO3_9;
+                return EnumPostProcessor.PtoOutput;
             }
         }
        
@@ -1899,14 +1899,14 @@ namespace TISIS.Machines.SwissDECO36_9Base
         {
             get
             {
-                return TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.SwissDECO36_9Base;
+                return TISIS.MachineBackend.Common.Enums.EnumMachineTemplates.SWISSDECO36_G;
             }
         }
         public override EnumMachineType TRIMachineType
         {
             get
             {
-                return EnumMachineType.SwissDECO36_9Base;
+                return EnumMachineType.SWISSDECO36_G;
             }
         }
         public override DncLibMachineSubtype ParentMachineSubtype
@@ -1920,7 +1920,7 @@ namespace TISIS.Machines.SwissDECO36_9Base
         {
             get
             {
-                return DncLibMachineSubtype.SWISS_DECO36_9_BASE;
+                return DncLibMachineSubtype.SwissDECO36_9Base;
             }
         }
         public override ChangeSystemCoordinate ChangeSystemCoordinate

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Database
     /// MachineBase data they give the order in which the axes are positioned, the rules of the
     /// part variables and of the succession events, and the sampling of the NC.
     /// </summary>
-    public abstract class MachinePtoBase : MachineBase
+    public abstract partial class MachinePtoBase : MachineBase
     {
         protected List<AxesPositionOrder> m_AxesPositionOrders;
         protected PartVariableRulesBase m_PartVariableRules;

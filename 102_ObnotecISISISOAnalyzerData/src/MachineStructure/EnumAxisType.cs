@@ -7,6 +7,10 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
     {
         Linear,
         SpindleAxis,
-        RotaryAxis
+        RotaryAxis,
+        // Axis types the DECO and EvoDECO ISO machine plug-ins give their axes (group B).
+        Swivel,
+        ToolHolder,
+        RotaryUpperAxisTool
     }
 }

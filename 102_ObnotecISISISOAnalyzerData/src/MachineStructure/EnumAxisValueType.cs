@@ -6,6 +6,10 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
     public enum EnumAxisValueType
     {
         Continuous,
-        Discrete
+        Discrete,
+        // Axis value type a DECO ISO machine plug-in gives its axes (group B).
+        AbsoluteValues,
+        // An angular value, as a SwissDECO PTO machine names its C axis value type.
+        Angular
     }
 }

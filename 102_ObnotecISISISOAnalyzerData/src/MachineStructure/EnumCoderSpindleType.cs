@@ -6,6 +6,8 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
     public enum EnumCoderSpindleType
     {
         Digital = 1,
-        Analog = 2
+        Analog = 2,
+        // Coder type of the EvoDECO 20 PTO machine's S11 spindle.
+        OmitCoxingProtection = 3
     }
 }

@@ -7,6 +7,9 @@ namespace Obnotec.TISIS.Common.Model
     {
         IsoTypeA,
         IsoTypeB,
-        IsoTypeC
+        IsoTypeC,
+        Fanuc,
+        // ISO type as the Swiss ST26 NCE machine (plug-in 046) names it.
+        ISO6222
     }
 }

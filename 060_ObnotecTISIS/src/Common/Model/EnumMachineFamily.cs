@@ -15,6 +15,12 @@ namespace Obnotec.TISIS.Common.Model
         SwissDECO,
         MultiSwiss,
         ISOStandard,
-        DECO
+        DECO,
+        // Machine family an EvoDECO ISO machine plug-in names (group B).
+        SW,
+        // Family as the Swiss DT13 S machine (plug-in 031) names it.
+        Swiss,
+        Modulable,
+        SwissType
     }
 }

@@ -612,7 +612,7 @@ namespace TISIS.Machines.EvoDeco10ISO_10
 
         public override EnumMachineSubtype MachineSubtype
         {
-            get { return EnumMachineSubtype.SBL4; }
+            get { return EnumMachineSubtype.EvoDeco10ISO_10; }
         }
 
         public override bool MustDeactivatedNe9 { get { return true; } }

@@ -792,7 +792,7 @@ namespace TISIS.Machines.EvoDeco20PTO_10
 
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.EVO20_10;
 
-        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.EvoDeco20_10A;
+        public override EnumMachineSubtype ParentMachineSubtype => EnumMachineSubtype.None;
 
         public override EnumMachineSubtype MachineSubtype => EnumMachineSubtype.EvoDeco20PTO_10;
 

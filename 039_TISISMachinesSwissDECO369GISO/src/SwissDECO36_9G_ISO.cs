@@ -736,7 +736,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
         {
             get
             {
-                return EnumMachineSubtype.SWISS_DECO_36_SAPH;
+                return EnumMachineSubtype.None;
             }
         }
 
@@ -744,7 +744,7 @@ namespace TISIS.Machines.SwissDECO36_9G_ISO
         {
             get
             {
-                return EnumMachineSubtype.SWISS_DECO_32_6G_SAPH_ISO;
+                return EnumMachineSubtype.SwissDECO36_9G_ISO;
             }
         }
 

@@ -84,19 +84,6 @@ namespace Obnotec.DNCLib
 		SwissDECO36_9T_ISO,
 		SwissDECO36_10TB_ISO,
 		MultiSwiss6x16,
-		ISOSTANDARD,
-		// Subtypes the DECO and EvoDECO ISO machine plug-ins name (group B).
-		SBL4,
-		EvoTurn,
-		EvoDecoEvoTurn,
-		SWISS_DECO_36_SAPH,
-		SWISS_DECO_32_6G_SAPH_ISO,
-		ObnotecDgProductionTypeBFClustria,
-		SwissDECO36ClusTob1UTiT,
-		SIMULATOR,
-		SNTNano,
-		// Parent subtypes of the EvoDECO 20 PTO (035) and EvoDECO 16 PTO (091) machines.
-		EvoDeco20_10A,
-		LGN
+		ISOSTANDARD
 	}
 }

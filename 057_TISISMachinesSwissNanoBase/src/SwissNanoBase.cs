@@ -791,7 +791,7 @@ namespace TISIS.Machines.SwissNanoBase
         public override EnumMachineSubtype MachineSubtype
         {
             // This model is declared as a simulator subtype with no parent subtype.
-            get { return EnumMachineSubtype.SIMULATOR; }
+            get { return EnumMachineSubtype.SwissNanoBase; }
         }
 
         /// <summary>

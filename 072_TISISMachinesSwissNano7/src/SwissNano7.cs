@@ -425,7 +425,7 @@ namespace TISIS.Machines.SwissNano7
         public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SwissNano7;
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SwissNano7;
         public override Obnotec.DNCLib.EnumMachineSubtype ParentMachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.None;
-        public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.SNTNano;
+        public override Obnotec.DNCLib.EnumMachineSubtype MachineSubtype => Obnotec.DNCLib.EnumMachineSubtype.SwissNano7;
         public override bool DefaultMachine => true;
 
         public override EnumMachineFamily MachineFamily => EnumMachineFamily.SwissType;

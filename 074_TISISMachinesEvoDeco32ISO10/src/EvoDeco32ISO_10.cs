@@ -718,7 +718,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
         {
             get
             {
-                return Obnotec.DNCLib.EnumMachineSubtype.EvoTurn;
+                return Obnotec.DNCLib.EnumMachineSubtype.None;
             }
         }
 
@@ -726,7 +726,7 @@ namespace TISIS.Machines.EvoDeco32ISO_10
         {
             get
             {
-                return Obnotec.DNCLib.EnumMachineSubtype.EvoDecoEvoTurn;
+                return Obnotec.DNCLib.EnumMachineSubtype.EvoDeco32ISO_10;
             }
         }
 

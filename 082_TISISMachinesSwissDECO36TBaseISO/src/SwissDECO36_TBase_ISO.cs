@@ -703,8 +703,8 @@ namespace TISIS.Machines.SwissDECO36_TBase_ISO
         public override double DefaultWorkingDiameterCAxis => 0.0;
         public override EnumMachineTemplates EnumMachineTemplate => EnumMachineTemplates.SWISSDECO36_T_ISO;
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType => SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.SWISSDECO36_T_ISO;
-        public override DncLibMachineSubtype ParentMachineSubtype => DncLibMachineSubtype.ObnotecDgProductionTypeBFClustria;
-        public override DncLibMachineSubtype MachineSubtype => DncLibMachineSubtype.SwissDECO36ClusTob1UTiT;
+        public override DncLibMachineSubtype ParentMachineSubtype => DncLibMachineSubtype.None;
+        public override DncLibMachineSubtype MachineSubtype => DncLibMachineSubtype.SwissDECO36_TBase_ISO;
         /// <summary>
         /// Caps wear entries at 50 per channel. Channels is an empty list here.
         /// </summary>

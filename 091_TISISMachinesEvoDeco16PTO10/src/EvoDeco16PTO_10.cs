@@ -1636,7 +1636,7 @@ Y début*Y Début (mm))",
         {
             get
             {
-                return EnumMachineSubtype.LGN;
+                return EnumMachineSubtype.None;
             }
         }
         /// <summary>

@@ -24,7 +24,8 @@ namespace TISIS.Tests
         });
 
         [Theory]
-        [InlineData("SwissGT13V3_6Base", "SwissGT32_6Base", "SwissDT13_5_S_ISO_A", "SwissDT13_5", "SwissDT26_5", "SwissDT26_6Base", "SwissGT26_6Base")]
+        [InlineData("SwissGT13V3_6Base", "SwissDT26NCE_5_S", "SwissGT32_6Base", "SwissDT26_5_SII_ISO_C", "SwissDT38_5_Base", "SwissDT13_5_S_ISO_A", "SwissST26NCE",
+            "SwissDT13_5", "SwissGT13_6Base", "SwissDT26_5", "SwissDT13_5_HP_ISO_A", "SwissDT26_6Base", "SwissDT13_5_HP_ISO_C", "SwissGT26_6Base")]
         [InlineData("EvoDeco10ISO_10", "EvoDeco16ISO_10", "SwissDECO36_TBase", "SwissDECO36_10TB", "EvoDeco20PTO_10", "SwissDECO36_9G_ISO", "EvoDeco32ISO_10",
             "SwissDECO36_9T", "SwissDECO36_TBase_ISO", "EvoDeco10PTO_8", "MultiSwiss6x16", "EvoDeco16PTO_10", "SwissDECO36_9G", "SwissDECO36_9Base")]
         [InlineData("CT20CE_5Base", "SwissNanoBase", "SwissNano7")]

@@ -31,7 +31,7 @@ namespace Obnotec . TISIS . ISOAnalyzer . SyntaxAnalyzer . Language . SwissDECO3
 	/// base language with this machine's program variables, its extra G functions and the decoders
 	/// that read their parameters.
 	/// </summary>
-	public class SwissDeco36_9T_ISO : TMCISOLanguageSwissMachine3Channel
+	public partial class SwissDeco36_9T_ISO : TMCISOLanguageSwissMachine3Channel
 	{
 		public SwissDeco36_9T_ISO ( int _NbChannel , FeaturesManagementBase _Features ) : base ( _NbChannel , _Features )
 		{

@@ -4,7 +4,7 @@ using System;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Resources
 {
-    internal static class ISOAnalyzerFunctionsRes
+    internal static partial class ISOAnalyzerFunctionsRes
     {
     }
 }

@@ -168,7 +168,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     {
                         // Only positions whose PossiblePosition is 0 are checked against the
                         // rules; any other state takes the fixed result in the else branch.
-                        if ((int)loPosition.PossiblePosition == 0)
+                        if ((int)loPosition.PositionState == 0)
                         {
                             // The check fails as soon as one catalog article does not match the
                             // mounted article's type. An empty catalog leaves lbReturn unchanged.
@@ -282,8 +282,8 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     {
                         return EmbeddedBlob.ReadInt32(7040) != 0;
                     }
-                    if ((_PositionDisplay.Position == EmbeddedBlob.ReadInt32(7044) && (int)_PositionDisplay.PossiblePosition == 0)
-                        || (_PositionDisplay.Position == EmbeddedBlob.ReadInt32(7048) && (int)_PositionDisplay.PossiblePosition == 0)
+                    if ((_PositionDisplay.Position == EmbeddedBlob.ReadInt32(7044) && (int)_PositionDisplay.PositionState == 0)
+                        || (_PositionDisplay.Position == EmbeddedBlob.ReadInt32(7048) && (int)_PositionDisplay.PositionState == 0)
                         || (_ToolArticle.Manager == EmbeddedBlob.ReadInt32(7052) && _PositionDisplay.Position == EmbeddedBlob.ReadInt32(7056)))
                     {
                         return EmbeddedBlob.ReadInt32(7060) != 0;
@@ -345,7 +345,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     // The neighbour counts only if it is not in state 0 and is Usable. Usable is
                     // written by UsablePosition, so that pass should be current before this runs.
-                    if (loNeighbour != null && (int)loNeighbour.PossiblePosition != 0 && loNeighbour.Usable)
+                    if (loNeighbour != null && (int)loNeighbour.PositionState != 0 && loNeighbour.Usable)
                     {
                         // An unconstrained neighbour changes the result only in two cases: when
                         // the article itself is not in muListToolLocation, or when the neighbour
@@ -374,7 +374,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             lbReturn = EmbeddedBlob.ReadInt32(7168) != 0;
                         }
                     }
-                    else if (loNeighbour != null && (int)loNeighbour.PossiblePosition == 0
+                    else if (loNeighbour != null && (int)loNeighbour.PositionState == 0
                         && (_ToolArticle.Manager == EmbeddedBlob.ReadInt32(7172)
                             || _ToolArticle.Manager == EmbeddedBlob.ReadInt32(7176)
                             || _ToolArticle.Manager == EmbeddedBlob.ReadInt32(7180)
@@ -388,7 +388,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                         // In this else-if chain the first matching test wins, so state 0 takes
                         // precedence over the Manager tests.
-                        if (loNeighbour != null && (int)loNeighbour.PossiblePosition == 0)
+                        if (loNeighbour != null && (int)loNeighbour.PositionState == 0)
                         {
                             lbReturn = EmbeddedBlob.ReadInt32(7204) != 0;
                         }
@@ -416,7 +416,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                 if (_ToolArticle.Manager == EmbeddedBlob.ReadInt32(7236))
                 {
                     PositionDisplay loCheckPosition = GetPositionDisplay(EmbeddedBlob.ReadInt32(7240));
-                    if ((int)loCheckPosition.PossiblePosition != 0)
+                    if ((int)loCheckPosition.PositionState != 0)
                     {
                         int lnManager = loCheckPosition.ToolArticle.Manager;
                         if (lnManager == EmbeddedBlob.ReadInt32(7244)
@@ -460,7 +460,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     {
                         ToolArticle loToolArticle = ToolArticles.FirstOrDefault(loArticleTmp => loArticleTmp.Manager == this.ToolArticle.Manager
                             && loPositionDisplay.Position == loArticleTmp.Position
-                            && (int)loPositionDisplay.PossiblePosition == 0
+                            && (int)loPositionDisplay.PositionState == 0
                             && loArticleTmp.ParametersManager == this.ToolCatalog.ParametersManager);
                         
                         if (loToolArticle != null)
@@ -550,7 +550,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         }
                         // A neighbour in the tested state is passed over for the next position in
                         // the same direction.
-                        if ((int)loPositionDisplay.PossiblePosition == EmbeddedBlob.ReadInt32(7420))
+                        if ((int)loPositionDisplay.PositionState == EmbeddedBlob.ReadInt32(7420))
                         {
                             loPositionDisplay = GetPositionDisplay(loToolArticle.Position + EmbeddedBlob.ReadInt32(7424));
                             if (loToolArticle.Position <= EmbeddedBlob.ReadInt32(7428) && loToolArticle.Position > EmbeddedBlob.ReadInt32(7432))
@@ -577,7 +577,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         int lnIndex = EmbeddedBlob.ReadInt32(7440);
                         PositionDisplay lOPositionDisplayTmp = GetPositionDisplay(lnIndex);
 
-                        while ((int)lOPositionDisplayTmp.PossiblePosition == EmbeddedBlob.ReadInt32(7448))
+                        while ((int)lOPositionDisplayTmp.PositionState == EmbeddedBlob.ReadInt32(7448))
                         {
                             lOPositionDisplayTmp = GetPositionDisplay(lnIndex += EmbeddedBlob.ReadInt32(7444));
 
@@ -648,7 +648,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             {
                                 lOPositionDisplay = GetPositionDisplay(loToolArticle.Position - EmbeddedBlob.ReadInt32(7524));
                             }
-                            if ((int)lOPositionDisplay.PossiblePosition == EmbeddedBlob.ReadInt32(7528))
+                            if ((int)lOPositionDisplay.PositionState == EmbeddedBlob.ReadInt32(7528))
                             {
                                 lOPositionDisplay = GetPositionDisplay(loToolArticle.Position + EmbeddedBlob.ReadInt32(7532));
                                 if (loToolArticle.Position <= EmbeddedBlob.ReadInt32(7536) && loToolArticle.Position > EmbeddedBlob.ReadInt32(7540))
@@ -672,7 +672,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             int lnIndex = EmbeddedBlob.ReadInt32(7556);
                             PositionDisplay lOPositionDisplayTmp = GetPositionDisplay(lnIndex);
 
-                            while ((int)lOPositionDisplayTmp.PossiblePosition == EmbeddedBlob.ReadInt32(7564))
+                            while ((int)lOPositionDisplayTmp.PositionState == EmbeddedBlob.ReadInt32(7564))
                             {
                                 lOPositionDisplayTmp = GetPositionDisplay(lnIndex += EmbeddedBlob.ReadInt32(7560));
 
@@ -720,7 +720,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     if (_PositionDisplay != null)
                     {
-                        if ((int)_PositionDisplay.PossiblePosition == 0)
+                        if ((int)_PositionDisplay.PositionState == 0)
                         {
                             return _PositionDisplay.ToolArticle.Manager == EmbeddedBlob.ReadInt32(7608);
                         }

@@ -9,6 +9,7 @@ using DelegateBinding;
 
 namespace Obnotec.TISIS.Database.ArticleRules
 {
+    using Obnotec.TISIS.Database.ArticleRules.DT_26_5_SIINames;
     /// <summary>
     /// Turret placement rules for one lathe model. A position is refused by listing, per article
     /// System, the positions it may not take (PositionForbidden) and the Systems subject to the AD

@@ -1,5 +1,7 @@
 namespace Obnotec.TISIS.Database.ArticleRules
 {
+    using Obnotec.TISIS.Database.ArticleRules.DT_38Names;
+    using ToolCatalogType = Obnotec.TISIS.Database.ArticleRules.DT_38Names.ToolCatalogType;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -206,7 +208,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
         /// Constructors
         /// </summary>
         public DT_38_ArticleRules(
-            DNCLib.Machine.MachineBase _Machine,
+            MachineBase _Machine,
             DNCLib.Part.Data.PartFile _File,
             ToolCatalog _ToolCatalog,
             ToolArticle _ToolArticle,

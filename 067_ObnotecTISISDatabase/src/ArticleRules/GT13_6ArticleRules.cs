@@ -91,14 +91,14 @@ namespace Obnotec.TISIS.Database.ArticleRules
                 foreach (PositionDisplay _ArticlePosition in system.Position)
                 {
                     bRet = EmbeddedBlob.ReadInt32(12772) != 0;
-                    // These are the articles with the current code on this sub-machine whose Type
+                    // These are the articles with the current code on this sub-machine whose Position
                     // equals this position. ToList makes the filter run once, although Any and
                     // Count both read it.
                     IEnumerable<ToolArticle> userArticles = Articles.Where(x =>
                     {
                         if (x.Code == ToolArticle.Code && x.SubMachine == ToolCatalog.SubMachine)
                         {
-                            return _ArticlePosition.Absolute == x.Type;
+                            return _ArticlePosition.Absolute == x.Position;
                         }
                         return EmbeddedBlob.ReadInt32(15572) != 0;
                     }).ToList();
@@ -301,7 +301,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         {
                             // Matches only a position with status 0 that holds the selected code
                             // on the catalogue's sub-machine.
-                            if (x.Code == ToolArticle.Code && _position.Absolute == x.Type && (int)_position.Status == 0)
+                            if (x.Code == ToolArticle.Code && _position.Absolute == x.Position && (int)_position.Status == 0)
                             {
                                 return x.SubMachine == ToolCatalog.SubMachine;
                             }
@@ -395,29 +395,29 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
         public override void UsablePosition(ToolCatalog _ToolCatalog)
         {
-            // Descending Type order means higher positions are looked at first. IsUsable is only
+            // Descending Position order means higher positions are looked at first. IsUsable is only
             // ever set here, never reset, so earlier values stay unless cleared elsewhere.
-            foreach (ToolArticle _article in _ToolCatalog.Tools.OrderByDescending(x => x.Type))
+            foreach (ToolArticle _article in _ToolCatalog.Tools.OrderByDescending(x => x.Position))
             {
                 if (AllowedPositionsWithArticleCode.ContainsKey(_article.Code.ToString(CultureInfo.InvariantCulture)))
                 {
                     KeyValuePair<string, List<int>> _KeyValuePair = AllowedPositionsWithArticleCode.FirstOrDefault(x => x.Key == _article.Code.ToString(CultureInfo.InvariantCulture));
-                    // A missing key gives a default pair whose Value is null; that case and a Type
+                    // A missing key gives a default pair whose Value is null; that case and a Position
                     // outside the listed positions both fall through to the range check.
-                    if (_KeyValuePair.Value == null || !_KeyValuePair.Value.Contains(_article.Type))
+                    if (_KeyValuePair.Value == null || !_KeyValuePair.Value.Contains(_article.Position))
                     {
-                        if ((_article.Type >= EmbeddedBlob.ReadInt32(12952) && _article.Type < EmbeddedBlob.ReadInt32(12956)) || (_article.Type < EmbeddedBlob.ReadInt32(12960) && _article.Type >= EmbeddedBlob.ReadInt32(12964)))
+                        if ((_article.Position >= EmbeddedBlob.ReadInt32(12952) && _article.Position < EmbeddedBlob.ReadInt32(12956)) || (_article.Position < EmbeddedBlob.ReadInt32(12960) && _article.Position >= EmbeddedBlob.ReadInt32(12964)))
                         {
-                            PositionDisplay sostitutivo = this.GetArticlePosition(_article.Type + EmbeddedBlob.ReadInt32(12968));
+                            PositionDisplay sostitutivo = this.GetArticlePosition(_article.Position + EmbeddedBlob.ReadInt32(12968));
                             if ((int)sostitutivo.Status == EmbeddedBlob.ReadInt32(12972))
                             {
-                                sostitutivo = this.GetArticlePosition(_article.Type + EmbeddedBlob.ReadInt32(12976));
+                                sostitutivo = this.GetArticlePosition(_article.Position + EmbeddedBlob.ReadInt32(12976));
                             }
                             // A neighbour with no Uid, a Uid that is not a key, or one not in use
                             // makes this article's own position unusable.
                             if (sostitutivo.Uid == null || !AllowedPositionsWithArticleCode.ContainsKey(sostitutivo.Uid) || !sostitutivo.InUse)
                             {
-                                this.GetArticlePosition(_article.Type).IsUsable = EmbeddedBlob.ReadInt32(12980) != 0;
+                                this.GetArticlePosition(_article.Position).IsUsable = EmbeddedBlob.ReadInt32(12980) != 0;
                             }
                         }
                     }
@@ -427,7 +427,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
         public override void UsableToolArticle(ToolCatalog _ToolCatalog)
         {
-            foreach (ToolArticle _ToolArticle in _ToolCatalog.Tools.OrderByDescending(x => x.Type))
+            foreach (ToolArticle _ToolArticle in _ToolCatalog.Tools.OrderByDescending(x => x.Position))
             {
                 bool bAllowed = AllowedPositionsWithArticleCode.ContainsKey(_ToolArticle.Code.ToString(CultureInfo.InvariantCulture));
                 // Every article is reset first, so CanSelect reflects only this pass and never a
@@ -436,16 +436,16 @@ namespace Obnotec.TISIS.Database.ArticleRules
                 if (bAllowed)
                 {
                     KeyValuePair<string, List<int>> _KeyValuePair = AllowedPositionsWithArticleCode.FirstOrDefault(x => x.Key == _ToolArticle.Code.ToString(CultureInfo.InvariantCulture));
-                    if (_KeyValuePair.Value == null || !_KeyValuePair.Value.Contains(_ToolArticle.Type))
+                    if (_KeyValuePair.Value == null || !_KeyValuePair.Value.Contains(_ToolArticle.Position))
                     {
-                        if ((_ToolArticle.Type >= EmbeddedBlob.ReadInt32(12988) && _ToolArticle.Type < EmbeddedBlob.ReadInt32(12992)) || (_ToolArticle.Type < EmbeddedBlob.ReadInt32(12996) && _ToolArticle.Type >= EmbeddedBlob.ReadInt32(13000)))
+                        if ((_ToolArticle.Position >= EmbeddedBlob.ReadInt32(12988) && _ToolArticle.Position < EmbeddedBlob.ReadInt32(12992)) || (_ToolArticle.Position < EmbeddedBlob.ReadInt32(12996) && _ToolArticle.Position >= EmbeddedBlob.ReadInt32(13000)))
                         {
-                            PositionDisplay sostitutivo = this.GetArticlePosition(_ToolArticle.Type + EmbeddedBlob.ReadInt32(13004));
+                            PositionDisplay sostitutivo = this.GetArticlePosition(_ToolArticle.Position + EmbeddedBlob.ReadInt32(13004));
                             if ((int)sostitutivo.Status == EmbeddedBlob.ReadInt32(13008))
                             {
-                                sostitutivo = this.GetArticlePosition(_ToolArticle.Type + EmbeddedBlob.ReadInt32(13012));
+                                sostitutivo = this.GetArticlePosition(_ToolArticle.Position + EmbeddedBlob.ReadInt32(13012));
                             }
-                            if (sostitutivo.Uid == null || !AllowedPositionsWithArticleCode.ContainsKey(sostitutivo.Uid) || !sostitutivo.Article.CanSelect)
+                            if (sostitutivo.Uid == null || !AllowedPositionsWithArticleCode.ContainsKey(sostitutivo.Uid) || !sostitutivo.ToolArticle.CanSelect)
                             {
                                 _ToolArticle.CanSelect = EmbeddedBlob.ReadInt32(13016) != 0;
                             }

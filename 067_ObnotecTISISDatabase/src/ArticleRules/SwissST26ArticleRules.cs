@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
         /// Types that need a zero-point offset partner on the opposite side. Group5 is listed here
         /// but has no entry in DisplayGroupAndPosition.
         /// </summary>
-        private List<String> RequiredZeroPointOffset = new List<string>() { "ToolPositions.Group5", ToolArticle.TypesEnum.P1.ToString(), ToolArticle.TypesEnum.P2.ToString(), ToolArticle.TypesEnum.P3.ToString()};
+        private List<String> RequiredZeroPointOffset = new List<string>() { "ToolPositions.Group5", TypesEnum.P1.ToString(), TypesEnum.P2.ToString(), TypesEnum.P3.ToString()};
 
         public SwissST26ArticleRules(): base()
         {

@@ -107,7 +107,7 @@ namespace Obnotec.TISIS.Database
     /// Names under which the article rules read the article, catalog and position model: each
     /// stands for the declared member that holds the same value.
     /// </summary>
-    internal static class ArticleRulesNames
+    internal static partial class ArticleRulesNames
     {
         extension(PartFile _File)
         {

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Database.Model
     /// Drawing location of an element: a reference, a description, a top-left point and the size of
     /// its rectangle. Every member is a plain field with no validation or notification.
     /// </summary>
-    public class Location : ICloneable
+    public partial class Location : ICloneable
     {
         #region Datenfelder
         private string _LocationReference;

@@ -32,13 +32,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// <param name="_InterpretationData">State of variables</param>
         /// <param name="_MachineDefinition">Machine definition</param>
         /// <returns>Result of the execution of the function</returns>
-        public override IEnumerable<InterpreterResult> Interprete(InterpretationData _InterpretationData, ISISAnalyzer.MachineStructure.MachineDefinition _MachineDefinition)
+        public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)
         {
+            ISISAnalyzer.MachineStructure.MachineDefinition _MachineDefinition = _InterpretationData.MachineDefinition;
             InterpreterResult toReturn = new InterpreterResult();
             toReturn.Function = this;
             // The start state is a clone taken before any variable is written, so it keeps the
             // values as they were on entry while this method changes _InterpretationData in place.
-            toReturn.StartState = (InterpretationData)_InterpretationData.Clone();
+            toReturn.StartState = _InterpretationData.Clone();
 
             int machiningInTC = (int)_InterpretationData.GetSettingVariableValue(4075); // centre-usinage-en-cours  4075
             int toolSpindle = (int)_InterpretationData.GetSettingVariableValue(572); // numero-d-outil-broche-1  572
@@ -53,7 +54,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             {
                 IDictionary<string, ISISAnalyzer.MachineStructure.GeometryValues> geoTmp = _MachineDefinition.ToolInformations[toolSpindle * 1000 + toolSpindleEdgeNumber].GeometryValues;
                 // 561	dimension-geometrique-axe-3	Distance entre le nez de broche et le point d’attachement
-                string axisUsualname = _MachineDefinition.Channels[_InterpretationData.Channel].Axes[561].UsualName;
+                string axisUsualname = _MachineDefinition.Channels[_InterpretationData.Channel].Axes["561"].UsualName;
                 if (geoTmp.ContainsKey(axisUsualname))
                 {
                     // The geometry is looked up by the usual name of the axis bound to variable
@@ -136,7 +137,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
             // 5222 is written last, after every value it was derived from has been stored.
             _InterpretationData.SetSettingVariableValue(OutSDXGv);
-            toReturn.EndState = (InterpretationData)_InterpretationData.Clone();
+            toReturn.EndState = _InterpretationData.Clone();
             return new List<InterpreterResult> { toReturn };
         }
         #endregion

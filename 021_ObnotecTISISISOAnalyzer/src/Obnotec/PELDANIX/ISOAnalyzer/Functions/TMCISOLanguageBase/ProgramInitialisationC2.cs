@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         {
             // The parameter is bound to variable 564 and is optional, so it may have no value when
             // the call carries no counter spindle tool number.
-            CounterSpindleToolNumber = new ISISAnalyzer.Functions.FunctionParameter<int>(564);
+            CounterSpindleToolNumber = new ISISAnalyzer.Functions.FunctionParameter<int>("564");
         }
         #region Fonction
         /// <summary>
@@ -55,11 +55,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// <param name="_InterpretationData">State of variables</param>
         /// <param name="_MachineDefinition">Machine definition</param>
         /// <returns>Result of the execution of the function</returns>
-        public override IEnumerable<InterpreterResult> Interprete(InterpretationData _InterpretationData, ISISAnalyzer.MachineStructure.MachineDefinition _MachineDefinition)
+        public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)
         {
+            ISISAnalyzer.MachineStructure.MachineDefinition _MachineDefinition = _InterpretationData.MachineDefinition;
             InterpreterResult toReturn = new InterpreterResult();
             toReturn.Function = this;
-            toReturn.StartState = (InterpretationData)_InterpretationData.Clone();
+            toReturn.StartState = _InterpretationData.Clone();
 
             int currentToolNumber;
             if (CounterSpindleToolNumber.HasValue)
@@ -96,7 +97,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             {
                 IDictionary<string, ISISAnalyzer.MachineStructure.GeometryValues> geoTmp = _MachineDefinition.ToolInformations[CurrentToolModel * 1000 + CurrentToolEdgeNumber].GeometryValues;
                 // 561	dimension-geometrique-axe-3	geoLongueurPointAttachementmesurée en X depuis l’origine machine
-                string axisUsualname = _MachineDefinition.Channels[_InterpretationData.Channel].Axes[561].UsualName;
+                string axisUsualname = _MachineDefinition.Channels[_InterpretationData.Channel].Axes["561"].UsualName;
                 if (geoTmp.ContainsKey(axisUsualname))
                 {
                     toolGeometryValue = geoTmp[axisUsualname].GetGlobalGeometry();
@@ -124,7 +125,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             var OutSPDXGV = new VariableSettingValue(new List<int> { 5242 }, _InterpretationData.GetSettingVariableValue(4127) - _InterpretationData.GetSettingVariableValue(4368) + toolGeometryValue);
             _InterpretationData.SetSettingVariableValue(OutSPDXGV);
 
-            toReturn.EndState = (InterpretationData)_InterpretationData.Clone();
+            toReturn.EndState = _InterpretationData.Clone();
             return new List<InterpreterResult> { toReturn };
         }
         #endregion

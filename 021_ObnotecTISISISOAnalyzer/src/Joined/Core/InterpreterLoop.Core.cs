@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results
 {

@@ -10,7 +10,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 // Members the modal function (Functions/ModalFunction.cs) calls on the functions it repeats: the letter parameters of the
 // cycles, the parameters of the moves, and the state it reads on the channel and the data model.

@@ -1,5 +1,4 @@
 // Member the G923 part-manipulator cycles call on their macro base under a name it does not declare.
-using Obnotec.TISIS.ISOAnalyzer.Cycles;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {

@@ -2,7 +2,6 @@
 // of their parameters, the presence test, the parameter read, and the companion M-codes. A companion with one code
 // is the single M-code of MCode (first slot, with 4 and 20 after it); the three-code form passes the same 4 as
 // second code and is ThreeMCode; the trailing null is the delay both take.
-using Obnotec.TISIS.ISOAnalyzer.Cycles;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {

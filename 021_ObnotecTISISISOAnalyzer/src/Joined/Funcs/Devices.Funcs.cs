@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Globalization;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;

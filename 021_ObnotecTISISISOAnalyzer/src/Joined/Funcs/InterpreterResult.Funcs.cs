@@ -3,7 +3,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.MacroB.Jumps

@@ -9,7 +9,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
 {

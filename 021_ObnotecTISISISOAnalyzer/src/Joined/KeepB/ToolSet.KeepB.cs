@@ -5,7 +5,6 @@ using System.Windows.Media.Media3D;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC

@@ -1,10 +1,8 @@
 // ServiceLocator helpers the dialects (SyntaxAnalyzer/Language) call as ServiceLocator.X while they decode block parameters:
 // each forwards to the Singletons holder of the same name (SyntaxAnalyzer/Language/Runtime/Holders.Language.cs and the
 // shared holders), as the cycles' helpers in Cycles/Runtime/ServiceLocator.cs do.
-using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 

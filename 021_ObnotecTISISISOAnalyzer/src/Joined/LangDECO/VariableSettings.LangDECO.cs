@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {

@@ -1,4 +1,3 @@
-using System;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language

@@ -1,6 +1,5 @@
 // Calls the TMC G982 decoder (TMCISOLanguageBase.32.cs) makes on the cycle it fills (its SetParameter is the one of
 // Joined/LangH/PtoNames.LangH.cs): the element a parameter was read from is flagged as given (SyntaxAnalyserCodeElement.Processed).
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 

@@ -3,7 +3,6 @@
 // DbValue, IsIndexSpindlePresent; the key texts C_Label*,
 // _G_*, _PART_DATA, _BLANK_MATERIAL, _FINAL_WORKPIECE_1 are not part of the source (reads throw).
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data;

@@ -1,8 +1,6 @@
 // Members the PELDANIX part of SwissDT26NCE_SISO (Obnotec/PELDANIX/.../Language/SwissDt26_S/SwissDT26NCE_SISO*.cs) calls
 // that stand nowhere under these names. Throwing member (target not determined): SwissDT26NCE_SISO.Dictionary.
-using System.Reflection;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {

@@ -1,7 +1,6 @@
 // SwissDT26SII_ISO_A.9 (end-of-bar test decoder): the completion status it sets on the function and the token test it
 // sets it from. No completion status stands on the functions: SetCompleteStatus throws (target not determined).
 using System;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data

@@ -3,7 +3,6 @@
 // names a class of 021 for them). As in Runtime/SWISS/UndeterminedFunctions*.SWISS.cs, each is declared under the name the
 // dialect uses so the table compiles and the dialect can be created; interpreting one throws NotSupportedException
 // ("target not determined").
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {

@@ -2,7 +2,6 @@ using System;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 
 namespace Obnotec.TISIS.ISOAnalyzer
 {

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Locking;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data

@@ -1,8 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Singletons;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking

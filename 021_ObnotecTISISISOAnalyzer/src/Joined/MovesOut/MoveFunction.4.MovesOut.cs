@@ -1,6 +1,5 @@
 // Names MoveFunction.4.cs (ChangeInclinedPlane) uses on the data model; each joins the declared member that stands for it, or
 // is plain data where none stands for it (the start and end positions a register is moved between, its travel and speed).
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Media3D;

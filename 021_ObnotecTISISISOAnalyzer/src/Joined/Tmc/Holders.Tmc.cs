@@ -2,7 +2,6 @@
 // neighbours), each written from its name, types and call sites.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;

@@ -1,5 +1,3 @@
-using System;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Locking;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.EvoDecoISO
 {

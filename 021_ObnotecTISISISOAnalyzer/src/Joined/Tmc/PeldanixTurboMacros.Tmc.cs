@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;

@@ -1,64 +1,38 @@
-using System;
-using System.Collections.Generic;
-using System.Windows;
-using System.Windows.Media.Media3D;
-using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Tool;
-using Obnotec.ISIS.ISOAnalyzer.Data.Global;
-using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorData;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
-using Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineTree;
-using Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Data.NodePath;
-using Obnotec.ISIS.ISOAnalyzer.Data.Properties;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 {
     /// <summary>Values the function classes keep on the AddingShiftingG52_1 that it does not declare.</summary>
     public partial class AddingShiftingG52_1
     {
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> Ivalue { get; set; }
 
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> Jvalue { get; set; }
 
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> Kvalue { get; set; }
 
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> Rvalue { get; set; }
 
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> Xvalue { get; set; }
 
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public string IvalueAxe { get; set; }
 
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public string JvalueAxe { get; set; }
 
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public string KvalueAxe { get; set; }
 
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public string RvalueAxe { get; set; }
 
-        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the AddingShiftingG52_1 (the dialects set or read it; nothing else declares it).</summary>
         public string XvalueAxe { get; set; }
     }
 }

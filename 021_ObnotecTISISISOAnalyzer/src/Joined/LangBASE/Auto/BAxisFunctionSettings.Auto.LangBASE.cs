@@ -1,94 +1,68 @@
-using System;
-using System.Collections.Generic;
-using System.Windows;
-using System.Windows.Media.Media3D;
-using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Tool;
-using Obnotec.ISIS.ISOAnalyzer.Data.Global;
-using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorData;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
-using Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineTree;
-using Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Data.NodePath;
-using Obnotec.ISIS.ISOAnalyzer.Data.Properties;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     /// <summary>Values the function classes keep on the BAxisFunctionSettings that it does not declare.</summary>
     public partial class BAxisFunctionSettings
     {
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> HAxisTargetLocation { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsHAxisPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsJNumPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsKNumPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsPEPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsSPPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsVCPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsXAxisPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsYAxisPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsZAxisPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public bool IsZXPresent { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> JNumParam { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> KNumParam { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> PENumParam { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> SPNumParam { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> VCNumParam { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> XAxisTargetLocation { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> YAxisTargetLocation { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> ZAxisTargetLocation { get; set; }
 
-        /// <summary>Value the function classes keep on the BAxisFunctionSettings (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the BAxisFunctionSettings (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> ZXNumParam { get; set; }
     }
 }

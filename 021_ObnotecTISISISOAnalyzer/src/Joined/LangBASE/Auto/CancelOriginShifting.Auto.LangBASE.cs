@@ -1,61 +1,35 @@
-using System;
-using System.Collections.Generic;
-using System.Windows;
-using System.Windows.Media.Media3D;
-using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Tool;
-using Obnotec.ISIS.ISOAnalyzer.Data.Global;
-using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorData;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
-using Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineTree;
-using Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Data.NodePath;
-using Obnotec.ISIS.ISOAnalyzer.Data.Properties;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 {
     /// <summary>Values the function classes keep on the CancelOriginShifting that it does not declare.</summary>
     public partial class CancelOriginShifting
     {
-        /// <summary>Value the function classes keep on the CancelOriginShifting (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the CancelOriginShifting (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> G53A { get; set; }
 
-        /// <summary>Value the function classes keep on the CancelOriginShifting (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the CancelOriginShifting (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> G53B { get; set; }
 
-        /// <summary>Value the function classes keep on the CancelOriginShifting (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the CancelOriginShifting (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> G53C { get; set; }
 
-        /// <summary>Value the function classes keep on the CancelOriginShifting (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the CancelOriginShifting (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> G53U { get; set; }
 
-        /// <summary>Value the function classes keep on the CancelOriginShifting (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the CancelOriginShifting (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> G53X { get; set; }
 
-        /// <summary>Value the function classes keep on the CancelOriginShifting (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the CancelOriginShifting (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> G53Y { get; set; }
 
-        /// <summary>Value the function classes keep on the CancelOriginShifting (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the CancelOriginShifting (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> G53Z { get; set; }
 
-        /// <summary>Value the function classes keep on the CancelOriginShifting (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the CancelOriginShifting (the dialects set or read it; nothing else declares it).</summary>
         public bool IsActive { get; set; }
 
-        /// <summary>Value the function classes keep on the CancelOriginShifting (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the CancelOriginShifting (the dialects set or read it; nothing else declares it).</summary>
         public string Mode { get; set; }
     }
 }

@@ -1,94 +1,67 @@
-using System;
-using System.Collections.Generic;
-using System.Windows;
-using System.Windows.Media.Media3D;
-using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Tool;
-using Obnotec.ISIS.ISOAnalyzer.Data.Global;
-using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorData;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
-using Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineTree;
-using Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Data.NodePath;
-using Obnotec.ISIS.ISOAnalyzer.Data.Properties;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 {
     /// <summary>Values the function classes keep on the DoubleApproachPositionCycle that it does not declare.</summary>
     public partial class DoubleApproachPositionCycle
     {
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX180XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX183XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX261XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX281XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX30XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX34XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX40XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX50XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX54XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public bool CX60XY { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<int> CX180 { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<double> CX183 { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<int> CX261 { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<int> CX281 { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<double> CX30 { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<double> CX34 { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<double> CX40 { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<double> CX50 { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<double> CX54 { get; set; }
 
-        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the DoubleApproachPositionCycle (the dialects set or read it; nothing else declares it).</summary>
         public DecodedValue<double> CX60 { get; set; }
     }
 }

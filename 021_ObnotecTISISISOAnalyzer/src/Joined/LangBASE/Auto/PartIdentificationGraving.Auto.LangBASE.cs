@@ -1,76 +1,50 @@
-using System;
-using System.Collections.Generic;
-using System.Windows;
-using System.Windows.Media.Media3D;
-using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Functions.Tool;
-using Obnotec.ISIS.ISOAnalyzer.Data.Global;
-using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorData;
-using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
-using Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions.Threading;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.ISIS.ISOAnalyzer.Data.MachineTree;
-using Obnotec.ISIS.ISOAnalyzer.Data.ManagementISOPalne;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.ISIS.ISOAnalyzer.Data.NodePath;
-using Obnotec.ISIS.ISOAnalyzer.Data.Properties;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     /// <summary>Values the function classes keep on the PartIdentificationGraving that it does not declare.</summary>
     public partial class PartIdentificationGraving
     {
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> TMCPByteField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> TMCPCharField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPCharStringField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> TMCPDateValueField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPDateWord2WithPrintTypeField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPDateWord2WithoutPrintTypeField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPDateWord4Field { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> TMCPDayMonthIdField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPIntegerField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> TMCPRealField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPRealFieldInscriptions { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPSectorNumberField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPStubNumberField { get; set; }
 
-        /// <summary>Value the function classes keep on the PartIdentificationGraving (set and read by them).</summary>
+        /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPTubeCapacityIndexField { get; set; }
     }
 }

@@ -1,11 +1,7 @@
 // Generated (plainauto.py) and reviewed: values the Swiss dialects' decoders store on function classes under names the
 // classes do not declare, kept on the class as the decoder wrote them; members whose work the call sites do not show throw.
-using System;
-using System.Collections.Generic;
-using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {

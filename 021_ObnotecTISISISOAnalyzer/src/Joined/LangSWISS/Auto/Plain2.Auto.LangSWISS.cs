@@ -1,12 +1,7 @@
 // Values the Swiss dialects' decoders store on function classes under names the classes do not declare (decoded parameters,
 // defaults and flags, as the decoders write and test them), kept on the class as plain data. Generated from the call sites
 // (plainauto.py, properties only) once the function classes became visible to the dialects.
-using System;
-using System.Collections.Generic;
-using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 

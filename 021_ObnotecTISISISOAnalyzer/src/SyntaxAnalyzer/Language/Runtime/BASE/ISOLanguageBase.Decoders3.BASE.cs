@@ -4,7 +4,6 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Data;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Moves;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;

@@ -1,5 +1,4 @@
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {

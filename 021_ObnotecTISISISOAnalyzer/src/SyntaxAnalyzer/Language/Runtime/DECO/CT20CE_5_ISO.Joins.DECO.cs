@@ -6,7 +6,6 @@
 // order and types; values kept on cycles are stored in the cycle's parameters under the dialect's name. Options, codes and
 // functions that nothing in the source shows throw NotSupportedException.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
@@ -14,11 +13,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
-using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
-using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.CTMachine;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;

@@ -5,7 +5,6 @@
 // 8338 feed), which give the same order and types. Codes, options and function classes that nothing in the code base
 // shows are not determined: they throw NotSupportedException.
 using System;
-using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
-using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.DTMachine;
 
 namespace Singletons
 {

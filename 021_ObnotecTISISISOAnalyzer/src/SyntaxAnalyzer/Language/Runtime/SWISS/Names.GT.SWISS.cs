@@ -3,7 +3,6 @@
 // like the other named-constant stand-ins of this assembly. Names used only as text (VariablesID.X.ToString()) and code
 // texts the name spells out ("Def904" is "904", letter "P" is "P") keep that text.
 using System;
-using System.Collections.Generic;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase;
 using Obnotec.TISIS.ISOAnalyzer.Functions.WorkingGang.GTMachine;

@@ -2,7 +2,6 @@
 // letter; the others are hidden values), its G function codes and channel keys (hidden values), the tool-change defaults
 // (hidden values) and the function classes it registers, whose work nothing shows.
 using System;
-using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 

@@ -2,7 +2,6 @@
 // X-axis address (its letter), its program variables (a VariableValue under the name it uses), the default values it
 // gives cycle parameters a block did not program (not shown) and the function classes it registers whose work nothing shows.
 using System;
-using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;

@@ -3,11 +3,6 @@
 // neighbouring dialect with a readable table, no comment naming what they do). Each is declared here under the name the
 // dialect uses, so the table compiles and the dialect can be created; creating or interpreting one of them throws
 // NotSupportedException ("target not determined").
-using System;
-using System.Collections.Generic;
-using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
-using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {

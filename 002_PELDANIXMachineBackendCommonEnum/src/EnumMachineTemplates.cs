@@ -92,6 +92,8 @@ namespace TISIS.MachineBackend.Common.Enums
         SwissNano7 = 1107211,
         SwissNano10 = 1107411,
         // Template of the Swiss ST26 NCE machine (plug-in 046), under the number DNCLib.EnumMachineType.SWISSST26_NCE and MachineInfos.EnumMachineType.SwissST26_NCE give it.
-        TEMPLATE_SWISSST26NCE = 1108012
+        TEMPLATE_SWISSST26NCE = 1108012,
+        // Template the main program's default machine (InitMachines) is created from; its template number is not in the sources.
+        n_MACHINE_CFLNZ26_2T_2BF_BL_FLEX_3C_SUB_7 = -2
     }
 }

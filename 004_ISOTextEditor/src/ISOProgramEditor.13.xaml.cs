@@ -47,7 +47,7 @@ namespace ISOTextEditor
         /// Sent when the set of open program editors changes. AnalyzeNeeded tells listeners whether
         /// the programs must be analysed again.
         /// </summary>
-        public class AllProgramEditorListChangedEventArgs : EventArgs
+        public partial class AllProgramEditorListChangedEventArgs : EventArgs
         {
             public AllProgramEditorListChangedEventArgs(bool _AnalyzeNeeded)
             {

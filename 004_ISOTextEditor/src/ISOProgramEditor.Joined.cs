@@ -446,7 +446,7 @@ namespace ISOTextEditor
         #endregion
 
         /// <summary>The editors shown, readable as a list of editors; it may also be made of the editors of every program.</summary>
-        public class EditorSet : IEnumerable<ProgramEditor>
+        public partial class EditorSet : IEnumerable<ProgramEditor>
         {
             private readonly IEnumerable<ProgramEditor> m_Editors;
 

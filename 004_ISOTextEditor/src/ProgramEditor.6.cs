@@ -206,6 +206,8 @@ namespace ISOTextEditor
             // zone at the insert offset.
             oTextZone.TextAnchor = Document.CreateAnchor(_InsertOffset, _Text.Length);
             oTextZone.TextZoneName = _Name;
+            oTextZone.Document = Document;
+            oTextZone.OriginalText = _Text;
             return oTextZone;
         }
 

@@ -227,7 +227,11 @@ namespace ISOTextEditor
         public ObservableCollection<ErrorBase> SynchroWarnings => Warnings;
 
         /// <summary>The declared IsoAnalyzerResult.</summary>
-        public IsoAnalyzerResult Result => IsoAnalyzerResult;
+        public IsoAnalyzerResult Result
+        {
+            get => IsoAnalyzerResult;
+            set => IsoAnalyzerResult = value;
+        }
 
         /// <summary>The declared IsoAnalyzerResult.</summary>
         public IsoAnalyzerResult LastResult => IsoAnalyzerResult;

@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 
 namespace Obnotec.TISIS.Keyboard.Common
 {
-    public class KeyboardManager : INotifyPropertyChanged
+    public partial class KeyboardManager : INotifyPropertyChanged
     {
         #region "Members"
         private const double precision = 0.0000001d;
@@ -225,7 +225,7 @@ namespace Obnotec.TISIS.Keyboard.Common
                 return visibility;
             }
 
-            private set
+            set
             {
                 if (value != visibility)
                 {

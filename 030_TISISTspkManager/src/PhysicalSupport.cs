@@ -7,7 +7,7 @@ namespace TISIS.TspkManager
     /// The physical support of an article: the machine (type, subtype, id) it belongs to, the
     /// article number, its identifier and its positions.
     /// </summary>
-    public class PhysicalSupport
+    public partial class PhysicalSupport
     {
         public PhysicalSupport()
         {

@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.Localization
     /// Holds the loaded languages and the current one, and gives the translated text of a key in
     /// the current language.
     /// </summary>
-    public static class LocalizationManager
+    public static partial class LocalizationManager
     {
         private static readonly ObservableCollection<Language> _Languages = new ObservableCollection<Language>();
         /// <summary>

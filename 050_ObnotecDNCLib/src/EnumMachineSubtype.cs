@@ -84,6 +84,14 @@ namespace Obnotec.DNCLib
 		SwissDECO36_9T_ISO,
 		SwissDECO36_10TB_ISO,
 		MultiSwiss6x16,
-		ISOSTANDARD
+		ISOSTANDARD,
+		NONE = None,
+		TISIS = ISOSTANDARD + 1,
+		TISIS_XK,
+		FL_2T_2BF_135BMX3C_SUB_7,
+		// No subtype set (the print helper's name for None).
+		ncMachineNone = None,
+		// No subtype set (the program document's name for None).
+		_NULL = None
 	}
 }

@@ -50,6 +50,60 @@ namespace Obnotec.DNCLib
 		SwissDECO36_9_ISO = 1113011,
 		MultiSwiss_6x16 = 6161,
 		EVODECO20PTO_10 = 225,
-		EVODECO32PTO_10 = 325
+		EVODECO32PTO_10 = 325,
+		// Named by the main program's converters; their codes are not in the source, so they take
+		// free numbers from 9100001 up.
+		Active = 9100001,
+		M102021 = 9100002,
+		Sigma25 = 9100003,
+		Sigma25R = 9100004,
+		Swiss65 = 9100005,
+		Swiss65Mill208_1TL_X1 = 9100006,
+		Swiss65Mill208_1TL_X1RA = 9100007,
+		Swiss65Mill208_1TL_X2 = 9100008,
+		Swiss65Mill208_1TL_X3 = 9100009,
+		Swiss65Mill210_1TL_X1 = 9100010,
+		Swiss65Mill210_1TL_X2 = 9100011,
+		Swiss65WOMAN210_1TL_X1 = 9100012,
+		T10 = 9100013,
+		TR2111021D = 9100014,
+		TR2121021M = 9100015,
+		TR4111021D = 9100016,
+		TR4210222D = 9100017,
+		TR4210421D = 9100018,
+		DNE = 90000001,
+		DNL = 90000002,
+		Unknown = -3,
+		Undefined = -4,
+		ISO = -5,
+		RawISO = -6,
+		MultiSpindle = -7,
+		Turn = -8,
+		Turning = -9,
+		FAO = -10,
+		// Cube machines the catalog import names; their codes are not in the code base, these stand in.
+		BILLON_CUBE_HYBRID = 9000001,
+		BILLON_CUBE_OLYMPIC = 9000002,
+		BILLON_CUBE_SPECIFIC = 9000003,
+		// The machine type the sub-program editor opens sub-programs with (a lathe).
+		Lathe = -11,
+		// The machine type a new sub-program editor document starts with (a milling machine).
+		Milling = -12,
+		// Simulated machines (yM1/yN1, SECO, TE11) the program document sets its simulation flags for; their codes are not in the code base, these stand in.
+		_L129_yM1 = 9200001,
+		_CC101_yN1 = 9200002,
+		_L129_SECO = 9200003,
+		_CC101_SECO = 9200004,
+		_L129_TE11 = 9200005,
+		_CC101_TE11 = 9200006,
+		_GTAC8_TE11 = 9200007,
+		// No machine chosen (default of the library's machine selector).
+		None = -13,
+		// Generator machines the library's machine selector leaves out; their codes are not in the
+		// code base, these stand in.
+		Generator_DerakaneI = 9000004,
+		Generator_DerakaneNoPalletI = 9000005,
+		// The online test machine the main program opens in the raw ISO editor; its code is not in the code base, this stands in.
+		TEST_MACHINE_OBNOTEC_ONLINE = -14
 	}
 }

@@ -17,6 +17,28 @@ namespace Obnotec.DNCLib
 		SpindleSpeed,
 		SurfaceSpindleSpeed,
 		Angle,
-		Purcent
+		Purcent,
+
+		// Named by the main program's converters. Units of measure.
+		none,
+		mm,
+		cm,
+		dm,
+		m,
+		km,
+		mm2,
+		cm2,
+		dm2,
+		m2,
+		mm3,
+		cm3,
+		dm3,
+		m3,
+		m_deg,
+		custom,
+
+		// Named by the main program's time caches: the feeds per minute (G94) and per revolution (G95).
+		FeedRatePerMinute = FeedG94,
+		FeedRatePerRevolution = FeedG95
 	}
 }

@@ -20,6 +20,18 @@ namespace Obnotec.DNCLib
 		Bronze,
 		Gold,
 		Other,
-		None
+		None,
+
+		// Named by the main program's converters.
+		Steel,
+		Aluminium,
+		Aluminium_AlCuMg,
+		Alpacka,
+		Copper_Beryllium,
+		Copper_Chromium,
+		Electrolytic_Copper,
+		Inconel,
+		ReSulfuratedSteel,
+		ReSulfurizedAluminium
 	}
 }

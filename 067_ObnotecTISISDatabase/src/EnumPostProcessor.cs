@@ -25,7 +25,10 @@ namespace Obnotec.TISIS.Database
     Vms,
     TOPWORK,
     LATHE,
-    NG5
+    NG5,
+    ICE,
+    // Post-processor of the main program's default machine (InitMachines).
+    VBMManager = 14
    }
 
 }

@@ -12,7 +12,7 @@ using static SolroTro.Client.Discovery.TRIContinuousDiscoveryClient;
 
 namespace Obnotec.TISIS.Monitoring
 {
-    public class SolroTroDiscoveryService : IService
+    public partial class SolroTroDiscoveryService : IService
     {
         protected object DiscoveryClientLock = new object();
         List<TRIContinuousDiscoveryClient> AllDiscoveries;

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Monitoring
     /// One camera of a monitored machine: the camera client's subscriber of one camera stream and
     /// the id the machine gives it.
     /// </summary>
-    public class TRICamera : INotifyPropertyChanged
+    public partial class TRICamera : INotifyPropertyChanged
     {
         private Subscriber m_Subscriber;
         private string m_SubscriberID;

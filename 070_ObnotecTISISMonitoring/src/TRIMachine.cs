@@ -284,6 +284,7 @@ namespace Obnotec.TISIS.Monitoring
 
                 OnPropertyChanged();
                 OnPropertyChanged("IsConnected");
+                OnPropertyChanged("State");
             }
         }
 
@@ -299,6 +300,7 @@ namespace Obnotec.TISIS.Monitoring
 
                 OnPropertyChanged();
                 OnPropertyChanged("IsConnected");
+                OnPropertyChanged("State");
             }
         }
 

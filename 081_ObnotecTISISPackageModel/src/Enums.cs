@@ -21,7 +21,11 @@ namespace Obnotec.TISIS.Package.Model
         /// Not found
         /// </summary>
         [EnumLocalizedDescription("IdentifierDisplayType_NotFound")]
-        NotFound
+        NotFound,
+        /// <summary>
+        /// New (an identifier created in the tools view, whose support file is not saved yet)
+        /// </summary>
+        New = 3
     }
 
     /// <summary>
@@ -43,6 +47,10 @@ namespace Obnotec.TISIS.Package.Model
         /// These members have no localized description attribute, unlike the identifier display
         /// types.
         /// </summary>
-        Customer = 3
+        Customer = 3,
+        // The sources the support management and add-package views register packages under: an
+        // installed support package and an added tool catalogue (OTC) package.
+        Support = 4,
+        OTC = 5
     }
 }

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Package.Model
     /// Machine coordinates of a tool or the reference of a position, with a comment. Every setter
     /// reports the old and new value through NotifyPropertyChanged, so each edit can be undone.
     /// </summary>
-    public class MachineGeometry : TrackableBase, ICloneable
+    public partial class MachineGeometry : TrackableBase, ICloneable
     {
         #region Class members
         private string _comment;

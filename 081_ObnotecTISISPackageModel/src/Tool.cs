@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.Package.Model
     /// Every published setter raises a change through the tracking base, so each assignment becomes
     /// one undoable step, including the assignments made in the constructor and in Clone.
     /// </summary>
-    public class Tool : TrackableBase, ICloneable
+    public partial class Tool : TrackableBase, ICloneable
     {
         #region file data
 

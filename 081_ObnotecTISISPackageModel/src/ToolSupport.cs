@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Package.Model
 	/// Tool holder with a number, two descriptions, a machine type and an ordered list of
 	/// positions; Clone gives a deep copy.
 	/// </summary>
-	public class ToolSupport : TrackableBase, ICloneable
+	public partial class ToolSupport : TrackableBase, ICloneable
 	{
 		private int iSupportNumber;
 

@@ -10,7 +10,7 @@ namespace TISIS.Help.Client {
 	/// <summary>
 	/// Allow to connect interact with TISIS-Help
 	/// </summary>
-	public class TISISHelpClient {
+	public partial class TISISHelpClient {
 		#region Fields
 
 		/// <summary>

@@ -9,6 +9,7 @@ namespace TISIS.ExtendedOption.Data
         S31_SWISSNANO7,
         ISOTracer,
         ExtraMacroManagement,
-        EvaluationLicense
+        EvaluationLicense,
+        PilotClientApplication
     }
 }

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.CommandManager
   /// Base of every command recorded by the <see cref="Obnotec.TISIS.CommandManager.CommandManager"/>: a change
   /// that has already been made and can be taken back (Undo) and made again (Redo).
   /// </summary>
-  public abstract class CommandBase
+  public abstract partial class CommandBase
   {
     #region Private Attributes
 

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.CommandManager
   /// Commands recorded between BeginGroup and EndGroup (or one command recorded alone); one Undo or
   /// Redo step of the <see cref="Obnotec.TISIS.CommandManager.CommandManager"/>.
   /// </summary>
-  public class CommandGroup
+  public partial class CommandGroup
   {
     #region Private Attributes
 

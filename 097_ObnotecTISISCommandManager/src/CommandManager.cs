@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.CommandManager
   /// Undo and Redo history of one document: records the changes reported by trackable objects and
   /// collections as commands, groups them into steps and tells listeners about its state.
   /// </summary>
-  public class CommandManager : INotifyPropertyChanged
+  public partial class CommandManager : INotifyPropertyChanged
   {
     #region Private Attributes
 
@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.CommandManager
     private static readonly string[] _StateProperties =
     {
       nameof(IsModified), nameof(IsUndoEnable), nameof(IsRedoEnable), nameof(CanUndo), nameof(CanRedo),
-      nameof(UndoStack), nameof(RedoStack)
+      nameof(UndoStack), nameof(RedoStack), nameof(UndoCount)
     };
 
     private readonly Stack<CommandGroup> _UndoStack = new Stack<CommandGroup>();

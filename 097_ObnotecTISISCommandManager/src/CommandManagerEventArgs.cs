@@ -4,7 +4,7 @@ namespace Obnotec.TISIS.CommandManager
   /// <summary>
   /// Carries a command group to event handlers; the public setter lets a handler replace it.
   /// </summary>
-  public class CommandManagerEventArgs : EventArgs
+  public partial class CommandManagerEventArgs : EventArgs
   {
     private CommandGroup commands;
     public CommandManagerEventArgs(CommandGroup _Commands)

@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.CommandManager
   /// <summary>
   /// <see cref="System.Collections.ObjectModel.ObservableCollection{T}"/>, kterà podporuje správu Undo a Redo akcù.
   /// </summary>
-  public class ObservableTrackableCollection<T> : ObservableCollection<T>
+  public partial class ObservableTrackableCollection<T> : ObservableCollection<T>
   {
     #region Private Attributs
 

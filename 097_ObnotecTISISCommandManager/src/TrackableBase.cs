@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.CommandManager
   /// <see cref="PropertyCommand"/> in the object's <see cref="Obnotec.TISIS.CommandManager.CommandManager"/>
   /// (once one is set) and PropertyChanged is raised.
   /// </summary>
-  public class TrackableBase : ITrackable
+  public partial class TrackableBase : ITrackable
   {
     #region Public Attributes
 

@@ -68,6 +68,22 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data
         /// <summary>Plane of the V and W axes.</summary>
         VW = 0x400003,
         /// <summary>Plane of the W and U axes.</summary>
-        WU = 0x400004
+        WU = 0x400004,
+        /// <summary>ISO G17 plane (<see cref="XY"/>), as the main program's plot window names it.</summary>
+        IsoG17 = XY,
+        /// <summary>ISO G18 plane (<see cref="ZX"/>).</summary>
+        IsoG18 = ZX,
+        /// <summary>ISO G19 plane (<see cref="YZ"/>).</summary>
+        IsoG19 = YZ,
+        // The operation dialog's names for the G17/G18/G19 planes.
+        G17 = XY,
+        G18 = ZX,
+        G19 = YZ,
+        /// <summary>C-X plane: X horizontal, C vertical, as the main program's plot names it.</summary>
+        CX = 0x400005,
+        /// <summary>Y-C plane: C horizontal, Y vertical, as the main program's plot names it.</summary>
+        YC = 0x400006,
+        /// <summary>Z-R plane of a turning operation (Z horizontal, radius vertical), as the operation dialog names it.</summary>
+        ZR = 0x400007
     }
 }

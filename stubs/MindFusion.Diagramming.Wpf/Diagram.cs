@@ -144,6 +144,9 @@ namespace MindFusion.Diagramming.Wpf
 
         public CommandHistory History { get { return m_History; } }
 
+        /// <summary>Whether the diagram records its actions for undo.</summary>
+        public bool UndoEnabled { get; set; }
+
         public void Undo()
         {
         }
@@ -199,6 +202,12 @@ namespace MindFusion.Diagramming.Wpf
 
         public bool AllowSelfLoops { get; set; }
 
+        /// <summary>What the mouse does while a modifier key is held.</summary>
+        public ModifierKeyActions ModifierKeyActions { get; } = new ModifierKeyActions();
+
+        /// <summary>The shape of the nodes the user draws.</summary>
+        public Shape DefaultShape { get; set; }
+
         public ShowAnchors ShowAnchors { get; set; }
 
         public ModificationStart ModificationStart { get; set; }
@@ -236,6 +245,12 @@ namespace MindFusion.Diagramming.Wpf
 
         /// <summary>Sets the bounds to the items' bounding box grown by the margin (nodes only, as links
         /// run between them).</summary>
+        /// <summary>Zooms the view so every item fits it (nothing is drawn here).</summary>
+        public void ZoomToFit()
+        {
+            InvalidateVisual();
+        }
+
         public void ResizeToFitItems(double margin)
         {
             if (m_Nodes.Count == 0) return;

@@ -140,6 +140,14 @@ namespace MindFusion.Diagramming.Wpf
 
         internal long SelectionOrder { get; private set; }
 
+        /// <summary>Removes the item from the diagram it belongs to (the succession graph's Link.Remove()).</summary>
+        public void Remove()
+        {
+            if (Parent == null) return;
+            if (this is DiagramLink link) Parent.Links.Remove(link);
+            else if (this is DiagramNode node) Parent.Nodes.Remove(node);
+        }
+
         /// <summary>Releases the item; it holds no resources here.</summary>
         public virtual void Dispose()
         {
@@ -229,7 +237,17 @@ namespace MindFusion.Diagramming.Wpf
 
         public Brush HeadStroke { get; set; }
 
+        public Brush HeadBrush { get; set; }
+
+        public Brush TextBrush { get; set; }
+
         public double HeadShapeSize { get; set; }
+
+        /// <summary>Redraws the link after its brushes or sizes changed (nothing is drawn here).</summary>
+        public void Repaint()
+        {
+            InvalidateVisual();
+        }
 
         public Point StartPoint { get; set; }
 

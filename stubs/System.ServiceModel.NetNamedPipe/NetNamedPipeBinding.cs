@@ -14,6 +14,11 @@ namespace System.ServiceModel
 
     public class NetNamedPipeBinding : Binding
     {
+        public NetNamedPipeBinding()
+            : this(NetNamedPipeSecurityMode.Transport)
+        {
+        }
+
         public NetNamedPipeBinding(NetNamedPipeSecurityMode securityMode)
         {
             Security = securityMode;

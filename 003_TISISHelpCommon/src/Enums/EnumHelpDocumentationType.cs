@@ -14,6 +14,9 @@ namespace TISIS.Help.Common.Enums
         Alarms,
         User,
         TipsAndTricks,
-        Other
+        Other,
+        // The main program asks for the technical documentation, or the operator one for Mastercam machines.
+        Technical = 10,
+        Operator = 11
     }
 }

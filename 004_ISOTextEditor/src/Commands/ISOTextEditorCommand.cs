@@ -6,7 +6,7 @@ namespace ISOTextEditor.Commands
   /// <summary>
   /// Undoable command that replaces the editor's whole text block with the old or new text.
   /// </summary>
-  public class ISOTextEditorCommand : CommandBase
+  public partial class ISOTextEditorCommand : CommandBase
   {
     protected ProgramEditor m_Editor;
     private string m_OldText;

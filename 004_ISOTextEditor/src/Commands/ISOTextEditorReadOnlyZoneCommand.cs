@@ -9,7 +9,7 @@ namespace ISOTextEditor.Commands
   /// Undoable command that restores which text zones are locked, on top of the text swap handled by
   /// the base class.
   /// </summary>
-  public class ISOTextEditorReadOnlyZoneCommand : ISOTextEditorCommand
+  public partial class ISOTextEditorReadOnlyZoneCommand : ISOTextEditorCommand
   {
     private IList<TextZoneState> m_OldTextZoneStates;
     private IList<TextZoneState> m_NewTextZoneStates;

@@ -25,7 +25,11 @@ namespace ISOTextEditor.Data
         public AnchorSegment TextZoneSection { get => AnchorSegment; set => AnchorSegment = value; }
 
         /// <summary>The declared AnchorSegment, by offsets.</summary>
-        public TextZoneSegment Segment => AnchorSegment == null ? null : new TextZoneSegment(AnchorSegment);
+        public TextZoneSegment Segment
+        {
+            get { return AnchorSegment == null ? null : new TextZoneSegment(AnchorSegment); }
+            set { AnchorSegment = value == null ? null : value.Anchor; }
+        }
 
         /// <summary>The declared AnchorSegment, by offsets.</summary>
         public TextZoneSegment AreaX => Segment;
@@ -94,6 +98,15 @@ namespace ISOTextEditor.Data
             m_Segment = _Segment;
         }
 
+        /// <summary>The anchor segment the offsets are read from (null when built from another segment).</summary>
+        public AnchorSegment Anchor => m_Segment as AnchorSegment;
+
+        /// <summary>An anchor segment given where a zone segment is set (TextZone.Segment = new AnchorSegment(...)).</summary>
+        public static implicit operator TextZoneSegment(AnchorSegment _Segment)
+        {
+            return _Segment == null ? null : new TextZoneSegment(_Segment);
+        }
+
         public int Offset => m_Segment.Offset;
         public int StartOffset => m_Segment.Offset;
         public int Length => m_Segment.Length;
@@ -125,7 +138,11 @@ namespace ISOTextEditor.Data
     public enum TextZoneType
     {
         ReadOnly,
-        Highlight_List
+        Highlight_List,
+        // Zones of the gantt's data steps (a movement, the settings of a data step) and synchronizations; appended with values no member has.
+        Movement = 100,
+        DataStepSettings = 101,
+        Synchronization = 102
     }
 
     /// <summary>

@@ -172,7 +172,8 @@ namespace ISOTextEditor
     public enum EditorType
     {
         Editing,
-        Printing
+        Printing,
+        ProgrammingMachineEditor = 2
     }
 
     /// <summary>Margin widgets the mouse can be over.</summary>

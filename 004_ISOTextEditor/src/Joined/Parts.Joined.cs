@@ -28,7 +28,7 @@ namespace ISOTextEditor.Data
     public partial class IsoAnalyzerResult
     {
         /// <summary>The declared Errors.</summary>
-        public List<ISOAnalyzerException> Exceptions => Errors;
+        public List<ISOAnalyzerException> Exceptions { get => Errors; set => Errors = value; }
 
         /// <summary>The declared Errors.</summary>
         public List<ISOAnalyzerException> Results => Errors;
@@ -283,10 +283,10 @@ namespace ISOTextEditor
         public partial class SynchronizedStep
         {
             /// <summary>The declared StartLine.</summary>
-            public TextAnchor StartAnchor => StartLine;
+            public TextAnchor StartAnchor { get => StartLine; set => StartLine = value; }
 
             /// <summary>The declared EndLine.</summary>
-            public TextAnchor EndAnchor => EndLine;
+            public TextAnchor EndAnchor { get => EndLine; set => EndLine = value; }
 
             /// <summary>First line of the step (0: none).</summary>
             public int FromLine => StartLine == null || StartLine.IsDeleted ? 0 : StartLine.Line;

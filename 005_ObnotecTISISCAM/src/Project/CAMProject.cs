@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.CAM.Project
 	/// A CAM project (.syp file): the part file of its source code, its metadata and operation
 	/// list, the working path of the .syp file and the temp files it leaves.
 	/// </summary>
-	public class CAMProject
+	public partial class CAMProject
 	{
 		public CAMProject()
 		{
@@ -29,11 +29,12 @@ namespace Obnotec.TISIS.CAM.Project
 		public string Path { get; set; }
 
 		/// <summary>
-		/// Gets the file name of the .syp file
+		/// Gets the file name of the .syp file; setting it sets the path of the .syp file
 		/// </summary>
 		public string FileName
 		{
 			get { return System.IO.Path.GetFileName(Path); }
+			set { Path = value; }
 		}
 
 		/// <summary>

@@ -14,7 +14,7 @@ using System.Xml.Serialization;
 
 namespace Obnotec.TISIS.CAM.Project
 {
-	public class CAMProjectManager
+	public partial class CAMProjectManager
 	{
 		public static readonly string PROJECT_FILE_EXTENSION = ".syp";
 

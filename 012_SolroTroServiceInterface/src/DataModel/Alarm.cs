@@ -10,7 +10,7 @@ namespace SolroTro.ServiceInterface.DataModel
     /// TimeStamp travels over the wire, and Time converts to and from it.
     /// </summary>
     [DataContract]
-    public class Alarm : INotifyPropertyChanged, IHistoryElement, ICloneable
+    public partial class Alarm : INotifyPropertyChanged, IHistoryElement, ICloneable
     {
         public Alarm() { }
 
@@ -18,13 +18,15 @@ namespace SolroTro.ServiceInterface.DataModel
         {
             ALARM,
             MESSAGE,
-            OBNOTEC
+            OBNOTEC,
+            Sdf
         }
 
         public enum EnumAlarmState
         {
             UP,
-            DOWN
+            DOWN,
+            Set = UP
         }
 
         private long alarmID;

@@ -6,6 +6,7 @@ namespace SolroTro.ServiceInterface.DataModel
     public enum EnumFileType
     {
         Image,
-        PDF
+        PDF,
+        INVALID, JPEG, PNG
     }
 }

@@ -7,7 +7,7 @@ using System.IO;
 
 namespace SolroTro.ServiceInterface.DataModel
 {
-	public class File :INotifyPropertyChanged
+	public partial class File :INotifyPropertyChanged
 	{
 		#region Constructor
 

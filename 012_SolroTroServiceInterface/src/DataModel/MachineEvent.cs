@@ -8,7 +8,7 @@ namespace SolroTro.ServiceInterface.DataModel
     /// Machine event with an ID, a message and a numeric timestamp; only TimeStamp travels over the
     /// wire, and Time converts to and from it.
     /// </summary>
-    public class MachineEvent : INotifyPropertyChanged, IHistoryElement
+    public partial class MachineEvent : INotifyPropertyChanged, IHistoryElement
     {
         public MachineEvent() { }
 
@@ -23,7 +23,24 @@ namespace SolroTro.ServiceInterface.DataModel
             PartCount = 5,
             EmergencyOn = 6,
             EmergencyOff = 7,
-            PreventiveMaintenance = 8
+            PreventiveMaintenance = 8,
+            APLEcho = 9,
+            APLFault = 10,
+            APLMessage16F7 = 11,
+            APLMessage2F00 = 12,
+            APLMessage2F01 = 13,
+            APLMessage32E7 = 14,
+            APLMessageOpSuccessfullyEnded = 15,
+            APLStop = 16,
+            APLWarning = 17,
+            MACHINE_ERROR = 18,
+            MACHINE_READY = 19,
+            MACHINE_STARTED = 20,
+            MACHINE_STOPPED = 21,
+            OPERATION_COMPLETE = 22,
+            OPERATION_ERROR = 23,
+            OPERATION_STARTED = 24,
+            OPERATION_STATUS = 25
         }
 
         private EnumEventId eventId;

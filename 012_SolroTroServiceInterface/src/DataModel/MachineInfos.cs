@@ -13,7 +13,7 @@ namespace SolroTro.ServiceInterface.DataModel
     /// even when the new value equals the old one.
     /// </summary>
     [DataContract]
-    public class MachineInfos : IEquatable<MachineInfos>, INotifyPropertyChanged, ICloneable
+    public partial class MachineInfos : IEquatable<MachineInfos>, INotifyPropertyChanged, ICloneable
     {
         /// <summary>
         /// OPC UA exposure is controlled per property through these attributes.
@@ -650,6 +650,65 @@ namespace SolroTro.ServiceInterface.DataModel
             SWISSDT26_SII_A = 2123022,
 
             Unknown = -1,
+
+            // Named by the main program's converters; their identifiers are not in the source, so they
+            // take free numbers from 9000001 up.
+            Active = 9000001,
+            Active2 = 9000002,
+            Active2Mill100 = 9000003,
+            Active2WithoutTurret = 9000004,
+            ActiveWithoutTurret = 9000005,
+            Deco10A = 9000006,
+            Deco6141 = 9000007,
+            GTG0T = 9000008,
+            GTG100 = 9000009,
+            M102021 = 9000010,
+            Macro025 = 9000011,
+            Major025 = 9000012,
+            Micro025 = 9000013,
+            Micro08 = 9000014,
+            Sigma25 = 9000015,
+            Swiss = 9000016,
+            Swiss65 = 9000017,
+            Swiss65Mill150 = 9000018,
+            Swiss65Mill160_2TL = 9000019,
+            Swiss65Mill160_3TL = 9000020,
+            Swiss65Mill208_1TL_X = 9000021,
+            Swiss65Mill208_1TL_X1 = 9000022,
+            Swiss65Mill208_1TL_X1R = 9000023,
+            Swiss65Mill208_1TL_X1RA = 9000024,
+            Swiss65Mill210_1TL_X = 9000025,
+            Swiss65Mill210_1TL_X1 = 9000026,
+            Swiss65Mill210_1TL_X1R = 9000027,
+            Swiss65Mill210_1TL_X1RA = 9000028,
+            Swiss65Woman210_1TL_X = 9000029,
+            Swiss65Woman210_1TL_X1 = 9000030,
+            T10 = 9000031,
+            T12 = 9000032,
+            T13 = 9000033,
+            T15 = 9000034,
+            T17 = 9000035,
+            T176 = 9000036,
+            TR2101021DG = 9000037,
+            TR2101021MG = 9000038,
+            TR2111021D = 9000039,
+            TR2111021M = 9000040,
+            TR3011708D = 9000041,
+            TR3011708G = 9000042,
+            TR3021510D = 9000043,
+            TR3021510G = 9000044,
+            TR4111021D = 9000045,
+            TR4111021M = 9000046,
+            TR4231021D = 9000047,
+            TR4231021M = 9000048,
+            Delta = 90000001,
+            CNC_Machine = 90000002,
+            RI900X = 90000003,
+            RI900L = 90000004,
+            RI900U = 90000005,
+            ENIUMZR = 90000006,
+            ENIUMRB = 90000007,
+            ENIUMMLL = 90000008
         }
 
         /// <summary>
@@ -669,6 +728,12 @@ namespace SolroTro.ServiceInterface.DataModel
             IncFeed,
             Reference,
             Remote,
+            EMERGENCY,
+            MANUAL,
+            EDITCONTROL,
+            HANDLE = Handle,
+            JOG = Jog,
+            REFERENCE = Reference,
         }
 
         /// <summary>

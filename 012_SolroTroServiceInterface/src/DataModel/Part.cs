@@ -9,7 +9,7 @@ namespace SolroTro.ServiceInterface.DataModel
     /// <summary>
     /// Part Data Object.
     /// </summary>
-    public class Part : INotifyPropertyChanged, ICloneable
+    public partial class Part : INotifyPropertyChanged, ICloneable
     {
         #region Properties
 

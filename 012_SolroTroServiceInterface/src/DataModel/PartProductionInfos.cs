@@ -11,7 +11,7 @@ namespace SolroTro.ServiceInterface.DataModel
     /// setter raises PropertyChanged, even when the new value equals the old one. Equality covers
     /// all twelve fields, and Clone gives an independent copy.
     /// </summary>
-    public class PartProductionInfos : INotifyPropertyChanged, IEquatable<PartProductionInfos>, ICloneable
+    public partial class PartProductionInfos : INotifyPropertyChanged, IEquatable<PartProductionInfos>, ICloneable
     {
         #region members
         private int _PartDone=0;

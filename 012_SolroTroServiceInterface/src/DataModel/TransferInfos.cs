@@ -53,6 +53,18 @@ namespace SolroTro.ServiceInterface.DataModel
                 /// FOCAS error
                 /// </summary>
                 NCDisconnectKO = 201,
+
+            // Named by the main program's converters. Their codes are not in the source: free numbers from 1001.
+            BeginProcessingReceivedFile = 1001,
+            ContentUpdated = 1002,
+            ContentUpdating = 1003,
+            FileReceived = 1004,
+            FileReceivingFailed = 1005,
+            FileSendingFailed = 1006,
+            FileSent = 1007,
+            ProcessFailure = 1008,
+            TransferOk = 1009,
+            Undefined = 1010
         }
         private EnumTransferState _State;
         private int _Progress;

@@ -7,7 +7,7 @@ namespace LanbeNor.Client.SubCam
     /// Only Distance and Visible raise PropertyChanged; setting FirstPoint, SecondPoint or Index,
     /// or mutating a point in place, does not refresh bound views.
     /// </summary>
-    public class MeasurementObject : INotifyPropertyChanged
+    public partial class MeasurementObject : INotifyPropertyChanged
     {
         public MeasurementObject() {
 

@@ -17,7 +17,7 @@ namespace LanbeNor.Client.Controls.SubCam
     using Point = System.Windows.Point;
     using Size = System.Windows.Size;
 
-    public class SubscriberControl : ISubscriberControl, IPublishing, IDisposable, INotifyPropertyChanged
+    public partial class SubscriberControl : ISubscriberControl, IPublishing, IDisposable, INotifyPropertyChanged
     {
         #region fields
 

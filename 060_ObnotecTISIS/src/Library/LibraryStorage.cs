@@ -3,7 +3,7 @@ namespace Obnotec.TISIS.Library
     /// <summary>
     /// Describes a library storage (a folder that contains library items)
     /// </summary>
-    public class LibraryStorage
+    public partial class LibraryStorage
     {
         /// <summary>
         /// Gets or sets the name of the library storage

@@ -10,15 +10,15 @@ namespace Obnotec.TISIS.Database.ArticleRules
     /// </summary>
     public partial class ArticleRulesBase
     {
-        protected ObservableCollection<ToolSystemDisplay> ToolSystemDisplays => ToolSystems;
+        public ObservableCollection<ToolSystemDisplay> ToolSystemDisplays { get => ToolSystems; set => ToolSystems = value; }
 
-        protected ToolCatalog ToolCatalog => UsedToolCatalog;
+        public ToolCatalog ToolCatalog { get => UsedToolCatalog; set => UsedToolCatalog = value; }
 
-        protected ObservableCollection<ToolArticle> Articles => MachineArticles;
+        public ObservableCollection<ToolArticle> Articles { get => MachineArticles; set => MachineArticles = value; }
 
-        protected ObservableCollection<ToolArticle> ToolArticles => MachineArticles;
+        public ObservableCollection<ToolArticle> ToolArticles { get => MachineArticles; set => MachineArticles = value; }
 
-        protected ToolArticle ToolArticle => UsedToolArticle;
+        public ToolArticle ToolArticle { get => UsedToolArticle; set => UsedToolArticle = value; }
 
         /// <summary>The article being added (the used tool article).</summary>
         protected ToolArticle ArticleAdd => UsedToolArticle;

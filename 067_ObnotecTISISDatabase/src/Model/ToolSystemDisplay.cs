@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Database.Model {
     /// <summary>
     /// Class who hold a tool and its postion in machine.
     /// </summary>
-    public class ToolSystemDisplay : INotifyPropertyChanged {
+    public partial class ToolSystemDisplay : INotifyPropertyChanged {
         private ObservableCollection<PositionDisplay> mPositionDisplays;
 
         private ToolSystem mToolsystem;

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.Database.PartVariableRules
     /// Base for the machine-specific rule sets. The constructor fills the common rules first, then
     /// calls each abstract Init method so a subclass can add to them or replace them.
     /// </summary>
-    public abstract class PartVariableRulesBase
+    public abstract partial class PartVariableRulesBase
     {
         protected IDictionary<string, List<PartVariableAllowedValue>> m_AllowedValues;
         protected IDictionary<string, PartVariableValidationRule> m_ValidationRules;

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Database.PartVariableRules
     /// Holds one callback that picks the unit type from a part's variable set. Until the property
     /// is set it stays null, so callers must check before invoking.
     /// </summary>
-    public class PartVariableUnitRule
+    public partial class PartVariableUnitRule
     {
         private GetUnitTypeMethodDelegate _GetUnitTypeMethod;
         public PartVariableUnitRule()

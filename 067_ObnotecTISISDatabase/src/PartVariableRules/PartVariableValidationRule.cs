@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Database.PartVariableRules
     /// Holds one callback that checks a proposed value against the part's variables and returns a
     /// message. It stays null until assigned.
     /// </summary>
-    public class PartVariableValidationRule
+    public partial class PartVariableValidationRule
     {
         private ValidationMethodDelegate _ValidationMethod;
 

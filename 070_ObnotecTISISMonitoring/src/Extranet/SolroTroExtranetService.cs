@@ -15,7 +15,7 @@ using Obnotec.TISIS.Service;
 
 namespace Obnotec.TISIS.Monitoring.Extranet
 {
-    public class SolroTroExtranetService : IService
+    public partial class SolroTroExtranetService : IService
     {
         public string Username
         {

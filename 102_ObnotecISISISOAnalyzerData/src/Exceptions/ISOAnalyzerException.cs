@@ -6,7 +6,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Exceptions
     /// Base error that records where a problem was found: block, code element, token and related
     /// values.
     /// </summary>
-    public abstract class ISOAnalyzerException : Exception
+    public abstract partial class ISOAnalyzerException : Exception
     {
         public ISOAnalyzerException()
         {

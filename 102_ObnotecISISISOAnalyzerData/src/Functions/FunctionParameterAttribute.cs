@@ -7,7 +7,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
     /// Placed on properties; each marked property describes one input of a function class.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property)]
-    public class FunctionParameterAttribute : System.Attribute
+    public partial class FunctionParameterAttribute : System.Attribute
     {
         #region Constructors...
         /// <summary>

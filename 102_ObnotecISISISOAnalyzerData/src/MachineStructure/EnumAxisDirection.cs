@@ -82,6 +82,9 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
         HORIZONTAL,
         VERTICAL,
         REVERSING,
-        STRAIGHT
+        STRAIGHT,
+        // The operation dialog's directions of an axis drawn out of the plane, upward and downward.
+        UpOut,
+        DownOut
     }
 }

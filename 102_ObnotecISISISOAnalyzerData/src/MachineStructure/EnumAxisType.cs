@@ -11,6 +11,9 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
         // Axis types the DECO and EvoDECO ISO machine plug-ins give their axes (group B).
         Swivel,
         ToolHolder,
-        RotaryUpperAxisTool
+        RotaryUpperAxisTool,
+        // The resource graph's names: an axis that follows another one, and the rotary axis.
+        Synchronized,
+        Rotary = RotaryAxis
     }
 }

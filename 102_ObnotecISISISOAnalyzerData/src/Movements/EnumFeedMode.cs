@@ -10,6 +10,11 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
         /// <summary>Feed given as the inverse of the move time.</summary>
         InverseTime,
         /// <summary>No feed (rapid move).</summary>
-        Without
+        Without,
+        /// <summary>The ISO name of the feed per revolution (LengthByRotation).</summary>
+        G95 = LengthByRotation,
+        // Named by the main program's time caches.
+        PerMinute = LengthByTime,
+        PerRevolution = LengthByRotation
     }
 }

@@ -429,6 +429,12 @@ namespace ICSharpCode.AvalonEdit.Editing
             set { SetValue(SelectionBrushProperty, value); }
         }
 
+        /// <summary>The foreground of selected text; null keeps the text's own colours.</summary>
+        public System.Windows.Media.Brush SelectionForeground { get; set; }
+
+        /// <summary>The corner radius of the selection.</summary>
+        public double SelectionCornerRadius { get; set; }
+
         public Caret Caret { get { return m_Caret; } }
 
         public ObservableCollection<UIElement> LeftMargins { get { return m_LeftMargins; } }

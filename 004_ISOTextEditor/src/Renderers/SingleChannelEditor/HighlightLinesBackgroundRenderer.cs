@@ -12,7 +12,7 @@ namespace ISOTextEditor.Renderers.SingleChannelEditor
     /// Shades the marked lines. It works like the simulation renderer but reads
     /// HighlightLinesSettings.
     /// </summary>
-    public class HighlightLinesBackgroundRenderer : BackgroundRendererBase
+    public partial class HighlightLinesBackgroundRenderer : BackgroundRendererBase
     {
         private List<int> m_HighlightedLines;
         

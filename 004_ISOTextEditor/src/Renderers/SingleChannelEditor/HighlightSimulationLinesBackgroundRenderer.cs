@@ -13,7 +13,7 @@ namespace ISOTextEditor.Renderers.SingleChannelEditor
     /// Shades every line listed in HighlightedLines, the lines reached in a simulation, on the
     /// background layer so the text stays drawn on top.
     /// </summary>
-    public class HighlightSimulationLinesBackgroundRenderer : BackgroundRendererBase
+    public partial class HighlightSimulationLinesBackgroundRenderer : BackgroundRendererBase
     {
         private List<int> m_HighlightedLines;
         

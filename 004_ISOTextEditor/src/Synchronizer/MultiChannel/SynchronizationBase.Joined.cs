@@ -41,6 +41,7 @@ namespace ISOTextEditor.Synchronizer.MultiChannel
         public int LineNumber
         {
             get { return CurrentLine; }
+            set { CurrentLine = value; }
         }
 
         /// <summary>Code text, e.g. "M200" (the declared SynchroName).</summary>

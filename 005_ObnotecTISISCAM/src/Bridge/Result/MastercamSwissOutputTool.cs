@@ -3,9 +3,9 @@ using System.Xml.Serialization;
 namespace Obnotec.TISIS.CAM.Bridge.Result
 {
     /// <summary>
-    /// Has no members, so each TOOL element is read as an empty object and its content is dropped.
+    /// A TOOL element: its number, index, family, description, offset and variant (members in MastercamSwissOutputTool.M27EDIT.cs).
     /// </summary>
-    public class MastercamSwissOutputTool
+    public partial class MastercamSwissOutputTool
     {
         public MastercamSwissOutputTool()
         {

@@ -118,7 +118,7 @@ namespace Obnotec.DNCLib.Part.Data
     public partial class PartFile
     {
         [XmlIgnore]
-        public ObservableTrackableCollection<ToolCatalog> Catalogs => ToolCatalogs;
+        public ObservableTrackableCollection<ToolCatalog> Catalogs { get => ToolCatalogs; set => ToolCatalogs = value; }
 
         [XmlIgnore]
         public List<string> Notes { get; set; } = new List<string>();

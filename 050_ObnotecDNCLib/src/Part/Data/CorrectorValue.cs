@@ -5,7 +5,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// <summary>
     /// Represent the corrector information used in an iso
     /// </summary>
-    public class CorrectorValue : Obnotec.TISIS.CommandManager.TrackableBase, ICloneable
+    public partial class CorrectorValue : Obnotec.TISIS.CommandManager.TrackableBase, ICloneable
     {
         #region Private member
 

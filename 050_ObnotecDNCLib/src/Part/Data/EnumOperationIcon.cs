@@ -39,6 +39,8 @@ namespace Obnotec.DNCLib.Part.Data
 		OperationWaitComputing,
 		OperationGetAxes,
 		OperationReleaseAxes,
+		// The operation image converter's icon of a roughing operation (drawn with its tool's image).
+		Roughing = 20006,
 		Comment = 3000
 	}
 }

@@ -103,7 +103,11 @@ namespace Obnotec.DNCLib.Part.Data
         Channel10NumberOfAxes,
         Channel11NumberOfAxes,
         Channel12NumberOfAxes,
-        Channel13NumberOfAxes
+        Channel13NumberOfAxes,
+        WorkpieceFinished,
+        None,
+        /// <summary>The event of a link leaving the succession graph's start node.</summary>
+        Validated = None + 1
     }
 
     /// <summary>

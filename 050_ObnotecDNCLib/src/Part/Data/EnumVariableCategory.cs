@@ -21,13 +21,18 @@ namespace Obnotec.DNCLib.Part.Data
         ChangeBar,
         IntergratedBarLoader,
         User,
-        UserVariable
+        UserVariable,
+        UserConstants, UserVariables, USER_VARIABLE, Integer,
+        /// <summary>The macro (system) variables of an imported part: the user constants range.</summary>
+        System = UserConstants,
+        // The category the home view's general properties page shows: the variables of the program.
+        Program = 15
     }
 
     /// <summary>
     /// Maps each variable category to its localised display text.
     /// </summary>
-    public static class EnumVariableCategoryConverter
+    public static partial class EnumVariableCategoryConverter
     {
         /// <summary>
         /// Gets a friendly name for a variable category

@@ -7,7 +7,7 @@ using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.DNCLib.Part.Data
 {
-    public class Operation : INotifyPropertyChanged, ICloneable
+    public partial class Operation : INotifyPropertyChanged, ICloneable
     {
         #region Data
         /// <summary>

@@ -8,7 +8,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// Template description used to create parts, with machine type and subtype, units, language id
     /// and file location.
     /// </summary>
-    public class PartTemplate : INotifyPropertyChanged
+    public partial class PartTemplate : INotifyPropertyChanged
     {
         #region Variable
         private int m_TemplateId;

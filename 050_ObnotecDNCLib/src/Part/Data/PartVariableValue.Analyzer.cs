@@ -13,7 +13,9 @@ namespace Obnotec.DNCLib.Part.Data
     {
         Local,
         GLOBAL,
-        Reserved
+        Reserved,
+        /// <summary>A variable holding text (ValueString), not a number.</summary>
+        String = 3
     }
 
     /// <summary>

@@ -132,7 +132,7 @@ namespace Obnotec.DNCLib.Part.Data
     // its channels, the units it was saved in and a version; ProgramName is the program name.
 
     [XmlIgnore]
-    public ObservableTrackableCollection<ProgramChannel> Channels => ProgramChannels;
+    public ObservableTrackableCollection<ProgramChannel> Channels { get => ProgramChannels; set => ProgramChannels = value; }
 
     [XmlIgnore]
     public ObservableTrackableCollection<ProgramChannel> ProgramChannel => ProgramChannels;

@@ -139,7 +139,11 @@ namespace Obnotec.DNCLib.Part.Data
         }
 
         [XmlIgnore]
-        public ObservableTrackableCollection<Geometry> Geometry => Geometries;
+        public ObservableTrackableCollection<Geometry> Geometry
+        {
+            get => Geometries;
+            set => Geometries = value;
+        }
 
         [XmlIgnore]
         public bool IsUsed

@@ -8,7 +8,7 @@ namespace Obnotec.DNCLib.Part.Data
     /// Groups the corrector numbers used on one axis. Correctors is null until it is assigned or
     /// filled in by deserialization.
     /// </summary>
-    public class ToolCorrector
+    public partial class ToolCorrector
     {
         public ToolCorrector() {
 

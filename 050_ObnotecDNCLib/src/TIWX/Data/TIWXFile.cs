@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Obnotec.DNCLib.TIWX.Data
 {
     [XmlRoot("TIWX")]
-    public class TIWXFile
+    public partial class TIWXFile
     {
         #region Constructors
         /// <summary>

@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.TIWX.Data
     /// Tool record serialized as XML; the constructor creates every nested part, so IsDefault and
     /// Clone can dereference them without null checks.
     /// </summary>
-    public class ToolInfo
+    public partial class ToolInfo
       : ICloneable
     {
         public ToolInfo()

@@ -6,7 +6,7 @@ namespace Obnotec.DNCLib.TTFTX.Data
     /// <summary>
     ///     Represents a channel and its associated ISO code.
     /// </summary>
-    public class TTFTXChannel
+    public partial class TTFTXChannel
     {
         /// <summary>
         ///     Gets or sets the id of the channel.

@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.TTFTX.Data
     ///     Represents an TTFTX file.
     /// </summary>
     [XmlRoot("TTFTX")]
-    public class TTFTXFile
+    public partial class TTFTXFile
     {
         /// <summary>
         /// Initializes a new <see cref="TTFTXFile"/>.

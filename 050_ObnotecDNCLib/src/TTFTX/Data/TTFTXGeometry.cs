@@ -6,7 +6,7 @@ namespace Obnotec.DNCLib.TTFTX.Data
     /// A geometry entry stored entirely as XML attributes. A null string attribute is left out when
     /// written.
     /// </summary>
-    public class TTFTXGeometry
+    public partial class TTFTXGeometry
     {
         /// <summary>
         /// The XmlSerializer needs this public parameterless constructor.

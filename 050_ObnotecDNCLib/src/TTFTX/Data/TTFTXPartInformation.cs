@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.TTFTX.Data
     /// XML data model for a part program's details; typed members are ignored by the serializer and
     /// carried by string proxies below.
     /// </summary>
-    public class TTFTXPartInformation
+    public partial class TTFTXPartInformation
     {
         [XmlElement]
         public string Author { get; set; }

@@ -6,7 +6,7 @@ namespace Obnotec.DNCLib.TTFTX.Data
     /// <summary>
     /// A program with its channels; each Channel element in the XML becomes one list entry.
     /// </summary>
-    public class TTFTXProgram
+    public partial class TTFTXProgram
     {
         [XmlAttribute]
         public int Id { get; set; }

@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.TTFTX.Data
     /// A tool entry; scalar data are attributes and each Geometry child element becomes one entry
     /// in Geometries.
     /// </summary>
-    public class TTFTXTool
+    public partial class TTFTXTool
     {
         [XmlAttribute]
         public int Number { get; set; }

@@ -5,7 +5,7 @@ namespace Obnotec.DNCLib.TTFTX.Data
     /// <summary>
     /// A numbered variable; Value is kept as text, not parsed.
     /// </summary>
-    public class TTFTXVariable
+    public partial class TTFTXVariable
     {
         [XmlAttribute]
         public int Number { get; set; }

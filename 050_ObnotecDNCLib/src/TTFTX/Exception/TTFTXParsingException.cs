@@ -5,7 +5,7 @@ namespace Obnotec.DNCLib.TTFTX.Exception
     /// <summary>
     ///     Displays an error that occurred when parsing a TTFTX file.
     /// </summary>
-    public class TTFTXParsingException : System.Exception
+    public partial class TTFTXParsingException : System.Exception
     {
         /// <summary>
         ///     Initializes a new <see cref="TTFTXParsingException" /> .

@@ -8,7 +8,7 @@ using Obnotec.DNCLib.ZoneCatalogObject.Data;
 
 namespace Obnotec.DNCLib.ZoneCatalogObject.Parser
 {
-	public abstract class DNCParserBase
+	public abstract partial class DNCParserBase
 	{
 		/// <summary>
 		/// Only the first "Machine = n" or "Machine &lt; n" in the file counts, and the captured

@@ -4,7 +4,7 @@ namespace Obnotec.TISIS.Common.Data
 	/// Plain holder for two timing values. Both default to zero, and the units are set by whoever
 	/// fills them.
 	/// </summary>
-	public class ProgramResult
+	public partial class ProgramResult
 	{
 		private double totalTime;
 

@@ -45,6 +45,19 @@ namespace Obnotec.TISIS.Common.License
         EvoDecoFourChannels = 0x100000000L,
         ObnotecTypePTO = 0x200000000L,
         SWISSTYPE = 0x400000000L,
-        ALL_MACHINE_LIST = 0x800000000L
+        ALL_MACHINE_LIST = 0x800000000L,
+
+        // Named by the main program's converters. Licence levels the option text shows; bits above the options.
+        none = None,
+        basic = 0x1000000000L,
+        expert = 0x2000000000L,
+        expert_conv = 0x4000000000L,
+        premium = 0x8000000000L,
+        premium_conv = 0x10000000000L,
+        Valid = 0x20000000000L,
+        TisisContingency = 0x40000000000L,
+        OptionMonitor = 0x80000000000L,
+        License = 0x100000000000L,
+        EN_MMMMW = 0x200000000000L
     }
 }

@@ -69,7 +69,40 @@ namespace Obnotec.TISIS.Common.PathConfiguration
         PREFERENCES_FOLDER,
         ADMIN_USER_CONFIGURATION_FOLDER,
 
+        // Files and folders of the main program (settings, MRU list, user folders).
+        DefaultSettings,
+        Settings,
+        TISIS_CONFIGURATION,
+        TISIS_MRU,
+        AppPath,
+        SupportsSettingsFolder,
+        WorkProgram,
+        TspkPath,
+        TemplatePath,
+        MacroBPath,
+        EnumPrivateLibrary,
+        EnumToolsPrivateLibrary,
+
         // The start-at-block variables file under the name the G866 cycle of the ISO analyzer reads it.
-        DifferenceVariablesSetting = DiffVariableValue
+        DifferenceVariablesSetting = DiffVariableValue,
+
+        // Further names the main program (027/049: feeds, recovery, support watchers ...) reads paths
+        // under: the same locations as above where the name says so, the others are further entries of
+        // PathConfig.xml.
+        Backup = SAVE_FOLDER,
+        RecoveryFolder = RecoveryFiles,
+        SupportsSettingsFile = SupportSettings,
+        MachineMonitoringPath = MachineMonitorList,
+        LibraryStorage = UserLibrary,
+        RSS_Feeds = Feeds,
+        G920FilesDirectoryPath = 1000,
+        GeometricFeatures,
+        RecoveryData,
+        SupportSaveFile,
+        _HELPFILEPATH,
+        Archive,
+        Conf,
+        FEATURESMANAGEMENT,
+        SupportsPath
     }
 }

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Common.PathConfiguration
 {
   using Obnotec.TISIS.Common.PathConfiguration.Serialization;
 
-  public class PathManager // Classe pour gérer de manière centralisée les chemins des dossiers utilisés dans l'application TISIS
+  public partial class PathManager // Classe pour gérer de manière centralisée les chemins des dossiers utilisés dans l'application TISIS
   {
     private Dictionary<EnumConfigurationPath, string> m_PathConfig;
     private static PathManager s_Instance;
@@ -199,6 +199,7 @@ namespace Obnotec.TISIS.Common.PathConfiguration
       var listConfig20 = new PathEntry()
       { Configuration = enumPath20, Value = strValue20 };
       pathConfigObj.Entries.Add(listConfig20);
+      AddMainProgramDefaultPaths(pathConfigObj);
 
       return pathConfigObj;
     }

@@ -6,12 +6,12 @@ using System.Runtime.CompilerServices;
 
 namespace Obnotec.TISIS.Common.Settings
 {
-    public abstract class SettingBase : INotifyPropertyChanged, ICloneable
+    public abstract partial class SettingBase : INotifyPropertyChanged, ICloneable
     {
 
         #region Interface overwrite
         public abstract void ResetDefault();
-        public abstract object Clone();
+        public virtual object Clone() { return MemberwiseClone(); }
         public abstract void UpgradeVersion(int _CurrentVersion, int _NewVersion);
         #endregion
 

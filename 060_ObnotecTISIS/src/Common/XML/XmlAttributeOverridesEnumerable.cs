@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 namespace Obnotec.TISIS.Common.XML
 	{
-		public class XmlAttributeOverridesEnumerable
+		public partial class XmlAttributeOverridesEnumerable
 		{
 			private readonly Dictionary<Type, Dictionary<string, CustomXmlAttributes>> _entries;
 

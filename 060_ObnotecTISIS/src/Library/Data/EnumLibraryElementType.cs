@@ -6,6 +6,13 @@ namespace Obnotec.TISIS.Library.Data
     public enum EnumLibraryElementType
     {
         Operation,
-        ToolArticle
+        ToolArticle,
+        Element = 2,
+        Standard = 3,
+        // Kinds the gantt drops onto an operation: a comment line and a ready-made element.
+        Comment = 4,
+        ReadyElement = 5,
+        // M27 GANTT (GB): the gantt popup's name for an operation item.
+        OPERATION = Operation
     }
 }

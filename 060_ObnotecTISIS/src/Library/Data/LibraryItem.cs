@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.Library.Data
     /// object, file time) stay out of the XML and must be set again after loading.
     /// </summary>
     [XmlRoot(ElementName = "Item")]
-    public class LibraryItem : INotifyPropertyChanged, ICloneable 
+    public partial class LibraryItem : INotifyPropertyChanged, ICloneable 
     {
         /// <summary>
         /// Well-known tag names stored in Tags. The string values are what appear in the XML, so

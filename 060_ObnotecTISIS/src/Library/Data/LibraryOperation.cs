@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.Library.Data
     /// <summary>
     /// Represents information about how an operation is stored
     /// </summary>
-    public class LibraryOperation : INotifyPropertyChanged, ICloneable
+    public partial class LibraryOperation : INotifyPropertyChanged, ICloneable
     {
         /// <summary>
         /// Backing fields. OriginalOperationId has no XML element and no change notification.

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Library.Data
     /// <summary>
     /// Provides information about stored data
     /// </summary>
-    public class LibraryTag : INotifyPropertyChanged, ICloneable
+    public partial class LibraryTag : INotifyPropertyChanged, ICloneable
     {
         /// <summary>
         /// Both fields are strings, which cannot change, so a memberwise copy already gives a tag

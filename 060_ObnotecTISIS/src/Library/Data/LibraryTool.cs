@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Library.Data
     /// Property changes are raised on every set, even when the new value equals the old one, so a
     /// listener may see repeated notifications.
     /// </summary>
-    public class LibraryTool: INotifyPropertyChanged
+    public partial class LibraryTool: INotifyPropertyChanged
     {
         #region Data Members
         string name;

@@ -4,7 +4,7 @@ namespace Obnotec.TISIS.Library.Data
     using System.Xml.Serialization;
     using System;
 
-    public class LibraryUsedTool: ICloneable
+    public partial class LibraryUsedTool: ICloneable
     {
         [XmlElement]
         public int ToolNumber { get; set; }

@@ -4,7 +4,7 @@ namespace Obnotec.TISIS.Library.Data
     using System.Collections.Generic;
     using System.Linq;
 
-    public class TagCollection : List<LibraryTag>, ICloneable
+    public partial class TagCollection : List<LibraryTag>, ICloneable
     {
         public TagCollection() { }
 

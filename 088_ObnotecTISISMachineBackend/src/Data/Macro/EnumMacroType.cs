@@ -13,6 +13,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.Macro
         /// <summary>
         /// Macro from client
         /// </summary>
-        Client
+        Client,
+
+        MACRO,
+
+        SUBPROGRAM
     }
 }

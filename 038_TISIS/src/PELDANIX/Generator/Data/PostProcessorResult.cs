@@ -8,7 +8,7 @@ namespace TISIS.Generator.Data {
     /// Result of a post-processor run. The constructor fills every collection, so the getters
     /// return empty collections rather than null unless a setter replaces them.
     /// </summary>
-    public class PostProcessorResult {
+    public partial class PostProcessorResult {
         
         private short progNumber;
         

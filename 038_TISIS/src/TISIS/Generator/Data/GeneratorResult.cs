@@ -9,7 +9,7 @@ namespace TISIS.Generator.Data
     /// <summary>
     /// Résultat de l'éxécution du générateur
     /// </summary>
-    public class GeneratorResult
+    public partial class GeneratorResult
     {
         private List<ISOAnalyzerException> mvcErrors;
         private List<ISOAnalyzerException> mvcWarnings;

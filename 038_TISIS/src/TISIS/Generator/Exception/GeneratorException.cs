@@ -6,7 +6,7 @@ namespace TISIS.Generator.Exception
     /// <summary>
     /// Classe d'exception du générateur
     /// </summary>
-    public class GeneratorException : ISOAnalyzerException
+    public partial class GeneratorException : ISOAnalyzerException
     {
         /// <summary>
         /// Channel is never set by the constructor, so it stays 0 until a caller assigns it after

@@ -30,7 +30,7 @@ namespace TISIS.UserRights.Data
         private ObservableCollection<Group> m_Groups = new ObservableCollection<Group>();
         private ObservableCollection<Role> m_Roles = new ObservableCollection<Role>();
 
-        internal UserRightsManager()
+        public UserRightsManager()
         {
             Users = new ObservableCollection<User>();
             Groups = new ObservableCollection<Group>();
@@ -963,6 +963,11 @@ namespace TISIS.UserRights.Data
             WindowsLocal = 1,
             WindowsAD = 2,
             None = 3,
+            ObnotecUser = Peldanix,
+            WindowsLocalUser = WindowsLocal,
+            WindowsDomainUser = WindowsAD,
+            WindowsDomain = WindowsAD,
+            WindowsAccount_And_Password = WindowsLocal,
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Obnotec.DNCLib.Part.Data.Succession
     /// <summary>
     /// A succession link for programs
     /// </summary>
-    public class ProgramSuccessionLink : TrackableBase, ICloneable, IEquatable<ProgramSuccessionLink>
+    public partial class ProgramSuccessionLink : TrackableBase, ICloneable, IEquatable<ProgramSuccessionLink>
     {
 
         #region members 

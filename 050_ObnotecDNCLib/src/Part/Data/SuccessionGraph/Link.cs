@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.Part.Data.SuccessionGraph
     /// An edge of the program graph. OriginProgram and DestinationProgram hold program numbers, as
     /// Node.ProgramNumber does.
     /// </summary>
-    public class Link
+    public partial class Link
     {
         public Link()
         {

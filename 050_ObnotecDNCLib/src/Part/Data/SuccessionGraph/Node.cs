@@ -5,7 +5,7 @@ namespace Obnotec.DNCLib.Part.Data.SuccessionGraph
     /// <summary>
     /// A graph node: its position and the program it stands for.
     /// </summary>
-    public class Node
+    public partial class Node
     {
         [XmlAttribute]
         public double X { get; set; }

@@ -6,7 +6,7 @@ namespace Obnotec.DNCLib.Part.Data.SuccessionGraph
     /// <summary>
     /// The graph that is saved: one start node plus the lists of nodes and links.
     /// </summary>
-    public class ProgramSuccessionGraph
+    public partial class ProgramSuccessionGraph
     {
         public ProgramSuccessionGraph()
         {

@@ -4,7 +4,7 @@ using System.IO;
 
 namespace Obnotec.DNCLib.Part.PTO.Parser
 {
-    public class PTOParser
+    public partial class PTOParser
     {
         public PTOParser()
         {

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.Common.Controls.TreeViewControl
     /// Item for TreeViewControl
     /// </summary>
     [ContentProperty("SubItems")]
-    public class TreeViewControlItem :INotifyPropertyChanged,IDisposable
+    public partial class TreeViewControlItem :INotifyPropertyChanged,IDisposable
     {
         #region Fields
         

@@ -42,6 +42,7 @@ namespace TISIS.MachineBackend.Access.Alarm
         AX = 24,
         SY = 25,
         MT = 26,
-        PB = 27
+        PB = 27,
+        PreparationAlarm = 32
     };
 }

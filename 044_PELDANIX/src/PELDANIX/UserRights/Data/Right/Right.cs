@@ -5,7 +5,7 @@ namespace TISIS.UserRights.Data.Right
     /// <summary>
     /// Pairs one right with its status; equality and hash use both fields.
     /// </summary>
-    public class Right
+    public partial class Right
     {
 
         #region Public Events

@@ -15,6 +15,9 @@ namespace TISIS.UserRights.Data.Right
         Deny = Refused,
         Denied = Refused,
         Unknown = NotSet,
-        InheritRight = NotSet
+        InheritRight = NotSet,
+        VISIBLE = Allowed,
+        HIDDEN = Refused,
+        DISABLE = NotSet
     }
 }

@@ -7,7 +7,7 @@ namespace Obnotec.DNCLib.Part.Data.Succession.Conditions
     /// each condition is cloned with the link and written as ISO text; the concrete conditions
     /// are not in the code.
     /// </summary>
-    public abstract class SuccessionCondition : ICloneable
+    public abstract partial class SuccessionCondition : ICloneable
     {
         public abstract object Clone();
 

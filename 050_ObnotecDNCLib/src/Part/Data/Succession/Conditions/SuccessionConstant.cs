@@ -10,7 +10,12 @@ namespace Obnotec.DNCLib.Part.Data.Succession.Conditions
         LessThan,
         LessThanOrEqual,
         GreaterThan,
-        GreaterThanOrEqual
+        GreaterThanOrEqual,
+        // The operator converter's names.
+        Equals = Equal,
+        Different = NotEqual,
+        LessOrEquals = LessThanOrEqual,
+        GreaterOrEquals = GreaterThanOrEqual
     }
 
     /// <summary>
@@ -23,7 +28,9 @@ namespace Obnotec.DNCLib.Part.Data.Succession.Conditions
         /// </summary>
         None,
         AND,
-        OR
+        OR,
+        And = AND,
+        Or = OR
     }
 
     /// <summary>
@@ -37,6 +44,8 @@ namespace Obnotec.DNCLib.Part.Data.Succession.Conditions
         /// </summary>
         Error,
         Warning,
-        Valid
+        Valid,
+        // The link editor's name for a value that is accepted with a warning.
+        Valid_Warning1 = Warning
     }
 }

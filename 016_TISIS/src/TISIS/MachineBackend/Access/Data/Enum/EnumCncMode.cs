@@ -37,6 +37,8 @@ namespace TISIS.MachineBackend.Access.Data.Enum
         Jog = 4,
 
         // REFERENCE ou REF_ALL
-        Ref_RefAll = 0
+        Ref_RefAll = 0,
+
+        SET
     }
 }

@@ -1,0 +1,13 @@
+namespace ISOTextEditor.Data
+{
+    // M27 DOC2 (round 8): the main program's document analyzer gives the temporary end synchronization
+    // of each channel the document's group of synchronized codes.
+    public partial class SynchronizedGroup
+    {
+        /// <summary>The group holds synchronized codes (its type is <see cref="EnumSynchronizedCodeType.Synchronized"/>).</summary>
+        public bool IsSynchronized
+        {
+            get { return SynchronizedType == EnumSynchronizedCodeType.Synchronized; }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+// M27 GANTT (issue 28): the name under which the main program's succession checker reads the analysis output.
+using System.Collections.Generic;
+
+namespace Obnotec.TISIS.ISOAnalyzer
+{
+    public partial class ISOAnalyzerOutput
+    {
+        /// <summary>The results of every channel (<see cref="ChannelResults"/>).</summary>
+        public List<ISOAnalyzerChannelResult> Results => this.ChannelResults;
+    }
+}

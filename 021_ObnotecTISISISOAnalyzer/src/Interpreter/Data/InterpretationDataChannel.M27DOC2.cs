@@ -1,0 +1,14 @@
+using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
+
+namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
+{
+    // M27 DOC2 (issue 28): the main program's time caches read a channel's feed under these names.
+    public partial class InterpretationDataChannel
+    {
+        /// <summary>The declared FeedMode.</summary>
+        public EnumFeedMode FeedRateMode => FeedMode;
+
+        /// <summary>The declared Feed.</summary>
+        public double FeedRate => Feed;
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
+{
+    // M27 DOC2A (round 10): the main program's critical path (027 DocumentAnalyzer.6) asks whether a
+    // channel has a tool in use.
+    public partial class InterpretationDataChannel
+    {
+        /// <summary>The tools active on the channel: its active tool, none when it has none.</summary>
+        public List<ActiveToolValue> ActiveTools
+        {
+            get
+            {
+                List<ActiveToolValue> tools = new List<ActiveToolValue>();
+                if (this.ActiveToolNumber != null)
+                {
+                    tools.Add(this.ActiveToolNumber);
+                }
+                return tools;
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// M27 SHELLB (issue 27, round 10): the main program's program list builds a part file for a PTO
+// program from an edit instance instead of parsing it (new PartFile(CreateEditPTO.Instance, name)):
+// the new part file is handed to the builder with the program name.
+namespace Obnotec.DNCLib.Part.Data
+{
+    /// <summary>Builds the content of a new part file for a program name.</summary>
+    public interface IPartFileBuilder
+    {
+        void Build(PartFile _PartFile, string _ProgramName);
+    }
+
+    public partial class PartFile
+    {
+        /// <summary>A new part file whose content the builder makes for the program <paramref name="_ProgramName"/>.</summary>
+        public PartFile(IPartFileBuilder _Builder, string _ProgramName) : this()
+        {
+            _Builder.Build(this, _ProgramName);
+        }
+    }
+}

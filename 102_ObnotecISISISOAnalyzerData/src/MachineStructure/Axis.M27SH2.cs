@@ -1,0 +1,12 @@
+// The axis kinds under the names the main program's output comparison uses (Axis.AxisTypes.Linear).
+namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
+{
+    public partial class Axis
+    {
+        /// <summary>The kinds of axis (<see cref="EnumAxisType"/>).</summary>
+        public static class AxisTypes
+        {
+            public const EnumAxisType Linear = EnumAxisType.Linear;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
+{
+    // M27 DOC2A (round 10): the main program's speed test (027 DocumentAnalyzer.10) checks the spindles
+    // by their number.
+    public partial class Spindle
+    {
+        /// <summary>The spindle's number (<see cref="Number"/>).</summary>
+        public int SpindleID => Number;
+    }
+}
+
+namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
+{
+    // M27 DOC2A (round 10): the speed test reads the part the spindle holds, the spindle's length and
+    // its station position (named in the error it raises).
+    public partial class Spindle
+    {
+        /// <summary>The part held by the spindle.</summary>
+        public SpindlePart Part { get; set; } = new SpindlePart();
+
+        /// <summary>Length of the spindle's part.</summary>
+        public double Length { get; set; }
+
+        /// <summary>Station position of the spindle.</summary>
+        public int StationPosition { get; set; }
+    }
+
+    /// <summary>The part held by a spindle: its diameter and feed coefficient.</summary>
+    public class SpindlePart
+    {
+        public double Diameter { get; set; }
+
+        public double CoeffFeed { get; set; }
+    }
+}

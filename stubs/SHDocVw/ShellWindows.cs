@@ -1,0 +1,29 @@
+// Stand-in for SHDocVw.ShellWindows and SHDocVw.InternetExplorer (the Windows shell's COM interop,
+// not served): the collection of the shell's open explorer windows, with each window's handle and
+// full name. There is no Windows shell here, so the collection holds no window.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace SHDocVw
+{
+    /// <summary>One open explorer window of the shell.</summary>
+    public class InternetExplorer
+    {
+        /// <summary>Handle of the window.</summary>
+        public int HWND { get; set; }
+
+        /// <summary>Full name (path or URL) shown by the window.</summary>
+        public string FullName { get; set; }
+    }
+
+    /// <summary>The shell's open explorer windows.</summary>
+    public class ShellWindows : IEnumerable
+    {
+        private readonly List<InternetExplorer> m_Windows = new List<InternetExplorer>();
+
+        public IEnumerator GetEnumerator()
+        {
+            return m_Windows.GetEnumerator();
+        }
+    }
+}

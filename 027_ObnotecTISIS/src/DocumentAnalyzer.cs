@@ -28,7 +28,7 @@ using Obnotec.TISIS.Right;using Obnotec.TISIS.Settings.Configuration;using Obnot
             try
             {
                 var config = DocumentAnalyzerHelper.PrepareIsoAnalyzerConfig();
-                config.Unit = document.Part.PartInfos.Unit;
+                config.SetUnit(document.Part.PartInfos.Unit);
 
                 // Only documents whose machine has no post-processor simulate the first program
                 // here before analysing.
@@ -54,7 +54,7 @@ using Obnotec.TISIS.Right;using Obnotec.TISIS.Settings.Configuration;using Obnot
                 var toolFib = new List<ToolArticle>();
                 foreach (var toolCatalog in document.Part.ToolCatalogs)
                 {
-                    toolFib.Add(toolCatalog.Tool);
+                    toolFib.AddRange(toolCatalog.ToolArticles);
                 }
 
                 analysisContext.Machine = DocumentAnalyzerHelper.CreateMachineDefinition(this, config);

@@ -11,6 +11,18 @@ namespace Obnotec.TISIS
     {
         Top = 0,
         Bottom = 1,
+        Left = 2,
+        Right = 3,
+        LEFT = Left,
+        Last = 4,
+        Machine = 5,
+        Content = 6,
+        Monitoring = 7,
+        Center = 8, ChildView = 9, DOCUMENTS = 10, Default = 11, Document = 12, Horizontal = 13, Middle = 14, UP = 15, Vertical = 16,
+        Botton = Bottom,
+        left = Left,
+        RIGHT = Right,
+        Dms = 17,
     }
 
     /// <summary>

@@ -10,11 +10,9 @@ using System.Windows.Controls;
 using System.Xml.Serialization;
 using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.TISIS.Controls.Diagram;
 using Obnotec.TISIS.Controls.SupportManagement;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Document.Event;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.Pathfinder;
@@ -49,6 +47,7 @@ using System.Threading;
 using Obnotec.TISIS.Common.Concurrent;
 using Obnotec.DNCLib.Control;
 using Obnotec.TISIS.Controls.FeatureManagement;
+using Process = System.Diagnostics.Process;
 
 namespace Obnotec.TISIS
 {
@@ -158,7 +157,7 @@ namespace Obnotec.TISIS
                         Type featuresType = featuresManagementBase.GetType();
                         MachineFeature _MachineFeature = new MachineFeature();
                         _MachineFeature.MachineId = machine.GetMachineId();
-                        _MachineFeature.MachineType = machineSubtype;
+                        _MachineFeature.MachineType = machine.DncLibMachineType; _MachineFeature.MachineSubtype = machineSubtype;
 
                         // Each public property of the features type becomes one switch in the
                         // dialog, and its FeaturesManagementAttribute values become that switch's

@@ -7,10 +7,6 @@ using Obnotec.TISIS.CAM.Bridge.License;
 using Obnotec.TISIS.Common.License;
 using Obnotec.TISIS.Controls.License;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Global;
-using Obnotec.TISIS.Global.Enum;
-using Obnotec.TISIS.Global.Presentation;
-using Obnotec.TISIS.Global.Presentation.Model;
 using Obnotec.TISIS.Help;
 using Obnotec.TISIS.Monitoring;
 using Obnotec.TISIS.Pilot;
@@ -25,9 +21,7 @@ using TISIS.Help.Common.Enums;
 using TISIS.Help.Communication;
 using System.Linq;
 using System;
-using Obnotec.TISIS.Translation;
 using Obnotec.TISIS.Right;
-using Obnotec.TISIS.User;
 
 namespace Obnotec.TISIS
 {
@@ -74,8 +68,8 @@ namespace Obnotec.TISIS
                     if (!MainViewModel.Instance.IsAlphaVersion)
                     {
                         #region Check trial state.
-                        // The same count is shown in the running-trial message, so it is also the
-                        // figure the user reads there.
+                        // Above TrialRunningBase while the trial runs; the running-trial message shows the days
+                        // left (the state less that base).
                         int _Val = CommonUserRejectedLicense.GetDummyModeState();
 
                         // The trial period is still running: offer to enter a license.
@@ -84,7 +78,7 @@ namespace Obnotec.TISIS
                             string _Message = string.Concat(new string[]
                             {
                                 CommonTranslation.GetValue("TISIS_DUMMY_MODE_TRIAL_PERIOD_EXPIRES_1", true),
-                                _Val.ToString(),
+                                (_Val - CommonUserRejectedLicense.TrialRunningBase).ToString(),
                                 CommonTranslation.GetValue("TISIS_DUMMY_MODE_TRIAL_PERIOD_EXPIRES_2", true),
                                 "\n",
                                 CommonTranslation.GetValue("TISIS_DUMMY_MODE_TRIAL_PERIOD_QUESTION", true)

@@ -11,7 +11,6 @@ namespace Obnotec.TISIS
     using Monitoring.NativeObjects;
     using Monitoring.Serialization;
     using Monitoring.Synchronisation;
-    using Package.Controls.ChecklistManagement;
     using Package.Model;
     using PreventiveMaintenance.Resources;
     using Service;
@@ -33,9 +32,7 @@ namespace Obnotec.TISIS
     using Obnotec.TISIS.Localization;
     using Obnotec.TISIS.Monitoring.Alarms;
     using Obnotec.TISIS.Package.Model;
-    using Obnotec.TISIS.PreventiveMaintenance.Resources;
     using Obnotec.TISIS.Service;
-    using Obnotec.TISIS.TemplateTranslation;
     using Obnotec.TISIS.Weighing;
 
     public partial class MainViewModel : INotifyPropertyChanged, IDisposable, global::Obnotec.TISIS.Monitoring.IMachineManager, global::Obnotec.TISIS.Monitoring.IThreadingManager
@@ -145,7 +142,7 @@ namespace Obnotec.TISIS
         /// </summary>
         public TRIMachine AddMachine(string _ServiceUrl, int _MachineId, string _MachineName, SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType _MachineType)
         {
-            TRIMachine lMachine = new TRIMachine(_ServiceUrl, _MachineId, _MachineName, _MachineType, this, Services, NetworkManager, MachineToolSupports, SupportImages, SolroTro.ServiceInterface.EnumServiceType.HttpClient);
+            TRIMachine lMachine = new TRIMachine(_ServiceUrl, _MachineId, _MachineName, _MachineType, this, NetworkManager, new LanbeNor.Client.Controls.CameraViewControlFactory(), new LanbeNor.Client.Controls.NetWorkFactory.CameraBindingFactory(), new Obnotec.TISIS.Services.SolroTro.ProxyFactory.TRIServiceProxyFactory(), SolroTro.ServiceInterface.EnumServiceType.HttpClient);
             TRIMachine lNewMachine = lMachine;
 
             var lMachineInfos = new SolroTro.ServiceInterface.DataModel.MachineInfos()

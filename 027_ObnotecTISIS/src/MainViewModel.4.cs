@@ -14,7 +14,6 @@ using Obnotec.TISIS.Commands;
 using System.Runtime.CompilerServices;
 using Obnotec.TISIS.Services.RSSFeed;
 using System.IO;
-using Obnotec.TISIS.Controls.MessageBox;
 using MahApps.Metro;
 using Obnotec.TISIS.Common.Colors;
 using System.ComponentModel;
@@ -26,8 +25,6 @@ using Obnotec.TISIS.Notifications;
 using Obnotec.TISIS.Library;
 using SolroTro.ServiceInterface;
 using TISIS.UserRights;
-using Obnotec.TISIS.TemplateTranslation;
-using Obnotec.TISIS.Windows.PLCAddress;
 using Obnotec.TISIS.Controls.SupportManagement;
 using LanbeNor.Client.Controls;
 using Obnotec.TISIS.Monitoring;
@@ -38,31 +35,9 @@ namespace Obnotec.TISIS
     /// This class handle the mvvm in the main window.
     /// </summary>
 #pragma warning disable CS0067
-    public partial class MainViewModel : INotifyPropertyChanged, IDisposable, IMachineManager, IThreadingManager
+    public partial class MainViewModel : INotifyPropertyChanged, IDisposable, IMachineManager, Obnotec.TISIS.Monitoring.IThreadingManager
 #pragma warning restore CS0067
     {
-
-        #region Fields
-
-        protected MRUStore m_MruStore;
-        protected Feed m_NewsFeed;
-        protected Feed m_TipsFeed;
-        protected NotificationManager m_NotificationManager;
-        protected LibraryManager m_LibraryManager;
-        protected WaitScreenInfo m_WaitScreenInfo;
-
-        #endregion
-
-        /// <summary>
-        /// The list of services.
-        /// </summary>
-        public ObservableCollection<IService> Services { get; set; }
-
-        /// <summary>
-        /// Holds the support settings merged with the installed support packages by
-        /// InitSupportsSettings.
-        /// </summary>
-        public SupportsSettingsFile SupportsSettingsFile { get; set; }
 
         /// <summary>
         /// Intialize supports settings.

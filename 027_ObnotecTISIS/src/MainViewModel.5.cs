@@ -1,5 +1,8 @@
 namespace Obnotec.TISIS
 {
+    using eMachineType = Obnotec.DNCLib.EnumMachineType;
+    using LANBENORProjectDocument = Obnotec.TISIS.Document.CAMProjectDocument;
+    using ProgramEditorDocument = Obnotec.TISIS.Document.ProgramDocument;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -8,7 +11,6 @@ namespace Obnotec.TISIS
 
     using Obnotec.TISIS.ExtendedOption;
     using Obnotec.TISIS.CommandManager;
-    using Obnotec.TISIS.Command;
     using Obnotec.TISIS.Database;
     using Obnotec.TISIS.Document.ArticleTemplate;
     using Obnotec.TISIS.Document.ProgramTemplate;
@@ -16,20 +18,13 @@ namespace Obnotec.TISIS
     using Obnotec.TISIS.Document;
     using Obnotec.TISIS.FeaturesLogger.Common;
     using Obnotec.TISIS.Machining.ISOView;
-    using Obnotec.TISIS.MachineManager;
     using Obnotec.TISIS.Monitoring;
     using Obnotec.TISIS.Monitoring.View;
-    using Obnotec.TISIS.UserManagement;
-    using Obnotec.TISIS.View;
-    using Obnotec.TISIS.View.Popup;
     using Obnotec.TISIS.WorkflowManager;
-    using Obnotec.TISIS.Position;
     using Obnotec.TISIS.ActionsHistory;
     using Obnotec.TISIS.Component.ErrorManagement;
     using Obnotec.TISIS.SimulationViewer3D;
     using DNCLib.Part.Data;
-    using Obnotec.TISIS.Diagram;
-    using Obnotec.TISIS.File;
     using Obnotec.TISIS.Keyboard;
 
     public partial class MainViewModel : INotifyPropertyChanged, IDisposable, IMachineManager, IThreadingManager

@@ -16,7 +16,6 @@ namespace Obnotec.TISIS
 	using Obnotec.TISIS.Document;
 	using Obnotec.TISIS.Views.DocumentView;
     using Obnotec.TISIS.Views.ServiceAdministration;
-    using Obnotec.Utility.Tisis.Log;
 
     public partial class MainViewModel : INotifyPropertyChanged, IDisposable, IMachineManager, IThreadingManager
 	{
@@ -251,7 +250,7 @@ namespace Obnotec.TISIS
                     // A parser error is shown as a warning that names the file. Pressing OK starts
                     // the open again from the beginning, so a file that keeps failing shows the
                     // same message each time.
-                    if (MessageBox(SystemTranslationsData.Error + "!", String.Format(CultureInfo.CurrentCulture, SystemTranslationsData.AnErrorOccured1ReadingProgram2, ex.Message, Environment.NewLine + _FileName), MessageBoxButton.OK, MessageBoxImage.Warning) == MessageBoxResult.OK)
+                    if (System.Windows.MessageBox.Show(String.Format(CultureInfo.CurrentCulture, SystemTranslationsData.AnErrorOccured1ReadingProgram2, ex.Message, Environment.NewLine + _FileName), SystemTranslationsData.Error + "!", MessageBoxButton.OK, MessageBoxImage.Warning) == MessageBoxResult.OK)
                     {
                         return OpenProgram(_FileName, addToMRU);
                     }

@@ -6,18 +6,11 @@ using System.Linq;
 using System.Windows;
 
 using Obnotec.DNCLib;
-using Obnotec.TISIS.Command.Spindle;
-using Obnotec.TISIS.Command.Workpiece;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Help;
 using Obnotec.TISIS.MRU;
 using Obnotec.TISIS.Right;
 using Obnotec.TISIS.Localization;
-using Obnotec.TISIS.Logger;
-using Obnotec.TISIS.Macro.Command;
-using Obnotec.TISIS.Machine;
-using Obnotec.TISIS.Macro.Manager;
-using Obnotec.TISIS.Manager;
 using Obnotec.TISIS.Metro.Command;
 using Obnotec.TISIS.Monitoring.Command.Spindle;
 using Obnotec.TISIS.Monitoring.Command.Tool;
@@ -25,15 +18,9 @@ using Obnotec.TISIS.Monitoring.Command.Workpiece;
 using Obnotec.TISIS.Pages.TerminalEditor;
 using Obnotec.TISIS.Simulation.Extension;
 using Obnotec.TISIS.Service;
-using Obnotec.TISIS.Setting;
 using Obnotec.TISIS.StatusBanner;
-using Obnotec.TISIS.TemplateTranslation;
 using Obnotec.TISIS.Threading;
-using Obnotec.TISIS.TISIS_CAM.Command;
-using Obnotec.TISIS.TISIS_CAM.Command.Axis;
 using Obnotec.TISIS.ToolList;
-using Obnotec.TISIS.Transfer;
-using Obnotec.TISIS.UserRights;
 using Obnotec.TISIS.Views;
 using Obnotec.TISIS.Views.DocumentView;
 using Obnotec.TISIS.Views.DocumentView.RawISOEditor;
@@ -49,10 +36,8 @@ using Obnotec.EventLogger;
 using TISISMonLib = Obnotec.TISIS.Monitoring;
 using Obnotec.TISIS.Monitoring;
 using Obnotec.TISIS.MonitoringDataLogger;
-using Obnotec.TISIS.UserPreference;
 using MindFusion.Licensing;
 using ISI = ISIS.ISOAnalyzer;
-using Obnotec.TISIS.TspkManager;
 using TISIS.UserRights.Data.Right;
 namespace Obnotec.TISIS
 {
@@ -75,7 +60,7 @@ namespace Obnotec.TISIS
                 // ordinal and case-sensitive, so a file whose extension differs only in case from
                 // the resource string falls through to the PTO check.
                 string extension = System.IO.Path.GetExtension(System.IO.Path.GetFileName(_FileName));
-                if (extension.Equals(Obnotec.TISIS.Resources.I18N.Strings.File_MacroExtensions) || extension.Equals(Obnotec.TISIS.Resources.I18N.Strings.File_ISOExtensions))
+                if (extension.Equals(Obnotec.TISIS.Properties.Resources.I18N.Strings.File_MacroExtensions) || extension.Equals(Obnotec.TISIS.Properties.Resources.I18N.Strings.File_ISOExtensions))
                 {
                     var program = new Document.ProgramDocument();
                     program.AddModulesManager(this);
@@ -129,7 +114,7 @@ namespace Obnotec.TISIS
                 // raw ISO editor. CurrentDocument is left unchanged on this path.
                 var raw = new Document.RawISOEditorDocument();
                 raw.AddModulesManager(this);
-                Document.ProgramDocumentBase programDocumentBase = raw;
+                Document.DocumentBase programDocumentBase = raw;
                 if (programDocumentBase.Initialize(_FileName, _Content, Obnotec.DNCLib.EnumMachineType.RawISO))
                 {
                     View.Document.Add(raw);

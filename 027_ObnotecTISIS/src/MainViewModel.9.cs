@@ -1,6 +1,7 @@
 namespace Obnotec.TISIS
 {
     using System;
+    using Obnotec.TISIS.Document;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms.Integration;
@@ -23,21 +24,18 @@ namespace Obnotec.TISIS
     using ViewBase = Obnotec.TISIS.Document.DocumentBase;
     using ViewCollection = System.Collections.ObjectModel.ObservableCollection<IView>;
     using DocumentView = Obnotec.TISIS.Views.DocumentView.DocumentView;
+    using Resources = Obnotec.TISIS.Properties.Resources;
 
     using Obnotec.TISIS.Views.Dialog;
     using System.ComponentModel;
     using System.Collections.ObjectModel;
     using Microsoft.Win32;
-    using Obnotec.TISIS.Forms;
     using Obnotec.TISIS.Views.DocumentView.Article;
     using Obnotec.TISIS.Monitoring;
     using Obnotec.TISIS.Views.DocumentView.Dnc;
-    using Obnotec.TISIS.Extensions;
     using Obnotec.TISIS.Monitoring.Extranet;
     using Obnotec.TISIS.Right;
     using Obnotec.TISIS.Settings.Configuration;
-    using MachineBackend.Extensions.Model;
-    using CommandManager.Common.Interface;
 
     public partial class MainViewModel : INotifyPropertyChanged, IDisposable, Obnotec.TISIS.Monitoring.IMachineManager, Obnotec.TISIS.Monitoring.IThreadingManager
     {

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS
     /// <summary>
     /// Display wrapper for one tool article, plus the flags the view binds to enable or show it.
     /// </summary>
-    public class ToolArticleDisplay : INotifyPropertyChanged
+    public partial class ToolArticleDisplay : INotifyPropertyChanged
     {
         #region Properties
 

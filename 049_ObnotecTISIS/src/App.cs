@@ -16,7 +16,7 @@ using Obnotec.TISIS.About;
 using Obnotec.TISIS.Common.PathConfiguration;
 using Obnotec.TISIS.Common.ReleaseNote;
 using Obnotec.TISIS.Common.Windows;
-using Obnotec.TISIS.Configuration;
+using Obnotec.TISIS.Settings.Configuration;
 using Obnotec.TISIS.Controls.UserRights.Windows.Login;
 using Obnotec.TISIS.Document.DocumentFeatures;
 using Obnotec.TISIS.ExternalInterface;
@@ -43,7 +43,7 @@ using LanbeNor.Client.Controls.NetWorkFactory;
 using LanbeNor.Client.NetWorkFactory;
 using CefSharp;
 using CefSharp.Wpf;
-using NDesk.Options;
+using Mono.Options;
 using Obnotec.TISIS.Common.Utils;
 using TISIS.ExtendedOption;
 using TISIS.UserRights.Data;
@@ -96,7 +96,7 @@ namespace Obnotec.TISIS
       {
       }
 
-      OptionSet optionSet = new NDesk.Options.OptionSet()
+      OptionSet optionSet = new OptionSet()
         .Add("fullscreen", "Full screen mode", v => fullScreen = v != null).Add("sdf", "SDF", v => pilotMode = v != null).Add("release_note", "ReleaseNote", v => logEnabled = v != null);
       try
       {
@@ -116,7 +116,7 @@ namespace Obnotec.TISIS
             // ("_" followed by the process id).
             var factoryAddress = new EndpointAddress(string.Format("net.pipe://localhost/TISIS/_{0}", correctId));
             ITISISInterface proxy =
-              ChannelFactory<ITISISInterface>.CreateChannel(new NetNamedPipeBinding(), factoryAddress);
+              new ChannelFactory<ITISISInterface>(new NetNamedPipeBinding(), factoryAddress).CreateChannel();
 
             proxy.OpenFile(e.Args[0]);
 
@@ -184,7 +184,7 @@ namespace Obnotec.TISIS
         PathManager.InstanceOf.SetCustomEnvVariables(PathManager.USERFOLDER_VARIABLE,
           MainViewModel.DEFAULT_USER_FOLDER);
 
-        m_MainViewModel.SettingsTemplates = new ObservableCollection<Configuration.Settings>(SettingsManager.GetAllTemplates());
+        m_MainViewModel.SettingsTemplates = new ObservableCollection<Settings.Configuration.Settings>(SettingsManager.GetAllTemplates());
 
         //Charge les paramètres utilisateurs.
         m_MainViewModel.Settings = SettingsManager.GetUserSettings(false);

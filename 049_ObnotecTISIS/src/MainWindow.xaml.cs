@@ -5,9 +5,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
-using Obnotec.TISIS.Configuration;
+using Obnotec.TISIS.Settings.Configuration;
 using Obnotec.TISIS.Right;
-using Obnotec.TISIS.UI;
 using Obnotec.TISIS.Utilities;
 using Keyboard = System.Windows.Input.Keyboard;
 using System.Windows.Controls;
@@ -38,8 +37,8 @@ namespace Obnotec.TISIS
 
             InitializeComponent();
             // These preview handlers see the commands before any child control does.
-            CommandManager.AddPreviewCanExecuteHandler(this, OnPreviewCanExecuteHandler);
-            CommandManager.AddPreviewExecutedHandler(this, OnPreviewExecutedEvent);
+            System.Windows.Input.CommandManager.AddPreviewCanExecuteHandler(this, OnPreviewCanExecuteHandler);
+            System.Windows.Input.CommandManager.AddPreviewExecutedHandler(this, OnPreviewExecutedEvent);
 
             //Disable the show of rightbutton menu instead of copy.
             PreviewMouseRightButtonDown += MainWindow_PreviewMouseRightButtonDown;

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 
-using Obnotec.TISIS.Core.Data;
 
 namespace Obnotec.TISIS.Controls
 {

@@ -3,11 +3,10 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
-using Obnotec.TISIS.Language;
 
 namespace Obnotec.TISIS.Converters
 {
-    public class ArticleNumberToImageConverter : IValueConverter
+    public partial class ArticleNumberToImageConverter : IValueConverter
     {
         public ArticleNumberToImageConverter() { }
 

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Resources;
 using System.Windows;
 using System.Windows.Data;
-using Obnotec.Common.ErrorSys.Routing;
 using Obnotec.TISIS.ISOAssistant.Assistants;
 
 namespace Obnotec.TISIS.Converters

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
-using Obnotec.TISIS.Language;
 
 namespace Obnotec.TISIS.Converters
 {

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
-using Obnotec.TISIS.Language;
 
 namespace Obnotec.TISIS.Converters
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using Obnotec.TISIS.Language;
 
 namespace Obnotec.TISIS.Converters
 {

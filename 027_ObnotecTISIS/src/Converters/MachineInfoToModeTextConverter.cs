@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using Obnotec.TISIS.Globalization;
 using SolroTro.ServiceInterface.DataModel;
 
 namespace Obnotec.TISIS.Converters

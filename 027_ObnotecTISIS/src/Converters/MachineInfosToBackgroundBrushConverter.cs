@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Data;
 using System.Windows.Media;
-using Obnotec.TISIS.Utility;
 using SolroTro.ServiceInterface.DataModel;
 
 namespace Obnotec.TISIS.Converters

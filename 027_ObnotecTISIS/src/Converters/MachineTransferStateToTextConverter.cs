@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using Singletons;
-using SolroTro.ServiceInterface.DataModel.TransferInfos;
+using static SolroTro.ServiceInterface.DataModel.TransferInfos;
 
 namespace Obnotec.TISIS.Converters
 {

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace Obnotec.TISIS.Converters
 {

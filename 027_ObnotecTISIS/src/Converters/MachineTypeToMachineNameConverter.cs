@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Data;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace Obnotec.TISIS.Converters
 {

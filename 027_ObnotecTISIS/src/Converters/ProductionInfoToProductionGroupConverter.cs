@@ -2,8 +2,6 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using Singletons;
-using Obnotec.Application;
-using Obnotec.TISIS.Language;
 using SolroTro.ServiceInterface.DataModel;
 
 namespace Obnotec.TISIS.Converters

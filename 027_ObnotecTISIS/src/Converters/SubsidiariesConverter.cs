@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using Obnotec.Common.ErrorSys;
-using Obnotec.Common.ErrorSys.Routing;
 using Obnotec.TISIS.Settings.Configuration;
 
 namespace Obnotec.TISIS.Converters

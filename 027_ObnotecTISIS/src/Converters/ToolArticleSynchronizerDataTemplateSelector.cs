@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Obnotec.TISIS.Controls.ImportCatalog.Data;
+using Obnotec.TISIS.Controls.ImportCatalog;
 
 namespace Obnotec.TISIS.Converters
 {

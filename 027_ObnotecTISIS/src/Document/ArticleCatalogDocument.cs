@@ -27,7 +27,7 @@ using Obnotec.DNCLib.ArticleCatalog.Compare;
 
 namespace Obnotec.TISIS.Document
 {
-    public class ArticleCatalogDocument : DocumentBase
+    public partial class ArticleCatalogDocument : DocumentBase
     {
         private ObservableCollection<GenericToolArticle> m_IsoLines;
         private ToolArticleCatalog m_ArticleCatalog;

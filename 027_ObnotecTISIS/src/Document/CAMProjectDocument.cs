@@ -32,7 +32,7 @@ namespace Obnotec.TISIS.Document
     /// is open. CAMCloseOperation builds the editor zones from the project, and CloseCAMProject
     /// writes them back.
     /// </summary>
-    public class CAMProjectDocument : ProgramDocumentBase
+    public partial class CAMProjectDocument : ProgramDocumentBase
     {
         /// <summary>
         /// The opened or created project. FileInternal and FileNameInternal read and write through

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Document
     /// <summary>
     /// Classe qui encapsule un document non modal dans TISIS
     /// </summary>
-    public abstract class DocumentBase : INotifyPropertyChanged
+    public abstract partial class DocumentBase : INotifyPropertyChanged
     {
         /// <summary>
         /// Retourne et met à jour un lien vers le [ViewModel] principal

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Document
     /// <summary>
     /// Exception renvoyée quand deux articles ne peuvent être associés parce qu'ils manquent de méthodes communes
     /// </summary>
-    public class IncompatibleArticlesException : DNCParserException 
+    public partial class IncompatibleArticlesException : DNCParserException 
     {
         #region Private Member
         /// <summary>

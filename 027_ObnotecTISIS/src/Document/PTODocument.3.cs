@@ -11,7 +11,6 @@ using Obnotec.DNCLib.TTFTX.Exception;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.Localization;
-using Obnotec.TISIS.Utility;
 
 namespace Obnotec.TISIS.Document
 {

@@ -9,6 +9,7 @@ using System.Windows;
 
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.Data.Succession;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 using Obnotec.TISIS.Document.ViewModel;
 
 using TISIS.UserRights.Data.Users;

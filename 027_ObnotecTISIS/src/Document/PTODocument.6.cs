@@ -23,7 +23,6 @@ using Obnotec.TISIS.Repository;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.Controls;
 using Obnotec.TISIS.Controls.Transfer;
-using Obnotec.TISIS.Macro;
 using Obnotec.TISIS.ProgramingError;
 
 namespace Obnotec.TISIS.Document

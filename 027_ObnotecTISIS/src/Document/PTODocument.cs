@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using Obnotec.TISIS.Analyzer.Interpretation;
 using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.CommandManager.Command;
 using Obnotec.TISIS.Database;
@@ -11,9 +10,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOEditor.Document;
 using Obnotec.TISIS.ProgramingError;
-using Obnotec.TISIS.General;
-using Obnotec.TISIS.TspkManager.Data;
-using Obnotec.TISIS.TspkManager.Miscellaneous;
 using Obnotec.TISIS.Right;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Additional;
 using Obnotec.TISIS.ISOAnalyzer.Analyzer;

@@ -14,13 +14,10 @@ using Obnotec.DNCLib.Part.ISO;
 using Obnotec.DNCLib.Part.ISO.Parser;
 using Microsoft.Win32;
 using Obnotec.TISIS.Common;
-using Obnotec.TISIS.Document.Common;
 using Obnotec.TISIS.Document.ViewModel;
-using Obnotec.TISIS.EventLogger.Messages;
 using Obnotec.TISIS.Help.Client;
 using Obnotec.TISIS.Service;
 using Obnotec.TISIS.Service.Menu;
-using Obnotec.TISIS.UserRights;
 using SolroTro.Windows;
 using Obnotec.TISIS.Installation;
 using Obnotec.TISIS.Monitoring;
@@ -41,7 +38,7 @@ namespace Obnotec.TISIS.Document
     /// Document for a single part program. The part data lives in m_File. The view model for the
     /// first machine slot is replaced on every create or open.
     /// </summary>
-    public class ProgramDocument : ProgramDocumentBase
+    public partial class ProgramDocument : ProgramDocumentBase
     {
         #region Fields
         protected PartFile                  m_File;
@@ -84,7 +81,7 @@ namespace Obnotec.TISIS.Document
             {
                 if( !string.IsNullOrEmpty( _Template.TemplateFile.File.FullName ) )
                 {
-                    ContentString = File.ReadAllText( _Template.TemplateFile.File.FullName );
+                    ContentString = System.IO.File.ReadAllText( _Template.TemplateFile.File.FullName );
                 }
             }
             else if( !string.IsNullOrEmpty( _Template.TemplateFile.File.FullName ) )
@@ -95,7 +92,7 @@ namespace Obnotec.TISIS.Document
                 // The format string receives three values in this order: the resolved template
                 // directory, the generator file name and the current file name without extension.
                 // The current file name is read here, before SaveAs assigns the new one.
-                ContentString = File.ReadAllText( string.Format( TISISEnvironment.Instance().ProgramTemplateScriptDB.PathToScriptFiles, 
+                ContentString = System.IO.File.ReadAllText( string.Format( TISISEnvironment.Instance().ProgramTemplateScriptDB.PathToScriptFiles, 
                                                                  new DirectoryInfo( Path.Combine( CamProject.FileSystemProject.Path, 
                                                                                                   _Template.TemplateFile.File.FullName ) ).FullName, 
                                                                  CamProject.FileSystemProject.CAMJobCentral.GeneratorFileName, 
@@ -497,7 +494,7 @@ namespace Obnotec.TISIS.Document
                 }
             }
 
-            if( _SaveAsFileNameParam == null && ( this.CurrentPersistenceInfo.NewFileCreated || !File.Exists( this.CurrentFileName ) ||
+            if( _SaveAsFileNameParam == null && ( this.CurrentPersistenceInfo.NewFileCreated || !System.IO.File.Exists( this.CurrentFileName ) ||
                  ( ( !this.CurrentPersistenceInfo.NewFileCreated == false ) && !Path.GetExtension( this.CurrentFileName ).Equals( this.DefaultDocumentExtension ) ) ) )
             {
                 SaveFileDialog SaveFileDialog = new SaveFileDialog();
@@ -756,7 +753,7 @@ namespace Obnotec.TISIS.Document
 
             scriptfile = ProgramDocumentBase.ReplaceProgramNumber( scriptfile, _NewProgramNumber );
 
-            File.WriteAllText(_FileName, scriptfile);
+            System.IO.File.WriteAllText(_FileName, scriptfile);
 
             this.ProgramChannelsListener.ReActiveWorkingChannels(programChannels);
         }

@@ -12,7 +12,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Equation;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.Base.Localization;
 
 using System.Windows;
 using System.Windows.Threading;

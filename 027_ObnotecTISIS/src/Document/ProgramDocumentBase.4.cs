@@ -7,6 +7,7 @@ namespace Obnotec.TISIS.Document
     using System.Windows;
     using Common;
     using Database;
+    using Database = Obnotec.TISIS.Database;
     using DNCLib;
     using DNCLib.Part.Data;
     using ISOAssistant;
@@ -150,7 +151,7 @@ namespace Obnotec.TISIS.Document
         /// <param name="machineSubtype">Subtype of the machine.</param>
         private void ApplyMachineDirectory(DNCLib.EnumMachineType machineType, DNCLib.EnumMachineSubtype machineSubtype)
         {
-            string device = Obnotec.TISIS.Common.ConfigurationManager.ConfigurationCommon(Obnotec.TISIS.Common.PathConfiguration.EnumConfigurationPath._HELPFILEPATH);
+            string device = Obnotec.TISIS.Common.PathConfiguration.PathManager.InstanceOf[Obnotec.TISIS.Common.PathConfiguration.EnumConfigurationPath._HELPFILEPATH];
 
             // The help file path is the help directory joined with the machine type name, so every
             // subtype of one type shares one file.

@@ -13,7 +13,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 using Obnotec.ISIS.ISOAnalyzer.Interpreter.Interpreters.Helpers;
-using Obnotec.TISIS.Command;
 using Obnotec.TISIS.Controls.ISOAssistants;
 using Obnotec.TISIS.Controls.ISOPlot;
 using Obnotec.TISIS.Document.Wrappers;
@@ -22,8 +21,6 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 using Obnotec.TISIS.ISOAssistant;
 using Obnotec.TISIS.ISOEditor;
-using Obnotec.TISIS.ISOTextEditor;
-using Obnotec.TISIS.ISOTextEditor.Data;
 using Obnotec.TISIS.MachineBackend.Common.Command;
 using Obnotec.TISIS.MachineBackend.Common.Exceptions;
 using Obnotec.TISIS.MachineBackend.Wrapper;
@@ -32,10 +29,10 @@ using Obnotec.TISIS.Service.Client;
 using Obnotec.TISIS.Service.Data;
 using Obnotec.TISIS.Service.Data.History;
 using Obnotec.TISIS.Service.Data.Machine;
-using Obnotec.TISIS.Setting;
-using Obnotec.TISIS.Tools;
 using Obnotec.TISIS.Windows;
 using EnumISOFileType = Obnotec.DNCLib.EnumISOFileType;
+using ISOTextEditor;
+using ISOTextEditor.Data;
 
 namespace Obnotec.TISIS.Document
 {

@@ -23,7 +23,6 @@ using System.Reflection;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Controls.AdvancedGantt.EditDialog;
 using ISOTextEditor.EditorToolTip;
-using Obnotec.TISIS.Enums;
 namespace Obnotec.TISIS.Document
 {
     public abstract partial class ProgramDocumentBase : DocumentBase

@@ -15,24 +15,18 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.ISO.Parser;
 using Obnotec.DNCLib.Serialization;
 using Obnotec.TCPClient.Protocol;
-using Obnotec.TISIS.Base.Dealer;
-using Obnotec.TISIS.Base.IO;
-using Obnotec.TISIS.Base.Presetter;
 using Obnotec.TISIS.CAM.Utilities;
 using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Common;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Document.ViewModel;
-using Obnotec.TISIS.Editor;
 using Obnotec.TISIS.ISOAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.Export;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
-using Obnotec.TISIS.Language.Definition;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Monitoring;
 using Obnotec.TISIS.Right;
-using Obnotec.TISIS.Tool;
 #endregion
 
 namespace Obnotec.TISIS.Document
@@ -59,7 +53,7 @@ namespace Obnotec.TISIS.Document
                 // extension. For example, a program at C:\prog\O1000.iso gets a sibling file with
                 // the localized extension.
                 string l_Path = System.IO.Path.ChangeExtension(this.Path, string.Format(Messages.str_MSGTXT_ProgramTypeISOAnalyzerExtension));
-                ILanguage l_Language = LanguageManager.Instance.GetLanguageDefinition(LanguageKey, Obnotec.TISIS.Tool.Backend.BackendFactory.MachineBackend.BackendConfiguration.IsMasterMode);
+                ILanguage l_Language = LanguageManager.Instance.GetLanguageDefinition(LanguageKey, Obnotec.TISIS.ToolBackend.BackendFactory.MachineBackend.BackendConfiguration.IsMasterMode);
 
                 IsoExporter l_Exporter = IsoExporterFactory.TISISIsoExporter;
 
@@ -191,7 +185,7 @@ namespace Obnotec.TISIS.Document
             IsoEditor.SetWithSpace(Ini.IniFile.ReadBoolean(Keyword.SettingSection, Keyword.IsoWithSpace));
             bool l_Modified = false;
 
-            foreach (var l_ProgramViewModel in ProgramEditors.EditorViewModels)
+            foreach (var l_ProgramViewModel in ProgramViewModels)
             {
                 foreach (var l_Editor in l_ProgramViewModel.ProgramEditors)
                 {

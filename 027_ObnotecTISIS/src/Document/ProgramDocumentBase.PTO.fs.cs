@@ -6,6 +6,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.Data.Succession;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
+using ProgramSuccessionLinks = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLinks;
 using Obnotec.TISIS.Document.DocumentFeatures;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.Localization;
@@ -42,7 +44,7 @@ namespace Obnotec.TISIS.Document
 				Obnotec.TISIS.Document.ViewModel.ProgramViewModel viewModel = ProgramVM.FirstOrDefault(programViewModel => programViewModel.Program == _Program);
 				if (viewModel != null && templateChannel != null)
 				{
-					ISOTextEditor.ProgramEditor programEditor = viewModel.Editors.FirstOrDefault(edit => edit.Channel == _ProgramChannel.Name);
+					ISOTextEditor.ProgramEditor programEditor = viewModel.Editors.FirstOrDefault(edit => edit.Channel?.Name == _ProgramChannel.Name);
 					ICSharpCode.AvalonEdit.TextEditor textEditor = ((programEditor != null) ? programEditor.Editor : null);
 					// The "<S1180>" marker is removed before translation, so it never reaches the
 					// editor or the stored program.
@@ -154,7 +156,7 @@ namespace Obnotec.TISIS.Document
 			}
 			foreach (Obnotec.DNCLib.Part.Data.ProgramChannel channel in _program.ProgramChannels)
 			{
-				ISOTextEditor.ProgramEditor programEditor = ProgramVM.FirstOrDefault(programViewModel => programViewModel.Program == _program).Editors.FirstOrDefault(edit => edit.Channel == channel.Name);
+				ISOTextEditor.ProgramEditor programEditor = ProgramVM.FirstOrDefault(programViewModel => programViewModel.Program == _program).Editors.FirstOrDefault(edit => edit.Channel?.Name == channel.Name);
 				if (programEditor != null)
 				{
 					string programText = PTOProgramTranslator.TranslateToEditor(channel.GetCycleProgram().Replace("<S1180>", ""), codeLanguage, Obnotec.Monitoring.MachineDefinition.MachineDefinition.Features.IsActiveFeature(MachineDefinitionFeatureGroup.CommentString), Obnotec.Monitoring.MachineDefinition.MachineDefinition.Features.IsActiveFeature(MachineDefinitionFeatureGroup.BlockNumbers));

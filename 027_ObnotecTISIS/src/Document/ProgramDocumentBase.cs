@@ -16,11 +16,9 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Toolings;
 using Obnotec.TISIS.Availabilities;
 using Obnotec.TISIS.Common.Controls;
-using Obnotec.TISIS.Control;
 using Obnotec.TISIS.Controls.ISOAssistants;
 using Obnotec.TISIS.CustomArticleData;
 using Obnotec.TISIS.Database.Model;
-using Obnotec.TISIS.Directory;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.FeaturesLogger;
@@ -36,8 +34,6 @@ using Obnotec.TISIS.Package.Model;
 using Obnotec.TISIS.RFID;
 using Obnotec.TISIS.Right;
 using Obnotec.TISIS.Settings.Configuration;
-using Obnotec.TISIS.Settings.General;
-using Obnotec.TISIS.Settings.Machine;
 using Obnotec.TISIS.TransFer;
 using Obnotec.TISIS.Utils;
 using Obnotec.TISIS.Utils.XML.Writer;
@@ -342,7 +338,7 @@ namespace Obnotec.TISIS.Document
             ProgramEditor lSelectedProgram = ProgramEditors.FirstOrDefault();
             if (lSelectedProgram == null)
                 return;
-            ISOProgramEditor lIsoProgram = lSelectedProgram as ISOProgramEditor;
+            ISOProgramEditor lIsoProgram = lSelectedProgram.IsoProgramEditor;
             if (lIsoProgram is null)
             {
                 return;

@@ -28,7 +28,6 @@ using Obnotec.TISIS.Controls.Transfer;
 using Obnotec.TISIS.Document.TemplateProgramming;
 using Obnotec.TISIS.GenericDialog;
 using Obnotec.TISIS.GenericDialog.GenericDialogs;
-using Obnotec.TISIS.Language;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Localization.Data;
 using Obnotec.TISIS.Mail;
@@ -38,7 +37,7 @@ using Obnotec.TISIS.Views.DocumentView.RawISOEditor;
 
 namespace Obnotec.TISIS.Document
 {
-    public class RawISOEditorDocument : DocumentBase, ITrackable, INotifyPropertyChanged
+    public partial class RawISOEditorDocument : DocumentBase, ITrackable, INotifyPropertyChanged
     {
         private string m_IsoCode;
         private string m_OriginalText;

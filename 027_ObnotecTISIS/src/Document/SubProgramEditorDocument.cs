@@ -19,12 +19,11 @@ using Obnotec.TISIS.Controls.SubProgram;
 using Obnotec.TISIS.Controls.SubProgramManagement;
 using Obnotec.TISIS.Controls.Transfer;
 using Obnotec.TISIS.Printing;
-using Obnotec.TISIS.Views.Dialogs.WPF;
 using Obnotec.TISIS.Views.DocumentView.SubProgramEditor;
 
 namespace Obnotec.TISIS.Document
 {
-    public class SubProgramEditorDocument : DocumentBase, ITrackable, INotifyPropertyChanged
+    public partial class SubProgramEditorDocument : DocumentBase, ITrackable, INotifyPropertyChanged
     {
         protected Obnotec.TISIS.CommandManager.CommandManager m_CommandManager;
         private string m_IsoCode;
@@ -266,10 +265,10 @@ namespace Obnotec.TISIS.Document
                         {
                             subProgramsToCopy.Add(new SubProgram
                             {
-                                Path = fileName,
+                                FileName = fileName,
                                 Number = number,
                                 MachineNumber = machineNumber,
-                                Channel = channel,
+                                Path = channel,
                                 Comment = comment
                             });
                         }
@@ -283,7 +282,7 @@ namespace Obnotec.TISIS.Document
                     {
                         // Only the entries the user ticked in the dialog are copied. If the dialog
                         // is cancelled, nothing is copied.
-                        var select = window.CheckedListBoxSubPrograms.Where(all => all.Check);
+                        var select = window.SubProgramsCheck.Where(all => all.IsChecked);
                         using (var element = select.GetEnumerator())
                         {
                             while (element.MoveNext())
@@ -291,7 +290,7 @@ namespace Obnotec.TISIS.Document
                                 SubProgramCheck ss = element.Current;
                                 // The copy overwrites each target file. An existing target is
                                 // replaced, not skipped.
-                                File.Copy(base.FileName, ss.MachineNum.Path, true);
+                                File.Copy(base.FileName, ss.SubProgram.FileName, true);
                             }
                         }
                     }

@@ -11,7 +11,6 @@ using Obnotec.DNCLib.TIWX.Data;
 using Obnotec.TISIS.Common.PathConfiguration;
 using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Controls.PopupWindow;
-using Obnotec.TISIS.Controls.StatusBar;
 using Obnotec.TISIS.Controls.Transfer;
 using Obnotec.TISIS.Document.DocumentFeatures;
 using Obnotec.TISIS.Document.ViewModel;
@@ -23,7 +22,6 @@ using Obnotec.TISIS.CAM.Project;
 using Obnotec.DNCLib.Helper;
 using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data.Helper;
-using Obnotec.TISIS.Document.Task;
 using System.ComponentModel;
 using Obnotec.DNCLib.Product.EventArguments;
 using Obnotec.TISIS.Localization;
@@ -31,7 +29,7 @@ using Obnotec.TISIS.Localization;
 
 namespace Obnotec.TISIS.Document
 {
-    public class WorkProgramDocument : ProgramDocumentBase
+    public partial class WorkProgramDocument : ProgramDocumentBase
     {
         /// <summary>
         /// Holds the loaded part. Every member that reads File assumes a load or template creation

@@ -11,7 +11,6 @@ using Obnotec.DNCLib.Machine;
 using Obnotec.DNCLib.Zone;
 using Obnotec.TISIS.Common;
 using Obnotec.TISIS.FileConvertor;
-using Obnotec.TISIS.Graphics;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Views.DocumentView.Zone;
 using Obnotec.TISIS.Windows;
@@ -23,7 +22,7 @@ namespace Obnotec.TISIS.Document
     /// <summary>
     /// Documento que contiene un catálogo de zonas
     /// </summary>
-    public class ZoneCatalogDocument : DocumentBase
+    public partial class ZoneCatalogDocument : DocumentBase
     {
         #region Campos
         ZoneCatalog _ZoneCatalog = null;

@@ -10,5 +10,9 @@ namespace Obnotec.TISIS.FileDataInfo
         MegaByte = 3,
         GigaByte = 4,
         TeraByte = 5,
+
+        // Named by the main program's converters.
+        eoOctect = Byte,
+        eoGigaOctet = GigaByte
     }
 }

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.Help
     /// 	* lister les pages contenus dans l'aide en ligne
     /// 	* ouvrir une page
     /// </summary>
-    public class HelpManager
+    public partial class HelpManager
     {
         /// <summary>
         /// Only this root is scanned for user alias files; HELP_PATH with its culture slot is not

@@ -6,15 +6,13 @@ using System;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data;
-using Obnotec.Monitoring.Service;
-using Package;
 
 namespace Obnotec.TISIS.ISOAssistant
 {
     /// <summary>
     /// Clase que almacena un valor con su etiqueta
     /// </summary>
-    public class AssistantParameterValue : INotifyPropertyChanged
+    public partial class AssistantParameterValue : INotifyPropertyChanged
     {
         /************************************************************************/
         /* MEMBERS                                                              */
@@ -46,7 +44,7 @@ namespace Obnotec.TISIS.ISOAssistant
         /// <summary>
         /// Valor
         /// </summary>
-        public string Value
+        public AssistantValueText Value
         {
             get { return mValue; }
             set { mValue = value; OnPropertyChanged("Value"); }
@@ -85,7 +83,7 @@ namespace Obnotec.TISIS.ISOAssistant
     /// <summary>
     /// Parametro de una función
     /// </summary>
-    public class AssistantParameter : INotifyPropertyChanged, IDisposable
+    public partial class AssistantParameter : INotifyPropertyChanged, IDisposable
     {
         /************************************************************************/
         /* MEMBERS                                                              */

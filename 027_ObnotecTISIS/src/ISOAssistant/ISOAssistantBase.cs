@@ -8,13 +8,14 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using System.Linq;
 using System.Collections.Generic;
 using System.Reflection;
+using Localizer = Obnotec.TISIS.Localization.LocalizationManager;
 
 namespace Obnotec.TISIS.ISOAssistant
 {
     /// <summary>
     /// This class is used by all wizards. It implements IDisposable and INotifyPropertyChanged.
     /// </summary>
-    public abstract class ISOAssistantBase : INotifyPropertyChanged, IDisposable
+    public abstract partial class ISOAssistantBase : INotifyPropertyChanged, IDisposable
     {
         /// <summary>
         /// Program editor. 
@@ -29,7 +30,7 @@ namespace Obnotec.TISIS.ISOAssistant
         /// <summary>
         /// The list with all parameters
         /// </summary>
-        private System.Collections.ObjectModel.ObservableCollection<AssistantParameter> m_Parameters = null;
+        protected System.Collections.ObjectModel.ObservableCollection<AssistantParameter> m_Parameters = null;
 
         /// <summary>
         /// The localization key of the wizard name
@@ -87,7 +88,7 @@ namespace Obnotec.TISIS.ISOAssistant
             // fill in a name and a description when the attributes give none.
             foreach (FunctionAttribute attribute in tFunction.GetCustomAttributes(typeof(FunctionAttribute), true).Cast<FunctionAttribute>())
             {
-                LocalizableName = attribute.GetName();
+                LocalizableName = attribute.Name;
                 LocalizableDescription = attribute.Description;
                 LocalizableShortName = attribute.ShortName;
             }
@@ -108,26 +109,26 @@ namespace Obnotec.TISIS.ISOAssistant
                 foreach (MacroParametersAttribute macroParam in tFunction.GetCustomAttributes(typeof(MacroParametersAttribute), true).Cast<MacroParametersAttribute>())
                 {
                     AssistantParameter p = new AssistantParameter();
-                    p.LocalizableName = macroParam.GetName();
+                    p.LocalizableName = macroParam.Name;
                     // A macro variable that is not programmed gets a fresh FunctionParameter of
                     // the declared value type, so every declared parameter can be shown and set.
-                    if (macroFunction.Parameters.ContainsKey(macroParam.MacroVariableName))
+                    if (macroFunction.Parameters.ContainsKey(macroParam.KeyName))
                     {
-                        p.MacroParameter = macroFunction.Parameters[macroParam.MacroVariableName];
+                        p.MacroParameter = macroFunction.Parameters[macroParam.KeyName];
                     }
                     else
                     {
-                        Type propertyValueType = macroParam.PropertyValueType;
+                        Type propertyValueType = macroParam.ParameterType;
                         Type propertyType = typeof(Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<>).MakeGenericType(new Type[] { propertyValueType });
-                        p.MacroParameter = (Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter)Activator.CreateInstance(propertyType, new object[] { macroParam.MacroVariableName });
+                        p.MacroParameter = (Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter)Activator.CreateInstance(propertyType, new object[] { macroParam.KeyName });
                     }
-                    p.IsValid = p.MacroParameter.IsValid;
+                    p.IsValid = p.MacroParameter.HasValue;
                     p.LocalizableDescription = macroParam.Description;
                     p.ExtendedPath = macroParam.ExtendedPath;
                     p.Name = macroParam.Name;
                     p.ShortName = macroParam.ShortName;
                     p.CheckText = macroParam.CheckText;
-                    p.Index = macroParam.Index;
+                    p.Index = macroParam.LineOrder;
                     setUnitTypeToParameter(p, macroParam.UnitType, m_Unit, _FeedMode);
                     if (string.IsNullOrEmpty(p.LocalizableDescription))
                     {
@@ -148,7 +149,7 @@ namespace Obnotec.TISIS.ISOAssistant
                         AssistantParameter p = new AssistantParameter();
                         p.LocalizableName = cur.Key;
                         p.MacroParameter = cur.Value;
-                        p.IsValid = cur.Value.IsValid;
+                        p.IsValid = cur.Value.HasValue;
                         p.LocalizableDescription = p.LocalizableName;
                         p.Index = -1;
                         p.Function = _Function;
@@ -167,7 +168,7 @@ namespace Obnotec.TISIS.ISOAssistant
                         AssistantParameter parameter = new AssistantParameter();
                         parameter.LocalizableName = cur.Name;
                         parameter.MacroParameter = (FunctionParameter)cur.GetValue(_Function, null);
-                        parameter.IsValid = parameter.MacroParameter.IsValid;
+                        parameter.IsValid = parameter.MacroParameter.HasValue;
                         // Description, Index and unit come only from the attribute. Without one,
                         // Index keeps its default and the description falls back to the property
                         // name.
@@ -178,7 +179,7 @@ namespace Obnotec.TISIS.ISOAssistant
                             parameter.Name = configureParam.Name;
                             parameter.ShortName = configureParam.ShortName;
                             parameter.CheckText = configureParam.CheckText;
-                            parameter.Index = configureParam.Index;
+                            parameter.Index = configureParam.LineOrder;
                             parameter.Function = _Function;
                             parameter.PropertyName = cur.Name;
                             setUnitTypeToParameter(parameter, configureParam.UnitType, m_Unit, _FeedMode);
@@ -199,7 +200,7 @@ namespace Obnotec.TISIS.ISOAssistant
                             parameter.IsRequired = true;
                             parameter.LocalizableDescription = parameter.LocalizableName;
                             parameter.MacroParameter = current.Value;
-                            parameter.IsValid = parameter.MacroParameter.IsValid;
+                            parameter.IsValid = parameter.MacroParameter.HasValue;
                             parameter.Function = _Function;
                             Parameters.Add(parameter);
                         }
@@ -306,13 +307,13 @@ namespace Obnotec.TISIS.ISOAssistant
             {
                 foreach (AssistantParameter parameter in Parameters)
                 {
-                    if (parameter.MacroParameter.IsValid)
+                    if (parameter.MacroParameter.HasValue)
                     {
                         // The anchor marks the start of the value, so later edits can find it
                         // after the text moves. Expressions keep their raw token text instead of
                         // the evaluated value.
-                        parameter.ValueAnchor = _ProgramEditor.Document.CreateAnchor(parameter.MacroParameter.CodeElement.ValueToken.Offset);
-                        parameter.ParameterValue.Value = !parameter.MacroParameter.IsExpression ? ConvertToString(parameter.MacroParameter.Value) : parameter.MacroParameter.CodeElement.ValueToken.Text;
+                        parameter.ValueAnchor = _ProgramEditor.Document.CreateAnchor(parameter.MacroParameter.CodeElement.Value.Offset);
+                        parameter.ParameterValue.Value = !parameter.MacroParameter.HasVariable ? ConvertToString(parameter.MacroParameter.Value) : parameter.MacroParameter.CodeElement.Value.Value;
                         // If a list of choices exists, the matching entry is selected, so the
                         // value shows as one of the choices.
                         if (parameter.PossibleValues.Count() > 1)
@@ -323,8 +324,8 @@ namespace Obnotec.TISIS.ISOAssistant
                                 parameter.ParameterValue = item;
                             }
                         }
-                        parameter.ValueLength = parameter.MacroParameter.CodeElement.ValueToken.Length;
-                        parameter.IsValid = parameter.MacroParameter.IsValid;
+                        parameter.ValueLength = parameter.MacroParameter.CodeElement.Value.Length;
+                        parameter.IsValid = parameter.MacroParameter.HasValue;
                     }
                 }
             }
@@ -339,10 +340,10 @@ namespace Obnotec.TISIS.ISOAssistant
                         AssistantParameter parameter = Parameters.FirstOrDefault<AssistantParameter>(r => r.LocalizableName == propertyInfo.Name);
                         if (parameter != null)
                         {
-                            if (parameter.MacroParameter.IsValid)
+                            if (parameter.MacroParameter.HasValue)
                             {
-                                parameter.ValueAnchor = _ProgramEditor.Document.CreateAnchor(parameter.MacroParameter.CodeElement.ValueToken.Offset);
-                                parameter.ParameterValue.Value = !parameter.MacroParameter.IsExpression ? ConvertToString(parameter.MacroParameter.Value) : parameter.MacroParameter.CodeElement.ValueToken.Text;
+                                parameter.ValueAnchor = _ProgramEditor.Document.CreateAnchor(parameter.MacroParameter.CodeElement.Value.Offset);
+                                parameter.ParameterValue.Value = !parameter.MacroParameter.HasVariable ? ConvertToString(parameter.MacroParameter.Value) : parameter.MacroParameter.CodeElement.Value.Value;
                                 if (parameter.PossibleValues.Count() > 1)
                                 {
                                     AssistantParameterValue item = parameter.PossibleValues.FirstOrDefault(r => r.Value == parameter.ParameterValue.Value);
@@ -351,8 +352,8 @@ namespace Obnotec.TISIS.ISOAssistant
                                         parameter.ParameterValue = item;
                                     }
                                 }
-                                parameter.ValueLength = parameter.MacroParameter.CodeElement.ValueToken.Length;
-                                parameter.IsValid = parameter.MacroParameter.IsValid;
+                                parameter.ValueLength = parameter.MacroParameter.CodeElement.Value.Length;
+                                parameter.IsValid = parameter.MacroParameter.HasValue;
                             }
                         }
                     }
@@ -364,10 +365,10 @@ namespace Obnotec.TISIS.ISOAssistant
                             // The lookup is by the dictionary key. The constructor created one
                             // parameter per key, so a match is expected here.
                             AssistantParameter parameter = Parameters.FirstOrDefault<AssistantParameter>(r => r.LocalizableName == current.Key);
-                            if (parameter.MacroParameter.IsValid)
+                            if (parameter.MacroParameter.HasValue)
                             {
-                                parameter.ValueAnchor = _ProgramEditor.Document.CreateAnchor(parameter.MacroParameter.CodeElement.ValueToken.Offset);
-                                parameter.ParameterValue.Value = !parameter.MacroParameter.IsExpression ? ConvertToString(parameter.MacroParameter.Value) : parameter.MacroParameter.CodeElement.ValueToken.Text;
+                                parameter.ValueAnchor = _ProgramEditor.Document.CreateAnchor(parameter.MacroParameter.CodeElement.Value.Offset);
+                                parameter.ParameterValue.Value = !parameter.MacroParameter.HasVariable ? ConvertToString(parameter.MacroParameter.Value) : parameter.MacroParameter.CodeElement.Value.Value;
                                 if (parameter.PossibleValues.Count() > 1)
                                 {
                                     AssistantParameterValue item = parameter.PossibleValues.FirstOrDefault(r => r.Value == parameter.ParameterValue.Value);
@@ -376,8 +377,8 @@ namespace Obnotec.TISIS.ISOAssistant
                                         parameter.ParameterValue = item;
                                     }
                                 }
-                                parameter.ValueLength = parameter.MacroParameter.CodeElement.ValueToken.Length;
-                                parameter.IsValid = parameter.MacroParameter.IsValid;
+                                parameter.ValueLength = parameter.MacroParameter.CodeElement.Value.Length;
+                                parameter.IsValid = parameter.MacroParameter.HasValue;
                             }
                         }
                     }
@@ -425,25 +426,25 @@ namespace Obnotec.TISIS.ISOAssistant
                         _Parameter.Unit = "";
                         break;
                     }
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.FixedMetric:
-                    _Parameter.Unit = _Unit == Obnotec.DNCLib.EnumUnit.Metric ? "mm" : "inch";
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Length:
+                    _Parameter.Unit = _Unit == Obnotec.DNCLib.EnumUnit.MM ? "mm" : "inch";
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.FixedDegree:
-                    _Parameter.Unit = (_Unit == Obnotec.DNCLib.EnumUnit.Metric ? "mm" : "inch") + "/°";
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.AngleByLenght:
+                    _Parameter.Unit = (_Unit == Obnotec.DNCLib.EnumUnit.MM ? "mm" : "inch") + "/°";
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.FeedRate:
-                    _Parameter.Unit = (_FeedMode == Obnotec.ISIS.ISOAnalyzer.Data.Movements.EnumFeedMode.FeedPerMinute) ? ((_Unit == Obnotec.DNCLib.EnumUnit.Metric) ? "mm/min" : "inch/min") : ((_Unit == Obnotec.DNCLib.EnumUnit.Metric) ? "mm/U" : "inch/U");
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Feed:
+                    _Parameter.Unit = (_FeedMode == Obnotec.ISIS.ISOAnalyzer.Data.Movements.EnumFeedMode.LengthByTime) ? ((_Unit == Obnotec.DNCLib.EnumUnit.MM) ? "mm/min" : "inch/min") : ((_Unit == Obnotec.DNCLib.EnumUnit.MM) ? "mm/U" : "inch/U");
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.FeedRatePerMinute:
-                    _Parameter.Unit = (_Unit == Obnotec.DNCLib.EnumUnit.Metric) ? "mm/min" : "inch/min";
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.FeedG94:
+                    _Parameter.Unit = (_Unit == Obnotec.DNCLib.EnumUnit.MM) ? "mm/min" : "inch/min";
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.FeedRatePerRevolution:
-                    _Parameter.Unit = (_Unit == Obnotec.DNCLib.EnumUnit.Metric) ? "mm/U" : "inch/U";
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.FeedG95:
+                    _Parameter.Unit = (_Unit == Obnotec.DNCLib.EnumUnit.MM) ? "mm/U" : "inch/U";
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Second:
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Time:
                     _Parameter.Unit = "s";
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.SpindleRPM:
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.SpindleSpeed:
                     _Parameter.Unit = "RPM";
                     break;
                 case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Degree90:
@@ -452,23 +453,23 @@ namespace Obnotec.TISIS.ISOAssistant
                 case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Degree180:
                     _Parameter.Unit = "°";
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Degree360:
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Angle:
                     _Parameter.Unit = "°";
                     break;
                 case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Count:
                     _Parameter.Unit = "";
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Time:
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.MilliTime:
                     _Parameter.Unit = "ms";
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.Cutting:
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.SurfaceSpindleSpeed:
                     _Parameter.Unit = "m/min";
                     break;
                 case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.MetricOrInch:
-                    _Parameter.Unit = _Unit == Obnotec.DNCLib.EnumUnit.Metric ? "mm" : "inch";
+                    _Parameter.Unit = _Unit == Obnotec.DNCLib.EnumUnit.MM ? "mm" : "inch";
                     break;
-                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.RPMOrSLM:
-                    _Parameter.Unit = _Unit == Obnotec.DNCLib.EnumUnit.Metric ? "RPM" : "SLM";
+                case Obnotec.ISIS.ISOAnalyzer.Data.EnumUnitType.SpindleSpeedSurfaceSpeed:
+                    _Parameter.Unit = _Unit == Obnotec.DNCLib.EnumUnit.MM ? "RPM" : "SLM";
                     break;
                 default:
                     // Any unit type without a case stops construction of the wizard.
@@ -484,7 +485,7 @@ namespace Obnotec.TISIS.ISOAssistant
             AssistantParameter parameter = sender as AssistantParameter;
             if (parameter != null)
             {
-                if (e.PropertyName == "ParameterValue")
+                if (e.PropertyName == "Value")
                 {
                     // A non-empty value is written into the program. An empty or whitespace value
                     // removes the parameter, but only if it is currently programmed and the wizard
@@ -571,8 +572,8 @@ namespace Obnotec.TISIS.ISOAssistant
                     {
                         // The removed range covers the address and the value. The while loop below
                         // then widens it by every blank in front, so no gap remains in the block.
-                        int length = _Parameter.MacroParameter.CodeElement.AddressToken.Length + _Parameter.MacroParameter.CodeElement.ValueToken.Length;
-                        int offset = _Parameter.MacroParameter.CodeElement.AddressToken.Offset;
+                        int length = _Parameter.MacroParameter.CodeElement.Key.Length + _Parameter.MacroParameter.CodeElement.Value.Length;
+                        int offset = _Parameter.MacroParameter.CodeElement.Key.Offset;
                         //remove the leading blanks too
                         while (offset > 0 && m_ProgramEditor.Document.GetCharAt(offset - 1) == ' ')
                         {
@@ -587,22 +588,22 @@ namespace Obnotec.TISIS.ISOAssistant
                         Block functionBlock = _Parameter.MacroParameter.CodeElement.Block;
                         // The block's end and the offsets of later tokens are recomputed by hand,
                         // because the token positions are not tracked by the document.
-                        functionBlock.Stop -= length;
+                        functionBlock.Length -= length;
                         foreach (AssistantParameter par in Parameters)
                         {
                             if (par.MacroParameter != null)
                             {
-                                if (par.MacroParameter.IsValid)
+                                if (par.MacroParameter.HasValue)
                                 {
                                     if (par.MacroParameter.CodeElement != null)
                                     {
                                         // The comparison uses the address offset of the removed
                                         // parameter. Only tokens behind it shift left by the full
                                         // removed length, blanks included.
-                                        if (par.MacroParameter.CodeElement.AddressToken.Offset > _Parameter.MacroParameter.CodeElement.AddressToken.Offset)
+                                        if (par.MacroParameter.CodeElement.Key.Offset > _Parameter.MacroParameter.CodeElement.Key.Offset)
                                         {
-                                            par.MacroParameter.CodeElement.AddressToken.Offset -= length;
-                                            par.MacroParameter.CodeElement.ValueToken.Offset -= length;
+                                            par.MacroParameter.CodeElement.Key.Offset -= length;
+                                            par.MacroParameter.CodeElement.Value.Offset -= length;
                                         }
                                     }
                                 }
@@ -611,9 +612,9 @@ namespace Obnotec.TISIS.ISOAssistant
                         // Without a code element, the next SetParameter call takes the insertion
                         // path instead of the replace path.
                         _Parameter.MacroParameter.CodeElement = null;
-                        if (_Parameter.MacroParameter.IsValid)
+                        if (_Parameter.MacroParameter.HasValue)
                         {
-                            _Parameter.MacroParameter.IsValid = false;
+                            _Parameter.MacroParameter.HasValue = false;
                         }
                     }
                 }
@@ -638,7 +639,7 @@ namespace Obnotec.TISIS.ISOAssistant
                 if (_Parameter.MacroParameter != null)
                 {
                     dynamic convertedValue;
-                    if (HasConversionOperator(_Value, _Parameter.MacroParameter.ValueType, out convertedValue))
+                    if (HasConversionOperator(_Value, _Parameter.MacroParameter.ParameterType, out convertedValue))
                     {
                         string valueText = "";
                         try
@@ -655,7 +656,7 @@ namespace Obnotec.TISIS.ISOAssistant
 
                         // A parameter that is already programmed has its value replaced in place.
                         // Otherwise it is inserted as a new address/value pair.
-                        if (_Parameter.MacroParameter.CodeElement != null && _Parameter.MacroParameter.IsValid)
+                        if (_Parameter.MacroParameter.CodeElement != null && _Parameter.MacroParameter.HasValue)
                         {
                             //replace the programmed value
                             if (_Parameter.ValueLength != 0)
@@ -677,28 +678,28 @@ namespace Obnotec.TISIS.ISOAssistant
                             {
                                 if (par.MacroParameter != null)
                                 {
-                                    if (par.MacroParameter.IsValid)
+                                    if (par.MacroParameter.HasValue)
                                     {
                                         if (par.MacroParameter.CodeElement != null)
                                         {
                                             // Only tokens behind the changed one are shifted.
                                             // Tokens in front of it keep their offsets.
-                                            if (par.MacroParameter.CodeElement.AddressToken.Offset > _Parameter.MacroParameter.CodeElement.AddressToken.Offset)
+                                            if (par.MacroParameter.CodeElement.Key.Offset > _Parameter.MacroParameter.CodeElement.Key.Offset)
                                             {
-                                                par.MacroParameter.CodeElement.AddressToken.Offset += difference;
-                                                par.MacroParameter.CodeElement.ValueToken.Offset += difference;
+                                                par.MacroParameter.CodeElement.Key.Offset += difference;
+                                                par.MacroParameter.CodeElement.Value.Offset += difference;
                                             }
                                         }
                                     }
                                 }
                             }
                             Block functionBlock = m_Function.Block;
-                            functionBlock.Stop += difference;
+                            functionBlock.Length += difference;
                         }
                         else
                         {
                             //insert a new parameter
-                            string insertText = " " + _Parameter.MacroParameter.Address + convertedValue;
+                            string insertText = " " + _Parameter.MacroParameter.ParameterName + convertedValue;
                             // Only parameters that already have an anchor and are valid in the
                             // program can serve as position references for the insertion.
                             List<AssistantParameter> positionedParameters = m_Parameters.Where(p => p.ValueAnchor != null && p.IsValid).ToList();
@@ -735,31 +736,31 @@ namespace Obnotec.TISIS.ISOAssistant
                             {
                                 // When no parameter is present in the program, the new one follows
                                 // directly after the function's own value token.
-                                insertOffset = Function.CodeElement.ValueToken.Offset + Function.CodeElement.ValueToken.Length;
+                                insertOffset = Function.CodeElement.Value.Offset + Function.CodeElement.Value.Length;
                             }
                             m_ProgramEditor.Document.Insert(insertOffset, insertText);
                             // The anchor is placed after the leading blank and the address. For
                             // example, with an insert offset of 50 and an address "R1", the value
                             // starts at 50 + 1 + 2 = 53.
-                            _Parameter.ValueAnchor = m_ProgramEditor.Document.CreateAnchor(insertOffset + 1 + _Parameter.MacroParameter.Address.Length);
+                            _Parameter.ValueAnchor = m_ProgramEditor.Document.CreateAnchor(insertOffset + 1 + _Parameter.MacroParameter.ParameterName.Length);
 
                             //create the code element of the parameter
                             _Parameter.MacroParameter.CodeElement = new CodeElement();
                             _Parameter.MacroParameter.CodeElement.Block = m_Function.Block;
-                            _Parameter.MacroParameter.CodeElement.Type = EnumCodeElementType.Parameter;
-                            _Parameter.MacroParameter.CodeElement.AddressToken = new Token
+                            _Parameter.MacroParameter.CodeElement.Type = EnumCodeElementType.Code;
+                            _Parameter.MacroParameter.CodeElement.Key = new Token
                             {
                                 CodeElement = _Parameter.MacroParameter.CodeElement,
-                                Length = _Parameter.MacroParameter.Address.Length,
+                                Length = _Parameter.MacroParameter.ParameterName.Length,
                                 Offset = insertOffset + 1,
-                                Text = _Parameter.MacroParameter.Address
+                                Value = _Parameter.MacroParameter.ParameterName
                             };
-                            _Parameter.MacroParameter.CodeElement.ValueToken = new Token
+                            _Parameter.MacroParameter.CodeElement.Value = new Token
                             {
                                 CodeElement = _Parameter.MacroParameter.CodeElement,
                                 Length = valueText.Length,
-                                Offset = _Parameter.MacroParameter.CodeElement.AddressToken.Offset + _Parameter.MacroParameter.CodeElement.AddressToken.Length,
-                                Text = valueText
+                                Offset = _Parameter.MacroParameter.CodeElement.Key.Offset + _Parameter.MacroParameter.CodeElement.Key.Length,
+                                Value = valueText
                             };
 
                             //correct the offsets of the following parameters
@@ -769,32 +770,32 @@ namespace Obnotec.TISIS.ISOAssistant
                                 {
                                     if (par.MacroParameter != null)
                                     {
-                                        if (par.MacroParameter.IsValid)
+                                        if (par.MacroParameter.HasValue)
                                         {
                                             if (par.MacroParameter.CodeElement != null)
                                             {
                                                 // The comparison uses the position before the
                                                 // insertion. A token exactly at insertOffset would
                                                 // not be moved.
-                                                if (par.MacroParameter.CodeElement.AddressToken.Offset > insertOffset)
+                                                if (par.MacroParameter.CodeElement.Key.Offset > insertOffset)
                                                 {
-                                                    par.MacroParameter.CodeElement.AddressToken.Offset += insertText.Length;
-                                                    par.MacroParameter.CodeElement.ValueToken.Offset += insertText.Length;
+                                                    par.MacroParameter.CodeElement.Key.Offset += insertText.Length;
+                                                    par.MacroParameter.CodeElement.Value.Offset += insertText.Length;
                                                 }
                                             }
                                         }
                                     }
                                 }
                             }
-                            _Parameter.MacroParameter.IsValid = true;
+                            _Parameter.MacroParameter.HasValue = true;
                             Block functionBlock = m_Function.Block;
-                            functionBlock.Stop += insertText.Length;
+                            functionBlock.Length += insertText.Length;
                         }
 
                         //update values
-                        _Parameter.MacroParameter.CodeElement.ValueToken.Length = valueText.Length;
+                        _Parameter.MacroParameter.CodeElement.Value.Length = valueText.Length;
                         _Parameter.ValueLength = valueText.Length;
-                        _Parameter.MacroParameter.Text = valueText;
+                        _Parameter.MacroParameter.CodeElement.Value.Value = valueText;
                     }
                     else
                     {

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.Library
     /// T is not used by the class. Items mirror the XML files in the storage folders; folder
     /// watchers reload them whenever the files change.
     /// </summary>
-    public class Library<T> : INotifyPropertyChanged, IDisposable
+    public partial class Library<T> : INotifyPropertyChanged, IDisposable
     {
         private ObservableCollection<LibraryStorage> m_Storages;
         private List<System.IO.FileSystemWatcher> m_FileSystemWatchers;

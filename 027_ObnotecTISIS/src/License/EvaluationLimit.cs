@@ -1,12 +1,11 @@
 using System;
 using System.Xml.Serialization;
-using Obnotec.TISIS.Util;
 namespace Obnotec.TISIS.License
 {
     /// <summary>
     /// Classe qui sérialise en XML les informations de la licence en evaluation
     /// </summary>
-    public class EvaluationLimit
+    public partial class EvaluationLimit
     {
         private DateTime startDate;
         private DateTime endDate;

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.License
     /// element still reads as an empty value.
     /// </summary>
     [XmlRoot]
-    public class LicenceFile
+    public partial class LicenceFile
     {
         
 

@@ -5,6 +5,11 @@ namespace Obnotec.TISIS.License
         Valid = 0,
         Invalid = 1,
         OldVersion = 2,
+        Success = Valid,
+        FailedInvalidLicenseFile = Invalid,
+        SuccessTisisContingencyActivation = 3,
+        activateOK = Success,
+        activateErrorConfirmCodeIsChecked = Invalid,
     }
 
     /// <summary>
@@ -16,5 +21,11 @@ namespace Obnotec.TISIS.License
         Failed = 1,
         CorporateNotInDomain = 2,
         MachineNotOnMachine = 3,
+        VALID = Success,
+        Ok = Success,
+        Trial = 4,
+        SerialNumberExpired = 5,
+        REQUIRE_TISIS_FLEX = 6,
+        REQUIRE_TISIS_CONTINGENCY = 7,
     }
 }

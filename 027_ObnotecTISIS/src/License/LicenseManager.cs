@@ -12,7 +12,7 @@ using Obnotec.TISIS.Right;
 
 namespace Obnotec.TISIS.License
 {
-    public static class LicenseManager
+    public static partial class LicenseManager
     {
         const string c_ChangeLicenseWindowEvaluationCustomerName = "ChangeLicenseWindowEvaluationCustomerName";
         const string c_ChangeLicenseLiteTisisCustomer = "ChangeLicenseLiteTisisCustomer";
@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.License
         public static EnumLicenseCheckResult EnterProductKey(string _ProductKey)
         {
             m_IsLicenseValid = false;
-            EnumLicenseCheckResult ret = EnumLicenseCheckResult.VALID;
+            EnumLicenseCheckResult ret = EnumLicenseCheckResult.Failed;
             if (TryDecodeProductKey(_ProductKey, out EnumProductKeyOptions opt))
             {
                 if ((opt & EnumProductKeyOptions.ONLY_FLEX) == EnumProductKeyOptions.ONLY_FLEX)

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.MRU
   /// Data container class containing a reference path to a .ist file, and
   /// may contain the IST representation as well.
   /// </summary>
-  public class MRUFile : INotifyPropertyChanged
+  public partial class MRUFile : INotifyPropertyChanged
   {
     #region Private data members
 

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.MRU
     /// <summary>
     /// This class encapsulates functions related to managing the most recently used lists
     /// </summary>
-    public static class MRUManager
+    public static partial class MRUManager
     {
         #region Construction
 

@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.MRU
     [XmlRoot]
     [XmlInclude(typeof(MRUFile))]
     [XmlInclude(typeof(MRUTemplate))]
-    public class MRUStore : INotifyPropertyChanged
+    public partial class MRUStore : INotifyPropertyChanged
     {
         #region Members
 

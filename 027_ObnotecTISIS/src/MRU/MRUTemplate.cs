@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.MRU
     /// <summary>
     /// Property based class for serializable objects to be place in the MRU List
     /// </summary>
-    public class MRUTemplate : INotifyPropertyChanged
+    public partial class MRUTemplate : INotifyPropertyChanged
     {
         /// <summary>
         /// XmlSerializer needs a public parameterless constructor to rebuild entries from the

@@ -34,9 +34,9 @@ namespace Obnotec.TISIS.MachineInformation
         public MachineInformationFile()
         {
             this.Version = ACTUAL_VERSION;
-            this.MachineType = EnumMachineType.NewNC1;
-            this.MachineTemplate = EnumMachineTemplates.Default;
-            this.MachineSubtype = EnumMachineSubtype.Default;
+            this.MachineType = EnumMachineType.UNKNOWN;
+            this.MachineTemplate = EnumMachineTemplates.Unknown;
+            this.MachineSubtype = EnumMachineSubtype.None;
             this.MachineId = 0;
             this.IsISO = false;
             this.IsPTO = false;
@@ -106,7 +106,7 @@ namespace Obnotec.TISIS.MachineInformation
         {
             // The same configuration path is resolved on load and save, so both always hit one
             // file.
-            string filePath = PathConfiguration.Instance.GetConfigurationFile((EnumConfigurationPath)EnumMachineTypeFile.MachineInformation);
+            string filePath = PathManager.InstanceOf[EnumConfigurationPath.MachineInformation];
 
             MachineInformationFile returnValue = null;
             // Any failure, including a missing file or malformed XML, is swallowed and yields
@@ -132,7 +132,7 @@ namespace Obnotec.TISIS.MachineInformation
         /// </summary>
         static public void SaveMachineInformation(MachineInformationFile _MachineInformationFile)
         {
-            string filePath = PathConfiguration.Instance.GetConfigurationFile((EnumConfigurationPath)EnumMachineTypeFile.MachineInformation);
+            string filePath = PathManager.InstanceOf[EnumConfigurationPath.MachineInformation];
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(MachineInformationFile));

@@ -135,8 +135,8 @@ namespace Obnotec.TISIS.MultiProgram
 					{
 						ToolError e = new ToolError();
 						e.Channel = channel;
-						e.Source = _Source.Channels[channel].ActiveTool;
-						e.Target = _Target.Channels[channel].ActiveTool;
+						e.SourceActiveTool = _Source.Channels[channel].ActiveTool;
+						e.DestinationActiveTool = _Target.Channels[channel].ActiveTool;
 
 						succesionErrors.Add(e);
 					}
@@ -416,15 +416,16 @@ namespace Obnotec.TISIS.MultiProgram
 			// whole multiple of 1000 count as equal. The extra +1000 keeps negatives in range,
 			// since C# % keeps the sign of the dividend: -250 % 1000 = -250, then (-250 + 1000) %
 			// 1000 = 750, the same as 750. Any other axis type is compared unmodified.
-			double converted = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Source.AxisValue % (double)1000 + 1000) % 1000 : _Source.AxisValue;
+			double converted = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Source.AxisValue.GetValue() % (double)1000 + 1000) % 1000 : _Source.AxisValue.GetValue();
 			// The fold uses the source axis's type for the target value as well, so both sides go
 			// through the same conversion even if the target register's own axis differs.
-			double converted2 = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Target.AxisValue % (double)1000 + 1000) % 1000 : _Target.AxisValue;
+			double converted2 = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Target.AxisValue.GetValue() % (double)1000 + 1000) % 1000 : _Target.AxisValue.GetValue();
 
 
 			if (IsEqual(converted, converted2))
 			{
-				return IsEqual(_Source.SetValue, _Target.SetValue);
+				// The register's SetValue is a method (it sets the program position); its geometry is compared here.
+				return IsEqual(_Source.GeometryValue, _Target.GeometryValue);
 			}
 
 			return false;

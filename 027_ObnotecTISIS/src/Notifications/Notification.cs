@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Notifications
     /// A notice whose removal goes through its NotificationManager; that manager must be assigned
     /// before PerformSelected or Close is called.
     /// </summary>
-    public class Notification : INotifyPropertyChanged
+    public partial class Notification : INotifyPropertyChanged
     {
         #region Private Fields
         private string m_Message;

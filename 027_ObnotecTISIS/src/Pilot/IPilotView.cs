@@ -11,6 +11,8 @@ namespace Obnotec.TISIS.Pilot
         Alarm = 3,
         ExternalApplication = 4,
         Other = 5,
+        Default = 6,
+        Empty = 7,
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Printing
     using System.Runtime.CompilerServices;
     using Obnotec.DNCLib.Part.Data;
 
-    public class PrintConfiguration : INotifyPropertyChanged
+    public partial class PrintConfiguration : INotifyPropertyChanged
     {
         private const double DefaultLogoHeight = 200d;
 
@@ -299,6 +299,52 @@ namespace Obnotec.TISIS.Printing
             {
                 this.printerSettings = value;
                 this.OnPropertyChanged("PrinterSettings");
+            }
+        }
+
+        /// <summary>The print helper's names for the ISO code options and the logo of this configuration.</summary>
+        public bool LineNumbersDisplayed
+        {
+            get { return this.ISOLineNumber; }
+        }
+
+        public bool IncludeComments
+        {
+            get { return this.ISOCodeComments; }
+        }
+
+        public bool SyntaxColorInPrint
+        {
+            get { return this.ISOCodeColors; }
+        }
+
+        public bool PrintToolPositioner
+        {
+            get { return this.PrintToolPosition; }
+        }
+
+        public double LogoHeight
+        {
+            get { return this.PrintLogoHeight; }
+        }
+
+        public Uri LogoUri
+        {
+            get { return this.PrintLogoPath; }
+            set { this.PrintLogoPath = value; }
+        }
+
+        /// <summary>The printer settings of the part print (PrintPartDialog's name for <see cref="PrinterSettings"/>).</summary>
+        public System.Drawing.Printing.PrinterSettings PrintPartSettings
+        {
+            get
+            {
+                return this.PrinterSettings;
+            }
+
+            set
+            {
+                this.PrinterSettings = value;
             }
         }
 

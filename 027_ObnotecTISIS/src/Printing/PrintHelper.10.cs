@@ -8,7 +8,6 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Converters;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Extended;
-using Obnotec.TISIS.Messages;
 using Obnotec.TISIS.Models;
 using Obnotec.TISIS.Views.Dialog;
 using ISOTextEditor;

@@ -9,7 +9,6 @@ using Obnotec.TISIS;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.PartVariableRules;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Helper;
 
 namespace Obnotec.TISIS.Printing;
 
@@ -25,7 +24,7 @@ public static partial class PrintHelper
 		textBlock.Text = v.Number.ToString();
 		// A positive Code is prefixed to the number, so Code 3 with Number 12 prints "3.12". A
 		// zero or negative Code leaves the bare number.
-		if (v.Code > 0)
+		if (int.TryParse(v.Code, out int code) && code > 0)
 		{
 			textBlock.Text = v.Code.ToString() + "." + textBlock.Text;
 		}

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Controls;
 using Obnotec.TISIS.Common;
 using Obnotec.TISIS.CommandManager;
-using Obnotec.TISIS.Resources;
 using Obnotec.TISIS.Localization;
 using System.IO;
 using System.Windows.Media.Imaging;
@@ -11,9 +10,6 @@ using System.Windows.Xps.Packaging;
 using System.Windows.Xps;
 using System.Windows.Documents;
 using System.Windows;
-using Obnotec.TISIS.Code;
-using Obnotec.TISIS.Code.Common;
-using Obnotec.TISIS.Code.TISIS;
 using System.Printing;
 using System.Drawing.Imaging;
 using Obnotec.TISIS.Document;
@@ -21,7 +17,6 @@ using Bitmap = System.Drawing.Bitmap;
 using System.Windows.Media.Animation;
 using System.Windows.Media;
 using System.Windows.Forms.Integration;
-using Obnotec.TISIS.ComponentModel;
 using Singletons;
 
 namespace Obnotec.TISIS.Printing

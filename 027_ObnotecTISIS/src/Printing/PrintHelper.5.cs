@@ -12,6 +12,7 @@ using Obnotec.TISIS.Converters;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.Settings.Configuration;
 using Obnotec.TISIS.Utilities;
+using Obnotec.TISIS.Document;
 using Geometry = Obnotec.DNCLib.Part.Data.Geometry;
 using Paragraph = System.Windows.Documents.Paragraph;
 
@@ -188,9 +189,9 @@ namespace Obnotec.TISIS.Printing {
                             // header.
                             foreach (Tool tool in toolArticle.Tools) {
                                 if (tool.IsLoaded) {
-                                    double num = tool.Position.X;
-                                    double num2 = tool.Position.Y;
-                                    double num3 = tool.Position.Z;
+                                    double num = tool.OrientationPosition.X;
+                                    double num2 = tool.OrientationPosition.Y;
+                                    double num3 = tool.OrientationPosition.Z;
                                     Border content4 = new() {
                                         BorderBrush = brush,
                                         BorderThickness = tstPadding

@@ -21,12 +21,9 @@ using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.Data;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Localization;
-using Obnotec.TISIS.Machine;
 using Obnotec.TISIS.MachineBackend;
-using Obnotec.TISIS.Printing.Controls;
 using Obnotec.TISIS.ObnotecException;
 using Obnotec.TISIS.ObnotecException.Data;
-using Obnotec.TISIS.UserManager.Rights;
 
 namespace Obnotec.TISIS.Printing {
   public static partial class PrintHelper {

@@ -8,13 +8,10 @@ using System.Windows.Media;
 using System.Text.RegularExpressions;
 using System.IO;
 
-using Obnotec.Localization;
 using Obnotec.DNCLib.XMLTemplates.Operations;
 using Obnotec.DNCLib.Operations;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Common.Data;
-using Obnotec.TISIS.Base.Data;
-using Obnotec.TISIS.Base;
 using Obnotec.DNCLib.XMLTemplates.Parameters;
 using Obnotec.TISIS.Document;
 using ISOTextEditor;
@@ -31,7 +28,7 @@ namespace Obnotec.TISIS.Printing
         /// </summary>
         static ProgramDocumentBase BuildPrintDocument(ProgramDocumentBase _Document, PrintConfiguration _Configuration)
         {
-            ProgramDocumentBase result = new ProgramDocumentBase();
+            ProgramDocumentBase result = NewPrintDocument(_Document);
             result.FileName = _Document.FileName;
             result.ZoomFactor = _Document.ZoomFactor;
             result.OperationSheetType = _Document.OperationSheetType;

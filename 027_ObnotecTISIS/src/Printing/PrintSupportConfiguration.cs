@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Printing
     /// <summary>
     /// Print options bound to the UI; every setter raises PropertyChanged with its own name.
     /// </summary>
-    public class PrintSupportConfiguration : INotifyPropertyChanged
+    public partial class PrintSupportConfiguration : INotifyPropertyChanged
     {
         private PrinterSettings mPrinterSettings;
 

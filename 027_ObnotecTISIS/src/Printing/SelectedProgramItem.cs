@@ -26,6 +26,19 @@ namespace Obnotec.TISIS.Printing
         }
         private Program _Program;
 
+        /// <summary>The print helper's name for <see cref="Program"/>.</summary>
+        public Program ProgramData
+        {
+            get { return Program; }
+        }
+
+        /// <summary>The print configuration's name for <see cref="IsSelected"/>.</summary>
+        public bool IsSelectedForPrint
+        {
+            get { return IsSelected; }
+            set { IsSelected = value; }
+        }
+
         public bool IsSelected
         {
             get { return _IsSelected; }

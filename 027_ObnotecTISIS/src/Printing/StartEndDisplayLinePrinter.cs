@@ -16,6 +16,20 @@ namespace Obnotec.TISIS.Printing
             EndLine = _EndLine;
         }
 
+        /// <summary>The print helper's name for <see cref="StartLine"/>.</summary>
+        public Int32 StartDisplayLine
+        {
+            get { return StartLine; }
+            set { StartLine = value; }
+        }
+
+        /// <summary>The print helper's name for <see cref="EndLine"/>.</summary>
+        public Int32 EndDisplayLine
+        {
+            get { return EndLine; }
+            set { EndLine = value; }
+        }
+
         public Int32 StartLine
         {
             get { return mStartLine; }

@@ -2,7 +2,7 @@ using System;
 
 namespace Obnotec.TISIS.Printing
 {
-    public class TimeColumnPrinter
+    public partial class TimeColumnPrinter
     {
         private bool mIsInCriticalPath;
         private Double mDuration;
@@ -28,6 +28,12 @@ namespace Obnotec.TISIS.Printing
         {
             get { return mDuration; }
             set { mDuration = value; }
+        }
+
+        /// <summary>The print helper's name for <see cref="StartEndLine"/>.</summary>
+        public StartEndDisplayLinePrinter DisplayLines
+        {
+            get { return StartEndLine; }
         }
 
         public StartEndDisplayLinePrinter StartEndLine

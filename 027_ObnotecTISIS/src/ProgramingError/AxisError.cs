@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// Mismatch between a source and a destination axis register on one channel; either register
     /// may be null.
     /// </summary>
-    public class AxisError : SuccessionErrorBase
+    public partial class AxisError : SuccessionErrorBase
     {
         #region Attributes
 

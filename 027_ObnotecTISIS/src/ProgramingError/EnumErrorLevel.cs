@@ -7,5 +7,8 @@ namespace Obnotec.TISIS.ProgramingError
     {
         Warning = 0,
         Error = 1,
+        // The succession checker's names for the two levels.
+        WARNING = Warning,
+        ERROR = Error,
     }
 }

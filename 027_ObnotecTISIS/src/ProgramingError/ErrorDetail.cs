@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// <summary>
     /// One line of detail text shown to the operator under an error headline.
     /// </summary>
-    public class ErrorDetail
+    public partial class ErrorDetail
     {
         #region Attributes
 

@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// Error raised by the cycle generator; one instance carries every generator exception found in
     /// one pass.
     /// </summary>
-    public class GeneratorError : ProgramingErrorBase
+    public partial class GeneratorError : ProgramingErrorBase
     {
         #region Attributes
 

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// <summary>
     /// Error from the ISO program analyzer, listing each analyzer exception as one detail line.
     /// </summary>
-    public class ProgramError : ProgramingErrorBase
+    public partial class ProgramError : ProgramingErrorBase
     {
         #region Attributes
 

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// Base for one reported problem in a program document. Each instance is one grouped entry: a
     /// channel, the code text it points at, the line of that text and the details merged under it.
     /// </summary>
-    public abstract class ProgramingErrorBase
+    public abstract partial class ProgramingErrorBase
     {
         /// <summary>
         /// Severity used when ordering and showing the entry. Post-processor remarks are created
@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ProgramingError
         /// lines, only the latest line read is kept.
         /// </summary>
         public int Line { get; set; }
-        public abstract string ErrorMessage { get; }
+        public virtual string ErrorMessage { get { return m_ErrorMessageDOC2; } set { SetErrorMessage(value); } }
         public abstract System.Collections.ObjectModel.ObservableCollection<ErrorDetail> ErrorDetails { get; }
         /// <summary>
         /// Read from a resource value on every access. The value is not cached here.

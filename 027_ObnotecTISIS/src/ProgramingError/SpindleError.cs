@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// Error raised when the spindle state differs between two consecutive programs; a null source
     /// or destination register marks a spindle that stopped or started.
     /// </summary>
-    public class SpindleError : SuccessionErrorBase
+    public partial class SpindleError : SuccessionErrorBase
     {
         #region Constructors
 

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// Generic mismatch of instruction codes; Message supplies the extra explanation appended after
     /// the line number.
     /// </summary>
-    public class SuccessionError : SuccessionErrorBase
+    public partial class SuccessionError : SuccessionErrorBase
     {
         #region Constructors
 

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// Base for errors found by comparing a source program with the destination program that
     /// follows it.
     /// </summary>
-    public abstract class SuccessionErrorBase : ProgramingErrorBase
+    public abstract partial class SuccessionErrorBase : ProgramingErrorBase
     {
         #region Constructors
 

@@ -5,7 +5,7 @@ using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.ProgramingError
 {
-    public class SuccessionGraphError : ProgramingErrorBase
+    public partial class SuccessionGraphError : ProgramingErrorBase
     {
         #region attribut(s)
 

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// Error for a program that could not be synchronised; it names the program and shows one
     /// prepared detail line.
     /// </summary>
-    public class SynchronisationError : ProgramingErrorBase
+    public partial class SynchronisationError : ProgramingErrorBase
     {
         #region Attributes
 

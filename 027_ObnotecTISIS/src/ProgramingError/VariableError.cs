@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ProgramingError
     /// Error raised when a variable is missing from one program or assigned a different value in
     /// the next.
     /// </summary>
-    public class VariableError : SuccessionErrorBase
+    public partial class VariableError : SuccessionErrorBase
     {
         #region Constructors
 

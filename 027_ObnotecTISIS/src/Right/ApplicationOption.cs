@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.Right
     /// <summary>
     /// Defines an application level right option
     /// </summary>
-    public class ApplicationOption : INotifyPropertyChanged
+    public partial class ApplicationOption : INotifyPropertyChanged
     {
         #region Data members
 

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Right
   /// <summary>
   /// Implémente le gestionnaire de droits de l'application
   /// </summary>
-  public static class RightManager
+  public static partial class RightManager
   {
     /// <summary>
     /// Liste des options applicatives
@@ -222,7 +222,7 @@ namespace Obnotec.TISIS.Right
       }
 
       if (!returnValue)
-        MessageBox.Show(Language.TransformString("T5716", false), "", MessageBoxButton.OK, MessageBoxImage.Warning);
+        MessageBox.Show(LocalizationManager.GetLocalizedString("T5716", false), "", MessageBoxButton.OK, MessageBoxImage.Warning);
       return returnValue;
     }
 
@@ -242,7 +242,7 @@ namespace Obnotec.TISIS.Right
       }
 
       if (!returnValue)
-        MessageBox.Show(Language.TransformString("T5716", false), "", MessageBoxButton.OK, MessageBoxImage.Warning);
+        MessageBox.Show(LocalizationManager.GetLocalizedString("T5716", false), "", MessageBoxButton.OK, MessageBoxImage.Warning);
 
       return returnValue;
     }

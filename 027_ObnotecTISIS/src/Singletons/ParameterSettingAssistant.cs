@@ -5,7 +5,6 @@ using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.TISIS.ISOAssistant;
-using Obnotec.TISIS.ISOAssistant.Common;
 using Obnotec.TISIS.ISOAssistant.Wizard;
 
 namespace Singletons

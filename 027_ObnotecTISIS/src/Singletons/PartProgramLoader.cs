@@ -11,12 +11,11 @@ using Obnotec.TISIS.Services.Focas.Features;
 using Obnotec.TISIS.Services.Focas.Extension;
 using Obnotec.TISIS.Services.Focas.Data;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.TISIS.Services.Focas.Resources;
 using Obnotec.TISIS.MachineBackend.Wrapper;
 
 namespace Singletons
 {
-    internal class PartProgramLoader : NCControllerFeatureBase
+    internal partial class PartProgramLoader : NCControllerFeatureBase
     {
         #region Constructors
         public PartProgramLoader(NCController controller) : base(controller) { }

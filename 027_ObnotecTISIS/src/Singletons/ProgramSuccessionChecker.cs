@@ -7,6 +7,7 @@ using System.Windows.Threading;
 using MeldeRix.Extensions;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.Data.Succession;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Document.DocumentFeatures;
@@ -76,7 +77,7 @@ namespace Singletons
                     error.Source = program;
                     List<ISOAnalyzerException> errors = new List<ISOAnalyzerException>();
 
-                    errors.Add(new ISOAnalyzerException("Unable to analyze program.", null));
+                    errors.Add(new ProgramAnalysisException("Unable to analyze program."));
                     error.Errors = errors;
 
                     ProgramErrors.Add(error);

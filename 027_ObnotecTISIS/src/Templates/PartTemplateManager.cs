@@ -14,7 +14,7 @@ using Obnotec.TISIS.Document;
 
 namespace Obnotec.TISIS.Templates
 {
-    public class PartTemplateManager
+    public partial class PartTemplateManager
     {
         #region Attributes
         private MainViewModel m_MainViewModel;

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.WebServices;
 /// Plain holder for a service call outcome; nothing ties Success to the other fields, so callers
 /// must set them consistently.
 /// </summary>
-public class WebServiceResult
+public partial class WebServiceResult
 {
     private bool _bSuccess;
     private object _oResult;

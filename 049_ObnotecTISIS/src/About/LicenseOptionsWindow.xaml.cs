@@ -9,7 +9,6 @@ using Obnotec.TISIS.Controls.License;
 using Obnotec.TISIS.License;
 using Obnotec.TISIS.Localization;
 using TISIS.ExtendedOption;
-using LicenseManager = Obnotec.TISIS.License.LicenseManager;
 using MessageBox = System.Windows.MessageBox;
 
 namespace Obnotec.TISIS.About

@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
-using Obnotec.TISIS.Configuration;
+using Obnotec.TISIS.Settings.Configuration;
 using Obnotec.TISIS.Controls.Library;
 using Obnotec.TISIS.Localization;
 

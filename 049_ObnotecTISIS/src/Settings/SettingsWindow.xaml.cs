@@ -9,7 +9,7 @@ using MahApps.Metro.Controls;
 using TISIS.UserRights.Data;
 using Obnotec.TISIS.Common.Controls;
 using Obnotec.TISIS.Common.Controls.TreeViewControl;
-using Obnotec.TISIS.Configuration;
+using Obnotec.TISIS.Settings.Configuration;
 using Obnotec.TISIS.Monitoring.Extranet;
 using Obnotec.TISIS.Pilot.Settings;
 using Obnotec.TISIS.Service;

@@ -179,7 +179,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
             ArticleRulesBase l_Rule = ArticleRulesBase.Create(this.Document.SelectedMachineType);
             l_Rule.SetMachineType(this.Document.SelectedMachineType);
             l_Rule.ToolData = this.Document.ToolData;
-            l_Rule.ToolArticles = this.Document.ToolArticles;
+            l_Rule.ToolArticles = new ObservableCollection<ToolArticle>(this.Document.ToolArticles);
             l_Rule.ToolSystemDisplays = this.Document.ToolSystemDisplays;
             l_Rule.ToolCatalog = this.SelectedToolCatalog;
             l_Rule.ToolArticle = _ToolArticle;
@@ -196,7 +196,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
             ArticleRulesBase l_Rules2 = ArticleRulesBase.Create(this.Document.SelectedMachineType);
             l_Rules2.SetMachineType(this.Document.SelectedMachineType);
             l_Rules2.ToolData = this.Document.ToolData;
-            l_Rules2.ToolArticles = this.Document.ToolArticles;
+            l_Rules2.ToolArticles = new ObservableCollection<ToolArticle>(this.Document.ToolArticles);
             l_Rules2.ToolSystemDisplays = this.Document.ToolSystemDisplays;
             l_Rules2.ToolCatalog = this.SelectedToolCatalog;
             l_Rules2.ToolArticle = this.SelectedToolArticle.ToolArticle;

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using Obnotec.TISIS.Controls.ImportCatalog.Enums;
+using Obnotec.TISIS.Controls.ImportCatalog;
 using Obnotec.TISIS.Database.Model;
 
 namespace Obnotec.TISIS.Controls.AddArticle
@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
     /// Bindable model pairing a position with the area its article occupies and the article's
     /// state. Every setter raises PropertyChanged.
     /// </summary>
-    public class ArticlePositionSpace : INotifyPropertyChanged
+    public partial class ArticlePositionSpace : INotifyPropertyChanged
     {
         #region Fields
 
@@ -30,7 +30,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
         {
             ArticlePosition = null;
             OccupiedSpaceRectangle = new Rectangle();
-            ToolArticleState = EnumToolArticleState.eFree;
+            ToolArticleState = EnumToolArticleState.None;
         }
 
         #endregion

@@ -230,7 +230,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
             List<Location> l_Locations = Document.Part.Locations.ToList();
             List<Rectangle> l_Rectangles = new List<Rectangle>();
 
-            foreach (string l_LocationName in _PositionDisplay.Position.Locations)
+            foreach (string l_LocationName in _PositionDisplay.Locations)
             {
                 string l_LocationName2 = l_LocationName;
                 Location l_Location = l_Locations.FirstOrDefault(_Location => _Location.Name == l_LocationName2);
@@ -276,7 +276,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
             // no overlay and cannot be clicked or dropped onto.
             foreach (PositionDisplay l_PositionDisplay in l_PositionDisplays.OrderBy(_PositionDisplay => _PositionDisplay.PlanOrder))
             {
-                if (l_PositionDisplay.Type == EnumPositionState.Editable)
+                if (l_PositionDisplay.PositionState == EnumPositionState.Editable)
                 {
                     ArticlePositionSpace l_ArticlePositionSpace = new ArticlePositionSpace();
                     l_ArticlePositionSpace.PositionDisplay = l_PositionDisplay;
@@ -287,7 +287,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
                 }
                 else
                 {
-                    if (l_PositionDisplay.Type == EnumPositionState.Special)
+                    if (l_PositionDisplay.PositionState == EnumPositionState.Special)
                     {
                         ArticlePositionSpace l_ArticlePositionSpace = new ArticlePositionSpace();
                         l_ArticlePositionSpace.PositionDisplay = l_PositionDisplay;
@@ -360,7 +360,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
 
             l_ArticleRulesBase.Part = Document.Part;
             l_ArticleRulesBase.ToolManager = Document.ToolManager;
-            l_ArticleRulesBase.Articles = Document.ToolArticles;
+            l_ArticleRulesBase.Articles = new ObservableCollection<ToolArticle>(Document.ToolArticles);
             l_ArticleRulesBase.ToolSystems = Document.ToolSystems;
             l_ArticleRulesBase.ToolCatalog = SelectedToolCatalog;
             l_ArticleRulesBase.SelectedArticle = SelectedToolArticle;
@@ -379,7 +379,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
 
             l_ArticleRulesBase.Part = Document.Part;
             l_ArticleRulesBase.ToolManager = Document.ToolManager;
-            l_ArticleRulesBase.Articles = Document.ToolArticles;
+            l_ArticleRulesBase.Articles = new ObservableCollection<ToolArticle>(Document.ToolArticles);
             // Builds fresh tool system displays from the part and a catalog that holds only the
             // type, so these rules never see the live catalog articles; SelectedToolCatalog must
             // not be null here.
@@ -420,7 +420,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
             // ArticlePositionSpace template.
             if (l_ArticlePositionSpace.PositionDisplay != null)
             {
-                if (l_ArticlePositionSpace.PositionDisplay.Type != EnumPositionState.Editable)
+                if (l_ArticlePositionSpace.PositionDisplay.PositionState != EnumPositionState.Editable)
                 {
                     return;
                 }
@@ -480,13 +480,13 @@ namespace Obnotec.TISIS.Controls.AddArticle
 
             if (_PositionDisplay != null)
             {
-                if (_PositionDisplay.Type == EnumPositionState.Editable)
+                if (_PositionDisplay.PositionState == EnumPositionState.Editable)
                 {
                     this.AddArticle(_PositionDisplay, _ToolArticle);
                 }
                 else
                 {
-                    if (_PositionDisplay.Type == EnumPositionState.Special)
+                    if (_PositionDisplay.PositionState == EnumPositionState.Special)
                     {
                         if (!GetEmptyArticleRules().IsValid(_PositionDisplay))
                         {
@@ -590,7 +590,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
                     _PositionDisplay.ArticleNumber = l_ToolArticle.Code.ToString(CultureInfo.InvariantCulture);
                     // The position is marked Special before GetOldArticle runs, so it is treated
                     // as occupied from then on.
-                    _PositionDisplay.Type = EnumPositionState.Special;
+                    _PositionDisplay.PositionState = EnumPositionState.Special;
 
                     // Found before IsAssigned is set, so the new article's own state does not
                     // affect the search.
@@ -689,7 +689,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
                         
                     // An occupied position accepts drops only when it is Special; other types
                     // ignore the drop.
-                    if (l_PositionDisplay != null && l_PositionDisplay.Type == EnumPositionState.Special)
+                    if (l_PositionDisplay != null && l_PositionDisplay.PositionState == EnumPositionState.Special)
                     {
                         if (!GetEmptyArticleRules().IsValid(l_PositionDisplay))
                         {

@@ -9,7 +9,7 @@ using System.Windows.Threading;
 using LanbeNor.Client.Controls;
 using LanbeNor.Client.Controls.NetWorkFactory;
 using Obnotec.TISIS.Monitoring;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using SolroTro.ServiceInterface;
 
 namespace Obnotec.TISIS.Controls.AddMachine
@@ -96,7 +96,7 @@ namespace Obnotec.TISIS.Controls.AddMachine
                 {
                     ConnectionState = state;
                 }));
-                var trimachine = new TRIMachine("http://" + this.Address, 0, "", EnumMachineType.CNC_Machine, mvMainViewModel, MainViewModel.UserRights, new CameraViewControlFactory(), new CameraBindingFactory(), AppDataFolder.GetAppDataFolder(), EnumServiceType.HTTP);
+                var trimachine = new TRIMachine("http://" + this.Address, 0, "", EnumMachineType.CNC_Machine, mvMainViewModel, mvMainViewModel.NetworkManager, new CameraViewControlFactory(), new CameraBindingFactory(), new Obnotec.TISIS.Services.SolroTro.ProxyFactory.TRIServiceProxyFactory(), EnumServiceType.HTTP);
                 TRIMachineManager.RegisterMachine(trimachine, MainViewModel.LogReporter);
 
                 if (Misc.NotNullAndTrue(trimachine))

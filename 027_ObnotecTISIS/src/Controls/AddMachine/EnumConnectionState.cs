@@ -8,5 +8,9 @@ namespace Obnotec.TISIS.Controls.AddMachine
         Wait = 0,
         Connected = 1,
         Disconnected = 2,
+        // The states AddMachineDialog sets: before any attempt, during one, and after a failed one.
+        Unknown = 3,
+        Connecting = 4,
+        ErrorConnection = 5,
     }
 }

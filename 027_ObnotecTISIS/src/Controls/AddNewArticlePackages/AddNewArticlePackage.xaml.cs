@@ -24,8 +24,6 @@ using Obnotec.TISIS.Common.XML.Xml2Frm;
 using Obnotec.TISIS.Controls.SupportManagement;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Localization;
-using Obnotec.TISIS.Machines;
-using Obnotec.TISIS.Machines.OTComander.Data;
 using Obnotec.TISIS.MachineTools.Model;
 using Obnotec.TISIS.Package.Model;
 

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Controls.AddNewArticlePackages
     /// Item model for adding a support package; SupportPackage and the two flags raise
     /// PropertyChanged so bindings refresh when they change.
     /// </summary>
-    public class AddSupportPackage : INotifyPropertyChanged
+    public partial class AddSupportPackage : INotifyPropertyChanged
     {
         #region Members
         private SupportPackage mvSupportPackage;

@@ -13,8 +13,6 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
   using System.Windows.Media;
 
   using Obnotec.TISIS.Controls.ResourceGraph;
-  using Obnotec.TISIS.Document.Edition;
-  using Obnotec.TISIS.Program.Document;
   using Obnotec.TISIS.Common.Controls.SynchronizedScrollViews;
   using Obnotec.TISIS.Controls.AdvancedGantt.Components;
   using Obnotec.TISIS.Database.MachinePower;

@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
     /// <summary>
     /// Interaction logic for GanttChartControl
     /// </summary>
-    public class GanttChart : INotifyPropertyChanged, IDisposable
+    public partial class GanttChart : INotifyPropertyChanged, IDisposable
     {
         #region Fields
 
@@ -520,6 +520,14 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
                     OnPropertyChanged();
                 }
             }
+        }
+
+        /// <summary>
+        /// The gantt resolution (the ruler's name for <see cref="GanttResolution"/>).
+        /// </summary>
+        public double Resolution
+        {
+            get { return GanttResolution; }
         }
 
         /// <summary>

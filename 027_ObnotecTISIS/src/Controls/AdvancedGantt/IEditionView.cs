@@ -9,12 +9,20 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
     {
         Gantt = 0,
         OperationPlan = 1,
+        Minute,
+        Second,
+        Simple,
+        Synchro,
+        Synchronization,
+        Text,
+        WorkInProgress,
+        Preview,
     }
 
     /// <summary>
     /// Editing context shared by controls working on one program document.
     /// </summary>
-    public interface IEditionView
+    public partial interface IEditionView
     {
         MainViewModel MainViewModel { get; }
 

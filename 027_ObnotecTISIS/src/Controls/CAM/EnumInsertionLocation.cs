@@ -7,5 +7,7 @@ namespace Obnotec.TISIS.Controls.CAM
     {
         Before = 0,
         After = 1,
+        // Named by the edition view: after the last line of the program.
+        End = 2,
     }
 }

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Controls.FeatureManagement
     /// <summary>
     /// Represents a feature with a name and an active state
     /// </summary>
-    public class Feature : INotifyPropertyChanged
+    public partial class Feature : INotifyPropertyChanged
     {
         #region private fields
         private string mFunctionName;

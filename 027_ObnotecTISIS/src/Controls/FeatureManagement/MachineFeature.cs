@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Controls.FeatureManagement
     /// <summary>
     /// Represents a machine feature configuration.
     /// </summary>
-    public class MachineFeature : INotifyPropertyChanged
+    public partial class MachineFeature : INotifyPropertyChanged
     {
         #region private properties
         private EnumMachineType mMachineType;

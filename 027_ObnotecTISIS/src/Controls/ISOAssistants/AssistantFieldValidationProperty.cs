@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Controls.ISOAssistants
     /// Binding helper that carries the function, its parameter and a property name as dependency
     /// properties, so each can be the target of a binding where plain CLR properties could not.
     /// </summary>
-    public class AssistantFieldValidationProperty : DependencyObject
+    public partial class AssistantFieldValidationProperty : DependencyObject
     {
 
         #region Public add-on properties

@@ -13,6 +13,8 @@ using TISIS.UserRights.Data.Right;
 
 namespace Obnotec.TISIS.Controls.ISOAssistants
 {
+	using UserRightsManager = global::TISIS.UserRights.Data.UserRightsManager;
+	using Keyboard = System.Windows.Input.Keyboard;
 	public partial class GenericISOAssistantControl : INotifyPropertyChanged, IDisposable
 	{
 		[SuppressMessage("ReSharper", "InconsistentNaming")]
@@ -90,19 +92,19 @@ namespace Obnotec.TISIS.Controls.ISOAssistants
 				{
 					AssistantParameter param = content.Content as AssistantParameter;
 					// Parameters without a default value are left as typed, including empty.
-					if (param?.Parameter?.DefaultValue != null)
+					if (param?.DefaultText != null)
 					{
 						// Editable fields get the default only when left blank, so user input
 						// survives; read-only fields are always reset to the default on every
 						// focus loss.
 						if (param.IsEditable)
 						{
-							if (param.Value.Text == "")
-								param.Value.Text = (string)param.Parameter.DefaultValue.Value;
+							if (param.Value.Value == "")
+								param.Value.Value = param.DefaultText;
 						}
 						else
 						{
-							param.Value.Text = (string)param.Parameter.DefaultValue.Value;
+							param.Value.Value = param.DefaultText;
 						}
 					}
 
@@ -117,7 +119,7 @@ namespace Obnotec.TISIS.Controls.ISOAssistants
 				Keyboard.ClearFocus ();
 			// RightsChanged is static, so without this the manager would keep the control alive
 			// and keep updating it.
-			UserRightsManager.RightsChanged -= UserRightsManagerOnRightsChanged;
+			UserRightsManager.InstanceOf().PropertyChanged -= UserRightsManagerOnRightsChanged;
 		}
 
 		public GenericISOAssistantControl()
@@ -126,12 +128,12 @@ namespace Obnotec.TISIS.Controls.ISOAssistants
 			InitializeComponent();
 			// Enabled is a plain property without change notification, so bindings do not see
 			// later updates from the rights handler.
-			Enabled = UserRightsManager.HasRight(UserRightsManager.IsUserRegistred(), UserRightsEnum.Programmer);
-			UserRightsManager.RightsChanged += UserRightsManagerOnRightsChanged;
+			Enabled = UserRightsManager.InstanceOf().IsRightAllowed(UserRightsEnum.EditISOCode);
+			UserRightsManager.InstanceOf().PropertyChanged += UserRightsManagerOnRightsChanged;
 		}
 		private void UserRightsManagerOnRightsChanged(object _Sender, EventArgs _E)
 		{
-			Enabled = UserRightsManager.HasRight(UserRightsManager.IsUserRegistred(), UserRightsEnum.Programmer);
+			Enabled = UserRightsManager.InstanceOf().IsRightAllowed(UserRightsEnum.EditISOCode);
 		}
 	}
 }

@@ -22,14 +22,14 @@ namespace Obnotec.TISIS.Controls.ISOAssistants
                 MoveISOAssistantControl MoveAssistantControl = new MoveISOAssistantControl();
                 // The assistant is assigned after construction, so the new control sees it only
                 // through its CurrentAssistant property.
-                MoveAssistantControl.CurrentAssistant = _Assistant;
+                MoveAssistantControl.ISOAssistant = _Assistant;
 
                 return MoveAssistantControl;
             }
             else {
                 //Generic
                 GenericISOAssistantControl GenericAssistantControl = new GenericISOAssistantControl();
-                GenericAssistantControl.CurrentAssistant = _Assistant;
+                GenericAssistantControl.ISOAssistant = _Assistant;
                 return GenericAssistantControl;
             }
         }

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Controls.ISOPlot
     /// Editor for ISO part programs that paints two separate highlights: lines the simulation is
     /// running and lines picked by the caller.
     /// </summary>
-    public class ISOPlotTextEditor : SingleChannelISOEditorBase
+    public partial class ISOPlotTextEditor : SingleChannelISOEditorBase
     {
 
         private HighlightLinesBackgroundRenderer rendrerHighlightLines;

@@ -1,6 +1,5 @@
 using System.Windows;
 using Obnotec.TISIS.Localization;
-using Package.Model;
 using Obnotec.DNCLib;
 
 namespace Obnotec.TISIS.Controls.ImportCatalog

@@ -157,18 +157,18 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
                     if (Document.File.Informations.MachineType == DNCLib.EnumMachineType.BILLON_CUBE_HYBRID ||
                         Document.File.Informations.MachineType == DNCLib.EnumMachineType.BILLON_CUBE_OLYMPIC)
                     {
-                        _E.Accepted = mach.CurrentMachineInfos.MachineType == DNCLib.EnumMachineType.BILLON_CUBE_HYBRID && mach.IsConnected;
+                        _E.Accepted = MachineTypeNames.Same(mach.CurrentMachineInfos.MachineType, DNCLib.EnumMachineType.BILLON_CUBE_HYBRID) && mach.IsConnected;
                     }
                     else
                     {
-                        _E.Accepted = mach.CurrentMachineInfos.MachineType == Document.File.Informations.MachineType && mach.IsConnected;
+                        _E.Accepted = MachineTypeNames.Same(mach.CurrentMachineInfos.MachineType, Document.File.Informations.MachineType) && mach.IsConnected;
                     }
                 }
                 else
                     _E.Accepted = false;
             }
             else if (Document != null && Document.File == null && mach.CurrentMachineInfos != null &&
-                     mach.CurrentMachineInfos.MachineType == DNCLib.EnumMachineType.BILLON_CUBE_SPECIFIC && mach.IsLANConnected)
+                     MachineTypeNames.Same(mach.CurrentMachineInfos.MachineType, DNCLib.EnumMachineType.BILLON_CUBE_SPECIFIC) && mach.IsLANConnected)
                 _E.Accepted = true;
             else
                 _E.Accepted = false;

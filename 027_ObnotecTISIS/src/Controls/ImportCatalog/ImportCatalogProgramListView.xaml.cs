@@ -12,7 +12,6 @@ using Obnotec.TISIS.Monitoring;
 using Obnotec.TISIS.Controls.SaveFile;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Localization;
-using Obnotec.TISIS.Controls.Common;
 
 namespace Obnotec.TISIS.Controls.ImportCatalog
 {

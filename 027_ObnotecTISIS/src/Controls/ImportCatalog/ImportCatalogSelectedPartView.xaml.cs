@@ -150,7 +150,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
 			}
 			// The machine choice is offered only when at least one LAN-connected machine of the
 			// matching type exists.
-			VisibleMachineSelection = Document.MainViewModel.MachineMonitors.Any(_TRIMach => _TRIMach.CurrentMachineInfos != null && _TRIMach.CurrentMachineInfos.MachineType == machineType && _TRIMach.IsLANConnected);
+			VisibleMachineSelection = Document.MainViewModel.MachineMonitors.Any(_TRIMach => _TRIMach.CurrentMachineInfos != null && MachineTypeNames.Same(_TRIMach.CurrentMachineInfos.MachineType, machineType) && _TRIMach.IsLANConnected);
 		}
 
 		private void ImportCatalogSelectedPartView_OnLoaded(object _Sender, RoutedEventArgs _E)

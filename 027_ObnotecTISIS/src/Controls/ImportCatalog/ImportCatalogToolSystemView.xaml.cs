@@ -15,6 +15,7 @@ using Obnotec.TISIS.Controls.AddArticle;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Localization;
+using Location = Obnotec.TISIS.Database.Model.Location;
 
 namespace Obnotec.TISIS.Controls.ImportCatalog
 {

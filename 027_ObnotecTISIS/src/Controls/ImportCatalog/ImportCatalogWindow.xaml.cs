@@ -13,9 +13,7 @@ using Obnotec.TISIS.Controls.ImportCatalog.Logics;
 using Obnotec.TISIS.Controls.ImportCatalog.Views;
 using Obnotec.TISIS.Controls.ImportCatalog.VirtualKeyboard;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Extensions;
 using Obnotec.TISIS.Monitoring;
-using Obnotec.TISIS.UserRights.Extensions;
 using Obnotec.TISIS.VirtualKeyboard;
 
 namespace Obnotec.TISIS.Controls.ImportCatalog

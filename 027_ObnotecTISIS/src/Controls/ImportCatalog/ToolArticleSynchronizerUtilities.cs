@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
         /// <param name="_ToolArticle">The Tool Article of the TypifiedProgram or IsoProgram</param>
         /// <param name="_ToolArticleSynchronizer">The synchronization to specifie</param>
         /// <param name="_ToolSystems">List of toolsystem of the actual machine catalog</param>
-        private static void GetDisplayPosition(ToolArticle _ToolArticle, ToolArticleSynchronizer _ToolArticleSynchronizer, ObservableCollection<Database.ToolSystemDisplay> _ToolSystems)
+        private static void GetDisplayPosition(ToolArticle _ToolArticle, ToolArticleSynchronizer _ToolArticleSynchronizer, ObservableCollection<Database.Model.ToolSystemDisplay> _ToolSystems)
         {
             // Known numbered articles are located by Position across all tool systems, and the
             // first system containing that position wins. Unknown or unnumbered articles receive
@@ -36,7 +36,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
                 {
                     foreach (var toolSystem in _ToolSystems)
                     {
-                        Database.PositionDisplay toolArticleInSystem =
+                        Database.Model.PositionDisplay toolArticleInSystem =
                         toolSystem.PositionDisplays.FirstOrDefault(_ToolArt => _ToolArt.Position == _ToolArticle.Position);
                         if (toolArticleInSystem != null)
                         {
@@ -133,7 +133,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
         /// <param name="_ToolArticles">List of tool article from the new-program</param>
         /// <param name="_ToolArticleSynchronizers">The synchronization list to specifie</param>
         /// <param name="_ToolSystems">List of tool system from the actual-machine-catalog</param>
-        public static void ToolArticleSynchronize(ProgramDocumentBase _Document, List<ToolArticle> _ToolArticles, ObservableCollection<ToolArticleSynchronizer> _ToolArticleSynchronizers, ObservableCollection<Database.ToolSystemDisplay> _ToolSystems)
+        public static void ToolArticleSynchronize(ProgramDocumentBase _Document, List<ToolArticle> _ToolArticles, ObservableCollection<ToolArticleSynchronizer> _ToolArticleSynchronizers, ObservableCollection<Database.Model.ToolSystemDisplay> _ToolSystems)
         {
             // Actual articles are paired with new ones by rule. Known numbered articles match on
             // Position and path, unknown numbered ones on Number and path, and the rest on the

@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.Controls.Library
 	/// Keeps a filtered, Order-sorted view of a library's items and rebuilds it on every library
 	/// change. Dispose must be called to detach from the library.
 	/// </summary>
-	public class LibraryItemGroup<T> : INotifyPropertyChanged, IDisposable
+	public partial class LibraryItemGroup<T> : INotifyPropertyChanged, IDisposable
 	{
 		public LibraryItemGroup(string                               _GroupName            ,
 		                        LibraryStorage                       _Storage              ,
@@ -86,7 +86,7 @@ namespace Obnotec.TISIS.Controls.Library
 			ObservableCollection<TISIS.Library.Data.LibraryItem> items = new ObservableCollection<TISIS.Library.Data.LibraryItem>();
 			// OrderBy is stable: items with Order 2, 1, 2 come out as 1, 2, 2, and the two 2s keep
 			// their library order.
-			foreach(TISIS.Library.Data.LibraryItem item in _Library.Items.OrderBy(_Entry => _Entry.Order))
+			foreach(TISIS.Library.Data.LibraryItem item in _Library.Items.OrderBy(_Entry => _Entry.Position))
 			{
 				if (Filter(item))
 				{

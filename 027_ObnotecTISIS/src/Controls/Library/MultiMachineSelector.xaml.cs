@@ -11,6 +11,7 @@ using Obnotec.DNCLib;
 
 namespace Obnotec.TISIS.Controls.Library
 {
+    using ToggleButton = System.Windows.Controls.Primitives.ToggleButton;
     public partial class MultiMachineSelector : ToggleButton
     {
         #region Fields:

@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.Controls.Library
 												 nameof(ButtonImageToolType)
 												 , typeof(EnumToolType)
 												 , typeof(MultiToolTypeSelector)
-												 , new FrameworkPropertyMetadata(EnumToolType.Invalid
+												 , new FrameworkPropertyMetadata(EnumToolType.Unknown
 																				 , FrameworkPropertyMetadataOptions.None));
 
 

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using Obnotec.TISIS.Common.Controls;
 using Obnotec.TISIS.Controls.License.Activation;
 using Obnotec.TISIS.License;
-using Obnotec.TISIS.Resources;
 
 namespace Obnotec.TISIS.Controls.License
 {
@@ -126,7 +125,7 @@ namespace Obnotec.TISIS.Controls.License
             {
                 // The step is swapped before the ID is fetched, so the new step is already shown
                 // when the InstallationID change notice fires.
-                this.SelectedStep = new StepActivationMethodSelection();
+                this.SelectedStep = new StepActivationMethod();
                 // The ID is derived from the trimmed name and company, so editing either after
                 // this leaves a stale ID until this method runs again.
                 this.InstallationID = ObnotecLicenseManager.Instance.GetInstallationID(this.ActivationName, this.ActivationCompany);
@@ -147,7 +146,7 @@ namespace Obnotec.TISIS.Controls.License
             //  Go
             if (!string.IsNullOrEmpty(this.ActivationName) && !string.IsNullOrEmpty(this.ActivationCompany))
             {
-                this.SelectedStep = new StepActivation();
+                this.SelectedStep = new StepActivateTISIS();
             }
             else
             {

@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.Controls.Loading
         private bool _OpenedBefore = false, _IsOpen = false;
         private ProgramDocumentBase _Document;
         private double _TranslateHeight;
-        private Settings _Settings;
+        private Settings.Configuration.Settings _Settings;
         private EditionMainView _EditionMainView;
 
         #endregion Private members
@@ -77,7 +77,7 @@ namespace Obnotec.TISIS.Controls.Loading
             }
         }
 
-        public Settings Settings
+        public Settings.Configuration.Settings Settings
         {
             get { return _Settings; }
             set

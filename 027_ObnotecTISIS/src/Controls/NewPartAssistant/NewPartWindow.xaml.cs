@@ -3,7 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using System.Windows.Markup;
-using Extensions.Forms;
 using Obnotec.DNCLib;
 using Obnotec.DNCLib.MasterCAM.Lib;
 using Obnotec.DNCLib.Part.Data;

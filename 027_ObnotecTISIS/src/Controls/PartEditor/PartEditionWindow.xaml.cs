@@ -16,6 +16,7 @@ using SolroTro.ServiceInterface.DataModel;
 using Button = System.Windows.Controls.Button;
 using Image = System.Drawing.Image;
 using Size = System.Drawing.Size;
+using File = System.IO.File;
 
 namespace Obnotec.TISIS.Controls.PartEditor
 {

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.Controls.PartEditor
 	/// Attached part file that bound views observe; every property setter raises PropertyChanged
 	/// under its own name.
 	/// </summary>
-	public class PartFile : INotifyPropertyChanged
+	public partial class PartFile : INotifyPropertyChanged
 	{
 		#region Private members
 

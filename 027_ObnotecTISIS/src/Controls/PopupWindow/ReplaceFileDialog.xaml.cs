@@ -3,7 +3,6 @@ using System.Windows;
 using System.IO;
 using System.ComponentModel;
 
-using Obnotec.TISIS.Text;
 using Obnotec.TISIS.Common.Controls;
 using Obnotec.TISIS.Document;
 using System.Runtime.CompilerServices;

@@ -30,6 +30,7 @@ using System.Drawing.Printing;
 
 namespace Obnotec.TISIS.Controls.PrintPart
 {
+    using Package = System.IO.Packaging.Package;
     /// <summary>
     /// Interaction logic for PrintPartDialog.xaml.
     /// </summary>
@@ -778,7 +779,7 @@ namespace Obnotec.TISIS.Controls.PrintPart
                     CustomPaginator paginator = new CustomPaginator(flowDocument, scopedDocument);
 
                     //
-                    Package package = Package.Open(new MemoryStream(), FileMode.Create, FileAccess.ReadWrite);
+                    System.IO.Packaging.Package package = System.IO.Packaging.Package.Open(new MemoryStream(), FileMode.Create, FileAccess.ReadWrite);
 
                     // A fresh GUID per render keeps the new URI distinct from the package still
                     // registered for the current preview.

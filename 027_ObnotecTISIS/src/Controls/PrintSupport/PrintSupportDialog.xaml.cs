@@ -25,6 +25,7 @@ using MessageBox = System.Windows.MessageBox;
 
 namespace Obnotec.TISIS.Controls.PrintSupport
 {
+  using Package = System.IO.Packaging.Package;
   public partial class PrintSupportDialog : TISISWindow, INotifyPropertyChanged
   {
     private IDocumentPaginatorSource m_PreviewDocument;

@@ -241,7 +241,7 @@ namespace Obnotec.TISIS.Controls.ProgramingError
       // reference equality is assumed, so an equal but distinct program object finds nothing and
       // the method does nothing.
       DocumentBase doc = this.MainViewModel.DocBaseConteners.FirstOrDefault(dbc => dbc is ProgramDocumentBase &&
-          ((ProgramDocumentBase)dbc).Programs.Any(p => p == _Error.Program));
+          ((ProgramDocumentBase)dbc).Programs.Any(p => p.Program == _Error.Program));
 
       if (doc != null)
       {

@@ -19,6 +19,7 @@ using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Monitoring;
 using SolroTro.ServiceInterface.DataModel;
+using File = System.IO.File;
 
 namespace Obnotec.TISIS.Controls.ReceptionFile
 {

@@ -74,7 +74,7 @@ namespace Obnotec.TISIS.Controls.ReceptionFile
                     // The file step is given the FileExtensions collection as it is at this
                     // moment; replacing FileExtensions later does not reach a file step already
                     // created.
-                    CurrentStep = new ReceiveFileSelection(this, mainViewModel, SelectedMachine, FileExtensions);
+                    CurrentStep = new ReceiveProgramList(this, mainViewModel, SelectedMachine, FileExtensions);
                 }
             }
         }

@@ -24,6 +24,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Machine.Spindle.Modes;
 using TISIS.Generator.Data;
 using ISOAnalyzerTools = Obnotec.TISIS.ISOAnalyzer.ISOAnalyzerTools;
+using AxisPosition = TISIS.Generator.Data.AxisPosition;
 
 namespace Obnotec.TISIS.Controls.ResourceGraph
 {

@@ -16,24 +16,6 @@ namespace Obnotec.TISIS.Controls.Ribbon
   {
     public static readonly DependencyProperty DocumentProperty = DependencyProperty.Register(nameof (Document), typeof (ProgramDocumentBase), typeof (FileTabItem), new FrameworkPropertyMetadata((object) null, FrameworkPropertyMetadataOptions.Inherits));
     public static readonly DependencyProperty MainViewModelProperty = DependencyProperty.Register(nameof (MainViewModel), typeof (MainViewModel), typeof (FileTabItem), new FrameworkPropertyMetadata((object) null, FrameworkPropertyMetadataOptions.Inherits));
-    private bool _contentLoaded;
-
-    [DebuggerNonUserCode]
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    public void InitializeComponent()
-    {
-      if (this._contentLoaded)
-        return;
-      this._contentLoaded = true;
-      Application.LoadComponent((object) this, new Uri("/TISIS;component/controls/ribbon/ribbonfile.xaml", UriKind.Relative));
-    }
-
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    [DebuggerNonUserCode]
-    internal Delegate CreateHandlerDelegate(Type delegateType, string handler)
-    {
-      return Delegate.CreateDelegate(delegateType, (object) this, handler);
-    }
 
     public FileTabItem()
     {

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using Obnotec.TISIS.Controls.ReceptionFile;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Right;
-using Obnotec.TISIS.Trace;
 using Obnotec.TISIS.Views.MonitorView;
 
 

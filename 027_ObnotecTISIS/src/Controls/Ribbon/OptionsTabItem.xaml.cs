@@ -7,6 +7,7 @@ using TISIS.UserRights.Data.Right;
 
 namespace Obnotec.TISIS.Controls.Ribbon
 {
+	using Settings = Obnotec.TISIS.Settings.SettingsWindow;
 	/// <summary>
 	///     Interaction logic for OptionsTabItem.xaml
 	/// </summary>
@@ -62,7 +63,7 @@ namespace Obnotec.TISIS.Controls.Ribbon
 				var lAddNewArticlePackage = new AddNewArticlePackage();
 				// The owner is taken from the MainViewModel singleton, while the view and class
 				// mappings below come from the bound MainViewModel property.
-				lAddNewArticlePackage.Owner = TISIS.Controls.MainViewModel.Instance.MainWindow;
+				lAddNewArticlePackage.Owner = MainViewModel.Instance.MainWindow;
 				lAddNewArticlePackage.ViewModel.PackageConfigPath = lOpenFileDialog.FileName;
 				lAddNewArticlePackage.MainView = this.MainViewModel.MainView;
 				// The dialog receives a clone of the controller's class mappings rather than the
@@ -81,7 +82,7 @@ namespace Obnotec.TISIS.Controls.Ribbon
 		private void ButtonExit_OnClick(object _Sender, RoutedEventArgs _E)
 		{
 			// Closing the main window through the singleton ends the program.
-			TISIS.Controls.MainViewModel.Instance.MainWindow.Close();
+			MainViewModel.Instance.MainWindow.Close();
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Controls.Ribbon
     /// <summary>
     /// Interaction logic for RibbonToggleButton.xaml
     /// </summary>
-    public partial class RibbonToggleButton : ToggleButton, INotifyPropertyChanged
+    public partial class RibbonToggleButton : System.Windows.Controls.Primitives.ToggleButton, INotifyPropertyChanged
     {
         #region OwnProperties
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using JetBrains.Annotations;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;

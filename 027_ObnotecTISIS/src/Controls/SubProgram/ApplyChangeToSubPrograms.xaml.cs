@@ -7,7 +7,6 @@ namespace Obnotec.TISIS.Controls.SubProgram
 	using System.ComponentModel;
 	using System.Windows;
 	using SourcesManagement;
-	using ResourceNames;
 
 	/// <summary>
 	/// Логика взаимодействия для ApplyChangeToSubPrograms.xaml

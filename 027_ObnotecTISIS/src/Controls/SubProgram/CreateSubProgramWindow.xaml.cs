@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Resources;
 using Obnotec.TISIS.Common.Controls;
-using Obnotec.TISIS.Core.IO;
 using ResourceNames = Obnotec.TISIS.Controls.ResourceNames.ResourceNames;
 
 namespace Obnotec.TISIS.Controls.SubProgram

@@ -85,7 +85,7 @@ namespace Obnotec.TISIS.Controls.SubProgram
       // never gets a true DialogResult with an out-of-range number.
       if (Number < 1 || Number > 999)
       {
-        var _Result = MessageBox.Show(Localization.Localization.TranslateString("TISIS_MSG_ERROR9999_CHECKVALUE"), Localization.Localization.TranslateString("TISIS_MSG_ERROR9999_TITLE"), MessageBoxButton.OK, MessageBoxImage.Warning);
+        var _Result = MessageBox.Show(Localization.LocalizationManager.Translate("TISIS_MSG_ERROR9999_CHECKVALUE", false), Localization.LocalizationManager.Translate("TISIS_MSG_ERROR9999_TITLE", false), MessageBoxButton.OK, MessageBoxImage.Warning);
       }
       else
       {

@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.Controls.SubProgram
     /// <summary>
     /// Reads the wrapped SubProgram directly, so setting SubProgram to null makes this throw.
     /// </summary>
-    public string Name => string.Format("{0} - {1}", _SubProgram.Code, _SubProgram.Description);
+    public string Name => string.Format("{0} - {1}", _SubProgram.Number, _SubProgram.Comment);
 
     #endregion
 

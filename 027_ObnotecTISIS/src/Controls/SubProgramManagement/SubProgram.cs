@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Controls.SubProgramManagement
     /// Describes one subprogram for display and search. Every setter raises PropertyChanged, even
     /// when the value is the same.
     /// </summary>
-    public class SubProgram : INotifyPropertyChanged
+    public partial class SubProgram : INotifyPropertyChanged
     {
         #region Members
 

@@ -13,7 +13,6 @@ using MindFusion.Drawing.Wpf;
 using Obnotec.TISIS.CAM.Data;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.ISOAnalyzer;
-using Obnotec.TISIS.Extensions;
 using TISIS.UserRights.Data.Right;
 
 namespace Obnotec.TISIS.Controls.SubProgramManagement {
@@ -87,7 +86,7 @@ namespace Obnotec.TISIS.Controls.SubProgramManagement {
 		/// check runs on each read.
 		/// </summary>
 		public bool IsSubProgramSelected {
-			get { return (SelectedSubPrograms.Count > 0) && Util.HasRight(UserRightsManager.Instance.CurrentUser, UserRightsEnum.ManageSubPrograms); }
+			get { return (SelectedSubPrograms.Count > 0) && Util.HasRight(UserRightsManager.Instance.CurrentUser, UserRightsEnum.EditSubProgram); }
 		}
 
 		private string searchText;
@@ -206,7 +205,7 @@ namespace Obnotec.TISIS.Controls.SubProgramManagement {
 
 	    private void MacroItemOnMouseDoubleClick(object _Sender, MouseButtonEventArgs _E) {
 		    // Without the EditSubPrograms right a double click does nothing.
-		    if (!Util.HasRight(UserRightsManager.Instance.CurrentUser, UserRightsEnum.EditSubPrograms)) {
+		    if (!Util.HasRight(UserRightsManager.Instance.CurrentUser, UserRightsEnum.EditSubProgram)) {
 			    return;
 		    }
 

@@ -10,6 +10,14 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
         EditionMode = 0,
         ProductionMode = 1,
         PrintMode = 2,
+        Edition = EditionMode,
+        // The graph builders' names: building/editing the graph is the edition mode, viewing and
+        // executing it the production mode, the collection view the print mode.
+        Edit = EditionMode,
+        Buidling = EditionMode,
+        Viewing = ProductionMode,
+        Execution = ProductionMode,
+        CollectionViewer = PrintMode,
     }
 
     /// <summary>

@@ -19,15 +19,10 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
     using Obnotec.DNCLib.Part.Manager;
     using Obnotec.DNCLib.Part.Manager.Succession;
     using Obnotec.DNCLib.Service.Enumerations;
-    using Obnotec.Localization.Core;
-    using Obnotec.MachineBackend.TSPKManager;
-    using Obnotec.Service.Interface.SuccessionEditor;
     using Obnotec.TemplateTranslationDataLib.Services;
     using Obnotec.TISIS.Common;
-    using Obnotec.TISIS.Controls.SuccessionEditor.Command;
     using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
     using Obnotec.TISIS.Document.ViewModel;
-    using Obnotec.Tisis.FileManager.ViewModel;
     using Obnotec.ToolPresetter;
 
     #endregion

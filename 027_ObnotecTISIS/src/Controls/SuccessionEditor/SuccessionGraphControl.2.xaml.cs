@@ -21,7 +21,7 @@ using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.Properties;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Generator;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 
 namespace Obnotec.TISIS.Controls.SuccessionEditor
 {

@@ -163,7 +163,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
                 {
                     // ToList takes a snapshot of the matching links before the loop rewrites their
                     // IDs.
-                    foreach (Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink programSuccessionLink in this.eventLinks.Where(eventLink => eventLink.Source == originalProgram).Select(eventLink => (Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink)eventLink.Link).ToList())
+                    foreach (Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink programSuccessionLink in this.eventLinks.Where(eventLink => eventLink.Source == originalProgram).Select(eventLink => eventLink.ProgramSuccessionLink).ToList())
                     {
                         // The clone keeps the link as it was, so the descendant update receives
                         // both the old and the new state of the same link.
@@ -171,7 +171,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
                         programSuccessionLink.SourceID = program.ID;
                         this.Editor.State.SetModified(Obnotec.TISIS.Document.ProgramDocumentBase.UpdateDescendantsVersionOfSourceProgram(previousLink, programSuccessionLink, this.diagram, this.eventLinks, false));
                     }
-                    foreach (Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink targetLink in this.eventLinks.Where(eventLink => eventLink.Target == originalProgram).Select(eventLink => (Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink)eventLink.Link).ToList())
+                    foreach (Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink targetLink in this.eventLinks.Where(eventLink => eventLink.Target == originalProgram).Select(eventLink => eventLink.ProgramSuccessionLink).ToList())
                     {
                         Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink previousLink = (Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink)targetLink.Clone();
                         targetLink.TargetID = program.ID;

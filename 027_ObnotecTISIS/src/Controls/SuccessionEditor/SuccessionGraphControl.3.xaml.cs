@@ -14,7 +14,6 @@ using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Right;
-using Obnotec.TISIS.Toolkit;
 using TISIS.Localization;
 
 namespace Obnotec.TISIS.Controls.SuccessionEditor

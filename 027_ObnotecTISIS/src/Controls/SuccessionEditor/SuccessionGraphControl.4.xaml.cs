@@ -7,6 +7,7 @@ using System.Windows.Media;
 using MindFusion.Diagramming.Wpf;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.Data.Succession;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 using Obnotec.DNCLib.Part.Data.SuccessionGraph;
 using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
 using Obnotec.TISIS.Document.ViewModel;

@@ -6,12 +6,10 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using MindFusion.Diagramming.Wpf;
-using Obnotec.TISIS.Context;
 using Obnotec.DNCLib.Part.Data;
 using System.Collections.ObjectModel;
 using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
 using Obnotec.TISIS.Controls.SuccessionEditor.EditionDialog;
-using Obnotec.TISIS.Controls.MessageBoxCustom;
 using Obnotec.DNCLib.Part.Data.Succession;
 using MindFusion.Diagramming;
 using Obnotec.DNCLib.Part.Data.Algorithm;
@@ -21,6 +19,7 @@ using WinPoint = System.Windows.Point;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Windows.Service.Accessibility;
 using Singletons;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 
 
 namespace Obnotec.TISIS.Controls.SuccessionEditor
@@ -102,8 +101,8 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 				return;
 
 			//We can select 2 programs in the Succession editor, but only one (or none) Succession Link
-			List<SuccessionEventLink> linkList = eventLinks.Where(_V => _V.SuccessionLink.OriginProgram == _OriginProgram
-				&& _V.SuccessionLink.DestinationProgram == _DestinationProgram).ToList();
+			List<SuccessionEventLink> linkList = eventLinks.Where(_V => _V.SuccessionLink.OriginProgram == _OriginProgram.Number
+				&& _V.SuccessionLink.DestinationProgram == _DestinationProgram.Number).ToList();
 
 			foreach (SuccessionEventLink linkTemp in linkList)
 			{

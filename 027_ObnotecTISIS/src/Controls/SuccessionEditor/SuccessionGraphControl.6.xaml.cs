@@ -13,7 +13,6 @@ using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Models;
 using UserControl = System.Windows.Controls.UserControl;
-using Obnotec.TISIS.Log;
 using Obnotec.TISIS.Common;
 using Obnotec.DNCLib.Part.Data;
 using MessageBox = System.Windows.MessageBox;
@@ -87,7 +86,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 				return;
 			}
 
-			SuccessionGraphViewModel.CommandManager.Execute(new StartProgramCommand(null, createdEvent.DiagramEvent, diagram, eventLinks, false));
+			SuccessionGraphViewModel.CommandManager.Execute(new ChangeSuccessionLinkCommand(null, createdEvent.DiagramEvent, diagram, eventLinks, false));
 
 			ApplyNodeStyles();
 
@@ -153,7 +152,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 				{
 					eventLinks.Remove(test);
 					SuccessionGraphViewModel.Succession.Events.Remove(test.DiagramEvent);
-					SuccessionGraphViewModel.CommandManager.Execute(new StartProgramCommand(test.DiagramEvent, null, diagram, eventLinks, hasItems == true));
+					SuccessionGraphViewModel.CommandManager.Execute(new ChangeSuccessionLinkCommand(test.DiagramEvent, null, diagram, eventLinks, hasItems == true));
 				}
 			}
 			if (hasItems)

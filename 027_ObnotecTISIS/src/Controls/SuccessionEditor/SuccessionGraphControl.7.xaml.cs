@@ -38,7 +38,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
             {
                 List<DiagramLink> links = new List<DiagramLink>();
 
-                links.AddRange(this.eventLinks.Where(link => link.Origin == rootNode).Select(link => link as DiagramLink));
+                links.AddRange(this.eventLinks.Where(link => link.Origin == rootNode).Select(link => link.Link));
 
                 reachedNodes.Add(rootNode);
 
@@ -54,7 +54,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
                     // worklist forever.
                     if (!reachedNodes.Contains(check))
                     {
-                        links.AddRange(this.eventLinks.Where(link => link.Origin == check).Select(link => link as DiagramLink));
+                        links.AddRange(this.eventLinks.Where(link => link.Origin == check).Select(link => link.Link));
 
                         reachedNodes.Add(check);
                     }

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.Data.Succession;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 using MindFusion.Diagramming.Wpf;
 using Obnotec.TISIS.Controls.SuccessionEditor.Commands;
 using Obnotec.TISIS.Controls.SuccessionEditor.Controls;
@@ -55,8 +56,8 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
         // The clone keeps the pre-edit endpoints for undo, because successionLink itself is
         // changed in place below.
         var oldLink = (ProgramSuccessionLink)successionLink.Clone();
-        successionLink.Source = ((ProgramNodeView)srcLink.Link.Origin).Program.Name;
-        successionLink.Target = ((ProgramNodeView)srcLink.Link.Destination).Program.Name;
+        successionLink.Source = ((ProgramNodeView)srcLink.Link.Origin).Program.Number;
+        successionLink.Target = ((ProgramNodeView)srcLink.Link.Destination).Program.Number;
         _E.Link.Remove();
         // A second clone is passed so later edits to successionLink do not alter the state stored
         // in the undo history.

@@ -7,11 +7,8 @@ using MindFusion.Diagramming.Wpf;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.Data.Succession;
 using Obnotec.TISIS.CommandManager;
-using Obnotec.TISIS.Controls.SuccessionEditor.Command;
 using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Document.Command;
-using Obnotec.TISIS.Logger;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.UserRight;
 

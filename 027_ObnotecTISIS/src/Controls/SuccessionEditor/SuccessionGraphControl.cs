@@ -9,11 +9,9 @@ using System.Windows.Media;
 using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Document.ViewModel;
-using Obnotec.TISIS.Extensions.UI;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.Data.SuccessionGraph;
 using Obnotec.TISIS.Controls.ProgramBrowser.ViewModel;
-using Obnotec.TISIS.Controls.ProgramEditor;
 using Obnotec.TISIS.Converters;
 using Obnotec.TISIS.Controls.ProgramBrowser.ViewModel.TreeNodeViewModels;
 using Obnotec.TISIS.Controls.ProgramBrowser;
@@ -181,7 +179,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
                     originNumber = programNodeView.SourceProgram.Number;
                     // An event type is taken only from links found in eventLinks; other links keep
                     // Validated.
-                    var eventLink = eventLinks.FirstOrDefault(p => p == item);
+                    var eventLink = eventLinks.FirstOrDefault(p => p.Link == item);
                     if (eventLink != null)
                     {
                         eventSuccession = eventLink.OwnerEvent.EventType;

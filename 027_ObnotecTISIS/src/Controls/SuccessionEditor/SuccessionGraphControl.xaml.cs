@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using Singletons;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.Data.Succession;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
 using Obnotec.TISIS.Document;
 using LocalizationLang = TISIS.Localization.Lang;
@@ -20,10 +21,6 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
     public partial class SuccessionGraphControl : UserControl, IDisposable
     {
         #region Private and Internal fields
-
-        internal TISIS.Controls.SuccessionEditor.SelectEventControl eventSelector;
-
-        internal Diagram diagram;
 
         /// <summary>
         /// Eight anchors on a unit box: the four edge midpoints, then four points one sixth in from

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Obnotec.DNCLib;
-using Obnotec.TISIS.Base;
 
 namespace Obnotec.TISIS.Controls.SupportManagement
 {

@@ -11,11 +11,13 @@ using Obnotec.TISIS.Package;
 
 namespace Obnotec.TISIS.Controls.SupportManagement
 {
+	using Settings = Obnotec.TISIS.Properties.Settings;
+	using Model = Obnotec.TISIS.Package.Model;
 	/// <summary>
 	/// Per-machine support option entry. Change notifications let bound editors refresh. Instances
 	/// are serialized as items of SupportsSettingsFile.
 	/// </summary>
-	public class SupportSettings : INotifyPropertyChanged, ICloneable
+	public partial class SupportSettings : INotifyPropertyChanged, ICloneable
 	{
 		#region +++ Fields +++
 

@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.Controls.SupportManagement
 	/// Root object of a saved settings file, holding one SupportSettings item per entry.
 	/// </summary>
 	[XmlRoot]
-	public class SupportsSettingsFile : INotifyPropertyChanged
+	public partial class SupportsSettingsFile : INotifyPropertyChanged
 	{
 		#region +++ Fields +++
 

@@ -12,7 +12,7 @@ using System.Windows.Threading;
 using Obnotec.TISIS.Controls;
 using Obnotec.TISIS.Monitoring;
 using Obnotec.TISIS.Right;
-using Obnotec.TISIS.Settings.Configuration.GeneralSettings;
+using static Obnotec.TISIS.Settings.Configuration.GeneralSettings;
 using Obnotec.TISIS.Views.MonitorView;
 using TISIS.UserRights.Data.Right;
 using TISIS.UserRights.Manager;
@@ -55,7 +55,7 @@ namespace Obnotec.TISIS.Controls.Tiles
 
             // The singleton managers hold a reference to this tile through these handlers until
             // Dispose removes them. A tile that is never disposed stays reachable.
-            UserRightsManager.Instance.RightsChanged += UserRightsManagerOnRightsChanged;
+            UserRightsManager.RightsChanged += UserRightsManagerOnRightsChanged;
             RightManager.Instance.RightChanged += RightManagerOnRightChanged;
         }
 
@@ -296,7 +296,7 @@ namespace Obnotec.TISIS.Controls.Tiles
         public void Dispose()
         {
 
-            UserRightsManager.Instance.RightsChanged -= UserRightsManagerOnRightsChanged;
+            UserRightsManager.RightsChanged -= UserRightsManagerOnRightsChanged;
             RightManager.Instance.RightChanged -= RightManagerOnRightChanged;
         }
         #endregion

@@ -8,9 +8,8 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Tools;
 using Obnotec.TISIS.Views.Tools;
-using MainViewModel = Obnotec.TISIS.ViewModels.MainViewModel;
+using MainViewModel = Obnotec.TISIS.MainViewModel;
 
 namespace Obnotec.TISIS.Controls.Tools
 {

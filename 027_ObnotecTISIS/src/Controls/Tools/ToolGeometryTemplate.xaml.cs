@@ -15,6 +15,7 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Settings.Configuration;
+using EnumAxis = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.EnumAxisDirection;
 
 namespace Obnotec.TISIS.Controls.Tools
 {

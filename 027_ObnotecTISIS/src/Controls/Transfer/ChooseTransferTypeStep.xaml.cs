@@ -8,7 +8,7 @@ using Obnotec.DNCLib;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Monitoring;
 using Obnotec.TISIS.Right;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using EnumMachineType = Obnotec.DNCLib.EnumMachineType;
 using RIEnumMachineType = SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType;
 

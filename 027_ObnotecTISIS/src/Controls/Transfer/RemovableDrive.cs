@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Controls.Transfer
   /// Item shown in the window's drive combo box; the transfer step reads RootPath from the selected
   /// entry to build the destination file path.
   /// </summary>
-  public class RemovableDrive : INotifyPropertyChanged
+  public partial class RemovableDrive : INotifyPropertyChanged
   {
     #region Events
 

@@ -10,8 +10,6 @@ using Obnotec.TISIS.Common.Controls;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Localization.Extension;
 using Obnotec.TISIS.Monitoring;
-using Obnotec.TISIS.UserRights;
-using Obnotec.TISIS.UserRights.Manager;
 
 namespace Obnotec.TISIS.Controls.Transfer
 {
@@ -45,7 +43,7 @@ namespace Obnotec.TISIS.Controls.Transfer
 			SelectedStep = new ChooseTransferTypeStep(this);
 
 			RemovableDrives = new ObservableCollection<RemovableDrive>();
-			CanExportToUSB = UserRightsManager.Current.HasRight(UserRightsEnum.TransferProgramExport);
+			CanExportToUSB = UserRightsManager.Current.HasRight(UserRightsEnum.TransferProgramToUSB);
 			// This static event keeps a reference to the window. Dispose must be called to
 			// unsubscribe, or the window stays alive and the handler keeps running after it is
 			// closed.
@@ -59,7 +57,7 @@ namespace Obnotec.TISIS.Controls.Transfer
 
 		private void UserRightsManagerOnRightsChanged(object _Sender, EventArgs _E)
 		{
-			CanExportToUSB = UserRightsManager.Current.HasRight(UserRightsEnum.TransferProgramImport);
+			CanExportToUSB = UserRightsManager.Current.HasRight(UserRightsEnum.TransferProgramToUSB);
 		}
 
 		/// <summary>

@@ -4,7 +4,6 @@ using Obnotec.DNCLib.Part;
 using Obnotec.DNCLib.Part.Catalog;
 
 using Obnotec.TISIS.Document.Structure;
-using Obnotec.TISIS.Environment;
 
 namespace Obnotec.TISIS.Document.DocumentCommands
 {

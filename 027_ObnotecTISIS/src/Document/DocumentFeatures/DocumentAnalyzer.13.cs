@@ -10,6 +10,7 @@ using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data;
 
 using Obnotec.ISIS.ISOAnalyzer.Data;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.NodePath;
 
@@ -88,7 +89,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 					Analyzer.Document.RecalculateTime(documentEditor);
 					Analyzer.Document.CleanBookmarkDatabase();
 					Analyzer.Document.AxisValueModified();
-					Analyzer.Document.Programs = Analyzer.Document.Frame.ProgramEditors.FirstOrDefault(p => p.IsValid);
+					Analyzer.Document.SelectedProgramEditor = Analyzer.Document.Frame.ProgramEditors.FirstOrDefault(p => p.IsValid);
 					Analyzer.UpdateSynchronization(Analyzer.Document.Frame.ProgramEditors);
 
 					// Generation is skipped while a generation is already running; in that case

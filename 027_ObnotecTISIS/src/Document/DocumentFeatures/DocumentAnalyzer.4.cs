@@ -85,7 +85,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 				}
 
 				var _IAR_SYNCES = new DisplayNode();
-				_IAR_SYNCES._ProgramEditor = _prgEditor;
+				_IAR_SYNCES.ProgramEditor = _prgEditor;
 				_IAR_SYNCES._Step = _prgSteps.FirstOrDefault();
 
 				_Start._LeftNode.Add(_IAR_SYNCES);
@@ -96,7 +96,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 				if (_prgSteps.Count > 1)
 				{
 					_IAR_SYNCES_REAL = new DisplayNode();
-					_IAR_SYNCES_REAL._ProgramEditor = _prgEditor;
+					_IAR_SYNCES_REAL.ProgramEditor = _prgEditor;
 					_IAR_SYNCES_REAL._Step = new ProgramEditor.SynchronizedStep();
 					_IAR_SYNCES_REAL._Step.Line.Text = "";
 				}
@@ -107,13 +107,13 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 				}
 
 				// 가운데 Timer를 추가함
-				foreach (var _Synchro in _prgEditor.Synchronizations.Where(_test => _test.Channel != null && _test.Channel.IsActive))
+				foreach (var _Synchro in _prgEditor.Synchronizations.Where(_test => _test.ProgramEditor != null && _test.ProgramEditor.IsActive))
 				{
 					if (!_Synchro.IsHidden)
 					{
 						var _IAR_TIMER = new DisplayNode();
 						_IAR_TIMER._Synchro = _Synchro;
-						_IAR_TIMER._ProgramEditor = _prgEditor;
+						_IAR_TIMER.ProgramEditor = _prgEditor;
 						_Result.Add(_IAR_TIMER);
 
 						// 그 다음 Step 찾기

@@ -12,7 +12,6 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 {
     public partial class DocumentAnalyzer
     {
-        public ProgramDocumentBase Document { get; set; }
 
         /// <summary>
         /// loops through all analyzed data and uses it to build the synchronized steps of the editor with the operations they contain

@@ -14,7 +14,6 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using ISOTextEditor;
 using ISOTextEditor.Data;
-using Obnotec.TISIS.Data.ISOAnalyzer;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 
 #endregion

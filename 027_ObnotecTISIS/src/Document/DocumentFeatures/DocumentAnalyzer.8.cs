@@ -10,7 +10,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineNotification;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachinePage;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
-using Obnotec.TISIS.Logger.Persistence.Common.Entity;
 using Obnotec.TISIS.Service.Common.DSO.DocumentEntity;
 using RFIDDatabase.TransponderInformation;
 using ISOTextEditor;

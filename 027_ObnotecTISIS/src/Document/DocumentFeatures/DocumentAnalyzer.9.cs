@@ -8,7 +8,6 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 using Obnotec.ISIS.ISOAnalyzer.Data.NodePath;
-using Obnotec.TISIS.Document.Service;
 using Obnotec.TISIS.ISOAnalyzer;
 using Obnotec.TISIS.Right;
 using Obnotec.TISIS.Views.EditionView.CriticalPathNode;

@@ -10,7 +10,6 @@ using System.Windows;
 using System.Windows.Threading;
 using Obnotec.TISIS.Utilites;
 using System.Windows.Controls;
-using Obnotec.TISIS.Machine;
 using TISIS.TspkManager;
 using Singletons;
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Obnotec.Base.Document;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Synchronization.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
@@ -35,13 +34,13 @@ using SolroTro.ServiceInterface.Commun;
 using SolroTro.ServiceInterface.Commun.Document;
 using SolroTro.ServiceInterface.Commun.Document.Generate;
 using Obnotec.TISIS.Document.DocumentFeatures;
-using ISIS.ISOAnalyzer.Data.Model;
 using ISOTextEditor.Errors;
 using ISOTextEditor;
 using System.Collections.ObjectModel;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
+    using Machine = Obnotec.TISIS.MachineBackend.Data.MachineDataBase.Machine;
     public partial class DocumentGenerator
     {
 

@@ -10,12 +10,9 @@ using Obnotec.DNCLib.DNCEvents;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.ISO.Parser;
 using Obnotec.DNCLib.TIWX.Data;
-using Obnotec.TISIS.Base.Controls;
 using Obnotec.TISIS.Database.ArticleRules;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.DNCConstants;
-using Obnotec.TISIS.EventLogger;
-using Obnotec.TISIS.Resources.Localization;
 using Obnotec.TISIS.Service;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures

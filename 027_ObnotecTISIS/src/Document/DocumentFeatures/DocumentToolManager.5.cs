@@ -11,7 +11,6 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
     using Obnotec.TISIS.Database;
     using Obnotec.TISIS.Database.Model;
     using Obnotec.TISIS.Localization.UI;
-    using Obnotec.SolroTro.Client.Exception;
 
     public partial class DocumentToolManager
     {

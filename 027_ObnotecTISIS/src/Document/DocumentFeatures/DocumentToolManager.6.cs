@@ -5,7 +5,6 @@ using System.Reflection;
 using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
-using Obnotec.TISIS.Extensions;
 using Obnotec.TISIS.Infrastructure.Tools;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Views.Tools.ToolNumberEdition;
@@ -14,7 +13,6 @@ using System.Windows;
 using ISOTextEditor;
 using ISOTextEditor.Data;
 using System.Text;
-using Obnotec.TISIS.Document.DocumentFeatures.Data;
 using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures

@@ -7,7 +7,6 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
     using Singletons;
     using Obnotec.DNCLib.Part.Data;
     using Obnotec.TISIS.Common.DAL.Configurations;
-    using Obnotec.TISIS.Interfaces;
     using Obnotec.TISIS.Views.Tools.ToolCycleLaunching;
     using Obnotec.TISIS.Views.Tools.ToolNumberEdition;
 

@@ -6,13 +6,11 @@ using Jace;
 using Singletons;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.Logging.LogEngine.Interfaces;
-using Obnotec.TISIS.Base.Managers;
 using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.Service.Exceptions;
 using Obnotec.TISIS.Service.Managers;
-using Obnotec.TISIS.TspkManager;
 using Obnotec.TISIS.Views.Tools.ToolNumberEdition;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures

@@ -9,6 +9,7 @@ using ISOTextEditor.Data;
 using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 using Obnotec.ISIS.ISOAnalyzer.Data.Exceptions;
 using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;

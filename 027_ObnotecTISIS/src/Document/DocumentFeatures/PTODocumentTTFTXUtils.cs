@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.TTFTX.Data;
-using Obnotec.TISIS.Definitions;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.ProgramingError;
 

@@ -8,14 +8,15 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 	using Obnotec.DNCLib.Part.PTO.Parser;
 	using Obnotec.TISIS.Common;
 	using Obnotec.TISIS.CommandManager;
-	using Obnotec.TISIS.Document.Base;
 	using Obnotec.TISIS.Templates;
 	using System.Collections.Generic;
 	using System.IO;
 	using System.Linq;
 	using System.Text.RegularExpressions;
+	using ProgramSuccessionLinks = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLinks;
+	using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 
-	public class PTOTemplateManager
+	public partial class PTOTemplateManager
     {
 		#region Fields
 
@@ -212,7 +213,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 				item.Value.IsFromTemplate = false;
 				if (templatevariables.ContainsKey(item.Key))
 				{
-					templatevariables[item.Key].Value = item.Value.Value;
+					templatevariables[item.Key].SetValue(item.Value.Value);
 					templatevariables[item.Key].IsReadOnly = item.Value.IsReadOnly;
 				}
 				else

@@ -7,7 +7,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows;
 using Obnotec.TISIS.Controls.SubProgram;
-using Obnotec.TISIS.Globalization;
 using Microsoft.Win32;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
@@ -46,7 +45,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
             {
                 _SubProgramDocument.Number = number;
                 _SubProgramDocument.Comment = comment;
-                _SubProgramDocument.Path = channel;
+                _SubProgramDocument.Channel = channel;
                 _SubProgramDocument.IsoCode = isoCode;
                 return true;
             }
@@ -108,7 +107,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 
             dialog.SubProgramNr = subProgramDocument.Number;
             dialog.Comment = subProgramDocument.Comment;
-            dialog.Channel = subProgramDocument.Path;
+            dialog.Channel = subProgramDocument.Channel;
             dialog.IsoCode = subProgramDocument.IsoCode;
 
             if (dialog.ShowDialog() == true)

@@ -1,4 +1,4 @@
-using ISOTextEditor.ProgramEditor;
+using static ISOTextEditor.ProgramEditor;
 using MeldeRix.Extensions;
 using System;
 using System.Collections.Generic;
@@ -19,6 +19,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Tool;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using AxisPosition = TISIS.Generator.Data.AxisPosition;
+using ISOTextEditor;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {

@@ -14,6 +14,7 @@ using System.Runtime.CompilerServices;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
+using AxisPosition = TISIS.Generator.Data.AxisPosition;
 
 namespace Obnotec.TISIS.Document.ViewModel
 {
@@ -22,7 +23,7 @@ namespace Obnotec.TISIS.Document.ViewModel
     /// time-indexed movement, action, feed, tool and M code data, and the energy figures. It tells
     /// bound views about changes through INotifyPropertyChanged.
     /// </summary>
-    public class ProgramViewModel : INotifyPropertyChanged
+    public partial class ProgramViewModel : INotifyPropertyChanged
     {
         /// <summary>
         /// Every dictionary except PositionsByTimes starts empty rather than null, so readers can

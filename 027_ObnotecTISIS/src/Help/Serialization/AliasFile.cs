@@ -17,6 +17,10 @@ namespace Obnotec.TISIS.Help.Serialization
 
         [XmlAttribute]
         public string ResolvedId { get; set; }
+
+        /// <summary>The entry's help topic identifier (ResolvedId).</summary>
+        [XmlIgnore]
+        public string Ident { get { return ResolvedId; } set { ResolvedId = value; } }
     }
 
 
@@ -29,5 +33,9 @@ namespace Obnotec.TISIS.Help.Serialization
     {
         [XmlElement(ElementName = "Map")]
         public List<AliasEntry> Entries { get; set; }
+
+        /// <summary>The alias entries (Entries); a file without entries reads as an empty list.</summary>
+        [XmlIgnore]
+        public List<AliasEntry> Alias { get { return Entries ?? new List<AliasEntry>(); } }
     }
 }

@@ -6,6 +6,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using TISIS.Localization;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {

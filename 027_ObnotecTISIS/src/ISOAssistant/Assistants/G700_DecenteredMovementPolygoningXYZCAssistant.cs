@@ -8,6 +8,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Machine;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Instructions;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {

@@ -3,7 +3,6 @@ using ISOTextEditor;
 using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.ISOAssistant.Common;
 using Obnotec.TISIS.Localization.UILanguage;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants

@@ -3,19 +3,13 @@ using System.Linq;
 using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.Base.Common;
-using Obnotec.TISIS.Base.Enum;
-using Obnotec.TISIS.Base.Extensions;
-using Obnotec.TISIS.Base.Localization;
-using Obnotec.TISIS.Base.Utilities;
-using Obnotec.TISIS.ISOAssistant.Assistants.Parameters;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
     /// <summary>
     /// Assistant for tool indexing for G903
     /// </summary>
-    public class G903_ToolIndexingAssistant : ISOAssistantBase
+    public partial class G903_ToolIndexingAssistant : ISOAssistantBase
     {
         #region Constructors
 

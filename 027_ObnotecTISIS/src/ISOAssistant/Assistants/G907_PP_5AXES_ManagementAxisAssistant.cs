@@ -60,7 +60,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         /// <param name="_Parameter"></param>
         /// <param name="_Value"></param>
         /// <returns></returns>
-        public override bool SetParameter(Obnotec.ISIS.ISOAnalyzer.Data.Functions.AssistantParameter _Parameter, object _Value)
+        public override bool SetParameter(AssistantParameter _Parameter, object _Value)
         {
             // The visibility rules depend on which arguments are defined, so they are reapplied
             // after every change. The result of the base call is returned unchanged.
@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         /// </summary>
         /// <param name="_Parameter"></param>
         /// <returns></returns>
-        public override bool RemoveParameter(Obnotec.ISIS.ISOAnalyzer.Data.Functions.AssistantParameter _Parameter)
+        public override bool RemoveParameter(AssistantParameter _Parameter)
         {
             // A removed axis can make the hidden axes visible again, so the display is rebuilt
             // here as well.

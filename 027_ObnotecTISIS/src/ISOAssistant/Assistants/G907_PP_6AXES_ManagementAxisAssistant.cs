@@ -10,6 +10,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using TISIS.FeaturesLogger;
 using Obnotec.TISIS.ISOAssistant.Dialogs;
 using Singletons;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {  

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Assistant for the G908 coolant block: every coolant parameter offers the same three choices,
     /// in the order empty, on, off.
     /// </summary>
-    public class G908_EvoDECO_CoolantManagementAssistant : ISOAssistantBase
+    public partial class G908_EvoDECO_CoolantManagementAssistant : ISOAssistantBase
     {
         #region Constructors
 

@@ -85,7 +85,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             // not an ejection type is set.
             oTransitionPositionPar.Visible = SFunctions.StyleVariant >= 0x330;
 
-            if (oEjectionTypePar != null && oEjectionTypePar.IsDefined())
+            if (oEjectionTypePar != null && oEjectionTypePar.IsDefined)
             {
                 oTransitionPositionPar.Visible = SFunctions.StyleVariant >= 0x330;
                 // Ejection types are matched against the localized text stored as each choice's

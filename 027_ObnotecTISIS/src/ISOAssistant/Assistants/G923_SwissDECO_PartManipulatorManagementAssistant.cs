@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Assistant for the part manipulator instruction. It supplies fixed choice lists for each
     /// argument and decides which arguments are enabled from the ones already present.
     /// </summary>
-    public class G923_SwissDECO_PartManipulatorManagementAssistant : ISOAssistantBase
+    public partial class G923_SwissDECO_PartManipulatorManagementAssistant : ISOAssistantBase
     {
         #region Constructors and Destructors
 

@@ -13,7 +13,7 @@ using ISOTextEditor;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
-	public class G935_WaveTurningAssistant : ISOAssistantBase
+	public partial class G935_WaveTurningAssistant : ISOAssistantBase
 	{
 		#region Constructor
 

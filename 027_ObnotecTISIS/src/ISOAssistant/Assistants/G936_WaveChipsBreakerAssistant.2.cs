@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Obnotec.TISIS.Generator;
 using Obnotec.TISIS.MachineBackend;
 using Singletons;
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Singletons;
-using Obnotec.TISIS.ISOAssistant.Common.ISOBase;
 using Obnotec.TISIS.ISOAssistant.ProfileApply;
 using Obnotec.TISIS.Localization.Keys;
 using Obnotec.WPF.Controls;

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// <summary>
     /// Wave chips breaker assistant
     /// </summary>
-    public class G936_WaveChipsBreakerAssistant : ISOAssistantBase
+    public partial class G936_WaveChipsBreakerAssistant : ISOAssistantBase
     {
         #region constructor
 

@@ -12,7 +12,7 @@ using Obnotec.TISIS.ISOAnalyzer;
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
     //G938, Twister + Assistant
-    public class G938_TwisterPlusAssistant : ISOAssistantBase
+    public partial class G938_TwisterPlusAssistant : ISOAssistantBase
     {
         public G938_TwisterPlusAssistant(IFunction _Function, ProgramEditor _ProgramEditor, EnumUnit _Unit, EnumFeedMode _FeedMode) : base(_Function, _ProgramEditor, _Unit, _FeedMode)
         {

@@ -6,7 +6,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
-    public class G945_EvoDECO_CleaningBackSpindleManagementAssistant : ISOAssistantBase
+    public partial class G945_EvoDECO_CleaningBackSpindleManagementAssistant : ISOAssistantBase
     {
         public G945_EvoDECO_CleaningBackSpindleManagementAssistant(IFunction _Function, ProgramEditor _ProgramEditor, DNCLib.EnumUnit _Unit, EnumFeedMode _FeedMode) :
         base(_Function, _ProgramEditor, _Unit, _FeedMode)

@@ -5,7 +5,6 @@ using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using ISOTextEditor;
 using Obnotec.ISIS.Data.Local;
-using Obnotec.Localization;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {

@@ -1,7 +1,6 @@
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
     using Obnotec.TISIS.ISOAssistant;
-    using Obnotec.TISIS.Language.Meta;
     using System.Collections.Generic;
     using System.Linq;
     using Obnotec.DNCLib;

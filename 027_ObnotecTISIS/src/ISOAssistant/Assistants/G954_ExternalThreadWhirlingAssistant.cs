@@ -7,8 +7,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.Language;
 using Obnotec.ISIS.Resources.Local;
-using Obnotec.TISIS.ISOAssistant.Data;
-using Obnotec.TISIS.ISOAssistant.Data.Models;
 using Obnotec.TISIS.ISOAssistant.Views;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants

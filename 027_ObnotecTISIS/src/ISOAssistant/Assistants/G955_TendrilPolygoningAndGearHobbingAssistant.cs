@@ -29,7 +29,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             DisplayParameters();
         }
 
-        public override bool SetParameter(Obnotec.ISIS.ISOAnalyzer.Data.AssistantParameter _Parameter, object _Value)
+        public override bool SetParameter(AssistantParameter _Parameter, object _Value)
         {
             // The display is refreshed after the base call, so visibility follows the value just
             // written.
@@ -38,7 +38,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             return b;
         }
 
-        public override bool RemoveParameter(Obnotec.ISIS.ISOAnalyzer.Data.AssistantParameter _Parameter)
+        public override bool RemoveParameter(AssistantParameter _Parameter)
         {
             // Removing an argument clears its set state, so the display is refreshed to hide it
             // where the mode shows only set arguments.

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
  using Obnotec.DNCLib;
  using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
  using ISOTextEditor;
- public class G962_HexaLobeMillingCycleAssistant : ISOAssistantBase
+ public partial class G962_HexaLobeMillingCycleAssistant : ISOAssistantBase
  {
   public G962_HexaLobeMillingCycleAssistant(IFunction _Function, ProgramEditor _ProgramEditor, EnumUnit _Unit, EnumFeedMode _FeedMode)
    : base(_Function, _ProgramEditor, _Unit, _FeedMode)

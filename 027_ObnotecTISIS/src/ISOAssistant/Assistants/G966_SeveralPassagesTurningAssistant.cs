@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 
     using ISOTextEditor;
 
-    public class G966_SeveralPassagesTurningAssistant : ISOAssistantBase
+    public partial class G966_SeveralPassagesTurningAssistant : ISOAssistantBase
     {
         /// <summary>
         /// The three choice lists are filled before the function's values are loaded, so those

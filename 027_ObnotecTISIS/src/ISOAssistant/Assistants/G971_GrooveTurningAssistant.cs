@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Groove turning assistant
     /// </summary>
     /// <seealso cref="Obnotec.TISIS.ISOAssistant.Assistants.ISOAssistantBase" />
-    public class G971_GrooveTurningAssistant : ISOAssistantBase
+    public partial class G971_GrooveTurningAssistant : ISOAssistantBase
     {
         #region Constructors and Destructor
 

@@ -8,6 +8,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 	using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 	using System.Linq;
 	using Obnotec.TISIS.Localization;
+	using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 	/// <summary>
 	/// Class assistant for G972

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Engraving assistant for the alphabetical engraving cycle. It builds on ISOAssistantBase, and
     /// Parameters comes from that base class.
     /// </summary>
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         #region Protected Methods
         /// <summary>

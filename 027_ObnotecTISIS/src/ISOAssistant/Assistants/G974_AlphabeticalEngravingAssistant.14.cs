@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 /// Assistant for the G974 engraving cycle; this part only fills the choice list of the thirteenth
 /// letter parameter.
 /// </summary>
-public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
 {
   #region Helper
 

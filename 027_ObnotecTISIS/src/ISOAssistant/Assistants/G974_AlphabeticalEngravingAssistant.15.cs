@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Assistant that generates engraving programs for alphabetical lettering on turned parts, with
     /// one parameter per character position.
     /// </summary>
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         /// <summary>
         /// Builds the fixed list of choices for the fourteenth character position, each with the

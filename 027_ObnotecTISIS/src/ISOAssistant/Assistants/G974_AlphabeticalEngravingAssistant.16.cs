@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// <summary>
     /// Engraving wizard step that supplies letter choices for an engraving parameter.
     /// </summary>
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         /// <summary>
         /// Fills the choices of the engraving parameter keyed "exp36" with one empty entry followed

@@ -5,11 +5,10 @@ using Singletons;
 using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.ISOAssistant.Windows;
-using Obnotec.TISIS.TspkManager.TspkCommands;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         #region Metode protejate
 

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Assistant step for engraving letters; each SetLetterN method fills the option list of one
     /// letter parameter.
     /// </summary>
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         /// <summary>
         /// Replaces the option list of the parameter titled "Letter17" with a blank entry followed
@@ -185,7 +185,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                 // The whole collection is replaced rather than edited in place. Anything holding
                 // the old collection keeps the old options, and the list is rebuilt from scratch
                 // on every call.
-                asspLetra12.Values = new ObservableCollection<AssistantParameterValue>(letras);
+                asspLetra12.Values = new List<AssistantParameterValue>(letras);
 
             }
         }

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.TISIS.Common;
-using Obnotec.TISIS.Global;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
     /// <summary>
     /// Asistente para el codigo G974 (Alphabetical Engraving).
     /// </summary>
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         /// <summary>
         /// Action for the SetLetter19 ISO value

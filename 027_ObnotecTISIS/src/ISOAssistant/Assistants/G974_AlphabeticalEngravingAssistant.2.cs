@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Singletons;
 using Obnotec.TISIS.GEF.Model.Shapes;
-using Obnotec.TISIS.ISO.Model.Core;
 using Obnotec.TISIS.ISOAssistant.ISOAssistantEditor;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.MachineBackend;

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 	/// Engraving assistant for machine programs whose letter setting is filled with localized
 	/// choices.
 	/// </summary>
-	public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+	public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
 	{
 		/// <summary>
 		/// Builds the choices for the letter-selection setting: one blank entry followed by

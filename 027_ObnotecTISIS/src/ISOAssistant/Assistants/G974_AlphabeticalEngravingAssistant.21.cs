@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Singletons;
-using Obnotec.TISIS.ISOAssistant.Helpers;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
@@ -10,7 +9,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Assistant for the G974 alphabetical engraving cycle; only the choice list of the Letter21
     /// parameter is filled here.
     /// </summary>
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         /// <summary>
         /// Each entry pairs the code value written into the program with the text shown to the

@@ -9,13 +9,14 @@ using Obnotec.TISIS.Services;
 using Obnotec.TISIS.TemplateTranslation;
 using System.Collections.Generic;
 using System.Linq;
+using Localizer = Obnotec.TISIS.Localization.LocalizationManager;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
     /// <summary>
     ///   Assistant for G974 that generates alphabetical engraving.
     /// </summary>
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         /// <summary>
         ///   Set the letter.

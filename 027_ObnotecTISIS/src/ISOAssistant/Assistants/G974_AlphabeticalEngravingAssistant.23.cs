@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Controls;
 using Obnotec.TISIS.ISOAssistant.Assistants.ParametersControls;
 using Obnotec.TISIS.ISOAssistant.ControlsExtentions;
-using Obnotec.TISIS.ISOAssistant.Data;
 using Obnotec.TISIS.ISOAssistant.InfoPanel;
 
 #endregion

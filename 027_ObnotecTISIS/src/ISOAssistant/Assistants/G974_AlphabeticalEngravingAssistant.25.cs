@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         /// <summary>
         /// Fills one character slot of the engraving text with its fixed list of choices: a blank,

@@ -14,8 +14,6 @@ using Obnotec.TISIS.MachineBackend.Wrapper;
 using Obnotec.TISIS.FeaturesLogger;
 using Obnotec.TISIS.ISOAssistant.Enums;
 using Obnotec.TISIS.ISOAssistant.Definition;
-using Obnotec.TISIS.ISOAssistant.Helpers;
-using Obnotec.TISIS.Spindle;
 using System.Linq.Expressions;
 using Obnotec.TISIS.MachineBackend.Commands.Variables;
 using Obnotec.TISIS.MachineBackend.Commands.DataBlocs;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Singletons;
-using Obnotec.TISIS.ISOAssistant.Common;
 using Obnotec.TISIS.ISOAssistant.Models;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants

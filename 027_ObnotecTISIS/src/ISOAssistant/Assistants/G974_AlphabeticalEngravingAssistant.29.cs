@@ -21,8 +21,6 @@ using Obnotec.TISIS.Service.Database;
 using TISIS.MachineBackend.Access.WinINI.Interfaces;
 using Obnotec.TISIS.UserRight;
 using Obnotec.TISIS.Controls;
-using Obnotec.TISIS.ISOAssistant.Helpers.ProgramCodeFinder;
-using Obnotec.TISIS.ISOAssistant.Data;
 using TISIS.MachineBackend.Data.INIDataStructures;
 using TISIS.FeaturesLogger;
 using Obnotec.EventLogger.MachineCodeMonitoringData.DataContracts.BasicData;

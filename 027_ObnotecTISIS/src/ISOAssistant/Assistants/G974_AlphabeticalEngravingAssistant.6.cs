@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Obnotec.ISOAssistant.Integration;
-using Obnotec.ISOAssistant.Integration.DataItems;
-using Obnotec.ISOAssistant.Integration.Saved;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.ISOMachine.Integration.Base;
 using Obnotec.TISIS.Machine.Integration.Machine;

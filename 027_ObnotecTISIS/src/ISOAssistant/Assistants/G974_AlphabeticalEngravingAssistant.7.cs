@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// This engraving assistant supplies the list of selectable characters for the "#char6"
     /// parameter.
     /// </summary>
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {        
         /// <summary>
         /// Builds the pick list for the sixth engraving character. It offers a blank entry, a space

@@ -6,7 +6,7 @@ using TISIS.Localization;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
 
         protected void SetLetter8()

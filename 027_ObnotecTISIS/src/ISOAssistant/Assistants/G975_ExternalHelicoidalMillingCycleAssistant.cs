@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// <summary>
     /// Class which handle the parameters of the G975 2nd type cycle
     /// </summary>
-    public class G975_ExternalHelicoidalMillingCycleAssistant : ISOAssistantBase
+    public partial class G975_ExternalHelicoidalMillingCycleAssistant : ISOAssistantBase
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="G975_ExternalHelicoidalMillingCycleAssistant"/> class.

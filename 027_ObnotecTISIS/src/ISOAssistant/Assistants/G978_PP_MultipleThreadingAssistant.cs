@@ -4,10 +4,8 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Expressions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.ISOAssistant.Data.Functions;
 using ISOTextEditor;
 using Obnotec.DNCLib;
-using Obnotec.ISOAssistant.Data.Assistants;
 using Obnotec.ISIS.ISOAnalyzer.Data.Macros;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants

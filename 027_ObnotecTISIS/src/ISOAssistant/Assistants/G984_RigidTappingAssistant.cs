@@ -56,24 +56,24 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             // is editable only when ALSD has a value, except ZD, which always is.
             if (lZDChip != null && lZDChip.Checked)
             {
-                lZDraChip.Modifiable    = lALSDChip.HasValue();
-                lLRevertChip.Modifiable = lALSDChip.HasValue();
+                lZDraChip.Modifiable    = lALSDChip.HasValue;
+                lLRevertChip.Modifiable = lALSDChip.HasValue;
             }
             else if (lZDraChip != null && lZDraChip.Checked)
             {
                 lZDChip.Modifiable      = true;
-                lLRevertChip.Modifiable = lALSDChip.HasValue();
+                lLRevertChip.Modifiable = lALSDChip.HasValue;
             }
             else if (lLRevertChip != null && lLRevertChip.Checked)
             {
                 lZDChip.Modifiable  = true;
-                lZDraChip.Modifiable = lALSDChip.HasValue();
+                lZDraChip.Modifiable = lALSDChip.HasValue;
             }
             else
             {
                 lZDChip.Modifiable = true;
                 lZDraChip.Modifiable = true;
-                lLRevertChip.Modifiable = lALSDChip.HasValue();
+                lLRevertChip.Modifiable = lALSDChip.HasValue;
             }
 
             // A checked DIR locks ALSD; otherwise ALSD is always editable.

@@ -4,7 +4,6 @@ using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using ISOTextEditor;
 using Obnotec.ISIS.Data.Local;
-using Obnotec.Localization;
 using Obnotec.ISIS.CommandManager;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants

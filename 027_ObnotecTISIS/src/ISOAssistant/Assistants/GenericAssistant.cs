@@ -5,6 +5,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using ISOTextEditor;
 using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {

@@ -5,17 +5,14 @@ using System.Windows;
 using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.ISOAssistant.Events;
 using Obnotec.TISIS.ISOAssistant.Validator;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Localization.Definitions;
-using Obnotec.TISIS.UserRights;
 using SolroTro.ServiceInterface.Definition;
-using static Global.Global;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
-    public class HexaLobeMillingFunctionAssistant : ISOAssistantBase
+    public partial class HexaLobeMillingFunctionAssistant : ISOAssistantBase
     {
         #region Constructor / Destructor
 

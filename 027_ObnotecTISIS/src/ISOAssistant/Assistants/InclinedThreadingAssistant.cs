@@ -6,6 +6,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Instructions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
@@ -13,7 +14,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Unlike the polygoning assistant, this assistant does not override SetParameter, so changing
     /// a parameter does not refresh any display flags here.
     /// </summary>
-    public class InclinedThreadingAssistant : ISOAssistantBase
+    public partial class InclinedThreadingAssistant : ISOAssistantBase
     {
         public InclinedThreadingAssistant(IFunction _Function, ProgramEditor _ProgramEditor, EnumUnit _Unit, EnumFeedMode _FeedMode) : 
             base(_Function, _ProgramEditor, _Unit, _FeedMode)

@@ -27,15 +27,15 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 
                 AssistantParameterValue _AssistantParameterValue = new AssistantParameterValue();
 
-                _AssistantParameterValue.Value( TISIS.Localization.Location.UI.STR_WORK_GUIDE_BUSH);
-                _AssistantParameterValue.RealValue(TISIS.Localization.Location.UI.STR_WORK_GUIDE_BUSH);
+                _AssistantParameterValue.Value = TISIS.Localization.Location.UI.STR_WORK_GUIDE_BUSH;
+                _AssistantParameterValue.RealValue = TISIS.Localization.Location.UI.STR_WORK_GUIDE_BUSH;
                 
                 _Values.Add(_AssistantParameterValue);
 
                 _AssistantParameterValue = new AssistantParameterValue();
 
-                _AssistantParameterValue.Value(TISIS.Localization.Location.UI.STR_WORK_AUXILIAR_GUIDE_BUSH);
-                _AssistantParameterValue.RealValue(TISIS.Localization.Location.UI.STR_WORK_AUXILIAR_GUIDE_BUSH);
+                _AssistantParameterValue.Value = TISIS.Localization.Location.UI.STR_WORK_AUXILIAR_GUIDE_BUSH;
+                _AssistantParameterValue.RealValue = TISIS.Localization.Location.UI.STR_WORK_AUXILIAR_GUIDE_BUSH;
 
                 _Values.Add(_AssistantParameterValue);
 

@@ -30,15 +30,15 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 
                 // Display text and stored value are the same localized string, so the stored value
                 // follows the UI language.
-                _AssistantParameterValue.Value(TISIS.Localization.Location.UI.STR_WORK_PIECE);
-                _AssistantParameterValue.RealValue(TISIS.Localization.Location.UI.STR_WORK_PIECE);
+                _AssistantParameterValue.Value = TISIS.Localization.Location.UI.STR_WORK_PIECE;
+                _AssistantParameterValue.RealValue = TISIS.Localization.Location.UI.STR_WORK_PIECE;
                 
                 _Values.Add(_AssistantParameterValue);
 
                 _AssistantParameterValue = new AssistantParameterValue();
 
-                _AssistantParameterValue.Value( TISIS.Localization.Location.UI.STR_TUBE_OF_RESINE);
-                _AssistantParameterValue.RealValue(TISIS.Localization.Location.UI.STR_TUBE_OF_RESINE);
+                _AssistantParameterValue.Value = TISIS.Localization.Location.UI.STR_TUBE_OF_RESINE;
+                _AssistantParameterValue.RealValue = TISIS.Localization.Location.UI.STR_TUBE_OF_RESINE;
                 
                 _Values.Add(_AssistantParameterValue);
 
@@ -58,15 +58,15 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 
                 AssistantParameterValue _AssistantParameterValue = new AssistantParameterValue();
 
-                _AssistantParameterValue.Value(TISIS.Localization.Location.UI.STR_WORK_PIECE);
-                _AssistantParameterValue.RealValue(TISIS.Localization.Location.UI.STR_WORK_PIECE);
+                _AssistantParameterValue.Value = TISIS.Localization.Location.UI.STR_WORK_PIECE;
+                _AssistantParameterValue.RealValue = TISIS.Localization.Location.UI.STR_WORK_PIECE;
 
                 _Values.Add(_AssistantParameterValue);
 
                 _AssistantParameterValue = new AssistantParameterValue();
 
-                _AssistantParameterValue.Value(TISIS.Localization.Location.UI.STR_TUBE_OF_RESINE);
-                _AssistantParameterValue.RealValue(TISIS.Localization.Location.UI.STR_TUBE_OF_RESINE);
+                _AssistantParameterValue.Value = TISIS.Localization.Location.UI.STR_TUBE_OF_RESINE;
+                _AssistantParameterValue.RealValue = TISIS.Localization.Location.UI.STR_TUBE_OF_RESINE;
 
                 _Values.Add(_AssistantParameterValue);
 

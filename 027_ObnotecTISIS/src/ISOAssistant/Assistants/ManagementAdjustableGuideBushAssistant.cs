@@ -35,22 +35,22 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 
                 AssistantParameterValue _AssistantParameterValue = new AssistantParameterValue();
 
-                _AssistantParameterValue.Value( TISIS.Localization.Location.UI.STR_NOT_ADJUSTABLE_GUIDE_BUSH) ;
-                _AssistantParameterValue.RealValue(TISIS.Localization.Location.UI.STR_NOT_ADJUSTABLE_GUIDE_BUSH);
+                _AssistantParameterValue.Value = TISIS.Localization.Location.UI.STR_NOT_ADJUSTABLE_GUIDE_BUSH;
+                _AssistantParameterValue.RealValue = TISIS.Localization.Location.UI.STR_NOT_ADJUSTABLE_GUIDE_BUSH;
                 
                 _Values.Add(_AssistantParameterValue);
 
                 _AssistantParameterValue = new AssistantParameterValue();
 
-                _AssistantParameterValue.Value( TISIS.Localization.Location.UI.STR_MIXED_PALET_WITH_MEASURE_TO_ADJUST);
-                _AssistantParameterValue.RealValue(TISIS.Localization.Location.UI.STR_MIXED_PALET_WITH_MEASURE_TO_ADJUST);
+                _AssistantParameterValue.Value = TISIS.Localization.Location.UI.STR_MIXED_PALET_WITH_MEASURE_TO_ADJUST;
+                _AssistantParameterValue.RealValue = TISIS.Localization.Location.UI.STR_MIXED_PALET_WITH_MEASURE_TO_ADJUST;
                 
                 _Values.Add(_AssistantParameterValue);
 
                 _AssistantParameterValue = new AssistantParameterValue();
 
-                _AssistantParameterValue.Value(TISIS.Localization.Location.UI.STR_WORK_AUXILIAR_GUIDE_BUSH);
-                _AssistantParameterValue.RealValue(TISIS.Localization.Location.UI.STR_WORK_AUXILIAR_GUIDE_BUSH);
+                _AssistantParameterValue.Value = TISIS.Localization.Location.UI.STR_WORK_AUXILIAR_GUIDE_BUSH;
+                _AssistantParameterValue.RealValue = TISIS.Localization.Location.UI.STR_WORK_AUXILIAR_GUIDE_BUSH;
 
                 _Values.Add(_AssistantParameterValue);
 

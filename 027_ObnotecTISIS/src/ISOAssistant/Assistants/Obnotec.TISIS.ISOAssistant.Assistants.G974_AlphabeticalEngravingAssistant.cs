@@ -15,12 +15,11 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     using Obnotec.TISIS.ISOAnalyzer.Enums;
     using Obnotec.TISIS.MachineBackend;
     using Obnotec.TISIS.MachineBackend.Core.Machining.Tools;
-    using Obnotec.TISIS.TspkManager;
     /// <summary>
     /// Assistant for the alphabetical engraving cycle; each character position of the engraved text
     /// is a separate parameter with its own choice list.
     /// </summary>
-    public class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
+    public partial class G974_AlphabeticalEngravingAssistant : ISOAssistantBase
     {
         /// <summary>
         /// Fills the choice list of the "Letter18" parameter; if no parameter with that name

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Assistant for oscillating chip breaking: offers preset choices for the feed and dwell
     /// parameters, then links itself to the function and editor and loads saved values.
     /// </summary>
-    public class OscillationChipsBreakerAssistant : ISOAssistantBase
+    public partial class OscillationChipsBreakerAssistant : ISOAssistantBase
     {
         public OscillationChipsBreakerAssistant(ISIS.ISOAnalyzer.Data.Functions.IFunction _Function, ISOTextEditor.ProgramEditor _ProgramEditor, Obnotec.DNCLib.EnumUnit _Unit, Obnotec.ISIS.ISOAnalyzer.Data.Movements.EnumFeedMode _FeedMode)
             : base(_Function, _ProgramEditor, _Unit, _FeedMode)
@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             InitMinMaxTime();
             SetupAssistant.SetupAssistant.SetupASistant(this, _Function, _ProgramEditor);
             // Runs last so loaded values are applied onto the already initialised parameters.
-            LoadParameters.LoadParameters.LoadAssistantParameters(this);
+            global::Obnotec.TISIS.ISOAssistant.LoadParameters.LoadParameters.LoadAssistantParameters(this);
         }
         // Construct 1er paramêtre vitesse d'avance.
         private void InitFirstFeed()
@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                 var values = new System.Collections.Generic.List<AssistantParameterValue>();
                 var value = new AssistantParameterValue();
                 value.Value = "F0.3";
-                value.Description = Obnotec.TISIS.ISOAssistant.Assistants.LocalizationManager.ResourceManager.GetString("LBL_FRONTLEFT96");
+                value.Description = Obnotec.TISIS.Localization.LocalizationManager.ResourceManager.GetString("LBL_FRONTLEFT96");
                 values.Add(value);
                 var value2 = new AssistantParameterValue();
                 value2.Value = "";
@@ -59,11 +59,11 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                 values.Add(valueEmpty);
                 var value = new AssistantParameterValue();
                 value.Value = "G04 X0.3";
-                value.Description = Obnotec.TISIS.ISOAssistant.Assistants.LocalizationManager.ResourceManager.GetString("LBL_FRONTLEFT60");
+                value.Description = Obnotec.TISIS.Localization.LocalizationManager.ResourceManager.GetString("LBL_FRONTLEFT60");
                 values.Add(value);
                 var value2 = new AssistantParameterValue();
                 value2.Value = "G04 X0.1";
-                value2.Description = Obnotec.TISIS.ISOAssistant.Assistants.LocalizationManager.ResourceManager.GetString("LBL_FRONTLEFT62");
+                value2.Description = Obnotec.TISIS.Localization.LocalizationManager.ResourceManager.GetString("LBL_FRONTLEFT62");
                 values.Add(value2);
                 param.Values = values;
             }

@@ -6,6 +6,7 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Assistants;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {

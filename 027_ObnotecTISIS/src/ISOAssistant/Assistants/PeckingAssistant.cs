@@ -4,7 +4,6 @@ using ISOTextEditor;
 using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.ISOAssistant.Common;
 using Obnotec.TISIS.ISOAssistant.Wizard;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants

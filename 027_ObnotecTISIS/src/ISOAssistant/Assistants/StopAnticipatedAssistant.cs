@@ -7,6 +7,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using TISIS.Localization;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
@@ -14,7 +15,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 	///  Anticipate the program stop in turning.
 	///   This mode anticipates a change of block before performing a stop after a number of blocks.
 	/// </summary>
-	public class StopAnticipatedAssistant : ISOAssistantBase
+	public partial class StopAnticipatedAssistant : ISOAssistantBase
 	{
 		#region Constructor
 

@@ -6,8 +6,8 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using ISOTextEditor;
 using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.LocalizationService;
 using Singletons;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {

@@ -6,8 +6,8 @@ using ISOTextEditor;
 using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Machines;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.LocalizationService;
 using Singletons;
+using EnumUnit = Obnotec.DNCLib.EnumUnit;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     /// Base for element assistants. It supplies option lists that subclasses can override, and each
     /// list is built only when its parameter exists.
     /// </summary>
-    public abstract class VariableInitializationElementAssistant : ISOAssistantBase
+    public abstract partial class VariableInitializationElementAssistant : ISOAssistantBase
     {
         protected VariableInitializationElementAssistant(IFunction _Function, ProgramEditor _ProgramEditor, EnumUnit _Unit, EnumFeedMode _FeedMode) : base(_Function, _ProgramEditor, _Unit, _FeedMode)
         {

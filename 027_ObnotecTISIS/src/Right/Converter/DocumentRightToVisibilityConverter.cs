@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Data;
 
 using Obnotec.TISIS.Right;
-using Obnotec.TISIS.Resources;
 using Obnotec.TISIS.Document;
 
 namespace Obnotec.TISIS.Right.Converter
@@ -34,7 +33,7 @@ namespace Obnotec.TISIS.Right.Converter
                 // The parameter must be an EnumApplicationOption value; any other type makes this
                 // cast throw.
                 EnumApplicationOption option = (EnumApplicationOption)parameter;
-                return AccessRight.IsEnableOption(value as DocumentBase,option) ? Visibility.Visible : Visibility.Collapsed;
+                return RightManager.GetDocumentOption(value as DocumentBase,option) ? Visibility.Visible : Visibility.Collapsed;
             }
             else
             {

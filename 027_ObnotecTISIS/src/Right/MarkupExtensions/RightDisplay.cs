@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Markup;
 using System.Windows.Threading;
 
-using Obnotec.TISIS.Language;
 
 namespace Obnotec.TISIS.Right.MarkupExtensions
 {
@@ -103,7 +102,7 @@ namespace Obnotec.TISIS.Right.MarkupExtensions
                             if (!bDocumentReady)
                             {
                                 bDocumentReady = true;
-                                AccessRight.OptionsChanged += OnRenderChange;
+                                RightManager.RightChanged += OnRenderChange;
                             }
                         }
                     }
@@ -111,7 +110,7 @@ namespace Obnotec.TISIS.Right.MarkupExtensions
             }
             // Visible when the option's enabled state equals VisibleWhenRightEnabled, e.g. option
             // disabled and flag false gives Visible.
-            return AccessRight.Instance.IsEnableOption(Option) == VisibleWhenRightEnabled ? Visibility.Visible : Visibility.Collapsed;
+            return RightManager.GetApplicationOption(Option) == VisibleWhenRightEnabled ? Visibility.Visible : Visibility.Collapsed;
         }
 
         private void OnRenderChange(object sender, EventArgs e)
@@ -133,7 +132,7 @@ namespace Obnotec.TISIS.Right.MarkupExtensions
                 if (key.IsAlive)
                 {
                     Visibility visibility;
-                    visibility = AccessRight.Instance.IsEnableOption(Option) == VisibleWhenRightEnabled ? Visibility.Visible : Visibility.Collapsed;
+                    visibility = RightManager.GetApplicationOption(Option) == VisibleWhenRightEnabled ? Visibility.Visible : Visibility.Collapsed;
                     if (value is DependencyProperty dependencyProperty)
                     {
                         if (key.Target is DependencyObject)
@@ -177,7 +176,7 @@ namespace Obnotec.TISIS.Right.MarkupExtensions
             // instance.
             if (collection.Count == 0)
             {
-                AccessRight.OptionsChanged -= OnRenderChange;
+                RightManager.RightChanged -= OnRenderChange;
             }
         }
     }

@@ -8,7 +8,6 @@ using Obnotec.DNCLib;
 using Obnotec.TISIS.Controls.SupportManagement;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
-using Obnotec.TISIS.Language;
 using Obnotec.TISIS.Service;
 using Obnotec.TISIS.Common;
 using Obnotec.TISIS.Common.PathConfiguration;

@@ -71,7 +71,7 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
                 // in the same form as the paths of imported packages.
                 var changedFile = string.Concat(path, StringResources.ReadInternedString(38540), e.Name);
                 var ret = new global::TISIS.TspkManager.TspkManagerResult();
-                HelperFunctions.ImportPkgAndUpdate(changedFile, ret, Package.Model.EnumTspkType.None, UserPreference.LanguageDic);
+                HelperFunctions.ImportPkgAndUpdate(changedFile, ret, Package.Model.EnumTspkType.Undefined, UserPreference.LanguageDic);
                 foreach (var group in ret.NewPackages)
                 {
                     var groupName = group.Key;
@@ -122,7 +122,7 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
             {
                 var changedFile = string.Concat(path, StringResources.ReadInternedString(38540), e.Name);
                 var ret = new global::TISIS.TspkManager.TspkManagerResult();
-                HelperFunctions.ImportPkgAndUpdate(changedFile, ret, Package.Model.EnumTspkType.None, UserPreference.LanguageDic);
+                HelperFunctions.ImportPkgAndUpdate(changedFile, ret, Package.Model.EnumTspkType.Undefined, UserPreference.LanguageDic);
                 foreach (var group in ret.NewPackages)
                 {
                     var groupName = group.Key;

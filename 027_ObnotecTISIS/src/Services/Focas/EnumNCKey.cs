@@ -21,6 +21,12 @@ namespace Obnotec.TISIS.Services.Focas
         INSERT = 148,
         DELETE = 149,
         ALTER = 150,
-        CAN = 134
+        CAN = 134,
+
+        /// <summary>
+        /// Keys NCController and SDFMainView send whose codes are not in the source: 0 presses no key.
+        /// </summary>
+        ReturnToMDI = 0,
+        MD_PA = 0
     }
 }

@@ -14,12 +14,16 @@ using Obnotec.TISIS.Services.Focas.Data;
 using Obnotec.TISIS.Services.Focas.Features;
 using Obnotec.TISIS.Services.Focas.Properties;
 using Obnotec.TISIS.Views.Pilot.SDFView;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using EnumNCMode = SolroTro.ServiceInterface.DataModel.MachineInfos.EnumNCMode;
+using EnumMachineType = SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType;
+using Localizer = Obnotec.TISIS.Localization.LocalizationManager;
 
 namespace Obnotec.TISIS.Services.Focas
 {
+    using Resources = Obnotec.TISIS.Services.Focas.Properties.Resources;
+
     /// <summary>The NC controller</summary>
-    public class NCController : INotifyPropertyChanged
+    public partial class NCController : INotifyPropertyChanged
     {
         private MachineInfoPollingService m_MachineInfoService;
         private PartProgramLoader m_NCTransferService;
@@ -27,7 +31,7 @@ namespace Obnotec.TISIS.Services.Focas
         private ProgramListFeature m_ProgramListFeature;
         private MainViewModel m_MainViewModel;
         private EnumNCMode m_NCMode;
-        private EnumMachineType m_MachineType;
+        internal EnumMachineType m_MachineType;
         private NCConfiguration m_NCConfiguration;
         private int m_MachineID;
         private string m_SelectedProgram;

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.Services.Focas
     /// from the further ones in Controllers, and raises PropertyChanged so the user interface
     /// follows changes.
     /// </summary>
-    public class NCControllerService : IService, INotifyPropertyChanged
+    public partial class NCControllerService : IService, INotifyPropertyChanged
     {
         #region Variables Member
 

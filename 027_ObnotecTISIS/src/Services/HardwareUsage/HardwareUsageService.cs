@@ -5,8 +5,6 @@ using System.Threading;
 using Obnotec.TISIS.Service;
 using System.Management;
 using System.Diagnostics;
-using Obnotec.Monitoring.Data.DBAccess;
-using Obnotec.Monitoring.Service;
 
 namespace Obnotec.TISIS.Services.HardwareUsage
 {

@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.Services.RSSFeed
     /// Feed kept in sync with a syndication source: web, the user's cache file, or the default file
     /// shipped beside the assembly.
     /// </summary>
-    public class Feed : INotifyPropertyChanged
+    public partial class Feed : INotifyPropertyChanged
     {
 
         #region Privates

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Services.RSSFeed {
     /// Bindable feed entry; every setter raises PropertyChanged with a name read from the string
     /// resources rather than the caller name.
     /// </summary>
-    public class FeedItem : INotifyPropertyChanged {
+    public partial class FeedItem : INotifyPropertyChanged {
         string m_Title;
         string m_Content;
         Uri m_LinkUri;

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Services.Recovery
     /// Autosaved document record for XmlSerializer. A public parameterless constructor and public
     /// get/set pairs are required for it to round-trip.
     /// </summary>
-    public class RecoveryFile
+    public partial class RecoveryFile
     {
         private string originalFileName;
         private DateTime savedTime;

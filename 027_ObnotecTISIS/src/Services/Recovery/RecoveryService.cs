@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.Services.Recovery {
 	/// Recovery Service.
 	/// </summary>
 	public class RecoveryService : IService {
-		private Obnotec.TISIS.MachineBackend.Wrapper.MainViewModel mainViewModel;
+		private Obnotec.TISIS.MainViewModel mainViewModel;
 		private bool stopRequested;
 
 		/// <summary>
@@ -49,7 +49,7 @@ namespace Obnotec.TISIS.Services.Recovery {
 		/// </summary>
 		/// <param name="_MainViewModel">Main ViewModel.</param>
 		public void Initialize(
-			Obnotec.TISIS.MachineBackend.Wrapper.MainViewModel _MainViewModel ) {
+			Obnotec.TISIS.MainViewModel _MainViewModel ) {
 			this.mainViewModel = _MainViewModel;
 		}
 

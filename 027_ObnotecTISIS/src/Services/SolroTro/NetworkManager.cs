@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.Services.SolroTro {
     /// Reports network state from resource values and computes IPv4-style broadcast addresses for
     /// discovery.
     /// </summary>
-    public class NetworkManager : INetworkManager, INotifyPropertyChanged {
+    public partial class NetworkManager : INetworkManager, INotifyPropertyChanged {
         bool m_FlightModeEnabled;
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Obnotec.TISIS.Settings.Attributes
     /// attribute.
     /// </summary>
     [System.AttributeUsage(System.AttributeTargets.Property)]
-    public abstract class SettingsAttributeBase : System.Attribute
+    public abstract partial class SettingsAttributeBase : System.Attribute
     {
         protected SettingsAttributeBase(bool _DoNotMerge = false)
         {

@@ -4,7 +4,7 @@ using Obnotec.TISIS.Common.Settings;
 using Obnotec.TISIS.Controls.AdvancedGantt;
 namespace Obnotec.TISIS.Settings.Configuration
 {
-	public class EditionSettings : SettingBase
+	public partial class EditionSettings : SettingBase
 	{
 		private TextEditorSettings textEditor;
 		private TrajectoryViewerSettings trajectoryViewer;

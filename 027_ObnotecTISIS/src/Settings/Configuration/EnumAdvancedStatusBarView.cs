@@ -12,6 +12,10 @@ namespace Obnotec.TISIS.Settings.Configuration
         /// <summary>
         /// None is last, value 4, not the zero default.
         /// </summary>
-        None
+        None,
+        ActiveCard,
+        IdReader,
+        LastCard,
+        Empty
     }
 }

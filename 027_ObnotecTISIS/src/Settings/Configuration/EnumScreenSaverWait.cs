@@ -54,5 +54,8 @@ namespace Obnotec.TISIS.Settings.Configuration
         /// No screen saver
         /// </summary>
         Never = 241
+        ,
+        // Named by the pilot settings: the 20 minutes wait.
+        TwentyMinutes = M20
     }
 }

@@ -15,6 +15,7 @@ namespace Obnotec.TISIS.Settings.Configuration
         /// <summary>
         /// None is value 7, so a default-initialized field holds FeedOverride, not None.
         /// </summary>
-        None
+        None,
+        Empty
     }
 }

@@ -18,6 +18,21 @@ namespace Obnotec.TISIS.Settings.Configuration
         US,
         CN,
         TH,
-        BR
+        BR,
+
+        // Named by the main program's converters.
+        Unknown,
+        FrontTool,
+        BackTool,
+        YTool,
+        BarAdvance,
+        BorBlast,
+        CPC,
+        PickerUnitFront,
+        PickerUnitRear,
+        Miscellaneous
+        ,
+        // Named by the pilot settings (the report subsidiary by default).
+        Axis = 100
     }
 }

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Settings.Configuration
     /// One excluded alarm, identified by its alarm type together with its number, plus a
     /// description.
     /// </summary>
-    public class ErrorExclusion : ICloneable, INotifyPropertyChanged
+    public partial class ErrorExclusion : ICloneable, INotifyPropertyChanged
     {
         private EnumAlarmType _type;
         private int _number;

@@ -397,6 +397,10 @@ namespace Obnotec.TISIS.Settings.Configuration
             Starred,
             Online,
             All
+            ,
+            // Named by the machine plant tile: machines out of production, and machines in failure.
+            CAD = 3,
+            Failure = 4
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Settings.Configuration
     /// A named library storage location. Name and Path are both raised as change notifications so
     /// that bound views refresh.
     /// </summary>
-    public class LibraryStorageSettings : ICloneable, System.ComponentModel.INotifyPropertyChanged
+    public partial class LibraryStorageSettings : ICloneable, System.ComponentModel.INotifyPropertyChanged
     {
         #region Fields
 
@@ -86,7 +86,7 @@ namespace Obnotec.TISIS.Settings.Configuration
     /// Holds the operation and tool library storage lists. The constructor ensures neither list is
     /// null.
     /// </summary>
-    public class LibrarySettings : SettingBase
+    public partial class LibrarySettings : SettingBase
     {
         #region Fields
 

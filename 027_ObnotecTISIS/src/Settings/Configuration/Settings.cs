@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.Settings.Configuration
     /// General settings
     /// </summary>
     [XmlRoot("Settings")]
-    public class Settings : SettingBase
+    public partial class Settings : SettingBase
     {
         /// <summary>
         /// Files read with a lower Version are upgraded by UpgradeVersion(), which then stamps this

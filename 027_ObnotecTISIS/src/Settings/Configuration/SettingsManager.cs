@@ -4,7 +4,6 @@ using Obnotec.TISIS.Controls.SupportManagement;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 using Obnotec.TISIS.Settings.Attributes;
 using Obnotec.TISIS.Common.PathConfiguration;
-using Obnotec.TISIS.UserRights;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,7 +19,7 @@ namespace Obnotec.TISIS.Settings.Configuration
     /// this class could be a generic singleton. But the XmlAttributes ate not
     /// reflection conform, so thats the reason for this non generic implementation
     /// </summary>
-    public static class SettingsManager
+    public static partial class SettingsManager
     {
         #region Cached Data
 

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Settings.Configuration
     /// Tools Settings
     /// Configuration file for Tooling Management
     /// </summary>
-    public class ToolsSettings : SettingBase
+    public partial class ToolsSettings : SettingBase
     {
         private bool enablePresetterByDefault;
 

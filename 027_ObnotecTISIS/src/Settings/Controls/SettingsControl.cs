@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Settings.Controls
     /// Base for settings views: takes its width from the shared column resource and merges an
     /// optional theme dictionary.
     /// </summary>
-    public class SettingsControl : UserControl
+    public partial class SettingsControl : UserControl
     {
         private Uri theme;
 

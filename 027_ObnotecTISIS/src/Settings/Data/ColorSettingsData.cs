@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Settings.Data
     /// <summary>
     /// Elementos que pueden cambiar de color.
     /// </summary>
-    public class ColorSettingsData : DependencyObject
+    public partial class ColorSettingsData : DependencyObject
     {
         // The color
         /// <summary>

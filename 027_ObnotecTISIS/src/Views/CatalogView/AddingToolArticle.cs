@@ -4,7 +4,8 @@ using Obnotec.DNCLib.ArticleCatalog.Data;
 
 namespace Obnotec.TISIS.Views.CatalogView
 {
-    public class AddingToolArticle : INotifyPropertyChanged
+    using Settings = Obnotec.TISIS.Properties.Settings;
+    public partial class AddingToolArticle : INotifyPropertyChanged
     {
         private GenericToolArticle fs_ToolArticle;
         private bool fs_AddToolArticle;

@@ -20,8 +20,6 @@ using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Keyboard.Common.Enum;
 using Obnotec.TISIS.MachineBackend.Common;
 using Obnotec.TISIS.Package.Model;
-using Obnotec.TISIS.UI.ViewModel;
-using Obnotec.TISIS.UserRights.Enums;
 using Obnotec.TISIS.Views.CatalogView;
 using Obnotec.TISIS.Views.DetailedDocumentGenerationView;
 
@@ -572,7 +570,7 @@ namespace Obnotec.TISIS.Views.CatalogView
                                     // package.
                                     Tool lNewTool = new Tool();
                                     lNewTool.Id = lTool.Id;
-                                    lNewTool.ToolType = lTool.ToolType;
+                                    lNewTool.ToolType = (int)lTool.ToolType;
                                     lNewTool.CuttingLength = lTool.CuttingLength;
 
                                     // Copie de la géométrie de l'outil
@@ -1069,7 +1067,7 @@ namespace Obnotec.TISIS.Views.CatalogView
                                         lNewTool.Geometry.Tangent = lTool.Geometry.Tangent;
                                         lNewTool.Geometry.ToolSetter = lTool.Geometry.ToolSetter;
                                         lNewTool.Id = lTool.Id;
-                                        lNewTool.ToolType = lTool.ToolType;
+                                        lNewTool.ToolType = (int)lTool.ToolType;
                                         // Inséret l'outil
                                         lEmptyTools.Add(lNewTool);
                                     }
@@ -1224,7 +1222,7 @@ namespace Obnotec.TISIS.Views.CatalogView
                     lNewTool.Geometry.Tangent = lTool.Geometry.Tangent;
                     lNewTool.Geometry.ToolSetter = lTool.Geometry.ToolSetter;
                     lNewTool.Id = lTool.Id;
-                    lNewTool.ToolType = lTool.ToolType;
+                    lNewTool.ToolType = (int)lTool.ToolType;
 
                     // Ajout à la position
                     lTools.Add(lNewTool);

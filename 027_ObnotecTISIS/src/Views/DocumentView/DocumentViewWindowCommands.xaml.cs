@@ -4,12 +4,11 @@ using System.Windows.Markup;
 using MahApps.Metro.Controls;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Main;
-using Obnotec.TISIS.Notification;
 using Obnotec.TISIS.Right;
 
 namespace Obnotec.TISIS.Views.DocumentView
 {
-   public class DocumentViewWindowCommands : WindowCommands, INotifyPropertyChanged, IComponentConnector
+   public partial class DocumentViewWindowCommands : WindowCommands, INotifyPropertyChanged, IComponentConnector
    {
       #region Constructors ***********************************************************************
       /// <summary>

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.Views.EditionView
     /// <summary>
     /// Bündelt die für das Einfügen einer komplexen Operation notwendigen Informationen.
     /// </summary>
-    public class ComplexOperationInsertionRequest
+    public partial class ComplexOperationInsertionRequest
     {
         /// <summary>
         /// Plain holder with no validation: every field starts at its default (null, false, first

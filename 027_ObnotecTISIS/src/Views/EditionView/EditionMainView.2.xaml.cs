@@ -11,13 +11,9 @@ using TISIS.ISOAnalyzer.Data;
 using LanbeNor.Client.Controls.Data;
 using ISOTextEditor;
 using ICSharpCode.AvalonEdit.Search;
-using Obnotec.CommandManager;
 using TISIS.Localization;
 using Obnotec.TISIS.CAM;
-using Obnotec.TISIS.Controls.LanbeNor.Client;
-using Obnotec.TemplateTranslation;
 using Obnotec.TISIS.Controls.CAM;
-using Obnotec.TISIS.Views.Editors;
 using Obnotec.TISIS.CAM.Bridge.Result;
 using ICSharpCode.AvalonEdit.Document;
 using TISIS.UserRights;
@@ -35,7 +31,6 @@ namespace Obnotec.TISIS.Views.EditionView
     {
         #region Properties
 
-        public ProgramDocumentBase Document { get; set; }
 
         /// <summary>
         /// Builds one request per generated channel. The caret position always comes from the

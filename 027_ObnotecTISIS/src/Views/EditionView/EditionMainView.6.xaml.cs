@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using DNC;
-using DNCLib;
 using ISOTextEditor.Settings;
 using Singletons;
 using Obnotec.TISIS.Controls;

@@ -19,7 +19,6 @@ using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.ProgramingError;
 using Obnotec.TISIS.Right;
 using Obnotec.TISIS.RightConst;
-using Obnotec.TISIS.Translation;
 using TISIS.UserRights.Data.Right;
 
 namespace Obnotec.TISIS.Views.EditionView {

@@ -6,12 +6,10 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Obnotec.TISIS.Control;
 using Obnotec.TISIS.Controls.AdvancedGantt;
 using Obnotec.TISIS.Controls.ChannelView;
 using Obnotec.TISIS.Controls.EditorContext;
 using Obnotec.TISIS.Controls.EditorContextIncome;
-using Obnotec.TISIS.Controls.ISOAnalyzer.Control;
 using Obnotec.TISIS.Controls.OperationDependentLimits;
 using Obnotec.TISIS.Controls.PostProcessingSimulation;
 using Obnotec.TISIS.Controls.ProgramingError;
@@ -20,8 +18,6 @@ using Obnotec.TISIS.Controls.TspkSingleView;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.Document.ViewModel.ManualMode;
-using Obnotec.TISIS.Global.Options;
-using Obnotec.TISIS.Global.Options.GlobalOptions;
 using Obnotec.TISIS.Graphic.Context;
 using Obnotec.TISIS.Graphic.Program;
 using Obnotec.TISIS.Localization;
@@ -43,7 +39,6 @@ using Geometry = Obnotec.DNCLib.Part.Data.Geometry;
 using Obnotec.TISIS.Document.ViewModel.EditTabItems;
 using Obnotec.TISIS.Document.ViewModel.EditTabItems.GraphicPatternItem;
 using Obnotec.TISIS.Document.ViewModel.EditTabItems.VariableItem;
-using Obnotec.TISIS.TemplateTranslation;
 
 namespace Obnotec.TISIS.Views.EditionView
 {

@@ -17,13 +17,9 @@ using Singletons;
 using LanbeNor.Client;
 using Obnotec.DNCLib.Part;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.TISIS.Command;
 using Obnotec.TISIS.Controls.AdvancedGantt;
 using Obnotec.TISIS.Controls.AdvancedGantt.Components;
-using Obnotec.TISIS.Controls.AdvancedGantt.Enums;
 using Obnotec.TISIS.Controls.AdvancedGantt.Execution;
-using Obnotec.TISIS.Controls.AdvancedGantt.Scale;
-using Obnotec.TISIS.Controls.Dialogs;
 using Obnotec.TISIS.Controls.ErrorPopup;
 using Obnotec.TISIS.Controls.Library;
 using Obnotec.TISIS.Controls.Loading;
@@ -242,7 +238,7 @@ namespace Obnotec.TISIS.Views.EditionView
         {
             // Editing in the editor is switched on or off to match whether the current user holds
             // the right read from the resource, each time the rights change.
-            programEditor.SetEditionAllowed(UserRightsManager.CurrentUser.HasRight((UserRightsEnum)ResourceReader.ReadInt32(5184)));
+            programEditor.SetEditionAllowed(UserRightsManager.Current.HasRight((UserRightsEnum)ResourceReader.ReadInt32(5184)));
         }
 
         /// <summary>

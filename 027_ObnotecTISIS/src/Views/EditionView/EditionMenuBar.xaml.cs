@@ -27,9 +27,6 @@ using Obnotec.TISIS.FeaturesLogger;
 using Obnotec.TISIS.MachineBackend.Access.DataReader;
 using Obnotec.TISIS.ProgramingError;
 using Obnotec.TISIS.Right;
-using Obnotec.TISIS.TemplateTranslation.PTOProgramObject;
-using Obnotec.TISIS.TspkManager;
-using Obnotec.TISIS.UserRights.UserManagement;
 using Help = TISIS_Help.Client;
 
 namespace Obnotec.TISIS.Views.EditionView

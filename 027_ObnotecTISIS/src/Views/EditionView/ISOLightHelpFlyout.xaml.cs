@@ -10,7 +10,6 @@ using Obnotec.TISIS.Library;
 using Obnotec.TISIS.Library.Data;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Views;
-using WindowsHelper;
 
 namespace Obnotec.TISIS.Views.EditionView
 {

@@ -10,7 +10,6 @@ using Obnotec.DNCLib.Part.Data;
 using TISIS.CAM;
 using TISIS.Common;
 using System.Collections.ObjectModel;
-using Obnotec.TISIS.Resources;
 using System.Windows.Threading;
 using Obnotec.TISIS.Controls.CollectionViews;
 using TISIS.ISOAnalyzer.Data;

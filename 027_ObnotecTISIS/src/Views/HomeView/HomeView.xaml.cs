@@ -454,6 +454,7 @@ namespace Obnotec.TISIS.Views.HomeView
             // This subscription keeps the view reachable from the settings object until Dispose
             // removes it. Calling Initialize twice adds the handler twice.
             MainViewModel.Settings.GeneralSettings.PropertyChanged += GeneralOnPropertyChanged;
+            rssTile.Feed = MainViewModel.NewsFeed;
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ using Obnotec.TISIS.Right;
 using Obnotec.TISIS.Views.MonitorView.Machine;
 using Obnotec.TISIS.Views.MonitorView.MachineGroups;
 using Obnotec.TISIS.Views.MonitorView.MachineList;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 using MachineView = Obnotec.TISIS.Views.MonitorView.Machine.MachineView;
 
 namespace Obnotec.TISIS.Views.MonitorView
@@ -105,7 +105,7 @@ namespace Obnotec.TISIS.Views.MonitorView
 			// language.
 			foreach (var machineGroup in this.MachineGroups)
 			{
-				machineGroup.OnPropertyChanged();
+				machineGroup.UpdateLocalization();
 			}
 		}
 		#endregion
@@ -216,7 +216,7 @@ namespace Obnotec.TISIS.Views.MonitorView
 		{
 			// Without the right, the sub views are replaced by the shared restricted view, and
 			// that view is made current.
-			if (!ActiveUser.Instance.HasRight(UserRightsEnum.Monitoring))
+			if (!ActiveUser.Instance.HasRight(UserRightsEnum.UseMonitoring))
 			{
 				this.SubViews.Clear();
 				var restrictedView = RestrictedAccesMonitoring.Instance;

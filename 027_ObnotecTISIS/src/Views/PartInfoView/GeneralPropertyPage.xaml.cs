@@ -21,6 +21,7 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Package.Model;
 using System.Text.RegularExpressions;
 using TISIS.TspkManager;
+using Tool = Obnotec.DNCLib.Part.Data.Tool;
 
 namespace Obnotec.TISIS.Views.PartInfoView
 {

@@ -28,6 +28,7 @@ using Obnotec.TISIS.Database.PartVariableRules;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Document.ViewModel;
 using Obnotec.TISIS.Views.SuccessionView;
+using Obnotec.TISIS.Views.PartInfoView;
 
 namespace Obnotec.TISIS.Views.PartVariableView
 {

@@ -99,7 +99,7 @@ namespace Obnotec.TISIS.Views.PartVariableView
                 var dialog = this.PartVariableMainView.OpenFillVariableDialog(this.PartVariableMainView.Program.Part);
                 // After the dialog, a part constant selected in the tree is refreshed so it shows
                 // the filled values; any other kind of selection is left as it is.
-                if (this.PartVariableMainView.treeView.SelectedItem is MachinePartConstantControl machinePartConstantControl)
+                if (this.PartVariableMainView.treeView.SelectedItem?.Content is MachinePartConstantControl machinePartConstantControl)
                 {
                     machinePartConstantControl.Refresh();
                 }

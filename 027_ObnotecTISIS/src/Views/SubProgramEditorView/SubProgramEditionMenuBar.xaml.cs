@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using ICSharpCode.AvalonEdit;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Resources.Localization;
 using TISIS.Localization;
 
 namespace Obnotec.TISIS.Views.SubProgramEditorView

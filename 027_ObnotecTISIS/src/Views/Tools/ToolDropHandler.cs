@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Views.Tools
   /// Class defining the behaviour of the drop handling of spindles. 
   /// </summary>
   /// <seealso cref="GongSolutions.Wpf.DragDrop.DefaultDropHandler" />
-  public class ToolDropHandler : DefaultDropHandler
+  public partial class ToolDropHandler : DefaultDropHandler
   {
     /// <summary>
     /// Initializes a new instance of the <see cref="ToolDropHandler"/> class.

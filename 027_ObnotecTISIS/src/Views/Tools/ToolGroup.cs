@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.Views.Tools
   /// <summary>
   /// Class representing a group of tool articles.
   /// </summary>
-  public class ToolGroup : INotifyPropertyChanged, IDisposable
+  public partial class ToolGroup : INotifyPropertyChanged, IDisposable
   {
     #region Private members
     private ProgramDocumentBase document;
@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.Views.Tools
 
       // Handlers are attached to the catalogs of the current path at construction time; Dispose
       // detaches from the catalogs of whatever path is current then.
-      foreach (ToolCatalog toolCatalogItem in document.CurrentPath.ToolCatalogues)
+      foreach (ToolCatalog toolCatalogItem in document.File.ToolCatalogs)
       {
         toolCatalogItem.PropertyChanged += ToolCatalogItemPropertyChanged;
         toolCatalogItem.ToolArticles.CollectionChanged += ToolArticlesCollectionChanged;
@@ -142,7 +142,7 @@ namespace Obnotec.TISIS.Views.Tools
         // A new list is built on every read, so callers get a snapshot; edits to it do not affect
         // the catalogs.
         List<ToolArticle> toolArticleList = new List<ToolArticle>();
-        foreach (ToolCatalog toolCatalogItem in document.CurrentPath.ToolCatalogues)
+        foreach (ToolCatalog toolCatalogItem in document.File.ToolCatalogs)
         {
           foreach (ToolArticle toolArticleItem in toolCatalogItem.ToolArticles)
           {
@@ -244,7 +244,7 @@ namespace Obnotec.TISIS.Views.Tools
     {
       // Only CollectionChanged handlers are removed here; the PropertyChanged handlers on the
       // catalogs stay attached.
-      foreach (ObservableTrackableCollection<ToolArticle> toolArticles in document.CurrentPath.ToolCatalogues.Select(_C => _C.ToolArticles))
+      foreach (ObservableTrackableCollection<ToolArticle> toolArticles in document.File.ToolCatalogs.Select(_C => _C.ToolArticles))
       {
         toolArticles.CollectionChanged -= ToolArticlesCollectionChanged;
       }

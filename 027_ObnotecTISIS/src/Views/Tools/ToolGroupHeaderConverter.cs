@@ -39,11 +39,11 @@ namespace Obnotec.TISIS.Views.Tools
       // just "Tools".
       if (!toolArticleExists && isWithoutToolArticle)
       {
-        return LocalizationHelper.Instance["Tools"] + " (" + LocalizationHelper.Instance["WithoutToolArticle"] + ")";
+        return Localization.LocalizationManager.GetString("Tools") + " (" + Localization.LocalizationManager.GetString("WithoutToolArticle") + ")";
       }
       else
       {
-        return LocalizationHelper.Instance["Tools"] + (isWithoutToolArticle ? " (" + LocalizationHelper.Instance["InMagazine"] + ")" : "");
+        return Localization.LocalizationManager.GetString("Tools") + (isWithoutToolArticle ? " (" + Localization.LocalizationManager.GetString("InMagazine") + ")" : "");
       }
     }
 

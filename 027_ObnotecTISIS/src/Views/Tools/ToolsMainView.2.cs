@@ -13,8 +13,6 @@ using Obnotec.DNCLib.Machine.Backend;
 using Obnotec.DNCLib.MachineParts;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Model;
-using Obnotec.TISIS.Resources.CommandStrings;
 
 namespace Obnotec.TISIS.Views.Tools
 {

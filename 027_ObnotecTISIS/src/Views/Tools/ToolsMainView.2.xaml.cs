@@ -1,4 +1,3 @@
-using Database.Model;
 using MindFusion.Diagramming;
 using MindFusion.Diagramming.Layout;
 using System;
@@ -19,7 +18,6 @@ using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Database;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.ExtendedOption;
-using Obnotec.TISIS.Extensions;
 using Obnotec.TISIS.MachineBackend.Access;
 using Obnotec.TISIS.MachineBackend.Common.FancyMessages;
 using Obnotec.TISIS.MachineBackend.Common.Physical;
@@ -30,7 +28,6 @@ using Obnotec.TISIS.RFID.Transponder;
 using Obnotec.TISIS.Selection;
 using Obnotec.TISIS.Settings;
 using Obnotec.TISIS.TemplateTranslation;
-using Obnotec.TISIS.Utility;
 using Obnotec.TISIS.ViewModels.Parameter;
 using Obnotec.TISIS.ViewModels.ToolSet;
 using Obnotec.TISIS.ViewModels.ToolSystems;
@@ -40,7 +37,6 @@ using Obnotec.TISIS.Windows;
 using Label = MindFusion.Diagramming.Label;
 using TISIS.Translations;
 using Tool = Obnotec.DNCLib.Part.Data.Tool;
-using ToolConsumable = Obnotec.DNCLib.Consumable.Data.Tool;
 
 namespace Obnotec.TISIS.Views.Tools
 {

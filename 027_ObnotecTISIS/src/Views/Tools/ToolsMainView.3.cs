@@ -14,7 +14,6 @@ namespace Obnotec.TISIS.Views.Tools
     using Obnotec.TISIS.Configurator.Options;
     using Obnotec.TISIS.Database.ArticleRules;
     using Obnotec.TISIS.Document;
-    using Obnotec.TISIS.Language;
     using Obnotec.TISIS.Package.Model;
     using Obnotec.TISIS.Right;
 

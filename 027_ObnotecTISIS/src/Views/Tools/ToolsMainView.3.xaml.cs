@@ -10,8 +10,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.CommandManager;
-using Obnotec.TISIS.Data.Services;
-using Obnotec.TISIS.Data.Tools;
 using Obnotec.TISIS.Help;
 using Obnotec.TISIS.Service;
 using Obnotec.TISIS.TisisDataContext;

@@ -10,12 +10,10 @@ using Singletons;
 using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Common.Controls;
-using Obnotec.TISIS.Core.PhysicalSupport;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.Library.Data;
 using Obnotec.TISIS.Package.Model;
 using Obnotec.TISIS.Right;
-using Obnotec.TISIS.View;
 using UserRights;
 using Tool = Obnotec.TISIS.Package.Model.Tool;
 

@@ -12,19 +12,13 @@ using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using System.Xml.Serialization;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.TISIS.Data.Globalize;
 using Obnotec.TISIS.Library.Data;
-using Obnotec.TISIS.Machines.Data;
-using Obnotec.TISIS.Machines.Data.Common;
 using Obnotec.TISIS.Props;
-using Obnotec.TISIS.Show;
 using Obnotec.TISIS.ViewModels.Tools;
 using Obnotec.TISIS.ViewModels.Tools.NCTools;
 using Obnotec.TISIS.Views.Tools.Settings;
 using Obnotec.TISIS.ViewModels.Settings;
-using Obnotec.TISIS.Views.Controls;
 using Obnotec.TISIS.Commands;
-using CommandManager = Obnotec.TISIS.Commands.CommandManager;
 
 namespace Obnotec.TISIS.Views.Tools
 {

@@ -17,7 +17,15 @@ namespace Obnotec.TISIS.Views.Tools
 			None = 0,
 			ArticleNumber = 1,
 			PositionNumber = 2,
-			ToolNumber = 3
+			ToolNumber = 3,
+			// Outcomes of a library tool dropped on a catalog (FindToolPosition and the drop handler).
+			Keep,
+			Yes,
+			No,
+			Cancel,
+			New,
+			InheritToolsParameters,
+			CopyThisArticle
 		}
 
 		#endregion

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Obnotec.TISIS.Controls;
 using Obnotec.TISIS.Controls.SupportManagement;
-using Obnotec.TISIS.Dialogs;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.Right;

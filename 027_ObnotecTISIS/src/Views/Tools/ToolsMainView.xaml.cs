@@ -14,12 +14,6 @@ using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Controls.Tools;
 using Obnotec.TISIS.DependencyInjection;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.DragDrop;
-using Obnotec.TISIS.Events;
-using Obnotec.TISIS.Events.Control;
-using Obnotec.TISIS.Events.File;
-using Obnotec.TISIS.Events.Tools;
-using Obnotec.TISIS.Logger;
 using Obnotec.TISIS.Machine.Common;
 using Obnotec.TISIS.Machine.Data;
 using Obnotec.TISIS.Messaging.Dialog;
@@ -31,13 +25,9 @@ using Obnotec.TISIS.Package.Service.MachineConfigurationService;
 using Obnotec.TISIS.Properties;
 using Obnotec.TISIS.Settings.Configuration;
 using Obnotec.TISIS.Settings.Options;
-using Obnotec.TISIS.TspkManager;
-using Obnotec.TISIS.Tool;
-using Obnotec.TISIS.UserRights;
 using TISIS.UserRights.Data.Right;
-using Obnotec.TISIS.View.Drawing;
 using Obnotec.TISIS.ViewModels.Program;
-using Encoding = Obnotec.TISIS.Tool.Encoding;
+using TISIS.TspkManager;
 
 
 namespace Obnotec.TISIS.Views.Tools

@@ -40,7 +40,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                     if ((libraryItem = (_E.Data.GetData(typeof(LibraryItem)) as LibraryItem)) != null && libraryItem.ElementType == EnumLibraryElementType.Comment)
                     {
                         _E.Handled = true;
-                        LibraryOperation libraryOperation = libraryItem.Content as LibraryOperation;
+                        LibraryOperation libraryOperation = libraryItem.Element as LibraryOperation;
                         if (targetEditor != null)
                         {
                             int insertIndex;
@@ -71,7 +71,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                                     insertIndex = this.Operation.EndLine;
                                 }
                             }
-                            targetEditor.Document.Lines.Insert(insertIndex, string.Concat(libraryOperation.Comment, CommentSuffix));
+                            targetEditor.Document.Insert(targetEditor.Document.GetLineByNumber(insertIndex).Offset, string.Concat(libraryOperation.Comment, CommentSuffix));
                             // The scroll is queued at Input priority so it runs after this handler
                             // returns and the inserted line has been taken in.
                             Dispatcher.BeginInvoke(DispatcherPriority.Input, new Action(delegate ()
@@ -120,7 +120,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                                         targetEditor.SetSelection(EditorSelection.Empty);
                                         targetEditor.Program.State.BeginRefresh();
                                         targetEditor.Zones.BeginUpdate();
-                                        programZone = targetEditor.MoveOperation(operationZoom, this.Operation, posLocation);
+                                        programZone = targetEditor.Zones[targetEditor.MoveOperation(operationZoom, this.Operation, posLocation)?.Offset ?? -1];
                                         targetEditor.Zones.EndUpdate();
                                         targetEditor.Program.State.EndRefresh();
                                     }
@@ -172,7 +172,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                 {
                     // Failures are logged and not rethrown, so the drop marker below is still
                     // hidden.
-                    Logger.Log(GetValue.Name(), ex, 1005, EventLogEntryType.Error, 0);
+                    Logger.Log(GetType().Name, ex, 1005, EventLogEntryType.Error, 0);
                 }
                 this.dropIndicator.Visibility = Visibility.Hidden;
             }

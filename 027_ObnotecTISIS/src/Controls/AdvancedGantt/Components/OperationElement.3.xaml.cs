@@ -11,10 +11,8 @@ using ISOTextEditor;
 using ISOTextEditor.Data;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Library.Data;
-using Obnotec.TISIS.Services.Data;
 using TISIS.UserRights.Data.Right;
 using Obnotec.TISIS.Controls.AdvancedGantt.Cells;
-using Obnotec.TISIS.Controls.AdvancedGantt.Rows;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components;

@@ -17,7 +17,6 @@ using MahApps.Metro.Controls.Dialogs;
 using System.Windows.Media.Animation;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Common.Enumeration;
-using Obnotec.TISIS.Controls.AdvancedGantt.Components.Data;
 using Obnotec.TISIS.Controls.AdvancedGantt.Components.Sections;
 using Obnotec.TISIS.Controls.AdvancedGantt.Data;
 using Obnotec.TISIS.Controls.AdvancedGantt.Data.Enumeration;

@@ -5,7 +5,6 @@ using ISOTextEditor.Step.Tips;
 using ISOTextEditor.Synchronizer.MultiChannel;
 using ISOTextEditor.UndoRedo;
 using Obnotec.TISIS.Common.Common;
-using Obnotec.TISIS.Controls.Attributes;
 using Obnotec.TISIS.Controls.Graph;
 using System;
 using System.Collections.Generic;
@@ -15,9 +14,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Obnotec.TISIS.Controls.AdvancedGantt.Data;
-using WindowsHelper;
 using Language = Obnotec.TISIS.Localization.Language;
-using Obnotec.TISIS.Controls.AdvancedGantt.Properties;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 {
@@ -28,7 +25,6 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
     {
         #region Getter
 
-        public ProgramEditor ProgramEditor { get; set; }
         #endregion
 
         #region Private Methods

@@ -10,7 +10,6 @@ using System.Windows.Threading;
 using ICSharpCode.AvalonEdit.Document;
 using ISOTextEditor.Data;
 using Obnotec.TISIS.Controls.AdvancedGantt.Data;
-using Obnotec.TISIS.Controls.AdvancedGantt.Model;
 using TISIS.Database;
 using TISIS.Database.Synchronization;
 using TISIS.Localization.Properties;

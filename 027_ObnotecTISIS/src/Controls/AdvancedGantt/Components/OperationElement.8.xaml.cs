@@ -6,17 +6,12 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using ISOTextEditor;
 using ISOTextEditor.Data;
-using ISOTextEditor.ProgramEditor;
+using static ISOTextEditor.ProgramEditor;
 using ISOTextEditor.Synchronizer.MultiChannel;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Controls.AdvancedGantt.Data;
-using Obnotec.TISIS.Core.Helpers;
 using Obnotec.TISIS.Library;
 using Obnotec.TISIS.Library.Data;
-using Obnotec.TISIS.Machines.Data;
-using Obnotec.TISIS.Operations;
-using Obnotec.TISIS.TemplateTranslation;
-using Obnotec.TISIS.Utility;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 {
@@ -27,9 +22,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
         /// attached twice.
         /// </summary>
         private OperationPopup popup;
-        private System.Windows.Threading.DispatcherTimer hoverTimer;
 
-        public ProgramEditor ProgramEditor { get; set; }
 
         private bool IsActiveEditor(ProgramEditor editor)
         {

@@ -9,7 +9,6 @@ using Obnotec.DNCLib.Machining;
 using Obnotec.DNCLib.Machining.Transactions;
 using Obnotec.DNCLib.Part;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.TISIS.Controls.AdvancedGantt.Classes;
 using ImageHelper = Obnotec.DNCLib.Part.Data.ImageHelper;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
@@ -21,7 +20,6 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
     {
         #region Attributes
 
-        private OperationPopup popup;
 
         /// <summary>
         /// Position recorded at mouse-down; MouseMove compares against it to decide when a press
@@ -43,7 +41,6 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
         /// Raised for plain CLR properties; the dependency properties below notify through WPF
         /// instead.
         /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged;
         #endregion
 
         #region Constructor

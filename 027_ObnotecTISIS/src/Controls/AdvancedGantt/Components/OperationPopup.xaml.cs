@@ -136,7 +136,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
           iLibraryOperation.MachineType = this.MyView.ProgramDocument.Part.Machine.MachineType;
           iLibraryOperation.MachineVersion = this.MyView.ProgramDocument.Part.Machine.MachineVersion;
 
-          string iProgramText = this.ProgramEditor.Text;
+          string iProgramText = this.ProgramEditor.Document.Text;
           // Synchronization codes for this operation's turning unit are removed from the text, so
           // the stored program does not carry codes that belong to this document's
           // synchronization. Codes of other turning units stay in the text.

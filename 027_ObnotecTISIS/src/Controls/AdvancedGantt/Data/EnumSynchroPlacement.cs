@@ -7,5 +7,15 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Data
     {
         AtStart = 0,
         AtEnd = 1,
+
+        // The names the operation elements' drop code and the document's synchronization insert use
+        // for the same two placements.
+        Before = AtStart,
+        BEFORE = AtStart,
+        BeforePosition = AtStart,
+        Begin = AtStart,
+        Following = AtEnd,
+        AFTER = AtEnd,
+        None = 2,
     }
 }

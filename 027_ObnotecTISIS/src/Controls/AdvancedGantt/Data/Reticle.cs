@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Data
 	/// <summary>
 	/// Reticle class.
 	/// </summary>
-	public class Reticle : INotifyPropertyChanged
+	public partial class Reticle : INotifyPropertyChanged
 	{
 		#region Private properties
 
@@ -45,6 +45,20 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Data
 				OnPropertyChanged(nameof(Reticle));
 			}
 		}
+
+		/// <summary>
+		/// The gantt chart's name for <see cref="ReticleTime"/>.
+		/// </summary>
+		public double Time
+		{
+			get => ReticleTime;
+			set => ReticleTime = value;
+		}
+
+		/// <summary>
+		/// The gantt control's name for <see cref="ReticleTime"/> (its position on the time line).
+		/// </summary>
+		public double Position => ReticleTime;
 
 		/// <summary>
 		/// Gets the height of reticle.

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Data
     /// <summary>
     /// Reperesente la position d'une opération dans un synchronization Insertion
     /// </summary>
-    public class SynchronizationInsertData
+    public partial class SynchronizationInsertData
     {
         #region Properties
 

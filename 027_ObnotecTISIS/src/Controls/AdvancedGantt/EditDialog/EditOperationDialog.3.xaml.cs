@@ -21,7 +21,6 @@ using Obnotec.ISIS.ISOAnalyzer;
 using Obnotec.TISIS.Localization;
 using Obnotec.DNCLib.Common.Collections;
 using Obnotec.ISIS.Commons.Data;
-using Obnotec.TISIS.Base.Controls.AdvancedGantt;
 using Obnotec.TISIS.Controls.AdvancedGantt.EditDialog;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog

@@ -43,7 +43,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
             var allMovementsSegments = new System.Collections.ObjectModel.ObservableCollection<System.Tuple<Movement, double>>();
             // Takes the last synchronization step at or before the editor's current step line;
             // without one, nothing is refreshed.
-            var lastSynchroStep = programEditor.Program.SynchronizationSteps.LastOrDefault(x => x.IndexOfAnalysedProgramLine <= programEditor.SynchronizedStep.IndexOfAnalysedProgramLine);
+            var lastSynchroStep = programEditor.Program.SynchronizationSteps.LastOrDefault(x => x.IndexOfAnalysedProgramLine <= programEditor.ActiveSynchronizedStep.IndexOfAnalysedProgramLine);
             if (lastSynchroStep is not null)
             {
                // The first editor step at or after that line supplies the time origin.

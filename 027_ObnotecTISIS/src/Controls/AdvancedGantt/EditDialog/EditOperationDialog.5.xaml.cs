@@ -12,17 +12,14 @@ using ICSharpCode.AvalonEdit.Document;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Types;
-using Obnotec.TISIS.Base;
 using ISOTextEditor;
 using Obnotec.TISIS.CAM.Client;
 using Obnotec.TISIS.CommandManager;
 using TISIS.Generator.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
-using Obnotec.TISIS.IsoAnalyzer.Shared;
 using Obnotec.TISIS.Keyboard.Common;
 using Obnotec.TISIS.MachineBackend;
-using Obnotec.TISIS.UserRights;
 using Obnotec.TISIS.Common.Controls;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog

@@ -18,10 +18,11 @@ using System.CodeDom.Compiler;
 using System.IO;
 using TISIS.Generator.Data;
 using System.Text;
-using ISOTextEditor.ProgramEditor;
+using static ISOTextEditor.ProgramEditor;
 using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 using Obnotec.TISIS.Common.Controls;
 using System.Windows.Controls;
+using ISOTextEditor;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
 {

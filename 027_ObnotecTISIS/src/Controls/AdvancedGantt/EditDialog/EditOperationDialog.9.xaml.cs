@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using ICSharpCode.AvalonEdit.Highlighting;
 using ISOTextEditor;
-using ISOTextEditor.ProgramEditor;
+using static ISOTextEditor.ProgramEditor;
 using ISOTextEditor.Renderers;
 using ISOTextEditor.Settings;
 using ISOTextEditor.SyntaxInformations;
@@ -20,7 +20,6 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 using Obnotec.ISIS.Localization;
 using Obnotec.TISIS.Common.Controls;
 using TISIS.Generator.Data;
-using TISIS.Generator.Generator.DirtyWorkZone.Mapper;
 using ObnotecFramework.Forms;
 using ObnotecFramework.Utility;
 using static Obnotec.TISIS.Controls.AdvancedGantt.EditDialog.EditOperationDialog;
@@ -38,7 +37,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
 	/// Program editor for one operation that keeps the selected-value view in step with the program
 	/// text.
 	/// </summary>
-	public class EditOperationTextEditor : SingleChannelISOEditorBase
+	public partial class EditOperationTextEditor : SingleChannelISOEditorBase
 	{
 		#region Private properties
 

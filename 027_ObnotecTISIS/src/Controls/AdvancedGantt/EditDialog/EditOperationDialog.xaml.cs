@@ -16,7 +16,6 @@ using Obnotec.TISIS.Controls.SimulationControl.Data;
 using Obnotec.TISIS.Controls.SimulationControl.Data.Emulate;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Properties;
-using Obnotec.TISIS.Resources.Core;
 using System.Windows.Threading;
 using ICSharpCode.AvalonEdit;
 using ICSharpCode.AvalonEdit.Document;

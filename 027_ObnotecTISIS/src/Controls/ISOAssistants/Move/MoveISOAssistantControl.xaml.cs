@@ -105,7 +105,7 @@ namespace Obnotec.TISIS.Controls.ISOAssistants.Move
 
             // Runs on every change of ISOAssistant. It is dereferenced without a null check, so
             // clearing the property to null throws here.
-            var allAssistantParameters = this.ISOAssistant.GetSupportedParameters();
+            var allAssistantParameters = this.ISOAssistant.Parameters;
             // Hidden parameters are dropped here. Visible is reread later by the view filter, so a
             // parameter hidden afterwards is removed from the view without rebuilding this list.
             foreach (var allParameter in allAssistantParameters.Where(_Parameter => _Parameter.Visible == true))

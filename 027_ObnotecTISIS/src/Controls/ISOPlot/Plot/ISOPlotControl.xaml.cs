@@ -14,6 +14,7 @@ using ErrorEventArgs = RenriLor.ErrorEventArgs;
 using System.Windows.Media.Animation;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
+using Obnotec.TISIS.Settings.Configuration;
 
 namespace Obnotec.TISIS.Controls.ISOPlot.Plot
 {

@@ -7,6 +7,7 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Controls.ImportCatalog.Interfaces;
 using System.Drawing;
 using System.Collections.Generic;
+using Geometry = System.Windows.Media.Geometry;
 
 namespace Obnotec.TISIS.Controls.ImportCatalog.Data
 {
@@ -14,7 +15,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Data
     /// Pairs a catalog article with the machine's article. At least one of the two must be
     /// non-null, because the constructor reads ToolSystem.Height from whichever one is present.
     /// </summary>
-    public class ToolArticleSynchronizer : IToolSynchronizer, INotifyPropertyChanged
+    public partial class ToolArticleSynchronizer : IToolSynchronizer, INotifyPropertyChanged
     {
         #region Constructors
 

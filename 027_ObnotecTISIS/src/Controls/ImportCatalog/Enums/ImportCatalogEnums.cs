@@ -32,5 +32,6 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Enums
         None = 0,
         Left = 1,
         Right = 2,
+        Indeterminate = 3,
     }
 }

@@ -13,8 +13,6 @@ using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.DatabaseQuery;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Localization.Extensions;
-using Obnotec.TISIS.Window;
-using Obnotec.TISIS.ICommand;
 using TISIS;
 using Obnotec.TISIS.Machine.Backend;
 using System.ComponentModel;

@@ -21,8 +21,6 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
     using Obnotec.TISIS.Controls.ImportCatalog.Data;
     using Obnotec.TISIS.Controls.ImportCatalog.Enums;
     using Obnotec.TISIS.Database.Model;
-    using Obnotec.TISIS.Resources.Localization;
-    using Obnotec.TISIS.TspkManager;
 
     #endregion Using Directives
 

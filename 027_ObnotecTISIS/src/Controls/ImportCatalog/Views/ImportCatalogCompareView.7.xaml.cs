@@ -10,11 +10,6 @@ using System.Windows.Input;
 using System.Windows.Interactivity;
 using System.Windows.Markup;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.Service.Monitoring.Data;
-using Obnotec.TISIS.Base.Helpers;
-using Obnotec.TISIS.Base.Localization;
-using Obnotec.TISIS.Base.Mediator;
-using Obnotec.TISIS.Base.ViewModels;
 using Obnotec.TISIS.Controls.ImportCatalog.Data;
 using Obnotec.TISIS.Controls.ImportCatalog.Enums;
 

@@ -16,12 +16,10 @@ using System.Windows.Data;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Controls.ImportCatalog.Data;
 using Obnotec.TISIS.Controls.ImportCatalog.Enums;
-using Obnotec.TISIS.Controls.ImportCatalog.Methods;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.Database.ModelUsers;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Localization;
-using Obnotec.TISIS.Methods;
 
 #endregion Using Directives
 

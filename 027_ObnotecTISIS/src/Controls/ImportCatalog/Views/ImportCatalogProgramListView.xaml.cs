@@ -14,8 +14,6 @@ using Obnotec.TISIS.Controls.ImportCatalog.Enums;
 using Obnotec.TISIS.Database.Model;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Monitoring;
-using Obnotec.TISIS.UserRights.Enums;
-using Obnotec.TISIS.UserRights.Model.Entities;
 
 namespace Obnotec.TISIS.Controls.ImportCatalog.Views
 {

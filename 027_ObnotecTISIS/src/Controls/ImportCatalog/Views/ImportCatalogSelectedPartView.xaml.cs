@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Resources;
 using Obnotec.DNCLib;
 using Obnotec.TISIS.Monitoring;
 

@@ -9,7 +9,6 @@ using ISOTextEditor.Highlighting;
 using System.Runtime.CompilerServices;
 using Obnotec.TISIS.Common.Controls;
 using Obnotec.TISIS.Library;
-using Obnotec.TISIS.Language;
 
 namespace Obnotec.TISIS.Controls.Library.EditLibraryOperation
 {

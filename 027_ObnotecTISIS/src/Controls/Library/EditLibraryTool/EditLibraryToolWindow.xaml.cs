@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using Obnotec.TISIS.Common.Controls;
 using Obnotec.TISIS.Library;
-using Obnotec.TISIS.Language;
 
 namespace Obnotec.TISIS.Controls.Library.EditLibraryTool
 {
@@ -32,7 +31,7 @@ namespace Obnotec.TISIS.Controls.Library.EditLibraryTool
             set
             {
                 fDocument = value;
-                OnPropertyChanged(TISISLocalization.LibraryItemEO);
+                OnPropertyChanged();
             }
         }
 
@@ -42,7 +41,7 @@ namespace Obnotec.TISIS.Controls.Library.EditLibraryTool
             set
             {
                 fLibraryItem = value;
-                OnPropertyChanged(TISISLocalization.LibraryItem);
+                OnPropertyChanged();
             }
         }
         #endregion PUBLIC PROPERTIES

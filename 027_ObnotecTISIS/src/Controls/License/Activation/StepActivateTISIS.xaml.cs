@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using Obnotec.TISIS.Binding;
 
 namespace Obnotec.TISIS.Controls.License.Activation
 {

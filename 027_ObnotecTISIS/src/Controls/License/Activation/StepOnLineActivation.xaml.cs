@@ -4,8 +4,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Obnotec.TISIS.Binding;
-using Obnotec.TISIS.Views.Common;
 using Obnotec.TISIS.WebServices;
 
 namespace Obnotec.TISIS.Controls.License.Activation

@@ -29,7 +29,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.Converters
 			var copyPVVariables = _Values[1] as ObservableTrackableCollection<PartVariableValue>;
 
 			// An empty value is treated as an error.
-			if (string.IsNullOrEmpty(pvValue.Value))
+			if (string.IsNullOrEmpty(pvValue.ValueString))
 			{
 				return true;
 			}

@@ -36,7 +36,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.Converters
             double d = 0;
 
             // Empty variable expression.
-            if (string.IsNullOrEmpty(formatPath.Value))
+            if (string.IsNullOrEmpty(formatPath.ValueString))
             {
                 return "";
             }

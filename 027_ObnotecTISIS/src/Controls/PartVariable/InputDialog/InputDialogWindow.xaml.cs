@@ -164,7 +164,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.InputDialog
                 var FoundVariable = OriginPartVariables.FirstOrDefault(_Value => _Value.Index == VariableValue.Index && _Value.Channel == VariableValue.Channel);
                 if (FoundVariable != null)
                 {
-                    FoundVariable.Value = VariableValue.Value;
+                    FoundVariable.ValueString = VariableValue.ValueString;
                 }
             }
 

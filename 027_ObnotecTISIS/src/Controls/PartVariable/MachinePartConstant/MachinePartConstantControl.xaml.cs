@@ -17,7 +17,6 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Common;
 using Obnotec.TISIS.Controls.PartVariable.Controls;
 using Obnotec.TISIS.Database.PartVariableRules;
-using Obnotec.TISIS.UserRights;
 using TISIS.UserRights.Data.Right;
 
 #endregion
@@ -101,7 +100,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.MachinePartConstant
         {
             // Rights are read before InitializeComponent so the first binding of the restore
             // images sees the current value.
-            ModificationEnabled = UserRightsManager.Instance.HasRight(UserRightsEnum.ModificationPartVariable);
+            ModificationEnabled = UserRightsManager.HasRight(UserRightsEnum.EditPartVariable);
 
             //Init the component
             InitializeComponent();
@@ -179,7 +178,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.MachinePartConstant
         /// <param name="_EventArgs"></param>
         private void UserRightsManagerOnRightsChanged(object _Sender, EventArgs _EventArgs)
         {
-            ModificationEnabled = UserRightsManager.Instance.HasRight(UserRightsEnum.ModificationPartVariable);
+            ModificationEnabled = UserRightsManager.HasRight(UserRightsEnum.EditPartVariable);
         }
 
         #endregion //private methods

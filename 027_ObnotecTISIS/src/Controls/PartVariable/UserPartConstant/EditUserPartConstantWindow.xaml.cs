@@ -79,7 +79,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.UserPartConstant
                 errors.Add(Words.ERROR_VARIABLE_NUMBER_IS_ALLREADY_USED.Translate(true));
             }
 
-            if (_VariableClone.Value == "")
+            if (_VariableClone.ValueString == "")
             {
                 errors.Add(Words.ERROR_VALUE_CANNOT_BE_EMPTY.Translate(true));
             }
@@ -125,7 +125,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.UserPartConstant
                         // the number.
                         _Variable.Number = (int) _VariableClone.Number;
                         _Variable.Name = _VariableClone.Number.ToString();
-                        _Variable.Value = (string) _VariableClone.Value;
+                        _Variable.ValueString = (string) _VariableClone.ValueString;
                         _Variable.Description = _VariableClone.Description;
                         _Variable.Unit = _VariableClone.Unit;
                         _Variable.Min = _VariableClone.Min;

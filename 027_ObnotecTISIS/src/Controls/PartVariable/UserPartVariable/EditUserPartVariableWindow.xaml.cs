@@ -137,7 +137,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.UserPartVariable
                         // Name is always rebuilt from Number, so editing Number keeps the two in
                         // step. PathNumber is not copied and stays as it was.
                         mPropertyVariable.Name = mNewPartVariable.Number.ToString();
-                        mPropertyVariable.Value = mNewPartVariable.Value;
+                        mPropertyVariable.ValueString = mNewPartVariable.ValueString;
                         mPropertyVariable.Comment = mNewPartVariable.Comment;
                         mPropertyVariable.Category = mNewPartVariable.Category;
                         mPropertyVariable.Unit = mNewPartVariable.Unit;

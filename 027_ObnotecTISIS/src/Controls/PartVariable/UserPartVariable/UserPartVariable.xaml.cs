@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Obnotec.DNCLib.Part.Data;
+using ExtModalPartVariable = Obnotec.TISIS.Controls.PartVariable.UserPartVariable.EditUserPartVariableWindow;
 
 namespace Obnotec.TISIS.Controls.PartVariable.UserPartVariable
 {

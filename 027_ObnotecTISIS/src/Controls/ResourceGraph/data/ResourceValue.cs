@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.Controls.ResourceGraph.data
     /// <summary>
     /// Class tom manage one ResourceValue.
     /// </summary>
-    public class ResourceValue
+    public partial class ResourceValue
     {
         #region Constructors
 

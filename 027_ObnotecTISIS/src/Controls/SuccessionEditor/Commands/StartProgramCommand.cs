@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.Commands
     /// Moves the start flag from one program to another; either side may be null when there was no
     /// previous start program or none is chosen.
     /// </summary>
-    public class StartProgramCommand : CommandBase
+    public partial class StartProgramCommand : CommandBase
     {
         private Program mOldStartProgram;
         private Program mNewStartProgram;

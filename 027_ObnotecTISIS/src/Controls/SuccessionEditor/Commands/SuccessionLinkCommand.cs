@@ -6,6 +6,7 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.Data.Succession;
 using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
+using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 
 namespace Obnotec.TISIS.Controls.SuccessionEditor.Commands
 {

@@ -18,6 +18,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.EditionDialog {
     using Obnotec.DNCLib.Part.Data.Succession.Conditions;
     using Obnotec.DNCLib.Part.Extensions;
     using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
+    using ProgramSuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
     
     public partial class EditLinkWindow : MetroWindow, INotifyPropertyChanged {
         private DiagramLink m_Link;

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using MahApps.Metro.Controls;
 using Obnotec.DNCLib.Part.Data;
-using Obnotec.TISIS.Controls.SuccessionEditor.Exception;
 using Obnotec.TISIS.Controls.SuccessionEditor.ViewModel;
 
 namespace Obnotec.TISIS.Controls.SuccessionEditor.EditionDialog

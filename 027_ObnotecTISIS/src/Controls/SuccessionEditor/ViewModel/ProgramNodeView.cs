@@ -12,7 +12,6 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.ViewModel
     using Obnotec.DNCLib.Part.Data;
     using Obnotec.DNCLib.Part.Data.Enumerations;
     using Obnotec.DNCLib.Part.Data.Succession;
-    using Obnotec.MachineBackend.TSPKManager;
     using Obnotec.TISIS.Document.ViewModel;
 
     #endregion
@@ -56,6 +55,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.ViewModel
             // This handler is bound to the Program passed in here. Replacing the Program property
             // later does not move the subscription.
             m_Program.PropertyChanged += ProgramOnPropertyChanged;
+            RegisterNode(m_Program, this);
             m_ErrorMessage = null;
             m_IsInError = false;
         }
@@ -67,6 +67,24 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.ViewModel
         /// <summary>
         /// Program.
         /// </summary>
+        /// <summary>The program this node shows (the link commands' name for <see cref="Program"/>).</summary>
+        public Program ProgramNode
+        {
+            get
+            {
+                return m_Program;
+            }
+        }
+
+        /// <summary>The program this node shows (the graph control's name for <see cref="Program"/>).</summary>
+        public Program SourceProgram
+        {
+            get
+            {
+                return m_Program;
+            }
+        }
+
         public Program Program
         {
             get

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.ViewModel
     #endregion
 
     /// <summary>Succession event link.</summary>
-    public class SuccessionEventLink
+    public partial class SuccessionEventLink
     {
         #region MEMBERS
 
@@ -57,6 +57,42 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.ViewModel
             set
             {
                 m_ProgramSuccessionLink = value;
+            }
+        }
+
+        /// <summary>The diagram link (name used by the graph control's callers).</summary>
+        public DiagramLink Link
+        {
+            get
+            {
+                return m_DiagramLink;
+            }
+        }
+
+        /// <summary>The node the diagram link starts at.</summary>
+        public DiagramNode Origin
+        {
+            get
+            {
+                return m_DiagramLink.Origin;
+            }
+        }
+
+        /// <summary>The node the diagram link ends at.</summary>
+        public DiagramNode Destination
+        {
+            get
+            {
+                return m_DiagramLink.Destination;
+            }
+        }
+
+        /// <summary>The succession link (name used by the graph control's callers).</summary>
+        public ProgramSuccessionLink SuccessionLink
+        {
+            get
+            {
+                return m_ProgramSuccessionLink;
             }
         }
 

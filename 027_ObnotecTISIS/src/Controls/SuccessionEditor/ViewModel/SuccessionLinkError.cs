@@ -68,6 +68,49 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.ViewModel
                 m_ErrorMessage = value;
             }
         }
+
+        /// <summary>The succession view's name for <see cref="ErrorMessage"/>.</summary>
+        public string ErrorText
+        {
+            get
+            {
+                return ErrorMessage;
+            }
+
+            set
+            {
+                ErrorMessage = value;
+            }
+        }
+        /// <summary>
+        /// Key of the link the error concerns, made of <see cref="OriginProgram"/> (high half) and
+        /// <see cref="DestinationProgram"/> (low half), as ProgramSuccessionLink.ID.
+        /// </summary>
+        public long LinkId
+        {
+            get
+            {
+                return ((long)m_OriginProgram << 32) | (uint)m_DestinationProgram;
+            }
+
+            set
+            {
+                m_OriginProgram = (int)(value >> 32);
+                m_DestinationProgram = (int)(value & 0xFFFFFFFF);
+            }
+        }
+
+        /// <summary>Severity of the errors folded into this entry.</summary>
+        public Obnotec.TISIS.ProgramingError.Severity ErrorSeverity { get; set; }
+
+        /// <summary>The text shown on the link (<see cref="ErrorMessage"/>).</summary>
+        public string LocalizedErrorMessage
+        {
+            get
+            {
+                return ErrorMessage;
+            }
+        }
 #endregion Public interface
     }
 }

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants.EvoDECO10_10
     /// Offers the selectable values for the test cutting and beta-axis test settings of the
     /// integrated bar loader.
     /// </summary>
-    public class VariableIntializationIntergratedBarLoaderAssistant : ISOAssistantBase
+    public partial class VariableIntializationIntergratedBarLoaderAssistant : ISOAssistantBase
     {
         public VariableIntializationIntergratedBarLoaderAssistant(IFunction _Function, ProgramEditor _ProgramEditor, EnumUnit _Unit, EnumFeedMode _FeedMode) : base(_Function, _ProgramEditor, _Unit, _FeedMode)
         {

@@ -3,7 +3,6 @@ using System.Linq;
 using Obnotec.DNCLib;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
-using Obnotec.TISIS.Base.Language;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants.SwissDT13_5
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.DNCLib;
-using Obnotec.TISIS.ISOAssistant.Extensions;
 
 namespace Obnotec.TISIS.ISOAssistant.Assistants.SwissDT26_SII
 {

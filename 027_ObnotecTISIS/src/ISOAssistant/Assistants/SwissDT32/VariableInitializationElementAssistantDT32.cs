@@ -2,7 +2,6 @@ using ISOTextEditor;
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.DNCLib;
-using Obnotec.TISIS.ISOAssistant.Extensions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 

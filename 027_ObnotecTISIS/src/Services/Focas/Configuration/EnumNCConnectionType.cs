@@ -13,6 +13,19 @@ namespace Obnotec.TISIS.Services.Focas.Configuration
     {
         On,
         Busy,
-        NoAnswer
+        NoAnswer,
+
+        /// <summary>
+        /// The name ProgramTransferFeature gives the connected state (On)
+        /// </summary>
+        ValidConnection = On,
+
+        OFF = 3,
+        MD = 4,
+        MDMT = 5,
+        /// <summary>
+        /// The name the SDF view gives the connected state (On)
+        /// </summary>
+        Ok = On
     }
 }

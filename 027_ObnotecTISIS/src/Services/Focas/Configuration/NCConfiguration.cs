@@ -7,11 +7,11 @@ namespace Obnotec.TISIS.Services.Focas.Configuration
     /// 0, and the address, connection type default and PMCAddress values stay at their defaults
     /// until set.
     /// </summary>
-    public class NCConfiguration
+    public partial class NCConfiguration
     {
         public NCConfiguration() { }
 
-        private EnumNCConnectionType m_ConnectionType;
+        internal EnumNCConnectionType m_ConnectionType;
         public EnumNCConnectionType ConnectionType
         {
             get { return m_ConnectionType; }
@@ -29,7 +29,7 @@ namespace Obnotec.TISIS.Services.Focas.Configuration
             get { return m_Port; }
             set { m_Port = value; }
         }
-        private int m_Timeout;
+        internal int m_Timeout;
         /// <summary>
         /// Stored as given; its unit is up to the code that uses it.
         /// </summary>
@@ -60,7 +60,7 @@ namespace Obnotec.TISIS.Services.Focas.Configuration
             get { return m_ActivateProgramFlagAddress; }
             set { m_ActivateProgramFlagAddress = value; }
         }
-        private PMCAddress m_MachineTypeAddress;
+        internal PMCAddress m_MachineTypeAddress;
         public PMCAddress MachineTypeAddress
         {
             get { return m_MachineTypeAddress; }

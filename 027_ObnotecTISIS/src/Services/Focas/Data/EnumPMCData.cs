@@ -101,6 +101,11 @@ namespace Obnotec.TISIS.Services.Focas.Data
         /// <summary>
         /// Data_type=10 => Bit
         /// </summary>
-        BIT = 10
+        BIT = 10,
+
+        /// <summary>
+        /// One bit of a byte (ObnotecUtilities' name for BIT)
+        /// </summary>
+        O = BIT
     }
 }

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
     /// <summary>
     /// Exception for the focas exception.
     /// </summary>
-    public class FocasException : Exception
+    public partial class FocasException : Exception
     {
         /// <summary>
         /// Code of the error.

@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
     /// <summary>
     /// Program data available on the NC describing a channel
     /// </summary>
-    public class NCProgramChannelInfo
+    public partial class NCProgramChannelInfo
     {
         /// <summary>
         /// Size of the program in byte

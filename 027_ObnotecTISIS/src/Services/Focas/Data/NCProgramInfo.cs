@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
     /// <summary>
     /// Program data available on the NC
     /// </summary>
-    public class NCProgramInfo
+    public partial class NCProgramInfo
     {
         /// <summary>
         /// Main number of the program

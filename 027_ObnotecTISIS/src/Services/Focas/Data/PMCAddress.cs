@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
     /// Describes a PMC range for pmc_rdpmcrng and pmc_wrpmcrng: area type, data width, start
     /// address and element count, plus an optional bit field inside the value.
     /// </summary>
-    public class PMCAddress
+    public partial class PMCAddress
     {
         /// <summary>
         /// Type of the address.

@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
     /// Progress/wait screen state for binding. Every setter raises PropertyChanged, even when the
     /// value is unchanged, so views refresh on each assignment.
     /// </summary>
-    public class WaitScreenInfo : INotifyPropertyChanged
+    public partial class WaitScreenInfo : INotifyPropertyChanged
     {
         private int minimum;
         private int currentValue;

@@ -2,10 +2,10 @@ using System.Threading;
 using Obnotec.TISIS.MachineBackend.Wrapper;
 using Obnotec.TISIS.Services.Focas.Data;
 using Obnotec.TISIS.Services.Focas.Configuration;
-using Obnotec.TISIS.Services.Focas.Controllers;
-using Obnotec.TISIS.MachineBackend.Access;
 using System;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using EnumNCMode = SolroTro.ServiceInterface.DataModel.MachineInfos.EnumNCMode;
+using EnumMachineType = SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType;
+using FocasWrapper = Obnotec.TISIS.Services.Focas.Wrapper.FocasWrapper;
 using Singletons;
 
 namespace Obnotec.TISIS.Services.Focas.Features

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
     /// <summary>
     /// Base class for some of the features of the NC controller.
     /// </summary>
-    public abstract class NCControllerFeatureBase
+    public abstract partial class NCControllerFeatureBase
     {
         /// <summary>
         /// The access to the controller
@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
             // never opens one any other way.
             if (m_Handle != 0)
             {
-                ret = (short)Tools.pmc_wrpmcrng(m_Handle, Data, value);
+                ret = (short)Wrapper.ObnotecUtilities.WritePMCValue(m_Handle, Data, value);
             }
             return ret;
         }
@@ -97,7 +97,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
             if (m_Handle != 0)
             {
                 int sValue = ResourceReader.ReadInt32(27160);
-                ret = (short)Tools.pmc_rdpmcrng(m_Handle, _Data, ref sValue);
+                ret = (short)Wrapper.ObnotecUtilities.GetPMCValue(m_Handle, _Data, ref sValue);
                 // The output is only overwritten after a successful read, so a failed read leaves
                 // the preset value in _Value.
                 if (ret == 0)
@@ -116,12 +116,12 @@ namespace Obnotec.TISIS.Services.Focas.Features
         /// <returns>Result of the connect</returns>
         protected short ConnectNC(NCConfiguration _Cfg, WaitScreenInfo _Progress)
         {
-            // The configured mask value decides which transport is used: one value uses the HSSB
-            // setup with IP, mask and port; any other opens a library handle through
-            // cnc_allclibhndl2.
-            if ((int)_Cfg.EnabledSubnetworkMask == ResourceReader.ReadInt32(27164))
+            // The configured connection type decides which transport is used: one value opens an
+            // Ethernet handle with address, port and timeout; any other opens a library handle
+            // through cnc_allclibhndl2.
+            if ((int)_Cfg.ConnectionType == ResourceReader.ReadInt32(27164))
             {
-                m_sRet = FocasWrapper.HSSB_setup(_Cfg.ControllerIP, _Cfg.SubnetMask1, _Cfg.ControllerPort, out m_Handle);
+                m_sRet = FocasWrapper.cnc_allclibhndl3(_Cfg.Address, _Cfg.Port, _Cfg.Timeout, out m_Handle);
             }
             else
             {
@@ -293,7 +293,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
             // written back as they were.
             ret = FocasWrapper.cnc_rdopmsg2(m_Handle, (short)ResourceReader.ReadInt32(27244), (short)ResourceReader.ReadInt32(27248), (short)ResourceReader.ReadInt32(27252), PSData);
 
-            PSData.cdata = Tools.SetBit(PSData.cdata, (byte)ResourceReader.ReadInt32(27256), _Protected);
+            PSData.cdata = Wrapper.ObnotecUtilities.BitSet(PSData.cdata, (byte)ResourceReader.ReadInt32(27256), _Protected);
 
             ret = FocasWrapper.cnc_wropenmsg(m_Handle, (short)ResourceReader.ReadInt32(27260), PSData);
             // A failed write throws a FocasException carrying the FOCAS return code, unlike the

@@ -13,15 +13,11 @@ namespace Obnotec.TISIS.Services.Focas.Features
     using Obnotec.TISIS.MachineBackend.Wrapper;
     using Obnotec.TISIS.Services.Focas.Data;
 
-    using ODBID_FNDDIR = Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper.ODBID_FNDDIR;
-    using ODBPRO_MOPATH = Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper.ODBPRO_MOPATH;
 #if !NoCarouselMachines
-    using ODBDNC_T = Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper.ODBDNC_T;
 #endif
-    using ODBDNC_C = Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper.ODBDNC_C;
     #endregion*
 
-    public class ProgramGetFeature : NCControllerFeatureBase
+    public partial class ProgramGetFeature : NCControllerFeatureBase
     {
         private const int _nTimeoutActiveProgram = 20000;
         private const string _sProgramPrepareToStart = "O9991";

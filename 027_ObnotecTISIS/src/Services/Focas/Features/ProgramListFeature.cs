@@ -3,7 +3,7 @@ using Obnotec.TISIS.Services.Focas.Data;
 
 namespace Obnotec.TISIS.Services.Focas.Features
 {
-    public class ProgramListFeature : NCControllerFeatureBase
+    public partial class ProgramListFeature : NCControllerFeatureBase
     {
         public ProgramListFeature(NCController _Controller) : base(_Controller) { }
 

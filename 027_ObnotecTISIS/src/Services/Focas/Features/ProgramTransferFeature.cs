@@ -460,7 +460,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
             if (m_Controller.NCState == Obnotec.TISIS.Services.Focas.Configuration.EnumNCState.ValidConnection)
             {
                 //Check NC Mode
-                if (m_Controller.NCMode == SolroTro.ServiceInterface.DataModel.MachineInfos.EnumNCMode.Edit)
+                if (m_Controller.NCMode == global::SolroTro.ServiceInterface.DataModel.MachineInfos.EnumNCMode.Edit)
                 {
                     // Machine types from two enums are compared by numeric value, so both must
                     // keep the same numbering.

@@ -5,7 +5,8 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
-using Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
+using static Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
+using static Obnotec.TISIS.Services.Focas.Wrapper.FocasWrapper;
 using Obnotec.TISIS.Services.Focas.Data;
 
 namespace Obnotec.TISIS.Services.Focas.Wrapper
@@ -49,7 +50,7 @@ namespace Obnotec.TISIS.Services.Focas.Wrapper
             // More than 8 bits cannot fit the byte result, so it is rejected rather than
             // truncated.
             if (bits.Count > 8)
-                throw new ArgumentException(Obnotec.Resources.NCConfiguration.Message0001);
+                throw new ArgumentException(Properties.Resources.NCConfiguration_Message0001);
 
             byte value = 0;
 
@@ -256,12 +257,13 @@ namespace Obnotec.TISIS.Services.Focas.Wrapper
         }
 
         /// <summary>
-        /// Returns 0 when the name does not start with o, O, ',' or '%'.
+        /// Returns the number after a leading o, O, ',' or '%'; 0 when the name does not start
+        /// that way.
         /// </summary>
         public static int GetProgramNumber(string _ProgramName)
         {
             int iProgNum = 0;
-            Match prefixMatch = new Regex("^[o,O,%]").Match(_ProgramName);
+            Match prefixMatch = new Regex("^[o,O,%]([0-9]+)").Match(_ProgramName);
             if (prefixMatch.Success)
             {
                 iProgNum = Convert.ToInt32(prefixMatch.Groups[1].Value);

@@ -72,7 +72,7 @@ namespace Obnotec.TISIS.Services.SolroTro.ProxyFactory {
 
             // The channel is created per call and not opened here; the caller owns closing or
             // aborting it.
-            return ChannelFactory<ITCService>.CreateChannel(binding, endpointAddress);
+            return new ChannelFactory<ITCService>(binding, endpointAddress).CreateChannel();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Obnotec.TISIS.Background.ViewModel;
 using Obnotec.TISIS.Controls.Library;
 using Obnotec.TISIS.Settings.Configuration;
 using Obnotec.TISIS.Settings.Controls;

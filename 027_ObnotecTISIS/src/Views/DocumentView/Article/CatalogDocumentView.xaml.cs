@@ -14,12 +14,9 @@ using Obnotec.TISIS.Common;
 using Obnotec.TISIS.Common.ExceptionHandling;
 using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Layout;
 using Obnotec.TISIS.Monitoring;
 using Obnotec.TISIS.Properties;
 using Obnotec.TISIS.Service;
-using Obnotec.TISIS.UserRights;
-using Obnotec.TISIS.ViewModel;
 using Obnotec.TISIS.Views.CatalogView;
 
 namespace Obnotec.TISIS.Views.DocumentView.Article
@@ -56,7 +53,7 @@ namespace Obnotec.TISIS.Views.DocumentView.Article
             // The only sub-view is an ArticleCatalogView, created collapsed; its document is set
             // later in Initialize.
             IView catalogView = new ArticleCatalogView();
-            catalogView.IsChildExpanded = false;
+            catalogView.SetChildExpanded(false);
             _SubViews.Add(catalogView);
         }
 

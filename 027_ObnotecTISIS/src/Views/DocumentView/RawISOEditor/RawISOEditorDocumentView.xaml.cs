@@ -15,7 +15,6 @@ using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Document;
 using Obnotec.TISIS.Keyboard.Common;
 using Obnotec.TISIS.Localization;
-using Obnotec.TISIS.UserRights;
 using Obnotec.TISIS.Views.EditionView;
 using Obnotec.TISIS.Views.RawISOEditorView;
 

@@ -10,7 +10,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using MahApps.Metro.Controls;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Resources;
 using Obnotec.TISIS.Views.EditionView;
 using Obnotec.TISIS.Views.SubProgramEditorView;
 
@@ -374,7 +373,7 @@ namespace Obnotec.TISIS.Views.DocumentView.SubProgramEditor
                 {
                     // When there is nothing to undo, Ctrl+Z does nothing and falls through the
                     // remaining checks, which cannot match Z.
-                    if (Document.CommandManager.CanUndo())
+                    if (Document.CommandManager.CanUndo)
                     {
                         Document.CommandManager.Undo();
                         return;

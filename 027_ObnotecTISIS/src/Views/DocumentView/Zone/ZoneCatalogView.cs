@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Obnotec.TISIS.Translation;
 
 namespace Obnotec.TISIS.Views.DocumentView.Zone
 {

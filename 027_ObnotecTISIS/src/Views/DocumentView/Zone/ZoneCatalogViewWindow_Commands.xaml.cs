@@ -1,9 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using Obnotec.TISIS.Core.Extensions;
 using Obnotec.TISIS.Document;
-using Obnotec.TISIS.Source.TISIS.ViewModels;
 
 namespace Obnotec.TISIS.Views.DocumentView.Zone
 {

@@ -12,7 +12,7 @@ using ISOTextEditor.Synchronizer.MultiChannel;
 
 namespace Obnotec.TISIS.Views.EditionView.CriticalPathNode
 {
-    public class DisplayNode : NodeBase
+    public partial class DisplayNode : NodeBase
     {
 
         ProgramEditor _ProgramEditor;

@@ -1,7 +1,8 @@
-using ISOTextEditor.ProgramEditor;
+using static ISOTextEditor.ProgramEditor;
 using ISOTextEditor.Synchronizer.MultiChannel;
 using System.Collections.Generic;
 using static ISOTextEditor.Synchronizer.MultiChannel.SynchronizationBase;
+using ISOTextEditor;
 
 namespace Obnotec.TISIS.Views.EditionView.CriticalPathNode
 {

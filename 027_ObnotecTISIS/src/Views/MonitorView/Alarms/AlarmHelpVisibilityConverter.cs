@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 using Obnotec.TISIS.Monitoring;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace Obnotec.TISIS.Views.MonitorView.Alarms
 {

@@ -40,7 +40,7 @@ namespace Obnotec.TISIS.Views.MonitorView.Alarms
             {
                 // The help tag is a localized prefix followed by the alarm ID, so the lookup
                 // depends on the current language.
-                var xmlTag = Obnotec.TISIS.Localization.GetString("MarkText") + alarm.ID;
+                var xmlTag = Obnotec.TISIS.Localization.LocalizationManager.GetString("MarkText") + alarm.ID;
                 // An index of -1 means there is no help entry for this tag.
                 if (HelpHelper.GetXmlOrTextIndexFromXmlTag(HelpHelper.Instance.HelpData, xmlTag) != -1)
                 {
@@ -50,7 +50,7 @@ namespace Obnotec.TISIS.Views.MonitorView.Alarms
                 {
                     // Owning the message box by the parent window keeps it modal to that window
                     // and in front of it.
-                    MessageBoxResult result = MessageBox.Show(Window.GetWindow(this), Localization.GetString("NoAvailableHelpText", true),
+                    MessageBoxResult result = MessageBox.Show(Window.GetWindow(this), Localization.LocalizationManager.GetString("NoAvailableHelpText", true),
                         "", MessageBoxButton.OK, MessageBoxImage.Information);
                 }
             }

@@ -6,6 +6,8 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using LanbeNor.Client.SubCam;
 using LanbeNor.Client.Controls.SubCam;
+using Point = System.Windows.Point;
+using Size = System.Windows.Size;
 
 namespace Obnotec.TISIS.Views.MonitorView.Camera
 {
@@ -203,7 +205,7 @@ namespace Obnotec.TISIS.Views.MonitorView.Camera
             {
                 if (Equals(ClientCamera.ClientController, null))
                 {
-                    SubscriberControl clientCameraControl = ClientCamera as SubscriberControl;
+                    SubscriberControl clientCameraControl = ClientCamera.SubscriberControl as SubscriberControl;
                     if (clientCameraControl != null && clientCameraControl.PreviewMode)
                     {
                         Point endpoint = _E.GetPosition(this);
@@ -226,7 +228,7 @@ namespace Obnotec.TISIS.Views.MonitorView.Camera
                 }
                 if (ClientCamera.ClientController.SuppressesLiveImage)
                 {
-                    SubscriberControl clientCameraControl = ClientCamera as SubscriberControl;
+                    SubscriberControl clientCameraControl = ClientCamera.SubscriberControl as SubscriberControl;
                     if (clientCameraControl != null && clientCameraControl.PreviewMode)
                     {
                         Point endpoint = _E.GetPosition(this);

@@ -4,7 +4,6 @@ using System.Windows.Data;
 using System.Globalization;
 using Obnotec.Utils.Resources;
 using SolroTro.ServiceInterface.DataModel;
-using Obnotec.TISIS.Resources;
 
 namespace Obnotec.TISIS.Views.MonitorView.History
 {

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.Views.MonitorView.MachineGroups
         {
             // The text is looked up on every read, so raising a change notification for GroupName
             // picks up a new language.
-            get { return Obnotec.TISIS.Localization.GetString("FavoriteMachinesGroupName", true); }
+            get { return Obnotec.TISIS.Localization.LocalizationManager.GetString("FavoriteMachinesGroupName", true); }
         }
     }
 }

@@ -1,10 +1,11 @@
 using System.Globalization;
 using Obnotec.TISIS.Common.Converters;
-using SolroTro.ServiceInterface.DataModel.MachineInfos;
+using Obnotec.TISIS.Converters;
+using static SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace Obnotec.TISIS.Views.MonitorView.MachineGroups
 {
-    public class MachineGroup : MachineGroupBase 
+    public partial class MachineGroup : MachineGroupBase 
     {
         private readonly MachineTypeToMachineNameConverter machineTypeConverter;
 

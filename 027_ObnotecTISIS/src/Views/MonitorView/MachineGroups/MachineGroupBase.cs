@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Views.MonitorView.MachineGroups
     /// Base for machine groups shown on the monitor; subclasses supply a GroupName that is read
     /// afresh each time.
     /// </summary>
-    public abstract class MachineGroupBase : INotifyPropertyChanged
+    public abstract partial class MachineGroupBase : INotifyPropertyChanged
     {
         private ObservableCollection<TRIMachine> machines;
         private MachineCollectionViewSource groupCollectionViewSource;

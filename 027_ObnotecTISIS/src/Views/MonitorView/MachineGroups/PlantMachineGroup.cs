@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.Views.MonitorView.MachineGroups
         {
             // The text is looked up on every read, so it follows the current language after a
             // GroupName change notification.
-            get { return Obnotec.TISIS.Localization.GetString("PlantText", true); }
+            get { return Obnotec.TISIS.Localization.LocalizationManager.GetString("PlantText", true); }
         }
     }
 }

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Obnotec.TISIS.Common;
 using static System.String;
+using JetBrains.Annotations;
 
 namespace Obnotec.TISIS.Views.MonitorView.MachineList
 {

@@ -19,16 +19,16 @@ using Obnotec.TISIS.MVVM;
 using Obnotec.TISIS.NCControlECSStudio;
 using Obnotec.TISIS.Right;
 using Obnotec.TISIS.Service;
-using Obnotec.TISIS.TISIS.View;
-using Obnotec.TISIS.TISIS;
 using Obnotec.TISIS.Tracking;
 using Obnotec.TISIS.UserControls;
 using Obnotec.TISIS.Views.MachineList;
 using Obnotec.TISIS.Views.Monitor;
 using Obnotec.TISIS.Views.MonitorView;
 using Obnotec.TISIS.Views.MonitorView.MachineGroups;
+using MachineGroup = Obnotec.TISIS.Views.MonitorView.MachineGroups.MachineGroup;
 using Obnotec.TISIS.Views.MonitorView.MachineList.Tile;
 using SolroTro.ServiceInterface.DataModel;
+using EnumLightStatus = SolroTro.ServiceInterface.DataModel.EnumLightStatus;
 
 namespace Obnotec.TISIS.Views.MonitorView.MachineList
 {

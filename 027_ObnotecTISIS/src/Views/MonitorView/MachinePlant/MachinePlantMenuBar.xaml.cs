@@ -16,20 +16,16 @@ using Obnotec.TISIS.Service.Print.CardPrinter.Data;
 using Obnotec.TISIS.Service.Print.CardPrinter.FileProcessingIO;
 using System.Diagnostics.Eventing.Reader;
 using Encryptor;
-using Obnotec.TISIS.Data.TemplateData.Variables.Compound;
 using PreventiveMaintenance.Controls.Controls.DataSetList;
 using System.Windows.Controls.Primitives;
 using Obnotec.TISIS.Controls.CustomContextMenu;
 using Obnotec.TISIS.Controls.AddMachine;
 using Obnotec.TISIS.Controls.Overview.Usb;
-using Obnotec.TISIS.Events;
 using Obnotec.TISIS.Logs.LoggingSystem.Enums;
 using Obnotec.TISIS.Localization;
 using Obnotec.TISIS.MachineLogger;
-using Obnotec.TISIS.TspkManager;
 using SolroTro.Client.Discovery;
 using Obnotec.TISIS.Controls.AddNewArticlePackages;
-using static Obnotec.TISIS.Preferences.PreferenceGroups.Designer.Wpf.FolderBrowserDialog.Interop.ShellFolders;
 
 namespace Obnotec.TISIS.Views.MonitorView.MachinePlant
 {

@@ -37,7 +37,7 @@ namespace Obnotec.TISIS.Views.Pilot.AlarmView
         /// <summary>
         /// This view is offered only in MDI mode.
         /// </summary>
-        public global::TISIS.MachineBackend.Access.Data.Enum.EnumCncModeRead[] AllowModes { get { return new [] { global::TISIS.MachineBackend.Access.Data.Enum.EnumCncModeRead.MDI }; } }
+        public global::TISIS.MachineBackend.Access.Data.Enum.EnumCncModeRead[] AllowModes { get { return new [] { global::TISIS.MachineBackend.Access.Data.Enum.EnumCncModeRead.Mdi }; } }
         public bool MustShowKeyboard { get { return false; } }
         MainViewModel mMainViewModel = null;
         public MainViewModel MainViewModel { get { return mMainViewModel; } set { mMainViewModel = value; OnPropertyChanged("MainViewModel"); } }

@@ -20,8 +20,7 @@ using System.Linq;
 using MahApps.Metro.Controls;
 using Obnotec.TISIS.ToolLengthMeasurer;
 using Obnotec.TISIS.Service.Logging;
-using Obnotec.TISIS.Extensions;
-using Obnotec.TISIS.Extensions.Reflection;
+using Geometry = Obnotec.DNCLib.Part.Data.Geometry;
 
 namespace Obnotec.TISIS.Views.Tools.Light
 {

@@ -170,9 +170,9 @@ namespace Obnotec.TISIS.Views.Tools.Lite
                 {
                     // BeginUndo and EndUndo bracket the base notification so each property edit
                     // becomes one undo step; keep them paired.
-                    CommandManager.BeginUndo();
+                    CommandManager.BeginGroup();
                     base.OnPropertyChanged(_PropertyName, _OldValue, _NewValue);
-                    CommandManager.EndUndo();
+                    CommandManager.EndGroup();
                 }
             }
         }

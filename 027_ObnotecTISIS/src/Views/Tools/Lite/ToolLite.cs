@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.Views.Tools.Lite
     /// <summary>
     /// One tool entry with article, tool and position numbers plus its own geometry offsets.
     /// </summary>
-    public class ToolLite : TrackableBase
+    public partial class ToolLite : TrackableBase
     {
         #region Fields
 
@@ -116,9 +116,9 @@ namespace Obnotec.TISIS.Views.Tools.Lite
                 {
                     // The begin and end calls must stay around the base call so a single edit
                     // undoes as one step.
-                    CommandManager.BeginUndo();
+                    CommandManager.BeginGroup();
                     base.OnPropertyChanged(_PropertyName, _OldValue, _NewValue);
-                    CommandManager.EndUndo();
+                    CommandManager.EndGroup();
                 }
             }
         }

@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.Views.Tools.ToolNumberEdition
     /// change is applied. Each property setter raises PropertyChanged, even when the value is
     /// unchanged.
     /// </summary>
-    public class ToolNumberModification : INotifyPropertyChanged
+    public partial class ToolNumberModification : INotifyPropertyChanged
     {
         #region Fields
 
@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.Views.Tools.ToolNumberEdition
             // The flag starts from the popup setting, so a new instance asks for the change only
             // when that setting is on; setting the property here also raises PropertyChanged,
             // though no handler can be attached yet.
-            ToolNumberMustBeModified = AppConfiguration.Private.Settings.ShowToolNumberModificationPopup;
+            ToolNumberMustBeModified = Properties.Settings.Default.ShowToolNumberModificationPopup;
         }
         #endregion
 

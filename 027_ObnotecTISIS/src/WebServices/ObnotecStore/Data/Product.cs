@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.WebServices.ObnotecStore.Data
     /// Observable product record for binding; every setter raises PropertyChanged even when the new
     /// value equals the old one.
     /// </summary>
-    public class Product : INotifyPropertyChanged
+    public partial class Product : INotifyPropertyChanged
     {
         private long m_Id;
         private string m_Name;

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.WebServices.ObnotecStore.Data
     /// Observable release record; ProductId links it by value to a Product's Id, and nothing here
     /// keeps it in step with the Releases collection holding it.
     /// </summary>
-    public class Release : INotifyPropertyChanged
+    public partial class Release : INotifyPropertyChanged
     {
         private long m_Id;
         private string m_ReleaseNumber;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Controls;
 using TISIS.UserRights.Data.Groups;
-using TISIS.UserRights.Data.UserRightsManager;
+using static TISIS.UserRights.Data.UserRightsManager;
 
 namespace Obnotec.TISIS.Controls.UserRights.Controls.Groups
 {

@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.Controls.UserRights.Controls.Groups
             Roles = new ObservableCollection<Role>(UserRightsManager.Instance.GetUserRoles(Group).ToList());
 
             DomainGroups =
-                new ObservableCollection<Group>(UserRightsManager.Instance.GetGroups(UserRightsManager.LoginMethod.WindowsDomain).OrderBy(_X => _X.Name));
+                new ObservableCollection<Group>(UserRightsManager.Instance.GetAllGroups(UserRightsManager.LoginMethod.WindowsDomain).OrderBy(_X => _X.Name));
 
             var windowsDomainGroup = Group as WindowsDomainGroup;
             // Preselects by Id against the freshly loaded list, because the combo box matches

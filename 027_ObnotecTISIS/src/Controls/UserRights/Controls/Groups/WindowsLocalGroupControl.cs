@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using TISIS.UserRights.Data.Groups;
-using TISIS.UserRights.Data.UserRightsManager;
+using static TISIS.UserRights.Data.UserRightsManager;
 
 namespace Obnotec.TISIS.Controls.UserRights.Controls.Groups
 {

@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using TISIS.UserRights.Data;
 using TISIS.UserRights.Data.Configuration;
 using TISIS.UserRights.Data.Roles;
-using Obnotec.TISIS.Controls.Common.Extensions;
 using Obnotec.TISIS.Controls.UserRights.Helper;
 using Obnotec.TISIS.Controls.UserRights.Windows.Configuration;
 

@@ -171,6 +171,10 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
             /// Edit a given group.
             /// </summary>
             editGroup,
+            GROUP_CREATION = newGroup,
+            GROUP_MODIFICATION = editGroup,
+            New = newGroup,
+            Modify = editGroup,
         }
 
         #endregion Ctors
@@ -254,7 +258,7 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
                 // A new panel is built on every selection change and bound to the current Group
                 // instance. It must come after any replacement above, so the panel edits the
                 // object that is returned.
-                this.CurrentContent = new TISISGroupControl(this.Group);
+                this.CurrentContent = new TisisGroupControl(this.Group);
             }
             else if (this.CmbSelectedItem.Item1 == typeof(WindowsLocalGroup))
             {

@@ -14,6 +14,7 @@ using TISIS.UserRights.Data.Roles;
 
 namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
 {
+    using Right = global::TISIS.UserRights.Data.Right.Right;
     /// <summary>
     /// Logique d'interaction pour RoleEditionWindow.xaml
     /// </summary>

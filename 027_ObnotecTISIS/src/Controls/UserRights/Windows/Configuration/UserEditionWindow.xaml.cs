@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
     /// newUser creates an account; editUser changes an existing one, and only in newUser does a
     /// change of kind replace the User object.
     /// </summary>
-    public enum EditionMode { newUser, editUser }
+    public enum EditionMode { newUser, editUser, Add = newUser, Modify = editUser, Creation = newUser, Edition = editUser }
 
     #endregion
 
@@ -93,7 +93,7 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
         User = new User();
         // Roles must be non-null, because OK checks it with IsEmpty() and a change of kind copies
         // it.
-        User.Roles = new System.Collections.Generic.List<Role>();
+        User.Roles = new System.Collections.Generic.HashSet<Role>();
       }
 
       ObservableCollection<Tuple<Type, string>> _Cmb = new ObservableCollection<Tuple<Type, string>>
@@ -211,8 +211,8 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
         {
           User _User = new TISISUser();
           // The roles go into a new list, so later edits do not share the old list.
-          _User.Roles = new System.Collections.Generic.List<Role>(User.Roles);
-          _User.Name = new System.Text.StringBuilder(User.Name.ToString());
+          _User.Roles = new System.Collections.Generic.HashSet<Role>(User.Roles);
+          _User.Name = User.Name;
           User = _User;
         }
         CurrentContent = new TISISUserControl(User);
@@ -222,8 +222,8 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
         if ((User.GetType() != typeof(WindowsLocalUser)) && _EditionMode == EditionMode.newUser)
         {
           User _User = new WindowsLocalUser();
-          _User.Roles = new System.Collections.Generic.List<Role>(User.Roles);
-          _User.Name = new System.Text.StringBuilder(User.Name.ToString());
+          _User.Roles = new System.Collections.Generic.HashSet<Role>(User.Roles);
+          _User.Name = User.Name;
           User = _User;
         }
         CurrentContent = new LocalOSUserControl(User);
@@ -233,8 +233,8 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
         if ((User.GetType() != typeof(WindowsDomainUser)) && _EditionMode == EditionMode.newUser)
         {
           User _User = new WindowsDomainUser();
-          _User.Roles = new System.Collections.Generic.List<Role>(User.Roles);
-          _User.Name = new System.Text.StringBuilder(User.Name.ToString());
+          _User.Roles = new System.Collections.Generic.HashSet<Role>(User.Roles);
+          _User.Name = User.Name;
           User = _User;
         }
         CurrentContent = new DomainOSUserControl(User);

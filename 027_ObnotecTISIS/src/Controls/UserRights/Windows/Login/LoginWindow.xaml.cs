@@ -8,7 +8,6 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Login {
   using System.Windows.Controls;
   using System.Windows.Input;
   using Obnotec.TISIS.Common.Controls;
-  using Obnotec.TISIS.Controls.UserRights.Properties;
   using global::TISIS.UserRights.Data;
   using global::TISIS.UserRights.Data.Users;
   /// <summary>Interaction logic for LoginWindow.xaml</summary>

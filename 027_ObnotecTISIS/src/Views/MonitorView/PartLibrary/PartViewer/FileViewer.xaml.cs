@@ -108,7 +108,7 @@ namespace Obnotec.TISIS.Views.MonitorView.PartLibrary.PartViewer
             // The size is taken at Loaded time, so later resizes of the panel are not applied.
             var height = ActualHeight;
             var width = ActualWidth;
-            if (fileReference.FileType == EnumFileType.JPEG)
+            if (fileReference.FileType == EnumFileType.Image)
             {
                 // Reading the file from the machine may be slow, so it runs on a separate thread
                 // to keep the UI responsive. If the returned file is null or not a JPEG, nothing
@@ -118,7 +118,7 @@ namespace Obnotec.TISIS.Views.MonitorView.PartLibrary.PartViewer
                     var file = machine.ReadFile(fileReference);
                     if (file != null)
                     {
-                        if (file.FileType == EnumFileType.JPEG)
+                        if (file.FileType == EnumFileType.Image)
                         {
                             var bitmap = GetImage(file.GetData(), new Size(width, height));
                             Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => Image = bitmap));

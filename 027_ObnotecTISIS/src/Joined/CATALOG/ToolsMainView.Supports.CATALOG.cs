@@ -1,0 +1,44 @@
+// The tools view's support data (ToolsMainView.5): whether the view shows the counter-operation
+// supports, the physical support files of the identifiers created in the view (Files), and the
+// names it reads them by.
+using System.Collections.ObjectModel;
+using System.Collections.Generic;
+using Obnotec.TISIS.Package.Model;
+using TISIS.TspkManager;
+
+namespace Obnotec.TISIS.Views.Tools
+{
+    public partial class ToolsMainView
+    {
+        private bool m_IsCounterOperationCATALOG;
+        private readonly ObservableCollection<ArticlePhysicalSupportFile> m_FilesCATALOG = new ObservableCollection<ArticlePhysicalSupportFile>();
+
+        /// <summary>The view shows the counter-operation supports of the articles (their CounterSupportType).</summary>
+        public bool IsCounterOperation
+        {
+            get { return m_IsCounterOperationCATALOG; }
+            set { m_IsCounterOperationCATALOG = value; OnPropertyChanged(nameof(IsCounterOperation)); }
+        }
+
+        /// <summary>The physical support files of the identifiers created in the view (one per identifier part).</summary>
+        public ObservableCollection<ArticlePhysicalSupportFile> Files
+        {
+            get { return m_FilesCATALOG; }
+        }
+
+        /// <summary>The identifier kinds the identifier combo tells apart.</summary>
+        private static class IdentifierDisplayType
+        {
+            public const EnumIdentifierDisplayType New = EnumIdentifierDisplayType.New;
+        }
+    }
+
+    internal static class PhysicalSupportNamesCatalog
+    {
+        extension(ArticlePhysicalSupportFile _File)
+        {
+            /// <summary>The identifier part the file holds the support of (its support's identifier).</summary>
+            public int Part => _File.PhysicalSupport != null ? _File.PhysicalSupport.Identifier : 0;
+        }
+    }
+}

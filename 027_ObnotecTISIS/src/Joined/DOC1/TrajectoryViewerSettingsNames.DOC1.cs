@@ -1,0 +1,22 @@
+// DOC1 (issue 27): the drawing settings the program document's plot window is given
+// (ProgramDocumentBase.6.cs: MainViewModel.Settings.EditionSettings.TrajectoryViewerSettings.DrawingSettings):
+// the edition's trajectory viewer settings, as drawing settings for the plotting component.
+using Obnotec.TISIS.Settings.Configuration;
+
+namespace Obnotec.TISIS.Document
+{
+    public static class TrajectoryViewerSettingsNamesDOC1
+    {
+        extension(EditionSettings _Settings)
+        {
+            /// <summary>The trajectory viewer settings of the edition (<see cref="EditionSettings.TrajectoryViewer"/>).</summary>
+            public TrajectoryViewerSettings TrajectoryViewerSettings => _Settings.TrajectoryViewer;
+        }
+
+        extension(TrajectoryViewerSettings _Settings)
+        {
+            /// <summary>The settings as drawing settings (<see cref="TrajectoryViewerSettings.CastToDrawingSettings"/>; a snapshot).</summary>
+            public ISOPlot2D.DrawingSettings DrawingSettings => _Settings.CastToDrawingSettings();
+        }
+    }
+}

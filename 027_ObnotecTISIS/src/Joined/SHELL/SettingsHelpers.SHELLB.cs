@@ -1,0 +1,35 @@
+// SHELLB (round 10): the pilot settings take the default of SynchronizeCursors from
+// ProcessorHelper.Instance.Database, a value nothing in the program gives: a throwing stand-in.
+using System;
+
+namespace Obnotec.TISIS.Settings.Configuration
+{
+    internal sealed class ProcessorHelper
+    {
+        private static readonly ProcessorHelper s_Instance = new ProcessorHelper();
+
+        public static ProcessorHelper Instance
+        {
+            get { return s_Instance; }
+        }
+
+        /// <summary>Whether this computer holds the database (value not given by the program).</summary>
+        public bool Database
+        {
+            get { throw new NotSupportedException("ProcessorHelper.Database: the value is not given by the program."); }
+        }
+    }
+}
+
+namespace Obnotec.TISIS.Machines.Data
+{
+    /// <summary>The machine types a user role applies to, as the role edition window names them.</summary>
+    internal static class MachineTypeEnum
+    {
+        /// <summary>The role applies to every machine type (the stored number is not given by the program).</summary>
+        public static int All
+        {
+            get { throw new NotSupportedException("MachineTypeEnum.All: the value is not given by the program."); }
+        }
+    }
+}

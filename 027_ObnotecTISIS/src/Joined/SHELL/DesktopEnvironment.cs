@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Obnotec.TISIS
 {
-    internal static class DesktopEnvironment
+    public static class DesktopEnvironment
     {
         private const int SW_HIDE = 0;
         private const int SW_SHOW = 5;

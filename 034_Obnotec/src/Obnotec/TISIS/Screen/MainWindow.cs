@@ -70,9 +70,10 @@ namespace Obnotec.TISIS.Screen
 			add
 			{
 				PropertyChangedEventHandler propertyChangedEventHandler = _propertyChanged;
+				PropertyChangedEventHandler propertyChangedEventHandler2;
 				do
 				{
-					PropertyChangedEventHandler propertyChangedEventHandler2 = propertyChangedEventHandler;
+					propertyChangedEventHandler2 = propertyChangedEventHandler;
 					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)InstanceHolder073.Invoke(propertyChangedEventHandler2, value);
 					propertyChangedEventHandler = Interlocked.CompareExchange(ref _propertyChanged, value2, propertyChangedEventHandler2);
 				}
@@ -81,9 +82,10 @@ namespace Obnotec.TISIS.Screen
 			remove
 			{
 				PropertyChangedEventHandler propertyChangedEventHandler = _propertyChanged;
+				PropertyChangedEventHandler propertyChangedEventHandler2;
 				do
 				{
-					PropertyChangedEventHandler propertyChangedEventHandler2 = propertyChangedEventHandler;
+					propertyChangedEventHandler2 = propertyChangedEventHandler;
 					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)InstanceHolder11.Invoke(propertyChangedEventHandler2, value);
 					propertyChangedEventHandler = Interlocked.CompareExchange(ref _propertyChanged, value2, propertyChangedEventHandler2);
 				}

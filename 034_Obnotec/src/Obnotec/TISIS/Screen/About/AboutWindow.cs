@@ -41,9 +41,10 @@ namespace Obnotec.TISIS.Screen.About
 			add
 			{
 				PropertyChangedEventHandler propertyChangedEventHandler = _propertyChanged;
+				PropertyChangedEventHandler propertyChangedEventHandler2;
 				do
 				{
-					PropertyChangedEventHandler propertyChangedEventHandler2 = propertyChangedEventHandler;
+					propertyChangedEventHandler2 = propertyChangedEventHandler;
 					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)InstanceHolder073.Invoke(propertyChangedEventHandler2, value);
 					propertyChangedEventHandler = Interlocked.CompareExchange(ref _propertyChanged, value2, propertyChangedEventHandler2);
 				}
@@ -52,9 +53,10 @@ namespace Obnotec.TISIS.Screen.About
 			remove
 			{
 				PropertyChangedEventHandler propertyChangedEventHandler = _propertyChanged;
+				PropertyChangedEventHandler propertyChangedEventHandler2;
 				do
 				{
-					PropertyChangedEventHandler propertyChangedEventHandler2 = propertyChangedEventHandler;
+					propertyChangedEventHandler2 = propertyChangedEventHandler;
 					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)InstanceHolder11.Invoke(propertyChangedEventHandler2, value);
 					propertyChangedEventHandler = Interlocked.CompareExchange(ref _propertyChanged, value2, propertyChangedEventHandler2);
 				}

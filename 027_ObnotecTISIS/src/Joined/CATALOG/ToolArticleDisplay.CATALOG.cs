@@ -6,8 +6,11 @@ namespace Obnotec.TISIS
     /// </summary>
     public partial class ToolArticleDisplay
     {
-        /// <summary>The sort column of the tool family: the type of the row's article.</summary>
-        public const string ColToolFamily = "ToolArticle.Type";
+        /// <summary>The sort column of the tool family (its property path is not in the sources).</summary>
+        public static string ColToolFamily
+        {
+            get { throw new System.NotSupportedException("ToolArticleDisplay.ColToolFamily: the tool family sort column is not in the source."); }
+        }
 
         private bool m_Assigned;
         public bool Assigned

@@ -3,10 +3,13 @@ using System.Text;
 
 namespace Obnotec.TISIS.Views.Tools
 {
-    /// <summary>The clipboard format under which the tools view cuts, copies and pastes a tool (its XML).</summary>
+    /// <summary>The clipboard format under which the tools view cuts, copies and pastes a tool (its XML; the format name is not in the sources).</summary>
     internal static class ApplicationCommand
     {
-        public const string ToolsPasteGcodeType = "Obnotec.TISIS.Tools.Tool";
+        public static string ToolsPasteGcodeType
+        {
+            get { throw new System.NotSupportedException("ApplicationCommand.ToolsPasteGcodeType: the clipboard format name is not in the source."); }
+        }
     }
 
     /// <summary>Helpers of the tools view's clipboard.</summary>

@@ -101,15 +101,12 @@ namespace Obnotec.TISIS.Views.Tools
                     public static global::TISIS.UserRights.Data.Users.User CurrentConnectedUser => UserSecurityManager.Instance.User;
 
                     /// <summary>
-                    /// Checks that the user, the logged-on one, holds the right: only an administrator does when the
-                    /// application options do not grant it; otherwise the action is refused with the message.
+                    /// Checks that the user holds the right on the logical right (which users hold it is not in the
+                    /// sources: the rights manager has no such right, so the action is always refused).
                     /// </summary>
                     public static void CheckConnectedUserHasRight(global::TISIS.UserRights.Data.Users.User _User, EnumRight _Right, string _UserName, string _Message, EnumLogicalRight _LogicalRight)
                     {
-                        if (_User == null || _User != UserSecurityManager.Instance.User || !UserSecurityManager.IsUserAllowedToDisableSecureMode())
-                        {
-                            throw new UnauthorizedAccessException(_Message);
-                        }
+                        throw new NotSupportedException("UserService.CheckConnectedUserHasRight: the users holding the logical right are not in the source.");
                     }
                 }
             }

@@ -49,21 +49,10 @@ namespace Obnotec.TISIS.Document
     {
         extension(ISOAssistantBase _Assistant)
         {
-            /// <summary>
-            /// The number of the assistant's input dialog: the G number its class is named with
-            /// (G962_HexaLobeMillingCycleAssistant -> 962); -1 for an assistant named without one.
-            /// </summary>
+            /// <summary>The number of the assistant's input dialog (where an assistant holds it is not in the sources).</summary>
             public int InputDialogID
             {
-                get
-                {
-                    string name = _Assistant.GetType().Name;
-                    int start = name.Length > 0 && (name[0] == 'G' || name[0] == 'M') ? 1 : 0;
-                    int end = start;
-                    while (end < name.Length && char.IsDigit(name[end])) end++;
-                    int id;
-                    return end > start && int.TryParse(name.Substring(start, end - start), NumberStyles.Integer, CultureInfo.InvariantCulture, out id) ? id : -1;
-                }
+                get { throw new NotSupportedException("ISOAssistantBase.InputDialogID: the input dialog number of an assistant is not in the source."); }
             }
         }
     }

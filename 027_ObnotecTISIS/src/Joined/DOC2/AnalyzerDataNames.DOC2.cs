@@ -135,8 +135,11 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         {
             internal static class CachedPredicates
             {
-                /// <summary>Travel (in mm or degrees) from which an axis segment counts as long.</summary>
-                private const double LongSegmentTravel = 1.0;
+                /// <summary>Travel from which an axis segment counts as long (its value is not in the sources).</summary>
+                private static double LongSegmentTravel
+                {
+                    get { throw new NotSupportedException("DelegateCache.CachedPredicates.LongSegmentTravel: the long-segment travel is not in the source."); }
+                }
 
                 /// <summary>True for a segment whose axis travels at least <see cref="LongSegmentTravel"/>.</summary>
                 internal static bool IsAxisSegmentLong(AxisSegment _Segment)

@@ -74,29 +74,13 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
     public partial class DocumentGenerator
     {
         /// <summary>
-        /// The container written to the PTO file: the ISO code, the tables, the threading tables and
-        /// the annex code of each program's post-processor result, in document order, code by code.
+        /// The container written to the PTO file from the programs' post-processor results (its layout
+        /// is not in the sources).
         /// </summary>
         private string GenerateAllOutput(List<ProgramViewModel> _Programs, short _VelocityMin, short _VelocityMax,
             Dictionary<int, Dictionary<int, List<CorrectorInformation>>> _CorrectorInformations, Obnotec.TISIS.MachineBackend.Data.MachineDataBase.Machine _MachineDatabase)
         {
-            StringBuilder container = new StringBuilder();
-            foreach (ProgramViewModel program in _Programs)
-            {
-                PostProcessorResult result = program.PostProcessorResult;
-                if (result == null || result.PostProcessorCodes == null)
-                {
-                    continue;
-                }
-                foreach (KeyValuePair<int, PostProcessorCode> code in result.PostProcessorCodes.OrderBy(c => c.Key))
-                {
-                    container.Append(code.Value.IsoCode);
-                    container.Append(code.Value.TableCode);
-                    container.Append(code.Value.TableThreading);
-                    container.Append(code.Value.AnnexCode);
-                }
-            }
-            return container.ToString();
+            throw new NotSupportedException("DocumentGenerator.GenerateAllOutput: the layout of the output container is not in the source.");
         }
     }
 

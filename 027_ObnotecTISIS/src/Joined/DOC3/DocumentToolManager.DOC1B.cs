@@ -3,7 +3,7 @@
 // catalogue's path), the catalogue of an article (the catalogue holding it), the load of a part read
 // from a text and the deletion of its temporary files, the machine the tool identification works
 // with (RFIDMachineType: the document's machine; a magazine machine is one with the open pole
-// magazine functionality) and the reader of the tracked cycle (IsY1: the second channel is active).
+// magazine functionality) and the reader of the tracked cycle (IsY1: its source is not in the code, throwing).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -126,14 +126,10 @@ namespace Obnotec.TISIS.Document
     /// <summary>Reads which cycle (channel) of the part the user tracks.</summary>
     public sealed class ToolTrackingReader
     {
-        /// <summary>True when the second channel is the active one (its catalogue is that of part cycle 2).</summary>
+        /// <summary>True when the tracked cycle is the second one (its catalogue is that of part cycle 2; what it is read from is not in the sources).</summary>
         public bool IsY1
         {
-            get
-            {
-                MainViewModel main = MainViewModel.Instance;
-                return main != null && main.ActiveChannel == EditionClass.B;
-            }
+            get { throw new System.NotSupportedException("ToolTrackingReader.IsY1: what the tracked cycle is read from is not in the source."); }
         }
     }
 }

@@ -162,8 +162,11 @@ namespace Obnotec.TISIS.Document
 
     internal static class UserRightService
     {
-        /// <summary>The name written when no user is logged in.</summary>
-        public const string UNKNOWN_USER_NAME = "UNKNOWN_USER_NAME";
+        /// <summary>The name written when no user is logged in (its text is not in the sources).</summary>
+        public static string UNKNOWN_USER_NAME
+        {
+            get { throw new NotSupportedException("UserRightService.UNKNOWN_USER_NAME: the name written for no user is not in the source."); }
+        }
     }
 
     internal static class PTODocumentSaveExtensions

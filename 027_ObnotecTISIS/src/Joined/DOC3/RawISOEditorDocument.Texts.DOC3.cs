@@ -70,8 +70,11 @@ namespace Obnotec.TISIS.Document
 
         private static class ProgramConfiguration
         {
-            /// <summary>Files larger than this (10 MB) are announced as big before they are loaded.</summary>
-            public const long ToleranceSizeFiles = 10L * 1024 * 1024;
+            /// <summary>Files larger than this are refused by the transfer dialog (the size is not in the sources).</summary>
+            public static long ToleranceSizeFiles
+            {
+                get { throw new System.NotSupportedException("ProgramConfiguration.ToleranceSizeFiles: the file size limit is not in the source."); }
+            }
 
             /// <summary>The settings of the system's default printer.</summary>
             public static System.Drawing.Printing.PrinterSettings GetDefaultPrinter()

@@ -175,10 +175,13 @@ namespace Obnotec.TISIS.Document
             }
         }
 
-        /// <summary>The work program transfer has no size limit of its own: the CNC's memory of 512 KB.</summary>
+        /// <summary>The largest work program file the transfer dialog sends (its value is not in the sources).</summary>
         private static class CommonGlobalConstants
         {
-            public const long MAX_TRANSFER_FILE_SIZE = 512 * 1024;
+            public static long MAX_TRANSFER_FILE_SIZE
+            {
+                get { throw new System.NotSupportedException("CommonGlobalConstants.MAX_TRANSFER_FILE_SIZE: the transfer size limit is not in the source."); }
+            }
         }
     }
 

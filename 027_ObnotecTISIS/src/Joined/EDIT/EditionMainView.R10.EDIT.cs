@@ -198,16 +198,10 @@ namespace Obnotec.TISIS.Views.EditionView
 
         extension(Operation _Operation)
         {
-            /// <summary>Whether the operation opens its channel: no operation of the channel starts before it.</summary>
+            /// <summary>Whether the operation opens the block (what makes an operation an opening one is not in the sources).</summary>
             public bool IsOpening
             {
-                get
-                {
-                    ProgramChannel lChannel = _Operation.ProgramChannel;
-                    if (lChannel == null || lChannel.Operations == null)
-                        return false;
-                    return lChannel.Operations.Where(_Other => _Other != null).OrderBy(_Other => _Other.StartOffset).FirstOrDefault() == _Operation;
-                }
+                get { throw new NotSupportedException("Operation.IsOpening: what makes an operation an opening one is not in the source."); }
             }
         }
 

@@ -23,8 +23,8 @@ namespace Obnotec.TISIS
     }
 
     /// <summary>
-    /// Values that differ between the development environment and the delivered program: the
-    /// environment is read from the application setting "EnvironmentType".
+    /// Values that differ between the development environment and the delivered program (where the
+    /// environment is read from is not in the sources).
     /// </summary>
     public static class EnvironmentTypeHelper
     {
@@ -33,8 +33,7 @@ namespace Obnotec.TISIS
         {
             get
             {
-                string lType = ConfigurationManager.AppSettings.Get("EnvironmentType");
-                return string.Equals(lType, "Development", StringComparison.OrdinalIgnoreCase);
+                throw new NotSupportedException("EnvironmentTypeHelper.IsDevelopment: the setting that names the environment is not in the source.");
             }
         }
 

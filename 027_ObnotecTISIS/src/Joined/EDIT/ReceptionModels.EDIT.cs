@@ -14,10 +14,10 @@ namespace Obnotec.TISIS.Controls.ReceptionFile
     /// <summary>Machine types by how their programs are received.</summary>
     internal static class MachineHelper
     {
-        /// <summary>Machines that keep their programs as XRI parts (the type name starts with XRI).</summary>
+        /// <summary>Machines that keep their programs as XRI parts (which types they are is not in the sources).</summary>
         public static bool IsXRIMachineType(DataModelMachineInfos.EnumMachineType _MachineType)
         {
-            return _MachineType.ToString().StartsWith("XRI", StringComparison.OrdinalIgnoreCase);
+            throw new NotSupportedException("MachineHelper.IsXRIMachineType: the XRI machine types are not in the source.");
         }
     }
 
@@ -40,10 +40,10 @@ namespace Obnotec.TISIS.Controls.ReceptionFile
     /// <summary>Extensions of the received files.</summary>
     internal static class FileExtensionHelper
     {
-        /// <summary>Tool-support files (the mpf/tmp files the tool catalogs are written to), upper-case extension.</summary>
+        /// <summary>Tool files, by upper-case extension (the tool file extension is not in the sources).</summary>
         public static bool IsTool(string _Extension)
         {
-            return _Extension == ".TMP";
+            throw new NotSupportedException("FileExtensionHelper.IsTool: the tool file extension is not in the source.");
         }
     }
 

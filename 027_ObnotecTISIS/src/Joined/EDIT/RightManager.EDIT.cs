@@ -51,15 +51,21 @@ namespace Obnotec.TISIS
     {
         public static readonly UserSettings Current = new UserSettings();
 
-        /// <summary>The key of the edition choices under the program's path.</summary>
-        public const string RegistryKey = "Edition";
+        /// <summary>The key of the edition choices under the program's path (its name is not in the sources).</summary>
+        public static string RegistryKey
+        {
+            get { throw new NotSupportedException("UserSettings.RegistryKey: the registry key of the edition choices is not in the source."); }
+        }
 
         private UserSettings()
         {
         }
 
-        /// <summary>The program's path in the current user's registry.</summary>
-        public string RegistryPath => "Software\\Obnotec\\TISIS";
+        /// <summary>The program's path in the current user's registry (the path is not in the sources).</summary>
+        public string RegistryPath
+        {
+            get { throw new NotSupportedException("UserSettings.RegistryPath: the program's registry path is not in the source."); }
+        }
     }
 
     /// <summary>An error of the program that stops the running operation.</summary>

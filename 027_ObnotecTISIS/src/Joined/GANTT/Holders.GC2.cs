@@ -21,16 +21,16 @@ namespace Singletons
         internal static ModifierKeyActions Invoke(Diagram _Diagram) { return _Diagram.ModifierKeyActions; }
     }
 
-    /// <summary>Sets what the mouse does while Control is held.</summary>
+    /// <summary>Sets what the mouse does while a modifier key is held (which key is not in the sources).</summary>
     internal static partial class SingletonHolder125
     {
-        internal static void Invoke(ModifierKeyActions _Actions, ModifierKeyAction _Action) { _Actions.Control = _Action; }
+        internal static void Invoke(ModifierKeyActions _Actions, ModifierKeyAction _Action) { throw new NotSupportedException("SingletonHolder125: the modifier key it sets is not in the source."); }
     }
 
-    /// <summary>Sets what the mouse does while Alt is held.</summary>
+    /// <summary>Sets what the mouse does while a modifier key is held (which key is not in the sources).</summary>
     internal static partial class InstanceHolder793
     {
-        internal static void Invoke(ModifierKeyActions _Actions, ModifierKeyAction _Action) { _Actions.Alt = _Action; }
+        internal static void Invoke(ModifierKeyActions _Actions, ModifierKeyAction _Action) { throw new NotSupportedException("InstanceHolder793: the modifier key it sets is not in the source."); }
     }
 
     /// <summary>Sets the shape of the nodes drawn on the diagram (<c>diagram.DefaultShape</c>).</summary>

@@ -26,9 +26,17 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
     /// <summary>Parts of the paths of the program's files, read from their descriptions.</summary>
     internal enum EnumProgram
     {
-        /// <summary>Between the watched feature folder and a changed file's name (e.Name) stands the separator.</summary>
-        [Description("\\")]
+        /// <summary>What stands between the watched feature folder and a changed file's name (e.Name).</summary>
         GeometricFeaturesFileName,
+    }
+
+    internal static class EnumProgramDescriptions
+    {
+        /// <summary>The text of the path part (not in the sources).</summary>
+        internal static string ToEnumDescription(this EnumProgram _Value)
+        {
+            throw new NotSupportedException("EnumProgram." + _Value + ": the path part is not in the source.");
+        }
     }
 
     /// <summary>The feature files of the geometric features folder.</summary>

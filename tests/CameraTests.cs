@@ -22,6 +22,11 @@ namespace TISIS.Tests
     internal sealed class CameraFakeNetwork : ICameraBindingFactory, IMainServerSubscribeService, IMainServerRemoteService
     {
         public readonly List<string> Calls = new List<string>();
+
+        // The subscribers send their stream settings from their own threads: every call is recorded, and read, under a lock.
+        private void Record(string _Call) { lock (Calls) Calls.Add(_Call); }
+
+        public string[] CallsMade() { lock (Calls) return Calls.ToArray(); }
         public readonly Dictionary<string, IPublishing> Subscribers = new Dictionary<string, IPublishing>();
         public readonly List<CameraSettingsMessage> LightChanges = new List<CameraSettingsMessage>();
         public IMainServerAddrService MainClient;
@@ -29,13 +34,13 @@ namespace TISIS.Tests
         public IMainServerSubscribeService CreateCameraSubscibeService(string _EndpointSubscribe, IMainServerAddrService _InstanceContext)
         {
             MainClient = _InstanceContext;
-            Calls.Add("main " + _EndpointSubscribe);
+            Record("main " + _EndpointSubscribe);
             return this;
         }
 
         public IMainServerRemoteService CreateMainServerRemoteService(string _EndpointRemote)
         {
-            Calls.Add("remote " + _EndpointRemote);
+            Record("remote " + _EndpointRemote);
             return this;
         }
 
@@ -49,10 +54,10 @@ namespace TISIS.Tests
             return new Node(this, _EndpointRemote, null);
         }
 
-        public void MainServerSubscribe(string _Id) { Calls.Add("MainServerSubscribe"); }
-        public void MainServerUnsubscribe() { Calls.Add("MainServerUnsubscribe"); }
-        public void RequestAddressesAndTopics(string _Id) { Calls.Add("RequestAddressesAndTopics"); }
-        public void RequestTopics(string _Id) { Calls.Add("RequestTopics"); }
+        public void MainServerSubscribe(string _Id) { Record("MainServerSubscribe"); }
+        public void MainServerUnsubscribe() { Record("MainServerUnsubscribe"); }
+        public void RequestAddressesAndTopics(string _Id) { Record("RequestAddressesAndTopics"); }
+        public void RequestTopics(string _Id) { Record("RequestTopics"); }
         public bool PingToMainServer() { return true; }
 
         private sealed class Node : ISubscribing, IRemoting
@@ -70,20 +75,19 @@ namespace TISIS.Tests
 
             public void Subscribe(string _TopicName)
             {
-                m_Network.Calls.Add("Subscribe " + _TopicName + " at " + m_Address);
+                m_Network.Record("Subscribe " + _TopicName + " at " + m_Address);
                 m_Network.Subscribers[_TopicName] = m_Callback;
             }
 
             public void UnSubscribe(string _TopicName)
             {
-                m_Network.Calls.Add("UnSubscribe " + _TopicName);
+                m_Network.Record("UnSubscribe " + _TopicName);
                 m_Network.Subscribers.Remove(_TopicName);
             }
 
             public void AddStreamSettings(string _TopicName, StreamSettingsMessage _Settings)
             {
-                lock (m_Network.Calls)
-                    m_Network.Calls.Add($"AddStreamSettings {_TopicName} {_Settings.FrameWidth}x{_Settings.FrameHeight}");
+                m_Network.Record($"AddStreamSettings {_TopicName} {_Settings.FrameWidth}x{_Settings.FrameHeight}");
             }
 
             public void ChangeLightState(CameraSettingsMessage _CameraMessage, string _TopicName) { m_Network.LightChanges.Add(_CameraMessage); }
@@ -141,8 +145,8 @@ namespace TISIS.Tests
 
             lClient.GetAddrAndTopic(Topics("cam1", "cam2"));
 
-            Assert.Equal(new[] { "main net.tcp://127.0.0.1:8080/SubscribeService", "remote net.tcp://127.0.0.1:8081/GetRemoteOperationService", "MainServerSubscribe", "RequestAddressesAndTopics" }, lNetwork.Calls.Take(4));
-            Assert.Contains(lNetwork.Calls, c => c.StartsWith("Subscribe cam1 at net.tcp://127.0.0.1:809"));
+            Assert.Equal(new[] { "main net.tcp://127.0.0.1:8080/SubscribeService", "remote net.tcp://127.0.0.1:8081/GetRemoteOperationService", "MainServerSubscribe", "RequestAddressesAndTopics" }, lNetwork.CallsMade().Take(4));
+            Assert.Contains(lNetwork.CallsMade(), c => c.StartsWith("Subscribe cam1 at net.tcp://127.0.0.1:809"));
             Assert.Equal(new[] { "1", "2" }, lClient.SubscriberNames);
             Assert.Equal(new[] { "cam1", "cam2" }, lClient.Subscribers.Select(s => s.m_TopicName));
 
@@ -160,7 +164,7 @@ namespace TISIS.Tests
             lClient.GetTopicToRemove(new TopicMessage { TopicName = "B" });
             lClient.GetTopicToAdd(new TopicMessage { TopicName = "D", Sizes = Sizes() });
 
-            Assert.Contains("UnSubscribe B", lNetwork.Calls);
+            Assert.Contains("UnSubscribe B", lNetwork.CallsMade());
             Assert.Equal(new[] { "1", "3", "4" }, lClient.SubscriberNames);
             Assert.Throws<ArgumentException>(() => lClient.GetTopicToAdd(new TopicMessage { TopicName = "D", Sizes = Sizes() }));
             Assert.Equal(new[] { "A", "C", "D" }, lClient.Subscribers.Select(s => s.m_TopicName));

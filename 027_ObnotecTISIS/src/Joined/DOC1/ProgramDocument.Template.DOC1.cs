@@ -96,7 +96,8 @@ namespace Obnotec.TISIS.Document
         /// <summary>
         /// Replaces the wildcards (%NAME%) of a template text with the template name and parameters.
         /// A line whose wildcard has no value loses it when full blocks are generated, and is left
-        /// out otherwise; doubled lines that follow each other are removed when asked.
+        /// out otherwise; doubled lines that follow each other are removed when asked. The lines are split at
+        /// CR LF or LF, whichever the template was saved with, and joined with this machine's line end.
         /// </summary>
         public static string ReplaceWildcardsWithParameters(string _Content, string _Name, Dictionary<string, string> _Parameters, bool _GenerateFullBlocks, bool _RemoveDoubledLines)
         {
@@ -111,7 +112,7 @@ namespace Obnotec.TISIS.Document
 
             var lines = new List<string>();
             string previous = null;
-            foreach (string line in _Content.Split(new[] { Environment.NewLine }, StringSplitOptions.None))
+            foreach (string line in _Content.Replace("\r\n", "\n").Split('\n'))
             {
                 bool missing = false;
                 string replaced = s_WildcardDOC1.Replace(line, m =>

@@ -314,15 +314,7 @@ namespace ICSharpCode.AvalonEdit
 
         public void ScrollTo(int line, int column) { }
 
-        public void ScrollToVerticalOffset(double offset) { }
-
         public double VerticalOffset { get { return 0; } }
-
-        public double HorizontalOffset { get { return 0; } }
-
-        public double ExtentHeight { get { return 0; } }
-
-        public double ViewportHeight { get { return 0; } }
 
         public TextViewPosition? GetPositionFromPoint(Point point) { return null; }
 

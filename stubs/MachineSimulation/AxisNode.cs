@@ -7,8 +7,7 @@ namespace MachineSimulation.MachineModel
 {
     public enum AxisType
     {
-        Translation,
-        Rotation
+        Translation
     }
 
     public enum SpindleState

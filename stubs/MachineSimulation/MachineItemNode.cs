@@ -57,12 +57,6 @@ namespace MachineSimulation.MachineModel
             get { return LocalMatrix; }
         }
 
-        public void AddChild(MachineItemNode child)
-        {
-            child.Parent = this;
-            children.Add(child);
-        }
-
         /// <summary>The nearest node of type T above this one, or null.</summary>
         public T FindFirstAbove<T>() where T : MachineItemNode
         {

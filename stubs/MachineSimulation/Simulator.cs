@@ -10,9 +10,7 @@ namespace MachineSimulation.MachineModel
     public enum AxisLimitMode
     {
         /// <summary>Values outside the limits are refused (LimitReached).</summary>
-        UiRestrictionOnly,
-        /// <summary>Limits are not checked.</summary>
-        Ignore
+        UiRestrictionOnly
     }
 
     public enum SetAxisValueResult

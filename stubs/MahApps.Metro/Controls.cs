@@ -29,9 +29,6 @@ namespace MahApps.Metro.Controls
         public static readonly DependencyProperty ShowCloseButtonProperty = Register("ShowCloseButton", typeof(bool), true);
         public static readonly DependencyProperty IgnoreTaskbarOnMaximizeProperty = Register("IgnoreTaskbarOnMaximize", typeof(bool), false);
         public static readonly DependencyProperty UseNoneWindowStyleProperty = Register("UseNoneWindowStyle", typeof(bool), false);
-        public static readonly DependencyProperty LeftWindowCommandsProperty = Register("LeftWindowCommands", typeof(WindowCommands), null);
-        public static readonly DependencyProperty RightWindowCommandsProperty = Register("RightWindowCommands", typeof(WindowCommands), null);
-        public static readonly DependencyProperty FlyoutsProperty = Register("Flyouts", typeof(FlyoutsControl), null);
 
         private static DependencyProperty Register(string name, Type type, object defaultValue)
         {
@@ -42,9 +39,6 @@ namespace MahApps.Metro.Controls
         public bool ShowCloseButton { get { return (bool)GetValue(ShowCloseButtonProperty); } set { SetValue(ShowCloseButtonProperty, value); } }
         public bool IgnoreTaskbarOnMaximize { get { return (bool)GetValue(IgnoreTaskbarOnMaximizeProperty); } set { SetValue(IgnoreTaskbarOnMaximizeProperty, value); } }
         public bool UseNoneWindowStyle { get { return (bool)GetValue(UseNoneWindowStyleProperty); } set { SetValue(UseNoneWindowStyleProperty, value); } }
-        public WindowCommands LeftWindowCommands { get { return (WindowCommands)GetValue(LeftWindowCommandsProperty); } set { SetValue(LeftWindowCommandsProperty, value); } }
-        public WindowCommands RightWindowCommands { get { return (WindowCommands)GetValue(RightWindowCommandsProperty); } set { SetValue(RightWindowCommandsProperty, value); } }
-        public FlyoutsControl Flyouts { get { return (FlyoutsControl)GetValue(FlyoutsProperty); } set { SetValue(FlyoutsProperty, value); } }
     }
 
     /// <summary>Buttons shown in a window's title bar.</summary>

@@ -15,8 +15,7 @@ namespace MindFusion.Diagramming.Wpf
     public enum ShowAnchors
     {
         Never,
-        Auto,
-        Always
+        Auto
     }
 
     /// <summary>How items start being modified with the mouse.</summary>

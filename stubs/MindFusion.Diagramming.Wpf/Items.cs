@@ -38,16 +38,7 @@ namespace MindFusion.Diagramming.Wpf
     public enum AdjustmentHandles
     {
         None = 0,
-        ResizeTopLeft = 1,
-        ResizeTopRight = 2,
-        ResizeBottomRight = 4,
-        ResizeBottomLeft = 8,
-        ResizeTopCenter = 16,
-        ResizeMiddleRight = 32,
-        ResizeBottomCenter = 64,
-        ResizeMiddleLeft = 128,
         Move = 256,
-        Rotate = 512,
         All = 1023
     }
 

@@ -11,8 +11,5 @@ namespace MindFusion.Diagramming.Wpf
     /// <summary>The action of each modifier key.</summary>
     public class ModifierKeyActions
     {
-        public ModifierKeyAction Control { get; set; }
-
-        public ModifierKeyAction Alt { get; set; }
     }
 }

@@ -7,13 +7,7 @@ namespace NdefLibrary.Ndef
         public enum TypeNameFormatType : byte
         {
             Empty = 0x00,
-            NfcRtd = 0x01,
-            Mime = 0x02,
-            Uri = 0x03,
-            ExternalRtd = 0x04,
-            Unknown = 0x05,
-            Unchanged = 0x06,
-            Reserved = 0x07
+            NfcRtd = 0x01
         }
 
         public NdefRecord()

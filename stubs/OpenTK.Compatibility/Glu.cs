@@ -10,19 +10,16 @@ namespace OpenTK.Graphics
         Point = 100010,
         Line = 100011,
         Fill = 100012,
-        Silhouette = 100013,
     }
 
     public enum QuadricOrientation
     {
-        Outside = 100020,
         Inside = 100021,
     }
 
     public enum QuadricNormal
     {
         Smooth = 100000,
-        Flat = 100001,
         None = 100002,
     }
 

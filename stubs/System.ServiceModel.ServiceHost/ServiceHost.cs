@@ -11,8 +11,6 @@ namespace System.ServiceModel
 {
     public enum InstanceContextMode
     {
-        PerSession = 0,
-        PerCall = 1,
         Single = 2
     }
 

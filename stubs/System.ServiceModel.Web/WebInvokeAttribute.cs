@@ -7,8 +7,5 @@ namespace System.ServiceModel.Web
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class WebInvokeAttribute : Attribute
     {
-        public string Method { get; set; } = "POST";
-
-        public string UriTemplate { get; set; }
     }
 }

@@ -35,26 +35,6 @@ namespace System.Windows.Interactivity
         {
         }
 
-        public void Attach(DependencyObject dependencyObject)
-        {
-            if (dependencyObject == m_AssociatedObject) return;
-            if (m_AssociatedObject != null) throw new InvalidOperationException("The behavior is already attached to another object.");
-            if (dependencyObject != null && !m_AssociatedType.IsInstanceOfType(dependencyObject))
-                throw new InvalidOperationException("The behavior cannot be attached to a " + dependencyObject.GetType().Name + ".");
-            WritePreamble();
-            m_AssociatedObject = dependencyObject;
-            WritePostscript();
-            OnAttached();
-        }
-
-        public void Detach()
-        {
-            OnDetaching();
-            WritePreamble();
-            m_AssociatedObject = null;
-            WritePostscript();
-        }
-
         protected override Freezable CreateInstanceCore()
         {
             return (Freezable)Activator.CreateInstance(GetType());

@@ -13,8 +13,7 @@ namespace Xceed.Wpf.Toolkit
     public enum WizardPageType
     {
         Exterior,
-        Interior,
-        Blank
+        Interior
     }
 
     /// <summary>A page of a wizard.</summary>

@@ -26,12 +26,6 @@ namespace ICSharpCode.AvalonEdit.Document
             Length = length;
         }
 
-        public SimpleSegment(ISegment segment)
-        {
-            Offset = segment.Offset;
-            Length = segment.Length;
-        }
-
         public int EndOffset { get { return Offset + Length; } }
 
         int ISegment.Offset { get { return Offset; } }
@@ -105,21 +99,6 @@ namespace ICSharpCode.AvalonEdit.Document
         private readonly TextAnchor m_Start;
         private readonly TextAnchor m_End;
 
-        public AnchorSegment(TextAnchor start, TextAnchor end)
-        {
-            if (start == null) throw new ArgumentNullException(nameof(start));
-            if (end == null) throw new ArgumentNullException(nameof(end));
-            if (!start.SurviveDeletion) throw new ArgumentException("Anchors for AnchorSegment must use SurviveDeletion", nameof(start));
-            if (!end.SurviveDeletion) throw new ArgumentException("Anchors for AnchorSegment must use SurviveDeletion", nameof(end));
-            m_Start = start;
-            m_End = end;
-        }
-
-        public AnchorSegment(TextDocument document, ISegment segment)
-            : this(document, segment.Offset, segment.Length)
-        {
-        }
-
         public AnchorSegment(TextDocument document, int offset, int length)
         {
             if (document == null) throw new ArgumentNullException(nameof(document));
@@ -146,12 +125,8 @@ namespace ICSharpCode.AvalonEdit.Document
     /// <summary>A line of a document, without or with its delimiter.</summary>
     public interface IDocumentLine : ISegment
     {
-        int TotalLength { get; }
-        int DelimiterLength { get; }
-        int LineNumber { get; }
         IDocumentLine PreviousLine { get; }
         IDocumentLine NextLine { get; }
-        bool IsDeleted { get; }
     }
 
     /// <summary>A line of a TextDocument; the object lives on while the line is edited.</summary>
@@ -200,7 +175,6 @@ namespace ICSharpCode.AvalonEdit.Document
     /// <summary>A 1-based line and column.</summary>
     public struct TextLocation : IComparable<TextLocation>, IEquatable<TextLocation>
     {
-        public static readonly TextLocation Empty = new TextLocation(0, 0);
 
         private readonly int m_Line;
         private readonly int m_Column;
@@ -213,7 +187,6 @@ namespace ICSharpCode.AvalonEdit.Document
 
         public int Line { get { return m_Line; } }
         public int Column { get { return m_Column; } }
-        public bool IsEmpty { get { return m_Line <= 0 && m_Column <= 0; } }
 
         public int CompareTo(TextLocation other)
         {

@@ -15,12 +15,7 @@ namespace ICSharpCode.AvalonEdit.Document
 
     public interface ITextAnchor
     {
-        TextLocation Location { get; }
         int Offset { get; }
-        AnchorMovementType MovementType { get; set; }
-        bool SurviveDeletion { get; set; }
-        bool IsDeleted { get; }
-        event EventHandler Deleted;
         int Line { get; }
         int Column { get; }
     }

@@ -54,8 +54,6 @@ namespace ICSharpCode.AvalonEdit.Document
 
         public UndoStack UndoStack { get { return m_UndoStack; } }
 
-        public bool IsInUpdate { get { return m_UpdateNesting > 0; } }
-
         public string FileName
         {
             get { return m_FileName; }

@@ -27,8 +27,6 @@ namespace ICSharpCode.AvalonEdit.Document
 
         public bool CanRedo { get { return m_Redo.Count > 0; } }
 
-        public bool AcceptChanges { get { return m_Suspended == 0; } }
-
         /// <summary>Whether typing may continue the last undo group (no typing reaches this stand-in).</summary>
         public bool AllowContinuation { get; set; }
 

@@ -188,8 +188,6 @@ namespace ICSharpCode.AvalonEdit.Editing
 
         public void Show() { }
 
-        public void Hide() { }
-
         // the caret moves with the edits: it rides an anchor that goes after inserted text
         private void Anchor(TextDocument document)
         {

@@ -15,14 +15,6 @@ namespace ICSharpCode.AvalonEdit.Folding
         {
         }
 
-        public NewFolding(int start, int end)
-        {
-            if (!(start <= end)) throw new ArgumentException("'start' must be less than 'end'");
-            StartOffset = start;
-            EndOffset = end;
-            Name = null;
-        }
-
         public int StartOffset { get; set; }
         public int EndOffset { get; set; }
         public string Name { get; set; }
@@ -45,7 +37,6 @@ namespace ICSharpCode.AvalonEdit.Folding
         }
 
         internal FoldingManager Manager { get; private set; }
-        public bool IsFolded { get; set; }
         public string Title { get; set; }
 
     }

@@ -13,10 +13,6 @@ namespace ICSharpCode.AvalonEdit.Highlighting
     public interface IHighlightingDefinition
     {
         string Name { get; }
-        HighlightingRuleSet MainRuleSet { get; }
-        HighlightingRuleSet GetNamedRuleSet(string name);
-        HighlightingColor GetNamedColor(string name);
-        IEnumerable<HighlightingColor> NamedHighlightingColors { get; }
         IDictionary<string, string> Properties { get; }
     }
 

@@ -6,7 +6,5 @@ namespace ICSharpCode.AvalonEdit.Indentation
     /// <summary>Indents lines when a line break is typed or lines are reindented.</summary>
     public interface IIndentationStrategy
     {
-        void IndentLine(TextDocument document, DocumentLine line);
-        void IndentLines(TextDocument document, int beginLine, int endLine);
     }
 }

@@ -35,7 +35,6 @@ namespace ICSharpCode.AvalonEdit.Rendering
     /// <summary>Draws behind or between the layers of a text view.</summary>
     public interface IBackgroundRenderer
     {
-        KnownLayer Layer { get; }
         void Draw(TextView textView, DrawingContext drawingContext);
     }
 
@@ -44,8 +43,6 @@ namespace ICSharpCode.AvalonEdit.Rendering
     {
         TextDocument Document { get; }
         TextView TextView { get; }
-        VisualLine VisualLine { get; }
-        string GetText(int offset, int length);
     }
 
     /// <summary>A document line (or several folded into one) as laid out by the view.</summary>
@@ -107,7 +104,6 @@ namespace ICSharpCode.AvalonEdit.Rendering
 
         public DocumentLine Start { get; private set; }
         public DocumentLine End { get; private set; }
-        public bool IsCollapsed { get { return Start != null; } }
 
         public void Uncollapse()
         {
@@ -120,9 +116,6 @@ namespace ICSharpCode.AvalonEdit.Rendering
     public class TextView : FrameworkElement, IServiceProvider
     {
         private readonly System.ComponentModel.Design.ServiceContainer m_Services = new System.ComponentModel.Design.ServiceContainer();
-
-        /// <summary>The services of the view (a highlighter, among others); none is added by this stand-in.</summary>
-        public System.ComponentModel.Design.ServiceContainer Services { get { return m_Services; } }
 
         public object GetService(Type serviceType)
         {
@@ -170,13 +163,9 @@ namespace ICSharpCode.AvalonEdit.Rendering
 
         public double VerticalOffset { get { return ScrollOffset.Y; } }
 
-        public double HorizontalOffset { get { return ScrollOffset.X; } }
-
         public void EnsureVisualLines() { }
 
         public void Redraw() { InvalidateVisual(); }
-
-        public void Redraw(ISegment segment) { InvalidateVisual(); }
 
         public void Redraw(System.Windows.Threading.DispatcherPriority redrawPriority) { InvalidateVisual(); }
 
@@ -195,11 +184,6 @@ namespace ICSharpCode.AvalonEdit.Rendering
         public VisualLine GetVisualLine(int documentLineNumber) { return null; }
 
         public VisualLine GetVisualLineFromVisualTop(double visualTop) { return null; }
-
-        public Point GetVisualPosition(TextViewPosition position, VisualYPosition yPositionMode)
-        {
-            return new Point(0, 0);
-        }
 
         /// <summary>The rectangles (left, top, right, bottom) that a line takes in the view; none, as this
         /// stand-in lays out no visual lines.</summary>

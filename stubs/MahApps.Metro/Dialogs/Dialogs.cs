@@ -10,8 +10,7 @@ namespace MahApps.Metro.Controls.Dialogs
     /// <summary>The buttons of a message dialog.</summary>
     public enum MessageDialogStyle
     {
-        Affirmative = 0,
-        AffirmativeAndNegative = 1
+        Affirmative = 0
     }
 
     /// <summary>The button that closed a message dialog.</summary>

@@ -1,6 +1,7 @@
 // Round 6 joins of the single assistants: a typed value given as text (a choice with that Value), a flag
 // choice read as bool ("1"/"true"), the parameter ids named by EnumAssistantParameter, a parameter's
-// type (its Id), the configurator/helper steps that read the function's programmed values, the decimal
+// type (its Id), the configurator/helper steps that read the function's programmed values (the code block,
+// ICodeBlock, is declared with IFunction in 102 and is every single function of 021), the decimal
 // form of a value, and the packed constants (stand-ins that throw).
 using System;
 using System.Globalization;
@@ -50,11 +51,6 @@ namespace Obnotec.TISIS.ISOAssistant
         {
             return GetDecimalValueFromString(ReferenceEquals(_Value, null) ? null : (string)_Value.Value);
         }
-    }
-
-    /// <summary>A block of code holding a function (the function the assistant edits).</summary>
-    public interface ICodeBlock : IFunction
-    {
     }
 
     /// <summary>Configures an assistant from its code block: the values programmed in the block.</summary>

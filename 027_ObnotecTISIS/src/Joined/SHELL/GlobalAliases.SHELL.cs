@@ -19,3 +19,6 @@ global using DomainOSUserControl = Obnotec.TISIS.Controls.UserRights.Controls.Us
 // The main view model names the part variable and part info tabs PartVariableView/PartInfoView.
 global using PartVariableView = Obnotec.TISIS.Views.PartVariableView.PartVariableMainView;
 global using PartInfoView = Obnotec.TISIS.Views.PartInfoView.PartInfoMainView;
+// The part info tab's fill-variables button names the part kind with machine part variables in the
+// program's namespace; the part files (050) declare it.
+global using MachinePtoPtoMachinePartVariable = Obnotec.DNCLib.Part.Data.MachinePtoPtoMachinePartVariable;

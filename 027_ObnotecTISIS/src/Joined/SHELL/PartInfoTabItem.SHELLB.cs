@@ -6,9 +6,10 @@
 //   PartInfoMainView implements, with its dynamic control profile manager. What the profile
 //   manager's edit-input dialog shows is not given by the program: throwing stand-in.
 // - DataManiPuDocument / MachinePtoPtoMachinePartVariable: the document and part kinds whose part
-//   constants can be imported; no document or part of the program is of these kinds, so the tab
-//   shows its error box. The tree view's content view is its selected content; the constants
-//   control's import dialog (file layout not given by the program) is a throwing stand-in.
+//   constants can be imported: the PTO document (the one document that shows the part variable
+//   view, DocumentView) with its part file (050, whose PartVariables hold the machine constants).
+//   The tree view's content view is its selected content; the constants control's import dialog
+//   (file layout not given by the program) is a throwing stand-in.
 using System;
 using Obnotec.TISIS.Common.Controls.TreeViewControl;
 
@@ -53,13 +54,16 @@ namespace Obnotec.TISIS
     /// <summary>A document whose part holds machine part constants that can be imported.</summary>
     public interface DataManiPuDocument
     {
-        object Part { get; }
+        Obnotec.DNCLib.Part.Data.PartFile Part { get; }
 
         IView ActiveView { get; }
     }
+}
 
-    /// <summary>A part with machine part variables and constants.</summary>
-    public interface MachinePtoPtoMachinePartVariable
+namespace Obnotec.TISIS.Document
+{
+    /// <summary>The PTO document: its part file (<see cref="ProgramDocumentBase.Part"/>) and active view.</summary>
+    public partial class PTODocument : DataManiPuDocument
     {
     }
 }

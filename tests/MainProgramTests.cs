@@ -26,9 +26,16 @@ namespace TISIS.Tests
             lStore.AddFile(lKept);
             Assert.Equal(2, lStore.Files.Count);
 
-            MRUManager.SaveMRUStore(lStore);
+            try
+            {
+                MRUManager.SaveMRUStore(lStore);
 
-            Assert.Equal(new[] { lKept }, MRUManager.LoadMRUStore().Files.Select(_File => _File.FilePath));
+                Assert.Equal(new[] { lKept }, MRUManager.LoadMRUStore().Files.Select(_File => _File.FilePath));
+            }
+            finally
+            {
+                Directory.Delete(lFolder, true);
+            }
         }
 
         [Fact]

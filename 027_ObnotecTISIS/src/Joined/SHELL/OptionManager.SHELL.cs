@@ -15,8 +15,8 @@ namespace TISIS.ExtendedOption
 {
     public class OptionManager
     {
-        /// <summary>Extension of the extended option files.</summary>
-        public const string FILE_EXTENSION = ".optx";
+        /// <summary>Extension of the extended option files: not in the source.</summary>
+        public static string FILE_EXTENSION => throw new NotSupportedException("OptionManager.FILE_EXTENSION: the option files' extension is not in the source.");
 
         private static OptionManager s_Instance;
         private static readonly XmlSerializer s_Serializer = new XmlSerializer(typeof(OptionFile));

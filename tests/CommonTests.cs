@@ -19,8 +19,10 @@ namespace TISIS.Tests
     /// <summary>
     /// TISIS.Common (060) path configuration: PathConfig.xml in the current folder, default
     /// folders with the custom variables %ApplicationData%, %LocalAppData% and the user folder.
-    /// PathManager is one instance per process, so these tests share it.
+    /// PathManager is one instance per process, so these tests share it (and run apart from the main
+    /// program's, whose files it places).
     /// </summary>
+    [Collection("PathManager")]
     public class PathManagerTests
     {
         private static readonly string CommonData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);

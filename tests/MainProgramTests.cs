@@ -12,6 +12,8 @@ using Xunit;
 
 namespace TISIS.Tests
 {
+    // The recent files' folder comes from 060's PathManager, whose user folder PathManagerTests changes.
+    [Collection("PathManager")]
     public class MainProgramTests
     {
         [Fact]

@@ -120,6 +120,15 @@ namespace TISIS.Tests
             Assert.Throws<InterpreterException>(() => PartVariableHelper.CalculateExpression(_Expression));
         }
 
+        // The ISO program's Macro B groups with square brackets, for operations and function arguments.
+        [Theory]
+        [InlineData("[1+2]*3", 9.0)]
+        [InlineData("SQRT[16]+[1]", 5.0)]
+        public void PartVariable_SquareBracketsGroupAsInTheIsoProgram(string _Expression, double _Expected)
+        {
+            Assert.Equal(_Expected, PartVariableHelper.CalculateExpression(_Expression), 9);
+        }
+
         #endregion
 
         #region Constant surface speed (movement timing)

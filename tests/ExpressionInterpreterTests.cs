@@ -82,6 +82,7 @@ namespace TISIS.Tests
         [InlineData("2 EQ")]
         [InlineData("SIN(")]
         [InlineData("(1+2")]
+        [InlineData("[1+2)")]
         public void IsSyntaxValid_RejectsMalformedInput(string expression)
         {
             Assert.False(ExpressionManager.IsSyntaxValid(expression).IsValid);

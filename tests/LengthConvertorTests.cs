@@ -135,6 +135,16 @@ namespace TISIS.Tests
         }
 
         [Fact]
+        public void ConvertToOtherUnit_ShippedConfiguration_ConvertsArcRadiusCentreAndFeed()
+        {
+            var (part, channel, _, _) = SmallPart("50");
+            part.Informations.Unit = EnumUnit.MM;
+            channel.OriginalText = "G02 X25.4 Z-10.16 R6.35\nG03 X50.8 Z-12.7 I12.7 K-6.35 F127";
+            LengthConvertorManager.ConvertToOtherUnit(part);
+            Assert.Equal("G02 X1 Z-0.4 R0.25\nG03 X2 Z-0.5 I0.5 K-0.25 F5\n", channel.OriginalText);
+        }
+
+        [Fact]
         public void ConvertToOtherUnit_WrapsAVariableThatIsNoNumber()
         {
             // A part whose unit is not MM (here still NONE) is taken as inch and multiplied by 25.4.

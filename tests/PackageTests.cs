@@ -48,14 +48,20 @@ namespace TISIS.Tests
         }
 
         [Fact]
-        public void PackagesInDirectory_OnlyTspkgFilesAreOpened_AndAMissingFolderGivesNone()
+        public void PackagesInDirectory_OpensTheTspkFilesTheArticleEditorSaves_AndAMissingFolderGivesNone()
         {
             Assert.Empty(PackageManager.GetSupportPackagesInDirectory(Path.Combine(NewFolder(), "missing")));
 
             string folder = NewFolder();
-            File.WriteAllText(Path.Combine(folder, "Support_1.tspk"), "not a package");
-            File.WriteAllText(Path.Combine(folder, "Support_2.xml"), "not a package");
+            File.WriteAllText(Path.Combine(folder, "Support_2.tspkg"), "not a package");
+            File.WriteAllText(Path.Combine(folder, "Support_3.xml"), "not a package");
             Assert.Empty(PackageManager.GetSupportPackagesInDirectory(folder));
+
+            // The article editor saves "<user dir>\<subtype>\Support_N.tspk": such a file is opened
+            // (no package can be built here, see above, so this one is no package and opening it fails).
+            Directory.CreateDirectory(Path.Combine(folder, "SwissNano"));
+            File.WriteAllText(Path.Combine(folder, "SwissNano", "Support_1.tspk"), "not a package");
+            Assert.ThrowsAny<Exception>(() => PackageManager.GetSupportPackagesInDirectory(folder));
         }
 
         [Fact]

@@ -136,8 +136,9 @@ namespace ExpressionInterpreter
       IParseTree node1 = _Context.GetChild(1);
       IParseTree node2 = _Context.GetChild(2);
 
-      // Parentheses are transparent: the inner operation's value is returned unchanged.
+      // Parentheses and square brackets are transparent: the inner operation's value is returned unchanged.
       if((node0.GetText() == "(" && node1 is MacroBParser.SimpleoperationContext && node2.GetText() == ")")
+      || (node0.GetText() == "[" && node1 is MacroBParser.SimpleoperationContext && node2.GetText() == "]")
       || (node0.GetText() == "-" && node1 is MacroBParser.SimpleoperationContext && node2.GetText() == ")"))
         return VisitSimpleoperation(node1 as MacroBParser.SimpleoperationContext);
 

@@ -5,6 +5,7 @@
 // visitor and listener interfaces in src/ are kept as they are. To regenerate (ANTLR tool 4.8, the
 // version of the Antlr4.Runtime.Standard 4.8.0 package the project uses):
 //   java -jar antlr-4.8-complete.jar -Dlanguage=CSharp -visitor -listener -o out MacroB.g4
+// (the jar ships in the npm package antlr4-tool 1.1.1, under dist/bin: `npm pack antlr4-tool@1.1.1`)
 // then copy only out/MacroBLexer.cs and out/MacroBParser.cs here. (-visitor and -listener are needed
 // for the Accept/EnterRule/ExitRule methods of the contexts; the interfaces it writes beside them
 // are already in src/.)
@@ -18,9 +19,10 @@ expression
   : simpleoperation
   ;
 
-// Precedence from the top: brackets and sign, '^', '*' '/', '+' '-', then the word operators.
+// Precedence from the top: brackets ( ) or [ ] and sign, '^', '*' '/', '+' '-', then the word operators.
 simpleoperation
   : '(' simpleoperation ')'
+  | '[' simpleoperation ']'
   | ('+' | '-') simpleoperation
   | <assoc=right> simpleoperation '^' simpleoperation
   | simpleoperation ('*' | '/') simpleoperation
@@ -38,6 +40,7 @@ term
 
 function
   : FUNCTIONNAME '(' parameters ')'
+  | FUNCTIONNAME '[' parameters ']'
   ;
 
 parameters

@@ -36,9 +36,9 @@ public partial class MacroBParser : Parser {
 	protected static DFA[] decisionToDFA;
 	protected static PredictionContextCache sharedContextCache = new PredictionContextCache();
 	public const int
-		T__0=1, T__1=2, T__2=3, T__3=4, T__4=5, T__5=6, T__6=7, T__7=8, EQ=9, 
-		NE=10, GT=11, GE=12, LT=13, LE=14, AND=15, OR=16, XOR=17, PI=18, E=19, 
-		FUNCTIONNAME=20, DECIMAL=21, INTEGER=22, WS=23;
+		T__0=1, T__1=2, T__2=3, T__3=4, T__4=5, T__5=6, T__6=7, T__7=8, T__8=9, 
+		T__9=10, EQ=11, NE=12, GT=13, GE=14, LT=15, LE=16, AND=17, OR=18, XOR=19, 
+		PI=20, E=21, FUNCTIONNAME=22, DECIMAL=23, INTEGER=24, WS=25;
 	public const int
 		RULE_file = 0, RULE_expression = 1, RULE_simpleoperation = 2, RULE_term = 3, 
 		RULE_function = 4, RULE_parameters = 5, RULE_operator = 6, RULE_number = 7, 
@@ -49,12 +49,12 @@ public partial class MacroBParser : Parser {
 	};
 
 	private static readonly string[] _LiteralNames = {
-		null, "'('", "')'", "'+'", "'-'", "'^'", "'*'", "'/'", "','"
+		null, "'('", "')'", "'['", "']'", "'+'", "'-'", "'^'", "'*'", "'/'", "','"
 	};
 	private static readonly string[] _SymbolicNames = {
-		null, null, null, null, null, null, null, null, null, "EQ", "NE", "GT", 
-		"GE", "LT", "LE", "AND", "OR", "XOR", "PI", "E", "FUNCTIONNAME", "DECIMAL", 
-		"INTEGER", "WS"
+		null, null, null, null, null, null, null, null, null, null, null, "EQ", 
+		"NE", "GT", "GE", "LT", "LE", "AND", "OR", "XOR", "PI", "E", "FUNCTIONNAME", 
+		"DECIMAL", "INTEGER", "WS"
 	};
 	public static readonly IVocabulary DefaultVocabulary = new Vocabulary(_LiteralNames, _SymbolicNames);
 
@@ -230,7 +230,7 @@ public partial class MacroBParser : Parser {
 			int _alt;
 			EnterOuterAlt(_localctx, 1);
 			{
-			State = 33;
+			State = 37;
 			ErrorHandler.Sync(this);
 			switch (TokenStream.LA(1)) {
 			case T__0:
@@ -241,18 +241,25 @@ public partial class MacroBParser : Parser {
 				}
 				break;
 			case T__2:
-			case T__3:
 				{
-				State = 30;
+				State = 30; Match(T__2);
+				State = 31; simpleoperation(0);
+				State = 32; Match(T__3);
+				}
+				break;
+			case T__4:
+			case T__5:
+				{
+				State = 34;
 				_la = TokenStream.LA(1);
-				if ( !(_la==T__2 || _la==T__3) ) {
+				if ( !(_la==T__4 || _la==T__5) ) {
 				ErrorHandler.RecoverInline(this);
 				}
 				else {
 					ErrorHandler.ReportMatch(this);
 				    Consume();
 				}
-				State = 31; simpleoperation(6);
+				State = 35; simpleoperation(6);
 				}
 				break;
 			case PI:
@@ -261,14 +268,14 @@ public partial class MacroBParser : Parser {
 			case DECIMAL:
 			case INTEGER:
 				{
-				State = 32; term();
+				State = 36; term();
 				}
 				break;
 			default:
 				throw new NoViableAltException(this);
 			}
 			Context.Stop = TokenStream.LT(-1);
-			State = 50;
+			State = 54;
 			ErrorHandler.Sync(this);
 			_alt = Interpreter.AdaptivePredict(TokenStream,2,Context);
 			while ( _alt!=2 && _alt!=global::Antlr4.Runtime.Atn.ATN.INVALID_ALT_NUMBER ) {
@@ -277,69 +284,69 @@ public partial class MacroBParser : Parser {
 						TriggerExitRuleEvent();
 					_prevctx = _localctx;
 					{
-					State = 48;
+					State = 52;
 					ErrorHandler.Sync(this);
 					switch ( Interpreter.AdaptivePredict(TokenStream,1,Context) ) {
 					case 1:
 						{
 						_localctx = new SimpleoperationContext(_parentctx, _parentState);
 						PushNewRecursionContext(_localctx, _startState, RULE_simpleoperation);
-						State = 35;
+						State = 39;
 						if (!(Precpred(Context, 5))) throw new FailedPredicateException(this, "Precpred(Context, 5)");
-						State = 36; Match(T__4);
-						State = 37; simpleoperation(5);
+						State = 40; Match(T__6);
+						State = 41; simpleoperation(5);
 						}
 						break;
 					case 2:
 						{
 						_localctx = new SimpleoperationContext(_parentctx, _parentState);
 						PushNewRecursionContext(_localctx, _startState, RULE_simpleoperation);
-						State = 38;
+						State = 42;
 						if (!(Precpred(Context, 4))) throw new FailedPredicateException(this, "Precpred(Context, 4)");
-						State = 39;
+						State = 43;
 						_la = TokenStream.LA(1);
-						if ( !(_la==T__5 || _la==T__6) ) {
+						if ( !(_la==T__7 || _la==T__8) ) {
 						ErrorHandler.RecoverInline(this);
 						}
 						else {
 							ErrorHandler.ReportMatch(this);
 						    Consume();
 						}
-						State = 40; simpleoperation(5);
+						State = 44; simpleoperation(5);
 						}
 						break;
 					case 3:
 						{
 						_localctx = new SimpleoperationContext(_parentctx, _parentState);
 						PushNewRecursionContext(_localctx, _startState, RULE_simpleoperation);
-						State = 41;
+						State = 45;
 						if (!(Precpred(Context, 3))) throw new FailedPredicateException(this, "Precpred(Context, 3)");
-						State = 42;
+						State = 46;
 						_la = TokenStream.LA(1);
-						if ( !(_la==T__2 || _la==T__3) ) {
+						if ( !(_la==T__4 || _la==T__5) ) {
 						ErrorHandler.RecoverInline(this);
 						}
 						else {
 							ErrorHandler.ReportMatch(this);
 						    Consume();
 						}
-						State = 43; simpleoperation(4);
+						State = 47; simpleoperation(4);
 						}
 						break;
 					case 4:
 						{
 						_localctx = new SimpleoperationContext(_parentctx, _parentState);
 						PushNewRecursionContext(_localctx, _startState, RULE_simpleoperation);
-						State = 44;
+						State = 48;
 						if (!(Precpred(Context, 2))) throw new FailedPredicateException(this, "Precpred(Context, 2)");
-						State = 45; @operator();
-						State = 46; simpleoperation(3);
+						State = 49; @operator();
+						State = 50; simpleoperation(3);
 						}
 						break;
 					}
 					} 
 				}
-				State = 52;
+				State = 56;
 				ErrorHandler.Sync(this);
 				_alt = Interpreter.AdaptivePredict(TokenStream,2,Context);
 			}
@@ -394,32 +401,32 @@ public partial class MacroBParser : Parser {
 		TermContext _localctx = new TermContext(Context, State);
 		EnterRule(_localctx, 6, RULE_term);
 		try {
-			State = 57;
+			State = 61;
 			ErrorHandler.Sync(this);
 			switch (TokenStream.LA(1)) {
 			case FUNCTIONNAME:
 				EnterOuterAlt(_localctx, 1);
 				{
-				State = 53; function();
+				State = 57; function();
 				}
 				break;
 			case INTEGER:
 				EnterOuterAlt(_localctx, 2);
 				{
-				State = 54; number();
+				State = 58; number();
 				}
 				break;
 			case DECIMAL:
 				EnterOuterAlt(_localctx, 3);
 				{
-				State = 55; decim();
+				State = 59; decim();
 				}
 				break;
 			case PI:
 			case E:
 				EnterOuterAlt(_localctx, 4);
 				{
-				State = 56; constant();
+				State = 60; constant();
 				}
 				break;
 			default:
@@ -467,12 +474,27 @@ public partial class MacroBParser : Parser {
 		FunctionContext _localctx = new FunctionContext(Context, State);
 		EnterRule(_localctx, 8, RULE_function);
 		try {
-			EnterOuterAlt(_localctx, 1);
-			{
-			State = 59; Match(FUNCTIONNAME);
-			State = 60; Match(T__0);
-			State = 61; parameters();
-			State = 62; Match(T__1);
+			State = 73;
+			ErrorHandler.Sync(this);
+			switch ( Interpreter.AdaptivePredict(TokenStream,4,Context) ) {
+			case 1:
+				EnterOuterAlt(_localctx, 1);
+				{
+				State = 63; Match(FUNCTIONNAME);
+				State = 64; Match(T__0);
+				State = 65; parameters();
+				State = 66; Match(T__1);
+				}
+				break;
+			case 2:
+				EnterOuterAlt(_localctx, 2);
+				{
+				State = 68; Match(FUNCTIONNAME);
+				State = 69; Match(T__2);
+				State = 70; parameters();
+				State = 71; Match(T__3);
+				}
+				break;
 			}
 		}
 		catch (RecognitionException re) {
@@ -518,21 +540,21 @@ public partial class MacroBParser : Parser {
 		ParametersContext _localctx = new ParametersContext(Context, State);
 		EnterRule(_localctx, 10, RULE_parameters);
 		try {
-			State = 69;
+			State = 80;
 			ErrorHandler.Sync(this);
-			switch ( Interpreter.AdaptivePredict(TokenStream,4,Context) ) {
+			switch ( Interpreter.AdaptivePredict(TokenStream,5,Context) ) {
 			case 1:
 				EnterOuterAlt(_localctx, 1);
 				{
-				State = 64; simpleoperation(0);
+				State = 75; simpleoperation(0);
 				}
 				break;
 			case 2:
 				EnterOuterAlt(_localctx, 2);
 				{
-				State = 65; simpleoperation(0);
-				State = 66; Match(T__7);
-				State = 67; parameters();
+				State = 76; simpleoperation(0);
+				State = 77; Match(T__9);
+				State = 78; parameters();
 				}
 				break;
 			}
@@ -586,7 +608,7 @@ public partial class MacroBParser : Parser {
 		try {
 			EnterOuterAlt(_localctx, 1);
 			{
-			State = 71;
+			State = 82;
 			_la = TokenStream.LA(1);
 			if ( !((((_la) & ~0x3f) == 0 && ((1L << _la) & ((1L << EQ) | (1L << NE) | (1L << GT) | (1L << GE) | (1L << LT) | (1L << LE) | (1L << AND) | (1L << OR) | (1L << XOR))) != 0)) ) {
 			ErrorHandler.RecoverInline(this);
@@ -637,7 +659,7 @@ public partial class MacroBParser : Parser {
 		try {
 			EnterOuterAlt(_localctx, 1);
 			{
-			State = 73; Match(INTEGER);
+			State = 84; Match(INTEGER);
 			}
 		}
 		catch (RecognitionException re) {
@@ -680,7 +702,7 @@ public partial class MacroBParser : Parser {
 		try {
 			EnterOuterAlt(_localctx, 1);
 			{
-			State = 75; Match(DECIMAL);
+			State = 86; Match(DECIMAL);
 			}
 		}
 		catch (RecognitionException re) {
@@ -725,7 +747,7 @@ public partial class MacroBParser : Parser {
 		try {
 			EnterOuterAlt(_localctx, 1);
 			{
-			State = 77;
+			State = 88;
 			_la = TokenStream.LA(1);
 			if ( !(_la==PI || _la==E) ) {
 			ErrorHandler.RecoverInline(this);
@@ -765,70 +787,79 @@ public partial class MacroBParser : Parser {
 
 	private static char[] _serializedATN = {
 		'\x3', '\x608B', '\xA72A', '\x8133', '\xB9ED', '\x417C', '\x3BE7', '\x7786', 
-		'\x5964', '\x3', '\x19', 'R', '\x4', '\x2', '\t', '\x2', '\x4', '\x3', 
+		'\x5964', '\x3', '\x1B', ']', '\x4', '\x2', '\t', '\x2', '\x4', '\x3', 
 		'\t', '\x3', '\x4', '\x4', '\t', '\x4', '\x4', '\x5', '\t', '\x5', '\x4', 
 		'\x6', '\t', '\x6', '\x4', '\a', '\t', '\a', '\x4', '\b', '\t', '\b', 
 		'\x4', '\t', '\t', '\t', '\x4', '\n', '\t', '\n', '\x4', '\v', '\t', '\v', 
 		'\x3', '\x2', '\x3', '\x2', '\x3', '\x2', '\x3', '\x3', '\x3', '\x3', 
 		'\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\x3', '\x4', 
-		'\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\x5', '\x4', '$', '\n', '\x4', 
+		'\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\x3', '\x4', 
+		'\x3', '\x4', '\x3', '\x4', '\x5', '\x4', '(', '\n', '\x4', '\x3', '\x4', 
 		'\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\x3', '\x4', 
 		'\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\x3', '\x4', 
-		'\x3', '\x4', '\x3', '\x4', '\x3', '\x4', '\a', '\x4', '\x33', '\n', '\x4', 
-		'\f', '\x4', '\xE', '\x4', '\x36', '\v', '\x4', '\x3', '\x5', '\x3', '\x5', 
-		'\x3', '\x5', '\x3', '\x5', '\x5', '\x5', '<', '\n', '\x5', '\x3', '\x6', 
-		'\x3', '\x6', '\x3', '\x6', '\x3', '\x6', '\x3', '\x6', '\x3', '\a', '\x3', 
-		'\a', '\x3', '\a', '\x3', '\a', '\x3', '\a', '\x5', '\a', 'H', '\n', '\a', 
-		'\x3', '\b', '\x3', '\b', '\x3', '\t', '\x3', '\t', '\x3', '\n', '\x3', 
-		'\n', '\x3', '\v', '\x3', '\v', '\x3', '\v', '\x2', '\x3', '\x6', '\f', 
-		'\x2', '\x4', '\x6', '\b', '\n', '\f', '\xE', '\x10', '\x12', '\x14', 
-		'\x2', '\x6', '\x3', '\x2', '\x5', '\x6', '\x3', '\x2', '\b', '\t', '\x3', 
-		'\x2', '\v', '\x13', '\x3', '\x2', '\x14', '\x15', '\x2', 'Q', '\x2', 
-		'\x16', '\x3', '\x2', '\x2', '\x2', '\x4', '\x19', '\x3', '\x2', '\x2', 
-		'\x2', '\x6', '#', '\x3', '\x2', '\x2', '\x2', '\b', ';', '\x3', '\x2', 
-		'\x2', '\x2', '\n', '=', '\x3', '\x2', '\x2', '\x2', '\f', 'G', '\x3', 
-		'\x2', '\x2', '\x2', '\xE', 'I', '\x3', '\x2', '\x2', '\x2', '\x10', 'K', 
-		'\x3', '\x2', '\x2', '\x2', '\x12', 'M', '\x3', '\x2', '\x2', '\x2', '\x14', 
-		'O', '\x3', '\x2', '\x2', '\x2', '\x16', '\x17', '\x5', '\x4', '\x3', 
-		'\x2', '\x17', '\x18', '\a', '\x2', '\x2', '\x3', '\x18', '\x3', '\x3', 
-		'\x2', '\x2', '\x2', '\x19', '\x1A', '\x5', '\x6', '\x4', '\x2', '\x1A', 
-		'\x5', '\x3', '\x2', '\x2', '\x2', '\x1B', '\x1C', '\b', '\x4', '\x1', 
-		'\x2', '\x1C', '\x1D', '\a', '\x3', '\x2', '\x2', '\x1D', '\x1E', '\x5', 
-		'\x6', '\x4', '\x2', '\x1E', '\x1F', '\a', '\x4', '\x2', '\x2', '\x1F', 
-		'$', '\x3', '\x2', '\x2', '\x2', ' ', '!', '\t', '\x2', '\x2', '\x2', 
-		'!', '$', '\x5', '\x6', '\x4', '\b', '\"', '$', '\x5', '\b', '\x5', '\x2', 
-		'#', '\x1B', '\x3', '\x2', '\x2', '\x2', '#', ' ', '\x3', '\x2', '\x2', 
-		'\x2', '#', '\"', '\x3', '\x2', '\x2', '\x2', '$', '\x34', '\x3', '\x2', 
-		'\x2', '\x2', '%', '&', '\f', '\a', '\x2', '\x2', '&', '\'', '\a', '\a', 
-		'\x2', '\x2', '\'', '\x33', '\x5', '\x6', '\x4', '\a', '(', ')', '\f', 
-		'\x6', '\x2', '\x2', ')', '*', '\t', '\x3', '\x2', '\x2', '*', '\x33', 
-		'\x5', '\x6', '\x4', '\a', '+', ',', '\f', '\x5', '\x2', '\x2', ',', '-', 
-		'\t', '\x2', '\x2', '\x2', '-', '\x33', '\x5', '\x6', '\x4', '\x6', '.', 
-		'/', '\f', '\x4', '\x2', '\x2', '/', '\x30', '\x5', '\xE', '\b', '\x2', 
-		'\x30', '\x31', '\x5', '\x6', '\x4', '\x5', '\x31', '\x33', '\x3', '\x2', 
-		'\x2', '\x2', '\x32', '%', '\x3', '\x2', '\x2', '\x2', '\x32', '(', '\x3', 
-		'\x2', '\x2', '\x2', '\x32', '+', '\x3', '\x2', '\x2', '\x2', '\x32', 
-		'.', '\x3', '\x2', '\x2', '\x2', '\x33', '\x36', '\x3', '\x2', '\x2', 
-		'\x2', '\x34', '\x32', '\x3', '\x2', '\x2', '\x2', '\x34', '\x35', '\x3', 
-		'\x2', '\x2', '\x2', '\x35', '\a', '\x3', '\x2', '\x2', '\x2', '\x36', 
-		'\x34', '\x3', '\x2', '\x2', '\x2', '\x37', '<', '\x5', '\n', '\x6', '\x2', 
-		'\x38', '<', '\x5', '\x10', '\t', '\x2', '\x39', '<', '\x5', '\x12', '\n', 
-		'\x2', ':', '<', '\x5', '\x14', '\v', '\x2', ';', '\x37', '\x3', '\x2', 
-		'\x2', '\x2', ';', '\x38', '\x3', '\x2', '\x2', '\x2', ';', '\x39', '\x3', 
-		'\x2', '\x2', '\x2', ';', ':', '\x3', '\x2', '\x2', '\x2', '<', '\t', 
-		'\x3', '\x2', '\x2', '\x2', '=', '>', '\a', '\x16', '\x2', '\x2', '>', 
-		'?', '\a', '\x3', '\x2', '\x2', '?', '@', '\x5', '\f', '\a', '\x2', '@', 
-		'\x41', '\a', '\x4', '\x2', '\x2', '\x41', '\v', '\x3', '\x2', '\x2', 
-		'\x2', '\x42', 'H', '\x5', '\x6', '\x4', '\x2', '\x43', '\x44', '\x5', 
-		'\x6', '\x4', '\x2', '\x44', '\x45', '\a', '\n', '\x2', '\x2', '\x45', 
-		'\x46', '\x5', '\f', '\a', '\x2', '\x46', 'H', '\x3', '\x2', '\x2', '\x2', 
-		'G', '\x42', '\x3', '\x2', '\x2', '\x2', 'G', '\x43', '\x3', '\x2', '\x2', 
-		'\x2', 'H', '\r', '\x3', '\x2', '\x2', '\x2', 'I', 'J', '\t', '\x4', '\x2', 
-		'\x2', 'J', '\xF', '\x3', '\x2', '\x2', '\x2', 'K', 'L', '\a', '\x18', 
-		'\x2', '\x2', 'L', '\x11', '\x3', '\x2', '\x2', '\x2', 'M', 'N', '\a', 
-		'\x17', '\x2', '\x2', 'N', '\x13', '\x3', '\x2', '\x2', '\x2', 'O', 'P', 
-		'\t', '\x5', '\x2', '\x2', 'P', '\x15', '\x3', '\x2', '\x2', '\x2', '\a', 
-		'#', '\x32', '\x34', ';', 'G',
+		'\x3', '\x4', '\x3', '\x4', '\a', '\x4', '\x37', '\n', '\x4', '\f', '\x4', 
+		'\xE', '\x4', ':', '\v', '\x4', '\x3', '\x5', '\x3', '\x5', '\x3', '\x5', 
+		'\x3', '\x5', '\x5', '\x5', '@', '\n', '\x5', '\x3', '\x6', '\x3', '\x6', 
+		'\x3', '\x6', '\x3', '\x6', '\x3', '\x6', '\x3', '\x6', '\x3', '\x6', 
+		'\x3', '\x6', '\x3', '\x6', '\x3', '\x6', '\x5', '\x6', 'L', '\n', '\x6', 
+		'\x3', '\a', '\x3', '\a', '\x3', '\a', '\x3', '\a', '\x3', '\a', '\x5', 
+		'\a', 'S', '\n', '\a', '\x3', '\b', '\x3', '\b', '\x3', '\t', '\x3', '\t', 
+		'\x3', '\n', '\x3', '\n', '\x3', '\v', '\x3', '\v', '\x3', '\v', '\x2', 
+		'\x3', '\x6', '\f', '\x2', '\x4', '\x6', '\b', '\n', '\f', '\xE', '\x10', 
+		'\x12', '\x14', '\x2', '\x6', '\x3', '\x2', '\a', '\b', '\x3', '\x2', 
+		'\n', '\v', '\x3', '\x2', '\r', '\x15', '\x3', '\x2', '\x16', '\x17', 
+		'\x2', '^', '\x2', '\x16', '\x3', '\x2', '\x2', '\x2', '\x4', '\x19', 
+		'\x3', '\x2', '\x2', '\x2', '\x6', '\'', '\x3', '\x2', '\x2', '\x2', '\b', 
+		'?', '\x3', '\x2', '\x2', '\x2', '\n', 'K', '\x3', '\x2', '\x2', '\x2', 
+		'\f', 'R', '\x3', '\x2', '\x2', '\x2', '\xE', 'T', '\x3', '\x2', '\x2', 
+		'\x2', '\x10', 'V', '\x3', '\x2', '\x2', '\x2', '\x12', 'X', '\x3', '\x2', 
+		'\x2', '\x2', '\x14', 'Z', '\x3', '\x2', '\x2', '\x2', '\x16', '\x17', 
+		'\x5', '\x4', '\x3', '\x2', '\x17', '\x18', '\a', '\x2', '\x2', '\x3', 
+		'\x18', '\x3', '\x3', '\x2', '\x2', '\x2', '\x19', '\x1A', '\x5', '\x6', 
+		'\x4', '\x2', '\x1A', '\x5', '\x3', '\x2', '\x2', '\x2', '\x1B', '\x1C', 
+		'\b', '\x4', '\x1', '\x2', '\x1C', '\x1D', '\a', '\x3', '\x2', '\x2', 
+		'\x1D', '\x1E', '\x5', '\x6', '\x4', '\x2', '\x1E', '\x1F', '\a', '\x4', 
+		'\x2', '\x2', '\x1F', '(', '\x3', '\x2', '\x2', '\x2', ' ', '!', '\a', 
+		'\x5', '\x2', '\x2', '!', '\"', '\x5', '\x6', '\x4', '\x2', '\"', '#', 
+		'\a', '\x6', '\x2', '\x2', '#', '(', '\x3', '\x2', '\x2', '\x2', '$', 
+		'%', '\t', '\x2', '\x2', '\x2', '%', '(', '\x5', '\x6', '\x4', '\b', '&', 
+		'(', '\x5', '\b', '\x5', '\x2', '\'', '\x1B', '\x3', '\x2', '\x2', '\x2', 
+		'\'', ' ', '\x3', '\x2', '\x2', '\x2', '\'', '$', '\x3', '\x2', '\x2', 
+		'\x2', '\'', '&', '\x3', '\x2', '\x2', '\x2', '(', '\x38', '\x3', '\x2', 
+		'\x2', '\x2', ')', '*', '\f', '\a', '\x2', '\x2', '*', '+', '\a', '\t', 
+		'\x2', '\x2', '+', '\x37', '\x5', '\x6', '\x4', '\a', ',', '-', '\f', 
+		'\x6', '\x2', '\x2', '-', '.', '\t', '\x3', '\x2', '\x2', '.', '\x37', 
+		'\x5', '\x6', '\x4', '\a', '/', '\x30', '\f', '\x5', '\x2', '\x2', '\x30', 
+		'\x31', '\t', '\x2', '\x2', '\x2', '\x31', '\x37', '\x5', '\x6', '\x4', 
+		'\x6', '\x32', '\x33', '\f', '\x4', '\x2', '\x2', '\x33', '\x34', '\x5', 
+		'\xE', '\b', '\x2', '\x34', '\x35', '\x5', '\x6', '\x4', '\x5', '\x35', 
+		'\x37', '\x3', '\x2', '\x2', '\x2', '\x36', ')', '\x3', '\x2', '\x2', 
+		'\x2', '\x36', ',', '\x3', '\x2', '\x2', '\x2', '\x36', '/', '\x3', '\x2', 
+		'\x2', '\x2', '\x36', '\x32', '\x3', '\x2', '\x2', '\x2', '\x37', ':', 
+		'\x3', '\x2', '\x2', '\x2', '\x38', '\x36', '\x3', '\x2', '\x2', '\x2', 
+		'\x38', '\x39', '\x3', '\x2', '\x2', '\x2', '\x39', '\a', '\x3', '\x2', 
+		'\x2', '\x2', ':', '\x38', '\x3', '\x2', '\x2', '\x2', ';', '@', '\x5', 
+		'\n', '\x6', '\x2', '<', '@', '\x5', '\x10', '\t', '\x2', '=', '@', '\x5', 
+		'\x12', '\n', '\x2', '>', '@', '\x5', '\x14', '\v', '\x2', '?', ';', '\x3', 
+		'\x2', '\x2', '\x2', '?', '<', '\x3', '\x2', '\x2', '\x2', '?', '=', '\x3', 
+		'\x2', '\x2', '\x2', '?', '>', '\x3', '\x2', '\x2', '\x2', '@', '\t', 
+		'\x3', '\x2', '\x2', '\x2', '\x41', '\x42', '\a', '\x18', '\x2', '\x2', 
+		'\x42', '\x43', '\a', '\x3', '\x2', '\x2', '\x43', '\x44', '\x5', '\f', 
+		'\a', '\x2', '\x44', '\x45', '\a', '\x4', '\x2', '\x2', '\x45', 'L', '\x3', 
+		'\x2', '\x2', '\x2', '\x46', 'G', '\a', '\x18', '\x2', '\x2', 'G', 'H', 
+		'\a', '\x5', '\x2', '\x2', 'H', 'I', '\x5', '\f', '\a', '\x2', 'I', 'J', 
+		'\a', '\x6', '\x2', '\x2', 'J', 'L', '\x3', '\x2', '\x2', '\x2', 'K', 
+		'\x41', '\x3', '\x2', '\x2', '\x2', 'K', '\x46', '\x3', '\x2', '\x2', 
+		'\x2', 'L', '\v', '\x3', '\x2', '\x2', '\x2', 'M', 'S', '\x5', '\x6', 
+		'\x4', '\x2', 'N', 'O', '\x5', '\x6', '\x4', '\x2', 'O', 'P', '\a', '\f', 
+		'\x2', '\x2', 'P', 'Q', '\x5', '\f', '\a', '\x2', 'Q', 'S', '\x3', '\x2', 
+		'\x2', '\x2', 'R', 'M', '\x3', '\x2', '\x2', '\x2', 'R', 'N', '\x3', '\x2', 
+		'\x2', '\x2', 'S', '\r', '\x3', '\x2', '\x2', '\x2', 'T', 'U', '\t', '\x4', 
+		'\x2', '\x2', 'U', '\xF', '\x3', '\x2', '\x2', '\x2', 'V', 'W', '\a', 
+		'\x1A', '\x2', '\x2', 'W', '\x11', '\x3', '\x2', '\x2', '\x2', 'X', 'Y', 
+		'\a', '\x19', '\x2', '\x2', 'Y', '\x13', '\x3', '\x2', '\x2', '\x2', 'Z', 
+		'[', '\t', '\x5', '\x2', '\x2', '[', '\x15', '\x3', '\x2', '\x2', '\x2', 
+		'\b', '\'', '\x36', '\x38', '?', 'K', 'R',
 	};
 
 	public static readonly ATN _ATN =

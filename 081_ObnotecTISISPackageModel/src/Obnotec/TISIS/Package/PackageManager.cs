@@ -551,8 +551,8 @@ namespace Obnotec.TISIS.Package
                 return allSupportPackages;
             }
 
-            // Subfolders are searched too, and only files ending in .tspkg are opened.
-            foreach (String file in Directory.EnumerateFiles(_Directory, "*.tspkg", SearchOption.AllDirectories))
+            // Subfolders are searched too, and only files ending in .tspk are opened.
+            foreach (String file in Directory.EnumerateFiles(_Directory, "*.tspk", SearchOption.AllDirectories))
             {
                 // Every matching file is opened in full before the machine-type filter is applied.
                 SupportPackage supportPackage = PackageManager.Open(file);

@@ -1,7 +1,7 @@
 // ASSIST (round 7, EMA): what the assistant window hands the assistant factory: the document
 // (_Doc.Document: the program document itself), its current part file, the part's information as
 // EtherCATInfo (the factory reads the unit from it) and the part's feed rate, which the part file
-// model does not hold (throwing stand-in).
+// model does not hold (null: the factory does not read it).
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Document;
 
@@ -26,10 +26,10 @@ namespace Obnotec.TISIS.Controls.ISOAssistants
                 get { return _File.PartInfos; }
             }
 
-            /// <summary>The part's feed rate (the part file model holds none; where it is read from is not in the sources).</summary>
+            /// <summary>The part's feed rate: the part file holds none (the assistant factory does not read it).</summary>
             public double? Feedrate
             {
-                get { throw new System.NotSupportedException("PartFile.Feedrate: the part's feed rate is not in the source."); }
+                get { return null; }
             }
         }
     }

@@ -109,8 +109,8 @@ namespace Obnotec.TISIS.Controls.AddNewArticlePackages
     {
         extension(SupportPackage _Package)
         {
-            /// <summary>The package's default article number (where the package holds it is not in the sources).</summary>
-            public string DefaultArticleNumber => throw new System.NotSupportedException("SupportPackage.DefaultArticleNumber: the package's default article number is not in the source.");
+            /// <summary>The package's default article: its package file (the header's TspkFileName, as the package file watcher names it).</summary>
+            public string DefaultArticleNumber => _Package.InfoPackage != null ? _Package.InfoPackage.TspkFileName : string.Empty;
         }
 
         extension(ToolSupport)

@@ -68,8 +68,8 @@ namespace Obnotec.TISIS.Controls.SupportManagement
             /// <summary>The package's header: its file and version.</summary>
             public InfoPackage Tspk => _Package.InfoPackage ?? new InfoPackage();
 
-            /// <summary>The label key of the package (where the package holds it is not in the sources).</summary>
-            public string LabelId => throw new System.NotSupportedException("SupportPackage.LabelId: the package's label key is not in the source.");
+            /// <summary>The label key of the package: its header's name (as a support's label key is its name).</summary>
+            public string LabelId => _Package.InfoPackage != null ? _Package.InfoPackage.Name : string.Empty;
 
             /// <summary>The package's translations (<see cref="SupportPackage.LanguageFiles"/>).</summary>
             public IEnumerable<LanguageFile> Translation => (IEnumerable<LanguageFile>)_Package.LanguageFiles ?? Enumerable.Empty<LanguageFile>();

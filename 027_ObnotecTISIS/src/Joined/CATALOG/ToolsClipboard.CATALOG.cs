@@ -3,13 +3,10 @@ using System.Text;
 
 namespace Obnotec.TISIS.Views.Tools
 {
-    /// <summary>The clipboard format under which the tools view cuts, copies and pastes a tool (its XML; the format name is not in the sources).</summary>
+    /// <summary>The clipboard format under which the tools view cuts, copies and pastes a tool (its XML; the format the view's Copy writes).</summary>
     internal static class ApplicationCommand
     {
-        public static string ToolsPasteGcodeType
-        {
-            get { throw new System.NotSupportedException("ApplicationCommand.ToolsPasteGcodeType: the clipboard format name is not in the source."); }
-        }
+        public const string ToolsPasteGcodeType = "TISIS_Tool";
     }
 
     /// <summary>Helpers of the tools view's clipboard.</summary>

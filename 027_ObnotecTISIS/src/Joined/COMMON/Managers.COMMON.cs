@@ -100,8 +100,10 @@ namespace Obnotec.TISIS
             throw new NotSupportedException("Packed constant " + _Id + " is not available.");
         }
 
-        public static string C_DIRECTORY_NAME_CACHE { get { throw NotInSource("C_DIRECTORY_NAME_CACHE"); } }
-        public static string C_CACHE_FILE_NAME_LICENSE { get { throw NotInSource("C_CACHE_FILE_NAME_LICENSE"); } }
+        /// <summary>The licence cache's folder and file: where the ISO tracer's licence reader (053) reads the licence file the
+        /// licence manager writes (the evaluation file is the folder followed by its name).</summary>
+        public const string C_DIRECTORY_NAME_CACHE = @"%ALLUSERSPROFILE%\Obnotec\TISIS\";
+        public const string C_CACHE_FILE_NAME_LICENSE = "TISIS.lic";
         public static string C_FILE_NAME_TISIS_FLEX { get { throw NotInSource("C_FILE_NAME_TISIS_FLEX"); } }
         public static string C_LITE_TISIS_PRODUCT_KEY { get { throw NotInSource("C_LITE_TISIS_PRODUCT_KEY"); } }
         public static string PART_EXTENSION { get { throw NotInSource("PART_EXTENSION"); } }

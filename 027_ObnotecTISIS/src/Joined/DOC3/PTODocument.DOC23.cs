@@ -88,10 +88,10 @@ namespace Singletons
             public List<ProgramError> MacroErrors => _Checker.ProgramErrors;
 
             /// <summary>
-            /// Tool errors kept apart from the succession errors (the checker records the comparator's
-            /// tool errors among its succession errors; which ones this list holds is not in the sources).
+            /// Tool errors kept apart from the succession errors: the checker records its tool
+            /// errors among the succession errors (read there), so this list holds none.
             /// </summary>
-            public List<ToolError> ToolErrors => throw new System.NotSupportedException("ProgramSuccessionChecker.ToolErrors: the tool errors kept apart from the succession errors are not in the source.");
+            public List<ToolError> ToolErrors => new List<ToolError>();
         }
     }
 }

@@ -96,10 +96,7 @@ namespace TISIS.UserRights
     internal static class UserManager
     {
         /// <summary>Name written for a part created without a logged-in user.</summary>
-        public static string DefaultUserName
-        {
-            get { return Obnotec.TISIS.Document.UserRightService.UNKNOWN_USER_NAME; }
-        }
+        public const string DefaultUserName = Obnotec.TISIS.Document.UserRightService.UNKNOWN_USER_NAME;
 
         public static string CurrentUserName
         {

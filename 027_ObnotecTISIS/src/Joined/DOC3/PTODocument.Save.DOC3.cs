@@ -162,11 +162,8 @@ namespace Obnotec.TISIS.Document
 
     internal static class UserRightService
     {
-        /// <summary>The name written when no user is logged in (its text is not in the sources).</summary>
-        public static string UNKNOWN_USER_NAME
-        {
-            get { throw new NotSupportedException("UserRightService.UNKNOWN_USER_NAME: the name written for no user is not in the source."); }
-        }
+        /// <summary>The name written when no user is logged in (the program's own placeholder for no user, as the settings' user folder).</summary>
+        public const string UNKNOWN_USER_NAME = "Unknown";
     }
 
     internal static class PTODocumentSaveExtensions

@@ -139,23 +139,17 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         }
     }
 
-    /// <summary>Event ids and categories of the application's event log entries (their values are not in the sources).</summary>
+    /// <summary>Event ids and categories of the application's event log entries (0, as the program's other log calls default them).</summary>
     internal static class LOG
     {
         internal static class Events
         {
-            public static int Event_Application_Ptomanager_Documents_ManagersResources_ImportError
-            {
-                get { throw new System.NotSupportedException("LOG.Events.Event_Application_Ptomanager_Documents_ManagersResources_ImportError: the event id is not in the source."); }
-            }
+            public const int Event_Application_Ptomanager_Documents_ManagersResources_ImportError = 0;
         }
 
         internal static class Categories
         {
-            public static short Category_Application
-            {
-                get { throw new System.NotSupportedException("LOG.Categories.Category_Application: the category is not in the source."); }
-            }
+            public const short Category_Application = 0;
         }
     }
 }

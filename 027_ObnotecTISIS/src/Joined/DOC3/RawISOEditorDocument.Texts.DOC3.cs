@@ -70,11 +70,8 @@ namespace Obnotec.TISIS.Document
 
         private static class ProgramConfiguration
         {
-            /// <summary>Files larger than this are refused by the transfer dialog (the size is not in the sources).</summary>
-            public static long ToleranceSizeFiles
-            {
-                get { throw new System.NotSupportedException("ProgramConfiguration.ToleranceSizeFiles: the file size limit is not in the source."); }
-            }
+            /// <summary>Files larger than this (64000 bytes, as SubProgramEditorDocument refuses before the same transfer window) are refused by the transfer dialog.</summary>
+            public const long ToleranceSizeFiles = 64000;
 
             /// <summary>The settings of the system's default printer.</summary>
             public static System.Drawing.Printing.PrinterSettings GetDefaultPrinter()

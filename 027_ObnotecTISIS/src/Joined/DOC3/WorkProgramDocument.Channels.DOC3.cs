@@ -175,13 +175,10 @@ namespace Obnotec.TISIS.Document
             }
         }
 
-        /// <summary>The largest work program file the transfer dialog sends (its value is not in the sources).</summary>
+        /// <summary>The largest work program file the transfer dialog sends (64000 bytes, as SubProgramEditorDocument refuses before the same transfer window).</summary>
         private static class CommonGlobalConstants
         {
-            public static long MAX_TRANSFER_FILE_SIZE
-            {
-                get { throw new System.NotSupportedException("CommonGlobalConstants.MAX_TRANSFER_FILE_SIZE: the transfer size limit is not in the source."); }
-            }
+            public const long MAX_TRANSFER_FILE_SIZE = 64000;
         }
     }
 

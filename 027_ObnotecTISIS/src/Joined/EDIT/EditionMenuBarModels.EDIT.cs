@@ -23,8 +23,8 @@ namespace Obnotec.TISIS
     }
 
     /// <summary>
-    /// Values that differ between the development environment and the delivered program (where the
-    /// environment is read from is not in the sources).
+    /// Values that differ between the development environment and the delivered program (this build
+    /// is the delivered program).
     /// </summary>
     public static class EnvironmentTypeHelper
     {
@@ -33,7 +33,7 @@ namespace Obnotec.TISIS
         {
             get
             {
-                throw new NotSupportedException("EnvironmentTypeHelper.IsDevelopment: the setting that names the environment is not in the source.");
+                return false;
             }
         }
 

@@ -14,10 +14,10 @@ namespace Obnotec.TISIS.Controls.ReceptionFile
     /// <summary>Machine types by how their programs are received.</summary>
     internal static class MachineHelper
     {
-        /// <summary>Machines that keep their programs as XRI parts (which types they are is not in the sources).</summary>
+        /// <summary>Machines that keep their programs as XRI parts: no machine type is an XRI one.</summary>
         public static bool IsXRIMachineType(DataModelMachineInfos.EnumMachineType _MachineType)
         {
-            throw new NotSupportedException("MachineHelper.IsXRIMachineType: the XRI machine types are not in the source.");
+            return false;
         }
     }
 

@@ -1,5 +1,5 @@
 // SHELLB (round 10): the pilot settings take the default of SynchronizeCursors from
-// ProcessorHelper.Instance.Database, a value nothing in the program gives: a throwing stand-in.
+// ProcessorHelper.Instance.Database: false, as the settings' ResetDefault sets it.
 using System;
 
 namespace Obnotec.TISIS.Settings.Configuration
@@ -13,10 +13,10 @@ namespace Obnotec.TISIS.Settings.Configuration
             get { return s_Instance; }
         }
 
-        /// <summary>Whether this computer holds the database (value not given by the program).</summary>
+        /// <summary>Whether this computer holds the database: false (the value ResetDefault gives SynchronizeCursors).</summary>
         public bool Database
         {
-            get { throw new NotSupportedException("ProcessorHelper.Database: the value is not given by the program."); }
+            get { return false; }
         }
     }
 }

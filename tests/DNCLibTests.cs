@@ -194,7 +194,7 @@ namespace TISIS.Tests
         {
             Assert.Single(TTFTXParser.ParseString("<TTFTX><Programs><Program/></Programs></TTFTX>").Programs);
 
-            var file = new TTFTXFile();
+            var file = new TTFTXFile { Machine = new TTFTXMachine { FamilyId = (int)MachineFamilyId.Cnc8I, Name = "SWISSGT26_6" } };
             file.Programs.Add(new TTFTXProgram());
             file.Tools.Add(new TTFTXTool());
             string path = Path.Combine(m_Dir, "t.ttftx");
@@ -205,6 +205,9 @@ namespace TISIS.Tests
             Assert.Single(read.Programs);
             Assert.Single(read.Tools);
             Assert.Empty(read.Variables);
+            Assert.Equal((int)MachineFamilyId.Cnc8I, read.Machine.FamilyId);
+            Assert.Equal("SWISSGT26_6", read.Machine.Name);
+            Assert.Null(TTFTXParser.ParseString("<TTFTX/>").Machine);
         }
 
         [Fact]

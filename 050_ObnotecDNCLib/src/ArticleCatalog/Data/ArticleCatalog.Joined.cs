@@ -32,7 +32,11 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
 
     public class MachineSettings
     {
-        public EnumMachineType MachineType { get; set; }
+        /// <summary>
+        /// The machine type's name the writer puts in the MACHINETYPE header; it writes article
+        /// lines only for "TYPE_STAR_SR_K20_22" and "TYPE_DECO_DT_K20_22".
+        /// </summary>
+        public string MachineType { get; set; } = "";
 
         public int ToolMagazineSize { get; set; }
 

@@ -21,7 +21,7 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser
         /// Matches one article line; the lookaheads require START-ARTIKEL_POSITION and GANZ-ARTIKEL
         /// on the same line, so lines lacking either are ignored.
         /// </summary>
-        protected static Regex s_ArticleLinesRegex = new Regex(@"(?=^.*\(N[0-9]{3}.{0,1}.{16}START-ARTIKEL_POSITION).*\1.*(\))(?=.*\1.*GANZ-ARTIKEL).*");
+        protected static Regex s_ArticleLinesRegex = new Regex(@"(?=^.*\(N[0-9]{3}.{0,1}.{16}START-ARTIKEL_POSITION).*.*(\))(?=.*.*GANZ-ARTIKEL).*", RegexOptions.Multiline);
         /// <summary>
         /// Captures the text after the ninth character's closing bracket or asterisk up to the
         /// first ",P"; the parameter list is read from inside this capture.

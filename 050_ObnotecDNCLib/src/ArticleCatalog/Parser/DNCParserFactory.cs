@@ -12,17 +12,14 @@ namespace Obnotec.DNCLib.ArticleCatalog.Parser
     public static class DNCParserFactory
     {
         /// <summary>
-        /// Picks the parser from the file extension alone; the file is not opened.
-        /// Path.GetExtension returns the extension with its leading dot, an empty string when there
-        /// is none, and null for a null name.
+        /// Picks the parser from the _SYSTEM line of the file, as GetParserForContent does from a
+        /// text: the extension names no machine.
         /// </summary>
         public static DNCParserBase GetParserForFile(string _FileName)
         {
-            var m_FileExtension = System.IO.Path.GetExtension(_FileName);
+            var m_MachineType = DNCParserBase.GetMachineType(_FileName);
 
-            // The extension-to-parser mapping lives in the ToParser extension method, so a new
-            // extension must be added there rather than here.
-            return m_FileExtension.ToParser();
+            return m_MachineType.ToParser();
         }
 
         /// <summary>

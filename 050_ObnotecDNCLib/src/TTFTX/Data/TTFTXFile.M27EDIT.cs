@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's new-part window picks a template from the machine a
+// M27 EDIT: the main program's new-part window picks a template from the machine a
 // TTFTX file was written for (its family id and name).
 using System.Xml.Serialization;
 
@@ -8,7 +8,6 @@ namespace Obnotec.DNCLib.TTFTX.Data
     {
         /// <summary>The machine the file was written for (absent in files without one).</summary>
         [XmlElement("Machine")]
-        [System.Xml.Serialization.XmlIgnore]
         public TTFTXMachine Machine { get; set; }
     }
 

@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.EvoDECO10PTO_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO10PTO_10;
+            return EnumMachineType.EVODECO10PTO_10;
         }
     }
 }

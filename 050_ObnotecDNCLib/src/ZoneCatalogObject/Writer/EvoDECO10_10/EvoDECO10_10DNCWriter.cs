@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.EvoDECO10_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO10_10;
+            return EnumMachineType.EVODECO10ISO_10;
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.EvoDECO16PTO_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO16PTO_10;
+            return EnumMachineType.EVODECO16PTO_10;
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.EvoDECO16_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO16_10;
+            return EnumMachineType.EVODECO16ISO_10;
         }
     }
 }

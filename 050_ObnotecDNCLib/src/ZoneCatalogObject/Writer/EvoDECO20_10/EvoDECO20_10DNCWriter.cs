@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.EvoDECO20_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO20_10;
+            return EnumMachineType.EVODECO20ISO_10;
         }
     }
 }

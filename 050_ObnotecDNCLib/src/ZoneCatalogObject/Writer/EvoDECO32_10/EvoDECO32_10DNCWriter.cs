@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.EvoDECO32_10
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.EvoDECO32_10;
+            return EnumMachineType.EVODECO32ISO_10;
         }
     }
 }

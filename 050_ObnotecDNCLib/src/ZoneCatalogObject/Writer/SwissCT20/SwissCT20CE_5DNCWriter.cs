@@ -13,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissCT20
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissCT20CE_5;
+            return EnumMachineType.CT20CE_5;
         }
     }
 }

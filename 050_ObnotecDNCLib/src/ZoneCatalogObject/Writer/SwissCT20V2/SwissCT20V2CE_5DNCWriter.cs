@@ -13,8 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissCT20V2
 
         protected override EnumMachineType GetMachineType()
         {
-            // The returned value is SwissCT20V2CE_SS, so output carries that machine type.
-            return EnumMachineType.SwissCT20V2CE_SS;
+            return EnumMachineType.CT20V2CE_5;
         }
     }
 }

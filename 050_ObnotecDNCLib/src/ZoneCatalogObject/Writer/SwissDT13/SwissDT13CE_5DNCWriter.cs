@@ -14,7 +14,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT13
         protected override EnumMachineType GetMachineType()
         {
             // This value alone sets which model the inherited writer targets.
-            return EnumMachineType.SwissDT13CE_5;
+            return EnumMachineType.SWISSDT13_5;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT26
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26CE_5;
+            return EnumMachineType.SWISSDT26_5;
         }
     }
 }

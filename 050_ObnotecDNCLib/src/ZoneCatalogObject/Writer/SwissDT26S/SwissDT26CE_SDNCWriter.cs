@@ -14,8 +14,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT26S
 
         protected override EnumMachineType GetMachineType()
         {
-            // The returned value is SwissDT26CE_SS, so output carries that machine type.
-            return EnumMachineType.SwissDT26CE_SS;
+            return EnumMachineType.SWISSDT26_S;
         }
     }
 }

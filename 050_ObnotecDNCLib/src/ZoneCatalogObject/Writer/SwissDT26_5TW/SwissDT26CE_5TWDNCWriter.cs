@@ -1,4 +1,3 @@
-using ISOAnalyzer.Data;
 
 namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT26_5TW
 {
@@ -13,7 +12,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT26_5TW
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26CE_5TW;
+            return EnumMachineType.SWISSDT26_5TW;
         }
     }
 }

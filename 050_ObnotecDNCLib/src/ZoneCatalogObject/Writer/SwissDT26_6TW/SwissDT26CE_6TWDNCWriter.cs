@@ -1,4 +1,3 @@
-using ISOAnalyzer.Data;
 
 namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT26_6TW
 {
@@ -14,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT26_6TW
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT26CE_6TW;
+            return EnumMachineType.SWISSDT26_6TW;
         }
     }
 }

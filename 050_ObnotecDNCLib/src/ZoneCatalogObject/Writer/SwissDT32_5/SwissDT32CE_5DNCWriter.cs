@@ -1,4 +1,3 @@
-using ISOAnalyzer.Data;
 
 namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT32_5
 {
@@ -14,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT32_5
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT32CE_5;
+            return EnumMachineType.SWISSDT32;
         }
     }
 }

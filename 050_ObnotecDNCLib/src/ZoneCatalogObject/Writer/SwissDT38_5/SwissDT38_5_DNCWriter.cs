@@ -1,4 +1,3 @@
-using ISOAnalyzer.Data;
 
 namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT38_5
 {
@@ -14,7 +13,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissDT38_5
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissDT38_5;
+            return EnumMachineType.SWISSDT38;
         }
 
         

@@ -1,4 +1,3 @@
-using ISOAnalyzer.Data;
 
 namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissGT13
 {
@@ -18,7 +17,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissGT13
         /// </summary>
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SwissGT13_6;
+            return EnumMachineType.SWISSGT13_6;
         }
     }
 }

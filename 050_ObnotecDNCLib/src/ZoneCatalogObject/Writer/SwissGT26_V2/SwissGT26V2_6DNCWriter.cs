@@ -1,4 +1,3 @@
-using TISIS.CommandManager;
 
 namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissGT26_V2
 {
@@ -12,7 +11,7 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Writer.SwissGT26_V2
 
         protected override EnumMachineType GetMachineType()
         {
-            return EnumMachineType.SWISSGT26V2_6;
+            return EnumMachineType.SWISSGT26_6;
         }
     }
 }

@@ -1,16 +1,11 @@
-// Draft tests for 021 (ISO analyzer): issue "1 of 5" (core paths) and issue "2 of 5" (functions and
-// macros), folded into one file. 021 does not build yet (see the report of issue 2 of 5): the part-variable
-// and constant-surface-speed tests below were run on a scratch project that compiles only
-// Utilities/PartVariableHelper.cs, Data/ConstantSurfaceSpeedParameter.cs and Interpreter/Exceptions/*
-// against 050/079/102 (10 passed); the others wait for 021 to build.
+// Tests for 021 (ISO analyzer): the core paths and the functions and macros.
 //
-// Functions (issue 2 of 5): no function's interpretation runs without the hidden constants through the
+// Functions: no function's interpretation runs without the hidden constants through the
 // interpreter as ISOAnalyzer drives it. The few whose Interprete reads no packed constant (e.g.
 // SetDistanceModeAbsoluteFunction, SetExactStopMode) need an InterpretationDataChannel, whose
-// constructor reads EmbeddedDataReader, and the interpreter loop (Interpreter.2) does not compile yet;
-// so no function test is drafted.
+// constructor reads EmbeddedDataReader; so no function test is written.
 //
-// Core paths that run without the product's hidden constants (issue 1 of 5).
+// Core paths that run without the product's hidden constants.
 //
 // Where the hidden readers stop a run (expected, see README):
 // - Tokenizer: its static constructor reads StringResources and every state transition reads

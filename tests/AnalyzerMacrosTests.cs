@@ -1,6 +1,5 @@
-// Draft tests for 021, group MACROS (src/Macros, src/Functions/Macros, src/Functions/TurboMacros).
-// Not run: 021 does not build as a whole yet (other groups' folders still have errors), so there is
-// no assembly to reference. Once it builds, these need no hidden constant: the M-code splits of
+// Tests for 021, the macros (src/Macros, src/Functions/Macros, src/Functions/TurboMacros).
+// These need no hidden constant: the M-code splits of
 // MacroFunctionBase.3.cs are plain arithmetic on the value, and the macro's constructor only sets
 // its parameter set (MacroFunctionBase.Core.cs).
 //

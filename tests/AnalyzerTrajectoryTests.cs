@@ -1,4 +1,4 @@
-// Draft tests for 021 (ISO analyzer), issue 18: the trajectory computer (src/TrajectoryComputer/).
+// Draft tests for 021 (ISO analyzer): the trajectory computer (src/TrajectoryComputer/).
 //
 // Where the hidden readers or the kernel stop a run (expected, see README):
 // - TrajectoryComputer.Compute reads EmbeddedDataReader as soon as a step has interpreter results

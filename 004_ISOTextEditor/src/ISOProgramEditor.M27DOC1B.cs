@@ -1,4 +1,4 @@
-// M27 DOC1B: the document (ProgramDocumentBase.SynchronizeAll) asks the ISO program editor to realign its
+// The document (ProgramDocumentBase.SynchronizeAll) asks the ISO program editor to realign its
 // editors with the work program; that is the editor's own SynchronizeAll.
 using ICSharpCode.AvalonEdit.Document;
 

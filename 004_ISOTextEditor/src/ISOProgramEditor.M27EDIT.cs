@@ -1,4 +1,4 @@
-// M27 EDIT (issue 28): the main program's edition menu bar runs the clipboard and comment
+// The main program's edition menu bar runs the clipboard and comment
 // commands on the active editor under these names; joined to the editor's own commands.
 namespace ISOTextEditor
 {
@@ -29,7 +29,7 @@ namespace ISOTextEditor
     using ICSharpCode.AvalonEdit;
 
     /// <summary>
-    /// M27 EDIT (issue 28): the find-and-replace dialog of the main program searches the editors
+    /// The find-and-replace dialog of the main program searches the editors
     /// with these signatures (a start editor, a focus flag and an all-channels flag); joined to the
     /// editor's FindNext/FindPrevious/Replace/ReplaceAll.
     /// </summary>

@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's edition menu bar and edition view call these on the
+// The main program's edition menu bar and edition view call these on the
 // multi-channel editor: block renumbering, operation markers, the shown and all editors, the
 // edition right and the editor-list event under its other name.
 using System;

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace ISOTextEditor
 {
-    // M27 GANTT (GB, round 7): what the main program's gantt keeps per editor: the anchor it places
+    // What the main program's gantt keeps per editor: the anchor it places
     // beside the editor at the reticle's line, and when its text was last changed by a move.
     public partial class ProgramEditor
     {

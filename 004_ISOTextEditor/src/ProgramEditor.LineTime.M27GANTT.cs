@@ -1,4 +1,4 @@
-// M27 GANTT (issue 28): the names under which the main program's gantt reads a line's times and step.
+// The names under which the main program's gantt reads a line's times and step.
 namespace ISOTextEditor
 {
     public partial class ProgramEditor

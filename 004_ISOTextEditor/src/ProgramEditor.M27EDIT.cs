@@ -1,4 +1,4 @@
-// M27 EDIT (issue 28): names the main program's search dialog, plot window and edition view
+// Names the main program's search dialog, plot window and edition view
 // call on a channel editor, joined to the editor's document, text editor, control and channel.
 using ICSharpCode.AvalonEdit.Document;
 using Obnotec.DNCLib.Part.Data;

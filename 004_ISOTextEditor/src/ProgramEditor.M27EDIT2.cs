@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's edition view reads and drives a channel editor under
+// The main program's edition view reads and drives a channel editor under
 // these names (editor use, reference text, zone groups, caret, locked lines, shown channels).
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// M27 GE (round 9): the edit dialog's names for the program editor's text and its current-line highlighter.
+// The edit dialog's names for the program editor's text and its current-line highlighter.
 using System.Collections.Generic;
 using ICSharpCode.AvalonEdit.Rendering;
 using ISOTextEditor.Renderers.SingleChannelEditor;

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the names the main program's print helper sets and reads on an editor it builds
+// The names the main program's print helper sets and reads on an editor it builds
 // for printing (tool graphic with its overlays, channel title, display and process state taken over
 // from the open editor). Written from those callers: plain state, nothing more.
 using System.Collections.Generic;

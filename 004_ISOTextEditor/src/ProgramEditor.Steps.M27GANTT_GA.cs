@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the editor's synchronized steps under the names the main program's print helper
+// The editor's synchronized steps under the names the main program's print helper
 // reads: the analyzed steps of the G-code (with their machine actions) and the steps of the program
 // lines, with the time a step runs over.
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer
 {
-    // M27 DOC2A (round 10): the main program's document analyzer (027 DocumentAnalyzer.10,
+    // The main program's document analyzer (027 DocumentAnalyzer.10,
     // CreateISOAnalyser) creates the analyzer for a machine, by its name, without part variables.
     public partial class ISOAnalyzer
     {

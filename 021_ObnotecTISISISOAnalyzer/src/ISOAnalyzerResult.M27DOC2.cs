@@ -6,7 +6,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
 namespace Obnotec.TISIS.ISOAnalyzer
 {
-    // M27 DOC2 (issue 28): the main program's document analyzers read the analysis output under
+    // The main program's document analyzers read the analysis output under
     // these names.
     public partial class ISOAnalyzerChannelResult
     {

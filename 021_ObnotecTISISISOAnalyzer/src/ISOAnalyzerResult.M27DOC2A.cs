@@ -1,4 +1,4 @@
-// M27 DOC2A (round 10): the main program's document analyzer (027 DocumentAnalyzer.13) hands these
+// The main program's document analyzer (027 DocumentAnalyzer.13) hands these
 // parts of the analysis output on to the document and to the editors' results.
 using System.Collections.Generic;
 

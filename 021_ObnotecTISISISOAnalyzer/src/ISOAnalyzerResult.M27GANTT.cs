@@ -1,4 +1,4 @@
-// M27 GANTT (issue 28): the name under which the main program's succession checker reads the analysis output.
+// The name under which the main program's succession checker reads the analysis output.
 using System.Collections.Generic;
 
 namespace Obnotec.TISIS.ISOAnalyzer

@@ -1,6 +1,6 @@
-// M27 EDIT (issue 28): the main program's reception window reads the machine's information
+// The main program's reception window reads the machine's information
 // under this name; joined to CurrentMachineInfos.
-// M27 EDIT (round 6): it also reads, deletes and sends a machine's programs by name and checks the
+// It also reads, deletes and sends a machine's programs by name and checks the
 // machine's model and service connection under these names, joined to the machine's program
 // transfer members.
 using Obnotec.DNCLib.ArticleCatalog.Data;

@@ -1,4 +1,4 @@
-// M27 DOC3 (round 8): the article catalog document (027 SearchToolsPosition) finds a support package
+// The article catalog document (027 SearchToolsPosition) finds a support package
 // tool by the article number of a catalog tool: the package tool's identification code.
 using System.Xml.Serialization;
 

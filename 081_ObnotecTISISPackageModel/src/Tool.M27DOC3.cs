@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): what the article catalog document (027 SearchToolsPosition) reads on a
+// What the article catalog document (027 SearchToolsPosition) reads on a
 // support package tool: its id (the tool number) and whether it is processed outside the machine.
 using System.Xml.Serialization;
 

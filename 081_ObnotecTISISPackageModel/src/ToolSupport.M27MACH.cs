@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Obnotec.TISIS.Package.Model
 {
-    // M27 MACH (round 7, EMA): the main program's support settings watcher matches a tool support
+    // The main program's support settings watcher matches a tool support
     // with a support setting by the reference point (Bezugspunkt) and tool number (NrTool) of both,
     // and copies the support's number (SupportNumber) onto the setting.
     public partial class ToolSupport

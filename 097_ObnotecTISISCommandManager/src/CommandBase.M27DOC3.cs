@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the article catalog document (027) refreshes the views of what an undone or
+// The article catalog document (027) refreshes the views of what an undone or
 // redone command changed: every trackable source of the command tells its listeners that all its
 // properties changed.
 using System.ComponentModel;

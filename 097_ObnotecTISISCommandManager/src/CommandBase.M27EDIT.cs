@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's edition view reads the object an undone or redone
+// The main program's edition view reads the object an undone or redone
 // command changed under this name (<see cref="CommandBase.Entity"/>).
 namespace Obnotec.TISIS.CommandManager
 {

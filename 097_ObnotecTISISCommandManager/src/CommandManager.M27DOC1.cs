@@ -1,4 +1,4 @@
-// M27 DOC1: the number of steps in the undo history under the name the program document watches
+// The number of steps in the undo history under the name the program document watches
 // (its PropertyChanged name is raised with the other history states).
 namespace Obnotec.TISIS.CommandManager
 {

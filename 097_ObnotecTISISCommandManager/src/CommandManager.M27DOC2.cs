@@ -1,4 +1,4 @@
-// M27 DOC2 (issue 28): the document post-processing records its channel edits as one undo step
+// The document post-processing records its channel edits as one undo step
 // through the history names below; joined to the command groups.
 namespace Obnotec.TISIS.CommandManager
 {

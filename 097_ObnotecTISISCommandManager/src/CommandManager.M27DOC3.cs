@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the forms the main program's documents call the command manager in:
+// The forms the main program's documents call the command manager in:
 // Track / NotifyPropertyChanged (record a command), NotifyPropertyChanged(object) and
 // SetModified(stamp) (mark modified without an undo step), SetUnModified / NotifySaved (saved).
 namespace Obnotec.TISIS.CommandManager

@@ -1,4 +1,4 @@
-// M27 EDIT (issue 28): the main program's zone-catalog and sub-program views ask the history
+// The main program's zone-catalog and sub-program views ask the history
 // whether there are unsaved changes under these names; joined to IsModified.
 namespace Obnotec.TISIS.CommandManager
 {

@@ -1,4 +1,4 @@
-// M27 EDIT (round 4): the main program's edition view records a CAM output's commands under
+// The main program's edition view records a CAM output's commands under
 // these names: between the lock and the unlock they form one undo step.
 namespace Obnotec.TISIS.CommandManager
 {

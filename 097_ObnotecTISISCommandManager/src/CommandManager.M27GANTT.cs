@@ -1,4 +1,4 @@
-// M27 GANTT (issue 28): the main program's operation edit dialog (027 AdvancedGantt
+// The main program's operation edit dialog (027 AdvancedGantt
 // EditOperationDialog) counts the steps it may undo and redo under these names.
 namespace Obnotec.TISIS.CommandManager
 {

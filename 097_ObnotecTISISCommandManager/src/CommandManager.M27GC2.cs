@@ -1,4 +1,4 @@
-// M27 GC2 (issue 28): the succession graph's test for an open transaction (BeginTransaction opens
+// The succession graph's test for an open transaction (BeginTransaction opens
 // a command group until EndTransaction/CommitTransaction closes it).
 
 namespace Obnotec.TISIS.CommandManager

@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's document views say which commands they show: a view of
+// The main program's document views say which commands they show: a view of
 // commands of one kind, grouped in groups of the other.
 namespace Obnotec.TISIS.CommandManager
 {

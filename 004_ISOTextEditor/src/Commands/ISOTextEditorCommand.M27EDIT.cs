@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's edition view finds the program an undone or redone text
+// The main program's edition view finds the program an undone or redone text
 // command belongs to by its name.
 namespace ISOTextEditor.Commands
 {

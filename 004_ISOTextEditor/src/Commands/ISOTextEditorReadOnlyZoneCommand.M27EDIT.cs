@@ -4,7 +4,7 @@ namespace ISOTextEditor.Commands
 
   using ISOTextEditor.Data;
 
-  // M27 EDIT (round 7, EMA): the main program's edition view records, after writing the CAM output,
+  // The main program's edition view records, after writing the CAM output,
   // each editor's change from its former text to its text now, with the read-only zones it locked
   // (the zones the new states describe) instead of the new text.
   public partial class ISOTextEditorReadOnlyZoneCommand

@@ -6,7 +6,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 
 namespace ISOTextEditor.Data
 {
-    // M27 DOC2 (issue 28, round 6): the main program's document analyzers fill an editor's analysis
+    // The main program's document analyzers fill an editor's analysis
     // result under these names.
     public partial class IsoAnalyzerResult
     {

@@ -1,4 +1,4 @@
-// M27 DOC2A (round 10): the main program's document analyzer copies the channel's spindle control
+// The main program's document analyzer copies the channel's spindle control
 // flag of the analysis onto the editor's result.
 namespace ISOTextEditor.Data
 {
@@ -24,7 +24,7 @@ namespace ISOTextEditor.Data
     using System.Collections.Generic;
     using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 
-    // M27 DOC2A (round 10): the critical path sums the durations of the result's synchronized steps.
+    // The critical path sums the durations of the result's synchronized steps.
     public partial class IsoAnalyzerResult
     {
         /// <summary>The synchronized steps of the analysis (the declared ISOSynchroSteps).</summary>

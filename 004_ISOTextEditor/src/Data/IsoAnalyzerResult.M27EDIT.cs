@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's edition view attaches a result to an editor only when it
+// The main program's edition view attaches a result to an editor only when it
 // spans the editor's whole text: a channel is analyzed from its start, over its whole text.
 namespace ISOTextEditor.Data
 {

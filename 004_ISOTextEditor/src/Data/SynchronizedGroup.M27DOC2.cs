@@ -1,6 +1,6 @@
 namespace ISOTextEditor.Data
 {
-    // M27 DOC2 (round 8): the main program's document analyzer gives the temporary end synchronization
+    // The main program's document analyzer gives the temporary end synchronization
     // of each channel the document's group of synchronized codes.
     public partial class SynchronizedGroup
     {

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the zone state the CAM project document moves between a zone and its
+// The zone state the CAM project document moves between a zone and its
 // operation section: whether the zone is shown and the brush (colour name) it is drawn with.
 namespace ISOTextEditor.Data
 {

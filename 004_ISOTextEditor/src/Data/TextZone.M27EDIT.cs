@@ -1,4 +1,4 @@
-// M27 EDIT (issue 28, third shift): the edition view overwrites a CAM zone only while the user
+// The edition view overwrites a CAM zone only while the user
 // has not edited it (TextZone.IsUnchanged): the zone keeps the text it was inserted with
 // (stored by ProgramEditor.InsertTextZone) and compares it with its current text.
 namespace ISOTextEditor.Data

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the CAM project document numbers the zone groups of its editors (one
+// The CAM project document numbers the zone groups of its editors (one
 // number per CAM operation) under this name; joined to the group's id.
 namespace ISOTextEditor.Data
 {

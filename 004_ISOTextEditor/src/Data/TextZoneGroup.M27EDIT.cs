@@ -1,4 +1,4 @@
-// M27 EDIT (issue 28): the main program's edition view fills and reads a zone group under these
+// The main program's edition view fills and reads a zone group under these
 // names; joined to the group's zones.
 using Obnotec.TISIS.CommandManager;
 

@@ -1,4 +1,4 @@
-// M27 EDIT (issue 28): names the main program's edition and raw-ISO views use for editor
+// Names the main program's edition and raw-ISO views use for editor
 // settings: two joined to the settings that hold them, and the code-folding switch the edition
 // view sets from the program view (shown only user code or not).
 using System.Xml.Serialization;

@@ -1,4 +1,4 @@
-// M27 EDIT (round 4): the text colour and weight the sub-program editor view applies, joined to
+// The text colour and weight the sub-program editor view applies, joined to
 // the settings that give them, and the highlighting built from settings.
 using System.Windows.Media;
 using System.Xml.Serialization;

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the CAM project document reads the project's operations as its program.
+// The CAM project document reads the project's operations as its program.
 namespace Obnotec.TISIS.CAM.Project
 {
     public partial class CAMProject

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the CAM project document carries an operation's number to and from the
+// The CAM project document carries an operation's number to and from the
 // zone groups of its editors under this name; joined to the operation's id.
 using System.Xml.Serialization;
 

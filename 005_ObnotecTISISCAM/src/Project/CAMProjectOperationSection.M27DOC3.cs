@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the names the CAM project document stores an operation section's editor
+// The names the CAM project document stores an operation section's editor
 // zone by: its start and end lines (Startlocation / Endlocation), the zone's brush and whether
 // the zone is shown.
 using System.Xml.Serialization;

@@ -1,4 +1,4 @@
-// MACH (round 8): the names the main program's part library gives a file it adds to a part: where
+// The names the main program's part library gives a file it adds to a part: where
 // the file goes (FileType: the part's attachments or its forms) and the file's content (FileInfo:
 // its bytes, of the kind their signature shows; as text, base64, the form the service takes).
 using System;

@@ -3,7 +3,7 @@ using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Data
 {
-    // M27 DOC2 (round 8): the main program's document analyzer (027 PTODocumentAnalyzer.CreateISOAnalyser)
+    // The main program's document analyzer (027 PTODocumentAnalyzer.CreateISOAnalyser)
     // gives the definition a copy of the channels the user chose to interpret.
     public partial class ProgramDefinition
     {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Data
 {
-    // M27 DOC2B (round 10): the program's settings that the main program's document analyzer
+    // The program's settings that the main program's document analyzer
     // (027 PTODocumentAnalyzer.CreateISOAnalyser) gives the definition: the program's cycle
     // limitations, counters and rigid tapping multipliers (050 Program.Get...) and the part variables
     // (name and numeric value). The definition keeps what it is given.

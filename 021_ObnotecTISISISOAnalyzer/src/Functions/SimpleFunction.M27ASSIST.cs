@@ -1,4 +1,4 @@
-// M27 ASSIST: a single function is the block of code an assistant is configured from (ICodeBlock, 102).
+// A single function is the block of code an assistant is configured from (ICodeBlock, 102).
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions

@@ -1,4 +1,4 @@
-// M27 DOC2 (round 8): the generator's construction over a machine, as the main program's document
+// The generator's construction over a machine, as the main program's document
 // analyzer builds it (new Generator(machine, tolerance, simulator)). It is the constructor and state of
 // TISIS/Generator/Generator.cs, which the csproj leaves out with the rest of the generation core; the
 // table of channel sizes is keyed by the machine channel's number (Channel declares no IndexChannel).

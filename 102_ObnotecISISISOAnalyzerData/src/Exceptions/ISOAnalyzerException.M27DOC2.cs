@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Exceptions
 {
-    // M27 DOC2 (issue 28): the main program's generator output formats the message with the
+    // The main program's generator output formats the message with the
     // exception's values under this name.
     public abstract partial class ISOAnalyzerException
     {

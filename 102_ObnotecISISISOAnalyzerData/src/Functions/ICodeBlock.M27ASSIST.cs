@@ -1,4 +1,4 @@
-// M27 ASSIST: the user socket assistant (G949) configures itself from the function it is built from
+// The user socket assistant (G949) configures itself from the function it is built from
 // when that function is a block of code (AssistantConfigurator.Configure(this, _Function as ICodeBlock, ...)):
 // the single functions of the analyzer (021's SimpleFunction, which holds its Block) are such blocks.
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions

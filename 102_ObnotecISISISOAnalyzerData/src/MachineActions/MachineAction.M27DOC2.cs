@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
 {
-    // M27 DOC2 (issue 28): the main program's document analyzer and time caches read an action's
+    // The main program's document analyzer and time caches read an action's
     // time and its M-code channel under these names.
     public partial class MachineAction
     {

@@ -1,4 +1,4 @@
-// M27 GC2 (issue 28): the operation edit dialog (027) starts its drawing channel as a copy of the
+// The operation edit dialog (027) starts its drawing channel as a copy of the
 // editor's machine channel, then adds the active axes to the copy without touching the original.
 using System.Collections.Generic;
 

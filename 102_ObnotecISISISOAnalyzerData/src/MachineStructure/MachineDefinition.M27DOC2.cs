@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 {
-    // M27 DOC2 (issue 28, round 6): the options the main program's document analyzers set on the
+    // The options the main program's document analyzers set on the
     // machine definition of an analysis.
     public partial class MachineDefinition
     {

@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 {
-    // M27 DOC2A (round 10): the main program's speed test (027 DocumentAnalyzer.10) checks the spindles
+    // The main program's speed test (027 DocumentAnalyzer.10) checks the spindles
     // by their number.
     public partial class Spindle
     {
@@ -11,7 +11,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 {
-    // M27 DOC2A (round 10): the speed test reads the part the spindle holds, the spindle's length and
+    // The speed test reads the part the spindle holds, the spindle's length and
     // its station position (named in the error it raises).
     public partial class Spindle
     {

@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 {
-    // M27 DOC2 (issue 28): the main program's time caches read a move's feed mode under this name.
+    // The main program's time caches read a move's feed mode under this name.
     public abstract partial class Movement
     {
         /// <summary>The declared FeedMode.</summary>

@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's plot window finds the NC line a movement comes from
+// The main program's plot window finds the NC line a movement comes from
 // through its source block.
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 {

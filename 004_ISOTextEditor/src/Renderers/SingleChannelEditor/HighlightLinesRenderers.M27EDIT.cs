@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's plot text editor builds its line renderers from its
+// The main program's plot text editor builds its line renderers from its
 // document; they paint with the editor's default settings.
 using ICSharpCode.AvalonEdit.Document;
 using ISOTextEditor.Settings;

@@ -1,6 +1,6 @@
 namespace ISOTextEditor.Synchronizer.MultiChannel
 {
-    // M27 DOC2 (issue 28): the main program's document analyzer names a synchronization's name
+    // The main program's document analyzer names a synchronization's name
     // and editor under these names.
     public abstract partial class SynchronizationBase
     {

@@ -1,4 +1,4 @@
-// EDIT (round 8): the configuration the edition view builds for a project (functions per channel,
+// The configuration the edition view builds for a project (functions per channel,
 // operations to remove, to edit and to disable): the one MastercamSwissConfigFactory.Create builds.
 // That factory is left out of this part's build (see the csproj): until it builds, this throws.
 using System;

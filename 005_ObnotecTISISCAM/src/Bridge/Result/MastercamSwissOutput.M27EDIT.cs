@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's edition view reads the output's channels and a
+// The main program's edition view reads the output's channels and a
 // channel's number under these names; a project under its name.
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
-    // M27 DOC2 (round 8): the main program's synchronization errors (027 AxisError) compare the speed
+    // The main program's synchronization errors (027 AxisError) compare the speed
     // of the axis that hands over with that of the axis that receives (Speed.Value).
     public partial class AxisRegister
     {

@@ -2,7 +2,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
-    // M27 DOC2 (issue 28): the main program's time caches read a channel's feed under these names.
+    // The main program's time caches read a channel's feed under these names.
     public partial class InterpretationDataChannel
     {
         /// <summary>The declared FeedMode.</summary>

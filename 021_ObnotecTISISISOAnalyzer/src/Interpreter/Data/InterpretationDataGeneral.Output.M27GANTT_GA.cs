@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the interpretation state the main program's succession checker builds from a
+// The interpretation state the main program's succession checker builds from a
 // program's analyzer output. How the end state is rebuilt from an output is not in the code: the
 // constructor refuses, and the checker then takes the state it stored for the program.
 using System;

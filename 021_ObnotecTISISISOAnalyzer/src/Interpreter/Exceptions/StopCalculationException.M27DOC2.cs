@@ -1,6 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions
 {
-    // M27 DOC2 (issue 28, round 6): the main program's document analyzer tells this error apart:
+    // The main program's document analyzer tells this error apart:
     // the calculation was stopped at the machine definition's stopper (StopCalculationData).
     /// <summary>The calculation was stopped by the virtual stopper of the machine definition.</summary>
     public class StopCalculationException : InterpreterException

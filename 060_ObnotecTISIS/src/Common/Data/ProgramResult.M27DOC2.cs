@@ -1,6 +1,6 @@
 namespace Obnotec.TISIS.Common.Data
 {
-	// M27 DOC2 (issue 28): the main program's document analyzer sets the part and total times of
+	// The main program's document analyzer sets the part and total times of
 	// a program under these names.
 	public partial class ProgramResult
 	{

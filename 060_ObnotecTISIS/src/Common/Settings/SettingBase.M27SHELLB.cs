@@ -1,4 +1,4 @@
-// M27 SHELLB (issue 27, round 10): the settings sections bind their events when built
+// The settings sections bind their events when built
 // (LANBENORSettings: BindEvents()): a change inside a sub-section (a property that is itself a
 // SettingBase) is raised as a change of that property of this section.
 using System.ComponentModel;

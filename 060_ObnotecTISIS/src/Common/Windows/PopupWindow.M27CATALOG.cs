@@ -1,4 +1,4 @@
-// M27 CATALOG (round 7): the tool templates use the popup as their message box (alias MessageBox):
+// The tool templates use the popup as their message box (alias MessageBox):
 // a static Show that answers the button chosen, the constructor with ignoreTranslation (the text is
 // shown as given: this popup never translates it) and DialogResult read as the button chosen.
 using System.Windows;

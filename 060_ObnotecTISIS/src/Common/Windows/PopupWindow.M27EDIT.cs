@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the edition menu bar opens the popup with formatted content (a text block
+// The edition menu bar opens the popup with formatted content (a text block
 // with line breaks) and reads the choice as MessageBoxResult.
 using System.Windows;
 using System.Windows.Controls;

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.Library.Data
         // Kinds the gantt drops onto an operation: a comment line and a ready-made element.
         Comment = 4,
         ReadyElement = 5,
-        // M27 GANTT (GB): the gantt popup's name for an operation item.
+        // The gantt popup's name for an operation item.
         OPERATION = Operation
     }
 }

@@ -1,4 +1,4 @@
-// M27 GANTT (issue 28): the name the main program's gantt (027 OperationElement, OperationPopup)
+// The name the main program's gantt (027 OperationElement, OperationPopup)
 // gives a library item's kind.
 using System.Xml.Serialization;
 

@@ -1,4 +1,4 @@
-// M27 GANTT (GB, round 7): what the main program's gantt popup (027 OperationPopup) gives a library
+// What the main program's gantt popup (027 OperationPopup) gives a library
 // item when it stores an operation: its place in the library and the operation's kind.
 using Obnotec.DNCLib.Part.Data;
 using System.Xml.Serialization;

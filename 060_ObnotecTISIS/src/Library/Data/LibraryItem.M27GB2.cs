@@ -1,4 +1,4 @@
-// M27 GANTT (GB2, round 8): the sub-types the main program's gantt popup (027 OperationPopup) gives
+// The sub-types the main program's gantt popup (027 OperationPopup) gives
 // a library item when it stores an operation: the type data of an operation element and the
 // collection of operation types it belongs to.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// M27 GANTT (issue 28): the names the main program's gantt (027 OperationPopup, OperationElement)
+// The names the main program's gantt (027 OperationPopup, OperationElement)
 // uses when it stores an operation in the library and drops a library comment into a program.
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,4 +1,4 @@
-// M27 GANTT (GB, round 7): what the main program's gantt (027 OperationElement, OperationPopup)
+// What the main program's gantt (027 OperationElement, OperationPopup)
 // stores with an operation it puts in the library or drags: where it comes from (part, program
 // file, ready element, machine, turning units) and the operation itself.
 using System;

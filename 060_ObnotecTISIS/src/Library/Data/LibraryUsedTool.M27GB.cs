@@ -1,4 +1,4 @@
-// M27 GANTT (GB, round 7): what the main program's gantt (027 OperationElement, OperationPopup)
+// What the main program's gantt (027 OperationElement, OperationPopup)
 // stores of a tool an operation uses: its place on the machine and its description.
 using System.Xml.Serialization;
 

@@ -4,7 +4,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results
 {
-    // M27 DOC2B (round 10): the tools an interpretation ran with, as the main program's document
+    // The tools an interpretation ran with, as the main program's document
     // analyzer records them for the part (027 PTODocumentAnalyzer: Document.AddUsedTools(result.UsedTools)).
     public partial class InterpreterResult
     {

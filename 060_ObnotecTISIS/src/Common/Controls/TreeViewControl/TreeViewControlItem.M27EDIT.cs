@@ -1,4 +1,4 @@
-// M27 EDIT (issue 28): the main program's part-info and part-variable views set an item's
+// The main program's part-info and part-variable views set an item's
 // caption and visibility under these names; joined to Header and Visibility.
 using System.Windows;
 

@@ -1,4 +1,4 @@
-// Members the machining cycles of issue 3 of 5 (src/Cycles/) call on their macro base under names it does not
+// Members the machining cycles (src/Cycles/) call on their macro base under names it does not
 // declare; each forwards to the MacroFunctionBase member its name, argument types and the parallel cycles point to.
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data;

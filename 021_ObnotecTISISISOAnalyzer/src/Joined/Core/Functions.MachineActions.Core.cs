@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
         }
     }
 
-    /// <summary>Names the function classes use on machine actions (batch 2).</summary>
+    /// <summary>Names the function classes use on machine actions.</summary>
     public static class MachineActionNames
     {
         extension(ActionBlock _Block)

@@ -1,4 +1,4 @@
-// Tests for the machine plug-ins (issues 20-22): each plug-in folder builds its own assembly, copied alone into the
+// Tests for the machine plug-ins: each plug-in folder builds its own assembly, copied alone into the
 // Machines folder beside the tests (tests/TISIS.Tests.csproj), and 067's catalogue composes that folder through MEF as
 // DatabaseManager.InitMachineContainer does. InitMachineContainer itself then merges every machine's axes, spindles and
 // channels, whose 102 constructors read packed constants (throwing readers, no values), so the composition is done here

@@ -5,9 +5,16 @@ extern alias MainProgram;
 
 using System;
 using System.IO;
+using System.Collections;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.Loader;
+using System.Threading.Tasks;
 using MainProgram::Obnotec.TISIS.License;
 using MainProgram::Obnotec.TISIS.MRU;
+using TISIS.ExtendedOption;
+using TISIS.ExtendedOption.Data;
 using Xunit;
 
 namespace TISIS.Tests
@@ -41,13 +48,112 @@ namespace TISIS.Tests
         }
 
         [Fact]
-        public void ProductKey_ThatDoesNotDecode_IsNotAccepted()
+        public void Licence_WithoutLicenceFile_OrWithAKeyThatDoesNotDecode_IsRefused()
         {
-            // The licence cache's folder is a hidden constant here, so the manager refuses by throwing.
-            EnumLicenseCheckResult? lResult = null;
-            Record.Exception(() => lResult = LicenseManager.EnterProductKey("AAAA-BBBB-CCCC-DDDD"));
+            // The licence cache lies under %ALLUSERSPROFILE%: here an empty folder, so no licence file is in it.
+            string lFolder = Directory.CreateTempSubdirectory().FullName;
+            string lProfile = Environment.GetEnvironmentVariable("ALLUSERSPROFILE");
+            Environment.SetEnvironmentVariable("ALLUSERSPROFILE", lFolder + Path.DirectorySeparatorChar);
+            try
+            {
+                Assert.False(LicenseManager.CheckLicence());
 
-            Assert.NotEqual(EnumLicenseCheckResult.VALID, lResult);
+                // The lite key a product key is first compared with is a hidden constant here, so the manager refuses by throwing.
+                EnumLicenseCheckResult? lResult = null;
+                Record.Exception(() => lResult = LicenseManager.EnterProductKey("AAAA-BBBB-CCCC-DDDD"));
+
+                Assert.NotEqual(EnumLicenseCheckResult.VALID, lResult);
+                Assert.False(LicenseManager.IsLicenseValid);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ALLUSERSPROFILE", lProfile);
+                Directory.Delete(lFolder, true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The main program's start (049's App) as far as it runs without WPF: 027's InitMachines and InitLanguages. Both
+    /// fill static state (067's catalogue, 048's languages), so they run in a load context of their own, which finds
+    /// the assemblies beside the tests and the plug-ins of the Machines folder, but not the ISO creator (053): the
+    /// program does not ship it, while the tests reference it.
+    /// </summary>
+    public class MainProgramStartTests
+    {
+        private sealed class ProgramLoadContext : AssemblyLoadContext
+        {
+            protected override Assembly Load(AssemblyName _Name)
+            {
+                if (_Name.Name == "ISOCreator")
+                {
+                    throw new FileNotFoundException("The main program does not ship the ISO creator.", _Name.Name + ".dll");
+                }
+                string lFile = new[] { AppContext.BaseDirectory, Path.Combine(AppContext.BaseDirectory, "Machines") }
+                    .Select(_Folder => Path.Combine(_Folder, _Name.Name + ".dll")).FirstOrDefault(File.Exists);
+                return lFile == null ? null : LoadFromAssemblyPath(lFile);
+            }
+        }
+
+        [Fact]
+        public void Start_ComposesEveryShippedMachinePlugin_WithoutTheISOCreator_AndFindsItsLanguage()
+        {
+            ProgramLoadContext lContext = new ProgramLoadContext();
+            Type lViewModelType = lContext.LoadFromAssemblyName(new AssemblyName("Obnotec.TISIS")).GetType("Obnotec.TISIS.MainViewModel", true);
+            // The constructor reads hidden constants; the two steps use none of the view model's fields.
+            object lViewModel = RuntimeHelpers.GetUninitializedObject(lViewModelType);
+
+            lViewModelType.GetMethod("InitMachines").Invoke(lViewModel, null);
+            lViewModelType.GetMethod("InitLanguages").Invoke(lViewModel, null);
+
+            // Each plug-in of the Machines folder (the 31 the solution builds) gives its machines, composed in this context.
+            Type lDatabase = lContext.LoadFromAssemblyName(new AssemblyName("Obnotec.TISIS.Database")).GetType("Obnotec.TISIS.Database.DatabaseManager", true);
+            object lCatalogue = lDatabase.GetField("_MachineContainerAll", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            object[] lMachines = ((IEnumerable)lCatalogue.GetType().GetProperty("Machines").GetValue(lCatalogue)).Cast<object>().ToArray();
+            string lMachinesFolder = Path.Combine(AppContext.BaseDirectory, "Machines");
+            string[] lPlugins = Directory.GetFiles(lMachinesFolder, "*.dll").Select(Path.GetFileNameWithoutExtension).Order().ToArray();
+            Assert.Equal(31, lPlugins.Length);
+            Assert.Equal(lPlugins, lMachines.Select(_Machine => _Machine.GetType().Assembly.GetName().Name).Distinct().Order());
+            Assert.All(lMachines, _Machine => Assert.Same(lContext, AssemblyLoadContext.GetLoadContext(_Machine.GetType().Assembly)));
+
+            // The DT38 base machine derives from none, so the catalogue narrowed to it ends its ancestor walks and comes
+            // to the merge of the machine's data, where its axes read a packed constant (a throwing reader here).
+            MethodInfo lInit = lDatabase.GetMethod("InitMachineContainer");
+            ParameterInfo[] lParameters = lInit.GetParameters();
+            object[] lArguments = { lMachinesFolder, Enum.Parse(lParameters[1].ParameterType, "SwissDT38_5_Base"),
+                Enum.Parse(lParameters[2].ParameterType, "Unknown"), Enum.Parse(lParameters[3].ParameterType, "IsoOutput") };
+            Task lNarrowing = Task.Run(() => lInit.Invoke(null, lArguments));
+            Assert.Equal(0, Task.WaitAny(new[] { lNarrowing }, TimeSpan.FromSeconds(30)));
+            Assert.IsType<NotSupportedException>(lNarrowing.Exception.InnerException.InnerException);
+            object lMachine = Assert.Single(((IEnumerable)lDatabase.GetProperty("Machines").GetValue(null)).Cast<object>());
+            Assert.Equal("SwissDT38_5_Base", lMachine.GetType().Name);
+
+            // A new user's settings hold LCID 0: the start falls back to the shipped English language.
+            Type lLocalization = lContext.LoadFromAssemblyName(new AssemblyName("Obnotec.TISIS.Localization")).GetType("Obnotec.TISIS.Localization.LocalizationManager", true);
+            object lLanguage = lLocalization.GetMethod("GetLanguageFromLCID").Invoke(null, new object[] { 0 });
+            Assert.Equal(9, lLanguage.GetType().GetProperty("LCID").GetValue(lLanguage));
+        }
+
+        [Fact]
+        public void ExtendedOptions_TheStartReadsTheOptionFilesOfItsFolder_AHandWrittenOneGrantsNothing()
+        {
+            string lFolder = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                // No folder yet, or no option file in it: nothing to warn about at start.
+                Assert.Null(OptionManager.InstanceOf.Initialize(Path.Combine(lFolder, "Tisis")));
+                Assert.Null(OptionManager.InstanceOf.Initialize(lFolder));
+
+                // The files' key is a hidden constant here: an option file in plain text is invalid and grants nothing.
+                File.WriteAllText(Path.Combine(lFolder, "options" + OptionManager.FILE_EXTENSION),
+                    "<OptionFile><Options><EnumExtendedOption>S31_SWISSNANO7</EnumExtendedOption></Options></OptionFile>");
+                Assert.Equal("ExtendedOptionFileInvalid", OptionManager.InstanceOf.Initialize(lFolder));
+                Assert.False(OptionManager.InstanceOf.IsOptionActivated(EnumExtendedOption.S31_SWISSNANO7));
+            }
+            finally
+            {
+                Directory.Delete(lFolder, true);
+            }
         }
     }
 }

@@ -447,15 +447,15 @@ namespace TISIS.Machines.SwissDT38_5
         public override SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType TRIMachineType { get { return SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.DT38_5; } }
 
         /// <summary>
-        /// Matches MachineSubtype.
+        /// None: the base machine derives from no other.
         /// </summary>
         public override EnumMachineSubtype ParentMachineSubtype
         {
-            get { return EnumMachineSubtype.SwissDT38_5_Base; }
+            get { return EnumMachineSubtype.None; }
         }
 
         /// <summary>
-        /// Same subtype as ParentMachineSubtype, so this machine is its own parent subtype.
+        /// The subtype of this base machine.
         /// </summary>
         public override EnumMachineSubtype MachineSubtype { get { return EnumMachineSubtype.SwissDT38_5_Base; } }
         #endregion

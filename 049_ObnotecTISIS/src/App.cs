@@ -179,6 +179,7 @@ namespace Obnotec.TISIS
 
         m_MainViewModel = new MainViewModel();
         m_MainViewModel.InitMachines();
+        m_MainViewModel.InitLanguages();
 
         //Set custom environment
         PathManager.InstanceOf.SetCustomEnvVariables(PathManager.USERFOLDER_VARIABLE,

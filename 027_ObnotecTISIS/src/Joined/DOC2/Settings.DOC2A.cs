@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.Settings.Configuration
         /// <summary>The extended option manager while it has options activated, else null.</summary>
         public global::TISIS.ExtendedOption.OptionManager ExtendedOption
         {
-            get { return global::TISIS.ExtendedOption.OptionManager.InstanceOf.Options.Count > 0 ? global::TISIS.ExtendedOption.OptionManager.InstanceOf : null; }
+            get { return global::TISIS.ExtendedOption.OptionManager.InstanceOf.OptionFile.Options.Count > 0 ? global::TISIS.ExtendedOption.OptionManager.InstanceOf : null; }
         }
     }
 }

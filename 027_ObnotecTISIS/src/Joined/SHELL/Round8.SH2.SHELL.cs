@@ -193,10 +193,11 @@ namespace Obnotec.TISIS
     /// <summary>The folders of the installed packages.</summary>
     public static class SystemPath
     {
-        /// <summary>The folder of the machine package of the given name (the folder layout is not in the sources).</summary>
+        /// <summary>The folder of the machine package of the given name, under the program folder (whose Machines
+        /// subfolder holds the shipped plug-ins, as the ISO analyzer's machine folder).</summary>
         public static string GetPackageMachineFolder(string _PackageName)
         {
-            throw new System.NotSupportedException("SystemPath.GetPackageMachineFolder: the package folder layout is not in the source.");
+            return System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, _PackageName);
         }
     }
 
@@ -210,10 +211,10 @@ namespace Obnotec.TISIS
             get { return s_Instance; }
         }
 
-        /// <summary>The name of the machine package (its value is not in the sources).</summary>
+        /// <summary>The name of the machine package: empty, the machines ship in the program folder itself.</summary>
         public string MachinePackageName
         {
-            get { throw new System.NotSupportedException("MachineToolsPackageService.MachinePackageName: the package name is not in the source."); }
+            get { return string.Empty; }
         }
     }
 
@@ -246,10 +247,11 @@ namespace Obnotec.TISIS
 {
     public partial class MainViewModel
     {
-        /// <summary>Writes the machine of the given subtype, template and post-processor into the machines folder (the machine file layout is not in the sources).</summary>
+        /// <summary>Loads the machine catalogue from the plug-ins of the machines folder, narrowed to the given subtype,
+        /// template and post-processor (067's InitMachineContainer, as the compare program loads it).</summary>
         protected virtual void CreateMachine(string _MachinesFolder, Obnotec.DNCLib.EnumMachineSubtype _MachineSubtype, global::TISIS.MachineBackend.Common.Enums.EnumMachineTemplates _MachineTemplate, Obnotec.TISIS.Database.EnumPostProcessor _PostProcessor)
         {
-            throw new System.NotSupportedException("MainViewModel.CreateMachine: the machine file layout is not in the source.");
+            Obnotec.TISIS.Database.DatabaseManager.InitMachineContainer(_MachinesFolder, _MachineSubtype, _MachineTemplate, _PostProcessor);
         }
     }
 }

@@ -10,6 +10,7 @@ using Obnotec.TISIS.Common.Utils;
 using Obnotec.TISIS.Services.SolroTro.ProxyFactory;
 using SolroTro.OEE.Client;
 using SolroTro.OEE.Database.Context;
+using SolroTro.OEE.Database.Service;
 using SolroTro.OEE.Database.UnitOfWork;
 using SolroTro.OEE.DataModel;
 using SolroTro.ServiceInterface;
@@ -29,6 +30,7 @@ namespace TISIS.Tests
     /// the machine servers (against the stand-in on 127.0.0.1). The view models that start timers
     /// on the WPF dispatcher, the settings (WPF colours) and the windows cannot run here.
     /// </summary>
+    [Collection("Local time zone")]
     public class I40Tests : IDisposable
     {
         private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "tisis041_" + Guid.NewGuid().ToString("N"));
@@ -136,6 +138,53 @@ namespace TISIS.Tests
         }
 
         /// <summary>
+        /// The data export as the main window runs it: MachineViewModel.GetMachineStatePeriodViewModels
+        /// hands on the OEE client's states as stored (UTC); the file shows them in local time, as
+        /// the display does (here in a zone 5:30 ahead of UTC).
+        /// </summary>
+        [Fact]
+        public void DataExport_WritesTheClientsStatesInLocalTime()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                DateTime eight = new DateTime(2024, 1, 1, 8, 0, 0, DateTimeKind.Utc);
+                var factory = new DbContextFactory(Path.Combine(m_Folder, "42.db"), true, false);
+                // The client gives the states that lie in planned time: the whole day is planned.
+                var day = new DateTimeOffset(eight.Date, TimeSpan.Zero);
+                new TimeSlotService(factory).CreateTimeSlotSpecification(new TimeSlotSpecification(day, day.AddDays(1).AddTicks(-1), EnumTimeSlotRecurrence.Weekly, eight.AddYears(-1), eight.AddYears(1), "all day") { RecurrenceDayOfWeek = EnumDayOfWeek.AllDays });
+                using (var unitOfWork = new UnitOfWork(factory))
+                {
+                    unitOfWork.MachineStates.CreateOrUpdateProductionState(eight, eight.AddHours(1), 60, 45, 100, 100, "WO-1");
+                    unitOfWork.MachineStates.CreateOrUpdateOffState(eight.AddHours(1), eight.AddHours(2), null);
+                    unitOfWork.Complete();
+                }
+                string d = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+                string output = Path.Combine(m_Folder, "states.csv");
+                using (var client = new OEEClient("127.0.0.1", 0, 42, m_Folder) { IsOnline = false })
+                {
+                    var periods = client.GetMachineStates(eight, eight.AddHours(2)).Select(s => new MachineStatePeriodViewModel(s.StartDateTime, s.EndDateTime, s.MachineState, null, s.WorkOrderId)).ToList();
+                    MachineViewModelWriterFactory.GetWriter(EnumOutputType.Csv).WriteAsync(periods, new List<OEEIndicatorViewModel>(), output, null).Wait();
+                }
+
+                string[] lines = File.ReadAllLines(output);
+                Assert.Equal(new[] { "\"#From 2024-01-01T13:30:00\"", "\"#To 2024-01-01T15:30:00\"" }, lines.Take(2));
+                Assert.Equal(new[]
+                {
+                    string.Join(d, "\"2024-01-01T13:30:00\"", "\"2024-01-01T14:30:00\"", "\"Production\"", "\"WO-1\"", "\"\""),
+                    string.Join(d, "\"2024-01-01T14:30:00\"", "\"2024-01-01T15:30:00\"", "\"Off\"", "\"\"", "\"\""),
+                }, lines.Skip(4).Take(2));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        /// <summary>
         /// Without a resolution (or a zero one) each period is one row; the stream overload leaves
         /// the caller's stream open.
         /// </summary>
@@ -231,4 +280,11 @@ namespace TISIS.Tests
             Assert.Equal(now.AddHours(-1).ToUniversalTime(), kept);
         }
     }
+
+    /// <summary>
+    /// Tests that set the process's time zone (TZ) run in this collection, alone, so no other test
+    /// sees the zone change.
+    /// </summary>
+    [CollectionDefinition("Local time zone", DisableParallelization = true)]
+    public class LocalTimeZoneCollection { }
 }

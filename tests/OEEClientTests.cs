@@ -4,12 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
+using MachineServer;
 using SolroTro.OEE.Client;
 using SolroTro.OEE.Database.Context;
 using SolroTro.OEE.Database.Service;
 using SolroTro.OEE.Database.UnitOfWork;
 using SolroTro.OEE.DataModel;
 using SolroTro.OEE.DataModel.State;
+using SolroTro.OEE.DataModel.StopCode;
+using SolroTro.OEE.ServiceInterface;
 using Xunit;
 
 namespace TISIS.Tests
@@ -49,11 +53,11 @@ namespace TISIS.Tests
         }
 
         /// <summary>
-        /// Fills the local cache file the client opens for MACHINE_ID: a whole-day plan and three states.
+        /// Fills the local cache file the client opens for MACHINE_ID (or the file named): a whole-day plan and three states.
         /// </summary>
-        private void FillLocalCache()
+        private void FillLocalCache(string _FileName = null)
         {
-            var factory = new DbContextFactory(Path.Combine(m_Folder, MACHINE_ID + ".db"), true, false);
+            var factory = new DbContextFactory(Path.Combine(m_Folder, _FileName ?? MACHINE_ID + ".db"), true, false);
             var day = new DateTimeOffset(2024, 1, 1, 0, 0, 0, TimeSpan.Zero);
             var plan = new TimeSlotSpecification(day, day.AddDays(1).AddTicks(-1), EnumTimeSlotRecurrence.Weekly,
                                                  new DateTime(2023, 1, 1, 0, 0, 0, DateTimeKind.Utc), new DateTime(2025, 1, 1, 0, 0, 0, DateTimeKind.Utc), "all day");
@@ -65,7 +69,7 @@ namespace TISIS.Tests
                 unitOfWork.MachineStates.CreateOrUpdateWarmUpState(Utc(7), Utc(8), null);
                 unitOfWork.MachineStates.CreateOrUpdateProductionState(Utc(8), Utc(10), 100, 60, 100, 100, "WO-9");
                 unitOfWork.MachineStates.CreateOrUpdateOffState(Utc(10), Utc(11), null);
-                unitOfWork.MachineInfo.CreateOrUpdateMachineInfo(new MachineInfo(MACHINE_ID, "Lathe 7", default));
+                unitOfWork.MachineInfo.CreateOrUpdateMachineInfo(new MachineInfo(MACHINE_ID, "Lathe 7", SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType.Deco10_1));
                 unitOfWork.Complete();
             }
         }
@@ -104,6 +108,54 @@ namespace TISIS.Tests
             {
                 Assert.Equal("Lathe 7", client.GetMachineInfo().MachineName);
                 Assert.Equal(2, client.GetMachineStates(Utc(7), Utc(9)).Count);
+            }
+        }
+
+        /// <summary>
+        /// The background synchronisation against the machine's OEE service (the stand-in on
+        /// 127.0.0.1, answering from its database): the states, an alarm state with two alarms
+        /// (their alarms stored once, under the client's own ids), the day plan, the machine info
+        /// and the stop codes come into the local cache, where an offline client finds them.
+        /// </summary>
+        [Fact]
+        public void Synchronisation_CopiesTheServiceDataIntoTheLocalCache()
+        {
+            FillLocalCache("machine.db");
+            using (var unitOfWork = new UnitOfWork(new DbContextFactory(Path.Combine(m_Folder, "machine.db"), true, false)))
+            {
+                // An alarm that no state carries, so the service's alarm ids differ from the client's.
+                unitOfWork.Alarms.GetOrCreateAlarm(new SolroTro.ServiceInterface.DataModel.Alarm { AlarmID = 1, Path = 1, Message = "Unused" });
+                var door = unitOfWork.Alarms.GetOrCreateAlarm(new SolroTro.ServiceInterface.DataModel.Alarm { AlarmID = 1010, Path = 1, Message = "Door open" });
+                var air = unitOfWork.Alarms.GetOrCreateAlarm(new SolroTro.ServiceInterface.DataModel.Alarm { AlarmID = 2020, Path = 2, Message = "Air pressure" });
+                unitOfWork.MachineStates.CreateOrUpdateAlarmState(Utc(11), Utc(11, 30), new List<Alarm> { door, air }, null);
+                unitOfWork.StopCodes.CreateStopCode(new Custom3StopCode(), Utc(10), Utc(11), null);
+                unitOfWork.StopCodes.CreateOrUpdateWaitingToolsStopCode(Utc(11), Utc(11, 30), "WO-9");
+                unitOfWork.Complete();
+            }
+            int port = ClosedLoopbackPort();
+            var cache = new DbContextFactory(Path.Combine(m_Folder, MACHINE_ID + ".db"), true, false);
+
+            using (var host = new SoapHost { Log = TextWriter.Null })
+            {
+                host.AddService(OEEClient.CreateWebServiceUrl("127.0.0.1", port), typeof(IOEEService), new OEEService(Path.Combine(m_Folder, "machine.db")));
+                host.Open();
+                using (new OEEClient("127.0.0.1", port, MACHINE_ID, m_Folder))
+                {
+                    // Stop codes are the last step of a synchronisation run.
+                    Assert.True(SpinWait.SpinUntil(() => { using (var unitOfWork = new UnitOfWork(cache)) return unitOfWork.StopCodes.GetLastStopCode() != null; }, TimeSpan.FromSeconds(30)));
+                }
+            }
+
+            using (var client = new OEEClient("127.0.0.1", 0, MACHINE_ID, m_Folder) { IsOnline = false })
+            using (var unitOfWork = new UnitOfWork(cache))
+            {
+                IList<MachineStateBase> states = client.GetMachineStates(Utc(7), Utc(12));
+                Assert.Equal(new[] { EnumMachineState.WarmUp, EnumMachineState.Production, EnumMachineState.Off, EnumMachineState.Alarm }, states.Select(s => s.MachineState));
+                Assert.Equal(new[] { (1010, "Door open"), (2020, "Air pressure") }, ((AlarmMachineState)states[3]).AlarmMachineStateAlarms.Select(a => (a.Alarm.AlarmId, a.Alarm.Message)));
+                Assert.Equal(new[] { 1010, 2020 }, unitOfWork.Alarms.GetAll().Select(a => a.AlarmId));
+                Assert.Equal(new[] { EnumStopCode.Custom3, EnumStopCode.WaitingTools }, client.GetStopCodes(Utc(7), Utc(12)).Select(s => s.StopCode));
+                Assert.Equal("Lathe 7", client.GetMachineInfo().MachineName);
+                Assert.Equal("all day", Assert.Single(client.GetTimeSlotSpecificationsByDatetime(Utc(0), Utc(12))).Label);
             }
         }
     }

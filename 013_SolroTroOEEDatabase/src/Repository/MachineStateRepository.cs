@@ -380,10 +380,18 @@ namespace SolroTro.OEE.Database.Repository
 
 		private void LoadAlarms(AlarmMachineState _AlarmMachineState)
 		{
-			// EF Core 1.1 left an untracked (new or deserialized) state as it was when loading its
-			// navigations; later EF Core versions overwrite them, e.g. with null when no row
-			// matches, so untracked states are left alone here as before.
-			if (MachineStateContext.Entry(_AlarmMachineState).State == EntityState.Detached) return;
+			// An untracked (new or deserialized) state is not loaded from the database, which would
+			// overwrite its links; each link whose alarm is untracked (a deserialized copy) gets the
+			// stored alarm of the same AlarmId and Path instead, so adding the state does not
+			// insert its alarms a second time. The alarms are stored before the state.
+			if (MachineStateContext.Entry(_AlarmMachineState).State == EntityState.Detached)
+			{
+				foreach (var alarmMachineStateAlarm in _AlarmMachineState.AlarmMachineStateAlarms.Where(a => MachineStateContext.Entry(a.Alarm).State == EntityState.Detached))
+				{
+					alarmMachineStateAlarm.Alarm = MachineStateContext.Alarms.First(a => a.AlarmId == alarmMachineStateAlarm.Alarm.AlarmId && a.Path == alarmMachineStateAlarm.Alarm.Path);
+				}
+				return;
+			}
 			// This uses explicit loading: first the link collection, then each link's Alarm
 			// reference. Without the second step Alarm stays unset on links that are not already
 			// tracked.

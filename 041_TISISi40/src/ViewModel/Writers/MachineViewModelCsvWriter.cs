@@ -100,12 +100,14 @@ namespace TISIS.i40.ViewModel.Writers
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 
-			// The covered range runs from the earliest start to the latest end of the periods.
+			// The covered range runs from the earliest start to the latest end of the periods. The
+			// periods may come in UTC (as the OEE client gives them); like the display and the
+			// indicator rows, the file shows local times.
 			if (_Periods.Count > 0)
 			{
-				AppendField(stringBuilder, string.Format("#From {0:s}", _Periods.Min(p => p.PeriodStart)));
+				AppendField(stringBuilder, string.Format("#From {0:s}", _Periods.Min(p => p.PeriodStart).ToLocalTime()));
 				AppendNewLine(stringBuilder);
-				AppendField(stringBuilder, string.Format("#To {0:s}", _Periods.Max(p => p.PeriodEnd)));
+				AppendField(stringBuilder, string.Format("#To {0:s}", _Periods.Max(p => p.PeriodEnd).ToLocalTime()));
 				AppendNewLine(stringBuilder);
 			}
 			AppendNewLine(stringBuilder);
@@ -123,7 +125,7 @@ namespace TISIS.i40.ViewModel.Writers
 
 			foreach (MachineStatePeriodViewModel period in _Periods)
 			{
-				foreach (Tuple<DateTime, DateTime> slice in Slice(period.PeriodStart, period.PeriodEnd, _TimeResolution))
+				foreach (Tuple<DateTime, DateTime> slice in Slice(period.PeriodStart.ToLocalTime(), period.PeriodEnd.ToLocalTime(), _TimeResolution))
 				{
 					AppendField(stringBuilder, string.Format("{0:s}", slice.Item1));
 					AppendDelimiter(stringBuilder);

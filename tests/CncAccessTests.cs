@@ -1,11 +1,12 @@
 // Draft tests for 016_TISIS (TISIS.MachineBackend.Access) against the FOCAS stand-in in
 // stubs/FocasCnc (FWLIB64.dll.so copied into the test output). The CNC answers on 127.0.0.1:8193.
 using System;
-using System.IO;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
-using System.Xml.Serialization;
 using TISIS.MachineBackend.Access.Connection;
 using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data.CncParameterDatas.Parameters;
 using TISIS.MachineBackend.Access.Data.Enum;
 using TISIS.MachineBackend.Access.DataAccess;
 using TISIS.MachineBackend.Access.Exceptions;
@@ -16,7 +17,9 @@ using Xunit;
 
 namespace TISIS.Tests
 {
-    // One class: CncDataAccessService keeps its settings and connections in static state.
+    // One collection with the backend's tests: CncDataAccessService keeps its settings and
+    // connections in static state.
+    [Collection(nameof(CncDataAccessService))]
     public class CncAccessTests : IDisposable
     {
         public CncAccessTests()
@@ -44,29 +47,30 @@ namespace TISIS.Tests
         private static ushort Handle() => CncDataAccessService.GetFocasConnectionHandle();
 
         [Fact]
-        public void Initialize_ReadsConnectionSettingsFile_AndConnects()
+        public void Initialize_ReadsTheShippedConnectionSettingsFile_AndConnects()
         {
-            string lPath = Path.Combine(Path.GetDirectoryName(typeof(CncDataAccessService).Assembly.Location), "FocasConnectionConfiguration.xml");
-            var lSettings = new FocasConnectionInformations { ConnectionType = EnumFocasConnectionType.Ethernet, IpAddress = "127.0.0.1", Port = 8193, Timeout = 10 };
-            using (var lWriter = new StreamWriter(lPath))
-            {
-                new XmlSerializer(typeof(FocasConnectionInformations)).Serialize(lWriter, lSettings);
-            }
-            try
-            {
-                CncDataAccessService.FocasConnectionInformation = new FocasConnectionInformations();
-                CncDataAccessService.Initialize();
+            // The file ships beside 016's assembly; without it the HSSB default stays and no handle opens.
+            CncDataAccessService.FocasConnectionInformation = new FocasConnectionInformations();
+            CncDataAccessService.Initialize();
 
-                FocasConnectionData lConnection = CncDataAccessService.GetCurrentFocasConnexionData();
+            FocasConnectionData lConnection = CncDataAccessService.GetCurrentFocasConnexionData();
 
-                Assert.Equal("127.0.0.1", CncDataAccessService.FocasConnectionInformation.IpAddress);
-                Assert.NotEqual(0, lConnection.ConnectionID);
-                Assert.Equal(EnumNCState.Opened, CncDataAccessService.NcState);
-            }
-            finally
-            {
-                File.Delete(lPath);
-            }
+            Assert.Equal(EnumFocasConnectionType.Ethernet, CncDataAccessService.FocasConnectionInformation.ConnectionType);
+            Assert.Equal("127.0.0.1", CncDataAccessService.FocasConnectionInformation.IpAddress);
+            Assert.NotEqual(0, lConnection.ConnectionID);
+            Assert.Equal(EnumNCState.Opened, CncDataAccessService.NcState);
+        }
+
+        [Fact]
+        public void ParameterInfo_ReadsTheAskedEntriesChainedInOrder()
+        {
+            List<CncParameterInfo> lInfos = ParametersAccess.ReadParamInfo(Handle(), 1020, 3);
+
+            Assert.Equal(new ushort[] { 1020, 1320, 1420 }, lInfos.Select(_Info => _Info.ParameterNumber));
+            Assert.Equal(new[] { EnumPmcDataType.Byte, EnumPmcDataType.Long, EnumPmcDataType.Long }, lInfos.Select(_Info => _Info.ParameterSize));
+            Assert.Equal(new ushort[] { 20, 1020, 1320 }, lInfos.Select(_Info => _Info.PreviousParameter));
+            Assert.Equal(new ushort[] { 1320, 1420, 1430 }, lInfos.Select(_Info => _Info.NextParameter));
+            Assert.Equal(3202, ParametersAccess.ReadParamInfo(Handle(), 3202).ParameterNumber);
         }
 
         [Theory]

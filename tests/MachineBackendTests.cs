@@ -18,6 +18,8 @@ using Obnotec.TISIS.MachineBackend.PreheatManagement;
 using Obnotec.TISIS.MachineBackend.ProgramManagement;
 using TISIS.MachineBackend.Access.Connection;
 using TISIS.MachineBackend.Access.Data;
+using TISIS.MachineBackend.Access.Data.CncParameterDatas.Pmc;
+using TISIS.MachineBackend.Access.Data.Enum;
 using TISIS.MachineBackend.Access.DataAccess;
 using TISIS.MachineBackend.Common.Data;
 using TISIS.MachineBackend.Common.Enums;
@@ -27,7 +29,9 @@ using Preheats = Obnotec.TISIS.MachineBackend.PreheatManagement.PreheatManagemen
 
 namespace TISIS.Tests
 {
-    // One class: CncDataAccessService keeps its connection and variable mapping in static state.
+    // One collection with the CNC access tests: CncDataAccessService keeps its connection and
+    // variable mapping in static state.
+    [Collection(nameof(CncDataAccessService))]
     public class MachineBackendTests : IDisposable
     {
         public MachineBackendTests()
@@ -81,6 +85,52 @@ namespace TISIS.Tests
             Assert.Equal(new ushort[] { 120, 121, 122 }, lDatas.Select(_Data => _Data.ParameterNumber).ToArray());
             Assert.Equal(new byte[] { 7, 8, 9 }, lDatas.Select(_Data => ((CncPmcValue<byte>)_Data.Value).Value).ToArray());
             Assert.True(lManager.CheckParameter(120));
+        }
+
+        [Fact]
+        public void TimerEditor_ReadsTheTimersWithTheirNumberAndPrecision()
+        {
+            var lTimers = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressT, Type = EnumPmcDataType.Word, ADR = 0, Length = 3 };
+            CncDataAccessService.SetMultipleCncDataValue<short>(Handle(), lTimers, new short[] { 150, 250, 350 });
+            PmcDataAccess.SetTimerType(Handle(), 2, EnumPmcTimerType.OneSecond);
+            var lManager = new CncTimerParameterManager();
+            lManager.Initialize();
+
+            List<CncPmcTimerValue<short>> lValues = lManager.GetRangeDatas(0, 3, true).Select(_Data => (CncPmcTimerValue<short>)_Data.Value).ToList();
+
+            Assert.Equal(new short[] { 150, 250, 350 }, lValues.Select(_Value => _Value.Value));
+            Assert.Equal(new ushort[] { 1, 2, 3 }, lValues.Select(_Value => _Value.Number));
+            Assert.Equal(EnumPmcTimerType.OneSecond, lValues[1].TimerType);
+        }
+
+        [Fact]
+        public void CounterEditor_ReadsPresetAndCurrentValueOfEachCounter()
+        {
+            var lCounters = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressC, Type = EnumPmcDataType.Word, ADR = 0, Length = 4 };
+            CncDataAccessService.SetMultipleCncDataValue<short>(Handle(), lCounters, new short[] { 10, 3, 20, 7 });
+            var lManager = new CncCounterParameterManager();
+            lManager.Initialize();
+
+            List<CncPmcCounterValue<short>> lValues = lManager.GetRangeDatas(0, 4, true).Select(_Data => (CncPmcCounterValue<short>)_Data.Value).ToList();
+
+            Assert.Equal(new short[] { 10, 20 }, lValues.Select(_Value => _Value.PreSetValue));
+            Assert.Equal(new short[] { 3, 7 }, lValues.Select(_Value => _Value.CounterValue));
+        }
+
+        [Fact]
+        public void PmcDataTable_EveryGroupWrittenIsReadBack()
+        {
+            var lManager = new CncPmcParameterManager(EnumPmcAddressType.AddressE);
+            lManager.SetGroupDataTable(new List<PmcGroupDataTable>
+            {
+                new PmcGroupDataTable(EnumPmcDataTableType.Byte) { StartAddress = 100, SizeData = 8 },
+                new PmcGroupDataTable(EnumPmcDataTableType.Word) { StartAddress = 200, SizeData = 4 }
+            });
+
+            lManager.Initialize();
+
+            Assert.Equal(new ushort[] { 100, 200 }, lManager.PmcTable.Select(_Group => _Group.StartAddress));
+            Assert.Equal(new[] { EnumPmcDataTableType.Byte, EnumPmcDataTableType.Word }, lManager.PmcTable.Select(_Group => _Group.DataType));
         }
 
         [Fact]

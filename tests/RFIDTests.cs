@@ -211,6 +211,30 @@ namespace TISIS.Tests
         }
 
         [Fact]
+        public async Task MifareCardClassic_WritesNdefMessageAndReadsItBackFromEverySectorOfTheCard()
+        {
+            m_Line.OpenWithTag();
+            for (int lSector = 1; lSector <= 13; lSector++)
+                m_Line.Reader.SetBlock(lSector * 4 + 3, ReaderStandIn.Hex("A0A1A2A3A4A5FF078069FFFFFFFFFFFF"));
+            MifareCardClassic lCard = new MifareCardClassic("card");
+            NdefMessage lMessage = new NdefMessage(new NdefRecord(NdefRecord.TypeNameFormatType.NfcRtd, new byte[] { 0x54 }) { Payload = new byte[] { 0x02, 0x65, 0x6E, 0x68, 0x69 } });
+            byte[] lTlv = new byte[] { 0x03, (byte)lMessage.ToByteArray().Length }.Concat(lMessage.ToByteArray()).Concat(new byte[] { 0xFE }).ToArray();
+
+            Assert.True(await lCard.WriteTag(lMessage));
+            Assert.Equal(lTlv, m_Line.Reader.GetBlock(4).Take(lTlv.Length));
+
+            // One read of sectors 1 to 13 (blocks 4 to 55) with sector 1's key; the card's NDEF TLV opens it.
+            Assert.True(await lCard.ReadTag());
+            Assert.Equal("DUMP A A0A1A2A3A4A5 4 55", lCard.Commands.Last().GetEntireCommand());
+            string[] lBlocks = lCard.Commands.Last().Result.DecodeFromRfc1342().Substring(3).Split('\n');
+            Assert.Equal(52, lBlocks.Length);
+            Assert.Equal(lTlv, ReaderStandIn.Hex(lBlocks[0]).Take(lTlv.Length));
+
+            Assert.True(await lCard.ReadOneBlock(4));
+            Assert.Equal("OK " + lBlocks[0], lCard.Commands.Last().Result.DecodeFromRfc1342());
+        }
+
+        [Fact]
         public async Task WriteCommand_WithoutTagInField_GivesNoResult()
         {
             TransponderNFC lNfc = m_Line.OpenWithTag();

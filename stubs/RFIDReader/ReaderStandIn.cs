@@ -3,7 +3,8 @@
 // commands the middleware sends, and keeps the memory of one Mifare Classic 1K card in itself.
 //
 // Card commands: 0001/0003 (write/read one block), Mifare_Read, Mifare_Read_Range,
-// Mifare_Erase, Mifare_EraseImage; reader commands: RESET, KEY_CMD/KEY_EEPROM/KEY_TEMP,
+// Mifare_Erase, Mifare_EraseImage, DUMP (blocks, one block, NDEF message written from a sector
+// on); reader commands: RESET, KEY_CMD/KEY_EEPROM/KEY_TEMP,
 // ECHO_ON/OFF, INFO_ON/OFF, KEY_WRITE (key into EEPROM). Others get ERROR CommandNotSupported.
 // Lines it sends: "TAG+ <name>" when the card enters the field, "TAG-" when it leaves,
 // "ACK <reply>" for each command. Names and replies are RFC 1342 encoded words. A reply is
@@ -196,6 +197,8 @@ namespace RFIDReader
                     return CardCommand(() => Erase(t));
                 case "Mifare_EraseImage":
                     return CardCommand(() => EraseImage(t));
+                case "DUMP":
+                    return CardCommand(() => Dump(t));
                 default:
                     return "ERROR CommandNotSupported";
             }
@@ -284,6 +287,70 @@ namespace RFIDReader
                 lLines.Add(ToHex(lData));
             }
             return t.Length > 3 && t[3] == "1" ? "OK " + string.Join("\n", lLines) : "OK";
+        }
+
+        // Either a range read: "DUMP letter key-source first last" (as Mifare_Read_Range), or an
+        // operation with named fields: K:<key> (key A of the sector), the key source KC:<key>,
+        // KE:<EEPROM sector> or KT: (temporary key), then RB:<block> (read that block) or
+        // WS:<sector> <message hex> (write an NDEF message from that sector on).
+        private string Dump(string[] t)
+        {
+            if (t[1] != "DumpClassicXKXXKXList" && t[1] != "WriteClassicXKXXKX")
+                return ReadBlocks(t, 2);
+
+            string lSource = t.FirstOrDefault(f => f.StartsWith("KC:") || f.StartsWith("KE:") || f.StartsWith("KT:"));
+            string lRead = t.FirstOrDefault(f => f.StartsWith("RB:"));
+            string lWrite = t.FirstOrDefault(f => f.StartsWith("WS:"));
+            if (lSource == null || (lRead == null) == (lWrite == null))
+                return "ERROR ParameterInvalid";
+            byte[] lKey = KeyOf(new[] { lSource.Substring(3) }, 0, 0);
+
+            if (lRead != null)
+            {
+                int lBlock = int.Parse(lRead.Substring(3), CultureInfo.InvariantCulture);
+                if (!Authenticate(lBlock / 4, "A", lKey))
+                    return "ERROR ReadFailed";
+                byte[] lData = (byte[])m_Memory[lBlock].Clone();
+                if (lBlock % 4 == 3)
+                    Array.Clear(lData, 0, 6);
+                return "OK " + ToHex(lData);
+            }
+            return WriteNdef(int.Parse(lWrite.Substring(3), CultureInfo.InvariantCulture), lKey, Hex(t[t.Length - 1]));
+        }
+
+        // The message as an NDEF TLV (03, length, message, terminator FE) over the data blocks of
+        // the sectors from _Sector on, trailers skipped, the rest of the last block zero. Every
+        // sector it spans must open with _Key as key A.
+        private string WriteNdef(int _Sector, byte[] _Key, byte[] _Message)
+        {
+            List<byte> lTlv = new List<byte> { 0x03 };
+            if (_Message.Length < 0xFF)
+                lTlv.Add((byte)_Message.Length);
+            else
+                lTlv.AddRange(new byte[] { 0xFF, (byte)(_Message.Length >> 8), (byte)_Message.Length });
+            lTlv.AddRange(_Message);
+            lTlv.Add(0xFE);
+
+            List<int> lBlocks = new List<int>();
+            for (int b = _Sector * 4; lBlocks.Count * BlockSize < lTlv.Count; b++)
+            {
+                if (b >= BlockCount)
+                    return "ERROR ParameterInvalid";
+                if (b == 0)
+                    return "ERROR NoPermissionToWrite";
+                if (b % 4 == 3)
+                    continue;
+                if (!Authenticate(b / 4, "A", _Key))
+                    return "ERROR WriteFailed";
+                lBlocks.Add(b);
+            }
+            for (int i = 0; i < lBlocks.Count; i++)
+            {
+                byte[] lData = new byte[BlockSize];
+                Array.Copy(lTlv.ToArray(), i * BlockSize, lData, 0, Math.Min(BlockSize, lTlv.Count - i * BlockSize));
+                m_Memory[lBlocks[i]] = lData;
+            }
+            return "OK";
         }
 
         private static bool IsBlockNumberList(string[] t, int _From)

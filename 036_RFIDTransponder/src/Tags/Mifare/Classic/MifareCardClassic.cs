@@ -302,9 +302,9 @@ namespace RFID.Transponder.Tags.Mifare.Classic
         {
             await Task.Delay(Properties.Settings.Default.WaitingTimeSleep);
 
-            // Reads every sector, from 0 to the last, in a single command and asks for the NDEF
+            // Reads every sector, from the first to the last, in one command and asks for the NDEF
             // message to be decoded.
-            List<CommandBase> commandBases = this.ReadDataRangeSector(0, this.Sectors.Count - 1, true);
+            List<CommandBase> commandBases = this.ReadDataRangeSector(this.Sectors.First().SectorNumber, this.Sectors.Last().SectorNumber, true);
             foreach (CommandBase item in commandBases)
             {
                 Commands.Add(item);
@@ -353,10 +353,10 @@ namespace RFID.Transponder.Tags.Mifare.Classic
                     throw new ArgumentOutOfRangeException("UPDATE KEY", this.KeyMode, null);
             }
             int tmp = _Sector.SectorNumber;
-            // The write target is addressed by sector number, with the message text appended as
+            // The write target is addressed by sector number, with the message bytes in hex as
             // the last Data entry.
             UpdatecMifarecommande.Data.Add(Classic.Memory.Constant.WRITEONSECTOR + tmp.Generate());
-            UpdatecMifarecommande.Data.Add(_Tag.ToString());
+            UpdatecMifarecommande.Data.Add(_Tag.ToByteArray().ToHex(""));
             Commands.Add(Mifarecommande);
 
             return await Task.Run(() =>

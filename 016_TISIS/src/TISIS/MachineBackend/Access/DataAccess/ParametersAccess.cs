@@ -255,9 +255,9 @@ namespace TISIS.MachineBackend.Access.DataAccess
         /// </summary>
         public static List<CncParameterInfo> ReadParamInfo(ushort _FocasConnectionHandle, short _ParameterNumber, short _NumberParameterToRead)
         {
-            // The requested count is capped first by the value from GetMinimumParameterNumber and
-            // then by 20. For example, a request of 50 with a minimum of 30 reads 20 entries.
-            int min = GetMinimumParameterNumber(_FocasConnectionHandle);
+            // The requested count is capped first by the number of parameters and then by 20. For
+            // example, a request of 50 with 30 parameters reads 20 entries.
+            int min = GetTotalNumberParameters(_FocasConnectionHandle);
             if (_NumberParameterToRead > min)
             {
                 _NumberParameterToRead = (short)min;
@@ -280,7 +280,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 ref parameterNumberToRead, ref parameterNumberPrevInit, ref parameterNumberPrevEnd, info_buf2) == 0)
             {
                 List<CncParameterInfo> cncParameterInfo = new List<CncParameterInfo>();
-                int paramAct = 0;
+                int paramAct = 1;
                 short paramPrev = parameterNumberPrevInit;
                 // parameterNumberToRead is also passed by ref, so the loop runs over the count the
                 // call returned, not over the count requested.
@@ -288,7 +288,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 {
                     try
                     {
-                        // Entries are fetched by reflection from fields named info0, info1 and so
+                        // Entries are fetched by reflection from fields named info1, info2 and so
                         // on. paramAct advances even when an entry throws.
                         FWTor.ODBPARAIF2_info info_buf = (FWTor.ODBPARAIF2_info)info_buf2.GetType().GetField(string.Format("info{0}", (object)paramAct)).GetValue(info_buf2);
 

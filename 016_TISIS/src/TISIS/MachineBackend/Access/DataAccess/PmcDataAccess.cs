@@ -452,9 +452,9 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 if (FocasWrapperObnotec.rdpmcntl(_FocasConnectionHandle, ((Int16)FocasWrapper.EnumOdbPmcCtrl.Data_Table_Control), dataTableGroups, ((Int16)(2 + 4 * dataTableGroups)), aux_buf) == 0)
                 {
                     var groups = new List<PmcGroupDataTable>();
-                    // Groups are read from body2 through body{dataTableGroups} inclusive, matching
+                    // Groups are read from body2 through body{dataTableGroups + 1}, matching
                     // the indexing used in WriteGroupDataTable.
-                    for (Int32 cont = 2; cont <= dataTableGroups; cont += 1)
+                    for (Int32 cont = 2; cont <= dataTableGroups + 1; cont += 1)
                     {
                         // A group that fails to convert, for example because of an unknown table
                         // type or a missing field, is dropped. The remaining groups are still

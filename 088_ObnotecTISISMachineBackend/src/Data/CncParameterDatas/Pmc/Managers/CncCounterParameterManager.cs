@@ -98,7 +98,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
             _CncPmcCounterValue.PreSetValue = _Shorts [ _PmcPreSetStepLength + 0 ];
             _CncPmcCounterValue.CounterValue = _Shorts [ _PmcPreSetStepLength + 1 ];
             CncPmcCounterValue<short> _CncPmcCounterValueTemp = _CncPmcCounterValue;
-            ( _Result as CncPmcCounterParameter<short> ).Value = _CncPmcCounterValueTemp;
+            ( _Result as CncPmcCounterParameter<int> ).Value = _CncPmcCounterValueTemp;
             return _Result;
           }
       }
@@ -145,7 +145,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
             _CncPmcCounterValue.PreSetValue = _Shorts [ i ];
             _CncPmcCounterValue.CounterValue = _Shorts [ i + 1 ];
             CncPmcCounterValue<short> _CncPmcCounterValueTemp = _CncPmcCounterValue;
-            ( _CncParameter as CncPmcCounterParameter<short> ).Value = _CncPmcCounterValueTemp;
+            ( _CncParameter as CncPmcCounterParameter<int> ).Value = _CncPmcCounterValueTemp;
             _Result.Add ( _CncParameter );
             _CncDataAddress += (ushort)_Step;
           }

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
             : base(EnumPmcAddressType.AddressT)
         {
             this.SetCncDataType(EnumCncDataType.PmcData);
-            this.SetPmcDataType(EnumPmcDataType.Timer);
+            this.SetPmcDataType(EnumPmcDataType.Word);
 
             // Timer values are read through the plain PMC sub-type.
             this.SetPmcSubDataTypes(new List<EnumPmcDataType>() { EnumPmcDataType.Byte });
@@ -58,7 +58,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
 
         protected override CncDataParameterBase GetInstance(EnumPmcDataType _ValueType, ushort _ParameterNumber)
         {
-            if (_ValueType == EnumPmcDataType.Timer)
+            if (_ValueType == EnumPmcDataType.Word)
             {
                 return new ShortCncPmcTimerParameter(_ParameterNumber);
             }

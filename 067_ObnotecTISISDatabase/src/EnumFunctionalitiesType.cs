@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.Database
         ReturnToReferencePoint,
         ExactStopContinuousFlow,
         Dressting,
-        // Functionalities the DECO and EvoDECO ISO machine plug-ins switch (group B).
+        // Functionalities the DECO and EvoDECO ISO machine plug-ins switch.
         Tool,
         Material,
         Article,

@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.Database
     /// The post-processor the machine backend writes the RX/RZ lengths for (088's MachineInfos).
     /// </summary>
     STAR = 2,
-    // Post-processors the DECO and EvoDECO ISO machine plug-ins name (group B).
+    // Post-processors the DECO and EvoDECO ISO machine plug-ins name.
     WinNC_9,
     None,
     Standard,

@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.Database
     None,
     AxialToolHolder,
     UpperRadialToolHolder,
-    // Tool-system types the DECO and EvoDECO ISO machine plug-ins give (group B).
+    // Tool-system types the DECO and EvoDECO ISO machine plug-ins give.
     Fixed,
     Lathe,
     LinearTool,

@@ -59,7 +59,7 @@ namespace Obnotec.TISIS.Printing
             }
             set
             {
-                // DOC1A (round 10): the program print dialog assigns the contents as flags (ProgramDocumentBase.5.cs).
+                // The program print dialog assigns the contents as flags (ProgramDocumentBase.5.cs).
                 PrintToolCatalog = value.HasFlag(Tools);
                 // The tool positioner is printed with the positions (PrintToolPositioner reads PrintToolPosition).
                 PrintToolPosition = value.HasFlag(Magazines) || value.HasFlag(ToolSystems);

@@ -1,4 +1,4 @@
-// M27 SHELLB (issue 27, round 10): the rule check of one article as the main program's list
+// The rule check of one article as the main program's list
 // converter runs it (ListViewItemEnabledConverter): the tool type, catalog and numeration the
 // article must match, and ToolArticleRules, which adds the current article, the current program
 // number and the use of the article on other programs.

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the PTO document (027) re-raises a machine's structure change after it read
+// The PTO document (027) re-raises a machine's structure change after it read
 // the machine's channel and axis counts, so listeners of the machine refresh.
 using System.ComponentModel;
 

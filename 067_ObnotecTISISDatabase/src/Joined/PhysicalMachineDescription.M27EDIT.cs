@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the edition menu bar finds a machine descriptor by its name: the
+// The edition menu bar finds a machine descriptor by its name: the
 // description the machine file gives it.
 namespace Obnotec.TISIS.Database
 {

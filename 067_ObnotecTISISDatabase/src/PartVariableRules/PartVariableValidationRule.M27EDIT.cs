@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's variable validation asks the rule for its message on a
+// The main program's variable validation asks the rule for its message on a
 // value, against the variables of the value's sub-index.
 using System;
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// M27 EDIT (issue 28): the names the main program's plot window (027 ISOPlotWindow) calls the
+// The names the main program's plot window (027 ISOPlotWindow) calls the
 // plot control's highlight, simulation, plane and time members under.
 using System;
 using System.Collections.Generic;

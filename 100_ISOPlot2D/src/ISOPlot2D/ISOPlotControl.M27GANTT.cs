@@ -1,4 +1,4 @@
-// M27 GANTT (issue 28): the name the main program's operation edit dialog (027 AdvancedGantt
+// The name the main program's operation edit dialog (027 AdvancedGantt
 // EditOperationDialog) gives the plot control's plane change.
 using Obnotec.ISIS.ISOAnalyzer.Data;
 

@@ -1,4 +1,4 @@
-// M27 GC2 (issue 28): the name the main program's operation edit dialog (027 AdvancedGantt
+// The name the main program's operation edit dialog (027 AdvancedGantt
 // EditOperationDialog) gives the movements the plot draws: each movement with its duration.
 using System;
 using System.Collections.Generic;

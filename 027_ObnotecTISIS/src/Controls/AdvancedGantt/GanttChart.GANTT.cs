@@ -268,7 +268,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt
 {
-    // GB (round 7): the operation elements reach the shown program document under this name.
+    // The operation elements reach the shown program document under this name.
     public partial class GanttChart
     {
         /// <summary>The program document of the edition view the chart is shown in (null: none).</summary>

@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt
 {
-    // GB (round 7): the step width converter reaches the view's editors through its kernel.
+    // The step width converter reaches the view's editors through its kernel.
     public partial interface IEditionView
     {
         /// <summary>The view's core as the converters read it: the view itself.</summary>
@@ -34,7 +34,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
 {
     using Obnotec.TISIS.Library.Data;
 
-    // GB (round 7): the operation popup stores an operation in the view's library through these names.
+    // The operation popup stores an operation in the view's library through these names.
     public partial interface IEditionView
     {
         /// <summary>The library elements the view shows: the library with its selected group.</summary>

@@ -1,4 +1,4 @@
-// EDIT (round 6): the quick-help flyout refreshes its help page when it opens.
+// The quick-help flyout refreshes its help page when it opens.
 namespace Obnotec.TISIS.Controls.ISOHelp
 {
     public partial class ISOLightHelpView

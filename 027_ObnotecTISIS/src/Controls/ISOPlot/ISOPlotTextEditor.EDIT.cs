@@ -1,4 +1,4 @@
-// EDIT (issue 28): the names the plot window and the highlight code call on the plot's text
+// The names the plot window and the highlight code call on the plot's text
 // editor, joined to the editor base (an AvalonEdit TextEditor) and its channel editor.
 using System.Collections.Generic;
 using ICSharpCode.AvalonEdit.Document;

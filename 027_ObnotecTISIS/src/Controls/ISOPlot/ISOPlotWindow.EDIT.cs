@@ -1,4 +1,4 @@
-// EDIT (round 6): the plot window's plane, help, colour and block-line helpers, written from the
+// The plot window's plane, help, colour and block-line helpers, written from the
 // window's calls.
 using System.Collections.Generic;
 using System.Linq;

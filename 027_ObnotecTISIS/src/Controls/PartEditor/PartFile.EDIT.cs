@@ -1,4 +1,4 @@
-// EDIT (round 6): the part editor adds files as CAD views or as hand-made drawings.
+// The part editor adds files as CAD views or as hand-made drawings.
 namespace Obnotec.TISIS.Controls.PartEditor
 {
     public partial class PartFile

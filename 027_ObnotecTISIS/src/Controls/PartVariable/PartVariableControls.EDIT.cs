@@ -1,4 +1,4 @@
-// EDIT (round 4): the names the part-variable view sets on its pages: the category a page
+// The names the part-variable view sets on its pages: the category a page
 // processes (its Category), the page header, the channels of the user variables and the part.
 using System.Collections.Generic;
 using Obnotec.DNCLib.Part.Data;

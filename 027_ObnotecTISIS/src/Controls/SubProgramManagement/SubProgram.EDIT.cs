@@ -1,4 +1,4 @@
-// EDIT (issue 28): the sub-program manager reads a sub-program's file name "low_high_comment"
+// The sub-program manager reads a sub-program's file name "low_high_comment"
 // into these names; they are joined to the sub-program's number, path and comment.
 namespace Obnotec.TISIS.Controls.SubProgramManagement
 {

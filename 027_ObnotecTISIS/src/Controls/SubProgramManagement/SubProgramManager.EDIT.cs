@@ -1,4 +1,4 @@
-// EDIT (issue 28): the sub-program management control reloads a manager's list through this
+// The sub-program management control reloads a manager's list through this
 // name; joined to ReloadSubProgram.
 using System.Collections.Generic;
 using System.IO;

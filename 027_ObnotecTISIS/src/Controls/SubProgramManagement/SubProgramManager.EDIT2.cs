@@ -1,4 +1,4 @@
-// EDIT (round 5): the sub-program line the manager reads from a file name or an exported line
+// The sub-program line the manager reads from a file name or an exported line
 // ("low_high[_comment[_comment]]", optionally after the "programsub:" prefix) and writes back.
 using System;
 

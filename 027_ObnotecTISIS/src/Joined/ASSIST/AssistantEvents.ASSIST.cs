@@ -1,4 +1,4 @@
-// The base steps the EvoDECO 10 assistants run in their constructors (round 4): the state refresh, the
+// The base steps the EvoDECO 10 assistants run in their constructors: the state refresh, the
 // length unit text of the parameters and the hook-up of the parameters' change events (after every value
 // set, since a set may replace parameters: each parameter is hooked once).
 using System.ComponentModel;

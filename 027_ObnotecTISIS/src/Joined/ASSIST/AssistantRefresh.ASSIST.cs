@@ -1,4 +1,4 @@
-// Steps the assistants run after building or changing their parameters (round 4): InitializeComponent
+// Steps the assistants run after building or changing their parameters: InitializeComponent
 // puts the parameters (the assistant's fields) in their order, InitializeComponentUI / UpdateFunction tell
 // the view to show them again (the program line itself is written by SetParameter / RemoveParameter),
 // UpdateParameterDescription sets the described choices of a parameter.

@@ -1,4 +1,4 @@
-// The three set-up steps the element assistants' constructors run after the base constructor (round 4):
+// The three set-up steps the element assistants' constructors run after the base constructor:
 // the choice lists (InitAssistantParameters, each assistant's own Set* steps), the template (the parameters
 // in their order, Index) and the step list (the values programmed for the function read into the parameters).
 using ISOTextEditor;

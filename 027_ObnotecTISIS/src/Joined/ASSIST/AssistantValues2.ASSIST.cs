@@ -1,4 +1,4 @@
-// Round 6 joins of the single assistants: a typed value given as text (a choice with that Value), a flag
+// Joins of the single assistants: a typed value given as text (a choice with that Value), a flag
 // choice read as bool ("1"/"true"), the parameter ids named by EnumAssistantParameter, a parameter's
 // type (its Id), the configurator/helper steps that read the function's programmed values (the code block,
 // ICodeBlock, is declared with IFunction in 102 and is every single function of 021), the decimal

@@ -1,4 +1,4 @@
-// The set-up steps of the B-axis function settings assistant (round 4): the fixed choice lists
+// The set-up steps of the B-axis function settings assistant: the fixed choice lists
 // (deactivation, mounted position), the free values (the parameters without a choice list are typed in)
 // and the ignore state (a deactivated B axis leaves the other conditions without effect: read-only).
 using System.Linq;

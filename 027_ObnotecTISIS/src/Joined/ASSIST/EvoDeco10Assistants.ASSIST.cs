@@ -1,4 +1,4 @@
-// The EvoDECO 10 hobbing and polygon mode assistants (round 4): the steps their constructors name and the
+// The EvoDECO 10 hobbing and polygon mode assistants: the steps their constructors name and the
 // modes whose short values they write. The parameter list is built by the ISOAssistantBase constructor;
 // CreateParameters reads the programmed values into it, InitializeParameters() fills the choice lists.
 // The enum values are the written short codes in declaration order (their source codes are not in the code).

@@ -1,4 +1,4 @@
-// The argument values of the G975 external helicoidal milling cycle's choice lists (round 4).
+// The argument values of the G975 external helicoidal milling cycle's choice lists.
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
     /// <summary>Machining mode of the cycle.</summary>

@@ -1,4 +1,4 @@
-// More text readers the program names (second shift): texts by key from LocalizationManager (048).
+// More text readers the program names: texts by key from LocalizationManager (048).
 using System;
 using Obnotec.TISIS.Localization;
 

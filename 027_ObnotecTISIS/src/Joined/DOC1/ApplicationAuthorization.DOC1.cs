@@ -1,4 +1,4 @@
-// DOC1 (issue 27): Application.CheckAuthorization as the program document calls it: the application
+// Application.CheckAuthorization as the program document calls it: the application
 // option rights held by RightManager (an option missing from the rights reads as not authorized).
 using System.Linq;
 using Obnotec.TISIS.Right;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the log the program document writes its feature and permission notes to.
+// The log the program document writes its feature and permission notes to.
 using System.Diagnostics;
 
 namespace Obnotec.TISIS.Document

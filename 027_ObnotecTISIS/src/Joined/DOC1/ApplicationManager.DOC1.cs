@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the rights check and the application context the program document's exports and ISO
+// The rights check and the application context the program document's exports and ISO
 // normalisation read (ProgramDocumentBase.9.cs), and the texts of their messages.
 using System.Windows;
 using Obnotec.TISIS.Right;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): Application.Options as the program document's print dialog reads it: the user's
+// Application.Options as the program document's print dialog reads it: the user's
 // print options by EnumOption, typed on reading (an option never set reads as the type's default), and
 // Application.MachineManager as the print dialog and NC activation read it.
 using System.Collections.Generic;

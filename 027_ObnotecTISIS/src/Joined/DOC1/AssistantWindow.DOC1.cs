@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the program document gives its assistant window the document under the name Program
+// The program document gives its assistant window the document under the name Program
 // (ProgramDocumentBase.7.cs ShowAssistantWindow); the window reads its document from its DataContext.
 using Obnotec.TISIS.Document;
 

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the channel numbers the program document matches its program channels with the
+// The channel numbers the program document matches its program channels with the
 // machine channels by (SetVisibleChannel), and the ISO file index of a channel editor.
 using ISOTextEditor;
 using Obnotec.DNCLib.Part.Data;

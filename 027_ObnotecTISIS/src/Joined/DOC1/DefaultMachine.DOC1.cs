@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the default machine of a machine type the program document takes for a part file
+// The default machine of a machine type the program document takes for a part file
 // that names no machine subtype (ProgramDocumentBase.4.cs SetMachine: DNCLib.Machine.Machine.Create):
 // the database's machine of that type.
 using Obnotec.TISIS.Database;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the compatibility test the document tool manager asks the document for when it
+// The compatibility test the document tool manager asks the document for when it
 // proposes articles for free positions (DocumentToolManager.3.cs: Document.CompatiblesService
 // .ArticleIsCompatibleWith): the tests of the document's machine.
 using Obnotec.DNCLib.Part.Data;

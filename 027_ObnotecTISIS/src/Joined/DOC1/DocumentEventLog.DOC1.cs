@@ -1,4 +1,4 @@
-// DOC1 (issue 27): what the program document's assistant window writes to the log when the user lacks the
+// What the program document's assistant window writes to the log when the user lacks the
 // automatic assistant right (ProgramDocumentBase.7.cs): the logged-in user, the software component and
 // log category, the user's rights and the document's file.
 using System;

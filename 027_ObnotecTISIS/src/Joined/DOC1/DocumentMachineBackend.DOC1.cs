@@ -1,4 +1,4 @@
-// DOC1 (issue 27): how a program document saves its program as an ISO file
+// How a program document saves its program as an ISO file
 // (ProgramDocumentBase.4.cs SaveISOProgram: Workspace.MachineBackend.StoreListingFile(Workspace,
 // EditorManager.Channels, _FileName)): the program of the channel editors, written by the part file's
 // ISO writer.

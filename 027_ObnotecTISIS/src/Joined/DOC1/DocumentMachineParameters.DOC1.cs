@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the machine values the program document's ISO analysis plot builds its machine
+// The machine values the program document's ISO analysis plot builds its machine
 // definition with (ProgramDocumentBase.6.cs RunIsoAnalysis: GetMachine(this).XUpperLimit ...): read by
 // name from the machine parameters of the document's machine.
 using System;

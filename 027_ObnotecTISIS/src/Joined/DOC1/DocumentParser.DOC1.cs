@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the parser a program document reparses its program with when synchronisation or
+// The parser a program document reparses its program with when synchronisation or
 // partial calculation is switched (ProgramDocumentBase.4.cs): a full analysis of the document's ISO code.
 using System;
 using System.Threading.Tasks;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the rights checks (in force) and window/state names the program document's plot and
+// The rights checks (in force) and window/state names the program document's plot and
 // assistant windows read (ProgramDocumentBase.7.cs), the presetter formula set and catalog refresh of the
 // tool manager (DocumentToolManager.cs/.7.cs), and the update bracket of the programs collection.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the catalog side of a tool renumbering the document tool manager applies after the
+// The catalog side of a tool renumbering the document tool manager applies after the
 // tool number window (DocumentToolManager.7.cs: this.UpdateToolCatalog(Targets)).
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the document tool manager's view of the part's tool catalogs.
+// The document tool manager's view of the part's tool catalogs.
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the machine parameters, the part's tool registration and the texts the document tool
+// The machine parameters, the part's tool registration and the texts the document tool
 // manager uses when it adds a tool or proposes new articles (DocumentToolManager.4.cs).
 using System.Linq;
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the name under which the program document finds the view that shows it.
+// The name under which the program document finds the view that shows it.
 namespace Obnotec.TISIS.Views.DocumentView
 {
     public partial class DocumentView

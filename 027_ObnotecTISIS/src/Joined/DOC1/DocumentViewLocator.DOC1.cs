@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the machine view the program document's print dialog asks for a coupling file
+// The machine view the program document's print dialog asks for a coupling file
 // (ProgramDocumentBase.5.cs: Current.View<ViewMachineBase>()): the views opened in the main window,
 // found by type.
 using System.Linq;

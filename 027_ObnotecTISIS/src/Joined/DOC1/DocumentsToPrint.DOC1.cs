@@ -1,4 +1,4 @@
-// DOC1 (issue 27): what the program document's print dialog offers for printing
+// What the program document's print dialog offers for printing
 // (ProgramDocumentBase.5.cs ShowPrintDialog: DocumentsToPrint.ListOfAll<Program>()): the items of the
 // document's part file, of the type asked for.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): names the document tool manager sets on the tool number window.
+// Names the document tool manager sets on the tool number window.
 using System.Collections.Generic;
 using Obnotec.DNCLib.Part.Data;
 

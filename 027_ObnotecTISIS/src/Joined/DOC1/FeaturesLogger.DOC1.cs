@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the feature-use log the program document writes when a user without the debug/surface
+// The feature-use log the program document writes when a user without the debug/surface
 // option switches a calculation mode (ProgramDocumentBase.4.cs): the rights it asks (in force), the user
 // and host names it logs and the log itself (trace listeners).
 using System;

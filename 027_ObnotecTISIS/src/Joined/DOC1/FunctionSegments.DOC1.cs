@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the text positions of an analysed function as the document's function lookup and the
+// The text positions of an analysed function as the document's function lookup and the
 // tool manager read them: its command line (key token to value token), its block as text segment and
 // line of code elements, and the value token of a code element.
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;

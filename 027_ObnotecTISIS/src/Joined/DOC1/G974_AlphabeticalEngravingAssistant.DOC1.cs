@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the G974 engraving assistant counts as repetitive when it generates its code
+// The G974 engraving assistant counts as repetitive when it generates its code
 // repetitively (the program document hides old repetitive assistants, ProgramDocumentBase.7.cs).
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the machine help of a program document (ProgramDocumentBase.4.cs ApplyMachineDirectory):
+// The machine help of a program document (ProgramDocumentBase.4.cs ApplyMachineDirectory):
 // read from the machine type's help file, or built from the machine and saved to that file.
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// DOC1B (issue 27): the help page address the program document shows for the ISO function at the caret
+// The help page address the program document shows for the ISO function at the caret
 // (ProgramDocumentBase.8.cs GetHelpUrl: HelpUri.GetHelpUriFromDocument(this, type, currentIsoHelpIdent,
 // Settings.CurrentSettings.Language)): the main window's help manager's page of that name, type and language.
 using System;

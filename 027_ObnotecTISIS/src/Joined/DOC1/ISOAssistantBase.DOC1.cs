@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the visibility of an assistant as the program document hides old repetitive assistants
+// The visibility of an assistant as the program document hides old repetitive assistants
 // and checks whether any current assistant is shown (ProgramDocumentBase.7.cs).
 using System.Windows;
 

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the two kinds of assistant the program document leaves in place while one of them is
+// The two kinds of assistant the program document leaves in place while one of them is
 // being edited (ProgramDocumentBase.7.cs RefreshPartVariableInitAssistants: IsSuspended of a cycle or a
 // repetitive block assistant).
 using ISOTextEditor;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the notice a program view model gives when its modified state or header changed.
+// The notice a program view model gives when its modified state or header changed.
 namespace Obnotec.TISIS.Document.ViewModel
 {
     /// <summary>Which information of a program view model changed.</summary>

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the grammar the document's editor configuration and assistant engine are made for
+// The grammar the document's editor configuration and assistant engine are made for
 // (ProgramDocumentBase.7.cs: EditorLanguageManager.Instance.GetEditorConfigurationFor(type,
 // iSOLanguageMill_.GrammarFile), new ISOAssistantEngine2(EditorLanguageManager.Instance.GetGrammar(type,
 // iSOLanguageMill_.GrammarFile))). The grammar file name of a language stands nowhere in the code: it stays a

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the texts and messages of the program document's ISO analysis plot
+// The texts and messages of the program document's ISO analysis plot
 // (ProgramDocumentBase.6.cs): the text keys (their names), their translation through the localization
 // manager, the error box, and the version of the document's project.
 using System.Windows;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the machine identity the program document keys its tool supports by
+// The machine identity the program document keys its tool supports by
 // (MachineBase.MachineInfo.Type, the same key as the machine tool's settings machine type).
 using Obnotec.TISIS.Database;
 

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the main window as the program document reaches it (its main view model) and the
+// The main window as the program document reaches it (its main view model) and the
 // recent files list it adds saved files to.
 using Obnotec.TISIS.MRU;
 

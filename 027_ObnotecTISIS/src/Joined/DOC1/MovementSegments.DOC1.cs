@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the segments of a movement as the program document's plot resets them
+// The segments of a movement as the program document's plot resets them
 // (ProgramDocumentBase.6.cs RunIsoAnalysis: step.SetAxisStartCurrentValue(step.GetAxisStartValue()
 // .GetAxisLength()) for each of axis.SelectMany(a => a.Segments)): the movement's axis segments, their
 // start and end coordinates, a coordinate's programmed value, and the segment's current start and end

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the PTO document the document tool manager reads a PTO program with when it imports
+// The PTO document the document tool manager reads a PTO program with when it imports
 // the tools of a file (DocumentToolManager.2.cs GetToolCatalog: PTODocument.Current
 // .CreatePartFileFromPROG(_Content)): the PTO document shown in the main window, and the part file a PTO
 // text holds.

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the names the PTO document's template restore (ProgramDocumentBase.PTO.fs.cs:
+// The names the PTO document's template restore (ProgramDocumentBase.PTO.fs.cs:
 // RetrieveProgramFromTemplate, RestoreSuccession) uses on the template manager, the program list and
 // the undo commands of the document.
 using System.Collections.ObjectModel;

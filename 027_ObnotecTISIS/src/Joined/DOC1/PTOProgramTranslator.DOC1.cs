@@ -1,4 +1,4 @@
-// DOC1 (issue 27): what the program document uses to put template cycle programs into its editors
+// What the program document uses to put template cycle programs into its editors
 // (ProgramDocumentBase.PTO.fs.cs): the machine definition's feature switches, the translation of a PTO
 // cycle program to editor text, the editor text helper and the code language.
 using System;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the template file and machine a program document reads on a part template.
+// The template file and machine a program document reads on a part template.
 using System.IO;
 using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data;

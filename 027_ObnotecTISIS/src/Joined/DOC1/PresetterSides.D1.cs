@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the presetter values DocumentToolManager reads (DocumentToolManager.8.cs: the formula whose
+// The presetter values DocumentToolManager reads (DocumentToolManager.8.cs: the formula whose
 // PositiveSide equals the catalogue's axis side; DocumentToolManager.7.cs: PresetterConfig.IsGeometryValid with
 // the 2017 presetter). Neither the formula table nor the article's presetter configuration gives them: they
 // stay throwing stand-ins.

@@ -1,4 +1,4 @@
-// DOC1B (issue 27): SetVisibleChannel unloads, for every program channel that runs on a channel of the
+// SetVisibleChannel unloads, for every program channel that runs on a channel of the
 // current machine, the data loaded into it from the last analysis (operations, synchro and added empty lines).
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the cycle program of a program channel as the program document fills it from a PTO
+// The cycle program of a program channel as the program document fills it from a PTO
 // template (ProgramDocumentBase.PTO.fs.cs): the channel's text, and the template copy kept beside it.
 using System.Runtime.CompilerServices;
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): names the program document's open/save code reads and writes.
+// Names the program document's open/save code reads and writes.
 using System.Collections.Generic;
 using Obnotec.TISIS.Document.ViewModel;
 

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the program document's file watcher set-up, open event and post-processing list.
+// The program document's file watcher set-up, open event and post-processing list.
 using System;
 using System.Collections.Generic;
 using Obnotec.TISIS.Document.DocumentFeatures;

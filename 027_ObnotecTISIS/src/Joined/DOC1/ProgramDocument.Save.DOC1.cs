@@ -1,4 +1,4 @@
-// DOC1 (issue 27): steps of the program document's save: the file write and the new part ID
+// Steps of the program document's save: the file write and the new part ID
 // a part gets when it is stored at another place.
 using Obnotec.DNCLib.Part.Data;
 

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): what the program document (ProgramDocument.cs) calls when it builds a program from a
+// What the program document (ProgramDocument.cs) calls when it builds a program from a
 // template, opens a file (part id, master version, channel normalisation, incompatible articles) and
 // saves it (cycle persistence, template save question, auto save timers).
 using System;

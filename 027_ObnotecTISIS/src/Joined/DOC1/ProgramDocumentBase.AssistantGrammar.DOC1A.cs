@@ -1,4 +1,4 @@
-// DOC1A (issue 27, round 10): the analysis names the automatic assistants of ProgramDocumentBase.7.cs
+// The analysis names the automatic assistants of ProgramDocumentBase.7.cs
 // (RefreshPartVariableInitAssistants) read: the interpreter result of an editor's analysis result, the
 // module results (with the mode functions they define), the channel's active mode counters by function,
 // the rapid feed function, the feed mode usable for a result; and the names the ISO plot

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): state the program document's own parts read and write under these names.
+// State the program document's own parts read and write under these names.
 using System;
 using System.Windows;
 

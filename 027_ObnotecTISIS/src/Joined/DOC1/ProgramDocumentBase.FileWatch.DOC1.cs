@@ -1,4 +1,4 @@
-// DOC1 (issue 27): what the program document's file watch reactions (OnFileChange / OnFileDeleted in
+// What the program document's file watch reactions (OnFileChange / OnFileDeleted in
 // ProgramDocumentBase.cs) and its constructor reach: the dock of the document views, the new-document
 // call, the extended settings, the recovery flags, the analyzer timer and the editor reset event.
 using System;

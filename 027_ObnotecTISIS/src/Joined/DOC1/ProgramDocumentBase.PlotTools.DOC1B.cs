@@ -1,4 +1,4 @@
-// DOC1B (issue 27): the part and the catalog tools the program document's plot builds the machine model
+// The part and the catalog tools the program document's plot builds the machine model
 // with (ProgramDocumentBase.6.cs RunIsoAnalysis: GetListToolCatalog(GetProgram(this)), each item's
 // GetToolArticle() appended to the tool articles; GetProgram(this).PartInfos.UnitType): the document's part file,
 // the tools of its catalogs and the part's unit.

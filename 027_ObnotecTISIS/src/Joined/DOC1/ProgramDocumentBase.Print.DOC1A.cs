@@ -1,4 +1,4 @@
-// DOC1A (issue 27, round 10): the names the print dialog, the program retrieval and the comparison of
+// The names the print dialog, the program retrieval and the comparison of
 // ProgramDocumentBase.5.cs use (the directory of an activity, the printer manager, the machine program
 // name and its retrieval, the activation check), and the channel result's interpreter results and synchro
 // steps the ISO plot reads (ProgramDocumentBase.6.cs).

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the folder of a program document as the document tool manager hands it to the article
+// The folder of a program document as the document tool manager hands it to the article
 // rules (DocumentToolManager.2.cs CreateArticleRules: state.SetDirectory(Owner.Directory)). An extension,
 // so that the documents' own plain Directory (System.IO.Directory) keeps its meaning.
 namespace Obnotec.TISIS.Document

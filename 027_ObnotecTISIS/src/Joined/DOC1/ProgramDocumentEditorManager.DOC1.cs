@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the editor manager of a program document: the channel editors and the program
+// The editor manager of a program document: the channel editors and the program
 // of the program view model selected in the document.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the calculation state a program document keeps per channel editor (markers, moving
+// The calculation state a program document keeps per channel editor (markers, moving
 // parameters, result, error log, line states, calculation), the editor's current line and simulation
 // panel, and the services the document hooks on dispose (editors loaded, preventive maintenance).
 using System;

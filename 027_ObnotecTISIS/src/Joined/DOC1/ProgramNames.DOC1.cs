@@ -1,4 +1,4 @@
-// DOC1 (issue 27): names the program document reads on a program and on a channel's editor.
+// Names the program document reads on a program and on a channel's editor.
 using ISOTextEditor;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.CommandManager;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the machine tool package of a program document: the support packages per machine
+// The machine tool package of a program document: the support packages per machine
 // type, the support settings, the part's tool catalogs and the tool types they register, under the
 // names the document's event handling (ProgramDocumentBase.2/.3) uses (Package, MachineTool).
 using System;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the synchronization numbering the program document inserts synchronizations with
+// The synchronization numbering the program document inserts synchronizations with
 // (ProgramDocumentBase.8.cs), and the text offsets of an operation. The numbering values are packed
 // constants whose values are not in the code base: they throw NotSupportedException.
 using System;

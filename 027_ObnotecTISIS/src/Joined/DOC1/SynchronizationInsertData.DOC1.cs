@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the names the program document's synchronization insertion reads on the insert
+// The names the program document's synchronization insertion reads on the insert
 // data: the End end is the target of the drop, the Linked end is the other (start) end.
 using ISOTextEditor;
 using ISOTextEditor.Synchronizer.MultiChannel;

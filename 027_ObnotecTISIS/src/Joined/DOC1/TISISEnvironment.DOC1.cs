@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the application environment the program document (ProgramDocument.cs) reads on save,
+// The application environment the program document (ProgramDocument.cs) reads on save,
 // save-as-template and transfer: the CAM project manager, the script databases, the template database,
 // the transfer option after save and the main window; and the listener of the working channels.
 using System;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): how the document tool manager reports a failed tool catalog read
+// How the document tool manager reports a failed tool catalog read
 // (DocumentToolManager.2.cs): the exception goes to the trace log with its source, event id, entry type
 // and category, and a warning box is shown. The event id is a packed constant (not available: it throws
 // NotSupportedException); the category enum member is declared here.

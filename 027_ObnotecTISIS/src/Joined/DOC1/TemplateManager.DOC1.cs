@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the parser lookup and program parsing the document tool manager reads tool
+// The parser lookup and program parsing the document tool manager reads tool
 // catalogs with (DocumentToolManager.2.cs), joined to DNCParserManager.
 using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the tools of an article as DocumentToolManager.SearchToolInDb reads them
+// The tools of an article as DocumentToolManager.SearchToolInDb reads them
 // (DocumentToolManager.3.cs: _ArticelToSearch?.ToolList.FirstOrDefault(x => x.Number == _ToolNumber)): the
 // article's tools (ToolArticle.Tools).
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): names the document tool manager reads on the part's tool model, joined to the
+// Names the document tool manager reads on the part's tool model, joined to the
 // members that hold them.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

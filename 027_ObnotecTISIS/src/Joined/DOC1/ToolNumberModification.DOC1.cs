@@ -1,4 +1,4 @@
-// DOC1 (issue 27): names the document tool manager uses on a tool number modification.
+// Names the document tool manager uses on a tool number modification.
 using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.Views.Tools.ToolNumberEdition

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the tool values the document tool manager rescales and fills when it adds a tool
+// The tool values the document tool manager rescales and fills when it adds a tool
 // (wears, true base offsets, base offset, geometry angles, correctors, mounting unit), the catalog's
 // D-number range and type of use, the article's index/diameter/type of use, and the part's articles.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the tool systems and positions the document tool manager places articles on
+// The tool systems and positions the document tool manager places articles on
 // (DocumentToolManager.3.cs UpdateArticlePosition), joined to the declared displays: the document's tool
 // system displays, their position displays, a position's number and article number.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the drawing settings the program document's plot window is given
+// The drawing settings the program document's plot window is given
 // (ProgramDocumentBase.6.cs: MainViewModel.Settings.EditionSettings.TrajectoryViewerSettings.DrawingSettings):
 // the edition's trajectory viewer settings, as drawing settings for the plotting component.
 using Obnotec.TISIS.Settings.Configuration;

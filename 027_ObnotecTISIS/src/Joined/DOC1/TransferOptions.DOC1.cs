@@ -1,4 +1,4 @@
-// DOC1 (issue 27): what the program document does with the machine copy after a save, and the
+// What the program document does with the machine copy after a save, and the
 // session flag it sets on the transfer window.
 namespace Obnotec.TISIS.Document
 {

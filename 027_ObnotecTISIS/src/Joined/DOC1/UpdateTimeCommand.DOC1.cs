@@ -1,4 +1,4 @@
-// DOC1 (issue 27): the "Update Line Time" step the program document pushes on each editor's history
+// The "Update Line Time" step the program document pushes on each editor's history
 // after a multi-channel action (ProgramDocumentBase.8.cs DoMultiChannelActionWithCommandManager): the
 // editor's text and selection before and after, and the editor's history (its channel's command
 // manager) under the names the document uses.

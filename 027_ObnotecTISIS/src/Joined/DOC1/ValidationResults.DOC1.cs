@@ -1,4 +1,4 @@
-// DOC1 (issue 27): where the program document's function lookup reads the current validation
+// Where the program document's function lookup reads the current validation
 // (analyzer) results: the selected program view model's analyzer results by channel.
 using System.Collections.Generic;
 using Obnotec.TISIS.Document.ViewModel;

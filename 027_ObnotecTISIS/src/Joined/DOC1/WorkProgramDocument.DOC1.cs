@@ -1,4 +1,4 @@
-// DOC1 (issue 27): reading a work program file as the document tool manager imports its tools
+// Reading a work program file as the document tool manager imports its tools
 // (DocumentToolManager.2.cs: WorkProgramDocument.ReadTIWXFile / Translate): the TIWX container and the
 // ISO program it carries.
 using Obnotec.DNCLib.TIWX.Data;

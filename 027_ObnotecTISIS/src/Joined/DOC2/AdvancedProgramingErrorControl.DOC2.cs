@@ -1,4 +1,4 @@
-// DOC2 (round 6): the filter handler the error list's view source (FilteredError) names in XAML:
+// The filter handler the error list's view source (FilteredError) names in XAML:
 // it shows the errors when ShowError is set and the warnings when ShowWarning is set.
 using System.Windows.Data;
 using Obnotec.TISIS.ProgramingError;

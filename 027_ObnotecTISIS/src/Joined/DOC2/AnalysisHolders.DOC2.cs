@@ -1,4 +1,4 @@
-// DOC2 (round 6): the forwarding holders the document analyzer's closures (DocumentAnalyzer.12)
+// The forwarding holders the document analyzer's closures (DocumentAnalyzer.12)
 // call: analysis state of the document, the synchronized steps and the event log.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC2 (round 6): the inputs of an analysis under the names the PTO analyzer and the time
+// The inputs of an analysis under the names the PTO analyzer and the time
 // computation call them: the unit of the part, its variables, the merge of rebuilt steps.
 using System.Collections.ObjectModel;
 using ISOTextEditor;

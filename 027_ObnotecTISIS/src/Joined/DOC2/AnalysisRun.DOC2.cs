@@ -1,4 +1,4 @@
-// DOC2 (round 6): the steps of an analysis run (AnalysisContext.RunAnalysis) under the names it
+// The steps of an analysis run (AnalysisContext.RunAnalysis) under the names it
 // calls them: the critical path, the part time, the editors' syntax errors.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC2 (round 6): the size check before a synchronized analysis (RunIsoSynchroAnalysis): the
+// The size check before a synchronized analysis (RunIsoSynchroAnalysis): the
 // document's program view model, its data model and its number of ISO lines.
 using System.Linq;
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// DOC2 (round 6): what the start of an ISO analysis (AnalyzeIsoCodeAsync, AnalyzeIsoCode) checks
+// What the start of an ISO analysis (AnalyzeIsoCodeAsync, AnalyzeIsoCode) checks
 // and calls: the loading state, the feature right, the channels' operations.
 using System.Collections.ObjectModel;
 using System.Linq;

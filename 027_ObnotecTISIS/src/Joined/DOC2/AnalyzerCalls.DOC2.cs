@@ -1,4 +1,4 @@
-// DOC2 (round 6): the analyzer, language and tool catalog under the names the document analyzers
+// The analyzer, language and tool catalog under the names the document analyzers
 // call them, and the synchronized steps of a PTO program.
 using System;
 using System.Collections.Generic;

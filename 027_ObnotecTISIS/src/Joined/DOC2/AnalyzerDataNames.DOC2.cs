@@ -1,4 +1,4 @@
-// DOC2 (round 6): names under which the document analyzers read the analyzer's moves, interpolated
+// Names under which the document analyzers read the analyzer's moves, interpolated
 // positions and machine actions (energy optimization, line times), joined to the declared members.
 using System;
 using System.Collections.Generic;

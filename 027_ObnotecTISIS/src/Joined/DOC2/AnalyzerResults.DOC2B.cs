@@ -1,4 +1,4 @@
-// DOC2B (round 10): the channel data an editor's analyzer result is reloaded from after the main
+// The channel data an editor's analyzer result is reloaded from after the main
 // program's analysis (PTODocumentAnalyzer: gResults.ReloadSpecialDataFromInterpreterResult(result.Context)):
 // the channel's synchronized steps and interpreter results, which the errors, warnings and actions
 // set before do not carry.

@@ -1,4 +1,4 @@
-// DOC2 (round 7, DOC23): the message texts of the analyzer's generator errors the speed test of the
+// The message texts of the analyzer's generator errors the speed test of the
 // document analyzer reads (DocumentAnalyzer.10). Their values are not in the sources: every reader throws.
 using System;
 

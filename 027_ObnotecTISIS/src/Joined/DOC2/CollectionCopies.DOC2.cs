@@ -1,4 +1,4 @@
-// DOC2 (round 8): the display graph of the document analyzer (CreatePath) works on a copy of the
+// The display graph of the document analyzer (CreatePath) works on a copy of the
 // document's program editors when no editors are given.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-// DOC2A (round 10): names the critical path of the document analyzer (DocumentAnalyzer.6) reads an
+// Names the critical path of the document analyzer (DocumentAnalyzer.6) reads an
 // editor's interpreter results and the document's editors by.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-// DOC2 (round 6): names under which the document analyzer walks the graph of display nodes when it
+// Names under which the document analyzer walks the graph of display nodes when it
 // numbers the operations (UpdateOperationsColumn) and computes the part time.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

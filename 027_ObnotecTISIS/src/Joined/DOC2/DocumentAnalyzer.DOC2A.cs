@@ -1,4 +1,4 @@
-// DOC2A (round 10): names the document analyzer's critical path (DocumentAnalyzer.6), its result
+// Names the document analyzer's critical path (DocumentAnalyzer.6), its result
 // handling (DocumentAnalyzer.13) and its suspension test (DocumentAnalyzer.cs) use.
 using System;
 using System.Collections.Generic;

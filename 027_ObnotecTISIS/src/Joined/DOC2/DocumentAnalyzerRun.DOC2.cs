@@ -1,4 +1,4 @@
-// DOC2 (round 6): what the synchronized analysis run (RunIsoSynchroAnalysis) calls: the alarm
+// What the synchronized analysis run (RunIsoSynchroAnalysis) calls: the alarm
 // flag, the analyzer and machine-definition factory, the document's language and analysis options.
 using System;
 using Obnotec.DNCLib;

@@ -1,4 +1,4 @@
-// DOC2 (round 7, DOC23): what the table generation of a document (DocumentGenerator) calls: the
+// What the table generation of a document (DocumentGenerator) calls: the
 // document's active generator, the generator model holding the corrector table shared by the
 // compiles, the output container written to the PTO file, the message dialog, the monitoring log,
 // the virtual-tool skip dialog and the hidden texts and event ids it reads (throwing readers).

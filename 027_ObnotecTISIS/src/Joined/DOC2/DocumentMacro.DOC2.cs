@@ -1,4 +1,4 @@
-// DOC2 (round 6): the macro facade the document analyzer's machine definition, analyzer factory
+// The macro facade the document analyzer's machine definition, analyzer factory
 // and speed test read (DocumentAnalyzer.10): the document's knowledge (tool catalogs, programs),
 // its machine and its current program. The speed window bounds are packed constants whose values
 // are not in the sources: their readers throw.

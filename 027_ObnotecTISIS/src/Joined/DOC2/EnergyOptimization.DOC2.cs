@@ -1,4 +1,4 @@
-// DOC2 (round 6): the model the energy optimization of the document analyzer walks: a synchronized
+// The model the energy optimization of the document analyzer walks: a synchronized
 // step's analysed result (its actions, duration and interpolated positions), the operations' line
 // range, and the closures the LINQ filters use.
 using System;

@@ -1,4 +1,4 @@
-// DOC2 (round 6): the settings the document analyzers and the generator read.
+// The settings the document analyzers and the generator read.
 using System.Xml.Serialization;
 
 namespace Obnotec.TISIS.Settings.Configuration

@@ -1,4 +1,4 @@
-// DOC2 (round 7, DOC23): the generation entries the document analyzers call on the generator
+// The generation entries the document analyzers call on the generator
 // (Generate, Verify, GenerateWithAnalysis). They are the generation core of 038's
 // TISIS/Generator/Generator.cs (PreparePostProcessor, PreparePostProcessorInError ...), which 038
 // leaves out because it calls GenerateMachineActions, UpdateTableChannelSizes and other members that

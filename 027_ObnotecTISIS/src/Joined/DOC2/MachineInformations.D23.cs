@@ -1,4 +1,4 @@
-// DOC2 (D23, issue 27): the PTO document analyzer builds its generator with the machines' connection
+// The PTO document analyzer builds its generator with the machines' connection
 // state (MachineInformations.IsConnected): the main view model's network state (NetworkManager.IsConnected).
 namespace Obnotec.TISIS.Pilot
 {

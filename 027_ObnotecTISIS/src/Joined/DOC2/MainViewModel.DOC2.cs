@@ -1,4 +1,4 @@
-// DOC2 (round 8): the channels of the program the user chose to interpret; the document analyzer
+// The channels of the program the user chose to interpret; the document analyzer
 // (PTODocumentAnalyzer.CreateISOAnalyser) hands a copy of them to each analysis.
 using System.Collections.ObjectModel;
 using Obnotec.DNCLib.Part.Data;

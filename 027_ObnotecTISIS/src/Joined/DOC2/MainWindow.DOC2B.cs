@@ -1,4 +1,4 @@
-// DOC2B (round 10): a compile error of the table generation is shown with the generator's errors
+// A compile error of the table generation is shown with the generator's errors
 // (GeneratorOutput) and the text view of the editor it belongs to (its plot) is redrawn
 // (DocumentGenerator.GenerateSolo: MainWindow.AddError(editor.Editor.Plot, exception)).
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC2B (round 10): the machine power simulation of the main program's analysis: the consumption
+// The machine power simulation of the main program's analysis: the consumption
 // estimation of the analysed program (DocumentAnalyzer.ComputeConsumptionEstimation).
 using Obnotec.TISIS.ISOAnalyzer;
 

@@ -1,4 +1,4 @@
-// DOC2B (round 10): the tool check of the table generation (DocumentGenerator.CheckError:
+// The tool check of the table generation (DocumentGenerator.CheckError:
 // PTOGenerator.CheckTool(document, null)): each tool the part's programs used in the last analysis
 // (PartFile.ToolsUsage) that no tool article of the part's catalogs references is one error. No
 // source says which tools are virtual, so IsVirtual stays false (such an error blocks generation).

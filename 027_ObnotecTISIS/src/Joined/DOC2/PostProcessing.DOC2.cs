@@ -1,4 +1,4 @@
-// DOC2 (round 6): names the post-processing and the consumption estimation of the document
+// Names the post-processing and the consumption estimation of the document
 // analyzers read: a marker's command, the channels of the part's programs, the operation filter.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

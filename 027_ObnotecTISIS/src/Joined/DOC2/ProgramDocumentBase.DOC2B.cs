@@ -1,4 +1,4 @@
-// DOC2B (round 10): what the main program's document analyzer (PTODocumentAnalyzer) asks of the
+// What the main program's document analyzer (PTODocumentAnalyzer) asks of the
 // document: the part variables as the analyzer's program definition takes them (name and numeric
 // value) and the recording of the tools each interpretation used in the part's tool usage.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC2B (round 10): what the document analyzer and generator ask of a program view model: the
+// What the document analyzer and generator ask of a program view model: the
 // informations a compile of the program is called with (its generation result) and, after an analysis
 // with errors, the refresh of its time infos (TimeCacheUpdater; the machining caches only when the
 // analysis runs for the execution time).

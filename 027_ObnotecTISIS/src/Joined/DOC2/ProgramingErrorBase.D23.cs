@@ -1,4 +1,4 @@
-// DOC2 (D23, issue 27): the error list (AdvancedProgramingErrorControl) selects the faulty line in the
+// The error list (AdvancedProgramingErrorControl) selects the faulty line in the
 // editor at index Offset - TextEditorConstants.OFFSETPROGRAM: the error carries the offset of its
 // program editor beside its channel and line.
 namespace Obnotec.TISIS.ProgramingError

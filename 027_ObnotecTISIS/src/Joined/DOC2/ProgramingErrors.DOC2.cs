@@ -1,4 +1,4 @@
-// DOC2 (round 6): the document generator sets an error's message (ErrorMessage); the errors that
+// The document generator sets an error's message (ErrorMessage); the errors that
 // build their headline themselves keep the set message as their detail message.
 namespace Obnotec.TISIS.ProgramingError
 {

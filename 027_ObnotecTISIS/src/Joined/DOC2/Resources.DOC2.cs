@@ -1,4 +1,4 @@
-// DOC2 (round 6): the string resources (Properties.Resources, a resx designer class whose .resx is
+// The string resources (Properties.Resources, a resx designer class whose .resx is
 // not in the sources) the sub-program utilities read. The texts are not available in this build:
 // every reader throws.
 using System;

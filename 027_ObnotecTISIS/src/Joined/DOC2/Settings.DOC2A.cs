@@ -1,4 +1,4 @@
-// DOC2A (round 10): the document analyzer (DocumentAnalyzer.13) applies the extended options to an
+// The document analyzer (DocumentAnalyzer.13) applies the extended options to an
 // analysis when the settings name any.
 
 namespace Obnotec.TISIS.Settings.Configuration

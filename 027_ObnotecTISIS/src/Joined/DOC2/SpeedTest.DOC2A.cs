@@ -1,4 +1,4 @@
-// DOC2A (round 10): the speed test (DocumentAnalyzer.10, TestLimitUsedSpeedMaximal) asks whether a
+// The speed test (DocumentAnalyzer.10, TestLimitUsedSpeedMaximal) asks whether a
 // generated path is engaged in the material.
 using TISIS.Generator.Data;
 

@@ -1,4 +1,4 @@
-// DOC2 (round 6): the start state of a PTO program: read from the analysis output, kept by the
+// The start state of a PTO program: read from the analysis output, kept by the
 // document and handed to the next analyses of the main program.
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer;

@@ -1,4 +1,4 @@
-// DOC2 (round 6): what the building of the synchronized steps (ComputeSynchroSteps) calls: the
+// What the building of the synchronized steps (ComputeSynchroSteps) calls: the
 // document that hosts the editors and the filters on the editors' synchronizations.
 using System.Linq;
 using ISOTextEditor.Data;

@@ -1,4 +1,4 @@
-// DOC2 (round 7, DOC23): the task context the post-processing of a document reads: the settings of
+// The task context the post-processing of a document reads: the settings of
 // the machine the text is written for, here its line separator.
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {

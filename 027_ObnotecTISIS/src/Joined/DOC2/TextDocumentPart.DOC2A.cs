@@ -1,4 +1,4 @@
-// DOC2A (round 10): the time caches (TimeCacheUpdater) read the unit system of the part a channel's
+// The time caches (TimeCacheUpdater) read the unit system of the part a channel's
 // text belongs to.
 using System.Linq;
 using ICSharpCode.AvalonEdit.Document;

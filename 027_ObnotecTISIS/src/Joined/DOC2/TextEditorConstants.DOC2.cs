@@ -1,4 +1,4 @@
-// DOC2 (round 8): the offset of the first program editor in the error offsets the error list
+// The offset of the first program editor in the error offsets the error list
 // (AdvancedProgramingErrorControl.SelectInEditor) subtracts: a packed constant the sources do not
 // give, so its reader throws.
 using System;

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the names the article catalog document calls: its change notification, the
+// The names the article catalog document calls: its change notification, the
 // reload of its file after an outside change (same machine type as the loaded catalog), and
 // whether the user changed it (its history reads modified).
 using Obnotec.DNCLib;

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the names the article catalog document reads its catalog through: the parser of a
+// The names the article catalog document reads its catalog through: the parser of a
 // machine type and its loads (from a file, from a text), the catalog's case (machine tool) articles
 // and its writer (Parser: Save / GetContent).
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the CAM project document's model, written from its callers in
+// The CAM project document's model, written from its callers in
 // CAMProjectDocument: the editors of the project's part files, the queue of content updates run
 // after a load, the file operation (the view model selected while saving), the save request (the
 // editors' texts written into their channels), the transfer checks, and the names under which it

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the helpers DocumentBase and its documents call: the debug event registry
+// The helpers DocumentBase and its documents call: the debug event registry
 // (Debug.EventDebugger), the recent folders (Directory.AddToMRU), the editor naming
 // (Editor.SetFilename), the backup count and the save bracket (ReinitializeDocumentData /
 // FinalizeSaveData). Nested private, so they hide nothing outside DocumentBase.

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the main view model of the running application (the one its main window
+// The main view model of the running application (the one its main window
 // shows), for the document helpers that are not given one.
 using System.Windows;
 

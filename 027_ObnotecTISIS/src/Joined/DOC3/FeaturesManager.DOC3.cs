@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the feature check the document commands make before offering Undo
+// The feature check the document commands make before offering Undo
 // (FeaturesManager.Get.IsAnyFeatureActive(FeaturesCommon.UNDO_REDO)): the features are the
 // application options the user's rights grant (RightManager); undo/redo of program edits
 // belongs to the program edition option.

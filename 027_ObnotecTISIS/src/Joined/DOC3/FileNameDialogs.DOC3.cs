@@ -1,4 +1,4 @@
-// DOC3 (issue 27): what the work program document reads back from its naming dialogs: the name
+// What the work program document reads back from its naming dialogs: the name
 // typed in, and whether the replace dialog was accepted (replace the file, or write it under the
 // new name typed in rename mode).
 namespace Obnotec.TISIS.Controls.PopupWindow

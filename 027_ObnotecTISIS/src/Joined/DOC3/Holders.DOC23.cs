@@ -1,4 +1,4 @@
-// DOC3 (round 7, DOC23): the holders the PTO document's SaveCopyFile calls: the document is
+// The holders the PTO document's SaveCopyFile calls: the document is
 // serialized as its part file (the XML the PTO writer writes) and the text is encoded for the copy.
 using System;
 using System.IO;

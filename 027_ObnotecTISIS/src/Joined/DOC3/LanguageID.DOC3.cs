@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the language the PTO document's messages are translated from
+// The language the PTO document's messages are translated from
 // (LanguageDictionary.Current.Translate<T>(key, LanguageID.Base, ...)): the base language.
 namespace Obnotec.TISIS.Document
 {

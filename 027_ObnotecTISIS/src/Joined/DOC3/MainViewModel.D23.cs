@@ -1,4 +1,4 @@
-// DOC3 (D23, issue 27): the PTO document hands the main view model's repository to
+// The PTO document hands the main view model's repository to
 // PartFileHelper.ChangeUUID when a template is saved under a new UUID. No repository of the main
 // view model stands anywhere in the tree, so the value stays a throwing stand-in.
 using System;

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the recent documents list the work program document adds its files and
+// The recent documents list the work program document adds its files and
 // templates to (MainWindow.MruDocuments): the MRU store of the running main view model.
 using Obnotec.TISIS.MRU;
 

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): what the PTO document's create-from-template, succession-analysis and
+// What the PTO document's create-from-template, succession-analysis and
 // save-as-template paths call: the application model as the document manager (its machine and
 // machine type, the templates history, the repository), the part file helpers (empty part of a
 // machine, languages, macros, correctors, program links, parameters, UUID), the current time, the

@@ -1,4 +1,4 @@
-// DOC3 (round 7, DOC23): what the PTO document calls under names that stand nowhere: the clamp
+// What the PTO document calls under names that stand nowhere: the clamp
 // capacity reset to the tool post default on a machine or model change, the macro and tool errors
 // of the succession checker, and the dialog helper reached through the document's services.
 using System;

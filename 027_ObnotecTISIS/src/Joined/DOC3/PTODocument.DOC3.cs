@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the message box the PTO document's open and import paths show their errors
+// The message box the PTO document's open and import paths show their errors
 // and confirmations in, over the application's main window.
 using System.Windows;
 

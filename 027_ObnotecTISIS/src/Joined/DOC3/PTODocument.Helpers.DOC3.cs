@@ -1,4 +1,4 @@
-// DOC3 (issue 27): helpers the PTO document's create-from-template path calls: the file extension
+// Helpers the PTO document's create-from-template path calls: the file extension
 // of a template language (PTO files have one extension), the part file helpers (an empty part for a
 // machine, its languages, its correctors, a new UUID), the current time and its Unix form, the
 // users (TISIS.UserRights.UserManager over the rights manager) and the initial folder of the

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the TTFTX import as the PTO document calls it on its part
+// The TTFTX import as the PTO document calls it on its part
 // (PartFile.ImportCustomData: the TTFTX feature of the open document that holds the part), and the
 // errors of an editor (the analysis errors its program view model holds for the editor's channel).
 using System.Linq;

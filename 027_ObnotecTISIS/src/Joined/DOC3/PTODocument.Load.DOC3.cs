@@ -1,4 +1,4 @@
-// DOC3 (issue 27): what the PTO document's Open path calls: the load configuration (the
+// What the PTO document's Open path calls: the load configuration (the
 // application's settings), its program views (the program view models), the restore-tool question,
 // the tooling schema of a part (its tool correctors), the machine structure's axes and the corrector
 // set on an axis (IProgramDocument.SetTool), the renumbering of a channel's blocks, the program

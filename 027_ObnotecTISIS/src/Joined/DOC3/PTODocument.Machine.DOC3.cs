@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the machine names the PTO document's machine-change handler reads: the machine's
+// The machine names the PTO document's machine-change handler reads: the machine's
 // id (its DNC machine type), the main machine of a type (the PTO machine data), the machine's
 // structure (its channel and axis counts) and the machine the settings remember.
 using Obnotec.DNCLib;

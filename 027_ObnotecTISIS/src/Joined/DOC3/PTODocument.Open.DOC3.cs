@@ -1,4 +1,4 @@
-// DOC3 (issue 27): what the PTO document's open-with-content path calls: the PTO parser of a text,
+// What the PTO document's open-with-content path calls: the PTO parser of a text,
 // the part the analysis works on, the program view models (ProgramContent), the machine type and
 // program-group checks, the machine axes with their corrector ids, the validation of the loaded
 // programs, the change tracking of the part, the application model and its recent files, and the

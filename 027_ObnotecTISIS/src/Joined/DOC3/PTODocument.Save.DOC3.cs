@@ -1,4 +1,4 @@
-// DOC3 (issue 27): what the PTO document's save paths call: the editors' texts written into their
+// What the PTO document's save paths call: the editors' texts written into their
 // channels before a save (ConfigData / SavePartFileEditorChanges), the file filter, the document
 // refresh after a save, the template file written, the footer (file name and last save), the
 // thumbnail next to the file, the write of a built part file, the drawings store and recent files

@@ -18,7 +18,7 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Pilot;
 using System;
 
-// DOC3 (issue 27): the state PTODocument's constructor and machine-change handler set: the names
+// The state PTODocument's constructor and machine-change handler set: the names
 // of the properties it raises, its analysis and TTFTX import features, the machine data read
 // for its machine, the steady-cycle option, the corrector history by axis, the axis offsets and
 // the channel/axis counts of the machine structure.

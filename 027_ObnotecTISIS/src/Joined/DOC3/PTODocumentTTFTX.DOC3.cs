@@ -1,4 +1,4 @@
-// DOC3 (issue 27): what the TTFTX import calls on the PTO document and its tool manager: the
+// What the TTFTX import calls on the PTO document and its tool manager: the
 // articles of the document, the tool set on a channel, the part analysis started after an import,
 // a new tool model in a catalog, an article added to the part, and the projection of a shape
 // value on a tool axis (the preset geometry of the value).

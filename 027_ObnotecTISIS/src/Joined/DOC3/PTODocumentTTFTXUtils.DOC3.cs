@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the names the TTFTX import (PTODocumentTTFTXUtils) reads: its message keys and
+// The names the TTFTX import (PTODocumentTTFTXUtils) reads: its message keys and
 // their reader (the localization, in the current UI language), the part variable ranges
 // (user variables / user constants of PartVariableValue), the projection axes of a tool
 // geometry and the default tool geometry type.

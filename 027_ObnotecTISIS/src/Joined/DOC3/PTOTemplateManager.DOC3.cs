@@ -1,4 +1,4 @@
-// DOC3 (issue 27): what the PTO template manager calls: the template file of an upgrade (base name +
+// What the PTO template manager calls: the template file of an upgrade (base name +
 // short identifier of the upgrade number), the debug log of the document features, the variable
 // type of a part variable (VariableType = EnumPartVariableType), accepting a variable list's
 // changes, and the succession graph's nodes and links under their short names.

@@ -1,4 +1,4 @@
-// DOC3 (round 7, DOC23): what the article catalog document calls on the support package views: the
+// What the article catalog document calls on the support package views: the
 // package view model shown (its packages and magazine layout), the package tools linked again to
 // a reloaded catalog, and the compare dialog given the file to compare.
 using System;

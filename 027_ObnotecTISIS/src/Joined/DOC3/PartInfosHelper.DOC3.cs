@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the part informations a new or saved PTO document writes: the file time, the
+// The part informations a new or saved PTO document writes: the file time, the
 // machine type and author of the header, and the count of template saves (the part's version).
 using System;
 using Obnotec.DNCLib;

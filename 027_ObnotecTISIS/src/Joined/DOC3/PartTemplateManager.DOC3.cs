@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the names the PTO template manager watches the template folders by: the
+// The names the PTO template manager watches the template folders by: the
 // templates installed with the program (internal) and the user's own (local).
 namespace Obnotec.TISIS.Templates
 {

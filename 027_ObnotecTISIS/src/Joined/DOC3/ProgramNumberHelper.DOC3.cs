@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the file-name checks the PTO document makes when it names a new part after its
+// The file-name checks the PTO document makes when it names a new part after its
 // template's description and when it saves: the name part of a path must not be blank, and
 // characters a file name can't hold are replaced.
 using System.IO;

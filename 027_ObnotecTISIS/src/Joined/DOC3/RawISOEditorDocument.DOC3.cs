@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the names the raw ISO editor document calls on its load and save paths: the
+// The names the raw ISO editor document calls on its load and save paths: the
 // saved mark, the first ISO code of the loaded text, the load time (ChokInit), the file size and
 // its message box. Nested helpers are private, so System.IO and the WPF names stay untouched
 // elsewhere.

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): what the raw ISO editor document's reload, template and print paths call: its
+// What the raw ISO editor document's reload, template and print paths call: its
 // machine type (read from its ISO text), the translated prompts (localization texts formatted with
 // their arguments), the size above which a file is big, the default printer, and the file
 // extension of the machine type in the file dialog's description.

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the succession graph positions the settings keep per part (read by the PTO
+// The succession graph positions the settings keep per part (read by the PTO
 // document's RestoreProgramsPositions / RestoreLinksPositions): the optimal node, the program
 // nodes and the links of each part name, serialized with the settings.
 using System.Collections.Generic;

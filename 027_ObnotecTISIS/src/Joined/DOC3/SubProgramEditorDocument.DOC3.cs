@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the names SubProgramEditorDocument calls: the application services under the
+// The names SubProgramEditorDocument calls: the application services under the
 // name Program (resources, main view model, message form, default encoding), the file helpers
 // under the name Document (read, open, save with backups), the commands it tracks, the machine
 // type, the file encoding and backup folder option. Nested private, so the part-data Program

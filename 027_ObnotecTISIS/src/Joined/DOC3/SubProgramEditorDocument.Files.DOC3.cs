@@ -1,4 +1,4 @@
-// DOC3 (issue 27): what the sub-program editor document's reload and copy-to-siblings paths call:
+// What the sub-program editor document's reload and copy-to-siblings paths call:
 // the documents queued for removal after a reload, the parts of a sub-program file name
 // (number_machine_channel_comment.pgm), the machine a sub-program belongs to, and the text of a
 // template (its file's content).

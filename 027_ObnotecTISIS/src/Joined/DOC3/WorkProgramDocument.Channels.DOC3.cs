@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the channel model of the work program document, written from its callers in
+// The channel model of the work program document, written from its callers in
 // WorkProgramDocument: the channels queued for normalization (renumbered on open or creation), the
 // channel manager that prepares and applies it and keeps the selected channel, the selection of the
 // program shown on each channel (saved around generation and restored after it), the queue of

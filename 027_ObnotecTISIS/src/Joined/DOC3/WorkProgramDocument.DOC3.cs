@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the helpers the work program document's open, save and rename paths call: file
+// The helpers the work program document's open, save and rename paths call: file
 // existence and move, the naming of a document (its title follows its file name), and the
 // localization keys of its file type for the file dialogs.
 using System;

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the names under which the work program document reads the part model (050) and
+// The names under which the work program document reads the part model (050) and
 // the CAM project (005): a generated template (one made from a CAM project), the template's program
 // number and part informations, the assembly date of a part, a tool's transponder data (its
 // identification), an article's tool-life number, a direction's radius (R), a project's master part.

@@ -1,4 +1,4 @@
-// DOC3 (issue 27): the names the zone catalog document's save path calls: its property change
+// The names the zone catalog document's save path calls: its property change
 // notification, the folder and folder name of a file path, and the temporary directory's name
 // (a catalog sitting in the temporary directory is saved through the location dialog).
 using System.IO;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the channel and sub-program the sub-program views work on, read through the
+// The channel and sub-program the sub-program views work on, read through the
 // main view-model (channel number, its letter, the channel's sub-program folder manager).
 using System.ComponentModel;
 using System.IO;

@@ -1,4 +1,4 @@
-// EDIT (round 5): the resource keys of the main menu colours the document view reads (the keys
+// The resource keys of the main menu colours the document view reads (the keys
 // the raw ISO document view names).
 namespace Obnotec.TISIS.Views.DocumentView
 {

@@ -1,4 +1,4 @@
-// EDIT (issue 28, third shift): the application service, error texts and namespace-qualified
+// The application service, error texts and namespace-qualified
 // message box the edition view's right checks call (EditionMainView.8.xaml.cs).
 using System;
 using System.Windows;

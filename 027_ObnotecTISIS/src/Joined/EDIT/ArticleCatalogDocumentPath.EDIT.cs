@@ -1,4 +1,4 @@
-// EDIT (issue 28): the catalog document view reads the catalog's file path as Path. Written as
+// The catalog document view reads the catalog's file path as Path. Written as
 // an extension member so that inside the document class the simple name Path keeps meaning
 // System.IO.Path.
 namespace Obnotec.TISIS.Document

@@ -1,4 +1,4 @@
-// EDIT (round 6): the catalog view's undo and redo go through the open article catalog's history.
+// The catalog view's undo and redo go through the open article catalog's history.
 using System.Linq;
 using Obnotec.DNCLib.ArticleCatalog.Data;
 using Obnotec.TISIS.Document;

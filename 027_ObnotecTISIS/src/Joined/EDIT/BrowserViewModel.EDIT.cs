@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition menu bar reads the editor settings and the selected physical
+// The edition menu bar reads the editor settings and the selected physical
 // machine of the browser through the main view-model.
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

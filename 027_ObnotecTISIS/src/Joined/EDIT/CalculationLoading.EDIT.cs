@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view hands the calculation loading view the main view-model's
+// The edition view hands the calculation loading view the main view-model's
 // calculation settings; ProgramView: how the edition shows a program (its folding mode).
 using System.Xml.Serialization;
 

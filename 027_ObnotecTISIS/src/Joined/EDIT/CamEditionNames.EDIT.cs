@@ -1,4 +1,4 @@
-// EDIT (round 6): names the edition view's CAM insertion code reads on a CAM project document and
+// Names the edition view's CAM insertion code reads on a CAM project document and
 // on an insertion request.
 using Obnotec.TISIS.CAM.Project;
 

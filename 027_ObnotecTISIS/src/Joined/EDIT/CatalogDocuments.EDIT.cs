@@ -1,4 +1,4 @@
-// EDIT (round 4): names the catalog views call on their documents, joined to the members that
+// Names the catalog views call on their documents, joined to the members that
 // hold them.
 namespace Obnotec.TISIS.Document
 {

@@ -1,4 +1,4 @@
-// EDIT (round 5): the texts the sub-program document view shows (packed texts: the reader throws).
+// The texts the sub-program document view shows (packed texts: the reader throws).
 using System;
 
 namespace Obnotec.TISIS.Views.DocumentView.SubProgramEditor

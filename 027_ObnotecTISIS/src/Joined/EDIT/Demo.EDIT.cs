@@ -1,4 +1,4 @@
-// EDIT (round 5): the texts of the part-variable and sub-program file ribbons (packed texts: the
+// The texts of the part-variable and sub-program file ribbons (packed texts: the
 // reader throws).
 using System;
 

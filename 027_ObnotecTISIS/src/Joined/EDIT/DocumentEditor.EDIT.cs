@@ -1,4 +1,4 @@
-// EDIT (round 6): the document window's undo and redo buttons go through the document's editor
+// The document window's undo and redo buttons go through the document's editor
 // and its correction memory: the document's own history (DocumentBase.Undo/Redo).
 namespace Obnotec.TISIS.Document
 {

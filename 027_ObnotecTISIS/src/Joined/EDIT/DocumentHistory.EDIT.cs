@@ -1,4 +1,4 @@
-// EDIT (round 4): document-level Undo/Redo that the document windows' buttons call on the current
+// Document-level Undo/Redo that the document windows' buttons call on the current
 // document, joined to the command history each kind of document keeps.
 namespace Obnotec.TISIS.Document
 {

@@ -1,4 +1,4 @@
-// EDIT (issue 28): names the document, raw-ISO, catalog and zone views call on their documents,
+// Names the document, raw-ISO, catalog and zone views call on their documents,
 // joined to the members that hold them.
 using Obnotec.DNCLib.ZoneCatalogObject.Data;
 using System.Linq;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the texts the part-variable and sub-program windows show come from text tables
+// The texts the part-variable and sub-program windows show come from text tables
 // that are not part of this build: stand-ins that refuse (no values, no plain text). The empty
 // warning list, the resource names and the resource lookup are plain code.
 using System;

@@ -1,4 +1,4 @@
-// EDIT (issue 28): the edition menu bar logs a click on an editing feature that is not active
+// The edition menu bar logs a click on an editing feature that is not active
 // for this installation. The feature gate, the list of active features, the click logger
 // (joined to 015's FeaturesTracking) and the logged feature names stand nowhere else.
 // The active features come from the licence: this build holds no licence, so no feature

@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view asks whether the licence is valid, builds its production gantt
+// The edition view asks whether the licence is valid, builds its production gantt
 // chart and rebuilds its interface when the rights change.
 using Obnotec.TISIS.Views.EditionView;
 

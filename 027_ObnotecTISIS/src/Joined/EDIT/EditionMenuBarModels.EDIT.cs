@@ -1,4 +1,4 @@
-// EDIT (round 6): the models the edition menu bar calls (production version, environment switch,
+// The models the edition menu bar calls (production version, environment switch,
 // active error filter, table generation, error check, machine geometry files, tracer, help) written
 // from their callers in Views/EditionView/EditionMenuBar.xaml.cs.
 using System;

@@ -1,4 +1,4 @@
-// EDIT (round 6): settings, errors and view-model names the edition view reads, and the
+// Settings, errors and view-model names the edition view reads, and the
 // dictionary and text helpers it calls.
 using System.Collections.Generic;
 using System.Text;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the raw ISO tab closes its document through the main view-model; the quick
+// The raw ISO tab closes its document through the main view-model; the quick
 // help opens the full ISO help on the word under the caret; the edition view's library flyout
 // shows the operation library of the library manager.
 using System.Xml.Serialization;

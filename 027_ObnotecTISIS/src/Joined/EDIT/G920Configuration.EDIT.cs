@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition menu bar and edition view open the G920 dialog under these names:
+// The edition menu bar and edition view open the G920 dialog under these names:
 // the document and editor it is prepared for, and the operation number and zoom code it returns.
 using ISOTextEditor;
 using Obnotec.TISIS.Document;

@@ -1,4 +1,4 @@
-// EDIT (round 5): the choices the new-part window proposes again, joined to the settings' last
+// The choices the new-part window proposes again, joined to the settings' last
 // selections.
 namespace Obnotec.TISIS.Settings.Configuration
 {

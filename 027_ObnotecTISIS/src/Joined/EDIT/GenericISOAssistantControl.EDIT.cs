@@ -1,4 +1,4 @@
-// EDIT (issue 28): the part-info view reads and sets the assistant a generic assistant control
+// The part-info view reads and sets the assistant a generic assistant control
 // shows under this name; joined to ISOAssistant.
 using Obnotec.TISIS.ISOAssistant;
 

@@ -1,4 +1,4 @@
-// EDIT (round 4): the part-info view lists the part-variable assistants under their localized
+// The part-info view lists the part-variable assistants under their localized
 // name, matches pages to assistants by their name key, and copies each parameter's value and
 // validity from the assistants of the document.
 namespace Obnotec.TISIS.ISOAssistant

@@ -1,4 +1,4 @@
-// EDIT (round 5): the file ribbon commands of the raw ISO editor, joined to the main view model's
+// The file ribbon commands of the raw ISO editor, joined to the main view model's
 // file dialogs and the document's save and transfer.
 using Obnotec.TISIS.Document;
 

@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view asks whether a program line holds a block: what is left of the
+// The edition view asks whether a program line holds a block: what is left of the
 // line without its comments (in parentheses or after ';'), its block number (N...) and blanks.
 using System.Text.RegularExpressions;
 

@@ -1,4 +1,4 @@
-// EDIT (round 5): the text reader the catalog document view labels itself with, joined to the
+// The text reader the catalog document view labels itself with, joined to the
 // localization manager.
 using Obnotec.TISIS.Localization;
 

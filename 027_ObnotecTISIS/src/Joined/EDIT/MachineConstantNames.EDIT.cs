@@ -1,4 +1,4 @@
-// EDIT (round 6): the machine-constant control reads a variable of the current part by name and
+// The machine-constant control reads a variable of the current part by name and
 // copies a variable's unit text.
 using System.Linq;
 using Obnotec.DNCLib.Part.Data;

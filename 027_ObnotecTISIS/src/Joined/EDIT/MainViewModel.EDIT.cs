@@ -1,4 +1,4 @@
-// EDIT (issue 28): members the document, edition and part views call on the main view model,
+// Members the document, edition and part views call on the main view model,
 // joined to the members that do the work.
 using Obnotec.TISIS.Document;
 

@@ -1,4 +1,4 @@
-// EDIT (round 4): the document windows' Save/New/Undo/Redo buttons on the main view model,
+// The document windows' Save/New/Undo/Redo buttons on the main view model,
 // joined to the open documents.
 using System.Linq;
 using Obnotec.TISIS.Document;

@@ -1,4 +1,4 @@
-// EDIT (round 4): the application options the part-variable view reads as saved data.
+// The application options the part-variable view reads as saved data.
 namespace Obnotec.TISIS
 {
     public partial class MainViewModel

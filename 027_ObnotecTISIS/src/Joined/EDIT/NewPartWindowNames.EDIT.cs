@@ -1,4 +1,4 @@
-// EDIT (round 6): what the new-part window reads on the main view-model and on a TTFTX file's
+// What the new-part window reads on the main view-model and on a TTFTX file's
 // part information.
 using System;
 using System.Linq;

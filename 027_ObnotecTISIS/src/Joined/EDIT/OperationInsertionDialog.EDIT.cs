@@ -1,4 +1,4 @@
-// EDIT (issue 28, third shift): names the edition view's CAM import gives the operation insertion
+// Names the edition view's CAM import gives the operation insertion
 // dialog, joined to the dialog's own properties.
 using System.Collections.ObjectModel;
 using ISOTextEditor;

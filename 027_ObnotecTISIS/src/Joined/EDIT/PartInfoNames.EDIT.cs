@@ -1,4 +1,4 @@
-// EDIT (round 6): the assistant-parameter observers the part-info pages unregister, the context
+// The assistant-parameter observers the part-info pages unregister, the context
 // help they open and the message box the document view asks with.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the variable validation rules evaluate a typed value against the part's
+// The variable validation rules evaluate a typed value against the part's
 // variables: a number, or the name (or #number) of another variable, whose numeric value it takes.
 using System;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the levels of the machine part constants and the computation of a list of part
+// The levels of the machine part constants and the computation of a list of part
 // variables, written from the part-variable controls' calls.
 using System.Collections.Generic;
 using Obnotec.DNCLib.Part.Data;

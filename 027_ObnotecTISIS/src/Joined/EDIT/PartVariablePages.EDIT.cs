@@ -1,4 +1,4 @@
-// EDIT (round 6): the part-variable view shows a category page when its activation rule's
+// The part-variable view shows a category page when its activation rule's
 // condition holds, and lists the user variables of the channels that are not mere axis groups.
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;

@@ -1,4 +1,4 @@
-// EDIT (round 6): what the part-variable views read: the machine path shown, the path a variable
+// What the part-variable views read: the machine path shown, the path a variable
 // is attached to, the program's loading option, a trace of the dialogs, their message box and
 // their label texts (a reader that refuses: the texts are not in the code).
 using System;

@@ -1,4 +1,4 @@
-// EDIT (round 6): after an undo or redo of a program's text, the document's total time is taken
+// After an undo or redo of a program's text, the document's total time is taken
 // again from the program's computed times.
 using Obnotec.TISIS.Document.ViewModel;
 

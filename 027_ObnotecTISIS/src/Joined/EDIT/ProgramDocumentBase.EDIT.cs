@@ -1,5 +1,5 @@
-// EDIT (issue 28): names the edition views, search dialog and part-variable views call on a
-// program document, joined to the members that hold them; (round 10) the context of its dialogs,
+// Names the edition views, search dialog and part-variable views call on a
+// program document, joined to the members that hold them; the context of its dialogs,
 // whose variables manager keeps the variables editor's edits in the document.
 using System.Collections.ObjectModel;
 using Obnotec.DNCLib.Part.Data;

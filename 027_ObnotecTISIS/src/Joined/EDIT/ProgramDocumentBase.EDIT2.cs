@@ -1,4 +1,4 @@
-// EDIT (issue 28, third shift): further names the edition, document and part-variable views call
+// Further names the edition, document and part-variable views call
 // on a program document, joined to the members that hold them.
 using System.Collections.ObjectModel;
 using Obnotec.TISIS.ISOAssistant;

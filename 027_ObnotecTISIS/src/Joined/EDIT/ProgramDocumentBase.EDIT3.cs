@@ -1,4 +1,4 @@
-// EDIT (round 4): names the search dialog and part-info pages call on a program document.
+// Names the search dialog and part-info pages call on a program document.
 using System.Linq;
 using ICSharpCode.AvalonEdit.Document;
 

@@ -1,4 +1,4 @@
-// EDIT (round 6): names the edition menu bar and edition view call on a program document.
+// Names the edition menu bar and edition view call on a program document.
 using System;
 using System.Collections.Generic;
 using System.Linq;

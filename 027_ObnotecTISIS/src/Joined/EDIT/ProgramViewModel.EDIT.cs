@@ -1,4 +1,4 @@
-// EDIT (issue 28): the search dialogs walk a program's open editors under this name.
+// The search dialogs walk a program's open editors under this name.
 using System.Collections.ObjectModel;
 using ISOTextEditor;
 

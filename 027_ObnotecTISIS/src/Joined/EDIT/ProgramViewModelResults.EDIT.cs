@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view reads the analysis result of each channel editor of a program
+// The edition view reads the analysis result of each channel editor of a program
 // by the editor's place in the program's editors.
 using System.Collections.Generic;
 using ISOTextEditor.Data;

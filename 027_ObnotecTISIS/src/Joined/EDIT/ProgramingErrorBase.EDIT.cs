@@ -1,4 +1,4 @@
-// EDIT (issue 28): the edition view groups the errors by their program under this name;
+// The edition view groups the errors by their program under this name;
 // joined to Program.
 using Obnotec.DNCLib.Part.Data;
 

@@ -1,4 +1,4 @@
-// EDIT (round 6): user settings the part editor reads (size of the part images).
+// User settings the part editor reads (size of the part images).
 namespace Obnotec.TISIS.Properties
 {
     internal sealed partial class Settings

@@ -1,4 +1,4 @@
-// EDIT (issue 28): names the reception window (ReceiveProgramList) reads that stand nowhere.
+// Names the reception window (ReceiveProgramList) reads that stand nowhere.
 // MultiLanguageResource is a text reader: a stand-in that refuses (no values, no plain text);
 // PartFileHelper holds the program-file extensions the window sorts received files by.
 using System;

@@ -1,4 +1,4 @@
-// EDIT (round 5): the machine list and machine type the reception list reads from the machine
+// The machine list and machine type the reception list reads from the machine
 // database, joined to the members that hold them.
 using System.Collections.Generic;
 using Obnotec.TISIS.Database;

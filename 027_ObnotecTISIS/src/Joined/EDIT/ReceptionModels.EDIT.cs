@@ -1,4 +1,4 @@
-// EDIT (round 6): the reception window's machine-type checks, tool files, machine ids and the
+// The reception window's machine-type checks, tool files, machine ids and the
 // main view-model's opening of received programs, written from the window's calls.
 using System;
 using System.IO;

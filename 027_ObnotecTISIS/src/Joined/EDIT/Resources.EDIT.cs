@@ -1,4 +1,4 @@
-// EDIT (issue 28, third shift): the string resources (Properties.Resources, a resx designer class
+// The string resources (Properties.Resources, a resx designer class
 // whose .resx is not in the sources) the edition, sub-program and ISO plot views read. The texts
 // are not available in this build: every reader throws.
 using System;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view reads the rights under these names: the rights event under its
+// The edition view reads the rights under these names: the rights event under its
 // plural name, a right of the application, and the application's saved user choices.
 using System;
 using Microsoft.Win32;

@@ -1,4 +1,4 @@
-// EDIT (issue 28): the names the edition and raw-ISO views read the edition settings under,
+// The names the edition and raw-ISO views read the edition settings under,
 // joined to the settings members that hold them.
 using System.Xml.Serialization;
 using ISOTextEditor.Settings;

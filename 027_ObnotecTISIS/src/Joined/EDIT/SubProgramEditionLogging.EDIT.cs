@@ -1,4 +1,4 @@
-// EDIT (round 5): the exception log the sub-program edition view writes to, joined to the product's
+// The exception log the sub-program edition view writes to, joined to the product's
 // event logger. The module and event ids are packed constants: their readers throw.
 using System;
 using System.Diagnostics;

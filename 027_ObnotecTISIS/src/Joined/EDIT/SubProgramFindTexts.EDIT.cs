@@ -1,4 +1,4 @@
-// EDIT (round 5): the message reader, message keys, string helper and settings client the sub-program
+// The message reader, message keys, string helper and settings client the sub-program
 // find-and-replace dialog calls. The message texts are hidden resources: the reader throws.
 using System;
 

@@ -1,4 +1,4 @@
-// EDIT (round 6): what the sub-program views call: the input dialog for a new sub-program number,
+// What the sub-program views call: the input dialog for a new sub-program number,
 // the main window, the macro path visibility, the document type image and the right window
 // commands, written from their calls.
 using System;

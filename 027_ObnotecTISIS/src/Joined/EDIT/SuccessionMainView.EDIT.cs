@@ -1,4 +1,4 @@
-// EDIT (round 4): the document view listens to the succession view's requests to open a program
+// The document view listens to the succession view's requests to open a program
 // under this name; joined to EditProgramEvent.
 using Obnotec.TISIS.Controls.SuccessionEditor;
 

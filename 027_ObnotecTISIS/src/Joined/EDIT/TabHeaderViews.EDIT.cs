@@ -1,4 +1,4 @@
-// EDIT (round 4): the document view hides the tab headers of the sub-views it holds and tells
+// The document view hides the tab headers of the sub-views it holds and tells
 // the part-info view which view holds it.
 namespace Obnotec.TISIS.Views.EditionView
 {

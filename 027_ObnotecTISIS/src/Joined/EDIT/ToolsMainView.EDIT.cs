@@ -1,4 +1,4 @@
-// EDIT (round 6): the tools view is the tools sub-view the edition view synchronizes.
+// The tools view is the tools sub-view the edition view synchronizes.
 namespace Obnotec.TISIS.Views.Tools
 {
     public partial class ToolsMainView : Obnotec.TISIS.Views.EditionView.IToolsInformationsView

@@ -1,4 +1,4 @@
-// EDIT (round 6): the rights the edition view checks before the find dialog and the operation
+// The rights the edition view checks before the find dialog and the operation
 // creation: application options of the machine back-end (RightManager), rights of the current
 // user (044's UserRightsManager); and the message a refused action raises. Nothing here grants more.
 using System.Windows;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view asks the user-rights manager for an application option; the
+// The edition view asks the user-rights manager for an application option; the
 // options are the application's (RightManager). Nothing here grants more.
 using Obnotec.TISIS.Right;
 

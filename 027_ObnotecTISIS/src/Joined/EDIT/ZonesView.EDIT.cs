@@ -1,4 +1,4 @@
-// EDIT (round 4): the zone catalog view creates its zones view with this start option.
+// The zone catalog view creates its zones view with this start option.
 namespace Obnotec.TISIS.Views.ZoneView
 {
     public partial class ZonesView

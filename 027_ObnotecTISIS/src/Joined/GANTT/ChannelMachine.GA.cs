@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the machine of a program channel, whose name the program print shows: the machine
+// The machine of a program channel, whose name the program print shows: the machine
 // of the part of an open document that holds the channel's program (matched by its UUID, so a print copy
 // of the program finds the part of its source), named as the part sheet names it.
 using System.Linq;

@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): the data-step settings the operation element inserts before or after an
+// The data-step settings the operation element inserts before or after an
 // operation (OperationElement.4 InsertOperation): the zones of an editor's document, the kind of a
 // zone, the settings block of a data step and its values, and the commands the element gives the
 // editor (recompile, comment a block). The text of a settings block and of a comment are hidden

@@ -1,4 +1,4 @@
-// GANTT (round 10): the operation edit dialog's model of the analysed steps of the edited channel
+// The operation edit dialog's model of the analysed steps of the edited channel
 // (the steps, their lines, actions and axes, the interpreter results of the channel), the plane and
 // coordinate marks the plot draws a step in, the movement's segments in the plot plane, the
 // operation selected in the gantt with its header line, the tool tooltip's names for the tool set

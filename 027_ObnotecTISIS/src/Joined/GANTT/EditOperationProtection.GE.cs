@@ -1,4 +1,4 @@
-// M27 GE (round 9): the edit dialog's protected lines: read-only line ranges of the operation
+// The edit dialog's protected lines: read-only line ranges of the operation
 // editor, drawn with a brush, that the caret skips.
 using System;
 using System.Linq;

@@ -1,4 +1,4 @@
-// M27 GE (round 9): the edit dialog's tool set: the tool catalogs of the edited document's part.
+// The edit dialog's tool set: the tool catalogs of the edited document's part.
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.CommandManager;
 

@@ -1,4 +1,4 @@
-// M27 GE (round 9): the brush the edit dialog draws its protected (read-only) lines with.
+// The brush the edit dialog draws its protected (read-only) lines with.
 using System.Windows.Media;
 
 namespace Obnotec.TISIS.Settings.Configuration

@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): the controller type of an operation (its document's production version:
+// The controller type of an operation (its document's production version:
 // G920 or standard) and the block-insert options of the G920 dialog, as the operation element's
 // insert-before/after handlers read them.
 using System;

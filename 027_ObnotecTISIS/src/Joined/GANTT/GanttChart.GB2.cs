@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): names the gantt control and its elements read on the chart, on the steps of
+// Names the gantt control and its elements read on the chart, on the steps of
 // the editors and on the part's machine data, joined to the declared members.
 using ISOTextEditor;
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// GANTT (GB, round 7): the names the gantt's operation elements, popup and converters read the
+// The names the gantt's operation elements, popup and converters read the
 // document, the editors' steps and the synchronization settings by, joined to the declared members.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): values the gantt's elements read that nothing in the sources gives: whether
+// Values the gantt's elements read that nothing in the sources gives: whether
 // the program shows a part's operations (library drops onto operations are then off), the sub
 // turning unit of an editor, and the machine kind "lathe" (the axis-count kinds of MachineType hold
 // no lathe). Throwing stand-ins.

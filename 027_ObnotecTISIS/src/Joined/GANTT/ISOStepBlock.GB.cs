@@ -1,4 +1,4 @@
-// GANTT (GB, round 7): the step tree the gantt's operation elements match synchronized steps and
+// The step tree the gantt's operation elements match synchronized steps and
 // operations by: a step's block has its operations' blocks as children, in text order.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,2 +1,2 @@
-// GANTT (GB2, round 8): the gantt's operation element names the kinds of text zones EnumTextZoneType.
+// The gantt's operation element names the kinds of text zones EnumTextZoneType.
 global using EnumTextZoneType = ISOTextEditor.Data.TextZoneType;

@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): the empty sub-type objects the gantt's operation popup gives a library
+// The empty sub-type objects the gantt's operation popup gives a library
 // element that holds an operation.
 namespace Obnotec.TISIS.Library.Data
 {

@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): the memo (annotation) texts of an edition view's channels as the gantt's
+// The memo (annotation) texts of an edition view's channels as the gantt's
 // operation popup reads and shows them: one memo editor per channel (linked to the channel's data),
 // the chart's annotation editor with its read-only sections, and the comment a library operation
 // takes from the memo of its channel.

@@ -1,4 +1,4 @@
-// GANTT (GB, round 7): the names the gantt's operation element and popup read tools, channels,
+// The names the gantt's operation element and popup read tools, channels,
 // parts and operations by, joined to the declared members.
 using ISOTextEditor;
 using Obnotec.DNCLib;

@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): the element's details toggle and the diagram the element and its popup
+// The element's details toggle and the diagram the element and its popup
 // redraw the operation labels of (the chart), as OperationElement.8 reads them.
 using ISOTextEditor;
 

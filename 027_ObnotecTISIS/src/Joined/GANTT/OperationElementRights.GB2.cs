@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): the rights, log and text names the gantt's operation elements check and
+// The rights, log and text names the gantt's operation elements check and
 // write under, joined to the program's rights manager (044) and loggers. Event ids and categories
 // are hidden values: throwing stand-ins.
 using System;

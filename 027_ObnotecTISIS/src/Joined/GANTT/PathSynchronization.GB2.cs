@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): the path items of a multi-channel synchronization and the path keys of an
+// The path items of a multi-channel synchronization and the path keys of an
 // editor, as the operation element's synchronization drop reads them. A synchronization may carry
 // the items that begin or end an attached path; an editor holds the blocks of the steps the path
 // being moved begins and ends at.

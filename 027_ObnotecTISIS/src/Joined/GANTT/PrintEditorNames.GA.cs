@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the names the print helper reads on editors, steps, actions and part data in
+// The names the print helper reads on editors, steps, actions and part data in
 // other forms than declared: timer and move actions of a step, an action's place in the text, the
 // program an editor shows, the display line of a time column and of a switch zone, the labels of the
 // part sheet.

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): what the print helper builds its print editors and sheets with and that stands
+// What the print helper builds its print editors and sheets with and that stands
 // nowhere: the print editor server, the machine position overlays of the tool graphic, the inspection
 // sheet section, the colours of marked lines, and the helper methods named in other forms.
 using System;

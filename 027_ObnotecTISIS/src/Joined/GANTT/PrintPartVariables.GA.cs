@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the names under which the print helper's part variable sheet reads a part
+// The names under which the print helper's part variable sheet reads a part
 // variable, its allowed values and the machine's turret orientation.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the support catalog print's text and name helpers (Obnotec.TISIS.Supports,
+// The support catalog print's text and name helpers (Obnotec.TISIS.Supports,
 // Obnotec.TISIS.SupportLibrary) that stand nowhere.
 using Obnotec.DNCLib.ArticleCatalog.Data;
 using Obnotec.TISIS.Localization;

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the text readers, message box and helper names the print helper and the print
+// The text readers, message box and helper names the print helper and the print
 // dialogs call that stand nowhere: texts by key from LocalizationManager (048), as COMMON's readers do.
 using System;
 using System.Windows;

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the picture of the tool positioner the print helper puts on its diagram page
+// The picture of the tool positioner the print helper puts on its diagram page
 // (CreateImageBlock): the document's tool systems drawn side by side, as the tool sheet draws them
 // one by one, encoded as PNG.
 using System.IO;

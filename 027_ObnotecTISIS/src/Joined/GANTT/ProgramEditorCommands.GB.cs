@@ -1,4 +1,4 @@
-// GANTT (GB, round 7): the editor's program commands the gantt inserts (ProgramEditor.Commands):
+// The editor's program commands the gantt inserts (ProgramEditor.Commands):
 // their texts are hidden, so each command's text is a throwing stand-in.
 using System;
 using ISOTextEditor;

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): what the program succession checker (Singletons/ProgramSuccessionChecker) calls
+// What the program succession checker (Singletons/ProgramSuccessionChecker) calls
 // and that stands nowhere: the analysis entry points of the PTO document analyzer under the checker's
 // names, the stored interpretation states, the comparison of two states, the message dialog, resource
 // texts and event log of the checker, the part's document feature cache.

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the spindle and axis model the resource graph's point builders read
+// The spindle and axis model the resource graph's point builders read
 // (ResourceGraphTools), written from those callers over the analyzer's data: spindle mode functions,
 // spindle synchronization ratio, maximal feedrates, axis observations of a movement, the analyzer
 // output's channels and the program's action layouts.

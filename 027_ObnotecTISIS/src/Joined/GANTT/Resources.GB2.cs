@@ -1,4 +1,4 @@
-// GANTT (GB2, round 8): the string resources (Properties.Resources, a resx designer class whose .resx is
+// The string resources (Properties.Resources, a resx designer class whose .resx is
 // not in the sources) the gantt's operation popup names a library element's tags by. The texts are not
 // available in this build: every reader throws.
 using System;

@@ -1,4 +1,4 @@
-// GANTT (round 10): the succession graph's restyle of a node whose program stands alone, the graph's
+// The succession graph's restyle of a node whose program stands alone, the graph's
 // refresh after a program is restored, the document's update of its succession links and of the
 // programs no link reaches, and the graph's program test of its delegate cache.
 using System.Collections.Generic;

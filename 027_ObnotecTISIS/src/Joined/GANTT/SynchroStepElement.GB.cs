@@ -1,4 +1,4 @@
-// GANTT (GB, round 7): the names the synchronized step element moves operations by: the channel's
+// The names the synchronized step element moves operations by: the channel's
 // undo history, the undo step of a text change, the zones' mode and the editor's zone updates.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// GANTT (GB, round 7): the converter the gantt control's current-time text is bound through.
+// The converter the gantt control's current-time text is bound through.
 using System;
 using System.Globalization;
 using System.Windows;

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): what the print helper's tool sheet sets and calls on a tool system view it draws
+// What the print helper's tool sheet sets and calls on a tool system view it draws
 // into a bitmap: the machine settings, the catalog shown, the update and the measure pass.
 using System.Windows;
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// SHELLB (round 10): the advanced settings open two debug viewers from the main view model:
+// The advanced settings open two debug viewers from the main view model:
 // the preventive maintenance of the monitored machine (its operations in the maintenance state
 // view of 095) and the extended options (each option with whether it is activated, OptionManager).
 using System;

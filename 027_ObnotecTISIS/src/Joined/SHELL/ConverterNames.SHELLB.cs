@@ -1,4 +1,4 @@
-// SHELLB (round 10): what the converters of the shell read and nothing in the program gives:
+// What the converters of the shell read and nothing in the program gives:
 // whether a tool is shown in its single-usage template (HelperCommon.AllowSingleUsage) and the two
 // fields of an operation that its localized title is built from (ongtpSP / ongttSP, names whose
 // meaning is hidden). They stay throwing stand-ins.

@@ -1,4 +1,4 @@
-// SHELLB (round 10): the edit instance the program list builds a PTO part file from
+// The edit instance the program list builds a PTO part file from
 // (new PartFile(CreateEditPTO.Instance, name)): a new PTO part holds one program of that name,
 // which the user then edits (nothing is parsed).
 using Obnotec.DNCLib.Part.Data;

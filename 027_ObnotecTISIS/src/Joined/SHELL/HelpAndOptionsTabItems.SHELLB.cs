@@ -1,4 +1,4 @@
-// SHELLB (round 10): what the help and options ribbon tabs call beside the declared members.
+// What the help and options ribbon tabs call beside the declared members.
 // - SEMHelper.ShowDialog(): the dialog behind the help tab's "TISISHelp" button (true: the program
 //   restarts). Nothing in the program says what it shows or installs: a throwing stand-in.
 // - The class mappings of the machine controller (MainViewModel.MachineController.ClassMappings:

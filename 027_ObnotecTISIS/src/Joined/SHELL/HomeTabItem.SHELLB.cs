@@ -1,4 +1,4 @@
-// SHELLB (round 10): what the home ribbon's program retrieval calls: the device of the main window
+// What the home ribbon's program retrieval calls: the device of the main window
 // (the controller of the main view model's NC controller service), the check that a device is there
 // (DncHelper.TryGetDncDevice), the path of a program channel on the CNC, the check of an NC
 // program file name, and the library rights check (TISIS.UserRights.UserRights, which inside the

@@ -1,4 +1,4 @@
-// Round 10 (SHELLA): the PTO parts of the program opening (MainViewModel.OpenPTOProgram, OpenProgram): the
+// The PTO parts of the program opening (MainViewModel.OpenPTOProgram, OpenProgram): the
 // document's machine as a PTO machine (MachinePTOBase: the document's machine when it is one), its tool
 // catalogs added to the document's tool magazine (the part file's tool catalogs), its connector parts, and
 // the check of a PTO program against the machine's program manager (process sheets). What the machine's

@@ -1,4 +1,4 @@
-// Round 10 (SHELLA): the TTFTX import of the main view model (MainViewModel.OpenTTFTX): the open PTO document
+// The TTFTX import of the main view model (MainViewModel.OpenTTFTX): the open PTO document
 // of the file's part (its part number), else a document made from the template the new-part window gives;
 // the document is opened (or joins the open documents) and the file is imported into it (Load =
 // PTODocument.ImportTTFTX) as one update of its part's programs (PTO.Data = the part file's data).

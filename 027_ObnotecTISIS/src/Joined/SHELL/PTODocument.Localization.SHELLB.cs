@@ -1,4 +1,4 @@
-// SHELLB (round 10): the PTO document's save error reads its message as
+// The PTO document's save error reads its message as
 // Localization.GetData().FormatString(default text, LK key): the text of the key in the program's
 // localization (Local), else the default text the caller gives. The keys are the DNCLib message
 // keys (Obnotec.DNCLib.Localization.LK); MESSAGE_ERROR_SAVE_PROGRAM_TRY_AGAIN_IN_SAVE_MENU is

@@ -1,4 +1,4 @@
-// SHELLB (round 10): what the part info ribbon tab calls.
+// What the part info ribbon tab calls.
 // - The document's active view (the active view of its main view model), taken as the view the
 //   button is meant for (ConvertTo<T>: a cast, which fails when another view is active).
 // - Views.PartInfoView.PartInfoView: the part info view as the tab names it; the main view model

@@ -1,4 +1,4 @@
-// SHELLB (round 10): what the tool article list converter (ListViewItemEnabledConverter) reads of a
+// What the tool article list converter (ListViewItemEnabledConverter) reads of a
 // program document to check an article: the program's tool type, tool catalog number, numeration
 // mode and catalog number. Nothing in the program gives these values: throwing stand-ins.
 using System;

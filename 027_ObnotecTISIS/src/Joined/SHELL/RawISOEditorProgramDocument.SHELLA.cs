@@ -1,4 +1,4 @@
-// Round 10 (SHELLA): the main view model takes a raw ISO editor document where it holds a program document
+// The main view model takes a raw ISO editor document where it holds a program document
 // (MainViewModel.CreateDocumentFromTemplate: machine type TEST_MACHINE_OBNOTEC_ONLINE gives a raw ISO editor,
 // the other machine types a program document): a raw ISO editor document converts to a program document that
 // hands every file operation to the raw document.

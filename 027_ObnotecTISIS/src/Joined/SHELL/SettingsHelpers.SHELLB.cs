@@ -1,4 +1,4 @@
-// SHELLB (round 10): the pilot settings take the default of SynchronizeCursors from
+// The pilot settings take the default of SynchronizeCursors from
 // ProcessorHelper.Instance.Database: false, as the settings' ResetDefault sets it.
 using System;
 

@@ -1,4 +1,4 @@
-// SHELLB (round 10): the succession ribbon tab arranges the drawing of the succession view
+// The succession ribbon tab arranges the drawing of the succession view
 // (SuccessionMainView.DrawingViewModel.Arrange): the drawing is the view's succession graph
 // control, whose arrangement is its RefreshDiagram (resize to the items, route the links, arrange).
 using Obnotec.TISIS.Controls.SuccessionEditor;

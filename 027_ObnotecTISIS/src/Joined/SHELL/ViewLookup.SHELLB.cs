@@ -1,4 +1,4 @@
-// SHELLB (round 10): the ribbon tabs reach the control of a given type that hosts a view
+// The ribbon tabs reach the control of a given type that hosts a view
 // (ToolsMainView.This<ToolsTabItem>()): the first ancestor of that type in the visual or logical
 // tree, else the first such control in the view's window.
 using System.Windows;

@@ -1,4 +1,4 @@
-// EDIT (issue 28): the edition view looks a sub-view of a given kind up among the document
+// The edition view looks a sub-view of a given kind up among the document
 // view's sub-views under this name.
 using System.Collections.Generic;
 

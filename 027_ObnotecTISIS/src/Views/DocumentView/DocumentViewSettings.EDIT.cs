@@ -1,4 +1,4 @@
-// EDIT (round 6): the document view's tab colour follows its selection, and its commands check the
+// The document view's tab colour follows its selection, and its commands check the
 // application options (RightManager) before they run. Nothing here grants more.
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,4 @@
-// EDIT (issue 28): the application services the document window commands call under the name
+// The application services the document window commands call under the name
 // Program (user rights, features logger, computer and application name); nested so the name
 // does not hide the part-data Program type elsewhere in the namespace.
 using System;

@@ -1,4 +1,4 @@
-// EDIT (round 4): the document views hand their window commands the document under these names.
+// The document views hand their window commands the document under these names.
 using Obnotec.TISIS.Document;
 
 namespace Obnotec.TISIS.Views.DocumentView.SubProgramEditor

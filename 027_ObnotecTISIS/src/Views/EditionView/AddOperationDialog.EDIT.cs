@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view's operation creation: the dialog that asks which kind of
+// The edition view's operation creation: the dialog that asks which kind of
 // operation to add, and the gantt editor that adds the machine step (the G920 configuration line)
 // to the channel being worked in.
 using System.Windows;

@@ -1,4 +1,4 @@
-// EDIT (issue 28): the short names the edition view uses when it builds and reads insertion
+// The short names the edition view uses when it builds and reads insertion
 // requests, joined to the request's members.
 using ICSharpCode.AvalonEdit.Document;
 using Obnotec.TISIS.CAM.Bridge.Result;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view answers the editor's requests for a new complex operation and
+// The edition view answers the editor's requests for a new complex operation and
 // for editing one (the zone that holds it), which the constructor subscribes.
 using System;
 using ISOTextEditor.Data;

@@ -1,4 +1,4 @@
-// EDIT (issue 28): the edition menu bar runs its editing commands on the view's active ISO
+// The edition menu bar runs its editing commands on the view's active ISO
 // editor under this name; joined to the view's program editor.
 using ISOTextEditor;
 

@@ -1,4 +1,4 @@
-// EDIT (issue 28, third shift): the context the CAM export/import of the edition view reads under
+// The context the CAM export/import of the edition view reads under
 // the names MainEditionViewContext, CAMEditorPanel and EditionControl: the view's open program
 // editors and the screen texts.
 using System;

@@ -1,4 +1,4 @@
-// EDIT (issue 28): the gantt context of the edition view: the document view that holds this view,
+// The gantt context of the edition view: the document view that holds this view,
 // and the sync that brings the sub-view a command group belongs to to the front.
 using System.Linq;
 

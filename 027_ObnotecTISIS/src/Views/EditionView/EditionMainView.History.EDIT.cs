@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view's redo shortcut reads the command history of the view's program editor
+// The edition view's redo shortcut reads the command history of the view's program editor
 // and redoes through the document.
 using System.Linq;
 using Obnotec.TISIS.Document;

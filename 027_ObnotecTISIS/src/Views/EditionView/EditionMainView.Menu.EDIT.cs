@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition menu bar calls the view's find dialog, 2D plot and error plot
+// The edition menu bar calls the view's find dialog, 2D plot and error plot
 // under these names.
 using System.Linq;
 using System.Windows;

@@ -1,4 +1,4 @@
-// EDIT (round 6): members the edition view's parts call on the view itself (view reset,
+// Members the edition view's parts call on the view itself (view reset,
 // command bindings, search, bottom pane and error row heights, current editor, gantt reload),
 // written from their calls.
 using System.Collections.ObjectModel;

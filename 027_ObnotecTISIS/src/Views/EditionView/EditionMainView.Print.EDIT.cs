@@ -1,4 +1,4 @@
-// EDIT (issue 28): how the edition view prints the tool data of inserted operations: with tool
+// How the edition view prints the tool data of inserted operations: with tool
 // indices (PrintedToolsIndex) and level indices (PrintedLevelIndex) or with plain numbers, and the
 // two-way choice helpers the formatting uses.
 using System;

@@ -1,4 +1,4 @@
-// EDIT (round 4): view states the edition view's keyboard shortcuts toggle.
+// View states the edition view's keyboard shortcuts toggle.
 namespace Obnotec.TISIS.Views.EditionView
 {
     public partial class EditionMainView

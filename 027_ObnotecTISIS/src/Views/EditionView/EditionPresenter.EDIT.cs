@@ -1,4 +1,4 @@
-// EDIT (round 6): the presenter of the edition view: the text formatting of its tool tips, the
+// The presenter of the edition view: the text formatting of its tool tips, the
 // analysis of the document when it changed, the caret line text and the current channel editor.
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,4 @@
-// EDIT (round 4): the edition views hand their menu bars the view, document and main view model
+// The edition views hand their menu bars the view, document and main view model
 // under these names.
 using Obnotec.TISIS.Document;
 

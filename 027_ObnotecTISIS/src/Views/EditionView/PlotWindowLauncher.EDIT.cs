@@ -1,4 +1,4 @@
-// EDIT (round 6): the edition view's 2D plot shows the lines of a channel editor in the ISO plot
+// The edition view's 2D plot shows the lines of a channel editor in the ISO plot
 // window (ZX plane, the lathe's working plane), with the edition's text editor settings.
 using System.Windows;
 using ISOTextEditor;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the kinds of sub-views of a document view the edition view synchronizes after
+// The kinds of sub-views of a document view the edition view synchronizes after
 // an undo or redo (tools, part information, part properties, part variables).
 namespace Obnotec.TISIS.Views.EditionView
 {

@@ -1,4 +1,4 @@
-// EDIT (round 4): the part-info view hands the page its document and the part's comments.
+// The part-info view hands the page its document and the part's comments.
 using Obnotec.TISIS.Document;
 
 namespace Obnotec.TISIS.Views.PartInfoView

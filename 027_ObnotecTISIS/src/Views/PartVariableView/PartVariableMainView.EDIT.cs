@@ -1,4 +1,4 @@
-// EDIT (round 4): the DNC page the view adds for a PTO document.
+// The DNC page the view adds for a PTO document.
 using System.Collections.ObjectModel;
 using System.Linq;
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// EDIT (issue 28): the raw-ISO menu bar and find/replace dialog call the editor view's search
+// The raw-ISO menu bar and find/replace dialog call the editor view's search
 // and normalize commands under these names; joined to the view's own methods.
 using System.Windows;
 

@@ -1,4 +1,4 @@
-// EDIT (round 4): the IView members the SDF view lacked, as the other document views give them.
+// The IView members the SDF view lacked, as the other document views give them.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;

@@ -1,4 +1,4 @@
-// EDIT (issue 28): the sub-program menu bar and find/replace dialog call the editor view's
+// The sub-program menu bar and find/replace dialog call the editor view's
 // search, comment and normalize commands under these names; joined to the view's own methods.
 namespace Obnotec.TISIS.Views.SubProgramEditorView
 {

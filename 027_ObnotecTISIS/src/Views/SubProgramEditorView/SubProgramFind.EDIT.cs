@@ -1,4 +1,4 @@
-// EDIT (round 4): the find-and-replace dialog of the sub-program editor, opened from the menu bar
+// The find-and-replace dialog of the sub-program editor, opened from the menu bar
 // and closed by the view.
 using System.Windows;
 

@@ -1,4 +1,4 @@
-// M27 GANTT (issue 28): the tree names the main program's article catalog print reads: each level's
+// The tree names the main program's article catalog print reads: each level's
 // children (generic article -> physical articles -> positions -> tools).
 using Obnotec.TISIS.CommandManager;
 

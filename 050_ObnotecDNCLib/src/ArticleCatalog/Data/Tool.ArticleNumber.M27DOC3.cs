@@ -1,4 +1,4 @@
-// M27 DOC3 (round 8): the article catalog document (027 SearchToolsPosition) links a tool of a case
+// The article catalog document (027 SearchToolsPosition) links a tool of a case
 // position to the support package tool with the same article number: the tool's article.
 using System;
 

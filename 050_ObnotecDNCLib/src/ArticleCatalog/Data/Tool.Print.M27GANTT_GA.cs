@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): what the main program's support catalog print shows for a tool of a position:
+// What the main program's support catalog print shows for a tool of a position:
 // its article, description and the state of the physical tool (cooling, presetting, adjustment).
 using System;
 

@@ -1,4 +1,4 @@
-// M27 DOC3 (D23, issue 27): the article catalog document (027 ArticleCatalogDocument) asks whether a
+// The article catalog document (027 ArticleCatalogDocument) asks whether a
 // reloaded catalog has package errors and re-initialises the articles' lengths when it turns a
 // transport tray file into machining tooling. Nothing in the tree gives the rule for either (which
 // package errors count, which length the articles get): both stay throwing stand-ins.

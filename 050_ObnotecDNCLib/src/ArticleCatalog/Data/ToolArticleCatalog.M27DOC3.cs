@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the article catalog document calls the catalog's history HistoryHandler
+// The article catalog document calls the catalog's history HistoryHandler
 // (the catalog's command manager) and its machine type Type (Informations.MachineType).
 namespace Obnotec.DNCLib.ArticleCatalog.Data
 {

@@ -1,4 +1,4 @@
-// M27 DOC1 (issue 27): the values the main program's program document gives a corrector it memorizes
+// The values the main program's program document gives a corrector it memorizes
 // from the analysis (ProgramDocumentBase.MemorizeCorrectorNumber): the corrector's value and its two
 // priority marks. Kept in memory only, like the other added values.
 using System;

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the name under which the main program's print helper reads a category's text.
+// The name under which the main program's print helper reads a category's text.
 using System;
 
 namespace Obnotec.DNCLib.Part.Data

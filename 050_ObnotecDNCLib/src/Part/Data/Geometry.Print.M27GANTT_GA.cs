@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the geometry values the main program's tool sheet prints besides X, Y and Z:
+// The geometry values the main program's tool sheet prints besides X, Y and Z:
 // the angle and the C position of the geometry, and whether it moves with the tool.
 using System;
 

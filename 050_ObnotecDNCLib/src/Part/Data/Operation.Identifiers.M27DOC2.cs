@@ -1,6 +1,6 @@
 namespace Obnotec.DNCLib.Part.Data
 {
-    // M27 DOC2 (round 8): the main program's document analyzer gives an operation the machine actions
+    // The main program's document analyzer gives an operation the machine actions
     // whose (truncated) block identifier lies between the operation's first and last block.
     public partial class Operation
     {

@@ -2,7 +2,7 @@ using System;
 
 namespace Obnotec.DNCLib.Part.Data
 {
-    // M27 DOC2 (issue 28): the main program's document analyzers read and set an operation's
+    // The main program's document analyzers read and set an operation's
     // error flag, start, duration and name under these names.
     public partial class Operation
     {

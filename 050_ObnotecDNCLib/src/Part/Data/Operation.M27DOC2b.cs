@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 
 namespace Obnotec.DNCLib.Part.Data
 {
-    // M27 DOC2 (issue 28, round 6): the main program's document analyzers read and set an
+    // The main program's document analyzers read and set an
     // operation's kind, tools, estimate, remaining time and order under these names.
     public partial class Operation
     {

@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's plot window shows an operation from its first to its
+// The main program's plot window shows an operation from its first to its
 // last block line; the lines are those of the operation's offsets in its channel's text.
 namespace Obnotec.DNCLib.Part.Data
 {

@@ -3,7 +3,7 @@ using System;
 namespace Obnotec.DNCLib.Part.Data
 {
     /// <summary>
-    /// M27 GANTT (GB, round 7): what the main program's gantt (027 OperationElement) reads of where
+    /// What the main program's gantt (027 OperationElement) reads of where
     /// an operation comes from (the ready element and part it was made from, the file it refers to)
     /// and whether its tooltip shows it.
     /// </summary>

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): what the main program's print helper reads and writes on an operation: the time
+// What the main program's print helper reads and writes on an operation: the time
 // its synchronized step runs over, whether it is the main operation or skipped, its creation and
 // modification dates.
 using System;

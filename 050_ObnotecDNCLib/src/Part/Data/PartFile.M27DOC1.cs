@@ -1,4 +1,4 @@
-// M27 DOC1 (issue 27): the force-modified mark the main program's program document keeps on a part file.
+// The force-modified mark the main program's program document keeps on a part file.
 using System;
 
 namespace Obnotec.DNCLib.Part.Data

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the work program document names the machine model of every part file it
+// The work program document names the machine model of every part file it
 // builds; the machine type itself is recorded in the part informations.
 using System.Xml.Serialization;
 

@@ -1,4 +1,4 @@
-// M27 SHELLB (issue 27, round 10): the main program's program list builds a part file for a PTO
+// The main program's program list builds a part file for a PTO
 // program from an edit instance instead of parsing it (new PartFile(CreateEditPTO.Instance, name)):
 // the new part file is handed to the builder with the program name. The part info tab's fill-variables
 // button asks for a part with machine part variables (MachinePtoPtoMachinePartVariable): the part file,

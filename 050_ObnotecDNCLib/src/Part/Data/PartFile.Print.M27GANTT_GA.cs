@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the part fields the main program's print copy carries over from the source part
+// The part fields the main program's print copy carries over from the source part
 // (XML file, program list, templates and their kind/version).
 using System.Collections.ObjectModel;
 

@@ -1,4 +1,4 @@
-// M27 DOC2B (round 10): the tools the part's programs use, as the main program's document analyzer
+// The tools the part's programs use, as the main program's document analyzer
 // records them after an ISO analysis (PartFile.ToolsUsage.BeginUpdate, the document's AddUsedTools for
 // each interpretation, then EndUpdate). Kept in memory only.
 using System;

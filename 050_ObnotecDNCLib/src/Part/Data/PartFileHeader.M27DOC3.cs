@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the author a new PTO document writes into its file header.
+// The author a new PTO document writes into its file header.
 namespace Obnotec.DNCLib.Part.Data
 {
     public partial class PartFileHeader

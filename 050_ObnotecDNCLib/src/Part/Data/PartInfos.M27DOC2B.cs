@@ -1,4 +1,4 @@
-// M27 DOC2B (round 10): the part variables as the main program's document analyzer reads them from the
+// The part variables as the main program's document analyzer reads them from the
 // part information (Document.PartFile.PartsInfo.Variables): the variables of the part files the
 // information lists (Files).
 using System.Collections.Generic;

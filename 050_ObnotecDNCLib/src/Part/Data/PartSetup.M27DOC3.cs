@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the parts of a PTO part file its save path copies into the written file:
+// The parts of a PTO part file its save path copies into the written file:
 // the setup (the file it was saved to and who configured it), the drawings (the starting-position
 // drawing and the others), the tools of the part and its attached files.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// M27 DOC1B (issue 27): the macros of a part template and of a part's information, which the PTO
+// The macros of a part template and of a part's information, which the PTO
 // document compares when it creates a part from a template (PTODocument.CreateFromTemplate:
 // _Template.Macros != lPtoFile.PartInfos.Macros). No file layout names them: they are not written
 // to the part file.

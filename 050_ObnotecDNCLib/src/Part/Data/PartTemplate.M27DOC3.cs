@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the PTO document reads a template's language (an EnumLanguage value) under
+// The PTO document reads a template's language (an EnumLanguage value) under
 // this name; joined to the template's language id.
 namespace Obnotec.DNCLib.Part.Data
 {

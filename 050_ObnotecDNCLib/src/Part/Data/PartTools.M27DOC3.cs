@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the names the corrector slot assignment (PTODocument) walks the tool tree
+// The names the corrector slot assignment (PTODocument) walks the tool tree
 // by: catalog pocket (the catalog's path), article installation (the article's position),
 // article tools, tool geometries, geometry correctors.
 using System.Xml.Serialization;

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the flags the PTO template merge (PTOTemplateManager) keeps on a part
+// The flags the PTO template merge (PTOTemplateManager) keeps on a part
 // variable: whether the user may change its value, and whether it comes from the template.
 namespace Obnotec.DNCLib.Part.Data
 {

@@ -1,4 +1,4 @@
-// M27 EDIT (issue 28): names the main program's part-variable controls and validation rules
+// Names the main program's part-variable controls and validation rules
 // call on a part variable, joined to the members that hold them.
 using System.Xml.Serialization;
 

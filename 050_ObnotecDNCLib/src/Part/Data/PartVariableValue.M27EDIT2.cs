@@ -1,4 +1,4 @@
-// M27 EDIT (round 4): names the main program's part-variable dialogs and constant pages call on
+// Names the main program's part-variable dialogs and constant pages call on
 // a part variable: the text codes of its description and comment, its value, its number and the
 // variable a restored entry is linked to.
 using System.Xml.Serialization;

@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's machine-constant control restores a variable as a copy
+// The main program's machine-constant control restores a variable as a copy
 // of the task-level one under another index.
 namespace Obnotec.DNCLib.Part.Data
 {

@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): a variable with several values (one per sub-index) is validated value by
+// A variable with several values (one per sub-index) is validated value by
 // value in the main program.
 using System.Xml.Serialization;
 

@@ -1,6 +1,6 @@
 namespace Obnotec.DNCLib.Part.Data
 {
-    // M27 EDIT (round 7, EMA): the main program's part-variable dialogs and converters read a
+    // The main program's part-variable dialogs and converters read a
     // variable's input state (State: compared between the dialog's copy and the document's entry)
     // and the state of its value (ValueState), kept with the variable.
     public partial class PartVariableValue

@@ -1,4 +1,4 @@
-// M27 DOC1 (issue 27): the refresh the main program's PTO document asks of a program after its
+// The refresh the main program's PTO document asks of a program after its
 // channels were reloaded from the template (ProgramDocumentBase.PTO.fs.cs: _Program.Refresh(true)).
 namespace Obnotec.DNCLib.Part.Data
 {

@@ -1,4 +1,4 @@
-// M27 DOC2B (round 10): the settings of a program that the main program's document analyzer
+// The settings of a program that the main program's document analyzer
 // (027 PTODocumentAnalyzer.CreateISOAnalyser) hands to the ISO analyzer's program definition:
 // its cycle limitations, its counters and its rigid tapping multipliers. The program keeps them
 // in memory (not in the PTO file); no reader in the sources fills them, so they start empty.

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the CAM project document names the program after the file it is saved to
+// The CAM project document names the program after the file it is saved to
 // (its key file name) when the program has none yet.
 using System.Xml.Serialization;
 

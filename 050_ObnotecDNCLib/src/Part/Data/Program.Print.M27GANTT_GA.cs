@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the name under which the print helper matches a program with its print copy.
+// The name under which the print helper matches a program with its print copy.
 namespace Obnotec.DNCLib.Part.Data
 {
     public partial class Program

@@ -1,6 +1,6 @@
 namespace Obnotec.DNCLib.Part.Data
 {
-    // M27 DOC2 (round 8): the main program's error list (027 AdvancedProgramingErrorControl) selects
+    // The main program's error list (027 AdvancedProgramingErrorControl) selects
     // the faulty line only in a program that has a channel at the error program's level: its path.
     public partial class ProgramChannel
     {

@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the description of a program line under which the succession checker groups the
+// The description of a program line under which the succession checker groups the
 // analyzer's exceptions of one line.
 using System;
 

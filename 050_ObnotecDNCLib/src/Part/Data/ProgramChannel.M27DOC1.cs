@@ -1,4 +1,4 @@
-// M27 DOC1: the channel is in use (not NotUsedChannel) under the name the program document watches.
+// The channel is in use (not NotUsedChannel) under the name the program document watches.
 using System.Xml.Serialization;
 
 namespace Obnotec.DNCLib.Part.Data

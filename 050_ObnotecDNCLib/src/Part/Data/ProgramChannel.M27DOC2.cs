@@ -2,7 +2,7 @@ using System;
 
 namespace Obnotec.DNCLib.Part.Data
 {
-    // M27 DOC2 (issue 28): the main program's time caches skip channels without text by their
+    // The main program's time caches skip channels without text by their
     // line count.
     public partial class ProgramChannel
     {

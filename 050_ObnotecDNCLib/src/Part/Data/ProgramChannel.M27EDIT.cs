@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's edition view heads a channel's tool tip with the name of
+// The main program's edition view heads a channel's tool tip with the name of
 // the channel's program, and tells the channels of a regenerated output apart by their number.
 namespace Obnotec.DNCLib.Part.Data
 {

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the names under which the PTO document's TTFTX import (027
+// The names under which the PTO document's TTFTX import (027
 // PTODocumentTTFTXUtils) reads and writes the part model: a program's index (its number), a
 // channel's index (its path), a variable's number, code and group, an article's catalog B code,
 // its geometries (its tools) and materials, a tool's catalog T code and orientation position,

@@ -1,4 +1,4 @@
-// M27 DOC1 (issue 27): tool number edition state the main program's document tool manager reads
+// Tool number edition state the main program's document tool manager reads
 // and writes on a tool.
 namespace Obnotec.DNCLib.Part.Data
 {

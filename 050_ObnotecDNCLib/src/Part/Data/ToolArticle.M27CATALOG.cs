@@ -1,4 +1,4 @@
-// M27 CATALOG (round 7): the tools view creates a new article with its description and the part whose
+// The tools view creates a new article with its description and the part whose
 // history records its changes (new ToolArticle(name, part)).
 namespace Obnotec.DNCLib.Part.Data
 {

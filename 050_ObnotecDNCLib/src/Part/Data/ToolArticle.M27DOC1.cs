@@ -1,4 +1,4 @@
-// M27 DOC1 (issue 27): article state the main program's document tool manager reads and writes.
+// Article state the main program's document tool manager reads and writes.
 namespace Obnotec.DNCLib.Part.Data
 {
     public partial class ToolArticle

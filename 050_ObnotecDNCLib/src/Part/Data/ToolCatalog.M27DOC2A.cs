@@ -1,4 +1,4 @@
-// M27 DOC2A (round 10): the main program's critical path (027 DocumentAnalyzer.6) finds the catalog
+// The main program's critical path (027 DocumentAnalyzer.6) finds the catalog
 // of an editor's channel by the channel number.
 using System.Xml.Serialization;
 

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the short names the documents read tool numbers by: an article's number
+// The short names the documents read tool numbers by: an article's number
 // (Num / ArtNum; ArticleNumber is left to the extensions of 067 and 027, which read it differently), a catalog's number (Num: its path), a tool's number (Num) and
 // the number of the article a tool belongs to (ArticleNumber).
 using System.Xml.Serialization;

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the names the work program document reads and writes its TIWX container
+// The names the work program document reads and writes its TIWX container
 // by: Content (the program text, TipContent), OpenFromFile / SaveToFile (TIWXParser /
 // TIWXWriter) and ToJSON (the container's serialized text, as TIWXWriter writes it, so a copy
 // reads back with the same parser).

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the names the part import (PTODocumentTTFTXUtils) reads from a TTFTX file.
+// The names the part import (PTODocumentTTFTXUtils) reads from a TTFTX file.
 // Names that stand for an element the file already has forward to it; the others are new
 // elements/attributes of the file.
 using System.Xml.Serialization;

@@ -1,4 +1,4 @@
-// M27 EDIT: the main program's new-part window picks a template from the machine a
+// The main program's new-part window picks a template from the machine a
 // TTFTX file was written for (its family id and name).
 using System.Xml.Serialization;
 

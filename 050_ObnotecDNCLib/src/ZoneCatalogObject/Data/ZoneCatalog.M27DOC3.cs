@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): what the zone catalog document reads on its catalog: the file it was read
+// What the zone catalog document reads on its catalog: the file it was read
 // from (path and name), its machine type, and the graph whose modified time marks the document
 // changed.
 using System;

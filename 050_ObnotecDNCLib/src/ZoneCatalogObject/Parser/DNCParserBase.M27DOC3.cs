@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): how the zone catalog document opens a file: the parser for the file's
+// How the zone catalog document opens a file: the parser for the file's
 // machine type (null: none), then the catalog read from it, which keeps its path and name.
 using System.IO;
 using Obnotec.DNCLib.ZoneCatalogObject.Data;

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the zone catalog document (027) writes a zone catalog back as text and copies
+// The zone catalog document (027) writes a zone catalog back as text and copies
 // it to another file. The machine-specific zone writers stand nowhere (their base is missing and
 // they are left out), so the text is the inverse of what DNCParserBase reads: the Machine line, the
 // U0..U4 header infos and one "Zone Init= Old= XOff= YOff= Angle= /* comment */" line per zone, in

@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.Common.Model
         MultiSwiss,
         ISOStandard,
         DECO,
-        // Machine family an EvoDECO ISO machine plug-in names (group B).
+        // Machine family an EvoDECO ISO machine plug-in names.
         SW,
         // Family as the Swiss DT13 S machine (plug-in 031) names it.
         Swiss,

@@ -1,4 +1,4 @@
-// EDIT (round 4): the DNC page of the part-variable view of a PTO document. It shows the
+// The DNC page of the part-variable view of a PTO document. It shows the
 // document's succession view and passes on its requests to edit a program.
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,4 @@
-// EDIT (round 6): the record the user-constant control shows (its content): the grid where a new
+// The record the user-constant control shows (its content): the grid where a new
 // variable is typed and the deletion of a variable from the control's list.
 using System.Windows.Controls;
 using Obnotec.DNCLib.Part.Data;

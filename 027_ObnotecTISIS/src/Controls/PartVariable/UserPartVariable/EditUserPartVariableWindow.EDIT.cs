@@ -1,4 +1,4 @@
-// EDIT (round 5): the close the window's OK and Cancel buttons call.
+// The close the window's OK and Cancel buttons call.
 namespace Obnotec.TISIS.Controls.PartVariable.UserPartVariable
 {
     public partial class EditUserPartVariableWindow

@@ -1,4 +1,4 @@
-// EDIT (round 4): the selection handler IsSelected calls.
+// The selection handler IsSelected calls.
 namespace Obnotec.TISIS.Views.DocumentView.Article
 {
     public partial class CatalogDocumentView

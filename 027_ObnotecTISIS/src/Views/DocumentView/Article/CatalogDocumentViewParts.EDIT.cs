@@ -1,4 +1,4 @@
-// EDIT (round 6): the window commands and flyouts the catalog document view puts in the main
+// The window commands and flyouts the catalog document view puts in the main
 // window: the catalog view's window commands, and a flyout container of its own.
 namespace Obnotec.TISIS.Views.DocumentView.Article
 {

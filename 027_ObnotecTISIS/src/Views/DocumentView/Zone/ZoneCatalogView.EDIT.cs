@@ -1,4 +1,4 @@
-// EDIT (round 4): the close and selection handlers the view's shortcuts and IsSelected call.
+// The close and selection handlers the view's shortcuts and IsSelected call.
 namespace Obnotec.TISIS.Views.DocumentView.Zone
 {
     public partial class ZoneCatalogView

@@ -1,4 +1,4 @@
-// EDIT (round 4): the zone catalog view hands its window commands the main view model and the
+// The zone catalog view hands its window commands the main view model and the
 // document through these calls.
 using Obnotec.TISIS.Document;
 

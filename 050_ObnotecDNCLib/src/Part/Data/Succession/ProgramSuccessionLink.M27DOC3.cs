@@ -1,7 +1,7 @@
 namespace Obnotec.DNCLib.Part.Data.Succession
 {
     /// <summary>
-    /// M27 DOC3 (issue 27): the names the PTO template manager compares links by: the kind of link
+    /// The names the PTO template manager compares links by: the kind of link
     /// (its succession event) and its order (its priority).
     /// </summary>
     public partial class ProgramSuccessionLink

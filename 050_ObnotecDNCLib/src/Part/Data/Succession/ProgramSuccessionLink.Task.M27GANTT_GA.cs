@@ -1,4 +1,4 @@
-// GANTT (GA, round 7): the task of a succession link, as the main program's succession checker reads it
+// The task of a succession link, as the main program's succession checker reads it
 // (a link of the main task or of a subprogram task).
 namespace Obnotec.DNCLib.Part.Data.Succession
 {

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the names under which the PTO document restores the positions of the
+// The names under which the PTO document restores the positions of the
 // succession graph from the stored ones: a node's program (by number), position and centre, the
 // graph's optimal node (its start node), a link's pivots (start and end points) and control points,
 // and the test that two links join the same programs on the same event.

@@ -1,4 +1,4 @@
-// M27 DOC3 (issue 27): the names the work program document loads a program by: from generated
+// The names the work program document loads a program by: from generated
 // text (LoadFromString), from the content of a TIWX container (LoadFromFile) and from an ISO
 // file on disk (LoadFromTimFile).
 using Obnotec.DNCLib.Part.Data;

@@ -1,4 +1,4 @@
-// M27 EDIT (round 6): the main program's reception window makes the ISO parser of a file under
+// The main program's reception window makes the ISO parser of a file under
 // this name (the factory's choice for the file).
 namespace Obnotec.DNCLib.Part.ISO.Parser
 {

@@ -1,4 +1,4 @@
-// EDIT (round 7, EMA): the undo step the edition view appends after writing the CAM output into the
+// The undo step the edition view appends after writing the CAM output into the
 // programs: the project's serialized objects now stand in the output file, so the project works on
 // the output path; undo goes back to the project's former file (CAMProjectCommand's switch of the
 // .syp file, from the project's name to the output path).

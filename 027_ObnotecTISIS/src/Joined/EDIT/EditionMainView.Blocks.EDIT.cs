@@ -1,4 +1,4 @@
-// EDIT (round 10): what the edition view still names on its editors, zones and documents:
+// What the edition view still names on its editors, zones and documents:
 // - the zone kinds a zone group is searched by (TextZoneTypeConstants: hidden names, throwing),
 //   a zone found by that name, whether it is selected and the (name, text) pair it holds, and
 //   the generic commands of an editor those pairs are written to;

@@ -1,4 +1,4 @@
-// EM2 (round 8): the variable id from which the input dialog's part variables are optional ones
+// The variable id from which the input dialog's part variables are optional ones
 // (their texts are not translated). Its value is not in the source: a throwing stand-in.
 using System;
 

@@ -1,4 +1,4 @@
-// ASSIST (round 7, EMA): the assistant factory the assistant window (ISOAssistantData.AssistantFactory)
+// The assistant factory the assistant window (ISOAssistantData.AssistantFactory)
 // and the document's assistant refresh (new ISOAssistantEngine2(grammar)) create ISO assistants with.
 // An assistant class is named after the function it edits: the function class "G903_BASE_ToolIndexing"
 // is edited by "G903_ToolIndexingAssistant", "G935_PP_WaveTurning" by "G935_WaveTurningAssistant";

@@ -1,4 +1,4 @@
-// Round 4: more of the names the assistants give the parameter's state. A true/false parameter (check box)
+// More of the names the assistants give the parameter's state. A true/false parameter (check box)
 // holds its state in IsChecked; the choices are AllowedValues; the address is Key.
 using System.Collections.Generic;
 

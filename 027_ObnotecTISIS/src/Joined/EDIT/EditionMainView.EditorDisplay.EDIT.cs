@@ -1,4 +1,4 @@
-// EM2 (round 8): what the edition view names around its editors, the Mastercam output and the
+// What the edition view names around its editors, the Mastercam output and the
 // document's analysis: a Mastercam channel's name (its number as text) and the editor's display
 // (its default channel name: its channel number as text) to match them; the editor's display
 // parameters (view state the view sets from the XYCoordinate user setting); the document's ISO

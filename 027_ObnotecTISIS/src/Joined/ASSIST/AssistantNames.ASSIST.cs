@@ -1,4 +1,4 @@
-// ASSIST (round 7, EMA): names the assistants read that stand nowhere else:
+// Names the assistants read that stand nowhere else:
 // - FunctionParameter == "text": a parameter of the function compared with a parameter name;
 // - the loader whose Code G974 shows its argument by (hidden: throws);
 // - the machine configuration's Mode3 flags the initial cutting assistant presets from (hidden: throws);

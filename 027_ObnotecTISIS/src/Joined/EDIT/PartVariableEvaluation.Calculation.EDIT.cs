@@ -1,4 +1,4 @@
-// EDIT (round 7, EMA): the evaluation the part-variable converters and dialogs call: a variable's
+// The evaluation the part-variable converters and dialogs call: a variable's
 // text value (ValueString: a number or an expression over the other variables) computed by the ISO
 // analyzer's part-variable helper (PartVariableHelper.CalculateVariable: throws InterpreterException
 // for a bad expression), the localized message of such an exception (its message key, translated,

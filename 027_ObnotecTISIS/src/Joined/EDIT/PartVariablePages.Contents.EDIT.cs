@@ -1,4 +1,4 @@
-// EDIT (round 10): what the part-variables view hands its pages: the general page gets an editor
+// What the part-variables view hands its pages: the general page gets an editor
 // for the program's project and one for its parts family; the machine-constants page gets the
 // constants of the part's machine (the part's variables outside the user constant and user
 // variable number ranges that PartVariableValue declares).

@@ -1,4 +1,4 @@
-// EM2 (round 8): the reporter the add-machine dialog hands to the machine it registers: the program's logger.
+// The reporter the add-machine dialog hands to the machine it registers: the program's logger.
 namespace Obnotec.TISIS
 {
     public partial class MainViewModel

@@ -1,4 +1,4 @@
-// EDIT (round 7, EMA): names the part-variable views, the document view, the raw ISO editor tab and
+// Names the part-variable views, the document view, the raw ISO editor tab and
 // the sub-program window call that stand nowhere else.
 // - PartVariableMainView: whether its document's input data (the part) is loaded, the program
 //   document it shows (Program) and the dialog that fills the part's dialog-input variables;

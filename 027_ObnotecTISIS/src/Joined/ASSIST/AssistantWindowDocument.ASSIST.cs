@@ -1,4 +1,4 @@
-// ASSIST (round 7, EMA): what the assistant window hands the assistant factory: the document
+// What the assistant window hands the assistant factory: the document
 // (_Doc.Document: the program document itself), its current part file, the part's information as
 // EtherCATInfo (the factory reads the unit from it) and the part's feed rate, which the part file
 // model does not hold (null: the factory does not read it).

@@ -1,4 +1,4 @@
-// EM2 (round 8): the part library's names for a part on the machine service and for adding one:
+// The part library's names for a part on the machine service and for adding one:
 // the part's code (its Name) and comment (its Remarks); its designation and sheet code, which the
 // service part has no field for (nothing gives where they go: throwing stand-ins); adding a part
 // (AddPart) and a file to a part (CreateFile: attachments are the part's info files, forms its

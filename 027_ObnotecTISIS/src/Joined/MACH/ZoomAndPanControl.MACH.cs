@@ -1,4 +1,4 @@
-// MACH (round 7, EMA): the zoom and pan control the part library's image viewer (ImageViewerWindow.xaml:
+// The zoom and pan control the part library's image viewer (ImageViewerWindow.xaml:
 // zoomPan:ZoomAndPanControl) shows a file in. The content is scaled by ContentScale and shifted so that
 // the content point (ContentOffsetX, ContentOffsetY) is at the top left of the viewport; the viewport
 // size and the zoom focus (its centre) are in content units. The "Animated" forms move there with a

@@ -1,4 +1,4 @@
-// Round 10 (SHELLA): members the main view model's files call that stood nowhere, written from their
+// Members the main view model's files call that stood nowhere, written from their
 // callers: the feature dialog's machine id, the options the extranet cycle is read from, the run mode
 // of the catalog views, the program file extensions of the in-memory opening.
 using System;

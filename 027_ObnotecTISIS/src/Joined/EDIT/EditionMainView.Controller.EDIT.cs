@@ -1,4 +1,4 @@
-// EDIT (round 7, EMA): the names the edition view's licence and load handlers use: the view's
+// The names the edition view's licence and load handlers use: the view's
 // controller (its main view-model), the re-initialisation of a view with it, and the program edition
 // (the view's ISO program editor, whose channel editors get the coordinate display setting).
 using ISOTextEditor;

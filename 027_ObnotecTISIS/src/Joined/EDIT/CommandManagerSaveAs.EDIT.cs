@@ -1,4 +1,4 @@
-// EDIT (round 7, EMA): Ctrl+F12 of the sub-program editor asks the document's command manager whether
+// Ctrl+F12 of the sub-program editor asks the document's command manager whether
 // it can save as, and to save as: the document of the command manager (the open sub-program document
 // whose command manager it is) is saved under a new name.
 using System.Linq;

@@ -1,4 +1,4 @@
-// EDIT (round 10): the document views set a sub-view's expanded state through IView, which
+// The document views set a sub-view's expanded state through IView, which
 // declares IsChildExpanded read-only (CatalogDocumentView creates its catalog sub-view collapsed).
 // The state is set on the views whose class gives IsChildExpanded a setter; a view whose class
 // has none (its state is fixed) keeps it.

@@ -1,4 +1,4 @@
-// Round 8 (SH2): the members the shell's main view model, ribbon tabs and program list call, written from their callers.
+// The members the shell's main view model, ribbon tabs and program list call, written from their callers.
 using SolroTro.Client.Discovery;
 using System.Windows;
 

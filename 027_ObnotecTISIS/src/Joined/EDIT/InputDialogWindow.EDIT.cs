@@ -1,4 +1,4 @@
-// EDIT (round 7, EMA): the filter the input dialog's XAML names on its variables' view
+// The filter the input dialog's XAML names on its variables' view
 // (FilteredVariables): a variable is shown unless its activation rule (ActivationRuleName, looked up
 // in the dialog's part variable rules) says it is inactive for the dialog's variables.
 using System.Windows.Data;

@@ -1,4 +1,4 @@
-// EM2 (round 8): the part-info page asks which tool articles a machine's support packages give.
+// The part-info page asks which tool articles a machine's support packages give.
 // 030's conversion (under PACKAGE_CONVERSIONS) is left out of its build: it rests on members whose
 // rules nothing in the code gives. This stands for it (a member the type declares is taken before
 // this one) and throws, as 008's stand-in for the same call does.

@@ -1,4 +1,4 @@
-// MACH (round 7, EMA): names the watchers, the update check, the camera view and the plant menu bar
+// Names the watchers, the update check, the camera view and the plant menu bar
 // read that stand nowhere else. Hidden or unknown sources (the packing of a release number, the
 // machine's system parameters, the eHome folder, the package-design test, the format of the
 // geometric feature files) are throwing stand-ins.

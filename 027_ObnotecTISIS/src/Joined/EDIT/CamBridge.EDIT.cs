@@ -1,4 +1,4 @@
-// EM2 (round 8): what the edition view's CAM export names: the program's one Mastercam Swiss
+// What the edition view's CAM export names: the program's one Mastercam Swiss
 // launcher, the logger it is given, its generation (RunAsync: the launcher's own licence-bound
 // run); the editor's interpreter results; the operation ids of zone groups and zones (the CAM
 // operation the zones were made for); the main view model's controller services (the program's logger).

@@ -1,4 +1,4 @@
-// EDIT (round 10): the sub-program document window's transfer button asks the main view model for
+// The sub-program document window's transfer button asks the main view model for
 // its program search command: it opens the transfer window of the current sub-program document,
 // where the program is sent to a machine (SubProgramEditorDocument.ShowTransferDialog).
 using Obnotec.TISIS.Document;

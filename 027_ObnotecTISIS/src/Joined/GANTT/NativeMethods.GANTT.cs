@@ -19,7 +19,7 @@ namespace Obnotec.TISIS
 
     /// <summary>
     /// The kernel32 global-memory functions PrintSupportDialog calls under the name Win32 (partial:
-    /// another group adds the functions its callers use).
+    /// other files add the functions their callers use).
     /// </summary>
     internal static partial class Win32
     {

@@ -4,7 +4,7 @@
 // source says which tools are virtual, so IsVirtual stays false (such an error blocks generation).
 // The compile of a program (Generator.Compile) is the post-processing of 038's generation core
 // (GeneratePostProcessor in TISIS/Generator/Generator.cs, left out by 038): it throws until that
-// core comes in, like the other generation entries (GeneratorEntries.DOC23.cs).
+// core comes in, like the other generation entries (GeneratorEntries.ANALYSIS.cs).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

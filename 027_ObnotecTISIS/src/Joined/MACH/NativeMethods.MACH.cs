@@ -6,7 +6,7 @@ namespace Obnotec.TISIS
     /// <summary>
     /// The user32 window functions the program calls (ExternalApplication brings an external
     /// application's window to the front and restores it; the main view model brings a window to
-    /// the front). Partial: another group adds the functions its callers use in its own part.
+    /// the front). Partial: other files add the functions their callers use.
     /// </summary>
     internal static partial class NativeMethods
     {

@@ -49,12 +49,6 @@ namespace Obnotec.TISIS
     internal static partial class LanguageResources
     {
         public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class LanguageService
     {
@@ -79,105 +73,32 @@ namespace Obnotec.TISIS
         public static string G987t { get { return LocalizationManager.GetLocalizedString("G987t"); } }
         public static string G987tf { get { return LocalizationManager.GetLocalizedString("G987tf"); } }
         public static string GetValue(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetValue(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetValue(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetValue(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetValue(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetValue(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetValue(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Stringify(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string Stringify(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Stringify(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Stringify(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Stringify(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Stringify(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Stringify(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         // Local.Instance is used as a value (Local _Local = Local.Instance) and its readers are called on it.
         private static readonly Local m_Instance = new Local();
         public static Local Instance { get { return m_Instance; } }
         public string GetLocal(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public string GetLocal(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public string GetLocal(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public string GetLocal(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public string GetLocal(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public string GetLocal(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public string GetLocal(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         public string GetLocalizedTextEx(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public string GetLocalizedTextEx(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public string GetLocalizedTextEx(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public string GetLocalizedTextEx(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
         public string GetLocalizedTextEx(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public string GetLocalizedTextEx(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public string GetLocalizedTextEx(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         internal static partial class Language
         {
             internal static partial class MessageBox
             {
-                public static string Show(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string Show(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
                 public static string Show(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string Show(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string Show(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string Show(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string Show(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class Resources
             {
-                public static string Message(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
                 public static string Message(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string Message(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string Message(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string Message(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string Message(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string Message(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            }
-        }
-        internal static partial class Variables
-        {
-            internal static partial class None
-            {
-                public static string AllowedNumberOfGeomereisReached { get { return LocalizationManager.GetLocalizedString("AllowedNumberOfGeomereisReached"); } }
-                public static string DeleteDialog { get { return LocalizationManager.GetLocalizedString("DeleteDialog"); } }
             }
         }
     }
     internal static partial class LocalizationHelper
     {
         public static string GetLocalizedText(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetLocalizedText(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetLocalizedText(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetLocalizedText(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetLocalizedText(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetLocalizedText(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetLocalizedText(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetText(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string GetText(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetText(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetText(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetText(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetText(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetText(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string STR(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string STR(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string STR(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string STR(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string STR(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
         public static string STR(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string STR(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Translate(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string Translate(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Translate(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Translate(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Translate(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Translate(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Translate(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         internal static partial class LocalazationTag
         {
             public static string SrParamG945ValueBotLocalized { get { return LocalizationManager.GetLocalizedString("SrParamG945ValueBotLocalized"); } }
@@ -271,13 +192,7 @@ namespace Obnotec.TISIS
     }
     internal static partial class LocalizedResources
     {
-        public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
         public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         internal static partial class Recourses
         {
             public static string G908_Prog_G908TransformacionCode69256 { get { throw new NotSupportedException("Packed text G908_Prog_G908TransformacionCode69256 is not available."); } }
@@ -293,48 +208,12 @@ namespace Obnotec.TISIS
     internal static partial class Localizer
     {
         public static event EventHandler<EventArgs> LanguageChanged { add { LocalizationManager.LanguageChanged += value; } remove { LocalizationManager.LanguageChanged -= value; } }
-        public static string GetInstance(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetInstance(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetInstance(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetInstance(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetInstance(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetInstance(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetInstance(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         public static string GetLocalizedString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetLocalizedString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetLocalizedString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetLocalizedString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetLocalizedString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetLocalizedString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetLocalizedString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
         public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetText(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string GetText(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetText(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetText(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetText(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetText(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetText(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Str(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string Str(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Str(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Str(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Str(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Str(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Str(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Translate(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string Translate(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Translate(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Translate(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Translate(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Translate(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Translate(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class PartsConceptionWording
     {
@@ -378,14 +257,12 @@ namespace Obnotec.TISIS
         public static string AddNewArticlePackagesControl_TxtFileNotLoaded { get { return LocalizationManager.GetLocalizedString("AddNewArticlePackagesControl_TxtFileNotLoaded"); } }
         public static string DISCLAIMER_Message_ForOTM_Version_01 { get { return LocalizationManager.GetLocalizedString("DISCLAIMER_Message_ForOTM_Version_01"); } }
         public static string DISCLAIMER_Message_ForOTM_Version_02 { get { return LocalizationManager.GetLocalizedString("DISCLAIMER_Message_ForOTM_Version_02"); } }
-        public static string Document_Property { get { return LocalizationManager.GetLocalizedString("Document_Property"); } }
         public static string File_AquariusCatalog_Filter { get { return LocalizationManager.GetLocalizedString("File_AquariusCatalog_Filter"); } }
         public static string File_Filter_AllObnotecProgram { get { return LocalizationManager.GetLocalizedString("File_Filter_AllObnotecProgram"); } }
         public static string File_SmoothieCatalog_Filter { get { return LocalizationManager.GetLocalizedString("File_SmoothieCatalog_Filter"); } }
         public static string G972_KERF_LEFT_SIDE { get { return LocalizationManager.GetLocalizedString("G972_KERF_LEFT_SIDE"); } }
         public static string G972_KERF_RIGHT_SIDE { get { return LocalizationManager.GetLocalizedString("G972_KERF_RIGHT_SIDE"); } }
         public static string IconView_PilotHome { get { return LocalizationManager.GetLocalizedString("IconView_PilotHome"); } }
-        public static string ImpCat_ParentDiferentSate { get { return LocalizationManager.GetLocalizedString("ImpCat_ParentDiferentSate"); } }
         public static string MachineToolCatalogReplaceCondition { get { return LocalizationManager.GetLocalizedString("MachineToolCatalogReplaceCondition"); } }
         public static string PilotHomeView_DisplayName { get { return LocalizationManager.GetLocalizedString("PilotHomeView_DisplayName"); } }
         public static string RF12ArabicType_LocalizedValue { get { return LocalizationManager.GetLocalizedString("RF12ArabicType_LocalizedValue"); } }
@@ -469,22 +346,10 @@ namespace Obnotec.TISIS
         internal static partial class ResourceManager
         {
             public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-            public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-            public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-            public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         }
         internal static partial class Tr
         {
             public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-            public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-            public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-            public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         }
     }
     internal static partial class TISISLocalization
@@ -569,20 +434,8 @@ namespace Obnotec.TISIS
     }
     internal static partial class Texts
     {
-        public static string Get(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string Get(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Get(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Get(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Get(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Get(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Get(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class TisisResources
     {
@@ -600,13 +453,7 @@ namespace Obnotec.TISIS
     }
     internal static partial class Translate
     {
-        public static string Evaluate(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string Evaluate(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Evaluate(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Evaluate(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Evaluate(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
         public static string Evaluate(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Evaluate(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         internal static partial class Base
         {
             public static string FUNCTIONALITY_NOT_AVAILABLE_MESSAGE { get { return LocalizationManager.GetLocalizedString("FUNCTIONALITY_NOT_AVAILABLE_MESSAGE"); } }
@@ -615,23 +462,11 @@ namespace Obnotec.TISIS
     }
     internal static partial class TranslationTable
     {
-        public static string Translate(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string Translate(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Translate(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Translate(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Translate(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
         public static string Translate(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Translate(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class Translator
     {
-        public static string Translate(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string Translate(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Translate(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Translate(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Translate(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Translate(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Translate(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
 }
 
@@ -655,12 +490,6 @@ namespace Obnotec.TISIS.Converters
     internal static partial class Localization
     {
         public static string GetValue(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetValue(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetValue(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetValue(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetValue(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetValue(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetValue(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
 }
 
@@ -669,19 +498,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
     internal abstract partial class Localization : AssistantTextTables
     {
         public static string Localize(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string Localize(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Localize(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Localize(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Localize(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Localize(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Localize(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         public static string Translate(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string Translate(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Translate(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Translate(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Translate(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Translate(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Translate(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         /// <summary>Indexes of the texts that describe a value (the callers cast them to int; the packed
         /// text table they index is not in the source, the numbers are the declaration order).</summary>
         internal enum INDEX_TO_TRANSLATE
@@ -696,123 +513,46 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             internal static partial class G976_PP_Value
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G976_PP_Value"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G976_PP_Value_T
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G976_PP_Value_T"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G977_PP_Value
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G977_PP_Value"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G977_PP_Value_T
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G977_PP_Value_T"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G978_PP_Value
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G978_PP_Value"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G978_PP_Value_T
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G978_PP_Value_T"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G979_PP_Value
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G979_PP_Value"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G979_PP_Value_T
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G979_PP_Value_T"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G97A_PP_Value
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G97A_PP_Value"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G97A_PP_Value_T
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G97A_PP_Value_T"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
             internal static partial class G97_PP_Value
             {
                 public static string L() { return LocalizationManager.GetLocalizedString("G97_PP_Value"); }
-                public static string L(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-                public static string L(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-                public static string L(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-                public static string L(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-                public static string L(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-                public static string L(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-                public static string L(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
             }
         }
         internal static partial class Properties
@@ -848,40 +588,16 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         }
         internal static partial class Texts
         {
-            public static string GetText(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-            public static string GetText(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-            public static string GetText(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string GetText(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string GetText(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
             public static string GetText(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string GetText(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string getItem(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-            public static string getItem(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-            public static string getItem(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string getItem(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string getItem(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
             public static string getItem(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string getItem(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         }
         internal static partial class Localizer
         {
-            public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-            public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-            public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
             public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         }
         internal static partial class ISO
         {
-            public static string GettingParameterDescription(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-            public static string GettingParameterDescription(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-            public static string GettingParameterDescription(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string GettingParameterDescription(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string GettingParameterDescription(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
             public static string GettingParameterDescription(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string GettingParameterDescription(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         }
     }
 }
@@ -900,13 +616,7 @@ namespace Obnotec.TISIS.Localization
     {
         internal static partial class TranslationHelper
         {
-            public static string Translate(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
             public static string Translate(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-            public static string Translate(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string Translate(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string Translate(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-            public static string Translate(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string Translate(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         }
         internal static partial class TranslationKeys
         {
@@ -916,22 +626,10 @@ namespace Obnotec.TISIS.Localization
     internal static partial class Instance
     {
         public static string GetLocalizedString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetLocalizedString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetLocalizedString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetLocalizedString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetLocalizedString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetLocalizedString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetLocalizedString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class LanguageManager
     {
-        public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class Lists
     {
@@ -954,56 +652,21 @@ namespace Obnotec.TISIS.Localization
         public static string ResMachinePlantImage { get { return LocalizationManager.GetLocalizedString("ResMachinePlantImage"); } }
         public static string ResMachinePlantImageSelected { get { return LocalizationManager.GetLocalizedString("ResMachinePlantImageSelected"); } }
         public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         internal static partial class Instance
         {
             public static string GetTranslation(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-            public static string GetTranslation(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
             public static string GetTranslation(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string GetTranslation(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string GetTranslation(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-            public static string GetTranslation(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string GetTranslation(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         }
     }
     internal static partial class LocalizationExtensions
     {
         public static string GetLocalizedString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetLocalizedString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
         public static string GetLocalizedString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetLocalizedString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetLocalizedString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetLocalizedString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetLocalizedString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class Localizer
     {
-        public static string GetCodeLanguage(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetCodeLanguage(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetCodeLanguage(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetCodeLanguage(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetCodeLanguage(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetCodeLanguage(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetCodeLanguage(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         public static string GetLocalizedString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetLocalizedString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetLocalizedString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetLocalizedString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetLocalizedString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetLocalizedString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetLocalizedString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class Location
     {
@@ -1044,12 +707,6 @@ namespace Obnotec.TISIS.Localization
     }
     internal static partial class ResourceExtension
     {
-        public static string GetResource(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetResource(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetResource(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetResource(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetResource(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetResource(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         public static string GetResource(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class S8F43
@@ -1063,10 +720,6 @@ namespace Obnotec.TISIS.Localization
     {
         public static string GenericError { get { return LocalizationManager.GetLocalizedString("GenericError"); } }
         public static string GenericWarningTheTwoMachinesAreAnInternalModel { get { return LocalizationManager.GetLocalizedString("GenericWarningTheTwoMachinesAreAnInternalModel"); } }
-    }
-    internal static partial class TISIS_Base
-    {
-        public static string Pilot_Diagnostics { get { return LocalizationManager.GetLocalizedString("Pilot_Diagnostics"); } }
     }
     internal static partial class TISIS_ISOAssistant
     {
@@ -1083,23 +736,11 @@ namespace Obnotec.TISIS.Localization
     }
     internal static partial class TISIS_Localization
     {
-        public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
         public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class Text
     {
-        public static string Resolve(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string Resolve(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string Resolve(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Resolve(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Resolve(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Resolve(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Resolve(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class TransferOnRemovableDriveLocalization
     {
@@ -1108,20 +749,8 @@ namespace Obnotec.TISIS.Localization
     }
     internal static partial class Translate
     {
-        public static string GetFormattedString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetFormattedString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
         public static string GetFormattedString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetFormattedString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetFormattedString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetFormattedString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetFormattedString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         public static string GetString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class TranslationController
     {
@@ -1140,39 +769,9 @@ namespace Obnotec.TISIS.Localization
             }
         }
     }
-    internal static partial class Upload
-    {
-        public static string Catalog { get { return LocalizationManager.GetLocalizedString("Catalog"); } }
-    }
     internal static partial class WarningNumbers
     {
         public static string GetKey(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetKey(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetKey(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetKey(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetKey(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetKey(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetKey(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-    }
-    internal static partial class current
-    {
-        internal static partial class MessageBox
-        {
-            public static string OperationUsedByProgramText(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-            public static string OperationUsedByProgramText(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-            public static string OperationUsedByProgramText(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string OperationUsedByProgramText(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string OperationUsedByProgramText(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-            public static string OperationUsedByProgramText(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string OperationUsedByProgramText(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string OperationUsedByProgramTitle(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-            public static string OperationUsedByProgramTitle(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-            public static string OperationUsedByProgramTitle(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-            public static string OperationUsedByProgramTitle(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-            public static string OperationUsedByProgramTitle(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-            public static string OperationUsedByProgramTitle(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-            public static string OperationUsedByProgramTitle(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        }
     }
 }
 
@@ -1183,24 +782,10 @@ namespace Obnotec.TISIS.Localization.Properties
         public static string All_FontFamilyArial { get { return LocalizationManager.GetLocalizedString("All_FontFamilyArial"); } }
         public static string All_FontFamilyCourier { get { return LocalizationManager.GetLocalizedString("All_FontFamilyCourier"); } }
         public static string All_NewLine { get { return LocalizationManager.GetLocalizedString("All_NewLine"); } }
-        public static string MessageDeleteExistingAttachedPath { get { return LocalizationManager.GetLocalizedString("MessageDeleteExistingAttachedPath"); } }
     }
     internal static partial class TisisLanguageDictionary
     {
-        public static string gGetEmptyWarningList(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string gGetEmptyWarningList(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string gGetEmptyWarningList(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string gGetEmptyWarningList(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string gGetEmptyWarningList(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string gGetEmptyWarningList(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string gGetEmptyWarningList(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string gGetWarningMessage(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
         public static string gGetWarningMessage(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string gGetWarningMessage(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string gGetWarningMessage(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string gGetWarningMessage(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string gGetWarningMessage(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string gGetWarningMessage(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
 }
 
@@ -1208,33 +793,15 @@ namespace Obnotec.TISIS.Localization.Strings
 {
     internal static partial class EstimatedRemainingTimeConverter_HourSuffix
     {
-        public static string Replace(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string Replace(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
         public static string Replace(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Replace(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Replace(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Replace(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Replace(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class EstimatedRemainingTimeConverter_MinuteSuffix
     {
-        public static string Replace(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string Replace(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
         public static string Replace(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Replace(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Replace(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Replace(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Replace(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
     internal static partial class EstimatedRemainingTimeConverter_SecondSuffix
     {
-        public static string Replace(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string Replace(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
         public static string Replace(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string Replace(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string Replace(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string Replace(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string Replace(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
     }
 }
 
@@ -1243,12 +810,6 @@ namespace Obnotec.TISIS.Package.Package
     internal static partial class Instance
     {
         public static string GetLocalizedString(string _Key) { return LocalizationManager.GetLocalizedString(_Key); }
-        public static string GetLocalizedString(string _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key, _AllowNotTranslated); }
-        public static string GetLocalizedString(string _Key, params object[] _Args) { return string.Format(LocalizationManager.GetLocalizedString(_Key, true), _Args); }
-        public static string GetLocalizedString(Enum _Key) { return LocalizationManager.GetLocalizedString(_Key.ToString()); }
-        public static string GetLocalizedString(Enum _Key, bool _AllowNotTranslated) { return LocalizationManager.GetLocalizedString(_Key.ToString(), _AllowNotTranslated); }
-        public static string GetLocalizedString(int _Id) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
-        public static string GetLocalizedString(int _Id, bool _AllowNotTranslated) { throw new NotSupportedException("Packed text " + _Id + " is not available."); }
         // The session of the logged-in user and the tool/support image services read from the installed
         // support packages (MainViewModel.SupportImages, keyed by article id).
         public static UserSession UserSession { get { return UserSession.Current; } }

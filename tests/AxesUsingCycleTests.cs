@@ -1,5 +1,5 @@
 // Draft test for 021, the G920 axis-using cycles of the Swiss and Evo DECO families (src/Cycles/G920_AxesUsing.cs on
-// G920_AxesUsingBase.cs; joins in src/Joined/CyclesK/). The spindle test is the one step of the families the base's
+// G920_AxesUsingBase.cs; joins in src/Joined/AxesUsingCycles/). The spindle test is the one step of the families the base's
 // InterpreteFunction calls; it is run on the material spindle as the S parameter stores it (m_MaterialSpindle).
 // InterpreteFunction itself reads hidden strings and keys first, CalculateShifting needs the interpretation data
 // (WindowsBase, absent on Linux) or reads an undetermined machine setting, and SearchCurrentSpindleTool registers

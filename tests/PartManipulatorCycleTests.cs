@@ -1,5 +1,5 @@
 // Tests for 021, the G923 part-manipulator cycles (src/Cycles/G923_*PartManipulatorManagement.cs and
-// G923_PP_BASE_BasicExtractor_Management.cs; joins in src/Joined/CyclesC/). The machine-variant steps are run
+// G923_PP_BASE_BasicExtractor_Management.cs; joins in src/Joined/PartManipulatorCycles/). The machine-variant steps are run
 // directly on a cycle whose parameters are set as the syntax analyzer sets them (Parameters, by letter); the
 // warnings land on the macro's result, which Interprete creates (set here as Interprete does). Only programmed
 // letters are used: ParameterHasValue of an absent letter reads a hidden constant. G923_BASE's own InterpreteFunction

@@ -165,7 +165,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         extension(MacroFunctionBase _Cycle)
         {
-            // Cycle and SetParameter(string, FunctionParameter): declared once, in Joined/LangH/PtoNames.LangH.cs.
+            // Cycle and SetParameter(string, FunctionParameter): declared once, in Joined/LangPTO/PtoNames.LangPTO.cs.
 
             /// <summary>Stores a decoded parameter of the cycle under its name (<see cref="MacroFunctionBase.Parameters"/>).</summary>
             public void SetProperty(string _Name, FunctionParameter _Parameter)

@@ -798,7 +798,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         public bool YMiddlePointOffset2WasSet() { throw new System.NotSupportedException("Pecking.YMiddlePointOffset2WasSet: target not determined"); }
         public void D1(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { throw new System.NotSupportedException("Pecking.D1: target not determined"); }
         public void D1(object _A0) { throw new System.NotSupportedException("Pecking.D1: target not determined"); }
-        // Word D2 (group A: SwissDT26NCE_SISO.15.cs stores and tests it, see Pecking.LangSA.cs).
+        // Word D2 (SwissDT26NCE_SISO.15.cs stores and tests it, see Pecking.LangSwissDt26_S.cs).
         public void D2(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { this.m_D2 = _A0; }
         public void D2(object _A0) { throw new System.NotSupportedException("Pecking.D2: target not determined"); }
         public void d1i(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { throw new System.NotSupportedException("Pecking.d1i: target not determined"); }
@@ -876,7 +876,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC
         public FunctionParameter<int> NumberCorrector { get; set; }
         public FunctionParameter<int> GeometryToolIndex { get; set; }
         public bool GeometryToolNumber { get; set; }
-        // GeometrieOutil (tool geometry) is the geometry tool index (group A, SwissDT26NCE_SISO.3.cs).
+        // GeometrieOutil (tool geometry) is the geometry tool index (SwissDT26NCE_SISO.3.cs).
         public void SetGeometrieOutil(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { this.GeometryToolIndex = _A0; }
         public void SetGeometrieOutil(int _A0) { this.GeometryToolIndex = new FunctionParameter<int>(null, _A0); }
         public FunctionParameter<int> GeometrieOutil { get { return this.GeometryToolIndex; } }
@@ -923,29 +923,29 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
         public DecodedParameter<double> XA { get; set; }
         public DecodedParameter<double> XE { get; set; }
         public DecodedParameter<double> ZKE { get; set; }
-        /// <summary>Set (non-null) once the decoder gave QBAH (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave QBAH (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_QBAH { get { return this.QBAH != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave AMAX (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave AMAX (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_AMAX { get { return this.AMAX != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP1 (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP1 (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_TMP1 { get { return this.TMP1 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP5 (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP5 (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_TMP5 { get { return this.TMP5 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP8 (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP8 (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_TMP8 { get { return this.TMP8 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave AMA (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave AMA (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_AMA { get { return this.AMA != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP0 (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP0 (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_TMP0 { get { return this.TMP0 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP4 (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP4 (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_TMP4 { get { return this.TMP4 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave PS9 (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave PS9 (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_PS9 { get { return this.PS9 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave XA (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave XA (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_XA { get { return this.XA != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave XE (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave XE (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_XE { get { return this.XE != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave ZKE (group A, SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave ZKE (SwissDT26NCE_5TWISO.6.cs).</summary>
         public bool? IS_ZKE { get { return this.ZKE != null ? true : (bool?)null; } }
         public FunctionParameter<double> NeedleMovementByTime { get; set; }
         public FunctionParameter<double> TorsionalMovementByTime { get; set; }

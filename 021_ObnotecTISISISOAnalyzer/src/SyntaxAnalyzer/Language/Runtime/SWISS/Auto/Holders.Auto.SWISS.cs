@@ -2330,7 +2330,7 @@ namespace Singletons
         // SwissDT26NCE_5TWISO.15.cs:187 | lThreadingCycle.ObtuseAngleReference = VarUtil.SetDefaultValue(DefaultParameterValue.Zero)
         internal static FunctionParameter SetDefaultValue(object _A0) { throw new NotSupportedException("VarUtil.SetDefaultValue: target not determined"); }
         // SwissDT26NCE_5TWISO.15.cs:127 | lThreadingCycle.FirstThrusterAngle = VarUtil.SetDefaultValue(30);
-        // Group A: a parameter holding the default value the decoder writes when the block left the word out.
+        // A parameter holding the default value the decoder writes when the block left the word out.
         internal static FunctionParameter<int> SetDefaultValue(int _A0) { return new FunctionParameter<int>(null, _A0); }
         // SwissDT26NCE_5TWISO.15.cs:161 | lThreadingCycle.MinPassDepth = VarUtil.SetDefaultValue(0.08);
         internal static FunctionParameter<double> SetDefaultValue(double _A0) { return new FunctionParameter<double>(null, _A0); }
@@ -2723,7 +2723,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
         internal static partial class Constant
         {
             // SwissDT26SII_ISO_A.InitProgramVariables: the names of the marking variables (Formulas.Constant.Variable.User.*),
-            // in Joined/LangSD/Formulas.LangSD.cs.
+            // in Joined/LangSwissDT26SII_ISO_A/Formulas.LangSwissDT26SII_ISO_A.cs.
             internal static partial class Variable { }
         }
     }
@@ -2860,7 +2860,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         internal static string _69 { get { throw new NotSupportedException("The value of FANUC_Api._69 is not determined."); } }
     }
 
-    // Group A: the address letter of each threading cycle word (cI is "I" ...), as the G933 decoder of SwissDT26NCE_5TWISO
+    // The address letter of each threading cycle word (cI is "I" ...), as the G933 decoder of SwissDT26NCE_5TWISO
     // (.15) switches on them.
     internal static class FoundParameterDefinition
     {
@@ -2883,7 +2883,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         internal const string cA = "A";
     }
 
-    // Group A: the option of the ManageWithoutMaterial call (SwissDT26NCE_5TWISO.11.cs): the PARAM word read as an integer
+    // The option of the ManageWithoutMaterial call (SwissDT26NCE_5TWISO.11.cs): the PARAM word read as an integer
     // and stored as the function's Option; the named options are not part of the source (reads throw).
     public sealed class GesMesTeOption
     {
@@ -2907,7 +2907,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         }
     }
 
-    // Group A: the option of the PartPickOff call (SwissDT26NCE_5TWISO.11.cs): the PARAM word read as an integer; the named
+    // The option of the PartPickOff call (SwissDT26NCE_5TWISO.11.cs): the PARAM word read as an integer; the named
     // options are not part of the source (reads throw).
     public sealed class PartPickOffOption
     {

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 namespace Obnotec.TISIS.CAM.Bridge.Result
 {
     /// <summary>
-    /// A TOOL element: its number, index, family, description, offset and variant (members in MastercamSwissOutputTool.M27EDIT.cs).
+    /// A TOOL element: its number, index, family, description, offset and variant (members in MastercamSwissOutputTool.MainProgram.cs).
     /// </summary>
     public partial class MastercamSwissOutputTool
     {

@@ -81,7 +81,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         internal static partial class AxisFinder
         {
             internal static Tuple<int, Axis> Find(InterpretationDataGeneral _Data, int _Channel, EnumAxisDirection _Direction) { return _Data.InterpretionDataChannels[_Channel].SearchChannelAxis(_Direction); }
-            internal static Tuple<int, Axis> FindAxis(InterpretationDataGeneral _Data, int _Channel, EnumAxisDirection _Direction) { return _Data.InterpretionDataChannels[_Channel].SearchChannelAxis(_Direction); }
             internal static Tuple<int, Axis> FindAxis(InterpretationDataChannel _Channel, EnumAxisDirection _Direction) { return _Channel.SearchChannelAxis(_Direction); }
         }
 
@@ -121,7 +120,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         internal static partial class AxisPositionReader
         {
             internal static double Read(MacroFunctionBase _Function, string _UsualName) { return MacroFunctionBase.CycleAccess.AxisProgramPosition(_Function, _UsualName); }
-            internal static double Read(MacroFunctionBase _Function, AxisRegister _AxisInfo) { return _Function.AbsoluePosition(_AxisInfo); }
             internal static double ReadAxisPosition(MacroFunctionBase _Function, AxisRegister _AxisInfo) { return _Function.AbsoluePosition(_AxisInfo); }
         }
 

@@ -50,8 +50,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
 
         extension(FunctionParameter _Parameter)
         {
-            /// <summary>Code element the parameter was parsed from (<see cref="FunctionParameter.CodeElement"/>).</summary>
-            internal CodeElement ParameterPositionStart { get { return _Parameter.CodeElement; } }
         }
 
         extension(ToolSetFunction _Function)

@@ -68,8 +68,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 
         extension(EnumSpindleType)
         {
-            /// <summary>Main (work) spindle: the material spindle (<see cref="EnumSpindleType.Material"/>).</summary>
-            internal static EnumSpindleType Main { get { return EnumSpindleType.Material; } }
         }
 
         extension(EnumSpindleState)

@@ -68,11 +68,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
 
         extension(Movement _Movement)
         {
-            /// <summary>The movement moves an axis of Z direction.</summary>
-            internal bool IsZAxisMovement
-            {
-                get { return _Movement.AxisSegments.Any(_Segment => _Segment.Axis != null && _Segment.Axis.Direction == EnumAxisDirection.Z); }
-            }
         }
     }
 }

@@ -68,9 +68,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             /// <summary>Number of the spindle (<see cref="Spindle.Number"/>).</summary>
             internal int Number { get { return _Register.Spindle.Number; } }
 
-            /// <summary>Type of the spindle (<see cref="Spindle.SpindleType"/>).</summary>
-            internal EnumSpindleType SpindleType { get { return _Register.Spindle.SpindleType; } }
-
             /// <summary>Radius of the work piece on the spindle (<see cref="SpindleRegister.PartRadius"/>).</summary>
             internal double WorkPieceWorkingRadius { get { return _Register.PartRadius; } }
         }

@@ -65,7 +65,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     /// <summary>Unit systems under the names the function classes use (<see cref="EnumUnit"/>).</summary>
     internal static class EnumUnitSystem
     {
-        internal const EnumUnit Metric = EnumUnit.MM;
         internal const EnumUnit Inch = EnumUnit.INCH;
     }
 

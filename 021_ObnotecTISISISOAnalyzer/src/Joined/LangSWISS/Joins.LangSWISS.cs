@@ -84,14 +84,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             public static bool HasShortSpindelTravel(FeaturesManagementBase _Features) { throw NotDetermined("HasShortSpindelTravel"); }
         }
 
-        extension<T>(FunctionParameter<T> _Parameter)
-        {
-            /// <summary>Compares the value of a decoded parameter with a number.</summary>
-            public static bool operator ==(FunctionParameter<T> _Left, T _Right) { return EqualityComparer<T>.Default.Equals(_Left.Value, _Right); }
-            /// <summary>Compares the value of a decoded parameter with a number.</summary>
-            public static bool operator !=(FunctionParameter<T> _Left, T _Right) { return !EqualityComparer<T>.Default.Equals(_Left.Value, _Right); }
-        }
-
         extension(Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement _Element)
         {
             /// <summary>

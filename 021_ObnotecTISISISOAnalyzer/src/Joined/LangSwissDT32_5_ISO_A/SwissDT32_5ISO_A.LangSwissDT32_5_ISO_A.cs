@@ -195,7 +195,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     }
 
     // SwissDT32_5ISO_A.2.cs (G tables of the channels) and SwissDT32_5ISO_A.3.cs (M table): function classes the tables
-    // create that exist nowhere and whose work nothing shows (see UndeterminedFunctions2.SWISS.cs).
+    // create that exist nowhere and whose work nothing shows (see UndeterminedFunctions.DT.SWISS.cs).
     public class I_G12211_BackHomeHeadStock : UndeterminedFunction { }
     public class I_G11851_Sel0Probe : UndeterminedFunction { }
     public class I_G11858_Sel1Probe : UndeterminedFunction { }

@@ -3,7 +3,7 @@
 // reads a setting; Pecking.DwellTime is the cycle's DrillingEndDwell (the P word, "the dwell time"). Throwing (target
 // not determined / hidden): Language.AddressX .. AddressZ, Language.DefaultPeckStrokeValues,
 // Language.DefaultPeckParameterValues, SetVariableValue(name, value, selectPost), ChamferFunction,
-// RadiusDefinitionFunction (named nowhere else; as the other Swiss table entries, UndeterminedFunctions2.SWISS.cs).
+// RadiusDefinitionFunction (named nowhere else; as the other Swiss table entries, UndeterminedFunctions.DT.SWISS.cs).
 using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;

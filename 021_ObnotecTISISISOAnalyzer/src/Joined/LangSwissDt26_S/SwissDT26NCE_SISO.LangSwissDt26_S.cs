@@ -20,12 +20,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         /// <summary>The angle of cutting the G911 decoder has not set (the parameter is still unset).</summary>
         private static FunctionParameter<double> UndifinedValue { get { return null; } }
 
-        /// <summary>A parameter holding a value the decoder gives itself (a default written when the block left it out).</summary>
-        private FunctionParameter<T> GetFunctionParameter<T>(T _Value)
-        {
-            return new FunctionParameter<T>(null, _Value);
-        }
-
         /// <summary>Whether the decoder gave the value (see <see cref="SwissDT26NCEValues.IsGiven"/>).</summary>
         private static bool IsDynamic(object _Value) { return SwissDT26NCEValues.IsGiven(_Value); }
         /// <summary>Whether the decoder gave the value.</summary>

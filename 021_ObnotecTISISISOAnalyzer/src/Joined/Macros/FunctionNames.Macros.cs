@@ -44,13 +44,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
                 get { return _Function.MSpindleNumber; }
                 set { _Function.MSpindleNumber = value; }
             }
-
-            /// <summary>Commanded speed (<see cref="SetSpindleRotationSpeed.Speed"/>).</summary>
-            internal FunctionParameter<double> SpindleSpeed
-            {
-                get { return _Function.Speed; }
-                set { _Function.Speed = value; }
-            }
         }
 
         extension(ToolSetFunctionBase _Function)

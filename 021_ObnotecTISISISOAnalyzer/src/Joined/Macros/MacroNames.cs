@@ -25,28 +25,10 @@ namespace Obnotec.TISIS.ISOAnalyzer
             {
                 get { return _Parameter.HasValue; }
             }
-
-            /// <summary>True when the parameter was given in the block (<see cref="FunctionParameter.HasValue"/>).</summary>
-            internal bool IsAssigned
-            {
-                get { return _Parameter.HasValue; }
-            }
-
-            /// <summary>True when the parameter was not given in the block.</summary>
-            internal bool IsParameterOmitted
-            {
-                get { return !_Parameter.HasValue; }
-            }
         }
 
         extension(IAxisCoordinateValue _Value)
         {
-            /// <summary>Programmed position (<see cref="IAxisCoordinateValue.ProgramCoordinate"/>).</summary>
-            internal double Value
-            {
-                get { return _Value.ProgramCoordinate; }
-            }
-
             /// <summary>Programmed position (<see cref="IAxisCoordinateValue.ProgramCoordinate"/>).</summary>
             internal double GetValueOrDefault()
             {

@@ -529,12 +529,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
         extension(MoveFunctionBase _Move)
         {
             /// <summary>Axis words of the move (<see cref="MoveFunctionBase.AxisValues"/>).</summary>
-            internal IDictionary<string, FunctionParameter<double>> Coordinates
-            {
-                get { return _Move.AxisValues; }
-            }
-
-            /// <summary>Axis words of the move (<see cref="MoveFunctionBase.AxisValues"/>).</summary>
             internal IDictionary<string, FunctionParameter<double>> MoveArguments
             {
                 get { return _Move.AxisValues; }

@@ -123,8 +123,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                 get { return AttachedValues.Get<long>(_Action, "ExtendedOption"); }
                 set { AttachedValues.Set(_Action, "ExtendedOption", value); }
             }
-            /// <summary>State of the spindle (<see cref="SpindleFunction.SpindleState"/>).</summary>
-            internal EnumSpindleState State { get { return _Action.SpindleState; } set { _Action.SpindleState = value; } }
         }
 
         extension(ActionBlock _Block)
@@ -245,8 +243,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
         {
             /// <summary>Parking state of the cylindrical interpolation (<see cref="RotaryAxisStates.ParkingOn"/>).</summary>
             internal static EnumRotaryAxisState ParkingOn { get { return RotaryAxisStates.ParkingOn; } }
-            /// <summary>End of the parking state (<see cref="RotaryAxisStates.ParkingOff"/>).</summary>
-            internal static EnumRotaryAxisState ParkingOff { get { return RotaryAxisStates.ParkingOff; } }
         }
     }
 }

@@ -33,10 +33,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             internal void SetOriginator(IFunction _Function) { _Result.Function = _Function; }
             /// <summary>Code element the result comes from (<see cref="InterpreterResult.SourceCode"/>).</summary>
             internal void AddOriginator(CodeElement _CodeElement) { _Result.SourceCode = _CodeElement; }
-            /// <summary>Code element the result comes from (<see cref="InterpreterResult.SourceCode"/>).</summary>
-            internal CodeElement SourceCodeElement { get { return _Result.SourceCode; } set { _Result.SourceCode = value; } }
-            /// <summary>Code element of the function that follows (<see cref="InterpreterResult.NextCodeElement"/>).</summary>
-            internal void SetNextChannel(CodeElement _CodeElement) { _Result.NextCodeElement = _CodeElement; }
             /// <summary>Whether the result holds errors.</summary>
             internal bool IsError() { return _Result.Errors.Count > 0; }
             /// <summary><see cref="InterpreterResult.Errors"/> under the name the functions use.</summary>
@@ -55,16 +51,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             internal void SetFinalResultParameters(InterpretationDataGeneral _State) { _Result.EndState = _State; }
             /// <summary>Program line where the function starts (<see cref="InterpreterResult.StartLine"/>).</summary>
             internal int CodeLine { get { return _Result.StartLine; } set { _Result.StartLine = value; } }
-            /// <summary>Program line where the function starts (<see cref="InterpreterResult.StartLine"/>).</summary>
-            internal int InitialPosition { get { return _Result.StartLine; } set { _Result.StartLine = value; } }
-            /// <summary>Program line where the function ends (<see cref="InterpreterResult.EndLine"/>).</summary>
-            internal int FinalPosition { get { return _Result.EndLine; } set { _Result.EndLine = value; } }
             /// <summary>Sets the program line where the function ends (<see cref="InterpreterResult.EndLine"/>).</summary>
             internal void SetCurrentLineNumberAndChannelNumberForAllItems(int _Line) { _Result.EndLine = _Line; }
             /// <summary><see cref="InterpreterResult.ActionBlocks"/> under the name the functions use.</summary>
             internal IList<ActionBlock> ExtendedResults { get { return _Result.ActionBlocks; } }
-            /// <summary>Verbosity of the messages of the result (<see cref="InterpreterResult.Verbosity"/>).</summary>
-            internal void ApplyMask(int _Verbosity) { _Result.Verbosity = _Verbosity; }
             /// <summary>Execution mode of the result's action blocks (<see cref="InterpreterResult.ActionBlockExecutionMode"/>).</summary>
             internal void SetActionBlockExecutionMode(EnumActionBlockExecutionMode _Mode) { _Result.ActionBlockExecutionMode = _Mode; }
 
@@ -96,8 +86,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             /// <summary>Line of the block being interpreted (<see cref="InterpretationDataGeneral.CurrentBlock"/>).</summary>
             internal int CurrentCodeLine { get { return _Data.CurrentBlock != null ? _Data.CurrentBlock.Line : 0; } }
             /// <summary><see cref="InterpretationDataGeneral.ActiveChannel"/> under the name the functions use.</summary>
-            internal int CurrentChannelNumber { get { return _Data.ActiveChannel; } }
-            /// <summary><see cref="InterpretationDataGeneral.ActiveChannel"/> under the name the functions use.</summary>
             internal int ActualConfiguredChannel { get { return _Data.ActiveChannel; } }
             /// <summary>Data of the channel being interpreted.</summary>
             internal InterpretationDataChannel ActiveInterpretationDataChannel { get { return _Data.InterpretionDataChannels[_Data.ActiveChannel]; } }
@@ -107,15 +95,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             internal MachineDefinition CurrentMachining { get { return _Data.MachineDefinition; } }
             /// <summary>Settings of the interpretation (<see cref="InterpretationDataGeneral.Config"/>): the length unit.</summary>
             internal IsoAnalyzerConfig ModalDataRegister { get { return _Data.Config; } }
-            /// <summary>Code element of the function being interpreted on the active channel (<see cref="InterpretationDataChannel.CurrentCodeElement"/>).</summary>
-            internal CodeElement FunctionCodeElement
-            {
-                get
-                {
-                    SimpleFunction l_Function = _Data.InterpretionDataChannels[_Data.ActiveChannel].CurrentCodeElement as SimpleFunction;
-                    return l_Function != null ? l_Function.CodeElement : null;
-                }
-            }
             /// <summary>The channels as a list of (number, data) pairs.</summary>
             internal List<KeyValuePair<int, InterpretationDataChannel>> ToList() { return _Data.InterpretionDataChannels.ToList(); }
             /// <summary>Register of the axis of that name in the channel; created when the channel has the axis but no register for it.</summary>
@@ -155,8 +134,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             internal Spindle Spindle { get { return _Channel.ActiveSpindle; } set { _Channel.ActiveSpindle = value; } }
             /// <summary>Sets <see cref="InterpretationDataChannel.ActiveSpindle"/>.</summary>
             internal void SetSpindle(Spindle _Spindle) { _Channel.ActiveSpindle = _Spindle; }
-            /// <summary>Usable axes of the channel by direction (<see cref="InterpretationDataChannel.PlaneAxesDirections"/>).</summary>
-            internal IDictionary<EnumAxisDirection, Tuple<int, Axis>> AxisDirections { get { return _Channel.PlaneAxesDirections; } }
             /// <summary>Whether a usable axis of the channel points in that direction.</summary>
             internal bool ContainsAxisDirection(EnumAxisDirection _Direction) { return _Channel.PlaneAxesDirections.ContainsKey(_Direction); }
             /// <summary>Usable axes of the channel by direction (<see cref="InterpretationDataChannel.PlaneAxesDirections"/>).</summary>
@@ -185,16 +162,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             }
             /// <summary>Marks that the next move of the channel is an approach move (<see cref="InterpretationDataChannel.GenerateApproachMove"/>).</summary>
             internal void SetGenerateAproachMove() { _Channel.GenerateApproachMove = true; }
-            /// <summary>Makes the channel the one being interpreted (<see cref="InterpretationDataChannel.IsCurrentChannel"/>).</summary>
-            internal void Activate() { _Channel.IsCurrentChannel = true; }
         }
 
         extension(SpindleRegister _Register)
         {
             /// <summary>State of the spindle from its speed (<see cref="SpindleRegister.Value"/>): turning or not.</summary>
             internal EnumSpindleState SpindleState { get { return _Register.Value != 0.0 ? EnumSpindleState.Speed : EnumSpindleState.None; } }
-            /// <summary>Signed speed of the spindle (<see cref="SpindleRegister.Value"/>).</summary>
-            internal double Speed { get { return _Register.Value; } set { _Register.Value = value; } }
             /// <summary>Signed speed of the spindle (<see cref="SpindleRegister.Value"/>).</summary>
             internal double SpindleSpeed { get { return _Register.Value; } set { _Register.Value = value; } }
             /// <summary>Signed speed of the spindle (<see cref="SpindleRegister.Value"/>).</summary>
@@ -264,8 +237,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             /// <summary>Places the error at the code element of the function.</summary>
             internal void SetErrorSource(SimpleFunction _Function) { _Exception.CodeElement = _Function.CodeElement; }
             /// <summary>Places the error at the code element of the function.</summary>
-            internal void SetFunction(SimpleFunction _Function) { _Exception.CodeElement = _Function.CodeElement; }
-            /// <summary>Places the error at the code element of the function.</summary>
             internal void SetValues(SimpleFunction _Function) { _Exception.CodeElement = _Function.CodeElement; }
             /// <summary>Places the error at the code element.</summary>
             internal void AddOriginator(CodeElement _CodeElement) { _Exception.CodeElement = _CodeElement; }
@@ -283,8 +254,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             internal CodeElement Originators { get { return _Function.CodeElement; } }
             /// <summary>Name of the function shown to the user (its type name).</summary>
             internal string GetUserFriendlyName() { return _Function.GetType().Name; }
-            /// <summary>Sets the code element of the function.</summary>
-            internal void InitializeInstance(CodeElement _CodeElement) { _Function.CodeElement = _CodeElement; }
             /// <summary>Sets the code element of the function.</summary>
             internal void SetCodeElementData(CodeElement _CodeElement) { _Function.CodeElement = _CodeElement; }
             /// <summary>Sets the code element of the function.</summary>
@@ -308,15 +277,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
         extension(EnumISOPlane)
         {
             /// <summary><see cref="EnumISOPlane.XY"/> under the name the functions use.</summary>
-            internal static EnumISOPlane PlaneXY { get { return EnumISOPlane.XY; } }
-            /// <summary><see cref="EnumISOPlane.XY"/> under the name the functions use.</summary>
             internal static EnumISOPlane XYPlane { get { return EnumISOPlane.XY; } }
             /// <summary><see cref="EnumISOPlane.XC"/> under the name the functions use.</summary>
             internal static EnumISOPlane PlaneXC { get { return EnumISOPlane.XC; } }
             /// <summary><see cref="EnumISOPlane.CY"/> under the name the functions use.</summary>
             internal static EnumISOPlane PlaneCY { get { return EnumISOPlane.CY; } }
-            /// <summary><see cref="EnumISOPlane.ZX"/> under the name the functions use.</summary>
-            internal static EnumISOPlane PlaneZX { get { return EnumISOPlane.ZX; } }
             /// <summary><see cref="EnumISOPlane.ZC"/> under the name the functions use.</summary>
             internal static EnumISOPlane PlaneZC { get { return EnumISOPlane.ZC; } }
             /// <summary>Plane of the polar coordinates (linear axis and C): <see cref="EnumISOPlane.XC"/>.</summary>
@@ -347,8 +312,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 
         extension(EnumAxisType)
         {
-            /// <summary><see cref="EnumAxisType.RotaryAxis"/> under the name the functions use.</summary>
-            internal static EnumAxisType Rotary { get { return EnumAxisType.RotaryAxis; } }
         }
 
         extension(EnumAxisDirection)
@@ -392,8 +355,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
     {
         extension(EnumRotaryAxisState)
         {
-            /// <summary>No rotary axis mode: <see cref="Interpreter.Data.EnumRotaryAxisState.None"/>.</summary>
-            internal static EnumRotaryAxisState Off { get { return Interpreter.Data.EnumRotaryAxisState.None; } }
             /// <summary>No rotary axis mode: <see cref="Interpreter.Data.EnumRotaryAxisState.None"/>.</summary>
             internal static EnumRotaryAxisState RotaryAxisOff { get { return Interpreter.Data.EnumRotaryAxisState.None; } }
             /// <summary>Spindle working as a rotary axis: <see cref="Interpreter.Data.EnumRotaryAxisState.RotaryAxis"/>.</summary>
@@ -468,18 +429,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             internal void SetBlockNumber(int _Block) { AttachedValues.Set(_Action, "BlockNumber", _Block); }
             /// <summary>Name value (number) of the action.</summary>
             internal void SetNameValue(int _Value) { AttachedValues.Set(_Action, "NameValue", _Value); }
-            /// <summary>Action block holding only this action.</summary>
-            internal ActionBlock GetActionBlock() { return new ActionBlock(_Action); }
         }
 
         extension(SpindleFunction _Action)
         {
             /// <summary>Sets <see cref="SpindleFunction.Spindle"/>.</summary>
             internal void SetSpindle(Spindle _Spindle) { _Action.Spindle = _Spindle; }
-            /// <summary>Sets <see cref="SpindleFunction.SpindleState"/>.</summary>
-            internal void SetSpindleState(EnumSpindleState _State) { _Action.SpindleState = _State; }
-            /// <summary>Sets <see cref="SpindleFunction.Speed"/>.</summary>
-            internal void SetSpindleSpeed(double _Speed) { _Action.Speed = _Speed; }
             /// <summary>Whether the spindle speed word is a G value.</summary>
             internal void SetSIsAGValue(int _Value) { AttachedValues.Set(_Action, "SIsAGValue", _Value); }
             /// <summary>G value of the spindle speed word.</summary>

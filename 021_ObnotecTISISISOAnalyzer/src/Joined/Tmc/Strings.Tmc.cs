@@ -107,11 +107,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
             get { throw new NotSupportedException("Resource ISOAnalyzerSpecialFunctionActivationParameterName is not available."); }
         }
 
-        internal static string ISOAnalyzerSpecialFunctionActivationParameterNameNotInformed
-        {
-            get { throw new NotSupportedException("Resource ISOAnalyzerSpecialFunctionActivationParameterNameNotInformed is not available."); }
-        }
-
         internal static string ISOAnalyzerSpecialFunctionCustomerRatioName
         {
             get { throw new NotSupportedException("Resource ISOAnalyzerSpecialFunctionCustomerRatioName is not available."); }
@@ -157,19 +152,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
             get { throw new NotSupportedException("Resource ISOAnalyzerSpecialFunctionToolRotationName is not available."); }
         }
 
-        internal static string ISOAnalyzerSpindleNotInformed
-        {
-            get { throw new NotSupportedException("Resource ISOAnalyzerSpindleNotInformed is not available."); }
-        }
-
         internal static string ISOAnalyzerToolD
         {
             get { throw new NotSupportedException("Resource ISOAnalyzerToolD is not available."); }
-        }
-
-        internal static string ISOAnalyzerToolNotInformed
-        {
-            get { throw new NotSupportedException("Resource ISOAnalyzerToolNotInformed is not available."); }
         }
 
         internal static string ISOAnalyzerToolT

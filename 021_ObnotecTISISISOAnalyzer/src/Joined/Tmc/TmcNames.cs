@@ -97,12 +97,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
         extension(PauseFunctionIsoC _Function)
         {
-            /// <summary><see cref="PauseFunctionIsoC.Duration"/> under the name the TMC functions use.</summary>
-            internal FunctionParameter<double> Time
-            {
-                get { return _Function.Duration; }
-                set { _Function.Duration = value; }
-            }
         }
 
         extension(ThreeMCodeFunctionBase _Function)
@@ -204,12 +198,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
         extension(SetSpindleRotationSpeed _Function)
         {
-            /// <summary><see cref="SetSpindleRotationSpeed.Speed"/> under the name the TMC functions use.</summary>
-            internal FunctionParameter<double> SpindleSpeed
-            {
-                get { return _Function.Speed; }
-                set { _Function.Speed = value; }
-            }
         }
 
         extension(ToolSetFunctionBase _Function)
@@ -246,13 +234,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             {
                 get { return _Function.Withdrawal; }
                 set { _Function.Withdrawal = value; }
-            }
-
-            /// <summary>Dwell at each break (<see cref="ChipsBreakerFunction.TimeOut"/>).</summary>
-            internal FunctionParameter<double> DwellTime
-            {
-                get { return _Function.TimeOut; }
-                set { _Function.TimeOut = value; }
             }
 
             /// <summary>X end position (<see cref="ChipsBreakerFunction.EndPositionX"/>).</summary>
@@ -575,12 +556,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
         extension(EnumAxisDirection)
         {
-            /// <summary>Positive radial direction (packed value, not in the enumeration).</summary>
-            internal static EnumAxisDirection Positive
-            {
-                get { throw new NotSupportedException("Packed value EnumAxisDirection.Positive is not available."); }
-            }
-
             /// <summary>Axis positioning the piece (packed value, not in the enumeration).</summary>
             internal static EnumAxisDirection PiecePositioning
             {
@@ -790,11 +765,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
         extension(ActiveToolValue _Tool)
         {
-            /// <summary><see cref="ActiveToolValue.Corrector"/> under the name the TMC functions use.</summary>
-            internal int ToolCorrector
-            {
-                get { return _Tool.Corrector; }
-            }
         }
 
         extension(Obnotec.ISIS.ISOAnalyzer.Data.Tokens.CodeElement _CodeElement)

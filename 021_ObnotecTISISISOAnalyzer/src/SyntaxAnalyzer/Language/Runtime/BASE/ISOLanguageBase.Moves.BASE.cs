@@ -63,8 +63,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         private static class OperandsNotUsed
         {
             internal static bool isNull(FunctionParameter _Parameter) { return _Parameter == null || !_Parameter.HasValue; }
-
-            internal static bool isNull<T>(DecodedValue<T> _Parameter) { return _Parameter == null || !_Parameter.HasValue; }
         }
 
         /// <summary>The warning of a G1 without feed (its message key and argument copy are not in the source).</summary>
@@ -186,15 +184,13 @@ namespace Obnotec.ISIS.Settings
         internal static SettingValue<T> GetValue<T>(string _Key) { throw new NotSupportedException("The language setting " + _Key + " is not available."); }
     }
 
-    /// <summary>A language setting, read as its value or as a parameter holding it.</summary>
+    /// <summary>A language setting, read as a parameter holding it.</summary>
     internal sealed class SettingValue<T>
     {
         private readonly string key;
         private readonly T value;
 
         internal SettingValue(string _Key, T _Value) { this.key = _Key; this.value = _Value; }
-
-        public static implicit operator T(SettingValue<T> _Setting) { return _Setting.value; }
 
         public static implicit operator Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<T>(SettingValue<T> _Setting) { return new Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<T>(_Setting.key, _Setting.value, null); }
     }

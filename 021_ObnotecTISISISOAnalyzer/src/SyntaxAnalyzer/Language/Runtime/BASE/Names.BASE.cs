@@ -67,8 +67,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         extension(ExpressionInterpreter.Exceptions.SyntaxError _Error)
         {
-            /// <summary>Position of the error in the condition (<see cref="ExpressionInterpreter.Exceptions.SyntaxError.CharPositionInLine"/>).</summary>
-            internal int Position { get { return _Error.CharPositionInLine; } }
         }
 
         extension(JumpFunction _Function)

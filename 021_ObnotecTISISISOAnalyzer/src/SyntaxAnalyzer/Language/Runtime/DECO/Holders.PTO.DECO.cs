@@ -2,7 +2,7 @@
 // and report surplus parameters. Each forwards to the member its name, argument and result types point to. The function
 // table entries whose class neither the holder's name, nor a decoder of these dialects, nor a readable table of a
 // neighbouring dialect shows throw NotSupportedException ("target not determined"). InstanceHolder1173 is also named by the
-// Swiss dialects, so it is declared in each of these dialects' namespaces.
+// Swiss dialects, so it is declared in the namespace of each of these dialects that calls it.
 using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
@@ -170,15 +170,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10PTO_8
 }
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDeco10PTO_10
-{
-    /// <summary>A new, empty table of functions by code.</summary>
-    internal static class InstanceHolder1173
-    {
-        internal static Dictionary<string, IInterpretableFunction> CreateFunctionDictionary() { return new Dictionary<string, IInterpretableFunction>(); }
-    }
-}
-
-namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDeco16PTO_10
 {
     /// <summary>A new, empty table of functions by code.</summary>
     internal static class InstanceHolder1173

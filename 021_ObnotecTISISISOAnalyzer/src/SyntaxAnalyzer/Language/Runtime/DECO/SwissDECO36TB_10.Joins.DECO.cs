@@ -128,8 +128,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10
 
         extension(Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBase _Cycle)
         {
-            /// <summary>Sets a parameter of the cycle to a number, under its name (<see cref="Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBase.Parameters"/>).</summary>
-            internal void SetFunctionParameter(string _Name, int _Value) { global::Singletons.ParameterSetter.SetParameter(_Cycle, _Name, new FunctionParameter<int>(_Name, _Value)); }
         }
 
         extension(IInterpretableFunction _Function)

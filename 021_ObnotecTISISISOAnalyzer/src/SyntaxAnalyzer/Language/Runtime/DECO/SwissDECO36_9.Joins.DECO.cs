@@ -17,8 +17,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_9
 
     internal static class SwissDECO36_9Names
     {
-        private static NotSupportedException NotDetermined(string _Name) { return new NotSupportedException(_Name + " is not available."); }
-
         extension(VariableSettings _Variables)
         {
             /// <summary>Sets a program variable known by its name (<see cref="VariableSettings.NamedVariables"/>); a later value replaces an earlier one.</summary>

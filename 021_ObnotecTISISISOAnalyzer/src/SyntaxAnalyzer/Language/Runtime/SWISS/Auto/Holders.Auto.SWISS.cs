@@ -30,9 +30,6 @@ namespace Singletons
 
     internal static partial class BothHolder24
     {
-        // SwissDT32_5ISO_A.2.cs:123 | BothHolder24.Invoke(f, GetFunctionParameter<double>(parameter.Key, ParameterValueWrapper.W
-        // BothHolder24.Invoke: the Length parameter of PartPickOff (same order and type as its declared parameters)
-        internal static void Invoke(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((PartPickOff)(object)_A0).Length = _A1; }
         // SwissDT13_EISO.11.cs:132 | BothHolder24.Invoke(partPickOff, this.GetFunctionParameter<double>(entry.Key, ParameterVal
         // BothHolder24.Invoke: the Length parameter of PartPickOff (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Length = _A1; }
@@ -68,78 +65,6 @@ namespace Singletons
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.IncrementInterruptedCut; }
     }
 
-    internal static partial class CODE_G805_2873
-    {
-        // SwissDT26_6NCEISO.7.cs:132 | if (!lFunction.MaxMoveDistIdxProbeLinedPos.IsSpecified()) lFunction.MaxMoveDistIdxProbeLin
-        internal static FunctionParameter<double> GetDefaultValue() { throw new NotSupportedException("CODE_G805_2873.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_2879
-    {
-        // SwissDT26_6NCEISO.7.cs:131 | if (!lFunction.SafetyDisIdxProbeLinedPos.IsSpecified()) lFunction.SafetyDisIdxProbeLinedPo
-        internal static FunctionParameter<double> GetDefaultValue() { throw new NotSupportedException("CODE_G805_2879.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_3165
-    {
-        // SwissDT26_6NCEISO.7.cs:133 | if (!lFunction.SafetyDistBetMeasureAreas.IsSpecified()) lFunction.SafetyDistBetMeasureArea
-        internal static FunctionParameter<double> GetDefaultValue() { throw new NotSupportedException("CODE_G805_3165.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_4852
-    {
-        // SwissDT26_6NCEISO.7.cs:122 | if (!lFunction.ZeroOfIndexSystem.IsSpecified()) lFunction.ZeroOfIndexSystem = CODE_G805_48
-        internal static FunctionParameter<double> GetDefaultValue() { throw new NotSupportedException("CODE_G805_4852.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_4855
-    {
-        // SwissDT26_6NCEISO.7.cs:123 | if (!lFunction.EffectInUse.IsSpecified()) lFunction.EffectInUse = CODE_G805_4855.GetDefaul
-        internal static FunctionParameter<double> GetDefaultValue() { throw new NotSupportedException("CODE_G805_4855.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_7801
-    {
-        // SwissDT26_6NCEISO.7.cs:129 | if (!lFunction.CoordValProtec.IsSpecified()) lFunction.CoordValProtec = CODE_G805_7801.Get
-        internal static FunctionParameter<int> GetDefaultValue() { throw new NotSupportedException("CODE_G805_7801.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_8338
-    {
-        // SwissDT26_6NCEISO.7.cs:125 | if (!lFunction.ModeOfIndex.IsSpecified()) lFunction.ModeOfIndex = CODE_G805_8338.GetDefaul
-        internal static FunctionParameter<double> GetDefaultValue() { throw new NotSupportedException("CODE_G805_8338.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_9003
-    {
-        // SwissDT26_6NCEISO.7.cs:130 | if (!lFunction.ZeroOfIndexSystemProbe.IsSpecified()) lFunction.ZeroOfIndexSystemProbe = CO
-        internal static FunctionParameter<double> GetDefaultValue() { throw new NotSupportedException("CODE_G805_9003.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_9074
-    {
-        // SwissDT26_6NCEISO.7.cs:126 | if (!lFunction.TypeOfIndexUnit.IsSpecified()) lFunction.TypeOfIndexUnit = CODE_G805_9074.G
-        internal static FunctionParameter<int> GetDefaultValue() { throw new NotSupportedException("CODE_G805_9074.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_9077
-    {
-        // SwissDT26_6NCEISO.7.cs:127 | if (!lFunction.TypeOfInxBeforeCOU.IsSpecified()) lFunction.TypeOfInxBeforeCOU = CODE_G805_
-        internal static FunctionParameter<int> GetDefaultValue() { throw new NotSupportedException("CODE_G805_9077.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_9080
-    {
-        // SwissDT26_6NCEISO.7.cs:128 | if (!lFunction.ModeOfMachAxProbe.IsSpecified()) lFunction.ModeOfMachAxProbe = CODE_G805_90
-        internal static FunctionParameter<int> GetDefaultValue() { throw new NotSupportedException("CODE_G805_9080.GetDefaultValue: target not determined"); }
-    }
-
-    internal static partial class CODE_G805_9089
-    {
-        // SwissDT26_6NCEISO.7.cs:124 | if (!lFunction.NoOfXParameter.IsSpecified()) lFunction.NoOfXParameter = CODE_G805_9089.Get
-        internal static FunctionParameter<int> GetDefaultValue() { throw new NotSupportedException("CODE_G805_9089.GetDefaultValue: target not determined"); }
-    }
-
     internal static partial class CacheHolder
     {
         // SwissDT13HP_ISO_A.5.cs:107 | if (!SelfHolder0052.Negate(CacheHolder.Get(VarInitFctBase)))
@@ -172,18 +97,6 @@ namespace Singletons
         // SwissDT13HP_ISO_A.7.cs:96 | Compass.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapper.Wrap(l_El
         // Compass.Invoke: the SynchronousType parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.SynchronousType = _A1; }
-    }
-
-    internal static partial class CompileFunctionHelper
-    {
-        // SwissDT13S_ISO_A.19.cs:108 | CompileFunctionHelper.CompileMultiLineFunction<PreparingCuttingChannel1>((PreparingCutting
-        internal static void CompileMultiLineFunction(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.PreparingCuttingChannel1 _A0, object _A1) { throw new NotSupportedException("CompileFunctionHelper.CompileMultiLineFunction: target not determined"); }
-        // SwissDT13S_ISO_A.19.cs:112 | CompileFunctionHelper.CompileMultiLineFunction<PreparingCuttingChannel2>((PreparingCutting
-        internal static void CompileMultiLineFunction(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.PreparingCuttingChannel2 _A0, object _A1) { throw new NotSupportedException("CompileFunctionHelper.CompileMultiLineFunction: target not determined"); }
-        // SwissDT13S_ISO_A.19.cs:116 | CompileFunctionHelper.CompileMultiLineFunction<BarFeedAndCuttingChannel2>((BarFeedAndCutti
-        internal static void CompileMultiLineFunction(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.BarFeedAndCuttingChannel2 _A0, object _A1) { throw new NotSupportedException("CompileFunctionHelper.CompileMultiLineFunction: target not determined"); }
-        // SwissDT13S_ISO_A.19.cs:120 | CompileFunctionHelper.CompileMultiLineFunction<CalculateShifting>((CalculateShifting)_Func
-        internal static void CompileMultiLineFunction(global::Obnotec.TISIS.ISOAnalyzer.Functions.Shifting.CalculateShifting _A0, object _A1) { throw new NotSupportedException("CompileFunctionHelper.CompileMultiLineFunction: target not determined"); }
     }
 
     internal static partial class ConfigHolder
@@ -239,9 +152,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:118 | Singletons.DecimalParameterSetter
         // DecimalParameterSetter.Assign: the EjectorOutputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EjectorOutputDwell = _A1; }
-        // SwissDT26NCE_5TWISO.12.cs:90 | DecimalParameterSetter.Assign(extractionPart,
-        // DecimalParameterSetter.Assign: the EjectorOutputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
-        internal static void Assign(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((ExtractionPartInitialization)(object)_A0).EjectorOutputDwell = _A1; }
     }
 
     internal static partial class DefaultHolder42
@@ -325,8 +235,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:60 | Elder.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder1103.GetKey(ref key
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("Elder.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:71 | Singletons.Elder.Set(initialCutting_Function, this.GetFunctionParameter<int>(_Parameter.Ke
-        internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("Elder.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:45 | Elder.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCodeElement.Key, _S
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("Elder.Invoke: target not determined"); }
     }
@@ -420,9 +328,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:95 | .Negate(Singletons.FunctionHasStateCheck
         // FunctionHasStateCheck.CheckTertiary: the StopFunction parameter of StopAnticipated (same order and type as its declared parameters)
         internal static FunctionParameter CheckTertiary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0) { return _A0.StopFunction; }
-        // SwissDT26NCE_5TWISO.12.cs:67 | if (!SelfHolder0052.Negate(FunctionHasStateCheck.CheckTertiary(stopAnticipated)))
-        // FunctionHasStateCheck.CheckTertiary: the StopFunction parameter of StopAnticipated (same order and type as its declared parameters)
-        internal static FunctionParameter CheckTertiary(object _A0) { return ((StopAnticipated)(object)_A0).StopFunction; }
     }
 
     internal static partial class FunctionsSetValueUtils
@@ -450,17 +355,12 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:100 | if (!SelfHolder0052.Negate(Harbor2.Get(initialCutting)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("Harbor2.Get: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:94 | if (!Singletons.SelfHolder0052.Negate(Singletons.Harbor2.Get(initialCutting_Function)))
-        internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("Harbor2.Get: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:68 | if (!SelfHolder0052.Negate(Harbor2.Invoke(_InitialCuttingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("Harbor2.Invoke: target not determined"); }
     }
 
     internal static partial class HasIntegerParameter
     {
-        // the default-filling checks of the polygoning decoders: the MoveType parameter of EccentricPolygoning, which the paired setter fills
-        // SwissDT32_5ISO_A.2.cs:59 | if (!SelfHolder0052.Negate(HasIntegerParameter.Invoke(f)))
-        internal static FunctionParameter Invoke(object _A0) { return ((EccentricPolygoning)(object)_A0).MoveType; }
         // SwissDT13_EISO.11.cs:63 | if (!SelfHolder0052.Negate(HasIntegerParameter.Invoke(polygoning)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0) { return _A0.MoveType; }
         // SwissDT26NCE_SISO.10.cs:77 | if (!SelfHolder0052.Negate(HasIntegerParameter.Get(polygoning)))
@@ -469,9 +369,6 @@ namespace Singletons
 
     internal static partial class HasPartPickOffB
     {
-        // SwissDT32_5ISO_A.2.cs:133 | if (!SelfHolder0052.Negate(HasPartPickOffB.Invoke(f)))
-        // HasPartPickOffB.Invoke: the Length parameter of PartPickOff (same order and type as its declared parameters)
-        internal static FunctionParameter Invoke(object _A0) { return ((PartPickOff)(object)_A0).Length; }
         // SwissDT13_EISO.11.cs:144 | if (!SelfHolder0052.Negate(HasPartPickOffB.Invoke(partPickOff)))
         // HasPartPickOffB.Invoke: the Length parameter of PartPickOff (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0) { return _A0.Length; }
@@ -485,9 +382,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:56 | Singletons.HashSeeds
         // HashSeeds.Assign: the StopFunction parameter of StopAnticipated (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.StopFunction = _A1; }
-        // SwissDT26NCE_5TWISO.12.cs:46 | HashSeeds.Assign(stopAnticipated,
-        // HashSeeds.Assign: the StopFunction parameter of StopAnticipated (same order and type as its declared parameters)
-        internal static void Assign(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { ((StopAnticipated)(object)_A0).StopFunction = _A1; }
     }
 
     internal static partial class Holder01
@@ -663,9 +557,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:169 | .Negate(Singletons.InstanceHolder0292
         // InstanceHolder0292.CheckPrimary: the EjectorOutputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static FunctionParameter CheckPrimary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0) { return _A0.EjectorOutputDwell; }
-        // SwissDT26NCE_5TWISO.12.cs:116 | if (!SelfHolder0052.Negate(InstanceHolder0292.CheckPrimary(extractionPart)))
-        // InstanceHolder0292.CheckPrimary: the EjectorOutputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
-        internal static FunctionParameter CheckPrimary(object _A0) { return ((ExtractionPartInitialization)(object)_A0).EjectorOutputDwell; }
     }
 
     internal static partial class InstanceHolder0525
@@ -713,8 +604,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:179 | InstanceHolder0482.Set(partFeeding,
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, int _A1) { throw new NotSupportedException("InstanceHolder0482.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:107 | Singletons.InstanceHolder0482.Set(partFeeding_Function, Singletons.EmbeddedDataReader.GetI
-        internal static void Set(object _A0, int _A1) { throw new NotSupportedException("InstanceHolder0482.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:107 | InstanceHolder0482.Invoke(_PartFeedingFunction, EmbeddedDataReader.ReadInt32(64060));
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, int _A1) { throw new NotSupportedException("InstanceHolder0482.Invoke: target not determined"); }
     }
@@ -756,17 +645,12 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:27 | Singletons.InstanceHolder0582
         // InstanceHolder0582.Assign: the StopAfter parameter of StopAnticipated (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.StopAfter = _A1; }
-        // SwissDT26NCE_5TWISO.12.cs:32 | InstanceHolder0582.Assign(stopAnticipated,
-        // InstanceHolder0582.Assign: the StopAfter parameter of StopAnticipated (same order and type as its declared parameters)
-        internal static void Assign(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { ((StopAnticipated)(object)_A0).StopAfter = _A1; }
     }
 
     internal static partial class InstanceHolder059
     {
         // SwissDT13_EISO.9.cs:230 | if (!SelfHolder0052.Negate(InstanceHolder059.Get(partFeeding)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("InstanceHolder059.Get: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:136 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder059.Get(partFeeding_Functio
-        internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("InstanceHolder059.Get: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:139 | if (!SelfHolder0052.Negate(InstanceHolder059.Invoke(_PartFeedingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("InstanceHolder059.Invoke: target not determined"); }
     }
@@ -783,8 +667,6 @@ namespace Singletons
         // SwissDT13_EISO.19.cs:62 | InstanceHolder06.WriteThirdParameter(_CastedFunction,
         // InstanceHolder06.WriteThirdParameter: the OutputState parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static void WriteThirdParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.OutputState = _A1; }
-        // SwissDT26NCE_5TWISO.19.cs:88 | Singletons.InstanceHolder06.WriteThirdParameter(Control, GetDefaultParameterFromConfigurat
-        internal static void WriteThirdParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0, object _A1) { throw new NotSupportedException("InstanceHolder06.WriteThirdParameter: target not determined"); }
     }
 
     internal static partial class InstanceHolder0623
@@ -809,9 +691,6 @@ namespace Singletons
 
     internal static partial class InstanceHolder0652
     {
-        // SwissDT32_5ISO_A.2.cs:34 | InstanceHolder0652.Invoke(f, GetFunctionParameter<int>(parameter.Key, ParameterValueWrappe
-        // InstanceHolder0652.Invoke: the MoveType parameter of EccentricPolygoning (same order and type as its declared parameters)
-        internal static void Invoke(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { ((EccentricPolygoning)(object)_A0).MoveType = _A1; }
         // SwissDT13_EISO.11.cs:34 | InstanceHolder0652.Invoke(polygoning, this.GetFunctionParameter<int>(entry.Key, ParameterV
         // InstanceHolder0652.Invoke: the MoveType parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.MoveType = _A1; }
@@ -831,8 +710,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:194 | InstanceHolder0718.Set(partFeeding, base.GetFunctionParameter<double>(InstanceHolder1103.G
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("InstanceHolder0718.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:115 | Singletons.InstanceHolder0718.Set(partFeeding_Function, this.GetFunctionParameter<double>(
-        internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("InstanceHolder0718.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:113 | InstanceHolder0718.Invoke(_PartFeedingFunction, GetFunctionParameter<double>(_SyntaxCodeEl
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("InstanceHolder0718.Invoke: target not determined"); }
     }
@@ -871,17 +748,12 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:186 | .Negate(Singletons.InstanceHolder0806
         // InstanceHolder0806.CheckTertiary: the KeepOpenCollet parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static FunctionParameter CheckTertiary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0) { return _A0.KeepOpenCollet; }
-        // SwissDT26NCE_5TWISO.12.cs:130 | if (!SelfHolder0052.Negate(InstanceHolder0806.CheckTertiary(extractionPart)))
-        // InstanceHolder0806.CheckTertiary: the KeepOpenCollet parameter of ExtractionPartInitialization (same order and type as its declared parameters)
-        internal static FunctionParameter CheckTertiary(object _A0) { return ((ExtractionPartInitialization)(object)_A0).KeepOpenCollet; }
     }
 
     internal static partial class InstanceHolder0854
     {
         // SwissDT13_EISO.9.cs:34 | InstanceHolder0854.Set(initialCutting, EmbeddedDataReader.ReadInt32(70084));
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, int _A1) { throw new NotSupportedException("InstanceHolder0854.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:60 | Singletons.InstanceHolder0854.Set(initialCutting_Function, Singletons.EmbeddedDataReader.G
-        internal static void Set(object _A0, int _A1) { throw new NotSupportedException("InstanceHolder0854.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:30 | InstanceHolder0854.Invoke(_InitialCuttingFunction, EmbeddedDataReader.ReadInt32(64032));
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, int _A1) { throw new NotSupportedException("InstanceHolder0854.Invoke: target not determined"); }
     }
@@ -940,9 +812,6 @@ namespace Singletons
 
     internal static partial class InstanceHolder1018
     {
-        // SwissDT32_5ISO_A.2.cs:129 | if (!SelfHolder0052.Negate(InstanceHolder1018.Invoke(f)))
-        // InstanceHolder1018.Invoke: the FeedRatePickOff parameter of PartPickOff (same order and type as its declared parameters)
-        internal static FunctionParameter Invoke(object _A0) { return ((PartPickOff)(object)_A0).FeedRatePickOff; }
         // SwissDT13_EISO.11.cs:139 | if (!SelfHolder0052.Negate(InstanceHolder1018.Invoke(partPickOff)))
         // InstanceHolder1018.Invoke: the FeedRatePickOff parameter of PartPickOff (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0) { return _A0.FeedRatePickOff; }
@@ -968,8 +837,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:92 | if (!SelfHolder0052.Negate(InstanceHolder107.Get(initialCutting)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("InstanceHolder107.Get: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:90 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder107.Get(initialCutting_Func
-        internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("InstanceHolder107.Get: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:64 | if (!SelfHolder0052.Negate(InstanceHolder107.Invoke(_InitialCuttingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("InstanceHolder107.Invoke: target not determined"); }
     }
@@ -1046,8 +913,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:70 | InstanceHolder1166.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder1103.G
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder1166.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:79 | Singletons.InstanceHolder1166.Set(initialCutting_Function, this.GetFunctionParameter<int>(
-        internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder1166.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:55 | InstanceHolder1166.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCodeEl
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder1166.Invoke: target not determined"); }
     }
@@ -1070,8 +935,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:65 | InstanceHolder146.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder1103.Ge
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder146.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:75 | Singletons.InstanceHolder146.Set(initialCutting_Function, this.GetFunctionParameter<int>(_
-        internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder146.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:50 | InstanceHolder146.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCodeEle
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder146.Invoke: target not determined"); }
     }
@@ -1172,9 +1035,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:142 | Singletons.InstanceHolder493
         // InstanceHolder493.Assign: the KeepOpenCollet parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.KeepOpenCollet = _A1; }
-        // SwissDT26NCE_5TWISO.12.cs:103 | InstanceHolder493.Assign(extractionPart,
-        // InstanceHolder493.Assign: the KeepOpenCollet parameter of ExtractionPartInitialization (same order and type as its declared parameters)
-        internal static void Assign(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { ((ExtractionPartInitialization)(object)_A0).KeepOpenCollet = _A1; }
     }
 
     internal static partial class InstanceHolder532
@@ -1203,9 +1063,6 @@ namespace Singletons
 
     internal static partial class InstanceHolder594
     {
-        // SwissDT32_5ISO_A.2.cs:44 | InstanceHolder594.Invoke(f, GetFunctionParameter<double>(parameter.Key, ParameterValueWrap
-        // InstanceHolder594.Invoke: the ReachableZPosition parameter of EccentricPolygoning (same order and type as its declared parameters)
-        internal static void Invoke(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((EccentricPolygoning)(object)_A0).ReachableZPosition = _A1; }
         // SwissDT13_EISO.11.cs:44 | InstanceHolder594.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, Paramete
         // InstanceHolder594.Invoke: the ReachableZPosition parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.ReachableZPosition = _A1; }
@@ -1226,9 +1083,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:131 | Singletons.InstanceHolder635
         // InstanceHolder635.Assign: the EjectorInputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EjectorInputDwell = _A1; }
-        // SwissDT26NCE_5TWISO.12.cs:96 | InstanceHolder635.Assign(extractionPart,
-        // InstanceHolder635.Assign: the EjectorInputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
-        internal static void Assign(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((ExtractionPartInitialization)(object)_A0).EjectorInputDwell = _A1; }
     }
 
     internal static partial class InstanceHolder727
@@ -1274,9 +1128,6 @@ namespace Singletons
 
     internal static partial class InstanceHolder867
     {
-        // SwissDT32_5ISO_A.2.cs:116 | InstanceHolder867.Invoke(f, GetFunctionParameter<double>(parameter.Key, ParameterValueWrap
-        // InstanceHolder867.Invoke: the FeedRatePickOff parameter of PartPickOff (same order and type as its declared parameters)
-        internal static void Invoke(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((PartPickOff)(object)_A0).FeedRatePickOff = _A1; }
         // SwissDT13_EISO.11.cs:123 | InstanceHolder867.Invoke(partPickOff, this.GetFunctionParameter<double>(entry.Key, Paramet
         // InstanceHolder867.Invoke: the FeedRatePickOff parameter of PartPickOff (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.FeedRatePickOff = _A1; }
@@ -1358,8 +1209,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:234 | if (!SelfHolder0052.Negate(InstanceHolder994.Get(partFeeding)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("InstanceHolder994.Get: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:140 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder994.Get(partFeeding_Functio
-        internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("InstanceHolder994.Get: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:143 | if (!SelfHolder0052.Negate(InstanceHolder994.Invoke(_PartFeedingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("InstanceHolder994.Invoke: target not determined"); }
     }
@@ -1385,9 +1234,6 @@ namespace Singletons
 
     internal static partial class Lea
     {
-        // SwissDT32_5ISO_A.2.cs:99 | if (!SelfHolder0052.Negate(Lea.Invoke(f)))
-        // Lea.Invoke: the WithdrawLengthZ1 parameter of ManageWithoutMaterial (same order and type as its declared parameters)
-        internal static FunctionParameter Invoke(object _A0) { return ((ManageWithoutMaterial)(object)_A0).WithdrawLengthZ1; }
         // SwissDT13_EISO.11.cs:104 | if (!SelfHolder0052.Negate(Lea.Invoke(manageWithoutMaterial)))
         // Lea.Invoke: the WithdrawLengthZ1 parameter of ManageWithoutMaterial (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ManageWithoutMaterial _A0) { return _A0.WithdrawLengthZ1; }
@@ -1400,8 +1246,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:226 | if (!SelfHolder0052.Negate(LoginForm.Get(partFeeding)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("LoginForm.Get: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:134 | if (!Singletons.SelfHolder0052.Negate(Singletons.LoginForm.Get(partFeeding_Function)))
-        internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("LoginForm.Get: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:137 | if (!SelfHolder0052.Negate(LoginForm.Invoke(_PartFeedingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("LoginForm.Invoke: target not determined"); }
     }
@@ -1445,8 +1289,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:199 | PartFeedPositionSetter.Set(partFeeding, base.GetFunctionParameter<double>(InstanceHolder11
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("PartFeedPositionSetter.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:119 | Singletons.PartFeedPositionSetter.Set(partFeeding_Function, this.GetFunctionParameter<doub
-        internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("PartFeedPositionSetter.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:118 | PartFeedPositionSetter.Invoke(_PartFeedingFunction, GetFunctionParameter<double>(_SyntaxCo
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("PartFeedPositionSetter.Invoke: target not determined"); }
     }
@@ -1496,9 +1338,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:77 | .Negate(Singletons.SelfHolder0072
         // SelfHolder0072.CheckPrimary: the StopAfter parameter of StopAnticipated (same order and type as its declared parameters)
         internal static FunctionParameter CheckPrimary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0) { return _A0.StopAfter; }
-        // SwissDT26NCE_5TWISO.12.cs:53 | if (!SelfHolder0052.Negate(SelfHolder0072.CheckPrimary(stopAnticipated)))
-        // SelfHolder0072.CheckPrimary: the StopAfter parameter of StopAnticipated (same order and type as its declared parameters)
-        internal static FunctionParameter CheckPrimary(object _A0) { return ((StopAnticipated)(object)_A0).StopAfter; }
     }
 
     internal static partial class SelfHolder028
@@ -1522,9 +1361,6 @@ namespace Singletons
 
     internal static partial class SelfHolder0422
     {
-        // the default-filling checks of the polygoning decoders: the ReachableZPosition parameter of EccentricPolygoning, which the paired setter fills
-        // SwissDT32_5ISO_A.2.cs:69 | if (!SelfHolder0052.Negate(SelfHolder0422.Invoke(f)))
-        internal static FunctionParameter Invoke(object _A0) { return ((EccentricPolygoning)(object)_A0).ReachableZPosition; }
         // SwissDT13_EISO.11.cs:73 | if (!SelfHolder0052.Negate(SelfHolder0422.Invoke(polygoning)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0) { return _A0.ReachableZPosition; }
         // SwissDT26NCE_SISO.10.cs:87 | if (!SelfHolder0052.Negate(SelfHolder0422.Get(polygoning)))
@@ -1536,8 +1372,6 @@ namespace Singletons
         // SwissDT13_EISO.19.cs:54 | SelfHolder048.WriteSecondParameter(_CastedFunction,
         // SelfHolder048.WriteSecondParameter: the BlockNumber parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static void WriteSecondParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.BlockNumber = _A1; }
-        // SwissDT26NCE_5TWISO.19.cs:84 | Singletons.SelfHolder048.WriteSecondParameter(Control, GetDefaultParameterFromConfiguratio
-        internal static void WriteSecondParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0, object _A1) { throw new NotSupportedException("SelfHolder048.WriteSecondParameter: target not determined"); }
     }
 
     internal static partial class SelfHolder0602
@@ -1551,8 +1385,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:238 | if (!SelfHolder0052.Negate(SelfHolder0712.Get(partFeeding)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("SelfHolder0712.Get: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:142 | if (!Singletons.SelfHolder0052.Negate(Singletons.SelfHolder0712.Get(partFeeding_Function))
-        internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("SelfHolder0712.Get: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:145 | if (!SelfHolder0052.Negate(SelfHolder0712.Invoke(_PartFeedingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("SelfHolder0712.Invoke: target not determined"); }
     }
@@ -1595,16 +1427,12 @@ namespace Singletons
         // SwissDT13_EISO.11.cs:98 | TokenHolder118.Invoke(manageWithoutMaterial, InstanceHolder0843.Invoke(StringResources.Get
         // Reads the number a text writes in the format given (double.Parse).
         internal static double Invoke(string _A0, global::System.IFormatProvider _A1) { return double.Parse(_A0, _A1); }
-        // SwissDT26NCE_SISO.10.cs:116 | TokenHolder118.Set(withoutMaterial, InstanceHolder0843.Create(StringResources.GetMessage(4
-        internal static double Combine(object _A0, int _A1) { throw new NotSupportedException("SelfHolder117.Combine: target not determined"); }
     }
 
     internal static partial class SelfInstanceHolder011
     {
         // SwissDT13_EISO.9.cs:53 | SelfInstanceHolder011.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder110
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SelfInstanceHolder011.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:67 | Singletons.SelfInstanceHolder011.Set(initialCutting_Function, this.GetFunctionParameter<in
-        internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SelfInstanceHolder011.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:40 | SelfInstanceHolder011.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCod
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SelfInstanceHolder011.Invoke: target not determined"); }
     }
@@ -1624,8 +1452,6 @@ namespace Singletons
 
     internal static partial class SelfInstanceHolder049
     {
-        // SwissDT32_5ISO_A.2.cs:111 | SelfInstanceHolder049.Invoke(f, EmbeddedDataReader.ReadInt32(47188));
-        internal static void Invoke(object _A0, int _A1) { throw new NotSupportedException("SelfInstanceHolder049.Invoke: target not determined"); }
         // SwissDT13_EISO.11.cs:118 | SelfInstanceHolder049.Invoke(partPickOff, EmbeddedDataReader.GetInt(70196));
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0, int _A1) { throw new NotSupportedException("SelfInstanceHolder049.Invoke: target not determined"); }
         // SwissDT26NCE_SISO.10.cs:143 | SelfInstanceHolder049.Set(pickOff, EmbeddedDataReader.GetInt(64144));
@@ -1678,9 +1504,6 @@ namespace Singletons
 
     internal static partial class SingletonHolder0014
     {
-        // SwissDT32_5ISO_A.2.cs:26 | SingletonHolder0014.Invoke(f, GetFunctionParameter<double>(parameter.Key, ParameterValueWr
-        // SingletonHolder0014.Invoke: the EndDiameter parameter of EccentricPolygoning (same order and type as its declared parameters)
-        internal static void Invoke(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((EccentricPolygoning)(object)_A0).EndDiameter = _A1; }
         // SwissDT13_EISO.11.cs:27 | SingletonHolder0014.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, Parame
         // SingletonHolder0014.Invoke: the EndDiameter parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndDiameter = _A1; }
@@ -1706,8 +1529,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:212 | SingletonHolder015.Set(partFeeding, base.GetFunctionParameter<double>(InstanceHolder1103.G
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("SingletonHolder015.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:127 | Singletons.SingletonHolder015.Set(partFeeding_Function, this.GetFunctionParameter<double>(
-        internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("SingletonHolder015.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:130 | SingletonHolder015.Invoke(_PartFeedingFunction, GetFunctionParameter<double>(_SyntaxCodeEl
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("SingletonHolder015.Invoke: target not determined"); }
     }
@@ -1773,8 +1594,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:207 | SingletonHolder0373.Set(partFeeding, base.GetFunctionParameter<int>(InstanceHolder1103.Get
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SingletonHolder0373.Set: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:123 | Singletons.SingletonHolder0373.Set(partFeeding_Function, this.GetFunctionParameter<int>(_P
-        internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SingletonHolder0373.Set: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:125 | SingletonHolder0373.Invoke(_PartFeedingFunction, GetFunctionParameter<int>(_SyntaxCodeElem
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SingletonHolder0373.Invoke: target not determined"); }
     }
@@ -1838,9 +1657,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:153 | Singletons.SingletonHolder0674
         // SingletonHolder0674.Assign: the EjectionType parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.EjectionType = _A1; }
-        // SwissDT26NCE_5TWISO.12.cs:109 | SingletonHolder0674.Assign(extractionPart,
-        // SingletonHolder0674.Assign: the EjectionType parameter of ExtractionPartInitialization (same order and type as its declared parameters)
-        internal static void Assign(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { ((ExtractionPartInitialization)(object)_A0).EjectionType = _A1; }
     }
 
     internal static partial class SingletonHolder0763
@@ -1937,9 +1753,6 @@ namespace Singletons
 
     internal static partial class SingletonHolder16
     {
-        // SwissDT32_5ISO_A.2.cs:39 | SingletonHolder16.Invoke(f, GetFunctionParameter<double>(parameter.Key, ParameterValueWrap
-        // SingletonHolder16.Invoke: the WorkingFeed parameter of EccentricPolygoning (same order and type as its declared parameters)
-        internal static void Invoke(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((EccentricPolygoning)(object)_A0).WorkingFeed = _A1; }
         // SwissDT13_EISO.11.cs:39 | SingletonHolder16.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, Paramete
         // SingletonHolder16.Invoke: the WorkingFeed parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.WorkingFeed = _A1; }
@@ -1966,8 +1779,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:96 | if (!SelfHolder0052.Negate(SingletonHolder88.Get(initialCutting)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("SingletonHolder88.Get: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:92 | if (!Singletons.SelfHolder0052.Negate(Singletons.SingletonHolder88.Get(initialCutting_Func
-        internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("SingletonHolder88.Get: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:66 | if (!SelfHolder0052.Negate(SingletonHolder88.Invoke(_InitialCuttingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("SingletonHolder88.Invoke: target not determined"); }
     }
@@ -2016,9 +1827,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:179 | .Negate(Singletons.StaticHolder0482
         // StaticHolder0482.CheckSecondary: the EjectorInputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static FunctionParameter CheckSecondary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0) { return _A0.EjectorInputDwell; }
-        // SwissDT26NCE_5TWISO.12.cs:124 | if (!SelfHolder0052.Negate(StaticHolder0482.CheckSecondary(extractionPart)))
-        // StaticHolder0482.CheckSecondary: the EjectorInputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
-        internal static FunctionParameter CheckSecondary(object _A0) { return ((ExtractionPartInitialization)(object)_A0).EjectorInputDwell; }
     }
 
     internal static partial class StaticHolder049
@@ -2050,9 +1858,6 @@ namespace Singletons
 
     internal static partial class StaticHolder060
     {
-        // the default-filling checks of the polygoning decoders: the EndDiameter parameter of EccentricPolygoning, which the paired setter fills
-        // SwissDT32_5ISO_A.2.cs:55 | if (!SelfHolder0052.Negate(StaticHolder060.Invoke(f)))
-        internal static FunctionParameter Invoke(object _A0) { return ((EccentricPolygoning)(object)_A0).EndDiameter; }
         // SwissDT13_EISO.11.cs:56 | if (!SelfHolder0052.Negate(StaticHolder060.Invoke(polygoning)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0) { return _A0.EndDiameter; }
         // SwissDT26NCE_SISO.10.cs:73 | if (!SelfHolder0052.Negate(StaticHolder060.Get(polygoning)))
@@ -2069,8 +1874,6 @@ namespace Singletons
     {
         // SwissDT13_EISO.9.cs:86 | if (!SelfHolder0052.Negate(StaticHolder075.Get(initialCutting)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("StaticHolder075.Get: target not determined"); }
-        // SwissDT13S_ISO_A.8.cs:86 | if (!Singletons.SelfHolder0052.Negate(Singletons.StaticHolder075.Get(initialCutting_Functi
-        internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("StaticHolder075.Get: target not determined"); }
         // SwissDT26NCE_SISO.9.cs:62 | if (!SelfHolder0052.Negate(StaticHolder075.Invoke(_InitialCuttingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("StaticHolder075.Invoke: target not determined"); }
     }
@@ -2087,9 +1890,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:194 | .Negate(Singletons.StaticHolder082
         // StaticHolder082.CheckQuaternary: the EjectionType parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static FunctionParameter CheckQuaternary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0) { return _A0.EjectionType; }
-        // SwissDT26NCE_5TWISO.12.cs:138 | if (!SelfHolder0052.Negate(StaticHolder082.CheckQuaternary(extractionPart)))
-        // StaticHolder082.CheckQuaternary: the EjectionType parameter of ExtractionPartInitialization (same order and type as its declared parameters)
-        internal static FunctionParameter CheckQuaternary(object _A0) { return ((ExtractionPartInitialization)(object)_A0).EjectionType; }
     }
 
     internal static partial class StaticHolder0862
@@ -2128,9 +1928,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:42 | Singletons.StaticHolder0982
         // StaticHolder0982.Assign: the WithoutMaterialStop parameter of StopAnticipated (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.WithoutMaterialStop = _A1; }
-        // SwissDT26NCE_5TWISO.12.cs:40 | StaticHolder0982.Assign(stopAnticipated,
-        // StaticHolder0982.Assign: the WithoutMaterialStop parameter of StopAnticipated (same order and type as its declared parameters)
-        internal static void Assign(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { ((StopAnticipated)(object)_A0).WithoutMaterialStop = _A1; }
     }
 
     internal static partial class StaticHolder099
@@ -2168,9 +1965,6 @@ namespace Singletons
         // SwissDT13_EISO.12.cs:87 | .Negate(Singletons.StockLevels
         // StockLevels.CheckSecondary: the WithoutMaterialStop parameter of StopAnticipated (same order and type as its declared parameters)
         internal static FunctionParameter CheckSecondary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0) { return _A0.WithoutMaterialStop; }
-        // SwissDT26NCE_5TWISO.12.cs:61 | if (!SelfHolder0052.Negate(StockLevels.CheckSecondary(stopAnticipated)))
-        // StockLevels.CheckSecondary: the WithoutMaterialStop parameter of StopAnticipated (same order and type as its declared parameters)
-        internal static FunctionParameter CheckSecondary(object _A0) { return ((StopAnticipated)(object)_A0).WithoutMaterialStop; }
     }
 
     internal static partial class StringConstants
@@ -2181,9 +1975,6 @@ namespace Singletons
 
     internal static partial class StyleHolder
     {
-        // SwissDT32_5ISO_A.2.cs:49 | StyleHolder.Invoke(f, GetFunctionParameter<double>(parameter.Key, ParameterValueWrapper.Wr
-        // StyleHolder.Invoke: the AttackAngle parameter of EccentricPolygoning (same order and type as its declared parameters)
-        internal static void Invoke(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((EccentricPolygoning)(object)_A0).AttackAngle = _A1; }
         // SwissDT13_EISO.11.cs:49 | StyleHolder.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, ParameterValue
         // StyleHolder.Invoke: the AttackAngle parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.AttackAngle = _A1; }
@@ -2216,13 +2007,6 @@ namespace Singletons
 
     internal static partial class TokenHolder118
     {
-        // SwissDT32_5ISO_A.2.cs:90 | TokenHolder118.Invoke(f, InstanceHolder0843.Invoke(
-        internal static void Invoke(object _A0, object _A1) { throw new NotSupportedException("TokenHolder118.Invoke: target not determined"); }
-        // SwissDT32_5ISO_A.2.cs:101 | TokenHolder118.Invoke(f, InstanceHolder0745.CreateDefaultValue(StringResources.ReadString(
-        // TokenHolder118.Invoke: the WithdrawLengthZ1 parameter of ManageWithoutMaterial (same order and type as its declared parameters)
-        internal static void Invoke(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((ManageWithoutMaterial)(object)_A0).WithdrawLengthZ1 = _A1; }
-        // SwissDT13_EISO.11.cs:98 | TokenHolder118.Invoke(manageWithoutMaterial, InstanceHolder0843.Invoke(StringResources.Get
-        internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ManageWithoutMaterial _A0, object _A1) { throw new NotSupportedException("TokenHolder118.Invoke: target not determined"); }
         // SwissDT13_EISO.11.cs:106 | TokenHolder118.Invoke(manageWithoutMaterial, InstanceHolder0745.CreateDefaultValue(StringR
         // TokenHolder118.Invoke: the WithdrawLengthZ1 parameter of ManageWithoutMaterial (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ManageWithoutMaterial _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.WithdrawLengthZ1 = _A1; }

@@ -139,7 +139,7 @@ namespace ISOTextEditor
 namespace ISOTextEditor
 {
     /// <summary>Names the document analyzer uses for an editor anchor.</summary>
-    public static class TextAnchorNamesDOC2
+    public static class TextAnchorNames
     {
         extension(ICSharpCode.AvalonEdit.Document.TextAnchor _Anchor)
         {

@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ProgramingError
         /// lines, only the latest line read is kept.
         /// </summary>
         public int Line { get; set; }
-        public virtual string ErrorMessage { get { return m_ErrorMessageDOC2; } set { SetErrorMessage(value); } }
+        public virtual string ErrorMessage { get { return m_ErrorMessage; } set { SetErrorMessage(value); } }
         public abstract System.Collections.ObjectModel.ObservableCollection<ErrorDetail> ErrorDetails { get; }
         /// <summary>
         /// Read from a resource value on every access. The value is not cached here.

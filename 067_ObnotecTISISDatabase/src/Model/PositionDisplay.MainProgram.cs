@@ -6,7 +6,7 @@ using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.Database.Model
 {
-    public static class ToolArticlePositionsM27DOC1
+    public static class ToolArticlePositions
     {
         private static readonly ConditionalWeakTable<ToolArticle, PositionDisplay> s_Positions = new ConditionalWeakTable<ToolArticle, PositionDisplay>();
 

@@ -138,7 +138,7 @@ namespace Obnotec.TISIS.Database.Model
             get => _ToolArticle;
             set
             {
-                ToolArticlePositionsM27DOC1.Move(_ToolArticle, value, this);
+                ToolArticlePositions.Move(_ToolArticle, value, this);
                 _ToolArticle = value;
                 OnPropertyChanged(@"ToolArticle");
             }

@@ -26,7 +26,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep
 namespace Obnotec.ISIS.ISOAnalyzer.Data
 {
     /// <summary>Names the main program's post-processing uses for a post-processor marker.</summary>
-    public static class PostProcessorDataNamesDOC2
+    public static class PostProcessorDataNames
     {
         extension(PostProcessorData _Data)
         {

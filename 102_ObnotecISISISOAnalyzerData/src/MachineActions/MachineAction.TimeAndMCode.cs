@@ -27,7 +27,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MCodeStruture
 {
     /// <summary>Names the main program's time caches use for a chained M-code.</summary>
-    public static class MCodeNamesDOC2
+    public static class MCodeNames
     {
         extension(MCode _MCode)
         {

@@ -7,7 +7,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class AnalysisInputNamesDOC2
+    internal static class AnalysisInputNames
     {
         extension(IsoAnalyzerConfig _Config)
         {

@@ -47,7 +47,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         }
     }
 
-    internal static class EditorErrorNamesDOC2
+    internal static class EditorErrorNames
     {
         extension(ProgramEditor _Editor)
         {

@@ -20,9 +20,9 @@ namespace Obnotec.TISIS.Document
 {
     public abstract partial class ProgramDocumentBase
     {
-        private PartFile m_AnalyzedProgramDOC23;
-        private readonly List<ActionBlock> m_PreviousInterpreterDOC23 = new List<ActionBlock>();
-        private GeneratorService m_GeneratorServiceDOC23;
+        private PartFile m_AnalyzedProgram;
+        private readonly List<ActionBlock> m_PreviousInterpreter = new List<ActionBlock>();
+        private GeneratorService m_GeneratorService;
 
         /// <summary>
         /// The part the running analysis was started for; while none is recorded it is the current
@@ -30,8 +30,8 @@ namespace Obnotec.TISIS.Document
         /// </summary>
         public PartFile AnalyzedProgram
         {
-            get { return m_AnalyzedProgramDOC23 ?? CurrentProgram; }
-            set { m_AnalyzedProgramDOC23 = value; }
+            get { return m_AnalyzedProgram ?? CurrentProgram; }
+            set { m_AnalyzedProgram = value; }
         }
 
         /// <summary>The machine of the document and the command manager of its history.</summary>
@@ -43,7 +43,7 @@ namespace Obnotec.TISIS.Document
         /// <summary>The interpreted actions of the previous analysis runs, in run order.</summary>
         public IList<ActionBlock> PreviousInterpreterActions
         {
-            get { return m_PreviousInterpreterDOC23; }
+            get { return m_PreviousInterpreter; }
         }
 
         /// <summary>Keeps the interpreted actions of an analysed channel for the next run.</summary>
@@ -51,7 +51,7 @@ namespace Obnotec.TISIS.Document
         {
             if (_Actions != null)
             {
-                m_PreviousInterpreterDOC23.AddRange(_Actions);
+                m_PreviousInterpreter.AddRange(_Actions);
             }
         }
 
@@ -85,7 +85,7 @@ namespace Obnotec.TISIS.Document
         /// <summary>The generator of the document with the parameters of its last analysis.</summary>
         public GeneratorService GeneratorService
         {
-            get { return m_GeneratorServiceDOC23 ?? (m_GeneratorServiceDOC23 = new GeneratorService(this)); }
+            get { return m_GeneratorService ?? (m_GeneratorService = new GeneratorService(this)); }
         }
     }
 
@@ -222,7 +222,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         public int ChannelNumber { get; private set; }
     }
 
-    internal static class AnalysisRunNamesDOC23
+    internal static class AnalysisRunNames
     {
         extension(Obnotec.ISIS.ISOAnalyzer.Data.IInterpreterResult _Result)
         {
@@ -255,17 +255,17 @@ namespace Obnotec.TISIS.Document.ViewModel
 {
     public partial class ProgramViewModel
     {
-        private List<Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.InterpreterResult> m_InterpreterResultsDOC23;
+        private List<Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.InterpreterResult> m_InterpreterResults;
 
         /// <summary>The interpreter results of the last analysis.</summary>
         public List<Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.InterpreterResult> InterpreterResults
         {
-            get { return m_InterpreterResultsDOC23; }
+            get { return m_InterpreterResults; }
         }
 
         public void UpdateInterpreterResults(List<Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results.InterpreterResult> _Results)
         {
-            m_InterpreterResultsDOC23 = _Results;
+            m_InterpreterResults = _Results;
         }
 
         /// <summary>The generated program becomes the generation result shown by the frame.</summary>

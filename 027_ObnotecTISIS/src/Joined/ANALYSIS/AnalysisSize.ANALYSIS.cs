@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.Document
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class AnalysisSizeNamesDOC2
+    internal static class AnalysisSizeNames
     {
         extension(ProgramViewModel _ViewModel)
         {

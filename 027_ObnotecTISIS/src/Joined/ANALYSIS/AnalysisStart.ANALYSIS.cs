@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         public bool LoadingFinished { get; set; }
     }
 
-    internal static class ChannelOperationNamesDOC2
+    internal static class ChannelOperationNames
     {
         extension(ProgramChannel _Channel)
         {

@@ -14,7 +14,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class AnalyzerCallNamesDOC2
+    internal static class AnalyzerCallNames
     {
         extension(Obnotec.TISIS.ISOAnalyzer.ISOAnalyzer _Analyzer)
         {

@@ -13,7 +13,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class AnalyzerDataNamesDOC2
+    internal static class AnalyzerDataNames
     {
         extension(Movement _Movement)
         {

@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class AnalyzerResultsDOC2B
+    internal static class AnalyzerResults
     {
         extension(ISOAnalyzerChannelResult _ChannelResult)
         {

@@ -5,7 +5,7 @@ using System.Collections.ObjectModel;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class CollectionCopiesDOC2
+    internal static class CollectionCopies
     {
         /// <summary>A new observable collection with the items (a copy: changing it leaves the source as it is).</summary>
         public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> _Items)

@@ -120,7 +120,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         }
     }
 
-    internal static class SynchronizedStepAnalysisNamesDOC23
+    internal static class SynchronizedStepAnalysisNames
     {
         extension(ProgramEditor.SynchronizedStep _Step)
         {

@@ -8,7 +8,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class CriticalPathNamesDOC2A
+    internal static class CriticalPathNames
     {
         extension(IInterpreterResult _Result)
         {

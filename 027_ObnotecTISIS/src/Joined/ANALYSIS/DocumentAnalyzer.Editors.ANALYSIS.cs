@@ -51,7 +51,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         }
     }
 
-    internal static class DocumentAnalyzerNamesDOC2A
+    internal static class DocumentAnalyzerNames
     {
         extension(ProgramEditor _Editor)
         {

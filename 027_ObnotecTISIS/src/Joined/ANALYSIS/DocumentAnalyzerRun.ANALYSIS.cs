@@ -48,7 +48,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         internal static string CdefaultVirtualLLStopObject { get { throw new NotSupportedException(); } }
     }
 
-    internal static class MachineDefinitionNamesDOC2
+    internal static class MachineDefinitionNames
     {
         extension(MachineDefinition _Machine)
         {
@@ -92,26 +92,26 @@ namespace Obnotec.TISIS.Document
 {
     public abstract partial class ProgramDocumentBase
     {
-        private bool m_IncludeInAnalysisDOC2 = true;
-        private bool m_IsStopCalculationShownDOC2;
+        private bool m_IncludeInAnalysis = true;
+        private bool m_IsStopCalculationShown;
 
         /// <summary>True when head-on impacts of the tools are reported as errors by the analysis.</summary>
         public bool IncludeInAnalysis
         {
-            get { return m_IncludeInAnalysisDOC2; }
-            set { m_IncludeInAnalysisDOC2 = value; OnPropertyChanged(nameof(IncludeInAnalysis)); }
+            get { return m_IncludeInAnalysis; }
+            set { m_IncludeInAnalysis = value; OnPropertyChanged(nameof(IncludeInAnalysis)); }
         }
 
         /// <summary>True while the view tells the user that the calculation was stopped at the virtual stopper.</summary>
         public bool IsStopCalculationShown
         {
-            get { return m_IsStopCalculationShownDOC2; }
+            get { return m_IsStopCalculationShown; }
         }
 
         /// <summary>Shows (or hides) the notice that the calculation was stopped at the virtual stopper.</summary>
         public void ShowStopCalculationException(bool _Show)
         {
-            m_IsStopCalculationShownDOC2 = _Show;
+            m_IsStopCalculationShown = _Show;
             OnPropertyChanged(nameof(IsStopCalculationShown));
         }
     }

@@ -133,7 +133,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         internal static int Save_File_Fail { get { throw new NotSupportedException(); } }
     }
 
-    internal static class GeneratorChannelNamesDOC23
+    internal static class GeneratorChannelNames
     {
         extension(ProgramChannel _Channel)
         {

@@ -78,7 +78,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         public bool DevelopMacros { get; set; }
     }
 
-    internal static class ProgramAnalysisStateDOC2A
+    internal static class ProgramAnalysisState
     {
         /// <summary>The analysis state the main program keeps for a program, beside the program.</summary>
         private sealed class State

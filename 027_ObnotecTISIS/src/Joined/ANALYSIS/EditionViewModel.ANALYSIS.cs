@@ -68,10 +68,10 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private EditionPartSettings m_PartSettingsDOC2;
+        private EditionPartSettings m_PartSettings;
 
         /// <summary>Spindle and robot indexes of the part (<see cref="EditionPartSettings"/>).</summary>
-        public EditionPartSettings PartSettings => m_PartSettingsDOC2 ?? (m_PartSettingsDOC2 = new EditionPartSettings());
+        public EditionPartSettings PartSettings => m_PartSettings ?? (m_PartSettings = new EditionPartSettings());
 
         /// <summary>Tells the views that the named property changed.</summary>
         public void NotifyPropertyChanged(string _PropertyName)
@@ -87,9 +87,9 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 
     public partial class DocumentAnalyzer
     {
-        private EditionViewModel m_ViewModelDOC2;
+        private EditionViewModel m_ViewModel;
 
         /// <summary>The edition view state over the analysed document.</summary>
-        public EditionViewModel ViewModel => m_ViewModelDOC2 ?? (m_ViewModelDOC2 = new EditionViewModel(Document));
+        public EditionViewModel ViewModel => m_ViewModel ?? (m_ViewModel = new EditionViewModel(Document));
     }
 }

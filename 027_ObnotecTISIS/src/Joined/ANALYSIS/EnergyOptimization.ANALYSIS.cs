@@ -14,7 +14,7 @@ using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Result;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class EnergyOptimizationNamesDOC2
+    internal static class EnergyOptimizationNames
     {
         extension(ProgramEditor.SynchronizedStep _Step)
         {

@@ -5,11 +5,11 @@ namespace Obnotec.TISIS.Settings.Configuration
 {
     public partial class GeneralSettings
     {
-        bool _IsCamMachiningIncludedDOC2;
-        bool _MachineHarmonizedWithConstantSpeedSettingDOC2;
-        bool _UseGeneratorToleranceDOC2;
-        double _GeneratorToleranceDOC2;
-        int _MaxToolsAxisNumberDOC2;
+        bool _IsCamMachiningIncluded;
+        bool _MachineHarmonizedWithConstantSpeedSetting;
+        bool _UseGeneratorTolerance;
+        double _GeneratorTolerance;
+        int _MaxToolsAxisNumber;
 
         /// <summary>The time after which a calculation is stopped (the declared <see cref="FirstTimeStopCalculation"/>).</summary>
         [XmlIgnore]
@@ -22,11 +22,11 @@ namespace Obnotec.TISIS.Settings.Configuration
         /// <summary>True when the CAM machinings are included when a program is simulated.</summary>
         public bool IsCamMachiningIncluded
         {
-            get { return _IsCamMachiningIncludedDOC2; }
+            get { return _IsCamMachiningIncluded; }
             set
             {
-                bool dummy = _IsCamMachiningIncludedDOC2;
-                _IsCamMachiningIncludedDOC2 = value;
+                bool dummy = _IsCamMachiningIncluded;
+                _IsCamMachiningIncluded = value;
                 OnNotify("GeneralSettingsIsCamMachiningIncludedNotify", (object)dummy);
             }
         }
@@ -34,11 +34,11 @@ namespace Obnotec.TISIS.Settings.Configuration
         /// <summary>True when the machine is harmonized with the constant cutting speed setting.</summary>
         public bool MachineHarmonizedWithConstantSpeedSetting
         {
-            get { return _MachineHarmonizedWithConstantSpeedSettingDOC2; }
+            get { return _MachineHarmonizedWithConstantSpeedSetting; }
             set
             {
-                bool dummy = _MachineHarmonizedWithConstantSpeedSettingDOC2;
-                _MachineHarmonizedWithConstantSpeedSettingDOC2 = value;
+                bool dummy = _MachineHarmonizedWithConstantSpeedSetting;
+                _MachineHarmonizedWithConstantSpeedSetting = value;
                 OnNotify("GeneralSettingsMachineHarmonizedWithConstantSpeedSettingNotify", (object)dummy);
             }
         }
@@ -46,11 +46,11 @@ namespace Obnotec.TISIS.Settings.Configuration
         /// <summary>True when the generator is given <see cref="GeneratorTolerance"/>; else it gets 0.</summary>
         public bool UseGeneratorTolerance
         {
-            get { return _UseGeneratorToleranceDOC2; }
+            get { return _UseGeneratorTolerance; }
             set
             {
-                bool dummy = _UseGeneratorToleranceDOC2;
-                _UseGeneratorToleranceDOC2 = value;
+                bool dummy = _UseGeneratorTolerance;
+                _UseGeneratorTolerance = value;
                 OnNotify("GeneralSettingsUseGeneratorToleranceNotify", (object)dummy);
             }
         }
@@ -58,11 +58,11 @@ namespace Obnotec.TISIS.Settings.Configuration
         /// <summary>Tolerance the generator is given (in mm).</summary>
         public double GeneratorTolerance
         {
-            get { return _GeneratorToleranceDOC2; }
+            get { return _GeneratorTolerance; }
             set
             {
-                double dummy = _GeneratorToleranceDOC2;
-                _GeneratorToleranceDOC2 = value;
+                double dummy = _GeneratorTolerance;
+                _GeneratorTolerance = value;
                 OnNotify("GeneralSettingsGeneratorToleranceNotify", (object)dummy);
             }
         }
@@ -70,11 +70,11 @@ namespace Obnotec.TISIS.Settings.Configuration
         /// <summary>Highest number of tool axes the machine definition accepts.</summary>
         public int MaxToolsAxisNumber
         {
-            get { return _MaxToolsAxisNumberDOC2; }
+            get { return _MaxToolsAxisNumber; }
             set
             {
-                int dummy = _MaxToolsAxisNumberDOC2;
-                _MaxToolsAxisNumberDOC2 = value;
+                int dummy = _MaxToolsAxisNumber;
+                _MaxToolsAxisNumber = value;
                 OnNotify("GeneralSettingsMaxToolsAxisNumberNotify", (object)dummy);
             }
         }

@@ -12,7 +12,7 @@ using TISIS.Generator.Data;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class GeneratorEntriesDOC23
+    internal static class GeneratorEntries
     {
         extension(global::TISIS.Generator.Generator _Generator)
         {
@@ -41,18 +41,18 @@ namespace Obnotec.TISIS.ProgramingError
 {
     public abstract partial class ProgramingErrorBase
     {
-        private readonly List<string> m_PartNamesDOC23 = new List<string>();
+        private readonly List<string> m_PartNames = new List<string>();
 
         /// <summary>Names of the parts (programs) the error was found in.</summary>
         public IList<string> PartNames
         {
-            get { return m_PartNamesDOC23; }
+            get { return m_PartNames; }
         }
 
         /// <summary>Records a part (program) the error was found in.</summary>
         public void Add(string _PartName)
         {
-            m_PartNamesDOC23.Add(_PartName);
+            m_PartNames.Add(_PartName);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Obnotec.TISIS
         }
     }
 
-    internal static class TextEditorPlotDOC2B
+    internal static class TextEditorPlot
     {
         extension(TextEditor _Editor)
         {

@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         }
     }
 
-    internal static class GeneratorCompileDOC2B
+    internal static class GeneratorCompile
     {
         extension(global::TISIS.Generator.Generator _Generator)
         {

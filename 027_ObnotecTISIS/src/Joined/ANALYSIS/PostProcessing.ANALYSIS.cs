@@ -8,7 +8,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class PostProcessingNamesDOC2
+    internal static class PostProcessingNames
     {
         extension(PostProcessorData _Data)
         {

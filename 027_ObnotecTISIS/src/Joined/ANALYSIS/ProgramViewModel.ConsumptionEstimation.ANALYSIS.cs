@@ -13,9 +13,9 @@ namespace Obnotec.TISIS.Document.ViewModel
 {
     public partial class ProgramViewModel
     {
-        private double m_CycleTimeDOC2A;
-        private double m_MachiningTimeDOC2A;
-        private double m_LoadUnloadDOC2A;
+        private double m_CycleTime;
+        private double m_MachiningTime;
+        private double m_LoadUnload;
 
         /// <summary>The channel editors of the program (<see cref="ProgramEditors"/>), with the estimation over them.</summary>
         public ProgramViewModelEditors GetProgramEditors()
@@ -42,10 +42,10 @@ namespace Obnotec.TISIS.Document.ViewModel
         /// <summary>Estimated cycle time of the part.</summary>
         public double CycleTime
         {
-            get { return m_CycleTimeDOC2A; }
+            get { return m_CycleTime; }
             set
             {
-                m_CycleTimeDOC2A = value;
+                m_CycleTime = value;
                 this.OnPropertyChanged("CycleTime");
             }
         }
@@ -53,10 +53,10 @@ namespace Obnotec.TISIS.Document.ViewModel
         /// <summary>Estimated machining time: the sum of every channel's estimates.</summary>
         public double MachiningTime
         {
-            get { return m_MachiningTimeDOC2A; }
+            get { return m_MachiningTime; }
             set
             {
-                m_MachiningTimeDOC2A = value;
+                m_MachiningTime = value;
                 this.OnPropertyChanged("MachiningTime");
             }
         }
@@ -64,10 +64,10 @@ namespace Obnotec.TISIS.Document.ViewModel
         /// <summary>Estimated load/unload time.</summary>
         public double LoadUnload
         {
-            get { return m_LoadUnloadDOC2A; }
+            get { return m_LoadUnload; }
             set
             {
-                m_LoadUnloadDOC2A = value;
+                m_LoadUnload = value;
                 this.OnPropertyChanged("LoadUnload");
             }
         }

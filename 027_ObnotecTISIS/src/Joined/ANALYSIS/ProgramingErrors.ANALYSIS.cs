@@ -4,12 +4,12 @@ namespace Obnotec.TISIS.ProgramingError
 {
     public abstract partial class ProgramingErrorBase
     {
-        private string m_ErrorMessageDOC2;
+        private string m_ErrorMessage;
 
         /// <summary>Keeps the message set through <see cref="ErrorMessage"/>.</summary>
         protected virtual void SetErrorMessage(string _Message)
         {
-            m_ErrorMessageDOC2 = _Message;
+            m_ErrorMessage = _Message;
         }
     }
 

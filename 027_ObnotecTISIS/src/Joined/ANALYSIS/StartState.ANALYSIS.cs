@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.Document
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class StartStateNamesDOC2
+    internal static class StartStateNames
     {
         extension(ISOAnalyzerOutput _Output)
         {

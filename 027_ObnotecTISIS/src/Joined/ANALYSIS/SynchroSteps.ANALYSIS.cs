@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         }
     }
 
-    internal static class SynchronizationNamesDOC2
+    internal static class SynchronizationNames
     {
         extension(SynchronizationBase)
         {

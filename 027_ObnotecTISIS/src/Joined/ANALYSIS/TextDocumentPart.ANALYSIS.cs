@@ -7,7 +7,7 @@ using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.Document.DocumentFeatures
 {
-    internal static class TextDocumentPartDOC2A
+    internal static class TextDocumentPart
     {
         extension(TextDocument _Text)
         {

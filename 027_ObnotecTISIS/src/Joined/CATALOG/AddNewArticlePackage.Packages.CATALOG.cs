@@ -139,9 +139,9 @@ namespace Obnotec.TISIS
 {
     public partial class MainViewModel
     {
-        private readonly Controls.AddNewArticlePackages.PackageConfigurationInfo m_ConfigurationInfoCATALOG = new Controls.AddNewArticlePackages.PackageConfigurationInfo();
+        private readonly Controls.AddNewArticlePackages.PackageConfigurationInfo m_ConfigurationInfo = new Controls.AddNewArticlePackages.PackageConfigurationInfo();
 
         /// <summary>The folders the package import uses.</summary>
-        public Controls.AddNewArticlePackages.PackageConfigurationInfo ConfigurationInfo => m_ConfigurationInfoCATALOG;
+        public Controls.AddNewArticlePackages.PackageConfigurationInfo ConfigurationInfo => m_ConfigurationInfo;
     }
 }

@@ -60,12 +60,12 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private DocumentArticleManager m_ArticleManagerCATALOG;
+        private DocumentArticleManager m_ArticleManager;
 
         /// <summary>The assignment of the document's articles.</summary>
         public DocumentArticleManager ArticleManager
         {
-            get { return m_ArticleManagerCATALOG ?? (m_ArticleManagerCATALOG = new DocumentArticleManager(this)); }
+            get { return m_ArticleManager ?? (m_ArticleManager = new DocumentArticleManager(this)); }
         }
     }
 }

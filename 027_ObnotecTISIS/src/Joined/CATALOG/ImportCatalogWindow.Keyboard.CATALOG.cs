@@ -36,7 +36,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
         }
     }
 
-    internal static class ImportCatalogKeyboardCAT2
+    internal static class ImportCatalogKeyboard
     {
         extension(Window _Window)
         {

@@ -181,13 +181,13 @@ namespace Obnotec.TISIS.Views.Tools
 {
     public partial class ToolsMainView
     {
-        private PhysicalSupportSelection m_SelectedPhysicalSupportCATALOG;
+        private PhysicalSupportSelection m_SelectedPhysicalSupport;
 
         /// <summary>The physical support whose files the view loads (<see cref="LoadPhysicalSupports"/>).</summary>
         public PhysicalSupportSelection SelectedPhysicalSupport
         {
-            get { return m_SelectedPhysicalSupportCATALOG; }
-            set { m_SelectedPhysicalSupportCATALOG = value; OnPropertyChanged(nameof(SelectedPhysicalSupport)); }
+            get { return m_SelectedPhysicalSupport; }
+            set { m_SelectedPhysicalSupport = value; OnPropertyChanged(nameof(SelectedPhysicalSupport)); }
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Obnotec.TISIS.Document
         public int ZeroPointId { get; set; }
     }
 
-    internal static class ProgramFileNamesCAT2
+    internal static class ProgramFileNames
     {
         private static readonly ConditionalWeakTable<PartFile, ProgramEditedData> s_EditedData = new ConditionalWeakTable<PartFile, ProgramEditedData>();
 

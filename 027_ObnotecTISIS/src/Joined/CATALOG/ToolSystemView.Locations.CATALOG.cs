@@ -10,7 +10,7 @@ using Obnotec.TISIS.Database.Model;
 
 namespace Obnotec.TISIS.Controls.AddArticle
 {
-    internal static class PositionDisplayLocationsCAT2
+    internal static class PositionDisplayLocations
     {
         extension(PositionDisplay _Position)
         {

@@ -45,10 +45,10 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private readonly MachiningConfiguration m_MachiningConfigCATALOG = new MachiningConfiguration();
+        private readonly MachiningConfiguration m_MachiningConfig = new MachiningConfiguration();
 
         /// <summary>The machining limits of the document's machine.</summary>
-        public MachiningConfiguration MachiningConfig => m_MachiningConfigCATALOG;
+        public MachiningConfiguration MachiningConfig => m_MachiningConfig;
 
         /// <summary>The number of axes of the machine with torque management (a machine constant not in the program).</summary>
         public int AxesTorque

@@ -109,7 +109,7 @@ namespace Obnotec.TISIS.Views.Tools
         public MainViewModel ShellViewModel { get; private set; }
     }
 
-    internal static class ToolAlgoNamesCAT2
+    internal static class ToolAlgoNames
     {
         extension(Tool _Tool)
         {

@@ -30,7 +30,7 @@ namespace Obnotec.TISIS.Views.Tools
         }
     }
 
-    internal static class ToolsMainViewNamesCAT2
+    internal static class ToolsMainViewNames
     {
         /// <summary>The open program document whose part holds the program.</summary>
         private static ProgramDocumentBase DocumentOf(Func<ProgramDocumentBase, bool> _Match)
@@ -146,20 +146,20 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private ToolCatalogReference m_ToolCatalogReferenceCAT2;
+        private ToolCatalogReference m_ToolCatalogReference;
 
         /// <summary>The reference catalogue of the document: the exit positions of the position families.</summary>
         public ToolCatalogReference ToolCatalog_Reference
         {
             get
             {
-                if (m_ToolCatalogReferenceCAT2 == null)
+                if (m_ToolCatalogReference == null)
                 {
-                    m_ToolCatalogReferenceCAT2 = new ToolCatalogReference();
+                    m_ToolCatalogReference = new ToolCatalogReference();
                 }
-                return m_ToolCatalogReferenceCAT2;
+                return m_ToolCatalogReference;
             }
-            set { m_ToolCatalogReferenceCAT2 = value; }
+            set { m_ToolCatalogReference = value; }
         }
     }
 
@@ -199,14 +199,14 @@ namespace Obnotec.TISIS.Views.Tools
         /// <summary>The group of the shown document's tools view that lists the article (null when none does).</summary>
         public static explicit operator ToolGroup(ToolArticle _Article)
         {
-            ToolsMainView l_View = ToolGroupNamesCAT2.ShownView;
+            ToolsMainView l_View = ToolGroupNames.ShownView;
             return l_View != null && l_View.ToolGroups != null
                 ? l_View.ToolGroups.FirstOrDefault(_G => _G.ToolArticles.Contains(_Article))
                 : null;
         }
     }
 
-    internal static class ToolGroupNamesCAT2
+    internal static class ToolGroupNames
     {
         /// <summary>The tools view of the shown document.</summary>
         internal static ToolsMainView ShownView
@@ -249,15 +249,15 @@ namespace Obnotec.TISIS.Library
 {
     public partial class LibraryManager
     {
-        private bool m_EditModeCAT2;
+        private bool m_EditMode;
 
         /// <summary>The libraries are being edited (the predefined-parameter flyout stays closed).</summary>
         public bool EditMode
         {
-            get { return m_EditModeCAT2; }
+            get { return m_EditMode; }
             set
             {
-                m_EditModeCAT2 = value;
+                m_EditMode = value;
                 OnPropertyChanged();
             }
         }

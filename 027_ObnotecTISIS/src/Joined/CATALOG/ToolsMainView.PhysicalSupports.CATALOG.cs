@@ -65,7 +65,7 @@ namespace Obnotec.TISIS.Views.Tools
 
     public partial class ToolsMainView
     {
-        private ToolsMachine m_CurrentMachineCAT2;
+        private ToolsMachine m_CurrentMachine;
 
         /// <summary>The physical support files of the view (<see cref="Files"/>).</summary>
         private ObservableCollection<ArticlePhysicalSupportFile> ActivePhysicalSupports
@@ -83,11 +83,11 @@ namespace Obnotec.TISIS.Views.Tools
                 {
                     return null;
                 }
-                if (m_CurrentMachineCAT2 == null || m_CurrentMachineCAT2.Machine != l_Machine)
+                if (m_CurrentMachine == null || m_CurrentMachine.Machine != l_Machine)
                 {
-                    m_CurrentMachineCAT2 = new ToolsMachine(l_Machine);
+                    m_CurrentMachine = new ToolsMachine(l_Machine);
                 }
-                return m_CurrentMachineCAT2;
+                return m_CurrentMachine;
             }
         }
 
@@ -117,7 +117,7 @@ namespace Obnotec.TISIS.Views.Tools
         }
     }
 
-    internal static class PhysicalSupportModelNamesCAT2
+    internal static class PhysicalSupportModelNames
     {
         private static readonly ConditionalWeakTable<PhysicalSupport, StrongBox<string>> s_References = new ConditionalWeakTable<PhysicalSupport, StrongBox<string>>();
         private static readonly ConditionalWeakTable<PhysicalSupportPosition, List<PackageTool>> s_Tools = new ConditionalWeakTable<PhysicalSupportPosition, List<PackageTool>>();
@@ -236,17 +236,17 @@ namespace Obnotec.TISIS.Views.Tools
 
         extension(ToolCatalog _Catalog)
         {
-            /// <summary>The catalogue's name (<see cref="ToolCatalogNameCAT2.NameOf"/>).</summary>
-            public string Name => Obnotec.TISIS.Document.ToolCatalogNameCAT2.NameOf(_Catalog);
+            /// <summary>The catalogue's name (<see cref="ToolCatalogName.NameOf"/>).</summary>
+            public string Name => Obnotec.TISIS.Document.ToolCatalogName.NameOf(_Catalog);
         }
     }
 }
 
 namespace Obnotec.TISIS.Document
 {
-    internal static class ToolCatalogNameCAT2
+    internal static class ToolCatalogName
     {
-        /// <summary>The catalogue's name as the document keeps it (ToolOffsetsDOC1Extensions).</summary>
+        /// <summary>The catalogue's name as the document keeps it (ToolOffsetsExtensions).</summary>
         internal static string NameOf(ToolCatalog _Catalog) => _Catalog.Name;
     }
 }

@@ -88,7 +88,7 @@ namespace Obnotec.TISIS.Views.Tools
 
     public partial class ToolsMainView
     {
-        private readonly ToolsViewSymbology m_SymbologyCATALOG = new ToolsViewSymbology();
+        private readonly ToolsViewSymbology m_Symbology = new ToolsViewSymbology();
 
         /// <summary>The settings of the view's document.</summary>
         private ToolsViewSettings SettingsManager
@@ -99,7 +99,7 @@ namespace Obnotec.TISIS.Views.Tools
         /// <summary>The support packages the view offers.</summary>
         private ToolsViewSymbology Symbology
         {
-            get { return m_SymbologyCATALOG; }
+            get { return m_Symbology; }
         }
 
         /// <summary>The options of the application rights.</summary>

@@ -29,10 +29,10 @@ namespace Obnotec.TISIS.Views.Tools
 
     public partial class ToolsMainView
     {
-        private readonly ToolsProjectConfiguration m_ViewModelCATALOG = new ToolsProjectConfiguration();
+        private readonly ToolsProjectConfiguration m_ViewModel = new ToolsProjectConfiguration();
 
         /// <summary>The view's configuration (<see cref="ToolsProjectConfiguration"/>).</summary>
-        private ToolsProjectConfiguration ViewModel => m_ViewModelCATALOG;
+        private ToolsProjectConfiguration ViewModel => m_ViewModel;
     }
 
     internal static class PhysicalSupportKindNamesCatalog

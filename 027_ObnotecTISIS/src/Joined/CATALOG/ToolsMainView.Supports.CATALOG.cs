@@ -10,20 +10,20 @@ namespace Obnotec.TISIS.Views.Tools
 {
     public partial class ToolsMainView
     {
-        private bool m_IsCounterOperationCATALOG;
-        private readonly ObservableCollection<ArticlePhysicalSupportFile> m_FilesCATALOG = new ObservableCollection<ArticlePhysicalSupportFile>();
+        private bool m_IsCounterOperation;
+        private readonly ObservableCollection<ArticlePhysicalSupportFile> m_Files = new ObservableCollection<ArticlePhysicalSupportFile>();
 
         /// <summary>The view shows the counter-operation supports of the articles (their CounterSupportType).</summary>
         public bool IsCounterOperation
         {
-            get { return m_IsCounterOperationCATALOG; }
-            set { m_IsCounterOperationCATALOG = value; OnPropertyChanged(nameof(IsCounterOperation)); }
+            get { return m_IsCounterOperation; }
+            set { m_IsCounterOperation = value; OnPropertyChanged(nameof(IsCounterOperation)); }
         }
 
         /// <summary>The physical support files of the identifiers created in the view (one per identifier part).</summary>
         public ObservableCollection<ArticlePhysicalSupportFile> Files
         {
-            get { return m_FilesCATALOG; }
+            get { return m_Files; }
         }
 
         /// <summary>The identifier kinds the identifier combo tells apart.</summary>

@@ -10,15 +10,15 @@ namespace Obnotec.TISIS.Document
 {
     public partial class PTODocument
     {
-        private double m_CapacilityDOC23;
+        private double m_Capacility;
 
         /// <summary>Clamp capacity of the tool post of the document.</summary>
         public double Capacility
         {
-            get { return m_CapacilityDOC23; }
+            get { return m_Capacility; }
             set
             {
-                m_CapacilityDOC23 = value;
+                m_Capacility = value;
                 RaisePropertyChanged("Capacility");
             }
         }
@@ -68,7 +68,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    internal static class DocumentServicesNamesDOC23
+    internal static class DocumentServicesNames
     {
         extension(DocumentServices _Services)
         {
@@ -80,7 +80,7 @@ namespace Obnotec.TISIS.Document
 
 namespace Singletons
 {
-    internal static class ProgramSuccessionCheckerNamesDOC23
+    internal static class ProgramSuccessionCheckerNames
     {
         extension(ProgramSuccessionChecker _Checker)
         {

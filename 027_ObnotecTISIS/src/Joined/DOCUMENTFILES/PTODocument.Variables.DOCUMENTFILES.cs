@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.Document
 {
     public partial class PTODocument
     {
-        private Obnotec.TISIS.Database.MachineBase m_SectorToSectorMachineDOC1B;
+        private Obnotec.TISIS.Database.MachineBase m_SectorToSectorMachine;
 
         /// <summary>Computes the values of the part's variables (the expressions of its programs read them).</summary>
         public void GetIfExpressionResult()
@@ -28,19 +28,19 @@ namespace Obnotec.TISIS.Document
         /// <summary>The machine the sector-to-sector (SPC) command works on; null when the file's machine is unknown.</summary>
         public Obnotec.TISIS.Database.MachineBase SectorToSectorMachine
         {
-            get { return m_SectorToSectorMachineDOC1B; }
+            get { return m_SectorToSectorMachine; }
         }
 
         /// <summary>True when the sector-to-sector (SPC) command can be checked: the file's machine is known.</summary>
         public bool CanSectorToSector
         {
-            get { return m_SectorToSectorMachineDOC1B != null; }
+            get { return m_SectorToSectorMachine != null; }
         }
 
         /// <summary>The sector-to-sector (SPC) check box follows the machine of the opened file.</summary>
         public void SectorToSectorCommandHandler(Obnotec.TISIS.Database.MachineBase _Machine)
         {
-            m_SectorToSectorMachineDOC1B = _Machine;
+            m_SectorToSectorMachine = _Machine;
             OnPropertyChanged(nameof(SectorToSectorMachine));
             OnPropertyChanged(nameof(CanSectorToSector));
         }

@@ -158,16 +158,16 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private DocumentProgram m_ProgramDOC;
+        private DocumentProgram m_Program;
 
         /// <summary>The document's part as one work space (<see cref="DocumentProgram"/>).</summary>
         public DocumentProgram Program
         {
             get
             {
-                if (m_ProgramDOC == null)
-                    m_ProgramDOC = new DocumentProgram(this);
-                return m_ProgramDOC;
+                if (m_Program == null)
+                    m_Program = new DocumentProgram(this);
+                return m_Program;
             }
         }
 

@@ -12,7 +12,7 @@ namespace Obnotec.TISIS
     /// </summary>
     public partial class MainViewModel
     {
-        private readonly HashSet<DocumentBase> m_ErrorCheckedDocumentsDOC = new HashSet<DocumentBase>();
+        private readonly HashSet<DocumentBase> m_ErrorCheckedDocuments = new HashSet<DocumentBase>();
 
         /// <summary>The opened views (<see cref="Views"/>).</summary>
         public IEnumerable<IView> DocumentViews
@@ -32,13 +32,13 @@ namespace Obnotec.TISIS
         /// <summary>Records that the file error of a document (changed or deleted on disk) was reported.</summary>
         public void SetDocumentErrorChecked(DocumentBase _Document)
         {
-            m_ErrorCheckedDocumentsDOC.Add(_Document);
+            m_ErrorCheckedDocuments.Add(_Document);
         }
 
         /// <summary>True when the file error of the document was already reported.</summary>
         public bool IsDocumentErrorChecked(DocumentBase _Document)
         {
-            return m_ErrorCheckedDocumentsDOC.Contains(_Document);
+            return m_ErrorCheckedDocuments.Contains(_Document);
         }
 
         /// <summary>Opens a program file (the program kind follows its extension).</summary>

@@ -66,19 +66,19 @@ namespace Obnotec.TISIS.Document
 
     public partial class ProgramDocument
     {
-        private readonly PersistenceInfo m_CurrentPersistenceInfoDOC = new PersistenceInfo();
-        private readonly PersistenceFlags m_CurrentPersistenceFlagsDOC = new PersistenceFlags();
+        private readonly PersistenceInfo m_CurrentPersistenceInfo = new PersistenceInfo();
+        private readonly PersistenceFlags m_CurrentPersistenceFlags = new PersistenceFlags();
 
         /// <summary>How the document was last stored.</summary>
         public PersistenceInfo CurrentPersistenceInfo
         {
-            get { return m_CurrentPersistenceInfoDOC; }
+            get { return m_CurrentPersistenceInfo; }
         }
 
         /// <summary>Flags of the document's next save/transfer.</summary>
         public PersistenceFlags CurrentPersistenceFlags
         {
-            get { return m_CurrentPersistenceFlagsDOC; }
+            get { return m_CurrentPersistenceFlags; }
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.Document
     /// </summary>
     public abstract partial class ProgramDocumentBase
     {
-        private ProgramViewModel m_MainProgramViewModelDOC;
+        private ProgramViewModel m_MainProgramViewModel;
 
         /// <summary>
         /// Store of <see cref="File"/>: the part file each document keeps in <see cref="FileInternal"/>
@@ -89,8 +89,8 @@ namespace Obnotec.TISIS.Document
         /// </summary>
         public ProgramViewModel MainProgramViewModel
         {
-            get { return m_MainProgramViewModelDOC ?? ProgramViewModels?.FirstOrDefault(); }
-            set { m_MainProgramViewModelDOC = value; }
+            get { return m_MainProgramViewModel ?? ProgramViewModels?.FirstOrDefault(); }
+            set { m_MainProgramViewModel = value; }
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.Document
 {
     public abstract partial class ProgramDocumentBase
     {
-        private bool m_IsGeneratingDOC;
+        private bool m_IsGenerating;
 
         /// <summary>The corrector numbers met on each axis, kept until the program's correctors are set from them.</summary>
         private readonly Dictionary<Axis, List<CorrectorNumberInformation>> _CorrectorsHistory = new Dictionary<Axis, List<CorrectorNumberInformation>>();
@@ -14,12 +14,12 @@ namespace Obnotec.TISIS.Document
         /// <summary>True while the document's programs are being generated.</summary>
         public bool IsGenerating
         {
-            get { return m_IsGeneratingDOC; }
+            get { return m_IsGenerating; }
             set
             {
-                if (m_IsGeneratingDOC == value)
+                if (m_IsGenerating == value)
                     return;
-                m_IsGeneratingDOC = value;
+                m_IsGenerating = value;
                 OnPropertyChanged(nameof(IsGenerating));
             }
         }

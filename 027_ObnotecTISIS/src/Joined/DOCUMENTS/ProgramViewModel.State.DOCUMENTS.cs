@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.Document.ViewModel
 {
     public partial class ProgramViewModel
     {
-        private bool m_IsModifiedDOC;
+        private bool m_IsModified;
 
         /// <summary>The editors of the program's channels (<see cref="ProgramEditors"/>).</summary>
         public ObservableCollection<ProgramEditor> RelatedEditors
@@ -16,12 +16,12 @@ namespace Obnotec.TISIS.Document.ViewModel
         /// <summary>True when the program was changed since it was last saved.</summary>
         public bool IsModified
         {
-            get { return m_IsModifiedDOC; }
+            get { return m_IsModified; }
             set
             {
-                if (m_IsModifiedDOC == value)
+                if (m_IsModified == value)
                     return;
-                m_IsModifiedDOC = value;
+                m_IsModified = value;
                 OnPropertyChanged(nameof(IsModified));
             }
         }

@@ -24,14 +24,14 @@ namespace Obnotec.TISIS.Document.ViewModel
     /// </summary>
     public partial class ProgramViewModel
     {
-        private ProgramDocumentInfos m_DocumentInfosDOC;
+        private ProgramDocumentInfos m_DocumentInfos;
 
         public ProgramDocumentInfos DocumentInfos
         {
-            get { return m_DocumentInfosDOC; }
+            get { return m_DocumentInfos; }
             set
             {
-                m_DocumentInfosDOC = value;
+                m_DocumentInfos = value;
                 this.OnPropertyChanged("DocumentInfos");
             }
         }

@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.ProgramingError
 
     public abstract partial class ProgramingErrorBase
     {
-        private ErrorBlockRanges m_RangesDOC = new ErrorBlockRanges();
+        private ErrorBlockRanges m_Ranges = new ErrorBlockRanges();
 
         /// <summary>The block at which the compared code ends (where the error was found).</summary>
         public ErrorBlockElement EndBlockElement { get; set; }
@@ -36,8 +36,8 @@ namespace Obnotec.TISIS.ProgramingError
         /// <summary>The blocks of the source and destination programs the error's details point at.</summary>
         protected ErrorBlockRanges ranges
         {
-            get { return m_RangesDOC; }
-            set { m_RangesDOC = value ?? new ErrorBlockRanges(); }
+            get { return m_Ranges; }
+            set { m_Ranges = value ?? new ErrorBlockRanges(); }
         }
 
         /// <summary>The blocks of the source and destination programs the error's details point at.</summary>

@@ -138,7 +138,7 @@ namespace Obnotec.TISIS.Views.EditionView
         }
     }
 
-    internal static class EditionViewR10Names
+    internal static class EditionViewNames
     {
         private static readonly ConditionalWeakTable<ProgramEditor, EditorGenericCommands> s_GenericCommands = new ConditionalWeakTable<ProgramEditor, EditorGenericCommands>();
         private static readonly ConditionalWeakTable<TextZone, StrongBox<bool>> s_SelectedZones = new ConditionalWeakTable<TextZone, StrongBox<bool>>();

@@ -7,7 +7,7 @@ using DataModelMachineInfos = SolroTro.ServiceInterface.DataModel.MachineInfos;
 
 namespace Obnotec.TISIS.Controls.ReceptionFile
 {
-    internal static class ReceptionMachinesEDIT
+    internal static class ReceptionMachines
     {
         extension(MachineContainer _Container)
         {

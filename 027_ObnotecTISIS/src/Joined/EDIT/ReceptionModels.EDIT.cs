@@ -70,7 +70,7 @@ namespace Obnotec.TISIS.Controls.ReceptionFile
         }
     }
 
-    internal static class ReceptionNamesEDIT
+    internal static class ReceptionNames
     {
         extension(ToolArticleCatalog _Catalog)
         {

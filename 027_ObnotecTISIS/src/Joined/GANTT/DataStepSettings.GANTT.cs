@@ -42,7 +42,7 @@ namespace ISOTextEditor.Data
         }
     }
 
-    internal static class DataStepSettingsNamesGB2
+    internal static class DataStepSettingsNames
     {
         extension(TextZone _Zone)
         {
@@ -84,7 +84,7 @@ namespace ISOTextEditor.Data
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 {
-    internal static class ProgramEditorCommandsGB2
+    internal static class ProgramEditorCommands
     {
         extension(ISOTextEditor.ProgramEditor _Editor)
         {
@@ -124,7 +124,7 @@ namespace ISOTextEditor.Data
         public TextZoneType ZoneType { get; }
     }
 
-    internal static class TextZoneDefinitionNamesGB2
+    internal static class TextZoneDefinitionNames
     {
         extension(TextZone _Zone)
         {

@@ -157,7 +157,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
         public override int GetHashCode() => m_Article?.GetHashCode() ?? 0;
     }
 
-    internal static class EditOperationStepNamesGANTT10
+    internal static class EditOperationStepNames
     {
         extension(ProgramChannel _Channel)
         {

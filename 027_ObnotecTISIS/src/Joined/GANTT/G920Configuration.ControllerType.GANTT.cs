@@ -18,7 +18,7 @@ namespace Obnotec.DNCLib.Part.Data
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 {
-    internal static class OperationControllerTypeGB2
+    internal static class OperationControllerType
     {
         extension(Obnotec.DNCLib.Part.Data.Operation _Operation)
         {

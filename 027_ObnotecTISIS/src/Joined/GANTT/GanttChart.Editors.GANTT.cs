@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         }
     }
 
-    internal static class GanttChartNamesGB2
+    internal static class GanttChartNames
     {
         extension(ProgramEditor.SynchronizedStep _Step)
         {

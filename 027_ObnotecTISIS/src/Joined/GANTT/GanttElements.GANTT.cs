@@ -11,7 +11,7 @@ using Obnotec.TISIS.Document.ViewModel;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt
 {
-    internal static class GanttElementNamesGB
+    internal static class GanttElementNames
     {
         extension(ProgramDocumentBase _Document)
         {
@@ -71,7 +71,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt
 {
-    internal static class GanttElementNamesGB2
+    internal static class GanttElementViewNames
     {
         extension(ProgramDocumentBase _Document)
         {
@@ -107,7 +107,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
     using System.Linq;
     using Obnotec.DNCLib.Part.Data;
 
-    internal static class GanttEditNamesGB
+    internal static class GanttEditNames
     {
         extension(ProgramDocumentBase _Document)
         {

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.Classes
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 {
-    internal static class GanttHiddenValuesGB2
+    internal static class GanttHiddenValues
     {
         extension(ISOTextEditor.ProgramEditor _Editor)
         {

@@ -68,7 +68,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         public ISOStepBlock LastChild => Children.LastOrDefault();
     }
 
-    internal static class ISOStepBlockNamesGB
+    internal static class ISOStepBlockNames
     {
         extension(ProgramEditor.SynchronizedStep _Step)
         {

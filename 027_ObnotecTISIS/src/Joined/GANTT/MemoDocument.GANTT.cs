@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         }
     }
 
-    internal static class MemoDocumentNamesGB2
+    internal static class MemoDocumentNames
     {
         private static readonly ConditionalWeakTable<IEditionView, MemoDocument> s_Memos = new ConditionalWeakTable<IEditionView, MemoDocument>();
 

@@ -6,7 +6,7 @@ using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt
 {
-    internal static class OperationElementNamesGB
+    internal static class OperationElementNames
     {
         extension(Tool _Tool)
         {
@@ -71,7 +71,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         public ISOTextEditor.Data.ProgramZone CurrentZone { get; }
     }
 
-    internal static class OperationElementNamesGB2
+    internal static class OperationElementEditorNames
     {
         extension(ISOTextEditor.ProgramEditor _Editor)
         {
@@ -114,7 +114,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         }
     }
 
-    internal static class OperationElementNamesGB3
+    internal static class OperationElementRangeNames
     {
         extension(ISOTextEditor.Data.TextZone _Zone)
         {
@@ -139,7 +139,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
     using System.Linq;
     using ISOTextEditor.Synchronizer.MultiChannel;
 
-    internal static class OperationElementNamesGB4
+    internal static class OperationElementSynchronizationNames
     {
         extension(Obnotec.TISIS.Database.MachineBase _Machine)
         {
@@ -210,7 +210,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         public int Length { get; }
     }
 
-    internal static class EditorSelectionNamesGB
+    internal static class EditorSelectionNames
     {
         /// <summary>The zone each editor's selection was saved on before a move.</summary>
         private static readonly ConditionalWeakTable<ProgramEditor, StrongBox<ProgramZone>> s_SavedSelections = new ConditionalWeakTable<ProgramEditor, StrongBox<ProgramZone>>();
@@ -242,7 +242,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
     using ICSharpCode.AvalonEdit.Document;
     using ISOTextEditor;
 
-    internal static class CommentLineNamesGB
+    internal static class CommentLineNames
     {
         /// <summary>Whether the line holds only a comment: its text, blanks aside, stands between "(" and ")".</summary>
         private static bool IsCommentLine(TextDocument _Document, DocumentLine _Line)
@@ -296,7 +296,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
 {
     using Obnotec.DNCLib.Part.Data;
 
-    internal static class ProgramChannelPathOperatorsGB
+    internal static class ProgramChannelPathOperators
     {
         extension(ProgramChannel)
         {

@@ -103,7 +103,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         public Obnotec.TISIS.Document.ProgramDocumentBase GanttData => Program;
     }
 
-    internal static class GanttChartMachineGB2
+    internal static class GanttChartMachine
     {
         extension(Obnotec.TISIS.Database.MachineBase _Machine)
         {

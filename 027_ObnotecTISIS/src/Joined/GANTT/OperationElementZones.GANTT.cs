@@ -40,7 +40,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
         public ProgramEditor ProgramEditor { get; set; }
     }
 
-    internal static class OperationElementZonesGB2
+    internal static class OperationElementZones
     {
         private static readonly TextHeaderTranslator s_Translator = new TextHeaderTranslator();
 

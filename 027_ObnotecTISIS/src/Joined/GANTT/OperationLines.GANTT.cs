@@ -8,7 +8,7 @@ using Obnotec.TISIS.Document;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 {
-    internal static class OperationLinesGB2
+    internal static class OperationLines
     {
         extension(Operation _Operation)
         {

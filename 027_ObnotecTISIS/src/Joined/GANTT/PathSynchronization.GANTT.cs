@@ -23,7 +23,7 @@ namespace ISOTextEditor.Synchronizer.MultiChannel
     {
     }
 
-    internal static class SynchronizationItemsGB2
+    internal static class SynchronizationItemsExtensions
     {
         private static readonly ConditionalWeakTable<SynchronizationBase, List<SynchronizationItem>> s_Items = new ConditionalWeakTable<SynchronizationBase, List<SynchronizationItem>>();
 
@@ -47,7 +47,7 @@ namespace ISOTextEditor
         public ISOStepBlock EndPathKey { get; set; }
     }
 
-    internal static class ProgramEditorPathDetailsGB2
+    internal static class ProgramEditorPathDetailsExtensions
     {
         private static readonly ConditionalWeakTable<ProgramEditor, ProgramEditorPathDetails> s_Details = new ConditionalWeakTable<ProgramEditor, ProgramEditorPathDetails>();
 

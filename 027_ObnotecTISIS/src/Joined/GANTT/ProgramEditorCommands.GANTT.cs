@@ -38,7 +38,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         public GanttCreateOperationSubCommands CreateOperationSubCommands { get; } = new GanttCreateOperationSubCommands();
     }
 
-    internal static class ProgramEditorCommandsGB
+    internal static class ProgramEditorCommands
     {
         private static readonly GanttProgramEditorCommands s_Commands = new GanttProgramEditorCommands();
 

@@ -82,7 +82,7 @@ namespace Obnotec.TISIS.Document
 
 namespace Obnotec.TISIS.Controls.SuccessionEditor
 {
-    internal static class ChannelResultDecodersGANTT10
+    internal static class ChannelResultDecoders
     {
         extension(Obnotec.TISIS.ISOAnalyzer.ISOAnalyzerChannelResult _Result)
         {

@@ -35,7 +35,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         public const TextZoneGroup.ModeType ReadOnly = TextZoneGroup.ModeType.ReadOnly;
     }
 
-    internal static class SynchroStepElementNamesGB
+    internal static class SynchroStepElementNames
     {
         extension(ProgramChannel _Channel)
         {

@@ -14,18 +14,18 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private bool m_IsLoadingDOC1;
+        private bool m_IsLoading;
 
         /// <summary>True while the document's programs are (re)loaded from a template.</summary>
         public bool IsLoading
         {
-            get { return m_IsLoadingDOC1; }
+            get { return m_IsLoading; }
         }
 
         /// <summary>Marks the document as loading (or done loading) and notifies the views.</summary>
         protected void SetIsLoading(bool _IsLoading)
         {
-            m_IsLoadingDOC1 = _IsLoading;
+            m_IsLoading = _IsLoading;
             OnPropertyChanged("IsLoading");
         }
     }

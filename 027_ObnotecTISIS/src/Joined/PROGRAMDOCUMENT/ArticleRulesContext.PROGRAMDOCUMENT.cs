@@ -72,7 +72,7 @@ namespace Obnotec.TISIS.Document
         public ToolCatalog ToolCatalog { get; set; }
     }
 
-    public static class ArticleRulesContextDOC1Extensions
+    public static class ArticleRulesContextExtensions
     {
         private static readonly ConditionalWeakTable<ArticleRulesBase, ArticleRulesState> s_States = new ConditionalWeakTable<ArticleRulesBase, ArticleRulesState>();
         private static readonly ConditionalWeakTable<PartFile, ToolDocument> s_ToolDocuments = new ConditionalWeakTable<PartFile, ToolDocument>();
@@ -150,19 +150,19 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private ToolDocument m_Erp1DocumentDOC1;
-        private DocumentRulesContext m_ContextDOC1;
+        private ToolDocument m_Erp1Document;
+        private DocumentRulesContext m_Context;
 
         /// <summary>The tool document of this program document.</summary>
         public ToolDocument Erp1Document
         {
-            get { return m_Erp1DocumentDOC1 ?? (m_Erp1DocumentDOC1 = new ToolDocument(this)); }
+            get { return m_Erp1Document ?? (m_Erp1Document = new ToolDocument(this)); }
         }
 
         /// <summary>The context of the document's article rules.</summary>
         public DocumentRulesContext Context
         {
-            get { return m_ContextDOC1 ?? (m_ContextDOC1 = new DocumentRulesContext(this)); }
+            get { return m_Context ?? (m_Context = new DocumentRulesContext(this)); }
         }
     }
 }

@@ -6,7 +6,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 
 namespace Obnotec.TISIS.Document
 {
-    public static class ChannelNumbersDOC1Extensions
+    public static class ChannelNumbersExtensions
     {
         extension(Channel _Channel)
         {

@@ -142,7 +142,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class DocumentEditorTabControlDOC1Extensions
+    public static class DocumentEditorTabControlExtensions
     {
         extension(ProgramEditor _Editor)
         {
@@ -172,12 +172,12 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private DocumentEditorTabControl m_EditorTabCtrlDOC1;
+        private DocumentEditorTabControl m_TabCtrl;
 
         /// <summary>The editor tabs of the document.</summary>
         public DocumentEditorTabControl TabCtrl
         {
-            get { return m_EditorTabCtrlDOC1 ?? (m_EditorTabCtrlDOC1 = new DocumentEditorTabControl(this)); }
+            get { return m_TabCtrl ?? (m_TabCtrl = new DocumentEditorTabControl(this)); }
         }
 
         /// <summary>The editor tabs of the document (<see cref="TabCtrl"/>).</summary>

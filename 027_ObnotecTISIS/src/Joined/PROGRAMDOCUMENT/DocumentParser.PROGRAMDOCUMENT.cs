@@ -36,12 +36,12 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private DocumentParser m_ParserDOC1;
+        private DocumentParser m_Parser;
 
         /// <summary>The parser of the document's program.</summary>
         public DocumentParser Parser
         {
-            get { return m_ParserDOC1 ?? (m_ParserDOC1 = new DocumentParser(this)); }
+            get { return m_Parser ?? (m_Parser = new DocumentParser(this)); }
         }
     }
 }

@@ -72,7 +72,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class DocumentRightsDOC1Extensions
+    public static class DocumentRightsExtensions
     {
         private static readonly ConditionalWeakTable<ObservableCollection<Program>, StrongBox<int>> s_UpdateDepths = new ConditionalWeakTable<ObservableCollection<Program>, StrongBox<int>>();
 

@@ -14,7 +14,7 @@ using DbToolSystem = Obnotec.TISIS.Database.ToolSystem;
 
 namespace Obnotec.TISIS.Document
 {
-    public static class DocumentToolModelDOC1BExtensions
+    public static class DocumentToolModelExtensions
     {
         private static readonly ConditionalWeakTable<PartFile, List<string>> s_TemporaryFiles = new ConditionalWeakTable<PartFile, List<string>>();
 
@@ -138,12 +138,12 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 {
     public partial class DocumentToolManager
     {
-        private readonly ToolTrackingReader m_TrackingReaderDOC1B = new ToolTrackingReader();
+        private readonly ToolTrackingReader m_TrackingReader = new ToolTrackingReader();
 
         /// <summary>The reader of the cycle the user tracks.</summary>
         public ToolTrackingReader TrackingReader
         {
-            get { return m_TrackingReaderDOC1B; }
+            get { return m_TrackingReader; }
         }
     }
 }

@@ -35,12 +35,12 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 
     public partial class DocumentToolManager
     {
-        private readonly DocumentToolParameters m_ParametersDOC1 = new DocumentToolParameters();
+        private readonly DocumentToolParameters m_Parameters = new DocumentToolParameters();
 
         /// <summary>The machine parameters of the tool manager.</summary>
         public DocumentToolParameters Parameters
         {
-            get { return m_ParametersDOC1; }
+            get { return m_Parameters; }
         }
 
         /// <summary>Texts of the tool manager's messages.</summary>
@@ -102,7 +102,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 {
     using Obnotec.TISIS.Database.Model;
 
-    public static class PresetterFormulaDOC1Extensions
+    public static class PresetterFormulaExtensions
     {
         extension(PresetterFormula _Formula)
         {

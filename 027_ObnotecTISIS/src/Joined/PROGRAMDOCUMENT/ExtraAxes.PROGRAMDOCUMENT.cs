@@ -54,19 +54,19 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private readonly DocumentExtraAxes m_ExtraAxesDOC1 = new DocumentExtraAxes();
-        private readonly DocumentObserver m_ObserverDOC1 = new DocumentObserver();
+        private readonly DocumentExtraAxes m_ExtraAxes = new DocumentExtraAxes();
+        private readonly DocumentObserver m_Observer = new DocumentObserver();
 
         /// <summary>The axes and spindles of the document's machine.</summary>
         public DocumentExtraAxes ExtraAxes
         {
-            get { return m_ExtraAxesDOC1; }
+            get { return m_ExtraAxes; }
         }
 
         /// <summary>The observer of the document's parameters.</summary>
         public DocumentObserver Observer
         {
-            get { return m_ObserverDOC1; }
+            get { return m_Observer; }
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.Document
         public Token EndSegment { get; private set; }
     }
 
-    public static class FunctionSegmentsDOC1Extensions
+    public static class FunctionSegmentsExtensions
     {
         extension(IFunction _Function)
         {

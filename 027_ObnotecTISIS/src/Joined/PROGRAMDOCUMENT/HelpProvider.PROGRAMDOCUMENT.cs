@@ -73,15 +73,15 @@ namespace Obnotec.TISIS.Document
 {
     public abstract partial class ProgramDocumentBase
     {
-        private Obnotec.TISIS.Machine.HelpProvider m_MachineHelpDOC1;
+        private Obnotec.TISIS.Machine.HelpProvider m_MachineHelp;
 
         /// <summary>The help of the document's machine.</summary>
         public Obnotec.TISIS.Machine.HelpProvider MachineHelp
         {
-            get { return m_MachineHelpDOC1; }
+            get { return m_MachineHelp; }
             set
             {
-                m_MachineHelpDOC1 = value;
+                m_MachineHelp = value;
                 OnPropertyChanged("MachineHelp");
             }
         }

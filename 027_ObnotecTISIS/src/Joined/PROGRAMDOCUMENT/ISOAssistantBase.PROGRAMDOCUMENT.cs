@@ -6,15 +6,15 @@ namespace Obnotec.TISIS.ISOAssistant
 {
     public abstract partial class ISOAssistantBase
     {
-        private bool m_IsVisibleDOC1 = true;
+        private bool m_IsVisible = true;
 
         /// <summary>True while the assistant is shown (a new assistant is).</summary>
         public bool IsVisible
         {
-            get { return m_IsVisibleDOC1; }
+            get { return m_IsVisible; }
             set
             {
-                m_IsVisibleDOC1 = value;
+                m_IsVisible = value;
                 OnPropertyChanged(nameof(IsVisible));
                 OnPropertyChanged(nameof(Visibility));
             }
@@ -29,7 +29,7 @@ namespace Obnotec.TISIS.ISOAssistant
         /// <summary>The assistant's visibility (<see cref="IsVisible"/>).</summary>
         public Visibility Visibility
         {
-            get { return m_IsVisibleDOC1 ? Visibility.Visible : Visibility.Collapsed; }
+            get { return m_IsVisible ? Visibility.Visible : Visibility.Collapsed; }
         }
     }
 }

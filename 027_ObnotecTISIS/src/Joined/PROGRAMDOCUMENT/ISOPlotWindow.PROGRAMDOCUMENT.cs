@@ -14,11 +14,11 @@ namespace Obnotec.TISIS.Controls.ISOPlot
 {
     public partial class ISOPlotWindow
     {
-        private IDictionary<int, double> m_LinesTimeDOC1;
-        private IDictionary<int, double> m_LinePositionTimeDOC1;
-        private bool m_SyncWaitDOC1;
-        private bool m_SyncStopDOC1;
-        private bool m_SyncLinkDOC1;
+        private IDictionary<int, double> m_LinesTime;
+        private IDictionary<int, double> m_LinePositionTime;
+        private bool m_SyncWait;
+        private bool m_SyncStop;
+        private bool m_SyncLink;
 
         /// <summary>The drawing settings of the plot (<see cref="Settings"/>).</summary>
         public DrawingSettings DrawingSettings
@@ -30,31 +30,31 @@ namespace Obnotec.TISIS.Controls.ISOPlot
         /// <summary>The time of each source line.</summary>
         public IDictionary<int, double> LinesTime
         {
-            get { return m_LinesTimeDOC1; }
+            get { return m_LinesTime; }
         }
 
         /// <summary>The time of each line position.</summary>
         public IDictionary<int, double> LinePositionTime
         {
-            get { return m_LinePositionTimeDOC1; }
+            get { return m_LinePositionTime; }
         }
 
         /// <summary>The plotted channel waits at a synchronization.</summary>
         public bool SyncWait
         {
-            get { return m_SyncWaitDOC1; }
+            get { return m_SyncWait; }
         }
 
         /// <summary>The plotted channel stops at a synchronization.</summary>
         public bool SyncStop
         {
-            get { return m_SyncStopDOC1; }
+            get { return m_SyncStop; }
         }
 
         /// <summary>The plotted channel is linked at a synchronization.</summary>
         public bool SyncLink
         {
-            get { return m_SyncLinkDOC1; }
+            get { return m_SyncLink; }
         }
 
         public void SetChannel(Channel _Channel) { MachineChannel = _Channel; }
@@ -65,14 +65,14 @@ namespace Obnotec.TISIS.Controls.ISOPlot
 
         public void SetAxisWithDateLaunch(ObservableCollection<Tuple<Movement, double>> _MovementsAndTimes) { MovementsAndTimes = _MovementsAndTimes; }
 
-        public void SetLinesTime(IDictionary<int, double> _LinesTime) { m_LinesTimeDOC1 = _LinesTime; OnPropertyChanged(nameof(LinesTime)); }
+        public void SetLinesTime(IDictionary<int, double> _LinesTime) { m_LinesTime = _LinesTime; OnPropertyChanged(nameof(LinesTime)); }
 
-        public void SetLinesTimeAssociateToLinePosition(IDictionary<int, double> _LinePositionTime) { m_LinePositionTimeDOC1 = _LinePositionTime; OnPropertyChanged(nameof(LinePositionTime)); }
+        public void SetLinesTimeAssociateToLinePosition(IDictionary<int, double> _LinePositionTime) { m_LinePositionTime = _LinePositionTime; OnPropertyChanged(nameof(LinePositionTime)); }
 
-        public void SetSyncWait(bool _SyncWait) { m_SyncWaitDOC1 = _SyncWait; OnPropertyChanged(nameof(SyncWait)); }
+        public void SetSyncWait(bool _SyncWait) { m_SyncWait = _SyncWait; OnPropertyChanged(nameof(SyncWait)); }
 
-        public void SetSyncStop(bool _SyncStop) { m_SyncStopDOC1 = _SyncStop; OnPropertyChanged(nameof(SyncStop)); }
+        public void SetSyncStop(bool _SyncStop) { m_SyncStop = _SyncStop; OnPropertyChanged(nameof(SyncStop)); }
 
-        public void SetSyncLink(bool _SyncLink) { m_SyncLinkDOC1 = _SyncLink; OnPropertyChanged(nameof(SyncLink)); }
+        public void SetSyncLink(bool _SyncLink) { m_SyncLink = _SyncLink; OnPropertyChanged(nameof(SyncLink)); }
     }
 }

@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class IsoExportDOC1Extensions
+    public static class IsoExportExtensions
     {
         extension(ISOAnalyzerOutput _Output)
         {

@@ -6,7 +6,7 @@ using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.Document
 {
-    public static class ProgramChannelDOC1BExtensions
+    public static class ProgramChannelExtensions
     {
         extension(ProgramChannel _Channel)
         {

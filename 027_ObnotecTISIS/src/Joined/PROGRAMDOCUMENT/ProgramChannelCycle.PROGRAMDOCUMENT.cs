@@ -5,7 +5,7 @@ using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.Document
 {
-    public static class ProgramChannelCycleDOC1Extensions
+    public static class ProgramChannelCycleExtensions
     {
         private static readonly ConditionalWeakTable<ProgramChannel, StrongBox<string>> s_TemplateCyclePrograms = new ConditionalWeakTable<ProgramChannel, StrongBox<string>>();
 

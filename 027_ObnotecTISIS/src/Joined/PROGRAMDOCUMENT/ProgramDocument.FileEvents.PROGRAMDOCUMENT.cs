@@ -7,18 +7,18 @@ namespace Obnotec.TISIS.Document
 {
     public abstract partial class ProgramDocumentBase
     {
-        private readonly List<DocumentPostProcessing> m_PostProcessingFeaturesDOC1 = new List<DocumentPostProcessing>();
+        private readonly List<DocumentPostProcessing> m_PostProcessingFeatures = new List<DocumentPostProcessing>();
 
         /// <summary>The post-processing features registered on the document.</summary>
         public List<DocumentPostProcessing> PostProcessingFeatures
         {
-            get { return m_PostProcessingFeaturesDOC1; }
+            get { return m_PostProcessingFeatures; }
         }
     }
 
     public partial class ProgramDocument
     {
-        private bool m_FileWatcherStartedDOC1;
+        private bool m_FileWatcherStarted;
 
         /// <summary>Raised once a file was opened into the document.</summary>
         public event EventHandler FileOpened;
@@ -29,9 +29,9 @@ namespace Obnotec.TISIS.Document
         /// </summary>
         public void SetupFileWatcher()
         {
-            if (!m_FileWatcherStartedDOC1)
+            if (!m_FileWatcherStarted)
             {
-                m_FileWatcherStartedDOC1 = true;
+                m_FileWatcherStarted = true;
                 InitializeFileWatcher();
             }
 

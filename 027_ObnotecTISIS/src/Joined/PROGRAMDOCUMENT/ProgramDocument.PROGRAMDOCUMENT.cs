@@ -12,12 +12,12 @@ namespace Obnotec.TISIS.Document
         /// </summary>
         private static bool ShowErrorInvalidFileVersion;
 
-        private readonly Dictionary<int, ProgramViewModel> m_CurrentMachineViewModelsDOC1 = new Dictionary<int, ProgramViewModel>();
+        private readonly Dictionary<int, ProgramViewModel> m_CurrentMachineViewModels = new Dictionary<int, ProgramViewModel>();
 
         /// <summary>The program view model of each machine slot (slot 0 = <see cref="CurrentProgramViewModel"/>).</summary>
         public Dictionary<int, ProgramViewModel> CurrentMachineViewModels
         {
-            get { return m_CurrentMachineViewModelsDOC1; }
+            get { return m_CurrentMachineViewModels; }
         }
 
         /// <summary>Revision of the stored program (<see cref="PersistenceInfo.Revision"/>).</summary>

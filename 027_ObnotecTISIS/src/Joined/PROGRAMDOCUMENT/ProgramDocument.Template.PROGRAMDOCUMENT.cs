@@ -91,7 +91,7 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private static readonly Regex s_WildcardDOC1 = new Regex("%([A-Za-z0-9_]+)%");
+        private static readonly Regex s_Wildcard = new Regex("%([A-Za-z0-9_]+)%");
 
         /// <summary>
         /// Replaces the wildcards (%NAME%) of a template text with the template name and parameters.
@@ -115,7 +115,7 @@ namespace Obnotec.TISIS.Document
             foreach (string line in _Content.Replace("\r\n", "\n").Split('\n'))
             {
                 bool missing = false;
-                string replaced = s_WildcardDOC1.Replace(line, m =>
+                string replaced = s_Wildcard.Replace(line, m =>
                 {
                     string value;
                     if (values.TryGetValue(m.Groups[1].Value, out value))
@@ -157,7 +157,7 @@ namespace Obnotec.TISIS.Document
         /// <summary>Localisation key of the language the article values are given in.</summary>
         public const string LanguageID_Key = "LanguageID";
 
-        private EnumPersistence? m_PersistenceBeforeCycleDOC1;
+        private EnumPersistence? m_PersistenceBeforeCycle;
 
         /// <summary>Gives the part of the document a part id when it has none.</summary>
         protected static bool CheckPartIDofDocument(ProgramDocument _Document, PartFile _PartFile, EnumMachineType _MachineType)
@@ -195,18 +195,18 @@ namespace Obnotec.TISIS.Document
         /// <summary>Switches the document to file (ISO) persistence for a save.</summary>
         public void OpenCyclePersistence(ProgramDocument _Document)
         {
-            if (!m_PersistenceBeforeCycleDOC1.HasValue)
-                m_PersistenceBeforeCycleDOC1 = _Document.CurrentPersistenceInfo.PersistenceMode;
+            if (!m_PersistenceBeforeCycle.HasValue)
+                m_PersistenceBeforeCycle = _Document.CurrentPersistenceInfo.PersistenceMode;
             _Document.CurrentPersistenceInfo.PersistenceMode = EnumPersistence.ModeFile;
         }
 
         /// <summary>Returns the document to the persistence it had before <see cref="OpenCyclePersistence"/>.</summary>
         public void CloseCyclePersistence(ProgramDocument _Document)
         {
-            if (m_PersistenceBeforeCycleDOC1.HasValue)
+            if (m_PersistenceBeforeCycle.HasValue)
             {
-                _Document.CurrentPersistenceInfo.PersistenceMode = m_PersistenceBeforeCycleDOC1.Value;
-                m_PersistenceBeforeCycleDOC1 = null;
+                _Document.CurrentPersistenceInfo.PersistenceMode = m_PersistenceBeforeCycle.Value;
+                m_PersistenceBeforeCycle = null;
             }
         }
     }
@@ -246,25 +246,25 @@ namespace Obnotec.TISIS
 {
     public partial class MainViewModel
     {
-        private readonly List<System.Timers.Timer> m_AutoSaveTimersDOC1 = new List<System.Timers.Timer>();
+        private readonly List<System.Timers.Timer> m_AutoSaveTimers = new List<System.Timers.Timer>();
 
         /// <summary>The auto save timers running for the open documents.</summary>
         public List<System.Timers.Timer> AutoSaveTimers
         {
-            get { return m_AutoSaveTimersDOC1; }
+            get { return m_AutoSaveTimers; }
         }
 
         /// <summary>Stops and drops every auto save timer.</summary>
         public void KillAllAutoSaveTimers()
         {
-            lock (m_AutoSaveTimersDOC1)
+            lock (m_AutoSaveTimers)
             {
-                foreach (System.Timers.Timer timer in m_AutoSaveTimersDOC1)
+                foreach (System.Timers.Timer timer in m_AutoSaveTimers)
                 {
                     timer.Stop();
                     timer.Dispose();
                 }
-                m_AutoSaveTimersDOC1.Clear();
+                m_AutoSaveTimers.Clear();
             }
         }
     }

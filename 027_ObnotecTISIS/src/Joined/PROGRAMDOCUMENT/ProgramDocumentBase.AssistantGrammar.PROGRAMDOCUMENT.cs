@@ -45,7 +45,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data
 
 namespace Obnotec.TISIS.Document
 {
-    /// <summary>The modal functions whose activity a channel counts (<see cref="AssistantGrammarDOC1AExtensions"/>).</summary>
+    /// <summary>The modal functions whose activity a channel counts (<see cref="AssistantGrammarExtensions"/>).</summary>
     public enum EnumFunction
     {
         RapidFeed,
@@ -60,7 +60,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class AssistantGrammarDOC1AExtensions
+    public static class AssistantGrammarExtensions
     {
         private static readonly ConditionalWeakTable<InterpretationDataChannel, int[]> s_ModeCounters = new ConditionalWeakTable<InterpretationDataChannel, int[]>();
 
@@ -131,7 +131,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class PartFileDataLiftDOC1AExtensions
+    public static class PartFileDataLiftExtensions
     {
         extension(PartFile _Part)
         {

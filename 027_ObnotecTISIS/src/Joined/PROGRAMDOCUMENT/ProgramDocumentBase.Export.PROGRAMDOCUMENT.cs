@@ -16,7 +16,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language;
 
 namespace Obnotec.TISIS.Document
 {
-    public static class ILanguageExportDOC1AExtensions
+    public static class ILanguageExportExtensions
     {
         extension(ILanguage _Language)
         {
@@ -40,7 +40,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class IsoExporterExportDOC1AExtensions
+    public static class IsoExporterExportExtensions
     {
         private static readonly ConditionalWeakTable<ISOAnalyzerChannelResult, ChannelCyclesDefinition> s_CyclesDefinitions = new ConditionalWeakTable<ISOAnalyzerChannelResult, ChannelCyclesDefinition>();
         private static readonly ConditionalWeakTable<IsoExporter, IDictionary<string, System.Windows.Media.Color>> s_CyclesColors = new ConditionalWeakTable<IsoExporter, IDictionary<string, System.Windows.Media.Color>>();

@@ -132,19 +132,19 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private static readonly DocumentAnalyzerTimer s_AnalyzerTimerDOC1 = new DocumentAnalyzerTimer();
-        private readonly ProgramDocumentWindow m_WindowDOC1 = new ProgramDocumentWindow();
+        private static readonly DocumentAnalyzerTimer s_AnalyzerTimer = new DocumentAnalyzerTimer();
+        private readonly ProgramDocumentWindow m_Window = new ProgramDocumentWindow();
 
         /// <summary>The background analysis period.</summary>
         protected static DocumentAnalyzerTimer AnalyzerTimer
         {
-            get { return s_AnalyzerTimerDOC1; }
+            get { return s_AnalyzerTimer; }
         }
 
         /// <summary>The main window of the document.</summary>
         public ProgramDocumentWindow Window
         {
-            get { return m_WindowDOC1; }
+            get { return m_Window; }
         }
 
         /// <summary>The document was opened from a recovery file.</summary>
@@ -153,15 +153,15 @@ namespace Obnotec.TISIS.Document
         /// <summary>The editors are to be reset when the new document is shown.</summary>
         public bool EventResetEditor { get; set; }
 
-        private bool m_HasUnsavedModificationsDOC1;
+        private bool m_HasUnsavedModifications;
 
         /// <summary>True when the document holds changes not saved yet; setting it marks the document modified.</summary>
         public bool HasUnsavedModifications
         {
-            get { return m_HasUnsavedModificationsDOC1 || this.IsModified; }
+            get { return m_HasUnsavedModifications || this.IsModified; }
             set
             {
-                m_HasUnsavedModificationsDOC1 = value;
+                m_HasUnsavedModifications = value;
                 if (value)
                     this.ForceModified();
                 OnPropertyChanged("HasUnsavedModifications");

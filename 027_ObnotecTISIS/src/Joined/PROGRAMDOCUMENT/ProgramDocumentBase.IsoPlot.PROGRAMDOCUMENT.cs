@@ -60,7 +60,7 @@ namespace Obnotec.TISIS.Document
         public double StraighteningDescreasingPotRace { get; set; }
     }
 
-    public static class IsoPlotDOC1AExtensions
+    public static class IsoPlotExtensions
     {
         private static readonly ConditionalWeakTable<MachineDefinition, MachineDefinitionLimits> s_Limits = new ConditionalWeakTable<MachineDefinition, MachineDefinitionLimits>();
         private static readonly ConditionalWeakTable<ISOAnalyzerChannelResult, StrongBox<string>> s_Paths = new ConditionalWeakTable<ISOAnalyzerChannelResult, StrongBox<string>>();

@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class MachineManagerActiveItemDOC1AExtensions
+    public static class MachineManagerActiveItemExtensions
     {
         extension(MainViewModel _MainViewModel)
         {

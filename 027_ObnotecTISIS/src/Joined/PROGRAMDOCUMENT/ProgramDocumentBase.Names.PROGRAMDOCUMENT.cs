@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class ISOAssistantBaseInputDialogDOC1AExtensions
+    public static class ISOAssistantBaseInputDialogExtensions
     {
         extension(ISOAssistantBase _Assistant)
         {
@@ -57,7 +57,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class MachineBaseDiameterAxisDOC1AExtensions
+    public static class MachineBaseDiameterAxisExtensions
     {
         extension(MachineBase _Machine)
         {
@@ -73,7 +73,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class ProgramViewModelProgramPartDOC1AExtensions
+    public static class ProgramViewModelProgramPartExtensions
     {
         extension(ProgramViewModel _ViewModel)
         {
@@ -157,7 +157,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class DocumentToolSettingWindowsDOC1AExtensions
+    public static class DocumentToolSettingWindowsExtensions
     {
         private static readonly WindowsPositionSettings s_WindowsPosition = new WindowsPositionSettings();
 
@@ -266,7 +266,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class ProgramEditorContentDOC1AExtensions
+    public static class ProgramEditorContentExtensions
     {
         extension(ProgramEditor _Editor)
         {

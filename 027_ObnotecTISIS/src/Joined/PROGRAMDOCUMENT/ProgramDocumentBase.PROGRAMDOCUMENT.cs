@@ -12,29 +12,29 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private string m_MachineResultDOC1;
-        private string m_ErrorLogDOC1;
-        private bool m_SingleBlockEnabledDOC1;
+        private string m_MachineResult;
+        private string m_ErrorLog;
+        private bool m_SingleBlockEnabled;
 
         /// <summary>Text of the last calculation result of the machine.</summary>
         public string MachineResult
         {
-            get { return m_MachineResultDOC1; }
-            set { m_MachineResultDOC1 = value; OnPropertyChanged("MachineResult"); }
+            get { return m_MachineResult; }
+            set { m_MachineResult = value; OnPropertyChanged("MachineResult"); }
         }
 
         /// <summary>Error log of the last calculation.</summary>
         public string ErrorLog
         {
-            get { return m_ErrorLogDOC1; }
-            set { m_ErrorLogDOC1 = value; OnPropertyChanged("ErrorLog"); }
+            get { return m_ErrorLog; }
+            set { m_ErrorLog = value; OnPropertyChanged("ErrorLog"); }
         }
 
         /// <summary>True while the program runs block by block.</summary>
         public bool SingleBlockEnabled
         {
-            get { return m_SingleBlockEnabledDOC1; }
-            set { m_SingleBlockEnabledDOC1 = value; OnPropertyChanged("SingleBlockEnabled"); }
+            get { return m_SingleBlockEnabled; }
+            set { m_SingleBlockEnabled = value; OnPropertyChanged("SingleBlockEnabled"); }
         }
 
         /// <summary>The machine is simulated (yM1/yN1 machines).</summary>
@@ -116,15 +116,15 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private ProgramEditor m_SelectedProgramEditorDOC1;
+        private ProgramEditor m_SelectedProgramEditor;
 
         /// <summary>The channel editor selected in the document.</summary>
         public ProgramEditor SelectedProgramEditor
         {
-            get { return m_SelectedProgramEditorDOC1; }
+            get { return m_SelectedProgramEditor; }
             set
             {
-                m_SelectedProgramEditorDOC1 = value;
+                m_SelectedProgramEditor = value;
                 OnPropertyChanged("SelectedProgramEditor");
             }
         }

@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class PartInfosUnitTypeDOC1BExtensions
+    public static class PartInfosUnitTypeExtensions
     {
         extension(PartInfos _Infos)
         {

@@ -20,7 +20,7 @@ namespace Obnotec.TISIS.Document
         Print,
     }
 
-    public static class FilePathActivityDOC1AExtensions
+    public static class FilePathActivityExtensions
     {
         extension(string _FilePath)
         {
@@ -118,7 +118,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class ChannelResultPlotDOC1AExtensions
+    public static class ChannelResultPlotExtensions
     {
         extension(ISOAnalyzerChannelResult _ChannelResult)
         {

@@ -48,12 +48,12 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private ProgramDocumentEditorManager m_EditorManagerDOC1;
+        private ProgramDocumentEditorManager m_EditorManager;
 
         /// <summary>The editor manager of this document.</summary>
         public ProgramDocumentEditorManager EditorManager
         {
-            get { return m_EditorManagerDOC1 ?? (m_EditorManagerDOC1 = new ProgramDocumentEditorManager(this)); }
+            get { return m_EditorManager ?? (m_EditorManager = new ProgramDocumentEditorManager(this)); }
         }
     }
 }

@@ -171,13 +171,13 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private static readonly PreventiveProgramStatusService s_PreventiveMaintenanceDOC1 = new PreventiveProgramStatusService();
-        private TextAnchor m_SimulationAnchorDOC1;
+        private static readonly PreventiveProgramStatusService s_PreventiveMaintenance = new PreventiveProgramStatusService();
+        private TextAnchor m_SimulationAnchor;
 
         /// <summary>The preventive maintenance status of the programs.</summary>
         protected PreventiveProgramStatusService PreventiveMaintenance
         {
-            get { return s_PreventiveMaintenanceDOC1; }
+            get { return s_PreventiveMaintenance; }
         }
 
         /// <summary>Identifies the document's program for the preventive maintenance (its file name).</summary>
@@ -189,13 +189,13 @@ namespace Obnotec.TISIS.Document
         /// <summary>The position the simulation view was last resynchronised to.</summary>
         public TextAnchor SimulationAnchor
         {
-            get { return m_SimulationAnchorDOC1; }
+            get { return m_SimulationAnchor; }
         }
 
         /// <summary>Resynchronises the simulation view to the anchor (null: the start of the program).</summary>
         protected void SynchronizeSimulationPanel(TextAnchor _Anchor)
         {
-            m_SimulationAnchorDOC1 = _Anchor;
+            m_SimulationAnchor = _Anchor;
             OnPropertyChanged("SimulationAnchor");
         }
     }

@@ -247,7 +247,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    public static class SupportPackageDOC1Extensions
+    public static class SupportPackageExtensions
     {
         private static readonly ConditionalWeakTable<ToolArticle, List<ToolInfo>> s_ManualToolInfos = new ConditionalWeakTable<ToolArticle, List<ToolInfo>>();
 
@@ -285,22 +285,22 @@ namespace Obnotec.TISIS.Document
 
     public abstract partial class ProgramDocumentBase
     {
-        private ProgramPackage m_PackageDOC1;
+        private ProgramPackage m_Package;
 
         /// <summary>The machine tool package of the document; its supports are the main view model's.</summary>
         public ProgramPackage Package
         {
             get
             {
-                if (m_PackageDOC1 == null)
+                if (m_Package == null)
                 {
-                    m_PackageDOC1 = new ProgramPackage(this);
+                    m_Package = new ProgramPackage(this);
                     if (this.MainViewModel != null)
-                        m_PackageDOC1.MachineToolSupports = this.MainViewModel.MachineToolSupports;
+                        m_Package.MachineToolSupports = this.MainViewModel.MachineToolSupports;
                 }
-                return m_PackageDOC1;
+                return m_Package;
             }
-            set { m_PackageDOC1 = value; }
+            set { m_Package = value; }
         }
 
         /// <summary>The machine tool package of the document (<see cref="Package"/>).</summary>

@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.Configuration
 
 namespace Obnotec.TISIS.Document
 {
-    public static class OperationLinesDOC1Extensions
+    public static class OperationLinesExtensions
     {
         extension(Operation _Operation)
         {

@@ -7,7 +7,7 @@ using Obnotec.DNCLib.Part.Data;
 
 namespace Obnotec.TISIS.Document
 {
-    public static class SynchronizedStepNumberDOC1BExtensions
+    public static class SynchronizedStepNumberExtensions
     {
         extension(ProgramEditor.SynchronizedStep _Step)
         {

@@ -201,16 +201,16 @@ namespace Obnotec.TISIS.Document
 
     public partial class ProgramDocument
     {
-        private ProgramChannelsListener m_ProgramChannelsListenerDOC1;
+        private ProgramChannelsListener m_ProgramChannelsListener;
 
         /// <summary>The listener of the working channels of the document.</summary>
         public ProgramChannelsListener ProgramChannelsListener
         {
-            get { return m_ProgramChannelsListenerDOC1 ?? (m_ProgramChannelsListenerDOC1 = new ProgramChannelsListener(this)); }
+            get { return m_ProgramChannelsListener ?? (m_ProgramChannelsListener = new ProgramChannelsListener(this)); }
         }
     }
 
-    public static class CAMProjectManagerDOC1Extensions
+    public static class CAMProjectManagerExtensions
     {
         extension(CAMProjectManager _Manager)
         {

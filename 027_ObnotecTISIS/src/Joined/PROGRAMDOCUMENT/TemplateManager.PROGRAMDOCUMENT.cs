@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         }
     }
 
-    public static class DNCParserProgramDOC1Extensions
+    public static class DNCParserProgramExtensions
     {
         extension(DNCParserBase _Parser)
         {

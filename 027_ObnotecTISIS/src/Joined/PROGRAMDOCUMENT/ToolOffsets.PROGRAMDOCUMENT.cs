@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.Document
         public bool IsMultiArticleToTool { get; set; }
     }
 
-    public static class ToolOffsetsDOC1Extensions
+    public static class ToolOffsetsExtensions
     {
         private static readonly ConditionalWeakTable<Tool, ToolDocumentValues> s_Tools = new ConditionalWeakTable<Tool, ToolDocumentValues>();
         private static readonly ConditionalWeakTable<ObservableTrackableCollection<Geometry>, ToolGeometryAngles> s_Geometries = new ConditionalWeakTable<ObservableTrackableCollection<Geometry>, ToolGeometryAngles>();

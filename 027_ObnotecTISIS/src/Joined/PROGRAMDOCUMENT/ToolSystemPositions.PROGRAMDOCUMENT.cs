@@ -8,7 +8,7 @@ using Obnotec.TISIS.Database.Model;
 
 namespace Obnotec.TISIS.Document
 {
-    public static class ToolSystemPositionsDOC1Extensions
+    public static class ToolSystemPositionsExtensions
     {
         extension(ToolSystemDisplay _ToolSystem)
         {

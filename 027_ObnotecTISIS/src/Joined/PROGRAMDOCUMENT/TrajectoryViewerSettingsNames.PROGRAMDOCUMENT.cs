@@ -5,7 +5,7 @@ using Obnotec.TISIS.Settings.Configuration;
 
 namespace Obnotec.TISIS.Document
 {
-    public static class TrajectoryViewerSettingsNamesDOC1
+    public static class TrajectoryViewerSettingsNames
     {
         extension(EditionSettings _Settings)
         {

@@ -69,7 +69,7 @@ namespace Obnotec.TISIS
 
 namespace Obnotec.TISIS
 {
-    internal static class NullableThrowIfNullSHELLExtensions
+    internal static class NullableThrowIfNullExtensions
     {
         /// <summary>The value; an absent value throws.</summary>
         public static T ThrowIfNull<T>(this T? _Value) where T : struct

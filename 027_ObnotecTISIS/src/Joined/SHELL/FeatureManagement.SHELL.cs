@@ -64,7 +64,7 @@ namespace Obnotec.TISIS
         }
     }
 
-    public static class FeatureManagementSHELLExtensions
+    public static class FeatureManagementExtensions
     {
         extension(IMachine _Machine)
         {

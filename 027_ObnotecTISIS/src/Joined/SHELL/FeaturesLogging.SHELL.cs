@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.FeaturesLogger
 
 namespace Obnotec.TISIS
 {
-    internal static class ApplicationContextUserSHELLExtensions
+    internal static class ApplicationContextUserExtensions
     {
         extension(Obnotec.TISIS.Document.ApplicationContext)
         {

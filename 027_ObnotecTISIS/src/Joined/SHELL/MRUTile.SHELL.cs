@@ -60,7 +60,7 @@ namespace Obnotec.TISIS
 namespace Obnotec.TISIS.Document
 {
     /// <summary>The document's main window (an extension, so that the MainWindow type stays visible inside the documents).</summary>
-    public static class ProgramDocumentBaseMainWindowSHELLExtensions
+    public static class ProgramDocumentBaseMainWindowExtensions
     {
         extension(ProgramDocumentBase _Document)
         {

@@ -4,7 +4,7 @@ using Obnotec.TISIS.Database;
 
 namespace Obnotec.TISIS
 {
-    internal static class MachineNamesSHELL
+    internal static class MachineNames
     {
         /// <summary>The machine's subtype (MachineSubtype).</summary>
         public static EnumMachineSubtype GetMachineType(this IMachine _Machine)

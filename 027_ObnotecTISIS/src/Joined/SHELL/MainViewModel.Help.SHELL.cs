@@ -18,7 +18,7 @@ namespace Obnotec.TISIS
         }
     }
 
-    internal static class MachineBaseISOTypeSHELLExtensions
+    internal static class MachineBaseISOTypeExtensions
     {
         extension(MachineBase _Machine)
         {

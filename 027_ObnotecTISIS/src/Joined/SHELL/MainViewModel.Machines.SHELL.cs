@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.Controls.FeatureManagement
 
 namespace Obnotec.TISIS
 {
-    internal static class MachineIdSHELLAExtensions
+    internal static class MachineIdExtensions
     {
         extension(IMachine _Machine)
         {
@@ -146,7 +146,7 @@ namespace Obnotec.TISIS
         }
     }
 
-    internal static class MachineNodeSHELLAExtensions
+    internal static class MachineNodeExtensions
     {
         extension(IMachine _Machine)
         {
@@ -216,7 +216,7 @@ namespace Obnotec.TISIS
         }
     }
 
-    public static class TspkManagerSHELLAExtensions
+    public static class TspkManagerExtensions
     {
         private static readonly TspkManagerConfiguration s_Configuration = new TspkManagerConfiguration();
 
@@ -242,7 +242,7 @@ namespace Obnotec.TISIS
         }
     }
 
-    public static class NetworkManagerSHELLAExtensions
+    public static class NetworkManagerMachineExtensions
     {
         private static readonly NetworkMachine s_Machine = new NetworkMachine();
 
@@ -278,7 +278,7 @@ namespace Obnotec.TISIS
         }
     }
 
-    internal static class ProgramDocumentLicenseSHELLAExtensions
+    internal static class ProgramDocumentLicenseExtensions
     {
         extension(Obnotec.TISIS.Document.ProgramDocumentBase _Document)
         {
@@ -293,7 +293,7 @@ namespace Obnotec.TISIS
 
 namespace Obnotec.TISIS.Document
 {
-    internal static class ProgramDocumentInfoSHELLAExtensions
+    internal static class ProgramDocumentInfoExtensions
     {
         extension(ProgramDocumentBase _Document)
         {
@@ -354,7 +354,7 @@ namespace Obnotec.TISIS
         }
     }
 
-    internal static class PathConfigurationManagerSHELLAExtensions
+    internal static class PathConfigurationManagerExtensions
     {
         extension(PathConfigurationManager)
         {
@@ -366,7 +366,7 @@ namespace Obnotec.TISIS
         }
     }
 
-    internal static class TRIMachineConfigurationSHELLAExtensions
+    internal static class TRIMachineConfigurationExtensions
     {
         extension(Obnotec.TISIS.Monitoring.TRIMachine _Machine)
         {
@@ -383,12 +383,12 @@ namespace Obnotec.TISIS
 {
     public partial class MainViewModel
     {
-        private readonly Obnotec.TISIS.Document.DocumentMachineBackend m_MachineBackendSHELLA = new Obnotec.TISIS.Document.DocumentMachineBackend();
+        private readonly Obnotec.TISIS.Document.DocumentMachineBackend m_MachineBackend = new Obnotec.TISIS.Document.DocumentMachineBackend();
 
         /// <summary>The backend that writes the documents' programs as ISO files.</summary>
         public Obnotec.TISIS.Document.DocumentMachineBackend MachineBackend
         {
-            get { return m_MachineBackendSHELLA; }
+            get { return m_MachineBackend; }
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Obnotec.TISIS
 {
     using Obnotec.TISIS.CAM.Bridge.Launcher;
 
-    public static class MastercamSwissLauncherSHELLExtensions
+    public static class MastercamSwissLauncherExtensions
     {
         private static readonly MastercamSwissLauncher s_Instance = new MastercamSwissLauncher();
 

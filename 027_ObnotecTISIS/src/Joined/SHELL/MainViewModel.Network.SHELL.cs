@@ -6,7 +6,7 @@ using Obnotec.TISIS.Services.SolroTro;
 
 namespace Obnotec.TISIS
 {
-    public static class NetworkManagerSHELLExtensions
+    public static class NetworkManagerExtensions
     {
         extension(NetworkManager _NetworkManager)
         {
@@ -37,7 +37,7 @@ namespace Obnotec.TISIS
 {
     using System.Windows;
 
-    public static class SolroTroExtranetServiceSHELLExtensions
+    public static class SolroTroExtranetServiceExtensions
     {
         extension(Obnotec.TISIS.Monitoring.Extranet.SolroTroExtranetService _Service)
         {

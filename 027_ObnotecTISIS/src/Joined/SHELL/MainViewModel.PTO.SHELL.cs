@@ -57,7 +57,7 @@ namespace Obnotec.TISIS.Document
         }
     }
 
-    internal static class MachinePtoSHELLAExtensions
+    internal static class MachinePtoExtensions
     {
         extension(ProgramDocumentBase _Document)
         {

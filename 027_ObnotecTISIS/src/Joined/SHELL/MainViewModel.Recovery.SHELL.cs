@@ -244,7 +244,7 @@ namespace Obnotec.TISIS.Controls.AddNewArticlePackages
 
 namespace Obnotec.TISIS.CAM.Project
 {
-    public static class CAMProjectManagerSHELLExtensions
+    public static class CAMProjectManagerExtensions
     {
         extension(CAMProjectManager)
         {

@@ -102,7 +102,7 @@ namespace Obnotec.TISIS.Localization
 namespace Obnotec.TISIS.Pilot
 {
     /// <summary>The machine informations of the application (MainViewModel.MachineInformations) and their machine catalogue.</summary>
-    public static class MachineInformationsSHELLExtensions
+    public static class MachineInformationsExtensions
     {
         extension(MachineInformations)
         {

@@ -77,7 +77,7 @@ namespace Obnotec.TISIS.Controls.NewPartAssistant
 
 namespace Obnotec.TISIS.Document
 {
-    internal static class PTODocumentTTFTXSHELLAExtensions
+    internal static class PTODocumentTTFTXExtensions
     {
         extension(PTODocument _Document)
         {

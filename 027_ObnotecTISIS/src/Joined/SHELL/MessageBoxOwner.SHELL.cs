@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace Obnotec.TISIS
 {
-    public static class MessageBoxOwnerSHELLExtensions
+    public static class MessageBoxOwnerExtensions
     {
         extension(System.Windows.MessageBox)
         {

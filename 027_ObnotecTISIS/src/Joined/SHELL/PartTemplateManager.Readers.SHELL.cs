@@ -39,7 +39,7 @@ namespace Obnotec.TISIS.Templates
         }
     }
 
-    internal static class PartTemplateMachineSHELLExtensions
+    internal static class PartTemplateMachineExtensions
     {
         extension(IMachine _Machine)
         {
@@ -78,7 +78,7 @@ namespace Obnotec.TISIS.Templates
         }
     }
 
-    internal static class DNCParserTemplateSHELLExtensions
+    internal static class DNCParserTemplateExtensions
     {
         extension(DNCParserBase _Parser)
         {

@@ -258,7 +258,7 @@ namespace Obnotec.TISIS
 
 namespace Obnotec.TISIS
 {
-    internal static class ProgramListParsingSHELLExtensions
+    internal static class ProgramListParsingExtensions
     {
         extension(Obnotec.TISIS.Monitoring.TRIMachine _Machine)
         {
@@ -282,7 +282,7 @@ namespace Obnotec.TISIS
 
 namespace Obnotec.TISIS
 {
-    internal static class PartProgramsSHELLExtensions
+    internal static class PartProgramsExtensions
     {
         // The program list reads a part file's programs (PartFile.Program) as its program: the name is the main
         // (first) program's name, and parsed programs join the part's programs.
@@ -305,7 +305,7 @@ namespace Obnotec.TISIS
 
 namespace Obnotec.TISIS
 {
-    internal static class MachineMatchingSHELLExtensions
+    internal static class MachineMatchingExtensions
     {
         // The program list matches the selected (connected) machine against the database machines by the kind of
         // machine both know: the connected machine's type in its machine infos, the database machine's TRI type.

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace Obnotec.TISIS
 {
-    internal static class StringNamesSHELL
+    internal static class StringNames
     {
         /// <summary>The text with every character a file name can't hold replaced by <paramref name="_Replacement"/>.</summary>
         public static string ReplaceSpecialChars(this string _Text, string _Replacement)

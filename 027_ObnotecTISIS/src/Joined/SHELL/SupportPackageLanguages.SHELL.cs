@@ -7,7 +7,7 @@ using Obnotec.TISIS.Package.Model;
 
 namespace Obnotec.TISIS
 {
-    public static class SupportPackageLanguagesSHELLExtensions
+    public static class SupportPackageLanguagesExtensions
     {
         extension(SupportPackage _Package)
         {

@@ -84,7 +84,7 @@ namespace Obnotec.TISIS
         RAWISOeditorTemplate
     }
 
-    public static class PartTemplateDocumentTypeSHELLExtensions
+    public static class PartTemplateDocumentTypeExtensions
     {
         extension(Obnotec.DNCLib.Part.Data.PartTemplate _Template)
         {

@@ -27,13 +27,13 @@ namespace Obnotec.DNCLib.Part.Data
 
     public partial class PartFile
     {
-        private readonly PartFilePersistenceFlags m_PersistenceFlagsDOC1 = new PartFilePersistenceFlags();
+        private readonly PartFilePersistenceFlags m_PersistenceFlags = new PartFilePersistenceFlags();
 
         /// <summary>The force-modified mark of the part file.</summary>
         [System.Xml.Serialization.XmlIgnore]
         public PartFilePersistenceFlags PersistenceFlags
         {
-            get { return m_PersistenceFlagsDOC1; }
+            get { return m_PersistenceFlags; }
         }
 
         /// <summary>The path of the file on disk (the file's <see cref="MetaData"/> path).</summary>

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Database
     /// stands for the declared member that DT26_5ArticleRules reads for the same job (Spindle,
     /// ArticleGroup, IndexSpindle).
     /// </summary>
-    internal static class ArticleRulesNamesA
+    internal static class DT_26_5_SArticleRulesNames
     {
         extension(ToolCatalog _Catalog)
         {

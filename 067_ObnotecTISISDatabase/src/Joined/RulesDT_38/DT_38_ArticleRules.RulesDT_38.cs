@@ -102,7 +102,7 @@ namespace Obnotec.TISIS.Database.ArticleRules.DT_38Names
     /// <summary>
     /// Names under which the DT 38 rules read the article, catalog and position model.
     /// </summary>
-    internal static class RulesCNames
+    internal static class DT_38_ArticleRulesNames
     {
         extension(ToolArticle _Article)
         {

@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
     /// model: each stands for the declared member that holds the same value (the catalog is that of
     /// the path, as ToolArticle.CatalogId and ToolSystem.CatalogId).
     /// </summary>
-    internal static class ArticleRulesNamesRulesD
+    internal static class ArticleRulesNames
     {
         extension(ToolArticle _Article)
         {

@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
 {
     /// <summary>Shared helpers of the G921 axis-release checks.</summary>
-    internal static class AxisSwitchingKeepB
+    internal static class AxisSwitchingValues
     {
         /// <summary>The parameter when it was given, else null (the checks test the given parameters against null).</summary>
         internal static FunctionParameter<int> Given(FunctionParameter<int> _Parameter)
@@ -65,10 +65,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
             /// <summary>Help identifier of the function (<see cref="FunctionAttribute.HelpIdent"/> of FreeAxisForSwitching).</summary>
             internal string G921 { get { return "G921"; } }
 
-            internal string NotKnowedAxis { get { throw AxisSwitchingKeepB.Hidden("NotKnowedAxis"); } }
-            internal string ChannelNotValid { get { throw AxisSwitchingKeepB.Hidden("ChannelNotValid"); } }
-            internal string ChannelNotExisting { get { throw AxisSwitchingKeepB.Hidden("ChannelNotExisting"); } }
-            internal string ShouldBeDefined { get { throw AxisSwitchingKeepB.Hidden("ShouldBeDefined"); } }
+            internal string NotKnowedAxis { get { throw AxisSwitchingValues.Hidden("NotKnowedAxis"); } }
+            internal string ChannelNotValid { get { throw AxisSwitchingValues.Hidden("ChannelNotValid"); } }
+            internal string ChannelNotExisting { get { throw AxisSwitchingValues.Hidden("ChannelNotExisting"); } }
+            internal string ShouldBeDefined { get { throw AxisSwitchingValues.Hidden("ShouldBeDefined"); } }
         }
 
         /// <summary>The TMC language base the parameters are defined by (<see cref="TMCISOLanguageBase"/>).</summary>
@@ -87,12 +87,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
     /// <summary>G921 release towards channel 1: its extra axis words are the base parameters beyond X/Y.</summary>
     public partial class FreeAxisForSwitchingSynchronizedChannel1
     {
-        private FunctionParameter<int> AxisF { get { return AxisSwitchingKeepB.Given(this.AxisX); } }
-        private FunctionParameter<int> AxisQ { get { return AxisSwitchingKeepB.Given(this.AxisY); } }
-        private FunctionParameter<int> AxisR { get { return AxisSwitchingKeepB.Given(this.AxisA); } }
-        private FunctionParameter<int> AxisE { get { return AxisSwitchingKeepB.Given(this.AxisB); } }
-        private new FunctionParameter<int> Channel { get { return AxisSwitchingKeepB.Given(this.AxisZ); } }
-        private FunctionParameter<int> TargetChannel { get { return AxisSwitchingKeepB.Given(this.AxisC); } }
+        private FunctionParameter<int> AxisF { get { return AxisSwitchingValues.Given(this.AxisX); } }
+        private FunctionParameter<int> AxisQ { get { return AxisSwitchingValues.Given(this.AxisY); } }
+        private FunctionParameter<int> AxisR { get { return AxisSwitchingValues.Given(this.AxisA); } }
+        private FunctionParameter<int> AxisE { get { return AxisSwitchingValues.Given(this.AxisB); } }
+        private new FunctionParameter<int> Channel { get { return AxisSwitchingValues.Given(this.AxisZ); } }
+        private FunctionParameter<int> TargetChannel { get { return AxisSwitchingValues.Given(this.AxisC); } }
 
         /// <summary>Binds the new instance to the code element it was parsed from (<see cref="SimpleFunction.SetFunctionCodeElement"/>).</summary>
         private static void DeclareAndAssignFunctionParameters(SimpleFunction _Function, CodeElement _CodeElement)
@@ -125,21 +125,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
         /// <summary>Axis modes of the TMC machines (packed values, not part of the source).</summary>
         private static class TMCAxisBioMode
         {
-            internal static int x1 { get { throw AxisSwitchingKeepB.Packed("TMCAxisBioMode.x1"); } }
-            internal static int x3 { get { throw AxisSwitchingKeepB.Packed("TMCAxisBioMode.x3"); } }
+            internal static int x1 { get { throw AxisSwitchingValues.Packed("TMCAxisBioMode.x1"); } }
+            internal static int x3 { get { throw AxisSwitchingValues.Packed("TMCAxisBioMode.x3"); } }
         }
 
         /// <summary>Messages of the axis switch (resources, not part of the source).</summary>
         private static class Resources
         {
-            internal static string ParameterE1 { get { throw AxisSwitchingKeepB.Hidden("ParameterE1"); } }
-            internal static string ParameterE2 { get { throw AxisSwitchingKeepB.Hidden("ParameterE2"); } }
-            internal static string ParameterU1 { get { throw AxisSwitchingKeepB.Hidden("ParameterU1"); } }
-            internal static string ParameterU2 { get { throw AxisSwitchingKeepB.Hidden("ParameterU2"); } }
-            internal static string ParameterAxis { get { throw AxisSwitchingKeepB.Hidden("ParameterAxis"); } }
-            internal static string ParameterTargetAxis { get { throw AxisSwitchingKeepB.Hidden("ParameterTargetAxis"); } }
-            internal static string ErrorIllegalOpenPath_ChangePort { get { throw AxisSwitchingKeepB.Hidden("ErrorIllegalOpenPath_ChangePort"); } }
-            internal static string ErrorIllegalAxisValue { get { throw AxisSwitchingKeepB.Hidden("ErrorIllegalAxisValue"); } }
+            internal static string ParameterE1 { get { throw AxisSwitchingValues.Hidden("ParameterE1"); } }
+            internal static string ParameterE2 { get { throw AxisSwitchingValues.Hidden("ParameterE2"); } }
+            internal static string ParameterU1 { get { throw AxisSwitchingValues.Hidden("ParameterU1"); } }
+            internal static string ParameterU2 { get { throw AxisSwitchingValues.Hidden("ParameterU2"); } }
+            internal static string ParameterAxis { get { throw AxisSwitchingValues.Hidden("ParameterAxis"); } }
+            internal static string ParameterTargetAxis { get { throw AxisSwitchingValues.Hidden("ParameterTargetAxis"); } }
+            internal static string ErrorIllegalOpenPath_ChangePort { get { throw AxisSwitchingValues.Hidden("ErrorIllegalOpenPath_ChangePort"); } }
+            internal static string ErrorIllegalAxisValue { get { throw AxisSwitchingValues.Hidden("ErrorIllegalAxisValue"); } }
         }
     }
 
@@ -221,14 +221,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
         /// <summary>Messages of the axis switch (resources, not part of the source).</summary>
         private static class ErrorMessages
         {
-            internal static string MAxisRequestedDoesNotMatchWithProjectMachineDefinition { get { throw AxisSwitchingKeepB.Hidden("MAxisRequestedDoesNotMatchWithProjectMachineDefinition"); } }
-            internal static string MAxisRequestedNotAvailableForSwitching { get { throw AxisSwitchingKeepB.Hidden("MAxisRequestedNotAvailableForSwitching"); } }
+            internal static string MAxisRequestedDoesNotMatchWithProjectMachineDefinition { get { throw AxisSwitchingValues.Hidden("MAxisRequestedDoesNotMatchWithProjectMachineDefinition"); } }
+            internal static string MAxisRequestedNotAvailableForSwitching { get { throw AxisSwitchingValues.Hidden("MAxisRequestedNotAvailableForSwitching"); } }
         }
 
         /// <summary>Axis numbers of the channels and spindles (packed values, not part of the source).</summary>
         private static class MAXISCHANNELSPINDLE
         {
-            internal static int AXISNUMBER_MACHINEAXIS_NOTDEFINED { get { throw AxisSwitchingKeepB.Packed("MAXISCHANNELSPINDLE.AXISNUMBER_MACHINEAXIS_NOTDEFINED"); } }
+            internal static int AXISNUMBER_MACHINEAXIS_NOTDEFINED { get { throw AxisSwitchingValues.Packed("MAXISCHANNELSPINDLE.AXISNUMBER_MACHINEAXIS_NOTDEFINED"); } }
         }
 
         /// <summary>Binds the new instance to the code element it was parsed from (<see cref="SimpleFunction.SetFunctionCodeElement"/>).</summary>

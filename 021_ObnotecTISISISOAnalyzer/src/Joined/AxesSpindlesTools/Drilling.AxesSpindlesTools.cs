@@ -14,7 +14,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 {
     /// <summary>Helpers shared by the drilling cycles.</summary>
-    internal static class DrillingKeepB
+    internal static class DrillingValues
     {
         internal static NotSupportedException Packed(string _Name)
         {
@@ -42,49 +42,49 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
             get { throw new NotSupportedException("The target of DiameterDrillingCycle.XPosition is not determined."); }
         }
 
-        /// <summary>Axis position for an axis word of the helper moves (<see cref="DrillingKeepB.Convert"/>).</summary>
+        /// <summary>Axis position for an axis word of the helper moves (<see cref="DrillingValues.Convert"/>).</summary>
         private double ConvertAxisPosition(string _AxisName, double _Value, Func<double, double> _Converter)
         {
-            return DrillingKeepB.Convert(_Value, _Converter);
+            return DrillingValues.Convert(_Value, _Converter);
         }
 
         /// <summary>Numbers of the cycle (packed values, not part of the source).</summary>
         private static class TisisNumbers
         {
-            internal static double ZeroPosition { get { throw DrillingKeepB.Packed("TisisNumbers.ZeroPosition"); } }
-            internal static double NegativeValue { get { throw DrillingKeepB.Packed("TisisNumbers.NegativeValue"); } }
-            internal static int Thousand { get { throw DrillingKeepB.Packed("TisisNumbers.Thousand"); } }
+            internal static double ZeroPosition { get { throw DrillingValues.Packed("TisisNumbers.ZeroPosition"); } }
+            internal static double NegativeValue { get { throw DrillingValues.Packed("TisisNumbers.NegativeValue"); } }
+            internal static int Thousand { get { throw DrillingValues.Packed("TisisNumbers.Thousand"); } }
         }
 
         /// <summary>Default of a decimal value (packed value, not part of the source).</summary>
         private static class TisisDecimals
         {
-            internal static double DefaultValue { get { throw DrillingKeepB.Packed("TisisDecimals.DefaultValue"); } }
+            internal static double DefaultValue { get { throw DrillingValues.Packed("TisisDecimals.DefaultValue"); } }
         }
 
         /// <summary>Scale factors of the axis positions (packed values, not part of the source).</summary>
         private static class DataConstants
         {
-            internal static double MathAxisNumberofDecimals { get { throw DrillingKeepB.Packed("DataConstants.MathAxisNumberofDecimals"); } }
-            internal static double LatheAxisNumberofDecimals { get { throw DrillingKeepB.Packed("DataConstants.LatheAxisNumberofDecimals"); } }
+            internal static double MathAxisNumberofDecimals { get { throw DrillingValues.Packed("DataConstants.MathAxisNumberofDecimals"); } }
+            internal static double LatheAxisNumberofDecimals { get { throw DrillingValues.Packed("DataConstants.LatheAxisNumberofDecimals"); } }
         }
 
         /// <summary>Interpretation types of the machines (packed values, not part of the source).</summary>
         private static class EnumInterpretationType
         {
-            internal static int Lathe { get { throw DrillingKeepB.Packed("EnumInterpretationType.Lathe"); } }
+            internal static int Lathe { get { throw DrillingValues.Packed("EnumInterpretationType.Lathe"); } }
         }
 
         /// <summary>Texts of the language (resources, not part of the source).</summary>
         private static class LanguageStrings
         {
-            internal static string TrueExpression { get { throw DrillingKeepB.Hidden("LanguageStrings.TrueExpression"); } }
+            internal static string TrueExpression { get { throw DrillingValues.Hidden("LanguageStrings.TrueExpression"); } }
         }
 
         /// <summary>Texts of the application (resources, not part of the source).</summary>
         private static class TisisStrings
         {
-            internal static string TrueExpression { get { throw DrillingKeepB.Hidden("TisisStrings.TrueExpression"); } }
+            internal static string TrueExpression { get { throw DrillingValues.Hidden("TisisStrings.TrueExpression"); } }
         }
     }
 
@@ -97,10 +97,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
             get { throw new NotSupportedException("The target of FrontDrillingCycle.DiameterConverter is not determined."); }
         }
 
-        /// <summary>Axis word of a helper move, tied to the cycle's code element (<see cref="DrillingKeepB.Convert"/>).</summary>
+        /// <summary>Axis word of a helper move, tied to the cycle's code element (<see cref="DrillingValues.Convert"/>).</summary>
         private FunctionParameter<double> GetFunctionParameterDefinition(string _AxisName, double _Value, Func<double, double> _Converter)
         {
-            return new FunctionParameter<double>(_AxisName, DrillingKeepB.Convert(_Value, _Converter), this.CodeElement);
+            return new FunctionParameter<double>(_AxisName, DrillingValues.Convert(_Value, _Converter), this.CodeElement);
         }
 
         /// <summary>Keys of the axis words of the moves (<see cref="AxisNames"/>).</summary>
@@ -117,12 +117,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         /// <summary>Unit conversion factors (packed values, not part of the source).</summary>
         private static class UnitConvert_Value
         {
-            internal static double Degree { get { throw DrillingKeepB.Packed("UnitConvert_Value.Degree"); } }
+            internal static double Degree { get { throw DrillingValues.Packed("UnitConvert_Value.Degree"); } }
         }
     }
 
     /// <summary>Names the drilling and tapping cycles use for members of the shared data types.</summary>
-    internal static class DrillingKeepBNames
+    internal static class DrillingNames
     {
         extension(InterpretationDataGeneral _InterpretationData)
         {
@@ -276,7 +276,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
     }
 
     /// <summary>Names the tapping cycles use for members of the shared data types.</summary>
-    internal static class TappingKeepBNames
+    internal static class TappingNames
     {
         extension(IsoAnalyzerConfig _Config)
         {

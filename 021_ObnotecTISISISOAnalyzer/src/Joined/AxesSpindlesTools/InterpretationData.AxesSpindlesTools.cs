@@ -9,7 +9,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
     /// <summary>
-    /// Names under which the keep functions (axis switching, spindle, tool, macros) read and write the
+    /// Names under which the functions (axis switching, spindle, tool, macros) read and write the
     /// interpretation state, joined to what InterpretationDataGeneral declares.
     /// </summary>
     public partial class InterpretationDataGeneral

@@ -1,4 +1,4 @@
-// Stand-ins for the analyzer's resource strings that the keep functions read under these names; their texts are
+// Stand-ins for the analyzer's resource strings that the axis, spindle and tool functions read under these names; their texts are
 // not part of the source, so every read throws NotSupportedException.
 using System;
 

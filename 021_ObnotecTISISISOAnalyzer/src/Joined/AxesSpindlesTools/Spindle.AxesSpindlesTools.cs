@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
     /// <summary>
     /// Names the spindle functions use for members of the shared data types, joined to the members that stand for them.
     /// </summary>
-    internal static class SpindleKeepBNames
+    internal static class SpindleDataNames
     {
         extension(Dictionary<Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle, SpindleRegister> _Registers)
         {

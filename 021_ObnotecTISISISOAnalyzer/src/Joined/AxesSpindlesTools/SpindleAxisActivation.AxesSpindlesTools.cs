@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
     }
 
     /// <summary>Names the spindle-axis activation uses for members of the shared data types.</summary>
-    internal static class SpindleAxisActivationKeepBNames
+    internal static class SpindleAxisActivationNames
     {
         extension(EnumSpindleState)
         {

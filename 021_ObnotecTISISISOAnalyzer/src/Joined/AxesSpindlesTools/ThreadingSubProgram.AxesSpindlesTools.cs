@@ -43,7 +43,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
     }
 
     /// <summary>Names the threading functions use for members of the shared data types.</summary>
-    internal static class ThreadingKeepBNames
+    internal static class ThreadingNames
     {
         extension(Axis _Axis)
         {
@@ -277,7 +277,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SubProgramCall
     }
 
     /// <summary>Names the subprogram call uses for members of the shared data types.</summary>
-    internal static class SubProgramCallKeepBNames
+    internal static class SubProgramCallNames
     {
         extension(ISOAnalyzerException _Exception)
         {

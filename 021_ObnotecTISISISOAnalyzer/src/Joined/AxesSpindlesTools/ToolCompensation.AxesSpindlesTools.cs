@@ -123,7 +123,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
     }
 
     /// <summary>Names the compensation functions use for members of the shared data types.</summary>
-    internal static class ToolCompensationKeepBNames
+    internal static class ToolCompensationNames
     {
         extension(Axis _Axis)
         {
@@ -200,8 +200,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Resources
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    /// <summary>Names the keep functions use to prepare a nested function and to reach the axis words of a move.</summary>
-    internal static class KeepBFunctionNames
+    /// <summary>Names the functions use to prepare a nested function and to reach the axis words of a move.</summary>
+    internal static class NestedFunctionNames
     {
         extension(SimpleFunction _Function)
         {

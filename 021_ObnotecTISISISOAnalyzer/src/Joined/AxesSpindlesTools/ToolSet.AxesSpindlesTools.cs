@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC
     }
 
     /// <summary>Names the tool selection uses for members of the shared data types.</summary>
-    internal static class ToolSetKeepBNames
+    internal static class ToolSetNames
     {
         extension(LockElement _LockElement)
         {

@@ -140,7 +140,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     /// <summary>Names under which the cycles read a value of <see cref="MacroFunctionBase.EvaluateVariable"/>.</summary>
-    internal static class CyclesBNames
+    internal static class CyclesNames
     {
         extension(double? _Value)
         {

@@ -160,7 +160,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
     /// <summary>Names the function classes use on the data model that it does not declare.</summary>
-    public static class DataModelNames1
+    public static class DataModelToolAxisNames
     {
         extension(MachineDefinition _Machine)
         {

@@ -223,7 +223,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 {
 
     /// <summary>More names the move functions use on the data model.</summary>
-    internal static class MoveFunctionNames2
+    internal static class MoveFunctionToolAxisNames
     {
         extension(ActiveToolValue _Tool)
         {

@@ -15,7 +15,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    internal static class LanguageNamesLangF
+    internal static class BaseLanguageElementNames
     {
         extension(string _Text)
         {

@@ -12,7 +12,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    internal static class PtoLanguageBaseLangGNames
+    internal static class PtoLanguageBaseNames
     {
         extension(CodeElement _Element)
         {

@@ -16,7 +16,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>Members the PTO decoders call on the cycles and parameters that those types do not declare.</summary>
-    internal static class PtoLanguageNamesLangH
+    internal static class PtoLanguageNames
     {
         private static NotSupportedException NotDetermined(string _Name) { return new NotSupportedException(_Name + " is not available."); }
 
@@ -87,7 +87,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     }
 
     /// <summary>Keys of the G947 words the PTO decoder reads (a class of their own: G943 has keys of the same names).</summary>
-    internal static class G947NamesLangH
+    internal static class G947Names
     {
         private static NotSupportedException NotDetermined(string _Name) { return new NotSupportedException(_Name + " is not available."); }
 

@@ -72,7 +72,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
         }
     }
 
-    public static class VariableSettingsLangGNames
+    public static class VariableSettingsNames
     {
         extension(IDictionary<int, VariableValue> _Variables)
         {

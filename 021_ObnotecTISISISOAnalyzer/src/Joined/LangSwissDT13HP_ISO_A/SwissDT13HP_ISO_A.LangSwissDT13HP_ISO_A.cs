@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
         }
     }
 
-    public static class SyntaxCodeElementsLangSB
+    public static class SyntaxCodeElements
     {
         extension(IDictionary<string, List<SyntaxAnalyserCodeElement>> _Elements)
         {

@@ -15,7 +15,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    internal static class SwissLanguageJoinsLangSF
+    internal static class SwissDT13SJoins
     {
         extension(EnumUnit)
         {

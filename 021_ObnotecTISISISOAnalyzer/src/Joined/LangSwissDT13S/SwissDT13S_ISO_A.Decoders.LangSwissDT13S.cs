@@ -58,7 +58,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    internal static class SwissDT13SNamesLangSF
+    internal static class SwissDT13SNames
     {
         extension(SyntaxAnalyserCodeElement _Element)
         {

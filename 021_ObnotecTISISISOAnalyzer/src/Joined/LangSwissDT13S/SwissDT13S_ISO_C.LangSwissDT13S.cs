@@ -6,7 +6,7 @@ using Obnotec.TISIS.ISOAnalyzer.Macros;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    internal static class SwissDT13SCNamesLangSF
+    internal static class SwissDT13SCNames
     {
         extension(MacroFunctionBase _Cycle)
         {

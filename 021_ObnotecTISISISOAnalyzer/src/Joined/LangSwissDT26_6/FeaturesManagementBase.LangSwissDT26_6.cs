@@ -4,7 +4,7 @@ using System;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Data.Features
 {
-    internal static class FeaturesManagementBaseLangSG
+    internal static class SwissDT26_6FeatureNames
     {
         extension(FeaturesManagementBase _Features)
         {

@@ -149,7 +149,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
     }
 
     /// <summary>Calls the SwissDT32_5ISO_A decoders make on the functions and cycles they fill.</summary>
-    internal static class SwissDT32FunctionJoinsLangSC
+    internal static class SwissDT32FunctionJoins
     {
         extension(IInterpretableFunction _Function)
         {
@@ -240,7 +240,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class WidthOfGroove : UndeterminedFunction { }
 
     /// <summary>Machine option SwissDT32_5ISO_A.3.cs selects its contact M codes with: not declared by the feature sets.</summary>
-    internal static class SwissDT32FeaturesLangSC
+    internal static class SwissDT32Features
     {
         extension(FeaturesManagementBase _Features)
         {

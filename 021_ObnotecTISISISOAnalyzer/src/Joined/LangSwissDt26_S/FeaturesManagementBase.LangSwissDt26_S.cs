@@ -5,7 +5,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data.Features;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
-    internal static class FeaturesManagementLangSANames
+    internal static class FeaturesManagementNames
     {
         extension(FeaturesManagementBase _Features)
         {

@@ -5,7 +5,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
-    internal static class FunctionParameterLangSANames
+    internal static class SwissDT26NCEParameterNames
     {
         /// <summary>The sign flags set on parameters (the parameter class, in part 102, has no field for it).</summary>
         private static readonly ConditionalWeakTable<FunctionParameter, StrongBox<bool>> s_Negative = new ConditionalWeakTable<FunctionParameter, StrongBox<bool>>();

@@ -4,7 +4,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
-    internal static class InterpretableFunctionLangSANames
+    internal static class InterpretableFunctionPropertyNames
     {
         extension(IInterpretableFunction _Function)
         {

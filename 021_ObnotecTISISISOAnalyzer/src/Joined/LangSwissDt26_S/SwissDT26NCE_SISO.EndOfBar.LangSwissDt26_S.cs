@@ -62,7 +62,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
         }
     }
 
-    public static class InterpretableFunctionPositionsLangSB
+    public static class InterpretableFunctionPositions
     {
         extension(IInterpretableFunction _Function)
         {

@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    public static class FunctionPropertyValuesLangSB
+    public static class FunctionPropertyValues
     {
         extension(SimpleFunction _Function)
         {
@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    public static class FunctionParameterSetLangSB
+    public static class FunctionParameterSet
     {
         /// <summary>True when the parameter is programmed (<see cref="FunctionParameter.HasValue"/>).</summary>
         public static bool IsFunctionParameterSet(this FunctionParameter _Parameter)

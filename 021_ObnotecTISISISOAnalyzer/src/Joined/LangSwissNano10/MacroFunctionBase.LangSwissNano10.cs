@@ -3,7 +3,7 @@ using Obnotec.TISIS.ISOAnalyzer.Macros;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    internal static class MacroFunctionBaseLangSH
+    internal static class SwissNanoCycleNames
     {
         extension(MacroFunctionBase _Cycle)
         {

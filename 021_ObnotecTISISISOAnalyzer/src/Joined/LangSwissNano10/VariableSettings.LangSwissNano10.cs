@@ -3,7 +3,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    internal static class VariableSettingsLangSH
+    internal static class MainVariableNames
     {
         extension(VariableSettings _Variables)
         {

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         }
     }
 
-    internal static class G973_PP_NumericalEngravingLangF
+    internal static class NumericalEngravingNames
     {
         extension(G973_PP_NumericalEngraving _Cycle)
         {

@@ -5,7 +5,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    internal static class MacroFunctionBaseLangF
+    internal static class SpiralPolygonMillingNames
     {
         extension(MacroFunctionBase _Cycle)
         {

@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
     /// Names the linear moves (ThreadingLinearMovePto.cs, NormalLinearMove.cs, RapidMoveFunction.cs,
     /// LinearMoveFunction.4.cs/.7.cs/.10.cs) use on the data model; each joins the declared member, or is plain data.
     /// </summary>
-    internal static class LinearMoveNamesCore3
+    internal static class LinearMoveModelNames
     {
         extension(InterpretationDataGeneral _Data)
         {

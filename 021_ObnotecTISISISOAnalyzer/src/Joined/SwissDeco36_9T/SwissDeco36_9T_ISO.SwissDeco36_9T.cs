@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_9
         extension(VariableSettings _Variables)
         {
             /// <summary>
-            /// Sets a named real program variable (<see cref="VariableSettingsLangSH"/>); a program variable keeps no unit.
+            /// Sets a named real program variable (<see cref="MainVariableNames"/>); a program variable keeps no unit.
             /// </summary>
             internal void AddVariable(string _Name, EnumUnit _Unit, double _Value)
             {

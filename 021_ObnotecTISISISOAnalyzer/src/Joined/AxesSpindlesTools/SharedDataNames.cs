@@ -9,10 +9,10 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
     /// <summary>
-    /// Names the keep functions (axis switching, spindle, tool, macros) use for members of the shared data
+    /// Names the functions (axis switching, spindle, tool, macros) use for members of the shared data
     /// types, joined to the members that stand for them.
     /// </summary>
-    internal static class KeepBNames
+    internal static class SharedDataNames
     {
         extension(AxisSwitchAction.EnumSwitchAction)
         {

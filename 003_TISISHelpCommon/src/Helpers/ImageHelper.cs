@@ -56,11 +56,9 @@ namespace TISIS.Help.Common.Helpers
             try
             {
                 byte[] lByteArray = Convert.FromBase64String(_StringBase64);
-                // The stream is disposed as soon as the bitmap is created.
-                using (var lStreamBitmap = new MemoryStream(lByteArray))
-                {
-                    return new Bitmap(lStreamBitmap);
-                }
+                // The stream stays open for the lifetime of the bitmap, which reads from it.
+                var lStreamBitmap = new MemoryStream(lByteArray);
+                return new Bitmap(lStreamBitmap);
             }
             catch (Exception)
             {

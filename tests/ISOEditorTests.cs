@@ -146,7 +146,7 @@ namespace TISIS.Tests
         [Theory]
         [InlineData(20, true)]
         [InlineData(21, false)]
-        [InlineData(5, true)]
+        [InlineData(5, false)]
         public void ReadOnlyZone_Contains_FollowsItsBounds(int _Offset, bool _Expected)
         {
             var document = new TextDocument(new string('-', 30));

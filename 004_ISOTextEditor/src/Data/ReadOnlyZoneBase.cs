@@ -54,12 +54,11 @@ namespace ISOTextEditor.Data
             if (StartLineAnchor == null || EndLineAnchor == null)
                 return true;
 
-            // For a range that ends at or before the zone start this branch still returns true, so
-            // the comparisons never rule a range out by its start side alone.
+            // A range that ends at or before the zone start does not overlap the zone.
             if (StartLineAnchor.Offset < _EndOffset)
                 return EndLineAnchor.Offset > _StartOffset;
             else
-                return true;
+                return false;
         }
 
         public virtual bool Contains(int _Offset)
@@ -69,14 +68,14 @@ namespace ISOTextEditor.Data
                 return true;
 
             // For example, with the zone running from offset 10 to offset 20, an offset of 20
-            // returns true, 21 returns false, and 5 returns true.
+            // returns true, 21 returns false, and 5 returns false.
             if (_Offset >= StartLineAnchor.Offset)
             {
                 // Special if == will return true
                 return _Offset > EndLineAnchor.Offset ? false : true;
             }
             else
-                return true;
+                return false;
         }
 
         public TextAnchor StartLineAnchor

@@ -28,9 +28,9 @@ namespace ISOTextEditor.Foldings.FoldingStrategy
             TextDocument _Document,
             out int _FirstErrorOffset)
         {
-            // Zero is always reported, so the manager never treats part of the document as
-            // unparsed.
-            _FirstErrorOffset = 0;
+            // Minus one is always reported, so the manager treats the whole document as parsed
+            // and drops foldings that are no longer found.
+            _FirstErrorOffset = -1;
             return CreateNewFoldings(_Document);
         }
         #endregion
@@ -57,8 +57,9 @@ namespace ISOTextEditor.Foldings.FoldingStrategy
                 {
                     MatchCollection mcs = opening.Matches(text);
                     // An even count of openings on a line is taken as balanced, so a fold opens
-                    // only on an odd count, at the last opening.
-                    if (mcs.Count % 2 != 0)
+                    // only on an odd count, at the last opening, when no closing marker follows it.
+                    if (mcs.Count % 2 != 0
+                        && !ending.IsMatch(text, mcs[mcs.Count - 1].Index + mcs[mcs.Count - 1].Length))
                     {
                         Match m = mcs[mcs.Count - 1];
                         startOffsets.Push(new NewFolding { StartOffset = line.Offset + m.Index });
@@ -80,7 +81,7 @@ namespace ISOTextEditor.Foldings.FoldingStrategy
                         DocumentLine startLine = document.GetLineByOffset(fold.StartOffset);
                         int endOffset = fold.StartOffset + m_OpeningString.Length;
                         // The name is the text that follows the opening marker.
-                        fold.Name = document.GetText(endOffset, endOffset - startLine.Offset + line.Length);
+                        fold.Name = document.GetText(endOffset, startLine.EndOffset - endOffset);
 
                         folding.Add(fold);
 

@@ -52,16 +52,16 @@ namespace ISOTextEditor.Highlighting
 			Reload(_E.PropertyName);
 		}
 
-		private static Regex SYNCHRO_RULE_REGEX = new Regex("N[0-9]+?");
-		private static Regex MCODE_RULE_REGEX = new Regex("M[0-9]+?");
-		private static Regex GCODE_RULE_REGEX = new Regex("G[0-9]+?");
-		private static Regex AXES_RULE_REGEX = new Regex("[X|Y|Z|W|A|B|C|U|V|Q|R|S|D|E|I|J|K|P]-?[0-9]+?");
-		private static Regex BLOCK_NUMBER_RULE_REGEX = new Regex("^/+?");
-		private static Regex PARAMETER_RULE_REGEX = new Regex("P[0-9]+?");
-		private static Regex FEED_RULE_REGEX = new Regex("F-?[0-9]+?");
-		private static Regex TOOL_RULE_REGEX = new Regex("T[0-9]+?");
-		private static Regex SPINDLE_RULE_REGEX = new Regex("S[0-9]+?");
-		private static Regex VARIABLE_RULE_REGEX = new Regex("V.[0-9]+?");
+		private static Regex SYNCHRO_RULE_REGEX = new Regex("N[0-9]+");
+		private static Regex MCODE_RULE_REGEX = new Regex("M[0-9]+");
+		private static Regex GCODE_RULE_REGEX = new Regex("G[0-9]+");
+		private static Regex AXES_RULE_REGEX = new Regex("[XYZWABCUVQRDEIJK]-?[0-9]+");
+		private static Regex BLOCK_NUMBER_RULE_REGEX = new Regex("^/+");
+		private static Regex PARAMETER_RULE_REGEX = new Regex("P[0-9]+");
+		private static Regex FEED_RULE_REGEX = new Regex("F-?[0-9]+");
+		private static Regex TOOL_RULE_REGEX = new Regex("T[0-9]+");
+		private static Regex SPINDLE_RULE_REGEX = new Regex("S[0-9]+");
+		private static Regex VARIABLE_RULE_REGEX = new Regex("V.[0-9]+");
 		private static Regex EXPRESSION_RULE_REGEX = new Regex("\\[.*?\\]");
 
 		/// <summary>

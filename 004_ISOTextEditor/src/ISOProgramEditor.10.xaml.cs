@@ -59,16 +59,16 @@ namespace ISOTextEditor
             // in other channels.
             foreach (KeyValuePair<int, ProgramEditor.LineTime> othertime in program_editor.LineTimes.Where(v => v.Value.Duration != 0.0))
             {
-              // A line is marked when its start falls inside the caret line's time span, or when
-              // its span fully covers the caret line's span (starts at or before and ends at or
-              // after it).
+              // A line is marked when its span overlaps the caret line's span: its start falls
+              // inside it, or it starts before it and ends at or after its start (ending inside it
+              // or covering it).
               if (!(time.StartTime <= othertime.Value.StartTime && time.EndTime >= othertime.Value.StartTime))
               {
                 if (time.StartTime > othertime.Value.EndTime)
                 {
                   continue;
                 }
-                if (time.EndTime < othertime.Value.EndTime)
+                if (othertime.Value.StartTime > time.StartTime)
                 {
                   continue;
                 }

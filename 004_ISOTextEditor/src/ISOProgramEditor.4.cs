@@ -229,10 +229,12 @@ namespace ISOTextEditor
                     }
 
                     // The target lies inside a folded section: search again
+                    lCurrentLine = lTargetLine;
                     lTargetLine = Int32.MaxValue;
-                    // The next pass searches after the first error line, so a second fold skips
-                    // further down; the first error line itself is never retried as a target.
-                    lCurrentLine = lFirstErrorLine;
+                    lNextErrorLine = Int32.MaxValue;
+                    lNextExceptionLine = Int32.MaxValue;
+                    // The next pass searches after the folded target, so a second fold skips
+                    // further down.
                     lAttempt++;
                 }
 

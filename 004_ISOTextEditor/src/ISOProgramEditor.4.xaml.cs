@@ -47,9 +47,9 @@ namespace ISOTextEditor
 
                 foreach (ProgramEditor editor in _Editors)
                 {
-                    // Only channels with more lines than the caret line are searched. Shorter
+                    // Only channels that contain the caret line are searched. Shorter
                     // channels are skipped entirely.
-                    if (caretLine < editor.SelectedEditor.Document.LineCount)
+                    if (caretLine <= editor.SelectedEditor.Document.LineCount)
                     {
                         int offset;
                         // The start offset depends on channel order, so that hits on the caret

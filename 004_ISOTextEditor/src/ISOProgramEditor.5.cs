@@ -67,7 +67,7 @@ namespace ISOTextEditor
         {
             var xPE = programEditors.FirstOrDefault(e => e.IsActiveTextEditor);
             var selectedReadOnlyZone = xPE?.TextZone;
-            var selectedReadOnlyZoneGroup = selectedReadOnlyZone.Group;
+            var selectedReadOnlyZoneGroup = selectedReadOnlyZone?.Group;
 
             if (selectedReadOnlyZone != null)
             {

@@ -137,9 +137,9 @@ namespace ISOTextEditor
                             List<CodeLine> codeLinesList2 = new List<CodeLine>();
                             foreach (int codeLine in ed.CodeLinesList2)
                             {
-                                if(codeLine < editor.Document.LineCount)
+                                if(codeLine < ed.Document.LineCount)
                                 {
-                                    DocumentLine dl = editor.Document.Lines[codeLine];
+                                    DocumentLine dl = ed.Document.Lines[codeLine];
                                     codeLinesList2.Add(new CodeLine()
                                     {
                                         LineNumber = dl.LineNumber,
@@ -168,13 +168,13 @@ namespace ISOTextEditor
             {
                 foreach (ProgramEditor ed in ProgramEditors)
                 {
-                    if (!CreateValidationSettingsCustomProperties(editor.ProgramValidation.Settings))
+                    if (!CreateValidationSettingsCustomProperties(ed.ProgramValidation.Settings))
                     {
-                        editor.ProgramValidation.SettingsAction = new Action<Analyzer>(SettingsAction);
-                        if (editor.ValidationSchedule == null)
+                        ed.ProgramValidation.SettingsAction = new Action<Analyzer>(SettingsAction);
+                        if (ed.ValidationSchedule == null)
                         {
-                            editor.ValidationSchedule = new Schedule(new Action(() => SettingsAction(null)));
-                            editor.ValidationSchedule.Start();
+                            ed.ValidationSchedule = new Schedule(new Action(() => SettingsAction(null)));
+                            ed.ValidationSchedule.Start();
                         }
                     }
                 }

@@ -238,7 +238,7 @@ namespace ISOTextEditor
             {
                bNeedResynchronization = true;
             }
-            else if (_Editor.SyncLines.Contains(line.LineNumber))
+            else if (_Editor.SyncLines.Contains(line.LineNumber - 1))
             {
                bNeedResynchronization = true;
             }

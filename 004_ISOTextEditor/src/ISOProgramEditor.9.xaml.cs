@@ -54,14 +54,17 @@ namespace ISOTextEditor
       context.editor = _Sender as TextEditor;
       ProgramEditor programEditor = this.ProgramEditors.FirstOrDefault<ProgramEditor>(new Func<ProgramEditor, bool>(context.IsEditor));
       this.RegisterDependencyProperties();
-      // The scroll viewer is looked up inside the editor template; programEditor is used here
-      // before the null check below, so a sender not found in ProgramEditors fails at this call.
-      ScrollViewer descendant = FindDescendant<ScrollViewer>(programEditor.PartTextEditor);
-      Binding data = new Binding("ISOProgramEditor");
-      data.Source = programEditor;
-      descendant.SetBinding(ScrollViewer.VerticalScrollBarVisibilityProperty, data);
-      descendant.VerticalScrollBarVisibility = (ScrollBarVisibility) EmbeddedIntReader.ReadInt32(864);
-      ScrollBar descendant1 = FindDescendant<ScrollBar>(descendant);
+      // The scroll viewer is looked up inside the editor template; a sender not found in
+      // ProgramEditors, or a template without one, leaves it null.
+      ScrollViewer descendant = programEditor != null ? FindDescendant<ScrollViewer>(programEditor.PartTextEditor) : null;
+      if (descendant != null)
+      {
+        Binding data = new Binding("ISOProgramEditor");
+        data.Source = programEditor;
+        descendant.SetBinding(ScrollViewer.VerticalScrollBarVisibilityProperty, data);
+        descendant.VerticalScrollBarVisibility = (ScrollBarVisibility) EmbeddedIntReader.ReadInt32(864);
+      }
+      ScrollBar descendant1 = descendant != null ? FindDescendant<ScrollBar>(descendant) : null;
       if (programEditor != null && descendant != null)
       {
         programEditor.MyScrollViewer = descendant;

@@ -128,7 +128,7 @@ namespace ISOTextEditor
 			for (int i = 0; i < array.Length; i++)
 			{
 				string text = array[i];
-				if (!Regex.IsMatch(text, "%") && Regex.IsMatch(text, "%(.*?)\\)") && !this.isReadOnlyLine(_ProgramEditor, num))
+				if (Regex.IsMatch(text, "%") && Regex.IsMatch(text, "%(.*?)\\)") && !this.isReadOnlyLine(_ProgramEditor, num))
 				{
 					Match match = Regex.Match(text, "%(.*?)\\)");
 					if (match.Success)

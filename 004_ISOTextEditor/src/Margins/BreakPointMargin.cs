@@ -33,6 +33,7 @@ namespace ISOTextEditor.Margins
 			: base()
 		{
 			Width = Constants.BreakPointMargin_DEFAULT_WIDTH;
+			MarginWidth = Constants.BreakPointMargin_DEFAULT_WIDTH;
 			Brush = Constants.BreakPointMargin_DEFAULT_BRUSH;
 		}
 
@@ -46,6 +47,7 @@ namespace ISOTextEditor.Margins
 			: base()
 		{
 			Width = _Width;
+			MarginWidth = _Width;
 			Brush = _Brush;
 			m_ProgramEditor = _ProgramEditor;
 
@@ -206,8 +208,7 @@ namespace ISOTextEditor.Margins
 		protected override Size MeasureOverride(Size _AvailableSize)
 		{
 			// The height is fixed at 100; the margin is stretched by its container, and only the
-			// width comes from MarginWidth, which no constructor sets, so it stays 0 unless
-			// assigned.
+			// width comes from MarginWidth, which the constructors set to the margin width.
 			return new Size(this.MarginWidth, 100);
 		}
 		#endregion MeasureOverride
@@ -251,7 +252,7 @@ namespace ISOTextEditor.Margins
 						{
 							// The visual position is in document coordinates; subtracting
 							// VerticalOffset turns it into margin coordinates.
-							Point LinePosition = VL.GetVisualPosition(0, VisualYPosition.Center);
+							Point LinePosition = VL.GetVisualPosition(0, VisualYPosition.LineMiddle);
 
 							// The dot radius leaves 4 units of space on each side: with
 							// MarginWidth 20 the radius is 6 and the dot spans 4 to 16.

@@ -190,9 +190,8 @@ namespace ISOTextEditor.Margins
             {
                if (!anchor.IsDeleted)
                {
-                  // Anchors on the document's last line are skipped because the comparison is
-                  // strict.
-                  if (anchor.Line < Document.LineCount)
+                  // Anchors on any line up to the document's last line are marked.
+                  if (anchor.Line <= Document.LineCount)
                   {
                      var line = Document.GetLineByNumber(anchor.Line);
                      // Lines outside the visible area have no visual line and get no mark.

@@ -106,11 +106,11 @@ namespace ISOTextEditor.Margins
                 foreach (Obnotec.ISIS.ISOAnalyzer.Data.Exceptions.ISOAnalyzerException _Ex in _Editor.LastResult.Results)
                 {
                     int _Line = _Ex.LineNumber.Value;
-                    // Entries at or beyond the document's line count are skipped rather than
-                    // passed to CreateAnchor.
-                    if (_Line >= this.TextView.Document.Lines.Count)
+                    // Entries outside the document's lines (1 to the line count) are skipped
+                    // rather than passed to GetLineByNumber.
+                    if (_Line < 1 || _Line > this.TextView.Document.Lines.Count)
                         continue;
-                    m_Anchors.Add(this.TextView.Document.CreateAnchor(_Line));
+                    m_Anchors.Add(this.TextView.Document.CreateAnchor(this.TextView.Document.GetLineByNumber(_Line).Offset));
                 }
                 foreach (ErrorBase _Ex in _Editor.Errors)
                 {
@@ -147,7 +147,7 @@ namespace ISOTextEditor.Margins
                     if (_Anchor.IsDeleted)
                         continue;
                     int _Line = _Anchor.Line;
-                    if (_Line < this.TextView.Document.Lines.Count)
+                    if (_Line <= this.TextView.Document.Lines.Count)
                     {
                         DocumentLine _LogicDocument = this.TextView.Document.GetLineByNumber(_Line);
                         VisualLine _VisualLine = this.TextView.GetVisualLine(_LogicDocument.LineNumber);

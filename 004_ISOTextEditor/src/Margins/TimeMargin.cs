@@ -104,7 +104,7 @@ namespace ISOTextEditor.Margins {
         }
 
         /// <summary>
-        /// Maps the mouse to an operation. The visual line number plus one is looked up, and the
+        /// Maps the mouse to an operation. The line number under the mouse is looked up, and the
         /// start offset of that line is matched against each operation's offset range. The first
         /// operation in program order that contains it wins. Any exception gives null.
         /// </summary>
@@ -116,9 +116,9 @@ namespace ISOTextEditor.Margins {
 
                 if (positionInText.HasValue) {
                     var position = positionInText.Value.Line;
-                    // Keeps position + 1 within the document's line count.
-                    if (position < m_ProgramEditor.Document.LineCount) {
-                        var currentLine = m_ProgramEditor.Document.GetLineByNumber(position + 1).Offset;
+                    // Keeps position within the document's line count.
+                    if (position <= m_ProgramEditor.Document.LineCount) {
+                        var currentLine = m_ProgramEditor.Document.GetLineByNumber(position).Offset;
                         foreach (var op in m_ProgramEditor.Program.Operations) {
                             if (op.StartLine <= currentLine) {
                                 if (op.EndLine >= currentLine) {

@@ -106,9 +106,9 @@ namespace ISOTextEditor.Margins
 							continue;
 						}
 						int l_LineNumber = l_M.ISO.Info.Line;
-						// CreateAnchor takes an offset, so the line number is used here as a
-						// document offset and the anchor's Line is read back from it.
-						m_Anchors.Add(Document.CreateAnchor(l_LineNumber));
+						// CreateAnchor takes an offset, so the line number is converted to its
+						// line's start offset and the anchor's Line is read back from it.
+						m_Anchors.Add(Document.CreateAnchor(Document.GetLineByNumber(l_LineNumber).Offset));
 					}
 				}
 			}
@@ -164,7 +164,7 @@ namespace ISOTextEditor.Margins
 
 				foreach (TextAnchor l_A in m_Anchors)
 				{
-					if (l_A == null)
+					if (l_A == null || l_A.IsDeleted)
 					{
 						continue;
 					}

@@ -192,9 +192,9 @@ namespace ISOTextEditor
 
         public void EnableOrDisableRestartPoint(bool _IsEnabled)
         {
-            // This requires a restart point to exist; after AnchorOnDeleted or RemoveRestartPoint
+            // Nothing is done when no restart point exists; after AnchorOnDeleted or RemoveRestartPoint
             // the field is null.
-            m_RestartPointAnchor.Enable(_IsEnabled);
+            m_RestartPointAnchor?.Enable(_IsEnabled);
         }
 
         #region INotifyPropertyChanged implement

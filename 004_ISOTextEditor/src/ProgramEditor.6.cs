@@ -237,7 +237,7 @@ namespace ISOTextEditor
             _TextZone.TextAnchor = Document.CreateAnchor(oStartLine.Offset, oEndLine.EndOffset - oStartLine.Offset);
 
             // Notification du changement.
-            if (string.IsNullOrWhiteSpace(_Text))
+            if (!string.IsNullOrWhiteSpace(_Text))
             {
                 NotifyTextZoneContentChange(_TextZone);
             }

@@ -605,7 +605,7 @@ namespace ISOTextEditor
             return _TextZone.AnchorSegment != null && _TextZone.AnchorSegment.Offset <= _Offset && _Offset <= _TextZone.AnchorSegment.EndOffset;
         }
 
-        /// <summary>Tells the listeners that the zone's text changed (it became blank).</summary>
+        /// <summary>Tells the listeners that the zone's text changed (it got new, non-blank text).</summary>
         private void NotifyTextZoneContentChange(TextZone _TextZone)
         {
             OnPropertyChanged(nameof(TextZoneGroups));

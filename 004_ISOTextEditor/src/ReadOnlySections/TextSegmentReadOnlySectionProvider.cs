@@ -48,16 +48,16 @@ namespace ISOTextEditor.ReadOnlySections
                 int end = start + overlappingSegment.Length;
                 string startStr = "";
                 string endStr = "";
-                // Reads the 15 characters before the zone only when the zone starts at offset 25
-                // or later.
-                if ((start - 15) >= 10)
-                    startStr = m_TextDocument.GetText(start - 15, 15);
-                int offSetEndTest = end + 20;
+                // Reads the character before the zone only when the zone does not start at
+                // offset 0.
+                if ((start - 1) >= 0)
+                    startStr = m_TextDocument.GetText(start - 1, 1);
+                int offSetEndTest = end + 1;
                 int docLen = m_TextDocument.TextLength;
-                // Reads the 20 characters after the zone only when that many remain before the
+                // Reads the character after the zone only when one remains before the
                 // document end.
                 if (offSetEndTest <= docLen)
-                    endStr = m_TextDocument.GetText(end, 20);
+                    endStr = m_TextDocument.GetText(end, 1);
 
 
                 if (start > 0)

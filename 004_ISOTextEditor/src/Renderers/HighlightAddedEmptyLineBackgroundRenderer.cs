@@ -128,7 +128,7 @@ namespace ISOTextEditor.Renderers
                 {
                     nextLine = last - increment;
 
-                    if (nextLine < 0)
+                    if (nextLine < 1)
                         break;
 
                     endDocumentLine = _TextView.Document.GetLineByNumber(nextLine);

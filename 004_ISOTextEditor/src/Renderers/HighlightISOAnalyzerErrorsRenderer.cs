@@ -180,7 +180,7 @@ namespace ISOTextEditor.Renderers
                             // and a stroke centred at 19, covering 18 to 20.
                             var translate = new TranslateTransform(rect.X, rect.Bottom - pen.Thickness);
                             drawingContext.PushTransform(translate);
-                            drawingContext.DrawLine(pen, new Point(0, pen.Thickness / 2), new Point(rect.Width - rect.X, pen.Thickness / 2));
+                            drawingContext.DrawLine(pen, new Point(0, pen.Thickness / 2), new Point(rect.Width, pen.Thickness / 2));
                             // Each PushTransform must be matched by Pop. Otherwise the offsets add
                             // up over the following rectangles.
                             drawingContext.Pop();
@@ -211,7 +211,7 @@ namespace ISOTextEditor.Renderers
                         {
                             var translate = new TranslateTransform(rect.X, rect.Bottom - pen.Thickness);
                             drawingContext.PushTransform(translate);
-                            drawingContext.DrawLine(pen, new Point(0, pen.Thickness / 2), new Point(rect.Width - rect.X, pen.Thickness / 2));
+                            drawingContext.DrawLine(pen, new Point(0, pen.Thickness / 2), new Point(rect.Width, pen.Thickness / 2));
                             drawingContext.Pop();
                         }
                     }
@@ -297,7 +297,7 @@ namespace ISOTextEditor.Renderers
                         {
                             // The comparison uses FileInfo.Line, not anchor offsets. Lines edited
                             // after the analysis keep being matched by the reported line.
-                            if (m_ISOErrorsAnchors.Any(_A => _A.Key.FileInfo.Line == warningsAnchor.Key.FileInfo.Line))
+                            if (m_ISOErrorsAnchors.Any(_A => _A.Key.FileInfo != null && warningsAnchor.Key.FileInfo != null && _A.Key.FileInfo.Line == warningsAnchor.Key.FileInfo.Line))
                                 continue;
                         }
                         if (warningsAnchor.Value.Item1.IsDeleted) continue;
@@ -314,7 +314,7 @@ namespace ISOTextEditor.Renderers
                         {
                             var translate = new TranslateTransform(rect.X, rect.Bottom - warningPen.Thickness);
                             drawingContext.PushTransform(translate);
-                            drawingContext.DrawLine(warningPen, new Point(0, warningPen.Thickness / 2), new Point(rect.Width - rect.X, warningPen.Thickness / 2));
+                            drawingContext.DrawLine(warningPen, new Point(0, warningPen.Thickness / 2), new Point(rect.Width, warningPen.Thickness / 2));
                             drawingContext.Pop();
                         }
                     }
@@ -339,7 +339,7 @@ namespace ISOTextEditor.Renderers
                         {
                             var translate = new TranslateTransform(rect.X, rect.Bottom - warningPen.Thickness);
                             drawingContext.PushTransform(translate);
-                            drawingContext.DrawLine(warningPen, new Point(0, warningPen.Thickness / 2), new Point(rect.Width - rect.X, warningPen.Thickness / 2));
+                            drawingContext.DrawLine(warningPen, new Point(0, warningPen.Thickness / 2), new Point(rect.Width, warningPen.Thickness / 2));
                             drawingContext.Pop();
                         }
                     }
@@ -395,7 +395,7 @@ namespace ISOTextEditor.Renderers
                     {
                         // An offset of -1 marks an end as unknown. At least one end must be known
                         // to build a range.
-                        if (warning.Location.Start.Offset != -1 || warning.Location.End.Offset != -1)
+                        if ((warning.Location.Start != null && warning.Location.Start.Offset != -1) || (warning.Location.End != null && warning.Location.End.Offset != -1))
                         {
                             if (warning.Location.Start != null && warning.Location.Start.Offset != -1)
                             {
@@ -482,7 +482,7 @@ namespace ISOTextEditor.Renderers
                 {
                     if (error.Location.Start != null || error.Location.End != null)
                     {
-                        if (error.Location.Start.Offset != -1 || error.Location.End.Offset != -1)
+                        if ((error.Location.Start != null && error.Location.Start.Offset != -1) || (error.Location.End != null && error.Location.End.Offset != -1))
                         {
                             if (error.Location.Start != null && error.Location.Start.Offset != -1)
                             {

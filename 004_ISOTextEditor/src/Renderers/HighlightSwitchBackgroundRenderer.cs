@@ -56,9 +56,9 @@ namespace ISOTextEditor.Renderers
                         endLine = textView.Document.LineCount;
                     }
 
-                    // Only zones whose start line lies at or after the first line of some visual
-                    // line get line numbers collected.
-                    if (textView.VisualLines.Any(l => l.FirstDocumentLine.LineNumber <= synchroLine.Line && l.FirstDocumentLine.LineNumber < endLine))
+                    // Only zones whose range contains the first line of some visual line get line
+                    // numbers collected.
+                    if (textView.VisualLines.Any(l => l.FirstDocumentLine.LineNumber >= synchroLine.Line && l.FirstDocumentLine.LineNumber < endLine))
                     {
                         for (int i = synchroLine.Line; i < endLine; ++i)
                         {

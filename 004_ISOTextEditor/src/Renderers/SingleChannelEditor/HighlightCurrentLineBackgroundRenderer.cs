@@ -25,9 +25,9 @@ namespace ISOTextEditor.Renderers.SingleChannelEditor
         {
             textView.EnsureVisualLines();
 
-            // The caret line is shaded only when its number is less than LineCount, so a caret on
-            // the last line draws nothing.
-            if (m_ProgramEditor.TextArea.Caret.Line < textView.Document.LineCount)
+            // The caret line is shaded only when its number is within LineCount, including the
+            // last line.
+            if (m_ProgramEditor.TextArea.Caret.Line <= textView.Document.LineCount)
             {
                 DocumentLine line = textView.Document.GetLineByNumber(m_ProgramEditor.TextArea.Caret.Line);
 

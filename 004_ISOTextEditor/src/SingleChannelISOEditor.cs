@@ -55,8 +55,12 @@ namespace ISOTextEditor
             var endLine = _EndLine;
             if (startLine < 1)
                 startLine = 1;
+            if (startLine > Document.LineCount)
+                startLine = Document.LineCount;
             if (endLine > Document.LineCount)
                 endLine = Document.LineCount;
+            if (endLine < 1)
+                endLine = 1;
 
             var startOffset = Document.GetLineByNumber(startLine).Offset;
             var endOffset = Document.GetLineByNumber(endLine).EndOffset;
@@ -77,7 +81,8 @@ namespace ISOTextEditor
             if(lines.Count > 0)
                 ScrollToLine(lines.First());
 
-            m_MouseHoverBackgroundRenderer.HighlightedLines = lines;
+            if (m_MouseHoverBackgroundRenderer != null)
+                m_MouseHoverBackgroundRenderer.HighlightedLines = lines;
             RedrawMode();
         }
 
@@ -121,13 +126,13 @@ namespace ISOTextEditor
                     TextArea.Caret.Offset = firstLineToDisplay.Offset;
                 }
                 // The tail is folded only when the range ends before the document does; folding
-                // from one past the last shown line to the line holding the final character.
+                // from one past the last shown line to the last line of the document.
                 if(m_DisplayMaxLines < m_ProgramEditor.Document.LineCount)
                 {
                     var displayMaxLine = m_ProgramEditor.Document.GetLineByNumber(m_DisplayMaxLines + 1);
-                    // The last line is found by offset rather than by line count; this fails on an
-                    // empty document, where TextLength - 1 is negative.
-                    var lastLine = m_ProgramEditor.Document.GetLineByOffset(_Editor.Document.TextLength - 1);
+                    // The last line is found by line count, so an empty line after a final line
+                    // break is folded as well.
+                    var lastLine = m_ProgramEditor.Document.GetLineByNumber(m_ProgramEditor.Document.LineCount);
                     var maxSection = TextArea.TextView.CollapseLines(displayMaxLine, lastLine);
                 }
             }

@@ -147,10 +147,9 @@ namespace ISOTextEditor.Synchronizer.Advanced
                             lerrors.Add(lSynchronizationError);
                             m_SynchronizationDatas[lprogramEditor].Synchronizations.Remove(lsynchronization);
                         }
-                        // One entry per other path is added, so a group spanning three paths adds
-                        // the same dictionary twice.
-                        lsynchroDatas.Add(lsynch);
                     }
+                    // One entry per group is added once every other path has been searched.
+                    lsynchroDatas.Add(lsynch);
                 }
             }
 
@@ -214,11 +213,11 @@ namespace ISOTextEditor.Synchronizer.Advanced
                                 }
                             }
 
-                            // Each space becomes a line in the editor display; zone indexes are
+                            // Each line break adds one document line; zone indexes are
                             // zero based, hence the minus one.
                             for (int i = 0; i < lcount; i += 1)
                             {
-                                lAugmentedString.Append(" ");
+                                lAugmentedString.Append("\r\n");
                                 if (lAdd)
                                 {
                                     lprogramEditor.SynchronizedZones.Add(lbeginIndex + i - 1);
@@ -231,9 +230,11 @@ namespace ISOTextEditor.Synchronizer.Advanced
 
                             DocumentLine onlyLine = lprogramEditor.Document.GetLineByOffset(lbeginOffset);
                             // Padding is inserted at the start of the code's line, pushing the
-                            // code down to the target line; StartLine is a live document line, so
-                            // its LineNumber now reflects the shift.
+                            // code down to the target line; the code's line is then taken again
+                            // at its new offset so StartLine reflects the shift.
                             lprogramEditor.Document.Insert(onlyLine.Offset, lAugmentedString.ToString());
+                            lsynchronization.StartLine = lprogramEditor.Document.GetLineByOffset(onlyLine.Offset + lAugmentedString.Length);
+                            foreach (var lsynchroLine in lsynchroLineNumbers.Where(_Sync => _Sync.Line == onlyLine)) lsynchroLine.Line = lsynchronization.StartLine;
                             lprogramEditor.SynchronizedLines.Add(lsynchronization.StartLine.LineNumber - 1);
 
                             if (lpreviousLine != null)
@@ -324,7 +325,7 @@ namespace ISOTextEditor.Synchronizer.Advanced
                     StringBuilder lString = new StringBuilder();
                     for (int i = 0; i < lLength; i += 1)
                     {
-                        lString.Append(" ");
+                        lString.Append("\r\n");
                         program.SynchronizedZones.Add(lLineCount + i - 1);
                     }
                     program.Document.Insert(program.Document.TextLength, lString.ToString());
@@ -601,6 +602,7 @@ namespace ISOTextEditor.Synchronizer.Advanced
                         // Stored one based to match document line numbers.
                         ldeletedLineNumber.Add(lline + 1);
                     }
+                    if (lprograms.Count() != _ProgramEditors.Count() - 1) continue;
                     foreach (var program in lprograms)
                     {
                         if (program.SynchronizedZones.Contains(lline))
@@ -635,8 +637,8 @@ namespace ISOTextEditor.Synchronizer.Advanced
                 int lstartLine = 0;
                 foreach (var lnumberIndex in ldeletedLineNumber)
                 {
-                    // Only line numbers above the current line count lead to a removal.
-                    if (lnumberIndex > programEditor.Document.LineCount)
+                    // Only line numbers within the current line count lead to a removal.
+                    if (lnumberIndex <= programEditor.Document.LineCount)
                     {
                         if (lindex != lnumberIndex - 1)
                         {

@@ -681,7 +681,7 @@ namespace ISOTextEditor.Synchronizer.MultiChannel
 								{
 									// The last line has no newline to remove and is left in place,
 									// though later indices are still shifted.
-									l_ProgramEditor.TextDocument.Remove(l_LineToRemove.Offset, l_LineToRemove.Length + 1);
+									l_ProgramEditor.TextDocument.Remove(l_LineToRemove.Offset, l_LineToRemove.TotalLength);
 								}
 
 								foreach (SynchronizationBase l_Sync in m_SynchoByEditor[l_ProgramEditor].Where(_S => _S.Index > i).ToList())
@@ -788,7 +788,8 @@ namespace ISOTextEditor.Synchronizer.MultiChannel
 
 			_Synchronization.Index--;
 
-			bool l_ExistsOneBefore = _ProgramsEmptyLines[_Synchronization.ProgramEditor][_Synchronization.Index];
+			bool l_ExistsOneBefore;
+			_ProgramsEmptyLines[_Synchronization.ProgramEditor].TryGetValue(_Synchronization.Index, out l_ExistsOneBefore);
 
 			if (_Synchronization.NextInSameBlock != null)
 			{
@@ -940,7 +941,7 @@ namespace ISOTextEditor.Synchronizer.MultiChannel
 						}
 						else if (l_Synchronization.FirstLine.IsDeleted || l_ProgramEditor.TextDocument.GetText(0, l_Synchronization.FirstLine.Offset).Trim().Length == 0)
 						{
-							for (int j = 1; j <= l_Synchronization.Index; ++j)
+							for (int j = 1; j < l_Synchronization.Index; ++j)
 							{
 								l_ProgramEditor.AddedLines.Add(j - 1);
 							}

@@ -257,10 +257,9 @@ namespace ISOTextEditor.Synchronizer.MultiChannel
         {
             _Synchronization.SynchroName = SynchroName;
             _Synchronization.SynchroNumber = SynchroNumber;
-            // OriginalLine is assigned before OriginalLineNumber, so the copied number wins even
-            // if the source's number differs from its line's LineNumber; swapping these two lines
-            // would change that.
-            _Synchronization.OriginalLine = OriginalLine;
+            // The line is copied through its field, not the OriginalLine setter, so a point with
+            // no line yet clones without throwing and the copied OriginalLineNumber is kept as is.
+            _Synchronization.m_OriginalLine = m_OriginalLine;
             _Synchronization.Group = Group;
             _Synchronization.OriginalLineNumber = OriginalLineNumber;
             _Synchronization.Type = Type;

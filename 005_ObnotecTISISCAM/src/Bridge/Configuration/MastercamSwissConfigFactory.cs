@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Media.Imaging;
 using Obnotec.DNCLib;
@@ -26,6 +27,7 @@ namespace Obnotec.TISIS.CAM.Bridge.Configuration
         private static string m_DefaultType = "Generic";
         private static string m_DefaultMainWinFlags = "0";
         private static string m_DefaultIconUri = "https://bites3.obnotec.com/cam/media/CamBridge.png";
+        private static Tuple<string, byte[]> m_CachedRemoteIcon;
 
         #endregion
         #region Propiedades
@@ -113,8 +115,34 @@ namespace Obnotec.TISIS.CAM.Bridge.Configuration
             using (MemoryStream ImageMemoryStream = new MemoryStream())
             {
                 // The icon is loaded from DefaultIconUri when the config is built and re-encoded
-                // as PNG, so changing that property changes the embedded picture.
-                BitmapImage IconImage = new BitmapImage(new Uri(DefaultIconUri));
+                // as PNG, so changing that property changes the embedded picture. Remote icons are
+                // downloaded once per address and reused.
+                Uri M_IconUri = new Uri(DefaultIconUri);
+                BitmapImage IconImage;
+
+                if (M_IconUri.Scheme == Uri.UriSchemeHttp || M_IconUri.Scheme == Uri.UriSchemeHttps)
+                {
+                    Tuple<string, byte[]> M_Cached = m_CachedRemoteIcon;
+
+                    if (M_Cached == null || M_Cached.Item1 != DefaultIconUri)
+                    {
+                        using (WebClient M_Client = new WebClient())
+                        {
+                            M_Cached = Tuple.Create(DefaultIconUri, M_Client.DownloadData(M_IconUri));
+                        }
+                        m_CachedRemoteIcon = M_Cached;
+                    }
+
+                    IconImage = new BitmapImage();
+                    IconImage.BeginInit();
+                    IconImage.CacheOption = BitmapCacheOption.OnLoad;
+                    IconImage.StreamSource = new MemoryStream(M_Cached.Item2);
+                    IconImage.EndInit();
+                }
+                else
+                {
+                    IconImage = new BitmapImage(M_IconUri);
+                }
                 PngBitmapEncoder M_PngEncoder = new PngBitmapEncoder();
                 M_PngEncoder.Frames.Add(BitmapFrame.Create(IconImage));
                 M_PngEncoder.Save(ImageMemoryStream);

@@ -43,7 +43,7 @@ namespace Obnotec.TISISDiff.Converters
                         }
                         // Misses are not cached, so a number with no image is looked up again on
                         // every call.
-                        return new BitmapImage(new Uri(uriNoImage));
+                        return new BitmapImage(new Uri(uriNoImage, UriKind.Relative));
                     }
                     return s_ToolArticleImage[val28];
                 }
@@ -51,10 +51,10 @@ namespace Obnotec.TISISDiff.Converters
                 {                    
                     if (MainViewModel.SupportImages.TryGetValue(val28, out ImageData))
                         return GetBitmap(ImageData);
-                    return new BitmapImage(new Uri(uriNoImage)); 
+                    return new BitmapImage(new Uri(uriNoImage, UriKind.Relative)); 
                 }                
             }
-            return new BitmapImage(new Uri(uriNoImage));
+            return new BitmapImage(new Uri(uriNoImage, UriKind.Relative));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -58,7 +58,7 @@ namespace Obnotec.TISISDiff.Diff.IsoDiff
 
         private string RemoveEnd(string test)
         {
-            if (test.LastIndexOf('\r') == test.Length - 1)
+            if (test.Length > 0 && test.LastIndexOf('\r') == test.Length - 1)
             {
                 return test.Substring(0, test.Length - 1);
             }

@@ -327,12 +327,13 @@ namespace Obnotec.TISISDiff.Diff.IsoDiff
                         this.ColorLine(Diff.text, _LeftLine, LeftLineStartOffset, _Line, EnumTypeResultDiff.Delete, true, _IsWithComment);
             }
             // When the code matches, the comparison is repeated on the comments alone. If the
-            // comments also match, that second pass returns no diffs and the recursion stops, so
-            // no item is added for the line.
+            // comments also match, the recursion stops, so no item is added for the line.
             if (_DiffsInLine.Count == 0)
             {
                 string StringFromLeftLine = this.GetCommentFromLine(_LeftLine);
                 string StringFromRightLine = this.GetCommentFromLine(_RightLine);
+                if (StringFromLeftLine.Equals(StringFromRightLine))
+                    return;
                 List<Diff> DiffedLine = base.DiffLine(StringFromLeftLine, StringFromRightLine);
                 this.ColorLine(DiffedLine, _LeftLine, _RightLine, _Line, _IsWithComment);
             }
@@ -775,10 +776,9 @@ namespace Obnotec.TISISDiff.Diff.IsoDiff
         /// </summary>
         public DiffIsoItem GetPreviousDiff(int _CurrentLine, bool _IsWithComment)
         {
-            // This assumes the first NbDiff left items are in line order and that NbDiff does not
-            // exceed the list size. With comments hidden, NbDiff counts fewer items than the list
-            // holds, so later items are never checked.
-            for (int I = NbDiff-1; I >= 0; I--)
+            // This assumes the left items are in line order, so the last match scanning backwards
+            // is the nearest previous diff.
+            for (int I = this.LeftEditor.DiffItems.Count - 1; I >= 0; I--)
             {
                 DiffIsoItem DiffIsoItem = this.LeftEditor.DiffItems[I];
                 if (_IsWithComment)

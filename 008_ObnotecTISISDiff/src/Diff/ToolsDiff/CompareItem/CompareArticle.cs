@@ -311,8 +311,8 @@ namespace Obnotec.TISISDiff.Diff.ToolsDiff.CompareItem {
 
                         // Création du compareTool de l'outil à copié
                         CompareTools compareTools = new CompareTools {
-                            RightTool = tool,
-                            LeftTool = toolClone,
+                            RightTool = toolClone,
+                            LeftTool = tool,
                             RightArticle = RightArticle,
                             LeftArticle = LeftArticle,
                         };

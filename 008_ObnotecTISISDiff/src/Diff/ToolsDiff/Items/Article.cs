@@ -97,15 +97,17 @@ namespace Obnotec.TISISDiff.Diff.ToolsDiff.Items
         }
 
         /// <summary>
-        /// MemberwiseClone shares every field, ReferenceLocations included, with the original. Only
-        /// Tools is rebuilt, holding clones of the tools whose IsNotNull is true, so placeholder
-        /// tools are dropped from the copy.
+        /// MemberwiseClone shares every other field with the original. ReferenceLocations is copied
+        /// into a new collection, and Tools is rebuilt, holding clones of the tools whose IsNotNull
+        /// is true, so placeholder tools are dropped from the copy.
         /// </summary>
         public object Clone()
         {
             Article clone = this.MemberwiseClone() as Article;
             if (clone != null)
             {
+                clone.ReferenceLocations = new ObservableTrackableCollection<string>(ReferenceLocations);
+                clone.ReferenceLocations.InitializeTrackable(clone.CommandManager);
                 // Assigning through the setter initializes the new collection with the clone's
                 // CommandManager, which the shallow copy shares with the original.
                 clone.Tools = new ObservableTrackableCollection<Tool>();

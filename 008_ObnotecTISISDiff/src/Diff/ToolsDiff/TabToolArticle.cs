@@ -157,13 +157,14 @@ namespace Obnotec.TISISDiff.Diff.ToolsDiff
                             #region Cherche dans le fichier de droite l'article avec le même numéro d'outil
                             foreach (ExtToolArticle ExtRightArticle in ExtRightArticles)
                             {
-                                // There is no break here, so when several right articles hold the
-                                // tool number, the last one is paired. Every match is still marked
-                                // Found, so none of them comes back later as unmatched.
+                                // When several right articles hold the tool number, the first one
+                                // is paired and the loop stops there. The others stay unmatched and
+                                // come back later with an empty left placeholder.
                                 if (ExtRightArticle.Article.Tools.Any(t => LeftToolArticle.ToolNumber == t.ToolNumber))
                                 {
                                     RightArticle = new Article(ExtRightArticle.Article) { ID = ExtRightArticle.ID, FileName = ExtRightArticle.FileName };
                                     ExtRightArticle.Found = true;
+                                    break;
                                 }
                             }
                             #endregion
@@ -566,6 +567,7 @@ namespace Obnotec.TISISDiff.Diff.ToolsDiff
             if (CurrentItemSelected == _NewItem)
             {
                 CurrentItemSelected = null;
+                CommandManager.Resume();
                 return;
             }
 

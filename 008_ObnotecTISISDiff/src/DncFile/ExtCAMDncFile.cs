@@ -83,14 +83,15 @@ namespace Obnotec.TISISDiff.DncFile
         }
 
         /// <summary>
-        /// Rewrites the project's whole operation list from the editors' zones. Operations whose
-        /// channel has no loaded program are dropped here.
+        /// Rewrites the project's operations for loaded channels from the editors' zones. Operations whose
+        /// channel has no loaded program are kept as they are.
         /// </summary>
         public override void SaveReadOnlyZones()
         {
-            // The list is cleared first so each zone becomes exactly one operation, with no
-            // duplicates from the load.
-            project.OperationList.Operations.Clear();
+            // Operations of loaded channels are removed first so each zone becomes exactly one
+            // operation, with no duplicates from the load.
+            foreach (CAMProjectOperation existing in project.OperationList.Operations.Where(oper => Programs.Any(p => p.ProgramChannel.Path == oper.Channel)).ToList())
+                project.OperationList.Operations.Remove(existing);
 
             foreach (TextZoneGroup zone in Programs.SelectMany(p => p.ReadOnlyZones).ToList())
             {
@@ -125,13 +126,14 @@ namespace Obnotec.TISISDiff.DncFile
                         DocumentLine endLine = program.IsoEditor.Document.GetLineByOffset(textZone.AnchorSegment.EndOffset);
                         // Empty lines before the zone are subtracted so saved line numbers match
                         // the program as stored. For example, a zone on editor line 12 with 2
-                        // empty lines above it is saved as line 10. The same count is used for the
-                        // end line.
+                        // empty lines above it is saved as line 10. The end line uses the count of
+                        // empty lines above it.
                         int nbEmptyLinesBefore = program.GetEmptyLinesNumberBeforeLine(startLine.LineNumber);
+                        int nbEmptyLinesBeforeEnd = program.GetEmptyLinesNumberBeforeLine(endLine.LineNumber);
                         CAMProjectOperationSection section = new CAMProjectOperationSection
                         {
                             StartLine = startLine.LineNumber - nbEmptyLinesBefore,
-                            EndLine = endLine.LineNumber - nbEmptyLinesBefore,
+                            EndLine = endLine.LineNumber - nbEmptyLinesBeforeEnd,
                             IsReadOnly = textZone.IsReadOnly,
                             IsCAMEditable = textZone.IsCAMEditable,
                             Name = textZone.Name

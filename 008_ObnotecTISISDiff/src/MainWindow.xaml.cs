@@ -81,8 +81,6 @@ namespace Obnotec.TISISDiff
                     // would throw InvalidOperationException.
                     MainViewModel.Views.Remove(view);
                 }
-
-                Environment.Exit(0);
             }
         }
 

@@ -36,15 +36,14 @@ namespace Obnotec.TISISDiff.Parameters.CompareParameter
             {
                 if (this.RightItem.PathIsExist)
                 {
-                    // Files for different machine types are not compared; both are rejected and
-                    // ExtDncFiles stays empty.
-                    if (this.LeftItem.MachineType == this.RightItem.MachineType)
+                    // Both sides are read first, as some only know their machine type once their part
+                    // file is loaded. Files for different machine types are not compared; both are
+                    // rejected and ExtDncFiles ends up empty.
+                    AddToExtDncFile(this.LeftItem);
+                    AddToExtDncFile(this.RightItem);
+                    if (this.LeftItem.MachineType != this.RightItem.MachineType)
                     {
-                        AddToExtDncFile(this.LeftItem);
-                        AddToExtDncFile(this.RightItem);
-                    }
-                    else
-                    {
+                        this.ExtDncFiles.Clear();
                         this.IsError = true;
 
                         string _Title = TISIS.Localization.LocalizationManager.GetLocalizedString("COMPARE_MESSAGE_ERROR_TITLE");

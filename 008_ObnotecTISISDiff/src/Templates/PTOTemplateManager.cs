@@ -58,7 +58,7 @@ namespace Obnotec.TISISDiff.Templates
             mInstalledFileWatcher.Changed += OnTemplateFolderChanged;
             mUserFileWatcher.Changed += OnTemplateFolderChanged;
 
-            // Can be null when no template with a TemplateID exists. Every lookup below then
+            // Empty when no template with a TemplateID exists. Every lookup below then
             // throws, except GetVariable.
             mTemplatesDictionary = LoadAllFilesTemplates();
         }
@@ -110,15 +110,13 @@ namespace Obnotec.TISISDiff.Templates
                 int? xCorrectTemplateCount = xProgramFromFile?.ProgramChannels?.Count;
 
                 // A null template count (the program is not in the template) makes this comparison
-                // false, so only programs that exist in the template and have fewer local channels
+                // false, so only programs that exist in the template and have no local channels
                 // are refilled.
-                if (xOriginalCount < xCorrectTemplateCount)
+                if (xOriginalCount == 0 && xOriginalCount < xCorrectTemplateCount)
                 {
 
-                    // Channels are cloned from the cached, untranslated template, not from the
-                    // translated parse used for the count above. All template channels are
-                    // appended after any remaining local ones.
-                    ObservableTrackableCollection<ProgramChannel> xProgramFromTemplate = mTemplatesDictionary[_File.Informations.TemplateID].Programs.FirstOrDefault(x => x.UUID == xLocalProgram.UUID)?.ProgramChannels;
+                    // Channels are cloned from the translated parse used for the count above.
+                    ObservableTrackableCollection<ProgramChannel> xProgramFromTemplate = xProgramFromFile?.ProgramChannels;
 
                     if (xProgramFromTemplate != null)
                     {
@@ -221,34 +219,35 @@ namespace Obnotec.TISISDiff.Templates
                 // join the to arrays
                 string[] xFiles = new string[xInstalledTemplateFiles.Length + xUserTemplateFiles.Length];
                 // Installed templates are parsed before user templates. A user template reusing an
-                // installed TemplateID makes Add throw, and the whole load fails.
+                // installed TemplateID is skipped, so the installed one is kept.
                 xInstalledTemplateFiles.CopyTo(xFiles, 0);
                 xUserTemplateFiles.CopyTo(xFiles, xInstalledTemplateFiles.Length);
 
                 PTOParser xParser = new PTOParser();
 
                 Dictionary<string, PartFile> xResultDictionary = new Dictionary<string, PartFile>();
-                mTemplatesPathDictionary = new Dictionary<string, string>();
+                Dictionary<string, string> xPathDictionary = new Dictionary<string, string>();
                 foreach (string xLocalFile in xFiles)
                 {
                     PartFile xTemplateFile = xParser.Parse(xLocalFile);
 
                     // Files without a TemplateID are parsed but not indexed.
-                    if (!String.IsNullOrEmpty(xTemplateFile.Informations.TemplateID))
+                    if (!String.IsNullOrEmpty(xTemplateFile.Informations.TemplateID) && !xResultDictionary.ContainsKey(xTemplateFile.Informations.TemplateID))
                     {
                         xResultDictionary.Add(xTemplateFile.Informations.TemplateID, xTemplateFile);
-                        mTemplatesPathDictionary.Add(xTemplateFile.Informations.TemplateID, xLocalFile);
+                        xPathDictionary.Add(xTemplateFile.Informations.TemplateID, xLocalFile);
                     }
                 }
 
-                return xResultDictionary.Count == 0 ? null : xResultDictionary;
+                mTemplatesPathDictionary = xPathDictionary;
+                return xResultDictionary;
             }
-            catch (Exception xException)
+            catch (Exception)
             {
                 Console.WriteLine("Error loading the templates");
-                // Rethrowing this way resets the stack trace. A failure raised from a watcher
-                // event escapes on the watcher's thread.
-                throw xException;
+                // Rethrown with the original stack trace. A failure raised from a watcher
+                // event is caught in the watcher handler.
+                throw;
             }
 
         }
@@ -275,9 +274,16 @@ namespace Obnotec.TISISDiff.Templates
         private void OnTemplateFolderChanged(object sender, FileSystemEventArgs e)
         {
             // Runs on a watcher thread and replaces both dictionaries while other callers may be
-            // reading them. mTemplatesPathDictionary is rebuilt inside the load, so on failure it
-            // can be left partly filled.
-            mTemplatesDictionary = LoadAllFilesTemplates();
+            // reading them. Both are replaced only when the load succeeds; on failure the previous
+            // ones stay.
+            try
+            {
+                mTemplatesDictionary = LoadAllFilesTemplates();
+            }
+            catch (Exception xException)
+            {
+                Console.WriteLine(xException);
+            }
         }
 
 
@@ -307,8 +313,12 @@ namespace Obnotec.TISISDiff.Templates
                     foreach (ProgramChannel xProgramChannelInFile in xProgramInFile.ProgramChannels)
                     {
                         // Channels are matched by Path. A local channel with no template
-                        // counterpart does not count as a difference.
+                        // counterpart counts as a difference.
                         ProgramChannel xProgramChannelTemplate = xPartFileFromTemplate.Programs.FirstOrDefault(x => x.UUID == xProgramInFile.UUID)?.ProgramChannels.FirstOrDefault(x => x.Path == xProgramChannelInFile.Path);
+                        if (xProgramChannelTemplate == null)
+                        {
+                            xAreEquals = false;
+                        }
                         if (xProgramChannelTemplate != null)
                         {
                             // (PLn) tokens are ignored when comparing, so for example "G1 (PL3)
@@ -326,9 +336,9 @@ namespace Obnotec.TISISDiff.Templates
                             }
                         }
                     }
-                    if(xAreEquals)
+                    if(xAreEquals && xProgramInFile.ProgramChannels.Count == xPartFileFromTemplate.Programs.FirstOrDefault(x => x.UUID == xProgramInFile.UUID).ProgramChannels.Count)
                     {
-                        // When every matched channel text agrees, all local channels are dropped.
+                        // When every matched channel text agrees and the counts match, all local channels are dropped.
                         // They are refilled from the template on load by AddVariablesFromTemplate.
                         xProgramInFile.ProgramChannels = new ObservableTrackableCollection<ProgramChannel>();
                     }
@@ -465,6 +475,8 @@ namespace Obnotec.TISISDiff.Templates
             // new one.
             if (_File.Informations.Version != xPartFileFromTemplate.Informations.Version)
             {
+                HashSet<ProgramSuccessionLink> xRenumberedSources = new HashSet<ProgramSuccessionLink>();
+                HashSet<ProgramSuccessionLink> xRenumberedTargets = new HashSet<ProgramSuccessionLink>();
                 foreach (Program xProgramFromTemplate in xPartFileFromTemplate.Programs)
                 {
                     Program xCurrentProgram = _File.Programs.FirstOrDefault(x => x.UUID == xProgramFromTemplate.UUID);
@@ -485,11 +497,11 @@ namespace Obnotec.TISISDiff.Templates
 
                             foreach (ProgramSuccessionLink xprogramSuccesionLink in xProgramSuccessionLinksNeedingToBeModified)
                             {
-                                if (xprogramSuccesionLink.SourceProgram == xCurrentProgram.Number)
+                                if (xprogramSuccesionLink.SourceProgram == xCurrentProgram.Number && xRenumberedSources.Add(xprogramSuccesionLink))
                                 {
                                     xprogramSuccesionLink.SourceProgram = xProgramFromTemplate.Number;
                                 }
-                                if (xprogramSuccesionLink.TargetProgram == xCurrentProgram.Number)
+                                if (xprogramSuccesionLink.TargetProgram == xCurrentProgram.Number && xRenumberedTargets.Add(xprogramSuccesionLink))
                                 {
                                     xprogramSuccesionLink.TargetProgram = xProgramFromTemplate.Number;
                                 }
@@ -628,8 +640,7 @@ namespace Obnotec.TISISDiff.Templates
 
         public PartVariableValue GetVariable(string _TemplateID, int _PartNumber)
         {
-            // This is the only lookup that tolerates an unknown ID. It still throws if no
-            // templates were loaded.
+            // This is the only lookup that tolerates an unknown ID.
             if (mTemplatesDictionary.ContainsKey(_TemplateID))
             {
                 return mTemplatesDictionary[_TemplateID].PartVariables.FirstOrDefault(x => x.Number == _PartNumber);

@@ -23,7 +23,7 @@ namespace Obnotec.TISISDiff.ToolArticlesManager
 
         /// <summary>
         /// Returns the cached entry for the machine type, or loads one. A machine type with no
-        /// matching machine returns null, or the last cached entry if any exist.
+        /// matching machine returns null.
         /// </summary>
         public AllToolArticles GetToolArticles(EnumMachineType _MachineType)
         {
@@ -35,9 +35,9 @@ namespace Obnotec.TISISDiff.ToolArticlesManager
                 }
             }
             LoadToolArticles(_MachineType);
-            // When loading adds nothing, Last() gives an entry for a different machine type unless
-            // the list is empty.
-            if (this.AllToolArticles.Count == 0)
+            // When loading adds nothing, the list is empty or its last entry is for another
+            // machine type, so null is returned.
+            if (this.AllToolArticles.Count == 0 || this.AllToolArticles.Last().MachineType != _MachineType)
             {
                 return null;
             }

@@ -247,6 +247,7 @@ namespace Obnotec.TISISDiff.Views.ArticleView
                                     tc.RightTool = tool;
                                     tc.SameItem = false;
                                     pc.SameItem = false;
+                                    tac.SameItem = false;
                                     pc.ToolCompares.Add(tc);
                                 }
 
@@ -263,6 +264,7 @@ namespace Obnotec.TISISDiff.Views.ArticleView
                             pc.LeftPosition.PositionNumber = -1;
                             pc.RightPosition = pos;
                             pc.SameItem = false;
+                            tac.SameItem = false;
                             tac.PositionCompares.Add(pc);
                             foreach (Tool tool in pos.Tools)
                             {

@@ -59,6 +59,10 @@ namespace Obnotec.TISISDiff.Views.CanalsView
         {
             // Programs is cleared and refilled in place, so a caller holding the list from
             // GetUpdatePrograms sees the new contents.
+            foreach (var old in this.Programs)
+            {
+                old.DncFile?.Programs.Remove(old);
+            }
             this.Programs.Clear();
             foreach (var program in this.TabIsoCompare.Programs)
             {
@@ -68,6 +72,9 @@ namespace Obnotec.TISISDiff.Views.CanalsView
                 prog.FileName = program.FileName;
                 prog.Path = this.Path;
                 prog.ReferencePath = program.ReferencePath;
+                // The editor is shared: the DNC file now holds only this program, and saving its
+                // zones reads their lines from the editor.
+                prog.IsoEditor = program.IsoEditor;
                 // Copies of the zone list and the channel, so later edits on the compare tab do
                 // not change the program being saved.
                 prog.ReadOnlyZones = new List<ISOTextEditor.Data.TextZoneGroup>(program.ReadOnlyZones);
@@ -90,8 +97,8 @@ namespace Obnotec.TISISDiff.Views.CanalsView
                     }
                 }
                 this.Programs.Add(prog);
-                // Each rebuild appends the new program to its DNC file, which may already hold the
-                // copy from an earlier rebuild; a program without a DNC file is only kept in
+                // Each rebuild appends the new program to its DNC file, from which the copy of an
+                // earlier rebuild was removed above; a program without a DNC file is only kept in
                 // Programs.
                 dncFile?.Programs.Add(prog);
             }

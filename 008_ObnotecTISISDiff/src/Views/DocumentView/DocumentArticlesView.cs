@@ -301,7 +301,7 @@ namespace Obnotec.TISISDiff.Views.DocumentView
 
         public void Save()
         {
-            ArticlesCompareView articlesCompare = MainViewModel.SelectedView as ArticlesCompareView;
+            ArticlesCompareView articlesCompare = m_ChildView as ArticlesCompareView;
 
             if (articlesCompare != null)
             {

@@ -82,14 +82,13 @@ namespace Obnotec.TISISDiff.Views.OpeningView
             set
             {
                 m_FirstProgramExist = value;
-                // The extension is compared exactly as returned, without lowercasing. A name
-                // ending in ".PTO" therefore falls through to the DNC parser branch, while
-                // UpdateFilter and CheckPrograms lowercase it first.
-                if(IOPath.GetExtension(FirstProgramName) == CAMProjectManager.PROJECT_FILE_EXTENSION)
+                // The extension is compared without regard to case, as in UpdateFilter and
+                // CheckPrograms, so a name ending in ".PTO" uses the PTO parser.
+                if(String.Equals(IOPath.GetExtension(FirstProgramName), CAMProjectManager.PROJECT_FILE_EXTENSION, StringComparison.OrdinalIgnoreCase))
                 {
                     FirstMachineType = value ? CAMProjectManager.Default.GetMachineType(FirstProgramName) : EnumMachineType.U;
                 }
-                else if (IOPath.GetExtension(FirstProgramName) == ".pto")
+                else if (String.Equals(IOPath.GetExtension(FirstProgramName), ".pto", StringComparison.OrdinalIgnoreCase))
                 {
                     var pto = new PTOParser().Parse(FirstProgramName);
                     FirstMachineType = value ? pto.Informations.MachineType : EnumMachineType.U;
@@ -136,13 +135,13 @@ namespace Obnotec.TISISDiff.Views.OpeningView
             set
             {
                 m_SecondProgramExist = value;
-                // The same extension dispatch as the first program, and the same exact-case
+                // The same extension dispatch as the first program, and the same case-insensitive
                 // comparison.
-                if(IOPath.GetExtension(SecondProgramName) == CAMProjectManager.PROJECT_FILE_EXTENSION)
+                if(String.Equals(IOPath.GetExtension(SecondProgramName), CAMProjectManager.PROJECT_FILE_EXTENSION, StringComparison.OrdinalIgnoreCase))
                 {
                     SecondMachineType = value ? CAMProjectManager.Default.GetMachineType(SecondProgramName) : EnumMachineType.U;
                 }
-                else if (IOPath.GetExtension(SecondProgramName) == ".pto")
+                else if (String.Equals(IOPath.GetExtension(SecondProgramName), ".pto", StringComparison.OrdinalIgnoreCase))
                 {
                     var pto = new PTOParser().Parse(SecondProgramName);
                     SecondMachineType = value ? pto.Informations.MachineType : EnumMachineType.U;

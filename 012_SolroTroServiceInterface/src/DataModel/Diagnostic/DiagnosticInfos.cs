@@ -83,7 +83,7 @@ namespace SolroTro.ServiceInterface.DataModel.Diagnostic
         }
 
         /// <summary>
-        /// These two setters raise no PropertyChanged, so bound views do not refresh when the
+        /// These two setters raise PropertyChanged, so bound views refresh when the
         /// barrel temperatures change.
         /// </summary>
         [OPCUANode]
@@ -91,7 +91,7 @@ namespace SolroTro.ServiceInterface.DataModel.Diagnostic
         public int BarrelAxisMotorTemperature
         {
             get { return _BarrelAxisMotorTemperature; }
-            set { _BarrelAxisMotorTemperature = value; }
+            set { _BarrelAxisMotorTemperature = value; OnPropertyChanged(nameof(BarrelAxisMotorTemperature)); }
         }
 
         [OPCUANode]
@@ -99,7 +99,7 @@ namespace SolroTro.ServiceInterface.DataModel.Diagnostic
         public int BarrelAxisDriveTemperature
         {
             get { return _BarrelAxisDriveTemperature; }
-            set { _BarrelAxisDriveTemperature = value; }
+            set { _BarrelAxisDriveTemperature = value; OnPropertyChanged(nameof(BarrelAxisDriveTemperature)); }
         }
 
         #endregion

@@ -79,8 +79,7 @@ namespace SolroTro.ServiceInterface.DataModel
 			get
 			{
 				// A null cache is filled from Base64File. If Base64File is null, FromBase64String
-				// throws. Setting Base64File later does not clear this cache, so read Base64File
-				// first, as the summary says.
+				// throws. Setting Base64File clears this cache.
 				if (_BinaryFile == null)
 				{
 					_BinaryFile = Convert.FromBase64String(this.Base64File);
@@ -89,9 +88,9 @@ namespace SolroTro.ServiceInterface.DataModel
 			}
 			set
 			{
-				// Base64 text is set before the cache, so Base64File listeners run while
-				// BinaryFile still returns the old array. A null value throws here, before any
-				// field changes.
+				// Base64 text is set before the cache, so Base64File listeners that read
+				// BinaryFile get an array decoded from the new text. A null value throws here,
+				// before any field changes.
 				this.Base64File = Convert.ToBase64String(value);
 				_BinaryFile = value;
 				this.OnPropertyChanged(MethodBase.GetCurrentMethod().GetPropertyName());
@@ -111,6 +110,7 @@ namespace SolroTro.ServiceInterface.DataModel
             set
             {
                 this._Base64File = value;
+                this._BinaryFile = null;
 			    this.OnPropertyChanged(MethodBase.GetCurrentMethod().GetPropertyName());
             }
         }

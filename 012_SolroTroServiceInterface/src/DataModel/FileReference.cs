@@ -61,9 +61,9 @@ namespace SolroTro.ServiceInterface.DataModel
 			set
 			{
 				this.fileId = value;
-				// Raises the change notification under "FileName", not "FileID", so a view bound
-				// to FileID is not told when it changes.
-				this.OnPropertyChanged("FileName");
+				// Raises the change notification under "FileID", so a view bound
+				// to FileID is told when it changes.
+				this.OnPropertyChanged("FileID");
 			}
 		}
 

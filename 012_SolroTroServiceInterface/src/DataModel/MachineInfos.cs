@@ -779,24 +779,25 @@ namespace SolroTro.ServiceInterface.DataModel
 
             if (Result)
             {
-                // The alarm check looks at the count and then only the first alarm, and compares
-                // that first alarm with the != operator.
+                // The alarm check looks at the count and then compares all alarms in order by
+                // value, as Alarm itself only compares by reference. The info objects below are
+                // compared by value too.
                 if (Alarms.Count() != _Other.Alarms.Count())
                     Result = false;
                 else
-                    if (Alarms.Count() > 0 && Alarms.First() != _Other.Alarms.First())
+                    if (!Alarms.Select(AlarmValues).SequenceEqual(_Other.Alarms.Select(AlarmValues)))
                     Result = false;
                 else
                         if (StopCode != _Other.StopCode)
                     Result = false;
                 else
-                        if (ProductionInfos != _Other.ProductionInfos)
+                        if (!ProductionInfos.Equals(_Other.ProductionInfos))
                     Result = false;
                 else
-                            if (VersionInfos != _Other.VersionInfos)
+                            if (!VersionInfos.Equals(_Other.VersionInfos))
                     Result = false;
                 else
-                                if (CounterInfos != _Other.CounterInfos)
+                                if (!CounterInfos.Equals(_Other.CounterInfos))
                     Result = false;
                 else
                                     if (MaxSpindleOverrideValue != _Other.MaxSpindleOverrideValue)
@@ -827,6 +828,14 @@ namespace SolroTro.ServiceInterface.DataModel
             return Result;
         }
 
+        /// <summary>
+        /// The data members of an alarm, so that two alarms with the same values compare equal.
+        /// </summary>
+        private static object AlarmValues(Alarm _Alarm)
+        {
+            return (_Alarm.AlarmID, _Alarm.Type, _Alarm.State, _Alarm.Path, _Alarm.Message, _Alarm.TimeStamp, _Alarm.ObjectType, _Alarm.Code, _Alarm.Number, _Alarm.ErrorType);
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
@@ -847,9 +856,10 @@ namespace SolroTro.ServiceInterface.DataModel
         /// </summary>
         public object Clone()
         {
-            // MemberwiseClone also copies the PropertyChanged delegate. Handlers subscribed to the
-            // source are therefore invoked by the setters below, with the copy as sender.
+            // MemberwiseClone also copies the PropertyChanged delegate, so it is cleared on the
+            // copy before the setters below run.
             MachineInfos Result = (MachineInfos)this.MemberwiseClone(); // kopiert Preperties und Referenz-Properties, nicht aber assoziierte Objekte, daher neuer Clone mit Objekten
+            Result.PropertyChanged = null;
 
             // This goes through the Alarms setter, so the field receives the CloneDCO result of
             // the empty list. The cloned alarms are then added to whatever list that setter

@@ -61,7 +61,7 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.History
 
             // Walks from the newest back to index 0, then from the end of the list down to
             // CurrentLine. With five entries and CurrentLine 2 the order is 1, 0, 4, 3, 2.
-            for (int nIndex = mnCurrentLine-1; nIndex >= 0; nIndex--)
+            for (int nIndex = Math.Min(mnCurrentLine, this.Entries.Count)-1; nIndex >= 0; nIndex--)
             {
                 oResult.Add(this.Entries[nIndex]);
             }
@@ -102,11 +102,10 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.History
                 nIndexOfNewElement = 0;
             }
 
-            // Nothing is added when the target slot is not already present, so an empty history
-            // never receives entries here.
+            // When the target slot is not yet present, the entry is appended at the end of the list.
             if (this.Entries.Count <= nIndexOfNewElement)
             {
-                return;
+                nIndexOfNewElement = this.Entries.Count;
             }
 
             ObservableCollection<HistoryEntry> oEntries = this.Entries;
@@ -117,9 +116,15 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.History
             oHistoryEntry.Date = _DateTime;
             // The text form is 19 characters, matching the width ToBytes copies per entry.
             oHistoryEntry.StringDate = _DateTime.ToString("dd/MM/yyyy HH:mm:ss");
-            // Insert shifts later entries up by one rather than overwriting the slot, so the list
-            // grows by one each call.
-            oEntries.Insert(nInsertIndex, oHistoryEntry);
+            // An existing slot is overwritten; otherwise the entry is appended.
+            if (nInsertIndex < oEntries.Count)
+            {
+                oEntries[nInsertIndex] = oHistoryEntry;
+            }
+            else
+            {
+                oEntries.Add(oHistoryEntry);
+            }
 
             mnCurrentLine = nIndexOfNewElement + 1;
         }
@@ -185,8 +190,8 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.History
                 }
                 else
                 {
-                    // The appended entry is the same instance as in this history, not a copy.
-                    _History.Entries.Add(oHistoryEntry);
+                    // The appended entry is a copy, not the same instance as in this history.
+                    _History.Entries.Add((HistoryEntry)oHistoryEntry.Clone());
                 }
                 nCount += 1;
             }

@@ -67,9 +67,11 @@ namespace SolroTro.ServiceInterface.DataModel
 		/// </summary>
 		public object Clone()
 		{
-			// Both fields are an enum and a string, so a shallow copy is independent of the
-			// source.
-			return this.MemberwiseClone();
+			// Both data fields are an enum and a string, so a shallow copy is independent of the
+			// source. Event subscribers are not carried over.
+			SolroTroVersion clone = (SolroTroVersion)this.MemberwiseClone();
+			clone.PropertyChanged = null;
+			return clone;
 		}
 
 		public event PropertyChangedEventHandler PropertyChanged;

@@ -66,7 +66,8 @@ namespace SolroTro.OEE.Database.Context
 
             foreach (var entity in this.ChangeTracker.Entries<MachineStateSummary>())
             {
-                entity.Entity.LastUpdated = now;
+                if (entity.State == EntityState.Added || entity.State == EntityState.Modified)
+                    entity.Entity.LastUpdated = now;
             }
         }
 

@@ -66,7 +66,7 @@ namespace SolroTro.OEE.Database.Context
                 // offset +01:00 gives 00:00+01:00.
                 DateTimeOffset startDateTime = new DateTimeOffset(DateTime.SpecifyKind(DateTime.UtcNow.Date, DateTimeKind.Unspecified), timeSlotSpecification.StartTimeZoneInfo.BaseUtcOffset);
                 // End is one tick before the next midnight in the same offset, 23:59:59.9999999.
-                DateTimeOffset endDateTime = startDateTime.Date.AddDays(1).AddTicks(-1);
+                DateTimeOffset endDateTime = startDateTime.AddDays(1).AddTicks(-1);
                 timeSlotSpecification.StartDateTime = startDateTime;
                 timeSlotSpecification.EndDateTime = endDateTime;
                 timeSlotSpecification.RecurrenceDayOfWeek = EnumDayOfWeek.AllDays;

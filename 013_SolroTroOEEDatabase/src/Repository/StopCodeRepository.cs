@@ -88,14 +88,15 @@ namespace SolroTro.OEE.Database.Repository
         {
             StopCodeBase stopCode = null;
             // The existence check filters on both the start time and the StopCode value of the
-            // passed object. The load below filters on the start time alone, so it can return any
-            // record starting at that moment, whatever its kind.
+            // passed object. The load below applies the same filter, so it returns a record of
+            // the same kind starting at that moment.
             if (StopCodeContext.StopCodes.AsNoTracking().AsEnumerable().Any(s => s.StartDateTime == _StartDateTime && s.StopCode == _StopCode.StopCode)) //not nice, AsNoTracking needed, otherwise we get an unmanaged Assertion exception, when stopCode is modified here
             {
                 // This query is tracked, unlike the check above, so the context records the
                 // EndDateTime change made to the returned entity. OfType<StopCodeBase> matches
-                // every stored record here, so no kind filter applies to this load.
-                stopCode = StopCodeContext.StopCodes.OfType<StopCodeBase>().FirstOrDefault(s => s.StartDateTime == _StartDateTime);
+                // every stored record here, so the kind is filtered by the StopCode value instead;
+                // StopCode is not a column, so that filter runs on the loaded records.
+                stopCode = StopCodeContext.StopCodes.OfType<StopCodeBase>().Where(s => s.StartDateTime == _StartDateTime).AsEnumerable().FirstOrDefault(s => s.StopCode == _StopCode.StopCode);
             }
 
             if (stopCode == null)

@@ -53,10 +53,9 @@ namespace SolroTro.OEE.Database.Service
                 // reaches past the new time.
                 IList<MachineStateBase> intersectingMachineStates = uow.MachineStates.GetMachineStatesIntersectingWithDateTimeRange(_NewDateTime, DateTime.MaxValue);
                 uow.MachineStates.RemoveRange(intersectingMachineStates.Where(s => s.StartDateTime >= _NewDateTime).ToList());
-                // The first intersecting state is cut short at the new time. If it also starts at
-                // or after the new time, it was queued for removal just above and is then updated
-                // as well.
-                MachineStateBase closestState = intersectingMachineStates.FirstOrDefault();
+                // The intersecting state that starts before the new time is cut short at the new
+                // time. States queued for removal just above are not updated.
+                MachineStateBase closestState = intersectingMachineStates.FirstOrDefault(s => s.StartDateTime < _NewDateTime);
                 if (closestState != null)
                 {
                     closestState.EndDateTime = _NewDateTime;
@@ -69,8 +68,8 @@ namespace SolroTro.OEE.Database.Service
                 IList<Indicator> intersectingIndicators = uow.Indicators.Find(i => i.EndDateTime > _NewDateTime).ToList();
                 uow.Indicators.RemoveRange(intersectingIndicators);
 
-                // Success is reported only when Complete returns zero.
-                succesful = uow.Complete() == 0;
+                // Success is reported when Complete saves at least one row.
+                succesful = uow.Complete() > 0;
             }
 
             return succesful;
@@ -184,12 +183,12 @@ namespace SolroTro.OEE.Database.Service
                 Indicator indicator = uow.Indicators.Find(i => i.StartDateTime == _StartDateTime && i.EndDateTime == _EndDateTime).FirstOrDefault();
                 if (indicator != null)
                 {
-                    // These changes to the stored indicator are not saved here, because Complete
-                    // is not called in this branch.
+                    // These changes to the stored indicator are saved by calling Complete.
                     indicator.ActualOperationTime = stateSummary.GetActualOperationTime(downtimeConfiguration);
                     indicator.TheoreticalOutput = stateSummary.GetTheoreticalOutput();
                     indicator.ActualOutput = stateSummary.GetActualOutput();
                     indicator.PlannedProductionTime = stateSummary.GetPlannedProductionTime();
+                    uow.Complete();
                 }
                 else
                 {

@@ -51,9 +51,9 @@ namespace SolroTro.OEE.Database.Service
             {
                 var modifiedStopCodes = unitOfWork.StopCodes.GetStopCodesIntersectingWithDateTimeRange(_NewDateTime, DateTime.MaxValue);
                 unitOfWork.StopCodes.RemoveRange(modifiedStopCodes.Where(s => s.StartDateTime >= _NewDateTime).ToList());
-                // Relies on the repository ordering so that the first result is the one spanning
-                // the new time.
-                var lastStopCode = modifiedStopCodes.FirstOrDefault();
+                // Only a stop code starting before the new time can span it; the others are
+                // deleted above.
+                var lastStopCode = modifiedStopCodes.FirstOrDefault(s => s.StartDateTime < _NewDateTime);
                 if (lastStopCode != null)
                 {
                     lastStopCode.EndDateTime = _NewDateTime;
@@ -64,8 +64,8 @@ namespace SolroTro.OEE.Database.Service
                 unitOfWork.StopCodeSummaries.RemoveRange(dailySummariesInModifiedInterval);
 
                 var modifications = unitOfWork.Complete();
-                // Reports success only when no rows were written.
-                success = modifications == 0;
+                // Reports success when the rollback wrote rows.
+                success = modifications > 0;
             }
 
             return success;

@@ -142,7 +142,7 @@ namespace TISIS.Machines.EvoDeco16ISO_10
             IsProgrammable = true,
             Direction = EnumAxisDirection.Indexed,
             UsualName = "Cs2",
-            TableName = "X",
+            TableName = "Cs2",
             Name = "C1_T1",
             ReferenceProgram = 0.000,
             ReferenceMachine =  0.000,

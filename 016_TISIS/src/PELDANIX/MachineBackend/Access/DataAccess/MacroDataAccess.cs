@@ -19,7 +19,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
         {
             short type = SetDataType(_MacroData);
 
-            if (type == Focas1.EW_OK)
+            if (type == Focas1.ODBM_REAL || type == Focas1.ODBM_DEC)
             {
                 // One slot per requested variable, so the result always has CountValues entries.
                 double[] dMacrovalue = new double[_MacroData.CountValues];
@@ -42,7 +42,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
         {
             short type = SetDataType(_MacroData);
 
-            if (type == Focas1.EW_OK)
+            if (type == Focas1.ODBM_REAL || type == Focas1.ODBM_DEC)
             {
                 // _Value is passed with this count, so it should hold at least CountValues
                 // entries.

@@ -61,7 +61,7 @@ namespace TISIS.MachineBackend.Access.Alarm
             {
                 if (_lenText != 0)
                 {
-                    s = s.Substring(_lenText);
+                    s = s.Substring(0, _lenText);
                 }
             }
 
@@ -190,7 +190,7 @@ namespace TISIS.MachineBackend.Access.Alarm
             if (index > 0)
             {
                 string s1 = s.Substring(index);
-                ret = Int16.TryParse(s1, out _Num);
+                ret = Int16.TryParse(s1.Substring(1).Split(']')[0], out _Num);
 
                 if (ret)
                 {
@@ -230,7 +230,7 @@ namespace TISIS.MachineBackend.Access.Alarm
 
             if ((_Msg.msg1.datano >= MinRangeMessage) && (_Msg.msg1.datano < MaxRangeMessage))
             {
-                AddAlarm(_Channel, _Msg.msg1.datano, EnumAlarmType.OPERATOR_MSG_TYPE, _Msg.msg1.data, 4, _InChinese);
+                AddAlarm(_Channel, _Msg.msg1.datano, EnumAlarmType.OPERATOR_MSG_TYPE, _Msg.msg1.data, _Msg.msg1.char_num, _InChinese);
             }
             else
             {

@@ -103,8 +103,16 @@ namespace TISIS.MachineBackend.Access.Data
         {
             var lClientId = Devices.Machine.ClientIdentificator;
 
-            // There is no bool branch, so for bool, as for any other unsupported T, nothing is
-            // written and no exception is raised, unlike the read side.
+            // For an unsupported T nothing is written and no exception is raised, unlike the
+            // read side.
+            if (typeof(T) == typeof(bool))
+            {
+                var lValue = new bool[_Value.Length];
+                for (var lI = 0; lI < _Value.Length; lI += 1) lValue[lI] = (bool) Convert.ChangeType(_Value[lI], typeof(bool));
+                var unused = CncDataAccessService.SetMultipleCncDataValue(lClientId, CncDataAccessInfos, lValue);
+                return;
+            }
+
             if (typeof(T) == typeof(byte))
             {
                 // A null array throws NullReferenceException here before anything is sent.

@@ -129,14 +129,14 @@ namespace TISIS.MachineBackend.Access.Data.CncParameterDatas.Pmc
             // listed keeps the previous SizeOctet and ValueType.
             set
             {
-                bool flagAlteration = true;
+                bool flagAlteration = false;
                 // On a real type change, SizeData is divided by the old element width and
-                // HasChanged is set to false. When the same type is set again, StartAddress is
-                // recomputed instead and HasChanged is set to true.
+                // HasChanged is set to true. When the same type is set again, nothing changes;
+                // StartAddress is never touched here.
                 if (value != this._DataType)
                 {
                     this._SizeData = (UInt16)(this._SizeData / this.SizeOctet);
-                    flagAlteration = false;
+                    flagAlteration = true;
                 }
 
                 this._DataType = value;
@@ -159,10 +159,8 @@ namespace TISIS.MachineBackend.Access.Data.CncParameterDatas.Pmc
 
                 if (flagAlteration == true)
                 {
-                    // For example, SizeData 50 with a Word type (2 bytes) gives StartAddress 100.
-                    this.StartAddress = (UInt16)(this._SizeData * this.SizeOctet);
+                    this.HasChanged = true;
                 }
-                this.HasChanged = flagAlteration;
                 this.OnPropertyChanged();
                 this.OnPropertyChanged();
             }

@@ -144,9 +144,12 @@ namespace TISIS.MachineBackend.Access.Data.CustomButtons
         {
             if (args.PropertyName == EmbeddedStringReader.ReadString(768))
             {
-                // ButtonPressed is null when no lamp address is mapped, so this handler assumes
-                // that address exists.
-                this.ButtonPressed.SetValue(this.m_CustomButton.Pressed);
+                // ButtonPressed is null when no lamp address is mapped, so the write is then
+                // skipped.
+                if (this.ButtonPressed != null)
+                {
+                    this.ButtonPressed.SetValue(this.m_CustomButton.Pressed);
+                }
                 this.ManageStatus();
             }
         }
@@ -201,8 +204,8 @@ namespace TISIS.MachineBackend.Access.Data.CustomButtons
         }
 
         /// <summary>
-        /// Unhooks only the data handlers; the CustomButton handler added on becoming fitted is
-        /// left as it is. Calling twice is harmless since removing an absent handler does nothing.
+        /// Unhooks the data handlers and the CustomButton handler added on becoming fitted.
+        /// Calling twice is harmless since removing an absent handler does nothing.
         /// </summary>
         public void Dispose()
         {
@@ -224,6 +227,7 @@ namespace TISIS.MachineBackend.Access.Data.CustomButtons
                 {
                     this.ButtonLightOn.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnMappedIndexBitChanged);
                 }
+                this.m_CustomButton.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnMappedCustomButtonPressedEvent);
             }
         }
 

@@ -33,10 +33,17 @@ namespace TISIS.MachineBackend.Access.Data
                 if (_CachedValue == null)
                 {
                     _CachedValue = value;
+                    return;
                 }
 
-                // Only the new array's length is checked; a longer array than the cache throws
-                // IndexOutOfRangeException.
+                // A null array or one of a different length replaces the cache outright.
+                if (value == null || value.Length != _CachedValue.Length)
+                {
+                    _CachedValue = value;
+                    OnPropertyChanged(nameof(CncDataValue));
+                    return;
+                }
+
                 for (int lIx = 0; lIx < value.Length; lIx++)
                 {
                     if (!EqualityComparer<T>.Default.Equals(_CachedValue[lIx], value[lIx]))
@@ -112,10 +119,10 @@ namespace TISIS.MachineBackend.Access.Data
         public void Force(T _Value, int _Index)
         {
             var lValues = GetCncDataValue();
-            // Writes into the cached array in place, so no PropertyChanged is raised for a forced
-            // element.
-            _CachedValue[_Index] = _Value;
-            SetCncDataValue(_CachedValue);
+            // Writes into the freshly read array and updates the cache through the setter.
+            lValues[_Index] = _Value;
+            SetCncDataValue(lValues);
+            CachedValue = lValues;
         }
 
         public bool Refresh()

@@ -52,9 +52,9 @@ namespace TISIS.MachineBackend.Access.DataAccess
             {
                 FW.LOADELM loadStruct = (FW.LOADELM)f.GetValue(loadsStruct);
                 loadValue[valueIndex] = loadStruct.data;
-                // Only every other slot is filled (0, 2, 4...); the others keep EC.NaN. For
-                // example, _LoadNumber 4 fills slots 0 and 2.
-                valueIndex += 2;
+                // Slots are filled in order (0, 1, 2...); any slot not filled keeps EC.NaN. For
+                // example, _LoadNumber 4 fills slots 0 to 3.
+                valueIndex++;
                 if (valueIndex >= loadValue.Length)
                 {
                     break;

@@ -58,7 +58,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                             // The characters before NUMBER_BASE are skipped and the rest is parsed
                             // as a number; text that does not parse throws a FormatException out
                             // of this method.
-                            dataresult[value.group] = System.Convert.ToDouble(value.code.Substring(CODE_VALUES.NUMBER_BASE));
+                            dataresult[value.group] = System.Convert.ToDouble(value.code.Substring(CODE_VALUES.NUMBER_BASE), System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
                     // Groups the controller did not report keep the CODE_NOT_POSSIBLE value set

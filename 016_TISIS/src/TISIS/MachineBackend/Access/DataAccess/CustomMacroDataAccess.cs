@@ -136,29 +136,29 @@ namespace TISIS.MachineBackend.Access.DataAccess
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR1)
                     {
                         // Every variable is written with the same decimal count taken from Data;
-                        // the product is cast to int, which truncates toward zero, so with a base
-                        // of 10, 1.2345 at 3 places is written as 1234.
-                        myvalue.data.data1.mcr_val = (int)(_Value[CUSTOM_MACRO_VALUES.data1] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
+                        // the product is converted to decimal and cast to int, which truncates toward
+                        // zero, so with a base of 10, 1.2345 at 3 places is written as 1234.
+                        myvalue.data.data1.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data1] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
                         myvalue.data.data1.dec_val = (short)_CustomMacroData.Data;
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR2)
                     {
-                        myvalue.data.data2.mcr_val = (int)(_Value[CUSTOM_MACRO_VALUES.data2] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
+                        myvalue.data.data2.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data2] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
                         myvalue.data.data2.dec_val = (short)_CustomMacroData.Data;
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR3)
                     {
-                        myvalue.data.data3.mcr_val = (int)(_Value[CUSTOM_MACRO_VALUES.data3] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
+                        myvalue.data.data3.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data3] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
                         myvalue.data.data3.dec_val = (short)_CustomMacroData.Data;
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR4)
                     {
-                        myvalue.data.data4.mcr_val = (int)(_Value[CUSTOM_MACRO_VALUES.data4] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
+                        myvalue.data.data4.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data4] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
                         myvalue.data.data4.dec_val = (short)_CustomMacroData.Data;
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR5)
                     {
-                        myvalue.data.data5.mcr_val = (int)(_Value[CUSTOM_MACRO_VALUES.data5] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
+                        myvalue.data.data5.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data5] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
                         myvalue.data.data5.dec_val = (short)_CustomMacroData.Data;
                     }
 

@@ -172,8 +172,8 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 if (_ParameterParam.Data1 == (short)EnumParameterCncDataFormats.PARAM_FMT_2)
                 {
                     // In this format, numbers start at 1024 and are read one at a time, stepping
-                    // by 8. The loop ends on any nonzero code or once the number reaches 1024 +
-                    // 256 = 1280.
+                    // by 8. The loop ends on any nonzero code, once every row is filled, or once
+                    // the number reaches 1024 + 256 = 1280.
                     short prm = 1024;
                     do
                     {
@@ -182,7 +182,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                         {
                             // A real value is stored as a scaled integer plus a decimal count. For
                             // example, prm_val 12345 with dec_val 3 gives 12.345.
-                            ret[prm - 1024] = data.rdatas.rdata1.prm_val / Math.Pow(10, data.rdatas.rdata1.dec_val);
+                            ret[(prm - 1024) / 8] = data.rdatas.rdata1.prm_val / Math.Pow(10, data.rdatas.rdata1.dec_val);
                             prm += 8;
                         }
                         else if (FormatNumber != 3)//odbptn_err
@@ -190,7 +190,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                             throw FocasWarningExceptionHandler.HandleApiErrorCode($"Failed in {nameof(ParametersAccess)}: {nameof(FocasWrapperObnotec.pmc_rdiodbpsd)}", FormatNumber, _ParameterParam);
                         }
 
-                        if (prm >= 1024 + 256)
+                        if (prm >= 1024 + 256 || (prm - 1024) / 8 >= ret.Length)
                         {
                             break;
                         }
@@ -243,6 +243,10 @@ namespace TISIS.MachineBackend.Access.DataAccess
                         {
                             ret[7] = data.rdatas.rdata8.prm_val / Math.Pow(10, data.rdatas.rdata8.dec_val);
                         }
+                    }
+                    else
+                    {
+                        throw FocasWarningExceptionHandler.HandleApiErrorCode($"Failed in {nameof(ParametersAccess)}: {nameof(FocasWrapperObnotec.pmc_rdiodbpsd)}", FormatNumber, _ParameterParam);
                     }
                 }
                 return ret;
@@ -349,7 +353,10 @@ namespace TISIS.MachineBackend.Access.DataAccess
                     }
                     paramAct = paramAct + 1;
                 }
-                cncParameterInfo.Last().NextParameter = (ushort)parameterNumberPrevEnd;
+                if (cncParameterInfo.Count > 0)
+                {
+                    cncParameterInfo.Last().NextParameter = (ushort)parameterNumberPrevEnd;
+                }
                 return cncParameterInfo;
             }
 
@@ -560,10 +567,10 @@ namespace TISIS.MachineBackend.Access.DataAccess
                     data.rdatas.rdata1.dec_val = _ParameterParam.Decimals;
                     do
                     {
-                        // The cast to int truncates toward zero. For example, 1.2349 with 3
-                        // decimals stores 1234, not 1235. Values whose scaled size exceeds the int
-                        // range do not round-trip.
-                        data.rdatas.rdata1.prm_val = (int)(_Value[prm - 1024] * Math.Pow(10, _ParameterParam.Decimals));
+                        // The product goes through decimal, then the cast to int truncates toward
+                        // zero. For example, 1.2349 with 3 decimals stores 1234, not 1235, and 1.001
+                        // stores 1001. Values whose scaled size exceeds the int range throw.
+                        data.rdatas.rdata1.prm_val = (int)(decimal)(_Value[(prm - 1024) / 8] * Math.Pow(10, _ParameterParam.Decimals));
                         data.type = prm;
 
                         FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, 1024, data);
@@ -576,7 +583,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                             throw new Exception();
                         }
 
-                        if (prm >= 1024 + 256)
+                        if (prm >= 1024 + 256 || (prm - 1024) / 8 >= (int)_ParameterParam.Row)
                         {
                             break;
                         }
@@ -590,49 +597,49 @@ namespace TISIS.MachineBackend.Access.DataAccess
                         // Each slot stores the value scaled by 10^Decimals together with that
                         // Decimals. For example, 2.5 with Decimals 2 stores prm_val 250 and
                         // dec_val 2.
-                        data.rdatas.rdata1.prm_val = (int)(_Value[0] * Math.Pow(10, _ParameterParam.Decimals));
+                        data.rdatas.rdata1.prm_val = (int)(decimal)(_Value[0] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata1.dec_val = _ParameterParam.Decimals;
                     }
 
                     if ((int)_ParameterParam.Row >= 2)
                     {
-                        data.rdatas.rdata2.prm_val = (int)(_Value[1] * Math.Pow(10, _ParameterParam.Decimals));
+                        data.rdatas.rdata2.prm_val = (int)(decimal)(_Value[1] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata2.dec_val = _ParameterParam.Decimals;
                     }
 
                     if ((int)_ParameterParam.Row >= 3)
                     {
-                        data.rdatas.rdata3.prm_val = (int)(_Value[2] * Math.Pow(10, _ParameterParam.Decimals));
+                        data.rdatas.rdata3.prm_val = (int)(decimal)(_Value[2] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata3.dec_val = _ParameterParam.Decimals;
                     }
 
                     if ((int)_ParameterParam.Row >= 4)
                     {
-                        data.rdatas.rdata4.prm_val = (int)(_Value[3] * Math.Pow(10, _ParameterParam.Decimals));
+                        data.rdatas.rdata4.prm_val = (int)(decimal)(_Value[3] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata4.dec_val = _ParameterParam.Decimals;
                     }
 
                     if ((int)_ParameterParam.Row >= 5)
                     {
-                        data.rdatas.rdata5.prm_val = (int)(_Value[4] * Math.Pow(10, _ParameterParam.Decimals));
+                        data.rdatas.rdata5.prm_val = (int)(decimal)(_Value[4] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata5.dec_val = _ParameterParam.Decimals;
                     }
 
                     if ((int)_ParameterParam.Row >= 6)
                     {
-                        data.rdatas.rdata6.prm_val = (int)(_Value[5] * Math.Pow(10, _ParameterParam.Decimals));
+                        data.rdatas.rdata6.prm_val = (int)(decimal)(_Value[5] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata6.dec_val = _ParameterParam.Decimals;
                     }
 
                     if ((int)_ParameterParam.Row >= 7)
                     {
-                        data.rdatas.rdata7.prm_val = (int)(_Value[6] * Math.Pow(10, _ParameterParam.Decimals));
+                        data.rdatas.rdata7.prm_val = (int)(decimal)(_Value[6] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata7.dec_val = _ParameterParam.Decimals;
                     }
 
                     if ((int)_ParameterParam.Row >= 8)
                     {
-                        data.rdatas.rdata8.prm_val = (int)(_Value[7] * Math.Pow(10, _ParameterParam.Decimals));
+                        data.rdatas.rdata8.prm_val = (int)(decimal)(_Value[7] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata8.dec_val = _ParameterParam.Decimals;
                     }
 

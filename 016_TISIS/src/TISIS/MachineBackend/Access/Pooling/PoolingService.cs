@@ -112,6 +112,7 @@ namespace TISIS.MachineBackend.Access.Pooling
                             {
                                 if (lAutoRefreshValue.IsEnabled)
                                 {
+                                    lAutoRefreshValue.Refresh();
                                     lPollingSleep = (ushort)Holders.EmbeddedDataReader.ReadInt32(3140);
                                     if (!mMachine.IsServiceRunning)
                                     {

@@ -377,37 +377,37 @@ namespace Obnotec.TISIS.Keyboard.Common
                     break;
 
                 case KeyBackSpace:
-                    // The special keys below each send a single key-down event for their virtual
+                    // The special keys below each send a key-down and key-up event for their virtual
                     // key code to the window that has focus.
-                    mInputSimulator.Keyboard.KeyDown(WindowsInput.Native.VirtualKeyCode.BACK);
+                    mInputSimulator.Keyboard.KeyPress(WindowsInput.Native.VirtualKeyCode.BACK);
                     break;
 
                 case KeyCapsLock:
-                    mInputSimulator.Keyboard.KeyDown(WindowsInput.Native.VirtualKeyCode.CAPITAL);
+                    mInputSimulator.Keyboard.KeyPress(WindowsInput.Native.VirtualKeyCode.CAPITAL);
                     break;
 
                 case KeyNumbersLock:
-                    mInputSimulator.Keyboard.KeyDown(WindowsInput.Native.VirtualKeyCode.NUMLOCK);
+                    mInputSimulator.Keyboard.KeyPress(WindowsInput.Native.VirtualKeyCode.NUMLOCK);
                     break;
 
                 case KeyEnter:
-                    mInputSimulator.Keyboard.KeyDown(WindowsInput.Native.VirtualKeyCode.RETURN);
+                    mInputSimulator.Keyboard.KeyPress(WindowsInput.Native.VirtualKeyCode.RETURN);
                     break;
 
                 case KeyShift:
-                    mInputSimulator.Keyboard.KeyDown(WindowsInput.Native.VirtualKeyCode.SHIFT);
+                    mInputSimulator.Keyboard.KeyPress(WindowsInput.Native.VirtualKeyCode.SHIFT);
                     break;
 
                 case KeyTab:
-                    mInputSimulator.Keyboard.KeyDown(WindowsInput.Native.VirtualKeyCode.TAB);
+                    mInputSimulator.Keyboard.KeyPress(WindowsInput.Native.VirtualKeyCode.TAB);
                     break;
 
                 case KeyDelete:
-                    mInputSimulator.Keyboard.KeyDown(WindowsInput.Native.VirtualKeyCode.DELETE);
+                    mInputSimulator.Keyboard.KeyPress(WindowsInput.Native.VirtualKeyCode.DELETE);
                     break;
 
                 case KeySpace:
-                    mInputSimulator.Keyboard.KeyDown(WindowsInput.Native.VirtualKeyCode.SPACE);
+                    mInputSimulator.Keyboard.KeyPress(WindowsInput.Native.VirtualKeyCode.SPACE);
                     break;
             }
         }

@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.Keyboard.Common.Converters
             if (t == EnumKeyboardMode.LowercaseWithoutNumBlock) return "Lowercase - No numeric keypad";
             // The label is the text shown for this enum member. Changing either one shifts what
             // users read for this mode.
-            if (t == EnumKeyboardMode.LowercaseWithNumBlock) return "Uppercase - Numeric keypad";
+            if (t == EnumKeyboardMode.LowercaseWithNumBlock) return "Lowercase - Numeric keypad";
             if (t == EnumKeyboardMode.UppercaseWithoutNumBlock) return "Uppercase - No numeric keypad";
             // Modes not listed above get an empty label rather than an exception.
             return "";

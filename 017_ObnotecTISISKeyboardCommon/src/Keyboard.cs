@@ -82,6 +82,8 @@ namespace Obnotec.TISIS.Keyboard.Common
             // Going through the property raises LayoutChanged as well as PropertyChanged.
             SelectedCulture = m_LastSelectedCulture;
 
+            m_InputSimulator = new InputSimulator();
+
             KeyboardMode = EnumKeyboardMode.Alphanumeric;
             
             // This is assigned to the field without raising a notification. The ItemsControl still
@@ -100,8 +102,6 @@ namespace Obnotec.TISIS.Keyboard.Common
             virtualKeyboard.PreviewTouchDown += VirtualKeyboardOnPreviewTouchDown;
             virtualKeyboard.TouchDown += VirtualKeyboardOnPreviewTouchDown;
             virtualKeyboard.TouchUp += VirtualKeyboardOnPreviewTouchDown;
-
-            m_InputSimulator = new InputSimulator();
 
             // Not focusable, so touching the keyboard leaves focus on the target field that
             // receives the simulated keystrokes.
@@ -146,9 +146,8 @@ namespace Obnotec.TISIS.Keyboard.Common
             {
                 char _Char = _Result[i];
                 MindFusion.UI.Wpf.Key _Key = null;
-                // Characters without a case, such as a comma decimal separator, a culture's minus
-                // sign other than '-', or the letters of "Infinity", are skipped, so they never
-                // reach the field.
+                // Characters without a case, such as a culture's minus sign other than '-', or
+                // the letters of "Infinity", are skipped, so they never reach the field.
                 switch (_Char)
                 {
                     case '0':
@@ -189,6 +188,9 @@ namespace Obnotec.TISIS.Keyboard.Common
                         break;
                     case '.':
                         _Key = virtualKeyboard.GetKey(Key.OemPeriod);
+                        break;
+                    case ',':
+                        _Key = virtualKeyboard.GetKey(Key.OemComma);
                         break;
                     case 'E':
                         _Key = virtualKeyboard.GetKey(Key.E);

@@ -393,12 +393,13 @@ namespace Obnotec.TISIS.Keyboard.Common
         }
 
         /// <summary>
-        /// A helper event from the keyboard process is recorded as TOGGLE. It goes through State,
-        /// so bound views are notified.
+        /// A helper event from the keyboard process is recorded as TOGGLE. A State notification is
+        /// raised for every event, so bound views are notified.
         /// </summary>
         private void OnKeyboardHandlerEvent(object sender, EventArgs e)
         {
-            State = EnumKeyboardState.TOGGLE;
+            keyboardState = EnumKeyboardState.TOGGLE;
+            OnPropertyChanged(nameof(State));
         }
 
         /// <summary>

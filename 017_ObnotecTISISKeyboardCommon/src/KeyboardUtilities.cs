@@ -32,7 +32,7 @@ namespace Obnotec.TISIS.Keyboard.Common
                         rspace.Open();
                         // The user's language list is replaced by this single language, and its
                         // input methods become the default input method.
-                        String addLayoutScript = $@"Set-ExecutionPolicy -Scope CurrentUser -ExecutionPolicy Unrestricted
+                        String addLayoutScript = $@"Set-ExecutionPolicy -Scope Process -ExecutionPolicy Unrestricted
                                         $language = New-WinUserLanguageList -Language ""{culture.TextInfo.CultureName}""
                                         Set-WinUserLanguageList -LanguageList ($language) -Force -ErrorAction SilentlyContinue
                                         Set-WinDefaultInputMethodOverride $language.InputMethodTips";

@@ -89,8 +89,8 @@ namespace ArticleEditor.Services
 			{
 				ICell cell = firstRow.CreateCell(currentColumn);
 				cell.SetCellValue(LocalizationManager.GetLocalizedString(system.Description, false));
-				int systemCellCount = sheet.AddMergedRegion(new CellRangeAddress(
-					firstRow.RowNum, firstRow.RowNum, currentColumn, currentColumn + system.Positions.Count - 1));
+				int systemCellCount = system.Positions.Count > 1 ? sheet.AddMergedRegion(new CellRangeAddress(
+					firstRow.RowNum, firstRow.RowNum, currentColumn, currentColumn + system.Positions.Count - 1)) : -1;
 				CellUtil.SetAlignment(cell, workbook, (short)HorizontalAlignment.Center);
 				CellUtil.SetFont(cell, workbook, cellFont);
 				sheet.SetBorderOnCellRange(new CellRangeAddress(

@@ -89,9 +89,9 @@ namespace ArticleEditor.Validation
         {
             IList<string> memberNames = new List<string>();
             memberNames.Add("(Member name for error message)");
-            // Finds the first holder in the shared list with this support number. Matching itself
+            // Finds the first other holder in the shared list with this support number. Matching itself
             // is not a conflict, so a holder keeps its own number.
-            ToolHolderViewModel otherViewModel = _ThisToolHolder.ToolHoldersViewModel.ToolHolderViewModels.FirstOrDefault(x => x.ToolSupport.SupportNumber == _ToolSupportNo);
+            ToolHolderViewModel otherViewModel = _ThisToolHolder.ToolHoldersViewModel.ToolHolderViewModels.FirstOrDefault(x => x != _ThisToolHolder && x.ToolSupport.SupportNumber == _ToolSupportNo);
             if (otherViewModel != null)
             {
                 if (otherViewModel != _ThisToolHolder)

@@ -148,11 +148,10 @@ namespace ArticleEditor.ViewModels
                         // The file name must match the one built for deletion further down, which
                         // uses InfoPackage.SupportNumber rather than
                         // ToolSupports[0].SupportNumber. Support number 1234 gives "<user
-                        // dir>\<subtype>\Support_1234.tspk". The package needs at least one tool
-                        // support.
+                        // dir>\<subtype>\Support_1234.tspk".
                         var _Filename = string.Format(@"{0}\Support_{1}.tspk",
                            _MachineSubtypeUserTspkPath,
-                           tsp.ToolSupports[0].SupportNumber);
+                           tsp.InfoPackage.SupportNumber);
 
                         // The version is raised only for packages that are actually written, once
                         // per save.
@@ -484,7 +483,7 @@ namespace ArticleEditor.ViewModels
                                 String _ReferenceList = "";
                                 foreach (ToolSupportLocation _ToolSupportLocation in _ToolSupportPosition.ToolSupportLocations.OrderBy(o => o.LocationReference))
                                 {
-                                    if (!_ToolSupportLocation.LocationReference.Contains(MachineHelper.GetReferenceNamePrefix()))
+                                    if (_ToolSupportLocation.LocationReference.Contains(MachineHelper.GetReferenceNamePrefix()))
                                     {
                                         // The prefix length is cut off and the rest parsed as an
                                         // integer, which drops leading zeros ("007" gives "7"). A

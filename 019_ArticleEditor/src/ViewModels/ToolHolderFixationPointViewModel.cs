@@ -95,6 +95,7 @@ namespace ArticleEditor.ViewModels
             foreach (Tool _Tool in ToolSupportPosition.Tools)
             {
                 ToolViewModel _ToolViewModel = new ToolViewModel(_Tool, this);
+                _ToolViewModel.PropertyChanged += ToolViewModel_PropertyChanged;
 
                 ToolViewModels.Add(_ToolViewModel);
             }
@@ -242,26 +243,13 @@ namespace ArticleEditor.ViewModels
         public override object Clone()
         {
             // The copy shares this instance's CommandManager, so its edits land in the same undo
-            // history.
-            ToolHolderFixationPointViewModel _ToolHolderFixationPointViewModel = new ToolHolderFixationPointViewModel()
+            // history. Its constructor builds the tool and location view models from the cloned
+            // position, whose tools and locations are copies; cloning the tool view models here
+            // would clone this fixation point again through ToolViewModel.Clone.
+            ToolHolderFixationPointViewModel _ToolHolderFixationPointViewModel = new ToolHolderFixationPointViewModel((ToolSupportPosition)ToolSupportPosition.Clone(), 0, ToolHolderViewModel, Selected, IsMountableBAxis)
             {
-                ToolSupportPosition = (ToolSupportPosition)ToolSupportPosition.Clone(),
-                Selected = Selected,
                 Channel=Channel
             };
-
-            // Cleared first because the copy's constructor may already have created tool view
-            // models for the cloned position.
-            _ToolHolderFixationPointViewModel.ToolViewModels.Clear();
-            foreach (ToolViewModel _ToolViewModel in ToolViewModels)
-            {
-                _ToolHolderFixationPointViewModel.ToolViewModels.Add((ToolViewModel)_ToolViewModel.Clone());
-            }
-
-            foreach (ToolHolderLocationViewModel _ToolHolderLocationViewModel in ToolHolderLocationViewModels)
-            {
-                _ToolHolderFixationPointViewModel.ToolHolderLocationViewModels.Add((ToolHolderLocationViewModel)_ToolHolderLocationViewModel.Clone());
-            }
 
             _ToolHolderFixationPointViewModel.CommandManager = CommandManager;
 

@@ -22,6 +22,8 @@ namespace ArticleEditor.ViewModels
 
         private int _number;
 
+        private int _numberOld;
+
         private SupportPackage _SupportPackage;
 
         private int _toolsCount;
@@ -462,6 +464,7 @@ namespace ArticleEditor.ViewModels
                 int valueOld = _number;
 
                 _number = value;
+                _numberOld = valueOld;
 
                 // Dependent names and numbers are updated only when the new number passes
                 // validation. The field and the change notice are updated either way.
@@ -747,6 +750,8 @@ namespace ArticleEditor.ViewModels
         {
             // All renames below are grouped so that one undo restores the whole number change.
             CommandManager?.BeginGroup();
+
+            int Number = _numberOld;
 
             SupportPackage.InfoPackage.SupportNumber = number;
             ToolSupport.SupportNumber = number;

@@ -106,6 +106,8 @@ namespace ArticleEditor.ViewModels
                 {
                     // Matches by reference to the removed package.
                     ToolHolderViewModel ThVM = toolHolderViewModels.FirstOrDefault(tHVM => tHVM.SupportPackage == SupportPackage);
+                    if (ThVM == null)
+                        continue;
                     ThVM.Dispose();
                     toolHolderViewModels.Remove(ThVM);
                 }

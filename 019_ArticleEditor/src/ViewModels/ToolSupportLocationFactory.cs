@@ -47,13 +47,14 @@ namespace ArticleEditor.ViewModels
         #endregion
 
         /// <summary>
-        /// Throws KeyNotFoundException when no MachineBase of this subtype exists, because nothing
+        /// Returns an empty list when no MachineBase of this subtype exists, because nothing
         /// gets cached.
         /// </summary>
         public IList<ToolSupportLocation> GeToolSupportLocationsForMachine(EnumMachineSubtype _MachineSubType)
         {
             FetchElementsForMachine(_MachineSubType);
-            return dictToolSystemsForMachineSubtype[_MachineSubType];
+            IList<ToolSupportLocation> result;
+            return dictToolSystemsForMachineSubtype.TryGetValue(_MachineSubType, out result) ? result : new List<ToolSupportLocation>();
         }
 
 

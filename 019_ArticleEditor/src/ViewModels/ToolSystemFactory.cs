@@ -51,13 +51,14 @@ namespace ArticleEditor.ViewModels
         #endregion
 
         /// <summary>
-        /// Throws KeyNotFoundException when the database holds no machine of this subtype, since
+        /// Returns an empty list when the database holds no machine of this subtype, since
         /// nothing is cached for it.
         /// </summary>
         public IList<ToolSystemDisplay> GeToolSystemsForMachine(EnumMachineSubtype _MachineSubType)
         {
             FetchElementsForMachine(_MachineSubType);
-            return dictToolSystemsForMachineSubtype[_MachineSubType];
+            IList<ToolSystemDisplay> result;
+            return dictToolSystemsForMachineSubtype.TryGetValue(_MachineSubType, out result) ? result : new List<ToolSystemDisplay>();
         }
 
         /// <summary>
@@ -66,7 +67,13 @@ namespace ArticleEditor.ViewModels
         /// </summary>
         public ToolSystemDisplay GeToolSystemForToolSupportPosition(EnumMachineSubtype _MachineSubType, int _PositionNumber)
         {
-            foreach (var toolSystem in GeToolSystemsForMachine(_MachineSubType))
+            FetchElementsForMachine(_MachineSubType);
+            IList<ToolSystemDisplay> toolSystems;
+            if (!dictToolSystemsForMachineSubtype.TryGetValue(_MachineSubType, out toolSystems))
+            {
+                return null;
+            }
+            foreach (var toolSystem in toolSystems)
             {
                 if (toolSystem.PositionDisplays.FirstOrDefault(e => e.Position == _PositionNumber) != null)
                 {

@@ -76,7 +76,11 @@ namespace ArticleEditor.ViewModels
 
 			Properties.Settings.Default.PropertyChanged += Singleton_PropertyChanged;
 			LocalizationManager.LanguageChanged += LocalizationManager_LanguageChanged;
-			Tool.GhostChannels.CollectionChanged += GhostChannels_CollectionChanged;
+			if (Tool != null)
+			{
+				Tool.GhostChannels.CollectionChanged -= GhostChannels_CollectionChanged;
+				Tool.GhostChannels.CollectionChanged += GhostChannels_CollectionChanged;
+			}
 
 			UpdateTitle();
 		}
@@ -88,11 +92,11 @@ namespace ArticleEditor.ViewModels
 			// this view model.
 			Properties.Settings.Default.PropertyChanged -= Singleton_PropertyChanged;
 			LocalizationManager.LanguageChanged -= LocalizationManager_LanguageChanged;
-			Tool.GhostChannels.CollectionChanged -= GhostChannels_CollectionChanged;
 
 
 			if (Tool != null)
 			{
+				Tool.GhostChannels.CollectionChanged -= GhostChannels_CollectionChanged;
 				Tool.PropertyChanged -= Tool_AttachmentPointNumber_PropertyChanged;
 				Tool.Geometries[0].PropertyChanged -= Tool_PropertyChanged;
 				Tool.MachineGeometry.PropertyChanged -= ToolMachineGeometry_PropertyChanged;
@@ -110,8 +114,9 @@ namespace ArticleEditor.ViewModels
 
 		public override object Clone()
 		{
-			var NewToolViewModel = new ToolViewModel((Tool)Tool.Clone(), (ToolHolderFixationPointViewModel)ToolHolderFixationPointViewModel.Clone());
-			NewToolViewModel.Tool = (Tool)Tool.Clone();
+			var NewTool = (Tool)Tool.Clone();
+			var NewToolViewModel = new ToolViewModel(NewTool, (ToolHolderFixationPointViewModel)ToolHolderFixationPointViewModel.Clone());
+			NewToolViewModel.Tool = NewTool;
 
 			return NewToolViewModel;
 		}
@@ -228,6 +233,10 @@ namespace ArticleEditor.ViewModels
 				this.PerformPropertyChangeWithoutCommand(nameof(ToolXGeometry));
 				this.PerformPropertyChangeWithoutCommand(nameof(ToolYGeometry));
 				this.PerformPropertyChangeWithoutCommand(nameof(ToolZGeometry));
+
+				this.PerformPropertyChangeWithoutCommand(nameof(ArticleBAxisXGeometry));
+				this.PerformPropertyChangeWithoutCommand(nameof(ArticleBAxisYGeometry));
+				this.PerformPropertyChangeWithoutCommand(nameof(ArticleBAxisZGeometry));
 			}
 		}
 

@@ -458,7 +458,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // and the targets depend on A and Z alone.
             if (this._ToolType == 0)
             {
-                num1 = (this._ToolRadius - CodeFunctions.SIN(this.GetRadians(this.ArgA)) * this._ToolRadius) * 360.0;
+                num1 = this._ToolRadius - CodeFunctions.SIN(this.GetRadians(this.ArgA)) * this._ToolRadius;
                 num2 = CodeFunctions.COS(this.GetRadians(this.ArgA)) * this._ToolRadius;
             }
 

@@ -44,10 +44,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     ServiceLocator.Holder53.Report(this, ServiceLocator.StringResources.ReadString(38807), null);
             }
 
-            // This magnitude check runs after the if/else, whether or not the first parameter was
+            // This magnitude check runs after the if/else, but only when the first parameter was
             // found. Its limit comes from Evaluate on the current context rather than from a fixed
             // stored number. For example, a value of -12 is compared as 12.
-            if (ServiceLocator.PenRack.Abs((double)ServiceLocator.Session.GetValue(ref value1)) > ServiceLocator.QueueHolder.Evaluate(ServiceLocator.InstanceHolder0392.GetContext(this), ServiceLocator.EmbeddedDataReader.ReadInt32(189592), ServiceLocator.EmbeddedDataReader.ReadDouble(189596), ServiceLocator.EmbeddedDataReader.ReadInt32(189604) != 0, ServiceLocator.EmbeddedDataReader.ReadInt32(189608) != 0))
+            if (ServiceLocator.StaticHolder004.HasValue(ref value1) && ServiceLocator.PenRack.Abs((double)ServiceLocator.Session.GetValue(ref value1)) > ServiceLocator.QueueHolder.Evaluate(ServiceLocator.InstanceHolder0392.GetContext(this), ServiceLocator.EmbeddedDataReader.ReadInt32(189592), ServiceLocator.EmbeddedDataReader.ReadDouble(189596), ServiceLocator.EmbeddedDataReader.ReadInt32(189604) != 0, ServiceLocator.EmbeddedDataReader.ReadInt32(189608) != 0))
             {
                 List<object> arguments = ServiceLocator.InstanceHolder1006.CreateList();
                 string message = ServiceLocator.StringResources.ReadString(38945);
@@ -116,9 +116,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             // Warns when the third parameter's magnitude is larger than the second's. Only
             // absolute values are compared, so 5 against -8 compares 5 with 8 and does not warn.
-            // Like the check on parameter one, this runs after the if/else, whether or not
-            // parameters two and three were found.
-            if (ServiceLocator.PenRack.Abs((double)ServiceLocator.Session.GetValue(ref value3)) > ServiceLocator.PenRack.Abs((double)ServiceLocator.Session.GetValue(ref value2)))
+            // Like the check on parameter one, this runs after the if/else, but only when
+            // parameters two and three were both found.
+            if (ServiceLocator.StaticHolder004.HasValue(ref value3) && ServiceLocator.StaticHolder004.HasValue(ref value2) && ServiceLocator.PenRack.Abs((double)ServiceLocator.Session.GetValue(ref value3)) > ServiceLocator.PenRack.Abs((double)ServiceLocator.Session.GetValue(ref value2)))
             {
                 List<object> arguments = ServiceLocator.InstanceHolder1006.CreateList();
                 // Reuses the third parameter's message text (39116) and builds a two-value

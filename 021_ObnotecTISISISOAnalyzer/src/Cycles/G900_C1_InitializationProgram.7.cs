@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 									EmbeddedDataReader.ReadInt32(190736) != 0))
 			{
 				// The interpreter variable is read before either branch, so the calculation below
-				// sees the value as it was on entry, not the value either branch stores.
+				// sees the value as it was on entry, or the default when it had none.
 				double? dEndWhile = SelfInstanceHolder034.GetValue(InstanceHolder0392.GetContext(this),
 										EmbeddedDataReader.ReadInt32(190740),
 										EmbeddedDataReader.ReadInt32(190744) != 0);
@@ -37,6 +37,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 				{
 					InstanceHolder843.StoreValue(InstanceHolder0392.GetContext(this), EmbeddedDataReader.ReadInt32(190748),
 						EmbeddedDataReader.ReadDouble(190752));
+					dEndWhile = EmbeddedDataReader.ReadDouble(190752);
 				}
 				else
 				{
@@ -49,8 +50,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 				}
 
 				// This cast on the nullable read has no guard. When the earlier check found no
-				// value, the default stored above does not refill dEndWhile, so the conversion is
-				// reached with an empty value.
+				// value, dEndWhile holds the default stored above, so the conversion always has
+				// a value.
 				iEndWhile = ResultCalculator.Calculate(this, (double)Session.GetValue(ref dEndWhile), EmbeddedDataReader.ReadInt32(190772));
 
 				// The integer result is stored only after the branch above has run, so the axis

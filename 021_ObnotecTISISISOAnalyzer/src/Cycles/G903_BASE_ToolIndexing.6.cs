@@ -58,15 +58,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 if (blIndexingAxisAux33 && (remainingDistance < (bestCorrection)))
                 {
                     // Worked example: remainingDistance 6 and difference 3 give 6/3 + 9/3/6 = 2.5.
-                    // When remainingDistance is 0 and the difference is nonzero this is positive
-                    // infinity; when both are 0 it is NaN, and NaN then fails every later
-                    // comparison, so no other branch can replace it.
-                    bestCorrection = ((remainingDistance) / 3) + (m_YDiferanceBetweenCurrentAndNewTool * m_YDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance);
+                    // When remainingDistance is 0 the correction is 0.
+                    bestCorrection = (remainingDistance > 0) ? ((remainingDistance) / 3) + (m_YDiferanceBetweenCurrentAndNewTool * m_YDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance) : 0;
                 }
 
                 if (blIndexingAxisAux34 && remainingDistance < (bestCorrection))
                 {
-                    bestCorrection = ((remainingDistance) / 3) + (m_ZDiferanceBetweenCurrentAndNewTool * m_ZDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance);
+                    bestCorrection = (remainingDistance > 0) ? ((remainingDistance) / 3) + (m_ZDiferanceBetweenCurrentAndNewTool * m_ZDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance) : 0;
                 }
 
 
@@ -88,14 +86,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
                 if (blIndexingAxisAux32 && (remainingDistance < (bestCorrection)))
                 {
-                    bestCorrection = ((remainingDistance) / 3) + (m_XDiferanceBetweenCurrentAndNewTool * m_XDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance);
+                    bestCorrection = (remainingDistance > 0) ? ((remainingDistance) / 3) + (m_XDiferanceBetweenCurrentAndNewTool * m_XDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance) : 0;
                 }
 
 
 
                 if (blIndexingAxisAux34 && (remainingDistance < (bestCorrection)))
                 {
-                    bestCorrection = ((remainingDistance) / 3) + (m_ZDiferanceBetweenCurrentAndNewTool * m_ZDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance);
+                    bestCorrection = (remainingDistance > 0) ? ((remainingDistance) / 3) + (m_ZDiferanceBetweenCurrentAndNewTool * m_ZDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance) : 0;
                 }
 
             }
@@ -120,12 +118,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
                 if (blIndexingAxisAux32 && remainingDistance < (bestCorrection))
                 {
-                    bestCorrection = ((remainingDistance) / 3) + (m_XDiferanceBetweenCurrentAndNewTool * m_XDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance);
+                    bestCorrection = (remainingDistance > 0) ? ((remainingDistance) / 3) + (m_XDiferanceBetweenCurrentAndNewTool * m_XDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance) : 0;
                 }
 
                 if (blIndexingAxisAux33 && remainingDistance < (bestCorrection))
                 {
-                    bestCorrection = ((remainingDistance) / 3) + (m_YDiferanceBetweenCurrentAndNewTool * m_YDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance);
+                    bestCorrection = (remainingDistance > 0) ? ((remainingDistance) / 3) + (m_YDiferanceBetweenCurrentAndNewTool * m_YDiferanceBetweenCurrentAndNewTool) / 3 / (remainingDistance) : 0;
                 }
             }
 

@@ -47,7 +47,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             {
                 // Same step 4 choice as EvoDECO 20/32, but the arrow axis flag is left untouched
                 // here.
-                if (m_FixationPointNewTool > 1)
+                if (Math.Floor(m_FixationPointNewTool / 1000.0) > 1)
                 {
                     nTypeOfIndexing = IndexingPickupToTurret2130;
                 }

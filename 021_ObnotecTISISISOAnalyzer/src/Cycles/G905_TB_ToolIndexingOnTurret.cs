@@ -83,10 +83,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 numErrors = numErrors + ISOErrors.ISOErrorsMovTPositionDNotFound;
             }
 
-            // Because the sum exceeds the start as soon as one key is found, this raises
-            // ISOErrorsMovTYOperationX whenever any of B, A, A+Y or A+Z is present, not only when
-            // all four are.
-            if (numErrors > ISOErrors.ISOErrorsiToolNotFound)
+            // The sum reaches the full total only when every key is found, so this raises
+            // ISOErrorsMovTYOperationX only when all four of B, A, A+Y and A+Z are present.
+            if (numErrors == ISOErrors.ISOErrorsiToolNotFound + ISOErrors.ISOErrorsMovTPositionANotFound + ISOErrors.ISOErrorsMovTPositionBNotFound
+                             + ISOErrors.ISOErrorsMovTPositionCNotFound + ISOErrors.ISOErrorsMovTPositionDNotFound)
             {
                 this.RaiseError(ISOErrors.ISOErrorsMovTYOperationX, null);
             }

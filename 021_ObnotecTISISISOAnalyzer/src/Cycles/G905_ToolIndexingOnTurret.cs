@@ -278,10 +278,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             int UserSystemFixationPoint = m_ToolSystemInformation.UserSystemFixationPoint;
             // Indexing angle is the new station's offset from the user fixation point times the
             // degrees per station, minus the rotary axis's current angle reduced modulo 360. The
-            // division 360 / NumberPositionsOnTheTurret() is integer division, so a station count
-            // that does not divide 360 drops the fraction: 7 stations gives 51 degrees per step,
-            // not 51.43. A station count of zero throws DivideByZeroException here.
-            DegresIndexing = (m_FixationPointNewTool - UserSystemFixationPoint) * (360 / NumberPositionsOnTheTurret()) - GetModuloTourAsDegree(AxisRegister) % 360;
+            // division 360.0 / NumberPositionsOnTheTurret() is floating-point division, so a station
+            // count that does not divide 360 keeps the fraction: 7 stations gives 51.43 degrees per
+            // step. A station count of zero gives an infinite step here.
+            DegresIndexing = (m_FixationPointNewTool - UserSystemFixationPoint) * (360.0 / NumberPositionsOnTheTurret()) - GetModuloTourAsDegree(AxisRegister) % 360;
 
             // Normalise the raw angle into (-180, 180] so the turret takes the shorter way round.
             // Example: 12 stations, new station 9 positions past the fixation point, axis at 0: 9
@@ -499,9 +499,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         private bool IsRotationAxisRegister(KeyValuePair<Axis, AxisRegister> axisRegister)
         {
             // The rotary axis is recognised by its address matching the tool system's rotation
-            // axis address, not by its name. m_ToolSystemInformation must be non-null before this
-            // runs.
-            return axisRegister.Key.Address == m_ToolSystemInformation.AddressRotationAxis;
+            // axis address, not by its name. When no tool system was resolved, no register
+            // matches.
+            return m_ToolSystemInformation != null && axisRegister.Key.Address == m_ToolSystemInformation.AddressRotationAxis;
         }
     }
 }

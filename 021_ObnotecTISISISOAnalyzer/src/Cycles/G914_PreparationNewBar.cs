@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 			// The corrected tool is written back under operation 0, order 0 rather than the
 			// current operation, so readers of PRM_PC1Tool there see the overridden value.
 			P_IAComponents_Interface.SetNumericDataValue(0, 0, "PRM_PC1Tool", (double)StationaryToolOrCValue);
-			Auxiliary.SetVariableState0No(250, PreparationNewBarInstance.StationaryToolOrC);
+			Auxiliary.SetVariableState0No(250, StationaryToolOrCValue);
 			ISOAnalyzerLib.AssertTerminal(PreparationNewBarInstance.SupportToolOrC + "\n" + SupportToolOrCValue);
 			P_IAComponents_Interface.SetNumericDataValue(0, 0, "PRM_PC2Tool", (double)SupportToolOrCValue);
 			ExpressionControl.SetNewValueToVar0Tool(SupportToolOrCValue);

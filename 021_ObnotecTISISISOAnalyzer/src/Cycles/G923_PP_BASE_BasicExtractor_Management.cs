@@ -69,12 +69,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             InitInterpretation();
 
-            // U is optional with a default text of "0", so the dwell is generated only when U is
-            // actually written in the block.
-            GetMandatoryParameter(out m_Dwell, "U", Pneumatic: false, ClampB: false, Pusher: false, BrakeB: false);
+            // L positions the ejector; EjectorManagement produces nothing when L is absent.
+            EjectorManagement();
 
+            // U is optional with a default text of "0", so U is read and the dwell is generated
+            // only when U is actually written in the block.
             if (ParameterIsPresent("U"))
             {
+                GetMandatoryParameter(out m_Dwell, "U", Pneumatic: false, ClampB: false, Pusher: false, BrakeB: false);
                 GenerateDwell(m_Dwell);
             }
         }

@@ -324,10 +324,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
             }
 
-            // The chip-break height must not exceed the amplitude. Otherwise Amplitude - K is zero
+            // The chip-break height must be less than the amplitude. Otherwise Amplitude - K is zero
             // or negative, and the depth divisions above produce a zero, negative or infinite
             // step.
-            if (MinimalHighForChipBreak > Amplitude)
+            if (MinimalHighForChipBreak >= Amplitude)
             {
                 if (ServiceLocator.SelfInstanceHolder093.IsParameterPresent(this, "H"))
                 {

@@ -442,7 +442,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     // The accepted pair is floored because the synchronisation call takes
                     // integers. The comparison uses f_AngleHeliceReference, the positive angle
                     // saved before any change.
-                    if (f_AngleErreur >= InterpreterRuntime.MathOps.Abs(v_PasRotationsMatiere / ((double)f_NombreDentsPiece / (double)f_NombreFiletsOutil) - f_AngleHeliceReference))
+                    if (f_AngleErreur >= InterpreterRuntime.MathOps.Abs(v_PasRotationsMatiere - f_AngleHeliceReference))
                     {
                         f_RatioNumerateur = ServiceLocator.FloorCalculator.Floor(v_Numerateur);
                         f_RatioDenominateur = ServiceLocator.FloorCalculator.Floor(v_Denominateur);
@@ -474,10 +474,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // When the search did not run, v_Verifier and v_PasRotationsMatiere still hold their
             // initial values from the top of this method. The notification gives the achieved
             // angle rounded, and machining continues.
-            if (v_Verifier && InterpreterRuntime.MathOps.Abs(f_AngleHeliceReference - v_PasRotationsMatiere / ((double)f_NombreDentsPiece / (double)f_NombreFiletsOutil)) > f_AngleErreur)
+            if (v_Verifier && InterpreterRuntime.MathOps.Abs(f_AngleHeliceReference - v_PasRotationsMatiere) > f_AngleErreur)
             {
                 List<object> v_Message = InterpreterRuntime.ObjectListFactory.CreateList();
-                InterpreterRuntime.ListAdder.Add(v_Message, ServiceLocator.InstanceHolder82.Round(v_PasRotationsMatiere / ((double)f_NombreDentsPiece / (double)f_NombreFiletsOutil), InterpreterRuntime.NumericConstants.ReadInt32(201956)));
+                InterpreterRuntime.ListAdder.Add(v_Message, ServiceLocator.InstanceHolder82.Round(v_PasRotationsMatiere, InterpreterRuntime.NumericConstants.ReadInt32(201956)));
                 InterpreterRuntime.NotificationReporter.Report(this, InterpreterRuntime.StringTable.ReadString(41874), v_Message);
             }
 

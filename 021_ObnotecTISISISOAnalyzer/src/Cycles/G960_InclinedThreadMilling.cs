@@ -487,7 +487,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                         null, null, null, null, null, null, null, null,
                         feedRate, null, null, null);
                 }
-            } while (circleCounter < NCirclesRadius);
+            } while (circleCounter < NCirclesRadius || pointIndex >= NPointsDescribedCircle);
         }
 
         // Movimientos de retorno al final del ciclo

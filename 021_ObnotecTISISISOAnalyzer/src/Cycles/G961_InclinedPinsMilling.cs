@@ -69,6 +69,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
       // Direction is limited to -1..1 and defaults to -1; its sign becomes the sign of the angular
       // step.
       this.nMachiningDirection = (int)this.GetNumericValue(AnalyzerResourcesTranslator.Message(9000), false, Machine.HasRotYAxis, Machine.HasRotYAxis, -1, 1, -1);
+      if (this.nMachiningDirection == 0)
+      {
+        this.nMachiningDirection = -1;
+      }
       // Points per full turn are limited to 5..720, default 120, matching the DefaultText of
       // parameter E.
       this.nPointsFullCircle = (int)this.GetNumericValue(AnalyzerResourcesTranslator.Message(9089), false, true, true, 5, 720, 120);

@@ -219,12 +219,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 // trigonometric factor of an angle derived from the side count. The result is
                 // scaled back to a diameter. The branch at 210 divides by the same factor, so the
                 // two conversions stay inverse of each other; change both together.
-                double t_InscribedRadius = Singletons.SingletonHolder23.Calculate(Singletons.InstanceHolder1213.ConvertToUnit(this, InterpreterRuntime.NumericConstants.GetInt(261132) / m_SidesNumber / InterpreterRuntime.NumericConstants.GetInt(261136))) * (m_CircumscribedDiameter / InterpreterRuntime.NumericConstants.GetDouble(261140));
+                double t_InscribedRadius = Singletons.SingletonHolder23.Calculate(Singletons.InstanceHolder1213.ConvertToUnit(this, (double)InterpreterRuntime.NumericConstants.GetInt(261132) / m_SidesNumber / InterpreterRuntime.NumericConstants.GetInt(261136))) * (m_CircumscribedDiameter / InterpreterRuntime.NumericConstants.GetDouble(261140));
                 m_InscribedDiameter = t_InscribedRadius * InterpreterRuntime.NumericConstants.GetDouble(261148);
             }
             else if (InterpreterRuntime.ParameterPresence.IsParameterPresent(this, InterpreterRuntime.StringTable.GetMessage(9080)))
             {
-                double t_HalfSideAngle = Singletons.InstanceHolder1213.ConvertToUnit(this, InterpreterRuntime.NumericConstants.GetInt(261156) / m_SidesNumber / InterpreterRuntime.NumericConstants.GetInt(261160));
+                double t_HalfSideAngle = Singletons.InstanceHolder1213.ConvertToUnit(this, (double)InterpreterRuntime.NumericConstants.GetInt(261156) / m_SidesNumber / InterpreterRuntime.NumericConstants.GetInt(261160));
                 // This is the inverse of the conversion above. The inscribed radius is divided by
                 // the same factor of the half-side angle to give the circumscribed radius.
                 double t_CircumscribedRadius = m_InscribedDiameter / InterpreterRuntime.NumericConstants.GetDouble(261164) / Singletons.SingletonHolder23.Calculate(t_HalfSideAngle);
@@ -234,7 +234,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // This upper bound for ExternalRadius is derived from the inscribed diameter and the
             // side angle. It has to be computed after the missing diameter has been filled in,
             // because otherwise m_InscribedDiameter may still be unset.
-            double t_RadiusLimit = Singletons.InstanceHolder0603.Invert(Singletons.InstanceHolder1213.ConvertToUnit(this, InterpreterRuntime.NumericConstants.GetInt(261180) / m_SidesNumber / InterpreterRuntime.NumericConstants.GetInt(261184))) * m_InscribedDiameter * InterpreterRuntime.NumericConstants.GetDouble(261188);
+            double t_RadiusLimit = Singletons.InstanceHolder0603.Invert(Singletons.InstanceHolder1213.ConvertToUnit(this, (double)InterpreterRuntime.NumericConstants.GetInt(261180) / m_SidesNumber / InterpreterRuntime.NumericConstants.GetInt(261184))) * m_InscribedDiameter * InterpreterRuntime.NumericConstants.GetDouble(261188);
 
             InterpreterRuntime.MacroBlockWriter.Invoke(this, ref m_ExternalRadius, InterpreterRuntime.StringTable.GetMessage(9101),
                 InterpreterRuntime.NumericConstants.GetInt(261196) != 0,

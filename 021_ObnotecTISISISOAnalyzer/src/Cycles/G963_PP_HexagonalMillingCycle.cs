@@ -339,19 +339,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             {
                 // Both derivations divide by SidesNumber, so a side count of zero cannot be used
                 // here.
-                double halfInscribed = ServiceLocator.SingletonHolder23.Calculate(ServiceLocator.InstanceHolder1213.ConvertToUnit(this, InterpreterRuntime.NumericConstants.GetInt(141320) / this.SidesNumber / InterpreterRuntime.NumericConstants.GetInt(141324))) * (this.CircumscribedDiameter / InterpreterRuntime.NumericConstants.GetDouble(141328));
+                double halfInscribed = ServiceLocator.SingletonHolder23.Calculate(ServiceLocator.InstanceHolder1213.ConvertToUnit(this, (double)InterpreterRuntime.NumericConstants.GetInt(141320) / this.SidesNumber / InterpreterRuntime.NumericConstants.GetInt(141324))) * (this.CircumscribedDiameter / InterpreterRuntime.NumericConstants.GetDouble(141328));
                 this.InscribedDiameter = halfInscribed * InterpreterRuntime.NumericConstants.GetDouble(141336);
             }
             else if (InterpreterRuntime.ParameterPresence.IsParameterPresent(this, InterpreterRuntime.StringTable.GetMessage(9080)))
             {
-                double halfSideAngle = ServiceLocator.InstanceHolder1213.ConvertToUnit(this, InterpreterRuntime.NumericConstants.GetInt(141344) / this.SidesNumber / InterpreterRuntime.NumericConstants.GetInt(141348));
+                double halfSideAngle = ServiceLocator.InstanceHolder1213.ConvertToUnit(this, (double)InterpreterRuntime.NumericConstants.GetInt(141344) / this.SidesNumber / InterpreterRuntime.NumericConstants.GetInt(141348));
                 double halfCircumscribed = this.InscribedDiameter / InterpreterRuntime.NumericConstants.GetDouble(141352) / ServiceLocator.SingletonHolder23.Calculate(halfSideAngle);
                 this.CircumscribedDiameter = halfCircumscribed * InterpreterRuntime.NumericConstants.GetDouble(141360);
             }
 
             // The side length is used only to build the default value offered for the corner
             // radius below.
-            double sideLength = ServiceLocator.InstanceHolder0603.Invert(ServiceLocator.InstanceHolder1213.ConvertToUnit(this, InterpreterRuntime.NumericConstants.GetInt(141368) / this.SidesNumber / InterpreterRuntime.NumericConstants.GetInt(141372))) * this.InscribedDiameter * InterpreterRuntime.NumericConstants.GetDouble(141376);
+            double sideLength = ServiceLocator.InstanceHolder0603.Invert(ServiceLocator.InstanceHolder1213.ConvertToUnit(this, (double)InterpreterRuntime.NumericConstants.GetInt(141368) / this.SidesNumber / InterpreterRuntime.NumericConstants.GetInt(141372))) * this.InscribedDiameter * InterpreterRuntime.NumericConstants.GetDouble(141376);
 
             bool? radiusFlag1 = new bool?(InterpreterRuntime.NumericConstants.GetInt(141384) != 0);
             bool? radiusFlag2 = new bool?(InterpreterRuntime.NumericConstants.GetInt(141388) != 0);

@@ -643,7 +643,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             {
                 SingletonHolder0172.WriteChipBreaking(this, finishPassFeed, chipBreakIncrement, chipBreakDeadTime, chipBreakRetract,
                     ToolHolder.ReadAxisPosition(this, InstanceHolder0574.FindAxisRegister(this, axisNameX)),
-                    ToolHolder.ReadAxisPosition(this, InstanceHolder0574.FindAxisRegister(this, axisNameX)) - conicityOffset * directionX,
+                    ToolHolder.ReadAxisPosition(this, InstanceHolder0574.FindAxisRegister(this, axisNameX)) + conicityOffset * directionX,
                     ToolHolder.ReadAxisPosition(this, InstanceHolder0574.FindAxisRegister(this, axisNameZ)),
                     pointZ, EmbeddedDataReader.GetDouble(143672));
                 InstanceHolder0610.WriteChipBreaking(this, finishPassFeed, chipBreakIncrement, chipBreakDeadTime, chipBreakRetract,

@@ -674,7 +674,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             {
                 SingletonHolder0172.Invoke(this, _finishPassFeed, _chipBreakIncrement, _chipBreakDeadTime, _chipBreakRetract,
                     ToolHolder.ReadAxisPosition(this, InstanceHolder0574.FindAxisRegister(this, _axisXName)),
-                    ToolHolder.ReadAxisPosition(this, InstanceHolder0574.FindAxisRegister(this, _axisXName)) - _conicityOffset * _directionX,
+                    ToolHolder.ReadAxisPosition(this, InstanceHolder0574.FindAxisRegister(this, _axisXName)) + _conicityOffset * _directionX,
                     ToolHolder.ReadAxisPosition(this, InstanceHolder0574.FindAxisRegister(this, _axisZName)),
                     _pointZ,
                     EmbeddedDataReader.ReadDouble(259812));

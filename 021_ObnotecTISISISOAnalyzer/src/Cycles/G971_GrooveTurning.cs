@@ -657,6 +657,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         /// </summary>
         private void MachineDraft()
         {
+            // Without a usable tool width there is no plunge step, so no roughing pass is emitted.
+            if (WidthOfTool <= 0)
+            {
+                return;
+            }
+
             double? coordinate = null;
             int? toolNumber = null;
             int? correctorNumber = null;

@@ -500,6 +500,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         /// </summary>
         private void DrirstPhase()
         {
+            // Without a usable tool width there is no plunge step, so no roughing pass is emitted.
+            if (ToolWidth <= 0)
+            {
+                return;
+            }
+
             double? position = null;
             int? toolNumber = null;
             int? corrector = null;

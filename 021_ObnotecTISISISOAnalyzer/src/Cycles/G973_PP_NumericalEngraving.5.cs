@@ -14,9 +14,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             var x = EmbeddedDataReader.ReadDouble(147444);
             var y = EmbeddedDataReader.ReadDouble(147452);
             var z = EmbeddedDataReader.ReadDouble(147460);
-            // The second and first values are passed in the order y, x, so the argument order here
-            // differs from the local declaration order.
-            Larch.Write(this, null, y, x, z);
+            // The first and second values are passed in the order x, y, so the argument order here
+            // matches the local declaration order.
+            Larch.Write(this, null, x, y, z);
             InstanceHolder466.Write(this, numberHeight, null, null, null, null, null, null, null, null, null, null, null, null, null);
         }
         //---------------------------------------------------------

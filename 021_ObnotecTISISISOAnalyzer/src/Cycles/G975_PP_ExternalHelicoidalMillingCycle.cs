@@ -407,7 +407,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles {
         private void MillSpiral() {
             int _lSegment = InterpreterRuntime.NumericConstants.ReadInt32(183336);
             int _lTurn = InterpreterRuntime.NumericConstants.ReadInt32(183340);
-            int _lTurnsNumber = this.GetTurnsNumber();
+            int _lTurnsNumber = mSegmentsNumber / mSegmentsPerTurn;
             // Sense of work chooses the arc writer, which sets the rotation direction. Machining
             // mode chooses which argument slots carry the alternating coordinates.
             if (mSensOfWork == InterpreterRuntime.NumericConstants.ReadInt32(183344)) {

@@ -425,7 +425,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles {
         private void helicoidalMilling() {
             int _segment = EmbeddedDataReader.ReadInt32(254660);
             int _turn = EmbeddedDataReader.ReadInt32(254664);
-            int _turns = getTurnCount();
+            int _turns = segmentCount/segmentsPerTurn;
 
             if(sensOfWork==EmbeddedDataReader.ReadInt32(254668)) {
                 for(;_turn<_turns;_turn+=EmbeddedDataReader.ReadInt32(254836)) {

@@ -617,7 +617,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             int turn = InterpreterRuntime.NumericConstants.ReadInt32(184560);
             // The segment counter is not reset per turn. Radius and Z keep growing across all
             // loops, so the last arc ends at currentX + radialStep * totalSteps.
-            int turns = LoopNumber();
+            int turns = totalSteps / segmentsPerTurn;
 
             // Each sense of work has its own loop, with mirrored signs on the lateral target. Both
             // loops write four arcs per turn and step the segment after every arc.

@@ -226,13 +226,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 NumericConstants.ReadInt32(185780) != 0, NumericConstants.ReadInt32(185784) != 0,
                 (double)NumericConstants.ReadInt32(185788), (double)NumericConstants.ReadInt32(185792), NumericConstants.ReadDouble(185796));
 
-            // The default angle divides a constant by numberOfTimes with integer division, so
-            // numberOfTimes must be loaded before this call, and a zero count there divides by
-            // zero. Example: 360 / 4 would give 90 while 360 / 7 gives 51, not 51.43.
+            // The default angle divides a constant by numberOfTimes, so numberOfTimes must be
+            // loaded before this call. Example: 360 / 4 gives 90 and 360 / 7 gives 51.43.
             MacroBlockWriter.Invoke(this, ref angleBetweenRepetition, StringTable.ReadString(9095),
                 NumericConstants.ReadInt32(185804) != 0, NumericConstants.ReadInt32(185808) != 0,
                 NumericConstants.ReadInt32(185828) != 0, NumericConstants.ReadInt32(185832) != 0,
-                (double)(NumericConstants.ReadInt32(185812) / numberOfTimes), NumericConstants.ReadDouble(185816), (double)NumericConstants.ReadInt32(185824));
+                (double)NumericConstants.ReadInt32(185812) / numberOfTimes, NumericConstants.ReadDouble(185816), (double)NumericConstants.ReadInt32(185824));
 
             //Posición final en X
             if (ParameterPresence.IsParameterPresent(this, StringTable.ReadString(2879)))
@@ -416,7 +415,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             progressivePasses = NumericConstants.ReadInt32(186020);
             previousPassLength = firstPassLength;
             // Progress relies on passLength being positive; the toolDiameter floor keeps it so
-            // only while toolDiameter is above zero.
+            // only while toolDiameter is above zero, so a pass length of zero or less ends the
+            // passes.
             while (currentPassPos > drillingEndPos)
             {
                 //Longitud de la pasada
@@ -426,6 +426,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 if (passLength < toolDiameter)
                 {
                     passLength = toolDiameter;
+                }
+                if (passLength <= 0)
+                {
+                    break;
                 }
                 if (passLength > previousPassLength)
                 {

@@ -442,7 +442,7 @@ public class G977_Pecking : MacroFunctionBase
             InterpreterRuntime.NumericConstants.ReadInt32(264088) != 0,
             InterpreterRuntime.NumericConstants.ReadInt32(264108) != 0,
             InterpreterRuntime.NumericConstants.ReadInt32(264112) != 0,
-            InterpreterRuntime.NumericConstants.ReadInt32(264092) / repetitions,
+            (double)InterpreterRuntime.NumericConstants.ReadInt32(264092) / repetitions,
             InterpreterRuntime.NumericConstants.ReadDouble(264096),
             InterpreterRuntime.NumericConstants.ReadInt32(264104));
 
@@ -651,8 +651,9 @@ public class G977_Pecking : MacroFunctionBase
         // lastPeck caps each peck at the previous one. Seeding it with firstPeck makes the
         // sequence never increase, even where the parabola turns back up.
         lastPeck = firstPeck;
-        // When the start is already at or past the end, no peck and no dwell are written.
-        while (currentPosition > endPosition)
+        // When the start is already at or past the end, or no tool diameter was read, no peck
+        // and no dwell are written.
+        while (currentPosition > endPosition && diameter > 0)
         {
             peck = peckCoefficientA * progressivePasses * progressivePasses + peckCoefficientB * progressivePasses + firstPeck;
             // The peck never drops below the tool diameter, whatever the coefficients give for

@@ -417,6 +417,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // The X axis register is fetched again, so that each exit can read the live X position
             // after its threading move.
             string r_XAxisName = Runtime.AxisNameResolver.ResolveAxisName(this, Texts.ReadString(2879), Runtime.AxisIndexGetter.GetAxisIndex(this));
+            if (Runtime.EmptyStringChecker.IsEmpty(r_XAxisName))
+            {
+                r_XAxisName = Runtime.DefaultAxisNameResolver.Resolve(this, Texts.ReadString(2879), Runtime.AxisIndexGetter.GetAxisIndex(this));
+            }
             Interpreter.Data.AxisRegister r_XAxis = Runtime.AxisRegisterLookup.FindAxisRegister(this, r_XAxisName);
             int r_Pass = Constants.ReadInt32(235520);
 

@@ -2,6 +2,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using System.Text;
     using ISIS.ISOAnalyzer.Data;
@@ -229,27 +230,26 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
                 this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36627));
                 this.GetBlockInstructions().AppendLine();
-                // Numbers are formatted with double.ToString, which follows the current thread
-                // culture.
-                this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36640) + m_Feedrate.ToString());
+                // Numbers are formatted with double.ToString using the invariant culture.
+                this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36640) + m_Feedrate.ToString(CultureInfo.InvariantCulture));
                 this.GetBlockInstructions().AppendLine();
                 // The direction picks one of two move texts. Both end with the same suffix around
                 // the target position.
                 if (m_Direction == InterpreterRuntime.NumericConstants.GetDouble(145384))
-                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36651) + m_PositionX.ToString() + InterpreterRuntime.StringTable.GetMessage(36720));
+                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36651) + m_PositionX.ToString(CultureInfo.InvariantCulture) + InterpreterRuntime.StringTable.GetMessage(36720));
                 else
-                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36731) + m_PositionX.ToString() + InterpreterRuntime.StringTable.GetMessage(36720));
+                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36731) + m_PositionX.ToString(CultureInfo.InvariantCulture) + InterpreterRuntime.StringTable.GetMessage(36720));
                 this.GetBlockInstructions().AppendLine();
                 StringBuilder l_CurrentBlockGI = this.GetBlockInstructions();
                 // The supervised move line is built in a fixed order: torque, target position and
                 // maximal feed, each preceded by its string-table text.
                 string[] l_Arguments = new string[7];
                 l_Arguments[0] = InterpreterRuntime.StringTable.GetMessage(36800);
-                l_Arguments[1] = m_Torque.ToString();
+                l_Arguments[1] = m_Torque.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[2] = InterpreterRuntime.StringTable.GetMessage(36819);
-                l_Arguments[3] = m_PositionX.ToString();
+                l_Arguments[3] = m_PositionX.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[4] = InterpreterRuntime.StringTable.GetMessage(36824);
-                l_Arguments[5] = m_Feedrate.ToString();
+                l_Arguments[5] = m_Feedrate.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[6] = InterpreterRuntime.StringTable.GetMessage(36831);
                 l_CurrentBlockGI.Append(String.Concat(l_Arguments));
                 this.GetBlockInstructions().AppendLine();
@@ -285,21 +285,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
                 this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36627));
                 this.GetBlockInstructions().AppendLine();
-                this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36640) + m_Feedrate.ToString());
+                this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36640) + m_Feedrate.ToString(CultureInfo.InvariantCulture));
                 this.GetBlockInstructions().AppendLine();
                 if (m_Direction == InterpreterRuntime.NumericConstants.GetDouble(145436))
-                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36898) + m_PositionY.ToString() + InterpreterRuntime.StringTable.GetMessage(36720));
+                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36898) + m_PositionY.ToString(CultureInfo.InvariantCulture) + InterpreterRuntime.StringTable.GetMessage(36720));
                 else
-                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36967) + m_PositionY.ToString() + InterpreterRuntime.StringTable.GetMessage(36720));
+                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36967) + m_PositionY.ToString(CultureInfo.InvariantCulture) + InterpreterRuntime.StringTable.GetMessage(36720));
                 this.GetBlockInstructions().AppendLine();
                 StringBuilder l_CurrentBlockGI = this.GetBlockInstructions();
                 string[] l_Arguments = new string[7];
                 l_Arguments[0] = InterpreterRuntime.StringTable.GetMessage(36800);
-                l_Arguments[1] = m_Torque.ToString();
+                l_Arguments[1] = m_Torque.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[2] = InterpreterRuntime.StringTable.GetMessage(37036);
-                l_Arguments[3] = m_PositionY.ToString();
+                l_Arguments[3] = m_PositionY.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[4] = InterpreterRuntime.StringTable.GetMessage(36824);
-                l_Arguments[5] = m_Feedrate.ToString();
+                l_Arguments[5] = m_Feedrate.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[6] = InterpreterRuntime.StringTable.GetMessage(36831);
                 l_CurrentBlockGI.Append(String.Concat(l_Arguments));
                 this.GetBlockInstructions().AppendLine();
@@ -333,21 +333,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
                 this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36627));
                 this.GetBlockInstructions().AppendLine();
-                this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36640) + m_Feedrate.ToString());
+                this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36640) + m_Feedrate.ToString(CultureInfo.InvariantCulture));
                 this.GetBlockInstructions().AppendLine();
                 if (m_Direction == InterpreterRuntime.NumericConstants.GetDouble(145488))
-                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(37041) + m_PositionZ.ToString() + InterpreterRuntime.StringTable.GetMessage(36720));
+                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(37041) + m_PositionZ.ToString(CultureInfo.InvariantCulture) + InterpreterRuntime.StringTable.GetMessage(36720));
                 else
-                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(37162) + m_PositionZ.ToString() + InterpreterRuntime.StringTable.GetMessage(36720));
+                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(37162) + m_PositionZ.ToString(CultureInfo.InvariantCulture) + InterpreterRuntime.StringTable.GetMessage(36720));
                 this.GetBlockInstructions().AppendLine();
                 StringBuilder l_CurrentBlockGI = this.GetBlockInstructions();
                 string[] l_Arguments = new string[7];
                 l_Arguments[0] = InterpreterRuntime.StringTable.GetMessage(36800);
-                l_Arguments[1] = m_Torque.ToString();
+                l_Arguments[1] = m_Torque.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[2] = InterpreterRuntime.StringTable.GetMessage(37283);
-                l_Arguments[3] = m_PositionZ.ToString();
+                l_Arguments[3] = m_PositionZ.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[4] = InterpreterRuntime.StringTable.GetMessage(36824);
-                l_Arguments[5] = m_Feedrate.ToString();
+                l_Arguments[5] = m_Feedrate.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[6] = InterpreterRuntime.StringTable.GetMessage(36831);
                 l_CurrentBlockGI.Append(String.Concat(l_Arguments));
                 this.GetBlockInstructions().AppendLine();
@@ -379,24 +379,24 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
                 this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36627));
                 this.GetBlockInstructions().AppendLine();
-                this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36640) + m_Feedrate.ToString());
+                this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(36640) + m_Feedrate.ToString(CultureInfo.InvariantCulture));
                 this.GetBlockInstructions().AppendLine();
                 // Chooses between the two C move texts using the direction set above.
                 if (m_Direction == InterpreterRuntime.NumericConstants.GetDouble(145548))
-                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(37288) + m_PositionC.ToString() + InterpreterRuntime.StringTable.GetMessage(36720));
+                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(37288) + m_PositionC.ToString(CultureInfo.InvariantCulture) + InterpreterRuntime.StringTable.GetMessage(36720));
                 else
-                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(37325) + m_PositionC.ToString() + InterpreterRuntime.StringTable.GetMessage(36720));
+                    this.GetBlockInstructions().Append(InterpreterRuntime.StringTable.GetMessage(37325) + m_PositionC.ToString(CultureInfo.InvariantCulture) + InterpreterRuntime.StringTable.GetMessage(36720));
                 this.GetBlockInstructions().AppendLine();
                 // Same argument order as the linear axes, with the C-specific axis text in the
                 // third slot.
                 StringBuilder l_CurrentBlockGI = this.GetBlockInstructions();
                 string[] l_Arguments = new string[7];
                 l_Arguments[0] = InterpreterRuntime.StringTable.GetMessage(36800);
-                l_Arguments[1] = m_Torque.ToString();
+                l_Arguments[1] = m_Torque.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[2] = InterpreterRuntime.StringTable.GetMessage(37362);
-                l_Arguments[3] = m_PositionC.ToString();
+                l_Arguments[3] = m_PositionC.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[4] = InterpreterRuntime.StringTable.GetMessage(36824);
-                l_Arguments[5] = m_Feedrate.ToString();
+                l_Arguments[5] = m_Feedrate.ToString(CultureInfo.InvariantCulture);
                 l_Arguments[6] = InterpreterRuntime.StringTable.GetMessage(36831);
                 l_CurrentBlockGI.Append(String.Concat(l_Arguments));
                 this.GetBlockInstructions().AppendLine();

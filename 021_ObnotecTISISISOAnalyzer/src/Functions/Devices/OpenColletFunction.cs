@@ -52,7 +52,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
                     genericMCodeAction.SetTimestamp(_InterpretationData.ChannelTimestamp);
                     // The channel is cloned so the queued action keeps its own copy, unaffected by
                     // later renaming of the shared channel.
-                    genericMCodeAction.SetChannel((MCodeChannel)mCodeChannel.Clone());
+                    genericMCodeAction.SetChannel((MCodeChannel)mCodeChannel?.Clone());
                     var actionBlock = genericMCodeAction.CreateActionBlock();
                     // The channel clock advances only after the action is stamped, so the action
                     // starts at the old time.

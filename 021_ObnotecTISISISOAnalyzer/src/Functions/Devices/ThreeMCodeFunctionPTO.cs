@@ -94,10 +94,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
                         if (_InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines.ContainsKey(lValueBlockM))
                         {
                             MCodeChannelActivation =
-                                _InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines[lValueBlockM][0];
-                            // Item [0] is read only to check the block shape. The block for the
-                            // current machine is looked up again below and may be a different
-                            // entry.
+                                _InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines[lValueBlockM]
+                                    .FirstOrDefault(mCodeChannel => mCodeChannel.Machine == _InterpretationData.CurrentMachine)
+                                ?? _InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines[lValueBlockM][0];
+                            // The block for the current machine, or item [0] when there is none, is
+                            // read to check the block shape. It is looked up again below to record
+                            // whether the current machine has one.
                             if (MCodeChannelActivation.Channel.Next.Next != null)
                             {
                                 if (MCodeChannelActivation.Channel.Next.Next.BlockType == eBlockMType.Parameter)
@@ -124,7 +126,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
                             if (_InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines.ContainsKey(lValueBlockM))
                             {
                                 MCodeChannelActivation =
-                                    _InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines[lValueBlockM][0];
+                                    _InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines[lValueBlockM]
+                                        .FirstOrDefault(mCodeChannel => mCodeChannel.Machine == _InterpretationData.CurrentMachine)
+                                    ?? _InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines[lValueBlockM][0];
                                 if (MCodeChannelActivation.Channel.Next != null)
                                 {
                                     if (MCodeChannelActivation.Channel.Next.BlockType == eBlockMType.Parameter)
@@ -185,7 +189,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
                         if (_InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines.ContainsKey(lValueBlockM))
                         {
                             MCodeChannelActivation =
-                                _InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines[lValueBlockM][0];
+                                _InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines[lValueBlockM]
+                                    .FirstOrDefault(mCodeChannel => mCodeChannel.Machine == _InterpretationData.CurrentMachine)
+                                ?? _InterpretationData.BlocksCodeControl.DictionaryOfActivationBlocksMachines[lValueBlockM][0];
                             if (MCodeChannelActivation.Channel.Next != null)
                             {
                                 if (MCodeChannelActivation.Channel.Next.BlockType == eBlockMType.Parameter)

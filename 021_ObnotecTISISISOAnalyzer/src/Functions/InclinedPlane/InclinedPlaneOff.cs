@@ -83,8 +83,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.InclinedPlane
                     var matrix = channel.GetTransformationMatrix(channel.RegisterC.Axis.RotationAxis, -channel.InclinedPlaneAngle);
 
                     bool xInclinedPlaneState = xChannel.InclinedPlaneAxes.Contains(xAxis);
-                    bool yInclinedPlaneState = xChannel.InclinedPlaneAxes.Contains(yAxis);
-                    bool zInclinedPlaneState = xChannel.InclinedPlaneAxes.Contains(zAxis);
+                    bool yInclinedPlaneState = yChannel.InclinedPlaneAxes.Contains(yAxis);
+                    bool zInclinedPlaneState = zChannel.InclinedPlaneAxes.Contains(zAxis);
 
                     if (xInclinedPlaneState)
                     {

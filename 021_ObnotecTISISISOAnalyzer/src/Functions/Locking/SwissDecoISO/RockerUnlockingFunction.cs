@@ -26,9 +26,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
             // brackets them with the state, even when an error is added instead.
             result.Add(_InterpretationData.State);
 
-            // Only this one code is accepted; every other code id falls through to the error
+            // Only these two codes are accepted; every other code id falls through to the error
             // branch.
-            if (_InterpretationData.FunctionCodeId == 0xF804C)
+            if (_InterpretationData.FunctionCodeId == 0xF804C || _InterpretationData.FunctionCodeId == 0xF8050)
             {
                 RockerUnlocking rockerLocking = new RockerUnlocking();
 

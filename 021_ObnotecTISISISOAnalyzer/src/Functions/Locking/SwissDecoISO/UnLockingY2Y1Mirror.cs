@@ -9,8 +9,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
 {
     /// <summary>
-    /// Handles unlocking in Y2Y1 axis order. Unlike the Y1Y2 class, it accepts every function kind
-    /// except plain Unlock.
+    /// Handles unlocking in Y2Y1 axis order. It accepts only the mirror unlock function kind.
     /// </summary>
     public class UnLockingY2Y1Mirror : SimpleFunction
     {
@@ -23,19 +22,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
             result.ActionGenerator = this;
             result.AddActionList(_InterpretationData.GetIndexReference());            
 
-            // Only plain Unlock is rejected here. Rocker, mirror and any other kind go through the
-            // mapping below.
-            if (_InterpretationData.GetFunction() != KnownFunctionKind.Unlock)
+            // Only the mirror kind goes through the mapping below. Any other kind is rejected.
+            if (_InterpretationData.GetFunction() == KnownFunctionKind.UnlockMirror)
             {
                 var action = new MirrorUnlocking();
 
                 action.ActionGenerator = this;
-                // A rocker function that reaches this class is mapped without machine adaptation.
-                // Every other accepted kind adapts.
+                // Only the mirror kind reaches this point, so the action always adapts to the
+                // machine; a rocker function would be mapped without machine adaptation.
                 action.AdaptToMachine = _InterpretationData.GetFunction() != KnownFunctionKind.UnlockRocker;// Y2Y1. Y1Y2 corresponds to method UnLockingY1Y2Rocker.Interprete() in UnLockingY1Y2.cs
 
-                // Only the mirror function is marked as checked. Other accepted kinds, rocker
-                // included, are not.
+                // Only the mirror function is marked as checked, and it is the only kind that
+                // reaches this point.
                 action.IsChecked = _InterpretationData.GetFunction() == KnownFunctionKind.UnlockMirror;
                                 
                 action.UnlockingSpeed = _InterpretationData.GetValueFor(Constants.DataTypeQUnlockingSpeed);

@@ -183,11 +183,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
                 if (Math.Abs(stepX) > 0.0)
                 {
-                    // Number of full step-overs on the other axis, truncated; e.g. depth 7.0 with
-                    // step 2.0 gives 3 passes and lastIterationDepth 1.0, signed like stepX. With
-                    // no step the count stays 0 and no pass is run.
+                    // Number of full step-overs on the other axis, truncated, plus the starting
+                    // pass; e.g. depth 7.0 with step 2.0 gives 4 passes and lastIterationDepth 1.0,
+                    // signed like stepX. With no step the count stays 0 and no pass is run.
                     iterationCount = (int)(depthX / Math.Abs(stepX));
                     lastIterationDepth = Math.Sign(stepX) * (depthX - iterationCount * Math.Abs(stepX));
+                    iterationCount += 1;
                 }
 
                 // Retract direction follows the peck direction; it is zero when stepZ is zero, and
@@ -288,10 +289,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 var moveFunction = new NormalLinearMove();
                 moveFunction.FunctionCodeElement = FunctionCodeElement;
                 moveFunction.FeedValue = MoveFunctionBase.CreateNewFunctionParameterValue(Resources.ISOAnalyzerDiameterGrooveCycleFeedName, feed, null);
-                // Remainder peck also makes up the last retract. It is only correct because at
-                // least one full peck preceded it; with zero full pecks the tool still overshoots
-                // by retractValue.
-                moveFunction.ParameterValues["W"] = MoveFunctionBase.CreateNewFunctionParameterValue("W", (lastIterationDepthForG + retractValue) * 2, null);
+                // Remainder peck also makes up the last retract, if any full peck preceded it;
+                // z is zero when there were no full pecks.
+                moveFunction.ParameterValues["W"] = MoveFunctionBase.CreateNewFunctionParameterValue("W", (lastIterationDepthForG + z) * 2, null);
+                z = 0.0;
 
                 foreach (var item in moveFunction.Interprete(_InterpretationData).SelectMany(x => x.ActionBlocks)) res.ActionBlocks.Add(item);
             }
@@ -318,8 +319,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 var moveFunction = new RapidMoveFunction();
                 moveFunction.FunctionCodeElement = FunctionCodeElement;
                 // Returns along W by the whole pass depth, doubled like the pecks and opposite to
-                // the sign of step, bringing W back to where the pass began.
-                moveFunction.ParameterValues["W"] = MoveFunctionBase.CreateNewFunctionParameterValue("W", -2 * Math.Sign(step) * depth, null);
+                // the sign of step, less the last retract when the pass ended on one (z), bringing
+                // W back to where the pass began.
+                moveFunction.ParameterValues["W"] = MoveFunctionBase.CreateNewFunctionParameterValue("W", (-Math.Sign(step) * depth + z) * 2, null);
 
                 foreach (var item in moveFunction.Interprete(_InterpretationData).SelectMany(x => x.ActionBlocks)) res.ActionBlocks.Add(item);
             }

@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 {
                     // Q is converted by the unit factor for G71 or for inch, so each step is
                     // measured in the same unit as the axis values.
-                    double _Delta = _InterpretationData.Settings.Unit == EnumUnit.G71 ? _DrillingParameter.ParamQ / DefinesGeneral.BSDialogLengthUnitMM : _DrillingParameter.ParamQ / DefinesGeneral.BSDialogLengthUnitINCH;
+                    double _Delta = _InterpretationData.Settings.Unit == EnumUnit.G71 ? Math.Abs(_DrillingParameter.ParamQ) / DefinesGeneral.BSDialogLengthUnitMM : Math.Abs(_DrillingParameter.ParamQ) / DefinesGeneral.BSDialogLengthUnitINCH;
                     // A non-positive feed stops the stepped drilling. An error is recorded, and no
                     // drilling or return movements are produced.
                     if (_DrillingParameter.ParamF > 0.0)

@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
         {
           // IncrementalQuota is in thousandths of a millimetre or ten-thousandths of an inch. For
           // example, 2500 in millimetres gives a 2.5 mm peck.
-          double cutDepth = _InterpretationData.Configuration.Unit == EnumUnit.Millimetres ? drillingParameter.IncrementalQuota / 1000.0 : drillingParameter.IncrementalQuota / 10000.0;
+          double cutDepth = Math.Abs(_InterpretationData.Configuration.Unit == EnumUnit.Millimetres ? drillingParameter.IncrementalQuota / 1000.0 : drillingParameter.IncrementalQuota / 10000.0);
           if (drillingParameter.DeepeningIncrement > 0.0)
           {
             double actualQuota = 0;
@@ -90,7 +90,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
           // With no increment, the whole depth is drilled in one pass.
           double endQuotaN = drillingParameter.IncrementalZ ? drillingParameter.Z : drillingParameter.Z - GetAxisPosition(_InterpretationData, EnumAxisDirection.AxisZ);
           int directionN = Math.Sign(endQuotaN);
-          Drilling(_InterpretationData, drillingParameter, directionN, endQuotaN, 0.0,
+          Drilling(_InterpretationData, drillingParameter, directionN, Math.Abs(endQuotaN), 0.0,
                   interpreterResult);
           RetractFunction(_InterpretationData, drillingParameter, interpreterResult, directionN, drillHeight);
         }

@@ -197,9 +197,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 {
                     wNumOfRepetitionOfProfile = (int)(wDistanceXAxis / Math.Abs(wDistanceToMove));
                     // The remainder keeps the sign of the step so the final partial shift goes the
-                    // same way as the full shifts. Example: distance 10 and step 3 give 3 passes
-                    // and a remainder of 1, times the step's sign.
+                    // same way as the full shifts. Example: distance 10 and step 3 give 3 full
+                    // shifts, so 4 passes with the starting one, and a remainder of 1, times the
+                    // step's sign.
                     wRemainderDistanceToMove = Math.Sign(wDistanceToMove) * (wDistanceXAxis - wNumOfRepetitionOfProfile * Math.Abs(wDistanceToMove));
+                    wNumOfRepetitionOfProfile += Data.Constants.NATURAL_NUMBER_ONE;
                 }
 
                 // The retract takes the sign of the Z step, so each retract backs the tool off
@@ -319,7 +321,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 _NormalLinearMove.CalculateGetAbsoluteValues(CodeElement);
                 _NormalLinearMove.SetFeed(new Variable(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleFeedName, _Feed, null));
                 _NormalLinearMove.Variables.Add(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueZAxisName
-                    , new Variable(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueZAxisName, wRemainderDistanceToMove + _RetractDistance, null));
+                    , new Variable(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueZAxisName, wRemainderDistanceToMove + wRetractOffset, null));
+                wRetractOffset = Data.Constants.DELTA_ADDEND_VALUE;
                 foreach (var wActionBlock in _NormalLinearMove.Interprete(_InterpretationData).SelectMany(wInterpreterResult => wInterpreterResult.getActionBlock()))
                 {
                     _Result.getActionBlock().Add(wActionBlock);
@@ -353,7 +356,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 RapidMoveFunction wRapidMove2 = new RapidMoveFunction();
                 wRapidMove2.CalculateGetAbsoluteValues(CodeElement);
                 wRapidMove2.Variables.Add(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueZAxisName
-                 , new Variable(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueZAxisName, Data.Constants.NATURAL_NUMBER_MINUS_ONE * Math.Sign(_DepthOfCut) * _DistanceToMove, null));
+                 , new Variable(ISOAnalyzerResources.ISOAnalyzerGrooveOnFaceCycleEndValueZAxisName, Data.Constants.NATURAL_NUMBER_MINUS_ONE * Math.Sign(_DepthOfCut) * _DistanceToMove + wRetractOffset, null));
                 foreach (var wActionBlock in wRapidMove2.Interprete(_InterpretationData).SelectMany(wInterpreterResult => wInterpreterResult.getActionBlock()))
                 {
                     _Result.getActionBlock().Add(wActionBlock);

@@ -460,8 +460,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 // InitializePositions, not to the positions reached during tapping.
                 var functionMove4 = new RapidMoveFunction();
                 functionMove4.CodeElement = CodeElement;
-                functionMove4.FunctionArguments.Add("ISOAnalyzerMachiningPositionUName",
-                    CreateFunctionParameterConstant("ISOAnalyzerMachiningPositionUName", mPositionX, null));
+                functionMove4.FunctionArguments.Add("ISOAnalyzerMachiningPositionXName",
+                    CreateFunctionParameterConstant("ISOAnalyzerMachiningPositionXName", mPositionX, null));
                 functionMove4.FunctionArguments.Add("ISOAnalyzerFrontDrillingCycleStartedPositionCName",
                     CreateFunctionParameterConstant("ISOAnalyzerFrontDrillingCycleStartedPositionCName", mPositionC, null));
                 functionMove4.FunctionArguments.Add("ISOAnalyzerFrontTappingCycleStartedPositionZName",
@@ -550,8 +550,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
 
             if (StartedWPosition != null)
             {
-                // W is applied after Z and replaces it. W is also scaled by InversingFactor.
-                mPositionZ = GetFunctionParameterValue<double>(StartedWPosition, _InterpretationData, _result) * InversingFactor;
+                // W is added to the current Z value. W is also scaled by InversingFactor.
+                mPositionZ += GetFunctionParameterValue<double>(StartedWPosition, _InterpretationData, _result) * InversingFactor;
             }
 
             if (StartedCPosition != null)

@@ -318,7 +318,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
             rapidMoveFunction.Block = this.Block;
             // Z is given here, unlike the incremental W moves of the strokes, so the return goes
             // to the start position passed in rather than by a distance.
-            rapidMoveFunction.FunctionParameters.Add(ISOIdent.ISOAnalyzerMoveFunctionZ, GetFunctionParameterDefinition(ISOIdent.ISOAnalyzerMoveFunctionZ, 1 * _ZDirection * _StartAxisZPosition, null));
+            rapidMoveFunction.FunctionParameters.Add(ISOIdent.ISOAnalyzerMoveFunctionZ, GetFunctionParameterDefinition(ISOIdent.ISOAnalyzerMoveFunctionZ, _StartAxisZPosition, null));
             foreach (var item in rapidMoveFunction.Calculate(_InterpretationData).SelectMany(_Item => _Item.ActionBlocks))
             {
                 _Result.ActionBlocks.Add(item);

@@ -470,7 +470,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles
 		{
 			m_RealLength = m_Depth + AxisProgramPosition( "Z" );
 			m_MarkNumber = m_RealLength / m_SpiralDiveDepth;
-			m_RoundMarkNumber = ( int )Math.Round( m_MarkNumber, 5 );
+			m_RoundMarkNumber = ( int )Math.Ceiling( Math.Round( m_MarkNumber, 5 ) );
 
 			if ( m_RoundMarkNumber % 2 == 1 )
 				m_RoundMarkNumber += 1; // Make sure that the number of spiral steps is always even

@@ -123,10 +123,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
                 {
                     var oscillationFrequency = this.GetFunctionParameterValue<double>(this.OscillationFrequency, _InterpretationData, inputResult);
 
-                    // The frequency is compared by its whole-number magnitude plus the minimum
-                    // axis step. For example, with 49.7 and a step of 0.001, 49.001 is compared
-                    // against the machine maximum, so a sign or fraction never lets a value pass.
-                    if (Math.Floor(Math.Abs(oscillationFrequency)) + _InterpretationData.Machine.Units.EffectiveMinStepAxis > _InterpretationData.Machine.Units.MaxAxisFrequency)
+                    // The frequency magnitude plus the minimum axis step is compared against the
+                    // machine maximum, so a negative frequency is limited the same as a positive
+                    // one. For example, with 49.7 and a step of 0.001, 49.701 is compared.
+                    if (Math.Abs(oscillationFrequency) + _InterpretationData.Machine.Units.EffectiveMinStepAxis > _InterpretationData.Machine.Units.MaxAxisFrequency)
                     {
                         var listParams = new List<object>();
 
@@ -143,7 +143,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
                         _ExceptionAux.AddFunction(this);
                         _Exceptions.Add(_ExceptionAux);
                         addSingleFunction = false;
-                    } //if (Math.Floor(Math.Abs(oscillationFrequency)) + _InterpretationData.Machine.Units.EffectiveMinStepAxis > _InterpretationData.Machine.Units.MaxAxisFrequency)
+                    } //if (Math.Abs(oscillationFrequency) + _InterpretationData.Machine.Units.EffectiveMinStepAxis > _InterpretationData.Machine.Units.MaxAxisFrequency)
 
                 } //if (IsFunctionParametersDefined(this.OscillationFrequency))
 

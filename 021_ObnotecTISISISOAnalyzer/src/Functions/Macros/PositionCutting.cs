@@ -94,9 +94,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
                     parMoveForward.FunctionParameters.Add(Translate.Translation(3165), new FunctionParameter<double>(Translate.Translation(3165), -(parBoreDiameter + parSurfaceWear) * this.InversingFactor, null));
 
                     //Interpretamos el movimiento
-                    foreach (var parBlock in parMoveForward.Interprete(_InterpretationData).SelectMany(r => r.ActionBlocks))
+                    var parMoveResults = parMoveForward.Interprete(_InterpretationData).ToList();
+                    foreach (var parBlock in parMoveResults.SelectMany(r => r.ActionBlocks))
                     {
                         parFunctionResult.ActionBlocks.Add(parBlock);
+                    }
+                    foreach (var parError in parMoveResults.SelectMany(r => r.Exceptions))
+                    {
+                        parFunctionResult.Exceptions.Add(parError);
                     }
 
                     //Establecemos la alimentación antigua hacia arriba
@@ -124,9 +129,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
                             -(parBoreDiameter + parSurfaceWear) * this.InversingFactor, null));
 
                     //Interpretamos el movimiento
-                    foreach (var parBlock in parMoveUp.Interprete(_InterpretationData).SelectMany(r => r.ActionBlocks))
+                    var parMoveUpResults = parMoveUp.Interprete(_InterpretationData).ToList();
+                    foreach (var parBlock in parMoveUpResults.SelectMany(r => r.ActionBlocks))
                     {
                         parFunctionResult.ActionBlocks.Add(parBlock);
+                    }
+                    foreach (var parError in parMoveUpResults.SelectMany(r => r.Exceptions))
+                    {
+                        parFunctionResult.Exceptions.Add(parError);
                     }
                 }
             }

@@ -97,7 +97,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
                     _RotationSpeed = Math.Abs(_RotationSpeed);
                 }
 
-                if (_ChannelDataToolRefresentation.GetType() == typeof(ConstantSurfaceSpeedParameter))
+                if (_ChannelDataToolRefresentation.FunctionData.ContainsKey(typeof(ConstantSurfaceSpeedParameter)))
                 {
                     _ChannelDataToolRefresentation.GetFunctionData<ConstantSurfaceSpeedParameter>().DoContants = EmbeddedDataReader.ReadInt32(126660) != 0;
                 }

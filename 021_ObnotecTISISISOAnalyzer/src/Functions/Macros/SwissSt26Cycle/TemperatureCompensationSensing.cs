@@ -135,7 +135,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             var rapidMoveFunctionCommand = new RapidMoveFunction();
             rapidMoveFunctionCommand.FunctionCodeElement = this.FunctionCodeElement;
             rapidMoveFunctionCommand.FunctionParameters["X"] = new FunctionParameter<double>("X", EmbeddedDataReader.ReadDouble(126584) / convertFactor, null);
-            foreach (var item in moveAxesToReferenceCommand.Interprete(_InterpretationData).SelectMany(r => r.Items))
+            foreach (var item in rapidMoveFunctionCommand.Interprete(_InterpretationData).SelectMany(r => r.Items))
             {
                 interpreterResult.Items.Add(item);
             }
@@ -183,7 +183,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             rapidMoveFunctionCommand = new RapidMoveFunction();
             rapidMoveFunctionCommand.FunctionCodeElement = this.FunctionCodeElement;
             rapidMoveFunctionCommand.FunctionParameters["X"] = new FunctionParameter<double>("X", EmbeddedDataReader.ReadDouble(126608) / convertFactor, null);
-            foreach (var item in moveAxesToReferenceCommand.Interprete(_InterpretationData).SelectMany(r => r.Items))
+            foreach (var item in rapidMoveFunctionCommand.Interprete(_InterpretationData).SelectMany(r => r.Items))
             {
                 interpreterResult.Items.Add(item);
             }

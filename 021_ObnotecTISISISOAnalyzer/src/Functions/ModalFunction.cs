@@ -207,7 +207,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
                     // returned. No move is interpreted and no tool change is made.
                     if (!moveFunction.FunctionParameters.Any(v => v.Value.HasValue))
                     {
-                        if (!(moveFunction as LinearMoveFunction).Speed.HasValue)
+                        if ((moveFunction as LinearMoveFunction)?.Speed.HasValue != true)
                         {
                             return new List<InterpreterResult> { result };
                         }
@@ -224,11 +224,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
                         _InterpretationData.Channels[_InterpretationData.InterpretedChannelIndex];
 
                     // A tool change is added only when the number reaches the embedded threshold
-                    // and both the number and the sub-number differ from the active tool. If
-                    // either one matches, no ToolSetFunction is run.
+                    // and the number or the sub-number differs from the active tool. If
+                    // both match, no ToolSetFunction is run.
                     if (channelNumber >= EmbeddedDataReader.ReadInt32(86172) &&
-                        interpretedChannel.ActiveTool.Number != channelNumber &&
-                        interpretedChannel.ActiveTool.SubNumber != channelSubNumber)
+                        (interpretedChannel.ActiveTool.Number != channelNumber ||
+                        interpretedChannel.ActiveTool.SubNumber != channelSubNumber))
                     {
                         ToolSetFunction toolSetFunction = new ToolSetFunction();
 
@@ -967,6 +967,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
 
                                         var interpreterResults =
                                             linearMoveFunction.ResumeMove(interpretationDataGeneral, outInterpreterResult.InterpretationData);
+
+                                        if (interpreterResults == null)
+                                            interpretationDataChannel.MasterPointOriginInsideChannel.RollbackPositionWithoutSetting();
 
                                         if (interpreterResults != null)
                                         {

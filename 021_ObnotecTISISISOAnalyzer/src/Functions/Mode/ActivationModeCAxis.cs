@@ -65,10 +65,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                 }
                 else
                 {
-                    // The mode switch and the reset of the part radius to the machine's default
+                    // The mode switch and the reset of the part radius to half the machine's default
                     // working diameter happen only when the spindle is already stopped.
                     usChannels.CAxisMode = true;
-                    usChannels.PartRadius = _InterpretationData.MachineDefinition.DefaultWorkingDiameter;
+                    usChannels.PartRadius = _InterpretationData.MachineDefinition.DefaultWorkingDiameter / 2;
                 }
             }
             // The end snapshot is taken after either branch, so it reflects either the stopped

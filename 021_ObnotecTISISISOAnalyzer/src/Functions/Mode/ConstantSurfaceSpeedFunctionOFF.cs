@@ -144,11 +144,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                         spindle.AddParameter(global::Obnotec.ISIS.ISOAnalyzer.Data.Languages.DataAccess.FunctionsLanguageFile[9003], GetFunctionParameterValue<double>(SpindleSpeed, _InterpretationData, functionResult).ToString());
                         spindle.AddParameter("Spindle", spindleName);
 
-                        // Only the actions of the nested function are copied here; its exceptions
-                        // are not, unlike the branch with no stored mode state.
-                        foreach (var action in spindle.Interprete(_InterpretationData).SelectMany(_FunctionResult => _FunctionResult.GetInterpretedActions()))
+                        // Both the actions and the exceptions of the nested function are copied
+                        // here, as in the branch with no stored mode state.
+                        IEnumerable<InterpreterResult> aux = spindle.Interprete(_InterpretationData);
+                        IList<InterpreterResult> interpreterResults = aux as IList<InterpreterResult> ?? aux.ToList();
+                        foreach (var action in interpreterResults.SelectMany(_FunctionResult => _FunctionResult.GetInterpretedActions()))
                         {
                             functionResult.AddInterpretedAction(action);
+                        }
+                        foreach (var iterpreterResult in interpreterResults)
+                        {
+                            foreach (var exception in iterpreterResult.InterpreterExceptions)
+                            {
+                                functionResult.InterpreterExceptions.Add(exception);
+                            }
                         }
 
                     }

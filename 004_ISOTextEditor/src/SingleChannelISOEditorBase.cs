@@ -36,12 +36,13 @@ namespace ISOTextEditor
 
         public void SelectText(int _StartLine, int _EndLine)
         {
-            // Only the start is raised to 1 and only the end is capped at LineCount; the other
-            // bounds are used as given.
+            // Both bounds are clamped to the document's lines, 1 to LineCount.
             var startLine = _StartLine;
             var endLine = _EndLine;
             if (startLine < 1) startLine = 1;
+            if (startLine > Document.LineCount) startLine = Document.LineCount;
             if (endLine > Document.LineCount) endLine = Document.LineCount;
+            if (endLine < 1) endLine = 1;
             var lineStart = Document.GetLineByNumber(startLine);
             var lineEnd = Document.GetLineByNumber(endLine);
 

@@ -119,12 +119,14 @@ namespace SolroTro.ServiceInterface.DataModel
         #endregion Private Fields
 
         /// <summary>
-        /// Shallow copy. All fields are ints, so the copy is independent, but it also shares the
-        /// PropertyChanged subscribers of the source.
+        /// Shallow copy. All fields are ints, so the copy is independent; the PropertyChanged
+        /// subscribers of the source are not carried over.
         /// </summary>
         public object Clone()
         {
-            return this.MemberwiseClone();
+            CounterInfos clone = (CounterInfos)this.MemberwiseClone();
+            clone.PropertyChanged = null;
+            return clone;
         }
     }
 }

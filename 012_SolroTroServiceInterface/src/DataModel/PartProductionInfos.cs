@@ -246,9 +246,10 @@ namespace SolroTro.ServiceInterface.DataModel
         public object Clone()
         {
             // Every field is a value type or an immutable string, so a shallow MemberwiseClone is
-            // a full independent copy. Subscribers to PropertyChanged are copied along with the
-            // fields.
-            return this.MemberwiseClone();
+            // a full independent copy. Subscribers to PropertyChanged are not carried over.
+            PartProductionInfos clone = (PartProductionInfos)this.MemberwiseClone();
+            clone.PropertyChanged = null;
+            return clone;
         }
         #endregion
     }

@@ -114,9 +114,10 @@ namespace SolroTro.ServiceInterface.DataModel
             // MemberwiseClone alone would share the nested SolroTroVersion, so a later edit
             // through one copy would show in the other.
             VersionInfos _Copy = (VersionInfos)this.MemberwiseClone();
+            _Copy.PropertyChanged = null;
             // Throws NullReferenceException if SolroTroVersion was set to null. Assigning through
-            // the property raises PropertyChanged on the copy, which shares the source's
-            // subscribers.
+            // the property raises PropertyChanged on the copy, whose subscribers were cleared
+            // above, so the source's subscribers are not told.
             _Copy.SolroTroVersion = (SolroTroVersion)this.SolroTroVersion.Clone();
 
             return _Copy;

@@ -33,8 +33,14 @@ namespace TISIS.MachineBackend.Access.Data
                     _CachedValue = value;
                 }
 
-                // Loops over the new array's length, so a longer array than the cache throws
-                // IndexOutOfRangeException and a shorter one leaves the tail unchecked.
+                // A null array or one of a different length replaces the cache outright.
+                if (value == null || value.Length != _CachedValue.Length)
+                {
+                    _CachedValue = value;
+                    OnPropertyChanged(nameof(CncDataValue));
+                    return;
+                }
+
                 for (int lIx = 0; lIx < value.Length; lIx++)
                 {
                     if (!EqualityComparer<T>.Default.Equals(_CachedValue[lIx], value[lIx]))

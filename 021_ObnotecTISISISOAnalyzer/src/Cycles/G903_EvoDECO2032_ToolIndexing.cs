@@ -47,9 +47,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             }
             else if (FunctionCount == G901_2066.IndexingG901_2066_STEP_4)
             {
-                // Step 4: new points above 1 use 2130 with the arrow axis not inversed, point 1
-                // uses 2140.
-                if (m_FixationPointNewTool > 1)
+                // Step 4: new points whose thousands part is above 1 use 2130 with the arrow axis
+                // not inversed, the others use 2140.
+                if (Math.Floor(m_FixationPointNewTool / 1000.0) > 1)
                 {
                     nTypeOfIndexing = IndexingPickupToTurret2130;
                     m_DirectionArrowAxisInversed = ArrowAxisNotInversed;

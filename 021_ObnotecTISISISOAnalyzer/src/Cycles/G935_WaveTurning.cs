@@ -212,10 +212,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     ServiceLocator.Holder53.Report(this, ServiceLocator.StringResources.ReadString(13587), new List<object> { ServiceLocator.StringResources.ReadString(35807) });
                 }
             }
-            // This compares against the amplitude after any default has been filled in. The
+            // This compares against the amplitude after any default has been filled in; a minimal
+            // height equal to the amplitude leaves no net depth per pass, so it is reported too. The
             // message names either the amplitude and pass count or the minimal height, depending
             // on whether passes were given.
-            if (_minimalHigh > _Amplitude)
+            if (_minimalHigh >= _Amplitude)
             {
                 if (ServiceLocator.SelfInstanceHolder093.IsParameterPresent(this, ServiceLocator.StringResources.ReadString(9074)))
                 {

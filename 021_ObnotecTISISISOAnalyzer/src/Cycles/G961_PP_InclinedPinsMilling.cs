@@ -77,6 +77,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.ParameterLoader.Apply(this, ref iMachiningDirection, InterpreterRuntime.StringTable.ReadString(9000),
                 InterpreterRuntime.NumericConstants.ReadInt32(140676) != 0, InterpreterRuntime.NumericConstants.ReadInt32(140680) != 0,
                 (double)InterpreterRuntime.NumericConstants.ReadInt32(140684), (double)InterpreterRuntime.NumericConstants.ReadInt32(140688), (double)InterpreterRuntime.NumericConstants.ReadInt32(140692));
+            // A direction of 0 has no sign and would give a zero angular step, so it takes the
+            // default direction.
+            if (iMachiningDirection == 0)
+            {
+                iMachiningDirection = InterpreterRuntime.NumericConstants.ReadInt32(140684);
+            }
 
             InterpreterRuntime.ParameterLoader.Apply(this, ref iPointsDescribedCircle, InterpreterRuntime.StringTable.ReadString(9089),
                 InterpreterRuntime.NumericConstants.ReadInt32(140696) != 0, InterpreterRuntime.NumericConstants.ReadInt32(140700) != 0,
@@ -138,8 +144,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             // Step angle equals a full-turn constant divided by the point count, with the sign set
             // by the direction parameter. A count of 0 divides a double by zero, which gives
-            // infinity instead of throwing. A direction of 0 gives a zero step, so t never
-            // changes.
+            // infinity instead of throwing. A direction of 0 was replaced by the default above.
             dDeltaT = InterpreterRuntime.NumericConstants.ReadDouble(140896) / iPointsDescribedCircle * iMachiningDirection;
 
             // The counter, angle limit and phase must be reset here. The main loop depends on this

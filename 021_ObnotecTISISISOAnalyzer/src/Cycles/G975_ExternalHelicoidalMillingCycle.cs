@@ -481,9 +481,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 			double? third = null;
 			int segment = ReadInt(237692);
 			int turn = ReadInt(237696);
-			// The turn count is fetched once here so that the loop bound stays fixed while the
-			// turns are emitted.
-			int turnCount = this.GetTurnCount();
+			// The turn count is taken from the segment count computed before the entry offset
+			// move, so the loop bound stays the one the steps were sized for.
+			int turnCount = this._segmentCount / this._segmentsPerTurn;
 			if (this._machiningSide == ReadInt(237700))
 			{
 				for (; turn < turnCount; turn += ReadInt(237868))

@@ -54,7 +54,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 if (Math.Abs(drillingParameter.StepDepth) > 0)
                 {
                     // In inch mode the step is divided by 25.4.
-                    double DrillingStepDistance = _InterpretationData.Settings.Units == EnumUnit.Inch ? drillingParameter.StepDepth / 25.4 : drillingParameter.StepDepth;
+                    double DrillingStepDistance = _InterpretationData.Settings.Units == EnumUnit.Inch ? Math.Abs(drillingParameter.StepDepth) / 25.4 : Math.Abs(drillingParameter.StepDepth);
                     if (drillingParameter.Feedrate > 0)
                     {
                         // BaseModalDistance is the depth drilled so far. BaseModalRadius is the

@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
                 {
                     // The retract increment is an integer in thousandths of a millimetre or
                     // ten-thousandths of an inch, e.g. 2500 in MM gives a 2.5 peck.
-                    var fullRetract = _InterpretationData.Config.Unit == EnumUnit.MM ? parameters.RetractIncrement / 1000.0 : parameters.RetractIncrement / 10000.0;
+                    var fullRetract = Math.Abs(_InterpretationData.Config.Unit == EnumUnit.MM ? parameters.RetractIncrement / 1000.0 : parameters.RetractIncrement / 10000.0);
                     if (parameters.F > 0.0)
                     {
                         var increment = 0.0;

@@ -333,15 +333,14 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 				int count = program.Channels.Count;
 				int? templateCount = empty.Programs.FirstOrDefault(p => p.UID == program.UID)?.Channels?.Count;
 				// templateCount is null when the template has no program with this UID, and the
-				// lifted comparison is then false, so nothing is added.
-				if (count < templateCount)
+				// lifted comparison is then false, so nothing is added. Only programs whose channels
+				// were all stripped on save are refilled.
+				if (count == 0 && count < templateCount)
 				{
 					ObservableTrackableCollection<ProgramChannel> channels = empty.Programs.FirstOrDefault(p => p.UID == program.UID)?.Channels;
 					if (channels != null)
 					{
 						program.HasTemplateChannels = true;
-						// Template channels are appended after the existing ones, not merged by
-						// number.
 						foreach (ProgramChannel channel in channels)
 						{
 							program.Channels.Add((ProgramChannel)channel.Clone());
@@ -392,7 +391,11 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 					{
 						Program templateProgram = empty.Programs.FirstOrDefault(p => p.UID == program.UID);
 						ProgramChannel templateChannel = templateProgram?.Channels.FirstOrDefault(c => c.Number == channel.Number);
-						if (templateChannel != null)
+						if (templateChannel == null)
+						{
+							modified = true;
+						}
+						else
 						{
 							string pattern = "";
 							string replacement = "";
@@ -406,9 +409,8 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 						}
 					}
 					// A program's channels are cleared only if no channel differs from the
-					// template channel with the same number. Channels with no template counterpart
-					// do not count as modified.
-					if (!modified)
+					// template channel with the same number and none was added or deleted.
+					if (!modified && program.Channels.Count == empty.Programs.FirstOrDefault(p => p.UID == program.UID).Channels.Count)
 					{
 						program.Channels = new ObservableTrackableCollection<ProgramChannel>();
 					}

@@ -174,6 +174,29 @@ namespace TISIS.Tests
 
         #endregion
 
+        #region Eccentric polygoning target (G700_PP PositionAxis)
+
+        // Tool type 0 corrects the Z target by the tool radius: with A 30°, radius 2 and Z 10 the
+        // target is sin(30°) * 10 - (2 - sin(30°) * 2) = 4, not a correction scaled by 360.
+        [Fact]
+        public void G700_PositionAxisZ_CorrectsByToolRadius()
+        {
+            var cycle = new Obnotec.TISIS.ISOAnalyzer.Cycles.G700_PP_DecenteredMovementPolygoningXYZC();
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Type type = cycle.GetType();
+            type.GetField("ArgA", flags).SetValue(cycle, 30.0);
+            type.GetField("PosUnreachedZ", flags).SetValue(cycle, 10.0);
+            type.GetField("_ToolType", flags).SetValue(cycle, 0);
+            type.GetField("_ToolRadius", flags).SetValue(cycle, 2.0);
+            type.GetField("AngleSign", flags).SetValue(cycle, 1);
+
+            double z = (double)type.GetMethod("PositionAxis", flags).Invoke(cycle, new object[] { "Z" });
+
+            Assert.Equal(4.0, z, 9);
+        }
+
+        #endregion
+
         #region Syntax analysis and action calculation (pipeline stages)
 
         private sealed class BlockLanguage : ILanguage

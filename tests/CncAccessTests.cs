@@ -2,8 +2,10 @@
 // stubs/FocasCnc (FWLIB64.dll.so copied into the test output). The CNC answers on 127.0.0.1:8193.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
+using TISIS.MachineBackend.Access.Alarm;
 using TISIS.MachineBackend.Access.Connection;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Data.CncParameterDatas.Parameters;
@@ -14,6 +16,7 @@ using TISIS.MachineBackend.Common;
 using TISIS.MachineBackend.Common.Data;
 using TISIS.MachineBackend.Common.Enums;
 using Xunit;
+using FW = Obnotec.TISIS.MachineBackend.Wrapper.FocasWrapper;
 
 namespace TISIS.Tests
 {
@@ -124,6 +127,61 @@ namespace TISIS.Tests
 
             Assert.Equal(0, CncDataAccessService.SetSingleCncDataValue(Handle(), lParameter, 2.5));
             Assert.Equal(2.5, CncDataAccessService.GetSingleCncDataValue<double>(Handle(), lParameter), 6);
+        }
+
+        [Fact]
+        public void RealParameter_KeepsTheLastDecimalOnWrite()
+        {
+            var lParameter = new CncData { AccesType = EnumCncDataType.Parameter, Type = EnumPmcDataType.Real, ADR = 1430, Axes = 1, Length = 1, Decimals = 3 };
+
+            CncDataAccessService.SetSingleCncDataValue(Handle(), lParameter, 1.001); // 1.001 * 1000 is 1000.999... in binary
+
+            Assert.Equal(1.001, CncDataAccessService.GetSingleCncDataValue<double>(Handle(), lParameter), 6);
+        }
+
+        [Fact]
+        public void RealParameter_WrongNumber_ReadThrows()
+        {
+            var lUnknown = new CncData { AccesType = EnumCncDataType.Parameter, Type = EnumPmcDataType.Real, ADR = 9999, Axes = 1, Length = 1, Decimals = 3 };
+
+            Assert.Equal(3, Assert.Throws<FocasException>(() => CncDataAccessService.GetSingleCncDataValue<double>(Handle(), lUnknown)).FunctionReturn);
+        }
+
+        [Fact]
+        public void AxisLoads_OneSlotPerAxis()
+        {
+            Assert.Equal(new[] { 10, 20, 30 }, AxisLoadAccess.ReadAxisLoadValues(Handle(), 3));
+        }
+
+        [Fact]
+        public void ModalGCodes_ReadTheDecimalPointInAnyCulture()
+        {
+            CultureInfo lCulture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(50.2, CodeAccess.GetModalGCode(Handle(), 15)[10]); // G50.2
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = lCulture;
+            }
+        }
+
+        [Fact]
+        public void AlarmTexts_AreCutToTheirLength_AndPmcmMessagesKept()
+        {
+            var lList = new FanucAlarmList();
+            var lAlarms = new FW.ODBALMMSG2();
+            lAlarms.msg1 = new FW.ODBALMMSG2_data { alm_no = 500, msg_len = 14, alm_msg = "OVER TRAVEL +X    " };
+            var lMessages = new FW.OPMSG3();
+            lMessages.msg1 = new FW.OPMSG3_data { datano = 12, char_num = 9, data = "DOOR OPEN" };
+            lMessages.msg2 = new FW.OPMSG3_data { datano = -1, char_num = 18, data = "OIL LOW PMCM[13]" };
+
+            lList.DecodeAlarm(lAlarms, 1, 1);
+            lList.DecodeMsg(lMessages, 1, 3000);
+
+            Assert.Equal(new[] { "OVER TRAVEL +X", "DOOR OPEN", "OIL LOW PMCM" }, lList.AlarmList.Select(_Alarm => _Alarm.Text));
         }
 
         [Fact]

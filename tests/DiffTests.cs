@@ -5,6 +5,12 @@ using Operation = Obnotec.TISIS.Common.Utils.Operation;
 using Obnotec.TISISDiff.Diff.IsoDiff;
 using Obnotec.TISISDiff.Diff.IsoDiff.Document;
 using Obnotec.TISISDiff.Diff.PartInfoDiff;
+using Obnotec.TISISDiff.Diff.IsoDiff.Colorize;
+using Obnotec.TISISDiff.DncFile;
+using Obnotec.TISISDiff.Views.CanalsView;
+using Obnotec.TISIS.CAM.Project;
+using ISOTextEditor.Data;
+using ICSharpCode.AvalonEdit.Document;
 using Xunit;
 using CommandManager = Obnotec.TISIS.CommandManager.CommandManager;
 
@@ -86,6 +92,73 @@ namespace TISIS.Tests
 
             Assert.Equal("O1000\nG0 X10\n\nM30\n", leftEditor.Document.Text);
             Assert.Equal("O1000\n\n(DRILL)\nM30\n", rightEditor.Document.Text);
+        }
+
+        [Fact]
+        public void DiffCell_LineStartingWithASpaceBeforeAComment_GivesItsText()
+        {
+            // " (DRILL)" splits into an empty code piece followed by a space, then the comment
+            DiffIsoItem cell = new DiffIsoItem
+            {
+                TextLine = new List<Line> { new Line { Text = "", AfterIsSpace = true }, new Line { Text = "(DRILL)\r", IsComment = true } }
+            };
+
+            Assert.Equal("    (DRILL)", cell.ToText());
+        }
+
+        [Fact]
+        public void PreviousDiff_CommentsHidden_FindsTheNearestShownDiff()
+        {
+            var (leftEditor, _, diff) = ComparePrograms(MakePart("O1000\n(A)\nG0 X10\nM30"), MakePart("O1000\n(B)\nG0 X12\nM30"));
+            // line 2 differs in its comment only, which is hidden; line 3 differs in its code
+            leftEditor.DiffItems.Clear();
+            leftEditor.DiffItems.Add(new DiffIsoItem { LineNumber = 2, AllNotVisible = true });
+            leftEditor.DiffItems.Add(new DiffIsoItem { LineNumber = 3 });
+            diff.UpdateNbDiff(false);
+
+            Assert.Equal(3, diff.GetPreviousDiff(4, false)?.LineNumber);
+        }
+
+        [Fact]
+        public void CamProject_SavingZones_KeepsOperationsOfChannelsNotShown()
+        {
+            CAMProject project = new CAMProject();
+            project.OperationList.Operations.Add(new CAMProjectOperation { Channel = 1, Id = 1 });
+            project.OperationList.Operations.Add(new CAMProjectOperation { Channel = 2, Id = 2 });
+            ExtCAMDncFile file = new ExtCAMDncFile { Project = project };
+            // only channel 1 is compared, and its zone was removed
+            file.Programs.Add(new ExtProgram { DncFile = file, Path = 1, ProgramChannel = new ProgramChannel { Path = 1 } });
+
+            file.SaveReadOnlyZones();
+
+            Assert.Equal(2, Assert.Single(project.OperationList.Operations).Id);
+        }
+
+        [Fact]
+        public void CamProject_SavedTwice_WritesEachZoneOnce()
+        {
+            CAMProject project = new CAMProject();
+            ExtCAMDncFile file = new ExtCAMDncFile { Project = project, FileName = "part.syp" };
+            ExtProgram program = new ExtProgram { DncFile = file, FileName = "part.syp", Path = 1, ProgramChannel = new ProgramChannel { Path = 1, ISOCode = "O1000\nG0 X10\nG1 Z5\nM30" } };
+            // as DocumentView.LoadIsoFile
+            Canal canal = new Canal(1);
+            canal.AddProgram(program);
+            file.Programs.Add(program);
+            canal.TabIsoCompare.Initialize(new CommandManager());
+            TextDocument document = program.IsoEditor.Document;
+            int start = document.GetLineByNumber(2).Offset;
+            TextZoneGroup zone = new TextZoneGroup { Id = 5 };
+            zone.TextZones.Add(new TextZone { Name = "Roughing", AnchorSegment = new AnchorSegment(document, start, document.GetLineByNumber(3).EndOffset - start) });
+            program.ReadOnlyZones.Add(zone);
+
+            // as DocumentView.Save, twice
+            canal.GetUpdatePrograms();
+            canal.GetUpdatePrograms();
+            file.SaveReadOnlyZones();
+
+            CAMProjectOperation operation = Assert.Single(project.OperationList.Operations);
+            CAMProjectOperationSection section = Assert.Single(operation.OperationSections);
+            Assert.Equal((5, 2, 3), (operation.Id, section.StartLine, section.EndLine));
         }
 
         [Fact]

@@ -14,7 +14,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using ICSharpCode.AvalonEdit.Document;
+using ICSharpCode.AvalonEdit.Folding;
 using ISOTextEditor.Data;
+using ISOTextEditor.Foldings.FoldingStrategy;
 using ISOTextEditor.Synchronizer.MultiChannel;
 using Obnotec.TISIS.CommandManager;
 using Xunit;
@@ -202,6 +204,42 @@ namespace TISIS.Tests
 
             Assert.Empty(group.TextZones);
             Assert.Null(zone.TextZoneGroup);
+        }
+
+        [Fact]
+        public void ReadOnlySection_DeletionAcrossAZone_KeepsTheZoneLineBreaks()
+        {
+            var document = new TextDocument("AAAA\nZONE\nBBBB");
+            var segments = new TextSegmentCollection<TextSegment>(document) { new TextSegment { StartOffset = 5, Length = 4 } };
+            var provider = new ISOTextEditor.ReadOnlySections.TextSegmentReadOnlySectionProvider<TextSegment>(segments, document);
+
+            List<ISegment> deletable = provider.GetDeletableSegments(new SimpleSegment(1, 12)).ToList();
+
+            Assert.Equal(new[] { (1, 3), (10, 3) }, deletable.Select(s => (s.Offset, s.Length)));
+        }
+
+        #endregion
+
+        #region Folding (CustomFoldingStrategy)
+
+        [Fact]
+        public void CustomFolding_BlockOpenedLateInALine_IsFoldedAndNamedAfterItsMarker()
+        {
+            var document = new TextDocument("G1 X10 Y20 Z30 {op\nG0 X0\n}");
+
+            NewFolding fold = Assert.Single(new CustomFoldingStrategy().CreateNewFoldings(document, out int firstError));
+
+            Assert.Equal("op", fold.Name);
+            Assert.Equal((15, document.TextLength), (fold.StartOffset, fold.EndOffset));
+            Assert.Equal(-1, firstError);
+        }
+
+        [Fact]
+        public void CustomFolding_BlockClosedOnItsOwnLine_OpensNoFold()
+        {
+            var document = new TextDocument("G1 {note}\nG0 X0\n}");
+
+            Assert.Empty(new CustomFoldingStrategy().CreateNewFoldings(document, out int _));
         }
 
         #endregion

@@ -127,6 +127,49 @@ namespace TISIS.Tests
         }
 
         [Fact]
+        public void StopCodes_ProlongingOneKind_LeavesAnotherKindAtTheSameStartAlone()
+        {
+            DbContextFactory factory = NewDatabase();
+            using (var unitOfWork = new UnitOfWork(factory))
+            {
+                unitOfWork.StopCodes.CreateStopCode(new Custom3StopCode(), Utc(8), Utc(9), null);
+                unitOfWork.StopCodes.CreateStopCode(new HolidayStopCode(), Utc(8), Utc(10), null);
+                unitOfWork.Complete();
+            }
+            using (var unitOfWork = new UnitOfWork(factory))
+            {
+                unitOfWork.StopCodes.CreateStopCode(new HolidayStopCode(), Utc(8), Utc(11), null);
+                unitOfWork.Complete();
+            }
+
+            IList<StopCodeBase> stopCodes = new StopCodeService(factory).GetStopCodesInIdRange(0, int.MaxValue);
+
+            Assert.Equal(new[] { (EnumStopCode.Custom3, Utc(9)), (EnumStopCode.Holiday, Utc(11)) }, stopCodes.Select(s => (s.StopCode, s.EndDateTime)));
+        }
+
+        [Fact]
+        public void Indicator_RecalculatedForAStoredDay_IsSaved()
+        {
+            DbContextFactory factory = NewDatabase();
+            PlanWholeDay(factory);
+            AddStates(factory);
+            var service = new MachineStateService(factory);
+            DateTime dayEnd = Utc(0).AddDays(1).AddTicks(-1);
+            service.CreateOrUpdateIndicator(Utc(0), dayEnd, "UTC");
+            using (var unitOfWork = new UnitOfWork(factory))
+            {
+                unitOfWork.DowntimeConfiguration.CreateOrUpdateDowntimeConfiguration(new DowntimeConfiguration(false, false, false, false, false));
+                unitOfWork.Complete();
+            }
+
+            Indicator refreshed = service.CreateOrUpdateIndicator(Utc(0), dayEnd, "UTC");
+            Indicator stored = service.GetOrCreateIndicator(Utc(0), dayEnd, "UTC");
+
+            Assert.Equal(refreshed.PlannedProductionTime, refreshed.ActualOperationTime);
+            Assert.Equal(refreshed.ActualOperationTime, stored.ActualOperationTime);
+        }
+
+        [Fact]
         public void TimeSlotChanges_AreRecordedAsModifications()
         {
             DbContextFactory factory = NewDatabase();
@@ -164,6 +207,18 @@ namespace TISIS.Tests
             DateTime today = DateTime.UtcNow.Date;
             TimeSlot slot = Assert.Single(new TimeSlotService(factory).GetTimeSlotsInDateRange(today.AddHours(10), today.AddHours(11)));
             Assert.Equal((today.AddHours(10), today.AddHours(11)), (slot.StartDateTime, slot.EndDateTime));
+        }
+
+        [Fact]
+        public void SeededTimeSlot_EndsOneTickBeforeTheNextMidnightOfItsOwnOffset()
+        {
+            DbContextFactory factory = NewDatabase(_Seed: true);
+
+            using (var unitOfWork = new UnitOfWork(factory))
+            {
+                TimeSlotSpecification specification = unitOfWork.TimeSlotSpecifications.GetLastTimeSlotSpecification();
+                Assert.Equal(specification.StartDateTime.AddDays(1).AddTicks(-1), specification.EndDateTime);
+            }
         }
     }
 }

@@ -143,5 +143,17 @@ namespace TISIS.Tests
 
             Assert.Equal(new[] { "e1", "e0", "e4", "e3", "e2" }, history.GetSortedEntries().Select(e => e.Author));
         }
+
+        [Fact]
+        public void History_RecordsEntriesFromEmpty_AndKeepsTheLastFive()
+        {
+            var history = new History();
+            for (int i = 0; i < 7; i++)
+            {
+                history.NewEntry("op" + i, new DateTime(2024, 5, 6, 7, 0, i));
+            }
+
+            Assert.Equal(new[] { "op6", "op5", "op4", "op3", "op2" }, history.GetSortedEntries().Select(e => e.Author));
+        }
     }
 }

@@ -67,9 +67,10 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 // descriptor's Length; otherwise it falls through to T00036.
                 if (nReturn == FocasWrapper.EW_OK && nAxis == _ToolOffsetsData.Length)
                 {
-                    // The double is scaled up and truncated toward zero, e.g. 12.3456 with 3
-                    // places gives 12345; only _Value[0] is written.
-                    nValue = (int)(_Value[0] * System.Math.Pow(10.0, (double)_ToolOffsetsData.DecimalPlaces));
+                    // The double is scaled up, converted to decimal and truncated toward zero,
+                    // e.g. 12.3456 with 3 places gives 12345 and 1.001 gives 1001; only _Value[0]
+                    // is written.
+                    nValue = (int)(decimal)(_Value[0] * System.Math.Pow(10.0, (double)_ToolOffsetsData.DecimalPlaces));
                     nReturn = FocasWrapper.cnc_wrtofs(_FocasConnectionHandle, (short)_ToolOffsetsData.Number, (short)_ToolOffsetsData.Length, FocasWrapper.GEO_D, nValue);
                     if (nReturn == FocasWrapper.EW_OK)
                     {

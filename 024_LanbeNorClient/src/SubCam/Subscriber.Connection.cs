@@ -7,7 +7,7 @@ using LanbeNor.DataContracts;
 namespace LanbeNor.Client.SubCam
 {
     /// <summary>
-    /// Second half of Subscriber: construction through MakeSubscriber, proxies, closing, the frame
+    /// Subscriber's connection: construction through MakeSubscriber, proxies, closing, the frame
     /// wrapper, the initial values and the state read by the subscriber views.
     /// </summary>
     public partial class Subscriber

@@ -78,14 +78,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
             if (channel.IsEmpty)
             {
                 var additionalInfo = new List<object>();
-                additionalInfo.Add(spindleRegister.Spindle.Name);
+                additionalInfo.Add(spindleRegister?.Spindle.Name);
                 var exception = new InterpreterException(GeneralMessages.SpindleNotFoundInChannel, this.FunctionCodeElement, additionalInfo.ToArray());
                 _Result.Exceptions.Add(exception);
             }
             if (spindleRegister.IsEmpty)
             {
                 var additionalInfo = new List<object>();
-                additionalInfo.Add(spindleRegister.Spindle.Number);
+                additionalInfo.Add(this.AxelName);
                 var exception =  new InterpreterException(GeneralMessages.TISIS_Interpreter_SpindleNotFoundInChannel2, additionalInfo.ToArray());
                 exception.CodeElement = this.FunctionCodeElement;
                 _Result.Exceptions.Add(exception);

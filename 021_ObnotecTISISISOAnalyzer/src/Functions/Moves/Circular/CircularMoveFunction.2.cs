@@ -157,7 +157,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
             {
                 // An error is added for each channel axis that meets either condition.
                 // Interpretation still continues afterwards.
-                if (Sentinel51.Invoke(m_ComputedAxisValues, InstanceHolder345.Invoke(_Axis)) || this.IsCircularMoveAllowed(_InterpretationDataChannel, _Axis))
+                if (Sentinel51.Invoke(m_ComputedAxisValues, InstanceHolder345.Invoke(_Axis)) || !this.IsCircularMoveAllowed(_InterpretationDataChannel, _Axis))
                 {
                     List<InterpreterException> _List = SelfHolder0892.Invoke(_InterpreterResult);
 
@@ -592,10 +592,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
                             StaticHolder0772.Invoke(_Segment, TokenHolder71.Invoke(InstanceHolder395.Invoke(_FirstAxisRegister)));
                             SingletonHolder0505.Invoke(InstanceHolder0643.Invoke(_Segment), TokenHolder71.Invoke(InstanceHolder395.Invoke(_FirstAxisRegister)));
                             StaticHolder0302.Invoke(InstanceHolder0643.Invoke(_Segment), StaticHolder097.Invoke(InstanceHolder395.Invoke(_FirstAxisRegister)));
-                            // The second coordinate set keeps this axis's own register values,
-                            // while the other sets are taken from the first register.
-                            SingletonHolder0505.Invoke(StaticHolder058.Invoke(_Segment), TokenHolder71.Invoke(InstanceHolder395.Invoke(_AxisRegister)));
-                            StaticHolder0302.Invoke(StaticHolder058.Invoke(_Segment), StaticHolder097.Invoke(InstanceHolder395.Invoke(_AxisRegister)));
+                            // The second coordinate set is also taken from the first
+                            // register, like the other sets.
+                            SingletonHolder0505.Invoke(StaticHolder058.Invoke(_Segment), TokenHolder71.Invoke(InstanceHolder395.Invoke(_FirstAxisRegister)));
+                            StaticHolder0302.Invoke(StaticHolder058.Invoke(_Segment), StaticHolder097.Invoke(InstanceHolder395.Invoke(_FirstAxisRegister)));
                             SingletonHolder0975.Invoke(_Segment, SingletonHolder0864.Invoke(_FirstAxisRegister));
                         }
                     }

@@ -240,6 +240,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                     results.AddRange(chamferResults);
                 }
 
+                interpretationData.InChamfer = false;
+
                 // The next move is removed before the remaining functions run, so it is not
                 // interpreted a second time; the list is copied first because interpreting a
                 // function may change the collection.

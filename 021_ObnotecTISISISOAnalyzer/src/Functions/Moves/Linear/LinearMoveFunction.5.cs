@@ -39,23 +39,23 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
       // Later functions in the list overwrite earlier ones, so the start position ends as the last
       // programmed value for each axis. The live axis position is used only when no other linear
       // move sets that axis.
+      if (xAxis.IsRotary && AxisValues.ContainsKey(xVariable)) xAxisFactor = EmbeddedDataReader.ReadInt32(120628);
+      if (zAxis.IsRotary && AxisValues.ContainsKey(zVariable)) zAxisFactor = EmbeddedDataReader.ReadInt32(120632);
       foreach (var func in channelData.Functions.Where(x => x != this))
       {
         if (func is LinearMoveFunction funcAsMove)
           if (funcAsMove.AxisValues.ContainsKey(xVariable))
             if (funcAsMove.AxisValues[xVariable].HasValue)
-              xInitial = funcAsMove.AxisValues[xVariable].Value;
+              xInitial = funcAsMove.AxisValues[xVariable].Value / xAxisFactor;
 
         if (func is LinearMoveFunction movement)
           if (movement.AxisValues.ContainsKey(zVariable))
             if (movement.AxisValues[zVariable].HasValue)
-              zInitial = movement.AxisValues[zVariable].Value;
+              zInitial = movement.AxisValues[zVariable].Value / zAxisFactor;
       }
 
       if (AxisValues.ContainsKey(xVariable))
       {
-        if (xAxis.IsRotary) xAxisFactor = EmbeddedDataReader.ReadInt32(120628);
-
         // Dividing by the factor turns the programmed value into axis units. The final return
         // multiplies by the same factor again.
         if (AxisValues[xVariable].HasValue) xEnd = GetFunctionParameterValue<double>(AxisValues[xVariable], data, result) / xAxisFactor;
@@ -67,8 +67,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 
       if (AxisValues.ContainsKey(zVariable))
       {
-        if (zAxis.IsRotary) zAxisFactor = EmbeddedDataReader.ReadInt32(120632);
-
         if (AxisValues[zVariable].HasValue) zEnd = GetFunctionParameterValue<double>(AxisValues[zVariable], data, result) / zAxisFactor;
         if (!useRealMachineTools)
           zEnd -= (zInitial);

@@ -160,6 +160,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                             _InnerException.SourceInformation(this.LineNumber);
                             _Result.Exceptions.Add(_InnerException);
 
+                            _InternalData.ComputationExecuted = false;
                             _InternalData.FunctionsList.Clear();
                             _InternalData.FunctionsList = null;
 

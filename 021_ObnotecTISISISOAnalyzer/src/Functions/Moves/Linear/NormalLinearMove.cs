@@ -221,7 +221,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                 // The limit is rounded to three decimals only for this comparison, so a tiny
                 // difference in the last decimals does not lower the feed. When the feed is
                 // lowered, the unrounded value is stored.
-                if (Math.Round(mySumQuadratic, 3) < _Movement.NominalComputedFeed)
+                if (myVelocityMotionVector.Count >= 1 && myVelocityMotionVector.Count <= 3 &&
+                    Math.Round(mySumQuadratic, 3) < _Movement.NominalComputedFeed)
                 {
                     _Movement.NominalComputedFeed =mySumQuadratic;
                     myResult = true;

@@ -230,10 +230,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                     if (Math.Abs(TurningAxesFeed) < 1E-06)
                         TurningAxesFeed = 60000.0;
 
-                    // This checks the non-turning feed but resets the turning feed;
-                    // FreezingAxesFeed itself is passed on below unchanged, even when it is 0.
+                    // The non-turning feed is guarded the same way, so it is never 0.
                     if (Math.Abs(FreezingAxesFeed) < 1E-06)
-                        TurningAxesFeed = 60000.0;
+                        FreezingAxesFeed = 60000.0;
 
                     // Turning axes set the feed scaled by the reference; the other axes go to the
                     // override as a raw velocity, not divided by the reference.

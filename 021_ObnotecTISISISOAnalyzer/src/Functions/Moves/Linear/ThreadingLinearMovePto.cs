@@ -77,9 +77,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                         }
                     }
                 }
-                else
+                else if (intData.IsCAxisInterpolationActive)
                 {
-                    // If C-axis interpolation is inactive, or it is active but has no result, an
+                    // If C-axis interpolation is active but has no result, an
                     // error is logged but interpretation continues. The movement is still built in
                     // that case.
                     var exGImt = result.Exceptions;
@@ -143,6 +143,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                         var exImt = new InterpreterException(GlobalConstants.errNoActiveSpindleErr1, null);
                         exImt.CodeElement = CodeElement;
                         exGImt.Add(exImt);
+                        intData.ActualFeedType = previousFeedMode;
 
                         result.ActionBlock = _InterpretationData.ActualActionBlock;
                         list.Add(result);
@@ -300,7 +301,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 
                 // Under C-axis interpolation the movement is collected into the interpolation
                 // result rather than emitted as its own action block.
-                if (intData.IsCAxisInterpolationActive)
+                if (intData.IsCAxisInterpolationActive && intData.CAxisMovementResult != null)
                 {
                     intData.CAxisMovementResult.Movements.Add(movement);
                 }

@@ -223,12 +223,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 
          // When both axes of the plane are mirrored or inverted, every quadrant maps to the one
          // opposite it: one and three swap, two and four swap, five and seven swap, six and eight
-         // swap. Mirrored and inverted are checked as separate pairs, so one mirrored axis plus
-         // one inverted axis does not take this branch.
-         if (lChannelData.MirroredAxes.Contains(lFirstAxis) &&
-             lChannelData.MirroredAxes.Contains(lSecondAxis) ||
-             lChannelData.InvertedAxes.Contains(lFirstAxis) &&
-             lChannelData.InvertedAxes.Contains(lSecondAxis))
+         // swap. An axis counts as flipped when it is mirrored or inverted, so one mirrored axis
+         // plus one inverted axis also takes this branch.
+         if ((lChannelData.MirroredAxes.Contains(lFirstAxis) ||
+              lChannelData.InvertedAxes.Contains(lFirstAxis)) &&
+             (lChannelData.MirroredAxes.Contains(lSecondAxis) ||
+              lChannelData.InvertedAxes.Contains(lSecondAxis)))
          {
             switch (_Quadrant)
             {

@@ -184,6 +184,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             }
             // Each movement's segments for the three directions take their operands from
             // MCSValues, so those entries must already exist.
+            if (channel.MCSValues != null)
             foreach (var move in rotatedMovements)
             {
                 SetSegmentDirection(_InterpretationData, move, (EnumAxisDirection)EmbeddedDataReader.ReadInt32(118756));

@@ -88,7 +88,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
             }
 
             //We state that a rapid movement has been launched in order to remove any feedrate speed that has been set
-            interpretationDataChannel.IsRapidMovement = false;
+            interpretationDataChannel.IsRapidMovement = true;
 
             //We launch a rapid movement with the arguments of the function
             RapidMoveFunction rapidMoveFunctionSecondPart = new RapidMoveFunction();

@@ -64,10 +64,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Pause
 				}
 				else if(!this.HundredthSecondDuration.IsEmpty)
 				{
-					// The integer form is divided by 15 to get the value stored as the pause; for
-					// example an input of 30 gives 2.0.
+					// The integer form is divided by 100 to get the value stored as the pause; for
+					// example an input of 30 gives 0.3.
 					pauseSeconds = (double) this.GetFunctionParameterValue<int>(this.HundredthSecondDuration, _InterpretationData, ir) /
-						15.0;
+						100.0;
 				}
 				else
 				{

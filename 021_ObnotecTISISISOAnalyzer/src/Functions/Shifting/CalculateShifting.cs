@@ -77,16 +77,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 				{
 					double axisOffset = axisRegister.Offset.Value;
 					// Example with factor 1: variables 100, 5 and 2, offset 10, position 40 give
-					// 100 - 10 - 5 - 2 + 40 = 123. The second variable is the only term not
-					// multiplied by the factor.
+					// 100 - 10 - 5 - 2 + 40 = 123. Every term is multiplied by the factor.
 					double shifting = _InterpretationData.GetShiftingVariableValue(EmbeddedDataReader.ReadInt32(117180), EmbeddedDataReader.ReadDouble(117184), EmbeddedDataReader.ReadInt32(117192) != 0, EmbeddedDataReader.ReadInt32(117196) != 0) * this.InversingFactor
 						- axisOffset * this.InversingFactor
-						- _InterpretationData.GetShiftingVariableValue(EmbeddedDataReader.ReadInt32(117200), EmbeddedDataReader.ReadDouble(117204), EmbeddedDataReader.ReadInt32(117212) != 0, EmbeddedDataReader.ReadInt32(117216) != 0)
+						- _InterpretationData.GetShiftingVariableValue(EmbeddedDataReader.ReadInt32(117200), EmbeddedDataReader.ReadDouble(117204), EmbeddedDataReader.ReadInt32(117212) != 0, EmbeddedDataReader.ReadInt32(117216) != 0) * this.InversingFactor
 						- _InterpretationData.GetShiftingVariableValue(EmbeddedDataReader.ReadInt32(117220), EmbeddedDataReader.ReadDouble(117224), EmbeddedDataReader.ReadInt32(117232) != 0, EmbeddedDataReader.ReadInt32(117236) != 0) * this.InversingFactor
 						+ axisRegister.GetValue() * this.InversingFactor;
-					// The shift is multiplied by the factor again before storing, so with factor
+					// The shift is stored as computed, so with factor
 					// -1 the stored value is the sign-flipped sum.
-					_InterpretationData.SetVariableExternNumericValue(new VariableValue(EmbeddedDataReader.ReadInt32(117240), EmbeddedDataReader.ReadInt32(117244), shifting * this.InversingFactor), EmbeddedDataReader.ReadInt32(117248) != 0);
+					_InterpretationData.SetVariableExternNumericValue(new VariableValue(EmbeddedDataReader.ReadInt32(117240), EmbeddedDataReader.ReadInt32(117244), shifting), EmbeddedDataReader.ReadInt32(117248) != 0);
 
 					var originShiftingG56 = new OriginShiftingG56();
 					originShiftingG56._LineFunctionCodeElement = this._FunctionCodeElement;

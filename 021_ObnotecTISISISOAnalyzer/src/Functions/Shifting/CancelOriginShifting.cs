@@ -156,34 +156,33 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
                 // The delegated move gets this command's tokens so that its results and errors
                 // point back to the same code element.
                 _RapidMoveFunction.Tokens.AddRange(this.Tokens); //Esto es necesario, porque es el identificador de código
-                // An axis whose value is exactly zero is not forwarded, so it cannot be told apart
-                // from an axis that was left out. Both end up with the delegated move having no
-                // parameter for that axis.
-                if (Math.Abs(x_param) > 0.0)
+                // An axis is forwarded when it was given, so an explicit zero is passed on and an
+                // axis that was left out gets no parameter in the delegated move.
+                if (HasFunctionParameter(XMove))
                 {
                     _RapidMoveFunction.SetFunctionParameter(OperandIdentifier.X, LexicalAnalyzer.GetToken(OperandIdentifier.X, x_param, null));
                 }
-                if (Math.Abs(y_param) > 0.0)
+                if (HasFunctionParameter(YMove))
                 {
                     _RapidMoveFunction.SetFunctionParameter(OperandIdentifier.Y, LexicalAnalyzer.GetToken(OperandIdentifier.Y, y_param, null));
                 }
-                if (Math.Abs(z_param) > 0.0)
+                if (HasFunctionParameter(ZMove))
                 {
                     _RapidMoveFunction.SetFunctionParameter(OperandIdentifier.Z, LexicalAnalyzer.GetToken(OperandIdentifier.Z, z_param, null));
                 }
-                if (Math.Abs(a_param) > 0.0)
+                if (HasFunctionParameter(AMove))
                 {
                     _RapidMoveFunction.SetFunctionParameter(OperandIdentifier.A, LexicalAnalyzer.GetToken(OperandIdentifier.A, a_param, null));
                 }
-                if (Math.Abs(b_param) > 0.0)
+                if (HasFunctionParameter(BMove))
                 {
                     _RapidMoveFunction.SetFunctionParameter(OperandIdentifier.B, LexicalAnalyzer.GetToken(OperandIdentifier.B, b_param, null));
                 }
-                if (Math.Abs(c_param) > 0.0)
+                if (HasFunctionParameter(CMove))
                 {
                     _RapidMoveFunction.SetFunctionParameter(OperandIdentifier.C, LexicalAnalyzer.GetToken(OperandIdentifier.C, c_param, null));
                 }
-                // The feed is tested for presence rather than for a non-zero value, unlike the
+                // The feed is tested for presence rather than for a non-zero value, like the
                 // axes, so an explicit F0 is still passed on.
                 if (HasFunctionParameter(Feed))
                 {
@@ -203,27 +202,27 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
             {
                 var _NormalLinearMove = new NormalLinearMove();
                 _NormalLinearMove.Tokens.AddRange(this.Tokens);
-                if (Math.Abs(x_param) > 0.0)
+                if (HasFunctionParameter(XMove))
                 {
                     _NormalLinearMove.SetFunctionParameter(OperandIdentifier.X, LexicalAnalyzer.GetToken(OperandIdentifier.X, x_param, null));
                 }
-                if (Math.Abs(y_param) > 0.0)
+                if (HasFunctionParameter(YMove))
                 {
                     _NormalLinearMove.SetFunctionParameter(OperandIdentifier.Y, LexicalAnalyzer.GetToken(OperandIdentifier.Y, y_param, null));
                 }
-                if (Math.Abs(z_param) > 0.0)
+                if (HasFunctionParameter(ZMove))
                 {
                     _NormalLinearMove.SetFunctionParameter(OperandIdentifier.Z, LexicalAnalyzer.GetToken(OperandIdentifier.Z, z_param, null));
                 }
-                if (Math.Abs(a_param) > 0.0)
+                if (HasFunctionParameter(AMove))
                 {
                     _NormalLinearMove.SetFunctionParameter(OperandIdentifier.A, LexicalAnalyzer.GetToken(OperandIdentifier.A, a_param, null));
                 }
-                if (Math.Abs(b_param) > 0.0)
+                if (HasFunctionParameter(BMove))
                 {
                     _NormalLinearMove.SetFunctionParameter(OperandIdentifier.B, LexicalAnalyzer.GetToken(OperandIdentifier.B, b_param, null));
                 }
-                if (Math.Abs(c_param) > 0.0)
+                if (HasFunctionParameter(CMove))
                 {
                     _NormalLinearMove.SetFunctionParameter(OperandIdentifier.C, LexicalAnalyzer.GetToken(OperandIdentifier.C, c_param, null));
                 }

@@ -450,6 +450,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SubProgramCall
                     codeHeader = string.Concat(codeHeader, channelName, StringResources.GetMessage(991));
                 }
 
+                if (this.RepetitionNumber.IsArgument())
+                {
+                    this.repetitionCount = this.GetFunctionParameterValue<int>(this.RepetitionNumber, interpretationData, interpretationResult);
+                }
+
                 // The generated code is the optional header, the formatted call line, and then the
                 // macro text from UsedMacros in fixed letter order.
                 string subProgramCode = string.Concat(codeHeader, string.Format(StringResources.GetMessage(23977), this.calledSubProgramNumber - EmbeddedDataReader.GetInt(116172)), this.UsedMacros());

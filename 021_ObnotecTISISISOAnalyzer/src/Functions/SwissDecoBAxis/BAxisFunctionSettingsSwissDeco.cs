@@ -215,9 +215,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwissDecoBAxis
                     !toolList.ContainsKey(toolNumber * StringResources.MaximumNumberOfCorrectors+toolCorrector))
                 {
                     InterpreterException toolException;
-                    // The failed key is classified by probing the active tool's base key. If that
+                    // The failed key is classified by probing the requested tool's base key. If that
                     // key is missing the tool itself is unknown, otherwise only the geometry is.
-                    if (!toolList.ContainsKey(channel.ActiveTool.Number * StringResources.ActiveToolKeyFactor))
+                    if (!toolList.ContainsKey(toolNumber * StringResources.ActiveToolKeyFactor))
                     {
                         toolException = new InterpreterException(StringResources.ToolNotDefined, null);
                         toolException.ParameterCodeElement = ToolNumber.CodeElement;

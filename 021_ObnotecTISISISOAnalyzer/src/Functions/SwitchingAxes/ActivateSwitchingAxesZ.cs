@@ -73,7 +73,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
                 if (channelNumber == Others.Zero)
                 {
                     // ReSharper disable once ArrangeRedundantParentheses
-                    this._first = Activate == Others.NumberOne;
+                    this._first = Activate == Others.Zero;
                 }
                 else
                 {

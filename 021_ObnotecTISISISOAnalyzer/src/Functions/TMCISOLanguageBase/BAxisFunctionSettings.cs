@@ -323,7 +323,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                             }
 
                             var axisRegister = _InterpretationData.GetAxisRegister(linearPosition.Value.Item1, linearPosition.Value.Item2.Name);
-                            if (axisRegister != null)
+                            if (axisRegister != null &&
+                                !_InterpretationData.DeactivatedAxisRegisters.Any(r => r.Axis == axisRegister.Axis))
                             {
                                 // Clones are stored, not the live registers, so that a later
                                 // deactivation (mode 0) can put back the axis state as it was

@@ -287,6 +287,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     private void SwitchingAxis(InterpretationDataGeneral _InterpretationData, List<string> _AxisNames)
     {
       if (SynchronizedChannel.HasValue == true && _AxisNames.Any()
+        && SynchronizedChannel.Value != _InterpretationData.ActiveChannel
         && _InterpretationData.MachineDefinition.Channels.ContainsKey(SynchronizedChannel.Value))
       {
         // The partner channel number is the Q value. It was validated against
@@ -310,9 +311,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             KeyValuePair<String, Axis> oldAxis =
               _InterpretationData.MachineDefinition.Channels[oldChannel].Axes.FirstOrDefault(_A => _A.Key == firstAxisRegister.Axis.Name);
             KeyValuePair<String, Axis> newAxis =
-              _InterpretationData.MachineDefinition.Channels[_InterpretationData.ActiveChannel].Axes.FirstOrDefault(_A => _A.Key == firstAxisRegister.Axis.Name);
+              _InterpretationData.MachineDefinition.Channels[_InterpretationData.ActiveChannel].Axes.FirstOrDefault(_A => secondAxisRegister != null && _A.Key == secondAxisRegister.Axis.Name);
             // Both entries are removed before any Add, because Dictionary.Add throws on a
-            // duplicate key. oldAxis and newAxis are both keyed by firstAxisRegister.Axis.Name, so
+            // duplicate key. oldAxis and newAxis can share the same key, so
             // adding either one before the removals would collide.
             if (oldAxis.Equals(default(KeyValuePair<String, Axis>)) == false)
             {

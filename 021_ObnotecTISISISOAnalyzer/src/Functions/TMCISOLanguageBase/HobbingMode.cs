@@ -187,7 +187,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         SpindleOrder = new SetSpindleRotationSpeedCounterClockWise();
 
                         if (MaterialSpindle % 100 == 3)
-                            SpindleOrder = new SetSpindleRotationSpeedCounterClockWise();
+                            SpindleOrder = new SetSpindleRotationSpeedClockWise();
 
                         SpindleOrder.Block = this.Block;
                         // MaterialSpindle packs the spindle number in its hundreds and the
@@ -231,7 +231,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         //Activate Part spindle
                         SpindleOrder = new SetSpindleRotationSpeedCounterClockWise();
                         if (MaterialSpindle % 100 == 3)
-                            SpindleOrder = new SetSpindleRotationSpeedCounterClockWise();
+                            SpindleOrder = new SetSpindleRotationSpeedClockWise();
                         SpindleOrder.Block = this.Block;
                         SpindleOrder.Spindle = A.ISOAnalyzerSpecialFunctionMaterialSpeedName + MaterialSpindle / 100;
                         SpindleOrder.Speed = new FunctionParameter<double>(A.ISOAnalyzerSpecialFunctionMaterialSpeedName, MaterialSpeed, null);

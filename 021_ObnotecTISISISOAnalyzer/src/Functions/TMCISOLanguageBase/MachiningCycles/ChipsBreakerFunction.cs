@@ -301,7 +301,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 
             // Atan2 of the absolute distances keeps the angle between 0 and π/2. Both cosine and
             // sine are therefore non-negative, and the sign is applied separately per axis.
-            double _Angle = Math.Atan2(Math.Abs(_FirstDistance), Math.Abs(_SecondDistance));
+            double _Angle = Math.Atan2(Math.Abs(_SecondDistance), Math.Abs(_FirstDistance));
             double _FirstStepValue = Math.Cos(_Angle) * _Increment;
             double _SecondStepValue = Math.Sin(_Angle) * _Increment;
             double _FirstWithdrawalValue = Math.Cos(_Angle) * _Withdrawal;

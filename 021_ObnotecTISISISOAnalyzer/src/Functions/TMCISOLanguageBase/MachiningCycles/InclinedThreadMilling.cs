@@ -185,11 +185,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                 double _CircleCosValue = Math.Cos(_MachiningAngle) * -_Radius * EmbeddedDataReader.GetDouble(113804);
                 double _CircleSinValue = Math.Sin(_MachiningAngle) * _Radius * EmbeddedDataReader.GetDouble(113812);
                 double _LeadCosValue = Math.Cos(_MachiningAngle) * _ThreadPitch * EmbeddedDataReader.GetDouble(113820);
-                // The end values are the per-point lead times the point count, rounded once. The
+                // The end values are the per-pitch lead times the pitch count, rounded once. The
                 // loop's last point and both rapids use these same numbers.
-                double _LeadCosEndValue = Math.Round(_LeadCosValue * _CirclePointsNumber);
+                double _LeadCosEndValue = Math.Round(_LeadCosValue * _PitchesNumber);
                 double _LeadSinValue = Math.Sin(_MachiningAngle) * _ThreadPitch * EmbeddedDataReader.GetDouble(113828);
-                double _LeadSinEndValue = Math.Round(_LeadSinValue * _CirclePointsNumber);
+                double _LeadSinEndValue = Math.Round(_LeadSinValue * _PitchesNumber);
 
                 // The approach rapids are emitted only when the pitch exceeds this threshold. The
                 // retract below uses its own threshold from embedded data.
@@ -282,6 +282,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                             _Actualz = _LeadCosEndValue;
                             _ActualCoordMove = _Diameter;
                             _ActualLead = _LeadSinEndValue;
+                            _ActualPitch = _PitchesNumber + EmbeddedDataReader.GetDouble(113952);
                         }
                     }
 

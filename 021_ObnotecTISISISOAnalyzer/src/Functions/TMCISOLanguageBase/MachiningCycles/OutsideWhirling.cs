@@ -192,9 +192,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                 }
                 if (IsFunctionParameterDefined(EndDiameter))
                 {
-                    // In this branch the diameter is not halved, and the value is passed to the
+                    // In this branch the diameter is halved, and the radius is passed to the
                     // move unchanged.
-                    L_EndPosition = Math.Abs(GetFunctionParameterValue<double>(EndDiameter, _InterpretationData, L_Result)) * Math.Sign(L_MovRegister);
+                    L_EndPosition = Math.Abs(GetFunctionParameterValue<double>(EndDiameter, _InterpretationData, L_Result) / 2) * Math.Sign(L_MovRegister);
                 }
                 else
                 {
@@ -422,9 +422,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
             L_NormalLinearMove.AddFatherFunction(this);
             // Withdrawal type 1 adds one full turn and one pitch of travel beyond the thread end.
             // For example, end 40 and pitch 1.5 give -41.5. Type 0 keeps the thread angle and
-            // gives a Z value of 0.
+            // keeps Z at the thread end.
             L_NormalLinearMove.LinearFunctionParameters[Strings.ISOAnalyzerOutsideWhirlingDephasingName] = new FunctionParameter<double>(Strings.ISOAnalyzerOutsideWhirlingDephasingName, L_SpindleAngle + L_WithdrawalType * 360, null);
-            L_NormalLinearMove.LinearFunctionParameters[Strings.ISOAnalyzerOutsideWhirlingEndThreadingName] = new FunctionParameter<double>(Strings.ISOAnalyzerOutsideWhirlingEndThreadingName, -(Math.Abs(L_EndThreading) + Math.Abs(L_ThreadPitch)) * L_WithdrawalType, null);
+            L_NormalLinearMove.LinearFunctionParameters[Strings.ISOAnalyzerOutsideWhirlingEndThreadingName] = new FunctionParameter<double>(Strings.ISOAnalyzerOutsideWhirlingEndThreadingName, -(Math.Abs(L_EndThreading) + Math.Abs(L_ThreadPitch) * L_WithdrawalType), null);
             L_NormalLinearMove.Feed = new FunctionParameter<double>(Strings.ISOAnalyzerOutsideWhirlingThreadPitchName, L_Feed, null);
             if (L_Direction == 0)
             {

@@ -287,9 +287,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
             // ID is reused here as the pass counter. It starts at 2 and grows by 2 after each
             // retract, which drives the depth formula below.
             ID = 2;
-            // Holds the smallest depth used so far, starting at IJ. Pass depths can shrink from
-            // one pass to the next but never grow back.
-            var RapidApproachLengthVariable = IJ;
+            // Holds the smallest depth used so far, starting at IJ but never below the drill
+            // diameter. Pass depths can shrink from one pass to the next but never grow back.
+            var RapidApproachLengthVariable = Math.Max(IJ, DiametroBroca);
             // Runs only while the current position is beyond Z. Each pass advances by at least the
             // drill diameter, so the loop always ends once it starts.
             while (IJ01 > Z)
@@ -312,7 +312,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                 }
                 IJ01 -= IPDECA;
                 // An intermediate pass gets a retract target IB scaled units back. The last pass
-                // is clamped exactly to Z, and its IPDECB stays 0.0.
+                // is clamped exactly to Z, and its IPDECB is the rapid positioning point.
                 if (IJ01 > Z)
                 {
                     IPDECB = IJ01 + IB * IG16;
@@ -320,19 +320,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                 else
                 {
                     IJ01 = Z;
+                    IPDECB = T + IB * IG16;
                 }
                 var IJPFH = new NormalLinearMove();
                 IJPFH.CodeElement = this.CodeElement;
                 if (IL == 2)
                 {
-                    // The drill target is the current position times the scale factor. The
-                    // approach and retract targets instead add the scaled offset to unscaled
-                    // positions.
-                    IJPFH.Coordinates.Add(Data.ISOLanguageBase.X, new FunctionParameter<double>(Data.ISOLanguageBase.X, IJ01 * IG16, null));
+                    // The drill target is the current position. The approach and retract targets
+                    // add the scaled offset to positions on the same scale.
+                    IJPFH.Coordinates.Add(Data.ISOLanguageBase.X, new FunctionParameter<double>(Data.ISOLanguageBase.X, IJ01, null));
                 }
                 else
                 {
-                    IJPFH.Coordinates.Add(Data.ISOLanguageBase.Z, new FunctionParameter<double>(Data.ISOLanguageBase.Z, IJ01 * IG16, null));
+                    IJPFH.Coordinates.Add(Data.ISOLanguageBase.Z, new FunctionParameter<double>(Data.ISOLanguageBase.Z, IJ01, null));
                 }
                 IJPFH.Feed = new FunctionParameter<double>(Data.ISOLanguageBase.F, IE, null);
                 foreach (var ap in System.Linq.Enumerable.SelectMany(IJPFH.GetProxyResult(_InterpretationData), mac => mac.ActionBlocks))
@@ -341,11 +341,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                 }
                 if (Math.Abs(IJ01 - Z) < 0.000001)
                 {
-                    if (Math.Abs(IM) < 0.0)
+                    if (Math.Abs(IM) > 0.0)
                     {
                         var pause = new PauseFunctionIsoC();
                         pause.CodeElement = this.CodeElement;
-                        pause.Time = new FunctionParameter<double>(Data.ISOLanguageBase.X, Z, null);
+                        pause.Time = new FunctionParameter<double>(Data.ISOLanguageBase.X, IM, null);
                         foreach (var ap in System.Linq.Enumerable.SelectMany(pause.GetProxyResult(_InterpretationData), mac => mac.ActionBlocks))
                         {
                             ir.ActionBlocks.Add(ap);

@@ -213,12 +213,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         }
 
                         aSetSpindleRotationSpeed = new SetSpindleRotationSpeedCounterClockWise();
-                        // Both branches create the same counter-clockwise instance, so the
-                        // material spindle always turns counter-clockwise whatever its last two
-                        // digits are.
+                        // Direction code 3 turns the material spindle clockwise, any other code
+                        // counter-clockwise.
                         if (aMaterialSpindle%100 == 3)
                         {
-                            aSetSpindleRotationSpeed = new SetSpindleRotationSpeedCounterClockWise();
+                            aSetSpindleRotationSpeed = new SetSpindleRotationSpeedClockWise();
                         }
                         aSetSpindleRotationSpeed.Block = Block;
                         // The material spindle parameter packs the spindle number in the hundreds
@@ -302,7 +301,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         aSetSpindleRotationSpeed = new SetSpindleRotationSpeedCounterClockWise();
                         if (aMaterialSpindle%100 == 3)
                         {
-                            aSetSpindleRotationSpeed = new SetSpindleRotationSpeedCounterClockWise();
+                            aSetSpindleRotationSpeed = new SetSpindleRotationSpeedClockWise();
                         }
                         aSetSpindleRotationSpeed.Block = Block;
                         aSetSpindleRotationSpeed.Spindle = "S" + (aMaterialSpindle/100);

@@ -301,7 +301,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                             interpreterResult.Actions.Add(actionBlock);
                         }
                     }
-                    else if (materialSpeed <= EmbeddedDataReader.ReadDouble(114992) || materialSpeed <= EmbeddedDataReader.ReadDouble(115000))
+                    else if (materialSpindle <= EmbeddedDataReader.ReadDouble(114992) || materialSpeed <= EmbeddedDataReader.ReadDouble(115000))
                     {
                         List<InterpreterException> numList = interpreterResult.Exception;
                         InterpreterException interpreterException = new InterpreterException(Common.Utils.Strings.ISOAnalyzerSpindleNotInformed, null);

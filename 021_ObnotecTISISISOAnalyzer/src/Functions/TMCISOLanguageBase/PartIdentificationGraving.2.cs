@@ -385,11 +385,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                             interpreterResult.ActionBlock.Add(ab);
                         }
 
-                        // The passes here use the C axis name. The third pass uses defaultDouble4,
-                        // where the other branches use defaultDouble5.
+                        // The passes here use the C axis name, with the same distances as the
+                        // other branches.
                         ApplyGravingPass(auxInt5, defaultDouble5, defaultDouble3, EmbeddedDataReader.ReadInt32(92044), StringResources.ReadString(2876), _InterpretationData, interpreterResult);
                         ApplyGravingPass(auxInt10, defaultDouble5, defaultDouble5, EmbeddedDataReader.ReadInt32(92048), StringResources.ReadString(2876), _InterpretationData, interpreterResult);
-                        ApplyGravingPass(auxInt6, defaultDouble4, defaultDouble3, EmbeddedDataReader.ReadInt32(92052), StringResources.ReadString(2876), _InterpretationData, interpreterResult);
+                        ApplyGravingPass(auxInt6, defaultDouble5, defaultDouble3, EmbeddedDataReader.ReadInt32(92052), StringResources.ReadString(2876), _InterpretationData, interpreterResult);
                         ApplyGravingPass(auxInt7, defaultDouble5, defaultDouble3, EmbeddedDataReader.ReadInt32(92056), StringResources.ReadString(2876), _InterpretationData, interpreterResult);
                         ApplyGravingPass(auxInt10, defaultDouble5, defaultDouble5, EmbeddedDataReader.ReadInt32(92060), StringResources.ReadString(2876), _InterpretationData, interpreterResult);
                         ApplyGravingPass(auxInt8, defaultDouble4, defaultDouble3, EmbeddedDataReader.ReadInt32(92064), StringResources.ReadString(2876), _InterpretationData, interpreterResult);

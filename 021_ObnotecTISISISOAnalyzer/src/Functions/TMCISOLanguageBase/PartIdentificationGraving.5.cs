@@ -89,13 +89,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 null);
           
             
-            // Only blocks are copied from the hold, shift and rapid-move steps; their exceptions
-            // and warnings are not added to result.
+            // Blocks, exceptions and warnings are copied from the hold, shift and rapid-move steps
+            // into result.
             actionBlocks = pause.GetFunction(data).ToList();
             foreach (var actionBlock in actionBlocks.SelectMany(action => action.Blocks))
             {
                 result.Blocks.Add(actionBlock);
             }
+            result.Exceptions.AddRange(actionBlocks.SelectMany(x => x.Exceptions));
+            result.Warnings.AddRange(actionBlocks.SelectMany(x => x.Warnings));
 
 
             // shifting G52
@@ -113,6 +115,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             {
                 result.Blocks.Add(actionBlock);
             }
+            result.Exceptions.AddRange(actionBlocks.SelectMany(x => x.Exceptions));
+            result.Warnings.AddRange(actionBlocks.SelectMany(x => x.Warnings));
 
             // traverse
             var rapidMove = new RapidMoveFunction();
@@ -127,6 +131,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             {
                 result.Blocks.Add(actionBlock);
             }
+            result.Exceptions.AddRange(actionBlocks.SelectMany(x => x.Exceptions));
+            result.Warnings.AddRange(actionBlocks.SelectMany(x => x.Warnings));
 
             // Feed mode is set on the sub-channel state only after all blocks are produced, so
             // none of the generated moves run under it.

@@ -167,7 +167,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
           var materialSpindle = -1;
 
-          var materialSpeed = double.MaxValue;
+          var materialSpeed = 0d;
 
 
 
@@ -244,7 +244,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
 
           // Polygoning runs only when face number, cutting edge number and material spindle are
-          // all positive and the speed is non-zero. Missing values keep their -1 or MaxValue start
+          // all positive and the speed is non-zero. Missing values keep their -1 or 0 start
           // values and fail this test, so only the errors above are reported and no machine action
           // is produced.
           if ((faceNumber > 0) && (cuttingEdgeNumber > 0) && (materialSpindle > 0) && (materialSpeed != 0))
@@ -348,15 +348,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
             SetSpindleRotationSpeed setMSpindleSpeed = new SetSpindleRotationSpeedClockWise { Block = Block, Spindle = ("V" + mainSpindleNo), Speed = new FunctionParameter<double>("Speed", 0, null), MSpindleNumber = mainSpindleNo };
 
-            foreach (var machineAction in setMSpindleSpeed.Interprete(_InterpretationData, _MachineDefinition).SelectMany(_am => _am.MachineActions))
-
-              res.MachineActions.Add(machineAction);
+            AddNestedResults(res, setMSpindleSpeed.Interprete(_InterpretationData, _MachineDefinition));
 
 
 
             setMSpindleSpeed = new SetSpindleRotationSpeedCounterClockWise();
 
-            if ((materialSpindle % 100) == 3) setMSpindleSpeed = new SetSpindleRotationSpeedCounterClockWise();
+            if ((materialSpindle % 100) == 3) setMSpindleSpeed = new SetSpindleRotationSpeedClockWise();
 
             setMSpindleSpeed.Block = Block;
 
@@ -369,24 +367,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
             setMSpindleSpeed.MSpindleNumber = materialSpindle / 100;
 
-            foreach (var machineAction in setMSpindleSpeed.Interprete(_InterpretationData, _MachineDefinition).SelectMany(_m => _m.MachineActions))
-
-              res.MachineActions.Add(machineAction);
+            AddNestedResults(res, setMSpindleSpeed.Interprete(_InterpretationData, _MachineDefinition));
 
 
 
             // The pause sits between stopping the spindles and coupling them, so both are already
             // at speed 0 when polygoning is enabled.
-            foreach (var machineAction in new PauseFunction { Block = Block, Duration = new FunctionParameter<double>("Pause", 1, null) }.Interprete(_InterpretationData, _MachineDefinition).SelectMany(_m => _m.MachineActions))
-
-              res.MachineActions.Add(machineAction);
+            AddNestedResults(res, new PauseFunction { Block = Block, Duration = new FunctionParameter<double>("Pause", 1, null) }.Interprete(_InterpretationData, _MachineDefinition));
 
 
 
             // The tool ratio carries the direction as its sign: 3 faces with direction -1 is sent
             // as -3. The spindle ratio is the cutting edge count. Code elements come from the
             // given parameters so messages point at the source.
-            foreach (var machineAction in new EnablePolygoningFunction
+            AddNestedResults(res, new EnablePolygoningFunction
 
             {
 
@@ -398,17 +392,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
               Dephasing = new FunctionParameter<double>("Dephasing", dephasing, Dephasing.CodeElement)
 
-            }.Interprete(_InterpretationData, _MachineDefinition)
-
-            .SelectMany(_m => _m.MachineActions))
-
-              res.MachineActions.Add(machineAction);
+            }.Interprete(_InterpretationData, _MachineDefinition));
 
 
 
-            foreach (var machineAction in new PauseFunction { Block = Block, Duration = new FunctionParameter<double>("Pause", 1, null) }.Interprete(_InterpretationData, _MachineDefinition).SelectMany(_m => _m.MachineActions))
-
-              res.MachineActions.Add(machineAction);
+            AddNestedResults(res, new PauseFunction { Block = Block, Duration = new FunctionParameter<double>("Pause", 1, null) }.Interprete(_InterpretationData, _MachineDefinition));
 
 
 
@@ -416,7 +404,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // enabled, followed by a further pause.
             setMSpindleSpeed = new SetSpindleRotationSpeedCounterClockWise();
 
-            if ((materialSpindle % 100) == 3) setMSpindleSpeed = new SetSpindleRotationSpeedCounterClockWise();
+            if ((materialSpindle % 100) == 3) setMSpindleSpeed = new SetSpindleRotationSpeedClockWise();
 
             setMSpindleSpeed.Block = Block;
 
@@ -426,15 +414,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
             setMSpindleSpeed.MSpindleNumber = materialSpindle / 100;
 
-            foreach (var machineAction in setMSpindleSpeed.Interprete(_InterpretationData, _MachineDefinition).SelectMany(_m => _m.MachineActions))
-
-              res.MachineActions.Add(machineAction);
+            AddNestedResults(res, setMSpindleSpeed.Interprete(_InterpretationData, _MachineDefinition));
 
 
 
-            foreach (var machineAction in new PauseFunction { Block = Block, Duration = new FunctionParameter<double>("Pause", 1, null) }.Interprete(_InterpretationData, _MachineDefinition).SelectMany(_m => _m.MachineActions))
-
-              res.MachineActions.Add(machineAction);
+            AddNestedResults(res, new PauseFunction { Block = Block, Duration = new FunctionParameter<double>("Pause", 1, null) }.Interprete(_InterpretationData, _MachineDefinition));
 
           }
 
@@ -444,9 +428,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
         {
 
-          foreach (var machineAction in new DisablePolygoningFunction { Block = Block }.Interprete(_InterpretationData, _MachineDefinition).SelectMany(_m => _m.MachineActions))
-
-            res.MachineActions.Add(machineAction);
+          AddNestedResults(res, new DisablePolygoningFunction { Block = Block }.Interprete(_InterpretationData, _MachineDefinition));
 
         }
 
@@ -467,6 +449,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
 
       return new List<InterpreterResult>() { res };
+
+    }
+
+
+
+    private static void AddNestedResults(InterpreterResult _Result, IEnumerable<InterpreterResult> _NestedResults)
+
+    {
+
+      var nestedResults = _NestedResults.ToList();
+
+      foreach (var machineAction in nestedResults.SelectMany(_m => _m.MachineActions)) _Result.MachineActions.Add(machineAction);
+
+      _Result.Errors.AddRange(nestedResults.SelectMany(_m => _m.Errors));
 
     }
 

@@ -87,12 +87,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 else
                 {
                     // FirstOrDefault on a sequence of KeyValuePair returns a default pair when no
-                    // axis matches, so axisLen is null in that case. That null is passed on to
-                    // GetDriveValue and GetKey below.
+                    // axis matches, so axisLen is null in that case. No register is looked up for
+                    // a null axis.
                     KeyValuePair<string, Axis> axisKV = SingletonHolder83.GetChannelAxes(MaterialHolder.GetChannel(Rue.GetMachine(InstanceHolder0515.GetChannelMap(_InterpretationData)), EmbeddedDataReader.GetInt(107540)))
                         .FirstOrDefault((cc) => (int)Steppe.GetToolParameter(cc.Value) == EmbeddedDataReader.GetInt(274004));
                     Axis axisLen = axisKV.Value;
-                    AxisRegister axisRegister = LayoutHolder.FindRegister(_InterpretationData, SpriteHolder.GetDriveValue(axisLen), SingletonHolder0084.GetKey(axisLen));
+                    AxisRegister axisRegister = axisLen == null ? null : LayoutHolder.FindRegister(_InterpretationData, SpriteHolder.GetDriveValue(axisLen), SingletonHolder0084.GetKey(axisLen));
                     // A missing register leaves toolLength at its default instead of failing.
                     if (axisRegister != null)
                     {
@@ -196,10 +196,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             value = InstanceHolder0511.CreateValue(EmbeddedDataReader.GetInt(108480), computedValue);
             SingletonHolder0652.Store(_InterpretationData, value, EmbeddedDataReader.GetInt(108484) != 0);
 
-            // Because of the final "!=" test, this branch covers every mode except the one
-            // compared last. The else branch runs only when mode equals that last value and
-            // differs from the first two.
-            if (mode == EmbeddedDataReader.GetDouble(108488) || mode == EmbeddedDataReader.GetDouble(108496) || mode != EmbeddedDataReader.GetDouble(108504))
+            // This branch covers the three modes compared here. The else branch runs for every
+            // other mode.
+            if (mode == EmbeddedDataReader.GetDouble(108488) || mode == EmbeddedDataReader.GetDouble(108496) || mode == EmbeddedDataReader.GetDouble(108504))
             {
                 value = InstanceHolder0511.CreateValue(EmbeddedDataReader.GetInt(108512), EmbeddedDataReader.GetDouble(108516));
             }

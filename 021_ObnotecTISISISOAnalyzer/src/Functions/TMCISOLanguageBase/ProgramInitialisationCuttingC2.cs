@@ -77,9 +77,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 else // no such axis, try the axis of the kinematic with the expected direction
                 {
                     // FirstOrDefault yields null when the kinematic has no axis with the wanted
-                    // direction, and oppositeAxis is then dereferenced without a check.
+                    // direction, and no register is looked up then.
                     Axis oppositeAxis = _InterpretationData.ToolTable.Machine.GetKinematic(EmbeddedDataReader.ReadInt32(105128)).Axes.FirstOrDefault(kvp => (int)kvp.Value.Direction == EmbeddedDataReader.ReadInt32(273988)).Value;
-                    AxisRegister register = _InterpretationData.GetAxisInformation(oppositeAxis.Channel, oppositeAxis.Name);
+                    AxisRegister register = oppositeAxis != null ? _InterpretationData.GetAxisInformation(oppositeAxis.Channel, oppositeAxis.Name) : null;
 
                     if (register != null)
                     {

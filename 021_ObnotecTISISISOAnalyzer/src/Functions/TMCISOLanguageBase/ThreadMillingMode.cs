@@ -298,7 +298,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                             aResult.MachineActions.Add(aMachineAction);
                         }
 
-                        aSetSpindleRotationSpeed = new SetSpindleRotationSpeedCounterClockWise();
+                        aSetSpindleRotationSpeed = new SetSpindleRotationSpeedClockWise();
                         if (aMaterialSpindle%100 == 3)
                         {
                             aSetSpindleRotationSpeed = new SetSpindleRotationSpeedClockWise();

@@ -79,10 +79,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 _InterpretationData.RegisterEvaluableVariable(iOutputVariableValue, EmbeddedDataReader.GetInt(110936) != 0);
                 AxisRegister oAxisRegisterX = _InterpretationData.AxisValues.Get(EmbeddedDataReader.GetInt(110940), (EnumAxisDirection)EmbeddedDataReader.GetInt(110944));
                 AxisRegister oAxisRegisterZ = _InterpretationData.AxisValues.Get(EmbeddedDataReader.GetInt(110948), (EnumAxisDirection)EmbeddedDataReader.GetInt(110952));
-                // Only X is checked before the delegate is called. Both the coordinate handler and
-                // the X register must be present; if either is missing, the conversion is skipped
+                // X and Z are both checked before the delegate is called. The coordinate handler and
+                // the X and Z registers must be present; if any is missing, the conversion is skipped
                 // and X keeps its current value.
-                if (_InterpretationData.ChannelMap.PointDelegates.ContainsKey(ApplicationConstants.ProgramLineCoordinateSys) && (oAxisRegisterX != null))
+                if (_InterpretationData.ChannelMap.PointDelegates.ContainsKey(ApplicationConstants.ProgramLineCoordinateSys) && (oAxisRegisterX != null) && (oAxisRegisterZ != null))
                 {
                     // The divisor used on X depends on the configured output units. One stored
                     // value is the default, and a second one replaces it when the output unit

@@ -218,9 +218,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             }
             else
             {
-                // Start-push and safety-start are added again on top of cycleStartLimit, which
-                // already holds them.
-                standardLimitToCut = cycleStartLimit + _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
+                // Start-push, ToM start-push, safety-start and safety-ToM positions are summed,
+                // each counted once.
+                standardLimitToCut = _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
                   (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosZ,
                   false, true) + _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
                   (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderToMStartPushLimitPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderToMStartPushLimitPosZ,

@@ -113,9 +113,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
                 double dCycleTime = GetValueOrDefault(_InterpretationData);
 
 
-                // Non-empty parameter text replaces the estimate; the constructor's default text
-                // is "0".
-                if (ThreadingCycleTime.Parameter != "")
+                // Parameter text other than empty or the constructor's default text "0" replaces
+                // the estimate.
+                if (ThreadingCycleTime.Parameter != "" && ThreadingCycleTime.Parameter != "0")
                 {
                     dCycleTime = GetFunctionParameterValue(ThreadingCycleTime, _InterpretationData, Result);
                 }

@@ -252,11 +252,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC
                         }
                     }
 
-                    // The absence test compares against default(KeyValuePair<int,int>), so an
-                    // existing entry for channel 0 with spindle 0 looks missing. Add would then
-                    // throw on the duplicate key.
+                    // The absence test checks the key itself, so an existing entry for channel 0
+                    // with spindle 0 is recognised and kept.
                     KeyValuePair<int, int> channelSpindle = channelSpindles.FirstOrDefault(entry => entry.Key == _InterpretationData.ActualChannel);
-                    if (channelSpindle.Equals(default(KeyValuePair<int, int>)))
+                    if (!channelSpindles.ContainsKey(_InterpretationData.ActualChannel))
                     {
                         int spindle = _InterpretationData.GetChannelSpindle(_InterpretationData.ActualChannel);
                         channelSpindles.Add(_InterpretationData.ActualChannel, spindle);

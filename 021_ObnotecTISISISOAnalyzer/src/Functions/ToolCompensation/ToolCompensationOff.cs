@@ -40,8 +40,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
 			InterpreterResultPartialInitialData (_res, this.CodeElementFunction, _InterpretationData);
 
 			// Compensation stays flagged for every channel except Axes2Channel0 until the rapid
-			// move below clears it. Outside workpiece mode, or with no plane, the flag keeps this
-			// value.
+			// move below clears it. Outside workpiece mode, or with no plane, the flag is cleared
+			// after the mode check.
 			_dataChannel.IsToolComensationActivated = _InterpretationData.NumberChannel != EnumChannelNumbers.Axes2Channel0;
 			_res.IsRecalculateLimits = false;
 
@@ -82,6 +82,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
 
 			// The default is set to OFF in every mode, even when no move was generated.
 			_InterpretationData.InterpretationDataDefaults.EnumToolCompensation = EnumToolCompensation.OFF;
+			_dataChannel.IsToolComensationActivated = false;
 
 			_lstInterpreterResult.Add (_res);
 			return _lstInterpreterResult;

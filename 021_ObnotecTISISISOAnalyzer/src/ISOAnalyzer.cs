@@ -181,7 +181,7 @@ namespace Obnotec.TISIS.ISOAnalyzer
                         // action in the step. Otherwise a synchronization error is raised on that
                         // function's block. If a step has one action only, first and last are the
                         // same and the check always passes.
-                        if (!Object.ReferenceEquals(cUpdatedActions.First().Function.Block, cAction.Function.Block))
+                        if (!Object.ReferenceEquals(cUpdatedActions.First().Function == null ? null : cUpdatedActions.First().Function.Block, cAction.Function.Block))
                         {
                             var cException = new Obnotec.TISIS.ISOAnalyzer.SynchronizationConstraints.SynchronizationConstraintException((string)"", null);
                             cException.Block = cAction.Function.Block;
@@ -194,7 +194,7 @@ namespace Obnotec.TISIS.ISOAnalyzer
                     {
                         // An END or END_WAIT function must come from the block of the step's last
                         // action, which mirrors the START rule above.
-                        if (!Object.ReferenceEquals(cUpdatedActions.Last().Function.Block, cAction.Function.Block))
+                        if (!Object.ReferenceEquals(cUpdatedActions.Last().Function == null ? null : cUpdatedActions.Last().Function.Block, cAction.Function.Block))
                         {
                             var cException = new Obnotec.TISIS.ISOAnalyzer.SynchronizationConstraints.SynchronizationConstraintException((string)"", null);
                             cException.Block = cAction.Function.Block;
@@ -648,7 +648,7 @@ namespace Obnotec.TISIS.ISOAnalyzer
             cChannelResult.Warnings.AddRange(cSyntaxAnalyzer.Warnings);
 
             //Se guardan los bloques que necesita el postprocesador
-            if (!_Context.AnalysisOptions.WriteMCode)
+            if (_Context.AnalysisOptions.WriteMCode)
             {
                 foreach (var cFunction in cParsedResults)
                 {

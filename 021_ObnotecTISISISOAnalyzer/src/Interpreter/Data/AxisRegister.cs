@@ -267,9 +267,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
             // register.
             l_Cloned.m_Value = (AxisCoordinateValue)this.m_Value.Clone();
             l_Cloned.ToolCompensationValue = this.ToolCompensationValue;
-            // The getter value already includes ReferencePointGeometry, and ReferencePointGeometry
-            // itself is not copied.
-            l_Cloned.GeometryValue = this.GeometryValue;
+            // The stored geometry and ReferencePointGeometry are copied separately, so the getter
+            // reads back the same total.
+            l_Cloned.m_GeometryValue = this.m_GeometryValue;
+            l_Cloned.ReferencePointGeometry = this.ReferencePointGeometry;
             l_Cloned.OriginShifting = this.OriginShifting;
             l_Cloned.AddingOriginShifting = this.AddingOriginShifting;
             l_Cloned.SecondAddingOriginShifting = this.SecondAddingOriginShifting;

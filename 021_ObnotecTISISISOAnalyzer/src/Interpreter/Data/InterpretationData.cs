@@ -517,6 +517,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
             //Copiar los valores seteados de variables globales
             foreach (KeyValuePair<int, VariableSettingValue> _NewSettingVariable in SettingGlobalVariables)
                 _Clone.SettingGlobalVariables.Add(_NewSettingVariable.Key, _NewSettingVariable.Value);
+            foreach (KeyValuePair<int, VariableSettingValue> _NewSettingVariable in SettingGlobalOneChannelVariables)
+                _Clone.SettingGlobalOneChannelVariables.Add(_NewSettingVariable.Key, _NewSettingVariable.Value);
+            foreach (KeyValuePair<int, VariableSettingValue> _NewSettingVariable in SettingLocalVariables)
+                _Clone.SettingLocalVariables.Add(_NewSettingVariable.Key, _NewSettingVariable.Value);
 
 
             return _Clone;

@@ -678,7 +678,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 			{
 				foreach (KeyValuePair<int, VariableValue> _VariableKvp in this.UserVariables)
 				{
-					_Return.UserVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
+					_Return.UserVariables[_VariableKvp.Key] = (VariableValue)((ICloneable)_VariableKvp.Value).Clone();
 
 					// A variable can be stored under both its Key and its Value number. When an
 					// entry's Value differs from its Key, it is also registered under its Key,
@@ -698,7 +698,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
 				foreach (KeyValuePair<int, VariableValue> _VariableKvp in this.ChannelVariables)
 				{
-					_Return.ChannelVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
+					_Return.ChannelVariables[_VariableKvp.Key] = (VariableValue)((ICloneable)_VariableKvp.Value).Clone();
 
 					if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 					{
@@ -713,7 +713,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
 				foreach (KeyValuePair<int, VariableValue> _VariableKvp in this.ChannelVariables1To33)
 				{
-					_Return.ChannelVariables1To33.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
+					_Return.ChannelVariables1To33[_VariableKvp.Key] = (VariableValue)((ICloneable)_VariableKvp.Value).Clone();
 
 					if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 					{
@@ -728,7 +728,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
 				foreach (KeyValuePair<int, VariableValue> _VariableKvp in this.LocalVariables)
 				{
-					_Return.LocalVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
+					_Return.LocalVariables[_VariableKvp.Key] = (VariableValue)((ICloneable)_VariableKvp.Value).Clone();
 
 					if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 					{
@@ -747,7 +747,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 				{
 					if (_VariableKvp.Value.IsDirty)
 					{
-						_Return.UserVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
+						_Return.UserVariables[_VariableKvp.Key] = (VariableValue)((ICloneable)_VariableKvp.Value).Clone();
 
 						if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 						{
@@ -765,7 +765,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 				{
 					if (_VariableKvp.Value.IsDirty)
 					{
-						_Return.ChannelVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
+						_Return.ChannelVariables[_VariableKvp.Key] = (VariableValue)((ICloneable)_VariableKvp.Value).Clone();
 
 						if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 						{
@@ -783,7 +783,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 				{
 					if (_VariableKvp.Value.IsDirty)
 					{
-						_Return.ChannelVariables1To33.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
+						_Return.ChannelVariables1To33[_VariableKvp.Key] = (VariableValue)((ICloneable)_VariableKvp.Value).Clone();
 
 						if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 						{
@@ -801,7 +801,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 				{
 					if (_VariableKvp.Value.IsDirty)
 					{
-						_Return.LocalVariables.Add(_VariableKvp.Key, (VariableValue)((ICloneable)_VariableKvp.Value).Clone());
+						_Return.LocalVariables[_VariableKvp.Key] = (VariableValue)((ICloneable)_VariableKvp.Value).Clone();
 
 						if (_VariableKvp.Value.Key != _VariableKvp.Value.GlobalNumber)
 						{
@@ -849,6 +849,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 			_Return.RotaryAxisState = this.RotaryAxisState;
 			_Return.GrooveDrillingCycleReturnValue = this.GrooveDrillingCycleReturnValue;
 			_Return.DiameterDrillingCycleReturnValue = this.DiameterDrillingCycleReturnValue;
+			_Return.PolygoningModeActive = this.PolygoningModeActive;
+			_Return.AdaptFeedToolCompensation = this.AdaptFeedToolCompensation;
+			_Return.ActiveOscillationChipsBreaker = this.ActiveOscillationChipsBreaker;
 			_Return.PolygoningParameters = this.PolygoningParameters;
 			_Return.FirstMoveAfterToolCompensationOff = this.FirstMoveAfterToolCompensationOff;
 			_Return.ToolCompensation = this.ToolCompensation;

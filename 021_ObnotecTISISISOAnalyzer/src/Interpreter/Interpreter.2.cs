@@ -267,15 +267,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
             }
 
             // A missing-end warning is added for subprograms only. It applies when no end function
-            // exists or the end's position lies beyond the first unterminated result. The two
-            // positions come from different lists: functions and results.
+            // exists or the end's position lies beyond the first unterminated result. Both
+            // positions are taken from the list of functions.
             var _InterpreterResult_NotEndedByM17 = _arrList.FirstOrDefault(_InterpreterResult_NotEndedavec_M17 => _InterpreterResult_NotEndedavec_M17.ProgramNotEndedByMachineM17);
 
             if (!_ProgramContext.IsThePrincipalProgram() && _InterpreterResult_NotEndedByM17 != null)
             {
                 var _Function_ProgramEnd = _ListOfFunctions.FirstOrDefault(_Functions_ => _Functions_ is EndProgramFunction);
 
-                if (_Function_ProgramEnd == null || _ListOfFunctions.IndexOf(_Function_ProgramEnd) > _arrList.IndexOf(_InterpreterResult_NotEndedByM17))
+                if (_Function_ProgramEnd == null || _ListOfFunctions.IndexOf(_Function_ProgramEnd) > _ListOfFunctions.IndexOf(_InterpreterResult_NotEndedByM17.Function as IInterpretableFunction))
                 {
                     InterpreterException _InterpreterException;
 
@@ -328,12 +328,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                 }
             }
 
-            // The end-of-program result is appended once more and becomes the last executed
+            // The end-of-program result is moved to the end of the list and becomes the last executed
             // statement. The reference channel is reset so that synchronisation does not carry
             // past the end.
             if (_InterpreterResult_ProgramEnd != null)
             {
                 _InterpreterResult_ProgramEnd.Function.AddMessage(new InterpreterException(MsgResources.ProgramInstructionEND, _InterpreterResult_ProgramEnd.Function.ToBlock()));
+                _arrList.Remove(_InterpreterResult_ProgramEnd);
                 _arrList.Add(_InterpreterResult_ProgramEnd);
                 _LastExecutedStatement = (IInterpretableFunction)_InterpreterResult_ProgramEnd.Function;
                 var _KeyValuePair = this.m_InterpretationDataChannels.FirstOrDefault(_Channel => _Channel.Value.IsReferenceChannel);
@@ -355,7 +356,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 
                 if (_IInterpretableFunction_Stop_InReferenceChannel != null || _IInterpretableFunction_Stop_InSynchronizedChannel != null)
                 {
-                    if (_IInterpretableFunction_Stop_InSynchronizedChannel != null && _ListOfFunctions.IndexOf(_IInterpretableFunction_Stop_InSynchronizedChannel) > _arrList.IndexOf(_InterpreterResult_MachineStop))
+                    if (_IInterpretableFunction_Stop_InSynchronizedChannel != null && _ListOfFunctions.IndexOf(_IInterpretableFunction_Stop_InSynchronizedChannel) > _ListOfFunctions.IndexOf(_InterpreterResult_MachineStop.Function as IInterpretableFunction))
                     {
                         InterpreterException _InterpreterException = new InterpreterException(MsgResources.MachineStopCalled, _InterpreterResult_MachineStop.Function.ToShortBlock(), null);
 
@@ -363,7 +364,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                     }
                     else
                     {
-                        if (_IInterpretableFunction_Stop_InReferenceChannel != null && _ListOfFunctions.IndexOf(_IInterpretableFunction_Stop_InReferenceChannel) > _arrList.IndexOf(_InterpreterResult_MachineStop))
+                        if (_IInterpretableFunction_Stop_InReferenceChannel != null && _ListOfFunctions.IndexOf(_IInterpretableFunction_Stop_InReferenceChannel) > _ListOfFunctions.IndexOf(_InterpreterResult_MachineStop.Function as IInterpretableFunction))
                         {
                             InterpreterException _InterpreterException = new InterpreterException(MsgResources.MachineStopCalled, _InterpreterResult_MachineStop.Function.ToShortBlock(), null);
 

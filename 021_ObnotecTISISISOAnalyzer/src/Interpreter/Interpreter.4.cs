@@ -367,8 +367,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                     startMove.Parameters.Clear();
                     // The start position adds the first wheel-diameter entry to the original start
                     // coordinate, then the tool speed. An empty wheelDiameters list throws here.
-                    startMove.Parameters[turningDiameter.Name] = new MoveParameter(turningDiameter.Name, firstAxisSegment.Start.Value * firstAxisSign + wheelDiameters[EmbeddedDataReader.ReadInt32(84436)].Item1 * firstAxisSign + chipRemovalData.ToolSpeedZ, null);
-                    startMove.Parameters[slideDepthAxis.Name] = new MoveParameter(slideDepthAxis.Name, secondAxisSegment.Start.Value * secondAxisSign + wheelDiameters[EmbeddedDataReader.ReadInt32(84440)].Item2 * secondAxisSign + chipRemovalData.ToolSpeedX, null);
+                    if (firstAxisSegment != null)
+                    {
+                        startMove.Parameters[turningDiameter.Name] = new MoveParameter(turningDiameter.Name, firstAxisSegment.Start.Value * firstAxisSign + wheelDiameters[EmbeddedDataReader.ReadInt32(84436)].Item1 * firstAxisSign + chipRemovalData.ToolSpeedZ, null);
+                    }
+                    if (secondAxisSegment != null)
+                    {
+                        startMove.Parameters[slideDepthAxis.Name] = new MoveParameter(slideDepthAxis.Name, secondAxisSegment.Start.Value * secondAxisSign + wheelDiameters[EmbeddedDataReader.ReadInt32(84440)].Item2 * secondAxisSign + chipRemovalData.ToolSpeedX, null);
+                    }
                     foreach (ActionBlock actionBlock in startMove.GenerateInterpretation(interpretationDataGeneral).SelectMany(r => r.ActionBlocks))
                     {
                         result.ActionBlocks.Insert(insertIndex, actionBlock);
@@ -382,8 +388,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                     {
                         if (action is Movement movement)
                         {
-                            // A movement without a segment on both axes makes these segments null,
-                            // and the End access below then throws.
+                            // A movement without a segment on both axes makes one of these
+                            // segments null, and that axis is then left out of the move.
                             firstAxisSegment = FindAxisSegment(movement, turningDiameter.Direction);
                             secondAxisSegment = FindAxisSegment(movement, slideDepthAxis.Direction);
 
@@ -393,8 +399,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                                 linearMove.Slide = toolStagingResult[EmbeddedDataReader.ReadInt32(84448)].Tool.Slide;
                                 linearMove.Parameters.Clear();
                                 linearMove.Feed = new MoveParameter(StringResources.ReadString(8338), chipRemovalData.FeedRate, null);
-                                linearMove.Parameters[turningDiameter.Name] = new MoveParameter(turningDiameter.Name, firstAxisSegment.End.Value * firstAxisSign + chipRemovalData.ToolSpeedZ, null);
-                                linearMove.Parameters[slideDepthAxis.Name] = new MoveParameter(slideDepthAxis.Name, secondAxisSegment.End.Value * secondAxisSign + chipRemovalData.ToolSpeedX, null);
+                                if (firstAxisSegment != null)
+                                {
+                                    linearMove.Parameters[turningDiameter.Name] = new MoveParameter(turningDiameter.Name, firstAxisSegment.End.Value * firstAxisSign + chipRemovalData.ToolSpeedZ, null);
+                                }
+                                if (secondAxisSegment != null)
+                                {
+                                    linearMove.Parameters[slideDepthAxis.Name] = new MoveParameter(slideDepthAxis.Name, secondAxisSegment.End.Value * secondAxisSign + chipRemovalData.ToolSpeedX, null);
+                                }
                                 foreach (ActionBlock actionBlock in linearMove.GenerateInterpretation(interpretationDataGeneral).SelectMany(r => r.ActionBlocks))
                                 {
                                     result.ActionBlocks.Insert(insertIndex, actionBlock);
@@ -407,8 +419,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                                 rapidMove.Slide = toolStagingResult[EmbeddedDataReader.ReadInt32(84456)].Tool.Slide;
                                 rapidMove.Parameters.Clear();
                                 rapidMove.Feed = new MoveParameter(StringResources.ReadString(8338), chipRemovalData.FeedRate, null);
-                                rapidMove.Parameters[turningDiameter.Name] = new MoveParameter(turningDiameter.Name, firstAxisSegment.End.Value * firstAxisSign + chipRemovalData.ToolSpeedZ, null);
-                                rapidMove.Parameters[slideDepthAxis.Name] = new MoveParameter(slideDepthAxis.Name, secondAxisSegment.End.Value * secondAxisSign + chipRemovalData.ToolSpeedX, null);
+                                if (firstAxisSegment != null)
+                                {
+                                    rapidMove.Parameters[turningDiameter.Name] = new MoveParameter(turningDiameter.Name, firstAxisSegment.End.Value * firstAxisSign + chipRemovalData.ToolSpeedZ, null);
+                                }
+                                if (secondAxisSegment != null)
+                                {
+                                    rapidMove.Parameters[slideDepthAxis.Name] = new MoveParameter(slideDepthAxis.Name, secondAxisSegment.End.Value * secondAxisSign + chipRemovalData.ToolSpeedX, null);
+                                }
                                 foreach (ActionBlock actionBlock in rapidMove.GenerateInterpretation(interpretationDataGeneral).SelectMany(r => r.ActionBlocks))
                                 {
                                     result.ActionBlocks.Insert(insertIndex, actionBlock);
@@ -427,8 +445,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                     endMove.Parameters.Clear();
                     // Ends at the first movement's unshifted start, with no wheel or tool speed
                     // offset.
-                    endMove.Parameters[turningDiameter.Name] = new MoveParameter(turningDiameter.Name, firstAxisSegment.Start.Value * firstAxisSign, null);
-                    endMove.Parameters[slideDepthAxis.Name] = new MoveParameter(slideDepthAxis.Name, secondAxisSegment.Start.Value * secondAxisSign, null);
+                    if (firstAxisSegment != null)
+                    {
+                        endMove.Parameters[turningDiameter.Name] = new MoveParameter(turningDiameter.Name, firstAxisSegment.Start.Value * firstAxisSign, null);
+                    }
+                    if (secondAxisSegment != null)
+                    {
+                        endMove.Parameters[slideDepthAxis.Name] = new MoveParameter(slideDepthAxis.Name, secondAxisSegment.Start.Value * secondAxisSign, null);
+                    }
                     foreach (ActionBlock actionBlock in endMove.GenerateInterpretation(interpretationDataGeneral).SelectMany(r => r.ActionBlocks))
                     {
                         result.ActionBlocks.Insert(insertIndex, actionBlock);

@@ -61,6 +61,24 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
             return angularBoundaries;
         }
 
+        private MachineAction PairAction(ChipsRemovalParameters chipsRemovalParameters,
+            Axis angularAxis, Axis axialAxis, int pairIndex)
+        {
+            int k = 0;
+            foreach (MachineAction machineAction in chipsRemovalParameters.MachineActions)
+            {
+                ISIS.ISOAnalyzer.Data.Movements.Movement movement = machineAction as ISIS.ISOAnalyzer.Data.Movements.Movement;
+                if ((movement != null) && (FindAxisSegment(movement, angularAxis.Direction) != null)
+                    && (FindAxisSegment(movement, axialAxis.Direction) != null))
+                {
+                    if (k == pairIndex)
+                        return machineAction;
+                    k++;
+                }
+            }
+            return chipsRemovalParameters.MachineActions.ElementAt(pairIndex);
+        }
+
         /// <summary>
         /// Reports a direction error when a sequence of values changes from rising to falling, or
         /// from falling to rising. With fewer than two pairs, neither loop runs and nothing is
@@ -94,7 +112,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                             List<InterpreterException> aExc = this.InterpreterExceptions;
 
                             InterpreterException exc = new InterpreterException(Messages.DirectionError, listAxialAxisInfo.ToArray());
-                            exc.LineNumber = chipsRemovalParameters.MachineActions.ElementAt(i + 1).Block.LineNumber;
+                            exc.LineNumber = PairAction(chipsRemovalParameters, angularAxis, axialAxis, i + 1).Block.LineNumber;
 
                             aExc.Add(exc);
 
@@ -114,7 +132,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                             List<InterpreterException> aExc = this.InterpreterExceptions;
 
                             InterpreterException exc = new InterpreterException(Messages.DirectionError, listAxialAxisInfo.ToArray());
-                            exc.LineNumber = chipsRemovalParameters.MachineActions.ElementAt(i + 1).Block.LineNumber;
+                            exc.LineNumber = PairAction(chipsRemovalParameters, angularAxis, axialAxis, i + 1).Block.LineNumber;
 
                             aExc.Add(exc);
 
@@ -139,7 +157,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                         List<InterpreterException> aExc = this.InterpreterExceptions;
 
                         InterpreterException exc = new InterpreterException(Messages.DirectionError, listAngularAxisInfo.ToArray());
-                        exc.LineNumber = chipsRemovalParameters.MachineActions.ElementAt(i + 1).Block.LineNumber;
+                        exc.LineNumber = PairAction(chipsRemovalParameters, angularAxis, axialAxis, i + 1).Block.LineNumber;
 
                         aExc.Add(exc);
 
@@ -159,7 +177,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
                         List<InterpreterException> aExc = this.InterpreterExceptions;
 
                         InterpreterException exc = new InterpreterException(Messages.DirectionError, listAngularAxisInfo.ToArray());
-                        exc.LineNumber = chipsRemovalParameters.MachineActions.ElementAt(i + 1).Block.LineNumber;
+                        exc.LineNumber = PairAction(chipsRemovalParameters, angularAxis, axialAxis, i + 1).Block.LineNumber;
 
                         aExc.Add(exc);
 

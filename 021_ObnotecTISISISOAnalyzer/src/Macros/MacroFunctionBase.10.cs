@@ -17,9 +17,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             // The sign makes every incremental move point from the start toward the final
             // position, so one step sequence serves both directions.
             int Sign = this.Sign(_StartPositionX, _FinalPositionX);
-            // This is the number of loop passes after the first cut, rounded down. For example,
-            // length 7 with increment 2 gives 3 passes.
-            int NumberOfRetractions = (int)Math.Floor(Math.Abs(TotalLength) / _Increment);
+            // This is the number of loop passes after the first cut, rounded down so no pass goes
+            // past the final position. For example, length 7 with increment 2 gives 2 passes.
+            int NumberOfRetractions = (int)Math.Floor(Math.Abs(TotalLength) / _Increment) - 1;
             // This is the share of the retract that is re-approached at rapid speed. For example,
             // retract 1.0 at 80 percent gives 0.8, which leaves 0.2 of clearance to feed through
             // before reaching the previous depth.
@@ -74,7 +74,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             int i = 0;
             double TotalLength = this.Distance(_StartPositionY, _FinalPositionY);
             int Sign = this.Sign(_StartPositionY, _FinalPositionY);
-            int NumberOfRetractions = (int)Math.Floor(Math.Abs(TotalLength) / _Increment);
+            int NumberOfRetractions = (int)Math.Floor(Math.Abs(TotalLength) / _Increment) - 1;
             double RetractPoint = _Retract / 100 * _PercentFastReapproach;
 
             /* Cancel mirror image - 14/11/16 */
@@ -117,7 +117,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             int i = 0;
             double TotalLength = this.Distance(_StartPositionZ, _FinalPositionZ);
             int Sign = this.Sign(_StartPositionZ, _FinalPositionZ);
-            int NumberOfRetractions = (int)Math.Floor(Math.Abs(TotalLength) / _Increment);
+            int NumberOfRetractions = (int)Math.Floor(Math.Abs(TotalLength) / _Increment) - 1;
             double RetractPoint = _Retract / 100 * _PercentFastReapproach;
             /* Cancel mirror image - 14/11/16 */
             this.CancelMirrorImageZ();

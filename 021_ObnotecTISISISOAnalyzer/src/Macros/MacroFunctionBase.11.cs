@@ -31,12 +31,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 
             int signumX = Signum(_StartPositionX, _FinalPositionX),
                 signumY = Signum(_StartPositionY, _FinalPositionY);
-            // The number of whole increments along the straight-line distance, rounded down. The
-            // remainder is cut by the final absolute move. With distance 10.5 and increment 2,
-            // this gives 5.
-            int numIncrements = (int) Math.Floor(Math.Abs(Math.Sqrt(diffX * diffX + diffY * diffY)) / _Increment);
+            // The number of whole increments along the straight-line distance, rounded down, less
+            // the one cut before the loop. The remainder is cut by the final absolute move. With
+            // distance 10.5 and increment 2, this gives 4.
+            int numIncrements = (int) Math.Floor(Math.Abs(Math.Sqrt(diffX * diffX + diffY * diffY)) / _Increment) - 1;
 
-            double angle = Math.Atan(Math.Abs(diffX) / Math.Abs(diffY));
+            double angle = Math.Atan(Math.Abs(diffY) / Math.Abs(diffX));
             double incX = Math.Cos(angle) * _Increment,
                 incY = Math.Sin(angle) * _Increment;
             double rtX = Math.Cos(angle) * _Retract,
@@ -115,9 +115,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 
             int signumX = Signum(_StartPositionX, _FinalPositionX),
                 signumZ = Signum(_StartPositionZ, _FinalPositionZ);
-            int numIncrements = (int) Math.Floor(Math.Abs(Math.Sqrt(diffX * diffX + diffZ * diffZ)) / _Increment);
+            int numIncrements = (int) Math.Floor(Math.Abs(Math.Sqrt(diffX * diffX + diffZ * diffZ)) / _Increment) - 1;
 
-            double angle = Math.Atan(Math.Abs(diffX) / Math.Abs(diffZ));
+            double angle = Math.Atan(Math.Abs(diffZ) / Math.Abs(diffX));
             double incX = Math.Cos(angle) * _Increment,
                 incZ = Math.Sin(angle) * _Increment;
             double rtX = Math.Cos(angle) * _Retract,

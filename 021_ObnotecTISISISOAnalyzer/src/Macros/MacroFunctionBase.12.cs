@@ -31,13 +31,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             double _DistZInit_Final = _FinalPositionZ - _StartPositionZ;    //Distancia Inicial a Final en Z.
             short _SignY = (short)_DistYInit_Final.Sign();                  //Signo del desplazamiento en Y.
             short _SignZ = (short)_DistZInit_Final.Sign();                  //Signo del desplazamiento en Z.
-            // Pass count is the straight-line distance over the step, rounded up: a 10 by 0 path
-            // with a 3 step gives ceil(3.33) = 4 loop passes, on top of the first bite and the
-            // closing move.
-            int _NMoveChipsBreak = (int)Math.Ceiling((_DistYInit_Final * _DistYInit_Final + _DistZInit_Final * _DistZInit_Final).Sqrt().Abs() / _Increment);     //Número de desplazamientos toral
+            // Pass count is the straight-line distance over the step, rounded up, less the first
+            // bite and the closing move: a 10 by 0 path with a 3 step gives ceil(3.33) - 2 = 2
+            // loop passes.
+            int _NMoveChipsBreak = (int)Math.Ceiling((_DistYInit_Final * _DistYInit_Final + _DistZInit_Final * _DistZInit_Final).Sqrt().Abs() / _Increment) - 2;     //Número de desplazamientos toral
             // Both distances go in as absolute values, so the angle stays between 0 and 90 degrees
             // and direction is carried only by the two signs.
-            double _Tangent = Math.Atan(_DistYInit_Final.Abs() / _DistZInit_Final.Abs());   //Tangente entre los dos puntos; Proporcional de Z a X
+            double _Tangent = Math.Atan2(_DistZInit_Final.Abs(), _DistYInit_Final.Abs());   //Tangente entre los dos puntos; Proporcional de Z a X
             double _XIncrement = Math.Cos(_Tangent) * _Increment;                           //Cuanto se desplaza en X;
             double _YIncrement = Math.Sin(_Tangent) * _Increment;                          //Cuanto se desplaza en Y;
             double _XRetract = Math.Cos(_Tangent) * _Retract;                               //Distancia de retracción en X;
@@ -71,7 +71,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
 
             // Closes the last retract at rapid, then the final feed move goes to the absolute end
-            // point, which absorbs any overshoot or shortfall left by the rounded pass count.
+            // point, which covers the shortfall left by the rounded pass count.
             RapidMoveYZ(V: _XRTRFast * _SignY, W: _YRTRFast * _SignZ);
             MoveYZ(Y: _FinalPositionY, Z: _FinalPositionZ, F: _Feed);
 

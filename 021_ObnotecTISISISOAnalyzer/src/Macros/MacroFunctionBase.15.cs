@@ -255,11 +255,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             if (iLocal == 0) { iLocal = 1; }
 
             // Spindle number in ISO machine shall be limited between 1 and 2
-            if (iLocal > 1) { if (iLocal > 2) { iLocal = 2; } else { iLocal = 1; } }
+            if (iLocal > 1) { if (iLocal > 2) { iLocal = 2; } }
             // If attribute is not set
             if ((iLocal != 1) && (iLocal != 2)) { ExceptionManager(I18n.GetText(LanguageItems.IDS_ARGUMENT_INCORRECTVALUE)); }
 
-            // After the clamping above, 0 and 1 give 1, 2 gives 1, and any value above 2 gives 2.
+            // After the clamping above, 0 and 1 give 1, 2 gives 2, and any value above 2 gives 2.
             // Negative numbers are neither changed nor 1 or 2, so they reach the error report.
             return iLocal;
         }

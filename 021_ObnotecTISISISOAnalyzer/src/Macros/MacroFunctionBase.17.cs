@@ -230,6 +230,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 				InstanceHolder945.Apply(interpretationDataChannel1, InstanceHolder1178.Apply(interpretationDataChannel2));
 				InstanceHolder354.Apply(interpretationDataChannel1, SingletonHolder068.Apply(interpretationDataChannel2));
 				Sentinel27.Apply(interpretationDataChannel1, InstanceHolder0055.Apply(interpretationDataChannel2));
+				FrameAssigner.Apply(interpretationDataChannel1, SingletonHolder0202.Apply(interpretationDataChannel2));
 				// The plane is read from the channel after the copy, so the switch acts on the
 				// restored value, not the one in effect before the pop.
 				InstanceHolder0502.Invoke(this);

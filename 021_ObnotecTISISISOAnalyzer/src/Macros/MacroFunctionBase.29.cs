@@ -34,7 +34,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                     m_NewISOBlock = Options.GetInteger("DelimiterMacrosLines") != 0;
                 }
 
-                AddToIsoBlock(GetEmptyIsoLine(), g97.GetType().Name);
+                AddToIsoBlock(GetEmptyIsoLine(), "G97");
             }
 
             if (M != null)

@@ -71,8 +71,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
         protected double ShiftingG54ForIndependentZ()
         {
-            // Math.Abs makes this shift non-negative whatever sign the compensation returns.
-            return Math.Abs(this.m_Machine.c_NeutralizeThermalExpansionWokspaceCoordinateSystem());
+            // The shift keeps whatever sign the compensation returns.
+            return this.m_Machine.c_NeutralizeThermalExpansionWokspaceCoordinateSystem();
         }
         /// <summary>
         /// The G55 shift uses the start Y relative to the clamping Y plus the C1/C2 angle. The end

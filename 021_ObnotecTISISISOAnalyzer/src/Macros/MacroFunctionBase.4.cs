@@ -95,6 +95,7 @@ namespace   Obnotec.TISIS.ISOAnalyzer.Macros
             if (_AxisInfo == null)
             {
                 DisplayMessage("MacroFunctionBase::AbsoluePosition no axis defined!!!", null);
+                return 0.0;
             }
 
             double p = 1.0;
@@ -111,13 +112,13 @@ namespace   Obnotec.TISIS.ISOAnalyzer.Macros
             {
                 if (InterpretationData.ToolTable.Tools[toolKey].InvertedAxes.Contains(_AxisInfo.Axis.AxisType))
                 {
-                    positionMultiplier = 0.0;
+                    positionMultiplier = -1.0;
                 }
             }
 
             if (_AxisInfo.Axis.IsDiameter)
             {
-                p = 0.0;
+                p = 2.0;
             }
 
             return _AxisInfo.Position.AbsolutePosition * p * positionMultiplier;

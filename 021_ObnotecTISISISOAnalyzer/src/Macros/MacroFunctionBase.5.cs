@@ -73,10 +73,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         /// <returns>The converted angle</returns>
         public double ConvertMMToDegres(double _ValueInMm, double _WorkDiameter)
         {
-            // Arc length to central angle on a circle of radius diameter/2. The divisor is pi*r,
-            // half the circumference, so for diameter 20 an input of 31.4159 gives 360. A zero
+            // Arc length to central angle on a circle of radius diameter/2. The divisor is pi*d,
+            // the full circumference, so for diameter 20 an input of 62.8319 gives 360. A zero
             // diameter divides by zero and yields infinity or NaN instead of throwing.
-            return (_ValueInMm * 360 / (Math.PI * (_WorkDiameter / 2)));
+            return (_ValueInMm * 360 / (Math.PI * _WorkDiameter));
         }
 
         /// <summary>
@@ -87,9 +87,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         /// <returns>The converted angle</returns>
         public double ConvertDegresToMM(double _ValueInDegres, double _WorkDiameter)
         {
-            // Inverse of ConvertMMToDegres with the same pi*r factor, so converting there and back
-            // returns the input. For example, 360 degrees at diameter 20 gives about 31.4159.
-            return (_ValueInDegres * Math.PI * (_WorkDiameter / 2) / 360);
+            // Inverse of ConvertMMToDegres with the same pi*d factor, so converting there and back
+            // returns the input. For example, 360 degrees at diameter 20 gives about 62.8319.
+            return (_ValueInDegres * Math.PI * _WorkDiameter / 360);
         }
 
         /// <summary>

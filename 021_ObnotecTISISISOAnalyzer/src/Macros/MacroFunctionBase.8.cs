@@ -163,7 +163,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             VariableValue newValue;
             int stop = 0;
             double naturalValue = Math.Floor(_Value);
-            double decimalValue = Math.Abs(_Value) - naturalValue;
+            double decimalValue = _Value - naturalValue;
             double num = 0;
             double den = 1;
             double despMoins = 1;

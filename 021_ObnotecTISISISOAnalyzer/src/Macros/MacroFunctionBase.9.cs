@@ -261,10 +261,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
             else
             {
-                // This fills CodifiedTool, which the lookup on the next line depends on.
+                // This fills CodifiedTool, which the lookup below depends on.
                 GetCurrentRenumberingCutterAndCorrector();
-                // The indexer is used here without a ContainsKey check, unlike RatioCurrentTool
-                // and RadiusCurrentTool.
+                // A tool missing from the table gives the fixed zero fixation point, like the
+                // defaults in RatioCurrentTool and RadiusCurrentTool.
+                if (!this.Analyzer.CurrentProgram.Tools.ContainsKey(this.CodifiedTool))
+                {
+                    return Analyzer.ProgramValidationSettings.WorkPart.FixationPointZero;
+                }
                 return this.Analyzer.CurrentProgram.Tools[this.CodifiedTool].FixationPoint;
             }
         }

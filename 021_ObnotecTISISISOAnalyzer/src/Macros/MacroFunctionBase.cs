@@ -207,7 +207,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             Dictionary<int, List<double>> listOfPoints = new Dictionary<int, List<double>>();
             // NumberPointsOnTrajectory always returns at least 1, so entry 0 always exists when it
             // is read below.
-            for (int numPoint = 0; numPoint < this.NumberPointsOnTrajectory(); numPoint++)
+            for (int numPoint = 0; numPoint < this.NumberPointsOnTrajectory() && ASCIIOffset + (numPoint * 2) + 1 <= 'Z'; numPoint++)
             {
                 // Point n reads its X from the letter at 65 + 2n and its Z from the next letter:
                 // point 0 uses "A" and "B", point 1 uses "C" and "D".

@@ -229,17 +229,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                                 // The approach point is set back in Z along the entry angle, by
                                 // the radial distance to the start diameter. At the default 90°,
                                 // tan is very large, so zTrajA stays close to startThreadingZ.
-                                var zTrajA = startThreadingZ - (xTrajA - startDiameter) / 2 / Math.Tan(input * Math.PI / 180) * zDirection;
+                                var zTrajA = startThreadingZ - (xTrajA - startDiameter) * direction / 2 / Math.Tan(input * Math.PI / 180) * zDirection;
                                 var xTrajB = startDiameter + p;
                                 var zTrajB = startThreadingZ;
                                 var xTrajC = endThreadingX + p;
                                 var zTrajC = endThreadingZ;
                                 // The exit X keeps the approach clearance and follows the taper
                                 // from startDiameter to endThreadingX.
-                                var xTrajD = xTrajA + (endThreadingX - startDiameter) * direction;
+                                var xTrajD = xTrajA + (endThreadingX - startDiameter);
                                 // The exit point is pushed forward in Z past the thread end, using
                                 // the output angle and the same radial distance as the approach.
-                                var zTrajD = endThreadingZ + (xTrajA - startDiameter) / 2 / Math.Tan(output * Math.PI / 180) * zDirection;
+                                var zTrajD = endThreadingZ + (xTrajA - startDiameter) * direction / 2 / Math.Tan(output * Math.PI / 180) * zDirection;
 
                                 // The full thread depth must fit between the approach diameter and
                                 // the thread start diameter. If it does not, an error is recorded

@@ -70,7 +70,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         {
             if (_SyntaxCodeElement.GetParameter() == DictionaryInstance.ltw_ParameterDefinition.Parameter)
             {
-                if (_SyntaxCodeElement.GetParameter() == DictionaryInstance.tho_ParameterDefinition.Parameter)
+                if (_SyntaxCodeElement.GetParameter() == DictionaryInstance.ltw_ParameterDefinition.Parameter)
                 {
                     // Only the first value is decoded as the threading option. Every additional
                     // value is reported as a separate syntax error carrying that value, and the

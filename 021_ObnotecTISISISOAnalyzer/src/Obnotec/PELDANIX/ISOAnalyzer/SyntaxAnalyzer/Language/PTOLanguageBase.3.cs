@@ -46,12 +46,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                         break;
                     case var _ when syntaxElement.Key == ISOLanguage.PTOInicialZWorkingPlaneZ:
                         // Coordenada en Z del origen del plano de trabajo
-                        g960.AsCycle().SetParameter(ISOLanguage.PTOInicialZWorkingPlaneZ, GetFunctionParameter<int>(syntaxElement.Key, syntaxElement.Value.First()));
+                        g960.AsCycle().SetParameter(ISOLanguage.PTOInicialZWorkingPlaneZ, GetFunctionParameter<double>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
                     case var _ when syntaxElement.Key == ISOLanguage.ProfundidadPasada:
                         // Profundidad de la última pasada
-                        g960.AsCycle().SetParameter(ISOLanguage.ProfundidadPasada, GetFunctionParameter<int>(syntaxElement.Key, syntaxElement.Value.First()));
+                        g960.AsCycle().SetParameter(ISOLanguage.ProfundidadPasada, GetFunctionParameter<double>(syntaxElement.Key, syntaxElement.Value.First()));
                         SetAsInterpreted(syntaxElement.Value.First(), true);
                         break;
                     case var _ when syntaxElement.Key == ISOLanguage.NumeroPasadas:

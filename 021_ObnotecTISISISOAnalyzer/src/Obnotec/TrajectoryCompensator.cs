@@ -118,26 +118,26 @@ namespace Obnotec
                     }
 
                     // An exchange sort on the second parameter, the position along the arc. It
-                    // compares and swaps entries two places apart and moves all four lists
+                    // compares and swaps adjacent entries and moves all four lists
                     // together so they stay in step.
                     for (i = 1; i < _SecondParams.Count(); i++)
                     {
-                        for (int j = 0; j < _SecondParams.Count() - i - 2; j++)
+                        for (int j = 0; j < _SecondParams.Count() - i; j++)
                         {
-                            if (_SecondParams.ElementAt(j) > _SecondParams.ElementAt(j + 2))
+                            if (_SecondParams.ElementAt(j) > _SecondParams.ElementAt(j + 1))
                             {
                                 Double aux = _SecondParams.ElementAt(j);
-                                _SecondParams[j] = _SecondParams.ElementAt(j + 2);
-                                _SecondParams[j + 2] = aux;
+                                _SecondParams[j] = _SecondParams.ElementAt(j + 1);
+                                _SecondParams[j + 1] = aux;
                                 aux = _FirstParams.ElementAt(j);
-                                _FirstParams[j] = _FirstParams.ElementAt(j + 2);
-                                _FirstParams[j + 2] = aux;
+                                _FirstParams[j] = _FirstParams.ElementAt(j + 1);
+                                _FirstParams[j + 1] = aux;
                                 Int32 aux1 = _Positions.ElementAt(j);
-                                _Positions[j] = _Positions.ElementAt(j + 2);
-                                _Positions[j + 2] = aux1;
+                                _Positions[j] = _Positions.ElementAt(j + 1);
+                                _Positions[j + 1] = aux1;
                                 AxisVector int_aux = _IntPoints.ElementAt(j);
-                                _IntPoints[j] = _IntPoints.ElementAt(j + 2);
-                                _IntPoints[j + 2] = int_aux;
+                                _IntPoints[j] = _IntPoints.ElementAt(j + 1);
+                                _IntPoints[j + 1] = int_aux;
                             }
                         }
                     }

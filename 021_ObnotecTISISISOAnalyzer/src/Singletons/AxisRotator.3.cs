@@ -73,7 +73,7 @@ namespace Singletons
             // If a move has several segments for the same axis, the last one wins.
             foreach (var axisSegment in axisSegments)
             {
-                var axisName = axisSegment.AxisName.ToString();
+                var axisName = axisSegment.AxisName?.ToString();
                 if (axisName == null)
                     continue;
                 if (axisName.Length == EmbeddedDataReader.GetInt(9120))
@@ -138,7 +138,7 @@ namespace Singletons
                 var origin = movement.OriginSegment();
                 foreach (var axisSegment in origin)
                 {
-                    var axisName = axisSegment.AxisName.ToString();
+                    var axisName = axisSegment.AxisName?.ToString();
                     if (axisName == null)
                         continue;
                     if (axisName.Length == EmbeddedDataReader.GetInt(9176))

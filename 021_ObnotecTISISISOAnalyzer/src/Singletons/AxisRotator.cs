@@ -175,7 +175,7 @@ namespace Singletons
                         SingletonHolder82.Get(vector),
                         Holder100.Get(vector),
                         Sentinel122.Get(vector),
-                        SingletonHolder43.Get(axisMask),
+                        StaticHolder0492.Get(axisMask),
                         SingletonHolder0315.Get(axisMask),
                         StaticHolder038.Get(axisMask));
                 // Any unmatched orientation returns the mask unchanged, so the result does not

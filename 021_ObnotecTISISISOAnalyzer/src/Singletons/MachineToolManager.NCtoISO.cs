@@ -376,8 +376,11 @@ namespace Singletons
                                     restoreRapid = true;
                                 }
 
+                                int firstNewIndex = newMovements.Count;
                                 ToolPath toolPath = movement.ToToolPath(MM);
                                 PostedMoveList postedMoves = ic.PostToolPath(toolPath.Tool, toolPath);
+                                try
+                                {
 
                                 // Axes[0] is read as A and Axes[1] as C in every posted move,
                                 // which is why a count other than two is rejected below.
@@ -529,14 +532,19 @@ namespace Singletons
                                         newMovements.Add(linear);
                                     }
                                 }
+                                }
+                                finally
+                                {
+                                    postedMoves.Dispose();
+                                }
 
                                 // Once the movement has been posted, its rapid flag is put back
-                                // and the output movements are marked rapid as well.
+                                // and its own output movements are marked rapid as well.
                                 if (restoreRapid)
                                 {
                                     movement.IsRapid = true;
                                     restoreRapid = false;
-                                    foreach (Movement newMovement in newMovements)
+                                    foreach (Movement newMovement in newMovements.Skip(firstNewIndex))
                                         newMovement.IsRapid = true;
                                 }
                             }

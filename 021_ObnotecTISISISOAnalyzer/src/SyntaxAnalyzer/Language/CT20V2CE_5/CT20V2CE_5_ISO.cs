@@ -213,7 +213,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 				}
 			if (g908Function.PAmountSurface == null)
 				{
-				g908Function.PAmountSurface = (int?)InterpretExpression("#10618");
+				g908Function.PAmountSurface = (double?)InterpretExpression("#10618");
 				}
 			if (g908Function.PPressureSurface == null)
 				{

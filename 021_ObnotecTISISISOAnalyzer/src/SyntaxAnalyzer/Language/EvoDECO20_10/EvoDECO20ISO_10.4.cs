@@ -50,7 +50,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 
         /// <summary>
         /// Reads the bar-loader cycle's parameters from the program line and marks each recognised
-        /// address as understood. Afterwards, every field may be overwritten from the machine's
+        /// address as understood. Afterwards, each field left empty is filled from the machine's
         /// variables.
         /// </summary>
         private void DecodeBarLoaderFunction(IInterpretableFunction function, IDictionary<string, List<SyntaxAnalyserCodeElement>> element, ProgramContext programContext)
@@ -109,27 +109,27 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
                 }
             }
             // obligatoireNumBarre
-            if (!IsEmpty(variableIntializationIntergratedBarLoader.NumBarre))
+            if (IsEmpty(variableIntializationIntergratedBarLoader.NumBarre))
             {
                 variableIntializationIntergratedBarLoader.NumBarre = GetVariableValueSafety((long) SpecificVariableAddress.NumBarre);
             }
             // obligatoireGrippeTube
-            if (!IsEmpty(variableIntializationIntergratedBarLoader.GrippeTube))
+            if (IsEmpty(variableIntializationIntergratedBarLoader.GrippeTube))
             {
                 variableIntializationIntergratedBarLoader.GrippeTube = GetVariableValueSafety((long)SpecificVariableAddress.GrippageTubeBBI);
             }
             // obligatoireNumPince
-            if (!IsEmpty(variableIntializationIntergratedBarLoader.NumPince))
+            if (IsEmpty(variableIntializationIntergratedBarLoader.NumPince))
             {
                 variableIntializationIntergratedBarLoader.NumPince = GetVariableValueSafety((long)SpecificVariableAddress.NumPince);
             }
             // obligatoireGrippeBarreDecoupeEncours
-            if (!IsEmpty(variableIntializationIntergratedBarLoader.GrippeBarreDecoupeEncours))
+            if (IsEmpty(variableIntializationIntergratedBarLoader.GrippeBarreDecoupeEncours))
             {
                 variableIntializationIntergratedBarLoader.GrippeBarreDecoupeEncours = GetVariableValueSafety((long)SpecificVariableAddress.GrippeBarreDecoupeEncours);
             }
             // obligatoireNumLigneFichierActionBBI
-            if (!IsEmpty(variableIntializationIntergratedBarLoader.NumLigneFichierActionBBI))
+            if (IsEmpty(variableIntializationIntergratedBarLoader.NumLigneFichierActionBBI))
             {
                 // The variable value comes back as a double and is converted to int;
                 // Convert.ToInt32 rounds to the nearest integer, with halves going to the even
@@ -137,7 +137,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
                 variableIntializationIntergratedBarLoader.NumLigneFichierActionBBI = Convert.ToInt32(GetVariableValueSafety((long)SpecificVariableAddress.NumLigneFichierActionBBI));
             }
             // obligatoireNumLigneMPP
-            if (!IsEmpty(variableIntializationIntergratedBarLoader.NumLigneMPP))
+            if (IsEmpty(variableIntializationIntergratedBarLoader.NumLigneMPP))
             {
                 // This read uses the plain address 9000, the same text as the key matched for
                 // NumLigneMPP in the loop.

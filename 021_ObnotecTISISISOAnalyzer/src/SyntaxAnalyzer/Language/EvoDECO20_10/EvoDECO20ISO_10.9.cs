@@ -110,23 +110,23 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
                     _FunctionTemp.SetInitialization(_KeyValuePair_1.Value.First().LineNumber, AssignNoError);
                 }
             }
-            // These assignments run after the loop, so they can replace a value decoded above.
-            // Moving them before the loop would change which value is kept.
-            if (!Equals(_FunctionTemp.ParameterL))
+            // These assignments run after the loop and only set parameters absent from the line.
+            // A value decoded above is kept.
+            if (!_SyntaxCodeElements.ContainsKey(GlobalConstants.SyntaxCode_ParameterL))
             {
                 // The minimum is looked up as an attribute value and converted here.
                 // Convert.ToInt32 throws if that attribute is not numeric.
                 _FunctionTemp.ParameterL = Convert.ToInt32(GlobalConstants.GetElementAttributeValue(eElementAttributeName.ElementValueMinimum, GlobalConstants.SyntaxCode_ParameterL));
             }
-            if (!Equals(_FunctionTemp.ParameterU))
+            if (!_SyntaxCodeElements.ContainsKey(GlobalConstants.SyntaxCode_ParameterU))
             {
                 _FunctionTemp.ParameterU = Convert.ToInt32(GlobalConstants.GetElementAttributeValue(eElementAttributeName.ElementValueMinimum, GlobalConstants.SyntaxCode_ParameterU));
             }
-            if (!Equals(_FunctionTemp.ParameterE))
+            if (!_SyntaxCodeElements.ContainsKey(GlobalConstants.SyntaxCode_ParameterE))
             {
                 _FunctionTemp.ParameterE = Convert.ToInt32(GlobalConstants.GetElementAttributeValue(eElementAttributeName.ElementValueMinimum, GlobalConstants.SyntaxCode_ParameterE));
             }
-            if (!Equals(_FunctionTemp.ParameterY))
+            if (!_SyntaxCodeElements.ContainsKey(GlobalConstants.SyntaxCode_ParameterY))
             {
                 _FunctionTemp.ParameterY = Convert.ToDouble(GlobalConstants.GetElementAttributeValue(eElementAttributeName.ElementValueMinimum, GlobalConstants.SyntaxCode_ParameterY));
             }

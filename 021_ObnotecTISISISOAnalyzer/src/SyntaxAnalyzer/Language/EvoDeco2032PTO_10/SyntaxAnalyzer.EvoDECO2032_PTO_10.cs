@@ -217,7 +217,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDeco2032PTO_10
 
 
             // Functions also decoded for any channel.
-            for (int idxChannel = 2; idxChannel <= _NbChannel; idxChannel += 2)
+            for (int idxChannel = 2; idxChannel <= _NbChannel; idxChannel++)
                 {
                 foreach (var vFunction in gAllChannelsFunctions)
                     gMainFunctions[idxChannel].Add(vFunction.Key, vFunction.Value);

@@ -81,12 +81,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 }
                 else if (kv.Key == typeof(TMCPIntegerField).Name)
                 {
-                    ipf.TMCPIntegerField = GetFunctionParameter<double>(kv.Key, kv.Value.First().Value);
+                    ipf.TMCPIntegerField = GetFunctionParameter<int>(kv.Key, kv.Value.First().Value);
                     kv.Value.First().IsProcessed = true;
                 }
                 else if (kv.Key == typeof(TMCPRealField).Name)
                 {
-                    ipf.TMCPRealField = GetFunctionParameter<int>(kv.Key, kv.Value.First().Value);
+                    ipf.TMCPRealField = GetFunctionParameter<double>(kv.Key, kv.Value.First().Value);
                     kv.Value.First().IsProcessed = true;
                 }
                 else if (kv.Key == typeof(TMCPRealFieldInscriptions).Name)
@@ -131,9 +131,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             if (ipf.TMCPDayMonthIdField == null)
                 ipf.TMCPDayMonthIdField = CreateDefaultParameter<int>(typeof(TMCPDayMonthIdField).Name);
             if (ipf.TMCPIntegerField == null)
-                ipf.TMCPIntegerField = CreateDefaultParameter<double>(typeof(TMCPIntegerField).Name);
+                ipf.TMCPIntegerField = CreateDefaultParameter<int>(typeof(TMCPIntegerField).Name);
             if (ipf.TMCPRealField == null)
-                ipf.TMCPRealField = CreateDefaultParameter<int>(typeof(TMCPRealField).Name);
+                ipf.TMCPRealField = CreateDefaultParameter<double>(typeof(TMCPRealField).Name);
             if (ipf.TMCPRealFieldInscriptions == null)
                 ipf.TMCPRealFieldInscriptions = CreateDefaultParameter<double>(typeof(TMCPRealFieldInscriptions).Name);
             if (ipf.TMCPSectorNumberField == null)

@@ -30,10 +30,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public FunctionParameter<int> TMCPDayMonthIdField { get; set; }
 
         /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
-        public FunctionParameter<double> TMCPIntegerField { get; set; }
+        public FunctionParameter<int> TMCPIntegerField { get; set; }
 
         /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
-        public FunctionParameter<int> TMCPRealField { get; set; }
+        public FunctionParameter<double> TMCPRealField { get; set; }
 
         /// <summary>Value the function classes keep on the PartIdentificationGraving (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> TMCPRealFieldInscriptions { get; set; }

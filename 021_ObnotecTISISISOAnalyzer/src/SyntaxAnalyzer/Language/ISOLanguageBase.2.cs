@@ -251,16 +251,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             dicGenericMode.Add("G55", new OriginShiftingG55());
             dicGenericMode.Add("G56", new OriginShiftingG56());
             dicGenericMode.Add("G92.1", new CancelOriginShifting());
-            // The code-to-type pairing runs one step off the names: G18 maps to the XY plane type,
+            // The code-to-type pairing follows the names: G17 maps to the XY plane type,
             // which is decoded by DecodeG17Function. The following plane codes keep the same
-            // offset.
-            dicGenericMode.Add("G18", new SetXYPlaneFunction());
+            // pairing.
+            dicGenericMode.Add("G17", new SetXYPlaneFunction());
             functionDecoders.Add(typeof(SetXYPlaneFunction), DecodeG17Function);
 
-            dicGenericMode.Add("G19", new SetZXPlaneFunction());
+            dicGenericMode.Add("G18", new SetZXPlaneFunction());
             functionDecoders.Add(typeof(SetZXPlaneFunction), DecodeG18Function);
 
-            dicGenericMode.Add("G20", new SetYZPlaneFunction());
+            dicGenericMode.Add("G19", new SetYZPlaneFunction());
             functionDecoders.Add(typeof(SetYZPlaneFunction), DecodeG19Function);
 
             IDictionary<string, IInterpretableFunction> dicCommon;

@@ -40,8 +40,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
                 if (ElementsOfBlock.Value.First().Code.Equals(Constants.G92))
                 {
-                    // Only elements whose code is "S" are visited.
-                    foreach (SyntaxAnalyserCodeElement Element in ElementsOfBlock.Value.Where(SyntaxCodeElement => SyntaxCodeElement.Code.Equals("S")))
+                    // Every element of the block except the G92 code itself is visited.
+                    foreach (SyntaxAnalyserCodeElement Element in ElementsOfBlock.Value.Where(SyntaxCodeElement => !SyntaxCodeElement.Code.Equals(Constants.G92)))
                     {
                         // Upper-casing the first letter lets lower-case codes reach the same
                         // cases.

@@ -140,12 +140,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 _MoveFunction.aInv = this.GetFunctionParameter<double>(_SyntaxCodeElement.Key, _SyntaxCodeElement.Value.First().Value);
                 _SyntaxCodeElement.Value.First().IsParsed = true;
             }
-            // This runs for every key, not only Inv. So it applies on each call whenever aInv
-            // already holds a value other than NaN.
-            if (!MathEx.Equals(_MoveFunction.aInv, (MathEx.nan)))
-            {
-                _MoveFunction.aInv = Convert.ToDouble(SyntaxKeywords.Inv.ToString());
-            }
         }
     }
 }

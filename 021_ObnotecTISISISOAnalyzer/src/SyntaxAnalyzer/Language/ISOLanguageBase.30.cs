@@ -203,10 +203,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         {
             SetZXPlaneFunction sZX = (SetZXPlaneFunction)_Function;
 
-            // This method runs only when the block holds G17 or G070, not G18; with neither
-            // present the function is left as it was.
-            if (_SyntaxCodeElements.ContainsKey("G17")
-                || _SyntaxCodeElements.ContainsKey("G070"))
+            // This method acts only when the block holds G18; without it the function is left
+            // as it was.
+            if (_SyntaxCodeElements.ContainsKey("G18"))
             {
                 ValidateArcParameters(sZX);
 
@@ -226,10 +225,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         {
             SetYZPlaneFunction sYZ = (SetYZPlaneFunction)_Function;
 
-            // The trigger is the same G17/G070 check as in the G18 decoder, so a block without
-            // either leaves G19 as it was.
-            if (_SyntaxCodeElements.ContainsKey("G17")
-                || _SyntaxCodeElements.ContainsKey("G070"))
+            // The trigger is the G19 word, so a block without it leaves G19 as it was.
+            if (_SyntaxCodeElements.ContainsKey("G19"))
             {
                 ValidateArcParameters(sYZ);
 

@@ -25,9 +25,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             if (_CodeElement.Value.Value != null && !String.IsNullOrEmpty(_CodeElement.Value.Value.ToString()))
                 {
                 // Variable and V calls skip constant conversion, because their text names a
-                // variable rather than holding a value.
+                // variable rather than holding a value. Expressions and "!=" / "!> " comparisons
+                // skip it too, because their text is handled below.
                 if (_CodeElement.Token().TokenType != EnumTokenType.ParameterCall_Variable)
                     if (_CodeElement.Token().TokenType != EnumTokenType.ParameterCall_V)
+                    if (_CodeElement.Token().TokenType != EnumTokenType.ParameterCall_Expression)
+                    if (_CodeElement.Token().TokenType != EnumTokenType.Parameter_Operation ||
+                        !(_CodeElement.Value.Value.ToString().StartsWith("!=") ||
+                          _CodeElement.Value.Value.ToString().StartsWith("!> ")))
                         try
                             {
                             FunctionParameter<T> l_fpParameter = null;

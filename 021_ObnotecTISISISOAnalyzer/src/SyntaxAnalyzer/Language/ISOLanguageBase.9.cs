@@ -130,12 +130,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
                             switch ((_G))
                             {
-                                case 3:
-                                case 3000:
+                                case 33:
+                                case 35:
+                                case 33000:
+                                case 35000:
                                     {
-                                        // Index 0 is the address letter, so index 1 is the first
-                                        // character after it. For "G33" that character is '3'.
-                                        char _C = _FunctionName.ElementAt(1);
+                                        // Index 0 is the address letter, so index 2 is the second
+                                        // character after it. For "G35" that character is '5'.
+                                        char _C = _FunctionName.ElementAt(2);
 
                                         switch ((_C))
                                         {
@@ -176,6 +178,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                         break;
                                     }
                                 case 96:
+                                case 97:
                                     {
                                         // Constant surface velocity and constant rotation speed
                                         // are stored as separate flags, each set to the parameter

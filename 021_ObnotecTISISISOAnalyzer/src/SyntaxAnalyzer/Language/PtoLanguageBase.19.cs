@@ -95,11 +95,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     //n1 – Block number of the program start for calculating the thread contour 
                     _cycle.BlockNumber = GetFunctionParameter<int>(mnemonic.Value, mnemonic.Value.First().IntValue);
                 }
-                // o2 is read as an int even though its value is in radians.
+                // o2 is read as a decimal value, since it is given in radians.
                 if (WordAddress.o2 == mnemonic.Value.First().Address)
                 {
                     //o2 – Spindle orientation (radian) if spindle is not turning. If the spindle is turning, the spindle orientation is automatically determined by the position of the active tool. 
-                    _cycle.SpindleOrientation = GetFunctionParameter<int>(mnemonic.Value, mnemonic.Value.First().IntValue);
+                    _cycle.SpindleOrientation = GetFunctionParameter<double>(mnemonic.Value, mnemonic.Value.First().DecValue);
                 }
             }
         }

@@ -30,7 +30,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         public FunctionParameter<double> PitchThread { get; set; }
 
         /// <summary>Value the function classes keep on the G953_ThreadMillingMode (the dialects set or read it; nothing else declares it).</summary>
-        public FunctionParameter<int> SpindleOrientation { get; set; }
+        public FunctionParameter<double> SpindleOrientation { get; set; }
 
         /// <summary>Value the function classes keep on the G953_ThreadMillingMode (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<int> Spring { get; set; }

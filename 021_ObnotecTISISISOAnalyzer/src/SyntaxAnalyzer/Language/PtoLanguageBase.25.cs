@@ -32,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             // Only the first element of each list is used, both as the content passed in and as
             // the source of the code type. First() throws InvalidOperationException on an empty
             // list, so the parser must never store a key with no elements.
-            cycle.XP = GetFunctionParameter<int>(parameter.Value, parameter.Value.First().Content);
+            cycle.XP = GetFunctionParameter<double>(parameter.Value, parameter.Value.First().Content);
             // The code type is read from the same element as the value, so the two stay
             // consistent.
             cycle.XPType = parameter.Value.First().CodeType;

@@ -60,7 +60,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         public FunctionParameter<double> XI { get; set; }
 
         /// <summary>Value the function classes keep on the G966_SeveralPassagesTurning (the dialects set or read it; nothing else declares it).</summary>
-        public FunctionParameter<int> XP { get; set; }
+        public FunctionParameter<double> XP { get; set; }
 
         /// <summary>Value the function classes keep on the G966_SeveralPassagesTurning (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> Y { get; set; }

@@ -70,9 +70,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             _Dico.Add("FORCE_M0_TOOL", new ForceM0ToolPtoFunction());
             _Dico.Add("GET_SET_POINT_ANGLE_POSIT", new GetSetPointAnglePositionPtoFunction());
             _Dico.Add("SET_SET_POINT_ANGLE_POSIT", new SetSetPointAnglePositionFunction());
-            // Only even channel numbers from 2 up to _NbChannel get an entry. With _NbChannel
-            // below 2 the result is empty. For example, _NbChannel = 5 yields keys 2 and 4.
-            for (int _I = 2; _I <= _NbChannel; _I += 2)
+            // Every channel number from 2 up to _NbChannel gets an entry. With _NbChannel
+            // below 2 the result is empty. For example, _NbChannel = 5 yields keys 2 to 5.
+            for (int _I = 2; _I <= _NbChannel; _I++)
             {
                 // Each channel gets its own dictionary, so adding or removing names for one
                 // channel does not affect the others. The function instances themselves are shared

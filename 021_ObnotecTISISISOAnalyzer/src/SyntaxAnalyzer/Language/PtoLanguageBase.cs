@@ -3,6 +3,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     using System.Collections.Generic;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
     using System;
+    using System.Globalization;
     using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
     using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
     using Obnotec.TISIS.ISOAnalyzer.Functions;
@@ -110,8 +111,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                     if (_Match != null && !_Match.Treated)
                                     {
                                         // double.Parse throws on a non-numeric literal and uses
-                                        // the current culture's decimal separator.
-                                        _Speed = double.Parse(scope.ExpectedElement.Value.Literal);
+                                        // the invariant culture's decimal separator.
+                                        _Speed = double.Parse(scope.ExpectedElement.Value.Literal, CultureInfo.InvariantCulture);
                                         _Match.Treated = true;
                                     }
                                 }

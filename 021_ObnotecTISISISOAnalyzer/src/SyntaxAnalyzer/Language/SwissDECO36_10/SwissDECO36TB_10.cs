@@ -269,8 +269,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10
                 }
                 else if (CodeElement.Value.First().Key == WordAddress.ZFinalMove)
                 {
-                    // Z is read as an integer while X and Y are read as doubles.
-                    TargetedFunction.SetFunctionParameter(WordAddress.ZFinalMove, GetFunctionParameter<int>(CodeElement.Value.First(), EnumUnit.WithStepUnit));
+                    // Z is read as a double, like X and Y.
+                    TargetedFunction.SetFunctionParameter(WordAddress.ZFinalMove, GetFunctionParameter<double>(CodeElement.Value.First(), EnumUnit.WithStepUnit));
                 }
                 else if (CodeElement.Value.First().Key == WordAddress.CSA)
                 {

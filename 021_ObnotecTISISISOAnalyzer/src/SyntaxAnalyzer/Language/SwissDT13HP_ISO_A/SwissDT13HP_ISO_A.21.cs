@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
                     functionObject.SelectShoppingMillMaxValue = GetFunctionParameter<int>(pair.Key, pair.Value.First());
                     pair.Value.First().CheckValidValue(ValueFunctionHelp.MAX_ANGLE_MILL_NOT_VALID);
                 }
-                else if (pair.Key == "J")
+                else if (pair.Key == "K")
                 {
                     functionObject.ExactReplaceJumpJK = GetFunctionParameter<double>(pair.Key, pair.Value.First());
                     pair.Value.First().CheckValidValue(ValueFunctionHelp.J_OR_K_VALUE_NOT_VALID);

@@ -88,18 +88,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
 
             // Each default lookup uses the same key string as the decoding branch above. Renaming
             // a key in one place only breaks the pairing.
-            if (!double.IsNaN(Function.FeedratesCornering)) Function.FeedratesCornering = GetDefaultDoubleValue("FEEDRATEAC");
-            if (!double.IsNaN(Function.CorneringFeedrateOverride)) Function.CorneringFeedrateOverride = GetDefaultDoubleValue("FRCDEF");
-            if (!double.IsNaN(Function.VelocityFeedForwardControl)) Function.VelocityFeedForwardControl = GetDefaultDoubleValue("KVSET");
-            if (!double.IsNaN(Function.VelocityDependentMachineErrorCompensationLimit)) Function.VelocityDependentMachineErrorCompensationLimit = GetDefaultDoubleValue("MOILCOMP");
-            if (!double.IsNaN(Function.GeomProgVelocityFeedForwardControl)) Function.GeomProgVelocityFeedForwardControl = GetDefaultDoubleValue("G1A");
-            if (!double.IsNaN(Function.AccelerationFeedForwardControl)) Function.AccelerationFeedForwardControl = GetDefaultDoubleValue("G800PARAM6");
-            if (!double.IsNaN(Function.GeomProgAccelerationFeedForwardControl)) Function.GeomProgAccelerationFeedForwardControl = GetDefaultDoubleValue("G800PARAM7");
-            if (!double.IsNaN(Function.VelocityDependentMachineCompensationOption)) Function.VelocityDependentMachineCompensationOption = GetDefaultIntValue("KENABLE");
-            if (!double.IsNaN(Function.VelocityDependentMachineCompensationAxisOption)) Function.VelocityDependentMachineCompensationAxisOption = GetDefaultIntValue("MOILCOK");
+            if (double.IsNaN(Function.FeedratesCornering)) Function.FeedratesCornering = GetDefaultDoubleValue("FEEDRATEAC");
+            if (double.IsNaN(Function.CorneringFeedrateOverride)) Function.CorneringFeedrateOverride = GetDefaultDoubleValue("FRCDEF");
+            if (double.IsNaN(Function.VelocityFeedForwardControl)) Function.VelocityFeedForwardControl = GetDefaultDoubleValue("KVSET");
+            if (double.IsNaN(Function.VelocityDependentMachineErrorCompensationLimit)) Function.VelocityDependentMachineErrorCompensationLimit = GetDefaultDoubleValue("MOILCOMP");
+            if (double.IsNaN(Function.GeomProgVelocityFeedForwardControl)) Function.GeomProgVelocityFeedForwardControl = GetDefaultDoubleValue("G1A");
+            if (double.IsNaN(Function.AccelerationFeedForwardControl)) Function.AccelerationFeedForwardControl = GetDefaultDoubleValue("G800PARAM6");
+            if (double.IsNaN(Function.GeomProgAccelerationFeedForwardControl)) Function.GeomProgAccelerationFeedForwardControl = GetDefaultDoubleValue("G800PARAM7");
+            if (!_SyntaxCodeElements.ContainsKey("KENABLE")) Function.VelocityDependentMachineCompensationOption = GetDefaultIntValue("KENABLE");
+            if (!_SyntaxCodeElements.ContainsKey("MOILCOK")) Function.VelocityDependentMachineCompensationAxisOption = GetDefaultIntValue("MOILCOK");
             // The type test comes first because of short-circuit evaluation, so the filter
             // property is never read through a null cast.
-            if (Function is VariableInitializationPart && !double.IsNaN((Function as VariableInitializationPart).VelocityFeedForwardFilter1)) (Function as VariableInitializationPart).VelocityFeedForwardFilter1 = GetDefaultDoubleValue("G800FILTER1");
+            if (Function is VariableInitializationPart && double.IsNaN((Function as VariableInitializationPart).VelocityFeedForwardFilter1)) (Function as VariableInitializationPart).VelocityFeedForwardFilter1 = GetDefaultDoubleValue("G800FILTER1");
         }
     }
 }

@@ -38,8 +38,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
             dicCommon[tokens.gcode_G(12605)] = new G12605();
             dicCommon[tokens.gcode_G(12577)] = new G12577x14();
 
-            // Same key as an entry in dicCommon, but a different class; each table is copied into
-            // a different channel, so the two never collide.
+            // Same key as an entry in dicCommon, but a different class; this table is copied after
+            // dicCommon, so on channels 1 to 4 these entries replace the common ones.
             dicChannels1to4[tokens.gcode_G(8450)] = new G8450_E();
             dicChannels1to4[tokens.gcode_G(12563)] = new G12563();
             dicChannels1to4[tokens.gcode_G(11900)] = new G11900();
@@ -63,13 +63,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13S_ISO_A
             dicChannelsSup4[tokens.gcode_G(8579)] = new G8579();
             dicChannelsSup4[tokens.gcode_G(8761)] = new G8761();
 
-            // Copied into channel 1 only. The indexer overwrites any base entry with the same key.
-            foreach (KeyValuePair<string, IInterpretableFunction> item in dicCommon)
-                dicGFunctions[1][item.Key] = item.Value;
+            // Copied into every channel. The indexer overwrites any base entry with the same key.
+            for (int i = 1; i <= _NbChannel; i++)
+                foreach (KeyValuePair<string, IInterpretableFunction> item in dicCommon)
+                    dicGFunctions[i][item.Key] = item.Value;
 
-            // Copied into channel 4 only, overwriting matching base entries.
-            foreach (KeyValuePair<string, IInterpretableFunction> item in dicChannels1to4)
-                dicGFunctions[4][item.Key] = item.Value;
+            // Copied into channels 1 to 4 that exist, overwriting matching base entries.
+            for (int i = 1; i <= 4 && i <= _NbChannel; i++)
+                foreach (KeyValuePair<string, IInterpretableFunction> item in dicChannels1to4)
+                    dicGFunctions[i][item.Key] = item.Value;
 
             // Runs only when _NbChannel is at least 5. Every channel from 5 up receives the same
             // function instances, not copies.

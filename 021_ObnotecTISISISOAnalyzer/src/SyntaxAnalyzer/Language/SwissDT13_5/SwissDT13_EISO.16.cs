@@ -47,7 +47,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 
         /// <summary>
         /// Two passes. The first reads each known key into its field and marks it; the second
-        /// replaces the fields.
+        /// fills the fields that are still NaN.
         /// </summary>
         public void DecodeG965Function(Obnotec.TISIS.ISOAnalyzer.Functions.IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {
@@ -95,34 +95,34 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
                     SyntaxCodeElementListByLine.Value.First().IsDecoded = EmbeddedDataReader.ReadInt32(70456) != 0;
                 }
             }
-            // A field is replaced only if it is not NaN; a NaN field, whether found by the loop or
-            // already there, stays NaN. A found value is also overwritten, so the value read from
-            // the line does not survive when GetProgrammedValue gives a different one.
-            if (!Double.IsNaN(Function.PartialCuttingDecrement))
+            // A field is replaced only if it is NaN; a value found by the loop or already there
+            // is kept, so the value read from the line survives, and a missing field gets the
+            // value from GetProgrammedValue.
+            if (Double.IsNaN(Function.PartialCuttingDecrement))
             {
                 Function.PartialCuttingDecrement = GetProgrammedValue("P2879");
             }
-            if (!Double.IsNaN(Function.InitialHoleDiameter))
+            if (Double.IsNaN(Function.InitialHoleDiameter))
             {
                 Function.InitialHoleDiameter = GetProgrammedValue("P2873");
             }
-            if (!Double.IsNaN(Function.HoleLimit))
+            if (Double.IsNaN(Function.HoleLimit))
             {
                 Function.HoleLimit = GetProgrammedValue("P3165");
             }
-            if (!Double.IsNaN(Function.AuxiliaryValue1))
+            if (Double.IsNaN(Function.AuxiliaryValue1))
             {
                 Function.AuxiliaryValue1 = GetProgrammedValue("P9077");
             }
-            if (!Double.IsNaN(Function.AuxiliaryValue2))
+            if (Double.IsNaN(Function.AuxiliaryValue2))
             {
                 Function.AuxiliaryValue2 = GetProgrammedValue("P9080");
             }
-            if (!Double.IsNaN(Function.AuxiliaryValue3))
+            if (Double.IsNaN(Function.AuxiliaryValue3))
             {
                 Function.AuxiliaryValue3 = GetProgrammedValue("P9083");
             }
-            if (!Double.IsNaN(Function.PeckingValue))
+            if (Double.IsNaN(Function.PeckingValue))
             {
                 Function.PeckingValue = GetProgrammedValue("P8338");
             }

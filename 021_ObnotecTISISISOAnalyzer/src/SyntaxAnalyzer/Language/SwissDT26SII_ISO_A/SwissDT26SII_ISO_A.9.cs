@@ -86,15 +86,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
                 }
             }
 
-            if (!functionType.IsUNull) functionType.UParameter = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.UParameter);
-            if (!functionType.IsStartOfCycleNull) functionType.StartOfCycle = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.Start);
-            if (!functionType.IsEndOfCycleNull) functionType.EndOfCycle = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.Unload);
-            if (!functionType.IsClampingLengthNull) functionType.ClampingLength = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.ClampLength);
-            if (!functionType.IsBackLashNull) functionType.BackLash = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.BackLash);
-            if (!functionType.IsReleaseFactorNull) functionType.ReleaseFactor = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.ReleaseFactor);
-            if (!functionType.IsLanguageTypeNull) functionType.LanguageType = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.LanguageType);
-            if (!functionType.IsHighPresureClampingForceNull) functionType.HighPresureClampingForce = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.HighPressureClampingForce);
-            if (!functionType.IsLowPresureClampingForceNull) functionType.LowPresureClampingForce = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.LowPressureClampingForce);
+            if (functionType.IsUNull) functionType.UParameter = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.UParameter);
+            if (functionType.IsStartOfCycleNull) functionType.StartOfCycle = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.Start);
+            if (functionType.IsEndOfCycleNull) functionType.EndOfCycle = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.Unload);
+            if (functionType.IsClampingLengthNull) functionType.ClampingLength = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.ClampLength);
+            if (functionType.IsBackLashNull) functionType.BackLash = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.BackLash);
+            if (functionType.IsReleaseFactorNull) functionType.ReleaseFactor = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.ReleaseFactor);
+            if (functionType.IsLanguageTypeNull) functionType.LanguageType = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.LanguageType);
+            if (functionType.IsHighPresureClampingForceNull) functionType.HighPresureClampingForce = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.HighPressureClampingForce);
+            if (functionType.IsLowPresureClampingForceNull) functionType.LowPresureClampingForce = ValueFactory.CreateValueToken(SyntaxAnalyserCodesESofar.LowPressureClampingForce);
         }
         #endregion
     }

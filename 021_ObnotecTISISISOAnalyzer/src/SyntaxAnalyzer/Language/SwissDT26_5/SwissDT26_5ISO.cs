@@ -100,9 +100,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_5
 				res[1][pair.Key] = pair.Value;
 			foreach (KeyValuePair<string, IInterpretableFunction> pair in channel2_gMainFunctions)
 				res[2][pair.Key] = pair.Value;
-			// Starts at channel 3 and steps by two. Each channel it reaches must already exist in
+			// Covers every channel from 1. Each channel it reaches must already exist in
 			// the base result.
-			for (int i = 3; i <= _NbChannel; i += 2)
+			for (int i = 1; i <= _NbChannel; i++)
 				foreach (KeyValuePair<string, IInterpretableFunction> pair in allChannel_gMainFunctions)
 					res[i][pair.Key] = pair.Value;
 

@@ -49,10 +49,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
             // a value read from the program always wins over the table default.
             if (!processFunction.IsSet(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.A]))
             {
-                // The default table holds boxed values, so the unboxing cast must name the exact
-                // stored type. Here A is read as int, while the extraction function reads the same
-                // A as double.
-                processFunction.U = (int)ReferenceTable.InitializerDefaultValues[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.A];
+                // The default table holds boxed values, so an unboxing cast must name the exact
+                // stored type. Here A is converted to int, while the extraction function reads the
+                // same A as double.
+                processFunction.U = Convert.ToInt32(ReferenceTable.InitializerDefaultValues[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.A]);
             }
             if (!processFunction.IsSet(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.A1]))
             {
@@ -97,9 +97,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
             }
             if (!processFunction.IsSet(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.A]))
             {
-                // Unboxing as double matches the GetFunctionParameter<double> read above. If the
-                // stored default were an int, this cast would throw InvalidCastException.
-                processFunction.R = (double)ReferenceTable.InitializerDefaultValues[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.A];
+                // Converted to double to match the GetFunctionParameter<double> read above, whatever
+                // type the default table stores for A.
+                processFunction.R = Convert.ToDouble(ReferenceTable.InitializerDefaultValues[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.A]);
             }
             if (!processFunction.IsSet(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.I]))
             {

@@ -100,51 +100,51 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
                     variables.Value.First().Visited = true;
                 }
             }
-            if (!IsEmpty(function.Hour_Knife2_Correction))
+            if (IsEmpty(function.Hour_Knife2_Correction))
             {
                 function.Hour_Knife2_Correction = Convert.ToDouble(((int)ControlVariables.HOUR_KNIFE2_CORRECTION));
             }
-            if (!IsEmpty(function.Hour_Knife1_Correction))
+            if (IsEmpty(function.Hour_Knife1_Correction))
             {
                 function.Hour_Knife1_Correction = Convert.ToDouble(((int)ControlVariables.HOUR_KNIFE1_CORRECTION));
             }
-            if (!IsEmpty(function.Direction_Block_Counter))
+            if (IsEmpty(function.Direction_Block_Counter))
             {
                 function.Direction_Block_Counter = Convert.ToInt32(((int)ControlVariables.DIRECTION_BLOCK_COUNTER));
             }
-            if (!IsEmpty(function.End_Of_Feeding_1))
+            if (IsEmpty(function.End_Of_Feeding_1))
             {
                 function.End_Of_Feeding_1 = Convert.ToInt32(((int)ControlVariables.END_OF_DIRECTION_1));
             }
-            if (!IsEmpty(function.End_Of_Feeding_2))
+            if (IsEmpty(function.End_Of_Feeding_2))
             {
                 function.End_Of_Feeding_2 = Convert.ToInt32(((int)ControlVariables.END_OF_DIRECTION_2));
             }
-            if (!IsEmpty(function.BlockCount))
+            if (IsEmpty(function.BlockCount))
             {
                 function.BlockCount = Convert.ToDouble(((int)ControlVariables.BLOCK_COUNTER));
             }
-            if (!IsEmpty(function.JetCoolant_Time))
+            if (IsEmpty(function.JetCoolant_Time))
             {
                 function.JetCoolant_Time = Convert.ToInt32(((int)ControlVariables.JET_COOLANT_TIME));
             }
-            if (!IsEmpty(function.JetCoolant_Wait))
+            if (IsEmpty(function.JetCoolant_Wait))
             {
                 function.JetCoolant_Wait = Convert.ToInt32(((int)ControlVariables.JET_COOLANT_WAIT_TIME));
             }
-            if (!IsEmpty(function.Max_Torque_Low_Gear))
+            if (IsEmpty(function.Max_Torque_Low_Gear))
             {
                 function.Max_Torque_Low_Gear = Convert.ToDouble(((int)ControlVariables.MAX_TORQUE_LOW_GEAR));
             }
-            if (!IsEmpty(function.Gear))
+            if (IsEmpty(function.Gear))
             {
                 function.Gear = Convert.ToDouble(((int)ControlVariables.GEAR));
             }
-            if (!IsEmpty(function.MAX_TORQUE_OVER__LIMIT))
+            if (IsEmpty(function.MAX_TORQUE_OVER__LIMIT))
             {
                 function.MAX_TORQUE_OVER__LIMIT = Convert.ToDouble(((int)ControlVariables.MAX_TORQUE_OVER__LIMIT));
             }
-            if (!IsEmpty(function.MAX_TORQUE_LIMIT))
+            if (IsEmpty(function.MAX_TORQUE_LIMIT))
             {
                 function.MAX_TORQUE_LIMIT = Convert.ToDouble(((int)ControlVariables.MAX_TORQUE_LIMIT));
             }

@@ -20,73 +20,83 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         {
             // The cast throws InvalidCastException if the function is not an EccentricPolygoning.
             TMCISOLanguageBase.EccentricPolygoning eccentric_polygoning = (TMCISOLanguageBase.EccentricPolygoning)function;
+            bool partBad = false, surfacesBad = false, prominenceBad = false, angleBad = false, lengthBad = false, periodBad = false;
             foreach (var parameterElement in codeSection)
             {
                 if (parameterElement.Key.ToUpper() == SwissDT26NCEParameters.PART.ToString())
                 {
                     eccentric_polygoning.Set_Part(GetFunctionParameter<double>(parameterElement.Key.ToUpper(), parameterElement.Value.First()));
                     // Code == 0 marks a parameter whose argument was read; each matched key
-                    // overwrites Argument, so the earlier result is lost.
+                    // overwrites Argument, so a bad code is also kept per parameter.
                     eccentric_polygoning.Argument = parameterElement.Value.First().Code == 0;
+                    partBad |= parameterElement.Value.First().Code != 0;
                 }
                 else if (parameterElement.Key.ToUpper() == SwissDT26NCEParameters.NSUR.ToString())
                 {
                     eccentric_polygoning.Set_Surfaces(GetFunctionParameter<int>(parameterElement.Key.ToUpper(), parameterElement.Value.First()));
                     eccentric_polygoning.Argument = parameterElement.Value.First().Code == 0;
+                    surfacesBad |= parameterElement.Value.First().Code != 0;
                 }
                 else if (parameterElement.Key.ToUpper() == SwissDT26NCEParameters.PTRA.ToString())
                 {
                     eccentric_polygoning.Set_RadialProminence(GetFunctionParameter<double>(parameterElement.Key.ToUpper(), parameterElement.Value.First()));
                     eccentric_polygoning.Argument = parameterElement.Value.First().Code == 0;
+                    prominenceBad |= parameterElement.Value.First().Code != 0;
                 }
                 else if (parameterElement.Key.ToUpper() == SwissDT26NCEParameters.ARA1.ToString())
                 {
                     eccentric_polygoning.Set_AngleInclination(GetFunctionParameter<double>(parameterElement.Key.ToUpper(), parameterElement.Value.First()));
                     eccentric_polygoning.Argument = parameterElement.Value.First().Code == 0;
+                    angleBad |= parameterElement.Value.First().Code != 0;
                 }
                 else if (parameterElement.Key.ToUpper() == SwissDT26NCEParameters.LARA1.ToString())
                 {
                     eccentric_polygoning.Set_LengthAngular(GetFunctionParameter<double>(parameterElement.Key.ToUpper(), parameterElement.Value.First()));
                     eccentric_polygoning.Argument = parameterElement.Value.First().Code == 0;
+                    lengthBad |= parameterElement.Value.First().Code != 0;
                 }
                 else if (parameterElement.Key.ToUpper() == SwissDT26NCEParameters.TINC.ToString())
                 {
                     eccentric_polygoning.Set_InclinationPeriod(GetFunctionParameter<double>(parameterElement.Key.ToUpper(), parameterElement.Value.First())); ;
                     eccentric_polygoning.Argument = parameterElement.Value.First().Code == 0;
+                    periodBad |= parameterElement.Value.First().Code != 0;
                 }
             }
 
 
-            // Argument holds only the Code of the last parameter matched in the loop, so these
-            // resets depend on dictionary order: one bad parameter seen last zeroes every value,
-            // even ones read without error.
-            if (!eccentric_polygoning.Argument)
+            // Any bad parameter clears Argument whatever the dictionary order, and only values
+            // whose own argument was not read are reset.
+            if (partBad || surfacesBad || prominenceBad || angleBad || lengthBad || periodBad)
+            {
+                eccentric_polygoning.Argument = false;
+            }
+
+            if (partBad)
             {
                 eccentric_polygoning.Set_Part(0);
             }
 
-            // Argument is not changed between these checks, so once the first reset runs they all
-            // run and all six values become 0 together.
-            if (!eccentric_polygoning.Argument)
+            // Each value is reset only by its own parameter's code.
+            if (surfacesBad)
             {
                 eccentric_polygoning.Set_Surfaces(0);
             }
 
-            if (!eccentric_polygoning.Argument)
+            if (prominenceBad)
             {
                 eccentric_polygoning.Set_RadialProminence(0);
             }
-            if (!eccentric_polygoning.Argument)
+            if (angleBad)
             {
                 eccentric_polygoning.Set_AngleInclination(0);
             }
 
-            if (!eccentric_polygoning.Argument)
+            if (lengthBad)
             {
                 eccentric_polygoning.Set_LengthAngular(0);
             }
 
-            if (!eccentric_polygoning.Argument)
+            if (periodBad)
             {
                 eccentric_polygoning.Set_InclinationPeriod(0);
             }
@@ -122,6 +132,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 
             // The option is preset so that it already has the default if PARAM never appears.
             partPickOff.Option = PartPickOffOption.Instruction_PlateSuppress;
+            bool paramBad = false, seposBad = false;
 
             foreach (var parameterElement in codeSection)
             {
@@ -129,6 +140,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 {
                     partPickOff.Option = (PartPickOffOption)GetFunctionParameter<int>(SwissDT26NCEParameters.PARAM.ToString(), parameterElement.Value.First());
                     partPickOff.Argument = parameterElement.Value.First().Code == 0;
+                    paramBad |= parameterElement.Value.First().Code != 0;
                 }
                 // This is a separate if, not else-if, but a key can match only one name, so at
                 // most one branch runs for each entry.
@@ -136,16 +148,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 {
                     partPickOff.Part = GetFunctionParameter<double>(SwissDT26NCEParameters.SEPOS.ToString(), parameterElement.Value.First());
                     partPickOff.Argument = parameterElement.Value.First().Code == 0;
+                    seposBad |= parameterElement.Value.First().Code != 0;
                 }
             }
 
-            // Argument reflects whichever of PARAM or SEPOS came last, so a bad SEPOS also resets
-            // a valid PARAM, and the reverse.
-            if (!partPickOff.Argument)
+            // A bad PARAM or SEPOS clears Argument whatever the order, and each value is reset
+            // only by its own parameter's code.
+            if (paramBad || seposBad)
+            {
+                partPickOff.Argument = false;
+            }
+            if (paramBad)
             {
                 partPickOff.Option = PartPickOffOption.Instruction_PlateSuppress;
             }
-            if (!partPickOff.Argument)
+            if (seposBad)
             {
                 partPickOff.Part = 0;
             }

@@ -61,8 +61,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
             l_M6.Add("SwissDT-NCE_SYNERGY.M6;Int:8804;ChuckSetToOpe", new T8804());
             // Collet, bar holder and load or unload codes reuse the two chuck handlers: the "Ref"
             // and "Load" codes map to T8797, the "Ope", "Open" and "Unload" codes map to T8804.
-            l_M6.Add("SwissDT-NCE_SYNERGY.M6;Int:8818;ColletSetToOpe", new T8797());
-            l_M6.Add("SwissDT-NCE_SYNERGY.M6;Int:8825;ColletSetToRef", new T8804());
+            l_M6.Add("SwissDT-NCE_SYNERGY.M6;Int:8818;ColletSetToOpe", new T8804());
+            l_M6.Add("SwissDT-NCE_SYNERGY.M6;Int:8825;ColletSetToRef", new T8797());
             l_M6.Add("SwissDT-NCE_SYNERGY.M6;Int:8839;BarHolderSetToRef", new T8797());
             l_M6.Add("SwissDT-NCE_SYNERGY.M6;Int:8848;BarHolderSetToOpen", new T8804());
             l_M6.Add("SwissDT-NCE_SYNERGY.M6;Int:8893;ColletLoad", new T8797());

@@ -56,19 +56,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 			}
 
 			// A value missing from the program, or one that IsValidNumber rejects, is replaced by
-			// the resource default. Convert.ToInt32 throws if that default is not an integer
+			// the resource default. That default is applied only if it is an integer
 			// string.
-			if (!IsValidNumber(_CuttingPosition.X))
-                _CuttingPosition.X = Convert.ToInt32(ResourceHelper.ProgramValue(4852));
+			if (!IsValidNumber(_CuttingPosition.X) && int.TryParse(ResourceHelper.ProgramValue(4852), out var _DefaultX))
+                _CuttingPosition.X = _DefaultX;
 
-            if (!IsValidNumber(_CuttingPosition.Y))
-                _CuttingPosition.Y = Convert.ToInt32(ResourceHelper.ProgramValue(4855));
+            if (!IsValidNumber(_CuttingPosition.Y) && int.TryParse(ResourceHelper.ProgramValue(4855), out var _DefaultY))
+                _CuttingPosition.Y = _DefaultY;
 
-            if (!IsValidNumber(_CuttingPosition.Z))
-                _CuttingPosition.Z = Convert.ToInt32(ResourceHelper.ProgramValue(2876));
+            if (!IsValidNumber(_CuttingPosition.Z) && int.TryParse(ResourceHelper.ProgramValue(2876), out var _DefaultZ))
+                _CuttingPosition.Z = _DefaultZ;
 
-            if (!IsValidNumber(_CuttingPosition.BARFEED_ADVANCE))
-                _CuttingPosition.BARFEED_ADVANCE = Convert.ToInt32(ResourceHelper.ProgramValue(9000));
+            if (!IsValidNumber(_CuttingPosition.BARFEED_ADVANCE) && int.TryParse(ResourceHelper.ProgramValue(9000), out var _DefaultAdvance))
+                _CuttingPosition.BARFEED_ADVANCE = _DefaultAdvance;
         }
 
 		/// <summary>
@@ -91,8 +91,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 				}
 			}
 
-			if (!IsValidNumber(_CuttingPosition.X))
-				_CuttingPosition.X = Convert.ToDouble(ResourceHelper.ProgramValue(4852));
+			if (!IsValidNumber(_CuttingPosition.X) && double.TryParse(ResourceHelper.ProgramValue(4852), out var _DefaultX))
+				_CuttingPosition.X = _DefaultX;
 		}
 
 		/// <summary>
@@ -129,19 +129,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 }
 			}
 
-			if (!IsValidNumber(_PartFeeding.X))
-                _PartFeeding.X = Convert.ToDouble(ResourceHelper.ProgramValue(4852));
+			if (!IsValidNumber(_PartFeeding.X) && double.TryParse(ResourceHelper.ProgramValue(4852), out var _DefaultX))
+                _PartFeeding.X = _DefaultX;
 
-            if (!IsValidNumber(_PartFeeding.Y))
-                _PartFeeding.Y = Convert.ToDouble(ResourceHelper.ProgramValue(4855));
+            if (!IsValidNumber(_PartFeeding.Y) && double.TryParse(ResourceHelper.ProgramValue(4855), out var _DefaultY))
+                _PartFeeding.Y = _DefaultY;
 
-            // The Z default uses Convert.ToInt32 to match the int read above. A decimal default
-            // string would throw here.
-            if (!IsValidNumber(_PartFeeding.Z))
-                _PartFeeding.Z = Convert.ToInt32(ResourceHelper.ProgramValue(2876));
+            // The Z default is parsed as an int to match the int read above. A decimal default
+            // string is not applied here.
+            if (!IsValidNumber(_PartFeeding.Z) && int.TryParse(ResourceHelper.ProgramValue(2876), out var _DefaultZ))
+                _PartFeeding.Z = _DefaultZ;
 
-            if (!IsValidNumber(_PartFeeding.L42))
-                _PartFeeding.L42 = Convert.ToDouble(ResourceHelper.ProgramValue(3165));
+            if (!IsValidNumber(_PartFeeding.L42) && double.TryParse(ResourceHelper.ProgramValue(3165), out var _DefaultL42))
+                _PartFeeding.L42 = _DefaultL42;
         }
     }
 }

@@ -156,7 +156,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
             // set above.
             if (!_Function.GeometrieOutil.HasValue)
             {
-                _Function.SetGeometrieOutil(Convert.ToInt32("P4201"));
+                _Function.SetGeometrieOutil(GetFunctionParameter<int>("P4201", _Function.NumeroOutil));
             }
         }
     }

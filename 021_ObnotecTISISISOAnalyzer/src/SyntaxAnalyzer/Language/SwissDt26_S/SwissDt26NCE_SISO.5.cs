@@ -93,43 +93,43 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
             // Each value here goes through IsNotAssigned, and the replacement is looked up with
             // GetSpecificSetting using the same address name as the parsing loop, so those names
             // must stay in step.
-            if (!IsNotAssigned(statementAsInstruction.N))
+            if (IsNotAssigned(statementAsInstruction.N))
             {
                 statementAsInstruction.N = GetSpecificSetting("N");
             }
-            if (!IsNotAssigned(statementAsInstruction.G52))
+            if (IsNotAssigned(statementAsInstruction.G52))
             {
                 statementAsInstruction.G52 = GetSpecificSetting("G52");
             }
-            if (!IsNotAssigned(statementAsInstruction.G53))
+            if (IsNotAssigned(statementAsInstruction.G53))
             {
                 statementAsInstruction.G53 = GetSpecificSetting("G53");
             }
-            if (!IsNotAssigned(statementAsInstruction.G54))
+            if (IsNotAssigned(statementAsInstruction.G54))
             {
                 statementAsInstruction.G54 = GetSpecificSetting("G54");
             }
-            if (!IsNotAssigned(statementAsInstruction.G55))
+            if (IsNotAssigned(statementAsInstruction.G55))
             {
                 statementAsInstruction.G55 = GetSpecificSetting("G55");
             }
-            if (!IsNotAssigned(statementAsInstruction.G56))
+            if (IsNotAssigned(statementAsInstruction.G56))
             {
                 statementAsInstruction.G56 = GetSpecificSetting("G56");
             }
-            if (!IsNotAssigned(statementAsInstruction.G57))
+            if (IsNotAssigned(statementAsInstruction.G57))
             {
                 statementAsInstruction.G57 = GetSpecificSetting("G57");
             }
-            if (!IsNotAssigned(statementAsInstruction.G58))
+            if (IsNotAssigned(statementAsInstruction.G58))
             {
                 statementAsInstruction.G58 = GetSpecificSetting("G58");
             }
-            if (!IsNotAssigned(statementAsInstruction.G59))
+            if (IsNotAssigned(statementAsInstruction.G59))
             {
                 statementAsInstruction.G59 = GetSpecificSetting("G59");
             }
-            if (!IsNotAssigned(statementAsInstruction.G60))
+            if (IsNotAssigned(statementAsInstruction.G60))
             {
                 statementAsInstruction.G60 = GetSpecificSetting("G60");
             }

@@ -38,10 +38,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGT13V3_6
          // The base presets run first, so a variable number that appears in both places ends up
          // with the value set here.
          base.InitProgramVariables(_Variables, _Unit);
-         double div = 3600;
+         double div = 1;
 
-         // Only G20 changes the divisor. Every other unit keeps 3600, so a flagged stored value of
-         // 7200 becomes 2, or 7200 / 25.4 ≈ 283.46 under G20.
+         // Only G20 changes the divisor. Every other unit keeps 1, so a flagged stored value of
+         // 7200 stays 7200, or 7200 / 25.4 ≈ 283.46 under G20.
          if (_Unit == EnumUnit.G20)
             div = 25.4;
 

@@ -89,7 +89,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         public FunctionParameter<double> SParameterDecodingResult { get; set; }
 
         // SwissNanoISO
-        public FunctionParameter<int> m_Xc { get; set; }
+        public FunctionParameter<double> m_Xc { get; set; }
         public FunctionParameter<double> m_XValveopeningCS1 { get; set; }
 
         // SwissDT26_6TWISO: parameter names (hidden values) and the settings the coolant setters fill.

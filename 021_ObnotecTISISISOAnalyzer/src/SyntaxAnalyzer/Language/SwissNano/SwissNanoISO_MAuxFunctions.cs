@@ -300,9 +300,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano
             {
                 if (string.Equals(_Element.Key, EnumSyntaxKeyWord.X_C))
                 {
-                    // Xc is parsed as an int, so a fractional Xc value is never read as a double
-                    // here, unlike in the G908 decoder.
-                    _MAux.m_Xc = GetFunctionParameter<int>(_Element.Key, _Element.Value.First().ElementValue);
+                    // Xc is parsed as a double, as in the G908 decoder.
+                    _MAux.m_Xc = GetFunctionParameter<double>(_Element.Key, _Element.Value.First().ElementValue);
                     _Element.Value.First().Used = true;
                 }
                 else if (string.Equals(_Element.Key, EnumSyntaxKeyWord.X_VALVEOPENING_CS1))

@@ -332,9 +332,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano
                 {
                     if (InstanceHolder992.AreEqual(lElementTuple.Key, lParameterNames[lIndex]))
                     {
-                        // Every G908 parameter, including the position-like ones, is read as an
-                        // int here.
-                        ParameterSetter.SetParameter(DateRange.AsCycle(lIsoMachineFunc), lParameterNames[lIndex], GetFunctionParameter<int>(lElementTuple.Key, ParameterValueWrapper.Wrap(lElementTuple.Value.First())));
+                        // Every G908 parameter is read as an int here, except WaitPos, which is
+                        // read as a double as in G923.
+                        if (lParameterNames[lIndex] == "WaitPos")
+                        {
+                            ParameterSetter.SetParameter(DateRange.AsCycle(lIsoMachineFunc), lParameterNames[lIndex], GetFunctionParameter<double>(lElementTuple.Key, ParameterValueWrapper.Wrap(lElementTuple.Value.First())));
+                        }
+                        else
+                        {
+                            ParameterSetter.SetParameter(DateRange.AsCycle(lIsoMachineFunc), lParameterNames[lIndex], GetFunctionParameter<int>(lElementTuple.Key, ParameterValueWrapper.Wrap(lElementTuple.Value.First())));
+                        }
                         // The flag table for G908 takes eleven 4-byte words, up to 39431, just
                         // before the G923 flags at 39432.
                         BothHolder63.SetFlag(lElementTuple.Value.First(), EmbeddedDataReader.GetInt(39388 + 4 * lIndex) != 0);

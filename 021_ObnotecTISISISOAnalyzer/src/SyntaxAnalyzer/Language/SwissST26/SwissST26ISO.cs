@@ -125,12 +125,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissST26
 
          for (int aQ = 340; aQ <= 361; aQ += 4)
          {
-            _Variables.Variables.Add(aQ, new Variable(aQ, 0.0));
+            _Variables.Variables[aQ] = new Variable(aQ, 0.0);
          }
 
          for (int aR = 344; aR <= 364; aR += 4)
          {
-            _Variables.Variables.Add(aR, new Variable(aR, 0.0));
+            _Variables.Variables[aR] = new Variable(aR, 0.0);
          }
 
          // Assigning through the indexer overwrites any entry for these numbers already seeded by
@@ -644,7 +644,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissST26
          }
          if (!aFunction.IsBarEndWarningRetractPositionYVariabled)
          {
-            aFunction.BarEndWarningRetractPositionYVariable = GetVariableValue<double>("M");
+            aFunction.BarEndWarningRetractPositionYVariable = GetVariableValue<double>("I");
          }
          if (!aFunction.IsPartFeedStopDistanceVariabled)
          {

@@ -554,10 +554,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissST26NCE
                 lFunction.Approach = new FunctionParameter<double>(ValueTranslator.Approach);
             if (!lFunction.Force.HasValue)
                 lFunction.Force = new FunctionParameter<double>(ValueTranslator.Force);
-            // When no time argument is given, the default parameter is built with the Feed key
-            // rather than the Time key, unlike the other defaults in this method.
+            // When no time argument is given, the default parameter is built with the Time key,
+            // like the other defaults in this method.
             if (!lFunction.Time.HasValue)
-                lFunction.Time = new FunctionParameter<double>(ValueTranslator.Feed);
+                lFunction.Time = new FunctionParameter<double>(ValueTranslator.Time);
             if (!lFunction.Start.HasValue)
                 lFunction.Start = new FunctionParameter<double>(ValueTranslator.Start);
             if (!lFunction.Depth.HasValue)

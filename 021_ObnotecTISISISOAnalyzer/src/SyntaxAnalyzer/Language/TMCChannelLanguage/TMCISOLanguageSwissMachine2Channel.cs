@@ -169,9 +169,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
                 {
                     if (_No >= 1 && _No <= 27)
                     {
-                        // This filter lets only states 0 and 2 reach the switch, so a branch below
-                        // is taken only when its state is 0 or 2.
-                        if (_Statement == 0 || _Statement == 2)
+                        // This filter lets only states 0, 1 and 2 reach the switch, so a branch below
+                        // is taken only when its state is 0, 1 or 2.
+                        if (_Statement == 0 || _Statement == 1 || _Statement == 2)
                         {
                             switch(_OutputType)
                             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Obnotec.TISIS.ISOAnalyzer.Data;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
@@ -34,10 +35,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
                 if (loItem.Key.Equals("2879"))
                 {
-                    // double.Parse uses the current culture and throws on text it cannot read,
+                    // double.Parse uses the invariant culture and throws on text it cannot read,
                     // which aborts the whole decode before any default is applied.
                     loThreadFunction.Ds_d = GetFunctionParameter<double>(loItem.Key,
-                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid));
+                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid, CultureInfo.InvariantCulture));
 
                     // Flagging the element marks it as consumed by this cycle.
                     loSyntaxAnalyserCodeElements.First().ReferencedObject = true;
@@ -45,37 +46,37 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                 if (loItem.Key.Equals("2873"))
                 {
                     loThreadFunction.Ds_w = GetFunctionParameter<double>(loItem.Key,
-                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid));
+                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid, CultureInfo.InvariantCulture));
                     loSyntaxAnalyserCodeElements.First().ReferencedObject = true;
                 }
                 if (loItem.Key.Equals("3165"))
                 {
                     loThreadFunction.Ds_p = GetFunctionParameter<double>(loItem.Key,
-                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid));
+                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid, CultureInfo.InvariantCulture));
                     loSyntaxAnalyserCodeElements.First().ReferencedObject = true;
                 }
                 if (loItem.Key.Equals("9077"))
                 {
                     loThreadFunction.Dr = GetFunctionParameter<double>(loItem.Key,
-                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid));
+                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid, CultureInfo.InvariantCulture));
                     loSyntaxAnalyserCodeElements.First().ReferencedObject = true;
                 }
                 if (loItem.Key.Equals("9080"))
                 {
                     loThreadFunction.M = GetFunctionParameter<double>(loItem.Key,
-                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid));
+                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid, CultureInfo.InvariantCulture));
                     loSyntaxAnalyserCodeElements.First().ReferencedObject = true;
                 }
                 if (loItem.Key.Equals("9083"))
                 {
                     loThreadFunction.N = GetFunctionParameter<double>(loItem.Key,
-                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid));
+                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid, CultureInfo.InvariantCulture));
                     loSyntaxAnalyserCodeElements.First().ReferencedObject = true;
                 }
                 if (loItem.Key.Equals("8338"))
                 {
                     loThreadFunction.Semi = GetFunctionParameter<double>(loItem.Key,
-                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid));
+                    double.Parse(loSyntaxAnalyserCodeElements.First().Uid, CultureInfo.InvariantCulture));
                     loSyntaxAnalyserCodeElements.First().ReferencedObject = true;
                 }
             }

@@ -317,6 +317,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                                 // lasts until the next element boundary.
                                 ignoreOne = EmbeddedDataReader.ReadInt32(532) != 0;
                                 dx += EmbeddedDataReader.ReadInt32(536);
+                                InitialBlock.Length += EmbeddedDataReader.ReadInt32(872);
                                 continue;
                             }
                             // A letter ends the value and starts the next address only when the
@@ -338,6 +339,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Tokenizer
                                     CurrentCodeElement.ShortDesc.Length = EmbeddedDataReader.ReadInt32(552);
                                     CurrentCodeElement.ShortDesc.Text = c.ToString().ToUpper();
                                     dx += EmbeddedDataReader.ReadInt32(556);
+                                    InitialBlock.Length += EmbeddedDataReader.ReadInt32(872);
                                     continue;
                                 }
                             }

@@ -280,8 +280,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
             if (!IntPoint.Any())
                 return IntPoint;
             Vector _P1 = IntPoint.ElementAt(0);
-            // A near-tangent result holds only one point, and ElementAt(1) then throws.
-            Vector _P2 = IntPoint.ElementAt(1);
+            // A near-tangent result holds only one point, which then stands for both and is added once.
+            Vector _P2 = IntPoint.ElementAt(IntPoint.Count - 1);
             Vector CenterVecWithP1first = (_P1 - _FirstCenterVector).GetNormalized();
             Vector CenterVecWithP1second = (_P1 - _SecondCenterVector).GetNormalized();
             Vector CenterVecWithP2first = (_P2 - _FirstCenterVector).GetNormalized();
@@ -367,7 +367,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
             }
 
 
-            if (AngleStartP2_First <= AngleStartEnd_First &&
+            if (IntPoint.Count > 1 && AngleStartP2_First <= AngleStartEnd_First &&
                 AngleStartP2_Second <= AngleStartEnd_Second)
             {
                 IntPoints.Add(_P2);
@@ -568,9 +568,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
             }
             else
             {
-                // The step count is |End·Factor| / Tolerance truncated, so a product smaller than
-                // the tolerance gives n = 0 and the division below yields an infinite or NaN step.
-                n = (int)(Math.Abs(nn) / _Tolerance);
+                // The step count is |End·Factor| / Tolerance truncated and kept at least 1, so a
+                // product smaller than the tolerance still gives a single step.
+                n = Math.Max(1, (int)(Math.Abs(nn) / _Tolerance));
             }
             // Example: End = 2, Factor = 10, Tolerance = 1 gives n = 20 and a parameter step of
             // 0.1, producing 21 points from 0 to 2 inclusive.
@@ -927,7 +927,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
             {
                 // Each pass rotates the original start vector by a growing angle rather than
                 // rotating the previous result, so rounding does not accumulate.
-                PointsBeetweenVecs.Add(Rotate(RotAxis, _StartVec, IncrementAngleVec.ToRadians()));
+                PointsBeetweenVecs.Add(Rotate(RotAxis, _StartVec, IncrementAngleVec));
                 IncrementAngleVec += myIncrementAngleVec;
             }
             PointsBeetweenVecs.Add(_EndVec);
@@ -1056,7 +1056,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
             }
             else
             {
-                _myPoint = _CCW ? Rotate(_Axis, _SP, Math.PI * 0.5 + (betalAngle * 0.5)) : Rotate(_Axis, _SP, betalAngle * 0.5);
+                _myPoint = _CCW ? Rotate(_Axis, _SP, betalAngle >= 0 ? betalAngle * 0.5 : Math.PI + (betalAngle * 0.5)) : Rotate(_Axis, _SP, betalAngle * 0.5);
             }
             return _Center + _myPoint.GetNormalized() * radius;
         }

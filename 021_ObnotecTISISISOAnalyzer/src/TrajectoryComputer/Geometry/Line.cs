@@ -40,12 +40,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry {
 		}
 
 		public static bool operator ==(Line _FirstLine, Line _SecondLine) {
-			// Any mismatch in direction returns early, so only lines with identical directions
+			// Directions that are neither equal nor opposite return early, so only parallel lines
 			// reach the point test.
-			if (_FirstLine.Direction != _SecondLine.Direction || _FirstLine.Direction != -_FirstLine.Direction) {
+			if (_FirstLine.Direction != _SecondLine.Direction && _FirstLine.Direction != -_SecondLine.Direction) {
 				return EmbeddedDataReader.ReadInt32(15036) != 0;
 			}
-			// With matching directions, the lines coincide exactly when one origin lies on the
+			// With parallel directions, the lines coincide exactly when one origin lies on the
 			// other line.
 			return _SecondLine.IsPointOnLine(_FirstLine.LineOrigin);
 		}

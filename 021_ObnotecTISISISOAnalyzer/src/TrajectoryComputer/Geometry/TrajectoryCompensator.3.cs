@@ -525,6 +525,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 												if (!InstanceHolder695.Invoke(segmentEnd, segmentStart))
 												{
 													found = EmbeddedDataReader.ReadInt32(11212) != 0;
+													break;
 												}
 											}
 											if (!found)
@@ -561,7 +562,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 									AxisRotator.ReorderCircularSegments(rotator.FromVector(arcStartPoint, lastAxis), ref bindingArc);
 									AxisRotator.AdjustSegments(arcEndAxis, ref bindingArc);
 									Lantern2.Apply(bindingArc, Bluff.Apply(currentMov));
-									Cove.Apply(bindingArc, toolRadius);
+									Cove.Apply(bindingArc, lenVector);
 									// The arc turns clockwise when the chord from its start to its
 									// end points against the start tangent. That sign also selects
 									// the major or minor arc form.
@@ -971,6 +972,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 												if (!InstanceHolder695.Invoke(segmentEnd, segmentStart))
 												{
 													found = EmbeddedDataReader.ReadInt32(11688) != 0;
+													break;
 												}
 											}
 											if (found)

@@ -143,9 +143,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 				Movement vPenultimateMovement = _Movements[_Movements.Count - 3];
 				Movement vLastSecondMovement = _Movements[_Movements.Count - 2];
 				Movement vLastCMovement = _Movements[_Movements.Count - 1];
-				// This tests the lead-in moves, not the lead-out ones, so the lead-out corner is
-				// only adjusted when the lead-in is line-to-line.
-				if (vFirstMovement is LinearMovement && vSecondCMovement is LinearMovement)
+				// The lead-out corner is only adjusted when the last cutting move and the lead-out
+				// move are both lines.
+				if (vLastSecondMovement is LinearMovement && vLastCMovement is LinearMovement)
 				{
 					AxisVector vPenultimateAxisVector = AxisRotator.ComputeAxisVector(vPenultimateMovement);
 					AxisVector vLastSecondAxisVector = AxisRotator.ComputeAxisVector(vLastSecondMovement);
@@ -231,9 +231,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 					// move before any corner work is done.
 					AxisRotator.NormalizeMovement(AxisRotator.ComputeAxisVector(_Movements[_Movements.Count - 1]), ref vFirstMovement2);
 					// Corners are handled from the last to the first so that removing an entry
-					// does not shift the indices still waiting. The loop stops at m >= 1, so
-					// vConcavesIndexes[0] is not handled here.
-					for (int m = vConcavesIndexes.Count - 1; m >= 1; m--)
+					// does not shift the indices still waiting.
+					for (int m = vConcavesIndexes.Count - 1; m >= 0; m--)
 					{
 						int vConcaveIndex = vConcavesIndexes[m];
 						// Corners that touch the lead-in or lead-out moves are skipped, because
@@ -357,7 +356,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 								}
 								else
 								{
-									var vBridgeMovement = (Movement)vFirstCMovement2.Clone();
+									var vBridgeMovement = (Movement)vSecondCMovement2.Clone();
 									AxisRotator.ReorderSegments(vAxisVector1, ref vBridgeMovement);
 									AxisRotator.NormalizeMovement(vAxisVector2, ref vBridgeMovement);
 									vNewMovements.RemoveAt(vConcaveIndex);
@@ -429,19 +428,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 								{
 									Vector vLeadInDirection = vCornerPoint.Subtract(vStartPoint);
 									Vector vNextDirection = vNextPoint.Subtract(vCornerPoint);
-									Vector vNormal = Vector.CrossProduct(zAxis, vNextDirection).Normalize();
+									Vector vNormal = Vector.CrossProduct(zAxis, vNextDirection).Normalize().Multiply(_Left ? 1.0 : -1.0);
 									double vDistance = vLeadInDirection.Length();
 									Vector vTangentPoint = vCornerPoint.Add(vNormal.Multiply(_ToolRadius));
 									// The tangent from the start point to a circle of radius r
 									// around the corner turns the approach by asin(r/d), and its
-									// length is r/cos. For example, r = 5 and d = 10 give 30
-									// degrees and about 5.77. When d <= r, the plain offset corner
+									// length is d*cos. For example, r = 5 and d = 10 give 30
+									// degrees and about 8.66. When d <= r, the plain offset corner
 									// point is used instead.
 									if (_ToolRadius < vDistance)
 									{
 										double vAngleOffs = Math.Asin(_ToolRadius / vDistance);
 										vLeadInDirection = Vector.Rotate(zAxis, vLeadInDirection, _Left ? vAngleOffs : vAngleOffs * -1).Normalize();
-										vTangentPoint = vStartPoint.Add(vLeadInDirection.Multiply(_ToolRadius / Math.Cos(vAngleOffs)));
+										vTangentPoint = vStartPoint.Add(vLeadInDirection.Multiply(vDistance * Math.Cos(vAngleOffs)));
 									}
 									Movement vFirstMovement3 = vNewMovements[1];
 									AxisVector vTangentAxisVector = plane.FromVector(vTangentPoint, vCornerAxisVector);
@@ -463,7 +462,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 									{
 										double vAngleOffs = Math.Asin(_ToolRadius / vDistance);
 										vLeadInDirection = Vector.Rotate(zAxis, vLeadInDirection, _Left ? vAngleOffs : vAngleOffs * -1).Normalize();
-										vTangentPoint = vStartPoint.Add(vLeadInDirection.Multiply(_ToolRadius / Math.Cos(vAngleOffs)));
+										vTangentPoint = vStartPoint.Add(vLeadInDirection.Multiply(vDistance * Math.Cos(vAngleOffs)));
 									}
 									Movement vFirstMovement3 = vNewMovements[1];
 									AxisVector vTangentAxisVector = plane.FromVector(vTangentPoint, vCornerAxisVector);
@@ -527,7 +526,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 											{
 												double vAngleOffs = Math.Asin(_ToolRadius / vDistance);
 												vDirectionVector = Vector.Rotate(zAxis, vDirectionVector, _Left ? vAngleOffs * -1 : vAngleOffs).Normalize();
-												vTangentPoint = vLastRadiusVector.Add(vDirectionVector.Multiply(_ToolRadius / Math.Cos(vAngleOffs)));
+												vTangentPoint = vLastRadiusVector.Add(vDirectionVector.Multiply(vDistance * Math.Cos(vAngleOffs)));
 											}
 											Movement vArcMovement = vNewMovements[vNewMovements.Count - 3];
 											AxisVector vTangentAxisVector = plane.FromVector(vTangentPoint, vPenultAxisVector);
@@ -548,7 +547,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 								{
 									double vAngleOffs = Math.Asin(_ToolRadius / vDistance);
 									vDirectionVector = Vector.Rotate(zAxis, vDirectionVector, _Left ? vAngleOffs * -1 : vAngleOffs).Normalize();
-									vTangentPoint = vLastRadiusVector.Add(vDirectionVector.Multiply(_ToolRadius / Math.Cos(vAngleOffs)));
+									vTangentPoint = vLastRadiusVector.Add(vDirectionVector.Multiply(vDistance * Math.Cos(vAngleOffs)));
 								}
 								Movement vArcMovement = vNewMovements[vNewMovements.Count - 3];
 								AxisVector vTangentAxisVector = plane.FromVector(vTangentPoint, vPenultAxisVector);

@@ -139,9 +139,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 					var helixInfo = (currentParamSection as TPHelixFit).GetHelixInformation();
 					Vector helixAxis = new Vector(helixInfo.AxisMajor.X, helixInfo.AxisMajor.Y, helixInfo.AxisMajor.Z);
 					var checkDirection = 1 == 1;
-					// The arc is clockwise unless the helix axis lies within distance 2 of +Y. For
-					// example, an axis of (0,-1,0) is exactly 2 away, so it stays clockwise.
-					if (Vector.Distance(helixAxis, referenceAxis) < 2)
+					// The arc is clockwise unless the helix axis lies within distance sqrt(2) of +Y,
+					// that is, on the +Y side. For example, an axis of (0,-1,0) is 2 away, so it stays clockwise.
+					if (Vector.Distance(helixAxis, referenceAxis) < Math.Sqrt(2))
 					{
 						checkDirection = 1 != 1;
 					}

@@ -193,7 +193,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
         {
             Vector vector = new Vector(0, 0, 1);
             double _rotXRad = MMath.Deg2Rad(_BAngle);
-            double _rotZRad = MMath.Deg2Rad(_CAngle) * 360;
+            double _rotZRad = MMath.Deg2Rad(_CAngle);
 
             //each of the 2 angles, applied one after the other, generates a rotating matrix.
             //the end result vector is the product of the initial vector and the 2 rotating matrixes (applied one after the other)

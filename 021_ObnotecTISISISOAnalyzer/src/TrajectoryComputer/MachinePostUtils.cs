@@ -164,13 +164,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
         {
             var lNormalizedVector = _Orientation.Normalized();
             var lSqrtInner = Math.Sqrt(lNormalizedVector.CoordinateX * lNormalizedVector.CoordinateX + lNormalizedVector.CoordinateY * lNormalizedVector.CoordinateY);
-            // For X near zero the C angle is fixed at 90 degrees instead of dividing by a
-            // near-zero X.
-            var lAbsCoordY = (Math.Abs(lNormalizedVector.CoordinateX) < 0.001) ? Math.PI / 2.0 : -Math.Atan(lNormalizedVector.CoordinateY / lNormalizedVector.CoordinateX);
+            // The C angle is taken from the full quadrant of X and Y, so a near-zero X needs no
+            // division.
+            var lAbsCoordY = -Math.Atan2(lNormalizedVector.CoordinateY, lNormalizedVector.CoordinateX);
             //Cos is not solveable if lSqrtInner == 0, so we will use a secure value.
             if (Math.Abs(lSqrtInner) < 0.001)
             {
-                _ResultBAngle = Math.PI / 2.0;
+                _ResultBAngle = lNormalizedVector.CoordinateZ > 0 ? -Math.PI / 2.0 : Math.PI / 2.0;
                 // At the pole the orientation gives no C, so C is blended between the references
                 // by the parameter. The references and the result here are in radians before the
                 // final conversion.
@@ -217,7 +217,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
         {
             var lNormalizedVector = _Orientation.Normalized();
             var lSqrtInner = Math.Sqrt(lNormalizedVector.CoordinateX * lNormalizedVector.CoordinateX + lNormalizedVector.CoordinateY * lNormalizedVector.CoordinateY);
-            var lAbsCoordY = (Math.Abs(lNormalizedVector.CoordinateX) < 0.001) ? Math.PI / 2.0 : -Math.Atan(lNormalizedVector.CoordinateY / lNormalizedVector.CoordinateX);
+            var lAbsCoordY = -Math.Atan2(lNormalizedVector.CoordinateY, lNormalizedVector.CoordinateX);
             //Cos is not solveable if lSqrtInner == 0, so we will use a secure value.
             if (Math.Abs(lSqrtInner) < 0.001)
             {

@@ -63,7 +63,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                 // This is the reach the unclamped blend would have along each segment. If the
                 // shorter segment cannot hold it, the cover distance is rescaled so the reach
                 // equals that segment length.
-                var expectedFeedRate = p_coverDistance * InstanceHolder0603.Invert(scaledAngle);
+                var expectedFeedRate = p_coverDistance / InstanceHolder0603.Invert(scaledAngle);
                 var segmentsDistance = Minimum.Min(length, secondVectorLength);
                 if (segmentsDistance < expectedFeedRate)
                 {
@@ -169,30 +169,31 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
                 // exitFactor is a reach per unit of cover distance, so it is compared against
                 // secondVectorLength / p_coverDistance. When both segments overflow, whichever
-                // overflows more by absolute excess sets the scale.
+                // needs the smaller scale factor sets the scale.
                 if (entryLength > length && exitFactor > secondVectorLength / p_coverDistance)
                 {
-                    var d = entryLength - length;
-                    var e = exitFactor * p_coverDistance - secondVectorLength;
-                    if (d > e)
+                    if (length / entryLength < secondVectorLength / (exitFactor * p_coverDistance))
                     {
                         p_coverDistance = p_coverDistance * (length / entryLength);
+                        entryLength = length;
                     }
                     else
                     {
                         // Solves exitFactor * p_coverDistance = secondVectorLength, so the exit
                         // reach lands exactly on the segment end.
+                        entryLength *= secondVectorLength / (exitFactor * p_coverDistance);
                         p_coverDistance = secondVectorLength / exitFactor;
                     }
                 } else if (entryLength > length) {
                     p_coverDistance = p_coverDistance * (length / entryLength);
+                    entryLength = length;
                 }
                 else if (exitFactor > secondVectorLength / p_coverDistance) {
+                    entryLength *= secondVectorLength / (exitFactor * p_coverDistance);
                     p_coverDistance = secondVectorLength / exitFactor;
                 }
 
-                // entryLength is not rescaled after a clamp on the exit side, so p_startAngle may
-                // keep the unclamped entry reach.
+                // entryLength is rescaled with the cover distance by every clamp above.
                 p_startAngle = entryLength;
                 p_endAngle = exitFactor * p_coverDistance;
             }

@@ -133,7 +133,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                             for (int _index = EmbeddedDataReader.ReadInt32(3556); _index < _arcPoints.Count; _index += EmbeddedDataReader.ReadInt32(3568))
                             {
                                 _indexOnAxis += _timeTmp;
-                                _rotator.FromVector(_arcPoints[_index], _startAxis);
+                                _currentAxis = _rotator.FromVector(_arcPoints[_index], _startAxis);
 
                                 // Speed is split along the direction of the chord between
                                 // neighbouring arc points.

@@ -170,13 +170,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                 {
                     // For a left-hand tool the vertical feed is negated before rotating, but only
                     // the X and Y results of that product are kept. The Z feed is then taken from
-                    // a second product built from the already rotated X and Y and the original,
+                    // a second product built from the original X and Y and the original,
                     // unnegated G feed.
                     point = new Vector3D(axisX.FeedRate, axisY.FeedRate, -axisG.FeedRate) * offset;
+                    Vector3D pointZ = new Vector3D(axisX.FeedRate, axisY.FeedRate, axisG.FeedRate) * offset;
                     axisX.FeedRate = point.X;
                     axisY.FeedRate = point.Y;
-                    point = new Vector3D(axisX.FeedRate, axisY.FeedRate, axisG.FeedRate) * offset;
-                    axisG.FeedRate = point.Z;
+                    axisG.FeedRate = pointZ.Z;
                 }
 
                 // After a transformed movement, every real axis, but not auxiliary axis types, is

@@ -67,8 +67,8 @@ public partial class TrajectoryComputer
                   // The index is taken before the end-segment loop so the replacement goes back
                   // into the same slot of the circular movement.
                   AxisSegment fromNotStart = StaticHolder122.Get(movement2).FirstOrDefault<AxisSegment>(new Func<AxisSegment, bool>(segmentContext.IsTargetSegment));
-                  // If no matching segment exists, the lookup yields -1 and the removal below at
-                  // that position would throw.
+                  // If no matching segment exists, the lookup yields -1 and the clone is appended
+                  // instead.
                   int coordinateValue = Sentinel89.IndexOf(StaticHolder122.Get(movement2), fromNotStart);
                   IList<AxisSegment> axisSegments1 = StaticHolder122.Get(movement1);
                   Func<AxisSegment, bool> endPredicate = rangeFilter.EndPredicate;
@@ -100,12 +100,23 @@ public partial class TrajectoryComputer
                   }
                   // The removal must come before the insert at the same index, or the clone would
                   // be shifted and the old segment kept.
-                  InstanceHolder0306.RemoveAt(StaticHolder122.Get(movement2), coordinateValue);
-                  SingletonHolder061.Insert(StaticHolder122.Get(movement2), coordinateValue, (AxisSegment)TokenHolder11.Clone(segmentContext.TargetSegment));
+                  if (coordinateValue >= 0)
+                  {
+                    InstanceHolder0306.RemoveAt(StaticHolder122.Get(movement2), coordinateValue);
+                    SingletonHolder061.Insert(StaticHolder122.Get(movement2), coordinateValue, (AxisSegment)TokenHolder11.Clone(segmentContext.TargetSegment));
+                  }
+                  else
+                  {
+                    StaticHolder122.Get(movement2).Add((AxisSegment)TokenHolder11.Clone(segmentContext.TargetSegment));
+                  }
                   // Removing from the list being indexed shifts later items down, so the index is
                   // stepped back to avoid skipping one.
-                  SingletonHolder35.RemoveAt(result, IndexHolder.IndexOf(result, movement1));
-                  index -= EmbeddedDataReader.ReadInt32(1724);
+                  int linearIndex = IndexHolder.IndexOf(result, movement1);
+                  if (linearIndex >= 0)
+                  {
+                    SingletonHolder35.RemoveAt(result, linearIndex);
+                    index -= EmbeddedDataReader.ReadInt32(1724);
+                  }
                 }
               }
             }

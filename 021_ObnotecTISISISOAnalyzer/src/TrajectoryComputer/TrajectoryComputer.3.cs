@@ -366,6 +366,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                                     // The last compensated movement becomes the lead-in for a
                                     // later compensation run.
                                     LastMovementWithOutIncommingOutGoingBlock = compensatedMovements[compensatedMovements.Count - EmbeddedDataReader.ReadInt32(1896)];
+                                    ParallelAction = null;
 
                                     Movement previousMovement = null;
                                     // In GlobalBlockIndex order, each movement without a
@@ -418,7 +419,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                                             }
                                         }
                                     }
-                                    machineActions.AddRange(Movements);
+                                    AddBufferedMovements(Movements, paralelasToAdd, machineActions);
                                     Movements = new List<Movement>();
                                 }
                                 catch (Exception ex)
@@ -431,6 +432,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                                         InterpolatorException interpolatorError = new InterpolatorException(StringResources.ReadString(1958), null);
                                         interpolatorError.Position = new Position(Movements[EmbeddedDataReader.ReadInt32(1904)].GlobalNumerationOfBlockStartingLine);
                                         Exceptions.Add(interpolatorError);
+                                        AddBufferedMovements(Movements, paralelasToAdd, machineActions);
+                                        Movements = new List<Movement>();
                                     }
                                     else
                                         throw;
@@ -727,6 +730,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
             }
 
             _IsoSynchroStep.TrajectorySteps = noveacciones.ToList();
+        }
+
+        private void AddBufferedMovements(List<Movement> bufferedMovements, List<ParallelMachineActions> bufferedParallels, List<MachineAction> target)
+        {
+            foreach (Movement buffered in bufferedMovements)
+            {
+                ParallelMachineActions owner = bufferedParallels.FirstOrDefault(x => x.MachineActions.Contains(buffered));
+                target.Add(owner != null ? (MachineAction)owner : buffered);
+            }
+            bufferedParallels.Clear();
         }
 
     }

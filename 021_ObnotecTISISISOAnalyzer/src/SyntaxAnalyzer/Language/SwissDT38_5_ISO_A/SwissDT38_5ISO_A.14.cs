@@ -75,37 +75,37 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
                 }
             }
 
-            if (!Double.IsNaN(_CBSFunction.StartingDiameter.Value))
+            if (Double.IsNaN(_CBSFunction.StartingDiameter.Value))
             {
                 _CBSFunction.StartingDiameter = InstanceHolder0745.CreateDefaultValue(base.MnemoTechnique.FunctionsMnemoCodes[MCISOMnemoCodes.Startingdiameter]);
             }
            
-            if (!Double.IsNaN(_CBSFunction.StartingPoint.Value))
+            if (Double.IsNaN(_CBSFunction.StartingPoint.Value))
             {
                 _CBSFunction.StartingPoint = InstanceHolder0745.CreateDefaultValue(base.MnemoTechnique.FunctionsMnemoCodes[MCISOMnemoCodes.Startingpoint]);
             }
 
-            if (!Double.IsNaN(_CBSFunction.TotalCuttingDepth.Value))
+            if (Double.IsNaN(_CBSFunction.TotalCuttingDepth.Value))
             {
                 _CBSFunction.TotalCuttingDepth = InstanceHolder0745.CreateDefaultValue(base.MnemoTechnique.FunctionsMnemoCodes[MCISOMnemoCodes.TototalCuttingdepth]);
             }
            
-            if (!Double.IsNaN(_CBSFunction.CycleExit.Value))
+            if (Double.IsNaN(_CBSFunction.CycleExit.Value))
             {
                 _CBSFunction.CycleExit = InstanceHolder0745.CreateDefaultValue(base.MnemoTechnique.FunctionsMnemoCodes[MCISOMnemoCodes.Cycleexit]);
             }
             
-            if (!Double.IsNaN(_CBSFunction.DwellingTime.Value))
+            if (Double.IsNaN(_CBSFunction.DwellingTime.Value))
             {
                 _CBSFunction.DwellingTime = InstanceHolder0745.CreateDefaultValue(base.MnemoTechnique.FunctionsMnemoCodes[MCISOMnemoCodes.DwellingTime]);
             }
             
-            if (!Double.IsNaN(_CBSFunction.ShavingAmount.Value))
+            if (Double.IsNaN(_CBSFunction.ShavingAmount.Value))
             {
                 _CBSFunction.ShavingAmount = InstanceHolder0745.CreateDefaultValue(base.MnemoTechnique.FunctionsMnemoCodes[MCISOMnemoCodes.ShavingAmount]);
             }
             
-            if (!Double.IsNaN(_CBSFunction.RadiusofRelief.Value))
+            if (Double.IsNaN(_CBSFunction.RadiusofRelief.Value))
             {
                 _CBSFunction.RadiusofRelief = InstanceHolder0745.CreateDefaultValue(base.MnemoTechnique.FunctionsMnemoCodes[MCISOMnemoCodes.RadiusofRelief]);
             }

@@ -74,37 +74,37 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
             }
 
             // Pullback distance
-            if (!Double.IsNaN((double)cf.Pullback_distance))
+            if (Double.IsNaN((double)cf.Pullback_distance))
             {
                 cf.Pullback_distance = ConfigParameters.GetParameterValue("D");
             }
             // Feed rate
-            if (!Double.IsNaN((double)cf.Feed_rate))
+            if (Double.IsNaN((double)cf.Feed_rate))
             {
                 cf.Feed_rate = ConfigParameters.GetParameterValue("F");
             }
             // Pullback number
-            if (!Double.IsNaN((double)cf.Pullback_number))
+            if (Double.IsNaN((double)cf.Pullback_number))
             {
                 cf.Pullback_number = ConfigParameters.GetParameterValue("I");
             }
             // Pause time
-            if (!Double.IsNaN((double)cf.Pause_time))
+            if (Double.IsNaN((double)cf.Pause_time))
             {
                 cf.Pause_time = ConfigParameters.GetParameterValue("P");
             }
             // Pullback multiplier
-            if (!Double.IsNaN((double)cf.Pullback_multiplier))
+            if (Double.IsNaN((double)cf.Pullback_multiplier))
             {
                 cf.Pullback_multiplier = ConfigParameters.GetParameterValue("R");
             }
             // Unbreakable chip stop distance
-            if (!Double.IsNaN((double)cf.Unbreakable_chip_stop_distance))
+            if (Double.IsNaN((double)cf.Unbreakable_chip_stop_distance))
             {
                 cf.Unbreakable_chip_stop_distance = ConfigParameters.GetParameterValue("U");
             }
             // Unbreakable chip number
-            if (!Double.IsNaN((double)cf.Unbreakable_chip_number))
+            if (Double.IsNaN((double)cf.Unbreakable_chip_number))
             {
                 cf.Unbreakable_chip_number = ConfigParameters.GetParameterValue("Q");
             }

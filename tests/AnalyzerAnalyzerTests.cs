@@ -172,6 +172,36 @@ namespace TISIS.Tests
             Assert.Equal(1.0, data.SettingGlobalOneChannelVariables[100].Value);
         }
 
+        // A number set in no scope goes into the one-channel globals; a state snapshot taken with
+        // Clone must still hold it.
+        [Fact]
+        public void InterpretationDataClone_KeepsOneChannelAndLocalSettings()
+        {
+            var data = new InterpretationData();
+            data.SetSettingVariableValue(new VariableSettingValue(100, 1.0));
+            data.SetSettingLocalVariableValue(new VariableSettingValue(101, 2.0));
+
+            var clone = (InterpretationData)data.Clone();
+
+            Assert.Equal(1.0, clone.GetSettingVariableValue(100));
+            Assert.Equal(2.0, clone.GetSettingVariableValue(101));
+        }
+
+        // The reference point geometry is part of the cloned register: the copy reads back the
+        // same reference point and the same total geometry.
+        [Fact]
+        public void AxisRegisterClone_KeepsReferencePointGeometry()
+        {
+            var register = new AxisRegister();
+            register.GeometryValue = 5.0;
+            register.ReferencePointGeometry = 1.5;
+
+            var clone = (AxisRegister)register.Clone();
+
+            Assert.Equal(1.5, clone.ReferencePointGeometry, 9);
+            Assert.Equal(6.5, clone.GeometryValue, 9);
+        }
+
         #endregion
 
         #region Eccentric polygoning target (G700_PP PositionAxis)

@@ -9,6 +9,7 @@
 // MacroFunctionBase.2/.3/.6/.8 (their machine model and value readers are not in the source), and
 // ConvertValueToFraction (MacroFunctionBase.8.cs), whose result is only observable through
 // SetVariableValue, whose target is not determined.
+using System;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
@@ -79,6 +80,17 @@ namespace TISIS.Tests
 
             Assert.Equal(-2, macro.Second(-1500, 1000));
             Assert.Equal(-50000, macro.Third(-1500, 1000));
+        }
+
+        // MacroFunctionBase.5.cs: one full turn of a bar of diameter 20 is an arc of pi * 20 mm,
+        // in both directions of the conversion.
+        [Fact]
+        public void ArcLengthAndAngleUseTheFullCircumference()
+        {
+            var macro = new SplitMacro();
+
+            Assert.Equal(360.0, macro.ConvertMMToDegres(Math.PI * 20, 20), 9);
+            Assert.Equal(Math.PI * 20, macro.ConvertDegresToMM(360, 20), 9);
         }
     }
 }

@@ -152,6 +152,47 @@ namespace TISIS.Tests
             Assert.Equal(_Expected, GeometryCalculator.IsCcw(square, ZAxis()));
         }
 
+        [Fact]
+        public void IntersectionBtwArcs_NearTangentCirclesGiveOnePoint()
+        {
+            // Unit circles whose centres are 2.0005 apart touch within 0.001: the arc from -60 to
+            // 60 degrees about (0,0) and the arc from 120 to 240 degrees about (2.0005,0) meet once.
+            double c = 2.0005;
+            double s = Math.Sqrt(3) / 2;
+            List<double> firstParams = new List<double>();
+            List<double> secondParams = new List<double>();
+
+            List<Vector> points = GeometryCalculator.IntersectionBtwArcs(Point(0, 0), Point(0.5, -s), Point(0.5, s), ZAxis(), true,
+                                                                         Point(c, 0), Point(c - 0.5, s), Point(c - 0.5, -s), ZAxis(), true, ref firstParams, ref secondParams);
+
+            Vector point = Assert.Single(points);
+            Assert.Equal(c / 2, point.CoordinateX, 9);
+            Assert.Equal(0, point.CoordinateY, 9);
+            Assert.Equal(0.5, Assert.Single(firstParams), 6);
+        }
+
+        [Fact]
+        public void EulerSpiral_ProductBelowTheToleranceGivesFinitePoints()
+        {
+            List<Vector> points = GeometryCalculator.EulerSpiral(0.5, 1.0, 1.0);
+
+            Assert.Equal(2, points.Count);
+            Assert.Equal(0, points[0].CoordinateX);
+            Assert.Equal(0, points[0].CoordinateY);
+            Assert.False(double.IsNaN(points[1].CoordinateX) || double.IsNaN(points[1].CoordinateY));
+        }
+
+        [Fact]
+        public void InterpolateBtwVectors_StepsAreRadians()
+        {
+            // A quarter turn with tolerance 0.5 gives four steps of 22.5 degrees.
+            List<Vector> vectors = GeometryCalculator.InterpolateBtwVectors(Point(1, 0), Point(0, 1), 0.5);
+
+            Assert.Equal(5, vectors.Count);
+            Assert.Equal(Math.Sqrt(0.5), vectors[2].CoordinateX, 9);
+            Assert.Equal(Math.Sqrt(0.5), vectors[2].CoordinateY, 9);
+        }
+
         #endregion
     }
 }

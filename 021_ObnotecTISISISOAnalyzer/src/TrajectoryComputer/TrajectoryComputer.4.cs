@@ -85,9 +85,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                 _aux = "-1;-1.000;-1.000;\r\n";
                 _values.Add(_aux);
 
-                // OpenOrCreate does not truncate. If the previous file was longer, its bytes after
-                // the new content stay at the end.
-                using (var fs = File.Open(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Hope.csv"), FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
+                // Create truncates an existing file, so nothing from a previous run remains.
+                using (var fs = File.Open(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Hope.csv"), FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                 {
                     foreach (string write in _values)
                     {
@@ -136,12 +135,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                         }
                     }
 
-                    // delta comes from the first channel enumerated. If that channel has no
-                    // Movimiento movement, punch[0] throws.
-                    if (delta == null)
+                    // delta comes from the first channel enumerated that has a Movimiento
+                    // movement.
+                    if (delta == null && punch.Count > 0)
                     {
                         delta = punch[0]; 
                     }
+                }
+
+                // With no Movimiento movement in any channel there is nothing to punch.
+                if (delta == null)
+                {
+                    return result;
                 }
 
                 ProgramGenerator pc = new ProgramGenerator();
@@ -161,7 +166,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
                 double distance = 15;
 
-                using (var fs = File.Open(parameters, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
+                using (var fs = File.Open(parameters, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                 {
                     foreach (KeyValuePair<int, List<Movement>> keyValuePair in punches)
                     {

@@ -56,6 +56,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 			// This value carries over between groups, so a group with no compensating tool reuses
 			// the previous group's side.
 			EnumToolCompensation enumToolCompensation = (EnumToolCompensation)EmbeddedDataReader.ReadInt32(2608);
+			double originalExtraDiameterLeaveOnWorkplace = extraDiameterLeaveOnWorkplace;
 			int i = EmbeddedDataReader.ReadInt32(2612);
 			while (i < list2.Count)
 			{
@@ -69,9 +70,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 					{
 						enumToolCompensation = list2[i][EmbeddedDataReader.ReadInt32(2632)].Tool.GetToolCompensation();
 						// A negative allowance flips the compensation side and is made positive.
-						// Because the value stays positive afterwards, the flip happens at most
-						// once per call.
-						if (extraDiameterLeaveOnWorkplace < EmbeddedDataReader.ReadDouble(2636))
+						// The original sign is checked for every group, so each group gets the
+						// flipped side.
+						if (originalExtraDiameterLeaveOnWorkplace < EmbeddedDataReader.ReadDouble(2636))
 						{
 							enumToolCompensation = (((int)enumToolCompensation == EmbeddedDataReader.ReadInt32(2644)) ? (EnumToolCompensation)EmbeddedDataReader.ReadInt32(2652) : (EnumToolCompensation)EmbeddedDataReader.ReadInt32(2648));
 							extraDiameterLeaveOnWorkplace = Math.Abs(extraDiameterLeaveOnWorkplace);
@@ -86,7 +87,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 							if (movement4.Tool.GetToolCompensation() != 0)
 							{
 								enumToolCompensation = movement4.Tool.GetToolCompensation();
-								if (extraDiameterLeaveOnWorkplace < EmbeddedDataReader.ReadDouble(2656))
+								if (originalExtraDiameterLeaveOnWorkplace < EmbeddedDataReader.ReadDouble(2656))
 								{
 									enumToolCompensation = (((int)enumToolCompensation == EmbeddedDataReader.ReadInt32(2664)) ? (EnumToolCompensation)EmbeddedDataReader.ReadInt32(2672) : (EnumToolCompensation)EmbeddedDataReader.ReadInt32(2668));
 									extraDiameterLeaveOnWorkplace = Math.Abs(extraDiameterLeaveOnWorkplace);

@@ -70,17 +70,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                     if ((previousMovement != null) && (zSegment != null))
                     {
                         AxisSegment previousZSegment = this.SelectPlaneSegments(previousMovement, previousMovement.GetPlane()).Item3;
-                        zSegment.Start.Origin = previousZSegment.Start.Value;
-                        zSegment.End.Origin = previousZSegment.End.Value;
-                        zSegment.Start.Value = zSegment.Start.Value - offsetZ;
+                        if (previousZSegment != null)
+                        {
+                            zSegment.Start.Origin = previousZSegment.Start.Value;
+                            zSegment.End.Origin = previousZSegment.End.Value;
+                            zSegment.Start.Value = zSegment.Start.Value - offsetZ;
+                        }
                     }
 
                     // Both ends of A and B are shifted by the same offset, which keeps the
                     // segment's length; X=12 with offsetA=2 becomes 10.
-                    APrima.Start.Value = APrima.Start.Value - offsetA;
-                    BPrima.Start.Value = BPrima.Start.Value - offsetB;
-                    APrima.End.Value = APrima.End.Value - offsetA;
-                    BPrima.End.Value = BPrima.End.Value - offsetB;
+                    if (APrima != null) APrima.Start.Value = APrima.Start.Value - offsetA;
+                    if (BPrima != null) BPrima.Start.Value = BPrima.Start.Value - offsetB;
+                    if (APrima != null) APrima.End.Value = APrima.End.Value - offsetA;
+                    if (BPrima != null) BPrima.End.Value = BPrima.End.Value - offsetB;
 
                     // The other axes each use their own start-minus-origin offset, and only their
                     // End is shifted.

@@ -151,7 +151,7 @@ namespace TISIS.Machines.SwissDECO36_TBase
                         PathNumber=2,
                         IncrementalName = "Xual:A:WB",
                         ValueType =EnumAxisValueType.Discrete,
-                        AllowedPositions=new Dictionary<double, string>{{0,"CARRE"}, {30, "-D1"}, {60, "-60"},{90,"CWB"} , {120, "120"}, {150, "150"}, {180,"HEXA"},{210, "210"}, {240, "-60"},{270,"DNWB"},{300,"300"}, {330, "-D26"} },
+                        AllowedPositions=new Dictionary<double, string>{{0,"CARRE"}, {30, "-D1"}, {60, "-60"},{90,"CWB"} , {120, "120"}, {150, "150"}, {180,"HEXA"},{210, "210"}, {240, "240"},{270,"DNWB"},{300,"300"}, {330, "-D26"} },
                         AllowedPositionsPeriod=360,
                         Power =20,
                         AxisRepresentation = new AxisRepresentation

@@ -24,6 +24,9 @@ namespace LanbeNor.Client.SubCam
         private bool m_FreezeCheck;
 
         private int m_BrightnessValue;
+        private int m_ExposureValue;
+        private int m_SaturationValue;
+        private int m_ContrastValue;
 
         private bool m_CalibrationMode;
         private bool m_FixedSizeValue;
@@ -292,11 +295,11 @@ namespace LanbeNor.Client.SubCam
         {
             get
             {
-                return m_BrightnessValue;
+                return m_ExposureValue;
             }
             set
             {
-                m_BrightnessValue = value;
+                m_ExposureValue = value;
                 try
                 {
                     m_RemoteProxy.ModifyCameraParam(value, EnumCamParam.Exposure, m_TopicName);
@@ -335,11 +338,11 @@ namespace LanbeNor.Client.SubCam
         {
             get
             {
-                return m_BrightnessValue;
+                return m_SaturationValue;
             }
             set
             {
-                m_BrightnessValue = value;
+                m_SaturationValue = value;
 
                 try
                 {
@@ -357,11 +360,11 @@ namespace LanbeNor.Client.SubCam
         {
             get
             {
-                return m_BrightnessValue;
+                return m_ContrastValue;
             }
             set
             {
-                m_BrightnessValue = value;
+                m_ContrastValue = value;
 
                 try
                 {

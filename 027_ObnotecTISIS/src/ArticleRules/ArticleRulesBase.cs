@@ -160,6 +160,7 @@ namespace Obnotec.TISIS.ArticleRules
                         }
                         else
                         {
+                            articlePosition.PossiblePosition = true;
                             foreach (Program machineProgram in Document.File.Programs)
                             {
                                 // Every numbered tool of every loaded program must be compatible.

@@ -251,7 +251,7 @@ namespace Obnotec.TISIS.ArticleRules
                 {
                     foreach (ArticlePosition ap in ts.ArticlePositions)   // Pour chaque article du document (machine)
                     {
-                        ToolArticle TaMachine = Document.MachineArticles.FirstOrDefault(tam => tam.Number == UsedToolArticle.Number && tam.PathNumber == UsedProgram.Path && tam.Position == ap.Position);
+                        ToolArticle TaMachine = Document.MachineArticles.FirstOrDefault(tam => ts.PathNumber == UsedProgram.Path && tam.Number == UsedToolArticle.Number && tam.PathNumber == UsedProgram.Path && tam.Position == ap.Position);
                         if (TaMachine != null)
                         {
                             // With an empty program there is nothing to check compatibility

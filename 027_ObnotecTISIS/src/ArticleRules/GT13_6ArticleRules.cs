@@ -53,6 +53,7 @@ namespace Obnotec.TISIS.ArticleRules
                     }
                     foreach (ToolArticle machineArticle in machineArticles)
                     {
+                        usable = true;
                         if (pos.PositionState == EnumPositionState.Free)
                         {
                             foreach(ToolArticle progArticle in UsedProgram.ToolArticles)

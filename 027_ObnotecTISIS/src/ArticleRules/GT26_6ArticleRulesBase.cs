@@ -258,7 +258,8 @@ namespace Obnotec.TISIS.ArticleRules
 					foreach (ArticlePosition articlePosition in t.ArticlePositions)
 					{
 						ToolArticle tooArticle = Document.MachineArticles.FirstOrDefault(toolArticle =>
-							toolArticle.Number == this.UsedToolArticle.Number && articlePosition.Position == toolArticle.Position);
+							toolArticle.Number == this.UsedToolArticle.Number && toolArticle.PathNumber == UsedProgram.Path &&
+							t.PathNumber == UsedProgram.Path && articlePosition.Position == toolArticle.Position);
 						if (tooArticle != null)
 						{
 							// With no articles fitted yet there is nothing to be incompatible

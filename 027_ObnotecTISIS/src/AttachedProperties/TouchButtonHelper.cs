@@ -41,10 +41,10 @@ namespace Obnotec.TISIS.AttachedProperties
             {
                 if (args_.NewValue is bool)
                 {
-                    // Register a handler for down and up changes to the button
-                    (_DependencyObject as UIElement).TouchDown += OnTouchDown;
-                    (_DependencyObject as UIElement).TouchUp += OnTouchUp;
-                    (_DependencyObject as UIElement).TouchLeave += OnTouchLeave;
+                    // Detach any handlers already registered before they are attached again below
+                    (_DependencyObject as UIElement).TouchDown -= OnTouchDown;
+                    (_DependencyObject as UIElement).TouchUp -= OnTouchUp;
+                    (_DependencyObject as UIElement).TouchLeave -= OnTouchLeave;
                 }
 
                 if (args_.OldValue is bool)

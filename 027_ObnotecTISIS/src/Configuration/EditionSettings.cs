@@ -154,13 +154,19 @@ namespace Obnotec.TISIS.Configuration
         }
 
         /// <summary>
-        /// Unlike the other properties, setting this raises no change notification, so listeners
-        /// are never told when the Gantt mode changes.
+        /// Like the other properties, setting this raises a change notification, so listeners
+        /// are told when the Gantt mode changes.
         /// </summary>
         public EnumGanttDisplayMode GanttDisplayMode
         {
             get => m_eGanttDisplayMode;
-            set => m_eGanttDisplayMode = value;
+            set
+            {
+                EnumGanttDisplayMode tmp = m_eGanttDisplayMode;
+
+                m_eGanttDisplayMode = value;
+                OnPropertyChanged("GanttDisplayMode", tmp);
+            }
         }
 
 		public bool IsAdvancedGanttEnabled

@@ -31,11 +31,11 @@ namespace Obnotec.TISIS.Configuration
         public bool AutoDetectMastercamExecutablePath()
         {
             List<RegistryKey> regKeysFound = new List<RegistryKey>();
-            // On 64-bit systems the 32-bit registry view is opened and both uninstall paths are
+            // On 64-bit systems the 64-bit registry view is opened and both uninstall paths are
             // read from it.
             if (Environment.Is64BitOperatingSystem)
             {
-                RegistryKey hklMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+                RegistryKey hklMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
                 regKeysFound.Add(hklMachine.OpenSubKey(UNINSTALL_REGISTRY_KEY));
                 regKeysFound.Add(hklMachine.OpenSubKey(UNINSTALL_REGISTRY_KEY_WOW6432NODE));
             }
@@ -70,7 +70,7 @@ namespace Obnotec.TISIS.Configuration
                                     out intMCXVerNr);
 
                                 // A single digit such as "9" gives Version 9.0.
-                                Version strMCXVersionVersion = new Version(strMCXVersion);
+                                Version strMCXVersionVersion = new Version(int.Parse(strMCXVersion), 0);
 
                                 // Any version compares greater than null, so the first match
                                 // always wins. After that a higher X number wins, and on equal X

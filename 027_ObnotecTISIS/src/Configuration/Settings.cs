@@ -285,14 +285,16 @@ namespace Obnotec.TISIS.Configuration
         }
 
         /// <summary>
-        /// Home, Library and LANBENOR are not cloned here, so the copy shares those objects with
-        /// the original.
+        /// Every group is cloned here, so the copy shares no group object with the original.
         /// </summary>
         public override object Clone()
         {
             Settings lSettings = (Settings)this.MemberwiseClone();
             lSettings.Edition = (EditionSettings)Edition?.Clone();
             lSettings.General = (GeneralSettings)General?.Clone();
+            lSettings.Home = (HomeSettings)Home?.Clone();
+            lSettings.Library = (LibrarySettings)Library?.Clone();
+            lSettings.LANBENOR = (LANBENORSettings)LANBENOR?.Clone();
             lSettings.TISISPilot = (TISISPilotSettings)TISISPilot?.Clone();
             lSettings.Extranet = (ExtranetSettings)Extranet?.Clone();
             lSettings.Calendar = (CalendarSettings)Calendar?.Clone();

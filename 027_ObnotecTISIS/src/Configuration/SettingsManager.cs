@@ -130,7 +130,7 @@ namespace Obnotec.TISIS.Configuration
 							}
 
 						}
-						_Save = false;
+						_Save = true;
 
 					}
 					catch (Exception)
@@ -147,8 +147,8 @@ namespace Obnotec.TISIS.Configuration
 			{
 				_Settings = _GetSettings(_PathUserSettingsPublic);
 			}
-			// A forced reload always ends in fresh defaults, because _Save stays false and
-			// discards whatever was just loaded.
+			// A forced reload ends in fresh defaults unless the user file was loaded, which
+			// sets _Save to true and keeps what was just loaded.
 			if (_Settings == null || (_Reload && !_Save))
 			{
 				_Settings = new Settings();

@@ -359,14 +359,25 @@ namespace Obnotec.TISIS.Configuration
             foreach (ErrorExclusion e in ErrorExclusions)
                 _New.ErrorExclusions.Add((ErrorExclusion)e.Clone());
 
-            // Only these scalar settings are carried over. Paths other than DefaultPartDirectory,
-            // the pane flags, the culture, the delay and the last-used values come back at their
-            // defaults.
+            // The scalar settings are carried over.
             _New.ScreenSaverWait = ScreenSaverWait;
             _New.DefaultPartDirectory = DefaultPartDirectory;
             _New.SaveAsFromUsb = SaveAsFromUsb;
             _New.WarningIfNotActivated = WarningIfNotActivated;
             _New.SynchronizeCursors = SynchronizeCursors;
+            _New.TCPDualPath = TCPDualPath;
+            _New.LastOpenedDirectory = LastOpenedDirectory;
+            _New.DefaultCalibrationAppPath = DefaultCalibrationAppPath;
+            _New.DelayScreenShot = DelayScreenShot;
+            _New.LastOpenedFile = LastOpenedFile;
+            _New.LastMachiningFile = LastMachiningFile;
+            _New.MachiningShowPositionPane = MachiningShowPositionPane;
+            _New.MachiningShowMacroDebugger = MachiningShowMacroDebugger;
+            _New.MachiningShowBottomPane = MachiningShowBottomPane;
+            _New.KeyboardCultureUsed = KeyboardCultureUsed;
+            _New.LastDisplayType = LastDisplayType;
+            _New.PhysicalDisplayMode = PhysicalDisplayMode;
+            _New.LastIsActiveCalculModePopupState = LastIsActiveCalculModePopupState;
 
             return _New;
         }

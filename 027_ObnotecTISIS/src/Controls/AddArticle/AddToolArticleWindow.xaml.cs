@@ -188,11 +188,16 @@ namespace Obnotec.TISIS.Controls.AddArticle
         }
 
         /// <summary>
-        /// Same as GetRules, but for SelectedToolArticle. It needs a selection, because
-        /// SelectedToolArticle.ToolArticle is read with no null check.
+        /// Same as GetRules, but for SelectedToolArticle. Returns null when there is no
+        /// selection.
         /// </summary>
         private ArticleRulesBase GetActualArticleRuleBase()
         {
+            if (this.SelectedToolArticle == null)
+            {
+                return null;
+            }
+
             ArticleRulesBase l_Rules2 = ArticleRulesBase.Create(this.Document.SelectedMachineType);
             l_Rules2.SetMachineType(this.Document.SelectedMachineType);
             l_Rules2.ToolData = this.Document.ToolData;
@@ -498,7 +503,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
             // Example: with DisplayGroup 3, the first try is the last system below 3 and the
             // fallback is the last below 2. The fallback is not checked again, and a null result
             // leaves the view as it is.
-            if (!this.GetActualArticleRuleBase().CanDisplaySystem(this.Document.ToolSystemDisplays, l_ToolSystemDisplay))
+            if (this.GetActualArticleRuleBase()?.CanDisplaySystem(this.Document.ToolSystemDisplays, l_ToolSystemDisplay) == false)
             {
                 l_ToolSystemDisplay =
                     this.Document.ToolSystemDisplays.LastOrDefault(_ => _.ToolSystem.GroupIndex < this.DisplayGroup - 1);
@@ -514,7 +519,7 @@ namespace Obnotec.TISIS.Controls.AddArticle
 
             // Same as going back, mirrored: the fallback is the first system above DisplayGroup +
             // 1.
-            if (!this.GetActualArticleRuleBase().CanDisplaySystem(this.Document.ToolSystemDisplays, l_ToolSystemDisplay))
+            if (this.GetActualArticleRuleBase()?.CanDisplaySystem(this.Document.ToolSystemDisplays, l_ToolSystemDisplay) == false)
             {
                 l_ToolSystemDisplay =
                     this.Document.ToolSystemDisplays.FirstOrDefault(_ => _.ToolSystem.GroupIndex > this.DisplayGroup + 1);

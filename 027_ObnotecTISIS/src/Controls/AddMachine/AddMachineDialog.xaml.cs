@@ -130,6 +130,10 @@ namespace Obnotec.TISIS.Controls.AddMachine
                         }
                     }));
                 }
+                else if (state == EnumConnectionState.Connected)
+                {
+                    TRIMachineManager.DisposeMachine(trimachine);
+                }
             });
             threadConnect.Start();
         }

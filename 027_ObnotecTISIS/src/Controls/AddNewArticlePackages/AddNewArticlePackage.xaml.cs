@@ -252,24 +252,19 @@ namespace Obnotec.TISIS.Controls.AddNewArticlePackages
             var tspkManagerResult = TspkManagerService.GetTspkCatalog();
             TspkManagerCommands.AddPackage(addPkg.PackagePath, tspkManagerResult, EnumTspkType.OTC, TspkManagerService.GetTspkPath());
             SupportsSettingsFile supportsSettingsFile = SupportsSettingsFile.Instance;
-            // Settings are added for every tool support of every package in the whole catalog, not
-            // only the one just registered, all with this package's title and target path.
-            foreach (var machineType in tspkManagerResult.Catalog)
+            // Settings are added for every tool support of the package just registered, all with
+            // this package's title and target path.
+            SupportPackage supportPackage = addPkg.SupportPackage;
+            foreach (ToolSupport toolSupport in supportPackage.ToolSupports)
             {
-                foreach (SupportPackage supportPackage in machineType.Value)
-                {
-                    foreach (ToolSupport toolSupport in supportPackage.ToolSupports)
-                    {
-                        SupportSettings supportSettings = new SupportSettings();
-                        supportSettings.MachineToolsArticleNo = ToolSupport.GetArticleNumberForOTMversion1(toolSupport);
-                        supportSettings.ToolArticleNumber = InfoPackage.GetToolArticleNumberFromPackage(supportPackage);
-                        supportSettings.TypeTsc = toolSupport.Type;
-                        supportSettings.Title = Path.GetFileNameWithoutExtension(addPkg.SupportPackage.DefaultArticleNumber);
-                        supportSettings.RelativeSupportPath = targetPath;
+                SupportSettings supportSettings = new SupportSettings();
+                supportSettings.MachineToolsArticleNo = ToolSupport.GetArticleNumberForOTMversion1(toolSupport);
+                supportSettings.ToolArticleNumber = InfoPackage.GetToolArticleNumberFromPackage(supportPackage);
+                supportSettings.TypeTsc = toolSupport.Type;
+                supportSettings.Title = Path.GetFileNameWithoutExtension(addPkg.SupportPackage.DefaultArticleNumber);
+                supportSettings.RelativeSupportPath = targetPath;
 
-                        supportsSettingsFile.SupportSettings.Add(supportSettings);
-                    }
-                }
+                supportsSettingsFile.SupportSettings.Add(supportSettings);
             }
 
             // The copy happens after the settings entries are built, so targetPath is recorded

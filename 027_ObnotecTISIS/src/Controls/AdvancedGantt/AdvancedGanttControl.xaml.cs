@@ -198,8 +198,8 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
         }
         else if (position > offset - extraOffsetRight)
         {
-          this.mainGanttContainer.ScrollToHorizontalOffset(leftOffset + extraPixelsToOffset * (offset - extraOffsetRight - position));
-          this.resourceGraph.ScrollToHorizontalOffset(leftOffset + extraPixelsToOffset * (offset - extraOffsetRight - position));
+          this.mainGanttContainer.ScrollToHorizontalOffset(leftOffset + extraPixelsToOffset + (position - (offset - extraOffsetRight)));
+          this.resourceGraph.ScrollToHorizontalOffset(leftOffset + extraPixelsToOffset + (position - (offset - extraOffsetRight)));
         }
       }
     }

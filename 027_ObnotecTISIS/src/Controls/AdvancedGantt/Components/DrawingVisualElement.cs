@@ -23,9 +23,13 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
         public DrawingVisual Visual
         {
             get { return m_DrawingVisual; }
-            // Setting a new visual does not call AddVisualChild or redraw, so the old one stays in
-            // the tree until layout asks again.
-            set { m_DrawingVisual = value; }
+            // Setting a new visual removes the old one from the tree and adds the new one as the child.
+            set
+            {
+                RemoveVisualChild(m_DrawingVisual);
+                m_DrawingVisual = value;
+                AddVisualChild(m_DrawingVisual);
+            }
         }
         #endregion
 

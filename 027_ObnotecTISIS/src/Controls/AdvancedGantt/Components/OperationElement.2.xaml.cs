@@ -125,7 +125,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                                         targetEditor.Program.State.EndRefresh();
                                     }
                                 }
-                                else if (programEditorParent != null)
+                                else if (programEditorParent != null && operationZoom != null)
                                 {
                                     // Cross-channel move. State changes stay suspended and both
                                     // zone lists stay in update mode until removal and insertion

@@ -104,10 +104,13 @@ public partial class OperationElement : UserControl, INotifyPropertyChanged
 
                         var result = System.Windows.MessageBox.Show(Localization.current.MessageBox.OperationUsedByProgramText(), Localization.current.MessageBox.OperationUsedByProgramTitle(), MessageBoxButton.YesNo, MessageBoxImage.Warning);
 
-                        // The answer is not used: after the box closes the drag is abandoned
-                        // either way, and a new press is needed to try again.
+                        // Unless the answer is Yes the drag is abandoned, and a new press is
+                        // needed to try again.
                         this.confirmationAccepted = false;
-                        return;
+                        if (result != MessageBoxResult.Yes)
+                        {
+                            return;
+                        }
                     }
 
                     var operation = new LibraryOperation();
@@ -127,12 +130,12 @@ public partial class OperationElement : UserControl, INotifyPropertyChanged
                             // Each matching synchronization code is put in front of the text built
                             // so far and followed by a newline, so with two matches the later
                             // group's code ends up first.
-                            stringCode = synchronizedCode.fullCode + stringCode + "\n";
+                            stringCode = synchronizedCode.fullCode + "\n" + stringCode;
                         }
                     }
 
-                    // The trim drops the trailing newline left by the last prepended
-                    // synchronization code.
+                    // The trim drops any leading or trailing whitespace around the combined
+                    // code.
                     operation.Code = stringCode.Trim();
 
                     foreach (var tool in this.Operation.Tools)

@@ -191,14 +191,14 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                 if (!this.ProgramEditor.IsReadOnly)
                 {
                     // Takes the line of the character just before the caret. With the caret at
-                    // offset 0 the offset passed is -1.
-                    var line = ProgramEditor.Document.GetLineByOffset(ProgramEditor.TextEditor.CaretOffset - 1);
+                    // offset 0 the first line is used.
+                    var line = ProgramEditor.Document.GetLineByOffset(Math.Max(0, ProgramEditor.TextEditor.CaretOffset - 1));
 
                     string text = ProgramEditor.Document.GetText(line.Offset, line.Length);
                     // The selection replaces the whole line text only when SelectionStart is not
-                    // past the line's length. The comparison uses the length alone, not the line's
-                    // absolute offset.
-                    if (ProgramEditor.TextEditor.SelectionStart <= line.TextLength)
+                    // past the line's length. The comparison uses the position relative to the
+                    // line's offset.
+                    if (ProgramEditor.TextEditor.SelectionStart - line.Offset <= line.TextLength)
                     {
                         text = ProgramEditor.TextEditor.SelectedText;
                     }

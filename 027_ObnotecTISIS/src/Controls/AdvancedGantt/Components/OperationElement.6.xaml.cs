@@ -81,7 +81,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                     if (null != sourceStep)
                     {
                         SynchronizationBase next = synchronizationsByEditor[insertData.ProgramEditor]
-                            .Last(synchronization => synchronization.LineNumber > sourceStep.LineNumber);
+                            .First(synchronization => synchronization.LineNumber > sourceStep.LineNumber);
                         // The new mark takes over the predecessor of the found mark, and the
                         // predecessor is relinked only if it exists.
                         sourceSynchronization.Previous = next.Previous;
@@ -132,7 +132,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                     if (null != targetStep)
                     {
                         SynchronizationBase next = synchronizationsByEditor[ProgramEditor]
-                            .Last(synchronization => synchronization.LineNumber > targetStep.LineNumber);
+                            .First(synchronization => synchronization.LineNumber > targetStep.LineNumber);
                         targetSynchronization.Previous = next.Previous;
                         next.Previous = targetSynchronization;
                         targetSynchronization.Next = next;

@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
             int count = documentline.EndOffset;
             // If the next line is already a comment line, the checked range is widened to include
             // it. NextLine is null on the last document line.
-            if (ISOCode.CommentLineNumbers.Contains(documentline.NextLine.LineNumber))
+            if (documentline.NextLine != null && ISOCode.CommentLineNumbers.Contains(documentline.NextLine.LineNumber))
             {
                 count = documentline.NextLine.EndOffset;
             }
@@ -176,8 +176,8 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
         {
             if (ISOCode != null)
             {
-                // Deletion is refused while any text zone of any group lies inside the operation.
-                if (ISOCode.TextZonesGroupList.SelectMany((TextZoneGroup tzg) => tzg.TextZoneList).Any(IsZoneInRange))
+                // Deletion is refused while any synchronization zone of any group lies inside the operation.
+                if (ISOCode.TextZonesGroupList.SelectMany((TextZoneGroup tzg) => tzg.TextZoneList).Any(IsZoneAtOffset))
                 {
                     MessageBox.Show(TISISMessages.OPERATION_DELETION_IMPOSSIBLE, TISISMessages.WARNING, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     return;

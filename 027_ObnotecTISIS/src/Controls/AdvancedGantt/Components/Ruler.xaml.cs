@@ -46,7 +46,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 			{
 				Point position = _E.GetPosition(_Sender as IInputElement);
 				// Redraw stays suspended while the drag runs. DoDragDrop blocks until the drag
-				// ends, and the drag-over handler releases the suspension.
+				// ends, and the suspension is released once it returns.
 				Chart.IsRedrawSuspended = true;
 				// The pixel position is converted to time by dividing by pixels per time unit.
 				// With horizontal offset enabled, the time at the left edge of the view is then
@@ -61,6 +61,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 				_E.Handled = true;
 
 				DragDropEffects effects = DragDrop.DoDragDrop(_Sender as DependencyObject, Chart.Reticle, DragDropEffects.Move);
+				Chart.IsRedrawSuspended = false;
 			}
 		}
 

@@ -285,7 +285,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
         ICSharpCode.AvalonEdit.Document.TextAnchor insertionPoint = null;
         // DragOver sets Move for a LibraryOperation, so this branch depends on the effect the drag
         // source left in the event args.
-        if (_E.Effects == DragDropEffects.None)
+        if (_E.Effects == DragDropEffects.Move)
         {
           // Zone states are captured before any edit so the undo command can restore them.
           var previousStates = sourceProgramEditor.GetTextZoneStates();
@@ -331,6 +331,8 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
             // inside an editable zone.
             if (sourceZone == null || sourceZone.Group.Mode == TextZoneMode.Editable)
             {
+              sourceProgramEditor.OriginalText = sourceProgramEditor.Document.Text;
+              targetProgramEditor.OriginalText = targetProgramEditor.Document.Text;
               targetProgramEditor.Part.History.BeginTransaction();
               sourceProgramEditor.Document.BeginUpdate();
               targetProgramEditor.Document.BeginUpdate();

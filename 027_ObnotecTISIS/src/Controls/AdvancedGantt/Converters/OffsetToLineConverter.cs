@@ -39,9 +39,9 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Converters
                 ProgramEditor lProgramEditor = (ProgramEditor)values[0];
                 int lCurrentLine = (int)values[1];
 
-                // Line numbers are 1-based, and one is taken off the line's start offset, so line
-                // 1 gives -1.
-                int lOffset = lProgramEditor.Document.GetLineByNumber(lCurrentLine).Offset - 1;
+                // Line numbers are 1-based, and the line's start offset is returned, so line
+                // 1 gives 0.
+                int lOffset = lProgramEditor.Document.GetLineByNumber(lCurrentLine).Offset;
 
                 // Returned as text for display, e.g. offset 41 gives "41".
                 return lOffset.ToString();

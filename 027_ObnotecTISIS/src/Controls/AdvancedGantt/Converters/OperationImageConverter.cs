@@ -56,9 +56,9 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Converters
                 {
                     BitmapImage toolBitmapImage = null;
 
-                    // Takes the first tool with any image, even an empty one, so it can differ
-                    // from the tool that passed the check above.
-                    var source = toolsCollection.First(t => t.Image != null).Image;
+                    // Takes the first tool with a non-empty image, the same one that passed
+                    // the check above.
+                    var source = toolsCollection.First(t => t.Image != null && t.Image.Count() > 0).Image;
 
                     using (MemoryStream memoryStream = new MemoryStream(source))
                     {

@@ -70,7 +70,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Converters
                     else
                     {
                         // The last step runs up to the end of its own last block.
-                        differenceHundredth = synchroStep.LastBlock.EndHundredth;
+                        differenceHundredth = synchroStep.LastBlock.EndHundredth - synchroStep.FirstBlock.StartHundredth;
                     }
 
 

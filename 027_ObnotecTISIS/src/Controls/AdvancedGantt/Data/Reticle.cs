@@ -42,7 +42,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Data
 			set
 			{
 				m_ReticleTime = value;
-				OnPropertyChanged(nameof(Reticle));
+				OnPropertyChanged(nameof(ReticleTime));
 			}
 		}
 

@@ -129,6 +129,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
                 operationTextEditor.IsReadOnly = true;
             }
 
+            UserRightsManager.UserRightsManager.RightsChanged -= UserRightsManagerOnRightsChanged;
             UserRightsManager.UserRightsManager.RightsChanged += UserRightsManagerOnRightsChanged;
             // Text result and plot are refreshed only after the editor is in place, since both
             // read from it.
@@ -197,6 +198,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
             // closed dialog is not kept alive by longer-lived objects.
             programViewModel.PropertyChanged -= ProgramViewModelOnPropertyChanged;
             programEditor.PropertyChanged -= M_Editor_PropertyChanged;
+            UserRightsManager.UserRightsManager.RightsChanged -= UserRightsManagerOnRightsChanged;
             operationTextEditor.MouseHover -= TextEditor_OnMouseHover;
             operationTextEditor.MouseHoverStopped -= TextEditor_OnMouseHoverStopped;
             operationTextEditor.TextArea.Caret.PositionChanged -= Caret_PositionChanged;

@@ -106,13 +106,13 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
             get => operationProgramText;
             set
             {
-                // Length of the current title line
-                var _OldTitleLength = operationTextEditor.Document.GetLineByNumber(selectionAnchors.Item1.Line).Length;
+                // Length of the current operation block
+                var _OldTitleLength = selectionAnchors.Item2.Offset - selectionAnchors.Item1.Offset;
 
                 // Store new one
                 operationProgramText = value;
                 // The title is wrapped between two "%" lines, so the inserted block spans three
-                // lines; only the first line's old length is measured for a later replace.
+                // lines; the whole old block's length is measured for a later replace.
                 var _NewCode = $"%\n{operationProgramText}\n%";
                 // Equal anchor offsets mean no operation block exists yet in the document, so the
                 // block is inserted at that offset instead of replacing the old title.
@@ -135,9 +135,14 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
                 }
                 else
                 {
-                    // Only the old first line's length is replaced, so any text after the first
-                    // line of the old block stays in the document.
-                    operationTextEditor.Document.Replace(selectionAnchors.Item1.Offset, _OldTitleLength, _NewCode);
+                    // The whole old block is replaced and the anchors are rebuilt to cover the new one.
+                    var _Start = selectionAnchors.Item1.Offset;
+                    operationTextEditor.Document.Replace(_Start, _OldTitleLength, _NewCode);
+                    selectionAnchors = new Tuple<TextAnchor, TextAnchor>
+                    (
+                        programEditor.Document.CreateAnchor(_Start),
+                        programEditor.Document.CreateAnchor(_Start + _NewCode.Length)
+                    );
                 }
                 OnPropertyChanged(nameof(OperationTitle));
             }

@@ -75,6 +75,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
 
                             // Change-validation errors are checked with the same half-open anchor
                             // range as the validation errors above.
+                            if (hoverToolTip == null)
                             foreach (ErrorBase _ErrorLine in programEditor.ChangeValidationErrors)
                             {
                                 if (!_ErrorLine.Anchor.IsDeleted)
@@ -158,8 +159,8 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
                                             }
                                         }
                                         // Warnings use the same range rules as errors. This loop
-                                        // runs whenever the analyze result exists, even if an
-                                        // error tooltip has already opened.
+                                        // only runs when no error tooltip has opened.
+                                        if (hoverToolTip == null)
                                         foreach (ISOAnalyzerException _Error in programEditor.CodeAnalyzeResult.Warnings)
                                         {
                                             int _Begin = int.MinValue, _End = int.MaxValue;
@@ -196,7 +197,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
                                         }
                                     }
 
-                                if (programEditor != null && programEditor.CodeAnalyzeResult != null && programEditor.CodeAnalyzeResult.Results != null)
+                                if (hoverToolTip == null && programEditor != null && programEditor.CodeAnalyzeResult != null && programEditor.CodeAnalyzeResult.Results != null)
                                 {
                                     // Only results whose function is a tool set are turned into
                                     // tool tooltips. Other result types are ignored.

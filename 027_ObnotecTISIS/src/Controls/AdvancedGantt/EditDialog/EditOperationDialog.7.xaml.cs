@@ -58,10 +58,11 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
 
         private void PreviousOperationOnCanExecute(object _Sender, CanExecuteRoutedEventArgs _E)
         {
-            // Previous is offered only when the current operation is not the first non-stopped
-            // operation across all steps. The list is flattened in step order, so the first step's
+            // Previous is offered only when the current operation is a non-stopped operation other
+            // than the first across all steps. The list is flattened in step order, so the first step's
             // operations come first.
-            var operation = this.programEditor.Steps.SelectMany(s => s.Operations).Where(o => o.MachineStatus != MachineStatus.Stopped).ToList().FirstOrDefault();
+            var operations = this.programEditor.Steps.SelectMany(s => s.Operations).Where(o => o.MachineStatus != MachineStatus.Stopped).ToList();
+            var operation = operations.Contains(this.currentOperation) ? operations.FirstOrDefault() : null;
             
             _E.CanExecute = operation != null && operation != this.currentOperation;
         }
@@ -69,8 +70,8 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
         private void PreviousOperationOnExecuted(object _Sender, ExecutedRoutedEventArgs _E)
         {
             // The flattened list must be built with the same filter and order as in the CanExecute
-            // check, so that index - 1 lands on the operation before the current one. If the
-            // current operation is not in the list, IndexOf returns -1 and ElementAt(-2) throws.
+            // check, so that index - 1 lands on the operation before the current one. The check
+            // only enables the command when the current operation is in the list.
             var operation = this.programEditor.Steps.SelectMany(s => s.Operations).Where(o => o.MachineStatus != MachineStatus.Stopped).ToList();
             var operationIndex = operation.IndexOf(this.currentOperation);
             this.Operation = operation.ElementAt(operationIndex - 1);

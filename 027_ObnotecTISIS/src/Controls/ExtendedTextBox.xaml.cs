@@ -9,6 +9,7 @@ namespace Obnotec.TISIS.Controls
         public ExtendedTextBox()
         {
             InitializeComponent();
+            Loaded += (s, e) => SetCurrentValue(ScrollViewerProperty, FindDescendant<ScrollViewer>(this));
         }
 
         public static readonly DependencyProperty ScrollViewerProperty = DependencyProperty.Register(

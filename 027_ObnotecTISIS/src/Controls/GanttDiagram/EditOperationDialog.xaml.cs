@@ -64,7 +64,7 @@ namespace Obnotec.TISIS.Controls.GanttDiagram
         private Channel machineChannel;
         private Axis horizontalAxis;
         private Axis verticalAxis;
-        private List<MachineAction> machineCoordinates;
+        private List<MachineAction> machineCoordinates = new List<MachineAction>();
         private System.Windows.FrameworkElement toolSetToolTip;
 
         #endregion
@@ -104,7 +104,7 @@ namespace Obnotec.TISIS.Controls.GanttDiagram
             if (DNCParserFactory.GetParserForMachineType(this.document.File.Informations.MachineType).OperationHeaderRegex.IsMatch(_Editor.Document.GetText(startLine)))
             {
                 this.operationTextRegion = new Tuple<TextAnchor, TextAnchor>(_Editor.Document.CreateAnchor(startLine.Offset),
-                                                                             _Editor.Document.CreateAnchor(startLine.EndOffset));
+                                                                             _Editor.Document.CreateAnchor(startLine.EndOffset + startLine.DelimiterLength));
 
                 // Dans le cas où l'opération commence par la syntaxe %25752 dans le fichier on ne doit pas pouvoir l'effacer donc... 
                 lineNumberBEGOffset = startLine.NextLine.LineNumber;
@@ -233,9 +233,9 @@ namespace Obnotec.TISIS.Controls.GanttDiagram
                 // than 3, so undo is enabled. Undoing that edit returns to 3 and disables it
                 // again.
                 this.UndoEnabled = commandManager.UndoStackCount > this.undoCount;
-                // Redo is offered only when the redo stack is smaller than at opening, as the rule
-                // is written here.
-                this.RedoEnabled = commandManager.RedoStackCount < this.redoCount;
+                // Redo is offered only when the redo stack has grown past the count recorded at
+                // opening.
+                this.RedoEnabled = commandManager.RedoStackCount > this.redoCount;
             }
         }
 
@@ -362,6 +362,7 @@ namespace Obnotec.TISIS.Controls.GanttDiagram
             {
                 this.toolTip.IsOpen = false;
                 _E.Handled = true;
+                this.toolTip.Content = null;
                 this.toolTip = null;
             }
         }

@@ -82,7 +82,7 @@ namespace Obnotec.TISIS.Controls.GanttDiagram
             // Only a drag started by m_Reticle_MouseDown is handled. That drag carries the reticle
             // canvas itself as its data, so identity with mReticleCanvas tells it apart from other
             // drag payloads.
-            if (e.Data.GetData(this.mReticleCanvas.GetType()) == this.mReticleCanvas)
+            if (this.mReticleCanvas != null && e.Data.GetData(this.mReticleCanvas.GetType()) == this.mReticleCanvas)
             {
                 // While this is true, RefreshReticlePositionFromCaret returns without effect.
                 // Moving the caret from the reticle therefore does not push a caret-derived time
@@ -206,7 +206,7 @@ namespace Obnotec.TISIS.Controls.GanttDiagram
             foreach (var synchronizedStep in
                 this.EditionMainView.ISOProgramEditor.ProgramEditors.SelectMany(_Editor => _Editor.SynchronizedSteps))
             {
-                if (synchronizedStep.IsInCriticalPath)
+                if (synchronizedStep.IsInCriticalPath && synchronizedStep.Operations.Count != 0)
                 {
                     foreach (var machineAction in synchronizedStep.MachineActions)
                     {

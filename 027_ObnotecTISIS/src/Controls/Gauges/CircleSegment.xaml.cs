@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.Controls.Gauges
 
         #region Dependency properties
         public static readonly DependencyProperty StrokeThicknessProperty =
-            DependencyProperty.Register("StrokeThickness", typeof(int), typeof(CircleSegment), new PropertyMetadata(0));
+            DependencyProperty.Register("StrokeThickness", typeof(int), typeof(CircleSegment), new PropertyMetadata(0, OnPropertyChanged));
 
         public static readonly DependencyProperty SegmentColorProperty =
             DependencyProperty.Register("SegmentColor", typeof(Brush), typeof(CircleSegment), new PropertyMetadata(new SolidColorBrush(Colors.Black)));
@@ -69,8 +69,8 @@ namespace Obnotec.TISIS.Controls.Gauges
         }
 
         /// <summary>
-        /// Registered only for Radius and the angles; colour and thickness reach the Path through
-        /// bindings.
+        /// Registered for Radius, the angles and StrokeThickness; colour and thickness reach the
+        /// Path itself through bindings.
         /// </summary>
         private static void OnPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args)
         {
@@ -107,9 +107,9 @@ namespace Obnotec.TISIS.Controls.Gauges
 
             // When start and end coincide (sweep 0 or 360), WPF draws nothing for an arc between
             // equal points; nudging X by 0.01 keeps a visible near-full circle.
-            if (startPoint.X == Math.Floor(endPoint.X))
+            if (startPoint.X == Math.Round(endPoint.X))
             {
-                if (startPoint.Y == Math.Floor(endPoint.Y))
+                if (startPoint.Y == Math.Round(endPoint.Y))
                 {
                     endPoint.X -= 0.01;
                 }

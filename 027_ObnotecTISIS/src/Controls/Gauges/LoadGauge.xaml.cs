@@ -316,7 +316,7 @@ namespace Obnotec.TISIS.Controls.Gauges
             }
             
             // Only the upper end is clamped, so a value above Maximum draws a full arc. A value
-            // below zero is not raised here; the share check below sends it to the collapsed
+            // below Minimum is not raised here; the share check below sends it to the collapsed
             // branch.
             double mappedValue = Value;
 
@@ -337,14 +337,14 @@ namespace Obnotec.TISIS.Controls.Gauges
             {
                 // The value is compared as a share of the range. At Maximum 100, any mapped value
                 // below 0.1 counts as empty and collapses the arcs instead of drawing a sliver.
-                if ((mappedValue / (Maximum - Minimum)) >= 0.001)
+                if (((mappedValue - Minimum) / (Maximum - Minimum)) >= 0.001)
                 {
                     // The three zone segments run back to back. Each start is the previous end, so
                     // the zones stay contiguous whatever the limits are.
                     firstSegment.StartAngle = 0.0;
-                    firstSegment.EndAngle = angleDelta * Limit1;
+                    firstSegment.EndAngle = angleDelta * (Limit1 - Minimum);
                     secondSegment.StartAngle = firstSegment.EndAngle;
-                    secondSegment.EndAngle = angleDelta * Limit2;
+                    secondSegment.EndAngle = angleDelta * (Limit2 - Minimum);
                     thirdSegment.StartAngle = secondSegment.EndAngle;
                     // The last zone always closes at 180 degrees, the full half circle, even if
                     // Limit2 already maps past it.
@@ -353,7 +353,7 @@ namespace Obnotec.TISIS.Controls.Gauges
                     // segment fills the rest of the half circle, so together they always cover 0
                     // to 180 degrees.
                     fifthSegment.StartAngle = 0.0;
-                    fifthSegment.EndAngle = angleDelta * mappedValue;
+                    fifthSegment.EndAngle = angleDelta * (mappedValue - Minimum);
                     fourthSegment.StartAngle = fifthSegment.EndAngle;
                     fourthSegment.EndAngle = 180.0;
                     return;

@@ -366,7 +366,7 @@ namespace Obnotec.TISIS.Controls.Gauges
         /// </summary>
         void RedrawElements()
         {
-            if (Value > Minimum)
+            if (Value > Limit)
             {
                 ValueOverLimit = true;
             }

@@ -467,19 +467,15 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 				this._CreateResetArguments();
 				bool oldGrouping = this.m_Grouping;
 				this.m_Grouping = this.m_GroupDescriptions.Count > 0;
-				// Items are rebuilt in source order first, then sorted as a whole when the view is
-				// not empty, and grouped after that, so groups can be appended in sorted order
-				// without searching.
+				// Items are rebuilt in source order first, then sorted as a whole, and grouped
+				// after that, so groups can be appended in sorted order without searching.
 				this.Initialize();
-				if (this.IsEmpty == false)
-				{
-					// Sort descriptions take precedence; CustomSort is used only when there are
-					// none.
-					if (this.m_SortDescriptions != null && this.m_SortDescriptions.Count > 0)
-						this._SetLiveCustomSort(new SortDescriptionComparer(this.m_SortDescriptions));
-					else if (this.CustomSort != null)
-						this._SetLiveCustomSort(this.CustomSort);
-				}
+				// Sort descriptions take precedence; CustomSort is used only when there are
+				// none.
+				if (this.m_SortDescriptions != null && this.m_SortDescriptions.Count > 0)
+					this._SetLiveCustomSort(new SortDescriptionComparer(this.m_SortDescriptions));
+				else if (this.CustomSort != null)
+					this._SetLiveCustomSort(this.CustomSort);
 
 				if (this.m_Grouping == false)
 				{
@@ -549,10 +545,10 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 				// Find the VectorGroup before which the new VectorGroup should be inserted. Expensive.
 				for (int i = 0; i < _Container.Count; i++)
 				{
-					// Compare returns exactly 1 when the new item sorts after the group's first
-					// item; any other result (0, -1 or another positive value) inserts here. With
+					// Compare returns a positive value when the new item sorts after the group's
+					// first item; any other result (0 or a negative value) inserts here. With
 					// first items 3, 7, 9 and a new item 8, the group goes in before 9.
-					if (this.m_LiveCustomSort.Compare(_SortedItem, _GetStart((VectorGroup)_Container[i])) != 1)
+					if (this.m_LiveCustomSort.Compare(_SortedItem, _GetStart((VectorGroup)_Container[i])) <= 0)
 					{
 						_Container.Insert(i, viewItemGroup);
 						inserted = true;
@@ -663,9 +659,17 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 				for (int i = 0; i < m_Items.Count; i++)
 				{
 					// Same "not greater" rule as group placement: the new item goes before the
-					// first item it does not sort after, so equal items keep arrival order behind
-					// existing ones only when the comparer returns 0.
-					if (m_LiveCustomSort.Compare(_Item.SourceCollectionItem, m_Items[i].SourceCollectionItem) != 1)
+					// first item it does not sort after, so it lands ahead of existing equal items.
+					if (m_LiveCustomSort.Compare(_Item.SourceCollectionItem, m_Items[i].SourceCollectionItem) <= 0)
+					{
+						m_Items.Insert(i, _Item);
+						return i;
+					}
+				}
+			else
+				for (int i = 0; i < m_Items.Count; i++)
+				{
+					if (m_Items[i].SourceCollectionIndex > _Item.SourceCollectionIndex)
 					{
 						m_Items.Insert(i, _Item);
 						return i;
@@ -735,6 +739,8 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 		/// <param name="_MovingIndex">The current index of the item to be moved</param>
 		void _MoveItems(int _InsertingIndex, int _MovingIndex)
 		{
+			object movedItem = null;
+			int oldIndex = -1, newIndex = -1;
 			lock (SyncRoot)
 			{
 				GroupingCollectionViewItem item2src;
@@ -762,7 +768,19 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 				}
 				if (item2src != null)
 					_SetSourceCollectionIndex(item2src, _InsertingIndex);
+				if (item2src != null && m_LiveCustomSort == null)
+				{
+					movedItem = item2src.SourceCollectionItem;
+					m_Items.RemoveAt(oldIndex = m_Items.IndexOf(item2src));
+					newIndex = _Add_GroupingItem(item2src);
+				}
 			}
+			if (oldIndex != newIndex)
+				OnCollectionChanged(new NotifyCollectionChangedEventArgs(
+					NotifyCollectionChangedAction.Move,
+					movedItem,
+					newIndex,
+					oldIndex));
 		}
 
 		/// <summary>
@@ -819,6 +837,7 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 			bool found = m_Items.TryGetBySourceCollectionIndex(_Index, out item);
 			bool filtered = PassesFilter(_Item);
 			NotifyCollectionChangedEventArgs notification = null;
+			int replacedIndex = -1, sortedIndex = -1;
 			lock (SyncRoot)
 			{
 				// Four cases: still visible (regroup in place and Replace), newly visible (Add),
@@ -832,9 +851,15 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 						_Remove_GroupingItem(item);
 					}
 					object oldItem = item.SourceCollectionItem;
-					// The view item is kept and only its source object is swapped, so it stays at
-					// the same view position; it is not re-sorted.
+					sortedIndex = replacedIndex = m_Items.IndexOf(item);
+					// The view item is kept and only its source object is swapped; in a sorted
+					// view it is then moved to its sorted position.
 					item.SourceCollectionItem = _Item; // Accomodate wrappers
+					if (m_LiveCustomSort != null)
+					{
+						m_Items.RemoveAt(replacedIndex);
+						sortedIndex = _Add_GroupingItem(item);
+					}
 					if (m_Grouping)
 					{
 						_SetupBinding(item);
@@ -844,7 +869,7 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 						NotifyCollectionChangedAction.Replace,
 						_Item,
 						oldItem,
-						m_Items.IndexOf(item));
+						replacedIndex);
 				}
 				else if (filtered)
 				{
@@ -879,6 +904,12 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 					return false;
 			}
 			OnCollectionChanged(notification);
+			if (sortedIndex != replacedIndex)
+				OnCollectionChanged(new NotifyCollectionChangedEventArgs(
+					NotifyCollectionChangedAction.Move,
+					_Item,
+					sortedIndex,
+					replacedIndex));
 			return true;
 		}
 
@@ -929,7 +960,7 @@ namespace Obnotec.TISIS.Controls.GroupingCollection
 				// Find the ViewItem before which the new ViewItem should be inserted
 				for (int i = 0; i < _ParentGroup.InternalItems.Count; i++)
 				{
-					if (this.m_LiveCustomSort.Compare(_Item.SourceCollectionItem, _ParentGroup.InternalItems[i]) != 1)
+					if (this.m_LiveCustomSort.Compare(_Item.SourceCollectionItem, _ParentGroup.InternalItems[i]) <= 0)
 					{
 						_ParentGroup.InternalItems.Insert(i, _Item.SourceCollectionItem);
 						insertGroup = true;

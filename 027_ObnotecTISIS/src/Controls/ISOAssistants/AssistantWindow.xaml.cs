@@ -48,7 +48,7 @@ namespace Obnotec.TISIS.Controls.ISOAssistants
         {
             ProgramDocumentBase? _Doc = this.Document;
             _Doc?.AssistantDockPaneClose(false);
-            _Doc.PropertyChanged -= this.DocumentOnPropertyChanged;
+            if (_Doc != null) _Doc.PropertyChanged -= this.DocumentOnPropertyChanged;
         }
 
         private void AssistantWindow_Deactivated(object? _Sender, EventArgs _E)
@@ -291,7 +291,7 @@ namespace Obnotec.TISIS.Controls.ISOAssistants
                     _SearchFunctionPosition = _AssistantData.CodeFunction.OrdinalIndexOf(SearchFunctionText, StringComparison.InvariantCultureIgnoreCase);
                     if (_SearchFunctionPosition >= 0)
                         return;
-                    if (_AssistantData.IsLocalValidation && SearchFunctionText.OrdinalContainsIgnoreCase(_AssistantData.Description))
+                    if (_AssistantData.IsLocalValidation && _AssistantData.Description.OrdinalContainsIgnoreCase(SearchFunctionText))
                         return;
 
                     // The map dictionary is read from file only once per item, on the first search

@@ -37,7 +37,10 @@ namespace Obnotec.TISIS.Controls.ISOPlot
                 this.ScrollToLine(Lines.First());
 
             // Replaces the whole simulated set each call; an empty list clears the highlight.
-            this._rendrerHighlightSimulationLines.HighlightedLines = Lines;
+            if (_rendrerHighlightSimulationLines != null)
+            {
+                this._rendrerHighlightSimulationLines.HighlightedLines = Lines;
+            }
 
             this.EditorParentForm.Refresh();
 

@@ -328,7 +328,7 @@ namespace Obnotec.TISIS.Controls.ISOPlot
           foreach (Movement movement in Movements)
           {
             int startLine = GeneratorHelper.GetLineFromFirstBlock(movement.SourceBlock.LineNumber);
-            if ((startLine >= line.LineNumber) && (startLine <= line.EndOffset))
+            if ((startLine >= line.LineNumber) && (startLine <= line.LineNumber))
             {
               currentHighlightedMovements.Add(movement);
             }
@@ -351,8 +351,8 @@ namespace Obnotec.TISIS.Controls.ISOPlot
       IList<Movement> currentHighlightedMovements = new List<Movement>();
 
       int startLineNumber = (textEditor.ProgramEditor.Document.GetLineByOffset(textEditor.ProgramEditor.SelectionStart)).LineNumber;
-      DocumentLine line = textEditor.ProgramEditor.Document.GetLineByNumber(textEditor.ProgramEditor.SelectionStart);
-      DocumentLine lastLine = textEditor.ProgramEditor.Document.GetLineByNumber(textEditor.ProgramEditor.SelectionStart + textEditor.ProgramEditor.SelectionLength);
+      DocumentLine line = textEditor.ProgramEditor.Document.GetLineByOffset(textEditor.ProgramEditor.SelectionStart);
+      DocumentLine lastLine = textEditor.ProgramEditor.Document.GetLineByOffset(textEditor.ProgramEditor.SelectionStart + textEditor.ProgramEditor.SelectionLength);
       if (Movements != null)
       {
         foreach (Movement movement in Movements)
@@ -627,7 +627,7 @@ namespace Obnotec.TISIS.Controls.ISOPlot
         // highlighting stays without a caret move.
         if (plotControl.SimulateSingleBlock(m_LastPlayedBlock))
         {
-          this.textEditor.SetCaretOnVisible(lineTimePair.Key.Line.LineNumber);
+          this.textEditor.SetCaretOnVisible(lineTimePair.Key?.Line.LineNumber ?? m_LastPlayedBlock);
           return;
         }
       }
@@ -661,7 +661,7 @@ namespace Obnotec.TISIS.Controls.ISOPlot
         this.SimulationSingleBlock = true;
         if (plotControl.SimulateSingleBlock(m_LastPlayedBlock))
         {
-          this.textEditor.SetCaretOnVisible(lineTimePair.Key.Line.LineNumber);
+          this.textEditor.SetCaretOnVisible(lineTimePair.Key?.Line.LineNumber ?? m_LastPlayedBlock);
           return;
         }
       }

@@ -490,9 +490,10 @@ namespace Obnotec.TISIS.Controls.ISOPlot.Plot
         }
 
         /// <summary>
-        /// The plane name is the horizontal axis name followed by the vertical axis name, so "Z"
-        /// and "X" give "ZX". Any pair that does not parse to an EnumISOPlane value falls back to
-        /// ZX. While either axis is null, SelectedPlane is left unchanged.
+        /// The plane name is the vertical axis name followed by the horizontal axis name, so a
+        /// horizontal "Z" and vertical "X" give "XZ", as SetWorkingPlane assigns them. Any pair
+        /// that does not parse to an EnumISOPlane value falls back to ZX. While either axis is
+        /// null, SelectedPlane is left unchanged.
         /// </summary>
         private void RefreshWorkingPlane()
         {
@@ -500,7 +501,7 @@ namespace Obnotec.TISIS.Controls.ISOPlot.Plot
             {
                 EnumISOPlane newWorkingPlane;
 
-                if (Enum.TryParse(HorizontalAxis.Name + VerticalAxis.Name, out newWorkingPlane))
+                if (Enum.TryParse(VerticalAxis.Name + HorizontalAxis.Name, out newWorkingPlane))
                 {
                     SelectedPlane = newWorkingPlane;
                 }

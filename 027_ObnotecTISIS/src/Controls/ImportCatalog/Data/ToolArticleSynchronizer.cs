@@ -114,11 +114,11 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Data
             set
             {
                 _NewToolArticleRectangle = value;
-                // Every set moves ToolRectangle down by its own height and widens it to Left +
+                // Every set moves ToolRectangle down by its own height and widens it to
                 // Width + new width. For example, (10,20,50,30) with a new width of 50 becomes
-                // (10,50,110,ToolRectangleHeight). Setting this property twice shifts the
+                // (10,50,100,ToolRectangleHeight). Setting this property twice shifts the
                 // rectangle twice.
-                ToolRectangle = new System.Drawing.Rectangle(this.ToolRectangle.Left, this.ToolRectangle.Top + this.ToolRectangle.Height, this.ToolRectangle.Left + this.ToolRectangle.Width + this.NewToolArticleRectangle.Width, this.ToolRectangleHeight);
+                ToolRectangle = new System.Drawing.Rectangle(this.ToolRectangle.Left, this.ToolRectangle.Top + this.ToolRectangle.Height, this.ToolRectangle.Width + this.NewToolArticleRectangle.Width, this.ToolRectangleHeight);
                 OnPropertyChanged(_PropertyName: "NewToolArticleRectangle");
             }
         }
@@ -228,7 +228,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Data
                 _ActualToolArticleRectangle = value;
                 // Uses the same rebuild as NewToolArticleRectangle, including the width of the new
                 // article box. Each assignment shifts ToolRectangle down once more.
-                ToolRectangle = new System.Drawing.Rectangle(this.ToolRectangle.Left, this.ToolRectangle.Top + this.ToolRectangle.Height, this.ToolRectangle.Left + this.ToolRectangle.Width + this.NewToolArticleRectangle.Width, this.ToolRectangleHeight);
+                ToolRectangle = new System.Drawing.Rectangle(this.ToolRectangle.Left, this.ToolRectangle.Top + this.ToolRectangle.Height, this.ToolRectangle.Width + this.NewToolArticleRectangle.Width, this.ToolRectangleHeight);
                 OnPropertyChanged(_PropertyName: "ActualToolArticleRectangle");
             }
         }
@@ -301,7 +301,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Data
                 _ToolRectangleHeight = value;
                 // Uses the same shift-and-widen rebuild as the article rectangle setters, but
                 // takes the incoming value as the height. Setting this property also moves Top.
-                this.ToolRectangle = new System.Drawing.Rectangle(this.ToolRectangle.Left, this.ToolRectangle.Top + this.ToolRectangle.Height, this.ToolRectangle.Left + this.ToolRectangle.Width + this.NewToolArticleRectangle.Width, value);
+                this.ToolRectangle = new System.Drawing.Rectangle(this.ToolRectangle.Left, this.ToolRectangle.Top + this.ToolRectangle.Height, this.ToolRectangle.Width + this.NewToolArticleRectangle.Width, value);
             }
         }
 

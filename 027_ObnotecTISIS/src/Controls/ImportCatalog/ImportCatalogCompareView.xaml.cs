@@ -218,6 +218,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
                 if ((_ActualToolArticle ? toolSynchronizer.ActualToolArticle : toolSynchronizer.NewToolArticle) == null)
                 {
                     ToolArticle nextToolArticle = toolSynchronizer.ActualToolArticle ?? toolSynchronizer.NewToolArticle;
+                    Boolean stopMerge = false;
                     foreach (ToolSystemDisplay toolSystem in Document.ToolSystems.Where(_ToolSyst => _ToolSyst.Toolsystem.PathNumber == _ToolArticleSynchronizer.PathNumber))
                     {
 
@@ -228,7 +229,10 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
                             // article stops the merge, so the empty row stays visible as a place
                             // of its own.
                             if (Document.MachineArticles.FirstOrDefault(_ToolArt => _ToolArt.Position == articlePosition.Position && Document.Machine.IsCompatibleArticles(actualToolArticle, _ToolArt)) != null)
+                            {
+                                stopMerge = true;
                                 break;
+                            }
                             System.Drawing.Rectangle tempRectangle = _ActualToolArticle ? toolSynchronizer.ActualToolArticleRectangle : toolSynchronizer.NewToolArticleRectangle;
                             Int32 height1 = Math.Min(tempRectangle.Top, actualArticleRectangle.Top);
                             Int32 height2 = Math.Max(tempRectangle.Bottom, actualArticleRectangle.Bottom);
@@ -252,7 +256,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
                         }
                     }
                     toolSynchPosition++;
-                    toolSynchronizer = GetNextToolSynchroniser(toolSynchPosition);
+                    toolSynchronizer = stopMerge ? null : GetNextToolSynchroniser(toolSynchPosition);
                 }
                 else
                     toolSynchronizer = null;

@@ -153,6 +153,9 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
 			{
 			// Every change up to EndGroup is recorded as one undoable group.
 			m_Document.File.CommandManager.BeginGroup();
+			List<Action> restoreArticles = new List<Action>();
+			try
+			{
 			ObservableCollection<ToolArticleSynchronizer> toolSyncList = new ObservableCollection<ToolArticleSynchronizer>();
 			ObservableCollection<Database.Model.ToolSystemDisplay> environmentToolSystemDisplays = new ObservableCollection<Database.Model.ToolSystemDisplay>(m_Document.Machine.GetToolSystems());
 
@@ -165,6 +168,9 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
 			{
 				// Each program's article list is replaced, not merged: only entries whose path
 				// number equals the program's Path are added back.
+				var lProg = prog;
+				var lOldArticles = prog.ToolArticles;
+				restoreArticles.Add(() => lProg.ToolArticles = lOldArticles);
 				prog.ToolArticles = new CommandManager.ObservableTrackableCollection<DNCLib.Part.Data.ToolArticle>();
 				foreach (var toolSync in toolSyncList.Where(_ToolSync => (prog != null && _ToolSync.PathNumber == prog.Path)))
 				{
@@ -199,7 +205,17 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
 			// Articles are sorted before the group is closed so the reorder belongs to the same
 			// undo step.
 			m_Document.SortByArticlePosition();
-			m_Document.File.CommandManager.EndGroup();
+			}
+			catch
+			{
+				foreach (Action lRestore in restoreArticles)
+					lRestore();
+				throw;
+			}
+			finally
+			{
+				m_Document.File.CommandManager.EndGroup();
+			}
 			m_MainWindow.Close();
 			}
 			}

@@ -248,9 +248,9 @@ namespace Obnotec.TISIS.Controls.ImportCatalog
 
             // The limit is half the space left in the work area beside the previous size. For
             // example, a work area 1040 high and a previous height of 640 give (1040 - 640) / 2 =
-            // 200. The width limit is computed the same way.
+            // 200. The width limit is the width of the work area.
             this.MaxHeightWindow = (SystemParameters.WorkArea.Height - _OldWindowHeight) / 2;
-            this.MaxWidth = (SystemParameters.WorkArea.Width - _OldWindowWidth) / 2;
+            this.MaxWidth = SystemParameters.WorkArea.Width;
 
         }
 

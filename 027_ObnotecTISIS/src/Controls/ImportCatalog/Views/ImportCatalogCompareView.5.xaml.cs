@@ -135,9 +135,9 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
                                             // a clone that has no geometries. For example, three
                                             // geometry synchronizers for tool 5 give one clone
                                             // holding up to three geometries. If the state matches
-                                            // neither branch, loadedTool stays null and a null
-                                            // tool is stored.
-                                            if (!list.Contains(tool.Id))
+                                            // neither branch, loadedTool stays null and the
+                                            // tool is left as it is.
+                                            if (loadedTool != null && !list.Contains(tool.Id))
                                             {
                                                 list.Add(tool.Id);
                                                 int num2 = commonData.Tools.IndexOf(tool);

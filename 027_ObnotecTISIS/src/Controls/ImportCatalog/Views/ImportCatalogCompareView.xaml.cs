@@ -316,13 +316,13 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
         // Positions come from the collection view, not the raw collection, so the rows shifted are
         // the ones following in the displayed order.
         var dCollectionView = ToolArticleSynchronizersCollection;
-        // The shift equals the spindle font size, doubled when the spindle is not selected. For
-        // example, a font size of 12 moves every following row down by 24 when unselected, or by
+        // The shift equals the spindle font size, negated when the spindle is not selected. For
+        // example, a font size of 12 moves every following row up by 12 when unselected, or down by
         // 12 when selected.
         var iFont = (int)tool.SpindleFontSize;
         if( false == tool.IsSpindleSelected )
         {
-          iFont = iFont * 2;
+          iFont = -iFont;
         }
         // Rows after the changed one are shifted by the same amount; if the row is the last in the
         // view, nothing below it moves and only the height is recomputed.

@@ -118,6 +118,8 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
         {
             // Any exception from the confirmation onward lands in the catch below: an error box is
             // shown and the wizard goes back instead of closing.
+            bool notifierSuspended = false;
+
             try
             {
                 MessageBoxResult shouldAccept = MessageBox.Show(Properties.Resources.TISIS_Msg_ImportAllCatalog, "",
@@ -126,9 +128,10 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
                 if (shouldAccept == MessageBoxResult.Yes)
                 {
                     // Notifications stay suspended while catalogs are rebuilt, so observers do not
-                    // react to each partial change. Resume is only reached on success; if anything
-                    // throws, the catch does not resume them.
+                    // react to each partial change. If anything throws, the catch resumes them.
                     _document.ToolsManager.Notifier.Suspend();
+
+                    notifierSuspended = true;
 
                     // The synchronizer collection is handed to ImportProgramToCatalog and read
                     // again below, so the import must fill it before catalogs are matched against
@@ -199,11 +202,18 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
 
                     _document.ToolsManager.Notifier.Resume();
 
+                    notifierSuspended = false;
+
                     _mainWindow.Close();
                 }
             }
             catch (Exception)
             {
+                if (notifierSuspended)
+                {
+                    _document.ToolsManager.Notifier.Resume();
+                }
+
                 MessageBox.Show(Properties.Resources.TISIS_Msg_ImportFileFailed, "",
                     MessageBoxButton.OK, MessageBoxImage.Error);
 

@@ -103,6 +103,9 @@ namespace Obnotec.TISIS.Controls.Library
                     this.Machines.Add(item);
                 }
             }
+
+            // Each instance starts with its own list; a binding or local value still takes precedence.
+            this.SetCurrentValue(SelectedMachinesProperty, new List<EnumMachineType>());
         }
 
         #endregion // Constructors:
@@ -186,7 +189,7 @@ namespace Obnotec.TISIS.Controls.Library
         private void item_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             MachineSelectionItem machineSelectionItem = sender as MachineSelectionItem;
-            if (machineSelectionItem != null)
+            if (machineSelectionItem != null && this.SelectedMachines != null)
             {
                 // For example, ticking a type not in the list adds it once. Unticking a type that
                 // is in the list removes it. Any other combination leaves the list as it is.

@@ -65,6 +65,9 @@ namespace Obnotec.TISIS.Controls.Library
 				item.PropertyChanged += item_PropertyChanged;
 				OperationTypes.Add(item);
 			}
+
+			// Each instance gets its own list so ticks never leak into other selectors.
+			SetCurrentValue(SelectedOperationTypesProperty, new List<EnumOperationIcon>());
 		}
 
 

@@ -285,9 +285,10 @@ namespace Obnotec.TISIS.Controls.Library
 
         private int ExpressionSortOrder(LibraryItem _LibraryItem)
         {
-            // Enum.Parse throws when the MachineType tag is missing or doesn't match an
-            // EnumMachineType name.
-            if ((EnumMachineType) Enum.Parse(typeof(EnumMachineType), _LibraryItem.Tags.GetTagValue("MachineType")) == Document.Machine.MachineType)
+            // An item whose MachineType tag is missing or doesn't match an EnumMachineType name
+            // sorts after the document's machine.
+            EnumMachineType machineType;
+            if (Enum.TryParse(_LibraryItem.Tags.GetTagValue("MachineType"), false, out machineType) && machineType == Document.Machine.MachineType)
             {
                 return 0;
             }

@@ -332,6 +332,10 @@ namespace Obnotec.TISIS.Controls.Library
         {
             ToolLibraryView c = (ToolLibraryView)_DependencyObject;
             ProgramDocumentBase _ProgramDocumentBase = _DependencyPropertyChangedEventArgs.NewValue as ProgramDocumentBase;
+            if (_ProgramDocumentBase == null)
+            {
+                return;
+            }
             // The document's machine type is added only if missing, so switching between documents
             // of the same machine never puts a duplicate into the filter. Adding raises
             // CollectionChanged, which already refreshes every group.
@@ -471,7 +475,7 @@ namespace Obnotec.TISIS.Controls.Library
         {
             // Dropping is allowed only onto a writeable group. The same check in Drop guards
             // against drops the DragOver effect did not stop.
-            if (this.SelectedLibraryGroup.IsWriteable)
+            if (this.SelectedLibraryGroup != null && this.SelectedLibraryGroup.IsWriteable)
             {
                 _E.Effects = DragDropEffects.Move;
             }
@@ -483,7 +487,7 @@ namespace Obnotec.TISIS.Controls.Library
 
         private void ToolLibraryView_OnDrop(object _Sender, DragEventArgs _E)
         {
-            if (this.SelectedLibraryGroup.IsWriteable)
+            if (this.SelectedLibraryGroup != null && this.SelectedLibraryGroup.IsWriteable)
             {
                 try
                 {

@@ -57,8 +57,11 @@ namespace Obnotec.TISIS.Controls.PartVariable.Controls
 
             if (partVariableAdvancedFieldControl != null)
             {
-                // PartVariable is read without a null check, so setting it to null throws here.
-                partVariableAdvancedFieldControl.ToolTip = partVariableAdvancedFieldControl.PartVariable.Number;
+                // PartVariable may be null, in which case the tooltip is cleared.
+                if (partVariableAdvancedFieldControl.PartVariable != null)
+                    partVariableAdvancedFieldControl.ToolTip = partVariableAdvancedFieldControl.PartVariable.Number;
+                else
+                    partVariableAdvancedFieldControl.ToolTip = null;
             }
         }
 

@@ -80,16 +80,17 @@ namespace Obnotec.TISIS.Controls.PartVariable.InputDialog
             {
                 if (AllDialogInputVariabeValid())
                 {
-                    // This is cleared before the user answers, so it stays null whichever button
-                    // is chosen.
-                    DialogInputPartVariables = null;
+                    // DialogInputPartVariables is cleared when the user answers Yes or No, and
+                    // kept when the window stays open.
                     var result =  MetroMessageBox.Show(Labels.TAB_INPUT_DELETE_DATAEXCEPTION_MESSAGE,"", MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
                     switch (result)
                     {
                         case MessageBoxResult.Yes:
+                            DialogInputPartVariables = null;
                             // Returning without setting Cancel lets the close go ahead.
                             return; //Do nothing form X click out will close after return.
                         case MessageBoxResult.No:
+                            DialogInputPartVariables = null;
                             resultReturned = true;
                             DialogResult = true;
                             break;

@@ -52,10 +52,11 @@ namespace Obnotec.TISIS.Controls.PartVariable.InputDialog
                     }
                 }
 
-                // Every edit to Value revalidates the commands. OnClosing removes this handler
+                // Every edit to the copy revalidates the commands. OnClosing removes this handler
                 // again.
-                Value.PropertyChanged += VariableOnPropertyChanged;
-                CopyPartVariables.Add(Value);
+                var Copy = (PartVariableValue)Value.Clone();
+                Copy.PropertyChanged += VariableOnPropertyChanged;
+                CopyPartVariables.Add(Copy);
             }
 
             // The collection is filled before the XAML loads, and DataContext is set last. The
@@ -99,7 +100,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.InputDialog
 					continue;
 				}
 
-                if (FoundVariableValue.Value != (VariableValue).Value)
+                if (FoundVariableValue.ValueString != (VariableValue).ValueString)
                 {
                     return true;
                 }

@@ -302,14 +302,14 @@ namespace Obnotec.TISIS.Controls.PartVariable.MachinePartConstant
         public static int HeightImage { get; set; } = 30;
 
         /// <summary>
-        /// This raises no change notification, so the IsEnabled bindings on the restore images keep
-        /// the value they read at load time. A later rights change updates the field but not the
+        /// This raises a change notification, so the IsEnabled bindings on the restore images follow
+        /// the current value. A later rights change updates both the field and the
         /// images.
         /// </summary>
         public bool ModificationEnabled
         {
             get { return m_ModificationEnabled; }
-            set { m_ModificationEnabled = value; }
+            set { m_ModificationEnabled = value; OnPropertyChanged(); }
         }
 
         /// <summary>

@@ -119,6 +119,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.UserPartVariable
                         _E.Cancel = false;
                         break;
                     case MessageBoxResult.Cancel:
+                        _E.Cancel = true;
                         return;
                 }
             }

@@ -83,9 +83,10 @@ namespace Obnotec.TISIS.Controls.PartVariable.UserPartVariable
                 return;
             }
 
-            // Deleting removes the variable from the shared collection but does not toggle
+            // Deleting removes the variable from the shared collection and toggles
             // PartVariableChanged.
             PartVariables.Remove(pv);
+            PartVariableChanged = !PartVariableChanged;
         }
 
         private void VariableFilter(object _Sender, FilterEventArgs _E)

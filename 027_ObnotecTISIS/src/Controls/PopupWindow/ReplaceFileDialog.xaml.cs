@@ -76,8 +76,8 @@ namespace Obnotec.TISIS.Controls.PopupWindow
 			{
 				this.m_FileName = value;
 				this.OnPropertyChanged();
-				this.OnPropertyChanged();
-				this.OnPropertyChanged();
+				this.OnPropertyChanged("IsValidFileName");
+				this.OnPropertyChanged("IsFileAlreadyExist");
 			}
 		}
 

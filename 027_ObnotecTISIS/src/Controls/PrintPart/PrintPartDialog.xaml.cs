@@ -733,25 +733,25 @@ namespace Obnotec.TISIS.Controls.PrintPart
                         if (this.Configuration.PrintPartSettings.DefaultPageSettings.Landscape)
                         {
                             scopedDocument.PageSize = new System.Windows.Size(
-                                paperSize.Height,
-                                paperSize.Width);
+                                paperSize.Height * 0.96,
+                                paperSize.Width * 0.96);
                         }
                         else
                         {
                             scopedDocument.PageSize = new System.Windows.Size(
-                                paperSize.Width,
-                                paperSize.Height);
+                                paperSize.Width * 0.96,
+                                paperSize.Height * 0.96);
                         }
 
                         System.Drawing.Printing.Margins margins = this.Configuration.PrintPartSettings.DefaultPageSettings.Margins;
 
-                        // The printer margins map directly onto the page margin as left, top,
-                        // right, bottom.
+                        // The printer margins, in hundredths of an inch, are converted to 1/96
+                        // inch units and map onto the page margin as left, top, right, bottom.
                         scopedDocument.PageMargin = new System.Windows.Thickness(
-                            margins.Left,
-                            margins.Top,
-                            margins.Right,
-                            margins.Bottom);
+                            margins.Left * 0.96,
+                            margins.Top * 0.96,
+                            margins.Right * 0.96,
+                            margins.Bottom * 0.96);
 
                         scopedDocument.ColumnWidth = 
                             CustomPaginator.Definition.c_DefaultColumnWidthLandscape;

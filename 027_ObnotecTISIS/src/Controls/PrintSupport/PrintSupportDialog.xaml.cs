@@ -182,14 +182,17 @@ namespace Obnotec.TISIS.Controls.PrintSupport
         // Mode 14 is DM_IN_BUFFER | DM_IN_PROMPT | DM_OUT_BUFFER (2|4|8): the driver dialog starts
         // from the current settings, opens modally over this window, and writes the user's result
         // into mode.
-        DocumentProperties(longPtr, IntPtr.Zero, _PrinterSettings.PrinterName, mode, pDevmode, 14);
+        int result = DocumentProperties(longPtr, IntPtr.Zero, _PrinterSettings.PrinterName, mode, pDevmode, 14);
         // The source block is unlocked before the edited copy is applied, and it is freed in the
         // finally block.
         Win32.GlobalUnlock(hdev);
         // Both the printer settings and the default page settings take the edited DEVMODE, so
         // orientation and paper chosen in the driver dialog reach the preview.
-        _PrinterSettings.SetHdevmode(mode);
-        _PrinterSettings.DefaultPageSettings.SetHdevmode(mode);
+        if (result == 1)
+        {
+          _PrinterSettings.SetHdevmode(mode);
+          _PrinterSettings.DefaultPageSettings.SetHdevmode(mode);
+        }
       }
       finally
       {
@@ -251,18 +254,19 @@ namespace Obnotec.TISIS.Controls.PrintSupport
 
         var _Definition = new Definition();
         // PaperSize always reports portrait width and height, so landscape swaps them. For
-        // example, 827 x 1169 becomes 1169 x 827.
+        // example, 827 x 1169 becomes 1169 x 827. Sizes and margins, in hundredths of an inch,
+        // are converted to 1/96 inch units.
         if (!Configuration.PrinterSettings.DefaultPageSettings.Landscape)
         {
-          _Definition.PageSize = new Size(Configuration.PrinterSettings.DefaultPageSettings.PaperSize.Width, Configuration.PrinterSettings.DefaultPageSettings.PaperSize.Height);
+          _Definition.PageSize = new Size(Configuration.PrinterSettings.DefaultPageSettings.PaperSize.Width * 0.96, Configuration.PrinterSettings.DefaultPageSettings.PaperSize.Height * 0.96);
         }
         else
         {
-          _Definition.PageSize = new Size(Configuration.PrinterSettings.DefaultPageSettings.PaperSize.Height, Configuration.PrinterSettings.DefaultPageSettings.PaperSize.Width);
+          _Definition.PageSize = new Size(Configuration.PrinterSettings.DefaultPageSettings.PaperSize.Height * 0.96, Configuration.PrinterSettings.DefaultPageSettings.PaperSize.Width * 0.96);
         }
         Margins _Margins = Configuration.PrinterSettings.DefaultPageSettings.Margins;
-        _Definition.Margin = new Thickness(_Margins.Left, _Margins.Top, _Margins.Right,
-          _Margins.Bottom);
+        _Definition.Margin = new Thickness(_Margins.Left * 0.96, _Margins.Top * 0.96, _Margins.Right * 0.96,
+          _Margins.Bottom * 0.96);
         // Header and footer heights both come from the top margin.
         _Definition.HeaderHeight = _Definition.Margin.Top;
         _Definition.FooterHeight = _Definition.Margin.Top;
@@ -316,7 +320,7 @@ namespace Obnotec.TISIS.Controls.PrintSupport
 
     private void DrawFooter(DrawingContext _DrawingContext, Rect _Rect, int _FirstPage, int _LastPage)
     {
-      string _Format = "0/0";
+      string _Format = "{0}/{1}";
       object[] _Args = { (_FirstPage + 1), (_LastPage + 1) };
       string _Text = string.Format(_Format, _Args);
       FormattedText _FormattedText = new FormattedText(_Text, CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), SystemFonts.MessageFontSize, new SolidColorBrush(Colors.Black));
@@ -326,7 +330,7 @@ namespace Obnotec.TISIS.Controls.PrintSupport
       if ((Document?.ReportDateTime) != null)
       {
         _FormattedText = new FormattedText(((DateTime)Document.ReportDateTime).ToString(GlobalText.DateFormat), CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), SystemFonts.MessageFontSize, new SolidColorBrush(Colors.Black));
-        _DrawingContext.DrawText(_FormattedText, new Point(_Rect.Left, _Rect.Bottom));
+        _DrawingContext.DrawText(_FormattedText, new Point(_Rect.Right - _FormattedText.Width, _Rect.Bottom));
       }
     }
     #endregion //Preview
@@ -371,6 +375,10 @@ namespace Obnotec.TISIS.Controls.PrintSupport
 
         // The document printed is the preview sequence already built, so the output matches what
         // the viewer shows. PreviewDocument is null while a refresh is running.
+        if (PreviewDocument == null)
+        {
+          return;
+        }
         _PrintDialog.PrintDocument(PreviewDocument.DocumentPaginator, Document.FilePath);
 
         Close();

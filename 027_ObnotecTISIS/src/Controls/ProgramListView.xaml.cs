@@ -220,6 +220,7 @@ namespace Obnotec.TISIS.Controls
 
 		public ProgramListView()
 		{
+			SetCurrentValue(SelectedProgramNamesProperty, new ObservableCollection<string>());
 			this.InitializeComponent();
 		}
 
@@ -308,7 +309,10 @@ namespace Obnotec.TISIS.Controls
 								// A parser failure here throws DNCParserException, which is
 								// reported as a parsing error in the catch below.
 								Program program = programParser.ParsedProgram(partFile, programName);
-								partFile.Program.SubPgms.Add(program);
+								if (!partFile.Program.SubPgms.Any(_P => _P.Name == program.Name))
+								{
+									partFile.Program.SubPgms.Add(program);
+								}
 
 								// Update PartInfos object for binding
 								PartInfos = new PartInfos(partFile);

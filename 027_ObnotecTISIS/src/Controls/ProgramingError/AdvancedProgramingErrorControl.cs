@@ -2,6 +2,7 @@ namespace Obnotec.TISIS.Controls.ProgramingError
 {
   using System;
   using System.Collections.ObjectModel;
+  using System.Collections.Specialized;
   using System.ComponentModel;
   using System.Linq;
   using System.Runtime.CompilerServices;
@@ -70,18 +71,40 @@ namespace Obnotec.TISIS.Controls.ProgramingError
         new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.None, new PropertyChangedCallback(ProgramingErrorsPropertyChanged)));
 
     /// <summary>
-    /// Counts are recomputed only when the collection instance is replaced; adding or removing
-    /// items in the same ObservableCollection leaves NbError and NbWarning stale. A null collection
-    /// here makes Count throw.
+    /// Counts are recomputed when the collection instance is replaced and when items are added to
+    /// or removed from the same ObservableCollection. A null collection gives zero counts.
     /// </summary>
     private static void ProgramingErrorsPropertyChanged(DependencyObject _Dependency, DependencyPropertyChangedEventArgs _E)
     {
       AdvancedProgramingErrorControl control = _Dependency as AdvancedProgramingErrorControl;
       if (control != null)
       {
-        control.NbError = control.ProgramingErrors.Count(p => p.Severity == Severity.Error);
-        control.NbWarning = control.ProgramingErrors.Count(p => p.Severity == Severity.Warning);
+        ObservableCollection<ProgramingErrorBase> oldErrors = _E.OldValue as ObservableCollection<ProgramingErrorBase>;
+        if (oldErrors != null)
+        {
+          oldErrors.CollectionChanged -= control.ProgramingErrorsCollectionChanged;
+        }
+
+        ObservableCollection<ProgramingErrorBase> newErrors = _E.NewValue as ObservableCollection<ProgramingErrorBase>;
+        if (newErrors != null)
+        {
+          newErrors.CollectionChanged += control.ProgramingErrorsCollectionChanged;
+        }
+
+        control.UpdateErrorCounts();
       }
+    }
+
+    private void ProgramingErrorsCollectionChanged(object _Sender, NotifyCollectionChangedEventArgs _E)
+    {
+      this.UpdateErrorCounts();
+    }
+
+    private void UpdateErrorCounts()
+    {
+      ObservableCollection<ProgramingErrorBase> errors = this.ProgramingErrors;
+      this.NbError = errors == null ? 0 : errors.Count(p => p.Severity == Severity.Error);
+      this.NbWarning = errors == null ? 0 : errors.Count(p => p.Severity == Severity.Warning);
     }
 
     public MainViewModel MainViewModel

@@ -111,9 +111,8 @@ namespace Obnotec.TISIS.Controls.ReceptionFile
 
         private void ButtonBack_OnClick(object _Sender, RoutedEventArgs _E)
         {
-            // Setting DialogResult on the owning window closes it when it was shown as a dialog.
-            // Null means no result.
-            m_MainWindow.DialogResult = null;
+            // Clearing the window's machine returns it to the machine selection step.
+            m_MainWindow.SelectedMachine = null;
         }
 
         private void ButtonSaveAs_OnClick(object _Sender, RoutedEventArgs _E)
@@ -358,11 +357,19 @@ namespace Obnotec.TISIS.Controls.ReceptionFile
                     // below.
                     if (Path.GetFileName(_OpenFileDialog.FileName).Length <= SDData.Global.Machine.MACHINE_MAX_FILENAME_LENGTH)
                     {
-                        RawISOEditorDocument _RawISOEditorDocument = new RawISOEditorDocument();
-                        bool _Result = _RawISOEditorDocument.Load(_OpenFileDialog.FileName, SelectedMachine.MachineInfos.DNCLibMachineType);
-                        // The Load result is not checked, so the ISO text is sent whatever Load
-                        // returned.
-                        SelectedMachine.SendPart(Path.GetFileName(_OpenFileDialog.FileName), _RawISOEditorDocument.ISO);
+                        try
+                        {
+                            RawISOEditorDocument _RawISOEditorDocument = new RawISOEditorDocument();
+                            bool _Result = _RawISOEditorDocument.Load(_OpenFileDialog.FileName, SelectedMachine.MachineInfos.DNCLibMachineType);
+                            // The Load result is not checked, so the ISO text is sent whatever Load
+                            // returned.
+                            SelectedMachine.SendPart(Path.GetFileName(_OpenFileDialog.FileName), _RawISOEditorDocument.ISO);
+                        }
+                        catch (Exception)
+                        {
+                            MessageBox.Show(MultiLanguageResource.FindResource(@"SENDFILEERROR"),
+                                "", MessageBoxButton.OK, MessageBoxImage.Error);
+                        }
                     }
                     else
                     {

@@ -112,8 +112,8 @@ namespace Obnotec.TISIS.Controls.ReceptionFile
         #endregion
         private void ReceptionProgramWindow_OnKeyDown(object _Sender, KeyEventArgs _E)
         {
-            // Only the Tab key cancels the dialog; it closes with DialogResult false.
-            if (_E.Key == Key.Tab)
+            // Only the Escape key cancels the dialog; it closes with DialogResult false.
+            if (_E.Key == Key.Escape)
             {
                 DialogResult = false;
                 Close();

@@ -141,7 +141,7 @@ namespace Obnotec.TISIS.Controls.ResourceGraph
 					{
 						// When the value falls, the whole numbers below the previous value are
 						// walked downward, and each pair goes from 0 up to 1.
-						var highestPosition = (lastRegister.Value * yFactor) - 1 - ((lastRegister.Value * yFactor) % 1);
+						var highestPosition = (lastRegister.Value * yFactor) - ((lastRegister.Value * yFactor) % 1);
 						while (highestPosition > (register.Value * yFactor))
 						{
 							var finalPosition = (highestPosition - newValueInPositionConst) / newValueInPosition;

@@ -453,10 +453,10 @@ namespace Obnotec.TISIS.Controls.ResourceGraph
 
                     // The visible time window is derived from pixels. Example: ScrollOffset 400,
                     // width 200, Resolution 10 and ZoomFactor 2 give the window 20..30 s.
-                    double lowerBound = ScrollOffset / Resolution / ZoomFactor;
-                    // The offset is not adjusted by StartMainLoopTime, whereas the drawing code
-                    // does shift by minTime in main-loop mode.
-                    double upperBound = (ScrollOffset + RenderSize.Width) / Resolution / ZoomFactor;
+                    double lowerBound = ScrollOffset / Resolution / ZoomFactor + minTime;
+                    // The offset is shifted by minTime, matching the drawing code in main-loop
+                    // mode.
+                    double upperBound = (ScrollOffset + RenderSize.Width) / Resolution / ZoomFactor + minTime;
                     // At either end the window is shifted, keeping its full width, so that it
                     // stays inside [minTime, maxTime]. Only one side is clamped. If the view is
                     // wider than the whole range, lowerBound can go below minTime.
@@ -688,13 +688,14 @@ namespace Obnotec.TISIS.Controls.ResourceGraph
 
             ResourceValue prevValue = null;
             double lastPoint = -1;
-            // Samples whose rounded x equals the previous x are skipped. Because of this, several
+            // Samples whose rounded x equals the previous x are skipped, unless they share the
+            // previous sample's time (an instant jump). Because of this, several
             // samples within the same pixel collapse to the first one, and prevValue may not be
             // the sample that immediately precedes in time.
             foreach (ResourceValue itemResourceValue in resourceValuesFiltered.OrderBy(_V => _V.Time))
             {
                 double point = TimeToX(itemResourceValue.Time);
-                if (lastPoint == point)
+                if (lastPoint == point && itemResourceValue.Time != prevValue?.Time)
                     continue;
 
                 lastPoint = point;

@@ -47,6 +47,7 @@ namespace Obnotec.TISIS.Controls.Search
 			set
 			{
 				_FindText = value;
+				OnPropertyChanged();
 				OnPropertyChanged("IsEnabled");
 			}
 		}
@@ -89,6 +90,7 @@ namespace Obnotec.TISIS.Controls.Search
 			get { return _AllChannels; }
 			set { 
 				_AllChannels = value;
+				OnPropertyChanged();
 				OnPropertyChanged("IsEnabled");
 			}
 		}
@@ -182,12 +184,18 @@ namespace Obnotec.TISIS.Controls.Search
 						// After a full lap with no match, the current program is searched again
 						// from its start.
 						if (_ProgramViewModel != _Document.Selected)
+						{
 							_Document.Selected = _ProgramViewModel;
-						// The current program's carets are reset so the final search covers the
-						// text before the original caret as well.
-						foreach (ProgramEditor programEditor in pProgramEditorColletcion.Editors)
-							programEditor.Editor.CaretOffset = 0;
-						_Found = pProgramEditorColletcion.Find(FindText, _ProgramViewModel.CurrentBlockCollection[0].Editor, _ProgramViewModel.CurrentBlockCollection, CaseSensitive, WholeWord, false, true);
+							_Found = true;
+						}
+						else
+						{
+							// The current program's carets are reset so the final search covers the
+							// text before the original caret as well.
+							foreach (ProgramEditor programEditor in pProgramEditorColletcion.Editors)
+								programEditor.Editor.CaretOffset = 0;
+							_Found = pProgramEditorColletcion.Find(FindText, _ProgramViewModel.CurrentBlockCollection[0].Editor, _ProgramViewModel.CurrentBlockCollection, CaseSensitive, WholeWord, false, true);
+						}
 					}
 					else
 					{
@@ -424,6 +432,7 @@ namespace Obnotec.TISIS.Controls.Search
 			{
 				FindNext();
 				bool isFocused = FindNextButton.Focus();
+				_E.Handled = true;
 			}
 		}
 	}

@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.Controls.SubProgramManagement
 		}
 
 		/// <summary>
-		/// Only unsaved changes prompt. Yes saves and closes whatever AskSave returns, No closes
+		/// Only unsaved changes prompt. Yes saves and closes only if AskSave succeeds, No closes
 		/// without saving, and Cancel keeps the window open.
 		/// </summary>
 		private void On_Closing( object _Sender, System.ComponentModel.CancelEventArgs _E )
@@ -77,6 +77,8 @@ namespace Obnotec.TISIS.Controls.SubProgramManagement
 				if ( result == MessageBoxResult.Yes )
 				{
 					bool noProblem = Document.AskSave();
+					if ( !noProblem )
+						_E.Cancel = true;
 				}
 				else if ( result == MessageBoxResult.Cancel )
 				{

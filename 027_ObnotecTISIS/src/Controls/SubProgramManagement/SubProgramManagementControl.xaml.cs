@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.Controls.SubProgramManagement {
 
 	    /// <summary>
 	    /// Runs on every MainViewModel assignment, including null; the manager is then null and
-	    /// UpdatePathInfo, which enumerates SubPrograms, is reached with no collection.
+	    /// the path list is left empty.
 	    /// </summary>
 	    private static void OnMainViewModelPropertyChangedCallback(DependencyObject _D, DependencyPropertyChangedEventArgs _E) {
 		    var me = _D as SubProgramManagementControl;
@@ -105,10 +105,13 @@ namespace Obnotec.TISIS.Controls.SubProgramManagement {
         /// <summary>
         /// Rebuilds the list with one entry per distinct sub-program number, keeping the first
         /// seen; the visibility flag is read fresh from MacroPathVisibilityManager each time.
-        /// SubPrograms must be non-null here.
+        /// With no SubPrograms collection the list is left empty.
         /// </summary>
         private void UpdatePathInfo() {
 			PathInfo.Clear();
+            if (SubPrograms == null) {
+                return;
+            }
             foreach (var subProgram in SubPrograms) {
 				// Several sub-programs can share a number, e.g. numbers 10, 10, 20 give two
 				// entries, 10 and 20. The Any scan makes this quadratic in the list length.

@@ -123,9 +123,12 @@ namespace Obnotec.TISIS.Controls.SubProgramManagement
         {
             if (File.Exists(_FileName))
             {
-                // The sub-program line is parsed from the file name without its extension, not
-                // from the file contents.
-                List<SubProgram> newSubPrograms = GetListOfSubProgramFromFile(Path.GetFileNameWithoutExtension(_FileName));
+                // The sub-program line is read from the file contents: the sub-programs follow its
+                // "programsub:" prefix, separated by commas, and each one is parsed on its own.
+                string subProgramLine = File.ReadAllText(_FileName);
+                subProgramLine = subProgramLine.Substring(subProgramLine.IndexOf(':') + 1);
+                List<SubProgram> newSubPrograms = subProgramLine.Split(',').SelectMany(GetListOfSubProgramFromFile).ToList();
+                Directory.CreateDirectory(mSubProgramFolder);
                 foreach (SubProgram subProgram in newSubPrograms)
                 {
                     FileMatchContext fileMatch = new FileMatchContext();

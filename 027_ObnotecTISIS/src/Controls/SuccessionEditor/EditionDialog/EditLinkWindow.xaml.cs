@@ -228,7 +228,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.EditionDialog {
             // Clearing focus makes a text box that still has focus lose it. Its binding then
             // writes the pending value before the change comparison below.
             FocusManager.SetFocusedElement(this, null);
-            // Yes saves and lets the window close. No discards the changes and closes. Cancel
+            // Yes saves and closes if the link is valid. No discards the changes and closes. Cancel
             // keeps the window open. Nothing is asked when the clone still equals the original.
             if ((Equals(this.m_ProgramSuccessionLink, this.m_ProgramSuccessionLinkOriginal) == false)) {
                 var _MessageBoxResult = MessageBox.Show(Obnotec.TISIS.Localization.LanguageManager.GetString("TEXT_SUCCCESSION_WAOULDYOU_CONTINUEPROGRAM_SUCCESSION", true), "", MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
@@ -237,6 +237,10 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.EditionDialog {
                     // is already closing.
                     this.m_ConditionChanged = true;
                     this.ApplyModifiedValues();
+                    if ((this.GetConditionValidationMessage() != null)) {
+                        this.m_ConditionChanged = false;
+                        _E.Cancel = true;
+                    }
                 }
                 else {
                     if ((_MessageBoxResult == MessageBoxResult.Cancel)) {

@@ -64,13 +64,23 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor.EditionDialog
 
                             // Invoke => save program
                             OkButtonOnClick( null, null );
+                            if( GetUserInputError() != null )
+                            {
+                                m_IsNewNodeAdded = bool.Parse( "false" );
+                                _E.Cancel = bool.Parse( "true" );
+                            }
                             break;
                         }
                     case MessageBoxResult.No:
                         {
                             // Closing goes ahead and the edits in NewProgram are dropped; Cancel
-                            // leaves _E unchanged.
+                            // keeps the window open.
                             _E.Cancel = bool.Parse( "false" );
+                            break;
+                        }
+                    case MessageBoxResult.Cancel:
+                        {
+                            _E.Cancel = bool.Parse( "true" );
                             break;
                         }
                 }

@@ -46,6 +46,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 				// Sorted by the enum's integer value, so the checkbox order is stable whatever
 				// order the part returns.
 				lSelectEventControl.Events = lEvents.OrderBy(_E => _E.Value).ToList();
+				lSelectEventControl.SelectedEvents = lSelectEventControl.Events.Where(_E => _E.Selected).Select(_E => (Data.EnumSuccessionEvent)_E.Value).ToList();
 			}
 		}
 
@@ -81,7 +82,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 		}
 
 		/// <summary>
-		/// Stays empty until the first checkbox toggles, even though every event starts checked.
+		/// Filled with every event when the machine is set, and rebuilt on each checkbox toggle.
 		/// </summary>
 		List<Data.EnumSuccessionEvent> _SelectedEvents;
 		public List<Data.EnumSuccessionEvent> SelectedEvents

@@ -247,11 +247,16 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
                 return;
             }
 
-            // Every node gets the same playback brush on any program change. The per-node
-            // distinction is left to UpdateNodeAppearance, which runs when the time properties
-            // change.
+            // Every node is reset to its default brush and node appearance is refreshed first, then
+            // only the node of the current program gets the selected playback brush.
             foreach ( var _ItemView in _SuccessionGraph.programNodes )
             {
+                _ItemView.Brush = Application.Current.FindResource( "MindFusion.Diagramming.LightForeground" ) as Brush;
+            }
+            _SuccessionGraph.UpdateNodeAppearance();
+            foreach ( var _ItemView in _SuccessionGraph.programNodes )
+            {
+                if ( _ItemView.Program != _SuccessionGraph.CurrentMachiningProgram )  continue;
                 _ItemView.Brush = Application.Current.FindResource( "LogPlaybackNodeBlockSelected" ) as Brush;
             }
         }

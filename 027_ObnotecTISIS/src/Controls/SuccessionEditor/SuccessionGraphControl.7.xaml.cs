@@ -157,6 +157,8 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
                 hasItems = false;
                 isDeleting = false;
                 SuccessionEditorViewModel.FromControl(this).History.CommitTransaction();
+                programNodes.CollectionChanged += ProgramNodeViewsOnCollectionChanged;
+                eventLinks.CollectionChanged += SuccessionEventLinksOnCollectionChanged;
                 return;
             }
 

@@ -82,9 +82,11 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
                 Initialize(_Document.DNCIdentifier, _Document);
             }
 
-            // These subscriptions are added on every Redraw, even when diagram is null. Each extra
-            // call makes OnAfterRedo run one more time per undo or redo.
+            // These subscriptions are refreshed on every Redraw, even when diagram is null, so
+            // OnAfterRedo runs once per undo or redo.
+            Document.DNCIdentifier.CommandManager.AfterRedo -= OnAfterRedo;
             Document.DNCIdentifier.CommandManager.AfterRedo += OnAfterRedo;
+            Document.DNCIdentifier.CommandManager.AfterUndo -= OnAfterRedo;
             // Undo shares the redo handler because both only need the graph rebuilt from the
             // document's current state.
             Document.DNCIdentifier.CommandManager.AfterUndo += OnAfterRedo;
@@ -131,16 +133,24 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
         /// </summary>
         public void ActivateEvents()
         {
-            // Each call adds the handlers again without removing them first. Calling this twice
-            // without SuspendEvents in between makes every event run its handler twice.
+            // Initialize attaches the collection handlers again in edition mode, so they are
+            // removed before being added. The diagram's link and node-deleting handlers are added
+            // without removing them first; calling this twice without SuspendEvents in between
+            // makes those run twice.
+            this.programNodes.CollectionChanged -= ProgramNodeViewsOnCollectionChanged;
             this.programNodes.CollectionChanged += ProgramNodeViewsOnCollectionChanged;
+            eventLinks.CollectionChanged -= SuccessionEventLinksOnCollectionChanged;
             eventLinks.CollectionChanged += SuccessionEventLinksOnCollectionChanged;
             diagram.LinkDeleted += OnLinkDeleted;
             diagram.LinkCreating += OnLinkCreating;
+            diagram.LinkCreated += OnLinkCreated;
             // ActionUndone, ActionRedone and SizeChanged are not removed by SuspendEvents, so
-            // every suspend and activate cycle adds one more copy of these handlers.
+            // they are removed here before being added to keep a single copy of each handler.
+            diagram.ActionUndone -= DiagramOnActionUndone;
             diagram.ActionUndone += DiagramOnActionUndone;
+            diagram.ActionRedone -= DiagramOnActionRedone;
             diagram.ActionRedone += DiagramOnActionRedone;
+            diagram.SizeChanged -= DiagramOnSizeChanged;
             diagram.SizeChanged += DiagramOnSizeChanged;
             diagram.NodeDeleting += OnNodeDeleting;
             diagram.NodeDeleted += OnNodeDeleted;

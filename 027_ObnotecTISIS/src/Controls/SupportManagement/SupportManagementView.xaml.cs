@@ -106,11 +106,21 @@ namespace Obnotec.TISIS.Controls.SupportManagement
                 if (File.Exists(zipToUnpack))
                 {
                     // If the user answers No, the existing file is kept. The settings read for
-                    // this package at selection time still stay in the list that is saved.
+                    // this package at selection time are taken out of the list that is saved.
                     if (MessageBox.Show(LocalizationHelper.GetString("SupportAlreadyInstalledMessage", false),
                             "", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
                         InstallOneTspk(tspkPath, zipToUnpack);
+                    }
+                    else
+                    {
+                        foreach (var machineSetting in MachineSupportSettings)
+                        {
+                            foreach (var pendingSetting in mPendingSettingsPerTspk[tspkPath])
+                            {
+                                machineSetting.SupportSettings.Remove(pendingSetting);
+                            }
+                        }
                     }
                 }
                 else
@@ -182,6 +192,7 @@ namespace Obnotec.TISIS.Controls.SupportManagement
                 var environmentPathId = PathHelper.GetPathIdByPath(MainViewModel.CurrentMachine.Paths.EnvironmentFolderPath);
                 // The package is queued for copying now, but it is only copied when OK is pressed.
                 mListTspkToInstall.Add(openFileDialog.FileName);
+                mPendingSettingsPerTspk[openFileDialog.FileName] = new List<SupportSettings>();
 
                 // new list of MachineSupportsSetting per Machine type
                 var installResult = new TspkManagerResult();
@@ -200,6 +211,7 @@ namespace Obnotec.TISIS.Controls.SupportManagement
                     {
                         existingMachineSupportsSetting = new MachineSupportsSetting();
                         existingMachineSupportsSetting.MachineType = machineType;
+                        MachineSupportSettings.Add(existingMachineSupportsSetting);
                     }
 
                     foreach (var package in supportSettingsPerMachine.Value)
@@ -238,6 +250,7 @@ namespace Obnotec.TISIS.Controls.SupportManagement
                             }
 
                             existingMachineSupportsSetting.SupportSettings.Add(supportSettings);
+                            mPendingSettingsPerTspk[openFileDialog.FileName].Add(supportSettings);
                         }
                     }
                 }
@@ -250,6 +263,7 @@ namespace Obnotec.TISIS.Controls.SupportManagement
         private ObservableCollection<MachineSupportsSetting> mMachineSupportSettings;
         private ObservableCollection<SupportSettings> mListSettingsToRemove;
         private ObservableCollection<string> mListTspkToInstall;
+        private Dictionary<string, List<SupportSettings>> mPendingSettingsPerTspk = new Dictionary<string, List<SupportSettings>>();
         private bool mDefaultIsExpanded;
 
         public bool DefaultIsExpanded

@@ -86,11 +86,11 @@ namespace Obnotec.TISIS.Controls.Tiles
         {
 
           // calculate next position by page height
-          double page_height = this.MachinesScrollViewer.ViewportHeight / (page_count - 1);
+          double page_height = this.MachinesScrollViewer.ScrollableHeight / (page_count - 1);
           double position = this.MachinesScrollViewer.VerticalOffset + page_height;
 
           // if next position is out of scroll viewer's capability, then set position 0 (first position)
-          if (position > this.MachinesScrollViewer.ViewportHeight)
+          if (position > this.MachinesScrollViewer.ScrollableHeight)
           {
             position = 0.0;
           }

@@ -171,7 +171,7 @@ namespace Obnotec.TISIS.Controls.Tiles
                     {
                         if (SelectedFilter == FilterMode.All) // On affiche toutes les machines connectées
                         {
-                            _E.Accepted = !machine.IsOnline; 
+                            _E.Accepted = machine.IsOnline; 
                         }
                         else if (SelectedFilter == FilterMode.CAD) // On affiche les machines connectées et celles qui sont hors production
                         {
@@ -265,6 +265,9 @@ namespace Obnotec.TISIS.Controls.Tiles
         /// </summary> 
         private void Selector_OnSelectionChanged(object _Sender, SelectionChangedEventArgs _E)
         {
+            // SelectedItem is unboxed to FilterMode, so it must be non-null when this runs.
+            SelectedFilter = (FilterMode)(_Sender as ComboBox).SelectedItem;
+
             CollectionViewSource machinesViewSource =
                       (CollectionViewSource)Resources["MachinesViewSource"];
 
@@ -277,9 +280,6 @@ namespace Obnotec.TISIS.Controls.Tiles
                     machinesView?.Refresh();
                 }
             }
-
-            // SelectedItem is unboxed to FilterMode, so it must be non-null when this runs.
-            SelectedFilter = (FilterMode)(_Sender as ComboBox).SelectedItem;
 
             // Until MainViewModel is set, the choice stays local to the tile and is not saved in
             // the TrayPlant model.

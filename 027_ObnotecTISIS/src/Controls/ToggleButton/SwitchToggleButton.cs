@@ -60,13 +60,27 @@ namespace Obnotec.TISIS.Controls.ToggleButton
 			new FrameworkPropertyMetadata(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF555555"))));
 
 		/// <summary>
-		/// Each instance subscribes to the static event, so that event holds a reference to every
-		/// button created.
+		/// Each instance subscribes to the static event while it is loaded, so that event holds a
+		/// reference only to buttons that are currently loaded. A language change while unloaded is
+		/// applied when the button is loaded again.
 		/// </summary>
 		public SwitchToggleButton() : base()
 		{
-			LocalizationManager.LanguageChanged += LocalizationManager_LanguageChanged;
+			Loaded += (s, e) =>
+			{
+				LocalizationManager.LanguageChanged -= LocalizationManager_LanguageChanged;
+				LocalizationManager.LanguageChanged += LocalizationManager_LanguageChanged;
+				if (mUnloadedLanguage != null && !Equals(mUnloadedLanguage, LocalizationManager.CurrentLanguage))
+					LocalizationManager_LanguageChanged(this, EventArgs.Empty);
+			};
+			Unloaded += (s, e) =>
+			{
+				LocalizationManager.LanguageChanged -= LocalizationManager_LanguageChanged;
+				mUnloadedLanguage = LocalizationManager.CurrentLanguage;
+			};
 		}
+
+		private object mUnloadedLanguage;
 
 		/// <summary>
 		/// The metadata defaults are read only once, when the type is first used, so a later

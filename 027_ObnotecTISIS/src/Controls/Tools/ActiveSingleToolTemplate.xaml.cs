@@ -72,10 +72,9 @@ namespace Obnotec.TISIS.Controls.Tools
         private void InvertPlaceDown(ToolArticle _ToolArticle)
         {
             int _CurrentIndex = this.SelectedToolCatalog.ToolArticles.IndexOf(_ToolArticle);
-            // An article that is not in the catalog gives an index of -1, which still passes this
-            // check. The article then goes to index 0, because Remove does nothing and the insert
-            // happens at -1 + 1.
-            if (_CurrentIndex < this.SelectedToolCatalog.ToolArticles.Count - 1)
+            // An index of -1 means the article is not in the selected catalog, and the last index
+            // means it is already last. In both cases nothing is moved.
+            if (_CurrentIndex >= 0 && _CurrentIndex < this.SelectedToolCatalog.ToolArticles.Count - 1)
             {
                 this.Document.TISIS.ToolService.BeginUpdate();
                 this.SelectedToolCatalog.ToolArticles.Remove(_ToolArticle);

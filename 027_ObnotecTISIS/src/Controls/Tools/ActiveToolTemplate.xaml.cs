@@ -66,7 +66,11 @@ namespace Obnotec.TISIS.Controls.Tools
 
 				// Only the first geometry is watched through a weak handler, so IsPreset follows
 				// that one; changes to the others are not tracked here.
-				PropertyChangedEventManager.AddHandler(tool.Geometries.FirstOrDefault(), OnGeometryPropertyChanged, string.Empty);
+				Geometry firstGeometry = tool.Geometries.FirstOrDefault();
+				if(firstGeometry != null)
+				{
+					PropertyChangedEventManager.AddHandler(firstGeometry, OnGeometryPropertyChanged, string.Empty);
+				}
 
 				CollectionChangedEventManager.AddHandler(tool.Geometries, OnGeometriesCollectionChanged);
 				IsToolChanged();
@@ -146,6 +150,11 @@ namespace Obnotec.TISIS.Controls.Tools
 					if(tool.Geometries.Count >= 50)
 					{
 						MessageBox.Show(LocalizationManager.Translate("TISIS.Project:Local.Variables.None.AllowedNumberOfGeomereisReached", false), string.Empty, MessageBoxButton.OK, MessageBoxImage.Warning);
+						return;
+					}
+
+					if(tool.Geometries.Count == 0)
+					{
 						return;
 					}
 
@@ -247,8 +256,8 @@ namespace Obnotec.TISIS.Controls.Tools
 						{
 							tc.ToolArticles.Remove(ta);
 						}
+						ta.CommandManager.EndGroup();
 					}
-					ta.CommandManager.EndGroup();
 				}
 			}
 		}

@@ -273,8 +273,8 @@ namespace Obnotec.TISIS.Controls.Tools
 
         /// <summary>
         /// Recomputes the displayed values for the new tool and derives AxisTorqueManagement from
-        /// the document's AxesTorque count. This reads Document, so Document must be set before
-        /// Tool.
+        /// the document's AxesTorque count. Without a Document yet, AxisTorqueManagement is derived
+        /// when Document is set.
         /// </summary>
         private static void OnToolPropertyChanged(DependencyObject _Source, DependencyPropertyChangedEventArgs _E)
         {
@@ -285,7 +285,7 @@ namespace Obnotec.TISIS.Controls.Tools
                 _WearControl.RefreshGeomtries();
             }
 
-            if (null != _WearControl)
+            if (null != _WearControl && _WearControl.Document != null)
             {
                 _WearControl.AxisTorqueManagement = (_WearControl.Document.AxesTorque > 0);
             }
@@ -307,6 +307,10 @@ namespace Obnotec.TISIS.Controls.Tools
             else
             {
                 _ArticleGeometry.RefreshGeomtries();
+                if (_ArticleGeometry.Document != null)
+                {
+                    _ArticleGeometry.AxisTorqueManagement = (_ArticleGeometry.Document.AxesTorque > 0);
+                }
             }
 
             if (_ToolGeometry == null)
@@ -434,8 +438,7 @@ namespace Obnotec.TISIS.Controls.Tools
 
         /// <summary>
         /// Drives the visibility of the Info button. It is read only when a binding evaluates it;
-        /// no change notification is raised when Tool changes. It also assumes ToolShape is
-        /// non-null once Tool is set.
+        /// no change notification is raised when Tool changes. A null ToolShape yields false.
         /// </summary>
         public bool IsMoreInfo
         {
@@ -443,7 +446,7 @@ namespace Obnotec.TISIS.Controls.Tools
             {
                 if (Tool != null)
                 {
-                    return Tool.ToolShape.CustomToolShape == EnumCustomToolShape.BorerAssembly;
+                    return Tool.ToolShape?.CustomToolShape == EnumCustomToolShape.BorerAssembly;
                 }
                 return false;
             }
@@ -495,7 +498,7 @@ namespace Obnotec.TISIS.Controls.Tools
             {
                 if (MainViewModel.Configuration.MenuTools.ArticleGeometry.ModeDisplayGeometry == EnumModeDisplayGeometry.DB && Tool != null)
                 {
-                    if (Tool.ToolShape.CustomToolShape == EnumCustomToolShape.BorerAssembly && _Geometry != null)
+                    if (Tool.ToolShape?.CustomToolShape == EnumCustomToolShape.BorerAssembly && _Geometry != null)
                     {
                         if (!_Geometry.AxisX)
                         {
@@ -515,7 +518,7 @@ namespace Obnotec.TISIS.Controls.Tools
                 {
                     if (Tool != null)
                     {
-                        if (Tool.ToolShape.CustomToolShape == EnumCustomToolShape.BorerAssembly)
+                        if (Tool.ToolShape?.CustomToolShape == EnumCustomToolShape.BorerAssembly)
                         {
                             ArticleGeometryToolTip.IsOpen = false;
                         }
@@ -535,7 +538,7 @@ namespace Obnotec.TISIS.Controls.Tools
                 {
                     if (Tool != null)
                     {
-                        if (Tool.ToolShape.CustomToolShape == EnumCustomToolShape.BorerAssembly)
+                        if (Tool.ToolShape?.CustomToolShape == EnumCustomToolShape.BorerAssembly)
                         {
                             ArticleGeometryToolTip.IsOpen = false;
                         }
@@ -552,7 +555,7 @@ namespace Obnotec.TISIS.Controls.Tools
                 {
                     if (Tool != null)
                     {
-                        if (Tool.ToolShape.CustomToolShape == EnumCustomToolShape.BorerAssembly && _Geometry != null && !_Geometry.AxisX)
+                        if (Tool.ToolShape?.CustomToolShape == EnumCustomToolShape.BorerAssembly && _Geometry != null && !_Geometry.AxisX)
                         {
                             ArticleGeometryToolTip.PlacementTarget = _Sender as UIElement;
                             ArticleGeometryToolTip.IsOpen = true;

@@ -65,7 +65,7 @@ namespace Obnotec.TISIS.Controls.Tools
                         // Tools in the article at Position 0 need a corrector on every channel.
                         // Channels are numbered from 1 up to the number of catalogs, one per
                         // catalog.
-                        if (_Tool.Article.Position == 0)
+                        if (taL.Position == 0)
                         {
                             int iChannelCountL = _Document.AssociatedPart.Catalogs.Count;
                             if (gL.Corrector.Count < iChannelCountL)

@@ -110,6 +110,7 @@ namespace Obnotec.TISIS.Controls
             Binding binding = be.ParentBinding;
             Binding bin = new Binding();
             bin.Path = binding.Path;
+            CopySource(binding, bin);
             this._sourceConverter = binding.Converter;
             bin.ConverterParameter = binding.ConverterParameter;
             bin.ConverterCulture = binding.ConverterCulture;
@@ -150,6 +151,7 @@ namespace Obnotec.TISIS.Controls
             String str = (String)this.GetValue(TextBox.TextProperty);
             Binding bin = new Binding();
             bin.Path = be.ParentBinding.Path;
+            CopySource(be.ParentBinding, bin);
             bin.Converter = _sourceConverter;
             bin.ConverterParameter = be.ParentBinding.ConverterParameter;
             bin.ConverterCulture = be.ParentBinding.ConverterCulture;
@@ -183,6 +185,12 @@ namespace Obnotec.TISIS.Controls
                 // the raw input.
                 be.UpdateTarget();
             }
+        }
+        private static void CopySource(Binding from, Binding to)
+        {
+            if (from.Source != null) { to.Source = from.Source; }
+            else if (from.ElementName != null) { to.ElementName = from.ElementName; }
+            else if (from.RelativeSource != null) { to.RelativeSource = from.RelativeSource; }
         }
         private void TrackableTextBox_OnGotKeyboardFocus(Object _Sender, KeyboardFocusChangedEventArgs _E)
         {

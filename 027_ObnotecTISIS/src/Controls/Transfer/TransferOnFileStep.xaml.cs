@@ -91,9 +91,13 @@ namespace Obnotec.TISIS.Controls.Transfer
                         SubProgramEditorDocument subProgramEditorDocument = mWindow.Document as SubProgramEditorDocument;
                         string filePath = OutputFilePath;
 
-                        // The returned flag is not checked, so success is reported whenever the
-                        // save call does not throw.
+                        // Success is reported only when the save call returns true without throwing.
                         bool ret = EditorHelper.SaveSubProgramEditorDocumentToISOFile(subProgramEditorDocument, filePath);
+                        if (!ret)
+                        {
+                            MessageBox.Show(Strings.Translate_DocumentAvecErreur, "", MessageBoxButton.OK, MessageBoxImage.Error);
+                            return;
+                        }
 
                         MessageBoxResult messageBoxResult = MessageBox.Show(Strings.TransferProgram_Detail_MessageTransfertSuccessful, "", MessageBoxButton.OK, MessageBoxImage.Information);
 

@@ -117,8 +117,8 @@ namespace Obnotec.TISIS.Controls
 
                     minChar = minChar + 1;
                 }
-                while (textWidth > this.Width - 15 && minChar < this.localText.Length - this.MinEndChar);
-                this.Content = testString;
+                while (textWidth > this.ActualWidth - 15 && minChar < this.localText.Length - this.MinEndChar);
+                this.SetCurrentValue(ContentProperty, testString);
             }
         }
 

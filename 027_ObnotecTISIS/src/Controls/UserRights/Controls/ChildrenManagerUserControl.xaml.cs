@@ -82,7 +82,9 @@ namespace Obnotec.TISIS.Controls.UserRights.Controls
     {
       var childrenManagerUserControl = _DependencyObject as ChildrenManagerUserControl;
       if( childrenManagerUserControl != null )
-          childrenManagerUserControl.Children = childrenManagerUserControl.Group.Children;
+          childrenManagerUserControl.Children = childrenManagerUserControl.Group != null
+                                                ? childrenManagerUserControl.Group.Children
+                                                : new ObservableCollection<RightsOwner>();
     }
 
     public Group Group

@@ -117,7 +117,6 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
             // returned unnamed.
             if (String.IsNullOrEmpty(Role.Name))
             {
-                this.Role.Description = "";
                 return;
             }
 

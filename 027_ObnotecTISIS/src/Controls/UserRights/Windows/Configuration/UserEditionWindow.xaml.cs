@@ -48,7 +48,7 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
       get { return _User; }
       set { _User = value; }
     }
-    public bool IsCBEnabled => (_EditionMode == EditionMode.newUser) == false;
+    public bool IsCBEnabled => _EditionMode == EditionMode.newUser;
 
     public UserControl CurrentContent
     {

@@ -20,11 +20,11 @@ namespace Obnotec.TISIS.Converters
                 // All() is true for an empty list, so no alarms also gives SDFOff.
                 if ((value as IList<Alarm>).All(alarm => alarm.Type == Alarm.EnumAlarmType.Sdf))
                 {
-                    return new BitmapImage(new Uri(@"/Images/SDFOff.png"));
+                    return new BitmapImage(new Uri(@"/Images/SDFOff.png", UriKind.Relative));
                 }
                 else
                 {
-                    return new BitmapImage(new Uri(@"/Images/SDFOn.png"));
+                    return new BitmapImage(new Uri(@"/Images/SDFOn.png", UriKind.Relative));
                 }
             }
 

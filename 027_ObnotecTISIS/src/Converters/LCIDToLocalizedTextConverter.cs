@@ -35,8 +35,8 @@ namespace Obnotec.TISIS.Converters
                         return Resources.ConverterLCIDIndonesian;
                     case 4108:
                         return Resources.ConverterLCIDSwiss;
-                    // 21 is matched as written, not a full locale code like the other cases.
-                    case 21:
+                    // Slovenian, full locale code like the other cases.
+                    case 1060:
                         return Resources.ConverterLCIDSlovenian;
                     // Unknown codes show the raw number so the entry stays visible.
                     default:

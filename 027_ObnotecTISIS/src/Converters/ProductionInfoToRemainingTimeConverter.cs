@@ -19,17 +19,17 @@ namespace Obnotec.TISIS.Converters
                 // of 100, a quantity of 90 and a cycle time of 5 give 50.
                 double remainingMs = (ppi.ReferenceQuantity - ppi.Quantity) * ppi.CycleTime;
 
-                // The estimate never falls below 30000, so a finished or over-produced part still
+                // The estimate never falls below 30000 ms, so a finished or over-produced part still
                 // shows a non-zero time.
-                if (remainingMs < 30000)
-                    remainingMs = 30000;
+                if (remainingMs * 1000 < 30000)
+                    remainingMs = 30000 / 1000.0;
 
                 TimeSpan remainingTs = TimeSpan.FromMilliseconds((long)(remainingMs * 1000));
 
                 // Each localized string holds placeholders for the count and a plural "s". The "s"
                 // is added only when the count is above 1, so 1 stays singular and 0 takes no "s".
-                if (remainingTs.Hours > 0)
-                    return $"{Obnotec.TISIS.Localization.Strings.EstimatedRemainingTimeConverter_HourSuffix.Replace("$$HOURS$$", remainingTs.Hours.ToString()).Replace("$$HOURS_S$$", (remainingTs.Hours > 1 ? "s" : string.Empty))} "
+                if (remainingTs.TotalHours >= 1)
+                    return $"{Obnotec.TISIS.Localization.Strings.EstimatedRemainingTimeConverter_HourSuffix.Replace("$$HOURS$$", ((int)remainingTs.TotalHours).ToString()).Replace("$$HOURS_S$$", ((int)remainingTs.TotalHours > 1 ? "s" : string.Empty))} "
                         + $"{Obnotec.TISIS.Localization.Strings.EstimatedRemainingTimeConverter_MinuteSuffix.Replace("$$MINUTES$$", remainingTs.Minutes.ToString()).Replace("$$MINUTES_S$$", (remainingTs.Minutes > 1 ? "s" : string.Empty))}";
                 else if (remainingTs.Minutes > 0)
                     return $"{Obnotec.TISIS.Localization.Strings.EstimatedRemainingTimeConverter_MinuteSuffix.Replace("$$MINUTES$$", remainingTs.Minutes.ToString()).Replace("$$MINUTES_S$$", (remainingTs.Minutes > 1 ? "s" : string.Empty))} "

@@ -53,9 +53,9 @@ namespace Obnotec.TISIS.Converters
                         remainingTime = 0;
                     }
 
-                    // The value times 1000 is rounded and used as ticks. Example: 10 parts left at
-                    // 2.5 gives 25, which becomes 25000 ticks.
-                    TimeSpan remainingProductionTime = new TimeSpan((long)Math.Round(remainingTime * 1000));
+                    // The value times 1000 is rounded and used as milliseconds. Example: 10 parts left at
+                    // 2.5 gives 25, which becomes 25000 milliseconds.
+                    TimeSpan remainingProductionTime = TimeSpan.FromMilliseconds(Math.Round(remainingTime * 1000));
 
                     // Only the largest non-zero unit chooses the format. Smaller parts are padded
                     // to two digits with the invariant culture, so 1 day 3 h 5 min shows hours

@@ -61,7 +61,7 @@ namespace Obnotec.TISIS.Converters
                         break;
 
                     case EnumUnitType.m2:
-                        unitTypeString = unit == EnumUnit.E ? Local.Instance.GetLocalizedTextEx("dm2") : Local.Instance.GetLocalizedTextEx("in2");
+                        unitTypeString = unit == EnumUnit.E ? Local.Instance.GetLocalizedTextEx("m2") : Local.Instance.GetLocalizedTextEx("in2");
                         break;
                     case EnumUnitType.mm3:
                         unitTypeString = Local.Instance.GetLocalizedTextEx("mm3");

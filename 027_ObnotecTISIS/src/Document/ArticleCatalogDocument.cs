@@ -293,8 +293,12 @@ namespace Obnotec.TISIS.Document
             try
             {
                 lParser = DNCParserBase.GetParser(_MachineType);
-                // When no parser is found, the method still returns true and the previous catalog
+                // When no parser is found, the method returns false and the previous catalog
                 // stays in place.
+                if (lParser == null)
+                {
+                    return false;
+                }
                 if (lParser != null)
                 {
                     ArticleCatalog = lParser.LoadFromContent(_Content);

@@ -55,14 +55,17 @@ namespace Obnotec.TISIS.Document.DocumentCommands
 
 
         /// <summary>
-        /// Unlike Undo and the succession command, Redo neither calls ApplyExclusiveReadOnlyUI nor
-        /// NotifyPropertyChanged.
+        /// Like Undo and the succession command, Redo sets the document read-only before the change
+        /// and notifies it after.
         /// </summary>
         public override void Redo()
         {
+            MyParent.CurrentDocument.ApplyExclusiveReadOnlyUI();
+
             if (OldProgram == null)
             {
                 MyParent.Snapshot.Programs.Add(NewProgram);
+                MyParent.CurrentDocument.NotifyPropertyChanged();
 
                 return;
             }
@@ -70,12 +73,14 @@ namespace Obnotec.TISIS.Document.DocumentCommands
             if (NewProgram == null)
             {
                 MyParent.Snapshot.Programs.Remove(OldProgram);
+                MyParent.CurrentDocument.NotifyPropertyChanged();
 
                 return;
             }
 
             MyParent.Snapshot.Programs.Remove(OldProgram);
             MyParent.Snapshot.Programs.Add(NewProgram);
+            MyParent.CurrentDocument.NotifyPropertyChanged();
         }
 
         /// <summary>

@@ -85,11 +85,11 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 								Zprec = it.Z;
 							}
 
-							if (LastX > Diameter) {
+							if (LastTrouveX > Diameter) {
 								// Closes the area from the last point inside the window up to
-								// _RtaSpeed. Example: diameter 20, LastX 25, Zprec 3, _RtaSpeed 5
+								// _RtaSpeed. Example: diameter 20, LastTrouveX 25, Zprec 3, _RtaSpeed 5
 								// gives 5 * 2 = 10 removed.
-								Time -= Math.Abs(LastX - Diameter) * (_RtaSpeed - Zprec);
+								Time -= Math.Abs(LastTrouveX - Diameter) * (_RtaSpeed - Zprec);
 							}
 						}
 

@@ -79,7 +79,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                     EditorStep.Synchronization = step;
                     while ((nextStep != null) && (!SynchronizationBase.IsReal(nextStep.Kind)))
                     {
-                        nextStep = nextStep.Previous;
+                        nextStep = nextStep.Next;
                     }
                     IsoStep.EndLine = step.LineNumber + ResourceReader.ReadInt32(21700);
                     // Clamp the end line so GetLineByNumber never gets a line past the end of the
@@ -186,7 +186,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                     DummyISOSynchroStep.StartOffset = program.Document.GetOffset(DummyISOSynchroStep.StartLine, ResourceReader.ReadInt32(21732));
                     // The text is widened past the last line's end offset only when the document
                     // is long enough to hold it; otherwise it stops at that end offset.
-                    if (program.Document.TextLength > it - DummyISOSynchroStep.StartOffset)
+                    if (program.Document.TextLength >= it + ResourceReader.ReadInt32(21736))
                     {
                         DummyISOSynchroStep.Text = program.Document.GetText(DummyISOSynchroStep.StartOffset, it - DummyISOSynchroStep.StartOffset + ResourceReader.ReadInt32(21736));
                     }

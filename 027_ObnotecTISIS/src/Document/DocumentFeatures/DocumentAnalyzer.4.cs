@@ -136,7 +136,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 							_IAR_SYNCES._LeftNode.Add(_IAR_TIMER);
 						}
 
-						if (_Synchro == _prgEditor.Synchronizations.LastOrDefault())
+						if ((_IAR_SYNCES_REAL != null) && (_Synchro == _prgEditor.Synchronizations.LastOrDefault()))
 						{
 							_IAR_TIMER._LeftNode.Add(_IAR_SYNCES_REAL);
 						}

@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
             {
                 foreach (MachineAction action in step.GetMachineActions())
                 {
-                    if (editor.Document.TextLength >= action.GetISOCommand().Location.Line)
+                    if (editor.Document.LineCount >= action.GetISOCommand().Location.Line)
                     {
                         DocumentLine line = editor.Document.GetLineByNumber(action.GetISOCommand().Location.Line);
                         if (!actionsToLineDictionary.ContainsKey(line))

@@ -62,9 +62,13 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 				var isoAnalyzerResult = _IsoAnalyzerResults.FirstOrDefault(x => x.Key == programEditor.ProgramIdentifier).Value;
 				if (isoAnalyzerResult != null)
 				{
-					// Only the first ProgramStartupResult is read; everything below dereferences
-					// it without a null check.
+					// Only the first ProgramStartupResult is read; a program without one is
+					// handled like a program with no analysis result.
 					var theChangeToolIsoAnalyzerResult = isoAnalyzerResult.FirstOrDefault(x => x is ProgramStartupResult);
+					if (theChangeToolIsoAnalyzerResult == null)
+					{
+						continue;
+					}
 					var theSynchronizedSteps = synchronizedSteps.TryGet(programEditor);
 					foreach (var operation in operations.TryGet(programEditor))
 					{

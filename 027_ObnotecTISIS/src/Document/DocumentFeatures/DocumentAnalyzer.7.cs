@@ -65,7 +65,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                 }
                 else
                 {
-                    if (step != null)
+                    if (step.Machine != null)
                     {
                         if (step.Machine.GetTime() > 0)
                         {
@@ -123,12 +123,12 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                     // The flag is assigned before it is updated. The step holding the start action
                     // is therefore not marked, while the step holding the stop action still is.
                     step.IsInPartTime = isInPartTime;
-                    if (step.Machine.MachineActions.Any(action => action is StartTimerAction))
+                    if (step.Machine != null && step.Machine.MachineActions.Any(action => action is StartTimerAction))
                     {
                         isInPartTime = true;
                     }
 
-                    if (step.Machine.MachineActions.Any(action => action is StopTimerAction))
+                    if (step.Machine != null && step.Machine.MachineActions.Any(action => action is StopTimerAction))
                     {
                         isInPartTime = false;
                     }

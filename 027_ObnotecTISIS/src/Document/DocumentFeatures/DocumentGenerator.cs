@@ -310,13 +310,18 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                 {
                     foreach (ISOAnalyzerException lException in Result.Errors)
                     {
-                        // Every compile error is assumed to be a GeneratorException; any other
-                        // kind gives a null here and fails when its file name is read.
+                        // Only a GeneratorException carries a file name; any other kind is not
+                        // attached to an editor here.
                         GeneratorException lGeneratorException = lException as GeneratorException;
 
+                        if (lGeneratorException == null)
+                        {
+                            continue;
+                        }
+
                         // The error is attached to the subprogram whose file name matches; if none
-                        // matches, FirstOrDefault returns null and reading Editor throws.
-                        MainWindow.AddError(_ProgramViewModel.Programs.FirstOrDefault(x => x.Program.PartFileName == lGeneratorException.FileName).Editor.Plot, lGeneratorException);
+                        // matches, it is still reported, with no editor to redraw.
+                        MainWindow.AddError(_ProgramViewModel.Programs.FirstOrDefault(x => x.Program.PartFileName == lGeneratorException.FileName)?.Editor.Plot, lGeneratorException);
                     }
                 }
             }

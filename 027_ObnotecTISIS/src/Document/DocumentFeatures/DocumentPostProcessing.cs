@@ -189,7 +189,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 
 									if (str.ToString().IndexOf('%') != 0)
 									{
-										str.Append("% ");
+										str.Insert(0, "% ");
 									}
 									str.Append(TaskContext.Instance.MachineSettings.GetNewLineChar());
 

@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                             {
                                 foreach (var compatibleArticle in systemCatalog.ToolArticleList.Where(x => x.ArticlePosition == null))
                                 {
-                                    if (!Document.CompatiblesService.ArticleIsCompatibleWith(similarArticle, compatibleArticle))
+                                    if (Document.CompatiblesService.ArticleIsCompatibleWith(similarArticle, compatibleArticle))
                                     {
                                         newSimilarTia.Number = compatibleArticle.Number;
                                         _similarTools.Add(newSimilarTia);
@@ -97,7 +97,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                             {
                                 foreach (var availableArticle in systemCatalog.ToolArticleList.Where(x => x.ArticlePosition == null))
                                 {
-                                    if (!Document.CompatiblesService.ArticleIsCompatibleWith(availableArticle, position))
+                                    if (Document.CompatiblesService.ArticleIsCompatibleWith(availableArticle, position))
                                     {
                                         tempArticle.Number = availableArticle.Number;
                                         _similarTools.Add(tempArticle);
@@ -138,7 +138,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
             var _ArticelToSearch =
                 Document.Part.ToolCatalogList.SelectMany(x => x.ToolArticleList).FirstOrDefault(
                     x =>
-                        x.Number == _ArticleNumber && x.ArticlePosition.Number == _ArticlePosition);
+                        x.Number == _ArticleNumber && x.ArticlePosition?.Number == _ArticlePosition);
             // Returns null when no article matches or the article has no tool with that number.
             return _ArticelToSearch?.ToolList.FirstOrDefault(x => x.Number == _ToolNumber);
         }

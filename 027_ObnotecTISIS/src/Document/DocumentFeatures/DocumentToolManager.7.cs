@@ -237,10 +237,11 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                         this.Document.CurrentPart.Program.BeginUpdate();
 
                         // Iterate over the targets to apply the new tool numbers.
-                        foreach ( var Target in Targets )
+                        // Every tool is looked up by its old number before any number is changed.
+                        foreach ( var Target in Targets.Select( T => new { T.NewTool, Tool = _Tool.ToolArticle.ToolsList.FirstOrDefault( X => X.ToolNumber == T.Tool.ToolNumber ) } ).ToList() )
                         {
                             // Get the tool
-                            var Tool = _Tool.ToolArticle.ToolsList.FirstOrDefault( X => X.ToolNumber == Target.Tool.ToolNumber );
+                            var Tool = Target.Tool;
 
                             if ( Tool != null )
                             {

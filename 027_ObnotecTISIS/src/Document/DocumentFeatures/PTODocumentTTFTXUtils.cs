@@ -227,7 +227,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                     var catalog = Document.Program.Catalogs.SelectMany(i => i.Articles).FirstOrDefault(i => i.ToolCatalogBCode == 0 && i.Geometries.Any(j => j.Code == ttl.TurnToolCatalogTCode));
                     Tool tol;
                     if (catalog != null)
-                        tol = catalog.Geometries.First();
+                        tol = catalog.Geometries.First(j => j.Code == ttl.TurnToolCatalogTCode);
                     else
                     {
                         // With no match, a new tool model is added to the first catalog.

@@ -43,7 +43,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
             m_TemplateManager = new PartTemplateManager(m_MainViewModel);
             FileSystemWatcher dd = new FileSystemWatcher();
             dd.Path = m_TemplateManager.InternalDirectory;
-            dd.NotifyFilter = NotifyFilters.DirectoryName | NotifyFilters.LastWrite;
+            dd.NotifyFilter = NotifyFilters.DirectoryName | NotifyFilters.LastWrite | NotifyFilters.FileName;
             dd.Filter = "*." + PTODocument.PTO_FILE_EXTENSION;
             dd.IncludeSubdirectories = true;
             dd.EnableRaisingEvents = true;
@@ -51,7 +51,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 
             FileSystemWatcher d = new FileSystemWatcher();
             d.Path = m_TemplateManager.LocalDirectory;
-            d.NotifyFilter = NotifyFilters.CreationTime | NotifyFilters.Size;
+            d.NotifyFilter = NotifyFilters.CreationTime | NotifyFilters.Size | NotifyFilters.FileName;
             d.Filter = "*." + PTODocument.PTO_FILE_EXTENSION;
             d.IncludeSubdirectories = true;
             d.EnableRaisingEvents = true;
@@ -90,6 +90,8 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 			// their number.
 			if (_File.Header.TemplateVersion != template.Header.TemplateVersion)
 			{
+				HashSet<ProgramSuccessionLink> sourceDone = new HashSet<ProgramSuccessionLink>();
+				HashSet<ProgramSuccessionLink> targetDone = new HashSet<ProgramSuccessionLink>();
 				foreach (Program program in template.Programs)
 				{
 					Program item = _File.Programs.FirstOrDefault(p => p.UID == program.UID);
@@ -111,11 +113,11 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 							}
 							foreach (ProgramSuccessionLink link in sl)
 							{
-								if (link.ProgramNumberSource == item.Number)
+								if (link.ProgramNumberSource == item.Number && sourceDone.Add(link))
 								{
 									link.ProgramNumberSource = program.Number;
 								}
-								if (link.ProgramNumberTarget == item.Number)
+								if (link.ProgramNumberTarget == item.Number && targetDone.Add(link))
 								{
 									link.ProgramNumberTarget = program.Number;
 								}
@@ -160,12 +162,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 						m_TemplatesByID.Add(template.Header.ShortIdentifier, filename);
                     }
                 }
-                // When neither folder holds a usable template this returns null rather than an
-                // empty dictionary, and every lookup on m_Templates then needs that case in mind.
-                if (templates.Count() == 0)
-                {
-                    return null;
-                }
+                // When neither folder holds a usable template this returns an empty dictionary.
                 return templates;
             }
             catch (Exception _Ex)
@@ -190,7 +187,16 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 		//recharge les templates
 		private void OnInternalcatalogChange(object _source, FileSystemEventArgs _e)
         {
-            m_Templates = InitializeTemplates();
+            Dictionary<string, string> templatesByID = m_TemplatesByID;
+            try
+            {
+                m_Templates = InitializeTemplates();
+            }
+            catch (Exception)
+            {
+                // The error is already logged; the templates loaded before stay in use.
+                m_TemplatesByID = templatesByID;
+            }
         }
 
 		//complète les variables du fichier avec celles du template
@@ -223,7 +229,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 					templatevariables.Add(item.Key, item.Value);
 				}
 			}
-			List<PartVariableValue> values = templatevariables.Values.ToList();
+			List<PartVariableValue> values = templatevariables.Values.Where(t => t.Type != VariableType.String || !_File.Variables.Any(v => v.Type == VariableType.String && v.Number == t.Number)).ToList();
 			values.AddRange(_File.Variables.Where(v => v.Type == VariableType.String));
 			_File.Variables = new ObservableTrackableCollection<PartVariableValue>(values);
 			_File.Variables.AcceptChanges();
@@ -286,6 +292,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 				}
 
 				List<ProgramSuccessionLink> newlinks = new List<ProgramSuccessionLink>();
+				HashSet<ProgramSuccessionLink> collected = new HashSet<ProgramSuccessionLink>();
 				// Template links are copied only into a file that already has links. A file with
 				// none gets the whole template table later in
 				// AnalyseSuccessionsChangesFromTemplate.
@@ -301,11 +308,10 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 								continue;
 							}
 							// A link is copied only when both its ends are programs now in the
-							// file. A link touching two added programs can be collected twice,
-							// once for each program.
+							// file, and each link is collected once.
 							if (_File.Programs.FirstOrDefault(p => p.Number == link.ProgramNumberSource) != null)
 							{
-								if (_File.Programs.FirstOrDefault(p => p.Number == link.ProgramNumberTarget) != null)
+								if (_File.Programs.FirstOrDefault(p => p.Number == link.ProgramNumberTarget) != null && collected.Add(link))
 									newlinks.Add(link.Clone() as ProgramSuccessionLink);
 							}
 						}

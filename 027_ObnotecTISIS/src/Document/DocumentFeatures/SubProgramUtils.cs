@@ -152,9 +152,10 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                 bool Predicate(string _Filename)
                 {
                     string text = Path.GetFileName(_Filename);
-                    // This is a substring match on the file name, so "1 4" also matches "1 42
-                    // Foo.ISO_OD". Only the first hit across all subfolders is considered.
-                    return text.Contains(dialog.Channel.ToString() + " " + dialog.ProgramNr.ToString());
+                    // The file name must start with "<channel> <number>" followed by a space or the
+                    // extension. Only the first hit across all subfolders is considered.
+                    return text.StartsWith(subProgramName + " ", StringComparison.OrdinalIgnoreCase)
+                        || string.Equals(text, subProgramName + ".ISO_OD", StringComparison.OrdinalIgnoreCase);
                 }
 
                 // The whole tree below the macro path is searched, while the new file is always
@@ -277,9 +278,8 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                 // Only the header is written, with an empty code body, using the template without
                 // percent signs.
                 string content = SubProgramUtils.FormatIsoCode(_Number, _Comment, _Path, "", false);
-                // This writes UTF-8 without BOM, while duplication writes code page 1252. The two
-                // agree only for ASCII content.
-                byte[] contentArray = new UTF8Encoding(false).GetBytes(content);
+                // This writes code page 1252, the same encoding duplication reads and writes.
+                byte[] contentArray = Encoding.GetEncoding(1252).GetBytes(content);
                 stream.Write(contentArray, 0, contentArray.Length);
             }
         }

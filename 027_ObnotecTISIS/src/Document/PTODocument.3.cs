@@ -64,7 +64,7 @@ namespace Obnotec.TISIS.Document
                 // it fails, false is returned and FileInternal, FileName and the recent files list
                 // keep their previous values, but the programs already added to ProgramContent
                 // remain.
-                if (!CheckMachineCompatibility(_PartFile, _PartFile.Header.MachineType))
+                if (!CheckMachineCompatibility(_PartFile, _MachineType))
                     return false;
 
                 // Solo se asignan los correctores cuyo eje existe en la máquina

@@ -143,9 +143,9 @@ namespace Obnotec.TISIS.Document
                 MessageBoxResult messageBoxresult = MessageBox.Show(String.Format(Localization.GetData().FormatString("Erreur à la sauvegarde du programme : {0}\r\nVoulez-vous reessayer de sauver ?", Obnotec.DNCLib.Localization.LK.MESSAGE_ERROR_SAVE_PROGRAM_TRY_AGAIN_IN_SAVE_MENU), e),
                     String.Empty, MessageBoxButton.YesNo, MessageBoxImage.Error);
                 PartApp.GetData().GetLogger().LogExceptionEntry(e, (short)Obnotec.DNCLib.Localization.LK.MESSAGE_ERROR_SAVE_PROGRAM_TRY_AGAIN_IN_SAVE_MENU, EventLogEntryType.Error, 1405);
-                // A failed save returns true when the user answers Yes, so a true result does not
-                // always mean the file was written.
-                return messageBoxresult == MessageBoxResult.Yes;
+                // A failed save is tried again when the user answers Yes; otherwise it returns
+                // false.
+                return messageBoxresult == MessageBoxResult.Yes && SaveToPath(_FilePath, _bIsShared);
             }
         }
 

@@ -126,7 +126,18 @@ namespace Obnotec.TISIS.Document
             bool lock_taken2 = false;
             try
             {
-                System.Threading.Monitor.Enter(analysisLock2, ref lock_taken2);
+                // A caller on a dispatcher thread (the UI thread) keeps that dispatcher running
+                // while it waits: an analysis holding the lock on a worker thread invokes on it,
+                // and both threads would otherwise wait on each other.
+                Dispatcher lCallerDispatcher = Dispatcher.FromThread(System.Threading.Thread.CurrentThread);
+                while (lCallerDispatcher != null && !lock_taken2)
+                {
+                    System.Threading.Monitor.TryEnter(analysisLock2, 50, ref lock_taken2);
+                    if (!lock_taken2)
+                        lCallerDispatcher.Invoke(DispatcherPriority.Background, (System.Action)(() => { }));
+                }
+                if (!lock_taken2)
+                    System.Threading.Monitor.Enter(analysisLock2, ref lock_taken2);
                 foreach (ProgramViewModel programViewModel in (ObservableCollection<ProgramViewModel>)this._ProgramsViewModel)
                 {
                     // If any editor of any program still reports errors, the analysis is skipped

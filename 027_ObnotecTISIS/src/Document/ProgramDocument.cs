@@ -638,7 +638,7 @@ namespace Obnotec.TISIS.Document
             MainWindow.KillAllAutoSaveTimers();
 
             if( string.IsNullOrEmpty( _FileName ) ||
-                !Path.GetExtension( _FileName ).Equals( DefaultDocumentExtension ) )
+                !Path.GetExtension( _FileName ).TrimStart( '.' ).Equals( DefaultDocumentExtension ) )
             {
                 SaveFileDialog file_dailag = new SaveFileDialog();
                 file_dailag.Filter = this.SaveFileDialogFilter;

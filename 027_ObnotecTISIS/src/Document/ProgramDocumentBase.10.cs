@@ -51,7 +51,7 @@ namespace Obnotec.TISIS.Document
                     {
                         foreach(CorrectorNumberInformation aCorrectorNumberInfo in aAxisCorrectorsNumbers.Value)
                         {
-                            if(aCorrectorValue.Values.Any(ca => ca.Value == aCorrectorNumberInfo.Value))
+                            if(!aCorrectorValue.Values.Any(ca => ca.Value == aCorrectorNumberInfo.Value))
                             {
                                 aCorrectorValue.Values.Add(aCorrectorNumberInfo);
                             }

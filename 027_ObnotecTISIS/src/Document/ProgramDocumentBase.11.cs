@@ -247,7 +247,7 @@ namespace Obnotec.TISIS.Document
             internal bool MatchesCorrectorNumber(CorrectorNumberInformation information)
             {
                 int value = information.Value;
-                return value.Equals(this.CorrectorNumber);
+                return value.Equals(this.CorrectorNumber.Value);
             }
         }
 

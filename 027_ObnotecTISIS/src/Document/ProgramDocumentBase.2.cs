@@ -111,10 +111,10 @@ namespace Obnotec.TISIS.Document
                     // Unsubscribing with a new delegate instance works because delegate removal
                     // matches on target and method, not on instance identity.
                     m_MachineToolSupports.CollectionChanged-=new NotifyCollectionChangedEventHandler(OnMachineToolSupportsChanged);
-                    // Assumes the old dictionary still holds an entry for the current machine
-                    // type; if it does not, the indexer throws before the new dictionary is
-                    // attached.
-                    m_MachineToolSupports[MachineTool.Settings.MachineType.ToString()].CollectionChanged-=new NotifyCollectionChangedEventHandler(OnSupportPackagesChanged);
+                    // The per-type collection is only detached when the old dictionary still
+                    // holds an entry for the current machine type.
+                    if(m_MachineToolSupports.ContainsKey(MachineTool.Settings.MachineType.ToString()))
+                        m_MachineToolSupports[MachineTool.Settings.MachineType.ToString()].CollectionChanged-=new NotifyCollectionChangedEventHandler(OnSupportPackagesChanged);
                 }
                 // The cached reference keeps the old dictionary reachable, so its handlers can be
                 // detached once the package swaps it for a new one.
@@ -122,9 +122,10 @@ namespace Obnotec.TISIS.Document
                 if(m_MachineToolSupports!=null)
                 {
                     Package.MachineToolSupports.CollectionChanged+=new NotifyCollectionChangedEventHandler(OnMachineToolSupportsChanged);
-                    // Indexes the new dictionary without the ContainsKey check used in
-                    // InitializeEvent, so a package lacking this machine type throws here.
-                    Package.MachineToolSupports[MachineTool.Settings.MachineType.ToString()].CollectionChanged+=new NotifyCollectionChangedEventHandler(OnSupportPackagesChanged);
+                    // As in InitializeEvent, the per-type collection is only hooked when it
+                    // already exists.
+                    if(Package.MachineToolSupports.ContainsKey(MachineTool.Settings.MachineType.ToString()))
+                        Package.MachineToolSupports[MachineTool.Settings.MachineType.ToString()].CollectionChanged+=new NotifyCollectionChangedEventHandler(OnSupportPackagesChanged);
                 }
             }
             if(e.PropertyName==ProgramPackage.TOOLSET_PROPERTY)

@@ -200,8 +200,8 @@ namespace Obnotec.TISIS.Document
 
         if (open != null)
         {
-          // The engine is null when the language is not an ISOLanguageBase, and GetISOAssistants
-          // is then called on it for every Module result.
+          // The engine is null when the language is not an ISOLanguageBase, and no assistants
+          // are then produced for this editor.
           var engine = GetLanguageForMachineType(FileManager.GetMachineTypeForFileMachine(this.FileMachine)) is ISOLanguageBase iSOLanguageMill_
             ? new ISOAssistantEngine2(EditorLanguageManager.Instance.GetGrammar(FileManager.GetMachineTypeForFileMachine(this.FileMachine), iSOLanguageMill_.GrammarFile))
             : null;
@@ -209,7 +209,7 @@ namespace Obnotec.TISIS.Document
           {
             // Only interpreter results that are Modules produce assistants; other results are
             // skipped.
-            if (!(iIsoAnalyseResult._iInterpreterResult is Obnotec.ISIS.ISOAnalyzer.Data.Module moduleMain)) continue;
+            if (engine == null || !(iIsoAnalyseResult._iInterpreterResult is Obnotec.ISIS.ISOAnalyzer.Data.Module moduleMain)) continue;
 
             List<Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionAttribute> _RealFeedMode = null;
             int chanId = -1;

@@ -87,15 +87,15 @@ namespace Obnotec.TISIS.Document
 			}
 			foreach (ProgramSuccessionLink link in Et.Links)
 			{
-				// The key is built from Id, SubId, LinkType and Position joined as text with no
-				// separator. For example, Id 1 with SubId 23 and Id 12 with SubId 3 both give
-				// "123...", so such links count as the same one. Duplicate keys in either list
-				// make Add throw before the transaction starts.
-				existingLinks.Add(link.Id.ToString() + link.SubId.ToString() + link.LinkType.ToString() + link.Position.ToString(), link);
+				// The key is built from Id, SubId, LinkType and Position joined as text with a
+				// "|" separator between them, so links that differ in any part get different
+				// keys. Duplicate keys in either list make Add throw before the transaction
+				// starts.
+				existingLinks.Add(link.Id.ToString() + "|" + link.SubId.ToString() + "|" + link.LinkType.ToString() + "|" + link.Position.ToString(), link);
 			}
 			foreach (ProgramSuccessionLink link in programSuccessionLinks.Links)
 			{
-				templateLinks.Add(link.Id.ToString() + link.SubId.ToString() + link.LinkType.ToString() + link.Position.ToString(), link);
+				templateLinks.Add(link.Id.ToString() + "|" + link.SubId.ToString() + "|" + link.LinkType.ToString() + "|" + link.Position.ToString(), link);
 			}
 			SetIsLoading(true);
 			CommandManager.BeginTransaction();

@@ -302,10 +302,10 @@ namespace Obnotec.TISIS.Document
                     DockContainer().Controls.Remove(lView);
 
                     string questionMessage = string.Format(LocalizationStrings.DocumentBase.Restore_Document_Dialog_RecoveredMessage, FileInternal.FilePath, (RecoveryMode ? LocalizationStrings.DocumentBase.Restore_Document_Dialog_NormalizingMessage : LocalizationStrings.DocumentBase.Restore_Document_Dialog_NoNormalizingMessage));
-                    // Any answer other than Yes replaces the document with a new one and returns.
-                    // Yes keeps this document, which then has an empty file name and is analysed
-                    // again.
-                    if (System.Windows.MessageBox.Show(Window.ActiveWindow, questionMessage, "", System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) != System.Windows.MessageBoxResult.Yes)
+                    // Yes replaces the document with a new one and returns.
+                    // Any other answer keeps this document, which then has an empty file name and
+                    // is analysed again.
+                    if (System.Windows.MessageBox.Show(Window.ActiveWindow, questionMessage, "", System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)
                     {
                         DocumentBase.New(DockContainer(), AssistantNotificationService(), FileName, MachineType, false, ExtendedSettings.General.OpenDefaultProgram);
                         return;

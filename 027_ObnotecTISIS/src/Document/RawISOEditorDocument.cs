@@ -153,6 +153,8 @@ namespace Obnotec.TISIS.Document
             // SaveAs. In that case SaveAs runs its own pair nested inside this one.
             base.ReinitializeDocumentData();
 
+            bool saved = true;
+
             if (File.Exists(FileName))
             {
                 // Content is written as ASCII, so any non-ASCII character becomes '?' on disk.
@@ -164,14 +166,14 @@ namespace Obnotec.TISIS.Document
             else
             {
                 // A file that is missing on disk, such as a new document or one deleted
-                // externally, goes through the save dialog. This method still returns true even if
-                // the user cancels that dialog.
-                SaveAs();
+                // externally, goes through the save dialog. This method returns false if the user
+                // cancels that dialog.
+                saved = SaveAs();
             }
 
             base.FinalizeSaveData();
 
-            return true;
+            return saved;
         }
 
         public override bool SaveAs()

@@ -233,9 +233,10 @@ namespace Obnotec.TISIS.Document
                 Document.SaveToFile(this, base.FileName, FileEncoding, base.BackupMaxNumber, UseBackupDirectory);
                 CommandManager.SetUnModified();
             }
-            else
+            else if (!SaveAs())
             {
-                SaveAs();
+                ResumeFileWatcher();
+                return false;
             }
             ResumeFileWatcher();
             // The copy to sibling files runs after the file watcher resumes and only when the
@@ -245,7 +246,7 @@ namespace Obnotec.TISIS.Document
                 ObservableCollection<SubProgram> subProgramsToCopy = new ObservableCollection<SubProgram>();
                 // Only the top level of the folder is searched, and only files with the .pgm
                 // extension.
-                string[] files = Directory.GetFiles(Path.GetDirectoryName(IsoCode), "*.pgm", SearchOption.TopDirectoryOnly);
+                string[] files = Directory.GetFiles(Path.GetDirectoryName(base.FileName), "*.pgm", SearchOption.TopDirectoryOnly);
                 for (int i = 0; i < files.Length; i += 1)
                 {
                     string fileName = files[i];
@@ -274,7 +275,7 @@ namespace Obnotec.TISIS.Document
                         }
                     }
                 }
-                if (subProgramsToCopy.Count > 1)
+                if (subProgramsToCopy.Count > 0)
                 {
                     ApplyChangeToSubPrograms window = new ApplyChangeToSubPrograms(subProgramsToCopy);
                     var dialogResult = window.ShowDialog();
@@ -413,7 +414,7 @@ namespace Obnotec.TISIS.Document
             int num = 0;
             int num2 = programText.IndexOf(Constants.CRLF, num);
             int num3 = 1;
-            while (num2 > 0)
+            while (num2 >= 0)
             {
                 string cdata = programText.Substring(num, num2 - num);
                 // Each line is prefixed with a four-digit line number. For example, line 7 reading
@@ -425,6 +426,10 @@ namespace Obnotec.TISIS.Document
                 // the first pass takes "AB" and the next starts at index 4.
                 num = num2 + Constants.CRLF.Length;
                 num2 = programText.IndexOf(Constants.CRLF, num2 + Constants.CRLF.Length);
+            }
+            if (num < programText.Length)
+            {
+                paragraph.Inlines.Add(string.Format("{0:0000} {1}", num3, programText.Substring(num)));
             }
             return paragraph;
         }

@@ -294,10 +294,10 @@ namespace Obnotec.TISIS.Document
                     ChannelManager.UpdateToolCatalogs(file);
                     ChannelManager.Refresh();
                     ChannelManager.UpdateTools(file);
-                    // Stored tool geometry is reapplied only when normalization ran. When no
-                    // channels are queued, the tool infos saved in the file are ignored.
-                    ApplyToolInfos(file, tiwxFile);
                 }
+
+                // Stored tool geometry is reapplied whether or not normalization ran.
+                ApplyToolInfos(file, tiwxFile);
 
                 file.ApplyGlobalSettings(GlobalSettings.Get());
                 file.ToolCatalogs.ApplyGlobalSettings(GlobalSettings.Get());
@@ -545,7 +545,7 @@ namespace Obnotec.TISIS.Document
         /// <summary>
         /// A null or empty name shows the name dialog, and the file always goes into the backup
         /// directory. Cancelling the name dialog or the replace dialog returns false without
-        /// writing. History is cleared and changes accepted whatever the result.
+        /// writing. History is cleared whatever the result; changes are accepted only after a save.
         /// </summary>
         private bool SaveInternal(string _FileName = null)
         {
@@ -599,7 +599,8 @@ namespace Obnotec.TISIS.Document
                 changeNameDialog = SaveExecuted(FileName);
             }
 
-            File.CommandManager.AcceptChanges();
+            if (changeNameDialog)
+                File.CommandManager.AcceptChanges();
             return changeNameDialog;
         }
 

@@ -40,13 +40,18 @@ using Obnotec.TISIS.Right;using Obnotec.TISIS.Settings.Configuration;using Obnot
                     {
                         var commandManager = document.Part.CommandManager;
                         // Command recording is suspended while the first program is simulated and
-                        // resumed afterwards. If Simulate throws, Resume is skipped and the catch
-                        // below does not resume it.
+                        // resumed afterwards, also when Simulate throws.
                         commandManager.Suspend();
-                        var generalSettings = document.MainViewModel.Settings.GeneralSettings;
-                        firstProgram.Simulate(generalSettings.IsCamMachiningIncluded);
-                        var commandManager2 = document.Part.CommandManager;
-                        commandManager2.Resume();
+                        try
+                        {
+                            var generalSettings = document.MainViewModel.Settings.GeneralSettings;
+                            firstProgram.Simulate(generalSettings.IsCamMachiningIncluded);
+                        }
+                        finally
+                        {
+                            var commandManager2 = document.Part.CommandManager;
+                            commandManager2.Resume();
+                        }
                     }
                 }
 

@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.Help
             this.Closed += new System.EventHandler(HelpWindow_Closed);
 
             // Make sure we have at least one Url when the Help Window is initialized
-            HelpUrl = new Uri(System.IO.Path.Combine("Help", "Welcome.htm"));
+            HelpUrl = new Uri(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.IO.Path.Combine("Help", "Welcome.htm")));
         }
         private void HelpWindow_Closed(object sender, System.EventArgs e)
         {

@@ -17,11 +17,10 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants.EvoDECO16_10
         public VariableInitializationElementAssistantEvoDECO16_10(IFunction _Function, ISOTextEditor.ProgramEditor _ProgramEditor, EnumUnit _Unit, EnumFeedMode _FeedMode)
             :base(_Function, _ProgramEditor, _Unit, _FeedMode)
         {
-            // A call through "base." runs the base class version of each method, not the overrides
-            // declared below.
-            base.SetGuideBushTypeParameter();
-            base.SetBarLoaderTypeParameter();
-            base.SetExtratorType();
+            // A call through "this." runs the overrides declared below.
+            this.SetGuideBushTypeParameter();
+            this.SetBarLoaderTypeParameter();
+            this.SetExtratorType();
             base.SetPartPickerType(_Function, _ProgramEditor);
         }
 
@@ -70,9 +69,8 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants.EvoDECO16_10
 
                 _value = new AssistantParameterValue();
                 _value.ValueDescription = Strings.c268GuideBushTypeNone_LocalizedValue;
-                // The code "B" is also used by an earlier entry. A "B" read back from a program
-                // therefore matches two descriptions.
-                _value.ValueExpression = "B";
+                // An empty code writes no guide bush code.
+                _value.ValueExpression = "";
                 _values.Add(_value);
 
                 // The whole list is assigned at once, so no choices from any earlier list survive.

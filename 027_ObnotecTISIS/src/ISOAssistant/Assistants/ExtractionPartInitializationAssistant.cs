@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 
         /// <summary>
         /// Several parameters may share the caption "Armature program", so all of them are looped
-        /// over. One that is already visible stays visible while "Extraction part" is true, and the
+        /// over. The first one is made visible while "Extraction part" is true, and the
         /// method returns at that point. Any armature entries after it keep their current
         /// visibility.
         /// </summary>
@@ -89,9 +89,9 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             {
                 if (_ExtractionPart != null)
                 {
-                    // ParameterCurrentValue and ParameterIsVisible are read as bool?. A null or
+                    // ParameterCurrentValue is read as bool?. A null or
                     // non-bool value counts as not true, so the parameter is hidden.
-                    if ((_ExtractionPart.ParameterCurrentValue as bool?) == true && (_ArmProgram.ParameterIsVisible as bool?) == true)
+                    if ((_ExtractionPart.ParameterCurrentValue as bool?) == true)
                     {
                         _ArmProgram.ParameterIsVisible = true;
                         return;

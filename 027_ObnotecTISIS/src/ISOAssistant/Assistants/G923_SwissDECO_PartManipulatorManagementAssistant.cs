@@ -554,7 +554,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             if ((Argument != null) && Argument.IsPresent)
                 Argument.IsChecked = true;
 
-            else Argument.IsChecked = false;
+            else if (Argument != null) Argument.IsChecked = false;
         }
 
         #endregion

@@ -102,12 +102,13 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 
             // Visibility of the type argument follows only the ISFORCOMBINEDCLEANING resource
             // flag, whether or not the block holds the argument.
-            ParameterTISIS_FUNCTIONCODE_TYPE.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
+            if (ParameterTISIS_FUNCTIONCODE_TYPE != null)
+                ParameterTISIS_FUNCTIONCODE_TYPE.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
             if (SpindleArgument != null && SpindleArgument.IsPresent == true)
             {
                 SpindleArgument.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
             }
-            else
+            else if (SpindleArgument != null)
                 SpindleArgument.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
 
             DisplayArgumentOnlyIfPresent(MoveArgument);
@@ -117,11 +118,12 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                 {
                     // Once the block holds a type argument, the spindle argument's visibility is
                     // set again from the same flag, overriding what was set above.
-                    SpindleArgument.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
+                    if (SpindleArgument != null)
+                        SpindleArgument.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
                     // The movement argument is revisited only when the spindle argument's value,
                     // as text, equals G44; for any other value it keeps what
                     // DisplayArgumentOnlyIfPresent gave it.
-                    if (SpindleArgument.Value.ToString() == G44)
+                    if (SpindleArgument != null && SpindleArgument.Value != null && SpindleArgument.Value.ToString() == G44 && MoveArgument != null)
                     {
                         MoveArgument.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
                     }
@@ -140,7 +142,8 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                     Argument.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
                     return;
                 }
-            Argument.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
+            if (Argument != null)
+                Argument.IsVisible = Common.Properties.Resources.ISFORCOMBINEDCLEANING != 0;
         }
 
         //---------------Fin de la classe----------------  

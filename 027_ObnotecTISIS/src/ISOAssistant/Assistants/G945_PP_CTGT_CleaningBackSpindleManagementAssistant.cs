@@ -65,21 +65,21 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants {
             var pRoute = Parameters.FirstOrDefault(p => p.Code == "BAK_ITEM_ROUTE");
             // The cleaning type is always shown. The action is shown when it has a value or,
             // below, once a type is set.
-            pCleaningType.IsVisible = true;
+            if (pCleaningType != null) pCleaningType.IsVisible = true;
             if (pAction != null && pAction.IsPresent) {
                 pAction.IsVisible = true;
-            } else {
+            } else if (pAction != null) {
                 pAction.IsVisible = false;
             }
             // This runs before the cleaning-type check so that the later rule can only turn the
             // route on, never hide a route already present.
             DisplayArgumentOnlyIfPresent(pRoute);
-            if (pCleaningType != null) {
+            if (pCleaningType != null && pAction != null) {
                 if (pCleaningType.IsPresent) {
                     pAction.IsVisible = true;
                     // The action with code "100" is the only one that needs the route, so only it
                     // forces the route visible.
-                    if (pAction.Value.Code == "100") {
+                    if (pAction.Value != null && pAction.Value.Code == "100" && pRoute != null) {
                         pRoute.IsVisible = true;
                     }
                 }
@@ -95,7 +95,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants {
                     return;
                 }
             }
-            Argument.IsVisible = false;
+            if (Argument != null) Argument.IsVisible = false;
         }
     }
 }

@@ -105,19 +105,20 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             AssistantParameter aCleaningType = this.Parameters.FirstOrDefault(ap => ap.Name == LG.Get(1720) /*TYPE*/);
             AssistantParameter aCleaningAction = this.Parameters.FirstOrDefault(ap => ap.Name == LG.Get(1723) /*ACTION*/);
             AssistantParameter aAxis = this.Parameters.FirstOrDefault(ap => ap.Name == LG.Get(38) /*AXIS*/);
-            aCleaningType.Displayed = Settings.Default.ISOAssistants_DisplayOptionalParameter;
+            if (aCleaningType != null)
+                aCleaningType.Displayed = Settings.Default.ISOAssistants_DisplayOptionalParameter;
 
             this.DisplayArgumentOnlyIfPresent(aCleaningAction);
             this.DisplayArgumentOnlyIfPresent(aAxis);
 
             // The action and axis fields are only revisited when the type field ends up displayed.
-            if (aCleaningType != null && aCleaningType.Displayed)
+            if (aCleaningType != null && aCleaningType.Displayed && aCleaningAction != null)
             {
                 aCleaningAction.Displayed = Settings.Default.ISOAssistants_DisplayOptionalParameter;
                 // Exact, case-sensitive match against the stored choice value, not the localized
                 // description. Only the waste storage action turns the axis field on here; no
                 // branch in this method turns it off.
-                if (aCleaningAction.Value.ToString() == "WSCLEANING")
+                if (aCleaningAction.Value.ToString() == "WSCLEANING" && aAxis != null)
                 {
                     aAxis.Displayed = Settings.Default.ISOAssistants_DisplayOptionalParameter;
                 }
@@ -131,7 +132,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             if (Argument != null && Argument.Displayed)
                 Argument.Displayed = Settings.Default.ISOAssistants_DisplayOptionalParameter;
-            else
+            else if (Argument != null)
                 Argument.Displayed = Settings.Default.ISOAssistants_DisplayOptionalParameter;
         }
 

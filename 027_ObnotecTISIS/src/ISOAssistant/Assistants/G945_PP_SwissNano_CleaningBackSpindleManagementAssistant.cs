@@ -161,14 +161,17 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 			AssistantParameter XArgEnd_cleaning_pos_option = AssistantParameters.FirstOrDefault(Parameter => String.Equals(Parameter.Code, "end_cleaning_pos_option"));
 
 			// Argument's display
-			XArgcleaning_type.IsUsed = true;
+			if (XArgcleaning_type != null)
+			{
+				XArgcleaning_type.IsUsed = true;
+			}
 
 			// Without a cleaning type, the start action is shown only when it already has a value.
 			if (XArgcleaning_start_action != null && XArgcleaning_start_action.IsDefined)
 			{
 				XArgcleaning_start_action.IsUsed = true;
 			}
-			else
+			else if (XArgcleaning_start_action != null)
 			{
 				XArgcleaning_start_action.IsUsed = false;
 			}
@@ -177,7 +180,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 			// may then force it visible, so the order matters.
 			DisplayArgumentOnlyIfPresent(XArgEnd_cleaning_pos_option);
 			
-			if (XArgcleaning_type != null)
+			if (XArgcleaning_type != null && XArgcleaning_start_action != null)
 			{
 				if (XArgcleaning_type.IsDefined)
 				{
@@ -188,7 +191,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 					// The end position option is forced visible only for the start action whose
 					// value is "3" (parts extraction); the comparison is on the value's string
 					// form.
-					if (string.Equals(XArgcleaning_start_action.Value.ToString(), "3"))
+					if (XArgEnd_cleaning_pos_option != null && string.Equals(XArgcleaning_start_action.Value.ToString(), "3"))
 					{
 						XArgEnd_cleaning_pos_option.IsUsed = true;
 					}

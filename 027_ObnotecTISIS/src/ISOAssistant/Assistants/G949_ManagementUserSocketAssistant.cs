@@ -337,57 +337,57 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             //----------------------------------------------
             // Only the defined parameters are enabled
             //----------------------------------------------
-            __ActionType.Enabled = true;
+            if (__ActionType != null) __ActionType.Enabled = true;
             // First pass: a parameter stays enabled only if it already holds a value, so the user
             // can always see and edit what is set. The rules further down can only enable more, or
             // disable the options that exclude each other.
             if (__SocketNumber != null && __SocketNumber.IsDefined)
                 __SocketNumber.Enabled = true;
-            else
+            else if (__SocketNumber != null)
                 __SocketNumber.Enabled = false;
             if (__InputNumber != null && __InputNumber.IsDefined)
                 __InputNumber.Enabled = true;
-            else
+            else if (__InputNumber != null)
                 __InputNumber.Enabled = false;
             if (__OutputNumber != null && __OutputNumber.IsDefined)
                 __OutputNumber.Enabled = true;
-            else
+            else if (__OutputNumber != null)
                 __OutputNumber.Enabled = false;
             if (__ConfigurationOutputOnReset != null && __ConfigurationOutputOnReset.IsDefined)
                 __ConfigurationOutputOnReset.Enabled = true;
-            else
+            else if (__ConfigurationOutputOnReset != null)
                 __ConfigurationOutputOnReset.Enabled = false;
             if (__ConfigurationOutputTo0 != null && __ConfigurationOutputTo0.IsDefined)
                 __ConfigurationOutputTo0.Enabled = true;
-            else
+            else if (__ConfigurationOutputTo0 != null)
                 __ConfigurationOutputTo0.Enabled = false;
             if (__ConfigurationOutputTo1 != null && __ConfigurationOutputTo1.IsDefined)
                 __ConfigurationOutputTo1.Enabled = true;
-            else
+            else if (__ConfigurationOutputTo1 != null)
                 __ConfigurationOutputTo1.Enabled = false;
             if (__ConfigurationOutputWithOpenDoor != null && __ConfigurationOutputWithOpenDoor.IsDefined)
                 __ConfigurationOutputWithOpenDoor.Enabled = true;
-            else
+            else if (__ConfigurationOutputWithOpenDoor != null)
                 __ConfigurationOutputWithOpenDoor.Enabled = false;
             if (__ConfigurationInputIfDetectedFault != null && __ConfigurationInputIfDetectedFault.IsDefined)
                 __ConfigurationInputIfDetectedFault.Enabled = true;
-            else
+            else if (__ConfigurationInputIfDetectedFault != null)
                 __ConfigurationInputIfDetectedFault.Enabled = false;
             if (__ConfigurationInputSensInversion != null && __ConfigurationInputSensInversion.IsDefined)
                 __ConfigurationInputSensInversion.Enabled = true;
-            else
+            else if (__ConfigurationInputSensInversion != null)
                 __ConfigurationInputSensInversion.Enabled = false;
             if (__ConfigurationInputDeleteControl != null && __ConfigurationInputDeleteControl.IsDefined)
                 __ConfigurationInputDeleteControl.Enabled = true;
-            else
+            else if (__ConfigurationInputDeleteControl != null)
                 __ConfigurationInputDeleteControl.Enabled = false;
             if (__ConfigurationInputPermanentControl != null && __ConfigurationInputPermanentControl.IsDefined)
                 __ConfigurationInputPermanentControl.Enabled = true;
-            else
+            else if (__ConfigurationInputPermanentControl != null)
                 __ConfigurationInputPermanentControl.Enabled = false;
             if (__ConfigurationInputOption != null && __ConfigurationInputOption.IsDefined)
                 __ConfigurationInputOption.Enabled = true;
-            else
+            else if (__ConfigurationInputOption != null)
                 __ConfigurationInputOption.Enabled = false;
 
             //----------------------------------------------
@@ -397,7 +397,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             {
                 // The socket number is enabled as soon as an action is chosen, even if no socket
                 // value is set yet.
-                __SocketNumber.Enabled = true;
+                if (__SocketNumber != null) __SocketNumber.Enabled = true;
                 if (__SocketNumber != null && __SocketNumber.IsDefined)
                 {
                     // For the actions named 68743 or 68746, only the output number is added. The
@@ -405,7 +405,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                     // pass keep their state.
                     if (__ActionType.CurrentValue.Name == Localization.ISO.GettingParameterDescription(68743) || __ActionType.CurrentValue.Name == Localization.ISO.GettingParameterDescription(68746))
                     {
-                        __OutputNumber.Enabled = true;
+                        if (__OutputNumber != null) __OutputNumber.Enabled = true;
                         // Returning here keeps the input and output options out of the second pass
                         // for these actions.
                         return;
@@ -414,14 +414,14 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                     // returns without unlocking any input options.
                     if (__ActionType.CurrentValue.Name == Localization.ISO.GettingParameterDescription(69000))
                     {
-                        __InputNumber.Enabled = true;
+                        if (__InputNumber != null) __InputNumber.Enabled = true;
                         return;
                     }
                     // Only the action named 69377 unlocks the output options, and only after an
                     // output number is defined.
                     if (__ActionType.CurrentValue.Name == Localization.ISO.GettingParameterDescription(69377))
                     {
-                        __OutputNumber.Enabled = true;
+                        if (__OutputNumber != null) __OutputNumber.Enabled = true;
                         if (__OutputNumber != null && __OutputNumber.IsDefined)
                         {
                             // All four output options are enabled first. The checks below then
@@ -446,7 +446,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                     }
                     else if (__ActionType.CurrentValue.Name == Localization.ISO.GettingParameterDescription(68951))
                     {
-                        __InputNumber.Enabled = true;
+                        if (__InputNumber != null) __InputNumber.Enabled = true;
                         if (__InputNumber != null && __InputNumber.IsDefined)
                         {
                             // All five input options are enabled first. The order of the checks

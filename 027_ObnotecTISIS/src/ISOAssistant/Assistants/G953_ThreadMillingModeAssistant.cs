@@ -178,12 +178,18 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             // value, including an empty one, takes the non-axial branch.
             if (SCarg.Value.ToString() == AXIAL)
             {
-                CarboTipalu.IsVisibleDefault = Slarg.IsVisibleDefault = Sprof.IsVisibleDefault = Uhelix.IsVisibleDefault = Rprofil.IsVisibleDefault = ToolRotation.IsVisibleDefault = (true);
+                foreach (AssistantParameter Argument in new AssistantParameter[] { CarboTipalu, Slarg, Sprof, Uhelix, Rprofil, ToolRotation })
+                {
+                    if (Argument != null)
+                    {
+                        Argument.IsVisibleDefault = (true);
+                    }
+                }
                 // A non-empty SP value forces ADD to be shown and ends the method. Otherwise ADD
                 // follows the same present-or-hidden rule as in the non-axial branch.
                 if (Sprof != null && !string.IsNullOrEmpty(Sprof.Value.ToString()))
                 {
-                    ADDdis.IsVisibleDefault = (true);
+                    if (ADDdis != null) ADDdis.IsVisibleDefault = (true);
                     return;
                 }
                 this.DisplayArgumentOnlyIfPresent(ADDdis);

@@ -142,8 +142,8 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             return;
         }
         /// <summary>
-        /// Shows or hides the dependent parameters. Each Value read here must parse as a boolean,
-        /// or bool.Parse throws FormatException.
+        /// Shows or hides the dependent parameters. The AS Value must parse as a boolean; the other
+        /// Values may also be choice values, which count as on when not empty.
         /// </summary>
         protected void DisplayParameters()
         {
@@ -170,7 +170,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             // E2 depends on R1 in the same way.
             if (R1 != null)
             {
-                if (bool.Parse(R1.Value))
+                if (IsValueSet(R1.Value))
                 {
                     DisplayArgumentOnlyIfPresent(E2);
                 }
@@ -189,12 +189,12 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         }
 
         /// <summary>
-        /// Turns an argument on when its Value parses as true, and off otherwise, including when
-        /// the argument is null.
+        /// Turns an argument on when its Value parses as true or is a non-empty choice value, and
+        /// off otherwise, including when the argument is null.
         /// </summary>
         protected void DisplayArgumentOnlyIfPresent(AssistantParameter Argument)
         {
-            if (Argument != null && bool.Parse(Argument.Value))
+            if (Argument != null && IsValueSet(Argument.Value))
             {
                 SetParameter(Argument, true);
             }
@@ -202,6 +202,17 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             {
                 SetParameter(Argument, false);
             }
+        }
+
+        private static bool IsValueSet(AssistantParameterValue choice)
+        {
+            string value = choice?.Value;
+            bool parsed;
+            if (bool.TryParse(value, out parsed))
+            {
+                return parsed;
+            }
+            return !string.IsNullOrEmpty(value);
         }
         #endregion
     }

@@ -163,7 +163,8 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 
             // Hidden up front so that it stays hidden in the first mode; in the other mode the
             // call below decides it again by whether it is set.
-            pFineFinie.IsVisible = false;
+            if (pFineFinie != null)
+                pFineFinie.IsVisible = false;
 
             // The mode is matched by its shown text against the label given to the first entry in
             // SetActiveModeType, so both must use the same localization key (68746). In that mode
@@ -214,7 +215,8 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                 return;
             }
             
-            Argument.IsVisible = false;
+            if (Argument != null)
+                Argument.IsVisible = false;
         }
     }
 }

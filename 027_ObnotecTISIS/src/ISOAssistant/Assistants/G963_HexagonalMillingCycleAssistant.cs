@@ -112,9 +112,9 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                     return;
                 }
             }
-            // Neither G nor A carries a value, so both are disabled until one of them is set.
-            ArgumentA.IsEnabled = false;
-            ParameterG.IsEnabled = false;
+            // Neither G nor A carries a value, so both are enabled and either one can be set.
+            ArgumentA.IsEnabled = true;
+            ParameterG.IsEnabled = true;
         }
     }
 }

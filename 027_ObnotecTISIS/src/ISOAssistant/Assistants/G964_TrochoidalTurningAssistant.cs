@@ -182,7 +182,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 
             // Here D is dereferenced without a null check, unlike the other parameters, so this
             // method requires a D parameter to be present, and also requires K when D matches.
-            if (_ParameterG965.Value.PreValue == Properties.TISISResources.S69000)
+            if (_ParameterG965.Value.PostValue == Properties.TISISResources.S69000)
                 _ParameterArgument1.CanBeSet = Singletons.ResourceReader.ReadInt32(31120) != 0;
             else
                 DisplayArgumentOnlyIfPresent(_ParameterArgument1);

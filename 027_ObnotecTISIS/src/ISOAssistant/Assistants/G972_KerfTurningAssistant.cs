@@ -29,6 +29,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
 		{
 			SetFunctionName();
 			SetFunctionDescription(_Function, _ProgramEditor);
+			SetFaceStraightening();
 			// Visibility is computed once at construction so the first display already reflects
 			// the parameters the function holds.
 			DisplayParameters();

@@ -204,12 +204,12 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             // does the reverse.
             if (TObject.Value.ToString() == "1" || TObject.Value.ToString() == "2")
             {
-                GObject.IsDisplayed = true;
+                if (GObject != null) GObject.IsDisplayed = true;
                 DisplayArgumentOnlyIfPresent(VObject);
             }
             else
             {
-                VObject.IsDisplayed = true;
+                if (VObject != null) VObject.IsDisplayed = true;
                 DisplayArgumentOnlyIfPresent(GObject);
             }
 
@@ -223,12 +223,12 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                 }
                 else
                 {
-                    DObject.IsDisplayed = true;
+                    if (DObject != null) DObject.IsDisplayed = true;
                 }
             }
             else
             {
-                DObject.IsDisplayed = true;
+                if (DObject != null) DObject.IsDisplayed = true;
             }
 
             // This check runs after the R check so that a present D can hide R again; the early
@@ -243,7 +243,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             }
 
             // Reached when D is absent, so R is always offered.
-            RObject.IsDisplayed = true;
+            if (RObject != null) RObject.IsDisplayed = true;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                 }
             }
 
-            Argument.IsDisplayed = false;
+            if (Argument != null) Argument.IsDisplayed = false;
         }
     }
 }

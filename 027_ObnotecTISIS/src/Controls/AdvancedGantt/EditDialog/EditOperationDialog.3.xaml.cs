@@ -76,6 +76,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
             if (hoverToolTip != null) {
                 hoverToolTip.IsOpen = false;
                 _E.Handled = true;
+                hoverToolTip.Content = null;
                 hoverToolTip = null;
             }
         }

@@ -139,9 +139,9 @@ namespace Obnotec.TISIS.Settings.Configuration
 			}
 			set
 			{
-				// Unlike the other properties, this setter raises no change notification, so
-				// listeners are not told when the chart mode changes.
+				EnumGanttDisplayMode b = ganttDisplayMode;
 				ganttDisplayMode = value;
+				Singletons.SettingChangeNotifier.Execute(this, nameof(GanttDisplayMode), (object)b);
 			}
 		}
 		public bool IsAdvancedGanttEnabled

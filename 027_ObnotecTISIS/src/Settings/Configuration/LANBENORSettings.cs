@@ -114,10 +114,9 @@ namespace Obnotec.TISIS.Settings.Configuration
                             string strVersion = matchDisplayName.Groups["version"].Value;
                             int iYear;
                             int.TryParse((string)registryKeyApp.GetValue("year"), out iYear);
-                            // The display name match yields only digits, and Version.Parse rejects
-                            // a bare number with no dot, so this throws FormatException outside
-                            // the try below.
-                            Version version = Version.Parse(strVersion);
+                            // The display name match yields only digits, such as "2024", which
+                            // gives Version 2024.0.
+                            Version version = new Version(int.Parse(strVersion), 0);
 
                             // Any Version compares greater than null, so the first match always
                             // enters; on equal versions the "year" value breaks the tie, and a

@@ -379,6 +379,9 @@ namespace Obnotec.TISIS.Settings.Configuration
 
             settings.Edition = (EditionSettings) this.Edition?.Clone();
             settings.General = (GeneralSettings) this.General?.Clone();
+            settings.Home = (HomeSettings) this.Home?.Clone();
+            settings.Library = (LibrarySettings) this.Library?.Clone();
+            settings.LANBENOR = (LANBENORSettings) this.LANBENOR?.Clone();
             settings.TISISPilot = (TISISPilotSettings) this.TISISPilot?.Clone();
             settings.Extranet = (ExtranetSettings) this.Extranet?.Clone();
             settings.Calendar = (CalendarSettings) this.Calendar?.Clone();

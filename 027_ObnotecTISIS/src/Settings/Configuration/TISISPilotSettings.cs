@@ -443,9 +443,8 @@ namespace Obnotec.TISIS.Settings.Configuration
         }
 
         /// <summary>
-        /// The copy uses the constructor and then overwrites only five scalars, so every other
-        /// scalar keeps its constructor default and not the source value. ExcludeMessageOps is
-        /// never copied and stays empty.
+        /// The copy uses the constructor and then overwrites every scalar with the source value.
+        /// ExcludeMessageOps is never copied and stays empty.
         /// </summary>
         public override object Clone()
         {
@@ -455,7 +454,25 @@ namespace Obnotec.TISIS.Settings.Configuration
                 DefaultPartDirectory = this.DefaultPartDirectory,
                 SaveAsFromUsb = this.SaveAsFromUsb,
                 WarningIfNotActivated = this.WarningIfNotActivated,
-                SynchronizeCursors = this.SynchronizeCursors
+                SynchronizeCursors = this.SynchronizeCursors,
+                TCPDualPath = this.TCPDualPath,
+                LastOpenedDirectory = this.LastOpenedDirectory,
+                DefaultCalibrationAppPath = this.DefaultCalibrationAppPath,
+                DelayScreenShot = this.DelayScreenShot,
+                ReportSubsidiary = this.ReportSubsidiary,
+                MaxAlarmReport = this.MaxAlarmReport,
+                HowManyDaysBeforeReport = this.HowManyDaysBeforeReport,
+                DelayDisplayNCAlarm = this.DelayDisplayNCAlarm,
+                ColorNotificationAlarmNc = this.ColorNotificationAlarmNc,
+                ColorNotificationMessageNc = this.ColorNotificationMessageNc,
+                LastOpenedFile = this.LastOpenedFile,
+                LastMachiningFile = this.LastMachiningFile,
+                MachiningShowPositionPane = this.MachiningShowPositionPane,
+                MachiningShowMacroDebugger = this.MachiningShowMacroDebugger,
+                MachiningShowBottomPane = this.MachiningShowBottomPane,
+                KeyboardCultureUsed = this.KeyboardCultureUsed,
+                PhysicalDisplayMode = this.PhysicalDisplayMode,
+                LastIsActiveCalculModePopupState = this.LastIsActiveCalculModePopupState
             };
             foreach (var a in this.ExternalApplications)
             {

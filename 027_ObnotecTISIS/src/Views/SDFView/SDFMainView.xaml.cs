@@ -121,7 +121,7 @@ namespace Obnotec.TISIS.Views.SDFView
             {
                 BitmapImage source = new BitmapImage();
                 source.BeginInit();
-                source.UriSource = new Uri("/Obnotec.TISIS;component/Images/SDFOff.png");
+                source.UriSource = new Uri("/Obnotec.TISIS;component/Images/SDFOff.png", UriKind.Relative);
                 source.EndInit();
                 return source;
             } 
@@ -133,7 +133,7 @@ namespace Obnotec.TISIS.Views.SDFView
             {
                 BitmapImage source = new BitmapImage();
                 source.BeginInit();
-                source.UriSource = new Uri("/Obnotec.TISIS;component/Images/SDFOff.png");
+                source.UriSource = new Uri("/Obnotec.TISIS;component/Images/SDFOff.png", UriKind.Relative);
                 source.EndInit();
                 return source;
             }

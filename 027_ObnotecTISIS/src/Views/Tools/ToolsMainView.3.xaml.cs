@@ -35,12 +35,10 @@ namespace Obnotec.TISIS.Views.Tools
 
         private void MoveArticleDown(ToolArticle toolArticle)
         {
-            // IndexOf returns -1 for an article outside this catalog; Remove then does nothing and
-            // Insert puts it at position 0.
             int index = ToolsCatalog.ToolArticles.IndexOf(toolArticle);
-            // The last article has no successor, so it stays put and no empty transaction is
-            // opened.
-            if (index < ToolsCatalog.ToolArticles.Count - 1)
+            // The last article has no successor, and one outside this catalog (index -1) has no
+            // place, so either stays put and no empty transaction is opened.
+            if (index >= 0 && index < ToolsCatalog.ToolArticles.Count - 1)
             {
                 // Remove and Insert are wrapped in one transaction so a single undo restores the
                 // original order.

@@ -439,7 +439,8 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 
 		/// <summary>
 		/// Linear insertion before the first item that is not smaller. Without a comparer the item
-		/// is appended. Returns the view index used in the Add notification.
+		/// goes before the first item that comes later in the source. Returns the view index used
+		/// in the Add notification.
 		/// </summary>
 		private int InsertIntoItems(GroupedItem _Item)
 		{
@@ -448,6 +449,17 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 				for (int i = 0; i < this.items.Count; i++)
 				{
 					if (this.childItemComparer.Compare(_Item.Item, this.items[i].Item) <= 0)
+					{
+						this.items.Insert(i, _Item);
+						return i;
+					}
+				}
+			}
+			else
+			{
+				for (int i = 0; i < this.items.Count; i++)
+				{
+					if (this.items[i].Index > _Item.Index)
 					{
 						this.items.Insert(i, _Item);
 						return i;
@@ -510,9 +522,10 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 
 		private void OnSourceCollectionChanged_Move(int _NewIndex, int _OldIndex)
 		{
+			GroupedItem movedItem;
+			int oldPosition = -1, newPosition = -1;
 			lock (this.SyncRoot)
 			{
-				GroupedItem movedItem;
 				if (this.items.TryGetItem(_OldIndex, out movedItem))
 				{
 					// Parks the moved entry at index -1, which frees its slot for the shifting
@@ -543,7 +556,17 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 				if (movedItem != null)
 				{
 					this.UpdateItemIndex(movedItem, _NewIndex);
+					// Without a comparer the view follows the source order, so the item moves too.
+					if (this.childItemComparer == null)
+					{
+						this.items.RemoveAt(oldPosition = this.items.IndexOf(movedItem));
+						newPosition = this.InsertIntoItems(movedItem);
+					}
 				}
+			}
+			if (oldPosition != newPosition)
+			{
+				this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Move, movedItem.Item, newPosition, oldPosition));
 			}
 		}
 
@@ -593,6 +616,7 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 			bool isInView = this.items.TryGetItem(_Index, out groupedItem);
 			bool passesFilter = this.PassesFilter(_Item);
 			NotifyCollectionChangedEventArgs args;
+			int replacedIndex = -1, sortedIndex = -1;
 			lock (this.SyncRoot)
 			{
 				if (passesFilter && isInView)
@@ -604,6 +628,13 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 					}
 					object oldItem = groupedItem.Item;
 					groupedItem.Item = _Item;
+					sortedIndex = replacedIndex = this.items.IndexOf(groupedItem);
+					// In a sorted view the new value is moved to its sorted position.
+					if (this.childItemComparer != null)
+					{
+						this.items.RemoveAt(replacedIndex);
+						sortedIndex = this.InsertIntoItems(groupedItem);
+					}
 					if (this.isGrouping)
 					{
 						this.BindGroupValues(groupedItem);
@@ -611,7 +642,7 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 					}
 					// The index is the item's position in the view, which can differ from _Index
 					// when sorting is active.
-					args = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, _Item, oldItem, this.items.IndexOf(groupedItem));
+					args = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, _Item, oldItem, replacedIndex);
 				}
 				else if (passesFilter)
 				{
@@ -643,6 +674,10 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 				}
 			}
 			this.OnCollectionChanged(args);
+			if (sortedIndex != replacedIndex)
+			{
+				this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Move, _Item, sortedIndex, replacedIndex));
+			}
 			return true;
 		}
 

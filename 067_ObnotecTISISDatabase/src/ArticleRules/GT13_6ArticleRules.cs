@@ -85,8 +85,8 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
             foreach (ToolSystemDisplay system in systems.Where(x => x.ToolSystem.DisplayGroup == _DisplayGroup))
             {
-                // bRet is set again for each system and each position, so a result from an earlier
-                // position never carries over.
+                // bRet is set again for each system, each position and each article, so a result
+                // from an earlier position or article never carries over.
                 bRet = EmbeddedBlob.ReadInt32(12768) != 0;
                 foreach (PositionDisplay _ArticlePosition in system.Position)
                 {
@@ -107,6 +107,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     if (!userArticles.Any()) bRet = EmbeddedBlob.ReadInt32(12776) != 0;
                     foreach (ToolArticle _ToolArticle in userArticles)
                     {
+                        bRet = EmbeddedBlob.ReadInt32(12772) != 0;
                         // Only a position whose status is 0 goes through the catalogue checks. Any
                         // other status takes a fixed value.
                         if ((int)_ArticlePosition.Status == 0)

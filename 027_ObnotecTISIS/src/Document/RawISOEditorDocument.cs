@@ -355,18 +355,19 @@ namespace Obnotec.TISIS.Document
 
                 // The page size is taken from the printer settings' default page, not from the
                 // dialog the user just confirmed. In landscape, width and height are swapped so
-                // the paginator lays out the rotated page.
+                // the paginator lays out the rotated page. Sizes and margins, in hundredths of an
+                // inch, are converted to 1/96 inch units.
                 if (!printerSettings.DefaultPageSettings.Landscape)
                 {
-                    customPaginator.PageSize = new Size(printerSettings.DefaultPageSettings.PaperSize.Width, printerSettings.DefaultPageSettings.PaperSize.Height);
+                    customPaginator.PageSize = new Size(printerSettings.DefaultPageSettings.PaperSize.Width * 0.96, printerSettings.DefaultPageSettings.PaperSize.Height * 0.96);
                 }
                 else
                 {
-                    customPaginator.PageSize = new Size(printerSettings.DefaultPageSettings.PaperSize.Height, printerSettings.DefaultPageSettings.PaperSize.Width);
+                    customPaginator.PageSize = new Size(printerSettings.DefaultPageSettings.PaperSize.Height * 0.96, printerSettings.DefaultPageSettings.PaperSize.Width * 0.96);
                 }
 
                 var margins = printerSettings.DefaultPageSettings.Margins;
-                customPaginator.PageMargins = new Thickness(margins.Left, margins.Top, margins.Right, margins.Bottom);
+                customPaginator.PageMargins = new Thickness(margins.Left * 0.96, margins.Top * 0.96, margins.Right * 0.96, margins.Bottom * 0.96);
 
                 customPaginator.ColumnCount = 1;
                 customPaginator.ColumnGap = 100;

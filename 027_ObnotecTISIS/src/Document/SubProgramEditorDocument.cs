@@ -449,16 +449,15 @@ namespace Obnotec.TISIS.Document
                 // size matches the rotated sheet.
                 if (!settings.DefaultPageSettings.Landscape)
                 {
-                    definition.PageSize = new Size(settings.DefaultPageSettings.PrintableArea.Width, settings.DefaultPageSettings.PrintableArea.Height);
+                    definition.PageSize = new Size(settings.DefaultPageSettings.PrintableArea.Width * 0.96, settings.DefaultPageSettings.PrintableArea.Height * 0.96);
                 }
                 else
                 {
-                    definition.PageSize = new Size(settings.DefaultPageSettings.PrintableArea.Height, settings.DefaultPageSettings.PrintableArea.Width);
+                    definition.PageSize = new Size(settings.DefaultPageSettings.PrintableArea.Height * 0.96, settings.DefaultPageSettings.PrintableArea.Width * 0.96);
                 }
                 Margins margins = settings.DefaultPageSettings.Margins;
-                // Printer margins are in hundredths of an inch and are passed through without
-                // conversion to WPF units.
-                definition.PageBorders = new System.Windows.Thickness(margins.Left, margins.Top, margins.Right, margins.Bottom);
+                // Printer margins, in hundredths of an inch, are converted to 1/96 inch units.
+                definition.PageBorders = new System.Windows.Thickness(margins.Left * 0.96, margins.Top * 0.96, margins.Right * 0.96, margins.Bottom * 0.96);
                 definition.HeaderHeight = 0.0;
                 // The 25-unit footer leaves room for the rule drawn 20 units above the footer's
                 // top edge.

@@ -10,7 +10,9 @@
 //   the angle folding of the trajectory computer.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
@@ -194,5 +196,39 @@ namespace TISIS.Tests
         }
 
         #endregion
+
+        [Fact]
+        public void StartPunches_LeavesNothingOfALongerEarlierFile()
+        {
+            string lFile = Path.Combine(Path.GetDirectoryName(typeof(Computer).Assembly.Location), "Hope.csv");
+            File.WriteAllText(lFile, new string('x', 4000));
+            try
+            {
+                // Channel 11 with no movement writes only the header rows of the punch table.
+                MethodInfo lStartPunches = typeof(Computer).GetMethod("StartPunches", BindingFlags.NonPublic | BindingFlags.Instance);
+                lStartPunches.Invoke(new Computer(), new object[] { new Dictionary<int, List<MachineAction>> { { 11, new List<MachineAction>() } } });
+
+                string lText = File.ReadAllText(lFile);
+                Assert.DoesNotContain("x", lText.Substring(lText.IndexOf('\n')));
+                Assert.EndsWith("-1;-1.000;-1.000;\r\n", lText);
+            }
+            finally
+            {
+                File.Delete(lFile);
+            }
+        }
+
+        [Fact]
+        public void CreatePunches_ChannelsWithoutPunchMovementKeepTheirActions()
+        {
+            List<MachineAction> lChannel1 = new List<MachineAction>();
+            List<MachineAction> lChannel11 = new List<MachineAction>();
+            MethodInfo lCreatePunches = typeof(Computer).GetMethod("CreatePunches", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            var lResult = (Dictionary<int, List<MachineAction>>)lCreatePunches.Invoke(new Computer(), new object[] { new Dictionary<int, List<MachineAction>> { { 11, lChannel11 }, { 1, lChannel1 } } });
+
+            Assert.Same(lChannel11, lResult[11]);
+            Assert.Same(lChannel1, lResult[1]);
+        }
     }
 }

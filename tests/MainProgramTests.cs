@@ -6,15 +6,20 @@ extern alias MainProgram;
 using System;
 using System.IO;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.Loader;
 using System.Threading.Tasks;
+using MainProgram::Obnotec.TISIS.Controls.ResourceGraph;
 using MainProgram::Obnotec.TISIS.License;
 using MainProgram::Obnotec.TISIS.MRU;
+using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
+using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using TISIS.ExtendedOption;
 using TISIS.ExtendedOption.Data;
+using TISIS.Generator.Data;
 using Xunit;
 
 namespace TISIS.Tests
@@ -70,6 +75,31 @@ namespace TISIS.Tests
                 Environment.SetEnvironmentVariable("ALLUSERSPROFILE", lProfile);
                 Directory.Delete(lFolder, true);
             }
+        }
+
+        [Fact]
+        public void SpindleAxisPoints_FallingAcrossAWholeNumber_DrawTheWrap()
+        {
+            // A spindle axis without observations is scaled by 0.5: 4.6 and 3.0 plot as 2.3 and 1.5,
+            // so the fall crosses 2 at time 13.75, between times 10 and 20. The axis's and the movement's
+            // constructors read packed defaults, which the graph does not use.
+            Axis lAxis = (Axis)RuntimeHelpers.GetUninitializedObject(typeof(Axis));
+            lAxis.Type = EnumAxisType.SpindleAxis;
+            Movement lMovement = (Movement)RuntimeHelpers.GetUninitializedObject(typeof(LinearMovement));
+            List<AxisPosition> lPositions = new List<AxisPosition>
+            {
+                new AxisPosition { Time = 10, Value = 4.6, Movement = lMovement },
+                new AxisPosition { Time = 20, Value = 3.0, Movement = lMovement },
+            };
+
+            var lPoints = ResourceGraphTools.PrepareSpindleAxisPoints(
+                new KeyValuePair<Axis, List<AxisPosition>>(lAxis, lPositions)).ToList();
+
+            Assert.Equal(4, lPoints.Count);
+            Assert.Equal(13.75, lPoints[1].Time, 6);
+            Assert.Equal(0, lPoints[1].Value);
+            Assert.Equal(13.75, lPoints[2].Time, 6);
+            Assert.Equal(1, lPoints[2].Value);
         }
     }
 

@@ -52,7 +52,8 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             }
                         // Reached when there is no X argument. The field shows only when Code is
                         // exactly 1, and any other value hides it.
-                        Argument.Visible = this.CurrentXmlLoader.Code == 1;
+                        if (Argument != null)
+                                Argument.Visible = this.CurrentXmlLoader.Code == 1;
         }
 	}
 }

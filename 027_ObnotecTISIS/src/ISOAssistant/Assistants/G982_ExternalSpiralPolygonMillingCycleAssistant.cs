@@ -94,9 +94,9 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             AssistantParameter direction = Parameters.FirstOrDefault(P => P.Label.Equals("Sens d'usinage"));
             AssistantParameter sens = Parameters.FirstOrDefault(P => P.Label.Equals("Sens de l'usinage"));
 
-            if (!IsParameterSet(direction) && direction != null)
+            if (IsParameterSet(direction) && direction != null)
             {
-                // When the mode is present but not set, the direction field is shown only if the
+                // When the mode is present and set, the direction field is shown only if the
                 // mode value is nonzero.
                 sens.IsToBeDisplayed = (direction.Value != 0);
             }
@@ -118,7 +118,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
                 }
             }
             if (Argument != null)
-                Argument.IsToBeDisplayed = (Argument.Value != 0);
+                Argument.IsToBeDisplayed = false;
         }
     }
 }

@@ -26,6 +26,10 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants.SwissDeco36_9
             this.SetMachineTypes();
             this.SetVariableType();
             this.SetDestinationPlaceType();
+            this.SetDeactivationMode();
+            this.SetInvertingMode();
+            this.SetToolAngle();
+            this.SetCenterPoint();
             this.MoveXCoordinates(_Function, _ProgramEditor);
             this.OnPropertyChanged();
         }

@@ -64,10 +64,10 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         /// </summary>
         private void ParameterListChanged()
         {
-            // Parameters are matched by their description text, so renaming a description breaks
-            // the lookup and the lookup then returns null.
+            // Parameters are matched by their description text; the tool-indexing parameter is
+            // matched by any of the descriptions it can carry.
             var paramT = Parameters.FirstOrDefault(c => c.Description == "T");
-            var paramToolindexing = Parameters.FirstOrDefault(c => c.Description == Resources.GetT(51));
+            var paramToolindexing = FindToolindexingParameter();
             // With no "T" parameter the selection counts as "0", which takes the else branch.
             var str = "0";
 
@@ -100,7 +100,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             var paramT = Parameters.FirstOrDefault(c => c.Description == "T");
             var paramO = Parameters.FirstOrDefault(c => c.Description == "O");
-            var paramToolindexing = Parameters.FirstOrDefault(c => c.Description == Resources.GetT(51));
+            var paramToolindexing = FindToolindexingParameter();
             var paramToolindexingHS = Parameters.FirstOrDefault(c => c.Description == Resources.GetT(252)); //HS 
             bool Mixalue = false;
             if (paramT != null && paramO != null)
@@ -120,6 +120,11 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             }
         }
         #endregion
+        private AssistantParameter FindToolindexingParameter()
+        {
+            var descriptions = new[] { Resources.GetT(51), Resources.GetT(52), StringResources.ReadInternedString(68063), Resources.GetT(54) };
+            return Parameters.FirstOrDefault(c => descriptions.Contains(c.Description));
+        }
         private void SetSelectionTypeParameter()
         {
             var paramSelection = this.Parameters.FirstOrDefault(c => c.Description == "T");

@@ -192,6 +192,7 @@ namespace Obnotec.TISIS.Library.Data
 		public object Clone()
 		{
 			LibraryItem _Clone = (LibraryItem)MemberwiseClone();
+			_Clone.PropertyChanged = null;
 
 			_Clone.Tags = (TagCollection)Tags.Clone();
 

@@ -57,7 +57,7 @@ namespace Obnotec.TISIS.MRU
     /// <summary>
     /// The file by <see cref="FilePath"/> encoded as <see cref="Obnotec.DNCLib.Part.Data.PartFile"/>.
     /// </summary>
-    public PartFile PartFile
+    [XmlIgnore] public PartFile PartFile
     {
       // PartFile may stay null when only the path is known, so readers must check it before use.
       get => PartFile_; set { PartFile_ = value; OnPropertyChanged(); }

@@ -266,35 +266,38 @@ namespace Obnotec.TISIS
             if (File.Exists(compareExecutable))
             {
                 Process compareProcess = Process.Start(compareExecutable, arguments);
-                // With the extended option, this loop blocks the calling thread until the compare
-                // process exits. It polls every 500 ms and brings the compare window to the front
+                // With the extended option, a background loop watches the compare process until
+                // it exits. It polls every 500 ms and brings the compare window to the front
                 // whenever the main window is active.
                 if (UserRights.Current.HasOption(EnumApplicationOption.TISIS_COMPARE_EXTENDED))
                 {
-                    try
+                    ThreadPool.QueueUserWorkItem(delegate
                     {
-                        while (!compareProcess.HasExited)
+                        try
                         {
-                            IntPtr windowHandle = compareProcess.MainWindowHandle;
-                            // MainWindowHandle stays zero until the started process has created
-                            // its main window.
-                            if (windowHandle != IntPtr.Zero)
+                            while (!compareProcess.HasExited)
                             {
-                                if (Application.Current.MainWindow.IsActive)
+                                IntPtr windowHandle = compareProcess.MainWindowHandle;
+                                // MainWindowHandle stays zero until the started process has created
+                                // its main window.
+                                if (windowHandle != IntPtr.Zero)
                                 {
-                                    NativeMethods.SetForegroundWindow(windowHandle);
-                                    NativeMethods.ShowWindow(windowHandle, 9);
+                                    if (Application.Current.Dispatcher.Invoke(() => Application.Current.MainWindow.IsActive))
+                                    {
+                                        NativeMethods.SetForegroundWindow(windowHandle);
+                                        NativeMethods.ShowWindow(windowHandle, 9);
+                                    }
                                 }
+                                Thread.Sleep(500);
                             }
-                            Thread.Sleep(500);
                         }
-                    }
-                    catch (Exception ex)
-                    {
-                        // Exceptions raised while watching the process are only logged. The
-                        // compare tool keeps running.
-                        EventLogger.Instance.WriteEntry(ex, 0, EventLogEntryType.Error, 0);
-                    }
+                        catch (Exception ex)
+                        {
+                            // Exceptions raised while watching the process are only logged. The
+                            // compare tool keeps running.
+                            EventLogger.Instance.WriteEntry(ex, 0, EventLogEntryType.Error, 0);
+                        }
+                    });
                 }
             }
             else

@@ -51,7 +51,7 @@ namespace Obnotec.TISIS
                         if (_View == this.ActivedView || _View.Views.Contains(this.ActivedView))
                         {
                             List<IView> _OpenedViews = this.Views.Where(_V => _View != _V).ToList();
-                            int _ViewIndex = _OpenedViews.IndexOf(_View) - 1;
+                            int _ViewIndex = this.Views.IndexOf(_View) - 1;
                             // ElementAtOrDefault returns null instead of throwing when the index
                             // is outside the list, so ActivedView may end up null.
                             this.ActivedView = _OpenedViews.ElementAtOrDefault(_ViewIndex);
@@ -77,7 +77,7 @@ namespace Obnotec.TISIS
                         if (_View == this.ActivedView || _View.Views.Contains(this.ActivedView))
                         {
                             List<IView> _OpenedViews = this.Views.Where(_V => _View != _V).ToList();
-                            int _ViewIndex = _OpenedViews.IndexOf(_View) - 1;
+                            int _ViewIndex = this.Views.IndexOf(_View) - 1;
 
                             this.ActivedView = _OpenedViews.ElementAtOrDefault(_ViewIndex);
                         }
@@ -99,7 +99,7 @@ namespace Obnotec.TISIS
                         if (_View == this.ActivedView || _View.Views.Contains(this.ActivedView))
                         {
                             List<IView> _OpenedViews = this.Views.Where(_V => _View != _V).ToList();
-                            int _ViewIndex = _OpenedViews.IndexOf(_View) - 1;
+                            int _ViewIndex = this.Views.IndexOf(_View) - 1;
 
                             this.ActivedView = _OpenedViews.ElementAtOrDefault(_ViewIndex);
                         }
@@ -121,7 +121,7 @@ namespace Obnotec.TISIS
                         if (_View == this.ActivedView || _View.Views.Contains(this.ActivedView))
                         {
                             List<IView> _OpenedViews = this.Views.Where(_V => _View != _V).ToList();
-                            int _ViewIndex = _OpenedViews.IndexOf(_View) - 1;
+                            int _ViewIndex = this.Views.IndexOf(_View) - 1;
                             this.ActivedView = _OpenedViews.ElementAtOrDefault(_ViewIndex);
                         }
 
@@ -142,7 +142,7 @@ namespace Obnotec.TISIS
                         if (_View == this.ActivedView || _View.Views.Contains(this.ActivedView))
                         {
                             List<IView> _OpenedViews = this.Views.Where(_V => _View != _V).ToList();
-                            int _ViewIndex = _OpenedViews.IndexOf(_View) - 1;
+                            int _ViewIndex = this.Views.IndexOf(_View) - 1;
                             this.ActivedView = _OpenedViews.ElementAtOrDefault(_ViewIndex);
                         }
 

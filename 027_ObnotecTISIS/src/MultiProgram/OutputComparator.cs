@@ -161,7 +161,7 @@ namespace Obnotec.TISIS.MultiProgram
 			// An empty source spindle table matches a target whose spindles all have a zero value,
 			// so stopped spindles on one side do not count as a difference. An empty target also
 			// passes here. If any target spindle is turning, the full comparison below runs.
-			if (_Source.Count == default(int))
+			if (_Source != null && _Source.Count == default(int))
 			{
 				bool final = true;
 				foreach (KeyValuePair<Spindle, SpindleRegister> item in _Target)

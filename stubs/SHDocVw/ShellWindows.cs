@@ -14,6 +14,9 @@ namespace SHDocVw
 
         /// <summary>Full name (path or URL) shown by the window.</summary>
         public string FullName { get; set; }
+
+        /// <summary>URL of the location the window shows.</summary>
+        public string LocationURL { get; set; }
     }
 
     /// <summary>The shell's open explorer windows.</summary>

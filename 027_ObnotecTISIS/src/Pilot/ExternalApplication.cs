@@ -89,11 +89,11 @@ namespace Obnotec.TISIS.Pilot
                 }
 
                 // This query is lazy, so each use below (FirstOrDefault and Count) enumerates the
-                // shell windows again. Windows with no FullName are dropped first so the Uri
-                // constructor is never given null.
+                // shell windows again. Windows with no LocationURL are dropped first so the Uri
+                // constructor is never given null or an empty string.
                 IEnumerable<Tuple<InternetExplorer, string>> explorerWindows = ieV
-                    .Where(c => c.FullName != null)
-                    .Select(ie => Tuple.Create(ie, new Uri(ie.FullName).LocalPath));
+                    .Where(c => !string.IsNullOrEmpty(c.LocationURL))
+                    .Select(ie => Tuple.Create(ie, new Uri(ie.LocationURL).LocalPath));
 
                 // Find application window
                 Tuple<InternetExplorer, string> existingExplorerWindow = explorerWindows

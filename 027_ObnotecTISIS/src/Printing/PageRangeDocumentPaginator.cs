@@ -41,14 +41,13 @@ namespace Obnotec.TISIS.Printing
             var page = mPaginator.GetPage(pageNumber + mStartPage);
 
             var pageVisual = new ContainerVisual();
-            // Fixed pages are rebuilt because their children already have a logical parent and
-            // cannot be added to another visual until that link is cleared through reflection.
+            // Fixed pages are rebuilt because their children already have a parent and cannot be
+            // added to another visual until they are detached from the original page.
             if(page.Visual is FixedPage)
             {
-                foreach (var childVisual in ((FixedPage)page.Visual).Children)
+                foreach (var childVisual in ((FixedPage)page.Visual).Children.Cast<UIElement>().ToList())
                 {
-                    var child = (UIElement) childVisual.GetType().GetProperty("Visual", 
-                        BindingFlags.NonPublic | BindingFlags.Instance).GetValue(childVisual);
+                    var child = (UIElement) childVisual;
                         
 
                     var p = child.GetType().GetField("_logicalParent", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -56,6 +55,7 @@ namespace Obnotec.TISIS.Printing
                     // Children without that private field are left out of the rebuilt page.
                     if (p != null)
                     {
+                        ((FixedPage)page.Visual).Children.Remove(child);
                         p.SetValue(child, null);
 
                         pageVisual.Children.Add(child);
@@ -68,8 +68,8 @@ namespace Obnotec.TISIS.Printing
 
         public override bool IsPageCountValid
         {
-            // Reported as not valid, so callers do not treat the count as final.
-            get { return false; }
+            // Reported as valid, so callers treat the count as final.
+            get { return true; }
         }
 
         public override int PageCount

@@ -557,8 +557,8 @@ namespace Obnotec.TISIS.Printing
                 }
             }
 
-            // The field is replaced without OnPropertyChanged, so views bound to SelectedPrograms
-            // see the new list only after a later notice, such as one relayed from an item change.
+            // The field is replaced directly; a SelectedPrograms notice is raised once the new list
+            // is filled, so bound views show the new programs.
             this.selectedPrograms = new System.Collections.Generic.List<Obnotec.TISIS.Printing.SelectedProgramItem>();
             foreach (Program p in _Programs)
             {
@@ -572,6 +572,8 @@ namespace Obnotec.TISIS.Printing
                 selectedProgram.PropertyChanged += FileItem_propertyChanged;
                 SelectedPrograms.Add(selectedProgram);
             }
+
+            this.OnPropertyChanged("SelectedPrograms");
         }
 
         public void ResetLogo()

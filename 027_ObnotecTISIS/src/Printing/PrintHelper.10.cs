@@ -32,7 +32,7 @@ namespace Obnotec.TISIS.Printing
 			border.HorizontalAlignment = HorizontalAlignment.Center;
 			border.BorderBrush = new SolidColorBrush(Colors.Black);
 			border.Padding = new Thickness(20);
-			grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(20, GridUnitType.Pixel) });
+			grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
 			grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(200, GridUnitType.Pixel) });
 
 			// Rows creation:
@@ -44,11 +44,11 @@ namespace Obnotec.TISIS.Printing
 			{
 				// Which format is used depends on whether the operation has a name. When the name
 				// is empty, the two-value format leaves it out.
-				programNameContent = string.Format("ProgramPosition", editor.Channel.Number, operation.Number, operation.Name);
+				programNameContent = string.Format(NLS.GetString("ProgramPosition", true), editor.Channel.Number, operation.Number, operation.Name);
 			}
 			else
 			{
-				programNameContent = string.Format("LinePosition", editor.Channel.Number, operation.Number);
+				programNameContent = string.Format(NLS.GetString("LinePosition", true), editor.Channel.Number, operation.Number);
 			}
 
 			Border mainNameBorder = new Border();

@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.Printing {
                 // stays the same whatever order the document holds.
                 foreach (ToolSystemDisplay item in programDocument.ToolSystems.OrderBy((ToolSystemDisplay o) => o.Type).ThenBy((ToolSystemDisplay o) => o.ObjectLayer)) {
                     ToolSystemView toolSystemView = new() {
-                        Visibility = Visibility.Collapsed,
+                        Visibility = Visibility.Visible,
                         MachineSettings = programDocument.MachineSettings,
                         ToolCatalog = programDocument.ToolDatabase.ToolCatalogs.First(),
                         ToolSystem = item,
@@ -59,8 +59,8 @@ namespace Obnotec.TISIS.Printing {
                     // The bitmap takes the view's desired size. If that size is zero, the
                     // RenderTargetBitmap constructor throws, because its pixel width and height
                     // must be positive.
+                    toolSystemView.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
                     Size availableSize = new(toolSystemView.DesiredSize.Width, toolSystemView.DesiredSize.Height);
-                    toolSystemView.measure(availableSize);
                     toolSystemView.Measure(availableSize);
                     toolSystemView.Arrange(new Rect(availableSize));
                     toolSystemView.UpdateLayout();

@@ -393,7 +393,7 @@ namespace Obnotec.TISIS.Printing
                             innerPageSingleEditorLineView.Background = new SolidColorBrush(printConfiguration.ColorScheme.MarkedLineColor);
                         }
                         //=================
-                        if (editor.SwitchZones.Any(e => e.ByDisplayLine <= page))
+                        if (editor.SwitchZones.Any(e => e.ByDisplayLine <= page && (e.EndLineNumber < 0 || page < e.EndLineNumber)))
                         {
                             // This is assigned after the marked-line colour, so a line that
                             // matches both shows the switch-zone colour.

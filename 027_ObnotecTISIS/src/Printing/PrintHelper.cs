@@ -219,9 +219,10 @@ namespace Obnotec.TISIS.Printing
         public static System.Windows.Documents.FlowDocument CreateLiteFlowDocumentForFile(ProgramDocumentBase _Document, PrintConfiguration _Configuration)
         {
             ProgramDocumentBase partialDocument = BuildPrintDocument(_Document, _Configuration);
-            // First throws if the document has no programs. Only the editors of the first program
-            // are listed.
-            List<ProgramEditor> programEditors = partialDocument.Data.ProgramViewModels.First().ProgramParserEditors.ToList();
+            // A document with no programs gets an empty editor list. Only the editors of the first
+            // program are listed.
+            ProgramViewModel firstViewModel = partialDocument.Data.ProgramViewModels.FirstOrDefault();
+            List<ProgramEditor> programEditors = firstViewModel == null ? new List<ProgramEditor>() : firstViewModel.ProgramParserEditors.ToList();
 
             FlowDocument flowDocument = new FlowDocument();
             flowDocument.FontFamily = new FontFamily(TISISApplication.HmiFilesService.PrintData.ProgramStyle.FontFamilyString);
@@ -239,7 +240,7 @@ namespace Obnotec.TISIS.Printing
                 flowDocument.Blocks.AddRange(BuildPrintBlocks(partialDocument, partialDocument.Data.PartFile.ProgramList, _Configuration));
             }
 
-            if (_Configuration.PrintProgram)
+            if (_Configuration.PrintProgram && programEditors.Count != 0)
             {
                 // This calls the overload that takes an editor list, not the document builder
                 // above.

@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.ProgramingError
 
     /// <summary>
     /// Error raised when the spindle state differs between two consecutive programs; a null source
-    /// or destination register marks a spindle that stopped or started.
+    /// or destination register marks a spindle that started or stopped.
     /// </summary>
     public partial class SpindleError : SuccessionErrorBase
     {
@@ -51,14 +51,14 @@ namespace Obnotec.TISIS.ProgramingError
                 // one is reported, with the line of the block after EndBlockElement.
                 if (this.SourceSpindleRegister == null)
                 {
-                    return string.Format("Spindle '{0}' stopped. Stopping code '{1}' founded at line '{2}'.", this.DestinationSpindleRegister.SpindleName, this.EndBlockElement.RawValue, this.EndBlockElement.NextBlockElement.LineNumber);
+                    return string.Format("Spindle '{0}' started. Directive code '{1}' founded at line '{2}'.", this.DestinationSpindleRegister.SpindleName, this.EndBlockElement.RawValue, this.EndBlockElement.NextBlockElement.LineNumber);
                 }
 
                 // No destination register means the spindle is no longer set; this message uses
                 // EndBlockElement's own line, not the next block's.
                 if (this.DestinationSpindleRegister == null)
                 {
-                    return string.Format("Spindle '{0}' started. Directive code '{1}' found at line '{2}'.", this.SourceSpindleRegister.SpindleName, this.EndBlockElement.RawValue, this.EndBlockElement.LineNumber);
+                    return string.Format("Spindle '{0}' stopped. Stopping code '{1}' found at line '{2}'.", this.SourceSpindleRegister.SpindleName, this.EndBlockElement.RawValue, this.EndBlockElement.LineNumber);
                 }
 
                 return string.Format("Spindles don't match. Spindle '{0}' running. Spindle '{1}' founded at line '{2}'.", this.SourceSpindleRegister.SpindleName, this.EndBlockElement.RawValue, this.EndBlockElement.NextBlockElement.LineNumber);

@@ -40,7 +40,7 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
                 System.IO.DirectoryInfo df = System.IO.Directory.CreateDirectory(watchingFileDirectory);
             }
             _fileSystemWatcher.Path = System.IO.Path.GetFullPath(watchingFileDirectory);
-            _fileSystemWatcher.Filter = EnumComponentExtension.Xml.ToEnumDescription(); //only watch for the changes of the json file 
+            _fileSystemWatcher.Filter = "*" + EnumComponentExtension.JSon.ToEnumDescription(); //only watch for the changes of the json file 
             _fileSystemWatcher.Changed += OnChanged;
             _fileSystemWatcher.EnableRaisingEvents = true; //when the service starts, the watcher begins to live
         }
@@ -71,6 +71,7 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
                         if (lastModify > _lastModification)//for the limitation the updating frequency
                         {
                             bool TO_TRY = true;
+                            int attempts = 0;
                             while (TO_TRY)
                             {
                                 try
@@ -90,9 +91,9 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
                                 catch (Exception ex) //The file may be opened by an other program, so it needs to wait and continue to try
                                 {
                                     // Only an IOException, such as the file still being locked by
-                                    // its writer, is retried every 100 ms with no limit on
-                                    // attempts. Any other error stops retrying after one sleep.
-                                    if (!(ex is IOException))
+                                    // its writer, is retried every 100 ms, at most 50 times. Any
+                                    // other error stops retrying after one sleep.
+                                    if (!(ex is IOException) || ++attempts >= 50)
                                     {
                                         TO_TRY = false;
                                     }

@@ -58,6 +58,7 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
             if (lastModify > _lastModification) //for the limitation the updating frequency
             {
                 bool TO_TRY = true;
+                int attempts = 0;
                 while (TO_TRY)
                 {
                     try
@@ -109,14 +110,16 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
                     }
                     catch (Exception ex)
                     {
-                        if (!(ex is IOException))
+                        // An IOException (file locked or missing) is retried every 100 ms, at
+                        // most 50 times; any other error stops at once.
+                        if (!(ex is IOException) || ++attempts >= 50)
                         {
                             TO_TRY = false;
                         }
                         System.Threading.Thread.Sleep(100);
                     }
                 }
-                // Recorded even when a non-IO error ended the attempt, so that write time is not
+                // Recorded even when an error ended the attempts, so that write time is not
                 // retried.
                 _lastModification = lastModify;
             }

@@ -37,6 +37,11 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
         {
             fileSystemWatcher = new System.IO.FileSystemWatcher();
 
+            if (string.IsNullOrEmpty(folderpath))
+            {
+                return;
+            }
+
             if (!string.IsNullOrEmpty(folderpath))
             {
                 // CreateDirectory leaves an existing folder unchanged, so it only creates the
@@ -56,8 +61,8 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
         }
 
         /// <summary>
-        /// Handles a rename like a new file: the file under its new name is imported and added to
-        /// its group.
+        /// Handles a rename: the entry under the old name is removed, and the file under its new
+        /// name is imported and added to its group.
         /// </summary>
         private void OnPackageRenamed(object sender, RenamedEventArgs e)
         {
@@ -67,6 +72,17 @@ namespace Obnotec.TISIS.Services.FileSystemWatcher
             // are skipped, so several events raised for one change are handled once.
             if (writeTime != prevWrite)
             {
+                var oldFile = string.Concat(path, StringResources.ReadInternedString(38540), e.OldName);
+                foreach (var oldGroup in _MainViewModel.SupportPackages)
+                {
+                    var oldPackage = oldGroup.Value.FirstOrDefault(x => x.FileInfo.FullName == oldFile);
+                    if (oldPackage != null)
+                    {
+                        oldGroup.Value.Remove(oldPackage);
+                        break;
+                    }
+                }
+
                 // The full path is rebuilt from the watched folder and the event's name, so it is
                 // in the same form as the paths of imported packages.
                 var changedFile = string.Concat(path, StringResources.ReadInternedString(38540), e.Name);

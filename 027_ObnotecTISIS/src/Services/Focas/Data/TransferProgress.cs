@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
             set
             {
                 mMinimum = value;
-                OnPropertyChanged("progressMinimum");
+                OnPropertyChanged("Minimum");
             }
         }
         public int Value
@@ -55,7 +55,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
             set
             {
                 mValue = value;
-                OnPropertyChanged("progressValue");
+                OnPropertyChanged("Value");
             }
         }
         public string Message
@@ -64,7 +64,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
             set
             {
                 mMessage = value;
-                OnPropertyChanged("progressMessage");
+                OnPropertyChanged("Message");
             }
         }
         public int Maximum
@@ -73,7 +73,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
             set
             {
                 mMaximum = value;
-                OnPropertyChanged("progressMaximum");
+                OnPropertyChanged("Maximum");
             }
         }
         public bool IsIndeterminate
@@ -82,7 +82,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
             set
             {
                 mMsgIsIndeterminate = value;
-                OnPropertyChanged("progressIsIndeterminate");
+                OnPropertyChanged("IsIndeterminate");
             }
         }
         public event PropertyChangedEventHandler PropertyChanged;

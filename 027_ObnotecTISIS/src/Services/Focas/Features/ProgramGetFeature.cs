@@ -29,16 +29,18 @@ namespace Obnotec.TISIS.Services.Focas.Features
         public short GetProgramFromNC(WaitScreenInfo _Progress, string _ProgramName, out string _TextProgram)
         {
             String _BufferToFile = "";
+            short nObtain = 0;
 
             short nRet = OpenHandle(m_Controller.IPAdress, _Progress);
             if (m_Controller.sErrorConnectByServer == 0)
             {
                 if (GetDNCcomment())
                 {
-                    nRet = ObtainProgram(_Progress, _ProgramName, out _BufferToFile);
+                    nObtain = ObtainProgram(_Progress, _ProgramName, out _BufferToFile);
                 }
             }
             nRet = ReleaseHandle(_Progress);
+            if (nObtain != 0) nRet = nObtain;
             _TextProgram = _BufferToFile;
             return nRet;
         }
@@ -122,6 +124,11 @@ namespace Obnotec.TISIS.Services.Focas.Features
                                 break;
                             }
                         }
+                        else if ((DateTime.Now - _DateNow).TotalMilliseconds > _nTimeoutActiveProgram)
+                        {
+                            bStatus = false;
+                            break;
+                        }
                         Thread.Sleep(50);
                     }
                     nRet = WritePMC(m_Controller.IPAdress.ProgramPrepareEjecution, 0);
@@ -140,18 +147,20 @@ namespace Obnotec.TISIS.Services.Focas.Features
         public short GetActiveProgramFromNC(WaitScreenInfo _Progress, string _ProgramName, out string _TextProgram)
         {
             String _BufferToFile = "";
+            short nObtain = 0;
             short nRet = OpenHandle(m_Controller.IPAdress, _Progress);
             if (m_Controller.sErrorConnectByServer == 0)
             {
                 if (GetDNCcomment())
                 {
                     string _BufferAux;
-                    nRet = ObtainProgram(_Progress, _sProgramPrepareToStart, out _BufferAux);
+                    nObtain = ObtainProgram(_Progress, _sProgramPrepareToStart, out _BufferAux);
                     _BufferToFile = _BufferAux.Replace(_sProgramPrepareToStart, _ProgramName);
                 }
             }
 
             nRet = ReleaseHandle(_Progress);
+            if (nObtain != 0) nRet = nObtain;
             _TextProgram = _BufferToFile;
             return nRet;
         }

@@ -42,11 +42,15 @@ namespace Obnotec.TISIS.Services.Focas.Features
             ConnectNC(m_Controller.Configuration, _Progress);                        
 
             //Transfert File
-            TransfertFile(_File, _Progress);            
+            Int16 iTransferRet = TransfertFile(_File, _Progress);
             
 
             // Activate File
-            ActivateFile(_File, _Progress);
+            if (iTransferRet == (int)Obnotec.TISIS.Services.Focas.Wrapper.FocasWrapper.focas_ret.EW_OK
+                && m_Controller.NCState == Obnotec.TISIS.Services.Focas.Configuration.EnumNCState.ValidConnection)
+            {
+                ActivateFile(_File, _Progress);
+            }
 
             //Disconnect from NC
             DisconnectNC(_Progress);

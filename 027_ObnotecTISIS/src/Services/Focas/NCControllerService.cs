@@ -213,6 +213,9 @@ namespace Obnotec.TISIS.Services.Focas
                     lNcController.Stop();
                     this.Controllers.Remove(lNcController);
                 }
+
+                this.LocalController?.Stop();
+                this.LocalController = null;
             }
         }
 

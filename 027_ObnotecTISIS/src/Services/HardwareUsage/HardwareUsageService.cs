@@ -84,7 +84,7 @@ namespace Obnotec.TISIS.Services.HardwareUsage
 
                         memoria.Dispose();
                         // 2- Disco duro
-                        PerformanceCounter diskFree = new PerformanceCounter("PhysicalDisk", "Free Megabytes");
+                        PerformanceCounter diskFree = new PerformanceCounter("LogicalDisk", "Free Megabytes", "_Total");
                         // Espacio de disco que se utiliza en número de megabytes
                         double spaceUsed = ((long)memorySize - Convert.ToDouble(diskFree.NextValue())) / 1024 / 1024;
                         diskFree.Dispose();

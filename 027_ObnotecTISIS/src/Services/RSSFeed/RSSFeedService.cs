@@ -42,7 +42,7 @@ namespace Obnotec.TISIS.Services.RSSFeed {
                 // LastUpdate only advances when feeds are actually updated, so a skipped pass is
                 // retried on the next wake-up rather than after a full interval.
                 if (DateTime.Now - LastUpdate > m_UpdateInterval) {
-                    if (!m_NetworkManager.IsLANAvailable) {
+                    if (m_NetworkManager.IsLANAvailable) {
                         LastUpdate = DateTime.Now;
                         // Enumerates the live collection; replacing or modifying Feeds from
                         // another thread during this loop can throw.

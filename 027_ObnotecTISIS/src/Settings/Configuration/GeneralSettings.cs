@@ -326,7 +326,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 FilterMode dummy = _LastFilter;
                 _LastFilter = value;
-                OnNotify(ConfChangedNameConstants.AutoSaveIntervalChangedNotify, (object)dummy);
+                OnNotify("LastFilterChanged", (object)dummy);
             }
         }
 

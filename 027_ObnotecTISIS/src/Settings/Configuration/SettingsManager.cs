@@ -394,8 +394,8 @@ namespace Obnotec.TISIS.Settings.Configuration
                 lIsNewDefault = false;
             }
 
-            // Returns a plain new Settings when the file is missing, and null only when
-            // deserialization yields null.
+            // Returns a plain new Settings when the file is missing, and null when
+            // deserialization fails or yields null.
             var lSettings = loadSettingsFile(lResult, UserDefaultSerializer, _FirstLoad: lIsNewDefault);
 
             // A null result is replaced by reset defaults with the standard description.
@@ -411,11 +411,11 @@ namespace Obnotec.TISIS.Settings.Configuration
 
         private static Settings LoadUserSettings()
         {
-            // After a successful load the user file is copied over the default settings path.
+            // The user file is not copied over the default settings path, which holds the global
+            // properties.
             var lResult = loadSettingsFile(
                 PathManager.GetPath(EnumConfigurationPath.Settings),
                 UserSerializer,
-                fallbackFile: PathManager.GetPath(EnumConfigurationPath.DefaultSettings),
                 _FirstLoad: true);
             // Null means the user file held no valid settings; the default file, if present, is
             // read with the user serializer instead.
@@ -473,8 +473,8 @@ namespace Obnotec.TISIS.Settings.Configuration
         public static bool IsUserSettingsFileExist() => File.Exists(PathManager.GetPath(EnumConfigurationPath.Settings));
 
         /// <summary>
-        /// Creates the target folder if needed. A missing file or a failed load returns a new
-        /// Settings without ResetToDefault; null comes back only when the file deserialized to
+        /// Creates the target folder if needed. A missing file returns a new Settings without
+        /// ResetToDefault; null comes back when the load failed or the file deserialized to
         /// null.
         /// </summary>
         private static Settings loadSettingsFile(string _FilePath, XmlSerializer _Serializer, string fallbackFile = "", bool _FirstLoad = false)
@@ -502,6 +502,7 @@ namespace Obnotec.TISIS.Settings.Configuration
                 {
                     // error => logging
                     EventLogger.Instance.LogEvent(_Exception, SDLTMLogEntry.EventApplicationId_SettingsManagement, System.Diagnostics.EventLogEntryType.Error, SDLTMLogEntry.EventCategory_SettingsManagement);
+                    lResult = null;
                 }
             }
 

@@ -17,15 +17,14 @@ namespace Obnotec.TISIS.Settings.Views.Edition
     public partial class CommonFontEditionSettingsView : SettingsControl
     {
         /// <summary>
-        /// Builds a new list on every read, sorted by each family's BaseUri rather than by display
-        /// name, so the order is not alphabetical.
+        /// Builds a new list on every read, sorted by each family's name.
         /// </summary>
         public IList<FontFamily> Fonts
         {
             get
             {
                 var _Res = new List<FontFamily>();
-                _Res.AddRange(System.Windows.Media.Fonts.SystemFontFamilies.OrderBy(_F => _F.BaseUri));
+                _Res.AddRange(System.Windows.Media.Fonts.SystemFontFamilies.OrderBy(_F => _F.Source, StringComparer.CurrentCultureIgnoreCase));
                 return _Res;
             }
         }

@@ -76,8 +76,8 @@ namespace Obnotec.TISIS.Settings.Views.Edition.Editor
         /// <summary>
         /// This runs whenever WPF assigns a new data context, including the first assignment after
         /// construction. It subscribes to property changes and appends the full set of twenty-three
-        /// entries. The list is not cleared first, so a second data context change leaves forty-six
-        /// entries until a "Resource" change clears them.
+        /// entries. The list is cleared first, so each data context change leaves exactly
+        /// twenty-three entries, or none when the data context is null.
         /// </summary>
         private void CommonColorEditorEditionSettingsView_OnDataContextChanged(object _Sender, System.Windows.DependencyPropertyChangedEventArgs _E)
         {
@@ -85,6 +85,11 @@ namespace Obnotec.TISIS.Settings.Views.Edition.Editor
             // SettingsOnPropertyChanged run once more per notification. The subscription comes
             // before the entries are built, so a "Resource" change raised during the build would
             // already reach the handler.
+            this.ColorSettingsDatas.Clear();
+            if (this.DataContext == null)
+            {
+                return;
+            }
             this.DataContext.PropertyChanged += this.SettingsOnPropertyChanged;
 
             // Each entry pairs a translated label with a binding whose Source is

@@ -33,11 +33,21 @@ namespace Singletons
             // non-zero; the total is not returned.
             result |= SetProgramInfo(program, waitScreenInfo);
 
-            // Selection runs even when writing failed, since the combined result is not checked
-            // here.
-            SelectUploadedProgram(program, waitScreenInfo);
+            // Selection runs only when every step succeeded; otherwise the combined result is
+            // reported to the caller through an exception.
+            if (result == Nch_const.FOCAS_RET_NORMAL)
+            {
+                SelectUploadedProgram(program, waitScreenInfo);
+            }
 
             NotifyActionStopped(waitScreenInfo);
+
+            if (result != Nch_const.FOCAS_RET_NORMAL)
+            {
+                FocasException sendException = new FocasException("Sending the part file to the controller failed.");
+                sendException.ErrorCode = result;
+                throw sendException;
+            }
         }
 
         private short SetProgramInfo(PartFile program, WaitScreenInfo waitScreenInfo)

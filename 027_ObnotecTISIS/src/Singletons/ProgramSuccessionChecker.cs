@@ -108,9 +108,9 @@ namespace Singletons
                     // is given and inline when the dispatcher is null.
                     var recordException = new Action(() =>
                     {
-                        // An exception is recorded only if the first view model's program has this
+                        // An exception is recorded only if the analyzed program has this
                         // channel with at least one line; otherwise it is dropped.
-                        if (document.ProgramViewModels[0].Program.ProgramChannels.FirstOrDefault(c => c.Channel == channelResult.Channel && c.LineCount > 0) != null)
+                        if (program.ProgramChannels.FirstOrDefault(c => c.Channel == channelResult.Channel && c.LineCount > 0) != null)
                         {
                             // Channel numbers are 1-based, so channel 1 maps to index 0 of the
                             // channel view models.

@@ -65,6 +65,8 @@ namespace Obnotec.TISIS.Templates
 
                 #region InstalledTemplates
                 string _TemplatePath = Path.Combine(m_InstalledTemplatePath, _MachineSubtype.ToString());
+                if (Directory.Exists(_TemplatePath))
+                {
 
                 #region Templates
                 try
@@ -124,6 +126,7 @@ namespace Obnotec.TISIS.Templates
                                      { }
                                  });
                 #endregion PTO
+                }
                 #endregion InstalledTemplates
 
                 #region UserTemplates

@@ -451,7 +451,7 @@ namespace Obnotec.TISIS.Views.CatalogView
                     if (!string.Equals(lName, MainViewModel.Project.InfoMachine.Machinetype.ToString())) continue;
 
                     // Soustraction de l'événement de la modification de la collection
-                    fToolSupports[MainViewModel.Project.InfoMachine.Machinetype.ToString()].CollectionChanged -= ArticleCatalog_CollectionChanged;
+                    lKeyValuePair.Value.CollectionChanged -= ArticleCatalog_CollectionChanged;
                 }
             }
             // Catégories ajoutées
@@ -710,7 +710,7 @@ namespace Obnotec.TISIS.Views.CatalogView
             EditingToolArticlePositionsWindow lEditWindow = new EditingToolArticlePositionsWindow();
             lEditWindow.Owner = Application.Current.MainWindow;
 
-            if (SelectedToolArticle != null)
+            if (SelectedToolArticle != null && SelectedPhysicalArticle != null)
             {
                 lEditWindow.SelectedToolArticle = SelectedToolArticle;
                 lEditWindow.Position = SelectedPhysicalArticle.Positions.FirstOrDefault();
@@ -776,6 +776,7 @@ namespace Obnotec.TISIS.Views.CatalogView
                             // Lengths are divided by 25.4 millimetres per inch. For example, 50.8
                             // becomes 2.0. The conversion runs only when the machine unit is Inch,
                             // and it runs before the article joins the catalogue.
+                            lGeometry.External = lGeometry.External / 25.4;
                             lGeometry.Internal = lGeometry.Internal / 25.4;
                             lGeometry.Tangent = lGeometry.Tangent / 25.4;
                             lGeometry.ToolSetter = lGeometry.ToolSetter / 25.4;
@@ -846,9 +847,10 @@ namespace Obnotec.TISIS.Views.CatalogView
                 if (fToolSupports != null)
                 {
                     // Soustraction de l'événement de la modification de la collection
-                    Document.MyMachineToolSupports.CollectionChanged -= MachineToolSupports_CollectionChanged;
+                    fToolSupports.CollectionChanged -= MachineToolSupports_CollectionChanged;
 
-                    Document.MyMachineToolSupports[MainViewModel.Project.InfoMachine.Machinetype.ToString()].CollectionChanged -= ArticleCatalog_CollectionChanged;
+                    if (fToolSupports.ContainsKey(MainViewModel.Project.InfoMachine.Machinetype.ToString()))
+                        fToolSupports[MainViewModel.Project.InfoMachine.Machinetype.ToString()].CollectionChanged -= ArticleCatalog_CollectionChanged;
                 }
 
                 // Récupération de la nouvelle collection
@@ -859,7 +861,8 @@ namespace Obnotec.TISIS.Views.CatalogView
                 {
                     Document.MyMachineToolSupports.CollectionChanged += MachineToolSupports_CollectionChanged;
 
-                    Document.MyMachineToolSupports[MainViewModel.Project.InfoMachine.Machinetype.ToString()].CollectionChanged += ArticleCatalog_CollectionChanged;
+                    if (fToolSupports.ContainsKey(MainViewModel.Project.InfoMachine.Machinetype.ToString()))
+                        Document.MyMachineToolSupports[MainViewModel.Project.InfoMachine.Machinetype.ToString()].CollectionChanged += ArticleCatalog_CollectionChanged;
                 }
             }
         }
@@ -983,7 +986,7 @@ namespace Obnotec.TISIS.Views.CatalogView
             if (SelectedToolArticle != null)
             {
                 // Message d'avertissement pour confirmer la suppression
-                MessageBoxResult lMessageBoxResult = MessageBox.Show(TranslationManager.Translate(TisisResources.ArticleCatalogDeleteToolArticleWarningText, false), "", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBoxResult lMessageBoxResult = MessageBox.Show(TranslationManager.Translate(TisisResources.ArticleCatalogDeleteToolArticleWarningText, false), "", MessageBoxButton.OKCancel, MessageBoxImage.Error);
 
                 if (lMessageBoxResult == MessageBoxResult.Cancel)
                 {

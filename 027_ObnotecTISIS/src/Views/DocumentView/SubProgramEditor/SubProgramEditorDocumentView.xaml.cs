@@ -160,12 +160,12 @@ namespace Obnotec.TISIS.Views.DocumentView.SubProgramEditor
 
         public ImageSource Image
         {
-            get { return Document.Label != null ? new BitmapImage(new Uri(Document.DocumentType.ImageName)) : new BitmapImage(new Uri("..\\images\\doc.ico")); }
+            get { return Document.Label != null ? new BitmapImage(new Uri(Document.DocumentType.ImageName)) : new BitmapImage(new Uri("..\\images\\doc.ico", UriKind.Relative)); }
         }
 
         public ImageSource ImageSelected
         {
-            get { return Document.Label != null ? new BitmapImage(new Uri(Document.DocumentType.ImageName)) : new BitmapImage(new Uri("..\\images\\doc.ico")); }
+            get { return Document.Label != null ? new BitmapImage(new Uri(Document.DocumentType.ImageName)) : new BitmapImage(new Uri("..\\images\\doc.ico", UriKind.Relative)); }
         }
 
         public EnumViewAlignment Alignment

@@ -123,7 +123,9 @@ namespace Obnotec.TISIS.Views.EditionView
                     // GetLineByNumber throws when a line number is outside the channel's document,
                     // and the numbers here come from the active editor, not this one.
                     var startOffset = channelEditor.TextArea.Document.GetLineByNumber(pickUpLineNumber).Offset;
-                    var endOffset = channelEditor.TextArea.Document.GetLineByNumber(lastBlockLineNumber).Offset;
+                    var endOffset = lastBlockLineNumber > pickUpLineNumber
+                        ? channelEditor.TextArea.Document.GetLineByNumber(lastBlockLineNumber).Offset
+                        : channelEditor.TextArea.Document.TextLength;
 
                     var sourceOperations = new ObservableCollection<Obnotec.DNCLib.Part.Data.Operation>(
                         channelEditor.CurrentPart
@@ -177,10 +179,11 @@ namespace Obnotec.TISIS.Views.EditionView
                                 // operation ends on, not the one after it.
                                 var lineForPicking = channelEditor.Document.GetLineByOffset(operationInsertionDialog.CurrentOperation.EndOffset - ResourceReader.ReadInt32(5232));
                                 // When the line before that one is a block line, the target moves
-                                // to the next line's start. NextLine is null on the last line.
+                                // to the next line's start. NextLine is null on the last line, so
+                                // the end of that line is used there.
                                 if (channelEditor.BlockLineNumbers.Contains(lineForPicking.LineNumber - ResourceReader.ReadInt32(5236)))
                                 {
-                                    targetLineOffset = lineForPicking.NextLine.Offset;
+                                    targetLineOffset = lineForPicking.NextLine != null ? lineForPicking.NextLine.Offset : lineForPicking.EndOffset;
                                 }
                                 else
                                 {

@@ -61,8 +61,20 @@ namespace Obnotec.TISIS.Views.EditionView
 				if (!lineIsEmpty)
 				{
 					// Skips past the line's "\r\n" so text starts on the following line, e.g. a
-					// 10-character line at offset 0 gives offset 12.
-					offset += 2;
+					// 10-character line at offset 0 gives offset 12. A last line without a line
+					// break gets one first.
+					if (documentLine.DelimiterLength == 0)
+					{
+						using (new TemporarySuspendHelper(programEditor.Data.CommandManager))
+						{
+							programEditor.Document.Insert(offset, "\r\n");
+						}
+						offset += 2;
+					}
+					else
+					{
+						offset += documentLine.DelimiterLength;
+					}
 				}
 			}
 			else
@@ -137,9 +149,13 @@ namespace Obnotec.TISIS.Views.EditionView
 				}
 			}
 
-			// The constant 2 assumes a trailing "\r\n", but it is added only when notes are
-			// non-blank; empty notes still shift the end offset by two.
-			int endOffset = notesOffset + headerG105.Length + 2;
+			// The notes text and its trailing "\r\n" are counted only when notes are non-blank,
+			// since nothing is inserted otherwise.
+			int endOffset = notesOffset;
+			if (!string.IsNullOrWhiteSpace(headerG105))
+			{
+				endOffset += headerG105.Length + 2;
+			}
 			if (!insertAfterLine.HasValue)
 			{
 				if (addSeparator)

@@ -74,7 +74,7 @@ namespace Obnotec.TISIS.Views.EditionView
 
             if (_E.PropertyName == "FavouritesEditors")
             {
-                if (ISOProgramEditor.FavouritesEditors != null)
+                if (ISOProgramEditor.FavouritesEditors != null && Document.SelectedProgram != null)
                 {
                     //remove old event
                     if (Document.SelectedProgram != null && Document.SelectedProgram.ProgramEditors != null)

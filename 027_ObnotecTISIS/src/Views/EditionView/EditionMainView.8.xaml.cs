@@ -358,7 +358,7 @@ namespace Obnotec.TISIS.Views.EditionView
                 // A command that is a Type is routed to the tools view only for these three types.
                 // Any other Type is ignored.
                 if (((Type)command) == typeof(Tool) || ((Type)command) == typeof(ToolArticle) ||
-                    ((Type)command) == typeof(System.Windows.Media.Geometry))
+                    ((Type)command) == typeof(Geometry))
                 {
                     GanttContextManager.SynchroHighlightedOperationToEditorByCommand(doumentView.GetAllSubViewsOfType().FirstOrDefault(_View => _View is IToolsInformationsView));
                 }

@@ -92,10 +92,9 @@ namespace Obnotec.TISIS.Views.EditionView
                 // Updates the row heights after the field is written, so they reflect the new
                 // value.
                 UpdateErrorRowHeight();
-                // The change is raised under a localization key, not under
-                // nameof(FullScreenDisplay), so bindings on FullScreenDisplay itself are not told
-                // of the change.
-                OnPropertyChanged(TisisLocalization.StringKeys.STRING_FILE_TAB_TITLE_CHANGED);
+                // The change is raised under nameof(FullScreenDisplay), so bindings on
+                // FullScreenDisplay itself are told of the change.
+                OnPropertyChanged(nameof(FullScreenDisplay));
             }
         }
 

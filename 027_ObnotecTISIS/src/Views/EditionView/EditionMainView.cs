@@ -78,6 +78,8 @@ namespace Obnotec.TISIS.Views.EditionView
             // History updates stay locked from here until the end of the method, including when
             // output is null.
             activeEditor.Program.CommandManager.LockCommandsHistoryUpdate();
+            try
+            {
 
             if (output != null)
             {
@@ -160,7 +162,11 @@ namespace Obnotec.TISIS.Views.EditionView
                 CAMProjectManager.Refresh(document);
             }
 
-            activeEditor.Program.CommandManager.UnlockCommandsHistoryUpdate();
+            }
+            finally
+            {
+                activeEditor.Program.CommandManager.UnlockCommandsHistoryUpdate();
+            }
         }
     }
 }

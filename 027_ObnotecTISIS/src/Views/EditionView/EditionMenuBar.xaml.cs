@@ -513,7 +513,7 @@ namespace Obnotec.TISIS.Views.EditionView
 
             // The geometry directory comes from the path configuration of the machine selected in
             // the browser.
-            String lGeometryBaseDirectoryPath = ConfigurationFileManager.ReadPath(MainViewModel.BrowserViewModel.SelectedPhysicalMachine, EnumConfigurationPath.G920FilesDirectoryPath);
+            String lGeometryBaseDirectoryPath = ConfigurationFileManager.ReadPath(MainViewModel.BrowserViewModel.SelectedPhysicalMachine, EnumConfigurationPath.G920FilesDirectoryPath) ?? String.Empty;
             // The directory is created when missing; an existing directory is left as is.
             if (!String.IsNullOrEmpty(lGeometryBaseDirectoryPath))
             {

@@ -64,10 +64,11 @@ namespace Obnotec.TISIS.Views.HomeView
             set { _selectedMachineSubType = value; OnPropertyChanged(); }
         }
 
+        private EnumVariableCategory _category = EnumVariableCategory.Program;
         public EnumVariableCategory Category
         {
-            get { return EnumVariableCategory.Program; }
-            set { Category = value; }
+            get { return _category; }
+            set { _category = value; }
         }
 
         #region Events
@@ -85,7 +86,7 @@ namespace Obnotec.TISIS.Views.HomeView
 
         public bool ProgramCommentValidation(string _ProgramComment)
         {
-            return (_ProgramComment == null || _ProgramComment.Length < 50) ? false : true;
+            return (_ProgramComment == null || _ProgramComment.Length < 50) ? true : false;
         }
 
         public bool WorkOrderIdValidation(string _Id)

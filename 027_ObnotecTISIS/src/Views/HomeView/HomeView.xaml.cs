@@ -584,7 +584,7 @@ namespace Obnotec.TISIS.Views.HomeView
             LinksHeight = thirdRow.ActualHeight - 50f;
             RSSWidth = thirdColumn.ActualWidth - 70f;
             MonitoringWidth = secondColumn.ActualWidth - 50f;
-            MRUTemplateHeight = firstRow.ActualHeight + secondRow.ActualHeight - 50f;
+            MRUTemplateHeight = firstRow.ActualHeight + secondRow.ActualHeight - 70f;
             // The span is reset to one column on every call, so that turning the news feed back on
             // shrinks the monitoring tile again instead of keeping the wider layout.
             this.MonitoringColumnSpan = 1;

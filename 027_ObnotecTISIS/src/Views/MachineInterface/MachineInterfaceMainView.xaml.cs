@@ -159,9 +159,9 @@ namespace Obnotec.TISIS.Views.MachineInterface
             {
                 BitmapImage _Image = new BitmapImage();
                 _Image.BeginInit();
-                // A relative string like this is not a valid absolute URI, so the Uri constructor
-                // throws UriFormatException here unless the string is changed to a full URI.
-                _Image.UriSource = new Uri("TabMachine");
+                // The string is a relative URI, so it is created as relative and resolved
+                // against the application base when the image loads.
+                _Image.UriSource = new Uri("TabMachine", UriKind.Relative);
                 _Image.EndInit();
                 return _Image;
             }
@@ -177,7 +177,7 @@ namespace Obnotec.TISIS.Views.MachineInterface
                 _Image.BeginInit();
                 // Same image source as Image, so the selected and unselected tab headers look
                 // identical.
-                _Image.UriSource = new Uri("TabMachine");
+                _Image.UriSource = new Uri("TabMachine", UriKind.Relative);
                 _Image.EndInit();
                 return _Image;
             }

@@ -303,9 +303,10 @@ namespace Obnotec.TISIS.Views.MonitorView.History.HistoryControls
 
         private void Source_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Any add, remove or reset in the source sends the view back to page one and re-pages
-            // m_HistoryElements as last built by BuildHistoryElements.
+            // Any add, remove or reset in the source sends the view back to page one, rebuilds
+            // m_HistoryElements and re-pages it.
             CurrentPage = 1;
+            this.BuildHistoryElements();
             this.ReevaluateBts();
         }
 

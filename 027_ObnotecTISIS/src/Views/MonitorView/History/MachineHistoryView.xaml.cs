@@ -243,8 +243,8 @@ namespace Obnotec.TISIS.Views.MonitorView.History
             // be seen by it.
             new Thread(() =>
             {
-                // If the fetch throws, IsLoading is never reset and the view keeps its loading
-                // state with the previous elements.
+                // If the fetch throws, the loading state is cleared and the error is shown, while
+                // the view keeps the previous elements.
                 try
                 {
                     // If neither flag is set, this empty collection is shown and the view is
@@ -275,8 +275,13 @@ namespace Obnotec.TISIS.Views.MonitorView.History
                         IsLoading = false;
                     }));
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Dispatcher.Invoke(DispatcherPriority.Background, new Action(() =>
+                    {
+                        IsLoading = false;
+                        MessageBox.Show(ex.Message);
+                    }));
                 }
             }).Start();
         }

@@ -145,6 +145,7 @@ namespace Obnotec.TISIS.Views.MonitorView.Machine
 		/// </summary>
 		public void Dispose()
 		{
+			StopAlarmMonitor();
 		}
 				
 		/// <summary>

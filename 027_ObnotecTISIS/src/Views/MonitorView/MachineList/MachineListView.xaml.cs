@@ -375,7 +375,7 @@ namespace Obnotec.TISIS.Views.MonitorView.MachineList
     /// </value>
     public ImageSource Image
     {
-      get { return new BitmapImage(new Uri("MachineListEnabledImage")); }
+      get { return new BitmapImage(new Uri("MachineListEnabledImage", UriKind.Relative)); }
     }
 
     /// <summary>
@@ -386,7 +386,7 @@ namespace Obnotec.TISIS.Views.MonitorView.MachineList
     /// </value>
     public ImageSource ImageSelected
     {
-      get { return new BitmapImage(new Uri("MachineListSelectedImage")); }
+      get { return new BitmapImage(new Uri("MachineListSelectedImage", UriKind.Relative)); }
     }
 
     /// <summary>

@@ -69,6 +69,11 @@ namespace Obnotec.TISIS.Views.MonitorView
 		private PlantMachineGroup machineListModeGroup;
 
 		private FavoriteMachineGroup machineMimicsModeGroup;
+
+		/// <summary>
+		/// The machine collection whose changes are currently followed.
+		/// </summary>
+		private INotifyCollectionChanged observedMachineMonitors;
 		#endregion
 
 		#region constructor
@@ -144,7 +149,7 @@ namespace Obnotec.TISIS.Views.MonitorView
 		            // so the user log entry and the switch to the list view in that setter are
 		            // skipped. The machine view is shown at the end of this setter instead. The
 		            // group is null when no per-type group matches the machine's type.
-		            var machineGroup = MachineGroups.Where(_O => _O is MachineGroup).Cast<MachineGroup>().FirstOrDefault(_O => _O.Type == this.selectedMachine.MachineInfo.MachineType);
+		            var machineGroup = MachineGroups.Where(_O => _O is MachineGroup).Cast<MachineGroup>().FirstOrDefault(_O => _O.Type == this.selectedMachine.MachineInfo?.MachineType);
                     this.selectedMachineGroup = machineGroup;
 
                     this.MachineListView.UpdateSelectedMachine();
@@ -225,6 +230,15 @@ namespace Obnotec.TISIS.Views.MonitorView
 				return;
 			}
 
+			// The own sub views come back once the right is present again.
+			if (!this.SubViews.Contains(this.machineListView))
+			{
+				this.SubViews.Clear();
+				this.SubViews.Add(this.machineListView);
+				this.SubViews.Add(this.machineView);
+				this.currentView = this.machineListView;
+			}
+
 			if (this.MainViewModel != null &&
 			    ApplicationOptionCollection.HMI.GetValue<bool>(EnumApplicationOption.Modify_MachineMonitoring_UseMimics))
 			{
@@ -281,7 +295,8 @@ namespace Obnotec.TISIS.Views.MonitorView
 
 			// Collection events are subscribed after the initial fill, so machines already present
 			// are not added a second time.
-			this.MainViewModel.MachineMonitors.CollectionChanged += this.MachineMonitors_CollectionChanged;
+			this.observedMachineMonitors = this.MainViewModel.MachineMonitors;
+			this.observedMachineMonitors.CollectionChanged += this.MachineMonitors_CollectionChanged;
 			this.MainViewModel.PropertyChanged += this.MainViewModel_PropertyChanged;
 			this.currentView = machineListView;
 			// Going through the property shows the list view and starts on the plant group.
@@ -396,10 +411,15 @@ namespace Obnotec.TISIS.Views.MonitorView
 				}
 			}
 
-			if (e.OldItems != null)
+			// Reset carries no OldItems, so the machines no longer in the collection are taken
+			// out of the groups instead.
+			var oldItems = e.Action == NotifyCollectionChangedAction.Reset
+				? this.machineListModeGroup.Machines.OfType<TRIMachine>().Where(_O => !this.MainViewModel.MachineMonitors.Contains(_O)).ToList()
+				: e.OldItems?.OfType<TRIMachine>().ToList();
+			if (oldItems != null)
 			{
 				// Remove machine if exist in machienlist
-				foreach (var machine in e.OldItems.OfType<TRIMachine>())
+				foreach (var machine in oldItems)
 				{
 					// stop listening to the machine
 					machine.PropertyChanged -= this.MachineOnPropertyChanged;
@@ -475,7 +495,7 @@ namespace Obnotec.TISIS.Views.MonitorView
 
             // Sorting by type and then by name creates the per-type groups in type order and fills
             // every group in name order. For example, types B, A, B give group A, then group B.
-            var machines = this.mainViewModel.MachineMonitors.ToList().OrderBy(_O => _O.MachineInfo.MachineType).ThenBy(_O => _O.MachineInfo.MachineName);
+            var machines = this.mainViewModel.MachineMonitors.ToList().OrderBy(_O => _O.MachineInfo?.MachineType).ThenBy(_O => _O.MachineInfo?.MachineName);
 			foreach (var machine in machines)
 			{
 				// the default group will always monitor all machines
@@ -524,7 +544,15 @@ namespace Obnotec.TISIS.Views.MonitorView
 			// later additions and removals are still tracked.
 			if (e.PropertyName == nameof(MainViewModel.MachineMonitors))
 			{
-				this.MainViewModel.MachineMonitors.CollectionChanged += this.MachineMonitors_CollectionChanged;
+				if (!ReferenceEquals(this.observedMachineMonitors, this.MainViewModel.MachineMonitors))
+				{
+					this.observedMachineMonitors.CollectionChanged -= this.MachineMonitors_CollectionChanged;
+					this.observedMachineMonitors = this.MainViewModel.MachineMonitors;
+					this.observedMachineMonitors.CollectionChanged += this.MachineMonitors_CollectionChanged;
+					this.MachineMonitors_CollectionChanged(this.observedMachineMonitors, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+					this.MachineMonitors_CollectionChanged(this.observedMachineMonitors, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add,
+						this.MainViewModel.MachineMonitors.Where(_O => !this.machineListModeGroup.Machines.Contains(_O)).ToList()));
+				}
 				return;
 			}
 

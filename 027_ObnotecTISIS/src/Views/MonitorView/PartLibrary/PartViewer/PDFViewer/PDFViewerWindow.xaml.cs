@@ -42,7 +42,7 @@ namespace Obnotec.TISIS.Views.MonitorView.PartLibrary.PartViewer.PDFViewer
 
 			DataContext = this;
 
-			// Stays true until the file is open; any failure on the way leaves it true.
+			// Stays true until the file is open or loading fails.
 			IsLoading = true;
 		}
 
@@ -205,13 +205,18 @@ namespace Obnotec.TISIS.Views.MonitorView.PartLibrary.PartViewer.PDFViewer
 																	CurrentZoom = pdfPanel.CurrentZoom;
 																	IsLoading = false;
 																}
-																catch( Exception )
+																catch( Exception _Exception )
 																{
+																	ShowLoadError( _Exception );
 																}
 															} ) );
 														}
-														catch( Exception )
+														catch( Exception _Exception )
 														{
+															Dispatcher.BeginInvoke( new Action( delegate ()
+															{
+																ShowLoadError( _Exception );
+															} ) );
 														}
 													} );
 
@@ -273,6 +278,19 @@ namespace Obnotec.TISIS.Views.MonitorView.PartLibrary.PartViewer.PDFViewer
 		}
 
 		#endregion //ButtonClose_OnClick
+
+		#region ShowLoadError
+
+		private void ShowLoadError( Exception _Exception )
+		{
+			// The window is closed before the message is shown, since a message box would
+			// deactivate it and close it while the message is still open.
+			IsLoading = false;
+			ButtonClose_OnClick( this, null );
+			MessageBox.Show( _Exception.Message );
+		}
+
+		#endregion //ShowLoadError
 
 		#endregion //Events
 	}

@@ -254,7 +254,7 @@ namespace Obnotec.TISIS.Views.PartInfoView
 		{
 			// Reselecting the current subtype, including the reset assignments below, re-enters
 			// this handler but passes straight through because the subtypes then match.
-			if (Document != null && Document.Machine.MachineSubtype != (EnumMachineSubtype)_E.AddedItems[0])
+			if (Document != null && _E.AddedItems.Count > 0 && Document.Machine.MachineSubtype != (EnumMachineSubtype)_E.AddedItems[0])
 			{
 				if (Document is CAMProjectDocument)
 				{
@@ -370,7 +370,11 @@ namespace Obnotec.TISIS.Views.PartInfoView
 					foreach (ToolArticle toolArticle in usedMachineToolArticles)
 						Document.File.Programs.FirstOrDefault(_C => _C.Path == toolArticle.PathNumber)?.ToolArticles.Remove(toolArticle);
 
-					Document.Save();
+					if (!Document.Save())
+					{
+						SelectedMachineSubType = Document.Machine.MachineSubtype;
+						return;
+					}
 					Document.MainViewModel.CloseDocument(Document);
 
 					// Reopens by the saved file name read from the closed document.

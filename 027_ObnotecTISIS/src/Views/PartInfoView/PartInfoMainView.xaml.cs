@@ -387,8 +387,8 @@ namespace Obnotec.TISIS.Views.PartInfoView
 
 			set	
 			{
-				// The old view's collection handler is detached here too, because
-				// m_DocumentView_PropertyChanged attached it when the edition view appeared.
+				// The collection handler is shared with the Document setter, so it is kept
+				// attached exactly once when the old view is released.
 				if (m_DocumentView != null)
 				{
 					m_DocumentView.PropertyChanged -= 
@@ -401,6 +401,8 @@ namespace Obnotec.TISIS.Views.PartInfoView
 						if (Document != null && Document.PartVariableInitAssistants != null)
 						{
 							Document.PartVariableInitAssistants.CollectionChanged -=
+							    PartVariableInitAssistants_CollectionChanged;
+							Document.PartVariableInitAssistants.CollectionChanged +=
 							    PartVariableInitAssistants_CollectionChanged;
 						}
 					}
@@ -425,15 +427,19 @@ namespace Obnotec.TISIS.Views.PartInfoView
 		{
 			if (String.Equals(e.PropertyName, "EditionMainView"))
 			{
-				// Each time an "EditionMainView" change arrives with a non-null value, another
-				// handler is added to the edition view and to the assistant collection. The
+				// Each time an "EditionMainView" change arrives with a non-null value, a single
+				// handler is ensured on the edition view and on the assistant collection. The
 				// refresh then runs at once so the pages match the current edition view.
 				if (m_DocumentView.EditionMainView != null)
 				{
+					m_DocumentView.EditionMainView.PropertyChanged -=
+						EditionMainViewOnPropertyChanged;
 					m_DocumentView.EditionMainView.PropertyChanged +=
 						EditionMainViewOnPropertyChanged;
 					if (Document != null && Document.PartVariableInitAssistants != null)
 					{
+						Document.PartVariableInitAssistants.CollectionChanged -=
+						    PartVariableInitAssistants_CollectionChanged;
 						Document.PartVariableInitAssistants.CollectionChanged +=
 						    PartVariableInitAssistants_CollectionChanged;
                         RefreshISOAssistants();

@@ -150,7 +150,7 @@ namespace Obnotec.TISIS.Views.PartInfoView
             {
                 return false;
             }
-            return false; //programmed
+            return true; //programmed
         }
         
         /// <summary>

@@ -244,6 +244,11 @@ namespace Obnotec.TISIS.Views.PartVariableView
 						// page survives because it is re-added straight after the clear.
 						foreach (TreeViewControlItem treeViewControlItem in m_ItemsPartVariablePages)
 						{
+							if (treeViewControlItem == generalPropertyPageTreeViewControlItem)
+							{
+								continue;
+							}
+
 							if (treeViewControlItem.Content is IDisposable)
 							{
 								((IDisposable)treeViewControlItem.Content).Dispose();
@@ -614,12 +619,12 @@ namespace Obnotec.TISIS.Views.PartVariableView
 		}
 
 		/// <summary>
-		/// The succession page brings its own menu bar; any other selection gets a new light or
+		/// The DNC page brings its own menu bar; any other selection gets a new light or
 		/// full part-variable menu bar, chosen by the LiteView option.
 		/// </summary>
 		private void TreeViewControlOnSelectedItemChanged(object _Sender, EventArgs _EventArgs)
 		{
-			if (treeView.SelectedItem?.Content is SuccessionMainView)
+			if (treeView.SelectedItem?.Content is DncPartVariableControl)
 			{
 				MenuBar = DncPartVariable.MenuBar;
 			}

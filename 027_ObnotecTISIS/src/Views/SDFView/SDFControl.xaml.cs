@@ -129,9 +129,9 @@ namespace Obnotec.TISIS.Views.SDFView
                     // Exited is attached only after Start, so an exit that happens in between may
                     // raise no event.
                     m_SDFProcess.Exited += new EventHandler(m_SDFProcess_Exited);
-                    // This busy-waits on the UI thread with no timeout; if the program never
-                    // creates a main window, the loop never ends.
-                    while (m_SDFProcess.MainWindowHandle == IntPtr.Zero)
+                    // This busy-waits on the UI thread until the program creates a main window
+                    // or exits.
+                    while (m_SDFProcess.MainWindowHandle == IntPtr.Zero && !m_SDFProcess.HasExited)
                     {
                         System.Threading.Thread.Sleep(10);
                     }

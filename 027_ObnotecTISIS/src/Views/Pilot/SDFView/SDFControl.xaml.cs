@@ -137,9 +137,9 @@ namespace Obnotec.TISIS.Views.Pilot.SDFView
                     this.m_SDFProcess.Exited += new EventHandler(this.m_SDFProcess_Exited);
 
                     // Blocks the calling thread, polling every 100 ms, until the tool has a main
-                    // window. There is no timeout, so a tool that never shows a window hangs the
-                    // caller here.
-                    while (this.m_SDFProcess.MainWindowHandle == IntPtr.Zero)
+                    // window or has exited. There is no timeout, so a tool that keeps running
+                    // without ever showing a window hangs the caller here.
+                    while (this.m_SDFProcess.MainWindowHandle == IntPtr.Zero && !this.m_SDFProcess.HasExited)
                     {
                         System.Threading.Thread.Sleep(100);
                     }
@@ -165,7 +165,7 @@ namespace Obnotec.TISIS.Views.Pilot.SDFView
 
         private void m_SDFProcess_Exited(object sender, EventArgs e)
         {
-            launchSDFProcess();
+            this.Dispatcher.BeginInvoke(new Action(this.launchSDFProcess));
         }
 
         //======================================================================

@@ -107,8 +107,8 @@ namespace Obnotec.TISIS.Views.SDFView
 
         /// <summary>
         /// Registry values are written before the process starts, so the program reads them when it
-        /// launches. The HKLM write can throw without administrator rights, and the empty catch
-        /// then also skips the start.
+        /// launches. The HKLM write can throw without administrator rights; the program is then
+        /// started without that value.
         /// </summary>
         private void StartSDF()
         {
@@ -120,7 +120,13 @@ namespace Obnotec.TISIS.Views.SDFView
                 {
                     Registry.SetValue(@"HKEY_CURRENT_USER\Software\VB and VBA Program Settings\SolvevioUtilities\frmSDF", "PortNumber", 2);
                     Registry.SetValue(@"HKEY_CURRENT_USER\Software\VB and VBA Program Settings\SolvevioUtilities\frmSDF", "TCP_Port", 0);
-                    Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Obnotec-Tech\ServiceManager", "FS2_ExtraProcIntl", 1);
+                    try
+                    {
+                        Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Obnotec-Tech\ServiceManager", "FS2_ExtraProcIntl", 1);
+                    }
+                    catch (System.Exception)
+                    {
+                    }
 
                     m_SDFProcess = new Process();
                     m_SDFProcess.StartInfo = new ProcessStartInfo(sSDFPath);
@@ -162,7 +168,7 @@ namespace Obnotec.TISIS.Views.SDFView
         /// </summary>
         private void m_SDFProcess_Exited(object sender, EventArgs e)
         {
-            StartSDF();
+            this.Dispatcher.BeginInvoke(new Action(StartSDF));
         }
 
         /// <summary>

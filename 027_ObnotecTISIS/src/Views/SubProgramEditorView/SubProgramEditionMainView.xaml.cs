@@ -303,15 +303,13 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
             int _SelectionStart = TextEditor.SelectionStart;
             TextDocument.Text = MainViewModel.CurrentSubProgram;
 
-            // The caret offset is compared against LineCount, not text length. Any caret offset
-            // above LineCount - 2 is moved to LineCount - 4, so a caret past the first few
-            // characters lands near the top of the text.
+            // The caret offset is compared against the new text length, and a caret past the end
+            // of the new text is moved to its end.
             if (_CaretOffset > 1)
             {
-                if (_CaretOffset > TextDocument.LineCount - 2)
+                if (_CaretOffset > TextDocument.TextLength)
                 {
-                    // If the document has fewer than 4 lines this produces a negative offset.
-                    _CaretOffset = TextDocument.LineCount - 4;
+                    _CaretOffset = TextDocument.TextLength;
                 }
             }
             
@@ -474,11 +472,11 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
         public bool FindNext(string _ToFind, bool _CaseSensitive = false, bool _WholeWord = true)
         {
             _LastFindString = _ToFind;
-            // The start column is the caret column + 1 - search length. With a match that was just
-            // selected, the caret sits after it, so the next search starts one character past the
-            // previous match start. Example: caret at column 10 after a 4-character match gives a
-            // start column of 7, which is one past the match at offset 6.
-            _LastFindColumn = TextEditor.CaretOffset - TextEditor.Document.GetLineByOffset(TextEditor.CaretOffset).Offset + 1 - _LastFindString.Length;
+            // The start column is the caret column + 1, as document columns are 1-based. With a
+            // match that was just selected, the caret sits after it, so the next search starts
+            // right after the previous match. Example: caret at column 10 after a 4-character match
+            // gives a start column of 11, which is just past the match at offset 6.
+            _LastFindColumn = TextEditor.CaretOffset - TextEditor.Document.GetLineByOffset(TextEditor.CaretOffset).Offset + 1;
             _LastFindLine = TextEditor.Document.GetLineByOffset(TextEditor.CaretOffset).LineNumber;
 
             int _Offset = 0;
@@ -973,12 +971,11 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
 				{
 					if (_Line.Contains("\\*"))
 					{
-						Match _Match = Regex.Match(_Line, @"\*\\");
+						Match _Match = Regex.Match(_Line, @"\\\*(.*)\*\\");
 						if (_Match.Success)
 						{
-							// The pattern has no capture group, so Groups[1] is always empty and
-							// the line's content is dropped.
-							_NewText.Append(_Match.Groups[1].Value);
+							// The delimiters are dropped and the text between and around them is kept.
+							_NewText.Append(_Line.Substring(0, _Match.Index) + _Match.Groups[1].Value + _Line.Substring(_Match.Index + _Match.Length));
 							if (_Line.Contains("*)"))
 							{
 								_NewText.Append(" ;");

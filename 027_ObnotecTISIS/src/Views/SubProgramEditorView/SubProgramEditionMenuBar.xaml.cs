@@ -14,35 +14,35 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
     #region Dependency Properties
 
     /// <summary>
-    /// The registered name is the field name "MainViewModelProperty", not "MainViewModel". Bindings
+    /// The registered name is "MainViewModel", matching the CLR property. Bindings
     /// and styles resolve by this registered name, so a XAML binding to MainViewModel on this
-    /// control would not find the property.
+    /// control finds the property.
     /// </summary>
     public static readonly DependencyProperty MainViewModelProperty =
             DependencyProperty.Register(
-                nameof(MainViewModelProperty),
+                nameof(MainViewModel),
                 typeof(MainViewModel),
                 typeof(SubProgramEditionMenuBar),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsMeasure));
 
     /// <summary>
-    /// Registered as "DocumentProperty", so the name a binding sees differs from the CLR property
+    /// Registered as "Document", so the name a binding sees matches the CLR property
     /// Document.
     /// </summary>
     public static readonly DependencyProperty DocumentProperty =
             DependencyProperty.Register(
-                nameof(DocumentProperty),
+                nameof(Document),
                 typeof(SubProgramEditorDocument),
                 typeof(SubProgramEditionMenuBar),
                 new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsMeasure));
 
     /// <summary>
-    /// Registered as "SubProgramEditionMainViewProperty", while the CLR wrapper is named
-    /// SubProgramEditionMain. Both differ from the name bindings use.
+    /// Registered as "SubProgramEditionMain", matching the CLR wrapper named
+    /// SubProgramEditionMain, which is the name bindings use.
     /// </summary>
     public static readonly DependencyProperty SubProgramEditionMainViewProperty =
       DependencyProperty.Register(
-        nameof(SubProgramEditionMainViewProperty),
+        nameof(SubProgramEditionMain),
         typeof(SubProgramEditionMainView),
         typeof(SubProgramEditionMenuBar),
         new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsMeasure));

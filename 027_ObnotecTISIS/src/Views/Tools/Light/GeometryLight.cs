@@ -145,8 +145,7 @@ namespace Obnotec.TISIS.Views.Tools.Light
         public GeometryLight()
             : base()
         {
-            // Comment starts as an empty string rather than null, so Equals in OnPropertyChanged
-            // has an object to be called on.
+            // Comment starts as an empty string rather than null.
             Comment = string.Empty;
         }
 
@@ -162,7 +161,7 @@ namespace Obnotec.TISIS.Views.Tools.Light
         {
             if (CommandManager != null)
             {
-                if (!_OldValue.Equals(_NewValue))
+                if (!object.Equals(_OldValue, _NewValue))
                 {
                     // The group makes each single property change one undo step.
                     CommandManager.BeginGroup();

@@ -445,6 +445,7 @@ namespace Obnotec.TISIS.Views.Tools.Light
                             .ThenBy(x => x.Geometry.GeometryNumber);
 
       SelectedProgramToolLight.ToolLights = new ObservableTrackableCollection<ToolLight>(query);
+      SelectedProgramToolLight.ToolLights.CollectionChanged += ToolLights_CollectionChanged;
       m_CommandManager.Resume();
     }
 

@@ -456,10 +456,11 @@ namespace Obnotec.TISIS.Views.Tools.Lite
             ObservableTrackableCollection<ToolLite> sortedToolLite = SelectedProgramToolLite.ToolLites.ToObservableCollection();
             var sortedEnum = sortedToolLite.OrderBy(_Tool => _Tool.ArticleNumber).ThenBy(_Tool => _Tool.ToolNumber).ThenBy(_Tool => _Tool.ToolGraph.ToolArticleProgramNumber);
 
-            // The new collection carries no CollectionChanged handler and is not written back
-            // through RefreshGeometries, so later additions and deletions on this tab no longer
-            // update the catalog.
+            // The handler moves to the new collection, which is not written back through
+            // RefreshGeometries at this point.
+            SelectedProgramToolLite.ToolLites.CollectionChanged -= ToolLights_CollectionChanged;
             SelectedProgramToolLite.ToolLites = sortedEnum.ToObservableCollection();
+            SelectedProgramToolLite.ToolLites.CollectionChanged += ToolLights_CollectionChanged;
 
             mCommandManager.EndTransaction();
         }

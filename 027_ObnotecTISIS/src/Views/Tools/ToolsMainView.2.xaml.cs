@@ -111,9 +111,15 @@ namespace Obnotec.TISIS.Views.Tools
                             continue;
                         }
 
-                        // Stops on an unresolved article, a later tool system, or an equal or
-                        // higher position within the same system, so equal positions keep their
-                        // encounter order after the current article.
+                        // Already-sorted articles that match no tool system are passed over.
+                        if (articleToolSystem == null)
+                        {
+                            continue;
+                        }
+
+                        // Stops when the current article is unresolved, on a later tool system, or
+                        // on an equal or higher position within the same system, so equal positions
+                        // keep their encounter order after the current article.
                         if (articleToolSystem == null || referencePosition == null ||
                             articleToolSystem.ToolSystem.Position != referenceToolSystem.ToolSystem.Position ||
                             articlePosition == null ||

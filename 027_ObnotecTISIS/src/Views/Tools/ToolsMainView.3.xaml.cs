@@ -250,7 +250,7 @@ namespace Obnotec.TISIS.Views.Tools
                 .FirstOrDefault(e => ReferenceEquals(((FrameworkElement)e.Content).DataContext, toolArticle));
             if (toolArticle != null && expanderToOpen != null)
             {
-                ExpanderOpen(expanderToOpen);
+                expanderToOpen.SetValue(Expander.IsExpandedProperty, true);
                 SelectedTool = null;
             }
 

@@ -52,13 +52,13 @@ namespace Obnotec.TISIS.Views.Tools
                     if (Article.PublishedDataId != 0)
                         PublishedDataObject.Value = string.Concat(
                             Article.PublishedDataId.ToString(),
-                            "ToolManager:GaugeArticleLeftHanded",
+                            LocalizationStrings.GetText("ToolManager:GaugeArticleLeftHanded", false),
                             LocalizationStrings.GetText(Article.Name, false));
                     else
                         PublishedDataObject.Value = string.Concat(
-                            "ToolManager:ArticleNameInCatalogFormat",
+                            LocalizationStrings.GetText("ToolManager:ArticleNameInCatalogFormat", false),
                             Article.Tools[0].Number.ToString(),
-                            "ToolManager:GaugeArticleLeftHanded",
+                            LocalizationStrings.GetText("ToolManager:GaugeArticleLeftHanded", false),
                             Article.Tools[0].GetCorrector(0).Position.ToString());
 
                     PublishedDataObject.ReferenceCode = Article.ReferenceCode;
@@ -128,10 +128,9 @@ namespace Obnotec.TISIS.Views.Tools
             if (Support == null)
             {
                 Support = new ArticlePhysicalSupportFile();
-                // The support is registered before it is filled in.
-                ActivePhysicalSupports.Add(Support);
-                // CurrentMachine is read here before the null check further down.
-                bool UseReferenceCode = CurrentMachine.Configuration.ReferenceMode == ArticleReferenceMode.Code;
+                // The support is registered once it is filled in.
+                // Without a current machine the reference name is used.
+                bool UseReferenceCode = CurrentMachine != null && CurrentMachine.Configuration.ReferenceMode == ArticleReferenceMode.Code;
 
                 var Parent = new PhysicalSupport();
                 Parent.ArticleId = _Article.PublishedDataId;
@@ -152,6 +151,8 @@ namespace Obnotec.TISIS.Views.Tools
                     Support.Parent.MachineType = CurrentMachine.Configuration.MachineType;
                     Support.Parent.MachineVersion = CurrentMachine.Configuration.Version;
                 }
+
+                ActivePhysicalSupports.Add(Support);
             }
 
             var Position = (from Supp in Support.Parent.PhysicalSupportPositions

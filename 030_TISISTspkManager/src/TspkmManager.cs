@@ -209,6 +209,8 @@ namespace TISIS.TspkManager
             if (aPhysicalSupportFile?.PhysicalSupport == null)
                 return null;
 
+            aPhysicalSupportFile.PhysicalSupport.MachineId = _MachineId;
+
             return aPhysicalSupportFile.PhysicalSupport;
         }
     }

@@ -31,7 +31,7 @@ namespace MeldeRix
 
         /// <summary>
         /// Copies the list into a MeshCache block. The begin and end iterators are taken from the
-        /// caller's list, not from the copy.
+        /// copy, not from the caller's list.
         /// </summary>
         internal unsafe Posted5AxMoveIterator(Native.MeshCache* list)
         {
@@ -60,7 +60,7 @@ namespace MeldeRix
             {
                 // The begin iterator is placed in its own native block, which is freed if
                 // construction fails.
-                begin = beginMemory != null ? Module1.qgh(Module1.ver(list), beginMemory) : null;
+                begin = beginMemory != null ? Module1.qgh(Module1.ver(this.pList), beginMemory) : null;
                 beginCreated = true;
             }
             finally
@@ -77,7 +77,7 @@ namespace MeldeRix
             try
             {
                 // The end iterator acts as the sentinel for enumeration.
-                last = endMemory != null ? Module1.qgi(Module1.ver(list), endMemory) : null;
+                last = endMemory != null ? Module1.qgi(Module1.ver(this.pList), endMemory) : null;
                 endCreated = true;
             }
             finally

@@ -31,7 +31,7 @@ namespace MeldeRix
 
         /// <summary>
         /// Copies the list into a FaceList block. The begin and end iterators are taken from the
-        /// caller's list, not from the copy.
+        /// copy, not from the caller's list.
         /// </summary>
         internal unsafe Posted6AxMoveIterator(Native.FaceList* list)
         {
@@ -60,7 +60,7 @@ namespace MeldeRix
             {
                 // The begin iterator is placed in its own native block, which is freed if
                 // construction fails.
-                begin = beginMemory != null ? Module1.qgk(Module1.ves(list), beginMemory) : null;
+                begin = beginMemory != null ? Module1.qgk(Module1.ves(listCopy), beginMemory) : null;
                 beginCreated = true;
             }
             finally
@@ -77,7 +77,7 @@ namespace MeldeRix
             try
             {
                 // The end iterator acts as the sentinel for enumeration.
-                last = endMemory != null ? Module1.qgl(Module1.ves(list), endMemory) : null;
+                last = endMemory != null ? Module1.qgl(Module1.ves(listCopy), endMemory) : null;
                 endCreated = true;
             }
             finally

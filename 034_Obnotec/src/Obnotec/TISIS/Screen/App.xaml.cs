@@ -82,14 +82,17 @@ namespace Obnotec.TISIS.Screen
 				// The splash runs its own dispatcher on a separate STA thread. It keeps painting
 				// while the startup work below blocks this thread. Every later call to the splash
 				// has to go through its Dispatcher.
+				ManualResetEvent splashCreated = new ManualResetEvent(false);
 				ThreadStart threadStart = delegate()
 				{
 					this.m_SplashWindow = new SplashWindow();
+					splashCreated.Set();
 					this.m_SplashWindow.ShowDialog();
 				};
 				Thread thread = new Thread(threadStart);
 				thread.SetApartmentState(ApartmentState.STA);
 				thread.Start();
+				splashCreated.WaitOne();
 				this.m_MainViewModel = new MainViewModel();
 				this.m_MainViewModel.Initialize();
 				this.m_MainViewModel.Settings = new SettingsViewModel(SettingsManager.Load());

@@ -195,11 +195,12 @@ namespace RFID.Transponder
 		/// <returns>True: Wenn der Reset akzeptiert wurde. False: sonst.</returns>
 		public bool Reload()
 		{
-			if (this.IsOpen)
+			ICard lCard = this.Card;
+			if (this.IsOpen && lCard != null)
 			{
-				// Card is not checked for null here. Open alone does not set it; only a connect
+				// Card may still be null here. Open alone does not set it; only a connect
 				// event does.
-				this.Card.Reset();
+				lCard.Reset();
 			}
 
 			return this.mTransponderSerialPortMiddleware.Reload();

@@ -88,13 +88,23 @@ namespace RFID.Transponder.Tags.Mifare.Classic.AccessRight.AccessCondition
 
       foreach (var kvP in m_Templates)
       {
-        if (kvP.Value.Equals(_Bits))
+        if (BitsEqual (kvP.Value, _Bits))
         {
           Initialize (kvP.Key);
           return true;
         }
       }
       return false;
+    }
+
+    private static bool         BitsEqual (BitArray _A, BitArray _B)
+    {
+      if (_A == null || _B == null || _A.Length != _B.Length)
+        return false;
+      for (int i = 0; i < _A.Length; i++)
+        if (_A[i] != _B[i])
+          return false;
+      return true;
     }
 
     /// <summary>

@@ -87,14 +87,14 @@ namespace RFID.Transponder.Tags.Mifare.Classic.AccessRight.AccessCondition
     }
 
     /// <summary>
-    /// Transfer and Restore have no field of their own. Both always report Write and change only
+    /// Transfer and Restore have no field of their own. Both always report Decrement and change only
     /// through it.
     /// </summary>
     public EnumKeyAccessCondition       Transfer
     {
       get
       {
-        return Write;
+        return Decrement;
       }
     }
 
@@ -102,7 +102,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.AccessRight.AccessCondition
     {
       get
       {
-        return Write;
+        return Decrement;
       }
     }
 

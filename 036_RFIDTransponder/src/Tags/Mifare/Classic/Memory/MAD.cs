@@ -28,7 +28,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.Memory
             {
                 // Stops before the application code written at index + 32 could run past the
                 // buffer, even if sectors remain.
-                if (index + 8 >= _datas.Length)
+                if (index + 32 >= _datas.Length)
                     break;
 
                 // Sector 0 gets no entry and does not advance the write position.
@@ -56,12 +56,12 @@ namespace RFID.Transponder.Tags.Mifare.Classic.Memory
             _sectorMad.Clear();
 
             // CRC MAD
-            var crc = _MadDatas[4 * RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE];
+            var crc = _MadDatas[2 * RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE];
 
             // The checksum covers only the bytes after the checksum position, not the byte holding
             // it.
-            var data = _MadDatas.SubArray(5 * RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE,
-                                          _MadDatas.Length - 5 * RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE);
+            var data = _MadDatas.SubArray(3 * RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE,
+                                          _MadDatas.Length - 3 * RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE);
 
             byte calculcrc = CRC(data);
             if (!crc.Equals(calculcrc))

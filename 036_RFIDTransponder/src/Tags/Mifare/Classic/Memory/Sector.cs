@@ -137,7 +137,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.Memory
 			List<Block> bloc = Blocks.Where((Block _Block) => ((uint)_Block.BlockType & (uint)_BlockType) > 0).ToList();
 			MifareCommand mifareCommand = new MifareCommand("Mifare_Read_Range", EnumCommandType.Mifare_Read_Range);
 			mifareCommand.UseKeyB = AuthentificationKey.KeyType == EnumKeyType.KeyB;
-			mifareCommand.SectorNumber = 1;
+			mifareCommand.SectorNumber = SectorNumber;
 			mifareCommand.IsWrite = false;
 			mifareCommand.IsValueBlock = false;
 			mifareCommand.CommandNumber.AddRange(bloc.Select((Block block) => block.BlockNumber));

@@ -197,7 +197,7 @@ namespace TISIS.Tests
         {
             m_Line.OpenWithTag();
             MifareCardClassic lCard = new MifareCardClassic("card");
-            foreach (int lSector in new[] { 1, 5, 9 })
+            foreach (int lSector in Enumerable.Range(0, 16).Where(s => s != 13))
                 m_Line.Reader.SetBlock(lSector * 4 + 3, ReaderStandIn.Hex("A0A1A2A3A4A5FF078069FFFFFFFFFFFF"));
             m_Line.Reader.SetBlock(13 * 4 + 3, ReaderStandIn.Hex("FFFFFFFFFFFFFF078069FFFFFFFFFFFF"));
 
@@ -214,7 +214,7 @@ namespace TISIS.Tests
         public async Task MifareCardClassic_WritesNdefMessageAndReadsItBackFromEverySectorOfTheCard()
         {
             m_Line.OpenWithTag();
-            for (int lSector = 1; lSector <= 13; lSector++)
+            for (int lSector = 0; lSector <= 15; lSector++)
                 m_Line.Reader.SetBlock(lSector * 4 + 3, ReaderStandIn.Hex("A0A1A2A3A4A5FF078069FFFFFFFFFFFF"));
             MifareCardClassic lCard = new MifareCardClassic("card");
             NdefMessage lMessage = new NdefMessage(new NdefRecord(NdefRecord.TypeNameFormatType.NfcRtd, new byte[] { 0x54 }) { Payload = new byte[] { 0x02, 0x65, 0x6E, 0x68, 0x69 } });
@@ -223,15 +223,15 @@ namespace TISIS.Tests
             Assert.True(await lCard.WriteTag(lMessage));
             Assert.Equal(lTlv, m_Line.Reader.GetBlock(4).Take(lTlv.Length));
 
-            // One read of sectors 1 to 13 (blocks 4 to 55) with sector 1's key; the card's NDEF TLV opens it.
+            // One read of sectors 0 to 15 (blocks 0 to 63) with the first sector's key; the card's NDEF TLV opens it.
             Assert.True(await lCard.ReadTag());
-            Assert.Equal("DUMP A A0A1A2A3A4A5 4 55", lCard.Commands.Last().GetEntireCommand());
+            Assert.Equal("DUMP A A0A1A2A3A4A5 0 63", lCard.Commands.Last().GetEntireCommand());
             string[] lBlocks = lCard.Commands.Last().Result.DecodeFromRfc1342().Substring(3).Split('\n');
-            Assert.Equal(52, lBlocks.Length);
-            Assert.Equal(lTlv, ReaderStandIn.Hex(lBlocks[0]).Take(lTlv.Length));
+            Assert.Equal(64, lBlocks.Length);
+            Assert.Equal(lTlv, ReaderStandIn.Hex(lBlocks[4]).Take(lTlv.Length));
 
             Assert.True(await lCard.ReadOneBlock(4));
-            Assert.Equal("OK " + lBlocks[0], lCard.Commands.Last().Result.DecodeFromRfc1342());
+            Assert.Equal("OK " + lBlocks[4], lCard.Commands.Last().Result.DecodeFromRfc1342());
         }
 
         [Fact]
@@ -287,21 +287,21 @@ namespace TISIS.Tests
         {
             MAD lMad = new MAD(EnumMADVersion.Mad2);
             byte[] lData = new byte[MifareConfiguration.BLOC_SIZE_BYTE * 17];
-            lData[80 + 4] = (byte)EnumAdministrationCode.MifareClassic;
-            lData[80 + 36] = (byte)EnumAdministrationCode.DontCare;
-            lData[80 + 68] = (byte)EnumAdministrationCode.Ndef;
+            lData[48 + 4] = (byte)EnumAdministrationCode.MifareClassic;
+            lData[48 + 36] = (byte)EnumAdministrationCode.DontCare;
+            lData[48 + 68] = (byte)EnumAdministrationCode.Ndef;
 
             bool lAccepted = false;
             for (int lCrc = 0; lCrc < 256 && !lAccepted; lCrc++)
             {
-                lData[64] = (byte)lCrc;
+                lData[32] = (byte)lCrc;
                 lAccepted = lMad.CheckMAD(lData);
             }
 
             Assert.True(lAccepted);
             Assert.Equal(new[] { 1, 2 }, lMad.SectorMad);
 
-            lData[64] ^= 0xFF;
+            lData[32] ^= 0xFF;
             Assert.False(lMad.CheckMAD(lData));
             Assert.Empty(lMad.SectorMad);
         }
@@ -324,7 +324,8 @@ namespace TISIS.Tests
         {
             MifareCardClassic lCard = new MifareCardClassic("card");
 
-            Assert.Equal(new[] { 1, 5, 9, 13 }, lCard.Sectors.Select(s => s.SectorNumber));
+            Assert.Equal(Enumerable.Range(0, 16), lCard.Sectors.Select(s => s.SectorNumber));
+            lCard.Sectors.RemoveAt(0);
             Assert.Equal(EnumMADVersion.NOT_FOUND, await lCard.ValidateApplicationProfileIsLoadedAsync());
         }
 

@@ -296,9 +296,8 @@ namespace RFID.Transponder.Tags.Mifare.Classic
         private void InitializeSectors()
         {
             MifareConfiguration.SetAuthenticationKey(this, MifareConfiguration.GetDefaultAccessBits());
-            // Sectors are created starting at one and stepping by four, so sector zero is never
-            // created here.
-            for (var i = 1; i < MifareConfiguration.NUMBER_SECTOR; i = i + 4)
+            // One sector is created for each sector number, starting at zero.
+            for (var i = 0; i < MifareConfiguration.NUMBER_SECTOR; i++)
             {
                 var sector = new Sector(i);
                 // Each new sector is set up with the MAD key type.

@@ -114,14 +114,9 @@ namespace RFID.Transponder.Tags.Mifare.Classic
             int manufacturerDataLength = 0;
             if (madVersion == EnumMADVersion.Version2)
             {
-                // manufacturerDataLength stays 0 for Version1, so with the fixed Version1 no data
-                // blocks are produced.
+                // For Version1, manufacturerDataLength is taken from the target block count below.
                 manufacturerDataLength = 15;
             }
-
-            // Splits the hex data into 32-character chunks (16 bytes each), zero-padding the last
-            // one; for example, 40 hex chars give "first 32" and "last 8 + 24 zeros".
-            var writeBlocks = Enumerable.Range(0, manufacturerDataLength).Select(index => hexData.PadRight((index + 1) * 32, '0').Substring(index * 32, 32)).ToList();
 
             var sectorBlocks = new Dictionary<Sector, List<Block>>();
             int messageIdx = 0;
@@ -144,6 +139,15 @@ namespace RFID.Transponder.Tags.Mifare.Classic
 
                 messageIdx += blocks.Count;
             }
+
+            if (manufacturerDataLength == 0)
+            {
+                manufacturerDataLength = messageIdx;
+            }
+
+            // Splits the hex data into 32-character chunks (16 bytes each), zero-padding the last
+            // one; for example, 40 hex chars give "first 32" and "last 8 + 24 zeros".
+            var writeBlocks = Enumerable.Range(0, manufacturerDataLength).Select(index => hexData.PadRight((index + 1) * 32, '0').Substring(index * 32, 32)).ToList();
 
             // The target block count must equal the number of data chunks, or the indexing below
             // would misalign.

@@ -94,8 +94,8 @@ namespace RFID.Transponder.Tags.Mifare.Classic
                 mAD1Sector.KeyType = EnumKeyType.KeyA;
                 Block blockGPB = this.GetBlock(MifareConfiguration.GPB_BLOCK_NUM);
 
-                // The read is sent with useKeyB true even though key A was just set on the sector.
-                if (await this.SendBlockCommandAsync(blockGPB.NumBlock, true))
+                // The read is sent with useKeyB false so it uses the key A just set on the sector.
+                if (await this.SendBlockCommandAsync(blockGPB.NumBlock, false))
                 {
                     byte[] valueGpbByte = BlockData.HexaToByteArray(blockGPB.StringHexa);
 

@@ -107,10 +107,11 @@ namespace RFID.Transponder.Tags.Mifare.Classic
             }
 
             var result =
-                await DalreRio.Instance.AddCommand(command);
+                (await DalreRio.Instance.AddCommand(command))?.ToList();
 
             // Only a text result counts as success.
-            return result is ResultMessageText;
+            return result != null && result.Any(r => r is ResultMessageText) &&
+                   !result.Any(r => r is ResultMessageError);
         }
     }
 }

@@ -191,7 +191,7 @@ namespace RFID.Transponder
             var click = "";
             if (Regex.IsMatch(errormessage, @"\$P4_CLICK_ON\((?<=\().+?(?=\))\)", RegexOptions.ExplicitCapture))
             {
-                click = Regex.Matches(errormessage, @"\$P4_CLICK_ON\((?<=\().+?(?=\))\)", RegexOptions.ExplicitCapture)[0].Value;
+                click = Regex.Match(Regex.Matches(errormessage, @"\$P4_CLICK_ON\((?<=\().+?(?=\))\)", RegexOptions.ExplicitCapture)[0].Value, ParenthesesContentPattern).Value;
             }
 
             int errorid;

@@ -371,13 +371,7 @@ namespace LanbeNor.Client.Controls.SubCam
                             img.StreamSource = ms;
                             img.EndInit();
 
-                            if (img.Width != 800)
-                            {
-                                if (img.Height != 600)
-                                {
-                                    this.currentImage = img;
-                                }
-                            }
+                            this.currentImage = img;
 
                             this.ChangeCurrentImage();
                         }));

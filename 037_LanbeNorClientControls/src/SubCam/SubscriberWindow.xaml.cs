@@ -121,8 +121,8 @@ namespace LanbeNor.Client.Controls.SubCam
             }
 
             //set pan center to mouse cursor
-            m_TranslateTransform.X = 0.5 * (absoluteX * finalZoom - relative.X);
-            m_TranslateTransform.Y = 0.5 * (absoluteY * finalZoom - relative.Y);
+            m_TranslateTransform.X = Math.Min(0, Math.Max(ImageBox.ActualWidth - ImageBox.ActualWidth * finalZoom, relative.X - absoluteX * finalZoom));
+            m_TranslateTransform.Y = Math.Min(0, Math.Max(ImageBox.ActualHeight - ImageBox.ActualHeight * finalZoom, relative.Y - absoluteY * finalZoom));
 
             m_ScaleTransform.ScaleX = finalZoom;
             m_ScaleTransform.ScaleY = finalZoom;

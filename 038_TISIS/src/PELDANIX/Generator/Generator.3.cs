@@ -131,7 +131,7 @@ namespace PELDANIX.Generator
                                                 }
                                             }
                                         }
-                                        else
+                                        else if (axisSegment != null)
                                         {
                                             value = axisSegment.StartPoint.Position;
                                             value2 = axisSegment.EndPoint.Position;

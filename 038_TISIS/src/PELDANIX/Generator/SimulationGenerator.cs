@@ -412,7 +412,7 @@ namespace TISIS.Generator
 
                     dValue = Math.Round(dLastPosition, EmbeddedResourceReader.ReadInt32(2892));
 
-                    strSimulationFunctionDetail += string.Format("dT(MIN):{0},|T_acumulat_(R29)|:(SDR1-{1}", oInterval, dValue + ")");
+                    strSimulationFunctionDetail += string.Format(",dT(MIN):{0},|T_acumulat_(R29)|:(SDR1-{1}", oInterval, dValue + ")");
                 }
 
                 // The row and the new time reference are kept only when at least one axis, or one

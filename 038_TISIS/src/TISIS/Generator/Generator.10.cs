@@ -58,7 +58,8 @@ namespace TISIS.Generator
 				// 360 scaled by the precision factor marks "no range open yet"; a real key equal
 				// to it cannot start a range.
 				int _MinStart = 360 * ConstantManager.FactorPrecision;
-				foreach (var _Displarcement in _Collision.OrderBy(o => o.Key))
+				var _Ordered = _Collision.OrderBy(o => o.Key).ToList();
+				foreach (var _Displarcement in _Ordered)
 				{
 					// Adds each axis register offset to the bucket's values before evaluation, so
 					// the expression sees displaced positions rather than raw ones.
@@ -66,14 +67,15 @@ namespace TISIS.Generator
 					var _Values = new Dictionary<string, double>();
 					foreach (var _Value in _Displarcement.Value) _Values.Add(_Value.Item1, _Value.Item2);
 
-					if (_CollisionCheck.Expression.Evaluate(_Values))
+					var _Matches = _CollisionCheck.Expression.Evaluate(_Values);
+					if (_Matches)
 					{
 						_InCollision = true;
 						// The range start is set only at the first matching key, so consecutive
 						// matches extend one range instead of opening new ones.
 						if (_MinStart == 360 * ConstantManager.FactorPrecision) _MinStart = _Displarcement.Key;
 					}
-					else if (_InCollision)
+					if ((!_Matches || _Displarcement.Key == _Ordered[_Ordered.Count - 1].Key) && _InCollision)
 					{
 						// Key back to degrees; with a factor of 1000, key 12500 gives 12.5.
 						var _IniDegree = _MinStart / (double)ConstantManager.FactorPrecision;
@@ -84,8 +86,8 @@ namespace TISIS.Generator
 							var _KeyValuePair = _GeneratorResult.AxisPositions.FirstOrDefault(o => o.Key.Name.Equals(_AxisProgram));
 							if (!_KeyValuePair.Equals(default(KeyValuePair<Axis, List<AxisPosition>>)))
 							{
-								// Both ends are inclusive, so movements at the first non-matching
-								// angle are reported too.
+								// Both ends are inclusive, so movements at the angle that closes
+								// the range are reported too.
 								foreach (var _AxisPosition in _KeyValuePair.Value.Where(o => o.Position >= _IniDegree && o.Position <= _EndDegree))
 								{
 									if (!_Movements.ContainsKey(_AxisPosition.Program.Number)) _Movements.Add(_AxisPosition.Program.Number, new List<Movement>());

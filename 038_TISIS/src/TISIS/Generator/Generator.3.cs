@@ -316,7 +316,7 @@ namespace TISIS.Generator
                                         function.Parameters.Mode.ToString(),
                                         function.Parameters.Primary);
                                     channelSizePto.AddShortParameterLine();
-                                    lastPosition = Math.Round(sp.Pos, EmbeddedResourceReader.ReadInt32(980));
+                                    lastPosition = Math.Round(sp.Pos + this.Settings.Offset, EmbeddedResourceReader.ReadInt32(980));
                                 }
                             }
                             else if ((int)function.Id == EmbeddedResourceReader.ReadInt32(744))

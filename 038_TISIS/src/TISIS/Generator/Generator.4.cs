@@ -132,7 +132,7 @@ namespace TISIS.Generator
 
                 int lastBlockNumber = EmbeddedResourceReader.ReadInt32(1292);
                 double lastTime = EmbeddedResourceReader.ReadDouble(1296);
-                double lastValue = referenceSegment.End.Position;
+                double lastValue = referenceSegment != null ? referenceSegment.End.Position : spindle.Value[EmbeddedResourceReader.ReadInt32(1280)].AxisValue;
                 int lastCorrector = EmbeddedResourceReader.ReadInt32(1304);
                 // Positions are sorted once. The loop below and the inner threading loop both move
                 // through this one list by index.
@@ -140,7 +140,7 @@ namespace TISIS.Generator
                 double previousTime = positions.FirstOrDefault().Movement.StartTime;
                 // Starts one maxChamfer below the reference end, so the first position is not
                 // treated as close to a previous point.
-                double previousValue = referenceSegment.End.Position - maxChamfer;
+                double previousValue = lastValue - maxChamfer;
                 for (int index = EmbeddedResourceReader.ReadInt32(1308); index < positions.Count; index += EmbeddedResourceReader.ReadInt32(1540))
                 {
                     MovementCursor cursor = new MovementCursor();

@@ -133,8 +133,8 @@ namespace TISIS.Generator
                     else if (axesLockingAction.IsLock)
                     {
                         // An unsynchronized lock always adds a new interval, whether or not other
-                        // locks already exist. Its ActionType is left unset, so the ActionType
-                        // lookups elsewhere in this method do not match it.
+                        // locks already exist. Its ActionType is taken from the action's function
+                        // type, so the unlock lookups in this method can match it.
                         var locking = new Locking();
                         locking.Axes = axesLockingAction.Axes;
                         locking.Position = channel.Positions.Count > EmbeddedResourceReader.ReadInt32(1608) ?
@@ -143,6 +143,7 @@ namespace TISIS.Generator
                         locking.Position = locking.Position + axesLockingAction.Duration;
                         locking.Channel = channel.IsoStep.Channel;
                         locking.Action = axesLockingAction;
+                        locking.ActionType = axesLockingAction.MachineFunctionType.ToString().Trim();
 
                         lockings.Add(locking);
                     }

@@ -267,10 +267,10 @@ namespace TISIS.Generator
                                 var axisCoordinate = new AxisPosition();
                                 // This is the same absolute-versus-relative rule, except that the
                                 // relative case also adds the segment offset to the primary value.
-                                axisCoordinate.Value = ((isMovementEnding || interpolatorResult.Movement.IsSCurveStart) && (int)segment.Axis.Type == EmbeddedResourceReader.ReadInt32(1980))
+                                axisCoordinate.Value = (isMovementEnding || (interpolatorResult.Movement.IsSCurveStart && (int)segment.Axis.Type == EmbeddedResourceReader.ReadInt32(1980)))
                                     ? axisResult.Value.InterpolatedPosition
                                     : axisResult.Value.InterpolatedPosition + segment.InitialPosition.X + segment.Offset;
-                                axisCoordinate.SecondaryValue = ((isMovementEnding || interpolatorResult.Movement.IsSCurveStart) && (int)segment.Axis.Type == EmbeddedResourceReader.ReadInt32(1984))
+                                axisCoordinate.SecondaryValue = (isMovementEnding || (interpolatorResult.Movement.IsSCurveStart && (int)segment.Axis.Type == EmbeddedResourceReader.ReadInt32(1984)))
                                     ? axisResult.Value.InterpolatedPosition
                                     : axisResult.Value.InterpolatedPosition + segment.InitialPosition.Y;
                                 axisCoordinate.ProgrammedValue = axisCoordinate.SecondaryValue;

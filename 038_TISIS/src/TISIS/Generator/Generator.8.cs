@@ -71,16 +71,16 @@ namespace TISIS.Generator
 
 					if (maxAxisPositions.ContainsKey(otherAxis))
 					{
-						// These positions are sorted by Offset, not by time, so the walk visits
-						// them in that order.
-						otherPositions = maxAxisPositions[otherAxis].Where(ap => ap.Locking == locking).OrderBy(ap => ap.Offset).ToArray();
+						// These positions are sorted by Target, so the walk visits them in time
+						// order.
+						otherPositions = maxAxisPositions[otherAxis].Where(ap => ap.Locking == locking).OrderBy(ap => ap.Target).ToArray();
 
 						otherPosition = otherPositions.Length == 0 ? null : otherPositions[otherPositionIndex];
 						otherPositionIndex += EmbeddedResourceReader.ReadInt32(2136);
 
 						// The most recent earlier other-axis position supplies the corrector used
 						// for newly created positions until a matched position replaces it.
-						var lastOtherPosition = maxAxisPositions[otherAxis].OrderBy(ap => ap.Speed).LastOrDefault(ap => ap.Target < currentTime);
+						var lastOtherPosition = maxAxisPositions[otherAxis].OrderBy(ap => ap.Target).LastOrDefault(ap => ap.Target < currentTime);
 
 						if (lastOtherPosition != null)
 						{

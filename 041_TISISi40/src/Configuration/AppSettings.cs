@@ -35,7 +35,10 @@ namespace TISIS.i40.Configuration
             {
                 return;
             }
-            OEEMachineDBDirectory = other.OEEMachineDBDirectory;
+            if (other.OEEMachineDBDirectory != null)
+            {
+                OEEMachineDBDirectory = other.OEEMachineDBDirectory;
+            }
         }
         
         public override void Reset()

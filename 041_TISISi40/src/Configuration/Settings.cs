@@ -178,13 +178,14 @@ namespace TISIS.i40.Configuration
                     {
                         if (m_DefaultInstance == null)
                         {
-                            m_DefaultInstance = new Settings();
+                            var instance = new Settings();
                             // Paths come from the app config or these defaults, with environment
                             // variables expanded before Load.
-                            m_DefaultInstance.AppSettingsPath = Environment.ExpandEnvironmentVariables(ConfigurationManager.AppSettings["AppSettingsFilePath"] ?? @"%programdata%\Obnotec\TISIS i4.0\settings.xml");
-                            m_DefaultInstance.UserSettingsPath = Environment.ExpandEnvironmentVariables(ConfigurationManager.AppSettings["UserSettingsFilePath"] ?? @"%appdata%\Obnotec\TISIS i4.0\user_settings.xml");
+                            instance.AppSettingsPath = Environment.ExpandEnvironmentVariables(ConfigurationManager.AppSettings["AppSettingsFilePath"] ?? @"%programdata%\Obnotec\TISIS i4.0\settings.xml");
+                            instance.UserSettingsPath = Environment.ExpandEnvironmentVariables(ConfigurationManager.AppSettings["UserSettingsFilePath"] ?? @"%appdata%\Obnotec\TISIS i4.0\user_settings.xml");
                             // The first access reads from disk, so it can throw on bad files.
-                            m_DefaultInstance.Load();
+                            instance.Load();
+                            m_DefaultInstance = instance;
                         }
                     }
                 }

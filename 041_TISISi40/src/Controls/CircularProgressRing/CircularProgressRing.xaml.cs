@@ -112,6 +112,7 @@ namespace TISIS.i40.Controls.CircularProgressRing
             // Stays just under 360 so the start and end points of the arc differ; equal points
             // would draw no full circle.
             BackgroundCircleEndAngle = 359.99;
+            OnProgressChunkAngleChanged(0, ProgressChunkAngle);
             // The points are computed here with radius zero and an all-zero matrix, so they all
             // fall on the origin until the first size change.
             UpdateIsLargeArc();

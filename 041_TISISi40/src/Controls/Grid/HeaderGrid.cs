@@ -52,7 +52,7 @@ namespace TISIS.i40.Controls.Grid
       // tick thickness. Spacing fills the viewport unless that would be tighter than MinTickSpace.
       // With no padding, thickness 1 and a viewport 1000 wide, 25 lines give 999/24 ≈ 41.6 and
       // width 1000; 101 lines give 9.99, so spacing 25 and width 2501.
-      return new Size(Math.Max(0.0, Math.Max((this.VisibleRect.Width - this.Padding.Left - (this.MajorTickThickness + this.Padding.Right)) / (double) (this.m_Lines.Count - 1), this.MinTickSpace) * (double) (this.m_Lines.Count - 1) + this.Padding.Left + (this.MajorTickThickness + this.Padding.Right)), Math.Max(0.0, _Constraint.Height));
+      return new Size(Math.Max(0.0, Math.Max((this.VisibleRect.Width - this.Padding.Left - (this.MajorTickThickness + this.Padding.Right)) / (double) Math.Max(1, this.m_Lines.Count - 1), this.MinTickSpace) * (double) (this.m_Lines.Count - 1) + this.Padding.Left + (this.MajorTickThickness + this.Padding.Right)), Math.Max(0.0, _Constraint.Height));
     }
 
     private void OnPropertyChanged(object _Sender, PropertyChangedEventArgs _PropertyChangedEventArgs)
@@ -84,6 +84,8 @@ namespace TISIS.i40.Controls.Grid
       newValue.VerticalLinesChanged += new EventHandler(_Source1.GridSettingsOnVerticalLinesChanged);
       _Source1.m_Lines = newValue.VerticalLines;
       _Source1.InvalidateVisual();
+      _Source1.InvalidateMeasure();
+      _Source1.InvalidateArrange();
     }
 
     /// <summary>

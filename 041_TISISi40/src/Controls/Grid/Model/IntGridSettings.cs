@@ -36,8 +36,8 @@ namespace TISIS.i40.Controls.Grid.Model
 
     public void UpdateVerticalLines()
     {
-      // Start above End keeps the previous lines and raises no event.
-      if (this.StartValue > this.EndValue)
+      // Start above End, or an interval below one, keeps the previous lines and raises no event.
+      if (this.StartValue > this.EndValue || this.MajorTickInterval <= 0)
         return;
       IList<Line> lineList = (IList<Line>) new List<Line>();
       int num1 = this.EndValue - this.StartValue;
@@ -53,7 +53,7 @@ namespace TISIS.i40.Controls.Grid.Model
         };
         lineList.Add(line);
         // No minors follow the last major.
-        if (num2 < num1)
+        if (num1 - num2 >= this.MajorTickInterval)
         {
           for (int index = 0; index < this.MinorTicksCount; ++index)
           {

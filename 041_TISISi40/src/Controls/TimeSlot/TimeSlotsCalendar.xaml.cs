@@ -86,6 +86,7 @@ namespace TISIS.i40.Controls.TimeSlot
             // One-unit margin on every side of each day canvas; its top and bottom also feed
             // GridMargin.
             m_TimeSlotCanvasMargin = new Thickness(1, 1, 1, 1);
+            UpdateTimeSlotGridMinHeight();
         }
 
         #endregion

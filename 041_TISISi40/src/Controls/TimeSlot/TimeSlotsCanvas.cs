@@ -198,8 +198,8 @@ namespace TISIS.i40.Controls.TimeSlot
             {
                 X = 0,
                 Y = timeSlot.StartDateTime.ToLocalTime().TimeOfDay.TotalSeconds / (m_EndDateTime.TimeOfDay.TotalSeconds * 1) * ActualHeight ,
-                Width = ActualWidth - 10,
-                Height = (timeSlot.EndDateTime.ToLocalTime().TimeOfDay.TotalSeconds - timeSlot.StartDateTime.ToLocalTime().TimeOfDay.TotalSeconds) / (m_EndDateTime.TimeOfDay.TotalSeconds * 1) * ActualHeight - TIME_SLOTE_BOTTOM_MARGIN,
+                Width = Math.Max(0, ActualWidth - 10),
+                Height = Math.Max(0, (timeSlot.EndDateTime.ToLocalTime().TimeOfDay.TotalSeconds - timeSlot.StartDateTime.ToLocalTime().TimeOfDay.TotalSeconds) / (m_EndDateTime.TimeOfDay.TotalSeconds * 1) * ActualHeight - TIME_SLOTE_BOTTOM_MARGIN),
             };
 
             // The rect recorded here is what mouse clicks are tested against.

@@ -29,9 +29,9 @@ namespace TISIS.i40.Converters
         }
         case string strParam :
         {
-          // Parsed with the current culture, so a decimal separator that does not match it fails
-          // to parse and leaves the value unscaled.
-          if ( double.TryParse( strParam, out var doubleParam1 ) )
+          // Parsed with the invariant culture first, then the current culture; a string that
+          // neither reads leaves the value unscaled.
+          if ( double.TryParse( strParam, NumberStyles.Float, CultureInfo.InvariantCulture, out var doubleParam1 ) || double.TryParse( strParam, out doubleParam1 ) )
             return doubleValue * doubleParam1;
 
           return doubleValue;
@@ -64,7 +64,7 @@ namespace TISIS.i40.Converters
         }
         case string strParam :
         {
-          if ( double.TryParse( strParam, out var doubleParam1 ) )
+          if ( double.TryParse( strParam, NumberStyles.Float, CultureInfo.InvariantCulture, out var doubleParam1 ) || double.TryParse( strParam, out doubleParam1 ) )
             return doubleValue / doubleParam1;
 
           return doubleValue;

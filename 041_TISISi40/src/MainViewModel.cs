@@ -183,6 +183,9 @@ namespace TISIS.i40
       {
         string workOrderId = machine.CurrentMachineInfos?.ProductionInfos?.WorkOrderId;
 
+        Application.Current.Dispatcher.Invoke(
+          () =>
+          {
         if (!String.IsNullOrEmpty(workOrderId))
         {
           WorkOrder workOrder = WorkOrders.FirstOrDefault(wo => wo.Id == workOrderId);
@@ -218,6 +221,7 @@ namespace TISIS.i40
           // order.
           RemoveMachineFromWorkOrders(machine);
         }
+          });
       }
     }
 

@@ -223,6 +223,9 @@ namespace TISIS.i40.Model
       {
         // Example: PartToDo 100 and PartDone 40 leave 60 parts. At a PartTime of 30, FromSeconds
         // gives 1800 s, which is 30 minutes.
+        if ( machine.CurrentMachineInfos?.ProductionInfos == null )
+          continue;
+
         var partsToDo = machine.CurrentMachineInfos.ProductionInfos.PartToDo - machine.CurrentMachineInfos.ProductionInfos.PartDone;
         TimeSpan estimatedMachineTime = TimeSpan.FromSeconds( machine.CurrentMachineInfos.ProductionInfos.PartTime * partsToDo );
 

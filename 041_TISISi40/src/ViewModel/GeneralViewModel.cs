@@ -21,12 +21,16 @@ namespace TISIS.i40.ViewModel {
 
     /// <summary>
     /// The rename runs on a worker thread so a slow machine call does not block the UI. Because
-    /// this is async void, exceptions from the call are not observed by a caller.
+    /// this is async void, no caller can observe a failure, so it is caught and traced here.
     /// </summary>
     public async void Save() {
-      await Task.Run(() => {
-        Machine.TRIMachine.SetMachineName(MachineName);
-      });
+      try {
+        await Task.Run(() => {
+          Machine.TRIMachine.SetMachineName(MachineName);
+        });
+      } catch (System.Exception ex) {
+        System.Diagnostics.Trace.TraceError("SetMachineName failed: " + ex);
+      }
     }
 
     /// <summary>

@@ -77,6 +77,7 @@ namespace TISIS.i40.ViewModel {
           MachineViewModel machine = obj as MachineViewModel;
           if (machine != null) {
             machine.StatePeriods.CollectionChanged += MachinesStatePeriodCollectionChanged;
+            m_AttachedMachines.Add(machine);
             // A machine added with existing periods is replayed as one Add of its whole
             // StatePeriods, so the bounds include them right away.
             NotifyCollectionChangedEventArgs newChange = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, machine.StatePeriods, 0);
@@ -89,8 +90,21 @@ namespace TISIS.i40.ViewModel {
           MachineViewModel machine = obj as MachineViewModel;
           if (machine != null) {
             machine.StatePeriods.CollectionChanged -= MachinesStatePeriodCollectionChanged;
+            m_AttachedMachines.Remove(machine);
           }
         }
+        DetermineSequenceStart();
+        DetermineSequenceEnd();
+      }
+      if (e.Action == NotifyCollectionChangedAction.Reset) {
+        foreach (MachineViewModel machine in m_AttachedMachines) {
+          if (!Machines.Contains(machine)) {
+            machine.StatePeriods.CollectionChanged -= MachinesStatePeriodCollectionChanged;
+          }
+        }
+        m_AttachedMachines.RemoveAll(machine => !Machines.Contains(machine));
+        DetermineSequenceStart();
+        DetermineSequenceEnd();
       }
     }
 
@@ -140,6 +154,8 @@ namespace TISIS.i40.ViewModel {
         }
       }
     }
+
+    private readonly List<MachineViewModel> m_AttachedMachines = new List<MachineViewModel>();
 
     private ObservableCollection<MachineViewModel> m_Machines;
 

@@ -202,8 +202,18 @@ namespace TISIS.i40.Views.MonitorView.History
                         IsLoading = false;
                     }));
                 }
-                catch (Exception)
-                { }
+                catch (Exception ex)
+                {
+                    this.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() =>
+                    {
+                        HistoryElements = new ObservableCollection<IHistoryElement>();
+                        IsLoading = false;
+                        if (m != null)
+                        {
+                            MessageBox.Show(ex.Message);
+                        }
+                    }));
+                }
             });
             thread.Start();
         }

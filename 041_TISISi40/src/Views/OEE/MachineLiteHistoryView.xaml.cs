@@ -61,9 +61,7 @@ namespace TISIS.i40.Views.OEE
             HistoryElements = new ObservableCollection<IHistoryElement>();
             Loaded += OnLoaded;
             Unloaded += OnUnloaded;
-            // The handler is static-event based and never removed here, so the view stays
-            // referenced by LocalizationManager.
-            LocalizationManager.LanguageChanged += LocalizationManagerOnLanguageChanged;
+            // The static language handler is attached in OnLoaded and removed in OnUnloaded.
         }
 
         /// <summary>
@@ -133,12 +131,15 @@ namespace TISIS.i40.Views.OEE
             // A due time of 0 fires the first refresh at once, then every ten seconds on a
             // thread-pool thread.
             m_HistoryUpdateTimer = new Timer(HistoryUpdateTimerCallback, null, 0, UPDATE_TIMER_DELAY_MS);
+            LocalizationManager.LanguageChanged -= LocalizationManagerOnLanguageChanged;
+            LocalizationManager.LanguageChanged += LocalizationManagerOnLanguageChanged;
         }
 
         private void OnUnloaded(object _Sender, RoutedEventArgs _RoutedEventArgs)
         {
             // Stops further ticks; a callback already queued may still run after unloading.
             m_HistoryUpdateTimer.Dispose();
+            LocalizationManager.LanguageChanged -= LocalizationManagerOnLanguageChanged;
         }
 
         private void HistoryUpdateTimerCallback(object _State)

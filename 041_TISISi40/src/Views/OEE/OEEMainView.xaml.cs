@@ -66,8 +66,8 @@ namespace TISIS.i40.Views.OEE
         /// <param name="_E">The event arguments.</param>
         private void MachineSettings_OnCanExecute(object _Sender, CanExecuteRoutedEventArgs _E)
         {
-            // Unlike the other checks, MainViewModel is dereferenced without a null check here.
-            _E.CanExecute = MainViewModel.SelectedOEEMachine?.TRIMachine != null;
+            // Like the other checks, a missing MainViewModel gives false.
+            _E.CanExecute = MainViewModel?.SelectedOEEMachine?.TRIMachine != null;
         }
 
         /// <summary>

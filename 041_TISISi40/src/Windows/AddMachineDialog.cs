@@ -154,6 +154,10 @@ namespace TISIS.i40.Windows
 							}
 						}));
 					}
+					else if (machine.IsConnected)
+					{
+						machine.Disconnect();
+					}
 				});
 			// The field is set before Start so the new thread sees itself as current when it
 			// checks.

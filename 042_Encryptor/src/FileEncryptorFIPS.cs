@@ -79,7 +79,8 @@ namespace Encryptor
                             }
                             catch (Exception)
                             {
-                                //Failures while writing the file are ignored
+                                //Failures while writing the file are passed on to the caller
+                                throw;
                             }
                         }
                     }

@@ -222,8 +222,8 @@ namespace TISIS.Machines.SwissDT26_5
 				{
 					// Every axis has a 0 to 100 travel and a program reference of 100. Names and
 					// incremental names must be unique within a path, because Name becomes a
-					// dictionary key in the channel definition. W appears twice, as W1 on path 1
-					// and W2 on path 2.
+					// dictionary key in the channel definition. U appears twice, as U1 on path 1
+					// and U2 on path 2.
 					m_Axes = new List<Axis>
 					{
 						new Axis()
@@ -241,7 +241,7 @@ namespace TISIS.Machines.SwissDT26_5
 							RapidFeedSpeed = 1000.0,
 							IsDiameterAxis=true,
 							PathNumber=1,
-                            IncrementalName="W1"
+                            IncrementalName="U1"
 						},
 						new Axis()
 						{

@@ -42,6 +42,7 @@ namespace TISIS.UserRights.Data.Groups
 
             clone.Identifier = Identifier;
             clone.Name = Name;
+            clone.SID = SID;
 
             // The casts assume the base collections are these identifier collection types; another
             // type throws InvalidCastException.

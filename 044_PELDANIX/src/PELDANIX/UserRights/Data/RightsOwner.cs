@@ -12,13 +12,16 @@ namespace TISIS.UserRights.Data {
   /// </summary>
   public abstract partial class RightsOwner : INotifyPropertyChanged {
     private string m_Name;
+
+    [ThreadStatic]
+    private static HashSet<Guid> s_Visiting;
     /// <summary>
     /// Initializes a new "instance" of the <seealso cref="RightsOwner"/> class.
     /// </summary>
     public RightsOwner() {
       // Roles starts empty, so GetRoles never returns null unless a derived class replaces the
       // set.
-      this.Roles = new HashSet<Role>();
+      this.Roles = new HashSet<Role>(new RoleComparer());
     }
 
     /// <summary>
@@ -76,14 +79,27 @@ namespace TISIS.UserRights.Data {
 
       var list2 = new List<Group>();
 
-      // Direct groups are found first; their ancestors are appended after them, so the result
-      // lists nearer groups first.
-      foreach (Group group in list) {
-        list2.AddRange(group.GetParents(_Groups));
+      if (s_Visiting == null) {
+        s_Visiting = new HashSet<Guid>();
       }
 
-      // Duplicates are not removed: a group reached through two paths appears more than once, and
-      // a cycle of groups recurses without end.
+      if (!s_Visiting.Add(this.GUID)) {
+        return new List<Group>();
+      }
+
+      // Direct groups are found first; their ancestors are appended after them, so the result
+      // lists nearer groups first.
+      try {
+        foreach (Group group in list) {
+          list2.AddRange(group.GetParents(_Groups));
+        }
+      }
+      finally {
+        s_Visiting.Remove(this.GUID);
+      }
+
+      // Duplicates are not removed: a group reached through two paths appears more than once; a
+      // cycle of groups stops when it reaches an owner already being resolved.
       list.AddRange(list2);
 
       return list;

@@ -312,12 +312,21 @@ namespace TISIS.UserRights.Data
             var l_PELDANIXUser = _User as PELDANIXUser;
             if (l_PELDANIXUser != null)
             {
-                var l_User = Users.FirstOrDefault(u => u.Name.ToLower() == l_PELDANIXUser.Name.ToLower());
+                var l_User = Users.FirstOrDefault(u => u.Name.ToLower() == l_PELDANIXUser.Name.ToLower() && u.GUID != l_PELDANIXUser.GUID);
                 if (l_User != null)
                 {
                     throw new InvalidUsernameException("", l_PELDANIXUser);
                 }
-                Users.Add(_User);
+                var l_ExistingUser = Users.OfType<PELDANIXUser>().FirstOrDefault(u => u.GUID == l_PELDANIXUser.GUID);
+                if (l_ExistingUser != null)
+                {
+                    l_ExistingUser.Name = l_PELDANIXUser.Name;
+                    l_ExistingUser.MD5 = l_PELDANIXUser.MD5;
+                }
+                else
+                {
+                    Users.Add(_User);
+                }
             }
             else
             {

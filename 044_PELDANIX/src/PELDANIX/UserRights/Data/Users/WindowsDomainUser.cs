@@ -183,16 +183,22 @@ namespace TISIS.UserRights.Data.Users
         {
             List<Group> _Groups = new List<Group>();
 
-            // The groups come from UserPrincipal.Current, which is the account running the
-            // process, not from this user's UserName or SID.
-            foreach (Principal _Principal in UserPrincipal.Current.GetGroups())
+            // The groups come from the account matching this user's UserName in the current Context.
+            using (PrincipalContext _PrincipalContext = new PrincipalContext(Context))
+            using (UserPrincipal _UserPrincipal = UserPrincipal.FindByIdentity(_PrincipalContext, IdentityType.SamAccountName, UserName))
             {
-                _Groups.Add(new WindowsDomainGroup()
+                if (_UserPrincipal == null)
+                    return _Groups;
+
+                foreach (Principal _Principal in _UserPrincipal.GetGroups())
                 {
-                    SID = _Principal.Sid,
-                    GUID = _Principal.Guid.Value,
-                    GroupName = _Principal.SamAccountName
-                });
+                    _Groups.Add(new WindowsDomainGroup()
+                    {
+                        SID = _Principal.Sid,
+                        GUID = _Principal.Guid.Value,
+                        GroupName = _Principal.SamAccountName
+                    });
+                }
             }
 
             return _Groups;
@@ -229,7 +235,11 @@ namespace TISIS.UserRights.Data.Users
         /// <summary>
         /// Occurs when a property value changes.
         /// </summary>
-        public new event PropertyChangedEventHandler PropertyChanged;
+        public new event PropertyChangedEventHandler PropertyChanged
+        {
+            add { base.PropertyChanged += value; }
+            remove { base.PropertyChanged -= value; }
+        }
 
         /// <summary>
         /// Provides a mechanism for derived classes to notify the base class when a property value has changed.
@@ -241,12 +251,7 @@ namespace TISIS.UserRights.Data.Users
         /// </param>
         protected new virtual void OnPropertyChanged([CallerMemberName] String _PropertyName = null)
         {
-            PropertyChangedEventHandler _NotifyPropertyChanged = PropertyChanged;
-
-            if (_NotifyPropertyChanged == null)
-                return;
-
-            _NotifyPropertyChanged(this, new PropertyChangedEventArgs(_PropertyName));
+            base.OnPropertyChanged(_PropertyName);
         }
 
         #endregion

@@ -152,6 +152,7 @@ namespace TISIS.UserRights.MarkupExtension
             if (m_TargetObjects.Count == 0)
             {
                 RightManager.RightChanged -= UserRightManager_RightChanged;
+                m_Initialized = false;
             }
         }
 

@@ -145,6 +145,7 @@ namespace TISIS.UserRights.MarkupExtension {
       // this instance.
       if (this.m_TargetObjects.Count == 0) {
         UserRightsManager.RightsChanged -= this.UserRightsManager_RightsChanged;
+        this.m_Initialized = false;
       }
     }
   }

@@ -71,7 +71,7 @@ namespace TISIS.Machines.SwissGT13_6
                             RapidFeedSpeed = 20000,
                             IsDiameterAxis = true,
                             PathNumber = 1,
-                            IncrementalName = "zs",
+                            IncrementalName = "xs",
                         },
 
                         new Axis
@@ -119,7 +119,7 @@ namespace TISIS.Machines.SwissGT13_6
                             RapidFeedSpeed = 20000,
                             IsDiameterAxis = true,
                             PathNumber = 2,
-                            IncrementalName = "zs",
+                            IncrementalName = "xs",
                         },
 
                         new Axis

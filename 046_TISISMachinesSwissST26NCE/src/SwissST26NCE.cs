@@ -177,7 +177,7 @@ namespace TISIS.Machines.SwissST26NCE
                 IsProgrammable = true,
                 Direction = EnumAxisDirection.ZX,
                 UsualName = "S1001",
-                TableName = "XA001",
+                TableName = "BL1001",
                 Name = "SB1001",
                 ReferenceProgram = 0,
                 ReferenceMachine = 0,

@@ -67,9 +67,8 @@ namespace Estimator
             double total = 0;
             double idleTotal = 0;
 
-            // First() throws InvalidOperationException when the channel has no movements, even if
-            // every line would be filtered out.
-            double startTime = _Channel.Movements.First().StartTime;
+            // Falls back to 0 when the channel has no movements.
+            double startTime = _Channel.Movements.Select(m => m.StartTime).DefaultIfEmpty().First();
 
             Movement lastMovement = null;
             foreach (Movement movement in _Channel.Movements)

@@ -44,14 +44,20 @@ namespace Obnotec.TISIS.Localization.MarkupExtensions
             var provideValueTarget = (IProvideValueTarget)serviceProvider.GetService(typeof(IProvideValueTarget));
             if (null != provideValueTarget)
             {
-                // With no path, e.g. inside a template, the extension returns itself so WPF calls
-                // it again on the real target.
+                // With no path the extension returns itself, so WPF calls it again on the real
+                // target.
                 if (string.IsNullOrWhiteSpace(this.Path?.Path))
                 {
                     return this;
                 }
                 var targetObject = provideValueTarget.TargetObject as DependencyObject;
                 var targetProperty = provideValueTarget.TargetProperty as DependencyProperty;
+                // Inside a template the target is a shared placeholder; return the extension so
+                // WPF calls it again on the real target.
+                if (provideValueTarget.TargetObject?.GetType().FullName == "System.Windows.SharedDp")
+                {
+                    return this;
+                }
                 // Only a dependency property on a dependency object can hold a binding; anything
                 // else is rejected.
                 if (null == targetProperty || null == targetObject)

@@ -166,13 +166,16 @@ namespace Obnotec.TISIS
 
         // The splash runs on its own STA thread with its own dispatcher. It keeps repainting while
         // this thread is busy loading.
+        var splashCreated = new ManualResetEventSlim(false);
         Thread surchageThread = new Thread(() =>
         {
           m_SplashWindow = new SplashWindow();
+          splashCreated.Set();
           var triviale = m_SplashWindow.ShowDialog();
         });
         surchageThread.SetApartmentState(ApartmentState.STA);
         surchageThread.Start();
+        splashCreated.Wait();
         // The trajectory viewer initialises in the background while the remaining steps run.
         var trajectoryViewerInit = TrajectoryViewer.InitializeAsynchronous();
 
@@ -530,7 +533,7 @@ namespace Obnotec.TISIS
       {
         // The splash belongs to its own thread, so it is closed through its dispatcher. The
         // one-second sleep runs on that thread.
-        m_SplashWindow.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
+        m_SplashWindow?.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
         {
           Thread.Sleep(1000);
           m_SplashWindow.Close();

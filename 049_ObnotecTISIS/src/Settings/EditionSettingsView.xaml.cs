@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.Settings
 			get
 			{
 				List<FontFamily> list = new List<FontFamily>();
-				list.AddRange(System.Windows.Media.Fonts.SystemFontFamilies.OrderBy(f => f.BaseUri));
+				list.AddRange(System.Windows.Media.Fonts.SystemFontFamilies.OrderBy(f => f.Source));
 				return list;
 			}
 		}

@@ -30,7 +30,7 @@ namespace Obnotec.TISIS.Settings
 				MainViewModel LMainViewModel = DataContext as MainViewModel;
 				// Duplicates are matched on the start path only, with String.Equals, so the check
 				// is case-sensitive and two entries may share a name if their paths differ.
-				if (LMainViewModel.Settings.TISISPilot.ExternalApplications.Any(_ExternalApplication => _ExternalApplication.StartPath.Equals(LEditDialog.ApplicationPath)))
+				if (LMainViewModel.Settings.TISISPilot.ExternalApplications.Any(_ExternalApplication => string.Equals(_ExternalApplication.StartPath, LEditDialog.ApplicationPath)))
 				{
 					MessageBox.Show(LocalizationManager.GetLocalizedString("ExternalApplicationExists") + $" [{LEditDialog.ApplicationPath}]", LocalizationManager.GetLocalizedString("Error"), MessageBoxButton.OK, MessageBoxImage.Error);
 				}

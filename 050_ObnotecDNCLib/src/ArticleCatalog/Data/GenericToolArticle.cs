@@ -117,6 +117,10 @@ namespace Obnotec.DNCLib.ArticleCatalog.Data
         // as the undo value.
         var oldValue = this.m_Identifiers;
         this.m_Identifiers = value;
+        if (value != null && this.m_CommandManager != null)
+        {
+          value.InitializeTrackable(this.m_CommandManager);
+        }
         this.PropertyHasChanged(nameof(this.PhysicalToolArticles), oldValue, value);
       }
     }

@@ -68,6 +68,7 @@ namespace Obnotec.DNCLib.Part.Data
             // not re-initialized by this method.
             CorrectorValues.InitializeTrackable(m_CommandManager);
             InvertingAxisPositions.InitializeTrackable(m_CommandManager);
+            m_Wear?.InitializeTrackable(m_CommandManager);
         }
 
         #endregion Constructor

@@ -163,6 +163,7 @@ namespace Obnotec.DNCLib.Part.Data
       _clonedObj.LastModifiedTisisVersion = this.LastModifiedTisisVersion;
       _clonedObj.LastActivatedDateTime = this.LastActivatedDateTime;
       _clonedObj.PTOFileSize = this.PTOFileSize;
+      _clonedObj.StartAtBlock = this.StartAtBlock;
       return _clonedObj;
     }
     #endregion

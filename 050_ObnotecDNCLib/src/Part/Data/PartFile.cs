@@ -356,9 +356,9 @@ namespace Obnotec.DNCLib.Part.Data
         public void UpdateVersion()
         {
             double Version;
-            // The version is parsed with double.TryParse under the current culture. If it does not
+            // The version is parsed with double.TryParse under the invariant culture. If it does not
             // parse, no adaptation runs, but SchemaVersion is still overwritten below.
-            if (double.TryParse(this.SchemaVersion, out Version))
+            if (double.TryParse(this.SchemaVersion, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Version))
             {
                 // Migration steps are cumulative and run in this order. A file at 3.4 or below
                 // gets both steps, so for Cutter to Forming articles the calibration is first added,

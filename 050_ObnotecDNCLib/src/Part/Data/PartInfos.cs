@@ -313,7 +313,7 @@ namespace Obnotec.DNCLib.Part.Data
             {
                 string oldValue = m_TemplateID;
                 m_TemplateID = value;
-                UpdateProperty(Properties_PartInfos.TemplateName, oldValue, value);
+                UpdateProperty(Properties_PartInfos.TemplateID, oldValue, value);
             }
         }
 
@@ -344,7 +344,7 @@ namespace Obnotec.DNCLib.Part.Data
             {
                 int oldValue = m_Version;
                 m_Version = value;
-                UpdateProperty(Properties_PartInfos.Date, oldValue, value);
+                UpdateProperty(Properties_PartInfos.Version, oldValue, value);
             }
         }
 

@@ -20,6 +20,8 @@ namespace Obnotec.DNCLib.Part.Data
         internal const string MachineSubtype = nameof(PartInfos.MachineSubtype);
         internal const string Language = nameof(PartInfos.Language);
         internal const string TemplateName = nameof(PartInfos.TemplateName);
+        internal const string TemplateID = nameof(PartInfos.TemplateID);
+        internal const string Version = nameof(PartInfos.Version);
         internal const string WorkOrderId = nameof(PartInfos.WorkOrderId);
         internal const string WorkOrderPartsToProduce = nameof(PartInfos.WorkOrderPartsToProduce);
         internal const string TemplatePosition = nameof(PartInfos.TemplatePosition);

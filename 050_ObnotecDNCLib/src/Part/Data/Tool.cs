@@ -42,7 +42,7 @@ namespace Obnotec.DNCLib.Part.Data
             // see null.
             m_Geometries = new ObservableTrackableCollection<Geometry>();
             m_PresetterGeometries = new ObservableTrackableCollection<Geometry>();
-            m_ToolGeometry = new DefaultGeometry();
+            ToolGeometry = new DefaultGeometry();
 
             // RotaryAxisGeometry is not serialized, so a tool read from XML keeps this fresh
             // instance, and Clone can call Clone on it.
@@ -314,8 +314,8 @@ namespace Obnotec.DNCLib.Part.Data
         #region ICloneable impl.
 
         /// <summary>
-        /// Copy of the tool. Note that ToolGeometry is assigned by reference, so the clone and the
-        /// source share that one object; ToolArticle is left empty.
+        /// Copy of the tool. ToolGeometry is cloned, so the clone and the source do not share it;
+        /// ToolArticle is left empty.
         /// </summary>
         public object Clone()
         {
@@ -330,7 +330,7 @@ namespace Obnotec.DNCLib.Part.Data
                 ToolNumbering = ToolNumbering,
                 RotationRatio = RotationRatio,
                 IsRotating = IsRotating,
-                ToolGeometry = ToolGeometry,
+                ToolGeometry = (DefaultGeometry)ToolGeometry?.Clone(),
                 Angle = Angle,
                 InversePositionAxisX = InversePositionAxisX,
                 InversePositionAxisY = InversePositionAxisY,

@@ -113,7 +113,7 @@ namespace Obnotec.DNCLib.Part.Data
                         // unchanged.
                         foreach (ToolArticle _I in listToolArticlstWithSameNumber)
                         {
-                            if (_I.Tools.Any(_Tool => _Tool.Name == art.Tools[0].Name))
+                            if (art.Tools.Count > 0 && _I.Tools.Any(_Tool => _Tool.Name == art.Tools[0].Name))
                             {
                                 localToolArticle = _I;
                                 break;
@@ -126,7 +126,7 @@ namespace Obnotec.DNCLib.Part.Data
                         art.Description = localToolArticle.Description;
                         art.Position = localToolArticle.Position;
                         art.Presetter = localToolArticle.Presetter;
-                        art.PresetterConfig = (PresetterConfig)localToolArticle.PresetterConfig.Clone();
+                        art.PresetterConfig = localToolArticle.PresetterConfig == null ? null : (PresetterConfig)localToolArticle.PresetterConfig.Clone();
                         ObservableCollection<Tool> _Tools = new ObservableCollection<Tool>();
                         Tool local_Tool;
                         // Tools are rebuilt in ID order, so the article's new tool list follows

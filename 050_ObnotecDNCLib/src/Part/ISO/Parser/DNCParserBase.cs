@@ -593,6 +593,10 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 				// occurrence. Lines that are neither tool lines nor info lines, which includes T
 				// and P keys, are also kept as sharp comments.
 				int index = text.IndexOf(value);
+				if (index < 0)
+				{
+					continue;
+				}
 				int length = value.Length;
 				text = text.Remove(index, length);
 				Match toolMatch = s_ToolLinesRegex.Match(value);
@@ -634,16 +638,15 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 		public static Regex s_ProgramNameAndPathRegex = new Regex("^%[A-Z][A-Z0-9\\-_]+;?.*", RegexOptions.Multiline);
 
 		/// <summary>
-		/// The pattern has no Multiline option, so ^ only anchors at the start of the text. Each of
-		/// these patterns therefore finds at most one match, on the first line only.
+		/// The info patterns use the Multiline option, so ^ anchors at the start of each line.
 		/// </summary>
-		protected static Regex s_ProgramInfosRegexAll = new Regex("^(.+;.+).*");
+		protected static Regex s_ProgramInfosRegexAll = new Regex("^(.+;.+).*", RegexOptions.Multiline);
 
-		protected static Regex s_ProgramInfosRegex = new Regex("^(.+;(?!T|P).+).*");
+		protected static Regex s_ProgramInfosRegex = new Regex("^(.+;(?!T|P).+).*", RegexOptions.Multiline);
 
 		protected static Regex s_MachineTypeRegex = new Regex("^(K;.+)");
 
-		protected static Regex s_ToolLinesRegex = new Regex("^C.+S\\d+");
+		protected static Regex s_ToolLinesRegex = new Regex("^C.+S\\d+", RegexOptions.Multiline);
 
 		/// <summary>
 		/// The group captures from T up to the last double star, and the whole match starts at the
@@ -655,6 +658,6 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 		/// A lone dash after a letter matches too. Convert then throws on it, which is reported as
 		/// a conversion error for that tool.
 		/// </summary>
-		protected static Regex s_ToolLineParametersRegex = new Regex("(\\w)(\\d+\\.?\\d*|-)");
+		protected static Regex s_ToolLineParametersRegex = new Regex("(\\w)(-?\\d+\\.?\\d*|-)");
 	}
 }

@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -325,8 +326,8 @@ namespace Obnotec.DNCLib.Part.ISO.Parser.SwissST26
 								// Each value has a three-character prefix, then the axis letter at
 								// index 3, a sign flag at index 4 and the number from index 5. For
 								// example, "N01X1 12.5" sets ToolLengthX to -12.5. The number is
-								// read in the current culture.
-								double tmpRetValue = tmpToolValue.Substring(5).Trim().ParseAsDoubleCurrentCulture();
+								// read with a decimal point, whatever the current culture.
+								double tmpRetValue = double.Parse(tmpToolValue.Substring(5).Trim(), NumberStyles.Float, CultureInfo.InvariantCulture);
 
 								bool tmpIsNegativeValue = (tmpToolValue.Substring(4, 1) == "1");
 								tmpRetValue = tmpIsNegativeValue == true ? -tmpRetValue : tmpRetValue;

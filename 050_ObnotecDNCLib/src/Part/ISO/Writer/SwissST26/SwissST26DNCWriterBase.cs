@@ -12,9 +12,8 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissST26
     public abstract class SwissST26DNCWriterBase : DNCWriterBase
     {
         /// <summary>
-        /// Tool lines collected from every channel's catalog; it lives on the instance and is never
-        /// cleared here, so a second file written by the same writer also carries the tools of the
-        /// first.
+        /// Tool lines collected from every channel's catalog; it lives on the instance and is
+        /// cleared at the start of each file, so a file carries only its own tools.
         /// </summary>
         StringBuilder m_ToolArticle = new StringBuilder();
 
@@ -27,6 +26,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer.SwissST26
         {
             // Only channel 1 receives the part information; every other channel gets null and
             // writes none.
+            m_ToolArticle.Clear();
             StringBuilder s = new StringBuilder();
 
             foreach (ProgramChannel program in _Program.ProgramChannels)

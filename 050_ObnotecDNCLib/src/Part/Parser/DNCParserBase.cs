@@ -138,9 +138,9 @@ namespace Obnotec.DNCLib.Part.Parser
                 else if (oKey == "DIAMETER")
                 {
                     double oDiameter;
-                    // TryParse here uses the current culture, unlike the tool values, so the
-                    // decimal separator depends on the machine's settings.
-                    if (double.TryParse(oValue.Replace("\"", ""), out oDiameter))
+                    // TryParse here uses the invariant culture, like the tool values, so the
+                    // decimal separator is a point whatever the machine's settings.
+                    if (double.TryParse(oValue.Replace("\"", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out oDiameter))
                         oPrginfos.Diameter = oDiameter;
                     else
                         oPrginfos.Diameter = 0.0;

@@ -27,7 +27,7 @@ namespace Obnotec.DNCLib.Part.Parser.SwissST26
         protected static Regex s_ParameterToolHolderSwissSt = new Regex(@"G110(\s*)P(?<type>[126]0)(\s*)(?<tool>[1-9][0-9][0-9])(\s*)(?<parameters>.*)", RegexOptions.Multiline);
         protected static Regex s_ToolDataSwissSt = new Regex(@"D(?<geomNumber>[0-9]+)(\s*)R(?<position>[-0-9]+)(\s*)J(?<toolPosition>[-0-9]+)(\s*)K(?<toolType>[0-9]+)(\s*)E(?<holderNumber>[0-9]+)", RegexOptions.Singleline);
         protected static Regex s_HolderGeometry = new Regex(@"D(?<geomNumber>[0-9])(\s*)|((?<key>(X|Y|Z|E)+)(?<value>([0-9\-\.]+)))", RegexOptions.Singleline);
-        protected static Regex s_ToolGeometry = new Regex(@"D(?<geomNumber>[0-9])(\s*)|((?<key>(X|Y|Z|E|R|Q)+)(?<value>([0-9\-\.]+)))", RegexOptions.Singleline);
+        protected static Regex s_ToolGeometry = new Regex(@"D(?<geomNumber>[0-9]+)(\s*)|((?<key>(X|Y|Z|E|R|Q)+)(?<value>([0-9\-\.]+)))", RegexOptions.Singleline);
         /// <summary>
         /// Matches a parenthesised "(T&lt;number&gt; text)" and keeps the text after the tool
         /// number as the geometry comment.
@@ -47,6 +47,13 @@ namespace Obnotec.DNCLib.Part.Parser.SwissST26
             var programs = GetPrograms(partContent);
             // Programs are ordered by path so that path 1 comes first and owns the tool table.
             dnCfile.Programs = new ObservableTrackableCollection<Program>(programs.OrderBy(p => p.Path));
+            Program firstSorted = dnCfile.Programs[0];
+            if (firstSorted != programs[0])
+            {
+                var firstTools = firstSorted.ToolArticles;
+                firstSorted.ToolArticles = programs[0].ToolArticles;
+                programs[0].ToolArticles = firstTools;
+            }
 
             // Part details come only from path 1; if there is no path 1, Informations keeps the
             // empty default from the DNCFile constructor.
@@ -76,9 +83,9 @@ namespace Obnotec.DNCLib.Part.Parser.SwissST26
             m_ToolArticle = "";
             if (toolR.Count > 0)
             {
-                // Starts as the tool section's length so that the last program's text stops before
-                // a trailing tool section.
-                descLength = toolR[0].Length;
+                // Starts as the length from the tool section's start to the file end so that the
+                // last program's text stops before a trailing tool section.
+                descLength = _FileContent.Length - toolR[0].Index;
                 m_ToolArticle = _FileContent.Substring(toolR[0].Index, toolR[0].Length);
             }
 

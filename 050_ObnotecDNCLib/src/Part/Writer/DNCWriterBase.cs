@@ -194,10 +194,10 @@ namespace Obnotec.DNCLib.Part.Writer
                     l_Content.Append(GetTools(_ToolArticles));
                 }
 
-                // In the part-first order with ToolIndex -1, this set repeats the comments already
-                // written in the middle group.
+                // In the part-first order with ToolIndex -1, this set starts after PartInfoIndex
+                // instead.
                 var l_CommentsToAppend2 = from l_Match in _Program.SharpComments
-                                          where l_Match.Index > _Program.ToolIndex
+                                          where l_Match.Index > Math.Max(_Program.ToolIndex, _Program.PartInfoIndex)
                                           orderby l_Match.Index
                                           select l_Match;
                 foreach (Match l_Match in l_CommentsToAppend2)

@@ -168,9 +168,10 @@ namespace Obnotec.DNCLib.TIWX.Data
 
         public object Clone()
         {
-            // MemberwiseClone copies Geometry by reference, along with the PropertyChanged
-            // subscriber list. The axes are then replaced by deep copies below.
+            // MemberwiseClone copies Geometry by reference. The PropertyChanged subscriber
+            // list is cleared, and the axes are then replaced by deep copies below.
             LinearCorrectionInfos clone = (LinearCorrectionInfos)this.MemberwiseClone();
+            clone.PropertyChanged = null;
             clone.X = (LinearCorrection)this.X.Clone();
             // Each copied axis is pointed back at the new container, because
             // LinearCorrection.Clone leaves this link null.

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Obnotec.DNCLib.TTFTX.Data
@@ -63,7 +64,7 @@ namespace Obnotec.DNCLib.TTFTX.Data
             set
             {
                 double result;
-                if (double.TryParse(value, out result))
+                if (double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out result))
                 {
                     this.Diameter = new double?(result);
                 }

@@ -110,6 +110,8 @@ namespace Obnotec.TISIS.Views.EditionView
             // editor's command manager so one undo reverts the whole regeneration. EndGroup runs
             // even when the output is null, so the group is always closed.
             currentEditor.Channel.CommandManager.BeginGroup();
+            try
+            {
 
             if (output != null)
             {
@@ -199,7 +201,11 @@ namespace Obnotec.TISIS.Views.EditionView
             var camDocument = (CAMProjectDocument)CurrentDocument;
             camDocument?.SetModified();
 
-            currentEditor.Channel.CommandManager.EndGroup();
+            }
+            finally
+            {
+                currentEditor.Channel.CommandManager.EndGroup();
+            }
         }
     }
 }

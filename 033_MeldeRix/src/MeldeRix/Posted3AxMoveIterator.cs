@@ -34,8 +34,8 @@ namespace MeldeRix
         }
 
         /// <summary>
-        /// Makes its own copy of the list. The begin and end iterators, however, come from the
-        /// caller's list, not the copy.
+        /// Makes its own copy of the list. The begin and end iterators come from the copy, not
+        /// from the caller's list.
         /// </summary>
         internal unsafe Posted3AxMoveIterator(Native.Native3AxMoveList* list)
         {
@@ -64,7 +64,7 @@ namespace MeldeRix
             {
                 // Writes the begin iterator into its own 8-byte block. On failure that block is
                 // freed, but the list copy already stored in pList is kept.
-                begin = beginMemory != null ? Module1.qgb(Module1.vep(list), beginMemory) : null;
+                begin = beginMemory != null ? Module1.qgb(Module1.vep(this.pList), beginMemory) : null;
                 beginCreated = true;
             }
             finally
@@ -81,7 +81,7 @@ namespace MeldeRix
             try
             {
                 // The end iterator acts as the sentinel for enumeration.
-                last = endMemory != null ? Module1.qgc(Module1.vep(list), endMemory) : null;
+                last = endMemory != null ? Module1.qgc(Module1.vep(this.pList), endMemory) : null;
                 endCreated = true;
             }
             finally

@@ -20,7 +20,7 @@ namespace TISIS.UserRights.Data.Groups
         public Group()
         {
             Children = new ObservableCollection<RightsOwner>();
-            SetOfRoles = new HashSet<Role>();
+            SetOfRoles = new HashSet<Role>(new RoleComparer());
         }
 
         /// <summary>

@@ -402,7 +402,7 @@ namespace Obnotec.DNCLib.Part.Data
             ta.ReferenceLocations = new ObservableCollection<string>(ReferenceLocations.ToList());
             ta.KnownArticle = KnownArticle;
             // The presetter config is cloned so the copy does not share the source's instance.
-            ta.PresetterConfig = (PresetterConfig)PresetterConfig.Clone();
+            ta.PresetterConfig = PresetterConfig == null ? null : (PresetterConfig)PresetterConfig.Clone();
             // Tools are cloned in InitialIndexInArticle order, so the copy's collection order
             // follows that value rather than the source's current order.
             foreach (Tool t in Tools.OrderBy(_T => _T.InitialIndexInArticle))

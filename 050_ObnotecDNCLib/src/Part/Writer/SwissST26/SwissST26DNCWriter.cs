@@ -33,6 +33,7 @@ namespace Obnotec.DNCLib.Part.Writer.SwissST26
 	{
 		protected override string GetFileContent(DNCFile _File)
 		{
+			m_ToolArticle.Clear();
 			StringBuilder l_FullFile = new StringBuilder();
 			foreach (var l_Program in _File.Programs)
 			{
@@ -94,8 +95,8 @@ namespace Obnotec.DNCLib.Part.Writer.SwissST26
 
 			if (_ToolArticles != null)
 			{
-				// Tools accumulate in a field that is never cleared, so one writer instance used
-				// for two files would carry the first file's tools into the second.
+				// Tools accumulate in a field that is cleared at the start of each file, so a file
+				// carries only its own tools.
 				m_ToolArticle.Append(GetTools(_ToolArticles));
 			}
 

@@ -204,10 +204,11 @@ namespace Obnotec.DNCLib.TIWX.Data
 
         public object Clone()
         {
-            // Shallow copy: the clone shares the same Geometry and also copies the PropertyChanged
-            // delegate. The clone's subscribers are the original's, so changes to the clone notify
-            // them.
-            return (Direction)this.MemberwiseClone();
+            // Shallow copy: the clone shares the same Geometry. The copied PropertyChanged delegate
+            // is cleared, so changes to the clone do not notify the original's subscribers.
+            Direction clone = (Direction)this.MemberwiseClone();
+            clone.PropertyChanged = null;
+            return clone;
         }
     }
 }

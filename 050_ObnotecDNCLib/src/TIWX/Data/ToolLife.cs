@@ -99,10 +99,15 @@ namespace Obnotec.DNCLib.TIWX.Data
         public Geometry Geometry { get; set; }
 
         /// <summary>
-        /// Shallow copy: Geometry stays shared with the source, and the PropertyChanged delegate is
-        /// copied too, so the clone raises events to the original's subscribers.
+        /// Shallow copy: Geometry stays shared with the source; the PropertyChanged delegate is
+        /// cleared, so the clone does not raise events to the original's subscribers.
         /// </summary>
-        public object Clone()=> (ToolLife) MemberwiseClone();
+        public object Clone()
+        {
+            ToolLife clone = (ToolLife) MemberwiseClone();
+            clone.PropertyChanged = null;
+            return clone;
+        }
 
         #endregion
 

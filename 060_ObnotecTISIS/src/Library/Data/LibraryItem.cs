@@ -253,6 +253,7 @@ namespace Obnotec.TISIS.Library.Data
         {
             //First make a simple copy
             LibraryItem _Copy = (LibraryItem) this.MemberwiseClone();
+            _Copy.PropertyChanged = null;
 
             //Now do a deep copy of the tags
             _Copy.Tags = (TagCollection) this.Tags.Clone();

@@ -253,6 +253,20 @@ namespace TISIS.Tests
             Assert.Single(operation.UsedTools);
             Assert.NotSame(item.Element, copy.Element);
         }
+
+        // An edited copy of a library item must not notify the listeners of the item it was copied from.
+        [Fact]
+        public void LibraryItemCopy_DoesNotNotifyTheListenersOfTheOriginal()
+        {
+            LibraryItem item = new LibraryItem { Title = "Op" };
+            List<string> changes = new List<string>();
+            item.PropertyChanged += (sender, e) => changes.Add(e.PropertyName);
+
+            LibraryItem copy = (LibraryItem)item.Clone();
+            copy.Title = "Op 2";
+
+            Assert.Empty(changes);
+        }
     }
 
     public class CommonSettingsAndTextTests

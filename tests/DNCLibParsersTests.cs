@@ -4,6 +4,8 @@ using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.ISO.Parser.SwissDT26SII_A;
 using Obnotec.DNCLib.Part.ISO.Writer.SwissST26;
 using Xunit;
+using System.Linq;
+using DncParserFactory = Obnotec.DNCLib.Part.Parser.DNCParserFactory;
 
 namespace TISIS.Tests
 {
@@ -66,6 +68,31 @@ namespace TISIS.Tests
             var error = Assert.Throws<ApplicationException>(() => new SwissDT26SII_A_DNCParser().ParseContent(part, _Content));
             Assert.Equal(_Message, error.Message);
             Assert.Empty(part.ToolCatalogs);
+        }
+
+        [Fact]
+        public void St26Writer_SecondFile_CarriesOnlyItsOwnTools()
+        {
+            PartFile part = St26Part(out Program program);
+            St26Writer writer = new St26Writer();
+
+            string first = writer.Body(part, program);
+            string second = writer.Body(part, program);
+
+            Assert.Equal(first, second);
+        }
+
+        [Fact]
+        public void St26Part_TwoDigitGeometryOffsets_GoToThatGeometry()
+        {
+            var parser = DncParserFactory.GetParserForMachineType(EnumMachineType.SWISSST26);
+
+            DNCFile file = parser.ParseString(
+                "%\n<O1000+A>(MAIN)\nG0 X1\nM30\nO9999\nG110 P60 101 D12 R1 J2 K3 E4\nG110 P10 101 D12 X1.5 Z2\nM0\n%\n");
+
+            Geometry geometry = file.Programs[0].ToolArticles.SelectMany(a => a.Tools).Single().Geometries.Single();
+            Assert.Equal(12, geometry.GeometryNumber);
+            Assert.Equal(1.5, geometry.X);
         }
     }
 }

@@ -19,6 +19,7 @@ using Obnotec.DNCLib.ZoneCatalogObject.Data;
 using ZoneNanoParser = Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissNano.SwissNanoDNCParser;
 using ZoneParserBase = Obnotec.DNCLib.ZoneCatalogObject.Parser.DNCParserBase;
 using ZoneParserException = Obnotec.DNCLib.ZoneCatalogObject.Parser.DNCParserException;
+using System.Globalization;
 
 namespace TISIS.Tests
 {
@@ -324,6 +325,28 @@ namespace TISIS.Tests
             catalog.ConvertZone();
             Assert.Equal(EnumUnit.MM, catalog.Informations.Unit);
             Assert.Equal(38.1, catalog.Zones[0].XGeometry, 10);
+        }
+
+        [Fact]
+        public void DncPart_PointDiameter_IsReadOnACommaDecimalCulture()
+        {
+            CultureInfo previous = CultureInfo.CurrentCulture;
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                var parser = DncParserFactory.GetParserForMachineType(EnumMachineType.SWISSDT13_5);
+
+                DNCFile file = parser.ParseString("%\n<O1000+A>(MAIN);\n(# DIAMETER : \"12.5\" #)\nG0 X1\n%\n");
+
+                Assert.Equal(12.5, file.Informations.Diameter);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = previous;
+            }
         }
     }
 }

@@ -74,6 +74,18 @@ namespace TISIS.Tests
             movement.AxisSegments.Add(new AxisSegment { AxisName = "B" });
             Assert.Throws<KeyNotFoundException>(() => Estimate.GetMovementEstimate(movement, MakeMachine()));
         }
+
+        [Fact]
+        public void RefinedEstimate_ChannelWithoutMovements_CountsNothing()
+        {
+            Part part = new Part { LoopStartTime = 0, LoopEndTime = 36 };
+            part.Channels.Add(new Channel { Number = 1 });
+
+            Tuple<double, double> estimate = Estimate.GetRefinedEstimate(part, MakeMachine());
+
+            Assert.Equal(0, estimate.Item1);
+            Assert.Equal(15, estimate.Item2, 6);
+        }
     }
 
     public class EncryptorTests
@@ -105,6 +117,14 @@ namespace TISIS.Tests
         public void TooSmallContentOrMissingKeyIsRejected(string _Key, string _Iv, string _Content)
         {
             Assert.Throws<ArgumentException>(() => FileEncryptorFIPS.WriteAllEncryptedText(_Key, _Iv, "unused.enc", _Content));
+        }
+
+        [Fact]
+        public void EncryptedWrite_IntoAMissingFolder_Throws()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "part.enc");
+
+            Assert.Throws<DirectoryNotFoundException>(() => FileEncryptorFIPS.WriteAllEncryptedText(Key, Iv, path, "G1 X12.5 Z3. F0.1"));
         }
     }
 

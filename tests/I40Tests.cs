@@ -21,6 +21,9 @@ using TISIS.i40.ViewModel;
 using TISIS.i40.ViewModel.Writers;
 using Xunit;
 using MachineInfo = SolroTro.OEE.DataModel.MachineInfo;
+using System.Xml.Serialization;
+using TISIS.i40.Configuration;
+using TISIS.i40.Controls.Grid.Model;
 
 namespace TISIS.Tests
 {
@@ -278,6 +281,36 @@ namespace TISIS.Tests
             Assert.Equal(now.ToUniversalTime(), capped);
             Assert.Equal(DateTimeKind.Utc, capped.Kind);
             Assert.Equal(now.AddHours(-1).ToUniversalTime(), kept);
+        }
+
+        /// <summary>
+        /// An app settings file without the database directory element keeps the default directory
+        /// (Settings.LoadAppSettings: Reset, then Merge of the file's values).
+        /// </summary>
+        [Fact]
+        public void AppSettings_MergeOfFileWithoutDbDirectory_KeepsDefaultDirectory()
+        {
+            var fromFile = (AppSettings) new XmlSerializer(typeof(AppSettings)).Deserialize(new StringReader("<?xml version=\"1.0\"?><AppSettings />"));
+            var settings = new AppSettings();
+            settings.Reset();
+            string defaultDirectory = settings.OEEMachineDBDirectory;
+
+            settings.Merge(fromFile);
+
+            Assert.NotNull(defaultDirectory);
+            Assert.Equal(defaultDirectory, settings.OEEMachineDBDirectory);
+        }
+
+        /// <summary>
+        /// A range not divisible by the interval ends on its last major: no minor follows it.
+        /// </summary>
+        [Fact]
+        public void IntGridSettings_RangeNotDivisibleByInterval_EndsOnLastMajor()
+        {
+            var settings = new IntGridSettings(0, 11, 5, 1);
+
+            Assert.Equal(new[] { "0", "2", "5", "7", "10" }, settings.VerticalLines.Select(l => l.Label));
+            Assert.Equal(EnumLineType.Major, settings.VerticalLines.Last().LineType);
         }
     }
 

@@ -21,6 +21,9 @@ using TISIS.ExtendedOption;
 using TISIS.ExtendedOption.Data;
 using TISIS.Generator.Data;
 using Xunit;
+using System.Xml.Serialization;
+using MainProgram::Obnotec.TISIS.Services.FileSystemWatcher;
+using MainProgram::Obnotec.TISIS.Views.Tools.Light;
 
 namespace TISIS.Tests
 {
@@ -100,6 +103,48 @@ namespace TISIS.Tests
             Assert.Equal(0, lPoints[1].Value);
             Assert.Equal(13.75, lPoints[2].Time, 6);
             Assert.Equal(1, lPoints[2].Value);
+        }
+
+        // The recent-files store keeps only the paths: the part read for an entry is not written with it.
+        [Fact]
+        public void MruStore_WithAPartReadForAnEntry_SavesAndReadsBackOnlyThePath()
+        {
+            MRUStore store = new MRUStore();
+            MRUFile file = new MRUFile { FilePath = "part.pto" };
+            file.SetPartFile(new Obnotec.DNCLib.Part.Data.PartFile());
+            store.Files.Add(file);
+            XmlSerializer serializer = new XmlSerializer(typeof(MRUStore));
+            StringWriter writer = new StringWriter();
+
+            serializer.Serialize(writer, store);
+            MRUStore read = (MRUStore)serializer.Deserialize(new StringReader(writer.ToString()));
+
+            Assert.DoesNotContain("PartFile", writer.ToString());
+            Assert.Equal("part.pto", Assert.Single(read.Files).FilePath);
+        }
+
+        [Fact]
+        public void PackageWatcher_WithoutObservingFolder_StartsWithoutError()
+        {
+            TspkFileWatcherService lService = new TspkFileWatcherService();
+
+            lService.Start();
+            lService.Stop();
+        }
+
+        [Fact]
+        public void GeometryLight_CommentClearedThenSetAgain_IsRecordedAndUndone()
+        {
+            var manager = new Obnotec.TISIS.CommandManager.CommandManager();
+            var geometry = new GeometryLight { Comment = "old" };
+            geometry.CommandManager = manager;
+
+            geometry.Comment = null;
+            geometry.Comment = "new";
+
+            Assert.Equal("new", geometry.Comment);
+            manager.Undo();
+            Assert.Null(geometry.Comment);
         }
     }
 

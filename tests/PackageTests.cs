@@ -124,5 +124,19 @@ namespace TISIS.Tests
 
             Assert.Equal(_Exists, TspkmManager.IsPhysicalSupportToolExist(article, new[] { NewSupportFile(5, 2, 7) }, _IsPto));
         }
+
+        [Fact]
+        public void ImportedSupport_IsBoundToTheTargetMachine()
+        {
+            string lFolder = Path.Combine(Path.GetTempPath(), "tisis-mends-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(lFolder);
+            string lFile = Path.Combine(lFolder, "5_2_77.tspkm");
+            PhysicalSupport lSupport = new PhysicalSupport { MachineType = EnumMachineType.SWISSNANO, MachineSubtype = EnumMachineSubtype.SwissNano, MachineId = 77, ArticleNumber = 5, Identifier = 2 };
+            Assert.True(TspkmManager.Save(new ArticlePhysicalSupportFile { PhysicalSupport = lSupport }, lFile));
+
+            PhysicalSupport lImported = TspkmManager.ImportPhysicalSupportToMachine(lFile, 9);
+
+            Assert.Equal(9u, lImported.MachineId);
+        }
     }
 }

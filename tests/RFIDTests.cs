@@ -355,5 +355,15 @@ namespace TISIS.Tests
             Assert.IsType<NotSupportedException>(Record.Exception(() => { Task<bool> lTask = lCard.ReadTag(); }));
             Assert.IsType<NotSupportedException>(Record.Exception(() => { Task<bool> lTask = lCard.Format(); }));
         }
+
+        [Fact]
+        public void Mad_DirectoryGeneratedForSeveralSectors_PassesItsOwnCheck()
+        {
+            MAD lMad = new MAD(EnumMADVersion.Mad1);
+
+            byte[] lData = lMad.GenerateMAD(Enumerable.Range(0, 4).Select(i => new Sector(i)).ToList());
+
+            Assert.True(lMad.CheckMAD(lData));
+        }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for SHDocVw.ShellWindows and SHDocVw.InternetExplorer (the Windows shell's COM interop,
 // not served): the collection of the shell's open explorer windows, with each window's handle and
-// full name. There is no Windows shell here, so the collection holds no window.
+// the location it shows. There is no Windows shell here, so the collection holds no window.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -11,9 +11,6 @@ namespace SHDocVw
     {
         /// <summary>Handle of the window.</summary>
         public int HWND { get; set; }
-
-        /// <summary>Full name (path or URL) shown by the window.</summary>
-        public string FullName { get; set; }
 
         /// <summary>URL of the location the window shows.</summary>
         public string LocationURL { get; set; }

@@ -98,8 +98,10 @@ namespace Obnotec.DNCLib.ThpArticleModel.Writer
                         var qualities = new StringBuilder();
                         foreach (var _Item in _AttachmentPoint.Result.Point_Qualities)
                         {
-                            // Flags are joined with no separator, e.g. [true, false] gives
-                            // "truefalse"; an empty list gives "{  }".
+                            // Flags are joined with ", ", e.g. [true, false] gives
+                            // "true, false"; an empty list gives "{  }".
+                            if (qualities.Length > 0)
+                                qualities.Append(", ");
                             qualities.Append(_Item ? "true" : "false");
                         }
                         // Doubled braces emit literal braces; the quality string is placed inside

@@ -313,14 +313,15 @@ namespace TISIS.Tests
         }
 
         [Fact]
-        public void ZoneCatalog_ConvertZone_ScalesOnlyFromInch()
+        public void ZoneCatalog_ConvertZone_ScalesBetweenMillimetreAndInch()
         {
             var catalog = new ZoneCatalog();
-            catalog.Zones.Add(new Zone { XGeometry = 1.5, YGeometry = 0.123456789 });
+            catalog.Zones.Add(new Zone { XGeometry = 38.1, YGeometry = 0.123456789 });
 
             catalog.ConvertZone();
             Assert.Equal(EnumUnit.INCH, catalog.Informations.Unit);
-            Assert.Equal(0.12346, catalog.Zones[0].YGeometry);
+            Assert.Equal(1.5, catalog.Zones[0].XGeometry);
+            Assert.Equal(0.00486, catalog.Zones[0].YGeometry);
 
             catalog.ConvertZone();
             Assert.Equal(EnumUnit.MM, catalog.Informations.Unit);

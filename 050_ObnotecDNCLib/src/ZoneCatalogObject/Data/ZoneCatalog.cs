@@ -88,9 +88,9 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Data
             switch (Informations.Unit)
                 {
                     case EnumUnit.MM:
-                        // When leaving METRIC the ratio is 1.0, so the values are only rounded to
-                        // 5 digits, not scaled.
-                        lRatio = 1.0;
+                        // When leaving METRIC the values are divided by 25.4 and kept to
+                        // 5 digits.
+                        lRatio = 1.0 / 25.4;
 
                         nbDigits = 5;
 

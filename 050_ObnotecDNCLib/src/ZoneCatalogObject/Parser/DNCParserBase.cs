@@ -18,10 +18,10 @@ namespace Obnotec.DNCLib.ZoneCatalogObject.Parser
 		protected static Regex s_ZoneLinesRegex = new Regex(@"(?<ZoneLine>Zone.*)");
 		protected static Regex s_ZoneCommentRegex = new Regex(@"(?<ZoneLine>.*?)/\*\s*(?<Comment>.*?)\s*\*/");
 		/// <summary>
-		/// Values match digits only, so a sign or decimal point ends the value; "XOff = -1.5"
-		/// matches nothing for XOff and the offset stays 0.
+		/// Values match an optional sign followed by digits with an optional decimal point, so
+		/// "XOff = -1.5" gives -1.5 for XOff.
 		/// </summary>
-		protected static Regex s_ZoneParametersRegex = new Regex(@"(?<Parameter>\w+)\s*=\s*(?<Value>\d+)");
+		protected static Regex s_ZoneParametersRegex = new Regex(@"(?<Parameter>\w+)\s*=\s*(?<Value>[-+]?\d*\.?\d+)");
 		/// <summary>
 		/// A value runs to the first semicolon, so a semicolon inside the quoted text cuts it
 		/// short.

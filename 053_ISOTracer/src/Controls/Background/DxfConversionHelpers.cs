@@ -65,6 +65,7 @@ namespace ISOTracer.Controls.Background
                 case DxfEllipse elips:
                     {
                         Geometry ellipse = CreateEllipseGeometry(elips);
+                        ellipse.Transform = new RotateTransform((180 / Math.PI) * Math.Atan2(-elips.MajorAxis.Y, elips.MajorAxis.X), elips.Center.X, -elips.Center.Y);
                         _Geometries.Add(ellipse);
                         break;
                     }
@@ -110,9 +111,8 @@ namespace ISOTracer.Controls.Background
                                 if (insert.Rotation != 0)
                                 {
                                     // Rotation runs about the insert point, after the translate.
-                                    // Angles above 180 are reduced by 180, so 270 becomes 90.
-                                    // Angles of 180 or less pass unchanged.
-                                    rotate = new RotateTransform(insert.Rotation > 180 ? insert.Rotation - 180 : insert.Rotation, dx, dy);
+                                    // The angle is negated to match the flipped Y axis.
+                                    rotate = new RotateTransform(-insert.Rotation, dx, dy);
                                 }
 
                                 // A scale of zero on both axes is treated as "no scale" and
@@ -126,24 +126,27 @@ namespace ISOTracer.Controls.Background
                                 {
                                     scale = new ScaleTransform(1, 1, dx, dy);
                                 }
-                                // Child order is translate, then rotate, then scale. Rotate and
+                                // Child order is translate, then scale, then rotate. Rotate and
                                 // scale are centred on the translated insert point, so reordering
                                 // the children moves the block.
                                 var transformGroup = new TransformGroup();
                                 transformGroup.Children.Add(translate);
-                                if (rotate != null)
-                                {
-                                    transformGroup.Children.Add(rotate);
-                                }
-
                                 if (scale != null)
                                 {
                                     transformGroup.Children.Add(scale);
                                 }
 
-                                // This overwrites any Transform already on the geometry, including
-                                // one set by a nested insert. Nested blocks therefore keep only
-                                // the outermost placement.
+                                if (rotate != null)
+                                {
+                                    transformGroup.Children.Add(rotate);
+                                }
+
+                                // Any Transform already on the geometry, including one set by a
+                                // nested insert, is kept ahead of the placement.
+                                if (blockShape.Transform != null)
+                                {
+                                    transformGroup.Children.Insert(0, blockShape.Transform);
+                                }
                                 blockShape.Transform = transformGroup;
                                 _Geometries.Add(blockShape);
                             }
@@ -228,22 +231,26 @@ namespace ISOTracer.Controls.Background
                                 ScaleTransform scale = null;
                                 // Unlike the geometry path, rotation and scale are always applied
                                 // here. A zero scale factor collapses the shape on that axis.
-                                rotate = new RotateTransform(insert.Rotation > 180 ? insert.Rotation - 180 : insert.Rotation, dx, dy);
+                                rotate = new RotateTransform(-insert.Rotation, dx, dy);
                                 scale = new ScaleTransform(insert.XScaleFactor, insert.YScaleFactor, dx, dy);
                                 var transformGroup = new TransformGroup();
                                 transformGroup.Children.Add(translate);
-                                if (rotate != null)
-                                {
-                                    transformGroup.Children.Add(rotate);
-                                }
-
                                 if (scale != null)
                                 {
                                     transformGroup.Children.Add(scale);
                                 }
 
-                                // RenderTransform replaces any transform a nested insert or
-                                // CreateEllipse set on the shape, so an inner rotation is lost.
+                                if (rotate != null)
+                                {
+                                    transformGroup.Children.Add(rotate);
+                                }
+
+                                // Any transform a nested insert or CreateEllipse set on the shape
+                                // is kept ahead of the placement.
+                                if (blockShape.RenderTransform != null)
+                                {
+                                    transformGroup.Children.Insert(0, blockShape.RenderTransform);
+                                }
                                 blockShape.RenderTransform = transformGroup;
                                 _Shapes.Add(blockShape);
                             }
@@ -415,7 +422,7 @@ namespace ISOTracer.Controls.Background
             if ((endAngle - startAngle) < 360)
             {
                 // Endpoints use the parameter on an axis-aligned ellipse. The major axis direction
-                // is not applied here, so only CreateEllipse rotates the result.
+                // is not applied here, so callers rotate the result.
                 var point2 = new Point(
                     _Ellipse.Center.X + (Math.Cos(_Ellipse.EndParameter) * majorRadius),
                     -_Ellipse.Center.Y - (Math.Sin(_Ellipse.EndParameter) * minorRadius));
@@ -477,10 +484,10 @@ namespace ISOTracer.Controls.Background
 
         internal static List<Shape> CreateLwPolyLine(Brush _Stroke, DxfLwPolyline _PolyLine)
         {
-            // A flag value of exactly 1 closes the polyline, adding a segment from the last vertex
-            // back to the first. If any other flag bit is set, the polyline is treated as open.
+            // The closed flag bit closes the polyline, adding a segment from the last vertex
+            // back to the first. Other flag bits do not affect closure.
             // Three open vertices make two segments; three closed ones make three.
-            int tempCount = (_PolyLine.Flags == 1) ? _PolyLine.Vertices.Count : _PolyLine.Vertices.Count - 1;
+            int tempCount = ((_PolyLine.Flags & 1) == 1) ? _PolyLine.Vertices.Count : _PolyLine.Vertices.Count - 1;
             var shapes = new List<Shape>();
             // Each segment is a separate straight line, so vertex bulges and widths are not drawn.
             for (int i = 1; i <= tempCount; i++)
@@ -500,7 +507,7 @@ namespace ISOTracer.Controls.Background
 
         internal static List<LineGeometry> CreateLwPolyLineGeometry(DxfLwPolyline _PolyLine)
         {
-            int tempCount = (_PolyLine.Flags == 1) ? _PolyLine.Vertices.Count : _PolyLine.Vertices.Count - 1;
+            int tempCount = ((_PolyLine.Flags & 1) == 1) ? _PolyLine.Vertices.Count : _PolyLine.Vertices.Count - 1;
             var shapes = new List<LineGeometry>();
             for (int i = 1; i <= tempCount; i++)
             {
@@ -519,7 +526,7 @@ namespace ISOTracer.Controls.Background
         {
             // This uses the same closure and wrap rule as CreateLwPolyLine, but reads DxfVertex
             // locations.
-            int tempCount = (_PolyLine.Flags == 1) ? _PolyLine.Vertices.Count : _PolyLine.Vertices.Count - 1;
+            int tempCount = ((_PolyLine.Flags & 1) == 1) ? _PolyLine.Vertices.Count : _PolyLine.Vertices.Count - 1;
             var shapes = new List<Shape>();
             for (int i = 1; i <= tempCount; i++)
             {
@@ -534,7 +541,7 @@ namespace ISOTracer.Controls.Background
         }
         internal static List<LineGeometry> CreatePolyLineGeometry(DxfPolyline _PolyLine)
         {
-            int tempCount = (_PolyLine.Flags == 1) ? _PolyLine.Vertices.Count : _PolyLine.Vertices.Count - 1;
+            int tempCount = ((_PolyLine.Flags & 1) == 1) ? _PolyLine.Vertices.Count : _PolyLine.Vertices.Count - 1;
             var shapes = new List<LineGeometry>();
             for (int i = 1; i <= tempCount; i++)
             {

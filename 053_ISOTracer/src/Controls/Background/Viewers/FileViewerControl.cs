@@ -2,6 +2,7 @@
 
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
@@ -168,15 +169,24 @@ namespace ISOTracer.Controls.Background.Viewers
                     BitmapEncoder _BitmapEncoder = new PngBitmapEncoder{Frames = {BitmapFrame.Create(_RenderTargetBitmap)}};
 
                     _BitmapEncoder.Save(_FileStream);
+                    _FileStream.Seek(0, SeekOrigin.Begin);
 
                     // The saved PNG is read back through GDI+ and converted into a WPF bitmap, so
                     // the result comes from the written data.
                     using (Bitmap _BitmapTest = new Bitmap(_FileStream))
                     {
-                        _Bitmap = Imaging.CreateBitmapSourceFromHBitmap(_BitmapTest.GetHbitmap(),
-                                                                        IntPtr.Zero,
-                                                                        Int32Rect.Empty,
-                                                                        BitmapSizeOptions.FromEmptyOptions());
+                        IntPtr _HBitmap = _BitmapTest.GetHbitmap();
+                        try
+                        {
+                            _Bitmap = Imaging.CreateBitmapSourceFromHBitmap(_HBitmap,
+                                                                            IntPtr.Zero,
+                                                                            Int32Rect.Empty,
+                                                                            BitmapSizeOptions.FromEmptyOptions());
+                        }
+                        finally
+                        {
+                            DeleteObject(_HBitmap);
+                        }
                     }
                 }
             }
@@ -207,6 +217,10 @@ namespace ISOTracer.Controls.Background.Viewers
 
             return new Size(_Width, _Height);
         }
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern Boolean DeleteObject(IntPtr _Object);
 
         #endregion // Methods
 

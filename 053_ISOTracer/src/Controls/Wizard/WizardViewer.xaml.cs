@@ -29,9 +29,9 @@ namespace ISOTracer.Controls.Wizard
             DoneCommand = new RelayCommand(_ => Done(),_ =>
             {
                 WizardItem _LastItem = WizardItems.LastOrDefault();
-                // Done only enables when the last step says it can move on; it is asked with a
-                // null argument.
-                return _LastItem != null && _LastItem.WizardView.CanGoToNextStep(null);
+                // Done only enables when the last step says it can move on, or has no check, as
+                // for Next; it is asked with a null argument.
+                return _LastItem != null && (_LastItem.WizardView.CanGoToNextStep == null || _LastItem.WizardView.CanGoToNextStep(null));
             });
 
             WizardItems = new ObservableCollection<WizardItem>();
@@ -224,7 +224,7 @@ namespace ISOTracer.Controls.Wizard
                     for (int _Idx = m_SelectedViewIndex; _Idx < _ClickedItemIndex; _Idx++)
                     {
                         WizardItem _Item = WizardItems[_Idx];
-                        if (!_Item.WizardView.CanSkipped && !_Item.WizardView.CanGoToNextStep(null))
+                        if (!_Item.WizardView.CanSkipped && _Item.WizardView.CanGoToNextStep != null && !_Item.WizardView.CanGoToNextStep(null))
                         {
                             _Passed = true;
                             break;

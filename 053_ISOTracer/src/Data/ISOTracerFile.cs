@@ -89,7 +89,7 @@ namespace ISOTracer.Data
             if (CoordinateSystem.Origin.Plan == EnumPlan.ZX)
                 _StringBuilder.AppendLine("G18");
             else if (CoordinateSystem.Origin.Plan == EnumPlan.XZ)
-                _StringBuilder.AppendLine("G17");
+                _StringBuilder.AppendLine("G18");
             else if (CoordinateSystem.Origin.Plan == EnumPlan.ZY)
                 _StringBuilder.AppendLine("G19");
 

@@ -45,10 +45,9 @@ namespace ISOTracer.Data.System
 
         public void UpdatePoint(Point _Point)
         {
-            // Unlike CreatePoint, the axis directions are not applied here and X and Y are not
-            // snapped.
-            _Point.RealX = GetRealPointX(_Point.X);
-            _Point.RealY = GetRealPointY(_Point.Y);
+            // Unlike CreatePoint, X and Y are not snapped.
+            _Point.RealX = GetRealPointX(_Point.X) * Origin.AbscissaAxisDirection;
+            _Point.RealY = GetRealPointY(_Point.Y) * Origin.OrdinateAxisDirection;
         }
 
         private double GetPoint(double _Value)

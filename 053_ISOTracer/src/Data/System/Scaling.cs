@@ -126,9 +126,9 @@ namespace ISOTracer.Data.System
         public object Clone()
         {
             var clone = (Scaling)MemberwiseClone();
-            // Both points must be set before cloning.
-            clone.FirstPoint = (Point)FirstPoint.Clone();
-            clone.SecondPoint = (Point)SecondPoint.Clone();
+            // Points that are not set stay null in the clone.
+            clone.FirstPoint = (Point)FirstPoint?.Clone();
+            clone.SecondPoint = (Point)SecondPoint?.Clone();
             return clone;
         }
         #endregion

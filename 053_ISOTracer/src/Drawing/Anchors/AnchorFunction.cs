@@ -48,12 +48,13 @@ namespace ISOTracer.Drawing.Anchors
         /// <returns></returns>
         public object Clone()
         {
-            // Clone copies deeply: the dragged point, the neighbouring functions and each anchor
-            // are cloned, and Function itself is not copied.
+            // Clone copies deeply: the dragged point, the function, the neighbouring functions and each anchor
+            // are cloned.
             var _Anchors = new AnchorFunction
                                  {
                                      DraggedAnchorPoint = (AnchorPointBase) DraggedAnchorPoint?.Clone(),
                                      PreviousFunction = (FunctionBase) PreviousFunction?.Clone(),
+                                     Function = (FunctionBase) Function?.Clone(),
                                      NextFunction = (FunctionBase) NextFunction?.Clone(),
                                      Anchors = new List<AnchorPointBase>()
                                  };

@@ -46,9 +46,14 @@ namespace ISOTracer.Drawing.Anchors
 
             if (m_Function != null)
             {
-                // Each move adds the length of the stored vector to the radius, whatever the new
-                // position; e.g. a vector (3, 4) adds 5 per move.
-                m_Function.Radius += m_Vector.Length;
+                // The radius changes by the part of the move that lies along the stored vector.
+                if (m_Vector.Length > 0)
+                {
+                    var _Direction = m_Vector;
+                    _Direction.Normalize();
+                    var _Delta = new Vector(_X - m_EllipseGeometry.Center.X, _Y - m_EllipseGeometry.Center.Y);
+                    m_Function.Radius += _Delta * _Direction;
+                }
             }
 
             base.Move(_NewX, _NewY);

@@ -1519,6 +1519,11 @@ namespace ISOTracer.Drawing.Canvas
                             // property changes.
                             if (Elements.Any(a => a.IsMouseHover))
                             {
+                                FunctionBase previousFunction = SelectedFunction;
+                                if (previousFunction != null)
+                                {
+                                    previousFunction.PropertyChanged -= UpdateAnchors;
+                                }
                                 UnselectAll();
 
                                 foreach (FunctionBase element in Elements)
@@ -1529,7 +1534,7 @@ namespace ISOTracer.Drawing.Canvas
                                         {
                                             SelectedFunction.PropertyChanged -= UpdateAnchors;
                                         }
-                                        SelectedFunction = SelectedFunction == element ? null : element;
+                                        SelectedFunction = previousFunction == element ? null : element;
                                         if (SelectedFunction != null)
                                         {
                                             SelectedFunction.PropertyChanged += UpdateAnchors;
@@ -1605,7 +1610,7 @@ namespace ISOTracer.Drawing.Canvas
 
                     m_CommandManager.BeginGroup();
                     Elements.RemoveAll();
-                    srcIsoTracerFunctions.ForEach(f=>Elements.Add((FunctionBase)f.Clone()));
+                    srcIsoTracerFunctions.ForEach(f=>Elements.Add(f));
                     m_CommandManager.AddCommand(new FunctionBaseCommand((FunctionBase)m_CurrentDrawElement.Clone(), m_CurrentDrawElement, NotifyCollectionChangedAction.Add, this));
                     m_CommandManager.EndGroup();
                     m_BeforeDragFunctions.Clear();

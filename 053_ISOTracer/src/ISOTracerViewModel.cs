@@ -251,8 +251,8 @@ namespace ISOTracer
 				}
 			}
 
-			// The change flag is cleared before writing the file, so a failure in Save still
-			// leaves the file marked as unchanged.
+			// The change flag is cleared before writing the file, so the saved drawing is stored
+			// as unchanged; Save marks it as changed again when writing fails.
 			ISOTracerFile.HasChanged = false;
 
 			Save(ISOTracerFile.FileName);
@@ -263,7 +263,7 @@ namespace ISOTracer
 			ISOTracerFile.FileName = _Path;
 			// This local timestamp is written into the info package on every save.
 			m_InfoPackage.LastModifiedDate = DateTime.Now;
-			ISOTracerParser.Save(ISOTracerFile, m_InfoPackage);
+			if (!ISOTracerParser.Save(ISOTracerFile, m_InfoPackage)) ISOTracerFile.HasChanged = true;
 			
 			MRUManager.InstanceOf.AddFile(_Path);
 		}
@@ -300,7 +300,11 @@ namespace ISOTracer
 
 				if (l_PopupWindow.Result == MessageBoxResult.Cancel) return false;
 
-				if (l_PopupWindow.Result == MessageBoxResult.Yes) SaveFile();
+				if (l_PopupWindow.Result == MessageBoxResult.Yes)
+				{
+					SaveFile();
+					if (ISOTracerFile.HasChanged) return false;
+				}
 			}
 
 			return true;

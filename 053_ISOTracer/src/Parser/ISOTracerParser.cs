@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Windows;
 using System.Windows.Interop;
@@ -26,6 +27,10 @@ namespace ISOTracer.Parser
         /// </summary>
         private static readonly DataContractSerializer s_ISOTracerSerializer = new DataContractSerializer(typeof(DataiTM));
         private static readonly XmlSerializer s_InfoPackageSerializer = new XmlSerializer(typeof(InfoPackage));
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr _Object);
 
         /// <summary>
         /// Save
@@ -160,7 +165,15 @@ namespace ISOTracer.Parser
                                         // The WPF image is built from a GDI handle while the
                                         // Bitmap is still open; the file stays on disk for the
                                         // next save.
-                                        isoTracerPackage.ISOTracerFile.Background.Image = Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                                        IntPtr hBitmap = bitmap.GetHbitmap();
+                                        try
+                                        {
+                                            isoTracerPackage.ISOTracerFile.Background.Image = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                                        }
+                                        finally
+                                        {
+                                            DeleteObject(hBitmap);
+                                        }
                                     }
                                 }
                             }

@@ -81,7 +81,6 @@ namespace TISIS.Tests
         [InlineData("other.png", new byte[] { 0x25, 0x50, 0x44, 0x46 }, EnumBackgroundType.Unknown)]
         public void GetBackgroundType_ClassifiesAFileByExtensionThenHeader(string _Name, byte[] _Content, EnumBackgroundType _Expected)
         {
-            // the space keeps the path from reading as a well-formed URI (which counts as a web page)
             string directory = Path.Combine(Path.GetTempPath(), "iso creator " + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(directory);
             try

@@ -15,9 +15,8 @@ namespace ISOTracer.Utilities
 				return EnumBackgroundType.Unknown;
 			}
 
-			// Checked before the file test, so any string that parses as a relative URI, including
-			// many plain paths, is classed as Web.
-			if (Uri.IsWellFormedUriString(_Path, UriKind.RelativeOrAbsolute))
+			// A string that names no existing file and parses as a URI is classed as Web.
+			if (!File.Exists(_Path) && Uri.IsWellFormedUriString(_Path, UriKind.RelativeOrAbsolute))
 			{
 				return EnumBackgroundType.Web;
 			}

@@ -29,10 +29,10 @@ namespace ISOTracer.Utilities
 			Vector mid = new Vector((_Point1.X + _Point2.X) / 2, (_Point1.Y + _Point2.Y) / 2);
 			Vector normalUnit = new Vector((_Point2.X - _Point1.X) / dist, (_Point2.Y - _Point1.Y) / dist);
 			Vector orthogonal = new Vector(-normalUnit.Y, normalUnit.X);
-			// Distance from the chord midpoint to the centre is sqrt(r² − d²/4), with each term
-			// rounded to an integer first; for r=5 and d=6 this gives sqrt(25−9)=4. A radius
+			// Distance from the chord midpoint to the centre is sqrt(r² − d²/4);
+			// for r=5 and d=6 this gives sqrt(25−9)=4. A radius
 			// shorter than half the chord gives NaN, and coincident points divide by zero.
-			double directedDist = Math.Sqrt(Math.Round(Math.Pow(_Radius, 2)) - Math.Round(Math.Pow(dist, 2) / 4));
+			double directedDist = Math.Sqrt(Math.Pow(_Radius, 2) - Math.Pow(dist, 2) / 4);
 			// Counterclockwise puts the centre on the opposite side of the chord.
 			double dirCorrector = _Direction == SweepDirection.Counterclockwise ? -1 : 1;
 

@@ -95,8 +95,9 @@ namespace ISOTracer.Views.Draw
 				return;
 			}
 
-			// ZoomToFit takes precedence over the requested zoom value, yet the rulers are still
-			// updated with the requested value.
+			// ZoomToFit takes precedence over the requested zoom value, and the rulers follow the
+			// zoom actually applied; a fit zooms to 1, which ZoomToFill sets only once its
+			// animation has run.
 			if (_E.ZoomToFit)
 			{
 				m_ZoomControl.ZoomToFill();
@@ -106,7 +107,7 @@ namespace ISOTracer.Views.Draw
 				m_ZoomControl.ZoomTo(_E.Zoom);
 			}
 
-			UpdateRulers(_E.Zoom);
+			UpdateRulers(_E.ZoomToFit ? 1 : m_ZoomControl.Zoom);
 
 		}
 

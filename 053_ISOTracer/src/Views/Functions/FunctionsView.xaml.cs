@@ -18,6 +18,7 @@ namespace ISOTracer.Views.Functions
         public FunctionsView()
         {
             InitializeComponent();
+            Loaded += FunctionsView_OnLoaded;
         }
         #endregion
 
@@ -130,7 +131,7 @@ namespace ISOTracer.Views.Functions
 
         /// <summary>
         /// Unhooks the selected function on unload so it does not keep this view alive; a reload
-        /// with the same selection does not resubscribe it.
+        /// with the same selection resubscribes it.
         /// </summary>
         private void FunctionsView_OnUnloaded(object _Sender, RoutedEventArgs _E)
         {
@@ -138,6 +139,16 @@ namespace ISOTracer.Views.Functions
             if (oldValue != null)
             {
                 oldValue.PropertyChanged -= FuncOnPropertyChanged;
+            }
+        }
+
+        private void FunctionsView_OnLoaded(object _Sender, RoutedEventArgs _E)
+        {
+            var current = SelectedFunction as FunctionBase;
+            if (current != null)
+            {
+                current.PropertyChanged -= FuncOnPropertyChanged;
+                current.PropertyChanged += FuncOnPropertyChanged;
             }
         }
 

@@ -70,9 +70,12 @@ namespace ISOTracer.Views.Origin
         {
             ZoomControl.Reset();
             m_SetOriginToolBox.Reset();
-            // The fresh Origin is built without the initializer, so it lacks the abscissa and Z
-            // directions of 1 set at construction.
-            Origin = new ISOTracer.Data.System.Origin();
+            // The fresh Origin gets the same abscissa and Z directions of 1 set at construction.
+            Origin = new ISOTracer.Data.System.Origin()
+            {
+                AbscissaAxisDirection = 1,
+                ZAxisDirection = 1
+            };
             DrawingCanvas.Reset();
         }
 

@@ -50,8 +50,7 @@ namespace ISOTracer.Views.Scaling
         {
             m_SuspendUpdate = true;
 
-            // Written in the current culture while the text is read back with the invariant
-            // culture, so the two agree only when the culture's decimal separator is a dot.
+            // Written in the current culture, the culture the text is read back with first.
             RealMeasureTextBox.Text = _Measure.ToString();
 
             m_SuspendUpdate = false;
@@ -65,9 +64,11 @@ namespace ISOTracer.Views.Scaling
             if (tb == null) return;
 
             double realMeasure;
-            // Any text that fails to parse, including an empty box, clears IsRealMeasureSet, which
-            // blocks going to the next step.
-            View.IsRealMeasureSet = double.TryParse(tb.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out realMeasure);
+            // The current culture is tried first, then the invariant one. Any text that fails to
+            // parse, including an empty box, clears IsRealMeasureSet, which blocks going to the
+            // next step.
+            View.IsRealMeasureSet = double.TryParse(tb.Text, NumberStyles.Any, CultureInfo.CurrentCulture, out realMeasure)
+                                    || double.TryParse(tb.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out realMeasure);
             if (View.IsRealMeasureSet)
             {
                 // The scale keeps its last valid value when parsing fails; only the flag records

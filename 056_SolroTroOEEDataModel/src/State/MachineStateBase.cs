@@ -120,13 +120,15 @@ namespace SolroTro.OEE.DataModel.State
         }
 
         /// <summary>
-        /// The bounds are compared without UTC conversion, unlike IsContainedIn, and a range that
+        /// The bounds are converted to UTC before comparison, as in IsContainedIn, and a range that
         /// does not overlap can yield an end before the start and a negative Duration.
         /// </summary>
         public virtual MachineStateBase Clip(DateTime _StartDateTime, DateTime _EndDateTime)
         {
             // Works on a clone so the original state keeps its full span.
             MachineStateBase lReturnValue = (MachineStateBase)this.Clone();
+            _StartDateTime = _StartDateTime.ToUniversalTime();
+            _EndDateTime = _EndDateTime.ToUniversalTime();
             if (_StartDateTime > lReturnValue.StartDateTime)
             {
                 lReturnValue.StartDateTime = _StartDateTime;

@@ -89,11 +89,11 @@ namespace SolroTro.OEE.DataModel.State
             // The base clip clones first, so this instance keeps its values.
             var s = (ProductionMachineState)base.Clip(_StartDateTime, _EndDateTime);
 
-            // This is the length of the requested window, not of the clipped interval.
-            long clipWorkOrderTicks = _EndDateTime.Ticks - _StartDateTime.Ticks;
-            long macthingWorkOrderDurationTicks = s.EndDateTime.Ticks - s.StartDateTime.Ticks;
+            // This is the length of the clipped interval, compared with the original interval.
+            long clipWorkOrderTicks = s.EndDateTime.Ticks - s.StartDateTime.Ticks;
+            long macthingWorkOrderDurationTicks = EndDateTime.Ticks - StartDateTime.Ticks;
 
-            // Parts are scaled only when the window is shorter than the clipped interval, e.g. 10
+            // Parts are scaled only when the clipped interval is shorter than the original one, e.g. 10
             // parts over 60 min with a 15 min window gives round(2.5) = 2 with banker's rounding.
             if (clipWorkOrderTicks < macthingWorkOrderDurationTicks)
             {

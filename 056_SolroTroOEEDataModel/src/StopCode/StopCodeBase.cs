@@ -154,8 +154,10 @@ namespace SolroTro.OEE.DataModel.StopCode
         {
             var newOne = (StopCodeBase)Clone();
 
-            // The arguments are compared without UTC conversion, so Local inputs are compared
-            // against UTC values.
+            // The arguments are converted to UTC first to compare with the stored UTC values.
+            _StartDateTime = _StartDateTime.ToUniversalTime();
+            _EndDateTime = _EndDateTime.ToUniversalTime();
+
             if (_StartDateTime > newOne.StartDateTime) newOne.StartDateTime = _StartDateTime;
             if (_EndDateTime < newOne.EndDateTime) newOne.EndDateTime = _EndDateTime;
 

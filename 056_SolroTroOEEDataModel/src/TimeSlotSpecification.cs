@@ -122,9 +122,8 @@ namespace SolroTro.OEE.DataModel
                 return;
             }
 
-            // Duplicates are detected by Id only, so several new exclusions with Id 0 are kept as
-            // one: only the first is added.
-            if (this.Exclusions.Any(e => e.Id == _Exclusion.Id))
+            // Duplicates are detected by Id only; new exclusions with Id 0 are always added.
+            if (_Exclusion.Id != 0 && this.Exclusions.Any(e => e.Id == _Exclusion.Id))
             {
                 return;
             }
@@ -142,10 +141,10 @@ namespace SolroTro.OEE.DataModel
         {
             IList<TimeSlot> occurrences = new List<TimeSlot>();
 
-            // Both ends are converted with the start zone, so the event's local wall-clock times
-            // share one offset.
+            // Each end is converted with its own zone, so the event's local wall-clock times
+            // match the zone ids they are tagged with.
             DateTimeOffset convertedStartDateTime = TimeZoneInfo.ConvertTime(this.StartDateTime, this.StartTimeZoneInfo);
-            DateTimeOffset convertedEndDateTime = TimeZoneInfo.ConvertTime(this.EndDateTime, this.StartTimeZoneInfo);
+            DateTimeOffset convertedEndDateTime = TimeZoneInfo.ConvertTime(this.EndDateTime, this.EndTimeZoneInfo);
 
             _StartDateTime = _StartDateTime.ToUniversalTime();
             _EndDateTime = _EndDateTime.ToUniversalTime();
@@ -222,7 +221,7 @@ namespace SolroTro.OEE.DataModel
                                     occurrences.Add(timeSlotOccurrence);
                                 }
 
-                                if (_BreakOnFirstFound)
+                                if (_BreakOnFirstFound && occurrences.Count > 0)
                                 {
                                     return occurrences;
                                 }

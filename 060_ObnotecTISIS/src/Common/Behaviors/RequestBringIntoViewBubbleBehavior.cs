@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.Common.Behaviors
         {
             if (Handled)
             {
-                _E.Handled = Equals((_Sender as FrameworkElement)?.Tag, "Layout");
+                _E.Handled = true;
             }
             else if (!_E.Handled)
             {

@@ -840,6 +840,7 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 						this.RaisePropertyChanged("Groups");
 					}
 				}
+				this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 				this.OnCurrentChanged();
 			}
 		}

@@ -36,23 +36,23 @@ namespace Obnotec.TISIS.Common.Controls.Ribbon
         private ImageSource m_imgMenuIcon = null;
         public ImageSource ImageSource
         {
-            get { return m_imgMenuIcon; }
+            get { return ( ImageSource )GetValue( ImageSourceProperty ); }
             // Raises PropertyChanged even when the same image is assigned again.
-            set { m_imgMenuIcon = value; OnPropertyChanged( "ImageSource" ); }
+            set { m_imgMenuIcon = value; SetValue( ImageSourceProperty, value ); OnPropertyChanged( "ImageSource" ); }
         }
 
         private ImageSource m_imgMenuIconOver = null;
         public ImageSource ImageSourceOver
         {
-            get { return m_imgMenuIconOver; }
-            set { m_imgMenuIconOver = value; OnPropertyChanged( "ImageSourceOver" ); }
+            get { return ( ImageSource )GetValue( ImageSourceOverProperty ); }
+            set { m_imgMenuIconOver = value; SetValue( ImageSourceOverProperty, value ); OnPropertyChanged( "ImageSourceOver" ); }
         }
 
         private string m_sLabel;
         public string Label
         {
-            get { return m_sLabel; }
-            set { m_sLabel = value; OnPropertyChanged( "Label" ); }
+            get { return ( string )GetValue( LabelProperty ); }
+            set { m_sLabel = value; SetValue( LabelProperty, value ); OnPropertyChanged( "Label" ); }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

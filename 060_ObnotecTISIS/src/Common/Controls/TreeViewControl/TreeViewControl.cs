@@ -110,8 +110,8 @@ namespace Obnotec.TISIS.Common.Controls.TreeViewControl
         if (item.Content is FrameworkElement element)
         {
           // Content that already has its own DataContext keeps it; only content with a null
-          // DataContext inherits the control's.
-          if (element.DataContext == null)
+          // DataContext, or the one it received from the control before, takes the control's.
+          if (element.DataContext == null || element.DataContext == _DependencyPropertyChangedEventArgs.OldValue)
           {
             element.DataContext = DataContext;
           }	  

@@ -22,12 +22,11 @@ namespace Obnotec.TISIS.Common.Converters
 			{
 				EnumMachineSubtype leEnumMachineSubtypeSelected;
 				// The parse result above is discarded and the string is parsed again here. This
-				// second parse is case-sensitive, so a string that differs from the member name
-				// only in case throws.
+				// second parse also ignores case, so it accepts every string the first one did.
 				if (_Value is EnumMachineSubtype lEnumMachineSubtype)
 					leEnumMachineSubtypeSelected = lEnumMachineSubtype;
 				else
-					leEnumMachineSubtypeSelected = (EnumMachineSubtype)Enum.Parse(typeof(EnumMachineSubtype), _Value?.ToString());
+					leEnumMachineSubtypeSelected = (EnumMachineSubtype)Enum.Parse(typeof(EnumMachineSubtype), _Value?.ToString(), true);
 
 				switch (leEnumMachineSubtypeSelected)
 				{

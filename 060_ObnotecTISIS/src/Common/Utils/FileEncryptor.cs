@@ -100,7 +100,7 @@ namespace Obnotec.TISIS.Common.Utils
             msIn.Close();
             // Rewind so the reader starts at the first decrypted byte, not the end.
             fOut.Position = 0;
-            string text = new StreamReader(fOut).ReadToEnd();
+            string text = new StreamReader(fOut).ReadToEnd().TrimEnd('\0');
             // Closed only after the text is read, because closing the crypto stream also closes
             // the memory stream beneath it.
             cryptoStream.Close();

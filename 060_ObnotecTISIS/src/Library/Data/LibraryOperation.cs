@@ -176,6 +176,7 @@ namespace Obnotec.TISIS.Library.Data
             // Value fields and strings come across as they are. A string cannot change, so sharing
             // it is harmless.
             var _Copy = (LibraryOperation)MemberwiseClone();
+            _Copy.PropertyChanged = null;
             // Gives the copy a list of its own, so adding or removing tools on one object does not
             // affect the other. Assigning through the property raises the copy's PropertyChanged.
             _Copy.UsedTools = new List<LibraryUsedTool>();

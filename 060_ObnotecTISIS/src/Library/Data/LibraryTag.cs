@@ -63,8 +63,10 @@ namespace Obnotec.TISIS.Library.Data
         /// <returns></returns>
         public object Clone()
         {
-            // A shallow copy is enough because the only fields are strings.
-            return this.MemberwiseClone();
+            // A shallow copy is enough for the string fields; the clone starts with no subscribers.
+            LibraryTag clone = (LibraryTag)this.MemberwiseClone();
+            clone.PropertyChanged = null;
+            return clone;
         }
         #endregion
 

@@ -186,7 +186,7 @@ namespace Obnotec.TISIS.Library
 						// survive a reload.
 						foreach (LibraryItem library_item in ItemsOfThisStorage)
 						{
-							LibraryItem libraryItem4 = this.Items.FirstOrDefault((LibraryItem existing) => Path.Combine(existing.Storage.Directory, existing.File) == library_item.File);
+							LibraryItem libraryItem4 = this.Items.FirstOrDefault((LibraryItem existing) => Path.Combine(existing.Storage.Directory, existing.File) == Path.Combine(library_item.Storage.Directory, library_item.File));
 							if (libraryItem4 != null)
 							{
 								if (libraryItem4.FileName == Path.GetFileNameWithoutExtension(library_item.File))
@@ -217,7 +217,7 @@ namespace Obnotec.TISIS.Library
 										string machine = array2[j];
 										LibraryItem libraryItem5 = (LibraryItem)library_item.Clone();
 										libraryItem5.Properties["File"] = machine;
-										LibraryOperation libraryOperation = library_item.Content as LibraryOperation;
+										LibraryOperation libraryOperation = libraryItem5.Content as LibraryOperation;
 										// The machine type is only set when the name matches an
 										// EnumMachineType member; other names leave MachineType
 										// unchanged.
@@ -368,10 +368,10 @@ namespace Obnotec.TISIS.Library
 			}
 			try
 			{
-				// An item without a file gets a new GUID-based name ending in "_".
+				// An item without a file gets a new GUID-based name ending in "_.lib".
 				if (string.IsNullOrEmpty(_Item.File))
 				{
-					_Item.File = Guid.NewGuid().ToString() + "_";
+					_Item.File = Guid.NewGuid().ToString() + "_.lib";
 				}
 				if (_Item.Storage == null)
 				{

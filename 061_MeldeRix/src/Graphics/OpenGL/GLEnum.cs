@@ -69,6 +69,7 @@ namespace MeldeRix.Graphics.OpenGL
     public enum BitField : uint
     {
         GL_DEPTH_BUFFER_BIT = 0x00000100,
+        GL_VIEWPORT_BIT = 0x00000800,
         GL_ALL_ATTRIB_BITS = 0xFFFFFFFF, AllAttribBits = GL_ALL_ATTRIB_BITS,
     }
 

@@ -123,7 +123,7 @@ namespace MeldeRix.Graphics.OpenGL
 				Glu.QuadricNormal(m_quadratic, QuadricNormal.Smooth);
 			}
 			
-      GL.PushAttrib(BitField.GL_DEPTH_BUFFER_BIT);
+      GL.PushAttrib(BitField.GL_DEPTH_BUFFER_BIT | BitField.GL_VIEWPORT_BIT);
 			// Maps the cross into the nearer half of the depth range.
 			GL.DepthRange(0.0, 0.5);
 	

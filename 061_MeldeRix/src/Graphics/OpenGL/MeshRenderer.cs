@@ -107,7 +107,7 @@ namespace MeldeRix.Graphics.OpenGL
 			if(bufferCreated)
 			{
 				if(ResourceManager == null)
-					resourcesToCleanUp.Add(glResources);
+					lock (resourcesToCleanUp) resourcesToCleanUp.Add(glResources);
 				else
 					ResourceManager.AddGraphicsResourceToCleanUp(GetOpenGLResources());
 				glResources = new Resources();
@@ -120,7 +120,7 @@ namespace MeldeRix.Graphics.OpenGL
 			if(bufferCreated)
 			{
 				if(ResourceManager == null)
-					resourcesToCleanUp.Add(glResources);
+					lock (resourcesToCleanUp) resourcesToCleanUp.Add(glResources);
 				else
 					ResourceManager.AddGraphicsResourceToCleanUp(GetOpenGLResources());
 				glResources = new Resources();
@@ -139,6 +139,7 @@ namespace MeldeRix.Graphics.OpenGL
 		private static List<Resources> resourcesToCleanUp = new List<Resources>();
 		public static void CleanUp()
 		{
+			lock (resourcesToCleanUp)
 			if (resourcesToCleanUp.Count > 0)
 			{
 				resourcesToCleanUp.ForEach(delegate(Resources r)

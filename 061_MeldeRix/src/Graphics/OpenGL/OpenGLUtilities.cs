@@ -209,11 +209,10 @@ namespace MeldeRix.Graphics.OpenGL {
             GL.ReadPixels(x, (int)realY, 1, 1, PixelFormat.Red, PixelType.Float, ref r);
             GL.ReadPixels(x, (int)realY, 1, 1, PixelFormat.Green, PixelType.Float, ref g);
             GL.ReadPixels(x, (int)realY, 1, 1, PixelFormat.Blue, PixelType.Float, ref b);
-            // Float channels in 0..1 are scaled back to bytes. The cast truncates instead of
-            // rounding.
-            byte red = (byte)(r * 255f);
-            byte green = (byte)(g * 255f);
-            byte blue = (byte)(b * 255f);
+            // Float channels in 0..1 are scaled back to bytes, rounded to the nearest value.
+            byte red = (byte)(r * 255f + 0.5f);
+            byte green = (byte)(g * 255f + 0.5f);
+            byte blue = (byte)(b * 255f + 0.5f);
             int id;
             ColorToId(out id, red, green, blue);
             // WinX and WinY keep the top-down window coordinates that were passed in, not the

@@ -1089,6 +1089,7 @@ namespace MeldeRix.Graphics.OpenGL {
         public bool HasFocus { get; private set; }
         protected override void OnGotFocus(EventArgs args) {
             this.HasFocus = true;
+            base.OnGotFocus(args);
         }
 
         protected override void OnLostFocus(EventArgs args) {
@@ -1101,6 +1102,7 @@ namespace MeldeRix.Graphics.OpenGL {
             // released outside the control would leave a drag stuck.
             EndPicking();
             Invalidate(false);
+            base.OnLostFocus(args);
         }
 
         /// <summary>

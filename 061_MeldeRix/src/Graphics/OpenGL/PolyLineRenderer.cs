@@ -134,7 +134,7 @@ namespace MeldeRix.Graphics.OpenGL
                 {
                     // Without a manager the handles wait in the static queue until the next Render
                     // of any renderer, or an explicit CleanUp.
-                    resourcesToCleanUp.Add(glResources);
+                    lock (resourcesToCleanUp) resourcesToCleanUp.Add(glResources);
                 }
                 else
                 {
@@ -227,6 +227,7 @@ namespace MeldeRix.Graphics.OpenGL
         {
             // Static and shared by all renderers; call it only with the GL context current that
             // owns the handles.
+            lock (resourcesToCleanUp)
             if (resourcesToCleanUp.Count > 0)
             {
                 resourcesToCleanUp.ForEach(r =>

@@ -11,9 +11,10 @@ namespace MeldeRix.Util
     public class AutoDisposer : IDisposable
     {
         private IDisposable objectToDispose;
+        private readonly object token = new object();
         /// <summary>
-        /// Static map from each wrapped object to the AutoDisposer instances that still reference
-        /// it. Access is guarded by locking the map itself.
+        /// Static map from each wrapped object to the tokens of the AutoDisposer instances that
+        /// still reference it. Access is guarded by locking the map itself.
         /// </summary>
         private static Dictionary<IDisposable, HashSet<object>> objectMap =
             new Dictionary<IDisposable, HashSet<object>>();
@@ -27,7 +28,7 @@ namespace MeldeRix.Util
             }
 
             this.objectToDispose = objectToDispose;
-            Register(this, objectToDispose);
+            Register(token, objectToDispose);
         }
 
         ~AutoDisposer()
@@ -77,6 +78,10 @@ namespace MeldeRix.Util
                 }
 
                 doDispose = refHolders.Count == 0;
+                if (doDispose)
+                {
+                    objectMap.Remove(objectToDispose);
+                }
             }
             
             // Dispose is called after the lock is released, so the wrapped object's Dispose never
@@ -103,7 +108,7 @@ namespace MeldeRix.Util
             // nothing.
             if (objectToDispose != null)
             {
-                Unregister(this, objectToDispose);
+                Unregister(token, objectToDispose);
                 objectToDispose = null;
             }
         }

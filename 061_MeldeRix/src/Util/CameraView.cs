@@ -447,7 +447,7 @@ namespace MeldeRix.Util
 		/// <returns>The virtual height</returns>
 		public float GetVirtualHeight()
 		{
-			return Bottom - Top;
+			return Top - Bottom;
 		}
 
 		/// <summary>
@@ -1102,7 +1102,7 @@ namespace MeldeRix.Util
 	        // The camera looks from the eye toward the center. The third column stores the negated
 	        // forward axis.
 	        var zaxis = (CameraCenter - CameraEye).Normalized();
-	        var xaxis = Vectorf.CrossProduct(zaxis, CameraUpDir.Normalized());
+	        var xaxis = Vectorf.CrossProduct(zaxis, CameraUpDir.Normalized()).Normalized();
 	        var yaxis = Vectorf.CrossProduct(xaxis, zaxis);
 
 	        var e = (-CameraEye);

@@ -140,11 +140,13 @@ namespace MeldeRix.Util
 				disposingStarted = true;
 				// Setting disposingStarted makes the loop stop at its next pass. Items still
 				// queued are not processed.
+				Thread thread;
 				lock (syncObjectForJobQueue)
 				{
-					if (queueProcessingThread != null)
-						queueProcessingThread.Join();
+					thread = queueProcessingThread;
 				}
+				if (thread != null)
+					thread.Join();
 				disposingCompleted = true;
 			}
 		}

@@ -54,7 +54,7 @@ namespace MeldeRix.Util
 				{
 					// WM_MOUSEWHEEL, WM_MOUSEHWHEEL find the control under the mouse
 					// and send the message to that control
-					IntPtr hControlUnderMouse = WindowFromPoint(new Point((int)m.LParam));
+					IntPtr hControlUnderMouse = WindowFromPoint(new Point(unchecked((int)m.LParam.ToInt64())));
 					// Returning false lets the message go on to its own target, so only wheel
 					// input aimed at another window gets forwarded.
 					if (hControlUnderMouse == m.HWnd)

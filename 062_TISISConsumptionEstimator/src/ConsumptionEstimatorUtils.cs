@@ -245,6 +245,11 @@ namespace TISIS.ConsumptionEstimator
                 { 
                     Estimator.SpindleSpeed speed = new Estimator.SpindleSpeed();
                     SpindleFunction func = item.DynamicStep as SpindleFunction;
+                    // Chained handling continues while positions are active spindle functions.
+                    // From the first stop or non-function step on, every position is handled as a
+                    // plain speed.
+                    if (func == null || func.Function is StopSpindle)
+                        first = false;
                     if (func != null && !(func.Function is StopSpindle))
                     {
                         if (first)
@@ -320,9 +325,6 @@ namespace TISIS.ConsumptionEstimator
                         spindle.SpindleSpeeds.Add(speed);
                     }
                     
-                    // Only the first position can take the chained or zero-speed branches. Every
-                    // later position is handled as a plain speed.
-                    first = false;
                     last = item;
                 }
             }

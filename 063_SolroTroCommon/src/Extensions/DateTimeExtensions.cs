@@ -45,7 +45,7 @@ namespace SolroTro.Common.Extensions
         {
             // The offset is -7 to -1, so the same weekday goes back a full week, e.g. Monday to
             // Monday is -7.
-            int lDayOffset = ((int)_DayOfWeek - (int)_This.DayOfWeek - 7) % 7;
+            int lDayOffset = -((((int)_This.DayOfWeek - (int)_DayOfWeek + 6) % 7) + 1);
 
             return _This.AddDays(lDayOffset);
         }

@@ -15,7 +15,7 @@ namespace SolroTro.Common.Extensions
         public static DateTimeOffset GetPreviousDayOfWeek(this DateTimeOffset _This, DayOfWeek _DayOfWeek)
         {
             // -7 to -1 days; the same weekday moves back a full week.
-            int lDayOffset = ((int)_DayOfWeek - (int)_This.DayOfWeek - 7) % 7;
+            int lDayOffset = -((((int)_This.DayOfWeek - (int)_DayOfWeek + 6) % 7) + 1);
 
             return _This.AddDays(lDayOffset);
         }

@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.Interpolator
             // Steps to stop from the required speed, and steps to change from the initial speed to
             // it, each at Sup(5 * dv / a).
             Int64 _NumberStepMax = Sup(5 * _RequiredSpeed / _MaxAcceleration);
-            Int64 _NumberStepAdjust = Sup(5 * (_RequiredSpeed - _InitialSpeed) / _MaxAcceleration);
+            Int64 _NumberStepAdjust = Sup(5 * Math.Abs(_RequiredSpeed - _InitialSpeed) / _MaxAcceleration);
             // The full profile is the ramp, the stop, 11 spare steps at the required speed, and
             // the ramp's share at the initial speed. If all of it fits, the move is possible at
             // the required speed.
@@ -542,7 +542,7 @@ namespace Obnotec.TISIS.Interpolator
                 // Aqui se debe suponer un arranque en rampa
 
                 if (_NextSpeed < _RequiredSpeed)
-                    _Speed = Math.Sqrt((_InitialSpeed * _InitialSpeed + _NextSpeed * _NextSpeed) * 4 + 2 * _Length * _MaxAcceleration / 5);
+                    _Speed = Math.Sqrt((_InitialSpeed * _InitialSpeed + _NextSpeed * _NextSpeed) / 4 + 2 * _Length * _MaxAcceleration / 5);
                 else
                     _Speed = _Length - 2 * (_NextSpeed * _NextSpeed - _InitialSpeed * _InitialSpeed) * _MaxAcceleration;
                 // This seeds the search. The candidate counts are then checked as in the other
@@ -706,11 +706,11 @@ namespace Obnotec.TISIS.Interpolator
                             CalculatorError = 0;
                             return false;
                         }
-                        _Speed = (-_Aux1 - Math.Sqrt(_Aux3)) / (2 * _Aux * _Aux2);
+                        _Speed = (-_Aux1 - Math.Sqrt(_Aux3)) / (2 * _Aux);
                         // The other root is used when the first one is negative.
                         if (_Speed < 0)
                         {
-                            _Speed = (-_Aux1 + Math.Sqrt(_Aux3)) / (2 * _Aux * _Aux2);
+                            _Speed = (-_Aux1 + Math.Sqrt(_Aux3)) / (2 * _Aux);
                         }
                     }
 
@@ -729,10 +729,10 @@ namespace Obnotec.TISIS.Interpolator
                             CalculatorError = 0;
                             return false;
                         }
-                        _Speed = (-_Aux1 - Math.Sqrt(_Aux3)) / (2 * _Aux * _Aux2);
+                        _Speed = (-_Aux1 - Math.Sqrt(_Aux3)) / (2 * _Aux);
                         if (_Speed < 0)
                         {
-                            _Speed = (-_Aux1 + Math.Sqrt(_Aux3)) / (2 * _Aux * _Aux2);
+                            _Speed = (-_Aux1 + Math.Sqrt(_Aux3)) / (2 * _Aux);
                         }
                     }
                 }
@@ -741,7 +741,7 @@ namespace Obnotec.TISIS.Interpolator
                     // With no cruise, the speed covers what remains after the ramp and the blend
                     // at their end speeds.
                     if (!_EndPhaseIncluded && _Speed < _NextSpeed)
-                        _Speed = (_Length - _NumberStepAdjust * _InitialSpeed) / _NumberStepStop;
+                        _Speed = (_Length - _NumberStepAdjust * _InitialSpeed) / _NumberStepAdjust;
                     else
                         _Speed = (_Length - _NumberStepStop * _NextSpeed - _NumberStepAdjust * _InitialSpeed) / (_NumberStepStop + _NumberStepAdjust);
                 }
@@ -797,8 +797,9 @@ namespace Obnotec.TISIS.Interpolator
                 Int64 _NumberStepAdjust1 = Sup(_Length1 / (_CruisingSpeed + _NextRequiredSpeed));
 
                 _NumberStepAdjust = _NumberStepAdjust1;
-                // This reduces to _NextRequiredSpeed, up to rounding.
-                _EndSpeed = _Length1 / (_Length1 / (_CruisingSpeed + _NextRequiredSpeed)) - _CruisingSpeed;
+                // This is close to _NextRequiredSpeed, adjusted so the rounded step count covers
+                // the stop length.
+                _EndSpeed = _Length1 / _NumberStepAdjust1 - _CruisingSpeed;
             }
         }
 
@@ -829,7 +830,7 @@ namespace Obnotec.TISIS.Interpolator
                 // in it, acceleration a quartic, and position a sextic.
                 double _Slope = ((double)(_NumberStep - _NumberStepAdjust)) / (_NumberStepAdjust);
                 double _Slope2 = _Slope * _Slope;
-                _Speed = 0.5 * ((_InitialSpeed - _FinalSpeed) * _Slope * (_Slope2 * 10 - 15) + _InitialSpeed + _FinalSpeed);
+                _Speed = 0.5 * ((_InitialSpeed - _FinalSpeed) * _Slope * (_Slope2 * 10 - 15 - 3 * _Slope2 * _Slope2) / 8 + _InitialSpeed + _FinalSpeed);
                 // The acceleration is zero at both ends because slope² - 1 is zero there.
                 _Acceleration = 5 * (_InitialSpeed - _FinalSpeed) * (_Slope2 - 1) / _NumberStepAdjust;
 
@@ -871,7 +872,7 @@ namespace Obnotec.TISIS.Interpolator
             Complex _Point = new Complex(_EndPointX, _EndPointY);
             double _EndPointLength = CalcComplexAbsolute(_Point);
             Complex _EndPoint2 = CalcComplexSub(CalcComplexSub(_Point, CalcComplexScale(_EndPointLength, 0.5)),
-                                    new Complex(0, 0.5 * Math.Sqrt(4 * _Radius * _Radius - _EndPointLength * _EndPointLength)));
+                                    new Complex(0, 0.5 * Math.Sqrt(Math.Max(0, 4 * _Radius * _Radius - _EndPointLength * _EndPointLength))));
 
             double _Sen;
             // The chord must not exceed the diameter: 4r² - c² >= 0. An excess below 0.01 is

@@ -178,6 +178,7 @@ namespace Obnotec.TISIS.Interpolator
             _Movement.AddLength(Computer.GetLength(_Segment));
             // Any added segment makes the cached total length stale.
             m_CurvilinearLengthOk = false;
+            m_CurvilinearLength = 0.0;
             if (m_ComputerError == (UInt64)Computer.E_NO_ERROR)
             {
                 Segments.Add (_Segment);
@@ -982,6 +983,7 @@ namespace Obnotec.TISIS.Interpolator
                                     if (_ProcessIdxInSegments.Count() == 0)
                                     {
                                         _FailedSegIndex = 0;
+                                        CorrectedSpeeds.Clear();
                                         m_IndexCurrentSegment = 0;
                                         m_CurvilinearCurrentPosition = 0.0;
                                         _pos = 0.0;
@@ -1399,7 +1401,7 @@ namespace Obnotec.TISIS.Interpolator
             // The switch to the next process happens once the step passes the end of the current
             // one; its start position is the position already reached, so the phases join without
             // a gap.
-            if ((m_StartStepCurrentProcess + Computer.GetLong(ComputerProcess)) < m_CurrentStep && m_ProcessIndex < ComputerProcesses.Count())
+            while ((m_StartStepCurrentProcess + Computer.GetLong(ComputerProcess)) < m_CurrentStep && m_ProcessIndex < ComputerProcesses.Count())
             {
                 m_StartStepCurrentProcess += Computer.GetLong(ComputerProcess);
                 m_PositionBeginPhase = m_CurvilinearCurrentPosition;

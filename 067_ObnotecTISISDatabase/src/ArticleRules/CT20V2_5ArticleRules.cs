@@ -86,6 +86,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     foreach (var article in articles)
                     {
+                        result = EmbeddedBlob.ReadInt32(5224) != 0;
                         if (subItem.Status == PositionStatus.Free)
                         {
                             // The article must be compatible with every article already placed in
@@ -409,7 +410,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             // When the neighbour holds a listed article and is still usable, the
                             // position keeps its current state; continue skips all remaining
                             // checks for this article.
-                            if (nextPosition.ArticleNumber != null &&
+                            if (nextPosition != null && nextPosition.ArticleNumber != null &&
                                 (_FreeChamferingLengthSubNumbers.ContainsKey(nextPosition.ArticleNumber) && nextPosition.IsUsable))
                             { continue; }
                             GetNextPosition(item.Position).IsUsable = EmbeddedBlob.ReadInt32(5464) != 0;
@@ -420,7 +421,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         if (item.Position == EmbeddedBlob.ReadInt32(5468))
                         {
                             PositionDisplay nextPosition = GetNextPosition(item.Position - EmbeddedBlob.ReadInt32(5472));
-                            if (nextPosition.ArticleNumber != null &&
+                            if (nextPosition != null && nextPosition.ArticleNumber != null &&
                                 (_FreeChamferingLengthSubNumbers.ContainsKey(nextPosition.ArticleNumber) && nextPosition.IsUsable))
                             { continue; }
                             GetNextPosition(item.Position).IsUsable = EmbeddedBlob.ReadInt32(5476) != 0;
@@ -429,14 +430,14 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         if (item.Position == EmbeddedBlob.ReadInt32(5480))
                         {
                             PositionDisplay nextPosition = GetNextPosition(item.Position - EmbeddedBlob.ReadInt32(5484));
-                            if (nextPosition.ArticleNumber != null &&
+                            if (nextPosition != null && nextPosition.ArticleNumber != null &&
                                 _FreeChamferingLengthSubNumbers.ContainsKey(nextPosition.ArticleNumber) &&
                                 nextPosition.IsUsable)
                             {
                                 // This position depends on two earlier neighbours; only when both
                                 // hold usable listed articles does it escape the update below.
                                 nextPosition = GetNextPosition(item.Position - EmbeddedBlob.ReadInt32(5488));
-                                if (nextPosition.ArticleNumber != null &&
+                                if (nextPosition != null && nextPosition.ArticleNumber != null &&
                                     (_FreeChamferingLengthSubNumbers.ContainsKey(nextPosition.ArticleNumber) && nextPosition.IsUsable))
                                 { continue; }
                             }
@@ -495,7 +496,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             // A listed neighbour that is itself usable lets this article keep its
                             // starting state; continue skips the rest of the checks for this
                             // article, including the single-position checks below.
-                            if (nextPosition.ArticleNumber != null &&
+                            if (nextPosition != null && nextPosition.ArticleNumber != null &&
                                 (_FreeChamferingLengthSubNumbers.ContainsKey(nextPosition.ArticleNumber) && nextPosition.ArticleEntry.Usable))
                             { continue; }
                             item.Usable = EmbeddedBlob.ReadInt32(5536) != 0;
@@ -504,7 +505,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         if (item.Position == EmbeddedBlob.ReadInt32(5540))
                         {
                             PositionDisplay nextPosition = GetNextPosition(item.Position - EmbeddedBlob.ReadInt32(5544));
-                            if (nextPosition.ArticleNumber != null &&
+                            if (nextPosition != null && nextPosition.ArticleNumber != null &&
                                 (_FreeChamferingLengthSubNumbers.ContainsKey(nextPosition.ArticleNumber) && nextPosition.ArticleEntry.Usable))
                             { continue; }
                             item.Usable = EmbeddedBlob.ReadInt32(5548) != 0;
@@ -513,14 +514,14 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         if (item.Position == EmbeddedBlob.ReadInt32(5552))
                         {
                             PositionDisplay nextPosition = GetNextPosition(item.Position - EmbeddedBlob.ReadInt32(5556));
-                            if (nextPosition.ArticleNumber != null &&
+                            if (nextPosition != null && nextPosition.ArticleNumber != null &&
                                 _FreeChamferingLengthSubNumbers.ContainsKey(nextPosition.ArticleNumber) &&
                                 nextPosition.ArticleEntry.Usable)
                             {
                                 // Second neighbour of the same chain; the article's usable state
                                 // is kept only when both neighbours hold usable listed articles.
                                 nextPosition = GetNextPosition(item.Position - EmbeddedBlob.ReadInt32(5560));
-                                if (nextPosition.ArticleNumber != null &&
+                                if (nextPosition != null && nextPosition.ArticleNumber != null &&
                                     (_FreeChamferingLengthSubNumbers.ContainsKey(nextPosition.ArticleNumber) && nextPosition.ArticleEntry.Usable))
                                 { continue; }
                             }

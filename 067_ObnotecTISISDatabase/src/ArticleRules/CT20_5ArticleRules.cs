@@ -84,6 +84,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
 			        foreach (ToolArticle Article in Articles)
 			        {
+				        Return = true;
 				        // An occupied position is never usable.
 				        if (item.State == PositionState.Empty)
 				        {
@@ -408,8 +409,8 @@ namespace Obnotec.TISIS.Database.ArticleRules
 					    PositionDisplay ArticlePosition = PositionArticle(ToolArticle.Position - 2);
 					    if (ArticlePosition != null)
 					    {
-						    // Throws if position 78 exists but has no item.
-						    if (ArticlePosition.Item.Contains("CTAP-1"))
+						    // Skipped if position 78 exists but has no item.
+						    if (ArticlePosition.Item != null && ArticlePosition.Item.Contains("CTAP-1"))
 						    {
 							    PositionArticle(ToolArticle.Position).EnableCross = false;
 						    }
@@ -470,7 +471,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 						PositionDisplay ArticlePosition = this.PositionArticle(ToolArticle.Position - 2);
 						if (ArticlePosition != null)
 						{
-							if (ArticlePosition.Item.Contains("CTAP-1"))
+							if (ArticlePosition.Item != null && ArticlePosition.Item.Contains("CTAP-1"))
 							{
 								ToolArticle.EnableCross = false;
 							}

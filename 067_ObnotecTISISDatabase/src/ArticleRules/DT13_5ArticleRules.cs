@@ -60,6 +60,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     }
                     foreach (var zToolArticle in zToolArticles)
                     {
+                        zFilter = true;
                         // Only positions whose state is None can be chosen. Any other state fails
                         // this article.
                         if (zPositionDisplay.State == PositionState.None)

@@ -16,14 +16,14 @@ namespace Obnotec.TISIS.Database.ArticleRules
         /// Maps an article group to the index positions it may use directly: a position listed here
         /// is accepted without looking at any neighbour. Keys are compared as text.
         /// </summary>
-        private Dictionary<string, List<int>> _posMap = new Dictionary<string, List<int>> {{"DT26_52", new List<int> {105, 108}}, {"DT26_51", new List<int> {109, 112}}, {"DT26_31", new List<int> {113}}, {"DT26_34", new List<int> {114}}, {"DT26_24", new List<int> {115}}, {"DT26_2", new List<int> {116}}, {"DT26_26", new List<int> {117}}, {"DT26_261", new List<int> {118}}, {"DT26_4", new List<int> {119}}, {"DT26_19", new List<int> {120}}};
+        private Dictionary<string, List<int>> _posMap = new Dictionary<string, List<int>> {{"52", new List<int> {105, 108}}, {"51", new List<int> {109, 112}}, {"31", new List<int> {113}}, {"34", new List<int> {114}}, {"24", new List<int> {115}}, {"2", new List<int> {116}}, {"26", new List<int> {117}}, {"261", new List<int> {118}}, {"4", new List<int> {119}}, {"19", new List<int> {120}}};
         
         /// <summary>
         /// Groups in this list get the neighbour checks below even when they have no entry in
         /// _posMap. When both the article and its partner are in this list, the partner blocks the
         /// article.
         /// </summary>
-        private List<string> _posNorge = new List<string>{"DT26_5", "DT26_37", "EXTERNO", "DT26_38", "ARENA1", "ARENA2", "SEMIFINIS", "DT26_53", "DT26_24"};
+        private List<string> _posNorge = new List<string>{"5", "37", "EXTERNO", "38", "ARENA1", "ARENA2", "SEMIFINIS", "53", "24"};
 
         public DT26_5ArticleRules() : base()
         {
@@ -59,6 +59,7 @@ _Machine, _File, _ToolCatalog, _ToolArticle, _Articles, _ToolSystemDisplays)
                     }
                     foreach (ToolArticle _ToolArticle in LocalToolArticle)
                     {
+                        Result = true;
                         if (_PositionDisplay.Mounting == ArticleMountingE.Normal)
                         {
                             foreach (ToolArticle _ToolArticleTmp in _ToolCatalog.GetToolArticles())
@@ -220,8 +221,8 @@ _Machine, _File, _ToolCatalog, _ToolArticle, _Articles, _ToolSystemDisplays)
                                 Result = false;
                             }
                         }
-                        else if (_PosMapToggleDisplay.ArticleGroup == "DT26_19" || _PosMapToggleDisplay.ArticleGroup == "DT26_34" || _PosMapToggleDisplay.ArticleGroup == "DT26_24" ||
-                                 _PosMapToggleDisplay.ArticleGroup == "DT26_31" || _PosMapToggleDisplay.ArticleGroup == "DT26_37" || _PosMapToggleDisplay.ArticleGroup == "DT26_53")
+                        else if (_PosMapToggleDisplay.ArticleGroup == "19" || _PosMapToggleDisplay.ArticleGroup == "34" || _PosMapToggleDisplay.ArticleGroup == "24" ||
+                                 _PosMapToggleDisplay.ArticleGroup == "31" || _PosMapToggleDisplay.ArticleGroup == "37" || _PosMapToggleDisplay.ArticleGroup == "53")
                         {
                             Result = false;
                         }

@@ -106,6 +106,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     foreach (var Article in ArticleQuery)
                     {
+                        Retval = EmbeddedBlob.ReadInt32(6308) != 0;
                         if ((int)Insert.State == 0)
                         {
                             foreach (var CatalogArticle in ToolCatalog.ToolArticles)
@@ -277,7 +278,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     // & binds tighter than &&, so this reads (IsPositionArticle & IsBottomArticle)
                     // && neighbour is a bottom type. It applies only to types found in both
                     // collections.
-                    if (IsPositionArticle & IsBottomArticle && m_Position_BottomArticle.Contains(SelectedPosition.ToolType))
+                    if (IsPositionArticle & IsBottomArticle && SelectedPosition != null && m_Position_BottomArticle.Contains(SelectedPosition.ToolType))
                     {
                         return EmbeddedBlob.ReadInt32(6452) != 0;
                     }
@@ -460,7 +461,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                             // When the first neighbour has this state, the neighbour is looked up
                             // again with a different offset.
-                            if ((int)Display.State == EmbeddedBlob.ReadInt32(6676))
+                            if (Display != null && (int)Display.State == EmbeddedBlob.ReadInt32(6676))
                             {
                                 Display = GetDisplay(ToolArticleSelected.Position + EmbeddedBlob.ReadInt32(6680));
                                 if (ToolArticleSelected.Position <= EmbeddedBlob.ReadInt32(6684) && ToolArticleSelected.Position > EmbeddedBlob.ReadInt32(6688))
@@ -471,7 +472,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                             // The null check must come first, because Dictionary.ContainsKey
                             // throws ArgumentNullException on a null key.
-                            if (Display.ToolType == null ||
+                            if (Display == null || Display.ToolType == null ||
                                 (!m_Position.ContainsKey(Display.ToolType) && !m_Position_BottomArticle.Contains(Display.ToolType)) ||
                                 !Display.IsPositioningEnabled)
                             {
@@ -520,7 +521,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                                 Display = GetDisplay(ToolArticleSelected.Position - EmbeddedBlob.ReadInt32(6736));
                             }
 
-                            if ((int)Display.State == EmbeddedBlob.ReadInt32(6740))
+                            if (Display != null && (int)Display.State == EmbeddedBlob.ReadInt32(6740))
                             {
                                 Display = GetDisplay(ToolArticleSelected.Position + EmbeddedBlob.ReadInt32(6744));
                                 if (ToolArticleSelected.Position <= EmbeddedBlob.ReadInt32(6748) && ToolArticleSelected.Position > EmbeddedBlob.ReadInt32(6752))
@@ -532,7 +533,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             // The null ToolType test must stay first, since ContainsKey throws on
                             // null. Display.ToolArticle is read only when both earlier conditions
                             // are false.
-                            if (Display.ToolType == null ||
+                            if (Display == null || Display.ToolType == null ||
                                 (!m_Position.ContainsKey(Display.ToolType) && !m_Position_BottomArticle.Contains(Display.ToolType)) ||
                                 !Display.ToolArticle.ChangingPocket)
                             {

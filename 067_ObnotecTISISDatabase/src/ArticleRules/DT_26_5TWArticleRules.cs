@@ -171,6 +171,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     }
                     foreach (ToolArticle article in articleList)
                     {
+                        enable = EmbeddedBlob.ReadInt32(10720) != 0;
                         // Status 0 is the only state in which compatibility and neighbour rules
                         // are evaluated. Every other status takes the constant in the else branch.
                         if ((int)pos.Status == 0)
@@ -292,7 +293,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     }
                     if (validType & noComplement)
                     {
-                        if (NoComplementii.Contains(neighbour.MainCode))
+                        if (neighbour != null && NoComplementii.Contains(neighbour.MainCode))
                         {
                             return EmbeddedBlob.ReadInt32(10784) != 0;
                         }
@@ -530,7 +531,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     }
                     // When the first neighbour has the status compared here, the partner is
                     // searched again with a second offset.
-                    if ((int)pdGuardar.Status == EmbeddedBlob.ReadInt32(11096))
+                    if (pdGuardar != null && (int)pdGuardar.Status == EmbeddedBlob.ReadInt32(11096))
                     {
                         pdGuardar = ToolSystemDisplay(ta.Position + EmbeddedBlob.ReadInt32(11100));
                         if (ta.Position <= EmbeddedBlob.ReadInt32(11104) && ta.Position > EmbeddedBlob.ReadInt32(11108))
@@ -541,7 +542,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     // A parting or grooving partner with a code from either table blocks enabling
                     // this article's position.
-                    if (pdGuardar.MainCode != null
+                    if (pdGuardar != null && pdGuardar.MainCode != null
                         && (ValidPosition.ContainsKey(pdGuardar.MainCode) || NoComplementii.Contains(pdGuardar.MainCode))
                         && pdGuardar.IsPartingGrooving)
                     {
@@ -564,7 +565,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         }
                     }
 
-                    if (pd.ToolArticle != null)
+                    if (pd != null && pd.ToolArticle != null)
                     {
                         if (pd.ToolArticle.ToolType == EmbeddedBlob.ReadInt32(11128) ||
                             pd.ToolArticle.ToolType == EmbeddedBlob.ReadInt32(11132) ||
@@ -625,7 +626,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     {
                         pdGuardar = ToolSystemDisplay(ta.Position - EmbeddedBlob.ReadInt32(11196));
                     }
-                    if ((int)pdGuardar.Status == EmbeddedBlob.ReadInt32(11200))
+                    if (pdGuardar != null && (int)pdGuardar.Status == EmbeddedBlob.ReadInt32(11200))
                     {
                         pdGuardar = ToolSystemDisplay(ta.Position + EmbeddedBlob.ReadInt32(11204));
                         if (ta.Position <= EmbeddedBlob.ReadInt32(11208) && ta.Position > EmbeddedBlob.ReadInt32(11212))
@@ -633,7 +634,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             pdGuardar = ToolSystemDisplay(ta.Position - EmbeddedBlob.ReadInt32(11216));
                         }
                     }
-                    if (pdGuardar.MainCode == null
+                    if (pdGuardar == null || pdGuardar.MainCode == null
                         || !ValidPosition.ContainsKey(pdGuardar.MainCode) && !NoComplementii.Contains(pdGuardar.MainCode)
                         || !pdGuardar.ToolArticle.IsPartingGrooving)
                     {
@@ -652,7 +653,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             break;
                         }
                     }
-                    if (pdG.ToolArticle == null
+                    if (pdG == null || pdG.ToolArticle == null
                         || pdG.ToolArticle.ToolType != EmbeddedBlob.ReadInt32(11240)
                         && pdG.ToolArticle.ToolType != EmbeddedBlob.ReadInt32(11244)
                         && pdG.ToolArticle.ToolType != EmbeddedBlob.ReadInt32(11248)

@@ -128,6 +128,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     foreach (var AArticle in AToolArticles)
                     {
+                        AUsedSystem = EmbeddedBlob.ReadInt32(8604) != 0;
                         // Only empty positions (ToolNumber == 0) are examined further. An occupied
                         // position takes the constant on line 155.
                         if (APosition.ToolNumber == 0)
@@ -265,7 +266,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     // name in just one of them falls through to the fixed result below.
                     if (AIDRulesContains && AIDMillReducContains)
                     {
-                        if (mIrMillReducSpec.Contains(AStanzaPos.IRName))
+                        if (AStanzaPos != null && mIrMillReducSpec.Contains(AStanzaPos.IRName))
                         {
                             return EmbeddedBlob.ReadInt32(8668) != 0;
                         }
@@ -449,7 +450,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             }
                             // If the first neighbour has this tool number, a second neighbour
                             // offset is tried instead.
-                            if (AlPos.ToolNumber == EmbeddedBlob.ReadInt32(8856))
+                            if (AlPos != null && AlPos.ToolNumber == EmbeddedBlob.ReadInt32(8856))
                             {
                                 AlPos = GetPositionDisplayByPosition(ToolCat.Pos + EmbeddedBlob.ReadInt32(8860));
                                 if (ToolCat.Pos <= EmbeddedBlob.ReadInt32(8864) && ToolCat.Pos > EmbeddedBlob.ReadInt32(8868))
@@ -457,9 +458,9 @@ namespace Obnotec.TISIS.Database.ArticleRules
                                     AlPos = GetPositionDisplayByPosition(ToolCat.Pos - EmbeddedBlob.ReadInt32(8872));
                                 }
                             }
-                            // Neighbours without an IR name, with a name in neither table, or not
-                            // Fixed all lead to this position being fixed.
-                            if (AlPos.IRName == null || (!mIrToolSystemDict.ContainsKey(AlPos.IRName) && !mIrMillReducSpec.Contains(AlPos.IRName) || !AlPos.Fixed))
+                            // Missing neighbours, neighbours without an IR name, with a name in
+                            // neither table, or not Fixed all lead to this position being fixed.
+                            if (AlPos == null || AlPos.IRName == null || (!mIrToolSystemDict.ContainsKey(AlPos.IRName) && !mIrMillReducSpec.Contains(AlPos.IRName) || !AlPos.Fixed))
                             {
                                 GetPositionDisplayByPosition(ToolCat.Pos).Fixed = EmbeddedBlob.ReadInt32(8876) != 0;
                             }
@@ -508,7 +509,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             {
                                 ALPos = GetPositionDisplayByPosition(ToolCat.Pos - EmbeddedBlob.ReadInt32(8916));
                             }
-                            if (ALPos.ToolNumber == EmbeddedBlob.ReadInt32(8920))
+                            if (ALPos != null && ALPos.ToolNumber == EmbeddedBlob.ReadInt32(8920))
                             {
                                 ALPos = GetPositionDisplayByPosition(ToolCat.Pos + EmbeddedBlob.ReadInt32(8924));
                                 if (ToolCat.Pos <= EmbeddedBlob.ReadInt32(8928))
@@ -519,7 +520,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                                     }
                                 }
                             }
-                            if (ALPos.IRName == null || (!mIrToolSystemDict.ContainsKey(ALPos.IRName) && !mIrMillReducSpec.Contains(ALPos.IRName) || !ALPos.ToolArticle.Fixed))
+                            if (ALPos == null || ALPos.IRName == null || (!mIrToolSystemDict.ContainsKey(ALPos.IRName) && !mIrMillReducSpec.Contains(ALPos.IRName) || !ALPos.ToolArticle.Fixed))
                             {
                                 ToolCat.Fixed = EmbeddedBlob.ReadInt32(8940) != 0;
                             }

@@ -101,6 +101,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     foreach (var a in Articulos)
                     {
+                        Enable = true;
                         // Only a position in state 0 is checked. Any other state disables it for
                         // this article.
                         if ((int)p.State == 0)
@@ -466,7 +467,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                                 // Position 100 becomes usable unless the display found holds one
                                 // of these generic codes.
-                                if (pd.ToolArticle == null || !(pd.ToolArticle.CodeToolArticleGeneric == 0 ||
+                                if (pd == null || pd.ToolArticle == null || !(pd.ToolArticle.CodeToolArticleGeneric == 0 ||
                                                                 pd.ToolArticle.CodeToolArticleGeneric == 3 ||
                                                                 pd.ToolArticle.CodeToolArticleGeneric == 5 ||
                                                                 pd.ToolArticle.CodeToolArticleGeneric == 7 ||
@@ -530,7 +531,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             // code in neither list, or holds an article that is not selectable.
                             // Since earlier articles in the loop may already be cleared, the
                             // processing order matters here.
-                            if (pd.ArticleCode == null ||
+                            if (pd == null || pd.ArticleCode == null ||
                                 (!mConExtPosibleConInitiPosible.ContainsKey(pd.ArticleCode) && !mConExtPosibleConInitiNoPosible.Contains(pd.ArticleCode)) ||
                                 !pd.ToolArticle.IsSelectable)
                             {
@@ -554,7 +555,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                             // The article is not selectable unless the display found holds one of
                             // these generic codes.
-                            if (pd.ToolArticle == null || (pd.ToolArticle.CodeToolArticleGeneric != 0 &&
+                            if (pd == null || pd.ToolArticle == null || (pd.ToolArticle.CodeToolArticleGeneric != 0 &&
                                                            pd.ToolArticle.CodeToolArticleGeneric != 3 &&
                                                            pd.ToolArticle.CodeToolArticleGeneric != 5 &&
                                                            pd.ToolArticle.CodeToolArticleGeneric != 7 &&

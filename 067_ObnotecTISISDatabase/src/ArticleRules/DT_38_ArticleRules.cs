@@ -217,8 +217,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
             base(_Machine, _File, _ToolCatalog, _ToolArticle, _Articles, _ToolSystemDisplays)
         {
             // Same table as the parameterless constructor; a change to one must be copied to the
-            // other. This one omits BackTorreta, so that key exists only when the parameterless
-            // constructor is used.
+            // other.
             DictionarySlide = new Dictionary<string, List<int>>()
             {
                 { ToolPositionController.Controller_A.ToString(), new List<int>()
@@ -256,6 +255,12 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     ToolPositionController.BackExtPinza.ToString(), new List<int>()
                     {
                         ToolKindDisplay.StandarUsed
+                    }
+                },
+                {
+                    ToolPositionController.BackTorreta.ToString(), new List<int>()
+                    {
+                        ToolKindDisplay.ReverseUsed
                     }
                 },
                 {
@@ -402,6 +407,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     }
                     foreach (var itemToolArtnicle in _ToolArticleListItems)
                     {
+                        _return = true;
                         if (item1.Kind == PositionKind.Standard)
                         {
                             // Every catalog article must be compatible with this stored article;

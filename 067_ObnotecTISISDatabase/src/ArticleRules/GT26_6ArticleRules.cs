@@ -163,6 +163,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
           // test. Each stage runs only while the flag is still set.
           foreach (var curArticle in articlesMatching)
           {
+            found = EmbeddedBlob.ReadInt32(13252) != 0;
             if (!curArticlePosition.IsUsed)
             {
               foreach (var curArticle2 in GetToolCatalog().ToolArticles)
@@ -277,12 +278,12 @@ namespace Obnotec.TISIS.Database.ArticleRules
         //evaluate if our tool would collide another
         if (PocketKvp.Value != null && PocketKvp.Value.Contains(_ArticlePosition.Id))
         {
-          // This neighbour can be null if no position has that id, and it is dereferenced only on
-          // the path where the pocket is both master and slave.
+          // This neighbour can be null if no position has that id; it is read only on the path
+          // where the pocket is both master and slave.
           var tempPositionDisplay = GetPositionDisplayById(_ArticlePosition.Id - EmbeddedBlob.ReadInt32(13300));
           if (masterPocket && slavePocket)
           {
-            if (m_SlaveTurningTool.Contains(tempPositionDisplay.Pocket))
+            if (tempPositionDisplay != null && m_SlaveTurningTool.Contains(tempPositionDisplay.Pocket))
             {
               return EmbeddedBlob.ReadInt32(13304) != 0;
             }
@@ -484,13 +485,13 @@ namespace Obnotec.TISIS.Database.ArticleRules
               || CurArticleWhoWeMove.PositionToolIsoRepresentation < EmbeddedBlob.ReadInt32(13452) && CurArticleWhoWeMove.PositionToolIsoRepresentation >= EmbeddedBlob.ReadInt32(13456))
             {
               var curPositionDisplay = GetPositionDisplayById(CurArticleWhoWeMove.PositionToolIsoRepresentation + EmbeddedBlob.ReadInt32(13460));
-              // The neighbour found by id is dereferenced without a null check, so for every
-              // article in the ranges a position must exist at both offsets.
-              if (curPositionDisplay.IsUsed == (EmbeddedBlob.ReadInt32(13464) != 0))
+              // A neighbour that is missing at either offset marks the position as not
+              // selectable.
+              if (curPositionDisplay != null && curPositionDisplay.IsUsed == (EmbeddedBlob.ReadInt32(13464) != 0))
               {
                 curPositionDisplay = GetPositionDisplayById(CurArticleWhoWeMove.PositionToolIsoRepresentation + EmbeddedBlob.ReadInt32(13468));
               }
-              if (curPositionDisplay.Pocket == null || !m_MasterTurningTool.ContainsKey(curPositionDisplay.Pocket) || !curPositionDisplay.IsAvailable)
+              if (curPositionDisplay == null || curPositionDisplay.Pocket == null || !m_MasterTurningTool.ContainsKey(curPositionDisplay.Pocket) || !curPositionDisplay.IsAvailable)
               {
                 GetPositionDisplayById(CurArticleWhoWeMove.PositionToolIsoRepresentation).IsEnable = EmbeddedBlob.ReadInt32(13472) != 0;
               }
@@ -525,13 +526,13 @@ namespace Obnotec.TISIS.Database.ArticleRules
               || CurArticleWhoWeMove.PositionToolIsoRepresentation < EmbeddedBlob.ReadInt32(13488) && CurArticleWhoWeMove.PositionToolIsoRepresentation >= EmbeddedBlob.ReadInt32(13492))
             {
               var curPositionDisplay = GetPositionDisplayById(CurArticleWhoWeMove.PositionToolIsoRepresentation + EmbeddedBlob.ReadInt32(13496));
-              if (curPositionDisplay.IsUsed == (EmbeddedBlob.ReadInt32(13500) != 0))
+              if (curPositionDisplay != null && curPositionDisplay.IsUsed == (EmbeddedBlob.ReadInt32(13500) != 0))
               {
                 curPositionDisplay = GetPositionDisplayById(CurArticleWhoWeMove.PositionToolIsoRepresentation + EmbeddedBlob.ReadInt32(13504));
               }
               // The neighbour's ToolArticle is read with no null check, so a master-pocket
               // neighbour must carry an article.
-              if (curPositionDisplay.Pocket == null || !m_MasterTurningTool.ContainsKey(curPositionDisplay.Pocket) || !curPositionDisplay.ToolArticle.IsEnable)
+              if (curPositionDisplay == null || curPositionDisplay.Pocket == null || !m_MasterTurningTool.ContainsKey(curPositionDisplay.Pocket) || !curPositionDisplay.ToolArticle.IsEnable)
               {
                 CurArticleWhoWeMove.IsEnable = EmbeddedBlob.ReadInt32(13508) != 0;
               }

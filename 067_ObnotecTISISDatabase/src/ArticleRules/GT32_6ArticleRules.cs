@@ -129,6 +129,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     foreach (DNC.ToolArticle a in articles)
                     {
+                        result = EmbeddedBlob.ReadInt32(13712) != 0;
                         if (p.State == PositionState.Normal)
                         {
                             foreach (DNC.ToolArticle u in m_ToolCatalog.ToolArticles)
@@ -231,7 +232,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     {
                         // A tool that is both master and slave gets a different answer when the
                         // position below holds a slave article.
-                        if (m_SlaveTurningTool.Contains(neighbour.Article))
+                        if (neighbour != null && m_SlaveTurningTool.Contains(neighbour.Article))
                             return EmbeddedBlob.ReadInt32(13764) != 0;
                     }
                     return EmbeddedBlob.ReadInt32(13768) != 0;
@@ -405,12 +406,12 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             Model.PositionDisplay i_MasterPosition = GetPositionSlave(i_Slave.Position + EmbeddedBlob.ReadInt32(13920));
                             // If the first partner is in the given state, the one at the second
                             // offset is used instead.
-                            if ((int)i_MasterPosition.State == EmbeddedBlob.ReadInt32(13924))
+                            if (i_MasterPosition != null && (int)i_MasterPosition.State == EmbeddedBlob.ReadInt32(13924))
                                 i_MasterPosition = GetPositionSlave(i_Slave.Position + EmbeddedBlob.ReadInt32(13928));
 
-                            // Marks this position's Usable flag when the partner holds no article,
-                            // holds a non-master article, or is not flagged UseAsMaster.
-                            if (i_MasterPosition.Article == null || !m_MasterTurningTool.ContainsKey(i_MasterPosition.Article) || !i_MasterPosition.UseAsMaster)
+                            // Marks this position's Usable flag when the partner is missing, holds
+                            // no article, holds a non-master article, or is not flagged UseAsMaster.
+                            if (i_MasterPosition == null || i_MasterPosition.Article == null || !m_MasterTurningTool.ContainsKey(i_MasterPosition.Article) || !i_MasterPosition.UseAsMaster)
                                 GetPositionSlave(i_Slave.Position).Usable = EmbeddedBlob.ReadInt32(13932) != 0;
                         }
                     }
@@ -437,12 +438,12 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             i_Slave.Position < EmbeddedBlob.ReadInt32(13948) && i_Slave.Position >= EmbeddedBlob.ReadInt32(13952))
                         {
                             Model.PositionDisplay i_MasterPosition = GetPositionSlave(i_Slave.Position + EmbeddedBlob.ReadInt32(13956));
-                            if ((int)i_MasterPosition.State == EmbeddedBlob.ReadInt32(13960))
+                            if (i_MasterPosition != null && (int)i_MasterPosition.State == EmbeddedBlob.ReadInt32(13960))
                                 i_MasterPosition = GetPositionSlave(i_Slave.Position + EmbeddedBlob.ReadInt32(13964));
 
                             // Same test as in UsablePosition, but it reads UseAsMaster from the
                             // partner's ToolArticle rather than from the position display.
-                            if (i_MasterPosition.Article == null || !m_MasterTurningTool.ContainsKey(i_MasterPosition.Article) || !i_MasterPosition.ToolArticle.UseAsMaster)
+                            if (i_MasterPosition == null || i_MasterPosition.Article == null || !m_MasterTurningTool.ContainsKey(i_MasterPosition.Article) || !i_MasterPosition.ToolArticle.UseAsMaster)
                                 i_Slave.ForceUsed = EmbeddedBlob.ReadInt32(13968) != 0;
                         }
                     }

@@ -170,7 +170,7 @@ namespace Obnotec.TISIS.Database
             string folderName = Path.GetDirectoryName(_FileName);
 
             // A bare file name gives an empty folder name from Path.GetDirectoryName.
-            if (!Directory.Exists(folderName)) Directory.CreateDirectory(folderName);
+            if (!String.IsNullOrEmpty(folderName) && !Directory.Exists(folderName)) Directory.CreateDirectory(folderName);
 
             SQLiteConnection connection = new SQLiteConnection(BuildConnectionString(_FileName));
             connection.Open();
@@ -199,6 +199,7 @@ namespace Obnotec.TISIS.Database
             new SQLiteCommand(SQL_CREATE_TABLE_POSITION, _Connection).ExecuteNonQuery();
             new SQLiteCommand(SQL_CREATE_TABLE_MACHINE_PARAMETER, _Connection).ExecuteNonQuery();
             new SQLiteCommand(SQL_CREATE_TABLE_TOOL_SYSTEM, _Connection).ExecuteNonQuery();
+            new SQLiteCommand(SQL_CREATE_TABLE_SPINDLES, _Connection).ExecuteNonQuery();
         }
 
         protected static long GetDatabaseVersion(SQLiteConnection _Connection)

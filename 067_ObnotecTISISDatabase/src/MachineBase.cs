@@ -1001,8 +1001,8 @@ namespace Obnotec.TISIS.Database
         // Left out of the build: compares ToolArticle.ToolSystemNumber, which the articles (DNCLib) do not have; no caller.
 #if WRITTEN_AGAINST_ANOTHER_MACHINE_STRUCTURE
         /// <summary>
-        /// Articles whose channel sets are both present and disjoint are incompatible. Otherwise
-        /// they are compatible only when they share a tool system number.
+        /// Articles whose channel sets are both present and disjoint are incompatible, as is a null
+        /// article. Otherwise they are compatible only when they share a tool system number.
         /// </summary>
         public bool IsCompatibleArticles(ToolArticle _FirstToolArticle, ToolArticle _SecondToolArticle)
         {
@@ -1013,14 +1013,15 @@ namespace Obnotec.TISIS.Database
                     return false;
             }
 
-            return _FirstToolArticle.ToolSystemNumber == _SecondToolArticle.ToolSystemNumber;
+            return _FirstToolArticle != null && _SecondToolArticle != null &&
+                _FirstToolArticle.ToolSystemNumber == _SecondToolArticle.ToolSystemNumber;
         }
 #endif
 
         /// <summary>
         /// Returns true when a channel matching a location overlaps the position rectangle.
-        /// Channels with no matching location set the result false, which a later matching channel
-        /// can override. An empty channel list gives true.
+        /// Channels with no matching or no overlapping location set the result false, which a later
+        /// overlapping channel can override. An empty channel list gives true.
         /// </summary>
         public bool IsCompatiblePosition(ToolArticle _Article, PositionDisplay _PositionDisplay)
         {
@@ -1038,7 +1039,11 @@ namespace Obnotec.TISIS.Database
                     // width and a height.
                     rectangle = new Rectangle(location.MinXLocation, location.MinZLocation, location.MaxXLocation, location.MaxZLocation);
 
-                    if (!rectangle.IntersectsWith(rectanglePosition)) continue;
+                    if (!rectangle.IntersectsWith(rectanglePosition))
+                    {
+                        inPosition = false;
+                        continue;
+                    }
 
                     inPosition = true;
                     break;

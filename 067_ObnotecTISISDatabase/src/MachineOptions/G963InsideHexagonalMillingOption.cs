@@ -215,7 +215,7 @@ namespace Obnotec.TISIS.Database.MachineOptions
         /// Initializes a new instance of the <see cref="G963InsideHexagonalMillingOption"/> class.
         /// </summary>
         /// <param name="_IsActive">The value that define if the option is active.</param>
-        public G963InsideHexagonalMillingOption(bool _IsActive)
+        public G963InsideHexagonalMillingOption(bool _IsActive) : this()
         {
             // Only the default state is taken from the argument. IsActive remains false until it
             // is set.

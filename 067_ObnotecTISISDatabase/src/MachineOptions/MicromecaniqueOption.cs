@@ -200,7 +200,7 @@ namespace Obnotec.TISIS.Database.MachineOptions
         /// Initializes a new instance of the <see cref="MicromecaniqueOption"/> class.
         /// </summary>
         /// <param name="_IsActive">The value that define if the option is active.</param>
-        public MicromecaniqueOption(bool _IsActive)
+        public MicromecaniqueOption(bool _IsActive) : this()
         {
             // Only the default state comes from the argument. IsActive keeps the field's initial
             // false until it is set.

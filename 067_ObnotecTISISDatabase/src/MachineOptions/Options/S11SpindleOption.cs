@@ -21,10 +21,11 @@ namespace Obnotec.TISIS.Database.MachineOptions.Options
 		}
 
 		/// <summary>
-		/// This constructor sets only the default flag and leaves IsActive false.
+		/// This constructor sets both the active flag and the default flag from the given value.
 		/// </summary>
 		public S11SpindleOption(bool _IsActive)
 		{
+			IsActive = _IsActive;
 			IsActiveByDefault = _IsActive;
 		}
 

@@ -53,8 +53,8 @@ namespace Obnotec.TISIS.Database.MachineOptions
             set
             {
                 m_IsActive = value;
-                // The raised property name is the shared tag, not "IsActive".
-                OnPropertyChanged(TisisVisuScreen.TisisRes.PropObjectTag);
+                // The raised property name is "IsActive".
+                OnPropertyChanged(nameof(IsActive));
             }
         }
 

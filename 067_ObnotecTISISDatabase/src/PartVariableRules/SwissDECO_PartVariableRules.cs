@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.Database.PartVariableRules
         {
             // Without this machine variable, no rule is registered for $1284 and any value is
             // accepted.
-            if (m_MachineVariables.ContainsKey(5000))
+            if (m_MachineVariables.ContainsKey(5004))
             {
                 //$1284 >= 0.5 and <= Ashaft_min
                 double stockMaterialMargin = m_MachineVariables[5004];

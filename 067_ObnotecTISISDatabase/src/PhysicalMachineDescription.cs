@@ -230,9 +230,9 @@ namespace Obnotec.TISIS.Database
 
         private void Watcher_Changed(object sender, FileSystemEventArgs e)
         {
-            // The expected full path is built from this.ToString(). Only a change to exactly that
+            // The expected full path is built from the correction file name. Only a change to exactly that
             // path raises FileChanged, and the comparison is ordinal and case-sensitive.
-            var tmp = System.IO.Path.Combine(PathConfigurationSingletonClass.Instance.GetPath(EnumConfigurationPath.Application_Machine_Info_Path), this.ToString());
+            var tmp = System.IO.Path.Combine(PathConfigurationSingletonClass.Instance.GetPath(EnumConfigurationPath.Application_Machine_Info_Path), ISOLiterals.MachineCorrectionFilename);
             if(e.FullPath == tmp)
             {
                 NotifyFileChanged();

@@ -30,11 +30,14 @@ namespace MachSimLightUI {
 		public SliderWithLabels(AxisNode axis) : this() {
 			this.axis = axis;
 			this.simulator = axis.Simulator;
+			bool ignoreValueChanged = IgnoreValueChangedEvent;
+			IgnoreValueChangedEvent = true;
 			slider.Minimum = axis.MinValue;
 			slider.Maximum = axis.MaxValue;
 			// Minimum and Maximum are set before Value so WPF does not clamp the axis value to the
 			// default 0 to 10 range.
 			slider.Value = axis.Value;
+			IgnoreValueChangedEvent = ignoreValueChanged;
 			maxVTB.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.##}", slider.Maximum);
 			minVTB.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.##}", slider.Minimum);
 			actualVTB.Text = string.Format(CultureInfo.InvariantCulture, "{0:0.##}", slider.Value);

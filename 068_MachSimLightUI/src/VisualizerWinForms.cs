@@ -150,6 +150,7 @@ namespace MachSimLightUI
 
     public void PinCameraTo(MachineItemNode node)
     {
+      this.UnpinCamera();
       this.following = node;
       var finvert = MatrixTransformationsHelper.Copy(this.following.GlobalMatrix);
       finvert.Invert();

@@ -50,6 +50,7 @@ namespace Obnotec.TISIS.Monitoring
         ObservableCollection<DiagnosticChannel> mco_CurrentDiagnosticInfos;
         bool mb_StopRequestThread;
         Thread mth_RequestThread;
+        int mi_RequestThreadGeneration;
         bool mb_IsLANConnected;
         bool mb_NeedUpdate;
         bool mb_IsConnecting;
@@ -439,6 +440,7 @@ namespace Obnotec.TISIS.Monitoring
                 IsLANConnected = false;
             }
             mb_StopRequestThread = false;
+            int cThreadGeneration = ++mi_RequestThreadGeneration;
 
             // The worker thread runs in two phases: first it retries the connection until either
             // path reports connected, then it polls forever. Each step is dispatched to the
@@ -449,7 +451,7 @@ namespace Obnotec.TISIS.Monitoring
                         // entirely and polling starts at once.
                         if (!this.IsConnected)
                         {
-                            while (!this.mb_StopRequestThread)
+                            while (!this.mb_StopRequestThread && cThreadGeneration == this.mi_RequestThreadGeneration)
                             {
                                 // One retry attempt. Every path that fails sleeps about one
                                 // second, so an unreachable machine is retried roughly once per
@@ -527,7 +529,7 @@ namespace Obnotec.TISIS.Monitoring
                         // again.
                         int cPollTick = 0;
 
-                        while (!this.mb_StopRequestThread)
+                        while (!this.mb_StopRequestThread && cThreadGeneration == this.mi_RequestThreadGeneration)
                         {
                             // The elapsed time is measured from the end of the previous poll, and
                             // the test below is strictly greater than PollingInterval seconds.
@@ -603,7 +605,7 @@ namespace Obnotec.TISIS.Monitoring
                                                             {
                                                                 cNewDiagnostic = new DiagnosticChannel();
                                                                 cNewDiagnostic.Type = cSpindleDiagnostic.Channel;
-                                                                CurrentDiagnosticInfos.Add(cNewDiagnostic);
+                                                                mc_ThreadingManager.RunOnUIThread(() => CurrentDiagnosticInfos.Add(cNewDiagnostic));
                                                             }
 
                                                             SpindleDiagnostic cDiagnosticToReplace =
@@ -993,7 +995,7 @@ namespace Obnotec.TISIS.Monitoring
 
             // PTO files are binary and go out as Base64. Everything else is written as text from
             // its first program only.
-            if (cExtention == TRIClient.c_PTOFileName)
+            if (cExtention.ToUpper() == TRIClient.c_PTOFileName)
             {
                 byte[] cFileData = PTOParser.SerializePTOFile(_File);
 
@@ -1071,8 +1073,8 @@ namespace Obnotec.TISIS.Monitoring
 
                 PartFile cPartFile = new PartFile();
 
-                // The extension is upper-cased here but not in TransferProgram, so the two can
-                // classify the same name differently.
+                // The extension is upper-cased here, as in TransferProgram, so the two classify
+                // the same name alike.
                 if (Path.GetExtension(_ProgramName).ToUpper() == TRIClient.c_PTOFileName)
                 {
                     PTOParser cParser = new PTOParser();

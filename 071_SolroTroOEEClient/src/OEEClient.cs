@@ -715,7 +715,7 @@ namespace SolroTro.OEE.Client
             _Week = _Week.ToUniversalTime();
 
             // Select monday
-            int diff = (Int32)DayOfWeek.Monday - (Int32)_Week.DayOfWeek;
+            int diff = ((Int32)DayOfWeek.Monday - (Int32)_Week.DayOfWeek - 7) % 7;
             DateTime week = _Week.AddDays(diff);
 
             // The week start at monday first hours.

@@ -101,12 +101,13 @@ namespace Obnotec.TISIS.Authorization.MarkupExtensions
       }
 
       // Once every target is collected, detaches from the manager so the instance can be freed.
-      // Initialized stays true, so later ProvideValue calls on this instance do not subscribe
+      // Initialized is reset, so a later ProvideValue call on this instance subscribes
       // again.
       if ( TargetObjects.Count == 0 )
       {
         AuthorizationManager.AuthrizationChanged -= new EventHandler<AuthorizationChangedEventArgs>(OnAuthrizationChanged);
         AuthorizationManager.CurrentRoleChanged -= new EventHandler(OnCurrentRoleChanged);
+        Initialized = false;
       }
     }
 

@@ -239,13 +239,14 @@ namespace ExpressionInterpreter
         {
           // Suppression is reset only after the parameters finish; an exception while visiting
           // them leaves it set, so later terms are no longer recorded.
+          bool wasIgnored = m_IgnoredTerm;
           m_IgnoredTerm = true;
 
           List<double> parameters = (List<double>)VisitParameters(virtualParameter);
           string functionName = _Context.GetChild(0)
                                         .GetText();
 
-          m_IgnoredTerm = false;
+          m_IgnoredTerm = wasIgnored;
 
           return Utilities.ApplyFunction(new Function(functionName), parameters.ToArray());
         }

@@ -61,8 +61,9 @@ namespace Obnotec.TISIS.Package.Model
             foreach (var tool in ToolSupports)
                 fp.ToolSupports.Add((ToolSupport)tool.Clone());
 
-            foreach (var langFile in LanguageFiles)
-                fp.LanguageFiles.Add((LanguageFile)langFile.Clone());
+            if (LanguageFiles != null)
+                foreach (var langFile in LanguageFiles)
+                    fp.LanguageFiles.Add((LanguageFile)langFile.Clone());
 
             return fp;
         }

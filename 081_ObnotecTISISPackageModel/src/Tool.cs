@@ -326,6 +326,9 @@ namespace Obnotec.TISIS.Package.Model
                               ToolType = ToolType,
                               IsRotating = IsRotating,
                               Angle = Angle,
+                              InversePositionAxisX = InversePositionAxisX,
+                              InversePositionAxisY = InversePositionAxisY,
+                              InversePositionAxisZ = InversePositionAxisZ,
                               BAxisGeometry = (Geometry) BAxisGeometry.Clone(),
                               MachineGeometry = (MachineGeometry) MachineGeometry.Clone()
                           };

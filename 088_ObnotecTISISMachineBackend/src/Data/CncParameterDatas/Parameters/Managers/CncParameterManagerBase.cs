@@ -279,6 +279,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
          for (int i = 0; i < _NumberOfElements; i++)
          {
             CncParameterBase cncParameter = CreateParameterData(listIndex);
+            if (cncParameter == null)
+            {
+               break;
+            }
             cncParameters.Add(cncParameter);
             listIndex = cncParameter.Info.NextNumber;
          }

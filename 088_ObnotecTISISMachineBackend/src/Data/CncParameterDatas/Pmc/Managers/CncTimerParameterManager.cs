@@ -104,10 +104,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers
 
             int _Length = this.GetPmcDataType().GetElementLength();
             // The read is cut so it does not run past the last timer address, for example start 4,
-            // 10 elements, length 2 and maximum 14 gives 10 elements.
+            // 10 elements, length 2 and maximum 14 gives 6 elements.
             if ((_CncData.GetNumber() + _CncData.GetElementToRead() * _Length) > this.GetMaximum())
             {
-                _CncData.SetElementToRead((ushort)(this.GetMaximum() - _CncData.GetNumber()));
+                _CncData.SetElementToRead((ushort)((this.GetMaximum() - _CncData.GetNumber()) / _Length + 1));
             }
 
             ushort _PathNumber = PmcLenghtProvider.Provide();

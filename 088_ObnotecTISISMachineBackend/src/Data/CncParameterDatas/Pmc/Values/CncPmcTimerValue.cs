@@ -174,9 +174,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values
                 if (_TakeFromNC)
                 {
                     m_Value = value.Value;
-                    // The ticks use the incoming type but this object's old Number, because
-                    // m_Number is only copied after this line.
-                    m_RealValue = CalculateTick(m_Value, value.TimerType, Number);
+                    // The ticks use the incoming type and number.
+                    m_RealValue = CalculateTick(m_Value, value.TimerType, value.Number);
                     m_TimerType = value.TimerType;
                     m_Number = value.Number;
                     OnNotifyPropertyChanged(nameof(Value));
@@ -184,11 +183,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values
                 }
                 else
                 {
-                    // Value is converted with the old TimerType and Number, and the TimerType
-                    // setter recomputes the ticks only when the type changes.
-                    Value = value.Value;
-                    TimerType = value.TimerType;
+                    // Number and TimerType are set before Value, and the ticks are recomputed
+                    // afterwards with the final type and number.
                     Number = value.Number;
+                    TimerType = value.TimerType;
+                    Value = value.Value;
+                    RealValue = CalculateTick(Value, TimerType, Number);
                 }
             }
         }

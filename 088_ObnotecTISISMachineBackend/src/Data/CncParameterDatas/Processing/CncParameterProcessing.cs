@@ -134,9 +134,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing
                 var l_Params = _CncDataTemp;
                 try
                 {
-                    // Every chunk receives the whole value array; only the address and byte size
-                    // change between chunks.
-                    short l_Result = CncDataAccessService.SetMultipleCncDataValue<T>(l_Channel, l_Params, _Values.ToArray());
+                    // Every chunk receives the slice of values that matches its byte offset and
+                    // byte size.
+                    int l_Offset = l_Address - _CncData.Value;
+                    int l_Start = _Values.Count * l_Offset / l_TotalByteSize;
+                    int l_Count = _Values.Count * l_LengthValue / l_TotalByteSize;
+                    short l_Result = CncDataAccessService.SetMultipleCncDataValue<T>(l_Channel, l_Params, _Values.Skip(l_Start).Take(l_Count).ToArray());
                     // Logs the original descriptor, so each chunk writes an identical log line.
                     SendLogInformation<T>("ecriture parametres OBNOTEC ", _CncData, _Values, l_Result);
                 }

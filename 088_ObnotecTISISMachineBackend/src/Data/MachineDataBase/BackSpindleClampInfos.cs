@@ -87,10 +87,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             get
             {
-                // The getter compares against SPINDLE_CHANNEL_UNDEFINED while the setter writes
-                // SPINDLE_CHANNEL_CHANGING, so reading this back after setting true reports a
-                // change in progress only if those two constants hold the same value.
-                return (SpindleInfoDefine.SPINDLE_CHANNEL_UNDEFINED == (Int32)SelectedBackSpindleClampPmc1.Value);
+                // The getter compares against SPINDLE_CHANNEL_CHANGING, the same marker the setter
+                // writes, so reading this back after setting true reports a change in progress.
+                return (SpindleInfoDefine.SPINDLE_CHANNEL_CHANGING == (Int32)SelectedBackSpindleClampPmc1.Value);
             }
 
             set

@@ -561,10 +561,10 @@ private void ActiveChannelData_OnPropertyChanged( object sender, PropertyChanged
 
 public void SetChannel( short _Channel )
     {
-	  // Channel numbers are 1-based. Above 2, channel N maps to CHANNEL1 + (N - 1), so channel 3
-	  // selects CHANNEL1 + 2. Channels 1 and 2, and zero or negative values, all select
+	  // Channel numbers are 1-based. Channel N maps to CHANNEL1 + (N - 1), so channel 3
+	  // selects CHANNEL1 + 2. Zero or negative values select
 	  // CHANNELABS.
-	  if (_Channel > 2)
+	  if (_Channel > 0)
 	      CncCursors.Cursors[EnumCncCursorID.FlagChanSelect].SetValue( (short)( EnumChannelSelect.CHANNEL1 + ( _Channel - 1 ) ) );
 	  else
 	      CncCursors.Cursors[EnumCncCursorID.FlagChanSelect].SetValue( (short)EnumChannelSelect.CHANNELABS );

@@ -182,8 +182,11 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 			else if (_AxisName.Length > 0)
 			{
 				char c = _AxisName[0];
-				int num3 = int.Parse(_AxisName.Substring(1));
-				return (Int16)(((int)c - (int)'B') * 100 + num3);
+				int num3;
+				if (int.TryParse(_AxisName.Substring(1), out num3))
+				{
+					return (Int16)(((int)c - (int)'B') * 100 + num3);
+				}
 			}
 			return 0;
 		}

@@ -484,6 +484,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             // The thread is marked STA before it starts, since the apartment state cannot be
             // changed on a running thread.
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
         }
 

@@ -116,8 +116,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 
           ushort lFlag = ( ushort )Namc64API.StatInfoFlags.N;
 
-          Namc64API.CicloActual.StatInfo.datano = ( short )_Path;
           Namc64API.ODBST lStatInfo = new Namc64API.ODBST();
+          lStatInfo.datano = ( short )_Path;
 
           short lReturn = Namc64API.GetStatInfo( lFlag, lStatInfo );
 

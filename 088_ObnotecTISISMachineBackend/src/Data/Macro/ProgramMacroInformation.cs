@@ -278,9 +278,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.Macro
             {
                 return ResourceBlobReader.ReadInt32( 0x16C8 ) != 0;
             }
-            // The search text is always lowercased, even when _IgnoreCase is false, so a
-            // case-sensitive search matches only against lowercase letters.
-            string searchText = _SearchText.ToLower( );
+            // The search text is lowercased only when _IgnoreCase is true, so a case-sensitive
+            // search matches the text as given.
+            string searchText = _IgnoreCase ? _SearchText.ToLower( ) : _SearchText;
             string comment;
             if( !_IgnoreCase )
             {

@@ -99,9 +99,9 @@ namespace Holders
                     }
                     generator.Emit( OpCodes.Newobj, constructor );
                     generator.Emit( OpCodes.Ret );
-                    // CreateDelegate throws when the holder type's signature does not match; the
+                    // CreateDelegate throws when the field's delegate signature does not match; the
                     // empty catch then leaves that field unset (null).
-                    var createdDelegate = dynamicMethod.CreateDelegate( holderType );
+                    var createdDelegate = dynamicMethod.CreateDelegate( field.FieldType );
                     field.SetValue( null, createdDelegate );
                 }
                 catch( Exception )

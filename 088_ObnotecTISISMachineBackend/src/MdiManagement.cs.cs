@@ -267,8 +267,8 @@ namespace Obnotec.TISIS.MachineBackend
                 else
                     return ResourceStringReader.ReadString(188);
             }
-            // When a cycle is running or an alarm is active, the reset is skipped and "" is still
-            // returned, the same as on success.
+            // When a cycle is running or an alarm is active, the reset is skipped and an error
+            // message is returned.
             if (!_MachineDatabase.Variables.CycleRunning.Value)
             {
                 if (!_MachineDatabase.Variables.Alarm.Value)
@@ -286,7 +286,7 @@ namespace Obnotec.TISIS.MachineBackend
                         }
                     }
                     // The reset command is sent only if the option bits match after the wait.
-                    // Otherwise the method falls through and returns "".
+                    // Otherwise the method falls through and returns an error message.
                     if ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(832)) == ResourceBlobReader.ReadInt32(836))
                     {
                         foreach (PathInfos item in _MachineDatabase.Variables.Paths)
@@ -297,10 +297,11 @@ namespace Obnotec.TISIS.MachineBackend
                             if (_MachineDatabase.ExecuteCommand(ResourceStringReader.ReadString(289), (short)item.PathNumber) != "")
                                 return ResourceStringReader.ReadString(292);
                         }
+                        return "";
                     }
                 }
             }
-            return "";
+            return ResourceStringReader.ReadString(292);
         }
 
         /// <summary>

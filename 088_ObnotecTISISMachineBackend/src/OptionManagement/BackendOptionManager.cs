@@ -30,6 +30,8 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
 
         private static bool isRefreshIsRunning;
 
+        private static readonly object RefreshLock = new object();
+
         private MachineOptions options;
 
         private BackendMachine backendMachine;
@@ -150,12 +152,16 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
         {
             // Only one refresh thread may run at a time across all instances, because the guard
             // flag is static.
-            if (isRefreshIsRunning)
+            lock (RefreshLock)
             {
-                return;
+                if (isRefreshIsRunning)
+                {
+                    return;
+                }
+
+                isRefreshIsRunning = true;
             }
 
-            isRefreshIsRunning = true;
             new Thread(new ThreadStart(this.RefreshThread)).Start();
         }
         /// <summary>
@@ -357,7 +363,14 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
 
             // Clearing the flag only when the loop ends lets StartForcedRefresh start a new thread
             // later; while one is running, further calls return without starting a second.
-            isRefreshIsRunning = false;
+            lock (RefreshLock)
+            {
+                isRefreshIsRunning = false;
+                if (!stopPooling)
+                {
+                    this.StartForcedRefresh();
+                }
+            }
         }
     }
 }

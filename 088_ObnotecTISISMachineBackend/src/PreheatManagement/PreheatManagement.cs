@@ -174,8 +174,8 @@ namespace Obnotec.TISIS.MachineBackend.PreheatManagement
                     NormalPreheatHourTime);
 
                 NormalPreheatTime = new DateTime(NormalPreheatTime.Year, NormalPreheatTime.Month,
-                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiEarly_hour,
-                    (int)_HeatingAndPreheatInfopm.uiEarly_minute,
+                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiMidEarly_hour,
+                    (int)_HeatingAndPreheatInfopm.uiMidEarly_minute,
                     ResourceBlobReader.ReadInt32(5308));
 
 
@@ -213,8 +213,8 @@ namespace Obnotec.TISIS.MachineBackend.PreheatManagement
                     NormalPreheatHourTime);
 
                 NormalPreheatTime = new DateTime(NormalPreheatTime.Year, NormalPreheatTime.Month,
-                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiEarly_hour,
-                    (int)_HeatingAndPreheatInfopm.uiEarly_minute,
+                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiTurningEarly_hour,
+                    (int)_HeatingAndPreheatInfopm.uiTurningEarly_minute,
                     ResourceBlobReader.ReadInt32(5352));
 
 
@@ -252,8 +252,8 @@ namespace Obnotec.TISIS.MachineBackend.PreheatManagement
                     NormalPreheatHourTime);
 
                 NormalPreheatTime = new DateTime(NormalPreheatTime.Year, NormalPreheatTime.Month,
-                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiEarly_hour,
-                    (int)_HeatingAndPreheatInfopm.uiEarly_minute,
+                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiRollRestEarly_hour,
+                    (int)_HeatingAndPreheatInfopm.uiRollRestEarly_minute,
                     ResourceBlobReader.ReadInt32(5396));
 
 
@@ -291,8 +291,8 @@ namespace Obnotec.TISIS.MachineBackend.PreheatManagement
                     NormalPreheatHourTime);
 
                 NormalPreheatTime = new DateTime(NormalPreheatTime.Year, NormalPreheatTime.Month,
-                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiEarly_hour,
-                    (int)_HeatingAndPreheatInfopm.uiEarly_minute,
+                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiMillingEarly_hour,
+                    (int)_HeatingAndPreheatInfopm.uiMillingEarly_minute,
                     ResourceBlobReader.ReadInt32(5440));
 
 
@@ -330,8 +330,8 @@ namespace Obnotec.TISIS.MachineBackend.PreheatManagement
                     NormalPreheatHourTime);
 
                 NormalPreheatTime = new DateTime(NormalPreheatTime.Year, NormalPreheatTime.Month,
-                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiEarly_hour,
-                    (int)_HeatingAndPreheatInfopm.uiEarly_minute,
+                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiExtraEarly_hour,
+                    (int)_HeatingAndPreheatInfopm.uiExtraEarly_minute,
                     ResourceBlobReader.ReadInt32(5484));
 
 
@@ -369,8 +369,8 @@ namespace Obnotec.TISIS.MachineBackend.PreheatManagement
                     NormalPreheatHourTime);
 
                 NormalPreheatTime = new DateTime(NormalPreheatTime.Year, NormalPreheatTime.Month,
-                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiEarly_hour,
-                    (int)_HeatingAndPreheatInfopm.uiEarly_minute,
+                    NormalPreheatTime.Day, (int)_HeatingAndPreheatInfopm.uiPreheatHour,
+                    (int)_HeatingAndPreheatInfopm.uiPreheatMinute,
                     ResourceBlobReader.ReadInt32(5528));
 
 

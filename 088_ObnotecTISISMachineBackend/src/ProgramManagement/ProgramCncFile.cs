@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
         public short Path
         {
             get { return _Path; }
-            set { _Path = value; }
+            set { _Path = value; _HashValue = null; }
         }
 
         public EnumCncFileType Type
@@ -35,7 +35,7 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
         public int Number
         {
             get { return _Number; }
-            set { _Number = value; }
+            set { _Number = value; _HashValue = null; }
         }
 
         public string Identifier
@@ -50,9 +50,9 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
             {
                 if (_HashValue == null)
                 {
-                    // Computed lazily from Identifier only, so the hash reflects channel and
-                    // number, not the content; the result is cached until Data is next assigned.
-                    _HashValue = HashHelper.CreateHash(Identifier, ComputeHashMethod.SHA1);
+                    // Computed lazily from Identifier and Data, so the hash reflects channel,
+                    // number and content; the result is cached until Path, Number or Data is next assigned.
+                    _HashValue = HashHelper.CreateHash(String.Concat(Identifier, "#", Data), ComputeHashMethod.SHA1);
                 }
 
                 return _HashValue;
@@ -69,7 +69,7 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
             {
                 _Data = value;
                 // Assigning Data clears the cached hash so the next read of Hash computes it
-                // again; this is the only place the cache is cleared.
+                // again; assigning Path or Number clears it too.
                 _HashValue = null;
             }
         }

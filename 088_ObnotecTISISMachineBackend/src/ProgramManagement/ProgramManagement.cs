@@ -330,14 +330,13 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
             Match match = DNCParserBase.s_ProgramNameAndPathRegex.Match(programMainChannel.Header);
             if (match.Success)
             {
-                // The matched program name is regex-escaped before being placed into the source
-                // text, so any metacharacters in it appear escaped in what is sent.
-                string progName = Regex.Escape(match.Value.Trim());
+                // The matched program name is trimmed and placed into the source text as it is.
+                string progName = match.Value.Trim();
                 // The leading characters of the channel source are cut off here. The trimmed
                 // source must be at least that long, or Substring throws.
                 string afterprogName = programMainChannel.Source.Trim().Substring(ResourceBlobReader.ReadInt32(4548));
 
-                // The upload source is rebuilt as prefix, escaped name, separator, remaining body,
+                // The upload source is rebuilt as prefix, name, separator, remaining body,
                 // then end marker.
                 programCncFile.Source = ResourceStringReader.ReadString(2013) + progName + ResourceStringReader.ReadString(289) + afterprogName + ResourceStringReader.ReadString(1911);
             }
@@ -355,7 +354,9 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
             if (ProgramManagement._Interrupt)
                 return ResourceStringReader.ReadString(3043);
 
-            _SelectMainProgram(program.Name, _Channel);
+            result = _SelectMainProgram(program.Name, _Channel);
+            if (!string.IsNullOrEmpty(result))
+                return result;
             // TransferInProgress is written only on the success path. Early returns leave it as it
             // was.
             _MachineDataBase.MachineInfos.TransferInProgress.Value = ResourceBlobReader.ReadInt32(4576) != 0;
@@ -414,7 +415,7 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
                 Match match = DNCParserBase.s_ProgramNameAndPathRegex.Match(chn.Header);
                 if (match.Success)
                 {
-                    string progName = Regex.Escape(match.Value.Trim());
+                    string progName = match.Value.Trim();
                     string afterprogName = chn.Source.Trim().Substring(ResourceBlobReader.ReadInt32(4624));
 
                     programNE9CncFile.Source = ResourceStringReader.ReadString(2013) + progName + ResourceStringReader.ReadString(289) + afterprogName + ResourceStringReader.ReadString(1911);
@@ -447,7 +448,9 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
 
             // Main selection is done only after every channel uploaded, so no path runs a new
             // program while another path still has an old one.
-            _SelectMainProgramAllPaths(_MachineDataBase, program.Name);
+            string selectResult = _SelectMainProgramAllPaths(_MachineDataBase, program.Name);
+            if (!string.IsNullOrEmpty(selectResult))
+                return selectResult;
             _MachineDataBase.MachineInfos.TransferInProgress.Value = ResourceBlobReader.ReadInt32(4652) != 0;
             return "";
         }

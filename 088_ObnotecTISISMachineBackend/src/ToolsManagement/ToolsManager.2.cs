@@ -53,7 +53,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
 
             // Création du sérialiseur XML à partir du type de la classe
             XmlSerializer XmlS = new System.Xml.Serialization.XmlSerializer(typeof(ObservableCollection<Tool>));
-            // Any exception is swallowed, so callers are never told that the geometry file was not
+            // Any exception is passed on, so callers are told when the geometry file was not
             // written.
             try
             {
@@ -70,6 +70,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
             }
             catch (Exception)
             {
+                throw;
             }
         }
         /// <summary>

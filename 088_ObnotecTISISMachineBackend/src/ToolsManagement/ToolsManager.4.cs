@@ -163,7 +163,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
                         // change of the position.
                         if (correction.IsLimitReached)
                         {
-                            if ((geo.Direction[i] <= currentMachine.Parameters.MaximumCorrection) && (geo.Direction[i] >= fractionMinValue))
+                            if ((geo.Direction[i] <= fractionMaxValue) && (geo.Direction[i] >= fractionMinValue))
                             {
                                 correction.IsLimitReached = ResourceBlobReader.ReadInt32(1388) != 0;
                                 returnValue = ResourceBlobReader.ReadInt32(1392) != 0;

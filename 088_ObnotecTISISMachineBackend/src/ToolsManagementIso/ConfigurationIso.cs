@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
 {
-    public class ConfigurationIso
+    public class ConfigurationIso : INotifyPropertyChanged
     {
         #region Members
 

@@ -43,9 +43,9 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagementIso
         {
             if (geometryList != null)
             {
-                // Only the element at index 1 is used to find the owning tool. Every geometry in
+                // Only the element at index 0 is used to find the owning tool. Every geometry in
                 // the list then takes that tool's channel, position and correctors.
-                Tool tool = FindToolByGeometry(geometryList[1] as ToolGeometry);
+                Tool tool = FindToolByGeometry(geometryList[0] as ToolGeometry);
 
                 if (tool != null)
                 {

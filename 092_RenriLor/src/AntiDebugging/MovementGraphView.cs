@@ -408,7 +408,7 @@ namespace AntiDebugging {
                     if (InstanceHolder034.Call(InstanceHolder140.Call(segments[i]))) {
                         InvalidateDisplayList();
                         found = true;
-                        HighlightActiveSetter.Call(InstanceHolder140.Call(segments[i]), true);
+                        HighlightActiveSetter.Call(InstanceHolder140.Call(segments[i]), false);
                     }
                 }
             }
@@ -423,7 +423,7 @@ namespace AntiDebugging {
                     if (InstanceHolder136.Call(segments[i])) {
                         InvalidateDisplayList();
                         found = true;
-                        SelfHolder085.Call(segments[i], true);
+                        SelfHolder085.Call(segments[i], false);
                     }
                 }
             }
@@ -514,7 +514,7 @@ namespace AntiDebugging {
             }
             // The two per-axis factors are combined into one value, so both axes use the same
             // scale and the aspect ratio is kept.
-            scale = Token070.Invoke(scaleX, scaleY) * 0.02f;
+            scale = (scaleX == 0.0f ? scaleY : (scaleY == 0.0f ? scaleX : Token070.Invoke(scaleX, scaleY))) * 0.02f;
         }
 
         public Obnotec.ISIS.ISOAnalyzer.Data.Movements.Movement FindNearestMovement(int x, int y, ref bool snappedPointChanged) {
@@ -724,7 +724,7 @@ namespace AntiDebugging {
             // The marker is drawn only while the cursor lies within the threshold of the snapped
             // point, so it disappears when the cursor moves away.
             float cursorDistance = GeometryHelper.DistanceSquared(cursorPoint, lastCursorPoint);
-            MeldeRix.Point2d<float> threshold = GeometryHelper.ComputePerpendicular(0, 0, projectionMatrix, modelViewMatrix);
+            MeldeRix.Point2d<float> threshold = GeometryHelper.ComputePerpendicular(200, 200, projectionMatrix, modelViewMatrix);
             float thresholdSquared = Token079.Call(threshold) * Token079.Call(threshold) + Token063.Call(threshold) * Token063.Call(threshold);
             if (cursorDistance < thresholdSquared) {
                 Token073.Invoke(SelfHolder014.Invoke(this));

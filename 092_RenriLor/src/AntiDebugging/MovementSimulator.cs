@@ -51,6 +51,11 @@ namespace AntiDebugging {
         //the c# timer that generates a timer event each 25ms
         System.Timers.Timer _simulationRefreshTimer;
 
+        //guards against overlapping timer ticks and against new segments set during a tick
+        private readonly object _tickLock = new object();
+        //the movement reached by the last tick, raised once the lock is released
+        Movement _changedMovement;
+
         //the display list holding the simulated path
         int _displayList;
         bool _displayListValid;
@@ -162,16 +167,19 @@ namespace AntiDebugging {
         /// <param name="vertices"></param>
         public void SetCurrentSimulation(MovementSegment[] vertices)
         {
-            if (_simulationRefreshTimer.Enabled)
+            lock (_tickLock)
             {
-                _simulationRefreshTimer.Stop();
+                if (_simulationRefreshTimer.Enabled)
+                {
+                    _simulationRefreshTimer.Stop();
+                }
+
+                // Reset also raises Completed. The new segments are assigned afterwards, so no tick
+                // can mix the old progress with the new data.
+                Reset();
+
+                _cncMoveVertices = vertices;
             }
-
-            // Reset also raises Completed. The new segments are assigned afterwards, so no tick
-            // can mix the old progress with the new data.
-            Reset();
-
-            _cncMoveVertices = vertices;
         }
 
         #endregion
@@ -183,9 +191,25 @@ namespace AntiDebugging {
             if (!Sim)
                 return;
 
-            ReplaySimulation();
-            // Runs on every tick, not only at the end of the path, and on the timer's thread
-            // rather than the UI thread.
+            if (!System.Threading.Monitor.TryEnter(_tickLock))
+                return;
+            Movement changedMovement;
+            try
+            {
+                ReplaySimulation();
+                changedMovement = _changedMovement;
+                _changedMovement = null;
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(_tickLock);
+            }
+            // Raised outside the lock: the handler runs on the UI thread, which may be waiting for
+            // the lock in SetCurrentSimulation.
+            if (changedMovement != null)
+                OnMovementChanged(changedMovement);
+            // Completed is the view's redraw request, so it runs on every tick, on the timer's
+            // thread.
             OnCompleted();
         }
 
@@ -336,7 +360,7 @@ namespace AntiDebugging {
             // tick, not on every tick.
             if (step.MoveIndex != curMoveIdx)
             {
-                OnMovementChanged(_cncMoveVertices[step.MoveIndex].Move);
+                _changedMovement = _cncMoveVertices[step.MoveIndex].Move;
             }
             // Every tick that moves the point forces the path to be recompiled on the next draw.
             InvalidateDisplayList();

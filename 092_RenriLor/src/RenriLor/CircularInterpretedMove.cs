@@ -57,7 +57,18 @@ namespace RenriLor
 
         internal override bool IntersectsPoint(Point2d<float> Point, float Tolerance)
         {
-            return Miscs.AreEqual(Miscs.Distance(this.CircleCenterPoint, Point), Radius, Tolerance);
+            if (!Miscs.AreEqual(Miscs.Distance(this.CircleCenterPoint, Point), Radius, Tolerance))
+                return false;
+            if (Miscs.Distance(StartPoint, Point) <= Tolerance || Miscs.Distance(EndPoint, Point) <= Tolerance)
+                return true;
+            double StartAngle = Math.Atan2(StartPoint.Y - CircleCenterPoint.Y, StartPoint.X - CircleCenterPoint.X);
+            double PointAngle = Math.Atan2(Point.Y - CircleCenterPoint.Y, Point.X - CircleCenterPoint.X);
+            double Delta = PointAngle - StartAngle;
+            if (((CircularMovement)Move).Direction == EnumCircularDirection.CW)
+                Delta = -Delta;
+            if (Delta < 0)
+                Delta += 2 * Math.PI;
+            return Delta * Radius <= Length;
         }
 
 
@@ -68,14 +79,17 @@ namespace RenriLor
             Vector2f LowerRightVector = new Vector2f(bbox.LowerLeft.X, bbox.UpperRight.Y);
             Vector2f UpperLeftVector = new Vector2f(bbox.UpperRight.X, bbox.LowerLeft.Y);
             Vector2f UpperRightVector = new Vector2f(bbox.UpperRight.X, bbox.UpperRight.Y);
+            float BoxDx = Math.Max(Math.Max(LowerLeftVector.X - to.X, to.X - UpperLeftVector.X), 0f);
+            float BoxDy = Math.Max(Math.Max(LowerLeftVector.Y - to.Y, to.Y - LowerRightVector.Y), 0f);
 
-            // Returns null only when the point lies outside the box grown by tolerance and every
-            // corner is farther than the best distance so far.
+            // Returns null only when the point lies outside the box grown by tolerance and both the
+            // box and every corner are farther than the best distance so far.
             if (!Miscs.ContainsPoint(LowerLeftVector.X - tolerance, UpperLeftVector.X + tolerance, LowerLeftVector.Y - tolerance, LowerRightVector.Y + tolerance, to) &&
                  Miscs.DistanceSq(LowerLeftVector, to) > shortestDistanceSqr &&
                  Miscs.DistanceSq(LowerRightVector, to) > shortestDistanceSqr &&
                  Miscs.DistanceSq(UpperLeftVector, to) > shortestDistanceSqr && 
-                 Miscs.DistanceSq(UpperRightVector, to) > shortestDistanceSqr)
+                 Miscs.DistanceSq(UpperRightVector, to) > shortestDistanceSqr &&
+                 BoxDx * BoxDx + BoxDy * BoxDy > shortestDistanceSqr)
                 return null;
 
             Point2d<float> NearestPoint = null;

@@ -77,6 +77,9 @@ namespace RenriLor
         private System.Timers.Timer SimulationTimer;
 
         private bool HasMoves => Moves != null && Moves.Length > 0;
+
+        private readonly object syncRoot = new object();
+        private Movement pendingStartedMove;
         #endregion
 
 
@@ -97,19 +100,37 @@ namespace RenriLor
 
         public void SetSimulationMoves(InterpretedMove[] moves)
         {
-            if (SimulationTimer.Enabled)
-                SimulationTimer.Stop();
-            // The timer is stopped before the moves are swapped, so no tick interpolates a
-            // half-replaced array.
-            ResetSimulation();
-            Moves = moves;
+            lock (syncRoot)
+            {
+                if (SimulationTimer.Enabled)
+                    SimulationTimer.Stop();
+                // The timer is stopped before the moves are swapped, so no tick interpolates a
+                // half-replaced array.
+                ResetSimulation();
+                Moves = moves;
+            }
         }
 
         private void SimulationTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (HasMoves)
+            bool hadMoves = false;
+            Movement startedMove = null;
+            lock (syncRoot)
             {
-                MoveForward();
+                if (HasMoves)
+                {
+                    hadMoves = true;
+                    MoveForward();
+                    startedMove = pendingStartedMove;
+                    pendingStartedMove = null;
+                }
+            }
+            if (hadMoves)
+            {
+                if (startedMove != null)
+                {
+                    RaiseStartedSimulatingMove(startedMove);
+                }
                 RaiseSimulationChanged();
             }
         }
@@ -256,7 +277,7 @@ namespace RenriLor
 
             if (SimulationDot.MoveIndex != currentIndex)
             {
-                RaiseStartedSimulatingMove(Moves[SimulationDot.MoveIndex].Move);
+                pendingStartedMove = Moves[SimulationDot.MoveIndex].Move;
             }
             // The cached path drawing is rebuilt on the next render because the dot has moved.
             InvalidateDisplayList();

@@ -112,9 +112,9 @@ namespace TISIS.Help.Client {
 			ProcessStartInfo processStartInfo = new ProcessStartInfo(m_InstallPath);
 			process.StartInfo = processStartInfo;
 			if (_HelpData.HasValue) {
-				// Values are inserted unquoted, so a name containing spaces is split into several
-				// command-line arguments.
-				processStartInfo.Arguments = string.Format("-n {0} -l {1} -m {2} -h {3}", _HelpData?.Name, _HelpData?.LCID, _HelpData?.MachineType, _HelpData?.HelpDocumentationType);
+				// The name is quoted, so a name containing spaces stays a single command-line
+				// argument.
+				processStartInfo.Arguments = string.Format("-n \"{0}\" -l {1} -m {2} -h {3}", _HelpData?.Name, _HelpData?.LCID, _HelpData?.MachineType, _HelpData?.HelpDocumentationType);
 			}
 			process.EnableRaisingEvents = true;
 			// Dropping the channel when the viewer exits forces Help to reconnect to the next

@@ -54,9 +54,9 @@ namespace PreventiveMaintenance.Controls.Converters
             }
             else
             {
-                // The ratio divides value by the span without subtracting min. With value 30, min
+                // The ratio subtracts min from value and divides by the span. With value 30, min
                 // 0, max 60 it is 0.5, and a threshold of 0.8 gives true.
-                percentage = ((value) / (max - min));
+                percentage = ((value - min) / (max - min));
             }
             // Returns true only when the ratio is below the threshold.
             return !(percentage >= fitToPage);

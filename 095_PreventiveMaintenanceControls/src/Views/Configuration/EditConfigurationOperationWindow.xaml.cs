@@ -37,19 +37,19 @@ namespace PreventiveMaintenance.Controls.Views.Configuration
 
     /// <summary>
     /// Writes the span back to the copy as whole seconds, cast to short. Values above 32767 seconds
-    /// (about 9 hours 6 minutes) overflow when cast in an unchecked context.
+    /// (about 9 hours 6 minutes) are rejected with an OverflowException and nothing is changed.
     /// </summary>
     public TimeSpan PeriodTimeSpan
     {
       get => m_periodTimeSpan;
       set
       {
-        m_periodTimeSpan = value;
-
         if (Operation != null)
         {
-          Operation.Periodity = (short) m_periodTimeSpan.TotalSeconds;
+          Operation.Periodity = checked((short) value.TotalSeconds);
         }
+
+        m_periodTimeSpan = value;
 
         OnPropertyChanged();
       }

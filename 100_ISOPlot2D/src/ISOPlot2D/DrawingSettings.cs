@@ -23,7 +23,7 @@ namespace ISOPlot2D
         /// </summary>
         public SolidColorBrush MultiSelectedMovementsBrush => new SolidColorBrush(this.MultiSelectedMovementsColor);
         public Color MultiSelectedRapidMovementsColor { get; set; }
-        public SolidColorBrush MultiSelectedRapidMovementsBrush { get; }
+        public SolidColorBrush MultiSelectedRapidMovementsBrush => new SolidColorBrush(this.MultiSelectedRapidMovementsColor);
 
 
 
@@ -33,23 +33,23 @@ namespace ISOPlot2D
 
         public Color StartBackgroundColor { get; set; }
 
-        public SolidColorBrush StartBackgroundBrush { get; }
+        public SolidColorBrush StartBackgroundBrush => new SolidColorBrush(this.StartBackgroundColor);
 
         public Color EndBackgroundColor { get; set; }
-        public SolidColorBrush EndBackgroundBrush { get; }
+        public SolidColorBrush EndBackgroundBrush => new SolidColorBrush(this.EndBackgroundColor);
 
         // used to draw line between start and end point of a movement
         public Color SimulatedMovementColor { get; set; }
-        public SolidColorBrush SimulatedMovementBrush { get; }
+        public SolidColorBrush SimulatedMovementBrush => new SolidColorBrush(this.SimulatedMovementColor);
 
         // used to draw line between start and end point of a rapid movement
         public Color SimulatedRapidMovementColor { get; set; }
-        public SolidColorBrush SimulatedRapidMovementBrush { get; }
+        public SolidColorBrush SimulatedRapidMovementBrush => new SolidColorBrush(this.SimulatedRapidMovementColor);
 
 
 
         public Color CoordinateSystemColor { get; set; }
-        public SolidColorBrush NoProgrammedMovementBrush { get; }
+        public SolidColorBrush NoProgrammedMovementBrush => new SolidColorBrush(this.NoProgrammedMovementColor);
 
         public Color NoProgrammedMovementColor { get; set; }
         /// <summary>
@@ -59,7 +59,7 @@ namespace ISOPlot2D
 
         // drawn line between start and end point of programmed movement( without isosim simulation)
         public Color MovementColor { get; set; }
-        public SolidColorBrush MovementBrush { get; }
+        public SolidColorBrush MovementBrush => new SolidColorBrush(this.MovementColor);
         public Color RapidMovementColor { get; set; }
         public SolidColorBrush RapidMovementBrush => new SolidColorBrush(this.RapidMovementColor);
         public int RapidMovementLineThickness { get; set; }
@@ -76,7 +76,7 @@ namespace ISOPlot2D
         public int MovementMagnetismRange { get; set; }
 
         public Color NearestPointColor { get; set; }
-        public SolidColorBrush NearestPointBrush { get; }
+        public SolidColorBrush NearestPointBrush => new SolidColorBrush(this.NearestPointColor);
 
         public float SimulationDotSize { get; set; }
 

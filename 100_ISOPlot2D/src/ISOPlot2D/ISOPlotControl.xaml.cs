@@ -318,9 +318,9 @@ namespace ISOPlot2D
         {
             if (_DependencyObject is ISOPlotControl isoPlotControl)
             {
-                // ToDictionary throws if the same Movement appears twice in MovementsAndTimes. It
-                // also throws if the property is set to null.
-                isoPlotControl._dictDurations = isoPlotControl.MovementsAndTimes.ToDictionary(_Tuple => _Tuple.Item1, _Tuple => _Tuple.Item2);
+                // ToDictionary throws if the same Movement appears twice in MovementsAndTimes. A
+                // null property leaves the durations null.
+                isoPlotControl._dictDurations = isoPlotControl.MovementsAndTimes?.ToDictionary(_Tuple => _Tuple.Item1, _Tuple => _Tuple.Item2);
                 isoPlotControl.AddProgrammedTrajectory();
             }
         }
@@ -586,7 +586,7 @@ namespace ISOPlot2D
                         }
                         _lastInvolvedSeries = currentSeries;
                     }
-                    else if (clearConcreteMovements)
+                    else if (clearConcreteMovements && _colorKnot == 0)
                     {
                         _lineSeriesConcreteMovements.Points.Clear();
                         clearConcreteMovements = false;

@@ -59,6 +59,7 @@ namespace ISOPlot2D
             set
             {
                 _PlayerState = value;
+                OnPropertyChanged();
                 if (PlayerState != 0)
                 {
                     IsPlayAllowed = (PlayerState == (PlayerState)EmbeddedValueReader.ReadInt32(1892)) == (EmbeddedValueReader.ReadInt32(1896) != 0);
@@ -217,14 +218,17 @@ namespace ISOPlot2D
             if (_PlayerState == 0)
             {
                 // The end check uses the value from the previous tick, so Stop runs one tick after
-                // Time reaches the end; Time is then clamped again.
+                // Time reaches the end; Time then keeps the start value set by Stop.
                 if (Time >= _DurationSpan)
                 {
                     Stop();
                 }
-                // Clamping keeps Time from passing the duration even when a long tick would
-                // overshoot it.
-                Time = Math.Min(__CurLTime, _DurationSpan);
+                else
+                {
+                    // Clamping keeps Time from passing the duration even when a long tick would
+                    // overshoot it.
+                    Time = Math.Min(__CurLTime, _DurationSpan);
+                }
             }
             // Если производится точная остановка симуляции в шаблоне за отрезок PlayUntil()
             else if ((int)_PlayerState == EmbeddedValueReader.ReadInt32(1960))

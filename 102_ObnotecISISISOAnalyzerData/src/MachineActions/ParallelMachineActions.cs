@@ -21,9 +21,9 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
 			get
 			{
 				var actions = this.MachineActions;
-				if (actions == null)
+				if (actions == null || actions.Count == 0)
 				{
-					// A null list gives zero, but an empty list makes Max throw an
+					// A null or empty list gives zero, as Max on an empty list throws an
 					// InvalidOperationException.
 					return Constantes.ZERO_DECIMAL;
 				}

@@ -665,7 +665,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 			_Movement.ShiftingValuePolarCoordinate = this.ShiftingValuePolarCoordinate;
 			_Movement.StartRotaryAxisPositionPolarCoordinate = this.StartRotaryAxisPositionPolarCoordinate;
 			_Movement.ToolName = this.ToolName;
-			_Movement.RotaryAxesNames = new List<string>();
+			_Movement.RotaryAxesNames = (this.RotaryAxesNames != null) ? new List<string>(this.RotaryAxesNames) : new List<string>();
 			// The list object itself is assigned, so source and copy share one ThirdAxisName list.
 			// Changing an entry through either movement shows in both.
 			_Movement.ThirdAxisName = this.ThirdAxisName;

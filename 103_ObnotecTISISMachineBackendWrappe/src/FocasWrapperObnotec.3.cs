@@ -516,7 +516,7 @@ namespace Obnotec.TISIS.MachineBackend.Wrapper
             public byte pto_mode ;
             [ FieldOffset( 6 )]
             public short dummy1 ;
-            [FieldOffset(0)]
+            [FieldOffset(8)]
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64*5)]
             public byte[] executing = new byte[64*5];
         }

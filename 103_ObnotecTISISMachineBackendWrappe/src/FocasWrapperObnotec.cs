@@ -476,8 +476,8 @@ namespace Obnotec.TISIS.MachineBackend.Wrapper
         public static extern Int16 cnc_rdptcnvalm(
             UInt16 _FlibHndl,
             out Int32 _AlmNo,
-            [In, MarshalAs(UnmanagedType.AsAny)] object /*char* */ _AlmMsg1,
-            [In, MarshalAs(UnmanagedType.AsAny)] object /* char* */  _AlmMsg2
+            [Out, MarshalAs(UnmanagedType.AsAny)] object /*char* */ _AlmMsg1,
+            [Out, MarshalAs(UnmanagedType.AsAny)] object /* char* */  _AlmMsg2
             );
 
         /// <summary>

@@ -75,14 +75,15 @@ namespace AntiDebugging
                 {
                     //On écoute pendant le délai imparti les retours
                     var delt = (DateTime.Now - tstart);
-                    // The timeout is only checked between receives, so a blocking Receive with no
-                    // traffic can keep the loop past it.
+                    // The timeout is checked between receives, and each Receive waits at most for the
+                    // time that remains.
                     if (delt.TotalMilliseconds > TimeoutMilliseconds)
                       break;
 
                     try
                     {
                         IPEndPoint remoteEndpoint = null;
+                        udpClientListen.Client.ReceiveTimeout = (int)Math.Max(1, TimeoutMilliseconds - (long)delt.TotalMilliseconds);
                         byte[] reply = udpClientListen.Receive(ref remoteEndpoint);
                         string sReply = Encoding.UTF8.GetString(reply);
                         // Only the last reply from each address is kept.

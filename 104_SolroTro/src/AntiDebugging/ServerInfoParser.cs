@@ -60,7 +60,7 @@ namespace AntiDebugging
                             // to later lines.
                             return null;
                         }
-                        string sServerName = tokens[0].Trim();
+                        string sServerName = tokens[0].Substring(StringConstants.Get(357).Length).Trim();
                         string sPort = tokens[1].Trim();
                         if (!IsValidPort(sPort))
                         {

@@ -152,6 +152,7 @@ namespace TISIS.MachineBackend.Access.Data.Machine
             });
 
             thread.SetApartmentState(ApartmentState.MTA);
+            thread.IsBackground = true;
             thread.Start();
 
         }

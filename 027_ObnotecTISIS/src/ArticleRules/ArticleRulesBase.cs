@@ -98,6 +98,7 @@ namespace Obnotec.TISIS.ArticleRules
                     }
                     foreach (ToolArticle machineTool in tools)
                     {
+                        Result = true;
                         // Only turning positions qualify. Any other state marks this machine
                         // article as unusable.
                         if (articlePosition.PositionState == EnumPositionState.Turning)

@@ -86,6 +86,7 @@ namespace Obnotec.TISIS.ArticleRules
 
                         foreach (var ma in machinearticlesPosition)
                         {
+                            isOk = true;
 
                             if (  ap.PositionState==EnumPositionState.UnUsed)
                             {

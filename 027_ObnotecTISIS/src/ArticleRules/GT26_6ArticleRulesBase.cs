@@ -55,6 +55,7 @@ namespace Obnotec.TISIS.ArticleRules
 					if (!ToolArticlesList.Any()) { ArticleEnable = false; }
 					foreach (ToolArticle itemToolArticle in ToolArticlesList)
 					{
+						ArticleEnable = true;
 						if (itemArticlePosition.PositionState == EnumPositionState.Empty)
 						{
 							foreach (ToolArticle usedToolArticles in UsedProgram.ToolArticles)

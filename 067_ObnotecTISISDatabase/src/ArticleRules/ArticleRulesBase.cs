@@ -55,6 +55,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     }
                     foreach (ToolArticle article in articles)
                     {
+                        enable = true;
                         // A position of 0 is usable only if the article overlaps every article of
                         // every machine catalog. The break leaves only the current catalog, so a
                         // later catalog can still set the result to false.

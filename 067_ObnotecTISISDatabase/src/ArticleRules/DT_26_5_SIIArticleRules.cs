@@ -161,6 +161,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     }
                     foreach (var usableArticle in usableArticles)
                     {
+                        ret = Accessors.EmbeddedBlob.ReadInt32(7872) != 0;
                         // Status is compared as an int, and 0 is the only state in which the
                         // compatibility and neighbour checks run. Every other state takes the else
                         // branch.

@@ -166,6 +166,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     }
                     foreach (ToolArticle loToolArticle in loPositionArticles)
                     {
+                        lbReturn = true;
                         // Only positions whose PossiblePosition is 0 are checked against the
                         // rules; any other state takes the fixed result in the else branch.
                         if ((int)loPosition.PositionState == 0)
@@ -550,7 +551,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         }
                         // A neighbour in the tested state is passed over for the next position in
                         // the same direction.
-                        if ((int)loPositionDisplay.PositionState == EmbeddedBlob.ReadInt32(7420))
+                        if (loPositionDisplay != null && (int)loPositionDisplay.PositionState == EmbeddedBlob.ReadInt32(7420))
                         {
                             loPositionDisplay = GetPositionDisplay(loToolArticle.Position + EmbeddedBlob.ReadInt32(7424));
                             if (loToolArticle.Position <= EmbeddedBlob.ReadInt32(7428) && loToolArticle.Position > EmbeddedBlob.ReadInt32(7432))
@@ -561,7 +562,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                         // A constrained neighbour that is already usable keeps this position
                         // unchanged.
-                        if (loPositionDisplay.Manager != null
+                        if (loPositionDisplay != null && loPositionDisplay.Manager != null
                             && (muListToolLocation.ContainsKey(loPositionDisplay.Manager) || muToolLocationList.Contains(loPositionDisplay.Manager))
                             && loPositionDisplay.Usable)
                         {
@@ -648,7 +649,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             {
                                 lOPositionDisplay = GetPositionDisplay(loToolArticle.Position - EmbeddedBlob.ReadInt32(7524));
                             }
-                            if ((int)lOPositionDisplay.PositionState == EmbeddedBlob.ReadInt32(7528))
+                            if (lOPositionDisplay != null && (int)lOPositionDisplay.PositionState == EmbeddedBlob.ReadInt32(7528))
                             {
                                 lOPositionDisplay = GetPositionDisplay(loToolArticle.Position + EmbeddedBlob.ReadInt32(7532));
                                 if (loToolArticle.Position <= EmbeddedBlob.ReadInt32(7536) && loToolArticle.Position > EmbeddedBlob.ReadInt32(7540))
@@ -660,7 +661,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             // constrained Manager, or holds an article that is itself disabled.
                             // Because of the || order, ToolArticle is read only once the neighbour
                             // has a constrained Manager.
-                            if (lOPositionDisplay.Manager == null
+                            if (lOPositionDisplay == null || lOPositionDisplay.Manager == null
                                 || (!muListToolLocation.ContainsKey(lOPositionDisplay.Manager) && !muToolLocationList.Contains(lOPositionDisplay.Manager))
                                 || !lOPositionDisplay.ToolArticle.Enable)
                             {

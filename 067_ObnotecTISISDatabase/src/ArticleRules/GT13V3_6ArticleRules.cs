@@ -112,6 +112,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     foreach (var vArticle in vArticles)
                     {
+                        vResult = EmbeddedBlob.ReadInt32(12292) != 0;
                         // Only positions in state zero are tested for compatibility and rules. Any
                         // other state sets the result directly.
                         if ((int)ArticlePosition.ArticleState == 0)
@@ -483,12 +484,12 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     // When the neighbour has the given state, the lookup moves on by a second
                     // offset.
-                    if ((int)vPositionDisplay.ArticleState == EmbeddedBlob.ReadInt32(12492))
+                    if (vPositionDisplay != null && (int)vPositionDisplay.ArticleState == EmbeddedBlob.ReadInt32(12492))
                     {
                         vPositionDisplay = SearchArticlePositionDisplay(Tool.PlcAddress + EmbeddedBlob.ReadInt32(12496));
                     }
 
-                    if (vPositionDisplay.ArticleNumber != null)
+                    if (vPositionDisplay != null && vPositionDisplay.ArticleNumber != null)
                     {
                         // A mounted table article at the neighbour blocks the flag. One that is
                         // present but not mounted does not.
@@ -544,12 +545,12 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     PositionDisplay vPositionDisplay = this.SearchArticlePositionDisplay(Tool.PlcAddress + EmbeddedBlob.ReadInt32(12524));
 
-                    if ((int)vPositionDisplay.ArticleState == EmbeddedBlob.ReadInt32(12528))
+                    if (vPositionDisplay != null && (int)vPositionDisplay.ArticleState == EmbeddedBlob.ReadInt32(12528))
                     {
                         vPositionDisplay = this.SearchArticlePositionDisplay(Tool.PlcAddress + EmbeddedBlob.ReadInt32(12532));
                     }
 
-                    if (vPositionDisplay.ArticleNumber != null)
+                    if (vPositionDisplay != null && vPositionDisplay.ArticleNumber != null)
                     {
                         if (this.mRuleDictionary.ContainsKey(vPositionDisplay.ArticleNumber))
                         {

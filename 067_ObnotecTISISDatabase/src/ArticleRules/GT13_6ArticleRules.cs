@@ -218,7 +218,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     PositionDisplay precedente = this.GetArticlePosition(_ArticlePosition.Absolute - EmbeddedBlob.ReadInt32(12820));
                     if (bAllowed & bSubstitution)
                     {
-                        if (AllowedPositionsSubstitutionGroup.Contains(precedente.Uid))
+                        if (precedente != null && AllowedPositionsSubstitutionGroup.Contains(precedente.Uid))
                         {
                             return EmbeddedBlob.ReadInt32(12824) != 0;
                         }
@@ -410,13 +410,13 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         if ((_article.Position >= EmbeddedBlob.ReadInt32(12952) && _article.Position < EmbeddedBlob.ReadInt32(12956)) || (_article.Position < EmbeddedBlob.ReadInt32(12960) && _article.Position >= EmbeddedBlob.ReadInt32(12964)))
                         {
                             PositionDisplay sostitutivo = this.GetArticlePosition(_article.Position + EmbeddedBlob.ReadInt32(12968));
-                            if ((int)sostitutivo.Status == EmbeddedBlob.ReadInt32(12972))
+                            if (sostitutivo != null && (int)sostitutivo.Status == EmbeddedBlob.ReadInt32(12972))
                             {
                                 sostitutivo = this.GetArticlePosition(_article.Position + EmbeddedBlob.ReadInt32(12976));
                             }
                             // A neighbour with no Uid, a Uid that is not a key, or one not in use
                             // makes this article's own position unusable.
-                            if (sostitutivo.Uid == null || !AllowedPositionsWithArticleCode.ContainsKey(sostitutivo.Uid) || !sostitutivo.InUse)
+                            if (sostitutivo == null || sostitutivo.Uid == null || !AllowedPositionsWithArticleCode.ContainsKey(sostitutivo.Uid) || !sostitutivo.InUse)
                             {
                                 this.GetArticlePosition(_article.Position).IsUsable = EmbeddedBlob.ReadInt32(12980) != 0;
                             }
@@ -442,11 +442,11 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         if ((_ToolArticle.Position >= EmbeddedBlob.ReadInt32(12988) && _ToolArticle.Position < EmbeddedBlob.ReadInt32(12992)) || (_ToolArticle.Position < EmbeddedBlob.ReadInt32(12996) && _ToolArticle.Position >= EmbeddedBlob.ReadInt32(13000)))
                         {
                             PositionDisplay sostitutivo = this.GetArticlePosition(_ToolArticle.Position + EmbeddedBlob.ReadInt32(13004));
-                            if ((int)sostitutivo.Status == EmbeddedBlob.ReadInt32(13008))
+                            if (sostitutivo != null && (int)sostitutivo.Status == EmbeddedBlob.ReadInt32(13008))
                             {
                                 sostitutivo = this.GetArticlePosition(_ToolArticle.Position + EmbeddedBlob.ReadInt32(13012));
                             }
-                            if (sostitutivo.Uid == null || !AllowedPositionsWithArticleCode.ContainsKey(sostitutivo.Uid) || !sostitutivo.ToolArticle.CanSelect)
+                            if (sostitutivo == null || sostitutivo.Uid == null || !AllowedPositionsWithArticleCode.ContainsKey(sostitutivo.Uid) || !sostitutivo.ToolArticle.CanSelect)
                             {
                                 _ToolArticle.CanSelect = EmbeddedBlob.ReadInt32(13016) != 0;
                             }

@@ -124,10 +124,9 @@ namespace Obnotec.TISIS.Controls.SubProgramManagement
                 return true;
             }
 
-            // The search text is always lowercased, even when _IgnoreCase is false; a
-            // case-sensitive search with upper-case letters can then only match text that is
-            // already lower-case.
-            string searchText = _SearchText.ToLower();
+            // The search text is lowercased only when _IgnoreCase is true, so a case-sensitive
+            // search matches the text as given.
+            string searchText = _IgnoreCase ? _SearchText.ToLower() : _SearchText;
 
             string filterName = _IgnoreCase ? FileName?.ToLower() : FileName;
             // Only the number's digits are searched, for example 12 gives "12". A prefix letter is

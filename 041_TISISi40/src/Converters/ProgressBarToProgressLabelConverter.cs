@@ -24,11 +24,11 @@ namespace TISIS.i40.Converters
       double minimum = (double)_Values[1];
       double maximum = (double)_Values[2];
 
-      // The value is not offset by the minimum, so the percentage is only exact when the minimum
-      // is zero.
-      perCent = (value) / (maximum - minimum);
+      // The value is offset by the minimum, so the percentage is the share of the range covered.
+      perCent = (value - minimum) / (maximum - minimum);
       string perCentStr = String.Format("{0:P0}", perCent);
-      // NaN appears when value and range are both zero; it is shown as an infinity sign.
+      // NaN appears when the range is zero and the value is at the minimum; it is shown as an
+      // infinity sign.
       if (double.IsNaN(perCent))
         perCentStr = HttpUtility.HtmlDecode("&#x221E;");
 

@@ -23,9 +23,7 @@ namespace Obnotec.TISIS.Common.Behaviors
         {
             if (Handled)
             {
-                // Only an element tagged "Layout" has the wheel event marked handled; any other
-                // element lets it continue unchanged.
-                _E.Handled = Equals((_Sender as FrameworkElement)?.Tag, "Layout");
+                _E.Handled = true;
             }
             else if (!_E.Handled)
             {

@@ -182,7 +182,7 @@ namespace Obnotec.TISIS.Database.MachineOptions
         /// Initializes a new instance of the <see cref="G965ChipsBreakerOption"/> class.
         /// </summary>
         /// <param name="_IsActive">The value that define if the option is active.</param>
-        public G965ChipsBreakerOption(bool _IsActive)
+        public G965ChipsBreakerOption(bool _IsActive) : this()
         {
             // The argument sets only the default state. IsActive stays false until it is assigned.
             this.IsActiveByDefault = _IsActive;

@@ -52,8 +52,8 @@ namespace Obnotec.TISIS.Database.MachineOptions
             set
             {
                 m_IsActive = value;
-                // Listeners receive the shared tag as the property name, not "IsActive".
-                OnPropertyChanged(TisisVisuScreen.TisisRes.PropObjectTag);
+                // Listeners receive "IsActive" as the property name.
+                OnPropertyChanged(nameof(IsActive));
             }
         }
 

@@ -53,9 +53,8 @@ namespace  Obnotec.TISIS.Database.MachineOptions
             set
             {
                 m_IsActive = value;
-                // The notification carries the shared tag name rather than "IsActive", so
-                // listeners must match on that tag.
-                OnPropertyChanged(TisisVisuScreen.TisisRes.PropObjectTag);
+                // The notification carries "IsActive" as the property name.
+                OnPropertyChanged(nameof(IsActive));
             }
         }
 

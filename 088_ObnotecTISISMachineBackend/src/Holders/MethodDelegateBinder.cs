@@ -92,9 +92,9 @@ namespace Holders
                     // derived types are bypassed.
                     generator.Emit( OpCodes.Call, constructor );
                     generator.Emit( OpCodes.Ret );
-                    // A signature mismatch with the holder's delegate type throws here, and the
+                    // A signature mismatch with the field's delegate type throws here, and the
                     // empty catch leaves that field null.
-                    var createdDelegate = dynamicMethod.CreateDelegate( holderType );
+                    var createdDelegate = dynamicMethod.CreateDelegate( field.FieldType );
                     field.SetValue( null, createdDelegate );
                 }
                 catch( Exception )

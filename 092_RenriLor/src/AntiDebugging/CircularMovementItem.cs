@@ -46,13 +46,27 @@ namespace AntiDebugging
 
         internal override bool ContainsPoint(Point2d<float> point, float tolerance)
         {
-            return GeometryHelper.IsWithinRange(GeometryHelper.Distance(CircleCenterPoint, point), Radius, tolerance);
+            if (!GeometryHelper.IsWithinRange(GeometryHelper.Distance(CircleCenterPoint, point), Radius, tolerance))
+                return false;
+            if (GeometryHelper.Distance(StartPoint, point) <= tolerance || GeometryHelper.Distance(EndPoint, point) <= tolerance)
+                return true;
+            // The point must also lie within the arc's own span, measured from the start in the
+            // direction of the move.
+            double startAngle = Math.Atan2(StartPoint.Y - CircleCenterPoint.Y, StartPoint.X - CircleCenterPoint.X);
+            double pointAngle = Math.Atan2(point.Y - CircleCenterPoint.Y, point.X - CircleCenterPoint.X);
+            double delta = pointAngle - startAngle;
+            if (((CircularMovement)Move).Direction == EnumCircularDirection.Clockwise)
+                delta = -delta;
+            if (delta < 0)
+                delta += 2 * Math.PI;
+            return delta * Radius <= Length;
         }
 
         /// <summary>
         /// Returns the closest point of the sampled arc only when it beats the current best squared
         /// distance, and then lowers minDistance; otherwise null. Far arcs (point outside the box
-        /// widened by tolerance and every corner farther than the best distance) are skipped.
+        /// widened by tolerance and both the box and every corner farther than the best distance) are
+        /// skipped.
         /// </summary>
         internal override Point2d<float> FindPointAtDistance(Point2d<float> point, ref float minDistance, float tolerance)
         {
@@ -60,11 +74,14 @@ namespace AntiDebugging
             Point2d<float> upperLeft = new Point2d<float>(bounds.MinPoint.X, bounds.MaxPoint.Y);
             Point2d<float> lowerRight = new Point2d<float>(bounds.MaxPoint.X, bounds.MinPoint.Y);
             Point2d<float> upperRight = new Point2d<float>(bounds.MaxPoint.X, bounds.MaxPoint.Y);
+            float boxDx = Math.Max(Math.Max(lowerLeft.X - point.X, point.X - lowerRight.X), 0f);
+            float boxDy = Math.Max(Math.Max(lowerLeft.Y - point.Y, point.Y - upperLeft.Y), 0f);
             if (!GeometryHelper.IsPointInBounds(lowerLeft.X - tolerance, lowerRight.X + tolerance, lowerLeft.Y - tolerance, upperLeft.Y + tolerance, point) &&
                 GeometryHelper.DistanceSquared(lowerLeft, point) > minDistance &&
                 GeometryHelper.DistanceSquared(upperLeft, point) > minDistance &&
                 GeometryHelper.DistanceSquared(lowerRight, point) > minDistance &&
-                GeometryHelper.DistanceSquared(upperRight, point) > minDistance)
+                GeometryHelper.DistanceSquared(upperRight, point) > minDistance &&
+                boxDx * boxDx + boxDy * boxDy > minDistance)
                 return null;
             Point2d<float> nearest = null;
             for (int i = 0; i < Points.Count - 1; i++)

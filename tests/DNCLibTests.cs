@@ -5,6 +5,7 @@ using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.PTO.Parser;
 using Obnotec.DNCLib.Part.PTO.Writer;
+using Obnotec.DNCLib.ThpArticleModel.Writer;
 using Obnotec.DNCLib.TIWX;
 using Obnotec.DNCLib.TIWX.Data;
 using Obnotec.DNCLib.TTFTX;
@@ -19,6 +20,10 @@ using Obnotec.DNCLib.ZoneCatalogObject.Data;
 using ZoneNanoParser = Obnotec.DNCLib.ZoneCatalogObject.Parser.SwissNano.SwissNanoDNCParser;
 using ZoneParserBase = Obnotec.DNCLib.ZoneCatalogObject.Parser.DNCParserBase;
 using ZoneParserException = Obnotec.DNCLib.ZoneCatalogObject.Parser.DNCParserException;
+using ToolHolder = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolder;
+using ToolHolderAttachmentPoint = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolderAttachmentPoint;
+using ToolHolderFixationPoint = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolderFixationPoint;
+using ToolHolderPackage = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolderPackage;
 using System.Globalization;
 
 namespace TISIS.Tests
@@ -224,6 +229,23 @@ namespace TISIS.Tests
         }
 
         [Fact]
+        public void ToolHolderProgram_PointQualities_AreWrittenAsAList()
+        {
+            var attachmentPoint = new ToolHolderAttachmentPoint(1);
+            attachmentPoint.Result.Point_Qualities.AddRange(new[] { true, false, true });
+            var fixationPoint = new ToolHolderFixationPoint(1);
+            fixationPoint.AttachmentPoints.Add(attachmentPoint);
+            var toolHolder = new ToolHolder(3, "holder");
+            toolHolder.FixationPoints.Add(fixationPoint);
+            var package = new ToolHolderPackage(EnumMachineType.SWISSGT13_6);
+            package.ToolHolders.Add(toolHolder);
+
+            string program = DNCWriterFactory.GetWriterForFile(package).WriteToolHolderPackageFile(package, 1000);
+
+            Assert.Contains("oToolHolders.LastItem().SetPointQuality({ true, false, true })", program);
+        }
+
+        [Fact]
         public void DncFile_ReorganizeToolArticle_MovesPathZeroArticlesToTheirProgram()
         {
             DNCFile file = DncParserFactory.GetParserForContent(DncPart).ParseString(DncPart);
@@ -293,6 +315,17 @@ namespace TISIS.Tests
             Assert.Equal("spindle", catalog.Zones[0].Comment);
             Assert.Equal(new[] { 5.0, 12.0 }, catalog.Zones.Select(z => z.XGeometry));
             Assert.Equal(7.0, catalog.Zones[0].YGeometry);
+        }
+
+        [Fact]
+        public void ZoneFile_NegativeAndFractionalValues_AreReadWhole()
+        {
+            Zone zone = new ZoneNanoParser().GetZones("Zone Init=4 XOff=-1.5 YOff=2.25 Angle=-30 /* back */\n").Single();
+
+            Assert.Equal(4, zone.Number);
+            Assert.Equal(-1.5, zone.XGeometry);
+            Assert.Equal(2.25, zone.YGeometry);
+            Assert.Equal(-30.0, zone.Angle);
         }
 
         [Fact]

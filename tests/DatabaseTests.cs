@@ -250,6 +250,18 @@ namespace TISIS.Tests
 
             Assert.Equal(_Expected, machine.IsCompatiblePosition(article, position));
         }
+
+        [Fact]
+        public void IsCompatiblePosition_LocationThatDoesNotOverlapThePosition_IsIncompatible()
+        {
+            var machine = new Machine();
+            var article = new ToolArticle();
+            // L2 is (100,0,10,10); the position (5,5,2,2) lies inside L1 only.
+            article.ReferenceLocations.Add("L2");
+            var position = new PositionDisplay { DrawingRectangle = new Rectangle(5, 5, 2, 2) };
+
+            Assert.False(machine.IsCompatiblePosition(article, position));
+        }
     }
 
     public class Database067MachineOptionsTests

@@ -35,6 +35,19 @@ namespace TISIS.Tests
             Assert.Equal(0.25, scaling.ScaleFactor, 10);
         }
 
+        [Fact]
+        public void Scaling_WithoutPoints_Clones()
+        {
+            var scaling = new Scaling { Size = 2, ScaleFactor = 0.25 };
+
+            var clone = (Scaling)scaling.Clone();
+
+            Assert.Null(clone.FirstPoint);
+            Assert.Null(clone.SecondPoint);
+            Assert.Equal(0.25, clone.ScaleFactor);
+            Assert.Equal(2, clone.Size);
+        }
+
         [Theory]
         [InlineData(0.05, (byte)3, "F0.05")]
         [InlineData(1.23456, (byte)3, "F1.235")]
@@ -103,6 +116,24 @@ namespace TISIS.Tests
         public void GetBackgroundType_WebAddressOrNoFile(string _Path, EnumBackgroundType _Expected)
         {
             Assert.Equal(_Expected, BackgroundUtilities.GetBackgroundType(_Path));
+        }
+
+        [Fact]
+        public void GetBackgroundType_ExistingImageWithAPlainPath_IsAnImage()
+        {
+            string directory = Path.Combine(Path.GetTempPath(), "isocreator-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(directory);
+            try
+            {
+                string path = Path.Combine(directory, "photo.png");
+                File.WriteAllBytes(path, new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00 });
+
+                Assert.Equal(EnumBackgroundType.Image, BackgroundUtilities.GetBackgroundType(path));
+            }
+            finally
+            {
+                Directory.Delete(directory, true);
+            }
         }
 
         [Fact]

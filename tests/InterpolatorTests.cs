@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 using Obnotec.TISIS.Interpolator;
 using Obnotec.TISIS.Interpolator.Data;
@@ -21,6 +22,19 @@ namespace TISIS.Tests
             Assert.False(core.SetInterpolation(ComputerConstant.SEG_LINEAR, _X, _Y, _Z, _Feed, _Acceleration, 0.0, null, 0, 1.0));
             Assert.Equal(_Error, core.GetError());
             Assert.Equal(0.0, core.GetCurvLength());
+        }
+
+        [Fact]
+        public void TrajectoryLength_MeasuredAgainAfterAnotherSegment_IsTheSumOfTheSegments()
+        {
+            ComputerInterface core = new ComputerInterface();
+            core.InitializeFreeInterpolation();
+            Movement movement = (Movement)RuntimeHelpers.GetUninitializedObject(typeof(LinearMovement));
+
+            Assert.True(core.SetInterpolation(ComputerConstant.SEG_LINEAR, 10.0, 0.0, 0.0, 100.0, 5.0, 0.0, movement, 0, 1.0));
+            Assert.Equal(10.0, core.GetCurvLength(), 9);
+            Assert.True(core.SetInterpolation(ComputerConstant.SEG_LINEAR, 0.0, 5.0, 0.0, 100.0, 5.0, 0.0, movement, 0, 1.0));
+            Assert.Equal(15.0, core.GetCurvLength(), 9);
         }
 
         // A trajectory without segments has no first step and names no movement.

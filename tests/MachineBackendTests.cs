@@ -6,12 +6,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text;
 using Obnotec.TISIS.MachineBackend;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Managers;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Managers;
 using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Pmc.Values;
+using Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing;
 using Obnotec.TISIS.MachineBackend.Data.MachineDataBase;
 using Obnotec.TISIS.MachineBackend.HandwheelLightManagement;
 using Obnotec.TISIS.MachineBackend.PreheatManagement;
@@ -144,6 +146,17 @@ namespace TISIS.Tests
         }
 
         [Fact]
+        public void WriteMultiple_BlockOverTwelveBytes_EachAddressGetsItsOwnValue()
+        {
+            byte[] lValues = Enumerable.Range(1, 20).Select(_Value => (byte)_Value).ToArray();
+            var lData = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressR, Type = EnumPmcDataType.Byte, ADR = 300, Length = lValues.Length };
+
+            CncParameterProcessing.WriteMultiple<byte>(lData, lValues.ToList());
+
+            Assert.Equal(lValues, ReadR(300, lValues.Length));
+        }
+
+        [Fact]
         public void ProgramTransfer_StopsAtTheHiddenConstantsOfProgramManagement()
         {
             var lFile = new ProgramCncFile { NCChannel = 1, Source = "O1234\nM30\n" };
@@ -190,6 +203,28 @@ namespace TISIS.Tests
 
             lInfos.DailyValidation = true;
             Assert.Throws<NotSupportedException>(() => Preheats.GetNextPreheat(lInfos));
+        }
+
+        [Fact]
+        public void SetChannel_ChannelOneSelectsTheFirstChannel()
+        {
+            CncDataAccessService.CncVariableMapping = new List<CncVariable>
+            {
+                new CncVariable
+                {
+                    CncVariableName = "FlagChanSelect",
+                    CncVariableData = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressR, Type = EnumPmcDataType.Word, ADR = 340, Length = 1 }
+                }
+            };
+            // SetChannel only writes the cursor; the constructor registers polled values whose
+            // settings are hidden constants.
+            var lInfos = (CncInfos)RuntimeHelpers.GetUninitializedObject(typeof(CncInfos));
+
+            lInfos.SetChannel(2);
+            Assert.Equal(new byte[] { 2, 0 }, ReadR(340, 2));
+
+            lInfos.SetChannel(1);
+            Assert.Equal(new byte[] { 1, 0 }, ReadR(340, 2));
         }
 
         [Fact]

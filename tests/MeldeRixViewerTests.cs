@@ -88,6 +88,31 @@ namespace TISIS.Tests
         }
 
         [Fact]
+        public void CameraView_SetVirtualHeight_ZoomsWithoutMirroringTheView()
+        {
+            CameraView view = new CameraView();
+
+            // Top is above Bottom, so the visible height is Top - Bottom.
+            CameraView zoomed = view.SetVirtualHeight(2 * (view.Top - view.Bottom));
+
+            // Twice the height at the same aspect ratio; left stays left of right.
+            Assert.Equal(2 * view.GetVirtualWidth(), zoomed.GetVirtualWidth(), 3);
+            Assert.True(zoomed.Left < zoomed.Right);
+        }
+
+        [Fact]
+        public void CameraView_LookAtMatrix_HasUnitAxesWhenUpIsNotPerpendicularToTheViewDirection()
+        {
+            // The eye looks down at 45 degrees while up stays (0,0,1).
+            CameraView view = new CameraView().SetEyeCenterUp(new Vectorf(0, -10, 10), new Vectorf(0, 0, 0), new Vectorf(0, 0, 1));
+
+            var m = view.GetLootAtMatrix();
+
+            Assert.Equal(1f, (float)Math.Sqrt(m.M11 * m.M11 + m.M21 * m.M21 + m.M31 * m.M31), 4);
+            Assert.Equal(1f, (float)Math.Sqrt(m.M12 * m.M12 + m.M22 * m.M22 + m.M32 * m.M32), 4);
+        }
+
+        [Fact]
         public void CircularArray_OverwritesOldestWhenFull()
         {
             CircularArray<int> array = new CircularArray<int>(3);

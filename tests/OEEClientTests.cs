@@ -94,6 +94,33 @@ namespace TISIS.Tests
         }
 
         [Fact]
+        public void OEEClient_WeeklyPlanningOfASunday_IsTheWeekFromThePreviousMonday()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "oee-mends60g3-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                // A one-off slot on Tuesday 2024-01-02; 2024-01-07 is the Sunday of that week.
+                var factory = new DbContextFactory(Path.Combine(folder, "7.db"), true, false);
+                var tuesday = new DateTimeOffset(2024, 1, 2, 8, 0, 0, TimeSpan.Zero);
+                new TimeSlotService(factory).CreateTimeSlotSpecification(new TimeSlotSpecification(tuesday, tuesday.AddHours(2), EnumTimeSlotRecurrence.None,
+                    new DateTime(2023, 1, 1, 0, 0, 0, DateTimeKind.Utc), new DateTime(2025, 1, 1, 0, 0, 0, DateTimeKind.Utc), "tuesday"));
+
+                using (var client = new OEEClient("127.0.0.1", 0, 7, folder) { IsOnline = false })
+                {
+                    var planning = client.GetWeeklyPlanning(new DateTime(2024, 1, 7, 12, 0, 0, DateTimeKind.Utc));
+
+                    Assert.Equal("tuesday", Assert.Single(planning).Label);
+                }
+            }
+            finally
+            {
+                Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void UnreachableService_FallsBackToTheLocalCache()
         {
             FillLocalCache();

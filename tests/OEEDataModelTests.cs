@@ -23,6 +23,16 @@ namespace TISIS.Tests
             return specification;
         }
 
+        // Monday 2024-01-01 08:00-16:00 UTC, every Monday.
+        private static TimeSlotSpecification EveryMonday()
+        {
+            var start = new DateTimeOffset(2024, 1, 1, 8, 0, 0, TimeSpan.Zero);
+            var specification = new TimeSlotSpecification(start, start.AddHours(8), EnumTimeSlotRecurrence.Weekly,
+                                                          Utc(1, 0), new DateTime(2024, 12, 31, 0, 0, 0, DateTimeKind.Utc), "shift");
+            specification.RecurrenceDayOfWeek = EnumDayOfWeek.Monday;
+            return specification;
+        }
+
         [Fact]
         public void TimeSlotSpecification_WeeklyOccurrences_AreClippedToTheRangeAndSplitByExclusions()
         {
@@ -67,6 +77,31 @@ namespace TISIS.Tests
 
             Assert.Equal((Utc(1, 10), Utc(1, 12)), (slot.StartDateTime, slot.EndDateTime));
             Assert.Empty(specification.GetTimeSlotsIntersectingWithDateTimeRange(Utc(1, 16), Utc(2, 0)));
+        }
+
+        [Fact]
+        public void WeeklySpecification_FirstOccurrenceExcluded_StillIntersectsTheNextOne()
+        {
+            TimeSlotSpecification specification = EveryMonday();
+            specification.Exclusions.Add(new TimeSlotSpecificationExclusion(Utc(1, 8), Utc(1, 16)));
+
+            Assert.True(specification.DateTimeRangeIntersectsWith(Utc(1, 0), Utc(9, 0)));
+        }
+
+        [Fact]
+        public void NewExclusions_AddedTogether_AreAllApplied()
+        {
+            TimeSlotSpecification specification = EveryMonday();
+
+            specification.AddExclusions(new[]
+            {
+                new TimeSlotSpecificationExclusion(Utc(1, 10), Utc(1, 12)),
+                new TimeSlotSpecificationExclusion(Utc(8, 10), Utc(8, 12)),
+            });
+
+            IList<TimeSlot> slots = specification.GetTimeSlotsIntersectingWithDateTimeRange(Utc(1, 0), Utc(9, 0));
+            Assert.Equal(new[] { (Utc(1, 8), Utc(1, 10)), (Utc(1, 12), Utc(1, 16)), (Utc(8, 8), Utc(8, 10)), (Utc(8, 12), Utc(8, 16)) },
+                         slots.Select(s => (s.StartDateTime, s.EndDateTime)).ToArray());
         }
 
         [Fact]
@@ -151,6 +186,17 @@ namespace TISIS.Tests
             Assert.Equal((_Parts1 + _Parts2, 20, _ExpectedFeed, _ExpectedFeed), (sum.PartCount, sum.MinimalPartTime, sum.FeedOverride, sum.SpindleOverride));
             Assert.Equal((Utc(1, 8), Utc(1, 10)), (sum.StartDateTime, sum.EndDateTime));
             Assert.Null(first.Add(new SetupMachineState(Utc(1, 9), Utc(1, 10))));
+        }
+
+        [Fact]
+        public void ProductionState_ClippedToAWindowInsideIt_KeepsItsShareOfTheParts()
+        {
+            var state = new ProductionMachineState(Utc(1, 8), Utc(1, 9), 60, 45, 100, 100);
+
+            MachineStateBase clipped = state.Clip(Utc(1, 8, 15), Utc(1, 8, 45));
+
+            Assert.Equal((Utc(1, 8, 15), Utc(1, 8, 45)), (clipped.StartDateTime, clipped.EndDateTime));
+            Assert.Equal(30, ((ProductionMachineState)clipped).PartCount);
         }
 
         [Fact]

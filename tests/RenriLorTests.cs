@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using AntiDebugging;
 using Charting;
 using MeldeRix;
@@ -103,6 +105,62 @@ namespace TISIS.Tests
 
             Assert.Empty(segments);
             Assert.Empty(errors);
+        }
+
+        private class StraightMoveSegment : MovementSegment
+        {
+            public StraightMoveSegment(Movement _Move)
+                : base(_Move, new Point2d<float>(0f, 0f), new Point2d<float>(10f, 5f))
+            {
+            }
+
+            protected override void BuildGeometry()
+            {
+                Points = new List<Point2d<float>> { StartPoint };
+            }
+
+            internal override bool ContainsPoint(Point2d<float> centerPoint, float radius) { return false; }
+
+            internal override bool IntersectsRectangle(float minX, float maxX, float minY, float maxY) { return false; }
+
+            internal override Point2d<float> FindPointAtDistance(Point2d<float> point, ref float remainder, float tolerance) { return null; }
+        }
+
+        // The graph's constructor loads a font and the movement's constructor reads packed
+        // defaults, neither of which the selection uses; the graph gets its simulator and its
+        // segments as the viewer gives them.
+        private static MovementGraphView Graph(out Movement _Move, out MovementSegment _Segment)
+        {
+            MovementGraphView graph = (MovementGraphView)RuntimeHelpers.GetUninitializedObject(typeof(MovementGraphView));
+            typeof(MovementGraphView).GetField("model", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(graph, new MovementSimulator());
+            _Move = (Movement)RuntimeHelpers.GetUninitializedObject(typeof(LinearMovement));
+            _Segment = new StraightMoveSegment(_Move);
+            graph.SetMovements(new MovementSegment[] { _Segment });
+            return graph;
+        }
+
+        [Fact]
+        public void EndMovementHighlighting_EndsTheHighlightOfTheMovement()
+        {
+            MovementGraphView graph = Graph(out Movement move, out MovementSegment segment);
+            graph.HighlightMovement(move, System.Drawing.Color.Red, false);
+            Assert.True(segment.Highlighting.IsHighlighted);
+
+            graph.ToggleMultiSelection(move);
+
+            Assert.False(segment.Highlighting.IsHighlighted);
+            Assert.False(segment.IsSelected);
+        }
+
+        [Fact]
+        public void EndMovementMouseSelection_UnselectsTheMovement()
+        {
+            MovementGraphView graph = Graph(out Movement move, out MovementSegment segment);
+            segment.IsSelected = true;
+
+            graph.SetMovementRapid(move);
+
+            Assert.False(segment.IsSelected);
         }
     }
 }

@@ -167,6 +167,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     // article can no longer turn it back to false.
                     foreach (ToolArticle iArticle in iPositionArticles)
                     {
+                        bContinue = EmbeddedBlob.ReadInt32(9928) != 0;
                         if (iPosition.State == PositionState.None)
                         {
                             foreach (ToolArticle iCatalogArticle in this.ToolCatalog.Articles)

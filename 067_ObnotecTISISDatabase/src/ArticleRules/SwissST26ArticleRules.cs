@@ -63,6 +63,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     foreach (var toolArticle in listToolArticle)
                     {
+                        Result = true;
                         if (position.Side == PositionSide.Main)
                         {
                             foreach (var catalogArticle in ToolCatalog.ToolArticles)

@@ -96,7 +96,7 @@ namespace TISIS.Tests
         [Fact]
         public void OEEClient_WeeklyPlanningOfASunday_IsTheWeekFromThePreviousMonday()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "oee-mends60g3-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "oee-weekly-planning-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             try
             {

@@ -23,16 +23,6 @@ namespace TISIS.Tests
             return specification;
         }
 
-        // Monday 2024-01-01 08:00-16:00 UTC, every Monday.
-        private static TimeSlotSpecification EveryMonday()
-        {
-            var start = new DateTimeOffset(2024, 1, 1, 8, 0, 0, TimeSpan.Zero);
-            var specification = new TimeSlotSpecification(start, start.AddHours(8), EnumTimeSlotRecurrence.Weekly,
-                                                          Utc(1, 0), new DateTime(2024, 12, 31, 0, 0, 0, DateTimeKind.Utc), "shift");
-            specification.RecurrenceDayOfWeek = EnumDayOfWeek.Monday;
-            return specification;
-        }
-
         [Fact]
         public void TimeSlotSpecification_WeeklyOccurrences_AreClippedToTheRangeAndSplitByExclusions()
         {
@@ -82,7 +72,8 @@ namespace TISIS.Tests
         [Fact]
         public void WeeklySpecification_FirstOccurrenceExcluded_StillIntersectsTheNextOne()
         {
-            TimeSlotSpecification specification = EveryMonday();
+            TimeSlotSpecification specification = Weekly(new DateTimeOffset(2024, 1, 1, 8, 0, 0, TimeSpan.Zero), TimeSpan.FromHours(8),
+                                                          EnumDayOfWeek.Monday, new DateTime(2024, 12, 31, 0, 0, 0, DateTimeKind.Utc));
             specification.Exclusions.Add(new TimeSlotSpecificationExclusion(Utc(1, 8), Utc(1, 16)));
 
             Assert.True(specification.DateTimeRangeIntersectsWith(Utc(1, 0), Utc(9, 0)));
@@ -91,7 +82,8 @@ namespace TISIS.Tests
         [Fact]
         public void NewExclusions_AddedTogether_AreAllApplied()
         {
-            TimeSlotSpecification specification = EveryMonday();
+            TimeSlotSpecification specification = Weekly(new DateTimeOffset(2024, 1, 1, 8, 0, 0, TimeSpan.Zero), TimeSpan.FromHours(8),
+                                                          EnumDayOfWeek.Monday, new DateTime(2024, 12, 31, 0, 0, 0, DateTimeKind.Utc));
 
             specification.AddExclusions(new[]
             {

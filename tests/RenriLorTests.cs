@@ -21,8 +21,8 @@ namespace TISIS.Tests
         /// </summary>
         private class StraightSegment : MovementSegment
         {
-            public StraightSegment(float x0, float y0, float x1, float y1)
-                : base(null, new Point2d<float>(x0, y0), new Point2d<float>(x1, y1))
+            public StraightSegment(float x0, float y0, float x1, float y1, Movement _Move = null)
+                : base(_Move, new Point2d<float>(x0, y0), new Point2d<float>(x1, y1))
             {
             }
 
@@ -107,25 +107,6 @@ namespace TISIS.Tests
             Assert.Empty(errors);
         }
 
-        private class StraightMoveSegment : MovementSegment
-        {
-            public StraightMoveSegment(Movement _Move)
-                : base(_Move, new Point2d<float>(0f, 0f), new Point2d<float>(10f, 5f))
-            {
-            }
-
-            protected override void BuildGeometry()
-            {
-                Points = new List<Point2d<float>> { StartPoint };
-            }
-
-            internal override bool ContainsPoint(Point2d<float> centerPoint, float radius) { return false; }
-
-            internal override bool IntersectsRectangle(float minX, float maxX, float minY, float maxY) { return false; }
-
-            internal override Point2d<float> FindPointAtDistance(Point2d<float> point, ref float remainder, float tolerance) { return null; }
-        }
-
         // The graph's constructor loads a font and the movement's constructor reads packed
         // defaults, neither of which the selection uses; the graph gets its simulator and its
         // segments as the viewer gives them.
@@ -134,7 +115,7 @@ namespace TISIS.Tests
             MovementGraphView graph = (MovementGraphView)RuntimeHelpers.GetUninitializedObject(typeof(MovementGraphView));
             typeof(MovementGraphView).GetField("model", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(graph, new MovementSimulator());
             _Move = (Movement)RuntimeHelpers.GetUninitializedObject(typeof(LinearMovement));
-            _Segment = new StraightMoveSegment(_Move);
+            _Segment = new StraightSegment(0f, 0f, 10f, 5f, _Move);
             graph.SetMovements(new MovementSegment[] { _Segment });
             return graph;
         }

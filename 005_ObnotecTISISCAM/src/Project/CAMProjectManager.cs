@@ -65,7 +65,7 @@ namespace Obnotec.TISIS.CAM.Project
 			string guid = cAMProject.Guid;
 			// The working path lies inside this process's temp folder and is unique per project
 			// Guid. Open replaces it with the real file path.
-			string text = cAMProject.Path = Path.GetFullPath(Path.Combine(m_TmpPath_CurrentProcess, guid));
+			string workingPath = cAMProject.Path = Path.GetFullPath(Path.Combine(m_TmpPath_CurrentProcess, guid));
 			string dNCLibInfosSYPPath = $"DNCLib.{cAMProject.Guid}.syp";
 			cAMProject.DNCLibInfosSYPPath = Path.GetFullPath(Path.Combine(m_TmpPath_CurrentProcess, dNCLibInfosSYPPath));
 			return cAMProject;
@@ -102,54 +102,54 @@ namespace Obnotec.TISIS.CAM.Project
 				{
 					if (zipFile.ContainsEntry(SOURCE_DIRECTORY))
 					{
-						ZipEntry zipEntry = zipFile[SOURCE_DIRECTORY];
-						MemoryStream memoryStream = new MemoryStream();
-						zipEntry.Extract(memoryStream);
-						memoryStream.Seek(0L, SeekOrigin.Begin);
-						using (StreamReader streamReader = new StreamReader(memoryStream))
+						ZipEntry sourceEntry = zipFile[SOURCE_DIRECTORY];
+						MemoryStream sourceStream = new MemoryStream();
+						sourceEntry.Extract(sourceStream);
+						sourceStream.Seek(0L, SeekOrigin.Begin);
+						using (StreamReader streamReader = new StreamReader(sourceStream))
 						{
-							string text = streamReader.ReadToEnd();
-							DNCParserBase dNCParserBase = CNC.CreateParser(text);
+							string sourceCode = streamReader.ReadToEnd();
+							DNCParserBase dNCParserBase = CNC.CreateParser(sourceCode);
 							PartFile partFile = new PartFile();
 							ObservableCollection<Program> programs = partFile.Programs;
-							Program item = ((dNCParserBase != null) ? dNCParserBase.CreateProgram(partFile, text) : null);
-							programs.Add(item);
+							Program program = ((dNCParserBase != null) ? dNCParserBase.CreateProgram(partFile, sourceCode) : null);
+							programs.Add(program);
 							cAMProject.DNCLibPartFile = partFile;
 						}
 					}
 					if (zipFile.ContainsEntry(PREVIEW_FILENAME))
 					{
-						ZipEntry zipEntry2 = zipFile[PREVIEW_FILENAME];
+						ZipEntry previewEntry = zipFile[PREVIEW_FILENAME];
 						// The preview entry is written to the project's temp file so that SaveAs
 						// can add it back into the archive later.
 						using (FileStream localFileStream = new FileStream(cAMProject.DNCLibInfosSYPPath, FileMode.Create))
 						{
-							zipEntry2.Extract(localFileStream);
+							previewEntry.Extract(localFileStream);
 						}
 					}
 					if (zipFile.ContainsEntry(METADATA_FILENAME))
 					{
-						ZipEntry zipEntry3 = zipFile[METADATA_FILENAME];
-						using (MemoryStream memoryStream2 = new MemoryStream())
+						ZipEntry metadataEntry = zipFile[METADATA_FILENAME];
+						using (MemoryStream metadataStream = new MemoryStream())
 						{
-							zipEntry3.Extract(memoryStream2);
-							memoryStream2.Seek(0L, SeekOrigin.Begin);
-							XmlSerializer xmlSerializer = new XmlSerializer(typeof(CAMProjectMetadata));
-							cAMProject.Metadata = (CAMProjectMetadata)xmlSerializer.Deserialize(memoryStream2);
+							metadataEntry.Extract(metadataStream);
+							metadataStream.Seek(0L, SeekOrigin.Begin);
+							XmlSerializer metadataSerializer = new XmlSerializer(typeof(CAMProjectMetadata));
+							cAMProject.Metadata = (CAMProjectMetadata)metadataSerializer.Deserialize(metadataStream);
 						}
 					}
 					if (zipFile.ContainsEntry(OPERATION_LIST_FILENAME))
 					{
-						ZipEntry zipEntry4 = zipFile[OPERATION_LIST_FILENAME];
-						using (MemoryStream memoryStream3 = new MemoryStream())
+						ZipEntry operationListEntry = zipFile[OPERATION_LIST_FILENAME];
+						using (MemoryStream operationListStream = new MemoryStream())
 						{
-							zipEntry4.Extract(memoryStream3);
-							memoryStream3.Seek(0L, SeekOrigin.Begin);
-							XmlSerializer xmlSerializer2 = new XmlSerializer(typeof(CAMProjectOperationList));
+							operationListEntry.Extract(operationListStream);
+							operationListStream.Seek(0L, SeekOrigin.Begin);
+							XmlSerializer operationListSerializer = new XmlSerializer(typeof(CAMProjectOperationList));
 							// The handler upgrades attributes the current operation type no longer
 							// declares, instead of losing them silently.
-							xmlSerializer2.UnknownAttribute += OnOperationListUnknownAttribute;
-							cAMProject.OperationList = (CAMProjectOperationList)xmlSerializer2.Deserialize(memoryStream3);
+							operationListSerializer.UnknownAttribute += OnOperationListUnknownAttribute;
+							cAMProject.OperationList = (CAMProjectOperationList)operationListSerializer.Deserialize(operationListStream);
 						}
 					}
 				}
@@ -203,20 +203,20 @@ namespace Obnotec.TISIS.CAM.Project
 		{
 			using (ZipFile zipFile = new ZipFile())
 			{
-				using (MemoryStream memoryStream = new MemoryStream())
+				using (MemoryStream metadataStream = new MemoryStream())
 				{
-					using (MemoryStream memoryStream2 = new MemoryStream())
+					using (MemoryStream operationListStream = new MemoryStream())
 					{
 						// Only the first program of the part file is exported, and the machine
 						// type of the part selects the exporter.
 						string programContent = CNC.CreateExporter(_Project.DNCLibPartFile.PartInfos.MachineType).Export(_Project.DNCLibPartFile, _Project.DNCLibPartFile.Programs.First());
-						ZipEntry zipEntry = zipFile.AddEntry(SOURCE_DIRECTORY, programContent);
-						new XmlSerializer(typeof(CAMProjectMetadata)).Serialize(memoryStream, _Project.Metadata);
-						memoryStream.Seek(0L, SeekOrigin.Begin);
-						zipFile.AddEntry(METADATA_FILENAME, memoryStream);
-						new XmlSerializer(typeof(CAMProjectOperationList)).Serialize(memoryStream2, _Project.OperationList);
-						memoryStream2.Seek(0L, SeekOrigin.Begin);
-						zipFile.AddEntry(OPERATION_LIST_FILENAME, memoryStream2);
+						ZipEntry sourceEntry = zipFile.AddEntry(SOURCE_DIRECTORY, programContent);
+						new XmlSerializer(typeof(CAMProjectMetadata)).Serialize(metadataStream, _Project.Metadata);
+						metadataStream.Seek(0L, SeekOrigin.Begin);
+						zipFile.AddEntry(METADATA_FILENAME, metadataStream);
+						new XmlSerializer(typeof(CAMProjectOperationList)).Serialize(operationListStream, _Project.OperationList);
+						operationListStream.Seek(0L, SeekOrigin.Begin);
+						zipFile.AddEntry(OPERATION_LIST_FILENAME, operationListStream);
 						FileStream fileStream = null;
 						if (CNC.ExistFile(_Project.DNCLibInfosSYPPath))
 						{
@@ -265,19 +265,19 @@ namespace Obnotec.TISIS.CAM.Project
 		/// </summary>
 		public void CleanAll(bool _CleanCurrentProcessTmpDir = false)
 		{
-			foreach (string item in Directory.EnumerateDirectories(Environment.ExpandEnvironmentVariables(TMP_DIRECTORY)))
+			foreach (string directoryPath in Directory.EnumerateDirectories(Environment.ExpandEnvironmentVariables(TMP_DIRECTORY)))
 			{
-				if (!int.TryParse(new DirectoryInfo(item).Name, out var result))
+				if (!int.TryParse(new DirectoryInfo(directoryPath).Name, out var processId))
 				{
 					continue;
 				}
 				try
 				{
-					Process.GetProcessById(result);
+					Process.GetProcessById(processId);
 				}
 				catch (Exception)
 				{
-					Directory.Delete(item, recursive: true);
+					Directory.Delete(directoryPath, recursive: true);
 				}
 			}
 			// The current process's folder is skipped above because its process is alive, so it is
@@ -339,26 +339,26 @@ namespace Obnotec.TISIS.CAM.Project
 				cAMProjectOperation.Sections.Add(cAMProjectOperationSection);
 			}
 			XmlAttribute xmlAttribute = e.Attr;
-			bool flag = xmlAttribute.Name.Equals("Operation");
+			bool isOperationAttribute = xmlAttribute.Name.Equals("Operation");
 			int value;
-			bool flag2;
-			if (flag)
+			bool isOperationParsed;
+			if (isOperationAttribute)
 			{
-				string text = xmlAttribute.Value;
+				string operationText = xmlAttribute.Value;
 				// A value that does not parse as an int is dropped and the section keeps its
 				// current code.
-				flag2 = int.TryParse(text, out value);
-				if (flag2)
+				isOperationParsed = int.TryParse(operationText, out value);
+				if (isOperationParsed)
 				{
 					cAMProjectOperationSection.Opp_Code = value;
 				}
 			}
 			xmlAttribute = e.Attr;
-			bool flag3 = xmlAttribute.Name.Equals("SSPO");
-			if (flag3)
+			bool isStopAttribute = xmlAttribute.Name.Equals("SSPO");
+			if (isStopAttribute)
 			{
-				bool flag4 = int.TryParse(xmlAttribute.Value, out value);
-				if (flag4)
+				bool isStopParsed = int.TryParse(xmlAttribute.Value, out value);
+				if (isStopParsed)
 				{
 					cAMProjectOperationSection.SStop_Code = value;
 				}

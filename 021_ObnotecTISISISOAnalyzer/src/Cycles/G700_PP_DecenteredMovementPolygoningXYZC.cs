@@ -438,76 +438,76 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         {
             AxisRegister xMin2 = this.GetAxisRegister(ApplicationResources.GetString("$StringXMIN2"));
             AxisRegister uip = this.GetAxisRegister(ApplicationResources.GetString("$StringUIP"));
-            double num1 = this.GetValueAsDouble(xMin2) / 2.0 + this._ToolRadius;
+            double radiusDivisor = this.GetValueAsDouble(xMin2) / 2.0 + this._ToolRadius;
             double valueAsDouble = this.GetValueAsDouble(uip);
-            return this.ReGA(Math.Asin(valueAsDouble * 2.0 / num1));
+            return this.ReGA(Math.Asin(valueAsDouble * 2.0 / radiusDivisor));
         }
 
         // Returns the Z target for "Z" and the second-axis target for any other name.
         protected double PositionAxis(string _Axis)
         {
-            double num1 = 0.0;
-            double num2 = 0.0;
-            // Dividing by 360 and later multiplying by 360 leaves num4 equal to sin(A) * Z, while
-            // num5 stays cos(A) * Z / 360. The two axes are therefore scaled differently on
+            double zRadiusCorrection = 0.0;
+            double secondAxisRadiusCorrection = 0.0;
+            // Dividing by 360 and later multiplying by 360 leaves zComponent equal to sin(A) * Z, while
+            // secondAxisComponent stays cos(A) * Z / 360. The two axes are therefore scaled differently on
             // purpose by the arithmetic.
-            double num3 = this.PosUnreachedZ / 360.0;
-            double num4 = CodeFunctions.SIN(this.GetRadians(this.ArgA)) * num3 * 360.0;
-            double num5 = CodeFunctions.COS(this.GetRadians(this.ArgA)) * num3;
-            // Only tool type 0 adds the radius correction. For other types num1 and num2 stay 0,
+            double zOver360 = this.PosUnreachedZ / 360.0;
+            double zComponent = CodeFunctions.SIN(this.GetRadians(this.ArgA)) * zOver360 * 360.0;
+            double secondAxisComponent = CodeFunctions.COS(this.GetRadians(this.ArgA)) * zOver360;
+            // Only tool type 0 adds the radius correction. For other types zRadiusCorrection and secondAxisRadiusCorrection stay 0,
             // and the targets depend on A and Z alone.
             if (this._ToolType == 0)
             {
-                num1 = this._ToolRadius - CodeFunctions.SIN(this.GetRadians(this.ArgA)) * this._ToolRadius;
-                num2 = CodeFunctions.COS(this.GetRadians(this.ArgA)) * this._ToolRadius;
+                zRadiusCorrection = this._ToolRadius - CodeFunctions.SIN(this.GetRadians(this.ArgA)) * this._ToolRadius;
+                secondAxisRadiusCorrection = CodeFunctions.COS(this.GetRadians(this.ArgA)) * this._ToolRadius;
             }
 
-            double num6 = num4 - num1;
-            double num7 = (num5 + num2) * this.AngleSign;
+            double zTarget = zComponent - zRadiusCorrection;
+            double secondAxisTarget = (secondAxisComponent + secondAxisRadiusCorrection) * this.AngleSign;
             if (_Axis == "Z")
             {
-                return num6;
+                return zTarget;
             }
             else
             {
-                return num7;
+                return secondAxisTarget;
             }
         }
 
         // Maps which of Z, C and X were given to a case number:
         protected int AxesInMovement()
         {
-            int num = 0;
+            int axesCase = 0;
             if (this.CheckIfMacroParameterOtherThanEqualZero("Z") && this.CheckIfMacroParameterOtherThanEqualZero("C") && this.CheckIfMacroParameterOtherThanEqualZero("X"))
             {
-                num = 1;
+                axesCase = 1;
             }
             else if (this.CheckIfMacroParameterOtherThanEqualZero("Z") && this.CheckIfMacroParameterOtherThanEqualZero("C") && !this.CheckIfMacroParameterOtherThanEqualZero("X"))
             {
-                num = 2;
+                axesCase = 2;
             }
             else if (this.CheckIfMacroParameterOtherThanEqualZero("Z") && !this.CheckIfMacroParameterOtherThanEqualZero("C") && this.CheckIfMacroParameterOtherThanEqualZero("X"))
             {
-                num = 3;
+                axesCase = 3;
             }
             else if (!this.CheckIfMacroParameterOtherThanEqualZero("Z") && this.CheckIfMacroParameterOtherThanEqualZero("C") && this.CheckIfMacroParameterOtherThanEqualZero("X"))
             {
-                num = 4;
+                axesCase = 4;
             }
             else if (this.CheckIfMacroParameterOtherThanEqualZero("Z") && !this.CheckIfMacroParameterOtherThanEqualZero("C") && !this.CheckIfMacroParameterOtherThanEqualZero("X"))
             {
-                num = 5;
+                axesCase = 5;
             }
             else if (!this.CheckIfMacroParameterOtherThanEqualZero("Z") && this.CheckIfMacroParameterOtherThanEqualZero("C") && !this.CheckIfMacroParameterOtherThanEqualZero("X"))
             {
-                num = 6;
+                axesCase = 6;
             }
             else if (!this.CheckIfMacroParameterOtherThanEqualZero("Z") && !this.CheckIfMacroParameterOtherThanEqualZero("C") && this.CheckIfMacroParameterOtherThanEqualZero("X"))
             {
-                num = 7;
+                axesCase = 7;
             }
 
-            return num;
+            return axesCase;
         }
     }
 }

@@ -63,8 +63,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
         {
             // Both lookups throw if the channel has no entry, so MainFunctions and AuxFunctions
             // must be set for every channel passed in, along with IsoChannelResult.
-            Dictionary<string, IDictionary<string, IInterpretableFunction>> dictionary = new Dictionary<string, IDictionary<string, IInterpretableFunction>>(cmainfunctions[_Channel]);
-            Dictionary<string, IDictionary<string, IInterpretableFunction>> dictionary2 = new Dictionary<string, IDictionary<string, IInterpretableFunction>>(cauxiliaryfunctions[_Channel]);
+            Dictionary<string, IDictionary<string, IInterpretableFunction>> mainFunctions = new Dictionary<string, IDictionary<string, IInterpretableFunction>>(cmainfunctions[_Channel]);
+            Dictionary<string, IDictionary<string, IInterpretableFunction>> auxFunctions = new Dictionary<string, IDictionary<string, IInterpretableFunction>>(cauxiliaryfunctions[_Channel]);
             // The channel heading is written only when the channel differs from the last one
             // processed; calling again for the same channel appends without a new heading.
             if (_Channel != cc_actchannel)
@@ -73,33 +73,33 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
             }
 
             cc_actchannel = _Channel;
-            List<Tuple<Type, string>> list = GetAllFundtionsInCycle(dictionary, dictionary2);
-            foreach (InterpreterResult item in cisochannelresult.Results)
+            List<Tuple<Type, string>> functionTypes = GetAllFundtionsInCycle(mainFunctions, auxFunctions);
+            foreach (InterpreterResult interpreterResult in cisochannelresult.Results)
             {
                 // The feed mode is computed per result and stays pending until a header or the
                 // first action line writes it; any pending value not yet written is overwritten
                 // here by the next result.
-                c_feedmode = GetFeedMode(item);
-                if (item.ActionBlocks.Count == 0)
+                c_feedmode = GetFeedMode(interpreterResult);
+                if (interpreterResult.ActionBlocks.Count == 0)
                 {
-                    WriteHeader(item);
-                } else if (item.Function is VariableSetting)
+                    WriteHeader(interpreterResult);
+                } else if (interpreterResult.Function is VariableSetting)
                 {
-                    StringBuilder stringBuilder = c_myret.Append(item.Function.Source);
+                    StringBuilder stringBuilder = c_myret.Append(interpreterResult.Function.Source);
                     StringBuilder stringBuilder2 = c_myret.Append(Environment.NewLine);
                 } else
                 {
                     // Single-action results whose only action is the result's own function are
                     // written once as code text and never expanded into per-action detail lines.
-                    if (item.ActionBlocks.Count == EmbeddedDataReader.GetInt(85552)
-                        && item.ActionBlocks[0].Actions.Count > EmbeddedDataReader.GetInt(85560)
-                        && item.ActionBlocks[0].Actions[0].Function == item.Function)
+                    if (interpreterResult.ActionBlocks.Count == EmbeddedDataReader.GetInt(85552)
+                        && interpreterResult.ActionBlocks[0].Actions.Count > EmbeddedDataReader.GetInt(85560)
+                        && interpreterResult.ActionBlocks[0].Actions[0].Function == interpreterResult.Function)
                     {
                         // Parallel functions write only the elements of their first member,
                         // without the None-type filter used by WriteFunctionResult.
-                        if (item.Function is ParallelFunctions)
+                        if (interpreterResult.Function is ParallelFunctions)
                         {
-                            foreach (CodeElement element in (item.Function as ParallelFunctions).Functions[0].Source.Block.Elements)
+                            foreach (CodeElement element in (interpreterResult.Function as ParallelFunctions).Functions[0].Source.Block.Elements)
                             {
                                 c_myret.Append(element);
                                 c_myret.Append(StringResources.GetMessage(15880));
@@ -109,25 +109,25 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
                             continue;
                         }
 
-                        Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction firstFunction = item.ActionBlocks[0].Actions[0].Function;
-                        bool flag = firstFunction.Source.Block.Elements.Count > EmbeddedDataReader.GetInt(85584);
-                        bool flag2 = true;
+                        Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction firstFunction = interpreterResult.ActionBlocks[0].Actions[0].Function;
+                        bool writeAsElements = firstFunction.Source.Block.Elements.Count > EmbeddedDataReader.GetInt(85584);
+                        bool shouldWrite = true;
                         // A tool-set function whose block holds any element starting with the
                         // main-function prefix is skipped entirely, with no output line at all.
-                        if (item.Function is ToolSetFunction)
+                        if (interpreterResult.Function is ToolSetFunction)
                         {
-                            foreach (CodeElement item2 in firstFunction.Block.Elements)
+                            foreach (CodeElement blockElement in firstFunction.Block.Elements)
                             {
-                                flag2 = flag2 && !item2.ToString().StartsWith(StringResources.GetMessage(8213));
+                                shouldWrite = shouldWrite && !blockElement.ToString().StartsWith(StringResources.GetMessage(8213));
                             }
                         }
 
-                        if (!flag2)
+                        if (!shouldWrite)
                         {
                             continue;
                         }
 
-                        if (flag)
+                        if (writeAsElements)
                         {
                             WriteFunctionResult(firstFunction.Block);
                         } else
@@ -139,11 +139,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
                         continue;
                     }
 
-                    WriteFunctionResult(item.Function.Block);
+                    WriteFunctionResult(interpreterResult.Function.Block);
                     c_myret.Append(Environment.NewLine);
-                    foreach (ActionBlock actionBlock in item.ActionBlocks)
+                    foreach (ActionBlock actionBlock in interpreterResult.ActionBlocks)
                     {
-                        AddTempFunctionBlocks(actionBlock, list);
+                        AddTempFunctionBlocks(actionBlock, functionTypes);
                     }
                 }
             }
@@ -172,9 +172,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
             // Copies the main-prefixed group so the removal and merge below leave the caller's
             // dictionaries untouched.
             IDictionary<string, IInterpretableFunction> mainFunctions = new Dictionary<string, IInterpretableFunction>(ipmainfunctions[StringResources.GetMessage(8213)]);
-            List<Tuple<Type, string>> list = new List<Tuple<Type, string>>();
-            List<Tuple<Type, string>> list2 = new List<Tuple<Type, string>>();
-            List<Tuple<Type, string>> list3 = new List<Tuple<Type, string>>();
+            List<Tuple<Type, string>> mainTypes = new List<Tuple<Type, string>>();
+            List<Tuple<Type, string>> auxTypes = new List<Tuple<Type, string>>();
+            List<Tuple<Type, string>> allTypes = new List<Tuple<Type, string>>();
             if (mainFunctions.ContainsKey(StringResources.GetMessage(11394)))
             {
                 mainFunctions.Remove(StringResources.GetMessage(11394));
@@ -193,25 +193,25 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
             IDictionary<Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction, string> mainNames = mainFunctions.ToDictionary(pair => (Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction)pair.Value, pair => pair.Key);
             IDictionary<Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction, string> auxNames = auxFunctions.ToDictionary(pair => (Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction)pair.Value, pair => pair.Key);
 
-            foreach (Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction item in mainNames.Keys.ToList())
+            foreach (Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction mainFunction in mainNames.Keys.ToList())
             {
-                mainNames[item] = StringResources.GetMessage(8213) + mainNames[item];
+                mainNames[mainFunction] = StringResources.GetMessage(8213) + mainNames[mainFunction];
             }
 
-            foreach (Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction item2 in auxNames.Keys.ToList())
+            foreach (Obnotec.ISIS.ISOAnalyzer.Data.Functions.IFunction auxFunction in auxNames.Keys.ToList())
             {
-                auxNames[item2] = StringResources.GetMessage(7801) + auxNames[item2];
+                auxNames[auxFunction] = StringResources.GetMessage(7801) + auxNames[auxFunction];
             }
 
             // Each entry pairs the concrete function type with its prefixed name; main entries
             // come before auxiliary ones, and AddTempFunctionBlocks takes the first type match.
-            list = mainNames.Select(pair => new { Function = pair.Key, Name = pair.Value }).AsEnumerable().Select(entry => new Tuple<Type, string>(entry.Function.GetType(), entry.Name)).ToList();
-            list2 = auxNames.Select(pair => new { Function = pair.Key, Name = pair.Value }).AsEnumerable().Select(entry => new Tuple<Type, string>(entry.Function.GetType(), entry.Name)).ToList();
+            mainTypes = mainNames.Select(pair => new { Function = pair.Key, Name = pair.Value }).AsEnumerable().Select(entry => new Tuple<Type, string>(entry.Function.GetType(), entry.Name)).ToList();
+            auxTypes = auxNames.Select(pair => new { Function = pair.Key, Name = pair.Value }).AsEnumerable().Select(entry => new Tuple<Type, string>(entry.Function.GetType(), entry.Name)).ToList();
 
-            list3.AddRange(list);
-            list3.AddRange(list2);
+            allTypes.AddRange(mainTypes);
+            allTypes.AddRange(auxTypes);
 
-            return list3;
+            return allTypes;
         }
 
         private string GetFeedMode(InterpreterResult interpreterResult)
@@ -251,20 +251,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
 
         private void AddTempFunctionBlocks(ActionBlock actionBlock, List<Tuple<Type, string>> functionTypes)
         {
-            foreach (MachineAction item in actionBlock.Actions)
+            foreach (MachineAction action in actionBlock.Actions)
             {
-                StringBuilder stringBuilder = new StringBuilder();
+                StringBuilder lineBuilder = new StringBuilder();
                 // The pending feed-mode text goes on the first action line only and is then
                 // cleared so later actions do not repeat it.
                 if (!string.IsNullOrEmpty(c_feedmode))
                 {
-                    stringBuilder.AppendFormat(StringResources.GetMessage(15985), c_feedmode);
+                    lineBuilder.AppendFormat(StringResources.GetMessage(15985), c_feedmode);
                     c_feedmode = "";
                 }
 
-                if (item.Function is ThreeMCodeFunctionBase)
+                if (action.Function is ThreeMCodeFunctionBase)
                 {
-                    ThreeMCodeFunctionBase threeMCodeFunction = item.Function as ThreeMCodeFunctionBase;
+                    ThreeMCodeFunctionBase threeMCodeFunction = action.Function as ThreeMCodeFunctionBase;
                     string secondCode = "";
                     // The second and third codes are printed only when they differ from their
                     // configured unused value; otherwise they render as empty text.
@@ -279,24 +279,24 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
                         thirdCode = StringResources.GetMessage(7801) + threeMCodeFunction.ThirdCode.ToString();
                     }
 
-                    StringBuilder stringBuilder2 = stringBuilder.AppendFormat(StringResources.GetMessage(15992), threeMCodeFunction.FirstCode, secondCode, thirdCode);
+                    StringBuilder stringBuilder2 = lineBuilder.AppendFormat(StringResources.GetMessage(15992), threeMCodeFunction.FirstCode, secondCode, thirdCode);
                 }
 
                 // The exception handling sits inside the loop, so one failing entry is logged and
                 // the remaining entries are still tried.
-                foreach (Tuple<Type, string> item2 in functionTypes)
+                foreach (Tuple<Type, string> functionType in functionTypes)
                 {
                     try
                     {
-                        if (item2.Item1 == item.Function.GetType())
+                        if (functionType.Item1 == action.Function.GetType())
                         {
-                            string text = item2.Item2;
+                            string functionName = functionType.Item2;
                             // Only auxiliary-prefixed names get the spindle rewrite; main names
                             // are written unchanged.
-                            if (item2.Item2.StartsWith(StringResources.GetMessage(7801)))
+                            if (functionType.Item2.StartsWith(StringResources.GetMessage(7801)))
                             {
                                 string spindle = "";
-                                switch (item.Function)
+                                switch (action.Function)
                                 {
                                     case SetSpindleRotationSpeedCounterClockWise counterClockWise:
                                         spindle = counterClockWise.SpindleName;
@@ -314,11 +314,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
 
                                 if (!string.IsNullOrEmpty(spindle))
                                 {
-                                    text = string.Concat(StringResources.GetMessage(7801), spindle.Substring(EmbeddedDataReader.GetInt(85632), spindle.Length - EmbeddedDataReader.GetInt(85636)), item2.Item2.Substring(item2.Item2.Length - EmbeddedDataReader.GetInt(85640), EmbeddedDataReader.GetInt(85644)));
+                                    functionName = string.Concat(StringResources.GetMessage(7801), spindle.Substring(EmbeddedDataReader.GetInt(85632), spindle.Length - EmbeddedDataReader.GetInt(85636)), functionType.Item2.Substring(functionType.Item2.Length - EmbeddedDataReader.GetInt(85640), EmbeddedDataReader.GetInt(85644)));
                                 }
                             }
 
-                            stringBuilder.AppendFormat(StringResources.GetMessage(16017), item2.Item1.Name, text);
+                            lineBuilder.AppendFormat(StringResources.GetMessage(16017), functionType.Item1.Name, functionName);
                             // Stops at the first type match so a function is named once even if
                             // its type appears in both groups.
                             break;
@@ -331,20 +331,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
 
                 // Axis values are written only when set and are rounded to a configured number of
                 // decimals.
-                if (item.Function is Obnotec.TISIS.ISOAnalyzer.Functions.Moves.MoveFunctionBase)
+                if (action.Function is Obnotec.TISIS.ISOAnalyzer.Functions.Moves.MoveFunctionBase)
                 {
-                    foreach (KeyValuePair<string, FunctionParameter<double>> item3 in (item.Function as Obnotec.TISIS.ISOAnalyzer.Functions.Moves.MoveFunctionBase).Axes)
+                    foreach (KeyValuePair<string, FunctionParameter<double>> axis in (action.Function as Obnotec.TISIS.ISOAnalyzer.Functions.Moves.MoveFunctionBase).Axes)
                     {
-                        if (item3.Value.HasValue)
+                        if (axis.Value.HasValue)
                         {
-                            StringBuilder stringBuilder3 = stringBuilder.AppendFormat(StringResources.GetMessage(16034), item3.Key, Math.Round(item3.Value.Value, EmbeddedDataReader.GetInt(85660)));
+                            StringBuilder stringBuilder3 = lineBuilder.AppendFormat(StringResources.GetMessage(16034), axis.Key, Math.Round(axis.Value.Value, EmbeddedDataReader.GetInt(85660)));
                         }
                     }
                 }
 
                 // Every public property marked with FunctionParameterAttribute is written as well;
                 // a failing getter or cast is logged per property and skipped.
-                PropertyInfo[] properties = item.Function.GetType().GetProperties();
+                PropertyInfo[] properties = action.Function.GetType().GetProperties();
                 for (int i = 0; i < properties.Length; i++)
                 {
                     PropertyInfo propertyInfo = properties[i];
@@ -352,22 +352,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.Export
                     {
                         if (propertyInfo.GetCustomAttributes(typeof(FunctionParameterAttribute), true).Length != 0)
                         {
-                            FunctionParameter functionParameter = (FunctionParameter)propertyInfo.GetGetMethod().Invoke(item.Function, null);
+                            FunctionParameter functionParameter = (FunctionParameter)propertyInfo.GetGetMethod().Invoke(action.Function, null);
                             if (functionParameter.Value != null)
                             {
-                                stringBuilder.AppendFormat(StringResources.GetMessage(16034), functionParameter.Name, Math.Round(Convert.ToDouble(functionParameter.Value), EmbeddedDataReader.GetInt(85792)));
+                                lineBuilder.AppendFormat(StringResources.GetMessage(16034), functionParameter.Name, Math.Round(Convert.ToDouble(functionParameter.Value), EmbeddedDataReader.GetInt(85792)));
                             }
                         }
-                    } catch (Exception ex2)
+                    } catch (Exception propertyException)
                     {
-                        Logger.Instance.Log(ex2, (short)EmbeddedDataReader.GetInt(85796), (EventLogEntryType)EmbeddedDataReader.GetInt(85800), EmbeddedDataReader.GetInt(85804));
+                        Logger.Instance.Log(propertyException, (short)EmbeddedDataReader.GetInt(85796), (EventLogEntryType)EmbeddedDataReader.GetInt(85800), EmbeddedDataReader.GetInt(85804));
                     }
                 }
 
                 c_myret.Append(StringResources.GetMessage(16085));
                 // Trim drops the separator spacing left by the format strings at both ends of the
                 // line.
-                c_myret.Append(stringBuilder.ToString().Trim());
+                c_myret.Append(lineBuilder.ToString().Trim());
                 c_myret.Append(Environment.NewLine);
             }
         }

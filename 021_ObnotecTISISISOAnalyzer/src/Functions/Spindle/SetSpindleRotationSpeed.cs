@@ -413,18 +413,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 		protected Tuple<double, bool> RatioCurrentTool(InterpretationDataGeneral _InterpretationData)
 		{
 			double l_Ratio = 1.0;
-			int num = CurrentTool(_InterpretationData);
+			int l_ToolKey = CurrentTool(_InterpretationData);
 			IDictionary<int, ToolInformation> ToolTable = _InterpretationData.Machine.ToolTable;
-			if (ToolTable.ContainsKey(num))
+			if (ToolTable.ContainsKey(l_ToolKey))
 			{
-				l_Ratio = ToolTable[num].Ratio;
+				l_Ratio = ToolTable[l_ToolKey].Ratio;
 				// A ratio whose magnitude is below 1, including 0, is replaced by 1, so the ratio
 				// can only lower the motor speed and never raise it.
 				if (Math.Abs(l_Ratio) < 1.0)
 				{
 					l_Ratio = 1.0;
 				}
-				return new Tuple<double, bool>(l_Ratio, ToolTable[num].NegativeRatio);
+				return new Tuple<double, bool>(l_Ratio, ToolTable[l_ToolKey].NegativeRatio);
 			}
 			return new Tuple<double, bool>(l_Ratio, false);
 		}
@@ -432,21 +432,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 		protected int CurrentTool(InterpretationDataGeneral _InterpretationData)
 		{
 			ActiveToolValue mCodeActiveToolValue = _InterpretationData.Channels[_InterpretationData.Channel].ActiveTool;
-			int num = mCodeActiveToolValue.TurretNumber;
-			int num2 = mCodeActiveToolValue.TurretPlace;
+			int turretNumber = mCodeActiveToolValue.TurretNumber;
+			int turretPlace = mCodeActiveToolValue.TurretPlace;
 			// The tool key is the turret number times 100 plus the place: turret 2, place 5 gives
 			// 205. Places of 100 or more would overlap the next turret.
-			return num * 100 + num2;
+			return turretNumber * 100 + turretPlace;
 		}
 
 		protected void SetToolInformationSpindleRegister(InterpretationDataGeneral _InterpretationData)
 		{
 			MachineSpindle l_Spindle = _InterpretationData.Machine.Channels.SelectMany(_params => _params.Value.Spindles).FirstOrDefault(_params => _params.Key == SpindleName).Value;
 			SpindleRegister l_ActiveSpindleRegister = _InterpretationData.Spindles.FirstOrDefault(_params => _params.Key == l_Spindle).Value;
-			int num = Convert.ToInt32(_InterpretationData.Machine.Channels[_InterpretationData.Channel].SpindleNames[0]);
+			int l_FirstSpindleNumber = Convert.ToInt32(_InterpretationData.Machine.Channels[_InterpretationData.Channel].SpindleNames[0]);
 			// The transmission is set only for a spindle that already has a register and is not
 			// the channel's first spindle. A null spindle also finds no register here.
-			if (l_ActiveSpindleRegister != null && MSpindleNumber != num)
+			if (l_ActiveSpindleRegister != null && MSpindleNumber != l_FirstSpindleNumber)
 			{
                 Tuple<double, bool> l_RatioCurrentTool = RatioCurrentTool(_InterpretationData);
                 l_ActiveSpindleRegister.Transmission.Ratio = l_RatioCurrentTool.Item1;

@@ -48,47 +48,47 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 			interpreterResult.AddArrayOfBlocks(_InterpretationData.AllActions);
 			// The tool number and cutting assignment are read as R values and truncated to int, so
 			// fractional parameters lose their fraction.
-			int num = (int)RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87480), EmbeddedDataReader.ReadDouble(87484), EmbeddedDataReader.ReadInt32(87492) != 0, EmbeddedDataReader.ReadInt32(87496) != 0);
-			int num2 = (int)RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87500), EmbeddedDataReader.ReadDouble(87504), EmbeddedDataReader.ReadInt32(87512) != 0, EmbeddedDataReader.ReadInt32(87516) != 0);
+			int toolNumber = (int)RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87480), EmbeddedDataReader.ReadDouble(87484), EmbeddedDataReader.ReadInt32(87492) != 0, EmbeddedDataReader.ReadInt32(87496) != 0);
+			int cuttingAssignment = (int)RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87500), EmbeddedDataReader.ReadDouble(87504), EmbeddedDataReader.ReadInt32(87512) != 0, EmbeddedDataReader.ReadInt32(87516) != 0);
 			IDictionary<Axis, AxisRegister> axisDictionary = currentChannel.AxisDictionary;
 			// FirstOrDefault returns a default pair when no axis matches the code. Reading Value
 			// on that pair yields null, and accessing XCylindrical then throws.
-			KeyValuePair<Axis, AxisRegister> keyValuePair = axisDictionary.FirstOrDefault((KeyValuePair<Axis, AxisRegister> x) => (int)x.Key.Code == EmbeddedDataReader.ReadInt32(273952));
-			KeyValuePair<Axis, AxisRegister> keyValuePair2 = currentChannel.AxisDictionary.FirstOrDefault((KeyValuePair<Axis, AxisRegister> x) => (int)x.Key.Code == EmbeddedDataReader.ReadInt32(273956));
-			double num3 = RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87520), EmbeddedDataReader.ReadDouble(87524), EmbeddedDataReader.ReadInt32(87532) != 0, EmbeddedDataReader.ReadInt32(87536) != 0);
+			KeyValuePair<Axis, AxisRegister> firstAxisEntry = axisDictionary.FirstOrDefault((KeyValuePair<Axis, AxisRegister> x) => (int)x.Key.Code == EmbeddedDataReader.ReadInt32(273952));
+			KeyValuePair<Axis, AxisRegister> secondAxisEntry = currentChannel.AxisDictionary.FirstOrDefault((KeyValuePair<Axis, AxisRegister> x) => (int)x.Key.Code == EmbeddedDataReader.ReadInt32(273956));
+			double feedIncrement = RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87520), EmbeddedDataReader.ReadDouble(87524), EmbeddedDataReader.ReadInt32(87532) != 0, EmbeddedDataReader.ReadInt32(87536) != 0);
 			// The radius depends on the first axis's absolute cylindrical X. If that value is
 			// larger than the second axis's absolute X minus an R offset, it is used directly.
 			// Otherwise the radius comes from a power expression divided by a multiple of that
 			// same X, plus a fraction of it. That means X must not be zero on the second branch,
 			// or the division gives infinity or NaN.
-			double num4 = AbsoluteValue((double)keyValuePair.Value.XCylindrical) > AbsoluteValue((double)keyValuePair2.Value.XCylindrical) - RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87540), EmbeddedDataReader.ReadDouble(87544), EmbeddedDataReader.ReadInt32(87552) != 0, EmbeddedDataReader.ReadInt32(87556) != 0) ? AbsoluteValue((double)keyValuePair.Value.XCylindrical) : Math.Pow((AbsoluteValue((double)keyValuePair2.Value.XCylindrical) - RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87560), EmbeddedDataReader.ReadDouble(87564), EmbeddedDataReader.ReadInt32(87572) != 0, EmbeddedDataReader.ReadInt32(87576) != 0)) * EmbeddedDataReader.ReadDouble(87580), EmbeddedDataReader.ReadDouble(87588)) / (EmbeddedDataReader.ReadDouble(87596) * AbsoluteValue((double)keyValuePair.Value.XCylindrical)) + AbsoluteValue((double)keyValuePair.Value.XCylindrical) / EmbeddedDataReader.ReadDouble(87604);
+			double arcRadius = AbsoluteValue((double)firstAxisEntry.Value.XCylindrical) > AbsoluteValue((double)secondAxisEntry.Value.XCylindrical) - RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87540), EmbeddedDataReader.ReadDouble(87544), EmbeddedDataReader.ReadInt32(87552) != 0, EmbeddedDataReader.ReadInt32(87556) != 0) ? AbsoluteValue((double)firstAxisEntry.Value.XCylindrical) : Math.Pow((AbsoluteValue((double)secondAxisEntry.Value.XCylindrical) - RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87560), EmbeddedDataReader.ReadDouble(87564), EmbeddedDataReader.ReadInt32(87572) != 0, EmbeddedDataReader.ReadInt32(87576) != 0)) * EmbeddedDataReader.ReadDouble(87580), EmbeddedDataReader.ReadDouble(87588)) / (EmbeddedDataReader.ReadDouble(87596) * AbsoluteValue((double)firstAxisEntry.Value.XCylindrical)) + AbsoluteValue((double)firstAxisEntry.Value.XCylindrical) / EmbeddedDataReader.ReadDouble(87604);
 			OriginShiftingG57 originShiftingG = new OriginShiftingG57();
 			originShiftingG.ParameterSetMask = CurrentParamSetMask;
 			IEnumerable<InterpreterResult> enumerable = originShiftingG.Interprete(_InterpretationData);
 			ToolSetFunction toolSetFunction = new ToolSetFunction();
 			toolSetFunction.ParameterSetMask = CurrentParamSetMask;
-			toolSetFunction.ToolNumber = new NumberToken(StringResources.ReadString(1480), num, null);
-			toolSetFunction.ToolCuttingAssignment = new NumberToken(StringResources.ReadString(9000), num2, null);
+			toolSetFunction.ToolNumber = new NumberToken(StringResources.ReadString(1480), toolNumber, null);
+			toolSetFunction.ToolCuttingAssignment = new NumberToken(StringResources.ReadString(9000), cuttingAssignment, null);
 			// The tool-set results are materialised with ToList before flattening, so the tool
 			// function is interpreted exactly once, before the spindle and move blocks are
 			// appended. Block order here is the emitted program order.
-			foreach (ActionBlock item7 in toolSetFunction.Interprete(_InterpretationData).ToList().SelectMany((InterpreterResult x) => x.ActionBlocks))
+			foreach (ActionBlock actionBlock in toolSetFunction.Interprete(_InterpretationData).ToList().SelectMany((InterpreterResult x) => x.ActionBlocks))
 			{
-				interpreterResult.ActionBlocks.Add(item7);
+				interpreterResult.ActionBlocks.Add(actionBlock);
 			}
 			SetSpindleRotationSpeedCounterClockWise setSpindleRotationSpeedCounterClockWise = new SetSpindleRotationSpeedCounterClockWise();
 			setSpindleRotationSpeedCounterClockWise.ParameterSetMask = CurrentParamSetMask;
 			setSpindleRotationSpeedCounterClockWise.SpindleNumber = EmbeddedDataReader.ReadInt32(87612);
 			setSpindleRotationSpeedCounterClockWise.ContactTool = new NumberToken(StringResources.ReadString(9003), MRound(RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87616), EmbeddedDataReader.ReadDouble(87620), EmbeddedDataReader.ReadInt32(87628) != 0, EmbeddedDataReader.ReadInt32(87632) != 0)), null);
 			setSpindleRotationSpeedCounterClockWise.SpindleName = StringResources.ReadString(9020);
-			foreach (ActionBlock item8 in setSpindleRotationSpeedCounterClockWise.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
+			foreach (ActionBlock actionBlock in setSpindleRotationSpeedCounterClockWise.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
 			{
-				interpreterResult.ActionBlocks.Add(item8);
+				interpreterResult.ActionBlocks.Add(actionBlock);
 			}
 			// The arc branch is taken only when the rounded absolute X of the first axis exceeds a
 			// threshold. Otherwise the tool reaches the cut-off position with a straight move and
 			// no arc.
-			if (MRound(AbsoluteValue((double)keyValuePair.Value.XCylindrical)) > EmbeddedDataReader.ReadDouble(87636))
+			if (MRound(AbsoluteValue((double)firstAxisEntry.Value.XCylindrical)) > EmbeddedDataReader.ReadDouble(87636))
 			{
 				currentChannel.SetAbsoluteCoordinatesMode((EnumISOPlane)EmbeddedDataReader.ReadInt32(87644));
 				// Concurrent sending is configured on the channel before the arc is interpreted.
@@ -99,7 +99,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 				CWCircularMoveFunction cWCircularMoveFunction = new CWCircularMoveFunction();
 				cWCircularMoveFunction.ParameterSetMask = CurrentParamSetMask;
 				cWCircularMoveFunction.Increment = new NumberToken(StringResources.ReadString(8338), RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87656), EmbeddedDataReader.ReadDouble(87660), EmbeddedDataReader.ReadInt32(87668) != 0, EmbeddedDataReader.ReadInt32(87672) != 0), null);
-				cWCircularMoveFunction.Radius = new NumberToken(StringResources.ReadString(9101), num4, null);
+				cWCircularMoveFunction.Radius = new NumberToken(StringResources.ReadString(9101), arcRadius, null);
 				cWCircularMoveFunction.Coordinates[StringResources.ReadString(2879)] = new NumberToken(StringResources.ReadString(2879), EmbeddedDataReader.ReadDouble(87676), null);
 				// Every target coordinate on this axis is multiplied by InversingFactor. That
 				// factor defaults to zero unless it is set, and a zero factor sends the coordinate
@@ -109,9 +109,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 				// blocks and then for messages. Re-enumerating a lazy Interprete call could run
 				// the move a second time against the already changed channel state.
 				List<InterpreterResult> circularResults = cWCircularMoveFunction.Interprete(_InterpretationData).ToList();
-				foreach (ActionBlock item9 in circularResults.SelectMany((InterpreterResult x) => x.ActionBlocks))
+				foreach (ActionBlock actionBlock in circularResults.SelectMany((InterpreterResult x) => x.ActionBlocks))
 				{
-					interpreterResult.ActionBlocks.Add(item9);
+					interpreterResult.ActionBlocks.Add(actionBlock);
 				}
 				foreach (InterpreterResult circularResult in circularResults)
 				{
@@ -119,42 +119,42 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 					// sub-functions contribute action blocks only, so their messages are dropped.
 					interpreterResult.Messages.AddRange(circularResult.Messages);
 				}
-				// A positive rounded feed selects a feed move that carries num3 as its increment.
+				// A positive rounded feed selects a feed move that carries feedIncrement as its increment.
 				// Without it, the same target is reached by a move with no increment token.
-				if (MRound(num3) > EmbeddedDataReader.ReadDouble(87704))
+				if (MRound(feedIncrement) > EmbeddedDataReader.ReadDouble(87704))
 				{
-					NormalLinearMove normalLinearMove = new NormalLinearMove();
-					normalLinearMove.ParameterSetMask = CurrentParamSetMask;
-					normalLinearMove.Increment = new NumberToken(StringResources.ReadString(8338), num3, null);
-					normalLinearMove.Coordinates[StringResources.ReadString(3165)] = new NumberToken(StringResources.ReadString(3165), RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87712), EmbeddedDataReader.ReadDouble(87716), EmbeddedDataReader.ReadInt32(87724) != 0, EmbeddedDataReader.ReadInt32(87728) != 0) * InversingFactor, null);
-					foreach (ActionBlock item10 in normalLinearMove.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
+					NormalLinearMove feedMove = new NormalLinearMove();
+					feedMove.ParameterSetMask = CurrentParamSetMask;
+					feedMove.Increment = new NumberToken(StringResources.ReadString(8338), feedIncrement, null);
+					feedMove.Coordinates[StringResources.ReadString(3165)] = new NumberToken(StringResources.ReadString(3165), RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87712), EmbeddedDataReader.ReadDouble(87716), EmbeddedDataReader.ReadInt32(87724) != 0, EmbeddedDataReader.ReadInt32(87728) != 0) * InversingFactor, null);
+					foreach (ActionBlock actionBlock in feedMove.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
 					{
-						interpreterResult.ActionBlocks.Add(item10);
+						interpreterResult.ActionBlocks.Add(actionBlock);
 					}
 				}
 				else
 				{
-					NormalLinearMove normalLinearMove2 = new NormalLinearMove();
-					normalLinearMove2.ParameterSetMask = CurrentParamSetMask;
-					normalLinearMove2.Coordinates[StringResources.ReadString(3165)] = new NumberToken(StringResources.ReadString(3165), RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87732), EmbeddedDataReader.ReadDouble(87736), EmbeddedDataReader.ReadInt32(87744) != 0, EmbeddedDataReader.ReadInt32(87748) != 0) * InversingFactor, null);
-					foreach (ActionBlock item11 in normalLinearMove2.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
+					NormalLinearMove linearMove = new NormalLinearMove();
+					linearMove.ParameterSetMask = CurrentParamSetMask;
+					linearMove.Coordinates[StringResources.ReadString(3165)] = new NumberToken(StringResources.ReadString(3165), RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87732), EmbeddedDataReader.ReadDouble(87736), EmbeddedDataReader.ReadInt32(87744) != 0, EmbeddedDataReader.ReadInt32(87748) != 0) * InversingFactor, null);
+					foreach (ActionBlock actionBlock in linearMove.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
 					{
-						interpreterResult.ActionBlocks.Add(item11);
+						interpreterResult.ActionBlocks.Add(actionBlock);
 					}
 				}
 			}
 			else
 			{
 				currentChannel.SendActionsConcurrently(EmbeddedDataReader.ReadInt32(87752) != 0);
-				if (MRound(num3) > EmbeddedDataReader.ReadDouble(87756))
+				if (MRound(feedIncrement) > EmbeddedDataReader.ReadDouble(87756))
 				{
-					NormalLinearMove normalLinearMove3 = new NormalLinearMove();
-					normalLinearMove3.ParameterSetMask = CurrentParamSetMask;
-					normalLinearMove3.Increment = new NumberToken(StringResources.ReadString(8338), num3, null);
-					normalLinearMove3.Coordinates[StringResources.ReadString(3165)] = new NumberToken(StringResources.ReadString(3165), RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87764), EmbeddedDataReader.ReadDouble(87768), EmbeddedDataReader.ReadInt32(87776) != 0, EmbeddedDataReader.ReadInt32(87780) != 0) * InversingFactor, null);
-					foreach (ActionBlock item12 in normalLinearMove3.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
+					NormalLinearMove feedMove = new NormalLinearMove();
+					feedMove.ParameterSetMask = CurrentParamSetMask;
+					feedMove.Increment = new NumberToken(StringResources.ReadString(8338), feedIncrement, null);
+					feedMove.Coordinates[StringResources.ReadString(3165)] = new NumberToken(StringResources.ReadString(3165), RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87764), EmbeddedDataReader.ReadDouble(87768), EmbeddedDataReader.ReadInt32(87776) != 0, EmbeddedDataReader.ReadInt32(87780) != 0) * InversingFactor, null);
+					foreach (ActionBlock actionBlock in feedMove.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
 					{
-						interpreterResult.ActionBlocks.Add(item12);
+						interpreterResult.ActionBlocks.Add(actionBlock);
 					}
 				}
 				else
@@ -164,9 +164,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 					RapidMoveFunction rapidMoveFunction = new RapidMoveFunction();
 					rapidMoveFunction.ParameterSetMask = CurrentParamSetMask;
 					rapidMoveFunction.Coordinates[StringResources.ReadString(3165)] = new NumberToken(StringResources.ReadString(3165), RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87784), EmbeddedDataReader.ReadDouble(87788), EmbeddedDataReader.ReadInt32(87796) != 0, EmbeddedDataReader.ReadInt32(87800) != 0) * InversingFactor, null);
-					foreach (ActionBlock item13 in rapidMoveFunction.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
+					foreach (ActionBlock actionBlock in rapidMoveFunction.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
 					{
-						interpreterResult.ActionBlocks.Add(item13);
+						interpreterResult.ActionBlocks.Add(actionBlock);
 					}
 				}
 			}
@@ -174,17 +174,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 			// once the tool is in place.
 			CloseColletFunction closeColletFunction = new CloseColletFunction();
 			closeColletFunction.ParameterSetMask = CurrentParamSetMask;
-			foreach (ActionBlock item14 in closeColletFunction.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
+			foreach (ActionBlock actionBlock in closeColletFunction.Interprete(_InterpretationData).SelectMany((InterpreterResult x) => x.ActionBlocks))
 			{
-				interpreterResult.ActionBlocks.Add(item14);
+				interpreterResult.ActionBlocks.Add(actionBlock);
 			}
 			// The channel's accumulated actions are added both before and after the sub-functions.
 			// Any blocks the sub-functions recorded there are therefore included in this single
 			// result.
 			interpreterResult.AddArrayOfBlocks(_InterpretationData.AllActions);
-			List<InterpreterResult> list = new List<InterpreterResult>();
-			list.Add(interpreterResult);
-			return list;
+			List<InterpreterResult> results = new List<InterpreterResult>();
+			results.Add(interpreterResult);
+			return results;
 		}
 		public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)
 		{

@@ -50,20 +50,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
         /// </summary>
         public static bool IsOffspring(int _FirstLoop, int _SecondLoop, List<LoopTreeNode> _LoopTreeNodes)
         {
-            int num = _FirstLoop;
+            int currentLoop = _FirstLoop;
             bool result = Singletons.EmbeddedDataReader.ReadInt32(12912) != 0;
             // A cycle in the parent links that never reaches the sentinel keeps this loop from
             // ending.
-            while (num != Singletons.EmbeddedDataReader.ReadInt32(12920))
+            while (currentLoop != Singletons.EmbeddedDataReader.ReadInt32(12920))
             {
-                if (num == _SecondLoop)
+                if (currentLoop == _SecondLoop)
                 {
                     result = Singletons.EmbeddedDataReader.ReadInt32(12916) != 0;
                     break;
                 }
 
-                int num2 = GetLoopParent(num, _LoopTreeNodes);
-                num = num2;
+                int parentLoop = GetLoopParent(currentLoop, _LoopTreeNodes);
+                currentLoop = parentLoop;
             }
 
             return result;
@@ -71,26 +71,26 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 
         public static int FoundPointInLoops(int _Position, double _Parameter, List<TrajectoryLoop> _TrajectoryLoops)
         {
-            int num = Singletons.EmbeddedDataReader.ReadInt32(12924);
-            int num2 = Singletons.EmbeddedDataReader.ReadInt32(12928);
+            int foundLoopIndex = Singletons.EmbeddedDataReader.ReadInt32(12924);
+            int loopIndex = Singletons.EmbeddedDataReader.ReadInt32(12928);
             // The first loop that matches wins, so loop order sets the result when loops overlap.
-            while (num2 < System.Linq.Enumerable.Count<TrajectoryLoop>(_TrajectoryLoops))
+            while (loopIndex < System.Linq.Enumerable.Count<TrajectoryLoop>(_TrajectoryLoops))
             {
                 // A point lies in a loop when its position is strictly between entry and entry
                 // plus exit offset, or at the entry position with parameter at or after
                 // EntryParameter, or at the end position with parameter at or before
                 // ExitParameter.
-                if ((_Position <= _TrajectoryLoops[num2].PositionEntryFromMainLoop || _Position >= _TrajectoryLoops[num2].PositionEntryFromMainLoop + _TrajectoryLoops[num2].PositionExitToMainLoopEnd) && (_Position != _TrajectoryLoops[num2].PositionEntryFromMainLoop || !(_Parameter >= _TrajectoryLoops[num2].EntryParameter)) && (_Position == _TrajectoryLoops[num2].PositionEntryFromMainLoop || _Position != _TrajectoryLoops[num2].PositionEntryFromMainLoop + _TrajectoryLoops[num2].PositionExitToMainLoopEnd || !(_Parameter <= _TrajectoryLoops[num2].ExitParameter)))
+                if ((_Position <= _TrajectoryLoops[loopIndex].PositionEntryFromMainLoop || _Position >= _TrajectoryLoops[loopIndex].PositionEntryFromMainLoop + _TrajectoryLoops[loopIndex].PositionExitToMainLoopEnd) && (_Position != _TrajectoryLoops[loopIndex].PositionEntryFromMainLoop || !(_Parameter >= _TrajectoryLoops[loopIndex].EntryParameter)) && (_Position == _TrajectoryLoops[loopIndex].PositionEntryFromMainLoop || _Position != _TrajectoryLoops[loopIndex].PositionEntryFromMainLoop + _TrajectoryLoops[loopIndex].PositionExitToMainLoopEnd || !(_Parameter <= _TrajectoryLoops[loopIndex].ExitParameter)))
                 {
-                    num2 += Singletons.EmbeddedDataReader.ReadInt32(12932);
+                    loopIndex += Singletons.EmbeddedDataReader.ReadInt32(12932);
                     continue;
                 }
 
-                num = num2;
+                foundLoopIndex = loopIndex;
                 break;
             }
 
-            return num;
+            return foundLoopIndex;
         }
     }
 }

@@ -411,25 +411,25 @@ namespace Obnotec.TISIS.Document
             paragraph.TextAlignment = TextAlignment.Center;
             paragraph.Margin = new System.Windows.Thickness(0.0, 0.0, 0.0, 0.0);
             string programText = IsoCode.Replace("COMMAND_BUFFER_EDITOR_TITLE", "");
-            int num = 0;
-            int num2 = programText.IndexOf(Constants.CRLF, num);
-            int num3 = 1;
-            while (num2 >= 0)
+            int lineStart = 0;
+            int lineEnd = programText.IndexOf(Constants.CRLF, lineStart);
+            int lineNumber = 1;
+            while (lineEnd >= 0)
             {
-                string cdata = programText.Substring(num, num2 - num);
+                string cdata = programText.Substring(lineStart, lineEnd - lineStart);
                 // Each line is prefixed with a four-digit line number. For example, line 7 reading
                 // "G01 X10" prints as "0007 G01 X10".
-                string outString = string.Format("{0:0000} {1}", num3, cdata);
+                string outString = string.Format("{0:0000} {1}", lineNumber, cdata);
                 paragraph.Inlines.Add(outString);
-                num3 += 1;
+                lineNumber += 1;
                 // The next search starts just past the CRLF. For a line of text "AB\r\nCD\r\n",
                 // the first pass takes "AB" and the next starts at index 4.
-                num = num2 + Constants.CRLF.Length;
-                num2 = programText.IndexOf(Constants.CRLF, num2 + Constants.CRLF.Length);
+                lineStart = lineEnd + Constants.CRLF.Length;
+                lineEnd = programText.IndexOf(Constants.CRLF, lineEnd + Constants.CRLF.Length);
             }
-            if (num < programText.Length)
+            if (lineStart < programText.Length)
             {
-                paragraph.Inlines.Add(string.Format("{0:0000} {1}", num3, programText.Substring(num)));
+                paragraph.Inlines.Add(string.Format("{0:0000} {1}", lineNumber, programText.Substring(lineStart)));
             }
             return paragraph;
         }
@@ -484,12 +484,12 @@ namespace Obnotec.TISIS.Document
             args[3] = _PageTo;
             // Right-to-left flow with the origin at the right edge makes the page counter, such as
             // "Page 2 of 5", end at the right margin.
-            FormattedText formattedText = new FormattedText(string.Format(format, args), Program.ResourcesCulture, FlowDirection.RightToLeft, new Typeface(new System.Windows.Media.FontFamily("Consolas"), FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), 9.0, new SolidColorBrush(Colors.Black));
+            FormattedText pageCounterText = new FormattedText(string.Format(format, args), Program.ResourcesCulture, FlowDirection.RightToLeft, new Typeface(new System.Windows.Media.FontFamily("Consolas"), FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), 9.0, new SolidColorBrush(Colors.Black));
             _DrawingContext.DrawLine(new Pen(new SolidColorBrush(Colors.Black), 0.5), new System.Windows.Point(_Rect.Left, _Rect.Top - 20.0), new System.Windows.Point(_Rect.Right, _Rect.Top - 20.0));
-            _DrawingContext.DrawText(formattedText, new System.Windows.Point(_Rect.Right, _Rect.Top));
-            FormattedText formattedText2 = new FormattedText(string.Format("{0}", base.FileName), Program.ResourcesCulture, FlowDirection.LeftToRight, new Typeface(new System.Windows.Media.FontFamily("Consolas"), FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), 9.0, new SolidColorBrush(Colors.Black));
+            _DrawingContext.DrawText(pageCounterText, new System.Windows.Point(_Rect.Right, _Rect.Top));
+            FormattedText fileNameText = new FormattedText(string.Format("{0}", base.FileName), Program.ResourcesCulture, FlowDirection.LeftToRight, new Typeface(new System.Windows.Media.FontFamily("Consolas"), FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), 9.0, new SolidColorBrush(Colors.Black));
             // The file name is drawn left-aligned on the same baseline as the page counter.
-            _DrawingContext.DrawText(formattedText2, new System.Windows.Point(_Rect.Left, _Rect.Top));
+            _DrawingContext.DrawText(fileNameText, new System.Windows.Point(_Rect.Left, _Rect.Top));
         }
 
         protected virtual void OnPropertyChanged(string _PropertyName, object _OldValue, object _NewValue)

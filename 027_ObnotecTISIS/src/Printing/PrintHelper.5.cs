@@ -43,12 +43,12 @@ namespace Obnotec.TISIS.Printing {
                 Paragraph paragraph = new();
                 // Systems are drawn grouped by type and then by object layer, so the printed order
                 // stays the same whatever order the document holds.
-                foreach (ToolSystemDisplay item in programDocument.ToolSystems.OrderBy((ToolSystemDisplay o) => o.Type).ThenBy((ToolSystemDisplay o) => o.ObjectLayer)) {
+                foreach (ToolSystemDisplay toolSystem in programDocument.ToolSystems.OrderBy((ToolSystemDisplay o) => o.Type).ThenBy((ToolSystemDisplay o) => o.ObjectLayer)) {
                     ToolSystemView toolSystemView = new() {
                         Visibility = Visibility.Visible,
                         MachineSettings = programDocument.MachineSettings,
                         ToolCatalog = programDocument.ToolDatabase.ToolCatalogs.First(),
-                        ToolSystem = item,
+                        ToolSystem = toolSystem,
                         Document = programDocument
                     };
                     // The view is never placed in a window, so Update and the measure, arrange and
@@ -85,63 +85,63 @@ namespace Obnotec.TISIS.Printing {
                 section.BreakPageBefore = true;
             }
             listBlock.Add(section);
-            StackPanel stackPanel = new();
-            stackPanel.Orientation = Orientation.Vertical;
-            stackPanel.Margin = new Thickness(2.0, 2.0, 2.0, 2.0);
+            StackPanel bodyDataPanel = new();
+            bodyDataPanel.Orientation = Orientation.Vertical;
+            bodyDataPanel.Margin = new Thickness(2.0, 2.0, 2.0, 2.0);
             if (printConfiguration.HasFlag(PrintConfiguration.Tools)) {
                 // Each group returned by ArrayExtensions.Split becomes one table with one column
                 // per catalog. The first row holds the shop headers and the second row holds a
                 // nested article table for each catalog.
                 foreach (IEnumerable<ToolCatalog> toolCatalog in ArrayExtensions.Split(toolCatalogs.ToArray(), 3)) {
-                    Table table = new();
-                    section.Blocks.Add(table);
-                    TableRowGroup tableRowGroup = new();
-                    table.RowGroups.Add(tableRowGroup);
-                    TableRow tableRow = new();
-                    tableRowGroup.Rows.Add(tableRow);
-                    TableRow tableRow2 = new();
-                    tableRowGroup.Rows.Add(tableRow2);
-                    foreach (ToolCatalog item2 in toolCatalog) {
+                    Table catalogTable = new();
+                    section.Blocks.Add(catalogTable);
+                    TableRowGroup catalogRowGroup = new();
+                    catalogTable.RowGroups.Add(catalogRowGroup);
+                    TableRow shopHeaderRow = new();
+                    catalogRowGroup.Rows.Add(shopHeaderRow);
+                    TableRow articleTablesRow = new();
+                    catalogRowGroup.Rows.Add(articleTablesRow);
+                    foreach (ToolCatalog catalog in toolCatalog) {
                         TableColumn column = new();
                         // All columns get the same star weight, so the catalogs in a group share
                         // the width evenly.
                         column.Width = new System.Windows.GridLength(555, GridUnitType.Star);
-                        table.Columns.Add(column);
-                        TextBlock textBlock = new() {
+                        catalogTable.Columns.Add(column);
+                        TextBlock shopHeaderText = new() {
                             FontSize = 7.0,
                             FontWeight = FontWeights.Bold
                         };
-                        textBlock.Foreground = new SolidColorBrush(Colors.White);
-                        textBlock.HorizontalAlignment = HorizontalAlignment.Center;
-                        textBlock.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 90, 90, 90));
-                        textBlock.FontFamily = new FontFamily("Arial");
-                        textBlock.Padding = new Thickness(4.0);
+                        shopHeaderText.Foreground = new SolidColorBrush(Colors.White);
+                        shopHeaderText.HorizontalAlignment = HorizontalAlignment.Center;
+                        shopHeaderText.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 90, 90, 90));
+                        shopHeaderText.FontFamily = new FontFamily("Arial");
+                        shopHeaderText.Padding = new Thickness(4.0);
                         // The shop header is "Shop:" in translated form followed by the catalog's
                         // shop value.
-                        textBlock.Text = string.Format("{0} {1}", Translate("Shop:", false), item2.Shop);
-                        TableCell cell = new(new BlockUIContainer(textBlock));
-                        tableRow.Cells.Add(cell);
-                        Table table2 = new();
-                        table.BreakPageBefore = false;
-                        table2.Padding = new Thickness(2.0);
-                        TableRowGroup tableRowGroup2 = new();
-                        table2.RowGroups.Add(tableRowGroup2);
-                        TableColumnCollection columns = table2.Columns;
-                        TableColumn item = new() {
+                        shopHeaderText.Text = string.Format("{0} {1}", Translate("Shop:", false), catalog.Shop);
+                        TableCell cell = new(new BlockUIContainer(shopHeaderText));
+                        shopHeaderRow.Cells.Add(cell);
+                        Table articleTable = new();
+                        catalogTable.BreakPageBefore = false;
+                        articleTable.Padding = new Thickness(2.0);
+                        TableRowGroup articleRowGroup = new();
+                        articleTable.RowGroups.Add(articleRowGroup);
+                        TableColumnCollection columns = articleTable.Columns;
+                        TableColumn articleColumn = new() {
                             Width = new System.Windows.GridLength(200, GridUnitType.Star)
                         };
-                        columns.Add(item);
-                        TableCell tableCell = new(table2);
-                        tableRow2.Cells.Add(tableCell);
-                        foreach (ToolArticle toolArticle in item2.ToolArticles) {
+                        columns.Add(articleColumn);
+                        TableCell tableCell = new(articleTable);
+                        articleTablesRow.Cells.Add(tableCell);
+                        foreach (ToolArticle toolArticle in catalog.ToolArticles) {
                             // An article with a nonzero number gets an image and text header, and
                             // its loaded tools go into the shared body data panel. An article
                             // numbered 0 gets no header, and its tools are placed straight into
                             // its own row.
-                            bool flag = true;
+                            bool hasArticleHeader = true;
                             TableRow child = new();
-                            tableRowGroup2.Rows.Add(child);
-                            StackPanel stackPanel2 = new() {
+                            articleRowGroup.Rows.Add(child);
+                            StackPanel articleRowPanel = new() {
                                 Orientation = Orientation.Horizontal,
                                 Margin = new Thickness(2.0, 0.0, 10.0, 2.0)
                             };
@@ -152,23 +152,23 @@ namespace Obnotec.TISIS.Printing {
                                     Orientation = Orientation.Horizontal
                                 };
                                 ArticleNumberToImageConverter articleNumberToImageConverter = new();
-                                Border content = new() {
+                                Border imageBorder = new() {
                                     BorderBrush = brush,
                                     BorderThickness = new Thickness(1.0)
                                 };
-                                System.Windows.Controls.Image content2 = new() {
+                                System.Windows.Controls.Image articleImage = new() {
                                     Source = (BitmapImage)articleNumberToImageConverter.Convert(toolArticle.ArticleNumber, typeof(BitmapImage), null, null),
                                     Height = 24.0,
                                     Margin = new Thickness(4.0),
                                     HorizontalAlignment = HorizontalAlignment.Center
                                 };
-                                content.Child = content2;
-                                int item3 = maximumContentHeight.Children.Add(content);
-                                Border content3 = new() {
+                                imageBorder.Child = articleImage;
+                                int imageBorderIndex = maximumContentHeight.Children.Add(imageBorder);
+                                Border descriptionBorder = new() {
                                     BorderBrush = brush,
                                     BorderThickness = new Thickness(1.0)
                                 };
-                                TextBlock text = new() {
+                                TextBlock articleText = new() {
                                     FontSize = 8.0,
                                     Margin = new Thickness(4.0, 2.0, 4.0, 2.0),
                                     FontWeight = FontWeights.Bold,
@@ -177,22 +177,22 @@ namespace Obnotec.TISIS.Printing {
                                     VerticalAlignment = VerticalAlignment.Center,
                                     Text = string.Format("{0} {1}", toolArticle.ArticleNumber, Translate(toolArticle.Description, false))
                                 };
-                                content3.Child = text;
-                                int item4 = maximumContentHeight.Children.Add(content3);
-                                int item5 = stackPanel2.Children.Add(maximumContentHeight);
+                                descriptionBorder.Child = articleText;
+                                int descriptionBorderIndex = maximumContentHeight.Children.Add(descriptionBorder);
+                                int headerIndex = articleRowPanel.Children.Add(maximumContentHeight);
                             }
                             else {
-                                flag = false;
+                                hasArticleHeader = false;
                             }
                             // Tools that are not loaded are skipped completely, so an article with
                             // no loaded tools gives a row that is either empty or holds only its
                             // header.
                             foreach (Tool tool in toolArticle.Tools) {
                                 if (tool.IsLoaded) {
-                                    double num = tool.OrientationPosition.X;
-                                    double num2 = tool.OrientationPosition.Y;
-                                    double num3 = tool.OrientationPosition.Z;
-                                    Border content4 = new() {
+                                    double toolX = tool.OrientationPosition.X;
+                                    double toolY = tool.OrientationPosition.Y;
+                                    double toolZ = tool.OrientationPosition.Z;
+                                    Border toolBorder = new() {
                                         BorderBrush = brush,
                                         BorderThickness = tstPadding
                                     };
@@ -200,10 +200,10 @@ namespace Obnotec.TISIS.Printing {
                                     // because the header already gives spacing above it.
                                     // Headerless tools get 6 above and 6 below.
                                     if (toolArticle.ArticleNumber != 0) {
-                                        content4.Margin = new Thickness(4.0, 2.0, 4.0, 6.0);
+                                        toolBorder.Margin = new Thickness(4.0, 2.0, 4.0, 6.0);
                                     }
                                     else {
-                                        content4.Margin = new Thickness(4.0, 6.0, 4.0, 6.0);
+                                        toolBorder.Margin = new Thickness(4.0, 6.0, 4.0, 6.0);
                                     }
                                     // Three columns: the tool type icon, the tool name, and the
                                     // geometry box. The two auto columns size to their content,
@@ -219,16 +219,16 @@ namespace Obnotec.TISIS.Printing {
                                         Width = new GridLength(0.5, GridUnitType.Star)
                                     });
                                     ToolTypeToImageConverter toolTypeToImageConverter = new();
-                                    System.Windows.Controls.Image image2 = new() {
+                                    System.Windows.Controls.Image toolTypeImage = new() {
                                         Source = (BitmapImage)toolTypeToImageConverter.Convert(tool.Type, typeof(BitmapImage), null, null),
                                         Height = 32.0,
                                         Margin = new Thickness(0.0, 1.0, 10.0, 1.0),
                                         VerticalAlignment = VerticalAlignment.Center
                                     };
-                                    Grid.SetRow(image2, 0);
-                                    Grid.SetColumn(image2, 0);
-                                    grid.Children.Add(image2);
-                                    TextBlock textBlock2 = new() {
+                                    Grid.SetRow(toolTypeImage, 0);
+                                    Grid.SetColumn(toolTypeImage, 0);
+                                    grid.Children.Add(toolTypeImage);
+                                    TextBlock toolNameText = new() {
                                         FontSize = 8.0,
                                         Margin = new Thickness(0.0, 2.0, 0.0, 2.0),
                                         FontWeight = FontWeights.Bold,
@@ -239,9 +239,9 @@ namespace Obnotec.TISIS.Printing {
                                         VerticalAlignment = VerticalAlignment.Center,
                                         TextAlignment = TextAlignment.Left
                                     };
-                                    Grid.SetRow(textBlock2, 0);
-                                    Grid.SetColumn(textBlock2, 1);
-                                    grid.Children.Add(textBlock2);
+                                    Grid.SetRow(toolNameText, 0);
+                                    Grid.SetColumn(toolNameText, 1);
+                                    grid.Children.Add(toolNameText);
                                     Border border = new() {
                                         Margin = new Thickness(0.0, 2.0, 0.0, 2.0),
                                         BorderThickness = new Thickness(1.0)
@@ -251,22 +251,22 @@ namespace Obnotec.TISIS.Printing {
                                     border.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 245, 245, 245));
                                     border.HorizontalAlignment = HorizontalAlignment.Left;
                                     border.VerticalAlignment = VerticalAlignment.Top;
-                                    Grid grid2 = new();
+                                    Grid geometryGrid = new();
                                     // Seven auto columns leave space for name, X, Y, Z, the
                                     // optional C, and spare columns, so a description that spans
                                     // from column 1 onward covers six columns.
                                     for (int columnIndex = 0; columnIndex < 7; columnIndex++) {
-                                        grid2.ColumnDefinitions.Add(new ColumnDefinition {
+                                        geometryGrid.ColumnDefinitions.Add(new ColumnDefinition {
                                             Width = GridLength.Auto
                                         });
                                     }
-                                    grid2.Margin = new Thickness(2.0);
+                                    geometryGrid.Margin = new Thickness(2.0);
                                     foreach (Geometry body in tool.Geometries) {
                                         // Each geometry opens a new row. With pictures enabled, a
                                         // second row for diameter and length is added below it.
                                         // Row indexes use RowDefinitions.Count - 1, so each cell
                                         // lands in the row added last.
-                                        grid2.RowDefinitions.Add(new RowDefinition());
+                                        geometryGrid.RowDefinitions.Add(new RowDefinition());
                                         if (printConfiguration.HasFlag(PrintConfiguration.Pictures)) {
                                             double x = body.X;
                                             double y = body.Y;
@@ -276,17 +276,17 @@ namespace Obnotec.TISIS.Printing {
                                             // with index 0, 1, 2 for X, Y, Z. For example, a body
                                             // X of 10 on a tool at X 100 gives 110 before fitting.
                                             if (body.IsMovable) {
-                                                x += num;
-                                                y += num2;
-                                                z += num3;
+                                                x += toolX;
+                                                y += toolY;
+                                                z += toolZ;
                                                 x = programDocument.Machine.FitPosition(tool, x, "X", 0);
                                                 y = programDocument.Machine.FitPosition(tool, y, "Y", 1);
                                                 z = programDocument.Machine.FitPosition(tool, z, "Z", 2);
                                             }
                                             else if (enumModeDisplayGeometry == EnumModeDisplayGeometry.Absolute) {
-                                                x += num;
-                                                y += num2;
-                                                z += num3;
+                                                x += toolX;
+                                                y += toolY;
+                                                z += toolZ;
                                             }
                                             TextBlock textBlockName = new() {
                                                 FontSize = 6.5,
@@ -295,9 +295,9 @@ namespace Obnotec.TISIS.Printing {
                                                 Text = string.Format("{0}", body.Name),
                                                 FontFamily = new FontFamily("Arial")
                                             };
-                                            Grid.SetRow(textBlockName, grid2.RowDefinitions.Count - 1);
+                                            Grid.SetRow(textBlockName, geometryGrid.RowDefinitions.Count - 1);
                                             Grid.SetColumn(textBlockName, 0);
-                                            grid2.Children.Add(textBlockName);
+                                            geometryGrid.Children.Add(textBlockName);
                                             TextBlock textBlockX = new() {
                                                 FontSize = 6.5,
                                                 FontWeight = FontWeights.Bold,
@@ -306,9 +306,9 @@ namespace Obnotec.TISIS.Printing {
                                                 Margin = new Thickness(4.0, 0.0, 4.0, 0.0),
                                                 FontFamily = new FontFamily("Arial")
                                             };
-                                            Grid.SetRow(textBlockX, grid2.RowDefinitions.Count - 1);
+                                            Grid.SetRow(textBlockX, geometryGrid.RowDefinitions.Count - 1);
                                             Grid.SetColumn(textBlockX, 1);
-                                            grid2.Children.Add(textBlockX);
+                                            geometryGrid.Children.Add(textBlockX);
                                             TextBlock textBlockY = new() {
                                                 FontSize = 6.5,
                                                 FontWeight = FontWeights.Bold,
@@ -317,9 +317,9 @@ namespace Obnotec.TISIS.Printing {
                                                 Margin = new Thickness(4.0, 0.0, 4.0, 0.0),
                                                 FontFamily = new FontFamily("Arial")
                                             };
-                                            Grid.SetRow(textBlockY, grid2.RowDefinitions.Count - 1);
+                                            Grid.SetRow(textBlockY, geometryGrid.RowDefinitions.Count - 1);
                                             Grid.SetColumn(textBlockY, 2);
-                                            grid2.Children.Add(textBlockY);
+                                            geometryGrid.Children.Add(textBlockY);
                                             TextBlock textBlockZ = new() {
                                                 FontSize = 6.5,
                                                 FontWeight = FontWeights.Bold,
@@ -328,9 +328,9 @@ namespace Obnotec.TISIS.Printing {
                                                 Text = string.Format("Z: {0}", Math.Round(z, 3)),
                                                 Margin = new Thickness(4.0, 0.0, 4.0, 0.0)
                                             };
-                                            Grid.SetRow(textBlockZ, grid2.RowDefinitions.Count - 1);
+                                            Grid.SetRow(textBlockZ, geometryGrid.RowDefinitions.Count - 1);
                                             Grid.SetColumn(textBlockZ, 3);
-                                            grid2.Children.Add(textBlockZ);
+                                            geometryGrid.Children.Add(textBlockZ);
                                             // The C value is shown only for a master machine.
                                             // Otherwise column 4 stays empty.
                                             if (programDocument.IsMasterMachine) {
@@ -342,11 +342,11 @@ namespace Obnotec.TISIS.Printing {
                                                     Text = string.Format("C: {0}", body.C),
                                                     Margin = new Thickness(4.0, 0.0, 4.0, 0.0)
                                                 };
-                                                Grid.SetRow(textBlockC, grid2.RowDefinitions.Count - 1);
+                                                Grid.SetRow(textBlockC, geometryGrid.RowDefinitions.Count - 1);
                                                 Grid.SetColumn(textBlockC, 4);
-                                                grid2.Children.Add(textBlockC);
+                                                geometryGrid.Children.Add(textBlockC);
                                             }
-                                            grid2.RowDefinitions.Add(new RowDefinition());
+                                            geometryGrid.RowDefinitions.Add(new RowDefinition());
                                             TextBlock textBlockDiameter = new() {
                                                 FontSize = 6.5,
                                                 FontWeight = FontWeights.Normal,
@@ -355,9 +355,9 @@ namespace Obnotec.TISIS.Printing {
                                                 Text = string.Format("D: {0}", body.Diameter),
                                                 Margin = new Thickness(4.0, 0.0, 4.0, 0.0)
                                             };
-                                            Grid.SetRow(textBlockDiameter, grid2.RowDefinitions.Count - 1);
+                                            Grid.SetRow(textBlockDiameter, geometryGrid.RowDefinitions.Count - 1);
                                             Grid.SetColumn(textBlockDiameter, 1);
-                                            grid2.Children.Add(textBlockDiameter);
+                                            geometryGrid.Children.Add(textBlockDiameter);
                                             TextBlock textBlockLength = new() {
                                                 FontSize = 6.5,
                                                 FontWeight = FontWeights.Normal,
@@ -366,9 +366,9 @@ namespace Obnotec.TISIS.Printing {
                                                 Text = string.Format("L: {0}", body.Length),
                                                 Margin = new Thickness(4.0, 0.0, 4.0, 0.0)
                                             };
-                                            Grid.SetRow(textBlockLength, grid2.RowDefinitions.Count - 1);
+                                            Grid.SetRow(textBlockLength, geometryGrid.RowDefinitions.Count - 1);
                                             Grid.SetColumn(textBlockLength, 2);
-                                            grid2.Children.Add(textBlockLength);
+                                            geometryGrid.Children.Add(textBlockLength);
                                         }
                                         // The description goes into the last row added. With
                                         // pictures off, that row holds only the description. It
@@ -385,31 +385,31 @@ namespace Obnotec.TISIS.Printing {
                                                 TextTrimming = TextTrimming.CharacterEllipsis,
                                                 Margin = new Thickness(4.0, 0.0, 4.0, 0.0)
                                             };
-                                            Grid.SetRow(textBlockDescription, grid2.RowDefinitions.Count - 1);
+                                            Grid.SetRow(textBlockDescription, geometryGrid.RowDefinitions.Count - 1);
                                             Grid.SetColumn(textBlockDescription, 1);
                                             // The span is ColumnDefinitions.Count - 1, so it
                                             // reaches from column 1 to the last column.
-                                            Grid.SetColumnSpan(textBlockDescription, grid2.ColumnDefinitions.Count - 1);
-                                            grid2.Children.Add(textBlockDescription);
+                                            Grid.SetColumnSpan(textBlockDescription, geometryGrid.ColumnDefinitions.Count - 1);
+                                            geometryGrid.Children.Add(textBlockDescription);
                                         }
                                     }
-                                    border.Child = grid2;
+                                    border.Child = geometryGrid;
                                     grid.Children.Add(border);
-                                    content4.Child = grid;
+                                    toolBorder.Child = grid;
                                     // Tools under a numbered article are collected across all
                                     // catalogs into the shared panel. Tools of an article numbered
                                     // 0 stay inline in the article's own row.
-                                    if (flag) {
-                                        stackPanel.Children.Add(content4);
+                                    if (hasArticleHeader) {
+                                        bodyDataPanel.Children.Add(toolBorder);
                                     }
                                     else {
-                                        int itemGrid6 = stackPanel2.Children.Add(content4);
+                                        int toolBorderIndex = articleRowPanel.Children.Add(toolBorder);
                                     }
                                 }
                             }
                             // Every article gets a row cell, even when none of its tools are
                             // loaded.
-                            tableCell = new TableCell(new BlockUIContainer(stackPanel2));
+                            tableCell = new TableCell(new BlockUIContainer(articleRowPanel));
                             child.Cells.Add(tableCell);
                         }
                     }
@@ -417,10 +417,10 @@ namespace Obnotec.TISIS.Printing {
             }
             // The body data table is added only when at least one tool was collected, and it
             // always comes after all catalog tables in the section.
-            if (stackPanel.Children.Count > 0) {
-                TableRowGroup tableRowGroup3 = new();
-                TableRow tableRow3 = new();
-                tableRowGroup3.Rows.Add(tableRow3);
+            if (bodyDataPanel.Children.Count > 0) {
+                TableRowGroup bodyDataRowGroup = new();
+                TableRow bodyDataHeaderRow = new();
+                bodyDataRowGroup.Rows.Add(bodyDataHeaderRow);
                 TextBlock tb = new() {
                     FontSize = 7.0
                 };
@@ -432,14 +432,14 @@ namespace Obnotec.TISIS.Printing {
                 tb.Padding = new Thickness(4.0);
                 tb.Text = Translate("Body Data", false);
                 TableCell tableCell = new(new BlockUIContainer(tb));
-                tableRow3.Cells.Add(tableCell);
-                TableRow tableRow4 = new();
-                TableCell tableCell2 = new(new BlockUIContainer(stackPanel));
-                tableRow4.Cells.Add(tableCell2);
-                tableRowGroup3.Rows.Add(tableRow4);
-                Table table3 = new();
-                section.Blocks.Add(table3);
-                table3.RowGroups.Add(tableRowGroup3);
+                bodyDataHeaderRow.Cells.Add(tableCell);
+                TableRow bodyDataRow = new();
+                TableCell bodyDataCell = new(new BlockUIContainer(bodyDataPanel));
+                bodyDataRow.Cells.Add(bodyDataCell);
+                bodyDataRowGroup.Rows.Add(bodyDataRow);
+                Table bodyDataTable = new();
+                section.Blocks.Add(bodyDataTable);
+                bodyDataTable.RowGroups.Add(bodyDataRowGroup);
             }
             // The section is already in the list, so the tables added to it above are part of the
             // returned blocks.

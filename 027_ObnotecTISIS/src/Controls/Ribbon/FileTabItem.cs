@@ -108,20 +108,20 @@ namespace Obnotec.TISIS.Controls.Ribbon
     {
       if (!UserApplicationRight.Instance.RightMenu(EnumApplicationOption.OptionFileNew))
         EventLogger.Instance.LogUserAction(App.CurrentUser.UserName, Environment.MachineName, "CloseOfTheInTheLocalization", "", "", Obnotec.TISIS.Language.EnumUserResource.TITLE_CLOSE);
-      bool flag = true;
+      bool canClose = true;
       if (this.Document.ProgramReadWrite.ModificationState.IsModified)
       {
         switch (MessageBox.Show(Obnotec.TISIS.Language.Language.GetMessage("SaveDocumentQuestion", false), "", MessageBoxButton.YesNoCancel, MessageBoxImage.Question))
         {
           case MessageBoxResult.Cancel:
-            flag = false;
+            canClose = false;
             break;
           case MessageBoxResult.Yes:
-            flag = this.Document.Save();
+            canClose = this.Document.Save();
             break;
         }
       }
-      if (!flag)
+      if (!canClose)
         return;
       this.MainViewModel.CloseDocument(this.Document);
     }
@@ -159,16 +159,16 @@ namespace Obnotec.TISIS.Controls.Ribbon
         PartTemplateManager currentTemplateManager = PartTemplateManager.GetCurrentTemplateManager(this.MainViewModel);
         string programName = this.Document.ProgramReadWrite.ProgramMachining.Name;
         string machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, programName + ".ttn");
-        bool flag = Directory.Exists(machineType);
-        int num1 = 1;
-        if (flag)
+        bool templateExists = Directory.Exists(machineType);
+        int copyNumber = 1;
+        if (templateExists)
         {
-          while (flag)
+          while (templateExists)
           {
-            ++num1;
-            flag = Directory.Exists(Path.Combine(currentTemplateManager.PartTemplateFolder, programName + num1.ToString() + ".ttn"));
+            ++copyNumber;
+            templateExists = Directory.Exists(Path.Combine(currentTemplateManager.PartTemplateFolder, programName + copyNumber.ToString() + ".ttn"));
           }
-          machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, programName + num1.ToString() + ".ttn");
+          machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, programName + copyNumber.ToString() + ".ttn");
         }
         PTODocument document = this.Document as PTODocument;
         if (document != null && document.SaveTemplateFile(true, machineType))
@@ -181,16 +181,16 @@ namespace Obnotec.TISIS.Controls.Ribbon
       {
         PartTemplateManager currentTemplateManager = PartTemplateManager.GetCurrentTemplateManager(this.MainViewModel);
         string machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, this.Document.FilenameShort + ".pgn");
-        bool flag1 = Directory.Exists(machineType);
-        int num1 = 1;
-        if (flag1)
+        bool templateExists = Directory.Exists(machineType);
+        int copyNumber = 1;
+        if (templateExists)
         {
-          while (flag1)
+          while (templateExists)
           {
-            ++num1;
-            flag1 = Directory.Exists(Path.Combine(currentTemplateManager.PartTemplateFolder, this.Document.FilenameShort + num1.ToString() + ".pgn"));
+            ++copyNumber;
+            templateExists = Directory.Exists(Path.Combine(currentTemplateManager.PartTemplateFolder, this.Document.FilenameShort + copyNumber.ToString() + ".pgn"));
           }
-          machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, this.Document.FilenameShort + num1.ToString() + ".pgn");
+          machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, this.Document.FilenameShort + copyNumber.ToString() + ".pgn");
         }
         ProgramDocument programDocument = this.Document as ProgramDocument;
         if (programDocument == null)
@@ -199,9 +199,9 @@ namespace Obnotec.TISIS.Controls.Ribbon
         saveFileDialog.InitialDirectory = programDocument.PartTemplateProgramFolder;
         saveFileDialog.FileName = Path.GetFileName(machineType);
         saveFileDialog.Title = Path.GetFileNameWithoutExtension(machineType) + ".pgn";
-        bool? nullable = saveFileDialog.ShowDialog();
-        bool flag2 = true;
-        if (nullable.GetValueOrDefault() == flag2 & nullable.HasValue)
+        bool? dialogResult = saveFileDialog.ShowDialog();
+        bool confirmed = true;
+        if (dialogResult.GetValueOrDefault() == confirmed & dialogResult.HasValue)
           programDocument.Save(saveFileDialog.FileName);
       }
     }

@@ -33,18 +33,18 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
                 // synchronizer brings back is lost.
                 _ToolCatalog.ToolArticles = new ObservableCollection<ToolArticle>();
                 ObservableCollection<ToolArticleSynchronizer> toolArticleSynchronizers = this.ToolArticleSynchronizers;
-                Func<ToolArticleSynchronizer, bool> func = (ToolArticleSynchronizer _ToolArticleSynchronizer) => {
-                    ToolCatalog _ToolCatalog1 = _ToolArticleSynchronizer.CommonData as ToolCatalog;
-                    if (_ToolCatalog1 != null)
+                Func<ToolArticleSynchronizer, bool> isSameCatalog = (ToolArticleSynchronizer _ToolArticleSynchronizer) => {
+                    ToolCatalog _SynchronizerCatalog = _ToolArticleSynchronizer.CommonData as ToolCatalog;
+                    if (_SynchronizerCatalog != null)
                     {
                         // Catalogs are matched by their string form, not by reference, because a
                         // synchronizer's CommonData can be a different instance of the same
                         // catalog.
-                        return _ToolCatalog1.ToString() == _ToolCatalog.ToString();
+                        return _SynchronizerCatalog.ToString() == _ToolCatalog.ToString();
                     }
                     return false;
                 };
-                foreach (ToolArticleSynchronizer toolArticleSynchronizer in toolArticleSynchronizers.Where<ToolArticleSynchronizer>(func))
+                foreach (ToolArticleSynchronizer toolArticleSynchronizer in toolArticleSynchronizers.Where<ToolArticleSynchronizer>(isSameCatalog))
                 {
                     ToolArticle commonData = null;
                     if (toolArticleSynchronizer.State == EnumToolSynchronizerState.InTispTemplateButNotInMachine && toolArticleSynchronizer.LoadedData != null)
@@ -102,10 +102,10 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
                                                 // First throws when the article has no tool with the
                                                 // synchronizer's ToolId.
                                                 Tool tool = commonData.Tools.First<Tool>((Tool _Tool) => _Tool.Id == synchronizer.ToolId);
-                                                int num1 = commonData.Tools.IndexOf(tool);
+                                                int toolIndex = commonData.Tools.IndexOf(tool);
                                                 // The tool is swapped in place to keep its position
                                                 // in the article's tool list.
-                                                commonData.Tools[num1] = loadedData;
+                                                commonData.Tools[toolIndex] = loadedData;
                                             }
                                         }
                                     }
@@ -114,7 +114,7 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
                                         // Holds the ids of tools already replaced for this
                                         // article, so each tool is cloned and cleared only once.
                                         // Its later geometries are then added to that same clone.
-                                        List<int> list = new List<int>();
+                                        List<int> replacedToolIds = new List<int>();
                                         foreach (ToolGeometrySynchronizer toolGeometrySynchronizer in grouping)
                                         {
                                             int Reference = toolGeometrySynchronizer.ToolId;
@@ -137,11 +137,11 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
                                             // holding up to three geometries. If the state matches
                                             // neither branch, loadedTool stays null and the
                                             // tool is left as it is.
-                                            if (loadedTool != null && !list.Contains(tool.Id))
+                                            if (loadedTool != null && !replacedToolIds.Contains(tool.Id))
                                             {
-                                                list.Add(tool.Id);
-                                                int num2 = commonData.Tools.IndexOf(tool);
-                                                commonData.Tools[num2] = loadedTool;
+                                                replacedToolIds.Add(tool.Id);
+                                                int toolIndex = commonData.Tools.IndexOf(tool);
+                                                commonData.Tools[toolIndex] = loadedTool;
                                                 // Later geometries for the same id look the tool up
                                                 // again with First, which now finds the clone stored
                                                 // at this position.

@@ -11,7 +11,7 @@ internal partial class Module1
 {
     internal static unsafe List<MeldeRix.RenderedTriangle> ReadTriangles(NativeTriangle* triangles, int numOfTriangles)
     {
-        var array = new List<MeldeRix.RenderedTriangle>(numOfTriangles);
+        var renderedTriangles = new List<MeldeRix.RenderedTriangle>(numOfTriangles);
         // A count of zero or less returns an empty list with no native memory read; the do-while
         // below would otherwise run at least once.
         if (0 < numOfTriangles)
@@ -56,7 +56,7 @@ internal partial class Module1
                     normal = (NativeTriangle*)((nint)normal + 0xC);
                     vertex = (NativeTriangle*)((nint)vertex + 0xC);
                 } while (j < 3);
-                array.Add(renderedTriangle);
+                renderedTriangles.Add(renderedTriangle);
                 // Moves on to the next 136-byte triangle record. The inner pointers are rebuilt
                 // from this one value.
                 colorStart = (NativeTriangle*)((nint)colorStart + 0x88);
@@ -64,50 +64,50 @@ internal partial class Module1
             } while (i != 0);
         }
 
-        return array;
+        return renderedTriangles;
     }
 
     internal static unsafe List<MeldeRix.RenderedLine> ReadLines(NativeLine* lines, int numOfLines)
     {
-        var array = new List<MeldeRix.RenderedLine>(numOfLines);
+        var renderedLines = new List<MeldeRix.RenderedLine>(numOfLines);
         if (numOfLines > 0)
         {
             // Each native line is a 0x3C (60) byte record: two 12-byte vertices at offset 0 and
             // two 16-byte colours at offset 24. The colour cursor is placed at 28, the second
             // float, so the same -4..+8 reads as in ReadTriangles apply.
-            var renderedLine = lines;
+            var lineRecord = lines;
             var i = numOfLines;
             do
             {
-                var renderedLine2 = new MeldeRix.RenderedLine();
+                var renderedLine = new MeldeRix.RenderedLine();
                 var j = 0;
-                var renderedLine3 = renderedLine;
-                var color = (NativeLine*)((nint)renderedLine + 28);
+                var vertex = lineRecord;
+                var color = (NativeLine*)((nint)lineRecord + 28);
                 do
                 {
-                    renderedLine2.Vertices[j].X = lxs((cadcam.BoundingDataBd*)renderedLine3);
-                    renderedLine2.Vertices[j].Y = lxr((cadcam.BoundingDataBd*)renderedLine3);
-                    renderedLine2.Vertices[j].Z = lxq((cadcam.BoundingDataBd*)renderedLine3);
+                    renderedLine.Vertices[j].X = lxs((cadcam.BoundingDataBd*)vertex);
+                    renderedLine.Vertices[j].Y = lxr((cadcam.BoundingDataBd*)vertex);
+                    renderedLine.Vertices[j].Z = lxq((cadcam.BoundingDataBd*)vertex);
                     // The colour floats are in R, G, B, A order as in ReadTriangles. Alpha comes
                     // from the +8 float, and any value outside 0..1 makes FromArgb throw.
                     var argb = Color.FromArgb((int)(*(float*)((nint)color + 8) * 255.0),
                         (int)(*(float*)((nint)color - 4) * 255.0),
                         (int)(*(float*)color * 255.0),
                         (int)(*(float*)((nint)color + 4) * 255.0));
-                    renderedLine2.Vertices[j].Color = argb;
+                    renderedLine.Vertices[j].Color = argb;
                     j = j + 1;
-                    renderedLine3 = (NativeLine*)((nint)renderedLine3 + 0xC);
+                    vertex = (NativeLine*)((nint)vertex + 0xC);
                     color = (NativeLine*)((nint)color + 0x10);
                 } while (j < 2);
 
-                array.Add(renderedLine2);
+                renderedLines.Add(renderedLine);
                 // Moves on to the next 60-byte line record.
-                renderedLine = (NativeLine*)((nint)renderedLine + 0x3C);
+                lineRecord = (NativeLine*)((nint)lineRecord + 0x3C);
                 i = i - 1;
             } while (i != 0);
         }
 
-        return array;
+        return renderedLines;
     }
 
     /// <summary>
@@ -166,8 +166,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe float GetAngleInRadians(MeldeRix.mwvAngleValues* a)
     {
-        var num = lxy((float*)((nint)a + 4));
-        var result = *(float*)((nint)a + 0) >= 0.0 ? num : (float)((float)cjd - (double)num);
+        var angleFromCos = lxy((float*)((nint)a + 4));
+        var result = *(float*)((nint)a + 0) >= 0.0 ? angleFromCos : (float)((float)cjd - (double)angleFromCos);
         return result;
     }
 
@@ -196,10 +196,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe cadcam.BoundingPointAy* RotateVector(cadcam.BoundingPointAy* a, cadcam.BoundingPointAy* vec, MeldeRix.mwvAngleValues* angle)
     {
-        var num = lxw(vec) * (double)*(float*)((nint)angle + 4);
-        var num2 = lxv(vec) * (double)*(float*)((nint)angle + 4);
-        lxu(a, (float)((lxw(vec) * (double)*(float*)((nint)angle + 0)) + num2),
-            (float)(num - (lxv(vec) * (double)*(float*)((nint)angle + 0))));
+        var yCos = lxw(vec) * (double)*(float*)((nint)angle + 4);
+        var xCos = lxv(vec) * (double)*(float*)((nint)angle + 4);
+        lxu(a, (float)((lxw(vec) * (double)*(float*)((nint)angle + 0)) + xCos),
+            (float)(yCos - (lxv(vec) * (double)*(float*)((nint)angle + 0))));
         return a;
     }
 
@@ -1064,8 +1064,8 @@ internal partial class Module1
         // The target is replaced in place, so any copy that shares this handle value sees the new
         // list. Copies made by CloneGcHandle are separate handles and do not.
         var intPtr = new IntPtr(*(int*)((nint)a + 0));
-        var obj = (GCHandle)intPtr;
-        obj.Target = t;
+        var handle = (GCHandle)intPtr;
+        handle.Target = t;
         return a;
     }
 

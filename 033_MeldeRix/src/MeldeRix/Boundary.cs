@@ -677,28 +677,28 @@ namespace MeldeRix
             disposed = false;
             VerifierUtil.mwvNcInterpreter* pmwvNcInterpreter;
             // Allocates 848 bytes of native memory for the interpreter and runs its constructor in
-            // place. If the constructor throws, flag stays false and the finally block frees the
+            // place. If the constructor throws, constructed stays false and the finally block frees the
             // raw allocation, so no memory leaks.
             VerifierUtil.mwvNcInterpreter* ptr = (VerifierUtil.mwvNcInterpreter*)global::Module1.@new(848u);
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (ptr != null)
                 {
                     pmwvNcInterpreter = global::Module1.ConstructNcInterpreter(ptr);
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
-                    // When the allocation returns null, the pointer is stored as null and flag is
+                    // When the allocation returns null, the pointer is stored as null and constructed is
                     // still set, so delete is not called on a null block.
                     pmwvNcInterpreter = null;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     global::Module1.delete(ptr);
                 }
@@ -840,10 +840,10 @@ namespace MeldeRix
             {
                 // Checks for a GL error left pending by earlier calls first, so that any error
                 // reported later belongs to the calls made here.
-                uint num = global::Module1.glGetError();
-                if (num != 0)
+                uint pendingError = global::Module1.glGetError();
+                if (pendingError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", pendingError));
                 }
                 if (textureIDs.Length == 0)
                 {
@@ -852,56 +852,56 @@ namespace MeldeRix
                 // selectedTexture indexes the prepared IDs, so PrepareTextures must produce at
                 // least as many IDs as there are images.
                 global::Module1.glBindTexture(GlTexture2D, textureIDs[selectedTexture]);
-                uint num2 = global::Module1.glGetError();
-                if (num2 != 0)
+                uint bindError = global::Module1.glGetError();
+                if (bindError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num2));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", bindError));
                 }
                 global::Module1.glEnable(GlTexture2D);
-                uint num3 = global::Module1.glGetError();
-                if (num3 != 0)
+                uint texture2DEnableError = global::Module1.glGetError();
+                if (texture2DEnableError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num3));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", texture2DEnableError));
                 }
                 global::Module1.glEnable(GlTextureGenS);
-                uint num4 = global::Module1.glGetError();
-                if (num4 != 0)
+                uint genSEnableError = global::Module1.glGetError();
+                if (genSEnableError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num4));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", genSEnableError));
                 }
                 global::Module1.glEnable(GlTextureGenT);
-                uint num5 = global::Module1.glGetError();
-                if (num5 != 0)
+                uint genTEnableError = global::Module1.glGetError();
+                if (genTEnableError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num5));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", genTEnableError));
                 }
                 global::Module1.glTexParameteri(GlTexture2D, GlTextureMagFilter, GlLinear);
-                uint num6 = global::Module1.glGetError();
-                if (num6 != 0)
+                uint magFilterError = global::Module1.glGetError();
+                if (magFilterError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num6));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", magFilterError));
                 }
                 // The mipmapped minification filter needs mipmap levels in the bound texture.
                 // Without them, the texture is incomplete and sampling is affected.
                 global::Module1.glTexParameteri(GlTexture2D, GlTextureMinFilter, GlLinearMipmapLinear);
-                uint num7 = global::Module1.glGetError();
-                if (num7 != 0)
+                uint minFilterError = global::Module1.glGetError();
+                if (minFilterError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num7));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", minFilterError));
                 }
                 // Sphere-map coordinate generation on S and T lets the texture follow surface
                 // normals without explicit per-vertex texture coordinates.
                 global::Module1.glTexGeni(GlS, GlTextureGenMode, GlSphereMap);
-                uint num8 = global::Module1.glGetError();
-                if (num8 != 0)
+                uint genModeSError = global::Module1.glGetError();
+                if (genModeSError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num8));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", genModeSError));
                 }
                 global::Module1.glTexGeni(GlT, GlTextureGenMode, GlSphereMap);
-                uint num9 = global::Module1.glGetError();
-                if (num9 != 0)
+                uint genModeTError = global::Module1.glGetError();
+                if (genModeTError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num9));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", genModeTError));
                 }
             }
         }
@@ -914,38 +914,38 @@ namespace MeldeRix
                 // does nothing when textures are disabled, so the enabled state must not change
                 // between a Begin call and its End call.
                 global::Module1.glBindTexture(GlTexture2D, 0u);
-                uint num = global::Module1.glGetError();
-                if (num != 0)
+                uint unbindError = global::Module1.glGetError();
+                if (unbindError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", unbindError));
                 }
                 global::Module1.glDisable(GlTexture2D);
-                uint num2 = global::Module1.glGetError();
-                if (num2 != 0)
+                uint texture2DDisableError = global::Module1.glGetError();
+                if (texture2DDisableError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num2));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", texture2DDisableError));
                 }
                 global::Module1.glDisable(GlTextureGenS);
-                uint num3 = global::Module1.glGetError();
-                if (num3 != 0)
+                uint genSDisableError = global::Module1.glGetError();
+                if (genSDisableError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num3));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", genSDisableError));
                 }
                 global::Module1.glDisable(GlTextureGenT);
-                uint num4 = global::Module1.glGetError();
-                if (num4 != 0)
+                uint genTDisableError = global::Module1.glGetError();
+                if (genTDisableError != 0)
                 {
-                    throw new global::System.Exception(string.Format("GLenum: {0}", num4));
+                    throw new global::System.Exception(string.Format("GLenum: {0}", genTDisableError));
                 }
             }
         }
 
         internal void CheckGLError()
         {
-            uint num = global::Module1.glGetError();
-            if (num != 0)
+            uint error = global::Module1.glGetError();
+            if (error != 0)
             {
-                throw new global::System.Exception(string.Format("GLenum: {0}", num));
+                throw new global::System.Exception(string.Format("GLenum: {0}", error));
             }
         }
     }
@@ -988,34 +988,34 @@ namespace MeldeRix
 
         public unsafe VerificationProgressHandlerInt()
         {
-            VerificationProgressHandler* pVerificationProgressHandler2;
+            VerificationProgressHandler* pNewHandler;
             // The native handler is 8 bytes and is built with a reference back to this managed
             // object, so that native progress callbacks reach the abstract members below.
             VerificationProgressHandler* ptr = (VerificationProgressHandler*)global::Module1.@new(8u);
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (ptr != null)
                 {
                     // Passes this before any derived-class constructor has run. A callback made
                     // during construction would see the derived fields still unset.
-                    pVerificationProgressHandler2 = global::Module1.ConstructVerificationProgressHandler(ptr, this);
-                    flag = true;
+                    pNewHandler = global::Module1.ConstructVerificationProgressHandler(ptr, this);
+                    constructed = true;
                 }
                 else
                 {
-                    pVerificationProgressHandler2 = null;
-                    flag = true;
+                    pNewHandler = null;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     global::Module1.delete(ptr);
                 }
             }
-            pVerificationProgressHandler = pVerificationProgressHandler2;
+            pVerificationProgressHandler = pNewHandler;
         }
 
         public abstract void SetJob(VerifierProgressType job);
@@ -1168,18 +1168,18 @@ namespace MeldeRix
         {
             // If Reset throws during construction, the finally block disposes the instance so the
             // native handler allocated by the base constructor is released.
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 m_notifFunction = notifFunc;
                 // Reset invokes the notification delegate, so a null notifFunc makes construction
                 // throw. That throw is the case the finally block handles.
                 Reset();
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                 {
                     Dispose(true);
                 }
@@ -1361,23 +1361,23 @@ namespace MeldeRix
             // constructors: if construction throws, the raw block is deleted, and a null
             // allocation leaves the field null.
             VerifierUtil.RenderOptions* ptr = (VerifierUtil.RenderOptions*)global::Module1.@new(12u);
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (ptr != null)
                 {
                     nativeRenderOptions = global::Module1.ConstructRenderOptions(ptr, showEdges, showColorEdges, reduceTVertices, requestedAttributes);
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     nativeRenderOptions = null;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     global::Module1.delete(ptr);
                 }
@@ -1389,23 +1389,23 @@ namespace MeldeRix
         {
             VerifierUtil.RenderOptions* nativeRenderOptions;
             VerifierUtil.RenderOptions* ptr = (VerifierUtil.RenderOptions*)global::Module1.@new(12u);
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (ptr != null)
                 {
                     nativeRenderOptions = global::Module1.ConstructRenderOptions(ptr);
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     nativeRenderOptions = null;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     global::Module1.delete(ptr);
                 }

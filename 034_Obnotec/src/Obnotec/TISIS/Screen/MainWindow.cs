@@ -69,27 +69,27 @@ namespace Obnotec.TISIS.Screen
 		{
 			add
 			{
-				PropertyChangedEventHandler propertyChangedEventHandler = _propertyChanged;
-				PropertyChangedEventHandler propertyChangedEventHandler2;
+				PropertyChangedEventHandler currentHandler = _propertyChanged;
+				PropertyChangedEventHandler previousHandler;
 				do
 				{
-					propertyChangedEventHandler2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)InstanceHolder073.Invoke(propertyChangedEventHandler2, value);
-					propertyChangedEventHandler = Interlocked.CompareExchange(ref _propertyChanged, value2, propertyChangedEventHandler2);
+					previousHandler = currentHandler;
+					PropertyChangedEventHandler updatedHandler = (PropertyChangedEventHandler)InstanceHolder073.Invoke(previousHandler, value);
+					currentHandler = Interlocked.CompareExchange(ref _propertyChanged, updatedHandler, previousHandler);
 				}
-				while ((object)propertyChangedEventHandler != propertyChangedEventHandler2);
+				while ((object)currentHandler != previousHandler);
 			}
 			remove
 			{
-				PropertyChangedEventHandler propertyChangedEventHandler = _propertyChanged;
-				PropertyChangedEventHandler propertyChangedEventHandler2;
+				PropertyChangedEventHandler currentHandler = _propertyChanged;
+				PropertyChangedEventHandler previousHandler;
 				do
 				{
-					propertyChangedEventHandler2 = propertyChangedEventHandler;
-					PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)InstanceHolder11.Invoke(propertyChangedEventHandler2, value);
-					propertyChangedEventHandler = Interlocked.CompareExchange(ref _propertyChanged, value2, propertyChangedEventHandler2);
+					previousHandler = currentHandler;
+					PropertyChangedEventHandler updatedHandler = (PropertyChangedEventHandler)InstanceHolder11.Invoke(previousHandler, value);
+					currentHandler = Interlocked.CompareExchange(ref _propertyChanged, updatedHandler, previousHandler);
 				}
-				while ((object)propertyChangedEventHandler != propertyChangedEventHandler2);
+				while ((object)currentHandler != previousHandler);
 			}
 		}
 
@@ -109,34 +109,34 @@ namespace Obnotec.TISIS.Screen
 			bool flag = InstanceHolder028.Call(InstanceHolder35.Invoke(), InstanceHolder024.Call(InstanceHolder063.Invoke()), InstanceHolder12.Invoke(), StringTable.Get(1301), "", "", EmbeddedData.ReadInt32(224));
 			bool flag2 = CallProxy02.Call(InstanceHolder35.Invoke());
 			CallProxy03.Invoke(InstanceHolder141.Call(_mainViewModel));
-			IEnumerator<IView> enumerator = CallProxy04.Call(CallProxy05.Call(_mainViewModel));
+			IEnumerator<IView> viewEnumerator = CallProxy04.Call(CallProxy05.Call(_mainViewModel));
 			try
 			{
-				while (InstanceHolder037.Call(enumerator))
+				while (InstanceHolder037.Call(viewEnumerator))
 				{
-					InstanceHolder21.Call(InstanceHolder128.Call(enumerator));
+					InstanceHolder21.Call(InstanceHolder128.Call(viewEnumerator));
 				}
 			}
 			finally
 			{
-				if (enumerator != null)
+				if (viewEnumerator != null)
 				{
-					InstanceHolder21.Call(enumerator);
+					InstanceHolder21.Call(viewEnumerator);
 				}
 			}
-			IEnumerator<Obnotec.TISIS.Service.IService> enumerator2 = CallProxy06.Call(InstanceHolder026.Call(_mainViewModel));
+			IEnumerator<Obnotec.TISIS.Service.IService> serviceEnumerator = CallProxy06.Call(InstanceHolder026.Call(_mainViewModel));
 			try
 			{
-				while (InstanceHolder037.Call(enumerator2))
+				while (InstanceHolder037.Call(serviceEnumerator))
 				{
-					InstanceHolder046.Call(CallProxy07.Call(enumerator2));
+					InstanceHolder046.Call(CallProxy07.Call(serviceEnumerator));
 				}
 			}
 			finally
 			{
-				if (enumerator2 != null)
+				if (serviceEnumerator != null)
 				{
-					InstanceHolder21.Call(enumerator2);
+					InstanceHolder21.Call(serviceEnumerator);
 				}
 			}
 			InstanceHolder117.Call(_mainViewModel);

@@ -27,66 +27,66 @@ namespace PELDANIX.Generator
                 {
                     List<Axis> excludedAxes = ExcludedAxes;
 
-                    foreach (KeyValuePair<Axis, List<AxisPosition>> keyValuePair in pResult.Simulation)
+                    foreach (KeyValuePair<Axis, List<AxisPosition>> axisEntry in pResult.Simulation)
                     {
-                        if (keyValuePair.Key.AxisType == EnumAxisType.Linear || (int)keyValuePair.Key.AxisType == EmbeddedResourceReader.ReadInt32(2256) && !keyValuePair.Key.OnReferenceChannel)
+                        if (axisEntry.Key.AxisType == EnumAxisType.Linear || (int)axisEntry.Key.AxisType == EmbeddedResourceReader.ReadInt32(2256) && !axisEntry.Key.OnReferenceChannel)
                         {
-                            if (!excludedAxes.Contains(keyValuePair.Key))
+                            if (!excludedAxes.Contains(axisEntry.Key))
                             {
-                                bool flag = EmbeddedResourceReader.ReadInt32(2260) != 0;
+                                bool warningIssued = EmbeddedResourceReader.ReadInt32(2260) != 0;
                                 Movement fromMovement = null;
-                                foreach (AxisPosition item in keyValuePair.Value)
+                                foreach (AxisPosition axisPosition in axisEntry.Value)
                                 {
                                     // The warning flag is reset whenever the owning movement
                                     // changes. This makes near-limit warnings appear at most once
                                     // per movement rather than once per sampled position.
-                                    if (fromMovement == null || fromMovement != item.FromMovement)
+                                    if (fromMovement == null || fromMovement != axisPosition.FromMovement)
                                     {
-                                        fromMovement = item.FromMovement;
-                                        flag = EmbeddedResourceReader.ReadInt32(2264) != 0;
+                                        fromMovement = axisPosition.FromMovement;
+                                        warningIssued = EmbeddedResourceReader.ReadInt32(2264) != 0;
                                     }
-                                    double num = EmbeddedResourceReader.ReadDouble(2268);
-                                    if (item.FromMovement.InchMode)
+                                    double unitFactor = EmbeddedResourceReader.ReadDouble(2268);
+                                    if (axisPosition.FromMovement.InchMode)
                                     {
-                                        num = EmbeddedResourceReader.ReadDouble(2276);
+                                        unitFactor = EmbeddedResourceReader.ReadDouble(2276);
                                     }
-                                    if (!item.FromMovement.IgnoreLimits)
+                                    if (!axisPosition.FromMovement.IgnoreLimits)
                                     {
-                                        double num2 = item.Position;
-                                        double value = EmbeddedResourceReader.ReadDouble(2284);
-                                        double value2 = EmbeddedResourceReader.ReadDouble(2292);
-                                        AxisSegment axisSegment = FindSegmentByDirection(item.FromMovement, keyValuePair.Key.Direction);
+                                        double checkedPosition = axisPosition.Position;
+                                        double startValue = EmbeddedResourceReader.ReadDouble(2284);
+                                        double endValue = EmbeddedResourceReader.ReadDouble(2292);
+                                        AxisSegment axisSegment = FindSegmentByDirection(axisPosition.FromMovement, axisEntry.Key.Direction);
                                         // When the position is linked to other axes, the checked
                                         // value is recomputed from three axis components
                                         // transformed by ChangeCoordinateSystem, and the raw
                                         // position is not used. Otherwise the raw position and
                                         // this axis's own segment endpoints are used.
-                                        if (item.LinkedPositions != null && item.LinkedPositions.ContainsKey(keyValuePair.Key))
+                                        if (axisPosition.LinkedPositions != null && axisPosition.LinkedPositions.ContainsKey(axisEntry.Key))
                                         {
-                                            AxisPosition positionX = item.LinkedPositions.FirstOrDefault(IsAxisEntryKindOne).Value;
+                                            AxisPosition positionX = axisPosition.LinkedPositions.FirstOrDefault(IsAxisEntryKindOne).Value;
                                             // If a linked component is missing, the last sample of
                                             // the related axis at or before this position's time
                                             // is used instead. It is found by searching that
                                             // axis's series in the simulation.
                                             if (positionX == null)
                                             {
-                                                AxisPosition startPosition = item.LinkedPositions.FirstOrDefault(IsAxisEntryKindTwo).Value;
+                                                AxisPosition startPosition = axisPosition.LinkedPositions.FirstOrDefault(IsAxisEntryKindTwo).Value;
                                                 KeyValuePair<Axis, List<AxisPosition>> series = pResult.Simulation.FirstOrDefault(x => x.Key == startPosition.Axis);
-                                                positionX = series.Value.LastOrDefault(x => x.Time <= item.Time);
+                                                positionX = series.Value.LastOrDefault(x => x.Time <= axisPosition.Time);
                                             }
-                                            AxisPosition positionY = item.LinkedPositions.FirstOrDefault(IsAxisEntryKindThree).Value;
+                                            AxisPosition positionY = axisPosition.LinkedPositions.FirstOrDefault(IsAxisEntryKindThree).Value;
                                             if (positionY == null)
                                             {
-                                                AxisPosition endPosition = item.LinkedPositions.FirstOrDefault(IsAxisEntryKindFour).Value;
+                                                AxisPosition endPosition = axisPosition.LinkedPositions.FirstOrDefault(IsAxisEntryKindFour).Value;
                                                 KeyValuePair<Axis, List<AxisPosition>> series = pResult.Simulation.FirstOrDefault(x => x.Key == endPosition.Axis);
-                                                positionY = series.Value.LastOrDefault(x => x.Time <= item.Time);
+                                                positionY = series.Value.LastOrDefault(x => x.Time <= axisPosition.Time);
                                             }
-                                            AxisPosition positionZ = item.LinkedPositions.FirstOrDefault(IsAxisEntryKindFive).Value;
+                                            AxisPosition positionZ = axisPosition.LinkedPositions.FirstOrDefault(IsAxisEntryKindFive).Value;
                                             if (positionZ == null)
                                             {
-                                                AxisPosition midPosition = item.LinkedPositions.FirstOrDefault(IsAxisEntryKindSix).Value;
+                                                AxisPosition midPosition = axisPosition.LinkedPositions.FirstOrDefault(IsAxisEntryKindSix).Value;
                                                 KeyValuePair<Axis, List<AxisPosition>> series = pResult.Simulation.FirstOrDefault(x => x.Key == midPosition.Axis);
-                                                positionZ = series.Value.LastOrDefault(x => x.Time <= item.Time);
+                                                positionZ = series.Value.LastOrDefault(x => x.Time <= axisPosition.Time);
                                             }
                                             // If any of the three components is still null, the
                                             // position and endpoint values keep their
@@ -99,32 +99,32 @@ namespace PELDANIX.Generator
                                                 // All three tuples go through the same transform, so
                                                 // position, start and end are compared in one
                                                 // coordinate system.
-                                                Tuple<double, double, double> tuple = ChangeCoordinateSystem(Tuple.Create(positionX.Position, positionY.Position, positionZ.Position));
-                                                Tuple<double, double, double> tuple2 = ChangeCoordinateSystem(Tuple.Create(segmentX != null ? segmentX.StartPoint.Position : EmbeddedResourceReader.ReadDouble(2312),
+                                                Tuple<double, double, double> transformedPosition = ChangeCoordinateSystem(Tuple.Create(positionX.Position, positionY.Position, positionZ.Position));
+                                                Tuple<double, double, double> transformedStart = ChangeCoordinateSystem(Tuple.Create(segmentX != null ? segmentX.StartPoint.Position : EmbeddedResourceReader.ReadDouble(2312),
                                                                                                                            segmentY != null ? segmentY.StartPoint.Position : EmbeddedResourceReader.ReadDouble(2320),
                                                                                                                            segmentZ != null ? segmentZ.StartPoint.Position : EmbeddedResourceReader.ReadDouble(2328)));
-                                                Tuple<double, double, double> tuple3 = ChangeCoordinateSystem(Tuple.Create(segmentX != null ? segmentX.EndPoint.Position : EmbeddedResourceReader.ReadDouble(2336),
+                                                Tuple<double, double, double> transformedEnd = ChangeCoordinateSystem(Tuple.Create(segmentX != null ? segmentX.EndPoint.Position : EmbeddedResourceReader.ReadDouble(2336),
                                                                                                                            segmentY != null ? segmentY.EndPoint.Position : EmbeddedResourceReader.ReadDouble(2344),
                                                                                                                            segmentZ != null ? segmentZ.EndPoint.Position : EmbeddedResourceReader.ReadDouble(2352)));
                                                 // Only the component matching this axis's direction
                                                 // is kept. Any other direction is treated as invalid
                                                 // and throws.
-                                                switch (keyValuePair.Key.Direction)
+                                                switch (axisEntry.Key.Direction)
                                                 {
                                                     case EnumAxisDirection.X:
-                                                        num2 = tuple.Item1;
-                                                        value = tuple2.Item1;
-                                                        value2 = tuple3.Item1;
+                                                        checkedPosition = transformedPosition.Item1;
+                                                        startValue = transformedStart.Item1;
+                                                        endValue = transformedEnd.Item1;
                                                         break;
                                                     case EnumAxisDirection.Y:
-                                                        num2 = tuple.Item2;
-                                                        value = tuple2.Item2;
-                                                        value2 = tuple3.Item2;
+                                                        checkedPosition = transformedPosition.Item2;
+                                                        startValue = transformedStart.Item2;
+                                                        endValue = transformedEnd.Item2;
                                                         break;
                                                     case EnumAxisDirection.Z:
-                                                        num2 = tuple.Item3;
-                                                        value = tuple2.Item3;
-                                                        value2 = tuple3.Item3;
+                                                        checkedPosition = transformedPosition.Item3;
+                                                        startValue = transformedStart.Item3;
+                                                        endValue = transformedEnd.Item3;
                                                         break;
                                                     default:
                                                         throw new InvalidOperationException();
@@ -133,70 +133,70 @@ namespace PELDANIX.Generator
                                         }
                                         else if (axisSegment != null)
                                         {
-                                            value = axisSegment.StartPoint.Position;
-                                            value2 = axisSegment.EndPoint.Position;
+                                            startValue = axisSegment.StartPoint.Position;
+                                            endValue = axisSegment.EndPoint.Position;
                                         }
                                         // The position and the start value are rounded before
                                         // comparison, so tiny floating-point differences do not
                                         // raise alarms at the exact limit.
-                                        num2 = Math.Round(num2, EmbeddedResourceReader.ReadInt32(2360));
-                                        value = Math.Round(value, EmbeddedResourceReader.ReadInt32(2364));
+                                        checkedPosition = Math.Round(checkedPosition, EmbeddedResourceReader.ReadInt32(2360));
+                                        startValue = Math.Round(startValue, EmbeddedResourceReader.ReadInt32(2364));
                                         // The limits are divided by the unit factor chosen from
                                         // InchMode, which puts them in the same units as the
                                         // program positions. For example, with a factor of 25.4, a
                                         // limit of 500 becomes about 19.685.
-                                        double lowerLimit = Math.Round(keyValuePair.Key.LowerLimit / num, EmbeddedResourceReader.ReadInt32(2368));
+                                        double lowerLimit = Math.Round(axisEntry.Key.LowerLimit / unitFactor, EmbeddedResourceReader.ReadInt32(2368));
                                         // For this axis type the stored limit is used without unit
                                         // conversion or rounding.
-                                        if ((int)keyValuePair.Key.AxisType == EmbeddedResourceReader.ReadInt32(2372))
+                                        if ((int)axisEntry.Key.AxisType == EmbeddedResourceReader.ReadInt32(2372))
                                         {
-                                            lowerLimit = keyValuePair.Key.LowerLimit;
+                                            lowerLimit = axisEntry.Key.LowerLimit;
                                         }
-                                        double upperLimit = Math.Round(keyValuePair.Key.UpperLimit / num, EmbeddedResourceReader.ReadInt32(2376));
-                                        if ((int)keyValuePair.Key.AxisType == EmbeddedResourceReader.ReadInt32(2380))
+                                        double upperLimit = Math.Round(axisEntry.Key.UpperLimit / unitFactor, EmbeddedResourceReader.ReadInt32(2376));
+                                        if ((int)axisEntry.Key.AxisType == EmbeddedResourceReader.ReadInt32(2380))
                                         {
-                                            upperLimit = keyValuePair.Key.UpperLimit;
+                                            upperLimit = axisEntry.Key.UpperLimit;
                                         }
                                         // The tolerance is divided by the same unit factor, so the
                                         // allowed overshoot is the same physical distance in both
                                         // unit modes.
-                                        double tolerance = EmbeddedResourceReader.ReadDouble(2384) / num;
+                                        double tolerance = EmbeddedResourceReader.ReadDouble(2384) / unitFactor;
                                         // A position counts as out of bounds only when it passes a
                                         // limit by more than the tolerance.
-                                        if (num2 < lowerLimit - tolerance || num2 > upperLimit + tolerance)
+                                        if (checkedPosition < lowerLimit - tolerance || checkedPosition > upperLimit + tolerance)
                                         {
-                                            double argument = EmbeddedResourceReader.ReadDouble(2392);
-                                            string argument2 = item.FromMovement.InchMode ? EmbeddedStringReader.ReadString(1804) : EmbeddedStringReader.ReadString(1799);
-                                            if ((int)keyValuePair.Key.AxisType == EmbeddedResourceReader.ReadInt32(2400))
+                                            double displayFactor = EmbeddedResourceReader.ReadDouble(2392);
+                                            string unitText = axisPosition.FromMovement.InchMode ? EmbeddedStringReader.ReadString(1804) : EmbeddedStringReader.ReadString(1799);
+                                            if ((int)axisEntry.Key.AxisType == EmbeddedResourceReader.ReadInt32(2400))
                                             {
-                                                argument2 = EmbeddedStringReader.ReadString(1813);
+                                                unitText = EmbeddedStringReader.ReadString(1813);
                                             }
                                             // Diameter axes use a different display factor for the
                                             // values placed in the message.
-                                            if (keyValuePair.Key.IsDiameter)
+                                            if (axisEntry.Key.IsDiameter)
                                             {
-                                                argument = EmbeddedResourceReader.ReadDouble(2404);
+                                                displayFactor = EmbeddedResourceReader.ReadDouble(2404);
                                             }
                                             // Positions marked ResultOfG526 skip the position, end
                                             // and start checks, and fall through to the generic
                                             // movement alarm.
-                                            if (!item.ResultOfG526)
+                                            if (!axisPosition.ResultOfG526)
                                             {
-                                                if (item.FromMovement.ResultOfG527)
+                                                if (axisPosition.FromMovement.ResultOfG527)
                                                 {
                                                     // The alarm arguments are the axis name, the
                                                     // offending value, the lower and upper limits, and
                                                     // the unit text, in that order. The message format
                                                     // depends on this order.
-                                                    List<object> list = new List<object>
+                                                    List<object> positionAlarmArguments = new List<object>
                                                     {
-                                                        keyValuePair.Key.AxisName,
-                                                        (axisSegment == null ? item.Position : num2) * argument,
-                                                        lowerLimit * argument,
-                                                        upperLimit * argument,
-                                                        argument2
+                                                        axisEntry.Key.AxisName,
+                                                        (axisSegment == null ? axisPosition.Position : checkedPosition) * displayFactor,
+                                                        lowerLimit * displayFactor,
+                                                        upperLimit * displayFactor,
+                                                        unitText
                                                     };
-                                                    AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(1816), list, item, keyValuePair.Key);
+                                                    AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(1816), positionAlarmArguments, axisPosition, axisEntry.Key);
                                                     // This break leaves the loop over this axis's
                                                     // positions, not the loop over axes. After the first
                                                     // alarm, the remaining positions of this axis are
@@ -204,102 +204,102 @@ namespace PELDANIX.Generator
                                                     break;
                                                 }
                                             }
-                                            if (!item.ResultOfG526 && axisSegment != null)
+                                            if (!axisPosition.ResultOfG526 && axisSegment != null)
                                             {
                                                 // The segment's end point is checked separately and
                                                 // reported with its own message, so the alarm names
                                                 // the endpoint that is out of range.
-                                                if (value2 < lowerLimit - tolerance || value2 > upperLimit + tolerance)
+                                                if (endValue < lowerLimit - tolerance || endValue > upperLimit + tolerance)
                                                 {
-                                                    List<object> list2 = new List<object>
+                                                    List<object> endAlarmArguments = new List<object>
                                                     {
-                                                        keyValuePair.Key.AxisName,
-                                                        value2 * argument,
-                                                        lowerLimit * argument,
-                                                        upperLimit * argument,
-                                                        argument2
+                                                        axisEntry.Key.AxisName,
+                                                        endValue * displayFactor,
+                                                        lowerLimit * displayFactor,
+                                                        upperLimit * displayFactor,
+                                                        unitText
                                                     };
-                                                    AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(1897), list2, item, keyValuePair.Key);
+                                                    AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(1897), endAlarmArguments, axisPosition, axisEntry.Key);
                                                     break;
                                                 }
                                             }
-                                            if (!item.ResultOfG526 && value < lowerLimit - tolerance || value > upperLimit + tolerance)
+                                            if (!axisPosition.ResultOfG526 && startValue < lowerLimit - tolerance || startValue > upperLimit + tolerance)
                                             {
-                                                List<object> list3 = new List<object>
+                                                List<object> startAlarmArguments = new List<object>
                                                 {
-                                                    keyValuePair.Key.AxisName,
-                                                    (axisSegment == null ? item.Position : value) * argument,
-                                                    lowerLimit * argument,
-                                                    upperLimit * argument,
-                                                    argument2
+                                                    axisEntry.Key.AxisName,
+                                                    (axisSegment == null ? axisPosition.Position : startValue) * displayFactor,
+                                                    lowerLimit * displayFactor,
+                                                    upperLimit * displayFactor,
+                                                    unitText
                                                 };
-                                                AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(1816), list3, item, keyValuePair.Key);
+                                                AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(1816), startAlarmArguments, axisPosition, axisEntry.Key);
                                                 break;
                                             }
                                             // This list has no offending value, only the axis
                                             // name, the limits and the unit text. It is used when
                                             // neither the position nor the endpoints explain the
                                             // violation.
-                                            List<object> list4 = new List<object>
+                                            List<object> limitAlarmArguments = new List<object>
                                             {
-                                                keyValuePair.Key.AxisName,
-                                                lowerLimit * argument,
-                                                upperLimit * argument,
-                                                argument2
+                                                axisEntry.Key.AxisName,
+                                                lowerLimit * displayFactor,
+                                                upperLimit * displayFactor,
+                                                unitText
                                             };
                                             // Linear movements and all other movement types use
                                             // different alarm messages.
-                                            if (item.FromMovement is LinearMovement)
+                                            if (axisPosition.FromMovement is LinearMovement)
                                             {
-                                                AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(1988), list4, item, keyValuePair.Key);
+                                                AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(1988), limitAlarmArguments, axisPosition, axisEntry.Key);
                                                 break;
                                             }
-                                            AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(2091), list4, item, keyValuePair.Key);
+                                            AddLimitReport(pResult.Alarms, EmbeddedStringReader.ReadString(2091), limitAlarmArguments, axisPosition, axisEntry.Key);
                                             break;
                                         }
                                         // Near-limit warnings apply only to linear axes.
-                                        if (keyValuePair.Key.AxisType == EnumAxisType.Linear)
+                                        if (axisEntry.Key.AxisType == EnumAxisType.Linear)
                                         {
                                             double scale = EmbeddedResourceReader.ReadDouble(2412);
-                                            if (keyValuePair.Key.IsDiameter)
+                                            if (axisEntry.Key.IsDiameter)
                                             {
                                                 scale = EmbeddedResourceReader.ReadDouble(2420);
                                             }
-                                            if (this.LimitWarningEnabled && !flag)
+                                            if (this.LimitWarningEnabled && !warningIssued)
                                             {
                                                 // The comparisons are made after scaling, so
                                                 // LimitWarningDistance is measured in displayed
                                                 // units rather than internal ones.
-                                                if (num2 * scale < lowerLimit * scale + this.LimitWarningDistance)
+                                                if (checkedPosition * scale < lowerLimit * scale + this.LimitWarningDistance)
                                                 {
-                                                    flag = EmbeddedResourceReader.ReadInt32(2428) != 0;
+                                                    warningIssued = EmbeddedResourceReader.ReadInt32(2428) != 0;
                                                     // The warning arguments are the scaled position, the
                                                     // axis name, and the bounds of the warning zone.
-                                                    List<object> list5 = new List<object>
+                                                    List<object> lowerWarningArguments = new List<object>
                                                     {
-                                                        num2 * scale,
-                                                        keyValuePair.Key.AxisName,
+                                                        checkedPosition * scale,
+                                                        axisEntry.Key.AxisName,
                                                         lowerLimit * scale,
                                                         lowerLimit * scale + this.LimitWarningDistance
                                                     };
-                                                    AddLimitReport(pResult.Warnings, EmbeddedStringReader.ReadString(2184), list5, item, keyValuePair.Key);
+                                                    AddLimitReport(pResult.Warnings, EmbeddedStringReader.ReadString(2184), lowerWarningArguments, axisPosition, axisEntry.Key);
                                                     // The continue skips the upper-limit warning for
                                                     // this position, so one position never yields both a
                                                     // lower and an upper warning.
                                                     continue;
                                                 }
                                             }
-                                            if (this.LimitWarningEnabled && !flag && num2 * scale > upperLimit * scale - this.LimitWarningDistance)
+                                            if (this.LimitWarningEnabled && !warningIssued && checkedPosition * scale > upperLimit * scale - this.LimitWarningDistance)
                                             {
-                                                flag = EmbeddedResourceReader.ReadInt32(2432) != 0;
-                                                List<object> list6 = new List<object>
+                                                warningIssued = EmbeddedResourceReader.ReadInt32(2432) != 0;
+                                                List<object> upperWarningArguments = new List<object>
                                                 {
-                                                    num2 * scale,
-                                                    keyValuePair.Key.AxisName,
+                                                    checkedPosition * scale,
+                                                    axisEntry.Key.AxisName,
                                                     upperLimit * scale - this.LimitWarningDistance,
                                                     upperLimit * scale
                                                 };
-                                                AddLimitReport(pResult.Warnings, EmbeddedStringReader.ReadString(2184), list6, item, keyValuePair.Key);
+                                                AddLimitReport(pResult.Warnings, EmbeddedStringReader.ReadString(2184), upperWarningArguments, axisPosition, axisEntry.Key);
                                             }
                                         }
                                     }

@@ -283,12 +283,12 @@ namespace TISIS.i40.Controls.Grid
       double left = this.Padding.Left;
       // The right end stops one major tick thickness before the right padding, the same span
       // MeasureOverride and DrawTicks use.
-      double num = this.MajorTickThickness + this.Padding.Right;
+      double rightInset = this.MajorTickThickness + this.Padding.Right;
       Pen pen = new Pen((Brush) Brushes.White, this.HorizontalLineThickness * _DpiFactor);
       // A frozen pen cannot change and is cheaper to render.
       pen.Freeze();
       Point _Point1 = new Point(left, this.HorizontalLineY);
-      Point _Point2 = new Point(this.ActualWidth - num, this.HorizontalLineY);
+      Point _Point2 = new Point(this.ActualWidth - rightInset, this.HorizontalLineY);
       _DrawingContext.DrawLine(pen, _Point1, _Point2, this.VisibleRect, true);
     }
 
@@ -297,13 +297,13 @@ namespace TISIS.i40.Controls.Grid
       if (this.m_Lines.Count <= 0)
         return;
       double left = this.Padding.Left;
-      double num1 = this.MajorTickThickness + this.Padding.Right;
-      double num2 = left;
-      double num3 = 0.0;
-      double num4 = 0.0;
+      double rightInset = this.MajorTickThickness + this.Padding.Right;
+      double tickX = left;
+      double tickThickness = 0.0;
+      double tickHeight = 0.0;
       // Same spacing rule as MeasureOverride but from ActualWidth, so tick i lands at Padding.Left
       // + i * spacing.
-      double num5 = Math.Max((this.ActualWidth - left - num1) / (double) (this.m_Lines.Count - 1), this.MinTickSpace);
+      double tickSpacing = Math.Max((this.ActualWidth - left - rightInset) / (double) (this.m_Lines.Count - 1), this.MinTickSpace);
       int index = 0;
       while (index < this.m_Lines.Count)
       {
@@ -315,19 +315,19 @@ namespace TISIS.i40.Controls.Grid
         double fontSize = this.MinorLabelFontSize;
         if (line.LineType == EnumLineType.Minor)
         {
-          num4 = this.MinorTickHeight;
-          num3 = this.MinorTickThickness;
+          tickHeight = this.MinorTickHeight;
+          tickThickness = this.MinorTickThickness;
           fontSize = this.MinorLabelFontSize;
         }
         else if (line.LineType == EnumLineType.Major)
         {
-          num4 = this.MajorTickHeight;
-          num3 = this.MajorTickThickness;
+          tickHeight = this.MajorTickHeight;
+          tickThickness = this.MajorTickThickness;
           fontSize = this.MajorLabelFontSize;
         }
-        this.DrawTick(_DrawingContext, _DpiFactor, num2, num3, num4);
-        this.DrawTickLabel(_DrawingContext, line.Label, num2, num4, fontSize, _IsFirst, _IsLast);
-        num2 += num5;
+        this.DrawTick(_DrawingContext, _DpiFactor, tickX, tickThickness, tickHeight);
+        this.DrawTickLabel(_DrawingContext, line.Label, tickX, tickHeight, fontSize, _IsFirst, _IsLast);
+        tickX += tickSpacing;
         ++index;
       }
     }
@@ -343,8 +343,8 @@ namespace TISIS.i40.Controls.Grid
       pen.Freeze();
       // The tick is centred on the baseline: a minor tick of height 6 runs from 3 above to 3
       // below.
-      double num = this.HorizontalLineY - _Height / 2.0;
-      Point _Point1 = new Point(_X, num);
+      double tickTop = this.HorizontalLineY - _Height / 2.0;
+      Point _Point1 = new Point(_X, tickTop);
       double height = _Height;
       double horizontalLineY = this.HorizontalLineY;
       Point _Point2 = new Point(_X, height / 2.0 + horizontalLineY);
@@ -367,20 +367,20 @@ namespace TISIS.i40.Controls.Grid
       FormattedText _FormattedText = new FormattedText(_Text, CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, new Typeface("Segoe UI"), _FontSize, (Brush) new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue)));
       // Labels centre on their tick, except the first starts at it and the last ends at it,
       // keeping both edge labels inside the scale.
-      double _X1 = _X - _FormattedText.Width / 2.0;
+      double _LabelX = _X - _FormattedText.Width / 2.0;
       if (_IsFirst)
-        _X1 = _X;
+        _LabelX = _X;
       if (_IsLast)
-        _X1 = _X - _FormattedText.Width;
+        _LabelX = _X - _FormattedText.Width;
       // Then clamp into 0..ActualWidth; the right clamp runs last, so a label wider than the
       // control gets a negative x.
-      if (_X1 < 0.0)
-        _X1 = 0.0;
-      if (_X1 + _FormattedText.Width > this.ActualWidth)
-        _X1 = this.ActualWidth - _FormattedText.Width;
+      if (_LabelX < 0.0)
+        _LabelX = 0.0;
+      if (_LabelX + _FormattedText.Width > this.ActualWidth)
+        _LabelX = this.ActualWidth - _FormattedText.Width;
       // The text bottom sits a full tick height above the baseline, which leaves half a tick
       // height between the label and the tick's top.
-      _DrawingContext.DrawText(_FormattedText, new Point(_X1, this.HorizontalLineY - _TickHeight - _FormattedText.Height), this.VisibleRect, true);
+      _DrawingContext.DrawText(_FormattedText, new Point(_LabelX, this.HorizontalLineY - _TickHeight - _FormattedText.Height), this.VisibleRect, true);
     }
   }
 }

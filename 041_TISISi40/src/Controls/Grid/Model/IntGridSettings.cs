@@ -40,32 +40,32 @@ namespace TISIS.i40.Controls.Grid.Model
       if (this.StartValue > this.EndValue || this.MajorTickInterval <= 0)
         return;
       IList<Line> lineList = (IList<Line>) new List<Line>();
-      int num1 = this.EndValue - this.StartValue;
-      int num2 = 0;
+      int valueRange = this.EndValue - this.StartValue;
+      int majorOffset = 0;
       // A range not divisible by the interval ends below EndValue: 0 to 12 by 5 gives majors 0, 5
       // and 10.
-      while (num2 <= num1)
+      while (majorOffset <= valueRange)
       {
         Line line = new Line()
         {
           LineType = EnumLineType.Major,
-          Label = string.Format("{0}{1}{2}", (object) this.LabelPrefix, (object) (this.StartValue + num2), (object) this.LabelSuffix)
+          Label = string.Format("{0}{1}{2}", (object) this.LabelPrefix, (object) (this.StartValue + majorOffset), (object) this.LabelSuffix)
         };
         lineList.Add(line);
         // No minors follow the last major.
-        if (num1 - num2 >= this.MajorTickInterval)
+        if (valueRange - majorOffset >= this.MajorTickInterval)
         {
           for (int index = 0; index < this.MinorTicksCount; ++index)
           {
             line = new Line()
             {
               LineType = EnumLineType.Minor,
-              Label = string.Format("{0}{1}{2}", (object) this.LabelPrefix, (object) (this.StartValue + num2 + (index + 1) * this.MajorTickInterval / (this.MinorTicksCount + 1)), (object) this.LabelSuffix)
+              Label = string.Format("{0}{1}{2}", (object) this.LabelPrefix, (object) (this.StartValue + majorOffset + (index + 1) * this.MajorTickInterval / (this.MinorTicksCount + 1)), (object) this.LabelSuffix)
             };
             lineList.Add(line);
           }
         }
-        num2 += this.MajorTickInterval;
+        majorOffset += this.MajorTickInterval;
       }
       // The old list is emptied in place before being replaced.
       this.m_Lines.Clear();

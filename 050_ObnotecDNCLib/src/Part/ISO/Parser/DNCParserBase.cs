@@ -67,10 +67,10 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					// at position 0 already holds a tool with the same number as its first tool.
 					// It is removed from its own catalog either way, so skipped duplicates are
 					// dropped. Tools[0] assumes each such article has at least one tool.
-					List<ToolArticle> list = (from _Art in catalogue.Articles
+					List<ToolArticle> freeArticles = (from _Art in catalogue.Articles
 						where _Art.IndexPosition == 989
 						select _Art).ToList();
-					foreach (ToolArticle _A in list)
+					foreach (ToolArticle _A in freeArticles)
 					{
 						ToolArticle freeArticle = _A;
 						if (!toolCat.Articles.Any(_T => _T.IndexPosition == 0 && _T.Tools.Any(_Tool => _Tool.NumeroOutil == freeArticle.Tools[0].NumeroOutil)))
@@ -81,7 +81,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					}
 					// Removal runs over a separate list, after the adding loop, so the Articles
 					// collection is never changed while it is being enumerated.
-					foreach (ToolArticle toolArticle in list)
+					foreach (ToolArticle toolArticle in freeArticles)
 					{
 						catalogue.Articles.Remove(toolArticle);
 					}
@@ -108,9 +108,9 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 			if (_ProgramChannel.PartInfoIndex < 700 && matchCollection.Count > 1)
 			{
 				int matchIndex = 0;
-				foreach (object obj in matchCollection)
+				foreach (object entry in matchCollection)
 				{
-					Match match = (Match)obj;
+					Match match = (Match)entry;
 					if (string.Compare(match.Value.Split(new char[]
 					{
 						';'
@@ -122,16 +122,16 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 				}
 				_ProgramChannel.PartInfoIndex = matchCollection[matchIndex].Index;
 			}
-			foreach (object obj2 in matchCollection)
+			foreach (object infoEntry in matchCollection)
 			{
-				Match match2 = (Match)obj2;
-				string key = match2.Value.Split(new char[]
+				Match infoMatch = (Match)infoEntry;
+				string key = infoMatch.Value.Split(new char[]
 				{
 					';'
 				})[0];
 				// Only the text between the first and second semicolon is kept. A line without a
 				// second field throws here, because Split gives one element.
-				string value = match2.Value.Split(new char[]
+				string value = infoMatch.Value.Split(new char[]
 				{
 					';'
 				})[1];
@@ -279,7 +279,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 
 		protected virtual List<ToolArticle> GetTools(ProgramChannel _ProgramChannel)
 		{
-			List<ToolArticle> list = new List<ToolArticle>();
+			List<ToolArticle> articles = new List<ToolArticle>();
 			MatchCollection matchCollection = s_ToolLinesRegex.Matches(_ProgramChannel.FullContent);
 			int articlePosition = 6000;
 			// The tool index is only moved to the first tool line when its current value is below
@@ -288,14 +288,14 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 			{
 				_ProgramChannel.ToolIndex = matchCollection[0].Index;
 			}
-			foreach (object obj in matchCollection)
+			foreach (object entry in matchCollection)
 			{
-				Match match = (Match)obj;
+				Match match = (Match)entry;
 				int toolNumber = 0;
 				int magazineNumber = 0;
 				int goupille = 0;
 				int article = 0;
-				int tIndex1 = 9999;
+				int articleToolType = 9999;
 				EnumToolType eToolType = EnumToolType.TurnFrontLeft;
 				int nLifetime = 0;
 				double dLengthCompensation = 0.0;
@@ -312,7 +312,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 				int maxLifeDefinedInF = 0;
 				string comment = "";
 				bool hasWear = false;
-				Dictionary<string, string> dictionary = new Dictionary<string, string>();
+				Dictionary<string, string> extendedAttributes = new Dictionary<string, string>();
 				string toolLine = match.Value;
 				Match commentMatch = s_ToolLineCommentRegex.Match(toolLine);
 				if (!commentMatch.Success)
@@ -421,9 +421,9 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 						{
 							isMagasin = (uint)Convert.ToInt32(value, CultureInfo.InvariantCulture) > 0u;
 						}
-						else if (!dictionary.ContainsKey(key))
+						else if (!extendedAttributes.ContainsKey(key))
 						{
-							dictionary.Add(key, value);
+							extendedAttributes.Add(key, value);
 						}
 					}
 				}
@@ -434,7 +434,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 				// Lookup compares IndexPosition with the article number from R. Because created
 				// articles get articlePosition as their IndexPosition, a later line with the same
 				// R only reuses an article when the two numbers happen to be equal.
-				ToolArticle toolArticle = list.FirstOrDefault(_A => _A.IndexPosition == article);
+				ToolArticle toolArticle = articles.FirstOrDefault(_A => _A.IndexPosition == article);
 				if (toolArticle == null)
 				{
 					if (article > 0)
@@ -451,9 +451,9 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 						// starts at 6000 and steps by 100 unless an S parameter on the line sets
 						// it.
 						toolArticle.IndexPosition = articlePosition;
-						toolArticle.ToolType = tIndex1;
+						toolArticle.ToolType = articleToolType;
 						articlePosition += 100;
-						list.Add(toolArticle);
+						articles.Add(toolArticle);
 					}
 					else
 					{
@@ -461,7 +461,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 						// IndexPosition is 0. Articles created here get articlePosition instead,
 						// so this lookup only succeeds when articlePosition itself was set to 0 by
 						// an S parameter.
-						toolArticle = list.FirstOrDefault(_Art => _Art.IndexPosition == 0);
+						toolArticle = articles.FirstOrDefault(_Art => _Art.IndexPosition == 0);
 						if (toolArticle == null)
 						{
 							toolArticle = new ToolArticle
@@ -473,7 +473,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 							};
 							toolArticle.IndexPosition = articlePosition;
 							articlePosition += 100;
-							list.Add(toolArticle);
+							articles.Add(toolArticle);
 						}
 					}
 				}
@@ -515,7 +515,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					Wear = wear,
 					IsMagasin = isMagasin
 				};
-				geometry.ExtendedAttribs = new Dictionary<string, string>(dictionary);
+				geometry.ExtendedAttribs = new Dictionary<string, string>(extendedAttributes);
 				// Example: a magazine number of 3012 gives (3012 - 12) / 100 = 30 for the turret
 				// position and 12 for the correction index. A value under 1000 gives position 0
 				// and keeps the whole number as the correction.
@@ -523,7 +523,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 				geometry.IndexCorrection = magazineNumber % 1000;
 				tool.Geometries.Add(geometry);
 			}
-			return list;
+			return articles;
 		}
 
 		protected virtual string GetFileContent(string _FullFile)
@@ -548,7 +548,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 			{
 				throw new ApplicationException("Le fichier ne semble pas correct");
 			}
-			List<ProgramChannel> list = new List<ProgramChannel>();
+			List<ProgramChannel> channels = new List<ProgramChannel>();
 			int i = 0;
 			while (i < programChannelHeaders.Count)
 			{
@@ -558,10 +558,10 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					? (_FileContent.Length - programChannelHeaders[i].Index)
 					: (programChannelHeaders[i + 1].Index - programChannelHeaders[i].Index);
 				string content = _FileContent.Substring(programChannelHeaders[i].Index, length);
-				list.Add(GetProgram(_Program, content));
+				channels.Add(GetProgram(_Program, content));
 				i += 1;
 			}
-			return list;
+			return channels;
 		}
 
 		protected virtual ProgramChannel GetProgram(Program _Program, string _ProgramContent)
@@ -584,21 +584,21 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 				programChannel.Content = _ProgramContent.Substring(match.Index + match.Length, _ProgramContent.Length - match.Index - match.Length).Trim();
 				return programChannel;
 			}
-			string text = _ProgramContent.Substring(match.Index + match.Length, _ProgramContent.Length - match.Index - match.Length);
-			foreach (object obj in matchCollection)
+			string body = _ProgramContent.Substring(match.Index + match.Length, _ProgramContent.Length - match.Index - match.Length);
+			foreach (object entry in matchCollection)
 			{
-				Match infoMatch = (Match)obj;
+				Match infoMatch = (Match)entry;
 				string value = infoMatch.Value;
 				// Each matched info or tool line is cut out of the body once, at its first
 				// occurrence. Lines that are neither tool lines nor info lines, which includes T
 				// and P keys, are also kept as sharp comments.
-				int index = text.IndexOf(value);
+				int index = body.IndexOf(value);
 				if (index < 0)
 				{
 					continue;
 				}
 				int length = value.Length;
-				text = text.Remove(index, length);
+				body = body.Remove(index, length);
 				Match toolMatch = s_ToolLinesRegex.Match(value);
 				Match infosMatch = s_ProgramInfosRegex.Match(value);
 				if (!toolMatch.Success && !infosMatch.Success)
@@ -606,7 +606,7 @@ namespace Obnotec.DNCLib.Part.ISO.Parser
 					sharpComments.Add(infoMatch);
 				}
 			}
-			programChannel.Content = text.Trim();
+			programChannel.Content = body.Trim();
 			return programChannel;
 		}
 

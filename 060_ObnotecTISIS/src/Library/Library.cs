@@ -103,9 +103,9 @@ namespace Obnotec.TISIS.Library
 						// Items is only touched after the loop, on the calling thread.
 						Parallel.ForEach<string>(Directory.GetFiles(libraryStorage.Directory, "*.lib", SearchOption.AllDirectories), delegate(string file)
 						{
-							string text = libraryStorage.Directory;
-							string text2 = Library<T>.MakeRelativePath(text, file);
-							string text3 = text2;
+							string storageDirectory = libraryStorage.Directory;
+							string relativePath = Library<T>.MakeRelativePath(storageDirectory, file);
+							string relativeFile = relativePath;
 							// A file that cannot be read or parsed is logged and skipped; the
 							// other files still load.
 							try
@@ -113,19 +113,19 @@ namespace Obnotec.TISIS.Library
 								LibraryItem libraryItem = null;
 								using (StreamReader streamReader = new StreamReader(file))
 								{
-									object obj = this.itemSerializer.Deserialize(streamReader);
-									libraryItem = (LibraryItem)obj;
-									libraryItem.File = text3;
+									object deserializedItem = this.itemSerializer.Deserialize(streamReader);
+									libraryItem = (LibraryItem)deserializedItem;
+									libraryItem.File = relativeFile;
 									libraryItem.Storage = libraryStorage;
 									libraryItem.FileName = Path.GetFileNameWithoutExtension(file);
-									LibraryItem libraryItem2 = libraryItem;
+									LibraryItem nameTarget = libraryItem;
 									string name = libraryItem.Name;
-									string text4 = TemplateTranslationTools.LibsTranslate(name, language, true, false);
-									libraryItem2.Name = text4;
-									LibraryItem libraryItem3 = libraryItem;
+									string translatedName = TemplateTranslationTools.LibsTranslate(name, language, true, false);
+									nameTarget.Name = translatedName;
+									LibraryItem descriptionTarget = libraryItem;
 									string description = libraryItem.Description;
-									string text5 = TemplateTranslationTools.LibsTranslate(description, language, true, false);
-									libraryItem3.Description = text5;
+									string translatedDescription = TemplateTranslationTools.LibsTranslate(description, language, true, false);
+									descriptionTarget.Description = translatedDescription;
 								}
 								// Items whose Type is neither Operation nor Tool are left out.
 								if (libraryItem != null)
@@ -135,8 +135,8 @@ namespace Obnotec.TISIS.Library
 										MemoryStream ms = this.GenerateStreamFromString(libraryItem.xml_str);
 										try
 										{
-											object obj2 = this.operationSerializer.Deserialize(ms);
-											LibraryOperation p = (LibraryOperation)obj2;
+											object deserializedOperation = this.operationSerializer.Deserialize(ms);
+											LibraryOperation p = (LibraryOperation)deserializedOperation;
 											// For generic-icon operations the operation type is
 											// taken from the first used tool; with no used tools
 											// it keeps its deserialized value.
@@ -176,9 +176,9 @@ namespace Obnotec.TISIS.Library
 									}
 								}
 							}
-							catch (Exception ex2)
+							catch (Exception fileException)
 							{
-								ObnotecEventLogger.GetInstance().WriteEntry(ex2, 410, EventLogEntryType.Error, 0);
+								ObnotecEventLogger.GetInstance().WriteEntry(fileException, 410, EventLogEntryType.Error, 0);
 							}
 						});
 						// An item already in Items with the same file name is kept as the existing
@@ -186,12 +186,12 @@ namespace Obnotec.TISIS.Library
 						// survive a reload.
 						foreach (LibraryItem library_item in ItemsOfThisStorage)
 						{
-							LibraryItem libraryItem4 = this.Items.FirstOrDefault((LibraryItem existing) => Path.Combine(existing.Storage.Directory, existing.File) == Path.Combine(library_item.Storage.Directory, library_item.File));
-							if (libraryItem4 != null)
+							LibraryItem existingItem = this.Items.FirstOrDefault((LibraryItem existing) => Path.Combine(existing.Storage.Directory, existing.File) == Path.Combine(library_item.Storage.Directory, library_item.File));
+							if (existingItem != null)
 							{
-								if (libraryItem4.FileName == Path.GetFileNameWithoutExtension(library_item.File))
+								if (existingItem.FileName == Path.GetFileNameWithoutExtension(library_item.File))
 								{
-									loadedItems.Add(libraryItem4);
+									loadedItems.Add(existingItem);
 									continue;
 								}
 							}
@@ -208,16 +208,16 @@ namespace Obnotec.TISIS.Library
 								// machine types becomes one clone per type, each clone holding a
 								// single type. For example, "A,B" gives two items with "A" and
 								// "B". A value without a comma is kept as one item.
-								string[] array = machines.Split(separator);
-								if (array.Length > 1)
+								string[] machineTypes = machines.Split(separator);
+								if (machineTypes.Length > 1)
 								{
-									string[] array2 = array;
-									for (int j = 0; j < array2.Length; j++)
+									string[] splitMachineTypes = machineTypes;
+									for (int j = 0; j < splitMachineTypes.Length; j++)
 									{
-										string machine = array2[j];
-										LibraryItem libraryItem5 = (LibraryItem)library_item.Clone();
-										libraryItem5.Properties["File"] = machine;
-										LibraryOperation libraryOperation = libraryItem5.Content as LibraryOperation;
+										string machine = splitMachineTypes[j];
+										LibraryItem machineItem = (LibraryItem)library_item.Clone();
+										machineItem.Properties["File"] = machine;
+										LibraryOperation libraryOperation = machineItem.Content as LibraryOperation;
 										// The machine type is only set when the name matches an
 										// EnumMachineType member; other names leave MachineType
 										// unchanged.
@@ -225,8 +225,8 @@ namespace Obnotec.TISIS.Library
 										{
 											libraryOperation.MachineType = (EnumMachineType)Enum.Parse(typeof(EnumMachineType), machine);
 										}
-										this.Items.Add(libraryItem5);
-										loadedItems.Add(libraryItem5);
+										this.Items.Add(machineItem);
+										loadedItems.Add(machineItem);
 									}
 								}
 								else
@@ -261,7 +261,7 @@ namespace Obnotec.TISIS.Library
 			LibraryItem libraryItem = null;
 			// This read sits outside the try, so a missing or unreadable file throws to the
 			// caller.
-			string input = File.ReadAllText(_File);
+			string fileContent = File.ReadAllText(_File);
 			Language language = null;
 			if (_AutoTranslate)
 			{
@@ -273,7 +273,7 @@ namespace Obnotec.TISIS.Library
 			}
 			try
 			{
-				using (StringReader stringReader = new StringReader(input))
+				using (StringReader stringReader = new StringReader(fileContent))
 				{
 					libraryItem = (LibraryItem)this.itemSerializer.Deserialize(stringReader);
 					libraryItem.File = Path.GetFileName(_File);
@@ -284,22 +284,22 @@ namespace Obnotec.TISIS.Library
 				{
 					if (_AutoTranslate)
 					{
-						LibraryItem libraryItem2 = libraryItem;
+						LibraryItem nameTarget = libraryItem;
 						string name = libraryItem.Name;
-						string input2 = TemplateTranslationTools.LibsTranslate(name, language, true, false);
-						libraryItem2.Name = input2;
-						LibraryItem libraryItem3 = libraryItem;
+						string translatedName = TemplateTranslationTools.LibsTranslate(name, language, true, false);
+						nameTarget.Name = translatedName;
+						LibraryItem descriptionTarget = libraryItem;
 						string description = libraryItem.Description;
-						string input3 = TemplateTranslationTools.LibsTranslate(description, language, true, false);
-						libraryItem3.Description = input3;
+						string translatedDescription = TemplateTranslationTools.LibsTranslate(description, language, true, false);
+						descriptionTarget.Description = translatedDescription;
 					}
 					if (libraryItem.Type == LibraryItemType.Operation)
 					{
 						MemoryStream ms = this.GenerateStreamFromString(libraryItem.xml_str);
 						try
 						{
-							object obj = this.operationSerializer.Deserialize(ms);
-							LibraryOperation value = (LibraryOperation)obj;
+							object deserializedOperation = this.operationSerializer.Deserialize(ms);
+							LibraryOperation value = (LibraryOperation)deserializedOperation;
 							libraryItem.Content = value;
 						}
 						finally
@@ -409,9 +409,9 @@ namespace Obnotec.TISIS.Library
 				{
 					fileSystemWatcher.EnableRaisingEvents = true;
 				}
-				catch (Exception ex2)
+				catch (Exception watcherException)
 				{
-					ObnotecEventLogger.GetInstance().WriteEntry(ex2, 510, EventLogEntryType.Error, 0);
+					ObnotecEventLogger.GetInstance().WriteEntry(watcherException, 510, EventLogEntryType.Error, 0);
 				}
 			}
 			return result;

@@ -193,14 +193,14 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 
 		private static Action<CollectionView, NotifyCollectionChangedEventArgs> CreateValidateCollectionChangedAction()
 		{
-			ParameterExpression parameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(CollectionView), typeof(CollectionView).Name);
-			ParameterExpression parameterExpression1 = System.Linq.Expressions.Expression.Parameter(typeof(NotifyCollectionChangedEventArgs), typeof(NotifyCollectionChangedEventArgs).Name);
+			ParameterExpression viewParameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(CollectionView), typeof(CollectionView).Name);
+			ParameterExpression argsParameterExpression = System.Linq.Expressions.Expression.Parameter(typeof(NotifyCollectionChangedEventArgs), typeof(NotifyCollectionChangedEventArgs).Name);
 			System.Linq.Expressions.Expression[] expressionArray = new System.Linq.Expressions.Expression[1];
-			expressionArray[0] = parameterExpression1;
-			MethodCallExpression methodCallExpression = System.Linq.Expressions.Expression.Call(parameterExpression, "ValidateCollectionChanged", Type.EmptyTypes, expressionArray);
+			expressionArray[0] = argsParameterExpression;
+			MethodCallExpression methodCallExpression = System.Linq.Expressions.Expression.Call(viewParameterExpression, "ValidateCollectionChanged", Type.EmptyTypes, expressionArray);
 			ParameterExpression[] parameterExpressionArray = new ParameterExpression[2];
-			parameterExpressionArray[0] = parameterExpression;
-			parameterExpressionArray[1] = parameterExpression1;
+			parameterExpressionArray[0] = viewParameterExpression;
+			parameterExpressionArray[1] = argsParameterExpression;
 			return System.Linq.Expressions.Expression.Lambda<Action<CollectionView, NotifyCollectionChangedEventArgs>>(methodCallExpression, parameterExpressionArray).Compile();
 		}
 
@@ -364,17 +364,17 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 			}
 			else
 			{
-				bool flag = false;
+				bool inserted = false;
 				for (int i = 0; i < _ParentGroupItems.Count; i++)
 				{
 					if (this.childItemComparer.Compare(_Item, ActiveGroupingCollectionView.GetFirstItem((ItemGroup)_ParentGroupItems[i])) <= 0)
 					{
 						_ParentGroupItems.Insert(i, group);
-						flag = true;
+						inserted = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!inserted)
 				{
 					_ParentGroupItems.Add(group);
 				}
@@ -419,17 +419,17 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 			}
 			else
 			{
-				bool flag = false;
+				bool inserted = false;
 				for (int i = 0; i < _Group.GroupItems.Count; i++)
 				{
 					if (this.childItemComparer.Compare(_Item.Item, _Group.GroupItems[i]) <= 0)
 					{
 						_Group.GroupItems.Insert(i, _Item.Item);
-						flag = true;
+						inserted = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!inserted)
 				{
 					_Group.GroupItems.Add(_Item.Item);
 				}
@@ -755,22 +755,22 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 				return;
 			}
 			this.ValidateCollectionChanged(_Args);
-			bool flag = true;
+			bool changed = true;
 			switch (_Args.Action)
 			{
 				case NotifyCollectionChangedAction.Add:
 				{
-					flag = this.OnSourceCollectionChanged_Add(_Args.NewStartingIndex, _Args.NewItems[0]);
+					changed = this.OnSourceCollectionChanged_Add(_Args.NewStartingIndex, _Args.NewItems[0]);
 					break;
 				}
 				case NotifyCollectionChangedAction.Remove:
 				{
-					flag = this.OnSourceCollectionChanged_Remove(_Args.OldStartingIndex);
+					changed = this.OnSourceCollectionChanged_Remove(_Args.OldStartingIndex);
 					break;
 				}
 				case NotifyCollectionChangedAction.Replace:
 				{
-					flag = this.OnSourceCollectionChanged_Replace(_Args.NewStartingIndex, _Args.NewItems[0]);
+					changed = this.OnSourceCollectionChanged_Replace(_Args.NewStartingIndex, _Args.NewItems[0]);
 					break;
 				}
 				case NotifyCollectionChangedAction.Move:
@@ -781,7 +781,7 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 			}
 			// After an effective change, the current position is re-applied so that the current
 			// item follows that slot. A position now outside the items moves to before-first.
-			if (flag)
+			if (changed)
 			{
 				if (base.CurrentPosition >= 0 && base.CurrentPosition < this.Count)
 				{
@@ -802,7 +802,7 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 				this.ClearItems();
 				// Holds the previous grouping state, so that "Groups" is raised only when it
 				// switches between null and the root groups collection.
-				bool flag1 = this.isGrouping;
+				bool wasGrouping = this.isGrouping;
 				this.isGrouping = this.GroupDescriptions.Count > 0;
 				this.LoadItems();
 				// Sorting is only applied when the base view reports no pending refresh.
@@ -820,7 +820,7 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 				}
 				if (!this.isGrouping)
 				{
-					if (flag1)
+					if (wasGrouping)
 					{
 						this.RaisePropertyChanged("Groups");
 					}
@@ -835,7 +835,7 @@ namespace Obnotec.TISIS.Common.Controls.CollectionViews
 					{
 						this.RebuildGroupsFor(this.items[i], true);
 					}
-					if (!flag1)
+					if (!wasGrouping)
 					{
 						this.RaisePropertyChanged("Groups");
 					}

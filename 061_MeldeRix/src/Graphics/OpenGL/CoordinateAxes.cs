@@ -319,17 +319,17 @@ namespace MeldeRix.Graphics.OpenGL
             // 5. For 12 the candidates go 0.2, 1, 5; 12 < 25, so the step is 5 / 5 = 1. Any limit
             // below 1 gives 0.04.
             float minValueInterval = 0.2f;
-            float minValueInterval2 = 0.2f;
+            float candidateInterval = 0.2f;
             while (true)
             {
                 // scaleLimit must be finite and not NaN; the loop ends only once five times
-                // minValueInterval2 exceeds it.
-                if (scaleLimit < minValueInterval2 * 5.0f)
+                // candidateInterval exceeds it.
+                if (scaleLimit < candidateInterval * 5.0f)
                 {
-                    minValueInterval = minValueInterval2 / 5.0f;
+                    minValueInterval = candidateInterval / 5.0f;
                     break;
                 }
-                minValueInterval2 *= 5.0f;
+                candidateInterval *= 5.0f;
 
              }
             return minValueInterval;
@@ -345,46 +345,46 @@ namespace MeldeRix.Graphics.OpenGL
         /// <param name="usePickingColors">Boolean value specifying whether the axes should be drawn using the picking colors.</param>
         private void DrawAxis(Axis axisId, float stepSize, float maxValue, float barLength, Boolean usePickingColors)
         {
-            String str;
-            Color color2;
-            Color color;
+            String axisName;
+            Color scaleColor;
+            Color textColor;
             Vectorf vector;
-            Vectorf vectorf1;
+            Vectorf tickVector;
             // The axis line runs to 1.3 times the scene half-extent on each side; the "+X" and
             // "-X" names sit a little further out at 1.4 times.
-            float num = maxValue * 1.3f;
-            float num2 = maxValue * 1.4f;
+            float axisLength = maxValue * 1.3f;
+            float labelDistance = maxValue * 1.4f;
             switch (axisId)
             {
                 case Axis.X:
                     {
-                        str = "X";
+                        axisName = "X";
                         vector = new Vectorf(1f, 0f, 0f);
                         // Ticks of X and Y are drawn along Z, ticks of Z along Y, each reaching
                         // barLength to both sides of the axis.
-                        vectorf1 = new Vectorf(0f, 0f, barLength);
-                        color2 = GetXAxisScaleColor(usePickingColors);
-                        color = GetXAxisTextColor(usePickingColors);
+                        tickVector = new Vectorf(0f, 0f, barLength);
+                        scaleColor = GetXAxisScaleColor(usePickingColors);
+                        textColor = GetXAxisTextColor(usePickingColors);
                         break;
                     }
 
                 case Axis.Y:
                     {
-                        str = "Y";
+                        axisName = "Y";
                         vector = new Vectorf(0f, 1f, 0f);
-                        vectorf1 = new Vectorf(0f, 0f, barLength);
-                        color2 = GetYAxisScaleColor(usePickingColors);
-                        color = GetYAxisTextColor(usePickingColors);
+                        tickVector = new Vectorf(0f, 0f, barLength);
+                        scaleColor = GetYAxisScaleColor(usePickingColors);
+                        textColor = GetYAxisTextColor(usePickingColors);
                         break;
                     }
 
                 case Axis.Z:
                     {
-                        str = "Z";
+                        axisName = "Z";
                         vector = new Vectorf(0f, 0f, 1f);
-                        vectorf1 = new Vectorf(0f, barLength, 0f);
-                        color2 = GetZAxisScaleColor(usePickingColors);
-                        color = GetZAxisTextColor(usePickingColors);
+                        tickVector = new Vectorf(0f, barLength, 0f);
+                        scaleColor = GetZAxisScaleColor(usePickingColors);
+                        textColor = GetZAxisTextColor(usePickingColors);
                         break;
                     }
 
@@ -393,57 +393,57 @@ namespace MeldeRix.Graphics.OpenGL
                     return;
             }
             // Half length used for the minor ticks when SubdivideScale is set.
-            Vectorf vectorf2 = 0.5f * vectorf1;
+            Vectorf halfTickVector = 0.5f * tickVector;
             GL.Begin(GLEnum.GL_LINES);
-            GL.Color3(color2);
-            Vectorf vSum = num * vector;
+            GL.Color3(scaleColor);
+            Vectorf vSum = axisLength * vector;
 
             GL.Vertex3(vSum.X, vSum.Y, vSum.Z);
             GL.Vertex3(-vSum.X, -vSum.Y, -vSum.Z);
             GL.End();
-            GL.Color3(color);
-            Vectorf vectorf3 = num2 * vector;
-            PrintAxisValue(vectorf3, "+" + str);
-            PrintAxisValue(-vectorf3, "-" + str);
+            GL.Color3(textColor);
+            Vectorf axisPoint = labelDistance * vector;
+            PrintAxisValue(axisPoint, "+" + axisName);
+            PrintAxisValue(-axisPoint, "-" + axisName);
             // Ticks start one step from the origin, which gets none. stepSize must be greater than
-            // zero, or val never reaches num.
+            // zero, or val never reaches axisLength.
             float val = stepSize;
             // With SubdivideScale the first tick is minor and the kind alternates: for step 1 the
             // ticks at 1, 3, 5 are short and unlabelled, those at 2, 4, 6 full length and
             // labelled. Without it every tick is full and labelled.
-            bool flag = !this.SubdivideScale;
-            while (val < num)
+            bool isMajorTick = !this.SubdivideScale;
+            while (val < axisLength)
             {
-                vectorf3 = val * vector;
-                Vectorf vectorf4 = -vectorf3;
-                if (this.ShowAxisValues & flag)
+                axisPoint = val * vector;
+                Vectorf mirroredPoint = -axisPoint;
+                if (this.ShowAxisValues & isMajorTick)
                 {
                     // Converts back to display units, e.g. 50.8 / 25.4 gives "2" in inch mode.
-                    string str2 = (val / this.scaleFactor).ToString();
-                    GL.Color3(color);
-                    PrintAxisValue(vectorf3, " " + str2);
-                    PrintAxisValue(vectorf4, " -" + str2);
+                    string valueLabel = (val / this.scaleFactor).ToString();
+                    GL.Color3(textColor);
+                    PrintAxisValue(axisPoint, " " + valueLabel);
+                    PrintAxisValue(mirroredPoint, " -" + valueLabel);
                 }
                 GL.Begin(GLEnum.GL_LINES);
-                GL.Color3(color2);
-                Vectorf vectorf5 = flag ? vectorf1 : vectorf2;
+                GL.Color3(scaleColor);
+                Vectorf tickOffset = isMajorTick ? tickVector : halfTickVector;
 
                 // The ticks at +val and -val go into one GL_LINES batch as two vertex pairs.
-                vSum = vectorf3 + vectorf5;
+                vSum = axisPoint + tickOffset;
                 GL.Vertex3(vSum.X, vSum.Y, vSum.Z);
 
-                vSum = vectorf3 - vectorf5;
+                vSum = axisPoint - tickOffset;
                 GL.Vertex3(vSum.X, vSum.Y, vSum.Z);
 
-                vSum = vectorf4 + vectorf5;
+                vSum = mirroredPoint + tickOffset;
                 GL.Vertex3(vSum.X, vSum.Y, vSum.Z);
 
-                vSum = vectorf4 - vectorf5;
+                vSum = mirroredPoint - tickOffset;
                 GL.Vertex3(vSum.X, vSum.Y, vSum.Z);
 
                 GL.End();
                 val += stepSize;
-                flag = !this.SubdivideScale || !flag;
+                isMajorTick = !this.SubdivideScale || !isMajorTick;
             }
         }
 

@@ -51,7 +51,7 @@ namespace Obnotec.TISIS.MachineBackend
         {
             if (!_MachineDatabase.IsConnected)
                 return ResourceStringReader.ReadString(32);
-            ushort num;
+            ushort handle;
             // The mode is changed only when the option bits or the EDIT mode condition fail. A
             // running cycle blocks the change and returns an error instead.
             if ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(644)) != ResourceBlobReader.ReadInt32(648) || _MachineDatabase.Variables.CncMode != EnumCncMode.Edit)
@@ -60,16 +60,16 @@ namespace Obnotec.TISIS.MachineBackend
                 {
                     if ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(652)) != ResourceBlobReader.ReadInt32(656))
                     {
-                        int num2 = ResourceBlobReader.ReadInt32(660);
+                        int remainingWait = ResourceBlobReader.ReadInt32(660);
                         _MachineDatabase.Variables.CncMode = (EnumCncMode)ResourceBlobReader.ReadInt32(664);
-                        // This wait is bounded. num2 drops by a fixed step after each sleep, so
+                        // This wait is bounded. remainingWait drops by a fixed step after each sleep, so
                         // the loop ends either when the option bits match or when the counter
                         // reaches its floor. It does not fail if the bits never match; the check
                         // at line 77 catches that.
-                        while ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(676)) != ResourceBlobReader.ReadInt32(680) && num2 > ResourceBlobReader.ReadInt32(684))
+                        while ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(676)) != ResourceBlobReader.ReadInt32(680) && remainingWait > ResourceBlobReader.ReadInt32(684))
                         {
                             Thread.Sleep(ResourceBlobReader.ReadInt32(668));
-                            num2 -= ResourceBlobReader.ReadInt32(672);
+                            remainingWait -= ResourceBlobReader.ReadInt32(672);
                         }
                     }
                 }
@@ -84,10 +84,10 @@ namespace Obnotec.TISIS.MachineBackend
             // line reassigns SuspendPooling, so any new return added below must also reassign it.
             PoolingService.SuspendPooling = ResourceBlobReader.ReadInt32(696) != 0;
             PowerMateConnection.SetPath(_PathNumber);
-            num = PowerMateConnection.GetHandle();
+            handle = PowerMateConnection.GetHandle();
             // The transfer state is switched before the write and switched again after it. A
             // failure at any of the three steps leaves MdiProgramLoaded untouched.
-            if (FocasWrapper.SetMdiTransferState(num, ResourceBlobReader.ReadInt32(700)) != 0)
+            if (FocasWrapper.SetMdiTransferState(handle, ResourceBlobReader.ReadInt32(700)) != 0)
             {
                 PoolingService.SuspendPooling = ResourceBlobReader.ReadInt32(704) != 0;
                 return ResourceStringReader.ReadString(157);
@@ -95,13 +95,13 @@ namespace Obnotec.TISIS.MachineBackend
 
             // The count is the UTF-16 char count cast to short, so code longer than short.MaxValue
             // chars wraps to a wrong count. An empty string sends a count of zero.
-            if (FocasWrapper.cnc_wrmdiprog(num, (short)_MdiCode.ToCharArray().Length, _MdiCode.ToCharArray()) != 0)
+            if (FocasWrapper.cnc_wrmdiprog(handle, (short)_MdiCode.ToCharArray().Length, _MdiCode.ToCharArray()) != 0)
             {
                 PoolingService.SuspendPooling = ResourceBlobReader.ReadInt32(708) != 0;
                 return ResourceStringReader.ReadString(157);
             }
 
-            if (FocasWrapper.SetMdiTransferState(num, ResourceBlobReader.ReadInt32(712)) != 0)
+            if (FocasWrapper.SetMdiTransferState(handle, ResourceBlobReader.ReadInt32(712)) != 0)
             {
                 PoolingService.SuspendPooling = ResourceBlobReader.ReadInt32(716) != 0;
                 return ResourceStringReader.ReadString(157);
@@ -155,11 +155,11 @@ namespace Obnotec.TISIS.MachineBackend
                 ushort result = default;
                 // The handle is taken before SetPath here, unlike the loading method, which sets
                 // the path first.
-                ushort num = PowerMateConnection.GetHandle();
+                ushort handle = PowerMateConnection.GetHandle();
                 PowerMateConnection.SetPath(_PathNumber);
                 // If the status read fails, the method returns null with _Error still empty.
                 // Callers cannot tell this case apart from a success by _Error alone.
-                if (FocasWrapper.ReadMdiStatus(num, ref result) != 0)
+                if (FocasWrapper.ReadMdiStatus(handle, ref result) != 0)
                     return null;
 
                 // All bits of MdiInitialStateMask must be set. For example, with mask 0x0006 a
@@ -275,14 +275,14 @@ namespace Obnotec.TISIS.MachineBackend
                 {
                     if ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(800)) != ResourceBlobReader.ReadInt32(804))
                     {
-                        int num = ResourceBlobReader.ReadInt32(808);
+                        int remainingWait = ResourceBlobReader.ReadInt32(808);
                         // This is a bounded wait like the one in MdiProgramLoading: the counter
                         // drops per sleep, and the loop ends either when the bits match or when
                         // the counter reaches its floor.
-                        while ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(820)) != ResourceBlobReader.ReadInt32(824) && num > ResourceBlobReader.ReadInt32(828))
+                        while ((_MachineDatabase.Variables.AssemblyOption.Value & ResourceBlobReader.ReadInt32(820)) != ResourceBlobReader.ReadInt32(824) && remainingWait > ResourceBlobReader.ReadInt32(828))
                         {
                             Thread.Sleep(ResourceBlobReader.ReadInt32(812));
-                            num -= ResourceBlobReader.ReadInt32(816);
+                            remainingWait -= ResourceBlobReader.ReadInt32(816);
                         }
                     }
                     // The reset command is sent only if the option bits match after the wait.
@@ -403,13 +403,13 @@ namespace Obnotec.TISIS.MachineBackend
                 // The text is encoded as UTF-8 before hashing, so the same text gives the same
                 // digest regardless of platform code page. MD5 always yields 16 bytes.
                 byte[] bytes = System.Text.Encoding.UTF8.GetBytes(_Input);
-                byte[] array = mD.ComputeHash(bytes);
+                byte[] hashBytes = mD.ComputeHash(bytes);
                 System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
                 // The start index and step come from stored values. Each visited byte is appended
                 // using a stored format string.
-                for (int i = ResourceBlobReader.ReadInt32(860); i < array.Length; i += ResourceBlobReader.ReadInt32(864))
+                for (int i = ResourceBlobReader.ReadInt32(860); i < hashBytes.Length; i += ResourceBlobReader.ReadInt32(864))
                 {
-                    ref byte reference = ref array[i];
+                    ref byte reference = ref hashBytes[i];
                     stringBuilder.Append(reference.ToString(ResourceStringReader.ReadString(333)));
                 }
 

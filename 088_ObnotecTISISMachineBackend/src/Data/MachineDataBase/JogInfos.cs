@@ -163,10 +163,10 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 					if (this.m_CncInfos.BetaAxes != null && this.m_CncInfos.BetaAxes.Any <BetaAxisInfos>((BetaAxisInfos _Item) => _Item.Name == _AxisName))
 					{
 						char c = _AxisName[0];
-						int num = int.Parse(_AxisName.Substring(1));
+						int axisNumber = int.Parse(_AxisName.Substring(1));
 						// Code is (letter - 'B') * 100 + number, so "C12" gives 112; int.Parse
 						// throws when the rest is not digits.
-						return (Int16)(((int)c - (int)'B') * 100 + num);
+						return (Int16)(((int)c - (int)'B') * 100 + axisNumber);
 					}
 					return 0;
 				}
@@ -175,17 +175,17 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 				{
 					string name = axis.Name;
 					char c = name[0];
-					int num2 = int.Parse(name.Substring(1));
-					return (Int16)(((int)c - (int)'B') * 100 + num2);
+					int axisNumber = int.Parse(name.Substring(1));
+					return (Int16)(((int)c - (int)'B') * 100 + axisNumber);
 				}
 			}
 			else if (_AxisName.Length > 0)
 			{
 				char c = _AxisName[0];
-				int num3;
-				if (int.TryParse(_AxisName.Substring(1), out num3))
+				int axisNumber;
+				if (int.TryParse(_AxisName.Substring(1), out axisNumber))
 				{
-					return (Int16)(((int)c - (int)'B') * 100 + num3);
+					return (Int16)(((int)c - (int)'B') * 100 + axisNumber);
 				}
 			}
 			return 0;
@@ -198,8 +198,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 				// Reverses the encoding: 112 gives 'C' and 12, so "C12". Codes 0 and below mean no
 				// axis.
 				char c = (char)(_Code / 100 + 66);
-				int num = _Code % 100;
-				string value = c.ToString() + num.ToString();
+				int axisNumber = _Code % 100;
+				string value = c.ToString() + axisNumber.ToString();
 				if (this.m_MachineInfos.Machine != null)
 				{
 					Axis axis = this.m_MachineInfos.Machine.Axes.FirstOrDefault <Axis>((Axis _Item) => _Item.Name == value || _Item.AxisName == value);

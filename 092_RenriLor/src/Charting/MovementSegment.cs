@@ -53,15 +53,15 @@ namespace Charting
             // The box starts as the first point, so it is never empty. The loop then widens it to
             // cover every point, including arc bulges past the end points.
             this.bounds = new BoundingBoxf2D(this.Points[0], this.Points[0]);
-            int num = 1;
-            while (num != this.Points.Count)
+            int pointIndex = 1;
+            while (pointIndex != this.Points.Count)
             {
-                Point2d<float> point2d = this.Points[num];
+                Point2d<float> point2d = this.Points[pointIndex];
                 this.bounds.MinPoint.X = Math.Min(this.bounds.MinPoint.X, point2d.X);
                 this.bounds.MinPoint.Y = Math.Min(this.bounds.MinPoint.Y, point2d.Y);
                 this.bounds.MaxPoint.X = Math.Max(this.bounds.MaxPoint.X, point2d.X);
                 this.bounds.MaxPoint.Y = Math.Max(this.bounds.MaxPoint.Y, point2d.Y);
-                num += 1;
+                pointIndex += 1;
             }
             // These extents use only the two end points, unlike bounds, so for an arc they can be
             // narrower than the drawn curve. For example, start (0,5) and end (4,1) give left 0,
@@ -234,9 +234,9 @@ namespace Charting
         /// </summary>
         private Point2d<float> GetNearestEndPoint(Point2d<float> startPoint, Point2d<float> endPoint, Point2d<float> targetPoint)
         {
-            float num1 = GeometryHelper.DistanceSquared(startPoint, targetPoint);
-            float num2 = GeometryHelper.DistanceSquared(endPoint, targetPoint);
-            return num1 < num2 ? new Point2d<float>(startPoint) : new Point2d<float>(endPoint);
+            float startDistanceSquared = GeometryHelper.DistanceSquared(startPoint, targetPoint);
+            float endDistanceSquared = GeometryHelper.DistanceSquared(endPoint, targetPoint);
+            return startDistanceSquared < endDistanceSquared ? new Point2d<float>(startPoint) : new Point2d<float>(endPoint);
         }
 
         /// <summary>
@@ -245,47 +245,47 @@ namespace Charting
         /// </summary>
         protected bool IntersectsBoundary(float minX, float maxX, float minY, float maxY, Point2d<float> startPoint, Point2d<float> endPoint)
         {
-            bool flag1 = GeometryHelper.IsPointInBounds(minX, maxX, minY, maxY, startPoint);
-            bool flag2 = GeometryHelper.IsPointInBounds(minX, maxX, minY, maxY, endPoint);
-            if (flag1 | flag2)
+            bool startInside = GeometryHelper.IsPointInBounds(minX, maxX, minY, maxY, startPoint);
+            bool endInside = GeometryHelper.IsPointInBounds(minX, maxX, minY, maxY, endPoint);
+            if (startInside | endInside)
                 return true;
 
-            float num1, num2;
-            Point2d<float> point3, point4;
+            float slope, yIntercept;
+            Point2d<float> edgeStart, edgeEnd;
             // With both ends outside, a horizontal segment meets the box only if its y is in range
             // and it spans the full width.
             if (startPoint.Y == endPoint.Y)
             {
-                float num3 = Math.Min(startPoint.X, endPoint.X);
-                float num4 = Math.Max(startPoint.X, endPoint.X);
+                float spanMin = Math.Min(startPoint.X, endPoint.X);
+                float spanMax = Math.Max(startPoint.X, endPoint.X);
                 bool insideY = minY <= endPoint.Y && endPoint.Y <= maxY;
-                bool crossesX = num3 <= minX && maxX <= num4;
+                bool crossesX = spanMin <= minX && maxX <= spanMax;
                 return insideY && crossesX;
             }
             if (startPoint.X == endPoint.X)
             {
-                float num3 = Math.Min(startPoint.Y, endPoint.Y);
-                float num4 = Math.Max(startPoint.Y, endPoint.Y);
+                float spanMin = Math.Min(startPoint.Y, endPoint.Y);
+                float spanMax = Math.Max(startPoint.Y, endPoint.Y);
                 bool insideX = minX <= endPoint.X && endPoint.X <= maxX;
-                bool crossesY = num3 <= minY && maxY <= num4;
+                bool crossesY = spanMin <= minY && maxY <= spanMax;
                 return insideX && crossesY;
             }
             // The intercept is taken from endPoint; taking it from startPoint gives the same line.
-            num1 = (endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X);
-            num2 = endPoint.Y - num1 * endPoint.X;
-            point3 = new Point2d<float>(minX, minY);
-            point4 = new Point2d<float>(minX, maxY);
+            slope = (endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X);
+            yIntercept = endPoint.Y - slope * endPoint.X;
+            edgeStart = new Point2d<float>(minX, minY);
+            edgeEnd = new Point2d<float>(minX, maxY);
             // The edges are tested in order: left, top, right. The left and right tests use the
             // slope form, and the top test solves for x.
-            if (this.CrossesVerticalEdge(point3, point4, num1, num2))
+            if (this.CrossesVerticalEdge(edgeStart, edgeEnd, slope, yIntercept))
                 return true;
-            point3 = new Point2d<float>(minX, maxY);
-            point4 = new Point2d<float>(maxX, maxY);
-            if (this.CrossesHorizontalEdge(point3, point4, num1, num2))
+            edgeStart = new Point2d<float>(minX, maxY);
+            edgeEnd = new Point2d<float>(maxX, maxY);
+            if (this.CrossesHorizontalEdge(edgeStart, edgeEnd, slope, yIntercept))
                 return true;
-            point3 = new Point2d<float>(maxX, maxY);
-            point4 = new Point2d<float>(maxX, minY);
-            if (this.CrossesVerticalEdge(point3, point4, num1, num2))
+            edgeStart = new Point2d<float>(maxX, maxY);
+            edgeEnd = new Point2d<float>(maxX, minY);
+            if (this.CrossesVerticalEdge(edgeStart, edgeEnd, slope, yIntercept))
                 return true;
             return false;    
         }

@@ -42,8 +42,8 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 		public override double GetCurvLength()
 		{
 			double result = 0.0;
-			double num = 0.0;
-			double num2 = 0.0;
+			double planeDistance = 0.0;
+			double offPlaneTravelSquared = 0.0;
 			foreach (AxisSegment current in this.AxisSegments)
 			{
 				switch (this.InterpolationPlane)
@@ -51,52 +51,52 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 				case EnumISOPlane.XY:
 					if (current.Axis.Direction == EnumAxisDirection.X || current.Axis.Direction == EnumAxisDirection.Y)
 					{
-						num += Math.Pow(current.EndValue - current.StartValue, 2.0);
+						planeDistance += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					else if (!current.IsRotary)
 					{
-						num2 += Math.Pow(current.EndValue - current.StartValue, 2.0);
+						offPlaneTravelSquared += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					break;
 				case EnumISOPlane.ZX:
 					if (current.Axis.Direction == EnumAxisDirection.Z || current.Axis.Direction == EnumAxisDirection.X)
 					{
-						num += Math.Pow(current.EndValue - current.StartValue, 2.0);
+						planeDistance += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					else if (!current.IsRotary)
 					{
-						num2 += Math.Pow(current.EndValue - current.StartValue, 2.0);
+						offPlaneTravelSquared += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					break;
 				case EnumISOPlane.YZ:
 					if (current.Axis.Direction == EnumAxisDirection.Y || current.Axis.Direction == EnumAxisDirection.Z)
 					{
-						num += Math.Pow(current.EndValue - current.StartValue, 2.0);
+						planeDistance += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					else if (!current.IsRotary)
 					{
-						num2 += Math.Pow(current.EndValue - current.StartValue, 2.0);
+						offPlaneTravelSquared += Math.Pow(current.EndValue - current.StartValue, 2.0);
 					}
 					break;
 				}
 			}
-			// num becomes the straight-line distance from start to end within the plane. For
+			// planeDistance becomes the straight-line distance from start to end within the plane. For
 			// example, deltas of 3 and 4 give 5.
-			num = Math.Sqrt(num);
-			double num3 = Math.Acos(num / Math.Round(6.2831853071795862 * this.Radius, 6));
-			num3 = 2.0 - 2.0 * num3;
+			planeDistance = Math.Sqrt(planeDistance);
+			double arcFactor = Math.Acos(planeDistance / Math.Round(6.2831853071795862 * this.Radius, 6));
+			arcFactor = 2.0 - 2.0 * arcFactor;
 			// LongArc replaces the factor with 4 minus it, so a long arc uses the complement of
 			// the short-arc factor.
 			if (this.ArcGenerationType == EnumArcGenerationType.LongestArc)
 			{
-				num3 = 4.0 - num3;
+				arcFactor = 4.0 - arcFactor;
 			}
-			result = this.Radius * num3;
+			result = this.Radius * arcFactor;
 			// Helical case: the in-plane length and the off-plane travel are combined as the two
 			// sides of a right triangle.
-			if (num2 > 0.0)
+			if (offPlaneTravelSquared > 0.0)
 			{
-				result = Math.Sqrt(result * result + num2);
+				result = Math.Sqrt(result * result + offPlaneTravelSquared);
 			}
 			return result;
 		}

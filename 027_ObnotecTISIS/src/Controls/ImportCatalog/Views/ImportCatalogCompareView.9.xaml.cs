@@ -1,4 +1,0 @@
-namespace Obnotec.TISIS.Controls.ImportCatalog.Views {
-	public partial class ImportCatalogCompareView {
-	}
-}

@@ -1,6 +1,0 @@
-namespace Obnotec.TISIS.Document
-{
-    public abstract partial class ProgramDocumentBase : DocumentBase
-    {
-    }
-}

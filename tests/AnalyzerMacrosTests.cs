@@ -1,13 +1,13 @@
 // Tests for 021, the macros (src/Macros, src/Functions/Macros, src/Functions/TurboMacros).
 // These need no hidden constant: the M-code splits of
-// MacroFunctionBase.3.cs are plain arithmetic on the value, and the macro's constructor only sets
+// MacroFunctionBase.ShiftingAndThrustBarloader.cs are plain arithmetic on the value, and the macro's constructor only sets
 // its parameter set (MacroFunctionBase.Core.cs).
 //
 // Not drafted, because every path reads a hidden constant or a target the source does not hold:
 // the Fanuc drilling cycles and the Swiss ST26 / turbo macros (EmbeddedDataReader, StringResources,
 // InterpretationDataChannel's constructor), the bar loader and G54/G55 shifting of
-// MacroFunctionBase.2/.3/.6/.8 (their machine model and value readers are not in the source), and
-// ConvertValueToFraction (MacroFunctionBase.8.cs), whose result is only observable through
+// MacroFunctionBase.PositionsAndZGeometry/.3/.6/.8 (their machine model and value readers are not in the source), and
+// ConvertValueToFraction (MacroFunctionBase.ShiftingG920AndConversions.cs), whose result is only observable through
 // SetVariableValue, whose target is not determined.
 using System;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
@@ -82,7 +82,7 @@ namespace TISIS.Tests
             Assert.Equal(-50000, macro.Third(-1500, 1000));
         }
 
-        // MacroFunctionBase.5.cs: one full turn of a bar of diameter 20 is an arc of pi * 20 mm,
+        // MacroFunctionBase.RestoreSpindleStateAndDeburring.cs: one full turn of a bar of diameter 20 is an arc of pi * 20 mm,
         // in both directions of the conversion.
         [Fact]
         public void ArcLengthAndAngleUseTheFullCircumference()

@@ -1,4 +1,4 @@
-// The main program's critical path (027 DocumentAnalyzer.4) reads the mode of
+// The main program's critical path (027 DocumentAnalyzer.CreatePath) reads the mode of
 // the editor's left (time) margin and labels the steps it builds.
 namespace ISOTextEditor
 {
@@ -41,7 +41,7 @@ namespace ISOTextEditor
     using ISOTextEditor.Data;
     using Obnotec.DNCLib.Part.Data;
 
-    // The main program's critical path (027 DocumentAnalyzer.6) pairs an editor
+    // The main program's critical path (027 DocumentAnalyzer.ComputeCriticalPath) pairs an editor
     // with the analysis results and tool catalog of its channel and hands it the startup result.
     public partial class ProgramEditor
     {

@@ -1,6 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer
 {
-    // The main program's document analyzer (027 DocumentAnalyzer.10,
+    // The main program's document analyzer (027 DocumentAnalyzer.TestLimitUsedSpeedMaximal,
     // CreateISOAnalyser) creates the analyzer for a machine, by its name, without part variables.
     public partial class ISOAnalyzer
     {

@@ -1,4 +1,4 @@
-// The main program's document analyzer (027 DocumentAnalyzer.13) hands these
+// The main program's document analyzer (027 DocumentAnalyzer.AnalysisContext) hands these
 // parts of the analysis output on to the document and to the editors' results.
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// The document analyzer (027 DocumentAnalyzer.13) reads the whole history of
+// The document analyzer (027 DocumentAnalyzer.AnalysisContext) reads the whole history of
 // the machine configuration's manager before an analysis is applied, and has its listeners re-read
 // it once the machine axes were given their channels.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The namespace Cnc.Focas is imported by FocasWrapperObnotec.2.cs; none of its types is used there.
+// The namespace Cnc.Focas is imported by FocasWrapperObnotec.ODBDIAGIF_info.cs; none of its types is used there.
 namespace Cnc.Focas
 {
 }

@@ -4,7 +4,7 @@ namespace Obnotec.TISIS.MachineBackend.Wrapper
 {
   public partial class FocasWrapper
   {
-    // Field declarations of ODBSYSS (its constructor is in FocasWrapper.2.cs): 82 text fields of
+    // Field declarations of ODBSYSS (its constructor is in FocasWrapper.ODBSYSS.Constructor.cs): 82 text fields of
     // four characters plus the terminating null, in the constructor's order.
     [StructLayout(LayoutKind.Sequential, Pack = 4)]
     public partial class ODBSYSS

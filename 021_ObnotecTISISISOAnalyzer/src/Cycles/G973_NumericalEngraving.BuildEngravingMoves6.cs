@@ -3,7 +3,7 @@ using Obnotec.TISIS.ISOAnalyzer.Macros;
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     /// <summary>
-    /// <para><b>Fichero:G973_NumericalEngraving.cs</b></para>
+    /// <para><b>Fichero:G973_NumericalEngraving.WriteBlocks</b></para>
     /// <para>Clase con la implementación del G973.</para>
     /// </summary>
     public partial class G973_NumericalEngraving : MacroFunctionBase

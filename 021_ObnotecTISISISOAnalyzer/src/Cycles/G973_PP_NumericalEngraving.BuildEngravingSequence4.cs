@@ -1,5 +1,5 @@
 //****************************************************************************************
-// ARCHIVO: G973_NumericalEngraving.cs
+// ARCHIVO: G973_NumericalEngraving.WriteBlocks
 //
 // DESCRIPCIÓN:
 // Grabado numérico 

@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data
 {
-    // The main program's document analyzer (027 DocumentAnalyzer.10) counts the
+    // The main program's document analyzer (027 DocumentAnalyzer.TestLimitUsedSpeedMaximal) counts the
     // active programs of the part in only for the analysis run with this configuration.
     public partial class IsoAnalyzerConfig
     {

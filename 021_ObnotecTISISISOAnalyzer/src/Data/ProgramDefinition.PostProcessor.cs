@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Data
 {
-    // The main program's document analyzer (027 DocumentAnalyzer.10,
+    // The main program's document analyzer (027 DocumentAnalyzer.TestLimitUsedSpeedMaximal,
     // CreateISOAnalyser) gives the definition the program's post-processor family, its develop
     // switches and the user names of the ISO functions.
     public partial class ProgramDefinition

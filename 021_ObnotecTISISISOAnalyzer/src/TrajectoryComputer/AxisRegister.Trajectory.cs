@@ -1,7 +1,7 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
     /// <summary>
-    /// Register state the RTCP part of the move functions (Functions/Moves/MoveFunction.7.cs)
+    /// Register state the RTCP part of the move functions (Functions/Moves/MoveFunction.NewGeometryAndRtcpMovement.cs)
     /// keeps when the working plane turns.
     /// </summary>
     public partial class AxisRegister

@@ -12,7 +12,7 @@ namespace Singletons
     // Forwarding holders that the trajectory computer calls under the same names as the
     // interpreter, functions and macros of this assembly do. They are partial so that each side
     // declares the members it calls; the members here are the ones src/TrajectoryComputer/,
-    // AxisRotator, MoveFunction.7 and the trajectory compensator call.
+    // AxisRotator, MoveFunction.NewGeometryAndRtcpMovement and the trajectory compensator call.
 
     /// <summary>Square root (<see cref="Math.Sqrt"/>).</summary>
     internal static partial class InstanceHolder0083

@@ -5,7 +5,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
     /// <summary>
-    /// Channel state the RTCP part of the move functions (Functions/Moves/MoveFunction.7.cs)
+    /// Channel state the RTCP part of the move functions (Functions/Moves/MoveFunction.NewGeometryAndRtcpMovement.cs)
     /// keeps.
     /// </summary>
     public partial class InterpretationDataChannel

@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 {
     /// <summary>
-    /// Members the RTCP part of the move functions (MoveFunction.7.cs) calls that the move
+    /// Members the RTCP part of the move functions (MoveFunction.NewGeometryAndRtcpMovement.cs) calls that the move
     /// functions do not declare: the paired register of the turned plane and its predicates.
     /// </summary>
     public abstract partial class MoveFunction

@@ -177,7 +177,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
         /// <summary>
         /// The predicates' single instance and the delegates cached on first use, and the
-        /// predicates the parts call that TrajectoryComputer.18.cs does not declare.
+        /// predicates the parts call that TrajectoryComputer.Predicates.cs does not declare.
         /// </summary>
         internal sealed partial class Predicates
         {
@@ -265,7 +265,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                 return segment.Axis != null && segment.StartCoordinateValue.ProgramCoordinate != segment.EndCoordinateValue.ProgramCoordinate;
             }
 
-            // Segment kinds of the two polar Y-Z planes, read like kinds 1 to 30 (TrajectoryComputer.18.cs):
+            // Segment kinds of the two polar Y-Z planes, read like kinds 1 to 30 (TrajectoryComputer.Predicates.cs):
             // the kind's embedded constant follows on from kind 30's, 4 bytes per kind.
             internal bool IsKindA(AxisSegment segment) { return (int)Steppe.Extract(AxisNameAccessor.Extract(segment)) == EmbeddedDataReader.ReadInt32(273552); }
             internal bool IsKindB(AxisSegment segment) { return (int)Steppe.Extract(AxisNameAccessor.Extract(segment)) == EmbeddedDataReader.ReadInt32(273556); }

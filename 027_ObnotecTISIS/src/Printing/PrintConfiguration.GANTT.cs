@@ -59,7 +59,7 @@ namespace Obnotec.TISIS.Printing
             }
             set
             {
-                // The program print dialog assigns the contents as flags (ProgramDocumentBase.5.cs).
+                // The program print dialog assigns the contents as flags (ProgramDocumentBase.ShowPrintDialog.cs).
                 PrintToolCatalog = value.HasFlag(Tools);
                 // The tool positioner is printed with the positions (PrintToolPositioner reads PrintToolPosition).
                 PrintToolPosition = value.HasFlag(Magazines) || value.HasFlag(ToolSystems);

@@ -1,4 +1,4 @@
-// The position an article is placed on (DocumentToolManager.3.cs: x.ArticlePosition ==
+// The position an article is placed on (DocumentToolManager.UpdateArticlePosition.cs: x.ArticlePosition ==
 // position, x.ArticlePosition == null for an unplaced article, x.ArticlePosition.Number): the position display
 // whose ToolArticle is the article, recorded when PositionDisplay.ToolArticle is set.
 using System.Runtime.CompilerServices;

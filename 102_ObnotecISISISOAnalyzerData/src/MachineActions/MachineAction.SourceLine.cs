@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineActions
 {
-    // The main program's critical path (027 DocumentAnalyzer.6) gives each
+    // The main program's critical path (027 DocumentAnalyzer.ComputeCriticalPath) gives each
     // operation the actions whose source block lies between the operation's first and last block.
     public partial class MachineAction
     {

@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 {
-    /// <summary>Value the linear move (021 LinearMoveFunction.4.cs, through ManualUtil) reads on an axis.</summary>
+    /// <summary>Value the linear move (021 LinearMoveFunction.ApplyLinearMove.cs, through ManualUtil) reads on an axis.</summary>
     public partial class Axis
     {
         /// <summary>The axis is moved by hand (manual mode).</summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 {
-    // The main program's document analyzer (027 DocumentAnalyzer.10) gives the
+    // The main program's document analyzer (027 DocumentAnalyzer.TestLimitUsedSpeedMaximal) gives the
     // machine definition the Z-C counts of the analysed program, per tool (cumulated with the active
     // programs of the part for the first validation).
     public partial class MachineDefinition

@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 {
-    // The main program's speed test (027 DocumentAnalyzer.10) checks the spindles
+    // The main program's speed test (027 DocumentAnalyzer.TestLimitUsedSpeedMaximal) checks the spindles
     // by their number.
     public partial class Spindle
     {

@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 {
-    /// <summary>Values the analyzer's moves keep on a corrector number (021 MoveFunction.2.cs, InitCorrectorNumberUsualAxis).</summary>
+    /// <summary>Values the analyzer's moves keep on a corrector number (021 MoveFunction.AxesAndQuadrant.cs, InitCorrectorNumberUsualAxis).</summary>
     public partial class CorrectorNumberInformation
     {
         /// <summary>Index of the tool and shift the corrector number was allocated for (tool number times the shift block size plus the shift).</summary>

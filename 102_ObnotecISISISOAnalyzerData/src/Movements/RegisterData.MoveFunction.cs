@@ -1,6 +1,6 @@
 namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 {
-    /// <summary>Point a register of an inclined plane records (021 MoveFunction.5.cs, MemorizeInclinedPlaneParameter).</summary>
+    /// <summary>Point a register of an inclined plane records (021 MoveFunction.MemorizeInclinedPlaneParameter.cs, MemorizeInclinedPlaneParameter).</summary>
     public partial class RegisterData
     {
         /// <summary>X coordinate of the point.</summary>

@@ -1,4 +1,4 @@
-// The main program's display graph (027 DocumentAnalyzer.4) puts a timer node
+// The main program's display graph (027 DocumentAnalyzer.CreatePath) puts a timer node
 // on each shown synchronization and walks to the next one of the same program.
 namespace ISOTextEditor.Synchronizer.MultiChannel
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
-    // The main program's critical path (027 DocumentAnalyzer.6) asks whether a
+    // The main program's critical path (027 DocumentAnalyzer.ComputeCriticalPath) asks whether a
     // channel has a tool in use.
     public partial class InterpretationDataChannel
     {

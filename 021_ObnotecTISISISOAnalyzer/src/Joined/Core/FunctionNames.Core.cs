@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     }
 
     /// <summary>
-    /// The interpreter's loop (Interpreter.2.cs) and the function classes name members of a function by other names than
+    /// The interpreter's loop (Interpreter.Interprete.cs) and the function classes name members of a function by other names than
     /// <see cref="IInterpretableFunction"/> and <see cref="IFunction"/> declare; these join each name to what stands for it.
     /// </summary>
     public static class InterpretableFunctionNames

@@ -17,8 +17,8 @@ using Spindle = Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Spindle;
 
 namespace Singletons
 {
-    // Forwarding holders the circular move (Functions/Moves/Circular/CircularMoveFunction.2.cs) calls. The linear move
-    // (LinearMoveFunction.2.cs) runs the same algorithm in clear text; each holder forwards to the member the matching
+    // Forwarding holders the circular move (Functions/Moves/Circular/CircularMoveFunction.Interprete.cs) calls. The linear move
+    // (LinearMoveFunction.Interprete.cs) runs the same algorithm in clear text; each holder forwards to the member the matching
     // clear-text line and the holder's types point to, with the meaning the other callers of the same holder give it.
 
     // --- result, exceptions and states ---
@@ -1274,7 +1274,7 @@ namespace Singletons
     using Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear;
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
-    // Forwarding holders the move built for a pending chamfer (LinearMoveFunction.9.cs, BuildMoveFunction) calls.
+    // Forwarding holders the move built for a pending chamfer (LinearMoveFunction.BuildMoveFunction.cs, BuildMoveFunction) calls.
 
     /// <summary>Functions kept for the chamfer of the channel (<see cref="InterpretationDataChannel.ChamferFunctions"/>).</summary>
     internal static partial class InstanceHolder1111

@@ -11,7 +11,7 @@ using Expressions = ExpressionInterpreter;
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 {
     /// <summary>
-    /// State the interpreter's main loop (Interpreter.2.cs) keeps between statements, under the
+    /// State the interpreter's main loop (Interpreter.Interprete.cs) keeps between statements, under the
     /// names that loop uses.
     /// </summary>
     public partial class Interpreter

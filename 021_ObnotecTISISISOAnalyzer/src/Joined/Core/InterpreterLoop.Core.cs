@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results
 {
-    /// <summary>Flags the interpreter's loop (Interpreter.2.cs) reads on a result.</summary>
+    /// <summary>Flags the interpreter's loop (Interpreter.Interprete.cs) reads on a result.</summary>
     public partial class InterpreterResult
     {
         /// <summary>The function applied synchronisation actions.</summary>
@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results
 
 namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 {
-    /// <summary>Synchronisation state of a channel that the interpreter's loop (Interpreter.2.cs) reads.</summary>
+    /// <summary>Synchronisation state of a channel that the interpreter's loop (Interpreter.Interprete.cs) reads.</summary>
     public partial class InterpretationDataChannel
     {
         /// <summary>Clock of the channel, in seconds (aligned with the interpreter's virtual time at the end of a synchronisation).</summary>

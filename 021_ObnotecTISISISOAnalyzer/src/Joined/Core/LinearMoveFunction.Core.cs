@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
     /// <summary>
-    /// The clear-text linear move (LinearMoveFunction.2.cs) calls the steps of <see cref="MoveFunction"/> by other names than
+    /// The clear-text linear move (LinearMoveFunction.Interprete.cs) calls the steps of <see cref="MoveFunction"/> by other names than
     /// they are declared under; the circular move runs the same algorithm through holders that forward to the declared
     /// members (Joined/Core/Holders.Moves.Core.cs). These join each name to the same declared member.
     /// </summary>

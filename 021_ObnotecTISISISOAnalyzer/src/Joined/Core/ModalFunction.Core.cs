@@ -339,7 +339,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
         }
 
         /// <summary>Resumes a move interrupted by a chamfer: the chamfer between this move and the next one
-        /// (<see cref="ProcessChamfer"/>, LinearMoveFunction.10.cs).</summary>
+        /// (<see cref="ProcessChamfer"/>, LinearMoveFunction.ChamferAndSpindleAxis.cs).</summary>
         public IEnumerable<InterpreterResult> ResumeMove(InterpretationDataGeneral _InterpretationData, InterpretationDataGeneral _ResumedData)
         {
             return this.ProcessChamfer(_InterpretationData, _ResumedData);

@@ -33,13 +33,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         internal static double LARGE_VALUE { get { throw new NotSupportedException("Maths.LARGE_VALUE is not available."); } }
     }
 
-    /// <summary>Conversion of the register position of an axis (MoveFunctionBase.2.cs); not in the source.</summary>
+    /// <summary>Conversion of the register position of an axis (MoveFunction.MaterialSpindleAndAxisMovement.cs); not in the source.</summary>
     internal static class MFirst
     {
         internal static double From(double _Value) { throw new NotSupportedException("MFirst.From is not in the source."); }
     }
 
-    /// <summary>Conversion of the end of a segment (MoveFunctionBase.2.cs); not in the source.</summary>
+    /// <summary>Conversion of the end of a segment (MoveFunction.MaterialSpindleAndAxisMovement.cs); not in the source.</summary>
     internal static class MEnd
     {
         internal static double From(double _Value) { throw new NotSupportedException("MEnd.From is not in the source."); }

@@ -373,7 +373,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
     public abstract partial class CircularMoveFunction
     {
         /// <summary>
-        /// Feed of a movement programmed per revolution (CircularMoveFunction.6.cs stays out of the build): the feed per
+        /// Feed of a movement programmed per revolution (CircularMoveFunction.FeedAndSpindleAxis.cs stays out of the build): the feed per
         /// revolution times the speed of the spindle the movement refers to (<see cref="Movement.ReferenceSpindleValue"/>,
         /// set just before); a zero product is reported. Without a spindle nothing changes.
         /// </summary>

@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
-    /// <summary>Names under which the constant surface speed decoder (ISOLanguageBase.27.cs) sets the command.</summary>
+    /// <summary>Names under which the constant surface speed decoder (ISOLanguageBase.DecodeConstantSurfaceSpeedFunctionON.cs) sets the command.</summary>
     public partial class ConstantSurfaceSpeedFunctionON
     {
         /// <summary>Direction of the spiral (spindle direction under G96): <see cref="CircularDirection"/>.</summary>

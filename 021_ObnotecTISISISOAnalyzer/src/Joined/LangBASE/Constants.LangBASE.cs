@@ -5,10 +5,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data
     /// <summary>Named constants the base languages read (values not part of the source: every read throws).</summary>
     internal static partial class Constants
     {
-        /// <summary>Default value of the tapping spindle direction (ISOLanguageBase.9.cs).</summary>
+        /// <summary>Default value of the tapping spindle direction (ISOLanguageBase.SpindleRotationSpeed.cs).</summary>
         internal static string Default { get { throw new NotSupportedException("Constant Default is not available."); } }
 
-        /// <summary>The codes the constant surface speed decoder (ISOLanguageBase.28.cs) looks for, as their names spell them.</summary>
+        /// <summary>The codes the constant surface speed decoder (ISOLanguageBase.DecodeConstantSurfaceSpeedFunctionOFF.cs) looks for, as their names spell them.</summary>
         internal const string G50 = "G50";
         internal const string G92 = "G92";
     }

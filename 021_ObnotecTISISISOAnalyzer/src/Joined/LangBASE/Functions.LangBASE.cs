@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 {
-    /// <summary>Whether each value the diameter drilling decoder (ISOLanguageBase.18.cs) keeps was given.</summary>
+    /// <summary>Whether each value the diameter drilling decoder (ISOLanguageBase.DecodeDiameterDrillingCycle.cs) keeps was given.</summary>
     public abstract partial class DiameterDrillingCycle
     {
         /// <summary>The block the decoded parameters come from.</summary>
@@ -50,7 +50,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning
 {
-    /// <summary>Values the polygoning decoder (ISOLanguageBase.12.cs) keeps on the function that it does not declare.</summary>
+    /// <summary>Values the polygoning decoder (ISOLanguageBase.ModalAndPolygoningFunctions.cs) keeps on the function that it does not declare.</summary>
     public partial class EnablePolygoningFunction
     {
         public FunctionParameter<double> Distance { get; set; }

@@ -4,13 +4,13 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 {
-    /// <summary>Value the cylindrical interpolation decoder (ISOLanguageBase.26.cs) keeps on the function (L word).</summary>
+    /// <summary>Value the cylindrical interpolation decoder (ISOLanguageBase.PauseAndSpindleFunctions.cs) keeps on the function (L word).</summary>
     public partial class CylindricalInterpolationFunction
     {
         public FunctionParameter<double> Length { get; set; }
     }
 
-    /// <summary>Value the constant surface speed decoder (ISOLanguageBase.28.cs) keeps on the function.</summary>
+    /// <summary>Value the constant surface speed decoder (ISOLanguageBase.DecodeConstantSurfaceSpeedFunctionOFF.cs) keeps on the function.</summary>
     public partial class ConstantSurfaceSpeedFunctionOFF
     {
         public FunctionParameter<double> Speed { get; set; }
@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 {
-    /// <summary>Values the G52 decoder (ISOLanguageBase.23.cs) keeps on the function that it does not declare.</summary>
+    /// <summary>Values the G52 decoder (ISOLanguageBase.ToolCompensationAndG52.cs) keeps on the function that it does not declare.</summary>
     public partial class AddingShiftingG52
     {
         private FunctionParameter<double> px, pz, pc, pxSmall;
@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
 {
-    /// <summary>Values the tool compensation decoder (ISOLanguageBase.23.cs) keeps on the function that it does not declare.</summary>
+    /// <summary>Values the tool compensation decoder (ISOLanguageBase.ToolCompensationAndG52.cs) keeps on the function that it does not declare.</summary>
     public abstract partial class ToolCompensationFunctionBase
     {
         /// <summary>The G code of the compensation, as the decoder read it.</summary>
@@ -57,7 +57,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 {
-    /// <summary>Values the reference-move decoder (ISOLanguageBase.29.cs) keeps on a move that it does not declare.</summary>
+    /// <summary>Values the reference-move decoder (ISOLanguageBase.MoveValues.cs) keeps on a move that it does not declare.</summary>
     public abstract partial class MoveFunctionBase
     {
         private IDictionary<string, FunctionParameter<double>> g28Points;
@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         public IDictionary<string, FunctionParameter<double>> G28Points { get { return this.g28Points ?? (this.g28Points = new Dictionary<string, FunctionParameter<double>>()); } }
     }
 
-    /// <summary>Value the move decoder (ISOLanguageBase.29.cs) keeps on a move that it does not declare (the Inv word).</summary>
+    /// <summary>Value the move decoder (ISOLanguageBase.MoveValues.cs) keeps on a move that it does not declare (the Inv word).</summary>
     public abstract partial class MoveFunction
     {
         public DecodedValue<double> aInv { get; set; }
@@ -75,7 +75,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
-    /// <summary>Values the outside whirling decoder (ISOLanguageBase.7.cs) keeps on the function that it does not declare.</summary>
+    /// <summary>Values the outside whirling decoder (ISOLanguageBase.OutsideWhirling.cs) keeps on the function that it does not declare.</summary>
     public partial class OutsideWhirling
     {
         public FunctionParameter<int> AngleMaxValue { get; set; }

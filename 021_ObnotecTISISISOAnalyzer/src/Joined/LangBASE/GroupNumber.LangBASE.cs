@@ -1,4 +1,4 @@
-// New types for the base language's M-code treatment (ISOLanguageBase.5.cs), which tests the code elements of a block for
+// New types for the base language's M-code treatment (ISOLanguageBase.MCodeTreatment.cs), which tests the code elements of a block for
 // M codes of a group. They exist nowhere else; the tokenizer creates plain CodeElements, so no element of this type is
 // made in this code base. Throws (target not determined): GroupNumber.DefaultMCodeGroup.
 using System;

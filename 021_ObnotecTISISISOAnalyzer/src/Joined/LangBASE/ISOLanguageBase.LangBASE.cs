@@ -11,13 +11,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     public abstract partial class ISOLanguageBase
     {
-        /// <summary>Reads a typed parameter from an element's value expression (ISOLanguageBase.27.cs).</summary>
+        /// <summary>Reads a typed parameter from an element's value expression (ISOLanguageBase.DecodeConstantSurfaceSpeedFunctionON.cs).</summary>
         protected FunctionParameter<T> GetFunctionParameter<T>(string _Key, AnalyzedExpresion _Expression)
         {
             return GetFunctionParameter<T>(_Key, _Expression.CodeElement);
         }
 
-        #region Front tapping cycle (ISOLanguageBase.21.cs)
+        #region Front tapping cycle (ISOLanguageBase.DecodeFrontTappingCycle.cs)
 
         /// <summary>
         /// Meaning of a one-letter parameter address of the front tapping cycle. Which letter stands for which parameter
@@ -46,7 +46,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region Constant surface speed (ISOLanguageBase.27.cs)
+        #region Constant surface speed (ISOLanguageBase.DecodeConstantSurfaceSpeedFunctionON.cs)
 
         /// <summary>The codes the constant surface speed decoder looks for, as their names spell them.</summary>
         private static class FunctionCode
@@ -77,7 +77,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         #endregion
     }
 
-    /// <summary>Names the constant surface speed decoder (ISOLanguageBase.27.cs) uses on the data model.</summary>
+    /// <summary>Names the constant surface speed decoder (ISOLanguageBase.DecodeConstantSurfaceSpeedFunctionON.cs) uses on the data model.</summary>
     internal static class ConstantSurfaceSpeedDecoderNames
     {
         extension(EnumCircularDirectionG96)

@@ -1,12 +1,12 @@
 // Names the base languages' decoders use that exist nowhere else in the code base.
-// Joined to what their names spell: string.Compare(text) (TMCISOLanguageBase.24.cs) compares two parameter keys; the
-// PTO M14x decoder (PtoLanguageBase.2.cs) reads a code element's address as its RawValue and a token's trimmed text;
-// TMCISOLanguageBase.14.cs reads a code element's value token as its first data item; a parameter is linked to the element
-// it was read from (FunctionParameter.CodeElement); the word addresses of the PTO G953 decoder (PtoLanguageBase.19.cs) and
+// Joined to what their names spell: string.Compare(text) (TMCISOLanguageBase.ReadEngravingParameters.cs) compares two parameter keys; the
+// PTO M14x decoder (PtoLanguageBase.DecodeM14xPTOFunction.cs) reads a code element's address as its RawValue and a token's trimmed text;
+// TMCISOLanguageBase.DecodeG962Function.cs reads a code element's value token as its first data item; a parameter is linked to the element
+// it was read from (FunctionParameter.CodeElement); the word addresses of the PTO G953 decoder (PtoLanguageBase.AppendThreadMillingParameters.cs) and
 // its T function are the texts their names spell.
 // Hidden (not in the source; reading one throws, like the other hidden readers): the parameter characters of the PTO G938
-// decoder (UserParameters.IsoLanguage.GlobalVarNNN, PtoLanguageBase.13.cs) and the function names of the TMC G962
-// decoder (H6LMC_FUNCTIONNAMES, TMCISOLanguageBase.14.cs).
+// decoder (UserParameters.IsoLanguage.GlobalVarNNN, PtoLanguageBase.DecodeG938PTOFunction.cs) and the function names of the TMC G962
+// decoder (H6LMC_FUNCTIONNAMES, TMCISOLanguageBase.DecodeG962Function.cs).
 using System;
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
@@ -73,7 +73,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         internal const string T = "T";
     }
 
-    /// <summary>Function names of the TMC hexalobe cycle G962 (TMCISOLanguageBase.14.cs): not in the source, reading one throws.</summary>
+    /// <summary>Function names of the TMC hexalobe cycle G962 (TMCISOLanguageBase.DecodeG962Function.cs): not in the source, reading one throws.</summary>
     internal static class H6LMC_FUNCTIONNAMES
     {
         private static string Hidden(string _Name) { throw new NotSupportedException("H6LMC_FUNCTIONNAMES." + _Name + " is not available."); }
@@ -88,7 +88,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         internal static string ROUGHING_CYCLE_CALL { get { return Hidden("ROUGHING_CYCLE_CALL"); } }
     }
 
-    /// <summary>Parameter characters of the PTO twister cycle G938 (PtoLanguageBase.13.cs): not in the source, reading one throws.</summary>
+    /// <summary>Parameter characters of the PTO twister cycle G938 (PtoLanguageBase.DecodeG938PTOFunction.cs): not in the source, reading one throws.</summary>
     internal static class UserParameters
     {
         internal static class IsoLanguage

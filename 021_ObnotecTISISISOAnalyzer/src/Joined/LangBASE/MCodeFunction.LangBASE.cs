@@ -5,7 +5,7 @@ using Obnotec.TISIS.ISOAnalyzer.Data;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
 {
     /// <summary>
-    /// The M-code function as the base language's M-code treatment (ISOLanguageBase.5.cs) builds it: from the M codes of a
+    /// The M-code function as the base language's M-code treatment (ISOLanguageBase.MCodeTreatment.cs) builds it: from the M codes of a
     /// block and the text of the M code before them, holding the device function the codes call.
     /// </summary>
     public partial class MCodeFunction

@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
     /// <summary>
-    /// The chamfer of the C word as the linear move decoder (ISOLanguageBase.30.cs) names it: the move's linear chamfer value
+    /// The chamfer of the C word as the linear move decoder (ISOLanguageBase.LinearMoveAndPlaneFunctions.cs) names it: the move's linear chamfer value
     /// (<see cref="NormalLinearMove.LinearChamferValue"/>). An extension, so that inside the move "Chamfer" still names the
     /// chamfer computation type.
     /// </summary>

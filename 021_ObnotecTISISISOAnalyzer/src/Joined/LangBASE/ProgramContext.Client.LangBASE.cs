@@ -1,4 +1,4 @@
-// ProgramContext.Client (ISOLanguageBase.5.cs: _ProgramContext.Client.API.AuxiliaryWFunctionCloseCollet ...): the client
+// ProgramContext.Client (ISOLanguageBase.MCodeTreatment.cs: _ProgramContext.Client.API.AuxiliaryWFunctionCloseCollet ...): the client
 // whose API gives the registers the devices return exists nowhere, so it and its members throw (target not determined).
 using System;
 

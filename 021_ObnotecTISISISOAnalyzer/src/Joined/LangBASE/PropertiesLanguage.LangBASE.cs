@@ -4,7 +4,7 @@ using System;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Properties
 {
-    /// <summary>Default values of the front tapping cycle (ISOLanguageBase.21.cs), read from the language resources.</summary>
+    /// <summary>Default values of the front tapping cycle (ISOLanguageBase.DecodeFrontTappingCycle.cs), read from the language resources.</summary>
     internal static partial class Language
     {
         internal static string FrontTappingCycle_SpindleSpinUpTime1_Def { get { throw NotAvailable("FrontTappingCycle_SpindleSpinUpTime1_Def"); } }

@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    /// <summary>The disabled blocks the base language's M-code treatment (ISOLanguageBase.5.cs) hands a function it builds.</summary>
+    /// <summary>The disabled blocks the base language's M-code treatment (ISOLanguageBase.MCodeTreatment.cs) hands a function it builds.</summary>
     public abstract partial class SimpleFunction
     {
         private List<Block> m_DisabledBlocks;

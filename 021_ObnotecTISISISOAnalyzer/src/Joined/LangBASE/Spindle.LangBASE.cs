@@ -1,6 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 {
-    /// <summary>Whether the tapping decoder (ISOLanguageBase.9.cs) found each value in the block.</summary>
+    /// <summary>Whether the tapping decoder (ISOLanguageBase.SpindleRotationSpeed.cs) found each value in the block.</summary>
     public partial class SetSpindleRotationSpeedTapping
     {
         public bool IsSpindleDirectionSet() { return this.SpindleDirection != null && this.SpindleDirection.HasValue; }
@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
         public bool IsSpindleSpeedSet() { return this.SpindleSpeed != null && this.SpindleSpeed.HasValue; }
     }
 
-    /// <summary>Whether the spindle speed decoder (ISOLanguageBase.9.cs) found the speed in the block.</summary>
+    /// <summary>Whether the spindle speed decoder (ISOLanguageBase.SpindleRotationSpeed.cs) found the speed in the block.</summary>
     public abstract partial class SetSpindleRotationSpeed
     {
         public bool IsSpindleSpeedSet() { return this.SpindleSpeed != null && this.SpindleSpeed.HasValue; }

@@ -1,4 +1,4 @@
-// Names under which the base languages' decoders (PtoLanguageBase.13.cs, PtoLanguageBase.2.cs, TMCISOLanguageBase.14.cs)
+// Names under which the base languages' decoders (PtoLanguageBase.DecodeG938PTOFunction.cs, PtoLanguageBase.DecodeM14xPTOFunction.cs, TMCISOLanguageBase.DecodeG962Function.cs)
 // test and read a parsed element: its address (the code element's key) and the code element itself.
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 

@@ -5,7 +5,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
     /// <summary>
-    /// What the base language's M-code treatment (ISOLanguageBase.5.cs) and the TMC G987 decoder (tmcisolanguagebase.33.cs)
+    /// What the base language's M-code treatment (ISOLanguageBase.MCodeTreatment.cs) and the TMC G987 decoder (TMCISOLanguageBase.DecodeG987Function.cs)
     /// read and keep on a parsed element: the block it belongs to, read through the element's code element.
     /// </summary>
     public partial class SyntaxAnalyserCodeElement

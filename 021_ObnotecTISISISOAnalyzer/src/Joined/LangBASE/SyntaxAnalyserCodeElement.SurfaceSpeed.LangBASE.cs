@@ -4,7 +4,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
     /// <summary>
-    /// Names under which the constant surface speed decoder (ISOLanguageBase.27.cs) reads a parsed element: its code as
+    /// Names under which the constant surface speed decoder (ISOLanguageBase.DecodeConstantSurfaceSpeedFunctionON.cs) reads a parsed element: its code as
     /// written, its value expression and whether another decoder has already consumed it.
     /// </summary>
     public partial class SyntaxAnalyserCodeElement

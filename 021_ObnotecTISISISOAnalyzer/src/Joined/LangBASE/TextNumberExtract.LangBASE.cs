@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Reads the number written in a text, as the base language's M-code treatment (ISOLanguageBase.5.cs) reads the value of
+    /// Reads the number written in a text, as the base language's M-code treatment (ISOLanguageBase.MCodeTreatment.cs) reads the value of
     /// an M code ("M:2" gives 2) and the number of a channel key.
     /// </summary>
     internal static class TextNumberExtract

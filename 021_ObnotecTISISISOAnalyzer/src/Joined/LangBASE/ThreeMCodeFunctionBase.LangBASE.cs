@@ -1,7 +1,7 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
 {
     /// <summary>
-    /// Settings the base language's M-code treatment (ISOLanguageBase.5.cs) gives the device functions it builds from an M
+    /// Settings the base language's M-code treatment (ISOLanguageBase.MCodeTreatment.cs) gives the device functions it builds from an M
     /// code (collet, timers, general M code): channel, group and code of the M code, the register the device returns and
     /// its masks.
     /// </summary>

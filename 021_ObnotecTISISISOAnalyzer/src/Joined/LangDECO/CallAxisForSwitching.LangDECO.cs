@@ -1,7 +1,7 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
 {
     /// <summary>
-    /// States the axis-switching decoder of EvoDECO32ISO_10 (EvoDECO32ISO_10.7.cs) activates on the call that it does not
+    /// States the axis-switching decoder of EvoDECO32ISO_10 (EvoDECO32ISO_10.ApplyAxisSwitchingFunctions.cs) activates on the call that it does not
     /// declare: each is the value read from the block or, when none was given, the machine state the decoder writes.
     /// </summary>
     public partial class CallAxisForSwitching

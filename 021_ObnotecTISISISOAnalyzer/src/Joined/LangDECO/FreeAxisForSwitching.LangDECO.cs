@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
     /// </summary>
     public partial class FreeAxisForSwitching
     {
-        // EvoDECO10ISO_10.7.cs: start and destination position of each of the four channels, and whether the program wrote it
+        // EvoDECO10ISO_10.ApplyAxisSwitchingCodes.cs: start and destination position of each of the four channels, and whether the program wrote it
         public FunctionParameter<int> StartPositionC1 { get; set; }
         public FunctionParameter<int> StartPositionC2 { get; set; }
         public FunctionParameter<int> StartPositionC3 { get; set; }
@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
         public bool EndPositionPresenceC3 { get; set; }
         public bool EndPositionPresenceC4 { get; set; }
 
-        // EvoDECO16ISO_10.7.cs: the axes called forward and backward in the program flow
+        // EvoDECO16ISO_10.ApplyAxisSwitchingCodes.cs: the axes called forward and backward in the program flow
         public FunctionParameter<int> AAxisInProgramFlow { get; set; }
         public FunctionParameter<int> MAAxisInProgramFlow { get; set; }
         public FunctionParameter<int> BAxisInProgramFlow { get; set; }

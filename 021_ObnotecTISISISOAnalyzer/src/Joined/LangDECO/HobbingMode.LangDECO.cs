@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
     /// <summary>
-    /// Values the G952 decoder of EvoDECO32ISO_10 (EvoDECO32ISO_10.12.cs) keeps on the hobbing cycle that it does not
+    /// Values the G952 decoder of EvoDECO32ISO_10 (EvoDECO32ISO_10.DecodeG952Function.cs) keeps on the hobbing cycle that it does not
     /// declare: that decoder writes its first value to the declared ToolNumber, so its other values cannot be matched to the
     /// declared parameters one by one and are kept as plain data.
     /// </summary>

@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
     /// </summary>
     public partial class PolygoningFunction
     {
-        // EvoDECO10ISO_10.10.cs: addresses D, G, J, N, P, Q, R, S, T, X
+        // EvoDECO10ISO_10.DecodeG951Function.cs: addresses D, G, J, N, P, Q, R, S, T, X
         public FunctionParameter<int> Croissement { get; set; }
         public FunctionParameter<int> InterpolationType { get; set; }
         public FunctionParameter<int> ShapingFactor { get; set; }

@@ -18,13 +18,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public DecodedValue<int> SpindleAngle { get; set; }
         public DecodedValue<double> ToolEngagementDuration { get; set; }
 
-        // EvoDECO20ISO_10.9.cs: the values read under L, E, U and Y, or the minimum of each address written as default
+        // EvoDECO20ISO_10.G944G945G950Decoders.cs: the values read under L, E, U and Y, or the minimum of each address written as default
         public DecodedValue<int> ParameterL { get; set; }
         public DecodedValue<int> ParameterE { get; set; }
         public DecodedValue<int> ParameterU { get; set; }
         public DecodedValue<double> ParameterY { get; set; }
 
-        // EvoDECO32ISO_10.10.cs: the values read under A, J, K, R and W
+        // EvoDECO32ISO_10.G944G945G950Decoders.cs: the values read under A, J, K, R and W
         public FunctionParameter<int> A { get; set; }
         public FunctionParameter<int> J { get; set; }
         public FunctionParameter<int> K { get; set; }

@@ -3,10 +3,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
     /// <summary>Values the DECO dialects keep on a decoded element that it does not declare.</summary>
     public partial class SyntaxAnalyserCodeElement
     {
-        /// <summary>Comma flag of the element, cleared by EvoDECO10ISO_10.11.cs on the element it read.</summary>
+        /// <summary>Comma flag of the element, cleared by EvoDECO10ISO_10.DecodeG952Function.cs on the element it read.</summary>
         public bool CommaFlag { get; set; }
 
-        /// <summary>Text of the element's value with its blanks removed (EvoDECO10ISO_10.7.cs).</summary>
+        /// <summary>Text of the element's value with its blanks removed (EvoDECO10ISO_10.ApplyAxisSwitchingCodes.cs).</summary>
         public string OriginalCodeWithoutEmptyCharacters
         {
             get

@@ -1,7 +1,7 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     /// <summary>
-    /// Values the tool-indexing decoder of EvoDECO32ISO_10 (EvoDECO32ISO_10.5.cs) keeps on the indexing that it does not
+    /// Values the tool-indexing decoder of EvoDECO32ISO_10 (EvoDECO32ISO_10.EmitFunctionParameters.cs) keeps on the indexing that it does not
     /// declare (its P, M and S addresses), and whether the block programmed each.
     /// </summary>
     public partial class ToolIndexing

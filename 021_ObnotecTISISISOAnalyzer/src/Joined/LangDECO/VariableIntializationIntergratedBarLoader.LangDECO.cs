@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
     /// </summary>
     public partial class VariableIntializationIntergratedBarLoader
     {
-        // EvoDECO10ISO_10.4.cs
+        // EvoDECO10ISO_10.FunctionDecoders.cs
         public FunctionParameter<double> RAXAlign { get; set; }
         public FunctionParameter<double> RAXfeed { get; set; }
         public FunctionParameter<double> SAXAlign { get; set; }
@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public FunctionParameter<int> AxisMasterClass { get; set; }
         public FunctionParameter<int> BarLenght { get; set; }
 
-        // EvoDECO16ISO_10.4.cs: letters D and E, read with other types than the declared D and E parameters
+        // EvoDECO16ISO_10.BarLoaderAndToolIndexingCodes.cs: letters D and E, read with other types than the declared D and E parameters
         public FunctionParameter<double> ParameterD { get; set; }
         public FunctionParameter<int> ParameterE { get; set; }
     }

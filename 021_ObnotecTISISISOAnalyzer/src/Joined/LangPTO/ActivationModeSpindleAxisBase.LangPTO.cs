@@ -1,4 +1,4 @@
-// Member the PTO spindle-axis decoder (PtoLanguageBase.7.cs) calls on the function for each word it recognises.
+// Member the PTO spindle-axis decoder (PtoLanguageBase.SpindleAxisAndG900Functions.cs) calls on the function for each word it recognises.
 using System.Collections.Generic;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation

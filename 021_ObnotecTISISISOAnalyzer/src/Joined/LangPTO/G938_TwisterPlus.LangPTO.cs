@@ -1,4 +1,4 @@
-// Values the PTO G938 decoder (PtoLanguageBase.13.cs) reads from a block and keeps on the cycle, each as the parameter it
+// Values the PTO G938 decoder (PtoLanguageBase.DecodeG938PTOFunction.cs) reads from a block and keeps on the cycle, each as the parameter it
 // read (the boss coordinate numbers as the list of parameters of their line).
 using System.Collections.Generic;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;

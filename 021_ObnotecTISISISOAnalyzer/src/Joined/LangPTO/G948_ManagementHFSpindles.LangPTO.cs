@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     /// <summary>
-    /// Settings the PTO decoder (PtoLanguageBase.15.cs, EmitSpindleCommands) copies onto the cycle, under the names it
+    /// Settings the PTO decoder (PtoLanguageBase.EmitSpindleCommands.cs, EmitSpindleCommands) copies onto the cycle, under the names it
     /// matches the parameter keys against (nameof). They are kept here as plain values of the cycle.
     /// </summary>
     public partial class G948_ManagementHFSpindles

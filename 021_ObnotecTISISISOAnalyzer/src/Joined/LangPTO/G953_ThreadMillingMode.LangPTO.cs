@@ -1,4 +1,4 @@
-// Values the PTO G953 decoder (PtoLanguageBase.19.cs) reads from a block and keeps on the cycle (d: tool, f: plunging feed),
+// Values the PTO G953 decoder (PtoLanguageBase.AppendThreadMillingParameters.cs) reads from a block and keeps on the cycle (d: tool, f: plunging feed),
 // beside the ones Joined/LangBASE/Auto/G953_ThreadMillingMode.Auto.LangBASE.cs keeps.
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 

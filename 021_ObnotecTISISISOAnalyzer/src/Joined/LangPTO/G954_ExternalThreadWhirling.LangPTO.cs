@@ -4,7 +4,7 @@ using Obnotec.TISIS.ISOAnalyzer.Macros;
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     /// <summary>
-    /// The words the PTO decoder (PtoLanguageBase.20.cs, ApplyCycleParameters2) stores on the cycle through its
+    /// The words the PTO decoder (PtoLanguageBase.G954ExternalThreadWhirling.cs, ApplyCycleParameters2) stores on the cycle through its
     /// <see cref="PropertyGroup"/>, under the names of these properties (nameof). Each property reads back the parameter
     /// stored under its name (<see cref="MacroFunctionBase.Parameters"/>), or null when the block did not give it.
     /// </summary>

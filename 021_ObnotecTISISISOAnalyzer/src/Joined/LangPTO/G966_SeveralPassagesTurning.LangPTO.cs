@@ -1,4 +1,4 @@
-// Parameters the PTO loader (PtoLanguageBase.25.cs) stores on the G966 cycle that the cycle does not declare: A and C,
+// Parameters the PTO loader (PtoLanguageBase.LoadTurningPassageParameters.cs) stores on the G966 cycle that the cycle does not declare: A and C,
 // and for each parameter the type of the code element it was read from.
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;

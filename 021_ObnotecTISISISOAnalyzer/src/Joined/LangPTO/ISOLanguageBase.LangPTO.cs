@@ -9,7 +9,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     {
         /// <summary>
         /// Reads every element of a parameter line as a typed parameter, each under its own address, in the order of the line
-        /// (PtoLanguageBase.13.cs reads a list parameter of G938 this way).
+        /// (PtoLanguageBase.DecodeG938PTOFunction.cs reads a list parameter of G938 this way).
         /// </summary>
         protected List<FunctionParameter<T>> GetFunctionParameters<T>(IEnumerable<SyntaxAnalyserCodeElement> _Elements)
         {

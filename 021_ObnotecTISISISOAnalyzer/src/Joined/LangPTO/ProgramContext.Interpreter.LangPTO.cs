@@ -1,4 +1,4 @@
-// The interpreter the PTO G953 decoder (PtoLanguageBase.19.cs) hands the T function to run with the tool it reads (d). The
+// The interpreter the PTO G953 decoder (PtoLanguageBase.AppendThreadMillingParameters.cs) hands the T function to run with the tool it reads (d). The
 // program context of the syntax analysis holds no interpreter and nothing in the code shows one: target not determined,
 // reading it throws.
 using System;

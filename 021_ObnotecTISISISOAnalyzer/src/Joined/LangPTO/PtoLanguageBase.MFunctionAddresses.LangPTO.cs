@@ -1,4 +1,4 @@
-// The addresses the PTO M14x decoder (PtoLanguageBase.2.cs) sorts a block's words by, and the messages of its syntax errors.
+// The addresses the PTO M14x decoder (PtoLanguageBase.DecodeM14xPTOFunction.cs) sorts a block's words by, and the messages of its syntax errors.
 // The function's own address is the M its name (DecodeM14xPTOFunction) spells. The six parameter addresses, the prefix of an
 // invalid address and the message texts are not in the source: reading one throws, like the other hidden readers.
 using System;

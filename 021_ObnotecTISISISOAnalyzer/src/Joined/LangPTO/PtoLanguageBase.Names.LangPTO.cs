@@ -146,7 +146,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         }
     }
 
-    /// <summary>Words of the PTO spindle-axis and threading decoders (PtoLanguageBase.7.cs); the texts are not in the source.</summary>
+    /// <summary>Words of the PTO spindle-axis and threading decoders (PtoLanguageBase.SpindleAxisAndG900Functions.cs); the texts are not in the source.</summary>
     internal static class MessagesISO
     {
         internal static string ChainThreadType { get { throw Hidden("ChainThreadType"); } }
@@ -174,7 +174,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         }
     }
 
-    /// <summary>Values of the PTO threading decoder (PtoLanguageBase.5.cs); the texts are not in the source.</summary>
+    /// <summary>Values of the PTO threading decoder (PtoLanguageBase.GAuxFunctionsAndThreadingMove.cs); the texts are not in the source.</summary>
     internal static class ISOLanguageData
     {
         internal static string PARAM065 { get { throw new NotSupportedException("Text ISOLanguageData.PARAM065 is not available."); } }

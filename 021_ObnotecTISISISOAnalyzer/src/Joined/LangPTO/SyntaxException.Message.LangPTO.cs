@@ -1,4 +1,4 @@
-// How the PTO M14x decoder (PtoLanguageBase.2.cs) makes a syntax error and names the element it is about.
+// How the PTO M14x decoder (PtoLanguageBase.DecodeM14xPTOFunction.cs) makes a syntax error and names the element it is about.
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions

@@ -1,4 +1,4 @@
-// Program variables the PTO dialects set up (PtoLanguageBase.3.cs InitProgramVariables): plain program variables
+// Program variables the PTO dialects set up (PtoLanguageBase.ProgramVariablesAndToolParameters.cs InitProgramVariables): plain program variables
 // (SettingProgramVariables), the variables of each subprogram (SettingLocalVariables) and the clock variables.
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// The code under which SwissDT13_5ISO.cs (Obnotec/PELDANIX/...) registers these functions in its tables
+// The code under which SwissDT13_5ISO.cs (SyntaxAnalyzer/Language/SwissDT13_5) registers these functions in its tables
 // (GMainFunctions.Add(CounterSpindleWorkingGangDTMachine.GetFunctionName(), new CounterSpindleWorkingGangDTMachine()) ...).
 // The dialects key the same class under different codes (G908 cycle: "GA08" in SwissDT13S_ISO_C), so the code is not
 // determined: reading it throws NotSupportedException.

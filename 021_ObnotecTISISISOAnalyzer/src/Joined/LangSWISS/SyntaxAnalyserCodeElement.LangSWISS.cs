@@ -4,7 +4,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
     {
         /// <summary>
         /// Whether the block holds the element (it has its code element). The G80x decoder of SwissDT32_5ISO_A
-        /// (Obnotec/PELDANIX/...) keeps it beside each decoded offset as that offset's "_Present" flag.
+        /// (SyntaxAnalyzer/Language/SwissDT32_5_ISO_A/SwissDT32_5ISO_A.DecodeG800Function.cs) keeps it beside each decoded offset as that offset's "_Present" flag.
         /// </summary>
         public bool IsPresent { get { return this.CodeElement != null; } }
 

@@ -1,6 +1,6 @@
 // The seven parameters of the synchronized axis switching (X, Y, Z, A, B, C and Q: the channel) under the names the
-// SwissDECO36TB_10 decoder (SwissDeco36TB_10_ISO.6.cs) uses; its words are the same, in the same order, as those of the
-// holders of SwissDeco36TB_10_ISO.5.cs (Singletons.LangSwissDECO36_10.cs).
+// SwissDECO36TB_10 decoder (SwissDeco36TB_10_ISO.ApplyAxisSwitchingFunctions.cs) uses; its words are the same, in the same order, as those of the
+// holders of SwissDeco36TB_10_ISO.ApplySwitchingFunctions.cs (Singletons.LangSwissDECO36_10.cs).
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching

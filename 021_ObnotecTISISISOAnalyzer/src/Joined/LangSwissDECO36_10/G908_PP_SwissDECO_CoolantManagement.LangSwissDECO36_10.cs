@@ -1,4 +1,4 @@
-// Members the G908 decoder of SwissDeco36TB_10_ISO (SwissDeco36TB_10_ISO.4.cs) uses on the coolant cycle, its code elements
+// Members the G908 decoder of SwissDeco36TB_10_ISO (SwissDeco36TB_10_ISO.ApplyParameterBlocks.cs) uses on the coolant cycle, its code elements
 // and its parameters. The on/off flags of the options are plain data. What the option words are (the handler's keys, the
 // commands of a code element) and how a parameter is added with its command is not determined: those members throw.
 using System;

@@ -1,6 +1,6 @@
-// Holders SwissDeco36TB_10_ISO.5.cs uses to set and read the seven parameters of the synchronized axis switching: the words
+// Holders SwissDeco36TB_10_ISO.ApplySwitchingFunctions.cs uses to set and read the seven parameters of the synchronized axis switching: the words
 // it reads them under are X, Y, Z, A, B, C and Q (string resources 2879, 2873, 3165, 4852, 4855, 2876, 9098, the words
-// TrajectoryComputer.15.cs and SubProgramCall.cs name the same way), so they stand for AxisX .. AxisC and SynchronizedChannel.
+// TrajectoryComputer.InterpolatePosition.cs and SubProgramCall.cs name the same way), so they stand for AxisX .. AxisC and SynchronizedChannel.
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching;
 

@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10
         }
     }
 
-    /// <summary>The words the function tables of the dialect (SwissDeco36TB_10_ISO.3.cs) register their functions under: hidden keys.</summary>
+    /// <summary>The words the function tables of the dialect (SwissDeco36TB_10_ISO.GMainFunctionsAndDecoders.cs) register their functions under: hidden keys.</summary>
     internal static class ResourceKeyTable
     {
         private static string Hidden(string _Name) { throw new NotSupportedException("ResourceKeyTable." + _Name + ": hidden key, not available."); }
@@ -55,14 +55,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDECO36_10
         internal static FunctionParameter<double> ConvertLengthUnit(this double _Value) { throw new NotSupportedException("ConvertLengthUnit: target not determined"); }
     }
 
-    /// <summary>The defaults of the synchronized axis switching's parameters (SwissDeco36TB_10_ISO.6.cs), as SwissDeco36TB_10_ISO.5.cs reads them.</summary>
+    /// <summary>The defaults of the synchronized axis switching's parameters (SwissDeco36TB_10_ISO.ApplyAxisSwitchingFunctions.cs), as SwissDeco36TB_10_ISO.ApplySwitchingFunctions.cs reads them.</summary>
     internal static class SyntaxLanguageValuesChecker
     {
-        /// <summary>Whether the parameter holds a value (as SelfHolder0052.Negate in SwissDeco36TB_10_ISO.5.cs).</summary>
+        /// <summary>Whether the parameter holds a value (as SelfHolder0052.Negate in SwissDeco36TB_10_ISO.ApplySwitchingFunctions.cs).</summary>
         internal static bool CheckParameterLastDefault(FunctionParameter<int> _Parameter) { return global::Singletons.SelfHolder0052.Negate(_Parameter); }
     }
 
-    /// <summary>The machine's default of a parameter by its word (as InstanceHolder0774.CreateDefaultToolSet in SwissDeco36TB_10_ISO.5.cs).</summary>
+    /// <summary>The machine's default of a parameter by its word (as InstanceHolder0774.CreateDefaultToolSet in SwissDeco36TB_10_ISO.ApplySwitchingFunctions.cs).</summary>
     internal static class SyntaxLanguageParameter
     {
         internal static FunctionParameter<int> getMachineDefaultParameter(string _Name) { return global::Singletons.InstanceHolder0774.CreateDefaultToolSet(_Name); }
@@ -91,7 +91,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 {
     public partial class TMCISOLanguageSwissMachine3Channel
     {
-        /// <summary>The language without channel count and features (SwissDeco36TB_10_ISO.2.cs): what they are is not determined.</summary>
+        /// <summary>The language without channel count and features (SwissDeco36TB_10_ISO.InitProgramVariables.cs): what they are is not determined.</summary>
         protected TMCISOLanguageSwissMachine3Channel()
             : this(NoChannelCount(), null)
         {

@@ -1,8 +1,8 @@
-// Names SwissDT13HP_ISO_A.3.cs uses in its G tables that exist nowhere under these names.
+// Names SwissDT13HP_ISO_A.LanguageSpecificGFunctions.cs uses in its G tables that exist nowhere under these names.
 // GCodeAddress(n).StringValue is the packed G code n, read as its neighbour SwissDT13HP_ISO_C.cs reads the same codes
 // (StringResources.ReadString(12211), (12747) ...). G00..G03 and G40 are the base tables' classes for those codes
-// (ISOLanguageBase.2.cs); G97 (spindle speed in rpm) is ConstantSurfaceSpeedFunctionOFF, the class the macros create as G97
-// (MacroFunctionBase.29.cs); the other commands name no class: interpreting one throws (UndeterminedFunction).
+// (ISOLanguageBase.Constructor.cs); G97 (spindle speed in rpm) is ConstantSurfaceSpeedFunctionOFF, the class the macros create as G97
+// (MacroFunctionBase.SpindleCommands.cs); the other commands name no class: interpreting one throws (UndeterminedFunction).
 global using G00Command = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear.RapidMoveFunction;
 global using G01Command = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear.NormalLinearMove;
 global using G02Command = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular.CWCircularMoveFunction;

@@ -1,8 +1,8 @@
-// The hexalobe cycle as SwissDT13HP_ISO_A's G962 decoder (SwissDT13HP_ISO_A.15.cs) fills it: the names of its parameters
+// The hexalobe cycle as SwissDT13HP_ISO_A's G962 decoder (SwissDT13HP_ISO_A.DecodeG962Function.cs) fills it: the names of its parameters
 // (EP, compared by nameof with the block's keys and stored under their text) and storing one under its name.
 // The decoder names the class under Functions.TMCISOLanguageBase; the hexalobe cycle stands in ObnotecCycles (the TMC
-// G962 decoder, TMCISOLanguageBase.14.cs, casts to it): SwissDT13HP_ISO_A.15.cs names it through a using alias, as the
-// other Swiss dialects do, and its decoder table (SwissDT13HP_ISO_A.22.cs) by its full name.
+// G962 decoder, TMCISOLanguageBase.DecodeG962Function.cs, casts to it): SwissDT13HP_ISO_A.DecodeG962Function.cs names it through a using alias, as the
+// other Swiss dialects do, and its decoder table (SwissDT13HP_ISO_A.GetLanguageSpecificFunctionDecoders.cs) by its full name.
 
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 

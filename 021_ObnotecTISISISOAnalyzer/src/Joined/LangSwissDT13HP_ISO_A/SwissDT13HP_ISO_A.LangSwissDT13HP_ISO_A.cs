@@ -13,13 +13,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
     public partial class SyntaxAnalyserCodeElement
     {
-        /// <summary>The element's default (SwissDT13HP_ISO_A.14.cs keeps it beside each probe / HF spindle value); what it holds is not shown.</summary>
+        /// <summary>The element's default (SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs keeps it beside each probe / HF spindle value); what it holds is not shown.</summary>
         public object DefaultValue
         {
             get { throw new NotSupportedException("SyntaxAnalyserCodeElement.DefaultValue: target not determined"); }
         }
 
-        /// <summary>Checks the element's value, flagging it with the given message when not valid (SwissDT13HP_ISO_A.21.cs); the rule is not shown.</summary>
+        /// <summary>Checks the element's value, flagging it with the given message when not valid (SwissDT13HP_ISO_A.DecodeG926Function.cs); the rule is not shown.</summary>
         public void CheckValidValue(string _Message)
         {
             throw new NotSupportedException("SyntaxAnalyserCodeElement.CheckValidValue: target not determined");
@@ -30,7 +30,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
     {
         extension(IDictionary<string, List<SyntaxAnalyserCodeElement>> _Elements)
         {
-            /// <summary>The program context of a block's elements (SwissDT13HP_ISO_A.21.cs); nothing shows where the elements hold it.</summary>
+            /// <summary>The program context of a block's elements (SwissDT13HP_ISO_A.DecodeG926Function.cs); nothing shows where the elements hold it.</summary>
             public ProgramContext ProgramContext()
             {
                 throw new NotSupportedException("SyntaxCodeElements.ProgramContext: target not determined");
@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data.Features
 {
     public abstract partial class FeaturesManagementBase
     {
-        /// <summary>A switch of the feature set read by its number (SwissDT13HP_ISO_A.4.cs); the numbering is not shown.</summary>
+        /// <summary>A switch of the feature set read by its number (SwissDT13HP_ISO_A.MAuxFunctionsAndToolParameters.cs); the numbering is not shown.</summary>
         public bool BooleanFeature(int _Feature)
         {
             throw new NotSupportedException("FeaturesManagementBase.BooleanFeature: target not determined");
@@ -68,19 +68,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     public partial class BAxisWorkingPlaneFunction
     {
-        /// <summary>The program context the function was decoded in (SwissDT13HP_ISO_A.21.cs).</summary>
+        /// <summary>The program context the function was decoded in (SwissDT13HP_ISO_A.DecodeG926Function.cs).</summary>
         public ProgramContext ProgramContext { get; set; }
     }
 
     public partial class InitialCutting
     {
-        /// <summary>The function's code number, which the decoder sets (SwissDT13HP_ISO_A.10.cs).</summary>
+        /// <summary>The function's code number, which the decoder sets (SwissDT13HP_ISO_A.CuttingAndPartFeeding.cs).</summary>
         public new int FunctionCode { get; set; }
     }
 
     public partial class PartFeeding
     {
-        /// <summary>The function's code number, which the decoder sets (SwissDT13HP_ISO_A.10.cs).</summary>
+        /// <summary>The function's code number, which the decoder sets (SwissDT13HP_ISO_A.CuttingAndPartFeeding.cs).</summary>
         public new int FunctionCode { get; set; }
     }
 }
@@ -89,7 +89,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 {
     public partial class PositionCutting
     {
-        /// <summary>The function's code number, which the decoder sets (SwissDT13HP_ISO_A.10.cs).</summary>
+        /// <summary>The function's code number, which the decoder sets (SwissDT13HP_ISO_A.CuttingAndPartFeeding.cs).</summary>
         public new int FunctionCode { get; set; }
     }
 }
@@ -122,7 +122,7 @@ namespace Singletons
         internal static void Set(Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _Function, FunctionParameter<double> _Parameter) { _Function.PartLength = _Parameter; }
     }
 
-    // The Radius parameter of InclinedThreadMilling, tested before its default is set (SwissDT13HP_ISO_A.19.cs; same order
+    // The Radius parameter of InclinedThreadMilling, tested before its default is set (SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs; same order
     // and type as its declared parameters, as its neighbours DepthPresence.Get etc.).
     internal static partial class Holder34
     {

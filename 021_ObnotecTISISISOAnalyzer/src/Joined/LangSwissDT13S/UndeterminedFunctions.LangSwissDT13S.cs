@@ -21,6 +21,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class M11_EnclosureDoorControlUnlock : UndeterminedFunction { }
     public class M2190_LoadUnloadRobotAndBarFeederControl : UndeterminedFunction { }
 
-    // SwissDT13S_ISO_A.2.cs (G8450_E of the same table stands in UndeterminedFunctions.DT.SWISS.cs)
+    // SwissDT13S_ISO_A.LanguageSpecificGFunctions.cs (G8450_E of the same table stands in UndeterminedFunctions.DT.SWISS.cs)
     public class G8450 : UndeterminedFunction { }
 }

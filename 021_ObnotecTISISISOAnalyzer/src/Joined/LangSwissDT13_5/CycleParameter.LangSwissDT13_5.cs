@@ -1,4 +1,4 @@
-// Parameters the SwissDT13_5ISO decoders (Obnotec/PELDANIX/...) set on the G908, G923 and G945 cycles by letter
+// Parameters the SwissDT13_5ISO decoders (SyntaxAnalyzer/Language/SwissDT13_5/SwissDT13_5ISO.cs) set on the G908, G923 and G945 cycles by letter
 // (`_Code.W.Set(parameter, true)`). The cycles read their parameters by name (MacroFunctionBase.Parameters): setting a
 // letter stores the decoded parameter there under that letter.
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;

@@ -16,10 +16,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data.Features
 {
     public abstract partial class FeaturesManagementBase
     {
-        /// <summary>Whether the sub-spindle runs on the F52 track handlers (SwissDT13_EISO.3).</summary>
+        /// <summary>Whether the sub-spindle runs on the F52 track handlers (SwissDT13_EISO.MAuxFunctionsAndToolParameters).</summary>
         public bool IsSubSpindleF52() { throw new NotSupportedException("FeaturesManagementBase.IsSubSpindleF52: target not determined"); }
 
-        /// <summary>Whether the machine has 64 tools (SwissDT13_EISO.3).</summary>
+        /// <summary>Whether the machine has 64 tools (SwissDT13_EISO.MAuxFunctionsAndToolParameters).</summary>
         public bool IsTool64() { throw new NotSupportedException("FeaturesManagementBase.IsTool64: target not determined"); }
     }
 }
@@ -28,16 +28,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data
 {
     public partial class ProgramContext
     {
-        /// <summary>The program being analysed (SwissDT13_EISO.7 sets its thread limit and Fanuc mode), as InterpretationDataGeneral.Header names it.</summary>
+        /// <summary>The program being analysed (SwissDT13_EISO.ApplyAxisParameters sets its thread limit and Fanuc mode), as InterpretationDataGeneral.Header names it.</summary>
         public ProgramDefinition Header { get; set; }
     }
 
     public partial class ProgramDefinition
     {
-        /// <summary>How many threads the program may run at once (SwissDT13_EISO.7, G4001 .. G4004).</summary>
+        /// <summary>How many threads the program may run at once (SwissDT13_EISO.ApplyAxisParameters, G4001 .. G4004).</summary>
         public int MaximumSimultaneousNumberOfThreads { get; set; }
 
-        /// <summary>Whether the program uses the Fanuc mode (SwissDT13_EISO.7, G4108).</summary>
+        /// <summary>Whether the program uses the Fanuc mode (SwissDT13_EISO.ApplyAxisParameters, G4108).</summary>
         public bool UseFanuc { get; set; }
     }
 }
@@ -46,10 +46,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
     public partial class SyntaxAnalyserCodeElement
     {
-        /// <summary>Colour of the element's text as ARGB (SwissDT13_EISO.4 marks the elements a function consumed).</summary>
+        /// <summary>Colour of the element's text as ARGB (SwissDT13_EISO.VariableInitializationCut marks the elements a function consumed).</summary>
         public int fontColor { get; set; }
 
-        /// <summary>The channel the element belongs to (SwissDT13_EISO.3).</summary>
+        /// <summary>The channel the element belongs to (SwissDT13_EISO.MAuxFunctionsAndToolParameters).</summary>
         public int Channel { get { throw new NotSupportedException("SyntaxAnalyserCodeElement.Channel: target not determined"); } }
 
         /// <summary>The element read as a real value (as <see cref="AsInteger"/> for an integer).</summary>
@@ -65,7 +65,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC
         public bool IsTool64 { get; set; }
         public int NbChannel { get; set; }
 
-        /// <summary>The S parameter of the tool change (SwissDT13_EISO.3).</summary>
+        /// <summary>The S parameter of the tool change (SwissDT13_EISO.MAuxFunctionsAndToolParameters).</summary>
         public FunctionParameter<int> ToolS { get; set; }
     }
 }
@@ -92,7 +92,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 {
     internal static class SwissDT13_EISOJoins
     {
-        /// <summary>Whether the element's text (address and value) contains the text (SwissDT13_EISO.3: a G96 S word).</summary>
+        /// <summary>Whether the element's text (address and value) contains the text (SwissDT13_EISO.MAuxFunctionsAndToolParameters: a G96 S word).</summary>
         internal static bool Contains(this CodeElement _Element, string _Text)
         {
             return (_Element.Key.Value + _Element.Value.Value).Contains(_Text);
@@ -121,7 +121,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
             return new FunctionParameter<int>("S");
         }
 
-        /// <summary>Parses a default text into a typed parameter (SwissDT13_EISO.4: Utilities.Parse&lt;T&gt;).</summary>
+        /// <summary>Parses a default text into a typed parameter (SwissDT13_EISO.VariableInitializationCut: Utilities.Parse&lt;T&gt;).</summary>
         private static class Utilities
         {
             internal static FunctionParameter<T> Parse<T>(string _Text)

@@ -1,4 +1,4 @@
-// SwissDT26SII_ISO_A.9 (end-of-bar test decoder): the completion status it sets on the function and the token test it
+// SwissDT26SII_ISO_A.EndOfBarTest (end-of-bar test decoder): the completion status it sets on the function and the token test it
 // sets it from. No completion status stands on the functions: SetCompleteStatus throws (target not determined).
 using System;
 using Obnotec.TISIS.ISOAnalyzer.Functions;
@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
     public partial class SyntaxAnalyserCodeElement
     {
         /// <summary>
-        /// Whether the element is the code of that address letter and number (SwissDT26SII_ISO_A.14: <c>HasCode('S', 4852)</c>
+        /// Whether the element is the code of that address letter and number (SwissDT26SII_ISO_A.DecodeG962Function: <c>HasCode('S', 4852)</c>
         /// is the code S4852).
         /// </summary>
         public bool HasCode(char _Letter, int _Number)

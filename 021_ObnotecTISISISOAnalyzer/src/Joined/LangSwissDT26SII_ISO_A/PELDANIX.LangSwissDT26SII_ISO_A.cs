@@ -1,4 +1,4 @@
-// Joins for the PELDANIX parts of SwissDT26SII_ISO_A and SwissDT13_5ISO (Obnotec/PELDANIX/...). Throwing member (target
+// Joins for the PELDANIX parts of SwissDT26SII_ISO_A and SwissDT13_5ISO (SwissDT26SII_ISO_A.CuttingAndPartFeeding.cs, SwissDT13_5ISO.cs). Throwing member (target
 // not determined): ProgramContext.GetObjectFromMacroVariable (no macro variable store stands on the context).
 using System;
 using System.Collections.Generic;

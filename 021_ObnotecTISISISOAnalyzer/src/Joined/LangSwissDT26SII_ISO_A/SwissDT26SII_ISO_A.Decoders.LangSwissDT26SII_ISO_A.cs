@@ -6,7 +6,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Resources
 {
-    /// <summary>Keys of the interpreter's I/O state reading words (SwissDT26SII_ISO_A.18), hidden texts.</summary>
+    /// <summary>Keys of the interpreter's I/O state reading words (SwissDT26SII_ISO_A.DecodeG990AndMacros), hidden texts.</summary>
     internal static class Interpreter
     {
         internal static string SWISS_MOVE_TRANSMIT_CHSPINDLE_TO_TURRET { get { throw new NotSupportedException("The value of Resources.Interpreter.SWISS_MOVE_TRANSMIT_CHSPINDLE_TO_TURRET is not determined."); } }
@@ -21,14 +21,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
     public partial class SyntaxAnalyserCodeElement
     {
-        /// <summary>Whether the element's value text is a whole number (SwissDT26SII_ISO_A.18: a value given in the block).</summary>
+        /// <summary>Whether the element's value text is a whole number (SwissDT26SII_ISO_A.DecodeG990AndMacros: a value given in the block).</summary>
         public bool HasSerializedLongNumber()
         {
             long l_Number;
             return this.CodeElement.Value.Value != null && long.TryParse(this.CodeElement.Value.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out l_Number);
         }
 
-        /// <summary>The isomorphic dimension a tool change activates (SwissDT26SII_ISO_A.4).</summary>
+        /// <summary>The isomorphic dimension a tool change activates (SwissDT26SII_ISO_A.MAuxFunctionsToolParameters).</summary>
         public int IsomorphicDimensionToActivate { get { throw new NotSupportedException("SyntaxAnalyserCodeElement.IsomorphicDimensionToActivate: target not determined"); } }
     }
 }
@@ -37,14 +37,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC
 {
     public partial class ToolSetFunction
     {
-        /// <summary>The isomorphic dimension the tool change activated (SwissDT26SII_ISO_A.4).</summary>
+        /// <summary>The isomorphic dimension the tool change activated (SwissDT26SII_ISO_A.MAuxFunctionsToolParameters).</summary>
         public int IsomorphicDimsionToolUsed { get; set; }
     }
 }
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
-    /// <summary>Whether a decoder set a parameter while parsing the block (SwissDT26SII_ISO_A.11).</summary>
+    /// <summary>Whether a decoder set a parameter while parsing the block (SwissDT26SII_ISO_A.StopAndExtraction).</summary>
     internal static class Reference
     {
         internal static bool Is_Injected(FunctionParameter _Parameter) { return _Parameter != null && _Parameter.HasValue; }
@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
     public partial class InputOutputStateReading
     {
-        // Whether the block gave the word (SwissDT26SII_ISO_A.18); a word not given takes its default.
+        // Whether the block gave the word (SwissDT26SII_ISO_A.DecodeG990AndMacros); a word not given takes its default.
         public bool MoveChuckStopperChanged { get; set; }
         public bool MoveProgramChanged { get; set; }
         public bool NewSpindleChanged { get; set; }
@@ -80,7 +80,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 {
     public partial class SwissDT26SII_ISO_A
     {
-        /// <summary>The defaults of the I/O state reading words (SwissDT26SII_ISO_A.18), hidden values.</summary>
+        /// <summary>The defaults of the I/O state reading words (SwissDT26SII_ISO_A.DecodeG990AndMacros), hidden values.</summary>
         private new static class DefaultValues
         {
             internal static FunctionParameter<int> M754_MOVE_CHUCK_STOPPER { get { throw new NotSupportedException("The value of DefaultValues.M754_MOVE_CHUCK_STOPPER is not determined."); } }

@@ -92,7 +92,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data
 {
     internal static partial class Constants
     {
-        /// <summary>Defaults of the programmed functions' parameters (SwissDT26SII_ISO_A.5: the tool appliance zero points).</summary>
+        /// <summary>Defaults of the programmed functions' parameters (SwissDT26SII_ISO_A.DecodeG800Function: the tool appliance zero points).</summary>
         internal static class ProgramedFunctionsConstants
         {
             /// <summary>The parameter a block did not give, under its name.</summary>

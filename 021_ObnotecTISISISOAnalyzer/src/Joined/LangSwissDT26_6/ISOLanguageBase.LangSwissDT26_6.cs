@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     public abstract partial class ISOLanguageBase
     {
         /// <summary>
-        /// The parameter a block did not give, under its code, holding no value (SwissDT26_6NCEISO.17.cs: the defaults of the
+        /// The parameter a block did not give, under its code, holding no value (SwissDT26_6NCEISO.DecodeG977Function.cs: the defaults of the
         /// pecking cycle's real parameters).
         /// </summary>
         protected FunctionParameter<double> GetNullValue(string _Code)

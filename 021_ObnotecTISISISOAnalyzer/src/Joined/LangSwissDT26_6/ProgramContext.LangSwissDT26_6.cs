@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data
     public partial class ProgramContext
     {
         /// <summary>
-        /// The global variable assigned to each numbered parameter of the program, by number (SwissDT26_6NCEISO.11.cs sets a
+        /// The global variable assigned to each numbered parameter of the program, by number (SwissDT26_6NCEISO.PartPickOffAndPolygoning.cs sets a
         /// "used as global variable" flag when a parameter's text is the one assigned to its number); empty until filled.
         /// </summary>
         public IDictionary<int, string> GlobalParametersAssignation { get; } = new Dictionary<int, string>();

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 {
     public partial class SwissDT26_6NCEISO
     {
-        #region G805 (SwissDT26_6NCEISO.7.cs)
+        #region G805 (SwissDT26_6NCEISO.DecodeG805Function.cs)
 
         /// <summary>
         /// An address of the G805 (turbo variables) block: its code text is the resource of the same number (as the cut
@@ -95,7 +95,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
     }
 
     /// <summary>
-    /// The text of a parameter, as SwissDT26_6NCEISO.11.cs tests and compares it (<c>string.IsNullOrEmpty(parameter)</c>,
+    /// The text of a parameter, as SwissDT26_6NCEISO.PartPickOffAndPolygoning.cs tests and compares it (<c>string.IsNullOrEmpty(parameter)</c>,
     /// <c>string.Compare(text, parameter)</c>): the text of the word the parameter was read from.
     /// </summary>
     internal static class SwissDT26_6NCEISOTexts
@@ -122,7 +122,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
 
         extension(CodeElement _Element)
         {
-            /// <summary>The element a parameter is read from (SwissDT26_6NCEISO.18.cs reads the parameter of its first word).</summary>
+            /// <summary>The element a parameter is read from (SwissDT26_6NCEISO.DecodeG960AndG900Functions.cs reads the parameter of its first word).</summary>
             public CodeElement OptionId { get { return _Element; } }
         }
     }

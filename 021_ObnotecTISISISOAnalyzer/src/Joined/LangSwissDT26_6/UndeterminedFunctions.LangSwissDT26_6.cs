@@ -6,7 +6,7 @@
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    // SwissDT26_6NCEISO.4.cs
+    // SwissDT26_6NCEISO.MAuxFunctionsAndToolParameters.cs
     public class MSelectProgram : UndeterminedFunction { }
     public class MPreSelectM06 : UndeterminedFunction { }
     public class MLubricationCounter : UndeterminedFunction { }

@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     /// <summary>
-    /// The position parameters SwissDT26_6NCEISO.5.cs tests before it sets the default of each cut setting, one per setting,
+    /// The position parameters SwissDT26_6NCEISO.LoadFunctionParameters.cs tests before it sets the default of each cut setting, one per setting,
     /// of the setting's type, kept as plain data (nothing sets them, so each default applies).
     /// </summary>
     public partial class VariableInitializationCut

@@ -1,4 +1,4 @@
-// The NC alias variables SwissDT26_6NCEISO.11.cs names as Obnotec.BusinessDomain.Alias.Types.VariableType (exists nowhere else).
+// The NC alias variables SwissDT26_6NCEISO.PartPickOffAndPolygoning.cs names as Obnotec.BusinessDomain.Alias.Types.VariableType (exists nowhere else).
 // Throwing (target not determined): VariableTypeExtensions.ToShortString.
 using System;
 

@@ -60,7 +60,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
         }
 
         /// <summary>
-        /// GetDefaultFunctionParameter called on the dialect (this.GetDefaultFunctionParameter, SwissDT32_5ISO_A.6.cs): the
+        /// GetDefaultFunctionParameter called on the dialect (this.GetDefaultFunctionParameter, SwissDT32_5ISO_A.DecodeG805Function.cs): the
         /// parameter the block did not give, under its name (<see cref="ISOLanguageBase.GetDefaultFunctionParameter{T}(string)"/>).
         /// </summary>
         private FunctionParameter<T> GetDefaultFunctionParameter<T>(object _Name)
@@ -74,14 +74,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
             ProcessAdvancedTags(_Function, _SyntaxCodeElements, _ProgramContext);
         }
 
-        // Fill the function from the values a constant table holds under that name (SwissDT32_5ISO_A.17.cs): the table
+        // Fill the function from the values a constant table holds under that name (SwissDT32_5ISO_A.DecodeG990AndMacros.cs): the table
         // is not part of the source.
         private void SetPreparingCuttingChannel1Values(SimpleFunction _Function, string _Table) { throw new NotSupportedException("SetPreparingCuttingChannel1Values: target not determined"); }
         private void SetPreparingCuttingChannel2Values(SimpleFunction _Function, string _Table) { throw new NotSupportedException("SetPreparingCuttingChannel2Values: target not determined"); }
         private void SetBarFeedAndCuttingChannel2Values(SimpleFunction _Function, string _Table) { throw new NotSupportedException("SetBarFeedAndCuttingChannel2Values: target not determined"); }
         private void CalculateShiftingValues(SimpleFunction _Function, string _Table) { throw new NotSupportedException("CalculateShiftingValues: target not determined"); }
 
-        // The words the end-of-bar decoder (SwissDT32_5ISO_A.10.cs) compares the block's keys with: hidden values, compared
+        // The words the end-of-bar decoder (SwissDT32_5ISO_A.ApplyBarFunctions.cs) compares the block's keys with: hidden values, compared
         // in a case guard as a case label needs a constant.
         private static string conFindInputReferencePCZ { get { throw HiddenValue("conFindInputReferencePCZ"); } }
         private static string conFindInputReferenceAxis1 { get { throw HiddenValue("conFindInputReferenceAxis1"); } }
@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
         /// <summary>The operand function of that name whose corrections G900 decodes: where it is kept is not shown.</summary>
         private object GetOperandFunction(string _Name) { throw new NotSupportedException("GetOperandFunction: target not determined"); }
 
-        /// <summary>The machine macro variables the G960/G900 decoders read their defaults from (SwissDT32_5ISO_A.16.cs): hidden names.</summary>
+        /// <summary>The machine macro variables the G960/G900 decoders read their defaults from (SwissDT32_5ISO_A.DecodeG960AndG900.cs): hidden names.</summary>
         private static class Macros
         {
             internal static string MacroPF51INC_OFF { get { throw HiddenValue("Macros.MacroPF51INC_OFF"); } }
@@ -128,7 +128,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
             internal static string MacroPF51INC_SAU { get { throw HiddenValue("Macros.MacroPF51INC_SAU"); } }
         }
 
-        /// <summary>The memory addresses the G962 decoder (SwissDT32_5ISO_A.13.cs) stores the hexa-lobe cycle's settings at: hidden values.</summary>
+        /// <summary>The memory addresses the G962 decoder (SwissDT32_5ISO_A.DecodeG962Function.cs) stores the hexa-lobe cycle's settings at: hidden values.</summary>
         private static class Memory
         {
             internal static int CUTTING_TOOL_ENGAGE_ANGLE { get { throw HiddenValue("Memory.CUTTING_TOOL_ENGAGE_ANGLE"); } }
@@ -159,10 +159,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
 
         extension(SyntaxAnalyserCodeElement _Element)
         {
-            /// <summary>Whether the element is the word of that memory address (SwissDT32_5ISO_A.13.cs): how an element names its address is not shown.</summary>
+            /// <summary>Whether the element is the word of that memory address (SwissDT32_5ISO_A.DecodeG962Function.cs): how an element names its address is not shown.</summary>
             public bool IsMemoryAddress(int _Address) { throw new NotSupportedException("SyntaxAnalyserCodeElement.IsMemoryAddress: target not determined"); }
 
-            /// <summary>The function parameters of the element's word (SwissDT32_5ISO_A.16.cs): how an element keeps them is not shown.</summary>
+            /// <summary>The function parameters of the element's word (SwissDT32_5ISO_A.DecodeG960AndG900.cs): how an element keeps them is not shown.</summary>
             public IEnumerable<CodeElement> FunctionParameters { get { throw new NotSupportedException("SyntaxAnalyserCodeElement.FunctionParameters: target not determined"); } }
         }
 
@@ -194,7 +194,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
         }
     }
 
-    // SwissDT32_5ISO_A.2.cs (G tables of the channels) and SwissDT32_5ISO_A.3.cs (M table): function classes the tables
+    // SwissDT32_5ISO_A.LanguageSpecificGFunctions.cs (G tables of the channels) and SwissDT32_5ISO_A.MAuxFunctionsToolParameters.cs (M table): function classes the tables
     // create that exist nowhere and whose work nothing shows (see UndeterminedFunctions.DT.SWISS.cs).
     public class I_G12211_BackHomeHeadStock : UndeterminedFunction { }
     public class I_G11851_Sel0Probe : UndeterminedFunction { }
@@ -239,7 +239,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class SlopeAngle : UndeterminedFunction { }
     public class WidthOfGroove : UndeterminedFunction { }
 
-    /// <summary>Machine option SwissDT32_5ISO_A.3.cs selects its contact M codes with: not declared by the feature sets.</summary>
+    /// <summary>Machine option SwissDT32_5ISO_A.MAuxFunctionsToolParameters.cs selects its contact M codes with: not declared by the feature sets.</summary>
     internal static class SwissDT32Features
     {
         extension(FeaturesManagementBase _Features)
@@ -311,7 +311,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public bool HasTime() { return this.Time != null; }
     }
 
-    /// <summary>The A1 word SwissDT32_5ISO_A.11.cs reads for the anticipated stop (beside U and ISO).</summary>
+    /// <summary>The A1 word SwissDT32_5ISO_A.StopAndExtraction.cs reads for the anticipated stop (beside U and ISO).</summary>
     public partial class StopAnticipated
     {
         public DecodedParameter<int> K { get; set; }
@@ -364,7 +364,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 namespace Singletons
 {
     /// <summary>
-    /// The programming station whose code elements the G911/G921/G951 decoders of SwissDT32_5ISO_A (SwissDT32_5ISO_A.9.cs)
+    /// The programming station whose code elements the G911/G921/G951 decoders of SwissDT32_5ISO_A (SwissDT32_5ISO_A.CuttingAndPartFeeding.cs)
     /// record as used: the station itself is not part of the source (GetProgrammingStation throws).
     /// </summary>
     internal static partial class ProgrammingStation
@@ -386,7 +386,7 @@ namespace Singletons
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
-    /// <summary>The code elements of the functions that used this element (SwissDT32_5ISO_A.9.cs).</summary>
+    /// <summary>The code elements of the functions that used this element (SwissDT32_5ISO_A.CuttingAndPartFeeding.cs).</summary>
     public partial class SyntaxAnalyserCodeElement
     {
         public List<CodeElement> UsedBy { get; } = new List<CodeElement>();
@@ -422,7 +422,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
-    /// <summary>The coolant modes the advanced-tag decoder of SwissDT32_5ISO_A (SwissDT32_5ISO_A.8.cs) marks as given.</summary>
+    /// <summary>The coolant modes the advanced-tag decoder of SwissDT32_5ISO_A (SwissDT32_5ISO_A.CoolantManagement.cs) marks as given.</summary>
     public partial class G908_PP_BASE_ASIA_CoolantManagement
     {
         /// <summary>A coolant mode: whether it was given, and the program element that gave it.</summary>

@@ -1,5 +1,5 @@
-// ServiceLocator.X holders the SwissDT38.5 function tables (SwissDT38_5ISO_A.2.cs) call: each forwards to the holder of the
-// same name in Singletons, which the other Swiss dialects' tables (SwissDT26SII_ISO_A.3.cs, SwissDT26_6NCEISO.3.cs) call directly.
+// ServiceLocator.X holders the SwissDT38.5 function tables (SwissDT38_5ISO_A.LanguageSpecificGFunctions.cs) call: each forwards to the holder of the
+// same name in Singletons, which the other Swiss dialects' tables (SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs, SwissDT26_6NCEISO.LanguageSpecificGFunctions.cs) call directly.
 using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer

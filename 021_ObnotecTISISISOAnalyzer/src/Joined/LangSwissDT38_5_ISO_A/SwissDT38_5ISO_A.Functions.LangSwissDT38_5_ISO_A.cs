@@ -1,5 +1,5 @@
 // Settings and names the SwissDT38.5 decoders store on or read from function classes that do not declare them
-// (SwissDT38_5ISO_A.10.cs, .15.cs, .2.cs, .9.cs, SwissDT38.5-ISO-A.cs). Plain data where the decoder only stores and
+// (SwissDT38_5ISO_A.StopAndExtraction.cs, .15.cs, .2.cs, .9.cs, SwissDT38.5-ISO-A.cs). Plain data where the decoder only stores and
 // reads a setting; Pecking.DwellTime is the cycle's DrillingEndDwell (the P word, "the dwell time"). Throwing (target
 // not determined / hidden): Language.AddressX .. AddressZ, Language.DefaultPeckStrokeValues,
 // Language.DefaultPeckParameterValues, SetVariableValue(name, value, selectPost), ChamferFunction,
@@ -74,7 +74,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 {
     public partial class SwissDT38_5ISO_A
     {
-        /// <summary>The address words and peck defaults of the dialect (SwissDT38_5ISO_A.15.cs): hidden values.</summary>
+        /// <summary>The address words and peck defaults of the dialect (SwissDT38_5ISO_A.DecodeG977Function.cs): hidden values.</summary>
         private static class Language
         {
             private static NotSupportedException Hidden(string _Name) { return new NotSupportedException("Language." + _Name + ": hidden value, not available."); }

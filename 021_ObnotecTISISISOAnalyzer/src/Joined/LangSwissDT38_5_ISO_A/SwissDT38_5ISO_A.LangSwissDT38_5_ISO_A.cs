@@ -48,7 +48,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A.Helper
 {
-    /// <summary>Checks the SwissDT38.5 decoders make on the settings of a function (SwissDT38_5ISO_A.10.cs).</summary>
+    /// <summary>Checks the SwissDT38.5 decoders make on the settings of a function (SwissDT38_5ISO_A.StopAndExtraction.cs).</summary>
     internal static class Helper
     {
         /// <summary>Whether a setting holds a value.</summary>
@@ -85,7 +85,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         }
     }
 
-    /// <summary>Parameters a decoder stores on a cycle under their word (SwissDT38_5ISO_A.12.cs).</summary>
+    /// <summary>Parameters a decoder stores on a cycle under their word (SwissDT38_5ISO_A.DecodeG962Function.cs).</summary>
     internal static class CycleParameterValues
     {
         extension(MacroFunctionBase _Cycle)

@@ -1,5 +1,5 @@
 // Members the SwissDT38.5 and SwissDECO36TB_10 decoders call on a code element (SwissDT38.5-ISO-A.cs, SwissDT38.5_ISO_A.cs,
-// SwissDT38_5ISO_A.4.cs, SwissDT38_5ISO_A.16.cs, SwissDeco36TB_10_ISOLanguage10.cs).
+// SwissDT38_5ISO_A.DecodeG800Function.cs, SwissDT38_5ISO_A.DecodeG960AndG900.cs, SwissDeco36TB_10_ISOLanguage10.cs).
 using System;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data

@@ -1,5 +1,5 @@
 // What the SwissDT26NCE decoders test and set on a parameter: whether it was decoded (before they
-// write its default) and the minus sign of the word it was read from (G933, SwissDT26NCE_5TWISO.15.cs).
+// write its default) and the minus sign of the word it was read from (G933, SwissDT26NCE_5TWISO.DecodeG933Function.cs).
 using System.Runtime.CompilerServices;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 

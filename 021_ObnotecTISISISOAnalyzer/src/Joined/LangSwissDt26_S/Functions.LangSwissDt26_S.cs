@@ -5,18 +5,18 @@
 // NotSupportedException ("target not determined").
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    // SwissDT26NCE_SISO.3.cs
+    // SwissDT26NCE_SISO.MAuxFunctionsToolParameters.cs
     public class M11162Function : UndeterminedFunction { }
     public class M11162Function_Geom : UndeterminedFunction { }
     public class M8796Function : UndeterminedFunction { }
     public class M8803Function : UndeterminedFunction { }
-    // SwissDT26NCE_5TWISO.2.cs
+    // SwissDT26NCE_5TWISO.MAuxFunctionsAndToolParameters.cs
     public class T8797 : UndeterminedFunction { }
     public class T8804 : UndeterminedFunction { }
 }
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.MFunctions
 {
-    // SwissDT26NCE_5TWISO.2.cs
+    // SwissDT26NCE_5TWISO.MAuxFunctionsAndToolParameters.cs
     public class T35 : UndeterminedFunction { }
 }

@@ -28,7 +28,7 @@ namespace Singletons
 namespace Singletons
 {
     // The text of a ManageWithoutMaterial word read as a real in the culture program values are written in
-    // (SwissDT26NCE_SISO.10.cs: SelfHolder117.Combine(InstanceHolder30.Convert(Fern.GetText(element)), DefaultMaterialProvider.Get())).
+    // (SwissDT26NCE_SISO.PolygoningAndPickOff.cs: SelfHolder117.Combine(InstanceHolder30.Convert(Fern.GetText(element)), DefaultMaterialProvider.Get())).
 
     internal static partial class Fern
     {

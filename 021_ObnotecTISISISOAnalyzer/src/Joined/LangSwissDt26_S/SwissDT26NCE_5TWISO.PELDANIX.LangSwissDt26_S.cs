@@ -1,4 +1,4 @@
-// Members the PELDANIX part of SwissDT26NCE_5TWISO (Obnotec/PELDANIX/.../Language/SwissDt26_S/SwissDT26NCE_5TWISO.2.cs)
+// Members the PELDANIX part of SwissDT26NCE_5TWISO (SyntaxAnalyzer/Language/SwissDt26_S/SwissDT26NCE_5TWISO.ProbeAndHfSpindleParameters.cs)
 // calls that stand nowhere under these names: the localized parameter names it reads as
 // SyntaxAnalyzer.Data.ProgramContext.GetLocalized(n) (packed strings, read as StringResources.ReadString reads them; inside
 // this namespace the simple name SyntaxAnalyzer would otherwise be the SyntaxAnalyzer class, which has no Data), and the

@@ -1,4 +1,4 @@
-// Names SwissDT26NCE_SISO.2.cs (PELDANIX part; EndOfBarTest, which no decoder table names) uses that stand nowhere: the
+// Names SwissDT26NCE_SISO.EndOfBarTest.cs (PELDANIX part; EndOfBarTest, which no decoder table names) uses that stand nowhere: the
 // axis positions, sequence number and G number of a function, and the running context's per-instance values. Nothing
 // shows where a function keeps them or how the context holds them: each of these members throws (target not
 // determined). Childs is the wrapped code element, as the other names of SyntaxAnalyserCodeElement.Language.cs.
@@ -12,7 +12,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
     public partial class SwissDT26NCE_SISO
     {
-        /// <summary>Tests the function against the running sub-scope (SwissDT26NCE_SISO.2.cs); the test is not shown.</summary>
+        /// <summary>Tests the function against the running sub-scope (SwissDT26NCE_SISO.LanguageSpecificGFunctions.cs); the test is not shown.</summary>
         private void TestInSubScope(IInterpretableFunction _Function, ProgramContext _Context)
         {
             throw new NotSupportedException("SwissDT26NCE_SISO.TestInSubScope: target not determined");
@@ -24,14 +24,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
     public partial class SyntaxAnalyserCodeElement
     {
-        /// <summary><see cref="CodeElement"/> under the name SwissDT26NCE_SISO.2.cs uses.</summary>
+        /// <summary><see cref="CodeElement"/> under the name SwissDT26NCE_SISO.LanguageSpecificGFunctions.cs uses.</summary>
         public CodeElement Childs { get { return this.CodeElement; } }
     }
 }
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    /// <summary>The X, Y, Z, U and V positions a function's block gives (SwissDT26NCE_SISO.2.cs).</summary>
+    /// <summary>The X, Y, Z, U and V positions a function's block gives (SwissDT26NCE_SISO.LanguageSpecificGFunctions.cs).</summary>
     public class AxePositionValues
     {
         public AxePositionValue X { get; set; }
@@ -90,13 +90,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data
 {
     public partial class ProgramContext
     {
-        /// <summary>Whether the running context holds the named value for the function (SwissDT26NCE_SISO.2.cs); not shown.</summary>
+        /// <summary>Whether the running context holds the named value for the function (SwissDT26NCE_SISO.LanguageSpecificGFunctions.cs); not shown.</summary>
         public bool TestThisInstanceRessource<T>(Obnotec.TISIS.ISOAnalyzer.Functions.IInterpretableFunction _Function, string _Name)
         {
             throw new NotSupportedException("ProgramContext.TestThisInstanceRessource: target not determined");
         }
 
-        /// <summary>The named value the running context holds (SwissDT26NCE_SISO.2.cs); not shown.</summary>
+        /// <summary>The named value the running context holds (SwissDT26NCE_SISO.LanguageSpecificGFunctions.cs); not shown.</summary>
         public FunctionParameter<T> GetThisInstanceRessource<T>(string _Name)
         {
             throw new NotSupportedException("ProgramContext.GetThisInstanceRessource: target not determined");

@@ -1,4 +1,4 @@
-// Members the PELDANIX part of SwissDT26NCE_SISO (Obnotec/PELDANIX/.../Language/SwissDt26_S/SwissDT26NCE_SISO*.cs) calls
+// Members the PELDANIX part of SwissDT26NCE_SISO (SyntaxAnalyzer/Language/SwissDt26_S/SwissDT26NCE_SISO*.cs) calls
 // that stand nowhere under these names. Throwing member (target not determined): SwissDT26NCE_SISO.Dictionary.
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     public partial class SwissDT26NCE_SISO
     {
         /// <summary>
-        /// The value of a parameter the block did not give (SwissDT26NCE_SISO.4.cs, the chip breaker's real parameters): the
+        /// The value of a parameter the block did not give (SwissDT26NCE_SISO.DecodeG800Function.cs, the chip breaker's real parameters): the
         /// defaults are not in the source, so the parameter of that name is returned as the base language makes it.
         /// </summary>
         private FunctionParameter<double> GetDefaultParameterValue(string _Name)
@@ -53,7 +53,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
-    // The chip breaker's parameters SwissDT26NCE_SISO.4.cs (G965) tests for a value before writing their defaults.
+    // The chip breaker's parameters SwissDT26NCE_SISO.DecodeG800Function.cs (G965) tests for a value before writing their defaults.
     public partial class ChipsBreakerFunction
     {
         public FunctionParameter<double> InPositionScopeECAM_ZeroPosBackSpindle { get; set; }
@@ -71,7 +71,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
     public partial class SwissDT26NCE_SISO
     {
         /// <summary>
-        /// The dialect's G933 table by address (SwissDT26NCE_SISO.3.cs): the word each address is written as, and the value
+        /// The dialect's G933 table by address (SwissDT26NCE_SISO.MAuxFunctionsToolParameters.cs): the word each address is written as, and the value
         /// the cycle takes when the block does not give it. Its entries are not in the source.
         /// </summary>
         private System.Collections.Generic.IDictionary<string, string> Dictionary
@@ -101,7 +101,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
-    // The G933 words SwissDT26NCE_SISO.3.cs writes with the value the cycle takes when the block does not give it
+    // The G933 words SwissDT26NCE_SISO.MAuxFunctionsToolParameters.cs writes with the value the cycle takes when the block does not give it
     // (a parameter with that value and no address, as DecodedParameter makes a default value).
     public partial class ThreadingCycle
     {

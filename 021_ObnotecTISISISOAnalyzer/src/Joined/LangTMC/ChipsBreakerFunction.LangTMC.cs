@@ -1,7 +1,7 @@
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
     /// <summary>
-    /// Names the TMC decoder of G965 (TMCISOLanguageBase.21.cs) gives the cycle's parameters. It keys them by the resource
+    /// Names the TMC decoder of G965 (TMCISOLanguageBase.DecodeG965Function.cs) gives the cycle's parameters. It keys them by the resource
     /// ids the constructor names them with (2879 end position X, 2873 Y, 3165 Z, 9077 increment, 9080 time out, 9083
     /// withdrawal, 8338 feed), so each name stands for the parameter of that id. The decoder also writes plain defaults.
     /// </summary>

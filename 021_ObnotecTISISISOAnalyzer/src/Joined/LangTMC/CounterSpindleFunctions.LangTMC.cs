@@ -1,4 +1,4 @@
-// Text and descriptions of the counter-spindle functions the TMC decoders of G900 C2 and G904 (TMCISOLanguageBase.7.cs) set
+// Text and descriptions of the counter-spindle functions the TMC decoders of G900 C2 and G904 (TMCISOLanguageBase.G900C2AndG904Functions.cs) set
 // and read. The descriptions are the functions' resource texts in each language (hidden texts), so reading them throws.
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     /// <summary>
-    /// The TM settings the end-of-bar decoder of the TMC base language (TMCISOLanguageBase.10.cs) gives the function, each
+    /// The TM settings the end-of-bar decoder of the TMC base language (TMCISOLanguageBase.EndOfBarTest.cs) gives the function, each
     /// under the word that sets it, and whether a setting was given yet. A setting a block leaves out gets its default
     /// through the overload that takes a plain value.
     /// </summary>

@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     /// <summary>
-    /// Whether the TMC decoder (TMCISOLanguageBase.12.cs) read X, Y, C and the anticipation from the line: the value holds
+    /// Whether the TMC decoder (TMCISOLanguageBase.StopAnticipatedAndExtractionPart.cs) read X, Y, C and the anticipation from the line: the value holds
     /// a value.
     /// </summary>
     public partial class ExtractionPartInitialization

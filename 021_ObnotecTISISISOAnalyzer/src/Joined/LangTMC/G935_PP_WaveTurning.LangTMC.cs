@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     /// <summary>
-    /// Parameters the G935 decoder of the TMC base language (TMCISOLanguageBase.13.cs) gives the cycle, by the names and
+    /// Parameters the G935 decoder of the TMC base language (TMCISOLanguageBase.DecodeG935Function.cs) gives the cycle, by the names and
     /// types it stores them under (words DELTA, AP0/AP1, NP0/NP1, SECTN, AMPP0/AMPP1, FRP0/FRP1, BFRP0/BFRP1, RFRP0/RFRP1).
     /// </summary>
     public partial class G935_PP_WaveTurning

@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
-    /// <summary>What the G961 decoder of the TMC base language (TMCISOLanguageBase.19.cs) gives the cycle, keyword by keyword.</summary>
+    /// <summary>What the G961 decoder of the TMC base language (TMCISOLanguageBase.DecodeG961Function.cs) gives the cycle, keyword by keyword.</summary>
     public partial class G961_PP_InclinedPinsMilling
     {
         /// <summary>For each keyword given, whether its value was written as an expression.</summary>

@@ -1,4 +1,4 @@
-// What the TMC engraving decoder (TMCISOLanguageBase.24.cs) does with the cycle. Each value it reads it keeps on the cycle
+// What the TMC engraving decoder (TMCISOLanguageBase.ReadEngravingParameters.cs) does with the cycle. Each value it reads it keeps on the cycle
 // and writes into the cycle's parameters under the parameter's name (MacroFunctionBase.Parameters), where the cycle's own
 // reading (LoadEngravingParameters) takes its values from. The decoder keeps the depth it reads as Depth, a name the cycle
 // uses for its private double depth: from outside the cycle that name is the decoded depth, kept in DecodedDepth.

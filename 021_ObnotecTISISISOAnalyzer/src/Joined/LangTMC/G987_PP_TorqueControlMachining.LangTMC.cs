@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     /// <summary>
-    /// The arguments the TMC G987 decoder (tmcisolanguagebase.33.cs) gives the cycle. Each is kept as the cycle's parameter
+    /// The arguments the TMC G987 decoder (TMCISOLanguageBase.DecodeG987Function.cs) gives the cycle. Each is kept as the cycle's parameter
     /// under the argument's label (<see cref="Macros.MacroFunctionBase.Parameters"/>), where the cycle reads its X and Y.
     /// </summary>
     public partial class G987_PP_TorqueControlMachining

@@ -1,4 +1,4 @@
-// Values the TMC G962 decoder (TMCISOLanguageBase.14.cs) reads from a block and keeps on the hexalobe cycle, each as the
+// Values the TMC G962 decoder (TMCISOLanguageBase.DecodeG962Function.cs) reads from a block and keeps on the hexalobe cycle, each as the
 // parameter it read; XParameter is the same parameter, which the decoder links to the element it was read from.
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 

@@ -3,7 +3,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    /// <summary>Validity checks the TMC decoder of G965 (TMCISOLanguageBase.21.cs) applies: the parameter holds a value.</summary>
+    /// <summary>Validity checks the TMC decoder of G965 (TMCISOLanguageBase.DecodeG965Function.cs) applies: the parameter holds a value.</summary>
     internal static class IMachiningCyclesExtensions
     {
         internal static bool IsValid_Ds_d(ChipsBreakerFunction _Cycle) { return HoldsValue(_Cycle.EndPositionX); }

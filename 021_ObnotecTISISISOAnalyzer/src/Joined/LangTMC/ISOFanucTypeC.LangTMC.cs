@@ -1,4 +1,4 @@
-// The general parameter reading of the Fanuc C languages that the TMC engraving decoder (TMCISOLanguageBase.24.cs) leaves
+// The general parameter reading of the Fanuc C languages that the TMC engraving decoder (TMCISOLanguageBase.ReadEngravingParameters.cs) leaves
 // every function other than G973_PP_NumericalEngraving to. Nothing in the code shows what it reads or where it stores it
 // (the base languages register no general decoder): target not determined, calling it throws.
 using System;

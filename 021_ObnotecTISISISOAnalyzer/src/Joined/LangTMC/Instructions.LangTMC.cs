@@ -1,5 +1,5 @@
 // Addresses of the G917 eccentric polygoning, G930 management without material and G924 part pick-off parameters the TMC
-// decoders compare the block's keys with (TMCISOLanguageBase.11.cs): their texts are not part of the source, so every read
+// decoders compare the block's keys with (TMCISOLanguageBase.PolygoningAndPickOffCommands.cs): their texts are not part of the source, so every read
 // throws NotSupportedException.
 using System;
 

@@ -1,4 +1,4 @@
-// Calls the TMC G982 decoder (TMCISOLanguageBase.32.cs) makes on the cycle it fills (its SetParameter is the one of
+// Calls the TMC G982 decoder (TMCISOLanguageBase.DecodeG982Function.cs) makes on the cycle it fills (its SetParameter is the one of
 // Joined/LangPTO/PtoNames.LangPTO.cs): the element a parameter was read from is flagged as given (SyntaxAnalyserCodeElement.Processed).
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;

@@ -2,7 +2,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
-    /// <summary>Parameters the TMC decoder of the part feeding (TMCISOLanguageBase.9.cs) reads into the function.</summary>
+    /// <summary>Parameters the TMC decoder of the part feeding (TMCISOLanguageBase.CuttingAndPartFeeding.cs) reads into the function.</summary>
     public partial class PartFeeding
     {
         /// <summary>X of the block.</summary>

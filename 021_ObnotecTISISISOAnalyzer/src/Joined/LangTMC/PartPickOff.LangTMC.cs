@@ -2,7 +2,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
-    /// <summary>Flags the TMC decoder of the part pick-off (TMCISOLanguageBase.11.cs) reads into the function.</summary>
+    /// <summary>Flags the TMC decoder of the part pick-off (TMCISOLanguageBase.PolygoningAndPickOffCommands.cs) reads into the function.</summary>
     public partial class PartPickOff
     {
         /// <summary>Whether the feed rate is considered.</summary>

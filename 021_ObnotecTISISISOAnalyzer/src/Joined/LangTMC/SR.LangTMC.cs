@@ -1,4 +1,4 @@
-// Resource texts the TMC decoders of the stop approach and the extraction part initialisation (TMCISOLanguageBase.12.cs)
+// Resource texts the TMC decoders of the stop approach and the extraction part initialisation (TMCISOLanguageBase.StopAnticipatedAndExtractionPart.cs)
 // compare the addresses with and read the configurations under: their texts are not part of the source, so every read
 // throws NotSupportedException.
 using System;

@@ -2,7 +2,7 @@ using System;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Resources
 {
-    /// <summary>Whether a parameter's text form was given (TMCISOLanguageBase.11.cs), and the separator of a list of addresses.</summary>
+    /// <summary>Whether a parameter's text form was given (TMCISOLanguageBase.PolygoningAndPickOffCommands.cs), and the separator of a list of addresses.</summary>
     internal static class Specifier
     {
         internal const string COMMA = ",";

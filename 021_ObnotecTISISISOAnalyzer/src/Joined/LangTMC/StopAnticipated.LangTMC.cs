@@ -2,7 +2,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
-    /// <summary>Whether the TMC decoder (TMCISOLanguageBase.12.cs) read X, Y and Z from the line: the value holds a value.</summary>
+    /// <summary>Whether the TMC decoder (TMCISOLanguageBase.StopAnticipatedAndExtractionPart.cs) read X, Y and Z from the line: the value holds a value.</summary>
     public partial class StopAnticipated
     {
         public bool IsUsedX { get { return IsGiven(this.X); } }

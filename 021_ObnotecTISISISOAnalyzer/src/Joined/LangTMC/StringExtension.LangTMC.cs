@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Checks and defaults the TMC decoders (TMCISOLanguageBase.9.cs) apply to a parameter read from the block: whether
+    /// Checks and defaults the TMC decoders (TMCISOLanguageBase.CuttingAndPartFeeding.cs) apply to a parameter read from the block: whether
     /// it holds a number, and a parameter that holds a given value.
     /// </summary>
     internal static class StringExtension

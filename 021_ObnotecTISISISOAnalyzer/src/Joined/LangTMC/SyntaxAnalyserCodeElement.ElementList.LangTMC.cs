@@ -4,13 +4,13 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
-    /// <summary>Members the TMC base language's decoders (TMCISOLanguageBase.22.cs, .26.cs) read on a parsed element.</summary>
+    /// <summary>Members the TMC base language's decoders (TMCISOLanguageBase.ApplyPassageParameters.cs, .26.cs) read on a parsed element.</summary>
     public partial class SyntaxAnalyserCodeElement
     {
-        /// <summary><see cref="CodeElement"/> under the name the G975 decoder (TMCISOLanguageBase.26.cs) passes as the parameter element.</summary>
+        /// <summary><see cref="CodeElement"/> under the name the G975 decoder (TMCISOLanguageBase.DecodeG975Function.cs) passes as the parameter element.</summary>
         public CodeElement Count { get { return this.CodeElement; } }
 
-        /// <summary>Tag the G966 decoder (TMCISOLanguageBase.22.cs) writes on the element it read ("HiddenParameter " and the rule number).</summary>
+        /// <summary>Tag the G966 decoder (TMCISOLanguageBase.ApplyPassageParameters.cs) writes on the element it read ("HiddenParameter " and the rule number).</summary>
         public string HiddenParameter { get; set; }
 
         /// <summary>Word (address text) of the first element of a block's element list.</summary>

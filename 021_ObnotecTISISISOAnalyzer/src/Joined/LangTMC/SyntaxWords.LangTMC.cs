@@ -2,7 +2,7 @@
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Default texts of the G965 parameters, named by the resource id of the parameter (TMCISOLanguageBase.21.cs). The
+    /// Default texts of the G965 parameters, named by the resource id of the parameter (TMCISOLanguageBase.DecodeG965Function.cs). The
     /// resource of that id is the parameter's address, not its default, and the default texts are not part of the source.
     /// </summary>
     internal static class SyntaxWords

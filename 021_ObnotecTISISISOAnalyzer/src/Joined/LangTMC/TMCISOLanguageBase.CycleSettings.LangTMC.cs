@@ -1,5 +1,5 @@
-// Members and names the TMC base-language decoders of TMCISOLanguageBase.13.cs (G935 wave turning),
-// TMCISOLanguageBase.19.cs (G961 inclined pins milling) and TMCISOLanguageBase.10.cs (end-of-bar test settings)
+// Members and names the TMC base-language decoders of TMCISOLanguageBase.DecodeG935Function.cs (G935 wave turning),
+// TMCISOLanguageBase.DecodeG961Function.cs (G961 inclined pins milling) and TMCISOLanguageBase.EndOfBarTest.cs (end-of-bar test settings)
 // call that no part of the class declares. No member here throws: every target is named by the call sites.
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     public abstract partial class TMCISOLanguageBase
     {
-        #region TMCISOLanguageBase.13.cs (G935)
+        #region TMCISOLanguageBase.DecodeG935Function.cs (G935)
 
         /// <summary>Name of the word an element gives (its address text, for example "AP0" or "DELTA").</summary>
         private string GetFunctionName(SyntaxAnalyserCodeElement _Element)
@@ -54,7 +54,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region TMCISOLanguageBase.19.cs (G961)
+        #region TMCISOLanguageBase.DecodeG961Function.cs (G961)
 
         /// <summary>Keywords of the G961 inclined pins milling call, as their names spell them.</summary>
         private static class FanucKeyword
@@ -74,7 +74,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region TMCISOLanguageBase.10.cs (end-of-bar test settings)
+        #region TMCISOLanguageBase.EndOfBarTest.cs (end-of-bar test settings)
 
         /// <summary>
         /// The code element of the word, which the setting is read from (as <c>ParameterValueWrapper.Wrap</c> and the

@@ -7,7 +7,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Readers the TMC decoders of G917, G924 and G930 (TMCISOLanguageBase.11.cs) call: the default of a parameter by its
+    /// Readers the TMC decoders of G917, G924 and G930 (TMCISOLanguageBase.PolygoningAndPickOffCommands.cs) call: the default of a parameter by its
     /// address, and a parameter read with a list of addresses. Neither target is determined.
     /// </summary>
     public abstract partial class TMCISOLanguageBase

@@ -8,10 +8,10 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    /// <summary>Members the TMC base language's decoders (TMCISOLanguageBase.15.cs, .22.cs) call that no part of the class declares.</summary>
+    /// <summary>Members the TMC base language's decoders (TMCISOLanguageBase.DecodeG933Function.cs, .22.cs) call that no part of the class declares.</summary>
     public abstract partial class TMCISOLanguageBase
     {
-        #region G933 (TMCISOLanguageBase.15.cs)
+        #region G933 (TMCISOLanguageBase.DecodeG933Function.cs)
 
         /// <summary>Whether a parameter is missing or holds no value.</summary>
         protected static bool IsNullOrEmpty(FunctionParameter _Parameter)
@@ -56,7 +56,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region G966 (TMCISOLanguageBase.22.cs)
+        #region G966 (TMCISOLanguageBase.ApplyPassageParameters.cs)
 
         /// <summary>A parameter read from the block, or the cycle's current value when the block gives none.</summary>
         protected CodeElement GetFunctionParameter(CodeElement _Parameter, CodeElement _Current)

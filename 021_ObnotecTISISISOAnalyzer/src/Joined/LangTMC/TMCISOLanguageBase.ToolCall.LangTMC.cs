@@ -1,4 +1,4 @@
-// What the TMC language parts TMCISOLanguageBase.cs, TMCISOLanguageBase.7.cs and tmcisolanguagebase.33.cs call on the class
+// What the TMC language parts TMCISOLanguageBase.cs, TMCISOLanguageBase.G900C2AndG904Functions.cs and TMCISOLanguageBase.DecodeG987Function.cs call on the class
 // that no part declares. Hidden codes, keys and colours (values not in the source) throw, like the other readers:
 //   FunctionConstants.ActivateMultitoolingModeSlave, ISOCode.F, SourceCode.ParameterDescriptorEnum.*,
 //   SyntaxAnalyserEntity.Language.Spanish, g987_*_LabelColor.

@@ -3,7 +3,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 {
     /// <summary>
-    /// The G933 words as the TMC base language's decoder (TMCISOLanguageBase.15.cs) reads and writes them: <c>A(value)</c>
+    /// The G933 words as the TMC base language's decoder (TMCISOLanguageBase.DecodeG933Function.cs) reads and writes them: <c>A(value)</c>
     /// stores the word, <c>A()</c> gives it back. A, C and P are the cycle's own parameters under those letters
     /// (StartThreadingZ is G933_A, FinishPassHeight is G933_C, Pitch is built on address P); the decoder's D, H, I, J, K, Q
     /// and R have another type than, or no, parameter of the cycle under that letter, so they are kept as read.

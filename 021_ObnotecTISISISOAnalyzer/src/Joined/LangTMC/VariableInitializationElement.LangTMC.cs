@@ -5,7 +5,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
     /// <summary>
-    /// What the TMC decoder of the element initialisation (TMCISOLanguageBase.5.cs) records on the function: the code
+    /// What the TMC decoder of the element initialisation (TMCISOLanguageBase.DwellAndIntegerVariableInitialization.cs) records on the function: the code
     /// element each letter was read from, that the letter was given, and the names of the context variables a letter
     /// falls back to (not part of the source).
     /// </summary>

@@ -12,8 +12,8 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
     /// <summary>
-    /// Steps the linear moves (ThreadingLinearMovePto.cs, NormalLinearMove.cs, LinearMoveFunction.2.cs/.4.cs/.10.cs) call by
-    /// other names than they are declared under; each joins the declared member. LinearMoveFunction.3.cs stays out of the
+    /// Steps the linear moves (ThreadingLinearMovePto.cs, NormalLinearMove.cs, LinearMoveFunction.Interprete.cs/.4.cs/.10.cs) call by
+    /// other names than they are declared under; each joins the declared member. LinearMoveFunction.FeedRateAndPostInterprete.cs stays out of the
     /// build (written against a movement model that exists nowhere); its feed step stands here.
     /// </summary>
     public abstract partial class LinearMoveFunction
@@ -105,7 +105,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
             }
         }
 
-        /// <summary>A computed axis value (LinearMoveFunction.4.cs adds the companion axis target by this name).</summary>
+        /// <summary>A computed axis value (LinearMoveFunction.ApplyLinearMove.cs adds the companion axis target by this name).</summary>
         private sealed class Variable : FunctionParameter<double>
         {
             internal Variable(string _Name, double _Value, CodeElement _CodeElement)

@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
     /// <summary>
     /// Names the linear moves (ThreadingLinearMovePto.cs, NormalLinearMove.cs, RapidMoveFunction.cs,
-    /// LinearMoveFunction.4.cs/.7.cs/.10.cs) use on the data model; each joins the declared member, or is plain data.
+    /// LinearMoveFunction.ApplyLinearMove.cs/.7.cs/.10.cs) use on the data model; each joins the declared member, or is plain data.
     /// </summary>
     internal static class LinearMoveModelNames
     {
@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
             internal bool MainChannel { get { return _Channel.IsMaster; } }
 
             /// <summary>Function kept for the chamfer at a position (<see cref="InterpretationDataChannel.ChamferFunctions"/>, as
-            /// LinearMoveFunction.9.cs reads it).</summary>
+            /// LinearMoveFunction.BuildMoveFunction.cs reads it).</summary>
             internal IInterpretableFunction GetVariableListComponentById(int _Id) { return _Channel.ChamferFunctions[_Id]; }
 
             /// <summary>Control data of the channel (the channel itself).</summary>

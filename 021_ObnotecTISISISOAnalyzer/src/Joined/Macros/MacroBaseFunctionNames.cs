@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     {
         extension(SimpleFunction _Function)
         {
-            /// <summary>Interprets the function in the state of the macro's program (MacroFunctionBase.23.cs).</summary>
+            /// <summary>Interprets the function in the state of the macro's program (MacroFunctionBase.ApplyCircularMove.cs).</summary>
             internal IEnumerable<InterpreterResult> EvaluateFunction(MacroSourceCode _Source)
             {
                 return _Function.Interprete(_Source.Macro.InterpretationDataGeneral);
@@ -122,7 +122,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 return _Function.Interprete(_State);
             }
 
-            /// <summary>Interprets the function in the state of the macro it belongs to (MacroFunctionBase.25.cs).</summary>
+            /// <summary>Interprets the function in the state of the macro it belongs to (MacroFunctionBase.ReturnToHomeAndStopThreading.cs).</summary>
             internal IEnumerable<InterpreterResult> Execute(MacroGCodeView _GCode)
             {
                 return _Function.Interprete(_GCode.Macro.InterpretationDataGeneral);
@@ -303,7 +303,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 
         extension(SimpleFunction _Function)
         {
-            /// <summary>Interprets the function in the state of the macro it belongs to (MacroFunctionBase.27.cs).</summary>
+            /// <summary>Interprets the function in the state of the macro it belongs to (MacroFunctionBase.OriginShiftingG52ToG54.cs).</summary>
             internal IEnumerable<InterpreterResult> GetActualFunction(MacroGCodeView _GCode)
             {
                 return _Function.Interprete(_GCode.Macro.InterpretationDataGeneral);
@@ -727,7 +727,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     }
 
     /// <summary>
-    /// The axis words of a move as the macros write them (MacroFunctionBase.24.cs).
+    /// The axis words of a move as the macros write them (MacroFunctionBase.ArcCounterClockwise.cs).
     /// </summary>
     internal sealed class MoveAttributes
     {
@@ -787,7 +787,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    /// <summary>A block of a channel as the shifting check reads it (MacroFunctionBase.14.cs).</summary>
+    /// <summary>A block of a channel as the shifting check reads it (MacroFunctionBase.IndexingCAxisAndOrientation.cs).</summary>
     internal sealed class MacroBlock
     {
         internal Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure.Axis ZAxisSlave { get; set; }

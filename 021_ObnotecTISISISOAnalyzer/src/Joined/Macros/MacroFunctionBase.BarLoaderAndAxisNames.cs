@@ -6,7 +6,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    // Names src/Macros/MacroFunctionBase.8.cs (bar loader, G920 shifting, fractions, axis names)
+    // Names src/Macros/MacroFunctionBase.ShiftingG920AndConversions.cs (bar loader, G920 shifting, fractions, axis names)
     // calls that the base does not declare. Each forwards to the state its name and use point to;
     // where neither tells what it would be, it throws NotSupportedException saying so.
     public abstract partial class MacroFunctionBase
@@ -186,7 +186,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>System variables the macro reads (MacroFunctionBase.8.cs).</summary>
+    /// <summary>System variables the macro reads (MacroFunctionBase.ShiftingG920AndConversions.cs).</summary>
     internal enum EnumSystemVariables
     {
         CL,
@@ -195,26 +195,26 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         T
     }
 
-    /// <summary>Errors the macro raises (MacroFunctionBase.8.cs).</summary>
+    /// <summary>Errors the macro raises (MacroFunctionBase.ShiftingG920AndConversions.cs).</summary>
     internal enum EnumEvalError
     {
         ErrorShiftingG920
     }
 
-    /// <summary>Units the conversion factor is read for (MacroFunctionBase.8.cs).</summary>
+    /// <summary>Units the conversion factor is read for (MacroFunctionBase.ShiftingG920AndConversions.cs).</summary>
     internal enum EnumUnitProperties
     {
         MilliMeter,
         Inch
     }
 
-    /// <summary>Axes named by their interpreter letter (MacroFunctionBase.8.cs).</summary>
+    /// <summary>Axes named by their interpreter letter (MacroFunctionBase.ShiftingG920AndConversions.cs).</summary>
     internal enum EnumInterpreterAxisName
     {
         L
     }
 
-    /// <summary>Cylinder-length bands of the push rod torque (MacroFunctionBase.8.cs).</summary>
+    /// <summary>Cylinder-length bands of the push rod torque (MacroFunctionBase.ShiftingG920AndConversions.cs).</summary>
     internal enum EnumPushRodTorqueDependencyOnCylinderLength
     {
         Middle_6L,
@@ -224,7 +224,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         Largest
     }
 
-    /// <summary>Machine element lengths measured to the cutter (MacroFunctionBase.8.cs).</summary>
+    /// <summary>Machine element lengths measured to the cutter (MacroFunctionBase.ShiftingG920AndConversions.cs).</summary>
     internal enum EnumMachineElementsLengthToCutterException
     {
         CutterFront,
@@ -232,13 +232,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         Barloader
     }
 
-    /// <summary>Tool holder structure values (MacroFunctionBase.8.cs).</summary>
+    /// <summary>Tool holder structure values (MacroFunctionBase.ShiftingG920AndConversions.cs).</summary>
     internal enum EnumToolStructure
     {
         PortOutilSectionToolCount
     }
 
-    /// <summary>Values attached to the enumerations of MacroFunctionBase.8.cs.</summary>
+    /// <summary>Values attached to the enumerations of MacroFunctionBase.ShiftingG920AndConversions.cs.</summary>
     internal static class MacroPart8EnumValues
     {
         /// <summary>Millimetres per unit: 1 for millimetres, 25.4 for inches.</summary>

@@ -4,7 +4,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    // Names src/Macros/MacroFunctionBase.2.cs (bar loading, counterspindle and guide bush
+    // Names src/Macros/MacroFunctionBase.PositionsAndZGeometry.cs (bar loading, counterspindle and guide bush
     // positions) calls that the base does not declare. They read numbered machine values
     // (commands, programmed values, parameters, variables) the project has no store for, so each
     // throws NotSupportedException saying its target is not determined.

@@ -2,7 +2,7 @@ using System;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    // Names src/Macros/MacroFunctionBase.6.cs (deburring by in-feed, guide bush retract and
+    // Names src/Macros/MacroFunctionBase.InFeedDeburringAndGuidebush.cs (deburring by in-feed, guide bush retract and
     // re-feed, manual bar change) calls that the base does not declare. None has a target the
     // project determines; each throws NotSupportedException saying so.
     public abstract partial class MacroFunctionBase
@@ -143,7 +143,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             get { throw new NotSupportedException("The target of CuttingDeviceZAxis is not determined."); }
         }
 
-        /// <summary>Attributes the deburring reads (MacroFunctionBase.6.cs).</summary>
+        /// <summary>Attributes the deburring reads (MacroFunctionBase.InFeedDeburringAndGuidebush.cs).</summary>
         private enum MacroConstants
         {
             S1,
@@ -153,13 +153,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             AngleSpindleInitial
         }
 
-        /// <summary>Coolant modes of the guide bush retract (MacroFunctionBase.6.cs).</summary>
+        /// <summary>Coolant modes of the guide bush retract (MacroFunctionBase.InFeedDeburringAndGuidebush.cs).</summary>
         private enum CoolantMode
         {
             On_MN
         }
 
-        /// <summary>Coolant reactivation choices of the bar re-feed (MacroFunctionBase.6.cs).</summary>
+        /// <summary>Coolant reactivation choices of the bar re-feed (MacroFunctionBase.InFeedDeburringAndGuidebush.cs).</summary>
         private enum CoolantReactivation
         {
             NotActivated
@@ -167,7 +167,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     }
 
     /// <summary>
-    /// Spindle stop as MacroFunctionBase.6.cs calls it. A method of that name on the base would
+    /// Spindle stop as MacroFunctionBase.InFeedDeburringAndGuidebush.cs calls it. A method of that name on the base would
     /// hide the <c>StopSpindle</c> function type the other parts create, so it is an extension.
     /// </summary>
     internal static class MacroPart6SpindleStop

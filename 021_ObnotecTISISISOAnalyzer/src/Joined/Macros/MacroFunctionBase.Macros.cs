@@ -30,7 +30,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
 
         /// <summary>
-        /// The snapshot whose channel the predicate (MacroFunctionBase.31.cs) matches against.
+        /// The snapshot whose channel the predicate (MacroFunctionBase.Matchers.cs) matches against.
         /// </summary>
         private sealed partial class GeneralChannelMatcher
         {

@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     // tells what it would be, it throws NotSupportedException saying so.
     public abstract partial class MacroFunctionBase
     {
-        // --- MacroFunctionBase.22.cs ---
+        // --- MacroFunctionBase.EmitLinearMove.cs ---
 
         private MacroGraphicsView m_IModuleGraphics { get { return new MacroGraphicsView(); } }
 
@@ -118,7 +118,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.23.cs ---
+        // --- MacroFunctionBase.ApplyCircularMove.cs ---
 
         /// <summary>Whether the macro writes extended (teach) comments; not part of the source.</summary>
         private bool IsExtendedDescription
@@ -187,7 +187,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.24.cs ---
+        // --- MacroFunctionBase.ArcCounterClockwise.cs ---
 
         private readonly StringBuilder m_LastLine = new StringBuilder();
 
@@ -278,7 +278,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.25.cs ---
+        // --- MacroFunctionBase.ReturnToHomeAndStopThreading.cs ---
 
         /// <summary>The macro as the G code its moves belong to.</summary>
         private MacroGCodeView ParentGCode
@@ -313,7 +313,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.26.cs ---
+        // --- MacroFunctionBase.AxisWordsMoveAndModes.cs ---
 
         /// <summary>Whether G7 (second configuration) is active; not part of the source.</summary>
         private static bool IsG7Activated(MacroFunctionBase _Macro)
@@ -383,7 +383,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             internal object Value { get; private set; }
         }
 
-        /// <summary>Linear move the macro builds; also the builder of the linear moves of MacroFunctionBase.22.cs.</summary>
+        /// <summary>Linear move the macro builds; also the builder of the linear moves of MacroFunctionBase.EmitLinearMove.cs.</summary>
         private sealed class LinearMove : Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear.NormalLinearMove
         {
             internal static Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear.NormalLinearMove GetNormalLinearMove()
@@ -402,7 +402,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.27.cs ---
+        // --- MacroFunctionBase.OriginShiftingG52ToG54.cs ---
 
         /// <summary>True while the macro writes post-processor text (<see cref="PostProcessor"/>).</summary>
         private bool TraceISO
@@ -446,7 +446,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             this.GetResults(_Results);
         }
 
-        // --- MacroFunctionBase.28.cs ---
+        // --- MacroFunctionBase.GeneralISOFunctions.cs ---
 
         /// <summary>True while the macro writes post-processor text (<see cref="PostProcessor"/>).</summary>
         private bool solveNumExpressions()
@@ -466,7 +466,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             get { return new MacroResultCollector(this); }
         }
 
-        // --- MacroFunctionBase.29.cs ---
+        // --- MacroFunctionBase.SpindleCommands.cs ---
 
         /// <summary>Unit the macro works in (<see cref="Obnotec.ISIS.ISOAnalyzer.Data.IsoAnalyzerConfig.Unit"/>).</summary>
         private Obnotec.ISIS.ISOAnalyzer.Data.EnumUnit WorkingUnit
@@ -528,7 +528,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             this.GetResults(_Results);
         }
 
-        // --- MacroFunctionBase.30.cs ---
+        // --- MacroFunctionBase.SpindleStopDwellAndTool.cs ---
 
         /// <summary>Data context of the macro: its tool table and state.</summary>
         protected new MacroDataContext DataContext
@@ -600,7 +600,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             internal static object TOOL_GEOMETRY_NUMBER { get { throw new NotSupportedException("Constant TOOL_GEOMETRY_NUMBER is not available."); } }
         }
 
-        // --- MacroFunctionBase.16.cs ---
+        // --- MacroFunctionBase.RadiusCompensationAndModes.cs ---
 
         /// <summary>Order mode of the analysis the macro runs in; the default is the analysis in program order.</summary>
         private OrderMode m_OrderMode;
@@ -674,7 +674,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.4.cs ---
+        // --- MacroFunctionBase.AxisAndSpindleRegisters.cs ---
 
         /// <summary>Interpretation state of the macro as the axis and spindle queries read it.</summary>
         private MacroInterpretationView InterpretationData
@@ -788,7 +788,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             internal double PositionOf(Axis _Axis) { throw new NotSupportedException("The target of PositionOf is not determined."); }
         }
 
-        // --- MacroFunctionBase.9.cs ---
+        // --- MacroFunctionBase.CurrentToolAndMachineTypes.cs ---
 
         /// <summary>The analyzer as the tool and guide bush queries read it.</summary>
         private MacroAnalyzerView Analyzer
@@ -909,7 +909,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.10.cs, .11.cs ---
+        // --- MacroFunctionBase.ChipsBreakMoveAlongAxis.cs, .11.cs ---
 
         /// <summary>Signed distance from the start to the final position.</summary>
         private double Distance(double _Start, double _Final)
@@ -1025,7 +1025,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             this.EmitRapidMove(X, Y, Z, A, B, C, U, V, W, H, Ht, T, D, RotaryAxis);
         }
 
-        // --- MacroFunctionBase.12.cs ---
+        // --- MacroFunctionBase.ChipsBreakMoveYZAndCuttingBar.cs ---
 
         /// <summary>Raised when the macro hands its program over for transfer.</summary>
         private event Action<MacroFunctionBase> OnTransferLaunchData;
@@ -1135,7 +1135,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             internal static string IS_NOT_LOADED { get { throw new NotSupportedException("Text IS_NOT_LOADED is not available."); } }
         }
 
-        // --- MacroFunctionBase.13.cs ---
+        // --- MacroFunctionBase.SpindleToolAndAxisCalls.cs ---
 
         /// <summary>The machine and interpretation state, as the axis and spindle helpers read them.</summary>
         private MacroModel Model
@@ -1198,7 +1198,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.14.cs ---
+        // --- MacroFunctionBase.IndexingCAxisAndOrientation.cs ---
 
         /// <summary>Interpretation state of the macro as the axis helpers read it.</summary>
         private MacroActualData InterpreterActualData
@@ -1353,7 +1353,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.15.cs ---
+        // --- MacroFunctionBase.ArgumentChecks.cs ---
 
         /// <summary>Raises the message as an error of the macro (<see cref="SetError"/>).</summary>
         private void ExceptionManager(string _Message, List<object> _Values = null)
@@ -1424,7 +1424,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.19.cs ---
+        // --- MacroFunctionBase.MCodeColletAndTimer.cs ---
 
         private IList<Interpreter.Data.Results.InterpreterResult> m_Memory;
 
@@ -1520,7 +1520,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             internal static string StopTimer() { throw new NotSupportedException("The ISO text of StopTimer is not determined."); }
         }
 
-        // --- MacroFunctionBase.18.cs ---
+        // --- MacroFunctionBase.AxisPositionsAndInterpolation.cs ---
 
         /// <summary>Nesting level of the macro: how deep it runs inside other macros (<see cref="SimpleFunction.FunctionNestedLevel"/>).</summary>
         protected int NestedLevel
@@ -1642,7 +1642,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
     public partial class VariableValue
     {
-        /// <summary>Variable known by its name only, holding the value (MacroFunctionBase.4.cs).</summary>
+        /// <summary>Variable known by its name only, holding the value (MacroFunctionBase.AxisAndSpindleRegisters.cs).</summary>
         public VariableValue(string _VariableName, double _Value)
             : this(0, _Value, _VariableName)
         {
@@ -1658,7 +1658,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
     public partial class AxisRegister
     {
-        /// <summary>New, empty register for a macro (MacroFunctionBase.14.cs).</summary>
+        /// <summary>New, empty register for a macro (MacroFunctionBase.IndexingCAxisAndOrientation.cs).</summary>
         public AxisRegister(SimpleFunction _Owner)
             : this()
         {
@@ -1690,7 +1690,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
     /// <summary>
-    /// The program a macro's moves are evaluated against (MacroFunctionBase.23.cs).
+    /// The program a macro's moves are evaluated against (MacroFunctionBase.ApplyCircularMove.cs).
     /// </summary>
     internal sealed class MacroSourceCode
     {
@@ -1712,7 +1712,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 namespace Obnotec.TISIS.ISOAnalyzer.Data.Position
 {
     /// <summary>
-    /// A value the macros write on a move, under the word's name (MacroFunctionBase.23.cs).
+    /// A value the macros write on a move, under the word's name (MacroFunctionBase.ApplyCircularMove.cs).
     /// </summary>
     public class DoubleWithUnit : Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double>
     {
@@ -1725,7 +1725,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data.Position
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    /// <summary>The macro as the context the functions it builds are bound to (MacroFunctionBase.24.cs, .28.cs).</summary>
+    /// <summary>The macro as the context the functions it builds are bound to (MacroFunctionBase.ArcCounterClockwise.cs, .28.cs).</summary>
     internal sealed class MacroContext
     {
         internal MacroContext(MacroFunctionBase _Macro)
@@ -1742,7 +1742,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>The macro as the G code the functions it builds run under (MacroFunctionBase.25.cs, .27.cs).</summary>
+    /// <summary>The macro as the G code the functions it builds run under (MacroFunctionBase.ReturnToHomeAndStopThreading.cs, .27.cs).</summary>
     internal sealed class MacroGCodeView
     {
         internal MacroGCodeView(MacroFunctionBase _Macro)
@@ -1765,7 +1765,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>Execution modes of a macro's configuration (MacroFunctionBase.26.cs).</summary>
+    /// <summary>Execution modes of a macro's configuration (MacroFunctionBase.AxisWordsMoveAndModes.cs).</summary>
     internal static class MotorEncoderData
     {
         internal static class Entities
@@ -1777,34 +1777,34 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>Order modes of the analysis a macro runs in (MacroFunctionBase.16.cs).</summary>
+    /// <summary>Order modes of the analysis a macro runs in (MacroFunctionBase.RadiusCompensationAndModes.cs).</summary>
     internal enum OrderMode
     {
         Analysis,
         AnalysisWithChangingTheOrder
     }
 
-    /// <summary>Modes a macro runs its functions in (MacroFunctionBase.16.cs).</summary>
+    /// <summary>Modes a macro runs its functions in (MacroFunctionBase.RadiusCompensationAndModes.cs).</summary>
     internal enum ExecutedMode
     {
         Normal
     }
 
-    /// <summary>Blocks of a macro's ISO text (MacroFunctionBase.16.cs).</summary>
+    /// <summary>Blocks of a macro's ISO text (MacroFunctionBase.RadiusCompensationAndModes.cs).</summary>
     internal enum ISOBlockIdentifiers
     {
         FunctionInterpreting,
         NextISOBlockFromFunction
     }
 
-    /// <summary>Kinds of axis the macros look for in a channel (MacroFunctionBase.14.cs).</summary>
+    /// <summary>Kinds of axis the macros look for in a channel (MacroFunctionBase.IndexingCAxisAndOrientation.cs).</summary>
     internal enum AxisIdentificationType
     {
         A,
         B
     }
 
-    /// <summary>Clamping axes of a channel (MacroFunctionBase.14.cs).</summary>
+    /// <summary>Clamping axes of a channel (MacroFunctionBase.IndexingCAxisAndOrientation.cs).</summary>
     internal enum ClampAxis
     {
         A,
@@ -1812,14 +1812,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         C
     }
 
-    /// <summary>Units the ISO machine takes its input in (MacroFunctionBase.15.cs).</summary>
+    /// <summary>Units the ISO machine takes its input in (MacroFunctionBase.ArgumentChecks.cs).</summary>
     internal enum EnumPaliendraUnitInputs
     {
         mmGM_SS,
         inch
     }
 
-    /// <summary>Lines of a macro's ISO block (MacroFunctionBase.15.cs): adding to Count adds empty lines.</summary>
+    /// <summary>Lines of a macro's ISO block (MacroFunctionBase.ArgumentChecks.cs): adding to Count adds empty lines.</summary>
     internal sealed class MacroIsoLines
     {
         private readonly List<string> m_Lines = new List<string>();
@@ -1841,13 +1841,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>G codes the origin shifting macros compare against (MacroFunctionBase.27.cs).</summary>
+    /// <summary>G codes the origin shifting macros compare against (MacroFunctionBase.OriginShiftingG52ToG54.cs).</summary>
     internal enum GCode
     {
         G52
     }
 
-    /// <summary>Configuration the functions a macro builds run with (MacroFunctionBase.26.cs).</summary>
+    /// <summary>Configuration the functions a macro builds run with (MacroFunctionBase.AxisWordsMoveAndModes.cs).</summary>
     internal sealed class MacroConfiguration
     {
         internal MacroConfiguration(MacroFunctionBase _Macro)
@@ -1864,7 +1864,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>The macro's result, into which the results of its functions are merged (MacroFunctionBase.26.cs, .28.cs).</summary>
+    /// <summary>The macro's result, into which the results of its functions are merged (MacroFunctionBase.AxisWordsMoveAndModes.cs, .28.cs).</summary>
     internal sealed class MacroResultCollector
     {
         private readonly MacroFunctionBase m_Macro;
@@ -1880,7 +1880,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>Data context a macro gives the functions it builds: its tool table (MacroFunctionBase.30.cs).</summary>
+    /// <summary>Data context a macro gives the functions it builds: its tool table (MacroFunctionBase.SpindleStopDwellAndTool.cs).</summary>
     public sealed class MacroDataContext
     {
         internal MacroDataContext(MacroFunctionBase _Macro)
@@ -1902,12 +1902,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>A variable of a function the macros set (MacroFunctionBase.30.cs).</summary>
+    /// <summary>A variable of a function the macros set (MacroFunctionBase.SpindleStopDwellAndTool.cs).</summary>
     internal sealed class Variable<T>
     {
     }
 
-    /// <summary>A numeric value the macros give as a coordinate of a function (MacroFunctionBase.28.cs).</summary>
+    /// <summary>A numeric value the macros give as a coordinate of a function (MacroFunctionBase.GeneralISOFunctions.cs).</summary>
     public sealed class NumberExpression
     {
         public NumberExpression(double _Value)
@@ -1939,7 +1939,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
         /// <summary>Data context the function runs in, when a macro built it.</summary>
         public Obnotec.TISIS.ISOAnalyzer.Macros.MacroDataContext DataContext { get; set; }
 
-        /// <summary>ISO block of the function, as the macros write it (MacroFunctionBase.28.cs).</summary>
+        /// <summary>ISO block of the function, as the macros write it (MacroFunctionBase.GeneralISOFunctions.cs).</summary>
         protected Obnotec.TISIS.ISOAnalyzer.Macros.MacroIsoBlock ISOBlock
         {
             get { return new Obnotec.TISIS.ISOAnalyzer.Macros.MacroIsoBlock(this); }
@@ -1949,7 +1949,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    /// <summary>The ISO block a macro writes its functions into (MacroFunctionBase.28.cs).</summary>
+    /// <summary>The ISO block a macro writes its functions into (MacroFunctionBase.GeneralISOFunctions.cs).</summary>
     public sealed class MacroIsoBlock
     {
         private readonly SimpleFunction m_Owner;
@@ -2012,7 +2012,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    /// <summary>Spindle limits the macros read (MacroFunctionBase.13.cs); their values are not part of the source.</summary>
+    /// <summary>Spindle limits the macros read (MacroFunctionBase.SpindleToolAndAxisCalls.cs); their values are not part of the source.</summary>
     internal static class SpindleFunctionHelper
     {
         internal static double GetMaximumSpeedFromGearRange(SimpleFunction _Function, bool _First, object _Second, int _Minimum, int _Maximum)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    // Names src/Macros/MacroFunctionBase.3.cs (G54/G55 shifting, bar loader thrust, G801
+    // Names src/Macros/MacroFunctionBase.ShiftingAndThrustBarloader.cs (G54/G55 shifting, bar loader thrust, G801
     // spindle rotation) calls that the base does not declare: a machine model (m_Machine), an
     // evaluator of the macro's parameters (m_Evaluator), their keys and values. The project has
     // none of them, so each member throws NotSupportedException saying its target is not

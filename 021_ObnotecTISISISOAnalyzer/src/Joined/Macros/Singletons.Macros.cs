@@ -19,7 +19,7 @@ namespace Singletons
     // member its name, its types and its call site point to. They are partial: the cycles, the
     // trajectory computer and the languages declare other members of the same holders.
 
-    // --- lists and results the macro builds (MacroFunctionBase.17.cs, Interprete) ---
+    // --- lists and results the macro builds (MacroFunctionBase.InterpreteAndModalState.cs, Interprete) ---
 
     /// <summary>New, empty list of results.</summary>
     internal static partial class StaticHolder025
@@ -115,7 +115,7 @@ namespace Singletons
         internal static void Call(MacroFunctionBase _Function, IList<InterpreterResult> _Results) { MacroFunctionBase.MacroAccess.GetResults(_Function, _Results); }
     }
 
-    // --- post-processor data and output (MacroFunctionBase.17.cs, .20.cs) ---
+    // --- post-processor data and output (MacroFunctionBase.InterpreteAndModalState.cs, .20.cs) ---
 
     /// <summary>True when the machine post-processes through PTO (<see cref="MachineDefinition.PtoPostProcessor"/>).</summary>
     internal static partial class SingletonHolder72
@@ -173,7 +173,7 @@ namespace Singletons
         internal static StringBuilder Apply(StringBuilder _Text, string _Value) { return _Text.Append(_Value); }
     }
 
-    // --- functions the macro builds and runs (MacroFunctionBase.17.cs, .20.cs) ---
+    // --- functions the macro builds and runs (MacroFunctionBase.InterpreteAndModalState.cs, .20.cs) ---
 
     /// <summary>Block of the macro (<see cref="SimpleFunction.Block"/>).</summary>
     internal static partial class Sentinel52
@@ -249,7 +249,7 @@ namespace Singletons
         internal static void Apply(CoolantEnableDisable _Function, bool _Enable) { _Function.CoolantEnable = _Enable; }
     }
 
-    // --- parameters of the macro (MacroFunctionBase.17.cs) ---
+    // --- parameters of the macro (MacroFunctionBase.InterpreteAndModalState.cs) ---
 
     /// <summary>Parameters of the macro (<see cref="MacroFunctionBase.Parameters"/>).</summary>
     internal static partial class DateRange
@@ -281,7 +281,7 @@ namespace Singletons
         internal static bool Apply(FunctionParameter _Parameter) { return _Parameter.HasVariable; }
     }
 
-    // --- modal state stack (MacroFunctionBase.17.cs, PushModalState / PopModalState) ---
+    // --- modal state stack (MacroFunctionBase.InterpreteAndModalState.cs, PushModalState / PopModalState) ---
 
     /// <summary>Number of pushed states.</summary>
     internal static partial class StaticHolder0432
@@ -392,7 +392,7 @@ namespace Singletons
         internal static void Invoke(MacroFunctionBase _Function) { MacroFunctionBase.MacroAccess.G95(_Function); }
     }
 
-    // --- errors (MacroFunctionBase.17.cs, SetError) ---
+    // --- errors (MacroFunctionBase.InterpreteAndModalState.cs, SetError) ---
 
     /// <summary>New interpreter exception with the given message and values.</summary>
     internal static partial class Holder51
@@ -412,7 +412,7 @@ namespace Singletons
         internal static void Apply(InterpreterException _Exception, Block _Block) { _Exception.Block = _Block; }
     }
 
-    // --- predicates of MacroFunctionBase.31.cs ---
+    // --- predicates of MacroFunctionBase.Matchers.cs ---
 
     /// <summary>Number (key) of a channel entry.</summary>
     internal static partial class InstanceHolder353
@@ -451,7 +451,7 @@ namespace Singletons
         internal static string GetAxisName(Axis _Axis) { return _Axis.Name; }
     }
 
-    // --- bar handling macros (MacroFunctionBase.5.cs, .7.cs) ---
+    // --- bar handling macros (MacroFunctionBase.RestoreSpindleStateAndDeburring.cs, .7.cs) ---
 
     /// <summary>Dwell of the given time (MacroFunctionBase.Dwell).</summary>
     internal static partial class SelfHolder0242

@@ -1,4 +1,4 @@
-// Names MacroFunctionBase.21.cs (EmitRapidMove) reads: the machine database, as Database.Machine (aliased MachineProcess there).
+// Names MacroFunctionBase.EmitRapidMove.cs (EmitRapidMove) reads: the machine database, as Database.Machine (aliased MachineProcess there).
 using System;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 

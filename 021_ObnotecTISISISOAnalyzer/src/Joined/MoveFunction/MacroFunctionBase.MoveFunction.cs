@@ -8,7 +8,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    /// <summary>Names MacroFunctionBase.21.cs (EmitRapidMove) uses; each joins the member the other parts of the macro base use for it.</summary>
+    /// <summary>Names MacroFunctionBase.EmitRapidMove.cs (EmitRapidMove) uses; each joins the member the other parts of the macro base use for it.</summary>
     public abstract partial class MacroFunctionBase
     {
         /// <summary>True while the macro writes post-processor text (<see cref="PostProcessor"/>).</summary>
@@ -102,7 +102,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 
     public partial class RapidMoveFunction
     {
-        /// <summary>Rapid move a macro builds (MacroFunctionBase.21.cs); it runs in the macro's state (<see cref="Exec"/>).</summary>
+        /// <summary>Rapid move a macro builds (MacroFunctionBase.EmitRapidMove.cs); it runs in the macro's state (<see cref="Exec"/>).</summary>
         internal RapidMoveFunction(MacroFunctionBase _Macro) : this()
         {
         }

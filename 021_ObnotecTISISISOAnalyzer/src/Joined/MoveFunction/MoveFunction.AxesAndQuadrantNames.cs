@@ -1,4 +1,4 @@
-// Names MoveFunction.2.cs (AddMissingAxes, InitCorrectorNumberUsualAxis, ChangeQuadrant) uses on the data model; each joins
+// Names MoveFunction.AxesAndQuadrant.cs (AddMissingAxes, InitCorrectorNumberUsualAxis, ChangeQuadrant) uses on the data model; each joins
 // the declared member that stands for it, or is plain data where none stands for it.
 using System;
 using System.Collections.Generic;
@@ -114,7 +114,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         }
     }
 
-    /// <summary>Names MoveFunction.2.cs uses on the data model.</summary>
+    /// <summary>Names MoveFunction.AxesAndQuadrant.cs uses on the data model.</summary>
     internal static class MoveFunction2Names
     {
         extension(IDictionary<string, FunctionParameter<double>> _Values)

@@ -1,4 +1,4 @@
-// Names MoveFunction.4.cs (ChangeInclinedPlane) uses on the data model; each joins the declared member that stands for it, or
+// Names MoveFunction.ChangeInclinedPlane.cs (ChangeInclinedPlane) uses on the data model; each joins the declared member that stands for it, or
 // is plain data where none stands for it (the start and end positions a register is moved between, its travel and speed).
 using System.Collections.Generic;
 using System.Linq;
@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         public Axis RotationAxis { get; private set; }
     }
 
-    /// <summary>Names MoveFunction.4.cs uses on the data model.</summary>
+    /// <summary>Names MoveFunction.ChangeInclinedPlane.cs uses on the data model.</summary>
     internal static class MoveFunction4Names
     {
         extension(Axis _Axis)

@@ -1,4 +1,4 @@
-// Names MoveFunction.6.cs (Interpolator5Axes, ActivateSpindleAxis, SearchOtherAxisRegister) uses on the data model; each joins
+// Names MoveFunction.Interpolator5AxesAndSpindleAxis.cs (Interpolator5Axes, ActivateSpindleAxis, SearchOtherAxisRegister) uses on the data model; each joins
 // the declared member that stands for it, or is plain data where none stands for it.
 using System;
 using System.Collections.Generic;
@@ -68,7 +68,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         public double LargoMinimoDesplazamiento { get; set; }
     }
 
-    /// <summary>Names MoveFunction.6.cs uses on the data model.</summary>
+    /// <summary>Names MoveFunction.Interpolator5AxesAndSpindleAxis.cs uses on the data model.</summary>
     internal static class MoveFunction6Names
     {
         extension(EnumAxisDirection)
@@ -157,7 +157,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.SpindleAxisActivation
     using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 
     /// <summary>
-    /// Activation of a spindle as an open axis (milling machines, MoveFunction.6.cs): the plain (non-PTO) activation of
+    /// Activation of a spindle as an open axis (milling machines, MoveFunction.Interpolator5AxesAndSpindleAxis.cs): the plain (non-PTO) activation of
     /// <see cref="ActivationModeSpindleAxisIso"/>; the machine files write the axis with mode "Axis".
     /// </summary>
     public class ActivationModeSpindleAxisOpen : ActivationModeSpindleAxisIso

@@ -1,4 +1,4 @@
-// Names MoveFunction.5.cs (MemorizeInclinedPlaneParameter) uses: the output state of the inclined plane, its channel and
+// Names MoveFunction.MemorizeInclinedPlaneParameter.cs (MemorizeInclinedPlaneParameter) uses: the output state of the inclined plane, its channel and
 // the cells of the plane's matrix. The output state is plain data that nothing in the source sets.
 using System;
 using System.Windows.Media.Media3D;
@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 {
-    /// <summary>Cells of a matrix (MoveFunction.5.cs names this class Vector).</summary>
+    /// <summary>Cells of a matrix (MoveFunction.MemorizeInclinedPlaneParameter.cs names this class Vector).</summary>
     internal static class MatrixCells
     {
         /// <summary>Sets the cell of a row and a column.</summary>
@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
         }
     }
 
-    /// <summary>Names MoveFunction.5.cs uses on the data model.</summary>
+    /// <summary>Names MoveFunction.MemorizeInclinedPlaneParameter.cs uses on the data model.</summary>
     internal static class MoveFunction5Names
     {
         extension(InterpretationDataGeneral _Data)
@@ -98,7 +98,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             internal double[,] Matrix { get { return _Plane.RotaryMatrix; } }
         }
 
-        // MoveFunction.5.cs calls these on Channel, the number of the function's channel.
+        // MoveFunction.MemorizeInclinedPlaneParameter.cs calls these on Channel, the number of the function's channel.
         extension(int _Channel)
         {
             /// <summary>Matrix of the inclined plane of the output state (dP/dz) about the rotation centre; not part of the source.</summary>

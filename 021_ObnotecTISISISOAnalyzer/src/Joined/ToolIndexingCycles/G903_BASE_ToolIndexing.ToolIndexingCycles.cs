@@ -1,4 +1,4 @@
-// Members the tool-indexing cycle (G903_BASE_ToolIndexing.2/.4/.6 and its machine variants) calls under names
+// Members the tool-indexing cycle (G903_BASE_ToolIndexing.InterpreteFunction/.4/.6 and its machine variants) calls under names
 // its base does not declare. Each forwards to the member its name, types and the parallel parts of the same
 // cycle point to: IndexingToolXZ (.4) is the twin of IndexingToolYX (.3) and IndexingToolYZ (.5), so its helpers
 // forward to the InterpreterRuntime helpers those two call at the same places. Where neither name, types nor a

@@ -1,4 +1,4 @@
-// Members the tool-indexing cycle (G903_BASE_ToolIndexing.2 and its machine variants) calls on the function
+// Members the tool-indexing cycle (G903_BASE_ToolIndexing.InterpreteFunction and its machine variants) calls on the function
 // interface, the channel data and the axis type under names they do not declare.
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;

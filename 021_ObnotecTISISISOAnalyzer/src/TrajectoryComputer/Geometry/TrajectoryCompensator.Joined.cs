@@ -6,7 +6,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 {
     /// <summary>
     /// The trajectory computer (part .7) calls the compensation of a group of movements under
-    /// another name than TrajectoryCompensator.5.cs declares it.
+    /// another name than TrajectoryCompensator.CompensateTrajectory.cs declares it.
     /// </summary>
     public partial class TrajectoryCompensator
     {

@@ -1,4 +1,4 @@
-// The forwarding holders the document analyzer's closures (DocumentAnalyzer.12)
+// The forwarding holders the document analyzer's closures (DocumentAnalyzer.Closures)
 // call: analysis state of the document, the synchronized steps and the event log.
 using System;
 using System.Collections.Generic;

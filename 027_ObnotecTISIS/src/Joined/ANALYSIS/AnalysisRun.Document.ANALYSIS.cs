@@ -1,5 +1,5 @@
 // What the analysis run of a program document (AnalysisContext.RunAnalysis,
-// DocumentAnalyzer.13) calls on the document, its analyzer, editors and frame: the analysed part,
+// DocumentAnalyzer.AnalysisContext) calls on the document, its analyzer, editors and frame: the analysed part,
 // the machine configuration, the previous interpreter actions, the time and bookmark refresh, the
 // generator service with its parameters, and the generated program loaded in the frame.
 using System;

@@ -1,5 +1,5 @@
 // The message texts of the analyzer's generator errors the speed test of the
-// document analyzer reads (DocumentAnalyzer.10). Their values are not in the sources: every reader throws.
+// document analyzer reads (DocumentAnalyzer.TestLimitUsedSpeedMaximal). Their values are not in the sources: every reader throws.
 using System;
 
 namespace Obnotec.ISIS.ISOAnalyzer.Resources

@@ -1,5 +1,5 @@
 // What the critical path computation of the analyzer (ComputeCriticalPath2,
-// DocumentAnalyzer.3) calls: the editors of the document's edition view, the loader of the display
+// DocumentAnalyzer.ComputeCriticalPath2) calls: the editors of the document's edition view, the loader of the display
 // graph (the analyzer's CreatePath) and the node search (the critical path between two nodes of the
 // graph, 102 NodePathFinding).
 using System.Collections.Generic;

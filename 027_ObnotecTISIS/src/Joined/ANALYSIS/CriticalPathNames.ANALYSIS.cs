@@ -1,4 +1,4 @@
-// Names the critical path of the document analyzer (DocumentAnalyzer.6) reads an
+// Names the critical path of the document analyzer (DocumentAnalyzer.ComputeCriticalPath) reads an
 // editor's interpreter results and the document's editors by.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

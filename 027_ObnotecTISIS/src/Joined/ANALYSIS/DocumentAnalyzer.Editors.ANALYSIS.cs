@@ -1,5 +1,5 @@
-// Names the document analyzer's critical path (DocumentAnalyzer.6), its result
-// handling (DocumentAnalyzer.13) and its suspension test (DocumentAnalyzer.cs) use.
+// Names the document analyzer's critical path (DocumentAnalyzer.ComputeCriticalPath), its result
+// handling (DocumentAnalyzer.AnalysisContext) and its suspension test (DocumentAnalyzer.cs) use.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 // The macro facade the document analyzer's machine definition, analyzer factory
-// and speed test read (DocumentAnalyzer.10): the document's knowledge (tool catalogs, programs),
+// and speed test read (DocumentAnalyzer.TestLimitUsedSpeedMaximal): the document's knowledge (tool catalogs, programs),
 // its machine and its current program. The speed window bounds are packed constants whose values
 // are not in the sources: their readers throw.
 using System;

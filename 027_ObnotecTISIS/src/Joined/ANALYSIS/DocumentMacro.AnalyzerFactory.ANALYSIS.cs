@@ -1,5 +1,5 @@
 // What the document analyzer's machine definition and analyzer factory
-// (DocumentAnalyzer.10) read through the macro facade: the Z-C counts of the programs, the settings
+// (DocumentAnalyzer.TestLimitUsedSpeedMaximal) read through the macro facade: the Z-C counts of the programs, the settings
 // and machine of the knowledge base, the user names of the ISO functions, and the program's
 // post-processor and develop switches. What a Z-C count counts in a program is not in the sources:
 // its reader throws.

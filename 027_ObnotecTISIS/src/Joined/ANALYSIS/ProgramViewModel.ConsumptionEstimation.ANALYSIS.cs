@@ -1,4 +1,4 @@
-// The consumption estimation of the document analyzer (DocumentAnalyzer.11) runs
+// The consumption estimation of the document analyzer (DocumentAnalyzer.ComputeConsumptionEstimation) runs
 // the estimator (062) over the editors of a program view model and keeps the times it gives.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// The document analyzer (DocumentAnalyzer.13) applies the extended options to an
+// The document analyzer (DocumentAnalyzer.AnalysisContext) applies the extended options to an
 // analysis when the settings name any.
 
 namespace Obnotec.TISIS.Settings.Configuration

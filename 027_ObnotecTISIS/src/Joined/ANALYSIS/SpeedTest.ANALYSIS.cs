@@ -1,4 +1,4 @@
-// The speed test (DocumentAnalyzer.10, TestLimitUsedSpeedMaximal) asks whether a
+// The speed test (DocumentAnalyzer.TestLimitUsedSpeedMaximal, TestLimitUsedSpeedMaximal) asks whether a
 // generated path is engaged in the material.
 using TISIS.Generator.Data;
 

@@ -1,4 +1,4 @@
-// The commands the tools view records when it enables or disables a tool (ToolsMainView.2): the tool
+// The commands the tools view records when it enables or disables a tool (ToolsMainView.EnableTool): the tool
 // set at a position of the machine (SetToolCmd: the first tool of the article of the tool's unit at that
 // position is replaced, or the tool is added when the article has none), and the two commands that
 // mark the start and the end of the enabling in the history (the change itself is the SetToolCmd

@@ -1,5 +1,5 @@
 // The machine template the tools view builds its article rules from and reads its physical supports
-// through (ToolsMainView.3): the machine type of the program shown, its article rules
+// through (ToolsMainView.Properties): the machine type of the program shown, its article rules
 // (ArticleRulesBase.Create), the physical support option, and the physical support files (.tspkm)
 // of the configured physical supports folder (TspkmManager).
 using System.Collections.Generic;

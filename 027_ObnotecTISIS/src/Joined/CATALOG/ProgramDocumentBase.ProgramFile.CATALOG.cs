@@ -1,4 +1,4 @@
-// The program file of a document as the tools view's drag of an article (ToolsMainView.4) reads it:
+// The program file of a document as the tools view's drag of an article (ToolsMainView.ArticleDrag) reads it:
 // the part file (as ProgramDocument.ProgramFile) and its data being edited, i.e. the machining plan
 // (the program shown) and the zero point the library tool is taken from.
 using System.Linq;

@@ -1,4 +1,4 @@
-// The tools view's identifier combo and tool removal (ToolsMainView.7): the groups' articles
+// The tools view's identifier combo and tool removal (ToolsMainView.ClipboardCommands): the groups' articles
 // (GetToolGroups) and the indices of the combo's warning entries (Warning), which are fixed by the
 // combo's item template and not in the program: they throw.
 using System;

@@ -1,4 +1,4 @@
-// The tools view's library drop (ToolsMainView.4) names the library item kinds and the outcome of
+// The tools view's library drop (ToolsMainView.ArticleDrag) names the library item kinds and the outcome of
 // FindToolPosition under older names: a library "Tools" item is a tool article item, and a "Free"
 // position is the outcome that lets the article be dropped (ArticleDropResult.Yes).
 using Obnotec.TISIS.Library.Data;

@@ -1,4 +1,4 @@
-// Names the tools view's parts (ToolsMainView.2.xaml.cs, .6, .7) and the active tool template call that
+// Names the tools view's parts (ToolsMainView.EnableTool.cs, .Drop, .ClipboardCommands) and the active tool template call that
 // stand nowhere: the main menu following the pasted tool (MainMenu, ConstantConvert, Tool.Algo), the shell
 // accepting a tool dropped from the library (Navigator), the backend's command manager a new geometry is
 // tracked by (BackendServiceManager), the differences between an enabled machine tool and its article's

@@ -1,4 +1,4 @@
-// What the tools view's support loading (ToolsMainView.5) reads through SettingsManager and
+// What the tools view's support loading (ToolsMainView.ToolPositions) reads through SettingsManager and
 // Symbology: the machine type and tool systems of the view's document, the support packages per
 // machine type (the TSPK catalogue), and the application rights.
 using System.Collections.Generic;

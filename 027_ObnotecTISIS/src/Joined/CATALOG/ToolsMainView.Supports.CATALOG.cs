@@ -1,4 +1,4 @@
-// The tools view's support data (ToolsMainView.5): whether the view shows the counter-operation
+// The tools view's support data (ToolsMainView.ToolPositions): whether the view shows the counter-operation
 // supports, the physical support files of the identifiers created in the view (Files), and the
 // names it reads them by.
 using System.Collections.ObjectModel;

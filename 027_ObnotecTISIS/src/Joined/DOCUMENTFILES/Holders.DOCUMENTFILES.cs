@@ -1,5 +1,5 @@
 // The holders and matchers the PTO document's corrector slot assignment and
-// modified state call (PTODocument.5.cs). A corrector's slot is its channel, its key/index its
+// modified state call (PTODocument.CorrectorSlots.cs). A corrector's slot is its channel, its key/index its
 // corrector number; the document's model is its part file, whose state is its command manager.
 using System;
 using Obnotec.DNCLib.Part.Data;

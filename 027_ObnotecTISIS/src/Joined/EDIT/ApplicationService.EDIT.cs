@@ -1,5 +1,5 @@
 // The application service, error texts and namespace-qualified
-// message box the edition view's right checks call (EditionMainView.8.xaml.cs).
+// message box the edition view's right checks call (EditionMainView.RouteCommandGroupToViews.cs).
 using System;
 using System.Windows;
 using Obnotec.TISIS.Localization;

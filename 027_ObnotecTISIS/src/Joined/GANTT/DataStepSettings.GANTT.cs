@@ -1,5 +1,5 @@
 // The data-step settings the operation element inserts before or after an
-// operation (OperationElement.4 InsertOperation): the zones of an editor's document, the kind of a
+// operation (OperationElement.MenuItems InsertOperation): the zones of an editor's document, the kind of a
 // zone, the settings block of a data step and its values, and the commands the element gives the
 // editor (recompile, comment a block). The text of a settings block and of a comment are hidden
 // layouts: throwing stand-ins.

@@ -1,4 +1,4 @@
-// Forwarding holders of the print column filters (PrintHelper.13: ColumnFilterState, CategoryFilter,
+// Forwarding holders of the print column filters (PrintHelper.Filters: ColumnFilterState, CategoryFilter,
 // AllowedValueFilter), written from their names, argument and result types and call sites.
 using ISOTextEditor.Data;
 using Obnotec.DNCLib.Part.Data;

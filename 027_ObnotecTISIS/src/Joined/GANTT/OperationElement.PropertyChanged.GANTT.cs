@@ -3,7 +3,7 @@ using System.ComponentModel;
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 {
     /// <summary>
-    /// The handler list behind the PropertyChanged event of OperationElement.4 (its add/remove
+    /// The handler list behind the PropertyChanged event of OperationElement.MenuItems (its add/remove
     /// accessors and OnPropertyChanged read it).
     /// </summary>
     public partial class OperationElement

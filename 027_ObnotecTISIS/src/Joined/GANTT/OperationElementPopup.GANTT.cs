@@ -1,5 +1,5 @@
 // The element's details toggle and the diagram the element and its popup
-// redraw the operation labels of (the chart), as OperationElement.8 reads them.
+// redraw the operation labels of (the chart), as OperationElement.Popup reads them.
 using ISOTextEditor;
 
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components

@@ -1,5 +1,5 @@
 // The zone headers and the header reader the operation element checks an
-// unload zone by before deleting its operation (OperationElement.8 IsZoneInRange), the channel row
+// unload zone by before deleting its operation (OperationElement.Popup IsZoneInRange), the channel row
 // an element stands in, and the machine of an editor. Header names and the layout of a zone's
 // header data are hidden values: throwing stand-ins.
 using System;

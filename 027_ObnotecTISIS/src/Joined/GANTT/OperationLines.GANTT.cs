@@ -1,4 +1,4 @@
-// The operation element's drop code (OperationElement.2) reads an operation's
+// The operation element's drop code (OperationElement.OperationCanvasDrop) reads an operation's
 // StartLine/EndLine as line numbers (Zones.IndexAtLine, Document.GetLineByNumber, ScrollToLine),
 // while 004's extension of these names gives text offsets for the editor's own callers (TimeMargin).
 // Declared in the element's namespace, these line numbers are found before 004's offsets.

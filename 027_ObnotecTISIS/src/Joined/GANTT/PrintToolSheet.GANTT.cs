@@ -1,4 +1,4 @@
-// What the print helper's tool sheet (PrintHelper.5) reads on the document, its
+// What the print helper's tool sheet (PrintHelper.BuildDocumentBlocks) reads on the document, its
 // machine, tool systems, catalogs and tools: the display settings, the document's tool systems and
 // catalogs, the ordering keys of a tool system, the grouping of catalogs by three.
 using System;

@@ -1,5 +1,5 @@
 // The rights check and the application context the program document's exports and ISO
-// normalisation read (ProgramDocumentBase.9.cs), and the texts of their messages.
+// normalisation read (ProgramDocumentBase.NormalizeIsoCode.cs), and the texts of their messages.
 using System.Windows;
 using Obnotec.TISIS.Right;
 

@@ -1,5 +1,5 @@
 // The rules context the document tool manager builds its article rules from
-// (DocumentToolManager.2.cs CreateArticleRules / ArticleOrderByPosition): the document's context (its
+// (DocumentToolManager.ArticleOrderByPosition.cs CreateArticleRules / ArticleOrderByPosition): the document's context (its
 // machine's tool systems and article rules), the tool document a part belongs to, and the rule state
 // the rules are given (context, part, tool document, directory, catalog, article).
 using System.Collections.Generic;

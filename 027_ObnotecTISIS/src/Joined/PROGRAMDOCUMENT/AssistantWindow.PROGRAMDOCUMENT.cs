@@ -1,5 +1,5 @@
 // The program document gives its assistant window the document under the name Program
-// (ProgramDocumentBase.7.cs ShowAssistantWindow); the window reads its document from its DataContext.
+// (ProgramDocumentBase.ISOAssistants.cs ShowAssistantWindow); the window reads its document from its DataContext.
 using Obnotec.TISIS.Document;
 
 namespace Obnotec.TISIS.Controls.ISOAssistants

@@ -1,5 +1,5 @@
 // The axis positions the program document's plot fills on a channel from a movement
-// (ProgramDocumentBase.7.cs AddMovementSegmentsToChannel: channel.AxisPositions[segment.EndPosition.Axis]
+// (ProgramDocumentBase.ISOAssistants.cs AddMovementSegmentsToChannel: channel.AxisPositions[segment.EndPosition.Axis]
 // = segment.EndPosition): the end of an axis segment with its axis, kept per channel and axis.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,5 @@
 // The default machine of a machine type the program document takes for a part file
-// that names no machine subtype (ProgramDocumentBase.4.cs SetMachine: DNCLib.Machine.Machine.Create):
+// that names no machine subtype (ProgramDocumentBase.SetMachine.cs SetMachine: DNCLib.Machine.Machine.Create):
 // the database's machine of that type.
 using Obnotec.TISIS.Database;
 

@@ -1,5 +1,5 @@
 // The compatibility test the document tool manager asks the document for when it
-// proposes articles for free positions (DocumentToolManager.3.cs: Document.CompatiblesService
+// proposes articles for free positions (DocumentToolManager.UpdateArticlePosition.cs: Document.CompatiblesService
 // .ArticleIsCompatibleWith): the tests of the document's machine.
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Database;

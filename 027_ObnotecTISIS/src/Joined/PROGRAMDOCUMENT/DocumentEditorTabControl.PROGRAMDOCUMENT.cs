@@ -1,5 +1,5 @@
 // The editor tab control of a program document as its operation and synchronization
-// commands reach it (ProgramDocumentBase.8.cs: TabCtrl, m_EditorTabCtrl, EditorTabCtrl): the channel
+// commands reach it (ProgramDocumentBase.Synchronization.cs: TabCtrl, m_EditorTabCtrl, EditorTabCtrl): the channel
 // editors available for editing, the active program view models, the focused document, adding and
 // removing synchronizations, the active editor and the undo bracket over all editors.
 using System;

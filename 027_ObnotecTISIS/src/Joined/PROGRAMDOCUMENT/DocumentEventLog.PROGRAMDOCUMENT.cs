@@ -1,5 +1,5 @@
 // What the program document's assistant window writes to the log when the user lacks the
-// automatic assistant right (ProgramDocumentBase.7.cs): the logged-in user, the software component and
+// automatic assistant right (ProgramDocumentBase.ISOAssistants.cs): the logged-in user, the software component and
 // log category, the user's rights and the document's file.
 using System;
 using Obnotec.TISIS.Right;

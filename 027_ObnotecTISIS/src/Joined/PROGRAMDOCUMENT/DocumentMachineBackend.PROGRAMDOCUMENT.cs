@@ -1,5 +1,5 @@
 // How a program document saves its program as an ISO file
-// (ProgramDocumentBase.4.cs SaveISOProgram: Workspace.MachineBackend.StoreListingFile(Workspace,
+// (ProgramDocumentBase.SetMachine.cs SaveISOProgram: Workspace.MachineBackend.StoreListingFile(Workspace,
 // EditorManager.Channels, _FileName)): the program of the channel editors, written by the part file's
 // ISO writer.
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // The machine values the program document's ISO analysis plot builds its machine
-// definition with (ProgramDocumentBase.6.cs RunIsoAnalysis: GetMachine(this).XUpperLimit ...): read by
+// definition with (ProgramDocumentBase.RunIsoAnalysis.cs RunIsoAnalysis: GetMachine(this).XUpperLimit ...): read by
 // name from the machine parameters of the document's machine.
 using System;
 using System.Globalization;

@@ -1,5 +1,5 @@
 // The DNC service a program document rebuilds when it gets its machine
-// (ProgramDocumentBase.4.cs SetMachine: this.DNCService = new DNCService(new DocumentParameters(
+// (ProgramDocumentBase.SetMachine.cs SetMachine: this.DNCService = new DNCService(new DocumentParameters(
 // _MachineType, this.Machine, unit))): the document's parameters (machine type, machine and unit) the
 // service works with, set before the extra axes and the observer read the machine.
 using Obnotec.DNCLib;

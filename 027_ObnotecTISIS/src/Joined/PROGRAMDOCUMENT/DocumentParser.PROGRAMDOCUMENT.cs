@@ -1,5 +1,5 @@
 // The parser a program document reparses its program with when synchronisation or
-// partial calculation is switched (ProgramDocumentBase.4.cs): a full analysis of the document's ISO code.
+// partial calculation is switched (ProgramDocumentBase.SetMachine.cs): a full analysis of the document's ISO code.
 using System;
 using System.Threading.Tasks;
 

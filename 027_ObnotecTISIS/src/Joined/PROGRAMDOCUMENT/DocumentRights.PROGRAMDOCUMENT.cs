@@ -1,5 +1,5 @@
 // The rights checks (in force) and window/state names the program document's plot and
-// assistant windows read (ProgramDocumentBase.7.cs), the presetter formula set and catalog refresh of the
+// assistant windows read (ProgramDocumentBase.ISOAssistants.cs), the presetter formula set and catalog refresh of the
 // tool manager (DocumentToolManager.cs/.7.cs), and the update bracket of the programs collection.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

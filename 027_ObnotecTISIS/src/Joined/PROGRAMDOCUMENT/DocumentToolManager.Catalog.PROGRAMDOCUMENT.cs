@@ -1,5 +1,5 @@
 // The catalog side of a tool renumbering the document tool manager applies after the
-// tool number window (DocumentToolManager.7.cs: this.UpdateToolCatalog(Targets)).
+// tool number window (DocumentToolManager.EditToolNumber.cs: this.UpdateToolCatalog(Targets)).
 using System.Collections.Generic;
 using System.Linq;
 using Obnotec.DNCLib.Part.Data;

@@ -1,5 +1,5 @@
 // The machine parameters, the part's tool registration and the texts the document tool
-// manager uses when it adds a tool or proposes new articles (DocumentToolManager.4.cs).
+// manager uses when it adds a tool or proposes new articles (DocumentToolManager.AddTool.cs).
 using System.Linq;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.TISIS.Localization;

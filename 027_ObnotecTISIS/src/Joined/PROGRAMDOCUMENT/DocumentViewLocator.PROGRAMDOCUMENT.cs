@@ -1,5 +1,5 @@
 // The machine view the program document's print dialog asks for a coupling file
-// (ProgramDocumentBase.5.cs: Current.View<ViewMachineBase>()): the views opened in the main window,
+// (ProgramDocumentBase.ShowPrintDialog.cs: Current.View<ViewMachineBase>()): the views opened in the main window,
 // found by type.
 using System.Linq;
 using Obnotec.DNCLib.Part.Data;

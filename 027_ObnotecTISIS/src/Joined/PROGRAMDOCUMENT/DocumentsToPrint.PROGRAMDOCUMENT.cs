@@ -1,5 +1,5 @@
 // What the program document's print dialog offers for printing
-// (ProgramDocumentBase.5.cs ShowPrintDialog: DocumentsToPrint.ListOfAll<Program>()): the items of the
+// (ProgramDocumentBase.ShowPrintDialog.cs ShowPrintDialog: DocumentsToPrint.ListOfAll<Program>()): the items of the
 // document's part file, of the type asked for.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// What the document tool manager's position ordering (DocumentToolManager.2.cs) throws
+// What the document tool manager's position ordering (DocumentToolManager.ArticleOrderByPosition.cs) throws
 // and reads: the exception for a position given to two articles, and the licence's position limit (a
 // packed licence constant: not available, it throws NotSupportedException).
 using System;

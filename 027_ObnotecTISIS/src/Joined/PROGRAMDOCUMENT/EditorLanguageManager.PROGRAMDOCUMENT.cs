@@ -1,5 +1,5 @@
 // The machine of the document's file and the language/editor configuration the program
-// document's assistant window and assistants are set up with (ProgramDocumentBase.7.cs): the language is
+// document's assistant window and assistants are set up with (ProgramDocumentBase.ISOAssistants.cs): the language is
 // the one of the database's main machine of the file's machine type.
 using Obnotec.DNCLib;
 using Obnotec.TISIS.Database;

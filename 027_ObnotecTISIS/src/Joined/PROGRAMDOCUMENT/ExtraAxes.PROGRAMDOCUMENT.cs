@@ -1,4 +1,4 @@
-// What a program document sets up when it gets its machine (ProgramDocumentBase.4.cs
+// What a program document sets up when it gets its machine (ProgramDocumentBase.SetMachine.cs
 // SetMachine): the axes and spindles beyond the program's own ("extra axes") and the observer that tells
 // the views the document parameters changed.
 using System;

@@ -1,5 +1,5 @@
 // The feature-use log the program document writes when a user without the debug/surface
-// option switches a calculation mode (ProgramDocumentBase.4.cs): the rights it asks (in force), the user
+// option switches a calculation mode (ProgramDocumentBase.SetMachine.cs): the rights it asks (in force), the user
 // and host names it logs and the log itself (trace listeners).
 using System;
 using System.Diagnostics;

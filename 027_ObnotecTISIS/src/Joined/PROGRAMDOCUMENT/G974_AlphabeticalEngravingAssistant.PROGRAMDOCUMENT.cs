@@ -1,5 +1,5 @@
 // The G974 engraving assistant counts as repetitive when it generates its code
-// repetitively (the program document hides old repetitive assistants, ProgramDocumentBase.7.cs).
+// repetitively (the program document hides old repetitive assistants, ProgramDocumentBase.ISOAssistants.cs).
 namespace Obnotec.TISIS.ISOAssistant.Assistants
 {
     public partial class G974_AlphabeticalEngravingAssistant

@@ -1,4 +1,4 @@
-// The machine help of a program document (ProgramDocumentBase.4.cs ApplyMachineDirectory):
+// The machine help of a program document (ProgramDocumentBase.SetMachine.cs ApplyMachineDirectory):
 // read from the machine type's help file, or built from the machine and saved to that file.
 using System.Collections.Generic;
 using System.IO;
@@ -92,7 +92,7 @@ namespace Obnotec.TISIS.Document
 {
     /// <summary>
     /// The help the program document gives the machine it loaded from the database
-    /// (ProgramDocumentBase.4.cs ApplyMachineDirectory: machine.Help = MachineHelp), kept with the machine.
+    /// (ProgramDocumentBase.SetMachine.cs ApplyMachineDirectory: machine.Help = MachineHelp), kept with the machine.
     /// </summary>
     public static class MachineHelpExtensions
     {

@@ -1,5 +1,5 @@
 // The help page address the program document shows for the ISO function at the caret
-// (ProgramDocumentBase.8.cs GetHelpUrl: HelpUri.GetHelpUriFromDocument(this, type, currentIsoHelpIdent,
+// (ProgramDocumentBase.Synchronization.cs GetHelpUrl: HelpUri.GetHelpUriFromDocument(this, type, currentIsoHelpIdent,
 // Settings.CurrentSettings.Language)): the main window's help manager's page of that name, type and language.
 using System;
 using Obnotec.TISIS.Help;

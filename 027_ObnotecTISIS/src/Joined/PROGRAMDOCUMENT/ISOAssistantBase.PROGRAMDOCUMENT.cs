@@ -1,5 +1,5 @@
 // The visibility of an assistant as the program document hides old repetitive assistants
-// and checks whether any current assistant is shown (ProgramDocumentBase.7.cs).
+// and checks whether any current assistant is shown (ProgramDocumentBase.ISOAssistants.cs).
 using System.Windows;
 
 namespace Obnotec.TISIS.ISOAssistant

@@ -1,5 +1,5 @@
 // The two kinds of assistant the program document leaves in place while one of them is
-// being edited (ProgramDocumentBase.7.cs RefreshPartVariableInitAssistants: IsSuspended of a cycle or a
+// being edited (ProgramDocumentBase.ISOAssistants.cs RefreshPartVariableInitAssistants: IsSuspended of a cycle or a
 // repetitive block assistant).
 using ISOTextEditor;
 

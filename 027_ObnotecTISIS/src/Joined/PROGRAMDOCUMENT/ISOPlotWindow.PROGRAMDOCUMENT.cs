@@ -1,5 +1,5 @@
 // The setters the program document's ISO analysis fills the plot window with
-// (ProgramDocumentBase.6.cs RunIsoAnalysis), joined to the window's declared properties (MachineChannel,
+// (ProgramDocumentBase.RunIsoAnalysis.cs RunIsoAnalysis), joined to the window's declared properties (MachineChannel,
 // Movements, MovementsAndTimes, GeneratorResult, Settings); the line times and synchronization flags are
 // view state of the window.
 using System;

@@ -1,5 +1,5 @@
 // The axes of an analysed step the program document's plot adds to its channel
-// (ProgramDocumentBase.6.cs RunIsoAnalysis: foreach stepAxis in stepSynchro.Axes -> channel.Axes): the
+// (ProgramDocumentBase.RunIsoAnalysis.cs RunIsoAnalysis: foreach stepAxis in stepSynchro.Axes -> channel.Axes): the
 // axes the step's movements move, including the movements run in parallel; and the indices the plot
 // selects steps by (ListIndexOperation, compared with the line numbers Show2DPlotDialog passes): the
 // step's lines.

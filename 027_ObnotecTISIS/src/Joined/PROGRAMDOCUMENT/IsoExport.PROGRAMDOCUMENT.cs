@@ -1,4 +1,4 @@
-// The names the program document's ISO export (ProgramDocumentBase.9.cs ExportIsoFile)
+// The names the program document's ISO export (ProgramDocumentBase.NormalizeIsoCode.cs ExportIsoFile)
 // uses on the analysis output and the exporter: the output's channel results, and giving the exporter the
 // channel result it writes, and the exporter it is made with.
 using System.Collections.Generic;

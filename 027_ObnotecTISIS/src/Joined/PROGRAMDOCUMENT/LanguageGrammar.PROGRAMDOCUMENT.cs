@@ -1,5 +1,5 @@
 // The grammar the document's editor configuration and assistant engine are made for
-// (ProgramDocumentBase.7.cs: EditorLanguageManager.Instance.GetEditorConfigurationFor(type,
+// (ProgramDocumentBase.ISOAssistants.cs: EditorLanguageManager.Instance.GetEditorConfigurationFor(type,
 // iSOLanguageMill_.GrammarFile), new ISOAssistantEngine2(EditorLanguageManager.Instance.GetGrammar(type,
 // iSOLanguageMill_.GrammarFile))). The grammar file name of a language stands nowhere in the code: it stays a
 // throwing stand-in; the grammar of a machine type and grammar file is the editor configuration made of them.

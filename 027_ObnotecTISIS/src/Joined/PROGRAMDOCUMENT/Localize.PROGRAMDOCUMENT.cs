@@ -1,5 +1,5 @@
 // The texts and messages of the program document's ISO analysis plot
-// (ProgramDocumentBase.6.cs): the text keys (their names), their translation through the localization
+// (ProgramDocumentBase.RunIsoAnalysis.cs): the text keys (their names), their translation through the localization
 // manager, the error box, and the version of the document's project.
 using System.Windows;
 using Obnotec.TISIS.Localization;

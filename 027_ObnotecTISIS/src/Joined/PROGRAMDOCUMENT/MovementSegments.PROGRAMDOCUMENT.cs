@@ -1,5 +1,5 @@
 // The segments of a movement as the program document's plot resets them
-// (ProgramDocumentBase.6.cs RunIsoAnalysis: step.SetAxisStartCurrentValue(step.GetAxisStartValue()
+// (ProgramDocumentBase.RunIsoAnalysis.cs RunIsoAnalysis: step.SetAxisStartCurrentValue(step.GetAxisStartValue()
 // .GetAxisLength()) for each of axis.SelectMany(a => a.Segments)): the movement's axis segments, their
 // start and end coordinates, a coordinate's programmed value, and the segment's current start and end
 // values (StartValue, EndValue); and the plane a movement interpolates in (axis.First().GetTypePlane()).

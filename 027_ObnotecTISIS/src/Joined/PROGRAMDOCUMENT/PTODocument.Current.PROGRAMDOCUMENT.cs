@@ -1,5 +1,5 @@
 // The PTO document the document tool manager reads a PTO program with when it imports
-// the tools of a file (DocumentToolManager.2.cs GetToolCatalog: PTODocument.Current
+// the tools of a file (DocumentToolManager.ArticleOrderByPosition.cs GetToolCatalog: PTODocument.Current
 // .CreatePartFileFromPROG(_Content)): the PTO document shown in the main window, and the part file a PTO
 // text holds.
 using Obnotec.DNCLib.Part.Data;

@@ -1,5 +1,5 @@
-// The presetter values DocumentToolManager reads (DocumentToolManager.8.cs: the formula whose
-// PositiveSide equals the catalogue's axis side; DocumentToolManager.7.cs: PresetterConfig.IsGeometryValid with
+// The presetter values DocumentToolManager reads (DocumentToolManager.PresetGeometry.cs: the formula whose
+// PositiveSide equals the catalogue's axis side; DocumentToolManager.EditToolNumber.cs: PresetterConfig.IsGeometryValid with
 // the 2017 presetter). Neither the formula table nor the article's presetter configuration gives them: they
 // stay throwing stand-ins.
 using System;

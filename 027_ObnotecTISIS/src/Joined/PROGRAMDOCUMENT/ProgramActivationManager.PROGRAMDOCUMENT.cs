@@ -1,4 +1,4 @@
-// What the program document's "activate on machine" (ProgramDocumentBase.5.cs
+// What the program document's "activate on machine" (ProgramDocumentBase.ShowPrintDialog.cs
 // ActivateOnMachine) reaches on the NC controller service: the service's program activation manager
 // (none without a local controller), asking it to activate the document's program (the controller's
 // transfer check, its message being the proposition shown on failure) and launching the transfer and

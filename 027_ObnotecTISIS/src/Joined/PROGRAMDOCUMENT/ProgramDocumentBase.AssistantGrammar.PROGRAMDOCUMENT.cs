@@ -1,8 +1,8 @@
-// The analysis names the automatic assistants of ProgramDocumentBase.7.cs
+// The analysis names the automatic assistants of ProgramDocumentBase.ISOAssistants.cs
 // (RefreshPartVariableInitAssistants) read: the interpreter result of an editor's analysis result, the
 // module results (with the mode functions they define), the channel's active mode counters by function,
 // the rapid feed function, the feed mode usable for a result; and the names the ISO plot
-// (ProgramDocumentBase.6.cs) reads on a synchronised step and a machine action.
+// (ProgramDocumentBase.RunIsoAnalysis.cs) reads on a synchronised step and a machine action.
 using System;
 using System.Collections.Generic;
 using System.Linq;

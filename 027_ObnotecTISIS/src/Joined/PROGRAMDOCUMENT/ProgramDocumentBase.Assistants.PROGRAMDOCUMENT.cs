@@ -1,4 +1,4 @@
-// The document's ISO assistants as SetDiameterValue (ProgramDocumentBase.4.cs) looks up
+// The document's ISO assistants as SetDiameterValue (ProgramDocumentBase.SetMachine.cs) looks up
 // the extended axis assistant among them: the assistants of the document (Assistants).
 using System.Collections.ObjectModel;
 using Obnotec.TISIS.ISOAssistant;

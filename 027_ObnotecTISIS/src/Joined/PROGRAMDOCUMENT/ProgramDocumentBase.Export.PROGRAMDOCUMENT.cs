@@ -1,4 +1,4 @@
-// What the ISO and movement exports of ProgramDocumentBase.9.cs hand over:
+// What the ISO and movement exports of ProgramDocumentBase.NormalizeIsoCode.cs hand over:
 // the language's keywords (its main functions) and editor properties (its auxiliary functions) that the
 // exporter writes with, the cycles' colours of a channel result, the movement exporter and the document's
 // working center, tool catalogs and tool depth measures; and the tool number the catalog sort uses.

@@ -1,4 +1,4 @@
-// What NormalizeIsoCode (ProgramDocumentBase.9.cs) reads before it changes the case of the
+// What NormalizeIsoCode (ProgramDocumentBase.NormalizeIsoCode.cs) reads before it changes the case of the
 // ISO code: IsoEditor.SetWithSpace(Ini.IniFile.ReadBoolean(Keyword.SettingSection, Keyword.IsoWithSpace)), the
 // editor's with-space setting read from the settings INI file. Neither the INI file nor the section/key names
 // stand in the code: they stay throwing stand-ins; the reader itself reads "[section]" / "key=value" lines.

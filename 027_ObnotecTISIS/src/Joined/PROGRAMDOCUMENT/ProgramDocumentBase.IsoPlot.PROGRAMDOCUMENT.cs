@@ -1,4 +1,4 @@
-// The ISO plot's machine definition (ProgramDocumentBase.6.cs RunIsoAnalysis):
+// The ISO plot's machine definition (ProgramDocumentBase.RunIsoAnalysis.cs RunIsoAnalysis):
 // the tool articles the tool services give, the analysis configuration, the machine definition computed
 // for the machine and tools with its limits and load/unload values, the channel plotted (the result of the
 // main file, named after the program number) and the view plane with the sync flags handed to the window.

@@ -1,4 +1,4 @@
-// The machine names of ProgramDocumentBase.5.cs: the machine manager's active
+// The machine names of ProgramDocumentBase.ShowPrintDialog.cs: the machine manager's active
 // item (the machine of the document whose view is active) and whether its model prints paths, and the
 // comparison of a program with the copy on the machine.
 using System;

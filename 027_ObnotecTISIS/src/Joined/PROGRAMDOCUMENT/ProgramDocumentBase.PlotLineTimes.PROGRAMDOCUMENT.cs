@@ -1,4 +1,4 @@
-// The line times the program document gives its 2D plot (ProgramDocumentBase.6.cs
+// The line times the program document gives its 2D plot (ProgramDocumentBase.RunIsoAnalysis.cs
 // RunIsoAnalysis: plotWindow.SetLinesTime(GetSourceLinesTime(program)) and
 // SetLinesTimeAssociateToLinePosition(GetLinePositionTime(program))): read from the line times the
 // analysis left on the editor of the program's channel.

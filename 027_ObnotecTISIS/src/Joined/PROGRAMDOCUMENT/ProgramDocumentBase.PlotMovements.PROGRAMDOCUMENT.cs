@@ -1,5 +1,5 @@
 // The movement filters the program document hands to the 2D plot
-// (ProgramDocumentBase.7.cs Show2DPlotDialog -> RunIsoAnalysis, whose caller may change the list of
+// (ProgramDocumentBase.ISOAssistants.cs Show2DPlotDialog -> RunIsoAnalysis, whose caller may change the list of
 // movements before the plot is filled): the movements of one operation, or of a range of lines.
 using System.Collections.ObjectModel;
 using System.Linq;

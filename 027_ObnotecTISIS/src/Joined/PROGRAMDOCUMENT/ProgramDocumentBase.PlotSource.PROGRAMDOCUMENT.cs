@@ -1,5 +1,5 @@
 // The view model of the root program the program document's plot reads
-// (ProgramDocumentBase.6.cs RunIsoAnalysis: ProgramDocumentViewModels.FirstOrDefault(vm =>
+// (ProgramDocumentBase.RunIsoAnalysis.cs RunIsoAnalysis: ProgramDocumentViewModels.FirstOrDefault(vm =>
 // IsProgramRoot(vm.SourceCode.File)), its IsoAnalyzerOutput and CamResult): the document's program view
 // models, the program a view model shows, and its analysis and generation results.
 using System.Collections.ObjectModel;

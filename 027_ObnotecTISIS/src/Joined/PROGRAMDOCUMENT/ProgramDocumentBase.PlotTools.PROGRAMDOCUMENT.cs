@@ -1,5 +1,5 @@
 // The part and the catalog tools the program document's plot builds the machine model
-// with (ProgramDocumentBase.6.cs RunIsoAnalysis: GetListToolCatalog(GetProgram(this)), each item's
+// with (ProgramDocumentBase.RunIsoAnalysis.cs RunIsoAnalysis: GetListToolCatalog(GetProgram(this)), each item's
 // GetToolArticle() appended to the tool articles; GetProgram(this).PartInfos.UnitType): the document's part file,
 // the tools of its catalogs and the part's unit.
 using System.Collections.Generic;

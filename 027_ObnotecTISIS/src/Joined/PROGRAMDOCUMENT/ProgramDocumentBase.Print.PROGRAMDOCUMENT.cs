@@ -1,7 +1,7 @@
 // The names the print dialog, the program retrieval and the comparison of
-// ProgramDocumentBase.5.cs use (the directory of an activity, the printer manager, the machine program
+// ProgramDocumentBase.ShowPrintDialog.cs use (the directory of an activity, the printer manager, the machine program
 // name and its retrieval, the activation check), and the channel result's interpreter results and synchro
-// steps the ISO plot reads (ProgramDocumentBase.6.cs).
+// steps the ISO plot reads (ProgramDocumentBase.RunIsoAnalysis.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;

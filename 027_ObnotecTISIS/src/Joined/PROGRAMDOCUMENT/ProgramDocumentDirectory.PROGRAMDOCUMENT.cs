@@ -1,5 +1,5 @@
 // The folder of a program document as the document tool manager hands it to the article
-// rules (DocumentToolManager.2.cs CreateArticleRules: state.SetDirectory(Owner.Directory)). An extension,
+// rules (DocumentToolManager.ArticleOrderByPosition.cs CreateArticleRules: state.SetDirectory(Owner.Directory)). An extension,
 // so that the documents' own plain Directory (System.IO.Directory) keeps its meaning.
 namespace Obnotec.TISIS.Document
 {

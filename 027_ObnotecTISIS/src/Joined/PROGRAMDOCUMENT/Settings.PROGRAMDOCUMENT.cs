@@ -1,6 +1,6 @@
 // The unit of the settings the program document rebuilds its DNC service with
-// (ProgramDocumentBase.4.cs): the one unit the settings hold, the general section's last chosen unit; and the
-// current settings the document's help URL is built with (ProgramDocumentBase.8.cs: Settings.CurrentSettings.Language).
+// (ProgramDocumentBase.SetMachine.cs): the one unit the settings hold, the general section's last chosen unit; and the
+// current settings the document's help URL is built with (ProgramDocumentBase.Synchronization.cs: Settings.CurrentSettings.Language).
 using System.Xml.Serialization;
 
 namespace Obnotec.TISIS.Settings.Configuration

@@ -1,5 +1,5 @@
 // The synchronization numbering the program document inserts synchronizations with
-// (ProgramDocumentBase.8.cs), and the text offsets of an operation. The numbering values are packed
+// (ProgramDocumentBase.Synchronization.cs), and the text offsets of an operation. The numbering values are packed
 // constants whose values are not in the code base: they throw NotSupportedException.
 using System;
 using Obnotec.DNCLib.Part.Data;

@@ -1,5 +1,5 @@
 // The number of an editor's synchronized step the program document's plot matches the
-// analysis steps by (ProgramDocumentBase.6.cs RunIsoAnalysis: s.StepNumber == synchroStep.SynchronizationStep):
+// analysis steps by (ProgramDocumentBase.RunIsoAnalysis.cs RunIsoAnalysis: s.StepNumber == synchroStep.SynchronizationStep):
 // the index of the analysed step it shows, as operations and analysed steps number theirs (StepIndex); and the
 // time the step's movements start from (firstOperationSync.GetOperationIndexTool()): its first operation's start time.
 using ISOTextEditor;

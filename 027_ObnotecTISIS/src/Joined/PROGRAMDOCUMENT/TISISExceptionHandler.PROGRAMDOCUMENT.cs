@@ -1,5 +1,5 @@
 // How the document tool manager reports a failed tool catalog read
-// (DocumentToolManager.2.cs): the exception goes to the trace log with its source, event id, entry type
+// (DocumentToolManager.ArticleOrderByPosition.cs): the exception goes to the trace log with its source, event id, entry type
 // and category, and a warning box is shown. The event id is a packed constant (not available: it throws
 // NotSupportedException); the category enum member is declared here.
 using System;

@@ -1,5 +1,5 @@
 // The parser lookup and program parsing the document tool manager reads tool
-// catalogs with (DocumentToolManager.2.cs), joined to DNCParserManager.
+// catalogs with (DocumentToolManager.ArticleOrderByPosition.cs), joined to DNCParserManager.
 using Obnotec.DNCLib;
 using Obnotec.DNCLib.Part.Data;
 using Obnotec.DNCLib.Part.ISO.Parser;

@@ -1,5 +1,5 @@
 // The tools of an article as DocumentToolManager.SearchToolInDb reads them
-// (DocumentToolManager.3.cs: _ArticelToSearch?.ToolList.FirstOrDefault(x => x.Number == _ToolNumber)): the
+// (DocumentToolManager.UpdateArticlePosition.cs: _ArticelToSearch?.ToolList.FirstOrDefault(x => x.Number == _ToolNumber)): the
 // article's tools (ToolArticle.Tools).
 using System.Collections.Generic;
 using Obnotec.DNCLib.Part.Data;

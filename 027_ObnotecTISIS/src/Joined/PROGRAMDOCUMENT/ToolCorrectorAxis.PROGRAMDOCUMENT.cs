@@ -1,4 +1,4 @@
-// The names the program document's corrector memory (ProgramDocumentBase.10.cs) uses:
+// The names the program document's corrector memory (ProgramDocumentBase.MemorizeCorrectors.cs) uses:
 // the axis a tool corrector belongs to (kept by the corrector as its axis name), a geometry's number
 // and its corrector values.
 using Obnotec.DNCLib.Part.Data;

@@ -1,5 +1,5 @@
 // The tool systems an article is placed on when it already has a position
-// (DocumentToolManager.2.cs: toolSystemList.Where(o => o.LastHolderType == ParametersMachine.TOOL_LASTHOLDERTYPE
+// (DocumentToolManager.ArticleOrderByPosition.cs: toolSystemList.Where(o => o.LastHolderType == ParametersMachine.TOOL_LASTHOLDERTYPE
 // .ToString())). Neither the holder type of a tool system display nor the machine parameter stand in the code:
 // both stay throwing stand-ins.
 using System;

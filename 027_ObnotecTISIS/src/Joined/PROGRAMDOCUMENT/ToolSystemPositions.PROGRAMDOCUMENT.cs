@@ -1,5 +1,5 @@
 // The tool systems and positions the document tool manager places articles on
-// (DocumentToolManager.3.cs UpdateArticlePosition), joined to the declared displays: the document's tool
+// (DocumentToolManager.UpdateArticlePosition.cs UpdateArticlePosition), joined to the declared displays: the document's tool
 // system displays, their position displays, a position's number and article number.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,5 +1,5 @@
 // The drawing settings the program document's plot window is given
-// (ProgramDocumentBase.6.cs: MainViewModel.Settings.EditionSettings.TrajectoryViewerSettings.DrawingSettings):
+// (ProgramDocumentBase.RunIsoAnalysis.cs: MainViewModel.Settings.EditionSettings.TrajectoryViewerSettings.DrawingSettings):
 // the edition's trajectory viewer settings, as drawing settings for the plotting component.
 using Obnotec.TISIS.Settings.Configuration;
 

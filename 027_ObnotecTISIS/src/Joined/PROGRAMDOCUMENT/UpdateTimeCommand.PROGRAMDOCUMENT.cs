@@ -1,5 +1,5 @@
 // The "Update Line Time" step the program document pushes on each editor's history
-// after a multi-channel action (ProgramDocumentBase.8.cs DoMultiChannelActionWithCommandManager): the
+// after a multi-channel action (ProgramDocumentBase.Synchronization.cs DoMultiChannelActionWithCommandManager): the
 // editor's text and selection before and after, and the editor's history (its channel's command
 // manager) under the names the document uses.
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Reading a work program file as the document tool manager imports its tools
-// (DocumentToolManager.2.cs: WorkProgramDocument.ReadTIWXFile / Translate): the TIWX container and the
+// (DocumentToolManager.ArticleOrderByPosition.cs: WorkProgramDocument.ReadTIWXFile / Translate): the TIWX container and the
 // ISO program it carries.
 using Obnotec.DNCLib.TIWX.Data;
 

@@ -5,7 +5,7 @@ using System.Windows.Markup;
 namespace Obnotec.TISIS.Controls.ImportCatalog.Views
 {
     /// <summary>
-    /// Template part of the generated connector of the compare view (ImportCatalogCompareView.7 lists
+    /// Template part of the generated connector of the compare view (ImportCatalogCompareView.ApplyArticleToolStates lists
     /// IStyleConnector but holds only the component part): the arrow buttons of the article templates
     /// get the handlers the page names, the left-docked one ButtonLeftSelectedItem_OnClick, the
     /// right-docked one ButtonRightSelectedItem_OnClick.

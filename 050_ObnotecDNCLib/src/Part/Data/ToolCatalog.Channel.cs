@@ -1,4 +1,4 @@
-// The main program's critical path (027 DocumentAnalyzer.6) finds the catalog
+// The main program's critical path (027 DocumentAnalyzer.ComputeCriticalPath) finds the catalog
 // of an editor's channel by the channel number.
 using System.Xml.Serialization;
 

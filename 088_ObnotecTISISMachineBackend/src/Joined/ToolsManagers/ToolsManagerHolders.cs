@@ -1,4 +1,4 @@
-// Forwarding holders of the CNC tool manager (ToolsManager.7 UpdateToolCorrectors, ToolsManager.10
+// Forwarding holders of the CNC tool manager (ToolsManager.UpdateToolCorrectorsFromCatalog UpdateToolCorrectors, ToolsManager.CheckOffsetsAndLoadTools
 // CheckToolOffsets): each forwards to the member its call site, argument and result types and the
 // comments there point to. The CNC tables follow the order of the machine model (X, Y, Z, E, R, T);
 // a catalog geometry's fourth to sixth values are its FourthGeometry (E), Radius (R) and Quadrant

@@ -32,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         /// <summary>Value the function classes keep on the G977_PP_Pecking (the dialects set or read it; nothing else declares it).</summary>
         public FunctionParameter<double> MinStepTimeLimit { get; set; }
 
-        /// <summary>The dwell the G977 decoder (TMCISOLanguageBase.28.cs) reads from the K word (plain data; it hides the base's Dwell step).</summary>
+        /// <summary>The dwell the G977 decoder (TMCISOLanguageBase.G977Pecking.cs) reads from the K word (plain data; it hides the base's Dwell step).</summary>
         public new FunctionParameter<double> Dwell { get; set; }
     }
 }

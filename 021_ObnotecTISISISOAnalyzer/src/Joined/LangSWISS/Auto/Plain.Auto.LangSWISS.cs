@@ -7,15 +7,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     public partial class G947_PP_ManagementProbes
     {
-        // TODO prop LocalVariables ['.Add'] | SwissDT26NCE_5TWISO.2.cs:29 cycle.LocalVariables.Add(SyntaxAnalyzer.Data.ProgramContext.GetLocalized(217), G
+        // TODO prop LocalVariables ['.Add'] | SwissDT26NCE_5TWISO.MAuxFunctionsAndToolParameters.cs:29 cycle.LocalVariables.Add(SyntaxAnalyzer.Data.ProgramContext.GetLocalized(217), G
         public FunctionParameter<int> LeftRightPalping { get; set; }
-        // TODO prop LeftRightPalping_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.14.cs:33 m.LeftRightPalping_DefaultValue = parameter.Value.First().DefaultValue;
+        // TODO prop LeftRightPalping_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:33 m.LeftRightPalping_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> FrontRearPalping { get; set; }
-        // TODO prop FrontRearPalping_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.14.cs:38 m.FrontRearPalping_DefaultValue = parameter.Value.First().DefaultValue;
+        // TODO prop FrontRearPalping_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:38 m.FrontRearPalping_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> ICGLinePalping { get; set; }
-        // TODO prop ICGLinePalping_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.14.cs:43 m.ICGLinePalping_DefaultValue = parameter.Value.First().DefaultValue;
+        // TODO prop ICGLinePalping_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:43 m.ICGLinePalping_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> Degrees { get; set; }
-        // TODO prop Degrees_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.14.cs:48 m.Degrees_DefaultValue = parameter.Value.First().DefaultValue;
+        // TODO prop Degrees_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:48 m.Degrees_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> SimultaneousManagementExtremeDecimalProbeEnabled { get; set; }
         public FunctionParameter<int> SimultaneousManagementLoadCellEnabled { get; set; }
         public FunctionParameter<int> SimultaneousManagementFunctionPiecesCounterEnabled { get; set; }
@@ -23,17 +23,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
     public partial class G948_PP_ManagementHFSpindles
     {
-        // TODO prop LocalVariables ['.Add'] | SwissDT26NCE_5TWISO.2.cs:74 cycle.LocalVariables.Add(SyntaxAnalyzer.Data.ProgramContext.GetLocalized(217), G
+        // TODO prop LocalVariables ['.Add'] | SwissDT26NCE_5TWISO.MAuxFunctionsAndToolParameters.cs:74 cycle.LocalVariables.Add(SyntaxAnalyzer.Data.ProgramContext.GetLocalized(217), G
         public FunctionParameter<int> FreeRotation { get; set; }
-        // TODO prop FreeRotation_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.14.cs:71 m.FreeRotation_DefaultValue = parameter.Value.First().DefaultValue;
+        // TODO prop FreeRotation_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:71 m.FreeRotation_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> Angle { get; set; }
-        // TODO prop Angle_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.14.cs:76 m.Angle_DefaultValue = parameter.Value.First().DefaultValue;
+        // TODO prop Angle_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:76 m.Angle_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> O9092_G0 { get; set; }
-        // TODO prop O9092_G0_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.14.cs:81 m.O9092_G0_DefaultValue = parameter.Value.First().DefaultValue;
+        // TODO prop O9092_G0_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:81 m.O9092_G0_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> CSref_Z { get; set; }
-        // TODO prop CSref_Z_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.14.cs:86 m.CSref_Z_DefaultValue = parameter.Value.First().DefaultValue;
+        // TODO prop CSref_Z_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:86 m.CSref_Z_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> CSref_CPolar { get; set; }
-        // TODO prop CSref_CPolar_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.14.cs:91 m.CSref_CPolar_DefaultValue = parameter.Value.First().DefaultValue;
+        // TODO prop CSref_CPolar_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:91 m.CSref_CPolar_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> SimultaneousManagementExtremeDecimalProbeEnabled { get; set; }
         public FunctionParameter<int> SimultaneousManagementLoadCellEnabled { get; set; }
         public FunctionParameter<int> IdentificationSecondProgramCodes { get; set; }
@@ -96,20 +96,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     public partial class G908_PP_BASE_ASIA_CoolantManagement
     {
         public void SetParameterValue(string _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1, bool _A2) { throw new System.NotSupportedException("G908_PP_BASE_ASIA_CoolantManagement.SetParameterValue: target not determined"); }
-        // TODO prop HasCoolantOff ['.SetValue'] | SwissDT32_5ISO_A.8.cs:38 function1.HasCoolantOff.SetValue(item.Value.First().UIParameterValue, true);
-        // TODO prop HasCoolantOn ['.SetValue'] | SwissDT32_5ISO_A.8.cs:45 function1.HasCoolantOn.SetValue(item.Value.First().UIParameterValue, true);
-        // TODO prop HasBlowCoolantOn ['.SetValue'] | SwissDT32_5ISO_A.8.cs:50 function1.HasBlowCoolantOn.SetValue(item.Value.First().UIParameterValue, true);
-        // TODO prop HasCoolantMistOn ['.SetValue'] | SwissDT32_5ISO_A.8.cs:55 function1.HasCoolantMistOn.SetValue(item.Value.First().UIParameterValue, true);
-        // TODO prop HasCoolantOutOn ['.SetValue'] | SwissDT32_5ISO_A.8.cs:60 function1.HasCoolantOutOn.SetValue(item.Value.First().UIParameterValue, true);
-        // TODO prop HasCoolantInnOn ['.SetValue'] | SwissDT32_5ISO_A.8.cs:65 function1.HasCoolantInnOn.SetValue(item.Value.First().UIParameterValue, true);
-        // TODO prop HasMinimumLubricationOn ['.SetValue'] | SwissDT32_5ISO_A.8.cs:70 function1.HasMinimumLubricationOn.SetValue(item.Value.First().UIParameterValue, 
+        // TODO prop HasCoolantOff ['.SetValue'] | SwissDT32_5ISO_A.CoolantManagement.cs:38 function1.HasCoolantOff.SetValue(item.Value.First().UIParameterValue, true);
+        // TODO prop HasCoolantOn ['.SetValue'] | SwissDT32_5ISO_A.CoolantManagement.cs:45 function1.HasCoolantOn.SetValue(item.Value.First().UIParameterValue, true);
+        // TODO prop HasBlowCoolantOn ['.SetValue'] | SwissDT32_5ISO_A.CoolantManagement.cs:50 function1.HasBlowCoolantOn.SetValue(item.Value.First().UIParameterValue, true);
+        // TODO prop HasCoolantMistOn ['.SetValue'] | SwissDT32_5ISO_A.CoolantManagement.cs:55 function1.HasCoolantMistOn.SetValue(item.Value.First().UIParameterValue, true);
+        // TODO prop HasCoolantOutOn ['.SetValue'] | SwissDT32_5ISO_A.CoolantManagement.cs:60 function1.HasCoolantOutOn.SetValue(item.Value.First().UIParameterValue, true);
+        // TODO prop HasCoolantInnOn ['.SetValue'] | SwissDT32_5ISO_A.CoolantManagement.cs:65 function1.HasCoolantInnOn.SetValue(item.Value.First().UIParameterValue, true);
+        // TODO prop HasMinimumLubricationOn ['.SetValue'] | SwissDT32_5ISO_A.CoolantManagement.cs:70 function1.HasMinimumLubricationOn.SetValue(item.Value.First().UIParameterValue, 
         // TODO prop W ['.Set'] | SwissDT13_5ISO.cs:241 _Code.W.Set(base.GetFunctionParameter<int>(CallbackParameter.Value, CallbackPara
         // TODO prop H ['.Set'] | SwissDT13_5ISO.cs:253 _Code.H.Set(base.GetFunctionParameter<int>(CallbackParameter.Value, CallbackPara
         // TODO prop P ['.Set'] | SwissDT13_5ISO.cs:259 _Code.P.Set(base.GetFunctionParameter<int>(CallbackParameter.Value, CallbackPara
         // TODO prop F ['.Set'] | SwissDT13_5ISO.cs:265 _Code.F.Set(base.GetFunctionParameter<int>(CallbackParameter.Value, CallbackPara
         // TODO prop T ['.Set'] | SwissDT13_5ISO.cs:271 _Code.T.Set(base.GetFunctionParameter<int>(CallbackParameter.Value, CallbackPara
         // TODO prop U ['.Set'] | SwissDT13_5ISO.cs:277 _Code.U.Set(base.GetFunctionParameter<int>(CallbackParameter.Value, CallbackPara
-        // TODO prop Motors ['.CoolingAux01', '.CoolingAux02', '.CoolingAux03', '.CoolingAux04', '.MachiningCoolant'] | SwissDT26SII_ISO_A.8.cs:39 instance.Motors.MachiningCoolant.Enabled |= (currentParameter.Value.First().Valu
+        // TODO prop Motors ['.CoolingAux01', '.CoolingAux02', '.CoolingAux03', '.CoolingAux04', '.MachiningCoolant'] | SwissDT26SII_ISO_A.AppendCoolantCommands.cs:39 instance.Motors.MachiningCoolant.Enabled |= (currentParameter.Value.First().Valu
         public bool LubricationEnabled { get; set; }
         public bool ChipEvacuationEnabled { get; set; }
         public bool GrossChipEvacuationEnabled { get; set; }
@@ -152,15 +152,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
         public string UseLanguageSpecificDecimalConversion { get; set; }
         public DecodedParameter<double> X { get; set; }
         public FunctionParameter<double> AngleOfCutting { get; set; }
-        // TODO prop UsedCodeElements ['.Add'] | SwissDT32_5ISO_A.9.cs:29 _PositionCutting.UsedCodeElements.Add(ProgrammingStation.GetProgrammingStation()
+        // TODO prop UsedCodeElements ['.Add'] | SwissDT32_5ISO_A.CuttingAndPartFeeding.cs:29 _PositionCutting.UsedCodeElements.Add(ProgrammingStation.GetProgrammingStation()
         public void SetDefaultC(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { throw new System.NotSupportedException("PositionCutting.SetDefaultC: target not determined"); }
         public void SetDefaultC(object _A0) { throw new System.NotSupportedException("PositionCutting.SetDefaultC: target not determined"); }
-        // TODO prop ProgrammingStationCodeElement ['arg?'] | SwissDT32_5ISO_A.9.cs:44 _CodeElement.Value.First().UsedBy.Add(_PositionCutting.ProgrammingStationCodeEle
+        // TODO prop ProgrammingStationCodeElement ['arg?'] | SwissDT32_5ISO_A.CuttingAndPartFeeding.cs:44 _CodeElement.Value.First().UsedBy.Add(_PositionCutting.ProgrammingStationCodeEle
         public object GetDefaultC() { throw new System.NotSupportedException("PositionCutting.GetDefaultC: target not determined"); }
         public FunctionParameter<double> PositionOfCuttingExit { get; set; }
         public int MacroID { get; set; }
         public FunctionParameter<double> IC { get; set; }
-        // TODO prop FunctionOption ['set:!'] | SwissDT38_5ISO_A.8.cs:73 initialCuttingFunction.FunctionOption = TMCISOLanguageOptionTools.DecodeFinishin
+        // TODO prop FunctionOption ['set:!'] | SwissDT38_5ISO_A.CuttingAndPartFeeding.cs:73 initialCuttingFunction.FunctionOption = TMCISOLanguageOptionTools.DecodeFinishin
         public FunctionParameter<double> XCoordinate { get; set; }
         public DecodedParameter<double> PartLength { get; set; }
         public bool PartLengthPresent { get; set; }
@@ -295,7 +295,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public FunctionParameter<double> WorkingPlanePositionHParameter { get; set; }
         public FunctionParameter<int> SwitchMinusValuesBlockForBPositiveParameter { get; set; }
         public FunctionParameter<int> WParameter { get; set; }
-        // TODO prop ProgramContext ['set:!'] | SwissDT13HP_ISO_A.21.cs:33 functionObject.ProgramContext = _SyntaxCodeElements.ProgramContext();
+        // TODO prop ProgramContext ['set:!'] | SwissDT13HP_ISO_A.DecodeG926Function.cs:33 functionObject.ProgramContext = _SyntaxCodeElements.ProgramContext();
         public DecodedParameter<double> SelectShoppingMill { get; set; }
         public DecodedParameter<double> SelectShoppingTurn { get; set; }
         public DecodedParameter<double> ExactReplaceJump { get; set; }
@@ -322,10 +322,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public int Y { get; set; }
         public int Z { get; set; }
         public int BARFEED_ADVANCE { get; set; }
-        // TODO prop UsedCodeElements ['.Add'] | SwissDT32_5ISO_A.9.cs:66 _InitialCutting.UsedCodeElements.Add(ProgrammingStation.GetProgrammingStation().
+        // TODO prop UsedCodeElements ['.Add'] | SwissDT32_5ISO_A.CuttingAndPartFeeding.cs:66 _InitialCutting.UsedCodeElements.Add(ProgrammingStation.GetProgrammingStation().
         public void SetDefaultC(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { throw new System.NotSupportedException("InitialCutting.SetDefaultC: target not determined"); }
         public void SetDefaultC(object _A0) { throw new System.NotSupportedException("InitialCutting.SetDefaultC: target not determined"); }
-        // TODO prop ProgrammingStationCodeElement ['arg?'] | SwissDT32_5ISO_A.9.cs:79 _CodeElement.Value.First().UsedBy.Add(_InitialCutting.ProgrammingStationCodeElem
+        // TODO prop ProgrammingStationCodeElement ['arg?'] | SwissDT32_5ISO_A.CuttingAndPartFeeding.cs:79 _CodeElement.Value.First().UsedBy.Add(_InitialCutting.ProgrammingStationCodeElem
         public void SetDefaultD(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { throw new System.NotSupportedException("InitialCutting.SetDefaultD: target not determined"); }
         public void SetDefaultD(object _A0) { throw new System.NotSupportedException("InitialCutting.SetDefaultD: target not determined"); }
         public void SetDefaultE(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { throw new System.NotSupportedException("InitialCutting.SetDefaultE: target not determined"); }
@@ -344,7 +344,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public FunctionParameter<int> TP { get; set; }
         public FunctionParameter<int> NC { get; set; }
         public FunctionParameter<int> P { get; set; }
-        // TODO prop FunctionOption ['set:!'] | SwissDT38_5ISO_A.8.cs:24 initialCuttingFunction.FunctionOption = TMCISOLanguageOptionTools.DecodeFinishin
+        // TODO prop FunctionOption ['set:!'] | SwissDT38_5ISO_A.CuttingAndPartFeeding.cs:24 initialCuttingFunction.FunctionOption = TMCISOLanguageOptionTools.DecodeFinishin
         public FunctionParameter<int> XCoordinate { get; set; }
         public FunctionParameter<int> ExtCoordinate { get; set; }
         public FunctionParameter<int> Feed { get; set; }
@@ -358,10 +358,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public DecodedParameter<double> Y { get; set; }
         public int Z { get; set; }
         public DecodedParameter<double> L42 { get; set; }
-        // TODO prop UsedCodeElements ['.Add'] | SwissDT32_5ISO_A.9.cs:128 _Pitch.UsedCodeElements.Add(ProgrammingStation.GetProgrammingStation().iProgramm
+        // TODO prop UsedCodeElements ['.Add'] | SwissDT32_5ISO_A.CuttingAndPartFeeding.cs:128 _Pitch.UsedCodeElements.Add(ProgrammingStation.GetProgrammingStation().iProgramm
         public void SetDefaultC(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { throw new System.NotSupportedException("PartFeeding.SetDefaultC: target not determined"); }
         public void SetDefaultC(object _A0) { throw new System.NotSupportedException("PartFeeding.SetDefaultC: target not determined"); }
-        // TODO prop ProgrammingStationCodeElement ['arg?'] | SwissDT32_5ISO_A.9.cs:138 _CodeElement.Value.First().UsedBy.Add(_Pitch.ProgrammingStationCodeElement);
+        // TODO prop ProgrammingStationCodeElement ['arg?'] | SwissDT32_5ISO_A.CuttingAndPartFeeding.cs:138 _CodeElement.Value.First().UsedBy.Add(_Pitch.ProgrammingStationCodeElement);
         public void SetDefaultD(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { throw new System.NotSupportedException("PartFeeding.SetDefaultD: target not determined"); }
         public void SetDefaultD(object _A0) { throw new System.NotSupportedException("PartFeeding.SetDefaultD: target not determined"); }
         public void SetDefaultE(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { throw new System.NotSupportedException("PartFeeding.SetDefaultE: target not determined"); }
@@ -380,7 +380,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         public FunctionParameter<double> TP { get; set; }
         public FunctionParameter<int> NC { get; set; }
         public FunctionParameter<double> P { get; set; }
-        // TODO prop FunctionOption ['set:!'] | SwissDT38_5ISO_A.8.cs:98 finishingFunction.FunctionOption = TMCISOLanguageOptionTools.DecodeFinishingPass
+        // TODO prop FunctionOption ['set:!'] | SwissDT38_5ISO_A.CuttingAndPartFeeding.cs:98 finishingFunction.FunctionOption = TMCISOLanguageOptionTools.DecodeFinishingPass
         public FunctionParameter<double> XCoordinate { get; set; }
         public FunctionParameter<double> ExtCoordinate { get; set; }
         public FunctionParameter<int> Feed { get; set; }
@@ -533,7 +533,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
     public partial class PartPickOff
     {
-        // TODO prop PartPickOffDropCategory ['set:!'] | SwissDT26SII_ISO_A.10.cs:119 func.PartPickOffDropCategory = PartPickOffDropCategory;
+        // TODO prop PartPickOffDropCategory ['set:!'] | SwissDT26SII_ISO_A.PolygoningAndPickOff.cs:119 func.PartPickOffDropCategory = PartPickOffDropCategory;
         public FunctionParameter<double> SpindlePhasePartPickOff { get; set; }
         // The element the value was read from, or the letter and the default marker when the block did not give it.
         public object SpindlePhasePartPickOffText { get; set; }
@@ -587,18 +587,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         public DecodedParameter<double> V { get; set; }
         public FunctionParameter<int> FirstThrusterAngle { get; set; }
         public FunctionParameter<int> FinishWheelsAux { get; set; }
-        // TODO prop L ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:115 if (lThreadingCycle.L.HasNoValue)
-        // TODO prop ExitVariator ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:120 if (lThreadingCycle.ExitVariator.HasNoValue)
-        // TODO prop RoughStock ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:135 if (lThreadingCycle.RoughStock.HasNoValue)
-        // TODO prop FinishingStock ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:140 if (lThreadingCycle.FinishingStock.HasNoValue)
-        // TODO prop MaxPassDepth ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:147 if (lThreadingCycle.MaxPassDepth.HasNoValue)
-        // TODO prop TotalThreadDepth ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:154 if (lThreadingCycle.TotalThreadDepth.HasNoValue)
-        // TODO prop MinPassDepth ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:159 if (lThreadingCycle.MinPassDepth.HasNoValue)
-        // TODO prop ThreadThrusterFormatM ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:164 if (lThreadingCycle.ThreadThrusterFormatM.HasNoValue)
-        // TODO prop SingleCutFinish ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:169 if (lThreadingCycle.SingleCutFinish.HasNoValue)
-        // TODO prop Optional ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:174 if (lThreadingCycle.Optional.HasNoValue)
-        // TODO prop ThreadingCycleType ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:180 if (lThreadingCycle.ThreadingCycleType.HasNoValue)
-        // TODO prop ObtuseAngleReference ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.15.cs:185 if (lThreadingCycle.ObtuseAngleReference.HasNoValue)
+        // TODO prop L ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:115 if (lThreadingCycle.L.HasNoValue)
+        // TODO prop ExitVariator ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:120 if (lThreadingCycle.ExitVariator.HasNoValue)
+        // TODO prop RoughStock ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:135 if (lThreadingCycle.RoughStock.HasNoValue)
+        // TODO prop FinishingStock ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:140 if (lThreadingCycle.FinishingStock.HasNoValue)
+        // TODO prop MaxPassDepth ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:147 if (lThreadingCycle.MaxPassDepth.HasNoValue)
+        // TODO prop TotalThreadDepth ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:154 if (lThreadingCycle.TotalThreadDepth.HasNoValue)
+        // TODO prop MinPassDepth ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:159 if (lThreadingCycle.MinPassDepth.HasNoValue)
+        // TODO prop ThreadThrusterFormatM ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:164 if (lThreadingCycle.ThreadThrusterFormatM.HasNoValue)
+        // TODO prop SingleCutFinish ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:169 if (lThreadingCycle.SingleCutFinish.HasNoValue)
+        // TODO prop Optional ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:174 if (lThreadingCycle.Optional.HasNoValue)
+        // TODO prop ThreadingCycleType ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:180 if (lThreadingCycle.ThreadingCycleType.HasNoValue)
+        // TODO prop ObtuseAngleReference ['.HasNoValue', 'set:!'] | SwissDT26NCE_5TWISO.DecodeG933Function.cs:185 if (lThreadingCycle.ObtuseAngleReference.HasNoValue)
         public FunctionParameter<double> N_BaseMaterialX { get; set; }
         public FunctionParameter<double> N_BaseMaterialZ { get; set; }
         public FunctionParameter<double> N_EngagedThread { get; set; }
@@ -712,15 +712,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         public FunctionParameter<double> PeckingDistanceModeSelect { get; set; }
         public FunctionParameter<double> FactorPeckingDistanceNextPeck { get; set; }
         public FunctionParameter<double> DwellTime { get; set; }
-        // TODO prop InPositionScopeECAM_ZeroPosBackSpindle ['arg?'] | SwissDT26NCE_SISO.4.cs:107 if (mFunction.IsPropertySet(mFunction.InPositionScopeECAM_ZeroPosBackSpindle) ==
+        // TODO prop InPositionScopeECAM_ZeroPosBackSpindle ['arg?'] | SwissDT26NCE_SISO.DecodeG800Function.cs:107 if (mFunction.IsPropertySet(mFunction.InPositionScopeECAM_ZeroPosBackSpindle) ==
         /// <summary>Whether the parameter holds a value the block gave (<see cref="FunctionParameter.HasValue"/>).</summary>
         public bool IsPropertySet(object _A0) { FunctionParameter lParameter = _A0 as FunctionParameter; return lParameter != null && lParameter.HasValue; }
-        // TODO prop DistanceForFullMovementOfChipBreaker ['arg?'] | SwissDT26NCE_SISO.4.cs:117 if (mFunction.IsPropertySet(mFunction.DistanceForFullMovementOfChipBreaker) == f
-        // TODO prop FinalLapPauseAfterStartingRotationUntilStopping ['arg?'] | SwissDT26NCE_SISO.4.cs:126 if (mFunction.IsPropertySet(mFunction.FinalLapPauseAfterStartingRotationUntilSto
-        // TODO prop WaitingForBackChuckToTightenUntilMainSpindleReleases ['arg?'] | SwissDT26NCE_SISO.4.cs:131 if (mFunction.IsPropertySet(mFunction.WaitingForBackChuckToTightenUntilMainSpind
-        // TODO prop VacuumStarTime ['arg?'] | SwissDT26NCE_SISO.4.cs:136 if (mFunction.IsPropertySet(mFunction.VacuumStarTime) == false)
-        // TODO prop MainSpindleReleaseDelayUntilBackChuckTightens ['arg?'] | SwissDT26NCE_SISO.4.cs:141 if (mFunction.IsPropertySet(mFunction.MainSpindleReleaseDelayUntilBackChuckTight
-        // TODO prop ChipBreakingActuationTime_BackSpindle ['arg?'] | SwissDT26NCE_SISO.4.cs:146 if (mFunction.IsPropertySet(mFunction.ChipBreakingActuationTime_BackSpindle) == 
+        // TODO prop DistanceForFullMovementOfChipBreaker ['arg?'] | SwissDT26NCE_SISO.DecodeG800Function.cs:117 if (mFunction.IsPropertySet(mFunction.DistanceForFullMovementOfChipBreaker) == f
+        // TODO prop FinalLapPauseAfterStartingRotationUntilStopping ['arg?'] | SwissDT26NCE_SISO.DecodeG800Function.cs:126 if (mFunction.IsPropertySet(mFunction.FinalLapPauseAfterStartingRotationUntilSto
+        // TODO prop WaitingForBackChuckToTightenUntilMainSpindleReleases ['arg?'] | SwissDT26NCE_SISO.DecodeG800Function.cs:131 if (mFunction.IsPropertySet(mFunction.WaitingForBackChuckToTightenUntilMainSpind
+        // TODO prop VacuumStarTime ['arg?'] | SwissDT26NCE_SISO.DecodeG800Function.cs:136 if (mFunction.IsPropertySet(mFunction.VacuumStarTime) == false)
+        // TODO prop MainSpindleReleaseDelayUntilBackChuckTightens ['arg?'] | SwissDT26NCE_SISO.DecodeG800Function.cs:141 if (mFunction.IsPropertySet(mFunction.MainSpindleReleaseDelayUntilBackChuckTight
+        // TODO prop ChipBreakingActuationTime_BackSpindle ['arg?'] | SwissDT26NCE_SISO.DecodeG800Function.cs:146 if (mFunction.IsPropertySet(mFunction.ChipBreakingActuationTime_BackSpindle) == 
         public FunctionParameter<double> StartingDiameter { get; set; }
         public FunctionParameter<double> StartingPoint { get; set; }
         public FunctionParameter<double> TotalCuttingDepth { get; set; }
@@ -798,7 +798,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         public bool YMiddlePointOffset2WasSet() { throw new System.NotSupportedException("Pecking.YMiddlePointOffset2WasSet: target not determined"); }
         public void D1(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { throw new System.NotSupportedException("Pecking.D1: target not determined"); }
         public void D1(object _A0) { throw new System.NotSupportedException("Pecking.D1: target not determined"); }
-        // Word D2 (SwissDT26NCE_SISO.15.cs stores and tests it, see Pecking.LangSwissDt26_S.cs).
+        // Word D2 (SwissDT26NCE_SISO.DecodeG977Function.cs stores and tests it, see Pecking.LangSwissDt26_S.cs).
         public void D2(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { this.m_D2 = _A0; }
         public void D2(object _A0) { throw new System.NotSupportedException("Pecking.D2: target not determined"); }
         public void d1i(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { throw new System.NotSupportedException("Pecking.d1i: target not determined"); }
@@ -876,7 +876,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC
         public FunctionParameter<int> NumberCorrector { get; set; }
         public FunctionParameter<int> GeometryToolIndex { get; set; }
         public bool GeometryToolNumber { get; set; }
-        // GeometrieOutil (tool geometry) is the geometry tool index (SwissDT26NCE_SISO.3.cs).
+        // GeometrieOutil (tool geometry) is the geometry tool index (SwissDT26NCE_SISO.MAuxFunctionsToolParameters.cs).
         public void SetGeometrieOutil(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { this.GeometryToolIndex = _A0; }
         public void SetGeometrieOutil(int _A0) { this.GeometryToolIndex = new FunctionParameter<int>(null, _A0); }
         public FunctionParameter<int> GeometrieOutil { get { return this.GeometryToolIndex; } }
@@ -884,7 +884,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC
         public CodeElement Number { get; set; }
         public Block inputBlock { get; set; }
         public bool AddTool { get; set; }
-        // TODO prop IsomorphicDimsionToolUsed ['set:!'] | SwissDT26SII_ISO_A.4.cs:120 lFunction.IsomorphicDimsionToolUsed = _SyntaxAnalyserCodeElement.IsomorphicDimen
+        // TODO prop IsomorphicDimsionToolUsed ['set:!'] | SwissDT26SII_ISO_A.MAuxFunctionsToolParameters.cs:120 lFunction.IsomorphicDimsionToolUsed = _SyntaxAnalyserCodeElement.IsomorphicDimen
         public DecodedParameter<int> CurrentGeometryUsedOnTool { get; set; }
         public bool GeometryDefined { get; set; }
         public void SetPanelOption(object _A0) { throw new System.NotSupportedException("ToolSetFunction.SetPanelOption: target not determined"); }
@@ -893,9 +893,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC
         public void SetXGeometryNumber(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { throw new System.NotSupportedException("ToolSetFunction.SetXGeometryNumber: target not determined"); }
         public void SetWithX(bool _A0) { throw new System.NotSupportedException("ToolSetFunction.SetWithX: target not determined"); }
         public bool WithX() { throw new System.NotSupportedException("ToolSetFunction.WithX: target not determined"); }
-        // TODO prop IsSConstantSpeed ['set:!'] | SwissDT13_EISO.3.cs:118 _Function.IsSConstantSpeed = pair.Value.First().Code?.Contains("G96") ?? false;
-        // TODO prop IsTool64 ['set:!'] | SwissDT13_EISO.3.cs:142 tool.IsTool64 = _ProgramContext.Features.IsTool64();
-        // TODO prop NbChannel ['set:!'] | SwissDT13_EISO.3.cs:145 tool.NbChannel = _SyntaxAnalyserCodeElement.Channel;
+        // TODO prop IsSConstantSpeed ['set:!'] | SwissDT13_EISO.MAuxFunctionsAndToolParameters.cs:118 _Function.IsSConstantSpeed = pair.Value.First().Code?.Contains("G96") ?? false;
+        // TODO prop IsTool64 ['set:!'] | SwissDT13_EISO.MAuxFunctionsAndToolParameters.cs:142 tool.IsTool64 = _ProgramContext.Features.IsTool64();
+        // TODO prop NbChannel ['set:!'] | SwissDT13_EISO.MAuxFunctionsAndToolParameters.cs:145 tool.NbChannel = _SyntaxAnalyserCodeElement.Channel;
         public FunctionParameter<int> IsMainChannel { get; set; }
         public void SetVisibleSlots(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { throw new System.NotSupportedException("ToolSetFunction.SetVisibleSlots: target not determined"); }
         public void SetVisibleSlots(int _A0) { throw new System.NotSupportedException("ToolSetFunction.SetVisibleSlots: target not determined"); }
@@ -923,29 +923,29 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
         public DecodedParameter<double> XA { get; set; }
         public DecodedParameter<double> XE { get; set; }
         public DecodedParameter<double> ZKE { get; set; }
-        /// <summary>Set (non-null) once the decoder gave QBAH (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave QBAH (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_QBAH { get { return this.QBAH != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave AMAX (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave AMAX (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_AMAX { get { return this.AMAX != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP1 (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP1 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_TMP1 { get { return this.TMP1 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP5 (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP5 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_TMP5 { get { return this.TMP5 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP8 (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP8 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_TMP8 { get { return this.TMP8 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave AMA (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave AMA (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_AMA { get { return this.AMA != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP0 (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP0 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_TMP0 { get { return this.TMP0 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave TMP4 (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave TMP4 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_TMP4 { get { return this.TMP4 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave PS9 (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave PS9 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_PS9 { get { return this.PS9 != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave XA (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave XA (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_XA { get { return this.XA != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave XE (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave XE (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_XE { get { return this.XE != null ? true : (bool?)null; } }
-        /// <summary>Set (non-null) once the decoder gave ZKE (SwissDT26NCE_5TWISO.6.cs).</summary>
+        /// <summary>Set (non-null) once the decoder gave ZKE (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
         public bool? IS_ZKE { get { return this.ZKE != null ? true : (bool?)null; } }
         public FunctionParameter<double> NeedleMovementByTime { get; set; }
         public FunctionParameter<double> TorsionalMovementByTime { get; set; }

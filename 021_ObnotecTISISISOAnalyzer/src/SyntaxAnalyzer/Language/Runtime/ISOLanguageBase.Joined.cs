@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     /// The dialects hand the parameter key and the parameter element to <see cref="GetFunctionParameter{T}(string, CodeElement)"/>
     /// in several forms: the key as text, as the decoded entry or as its element list; the element as the code element,
     /// as its syntax wrapper, as the element list or as text. These overloads bring both to the key text and the code
-    /// element and read the parameter as ISOLanguageBase.31.cs does.
+    /// element and read the parameter as ISOLanguageBase.GetFunctionParameter.cs does.
     /// </summary>
     public abstract partial class ISOLanguageBase
     {

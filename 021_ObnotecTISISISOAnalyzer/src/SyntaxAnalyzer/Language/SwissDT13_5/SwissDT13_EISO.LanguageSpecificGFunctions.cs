@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Singletons;
 using Obnotec.TISIS.ISOAnalyzer.Functions; 
 // F00..F04 are the functions their table comments name (fast positioning, linear and circular interpolation, dwell),
-// registered under these codes by the base tables (ISOLanguageBase.2.cs G00..G03, ISOFanucTypeA.cs G04).
+// registered under these codes by the base tables (ISOLanguageBase.Constructor.cs G00..G03, ISOFanucTypeA.cs G04).
 using F00 = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear.RapidMoveFunction;
 using F01 = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear.NormalLinearMove;
 using F02 = Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular.CWCircularMoveFunction;

@@ -5,7 +5,7 @@ using System.Windows.Shapes;
 namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
 {
     /// <summary>
-    /// The fields of the element tree that InitializeComponent (OperationElement.7) builds in code,
+    /// The fields of the element tree that InitializeComponent (OperationElement.SynchroAnchors) builds in code,
     /// and its once-only flag.
     /// </summary>
     public partial class OperationElement

@@ -1,4 +1,4 @@
-// The main program's speed test (027 DocumentAnalyzer.10,
+// The main program's speed test (027 DocumentAnalyzer.TestLimitUsedSpeedMaximal,
 // TestLimitUsedSpeedMaximal) reads a spindle's generated positions as a turning profile: the
 // position's X and Z, its interpolation mode, whether a tool change engages there, and the path
 // (with its line) and text range it was generated from.

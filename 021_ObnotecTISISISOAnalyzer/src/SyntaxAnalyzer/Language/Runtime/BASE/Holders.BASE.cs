@@ -9,7 +9,7 @@ namespace Singletons
     // Forwarding holders the base language's decoders (SyntaxAnalyzer/Language/ISOLanguageBase*.cs) call; each forwards to
     // the member its name, argument and result types point to.
 
-    #region Spindle synchronization (ISOLanguageBase.11.cs)
+    #region Spindle synchronization (ISOLanguageBase.DecodeSpindleSynchronization.cs)
 
     /// <summary>The master spindle of the synchronization (<see cref="SpindleSynchronization.MasterSpindle"/>).</summary>
     internal static partial class Prism

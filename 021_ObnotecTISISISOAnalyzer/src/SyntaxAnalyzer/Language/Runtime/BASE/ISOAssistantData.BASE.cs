@@ -4,7 +4,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// The base language (ISOLanguageBase.3.cs) builds the ISO assistant entries from the function tables, where a function
+    /// The base language (ISOLanguageBase.AssistantAndGFunctions.cs) builds the ISO assistant entries from the function tables, where a function
     /// is known by its code text ("G00", "M98"): the text is kept as <see cref="Text"/> and its number part as
     /// <see cref="Number"/>.
     /// </summary>

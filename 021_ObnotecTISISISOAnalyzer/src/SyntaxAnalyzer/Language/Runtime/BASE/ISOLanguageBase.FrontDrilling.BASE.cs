@@ -5,7 +5,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
     /// Parameters of the front drilling cycle (<see cref="FrontDrillingCycle"/>) that the front drilling decoder
-    /// (ISOLanguageBase.17.cs) sets and tests through holders, one per address. The addresses follow from the decoder's
+    /// (ISOLanguageBase.DecodeFrontDrillingCycle.cs) sets and tests through holders, one per address. The addresses follow from the decoder's
     /// tests (two letters up to F, then H, K, and the letters P, Q, R, U, W, X and Z counted from P) and from the type each
     /// holder sets: C and H the start positions, F the feed, K the repetitions, P the dwell, Q the stroke, R the move from
     /// the initial position, U and X the start positions, W and Z the hole positions.

@@ -12,7 +12,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Steps of <see cref="GetFunctions"/> (ISOLanguageBase.4.cs) that the method names but no part of the class declares.
+    /// Steps of <see cref="GetFunctions"/> (ISOLanguageBase.GetFunctions.cs) that the method names but no part of the class declares.
     /// </summary>
     public abstract partial class ISOLanguageBase
     {

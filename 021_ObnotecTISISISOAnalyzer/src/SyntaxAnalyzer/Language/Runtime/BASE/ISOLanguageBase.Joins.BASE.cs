@@ -84,7 +84,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region Decoders called by function type (DecodeFunction, ISOLanguageBase.6.cs)
+        #region Decoders called by function type (DecodeFunction, ISOLanguageBase.PtoFunctions.cs)
 
         private static void DecodeTappingBase(ISOLanguageBase _Language, SetSpindleRotationSpeedTapping _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _Elements, ProgramContext _Context)
         {

@@ -6,14 +6,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     {
         /// <summary>
         /// The key (parameter code) of a function parameter in the code blocks, by its number in the string resources
-        /// (PtoLanguageBase.27.cs; PtoLanguageBase.18.cs reads the same keys through StringResources.ReadString).
+        /// (PtoLanguageBase.DecodeG970PTOFunction.cs; PtoLanguageBase.EmitHobbingParameters.cs reads the same keys through StringResources.ReadString).
         /// </summary>
         protected string GetCodeFunctionKeyFromFunctionCode(int _Id)
         {
             return ServiceLocator.StringResources.GetMessage(_Id);
         }
 
-        /// <summary>Whether the program gave the parameter a value (TMCISOLanguageBase.6.cs applies a default otherwise).</summary>
+        /// <summary>Whether the program gave the parameter a value (TMCISOLanguageBase.DecodeG805Function.cs applies a default otherwise).</summary>
         protected static bool IsParameterDefined(FunctionParameter _Parameter)
         {
             return _Parameter != null && _Parameter.HasValue;
@@ -23,7 +23,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     public abstract partial class TMCISOLanguageBase
     {
         /// <summary>
-        /// Gives a cycle a named parameter (TMCISOLanguageBase.23.cs, kerf turning): kept in the cycle's parameters under that
+        /// Gives a cycle a named parameter (TMCISOLanguageBase.G972KerfTurning.cs, kerf turning): kept in the cycle's parameters under that
         /// name, as <see cref="Singletons.ParameterSetter"/> does for the other decoders.
         /// </summary>
         protected void SetParameterValue(Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBase _Cycle, string _Name, FunctionParameter _Parameter)
@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
     }
 
     /// <summary>
-    /// The parameter codes of the turbo macro G805 (TMCISOLanguageBase.6.cs). They are hidden constants of the product, so like
+    /// The parameter codes of the turbo macro G805 (TMCISOLanguageBase.DecodeG805Function.cs). They are hidden constants of the product, so like
     /// the other constant readers this throws.
     /// </summary>
     internal static class NumericLiterals

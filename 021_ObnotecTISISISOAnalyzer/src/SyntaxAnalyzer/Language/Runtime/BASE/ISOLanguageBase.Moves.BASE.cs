@@ -14,7 +14,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Members the move, shifting, threading and tapping decoders (ISOLanguageBase.20-.30.cs) call that no part of the class
+    /// Members the move, shifting, threading and tapping decoders (ISOLanguageBase.DecodeMultipleThreadingCycle-.30.cs) call that no part of the class
     /// declares.
     /// </summary>
     public abstract partial class ISOLanguageBase
@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region Move decoders (ISOLanguageBase.25.cs)
+        #region Move decoders (ISOLanguageBase.MoveFunctions.cs)
 
         /// <summary>The axis words of a move (<see cref="DecodeMoveValues"/>).</summary>
         private static void SetAxesValues(ISOLanguageBase _Language, MoveFunction _Function, KeyValuePair<string, List<SyntaxAnalyserCodeElement>> _Element, ProgramContext _Context)
@@ -90,7 +90,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region Threading and tapping decoders (ISOLanguageBase.20/.22.cs)
+        #region Threading and tapping decoders (ISOLanguageBase.DecodeMultipleThreadingCycle/.22.cs)
 
         /// <summary>Parameter words of the multiple threading cycle (G76), as their names spell them.</summary>
         private static class Iso469FunctionImpl
@@ -136,7 +136,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region Other decoders (ISOLanguageBase.24/.26/.28.cs)
+        #region Other decoders (ISOLanguageBase.DecodeG53Function/.26/.28.cs)
 
         /// <summary>A coordinate of the cancel of the origin shifting that the block did not give.</summary>
         private static FunctionParameter<double> GetFCancelOriginShiftingDefaultValue(string _Name) { return new FunctionParameter<double>(_Name); }

@@ -4,7 +4,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Parameter helpers the base language's decoders call by name (ISOLanguageBase.7/.12/.13/.15/.18.cs): whether a
+    /// Parameter helpers the base language's decoders call by name (ISOLanguageBase.OutsideWhirling/.12/.13/.15/.18.cs): whether a
     /// parameter was given, and the parameter a block did not give (the parameter under its name, holding its default
     /// value, as <see cref="Singletons.InstanceHolder0745"/> makes it).
     /// </summary>
@@ -38,7 +38,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         }
 
         /// <summary>
-        /// Field kinds of the part identification graving (ISOLanguageBase.13.cs): the decoder keys the graving parameters
+        /// Field kinds of the part identification graving (ISOLanguageBase.DecodePartIdentificationGravingFunction.cs): the decoder keys the graving parameters
         /// by the name of the field kind.
         /// </summary>
         private sealed class TMCPByteField { }
@@ -56,7 +56,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         private sealed class TMCPStubNumberField { }
         private sealed class TMCPTubeCapacityIndexField { }
 
-        /// <summary>Address letters of the Fanuc cycles (ISOLanguageBase.16.cs), each identified by its character code.</summary>
+        /// <summary>Address letters of the Fanuc cycles (ISOLanguageBase.DecodeDiameterDrillingFunction.cs), each identified by its character code.</summary>
         private enum FanucCycleIdentifiers
         {
             F = 'F',
@@ -68,7 +68,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         }
 
         /// <summary>
-        /// Keywords of the Asia spindle decoder (ISOLanguageBase.10.cs). Those whose name spells the address keep that text;
+        /// Keywords of the Asia spindle decoder (ISOLanguageBase.DecodeSetSpindleRotationSpeedFunctionAsia.cs). Those whose name spells the address keep that text;
         /// the others are packed resource texts that are not in the source, so reading one throws.
         /// </summary>
         private static class Resources

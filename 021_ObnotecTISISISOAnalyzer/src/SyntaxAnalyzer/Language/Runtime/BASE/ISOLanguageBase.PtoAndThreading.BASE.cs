@@ -11,7 +11,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Members the PTO/switching decoders (ISOLanguageBase.6.cs) and the threading decoders (PELDANIX ISOLanguageBase.2.cs)
+    /// Members the PTO/switching decoders (ISOLanguageBase.PtoFunctions.cs) and the threading decoders (PELDANIX ISOLanguageBase.DecodeCircularAndThreading.cs)
     /// call that no part of the class declares.
     /// </summary>
     public abstract partial class ISOLanguageBase

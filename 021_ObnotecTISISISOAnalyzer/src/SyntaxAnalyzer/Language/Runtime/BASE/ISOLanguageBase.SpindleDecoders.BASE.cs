@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Members the base language's decoders (ISOLanguageBase.8/.9/.12/.17.cs) call that no part of the class declares.
+    /// Members the base language's decoders (ISOLanguageBase.StopAndActivateSpindle/.9/.12/.17.cs) call that no part of the class declares.
     /// </summary>
     public abstract partial class ISOLanguageBase
     {
@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             private static NotSupportedException NotAvailable(string _Name) { return new NotSupportedException("Resource " + _Name + " is not available."); }
         }
 
-        /// <summary>The G address of the spindle stop decoder (ISOLanguageBase.8.cs).</summary>
+        /// <summary>The G address of the spindle stop decoder (ISOLanguageBase.StopAndActivateSpindle.cs).</summary>
         private static class Ptr
         {
             internal static readonly Address G = new Address("G");

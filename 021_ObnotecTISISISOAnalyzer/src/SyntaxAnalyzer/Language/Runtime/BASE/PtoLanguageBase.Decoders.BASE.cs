@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    /// <summary>Members the PTO language's decoder table (PtoLanguageBase.4.cs) names that no part of the class declares.</summary>
+    /// <summary>Members the PTO language's decoder table (PtoLanguageBase.FunctionDecoders.cs) names that no part of the class declares.</summary>
     public partial class PtoLanguageBase
     {
         /// <summary>The axis words of a threading move go to the move as for every move (<see cref="ISOLanguageBase.DecodeMoveValues"/>).</summary>

@@ -6,10 +6,10 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    /// <summary>Decoders the TMC language's table (TMCISOLanguageBase.3.cs) names by other names or that no part of the class declares.</summary>
+    /// <summary>Decoders the TMC language's table (TMCISOLanguageBase.GetLanguageSpecificFunctionDecoders.cs) names by other names or that no part of the class declares.</summary>
     public abstract partial class TMCISOLanguageBase
     {
-        /// <summary>The kerf turning decoder, declared as <c>G972_PP_KerfTurning</c> (TMCISOLanguageBase.23.cs).</summary>
+        /// <summary>The kerf turning decoder, declared as <c>G972_PP_KerfTurning</c> (TMCISOLanguageBase.G972KerfTurning.cs).</summary>
         private void G972FunctionKerfTurning(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {
             this.G972_PP_KerfTurning(_Function, _SyntaxCodeElements, _ProgramContext);

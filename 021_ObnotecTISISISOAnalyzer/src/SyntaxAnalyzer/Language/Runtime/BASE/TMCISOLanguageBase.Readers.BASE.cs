@@ -7,14 +7,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     public abstract partial class TMCISOLanguageBase
     {
-        /// <summary>The key of the probe alignment word of G943 (TMCISOLanguageBase.17.cs): a hidden constant, not available.</summary>
+        /// <summary>The key of the probe alignment word of G943 (TMCISOLanguageBase.BucketsProbesAndHFSpindles.cs): a hidden constant, not available.</summary>
         private static string PPM_PPR_ALIGNPROBE
         {
             get { throw new NotSupportedException("TMCISOLanguageBase.PPM_PPR_ALIGNPROBE: hidden constant, not available."); }
         }
 
         /// <summary>
-        /// The machine model's routine and parameter values by number, which the metarray decoder (TMCISOLanguageBase.30.cs) takes as
+        /// The machine model's routine and parameter values by number, which the metarray decoder (TMCISOLanguageBase.DecodeG980Function.cs) takes as
         /// defaults: hidden constants of the machine model, so this reader throws.
         /// </summary>
         private static class ModelCncHelper
@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         }
 
         /// <summary>
-        /// The stored settings the output decoder (TMCISOLanguageBase.34.cs) falls back on for the parameters a block leaves out: a
+        /// The stored settings the output decoder (TMCISOLanguageBase.DecodeG990Function.cs) falls back on for the parameters a block leaves out: a
         /// parameter counts as given when it has a value; where the stored setting of a name comes from is not shown, so reading it
         /// is not available.
         /// </summary>
@@ -49,7 +49,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         }
     }
 
-    /// <summary>The named values the G943 decoder (TMCISOLanguageBase.17.cs) gives a cycle, kept as the cycle's parameters under that name.</summary>
+    /// <summary>The named values the G943 decoder (TMCISOLanguageBase.BucketsProbesAndHFSpindles.cs) gives a cycle, kept as the cycle's parameters under that name.</summary>
     internal static class CycleVariableNames
     {
         extension(MacroFunctionBase _Cycle)

@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 
 namespace Singletons
 {
-    /// <summary>Output 27 of type 71, state 2 (TMCISOLanguageSwissMachine2Channel.cs, SwissDT38_5ISO_A.3.cs): no class of the code
+    /// <summary>Output 27 of type 71, state 2 (TMCISOLanguageSwissMachine2Channel.cs, SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs): no class of the code
     /// base is a tool radius function, so the target is not determined.</summary>
     internal static partial class SelfHolder049
     {

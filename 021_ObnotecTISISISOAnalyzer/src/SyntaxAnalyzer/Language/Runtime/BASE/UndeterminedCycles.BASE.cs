@@ -1,5 +1,5 @@
-// Cycle classes the base languages' decoder tables register a decoder for (PtoLanguageBase.4.cs, TMCISOLanguageBase.3.cs) and their
-// decoders cast to (PtoLanguageBase.10.cs, PtoLanguageBase.31.cs, TMCISOLanguageBase.25.cs), but that exist nowhere in the code base
+// Cycle classes the base languages' decoder tables register a decoder for (PtoLanguageBase.FunctionDecoders.cs, TMCISOLanguageBase.GetLanguageSpecificFunctionDecoders.cs) and their
+// decoders cast to (PtoLanguageBase.PolygoningAndShiftingOrientation.cs, PtoLanguageBase.ApplyEngravingParameters.cs, TMCISOLanguageBase.ApplyEngravingParameters.cs), but that exist nowhere in the code base
 // (no cycle file, no function table creates them). Declared under these names on the UndeterminedFunction of the Swiss group:
 // creating or interpreting one throws ("target not determined"). G930_ManagementWithoutMaterial is the G930 function
 // ManageWithoutMaterial (HelpIdent G930, named "ISOAnalyzerG930_ManagementWithoutMaterial") and derives from it.

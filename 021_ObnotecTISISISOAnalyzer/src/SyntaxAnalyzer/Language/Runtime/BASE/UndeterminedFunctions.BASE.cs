@@ -7,7 +7,7 @@
 // existing class (ISOFanucTypeA 10/21/28/33/78/79/86, the Swiss 2/3/4-channel languages' G900/G215, the Asia G981).
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    // PtoLanguageBase.6.cs
+    // PtoLanguageBase.MAuxFunctionsAndDecoders.cs
     public class MoveB : UndeterminedFunction { }
     public class RapidValueR : UndeterminedFunction { }
 
@@ -81,7 +81,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class ProgramLoopFunction : UndeterminedFunction { }
     public class TChangeFunction : UndeterminedFunction { }
 
-    // PtoLanguageBase.5.cs
+    // PtoLanguageBase.GAuxFunctionsAndThreadingMove.cs
     public class BreakCrankShaftPtoFunction : UndeterminedFunction { }
     public class CloseTempFilePtoFunction : UndeterminedFunction { }
     public class CrankShaftBreakEndPtoFunction : UndeterminedFunction { }

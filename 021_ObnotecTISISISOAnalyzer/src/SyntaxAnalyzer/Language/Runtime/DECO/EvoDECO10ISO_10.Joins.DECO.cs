@@ -50,7 +50,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
 
         #endregion
 
-        #region Function tables (EvoDeco10Iso_10.3.cs): options and function classes named nowhere
+        #region Function tables (EvoDECO10ISO_10.MAuxAndGMainFunctions.cs): options and function classes named nowhere
 
         /// <summary>Machine option that selects the D5 repetition variant: not declared by the feature sets.</summary>
         private bool IsChanner7GSeries(FeaturesManagementBase _Features)
@@ -87,7 +87,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
         #endregion
     }
 
-    /// <summary>Codes of the axis-switching block (EvoDECO10ISO_10.7.cs): the numbers are not in the source, reading one throws.</summary>
+    /// <summary>Codes of the axis-switching block (EvoDECO10ISO_10.ApplyAxisSwitchingCodes.cs): the numbers are not in the source, reading one throws.</summary>
     internal static class EvoDECO10ISOCodes
     {
         internal static int P_Program_Axis_Start_Position_1 { get { throw NotInSource("P_Program_Axis_Start_Position_1"); } }
@@ -111,7 +111,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
         internal static string ValueToCharStringAddress(char _Address) { return _Address.ToString(); }
     }
 
-    /// <summary>Hobbing defaults (EvoDECO10ISO_10.11.cs): whether a parameter holds a value, and the default parameter itself.</summary>
+    /// <summary>Hobbing defaults (EvoDECO10ISO_10.DecodeG952Function.cs): whether a parameter holds a value, and the default parameter itself.</summary>
     internal static class GetIncrementalField
     {
         internal static bool IsAssigned(FunctionParameter _Parameter) { return _Parameter != null && _Parameter.HasValue; }
@@ -122,7 +122,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    #region Holders: tool indexing (EvoDECO10ISO_10.5.cs and PELDANIX EvoDECO20ISO_10.cs, in the parent namespace so both dialects see them), in ToolIndexing's parameter order
+    #region Holders: tool indexing (EvoDECO10ISO_10.ApplyToolIndexing.cs and PELDANIX EvoDECO20ISO_10.cs, in the parent namespace so both dialects see them), in ToolIndexing's parameter order
 
     internal static class InstanceHolder1059
     {
@@ -170,7 +170,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
 {
-    #region Holders: tool rotation (EvoDECO10ISO_10.9.cs), in SetToolRotation's parameter order (M, S, T, D, R)
+    #region Holders: tool rotation (EvoDECO10ISO_10.G945G946G950Decoders.cs), in SetToolRotation's parameter order (M, S, T, D, R)
 
     internal static class SelfHolder030
     {
@@ -224,7 +224,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
 
     #endregion
 
-    /// <summary>Code text of an element (address and value) as the axis-switching decoder (EvoDECO10ISO_10.7.cs) tests it.</summary>
+    /// <summary>Code text of an element (address and value) as the axis-switching decoder (EvoDECO10ISO_10.ApplyAxisSwitchingCodes.cs) tests it.</summary>
     internal static class EvoDECO10CodeElementNames
     {
         extension(Obnotec.ISIS.ISOAnalyzer.Data.Tokens.CodeElement _Element)
@@ -234,7 +234,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
     }
 
     /// <summary>
-    /// The hobbing parameters under the names EvoDECO10ISO_10.11.cs gives them; the resource ids it reads them under are
+    /// The hobbing parameters under the names EvoDECO10ISO_10.DecodeG952Function.cs gives them; the resource ids it reads them under are
     /// those of HobbingMode's declared parameters (4852 ... 9101), in the same order and of the same types.
     /// </summary>
     internal static class EvoDECO10HobbingNames
@@ -257,7 +257,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
 
 namespace Obnotec.TISIS.Common
 {
-    /// <summary>Markers of parameter values (EvoDECO10ISO_10.7.cs).</summary>
+    /// <summary>Markers of parameter values (EvoDECO10ISO_10.ApplyAxisSwitchingCodes.cs).</summary>
     internal static class ConstantsParameters
     {
         /// <summary>The undefined marker of an integer parameter: a parameter that holds no value.</summary>

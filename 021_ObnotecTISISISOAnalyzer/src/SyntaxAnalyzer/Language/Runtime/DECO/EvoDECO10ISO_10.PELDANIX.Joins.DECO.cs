@@ -1,4 +1,4 @@
-// Names the G953 decoder of EvoDECO10ISO_10 (Obnotec/PELDANIX/.../EvoDECO10_10/EvoDECO10ISO_10.cs) uses that exist nowhere
+// Names the G953 decoder of EvoDECO10ISO_10 (SyntaxAnalyzer/Language/EvoDECO10_10/EvoDECO10ISO_10.DecodeG953Function.cs) uses that exist nowhere
 // else: the addresses it reads (named by their letter), the default of a parameter the block did not give (the parameter
 // of that address without a value, as the base language's defaults), and the thread milling parameters it fills, matched
 // to ThreadMillingMode's declared parameters in declaration order with the same types (as the other DECO dialects' G953

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
 {
     public partial class EvoDECO16ISO_10 : TMCISOLanguageSwissMachine4Channel
     {
-        #region Function tables (EvoDECO16ISO_10.3.cs)
+        #region Function tables (EvoDECO16ISO_10.LanguageSpecificFunctions.cs)
 
         /// <summary>A new, empty table of functions by code.</summary>
         private Dictionary<string, IInterpretableFunction> CreateCommandDictionnary()
@@ -77,7 +77,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
 
         #endregion
 
-        #region Axis-switching codes (EvoDECO16ISO_10.7.cs)
+        #region Axis-switching codes (EvoDECO16ISO_10.ApplyAxisSwitchingCodes.cs)
 
         // The codes are not in the source. The switch of the decoder needs constants, so each carries its own name: no
         // program address equals one of them, and every parameter then takes its default.
@@ -92,7 +92,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
         #endregion
     }
 
-    /// <summary>Meanings of the hobbing parameters in the syntax context (EvoDECO16ISO_10.10.cs).</summary>
+    /// <summary>Meanings of the hobbing parameters in the syntax context (EvoDECO16ISO_10.DecodeG952Function.cs).</summary>
     internal enum eSyntaxContextType
     {
         HOBBINGMODE_FILE,
@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
         }
     }
 
-    /// <summary>Markers of unset parameters of the thread-milling decoder (EvoDECO16ISO_10.11.cs): not in the source, reading one throws.</summary>
+    /// <summary>Markers of unset parameters of the thread-milling decoder (EvoDECO16ISO_10.DecodeG953Function.cs): not in the source, reading one throws.</summary>
     internal static class GlobalConstants
     {
         internal static FunctionParameter<int> INITIAL_INT_DATA_VALUE { get { throw NotInSource("INITIAL_INT_DATA_VALUE"); } }
@@ -140,7 +140,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
         }
     }
 
-    #region Function table entries (EvoDECO16ISO_10.3.cs)
+    #region Function table entries (EvoDECO16ISO_10.LanguageSpecificFunctions.cs)
 
     /// <summary>The counter-spindle working gang (G904): the dialect decodes it as a <see cref="CounterSpindleWorkingGangEvoDeco16Machine"/>.</summary>
     internal static class CounterSpindleFunctionFactory
@@ -182,7 +182,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
     /// <summary>Names EvoDECO16ISO_10's decoders use on the function classes and their elements.</summary>
     internal static class EvoDECO16Names
     {
-        /// <summary>Machine option of the M12XX set (EvoDECO16ISO_10.3.cs): not declared by the feature sets.</summary>
+        /// <summary>Machine option of the M12XX set (EvoDECO16ISO_10.LanguageSpecificFunctions.cs): not declared by the feature sets.</summary>
         extension(FeaturesManagementBase _Features)
         {
             public EvoDECO16TMCFeature GetFeatureForTMC() { return new EvoDECO16TMCFeature(); }
@@ -313,7 +313,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO16_10
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 {
-    // M codes EvoDECO16ISO_10.3.cs registers ("12XX generic function", "1503 keep the spindles orientation") whose classes
+    // M codes EvoDECO16ISO_10.LanguageSpecificFunctions.cs registers ("12XX generic function", "1503 keep the spindles orientation") whose classes
     // exist nowhere and whose work nothing in the code shows: interpreting one throws (see UndeterminedFunction).
     public class M1202Function : UndeterminedFunction { }
     public class M1503Function : UndeterminedFunction { }

@@ -65,11 +65,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
             }
         }
 
-        /// <summary>State of a parameter initialised without error (EvoDECO20ISO_10.9.cs).</summary>
+        /// <summary>State of a parameter initialised without error (EvoDECO20ISO_10.G944G945G950Decoders.cs).</summary>
         private const EvoDECO20ISO_10Access.State AssignNoError = EvoDECO20ISO_10Access.State.AssignNoError;
     }
 
-    /// <summary>Labels of the polygoning parameters (EvoDECO20ISO_10.10.cs): not in the source, reading one throws.</summary>
+    /// <summary>Labels of the polygoning parameters (EvoDECO20ISO_10.DecodeG951Function.cs): not in the source, reading one throws.</summary>
     internal static class TMCISOLanguageSwissMachine4ChannelConstants
     {
         internal static string PROGRAM_CALLER_NUMBER_LABEL { get { throw NotInSource("PROGRAM_CALLER_NUMBER_LABEL"); } }
@@ -89,7 +89,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
         }
     }
 
-    /// <summary>Codes of the coolant cycle's parameters (EvoDECO20ISO_10.5.cs): not in the source, reading one throws.</summary>
+    /// <summary>Codes of the coolant cycle's parameters (EvoDECO20ISO_10.ApplyCoolantFunctionParameters.cs): not in the source, reading one throws.</summary>
     internal static class LanguageConstants
     {
         internal static string FUNCTION_PP_EvoDECO_CoolantManagement_SP_AX { get { throw TMCISOLanguageSwissMachine4ChannelConstants.NotInSource("FUNCTION_PP_EvoDECO_CoolantManagement_SP_AX"); } }
@@ -105,7 +105,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
         internal static string FUNCTION_PP_EvoDECO_CoolantManagement_SP_OXBX { get { throw TMCISOLanguageSwissMachine4ChannelConstants.NotInSource("FUNCTION_PP_EvoDECO_CoolantManagement_SP_OXBX"); } }
     }
 
-    /// <summary>Addresses of the bar-loader variables (EvoDECO20ISO_10.4.cs): not in the source, reading one throws.</summary>
+    /// <summary>Addresses of the bar-loader variables (EvoDECO20ISO_10.FunctionDecoders.cs): not in the source, reading one throws.</summary>
     internal static class SpecificVariableAddress
     {
         internal static long NumBarre { get { throw TMCISOLanguageSwissMachine4ChannelConstants.NotInSource("NumBarre"); } }
@@ -115,13 +115,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
         internal static long NumLigneFichierActionBBI { get { throw TMCISOLanguageSwissMachine4ChannelConstants.NotInSource("NumLigneFichierActionBBI"); } }
     }
 
-    /// <summary>Attributes of a syntax element's value (EvoDECO20ISO_10.9.cs).</summary>
+    /// <summary>Attributes of a syntax element's value (EvoDECO20ISO_10.G944G945G950Decoders.cs).</summary>
     internal enum eElementAttributeName
     {
         ElementValueMinimum,
     }
 
-    /// <summary>Codes and element attributes of the G944, G945 and G950 decoders (EvoDECO20ISO_10.9.cs): not in the source, reading one throws.</summary>
+    /// <summary>Codes and element attributes of the G944, G945 and G950 decoders (EvoDECO20ISO_10.G944G945G950Decoders.cs): not in the source, reading one throws.</summary>
     internal static class GlobalConstants
     {
         internal static string SyntaxCode_ParameterE { get { throw TMCISOLanguageSwissMachine4ChannelConstants.NotInSource("SyntaxCode_ParameterE"); } }
@@ -137,7 +137,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
         }
     }
 
-    #region Holders: axis-switching call (EvoDECO20ISO_10.6.cs), in CallAxisForSwitching's parameter order
+    #region Holders: axis-switching call (EvoDECO20ISO_10.ApplyAxisSwitchingCodes2.cs), in CallAxisForSwitching's parameter order
 
     internal static class AxisParameterSetter { internal static void Set(CallAxisForSwitching _Function, FunctionParameter<int> _Parameter) { _Function.AxisX = _Parameter; } }
     internal static class InstanceHolder0746 { internal static void Set(CallAxisForSwitching _Function, FunctionParameter<int> _Parameter) { _Function.AxisY = _Parameter; } }
@@ -267,7 +267,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
         }
     }
 
-    /// <summary>Initialisation of a decoded parameter at a program line (EvoDECO20ISO_10.9.cs): what it records on the function is not determined.</summary>
+    /// <summary>Initialisation of a decoded parameter at a program line (EvoDECO20ISO_10.G944G945G950Decoders.cs): what it records on the function is not determined.</summary>
     internal static class EvoDECO20ISO_10Access
     {
         internal enum State
@@ -284,7 +284,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    // Functions EvoDECO20ISO_10.3.cs registers under codes whose classes exist nowhere and whose work nothing in the code
+    // Functions EvoDECO20ISO_10.MAuxAndGMainFunctions.cs registers under codes whose classes exist nowhere and whose work nothing in the code
     // shows (no decoder, no readable table of a neighbouring dialect): interpreting one throws (see UndeterminedFunction).
     public class InterpretableFunction_MOTIONSTART : UndeterminedFunction { }
     public class InterpretableFunction_MOTION_WITHOUT_SPINDLEACCELERATION : UndeterminedFunction { }

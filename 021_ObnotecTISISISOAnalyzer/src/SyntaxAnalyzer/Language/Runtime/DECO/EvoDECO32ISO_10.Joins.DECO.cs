@@ -51,7 +51,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
         }
     }
 
-    /// <summary>Code tables of the dialect (EvoDECO32ISO_10.3.cs): the codes are not in the source, reading one throws.</summary>
+    /// <summary>Code tables of the dialect (EvoDECO32ISO_10.MAuxAndGMainFunctions.cs): the codes are not in the source, reading one throws.</summary>
     internal static class LanguageKeywordTable
     {
         internal static class MAuxTable
@@ -65,7 +65,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
         }
     }
 
-    /// <summary>Numbers of the usual M functions (EvoDECO32ISO_10.3.cs): not in the source, reading one throws.</summary>
+    /// <summary>Numbers of the usual M functions (EvoDECO32ISO_10.MAuxAndGMainFunctions.cs): not in the source, reading one throws.</summary>
     internal static class eUsualMAuxNumber
     {
         internal static int FixedSpindleDirection { get { throw NotInSource("FixedSpindleDirection"); } }
@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
         }
     }
 
-    /// <summary>Numbers of the usual G functions (EvoDECO32ISO_10.3.cs): not in the source, reading one throws.</summary>
+    /// <summary>Numbers of the usual G functions (EvoDECO32ISO_10.MAuxAndGMainFunctions.cs): not in the source, reading one throws.</summary>
     internal static class eUsualGCodeNumber
     {
         internal static int Arc3Dir0 { get { throw eUsualMAuxNumber.NotInSource("Arc3Dir0"); } }
@@ -107,7 +107,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
         internal static int DisableMArbo { get { throw eUsualMAuxNumber.NotInSource("DisableMArbo"); } }
     }
 
-    /// <summary>Labels of the polygoning parameters (EvoDECO32ISO_10.11.cs): not in the source, reading one throws.</summary>
+    /// <summary>Labels of the polygoning parameters (EvoDECO32ISO_10.DecodeG951Function.cs): not in the source, reading one throws.</summary>
     internal static class FanucFunctionsIndexers
     {
         internal static string _SpindleSpeedMode { get { throw eUsualMAuxNumber.NotInSource("_SpindleSpeedMode"); } }
@@ -122,7 +122,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
         internal static string _SpindleSpeedMaximumPeripheralSpeed { get { throw eUsualMAuxNumber.NotInSource("_SpindleSpeedMaximumPeripheralSpeed"); } }
     }
 
-    /// <summary>Keywords of the axis-switching call (EvoDECO32ISO_10.7.cs): not in the source, reading one throws.</summary>
+    /// <summary>Keywords of the axis-switching call (EvoDECO32ISO_10.ApplyAxisSwitchingFunctions.cs): not in the source, reading one throws.</summary>
     internal static class KeyWordUIFunctionsNames
     {
         internal static string ActivateB1 { get { throw eUsualMAuxNumber.NotInSource("ActivateB1"); } }
@@ -134,7 +134,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
         internal static string ActivateM1 { get { throw eUsualMAuxNumber.NotInSource("ActivateM1"); } }
     }
 
-    /// <summary>Machine states the axis-switching call defaults to (EvoDECO32ISO_10.7.cs): not in the source, reading one throws.</summary>
+    /// <summary>Machine states the axis-switching call defaults to (EvoDECO32ISO_10.ApplyAxisSwitchingFunctions.cs): not in the source, reading one throws.</summary>
     internal static class MachineStates
     {
         internal static object B1c { get { throw eUsualMAuxNumber.NotInSource("B1c"); } }
@@ -146,7 +146,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
         internal static object M1 { get { throw eUsualMAuxNumber.NotInSource("M1"); } }
     }
 
-    /// <summary>Address words of the thread-milling cycle (EvoDECO32ISO_10.13.cs): not in the source, reading one throws.</summary>
+    /// <summary>Address words of the thread-milling cycle (EvoDECO32ISO_10.DecodeG953Function.cs): not in the source, reading one throws.</summary>
     internal static class Resources
     {
         internal static string WORD_I { get { throw eUsualMAuxNumber.NotInSource("WORD_I"); } }
@@ -159,13 +159,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
         internal static string WORD_T { get { throw eUsualMAuxNumber.NotInSource("WORD_T"); } }
     }
 
-    /// <summary>Whether a decoded parameter holds a value (EvoDECO32ISO_10.12.cs).</summary>
+    /// <summary>Whether a decoded parameter holds a value (EvoDECO32ISO_10.DecodeG952Function.cs).</summary>
     internal static class UsefulFunctions
     {
         internal static bool IsParameterValid(FunctionParameter _Parameter) { return _Parameter != null && _Parameter.HasValue; }
     }
 
-    #region Holders: axis-freeing call (EvoDECO32ISO_10.8.cs), in FreeAxisForSwitching's parameter order
+    #region Holders: axis-freeing call (EvoDECO32ISO_10.ApplyFreeAxisSwitching.cs), in FreeAxisForSwitching's parameter order
 
     internal static class InstanceHolder1247 { internal static void Invoke(FreeAxisForSwitching _Function, FunctionParameter<int> _Parameter) { _Function.AxisX = _Parameter; } }
     internal static class SingletonHolder0304 { internal static void Invoke(FreeAxisForSwitching _Function, FunctionParameter<int> _Parameter) { _Function.AxisY = _Parameter; } }
@@ -256,7 +256,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
-    /// <summary>Whether a decoded value holds a value (EvoDECO32ISO_10.5.cs).</summary>
+    /// <summary>Whether a decoded value holds a value (EvoDECO32ISO_10.EmitFunctionParameters.cs).</summary>
     internal static class NumericalParametersAnalyzer
     {
         internal static bool IsValid<T>(DecodedValue<T> _Value) { return _Value != null && _Value.HasValue; }
@@ -265,7 +265,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    // Functions EvoDECO32ISO_10.3.cs registers under codes whose classes exist nowhere and whose work nothing in the code
+    // Functions EvoDECO32ISO_10.MAuxAndGMainFunctions.cs registers under codes whose classes exist nowhere and whose work nothing in the code
     // shows: interpreting one throws (see UndeterminedFunction).
     public class PointModeFunction : UndeterminedFunction { }
     public class EmptyFunction : UndeterminedFunction { }

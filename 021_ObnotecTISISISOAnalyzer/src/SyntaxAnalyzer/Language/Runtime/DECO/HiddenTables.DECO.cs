@@ -4,7 +4,7 @@ using System;
 
 namespace Obnotec.Repository.Resource.Diccionario
 {
-    /// <summary>Keys of the start-up variables of the integrated bar loader (EvoDECO10ISO_10.4.cs).</summary>
+    /// <summary>Keys of the start-up variables of the integrated bar loader (EvoDECO10ISO_10.FunctionDecoders.cs).</summary>
     internal enum Codes
     {
         RAXAlign,
@@ -18,7 +18,7 @@ namespace Obnotec.Repository.Resource.Diccionario
 
 namespace Obnotec.DNCLib
 {
-    /// <summary>Names of the start-up variables a program may set, by key (EvoDECO10ISO_10.4.cs).</summary>
+    /// <summary>Names of the start-up variables a program may set, by key (EvoDECO10ISO_10.FunctionDecoders.cs).</summary>
     internal static class GeneralMessages
     {
         internal static VariableNames AvailableVariables { get { return new VariableNames(); } }

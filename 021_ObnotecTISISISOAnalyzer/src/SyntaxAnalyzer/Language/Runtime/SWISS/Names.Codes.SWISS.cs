@@ -1,5 +1,5 @@
-// Stand-ins for the two code-name tables two Swiss decoders compare block keys with (SwissDT26SII_ISO_A.8.cs: the
-// G908 coolant parameters; SwissDT26NCE_5TWISO.4.cs: the G800 cut parameters). The names are not part of the source,
+// Stand-ins for the two code-name tables two Swiss decoders compare block keys with (SwissDT26SII_ISO_A.AppendCoolantCommands.cs: the
+// G908 coolant parameters; SwissDT26NCE_5TWISO.ApplyInitialParameters.cs: the G800 cut parameters). The names are not part of the source,
 // so every read throws NotSupportedException.
 using System;
 
@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SymbolicNames
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 {
-    /// <summary>Token codes of the cut initialisation parameters (values not part of the source); SwissDT26NCE_5TWISO.4
+    /// <summary>Token codes of the cut initialisation parameters (values not part of the source); SwissDT26NCE_5TWISO.ApplyInitialParameters
     /// names them under Obnotec.Machine.Operations, a namespace that would hide the Machine types of the parts that reference 021.</summary>
     internal static class TokenCodes
     {

@@ -1,5 +1,5 @@
 // The tool indexing decoder of the SwissNano dialects (SwissNano7ISO.cs, SwissNanoV2ISO.cs) uses the same holders as
-// EvoDECO10ISO_10.5.cs / EvoDECO20ISO_10.cs (declared by DECO in those dialects' namespaces, Runtime/DECO/EvoDECO10ISO_10.Joins.DECO.cs):
+// EvoDECO10ISO_10.ApplyToolIndexing.cs / EvoDECO20ISO_10.cs (declared by DECO in those dialects' namespaces, Runtime/DECO/EvoDECO10ISO_10.Joins.DECO.cs):
 // they fill and test ToolIndexing's four declared parameters in their declared order (int, int, int, double).
 // Declared here in the SwissNano dialects' namespaces, with the same meaning.
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions
 {
-    // SwissDT13_EISO.2.cs
+    // SwissDT13_EISO.LanguageSpecificGFunctions.cs
     public class AuxF01 : UndeterminedFunction { }
     public class AuxF02 : UndeterminedFunction { }
     public class F06 : UndeterminedFunction { }
@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class F96 : UndeterminedFunction { }
     public class F98 : UndeterminedFunction { }
 
-    // SwissDT32_5ISO_A.3.cs
+    // SwissDT32_5ISO_A.MAuxFunctionsToolParameters.cs
     public class B47Touch : UndeterminedFunction { }
     public class B48Touch : UndeterminedFunction { }
     public class ChamferLength : UndeterminedFunction { }
@@ -57,7 +57,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class ThreadingCycleStart : UndeterminedFunction { }
     public class WithdrawLength : UndeterminedFunction { }
 
-    // SwissDT26_6NCEISO.4.cs
+    // SwissDT26_6NCEISO.MAuxFunctionsAndToolParameters.cs
     public class BeginProgramm : UndeterminedFunction { }
     public class MCALFFC3 : UndeterminedFunction { }
     public class MPosMunChC3 : UndeterminedFunction { }
@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class MSparkCounterStart : UndeterminedFunction { }
     public class SkipTest : UndeterminedFunction { }
 
-    // SwissDT13S_ISO_A.2.cs
+    // SwissDT13S_ISO_A.LanguageSpecificGFunctions.cs
     public class G11851 : UndeterminedFunction { }
     public class G11858 : UndeterminedFunction { }
     public class G11865 : UndeterminedFunction { }
@@ -105,7 +105,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class G8705 : UndeterminedFunction { }
     public class G8761 : UndeterminedFunction { }
 
-    // SwissDT26SII_ISO_A.4.cs
+    // SwissDT26SII_ISO_A.MAuxFunctionsToolParameters.cs
     public class ISO_MAirFunction : UndeterminedFunction { }
     public class ISO_MAuxBFunction : UndeterminedFunction { }
     public class ISO_MAuxCFunction : UndeterminedFunction { }
@@ -123,7 +123,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class ISO_MUnclampFunction : UndeterminedFunction { }
     public class ISO_MWorkOffsetFunction : UndeterminedFunction { }
 
-    // SwissDT13HP_ISO_A.4.cs
+    // SwissDT13HP_ISO_A.MAuxFunctionsAndToolParameters.cs
     public class M02EndOfProgramWithRewind : UndeterminedFunction { }
     public class M03_43_05_AssignSpindleRotationalDirection : UndeterminedFunction { }
     public class M04_44_45_AssignSpindleRotationalDirection : UndeterminedFunction { }
@@ -142,7 +142,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     public class ProgramFlowMCommand : UndeterminedFunction { }
     public class ProgramFlowMCommandFromPointerLargeBar : UndeterminedFunction { }
 
-    // SwissDT26NCE_SISO.3.cs
+    // SwissDT26NCE_SISO.MAuxFunctionsToolParameters.cs
     public class M11071Function : UndeterminedFunction { }
     public class M12253Function : UndeterminedFunction { }
     public class M12612Function : UndeterminedFunction { }
@@ -160,7 +160,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
     // SwissDT13_5ISO.cs
     public class M4079_GripperRotationSpeedNoWaveChange : UndeterminedFunction { }
 
-    // SwissDT26NCE_5TWISO.2.cs
+    // SwissDT26NCE_5TWISO.MAuxFunctionsAndToolParameters.cs
     public class T12254 : UndeterminedFunction { }
     public class T12613 : UndeterminedFunction { }
     public class T12620 : UndeterminedFunction { }
@@ -198,7 +198,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 {
-    // SwissDT13_EISO.3.cs
+    // SwissDT13_EISO.MAuxFunctionsAndToolParameters.cs
     public class ChuckCounterChuckCouplingOnOff : UndeterminedFunction { }
     public class M_MoveSpindle : UndeterminedFunction { }
     public class M_MoveSubSpindleTrack : UndeterminedFunction { }

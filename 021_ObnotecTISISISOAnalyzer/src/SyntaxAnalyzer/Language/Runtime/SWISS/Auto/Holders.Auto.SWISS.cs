@@ -11,179 +11,179 @@ namespace Singletons
 {
     internal static partial class AnalyzerMachine
     {
-        // SwissDT26NCE_SISO.4.cs:115 | Initialize.Lp = AnalyzerMachine.ReadConstant<double>(TMCInitFunctions.Lp.ToString());
+        // SwissDT26NCE_SISO.DecodeG800Function.cs:115 | Initialize.Lp = AnalyzerMachine.ReadConstant<double>(TMCInitFunctions.Lp.ToString());
         internal static object ReadConstant(object _A0) { throw new NotSupportedException("AnalyzerMachine.ReadConstant: target not determined"); }
     }
 
     internal static partial class BarDiameterLookup
     {
-        // SwissDT13HP_ISO_A.5.cs:98 | if (!SelfHolder0052.Negate(BarDiameterLookup.Get(VarInitFctBase)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:98 | if (!SelfHolder0052.Negate(BarDiameterLookup.Get(VarInitFctBase)))
         // BarDiameterLookup.Get: the BarDiameter parameter of VariableInitializationPartBase (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0) { return _A0.BarDiameter; }
     }
 
     internal static partial class BothHolder23
     {
-        // SwissDT13HP_ISO_A.11.cs:71 | BothHolder23.Set(command, this.GetFunctionParameter<int>(element.Key, ParameterValueWrappe
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:71 | BothHolder23.Set(command, this.GetFunctionParameter<int>(element.Key, ParameterValueWrappe
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("BothHolder23.Set: target not determined"); }
     }
 
     internal static partial class BothHolder24
     {
-        // SwissDT13_EISO.11.cs:132 | BothHolder24.Invoke(partPickOff, this.GetFunctionParameter<double>(entry.Key, ParameterVal
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:132 | BothHolder24.Invoke(partPickOff, this.GetFunctionParameter<double>(entry.Key, ParameterVal
         // BothHolder24.Invoke: the Length parameter of PartPickOff (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Length = _A1; }
-        // SwissDT26NCE_SISO.10.cs:160 | BothHolder24.Set(pickOff, GetFunctionParameter<double>(InstanceHolder1103.GetKey(ref entry
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:160 | BothHolder24.Set(pickOff, GetFunctionParameter<double>(InstanceHolder1103.GetKey(ref entry
         // BothHolder24.Set: the Length parameter of PartPickOff (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Length = _A1; }
     }
 
     internal static partial class BothHolder32
     {
-        // SwissDT13HP_ISO_A.7.cs:54 | BothHolder32.SetDoubleResult(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWr
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:54 | BothHolder32.SetDoubleResult(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWr
         // BothHolder32.SetDoubleResult: the Z1Feed parameter of TurboVariables (same order and type as its declared parameters)
         internal static void SetDoubleResult(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Z1Feed = _A1; }
     }
 
     internal static partial class BothHolder50
     {
-        // SwissDT13HP_ISO_A.7.cs:157 | if (!SelfHolder0052.Negate(BothHolder50.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:157 | if (!SelfHolder0052.Negate(BothHolder50.Invoke(l_Turbo)))
         // BothHolder50.Invoke: the PositionBackZ parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.PositionBackZ; }
     }
 
     internal static partial class BothHolder66
     {
-        // SwissDT26SII_ISO_A.18.cs:158 | BothHolder66.CalculateShiftingValue((Obnotec.TISIS.ISOAnalyzer.Functions.Shifting.Calculat
+        // SwissDT26SII_ISO_A.DecodeG990AndMacros.cs:158 | BothHolder66.CalculateShiftingValue((Obnotec.TISIS.ISOAnalyzer.Functions.Shifting.Calculat
         internal static void CalculateShiftingValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.Shifting.CalculateShifting _A0, int _A1) { throw new NotSupportedException("BothHolder66.CalculateShiftingValue: target not determined"); }
     }
 
     internal static partial class BothHolder74
     {
-        // SwissDT13HP_ISO_A.6.cs:128 | if (!SelfHolder0052.Negate(BothHolder74.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:128 | if (!SelfHolder0052.Negate(BothHolder74.GetValue(variableInitialization)))
         // BothHolder74.GetValue: the IncrementInterruptedCut parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.IncrementInterruptedCut; }
     }
 
     internal static partial class CacheHolder
     {
-        // SwissDT13HP_ISO_A.5.cs:107 | if (!SelfHolder0052.Negate(CacheHolder.Get(VarInitFctBase)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:107 | if (!SelfHolder0052.Negate(CacheHolder.Get(VarInitFctBase)))
         // CacheHolder.Get: the FeedingExcess parameter of VariableInitializationPartBase (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0) { return _A0.FeedingExcess; }
     }
 
     internal static partial class CameraHolder
     {
-        // SwissDT13HP_ISO_A.5.cs:55 | CameraHolder.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValueWrapp
-        // CameraHolder.Set: the OverThicknessFacingOp parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.5.cs)
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:55 | CameraHolder.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValueWrapp
+        // CameraHolder.Set: the OverThicknessFacingOp parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.DecodeG800Function.cs)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.OverThicknessFacingOp = _A1; }
     }
 
     internal static partial class ClockFace
     {
-        // SwissDT38_5ISO_A.3.cs:52 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12612), ClockFace.CreateProgra
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:52 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12612), ClockFace.CreateProgra
         internal static IInterpretableFunction CreateProgramStopFunction() { throw new NotSupportedException("ClockFace.CreateProgramStopFunction: target not determined"); }
     }
 
     internal static partial class ComboBox
     {
-        // SwissDT13HP_ISO_A.5.cs:73 | ComboBox.Set(VarInitFctBase, GetFunctionParameter<int>(SCE.Key, ParameterValueWrapper.Wrap
-        // ComboBox.Set: the ClampingPartNumber parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.5.cs)
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:73 | ComboBox.Set(VarInitFctBase, GetFunctionParameter<int>(SCE.Key, ParameterValueWrapper.Wrap
+        // ComboBox.Set: the ClampingPartNumber parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.DecodeG800Function.cs)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.ClampingPartNumber = _A1; }
     }
 
     internal static partial class Compass
     {
-        // SwissDT13HP_ISO_A.7.cs:96 | Compass.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapper.Wrap(l_El
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:96 | Compass.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapper.Wrap(l_El
         // Compass.Invoke: the SynchronousType parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.SynchronousType = _A1; }
     }
 
     internal static partial class ConfigHolder
     {
-        // SwissDT13HP_ISO_A.11.cs:91 | if (!SelfHolder0052.Negate(ConfigHolder.Get(command)))
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:91 | if (!SelfHolder0052.Negate(ConfigHolder.Get(command)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("ConfigHolder.Get: target not determined"); }
     }
 
     internal static partial class ConfigParameters
     {
-        // SwissDT26NCE_5TWISO.16.cs:78 | cf.Pullback_distance = ConfigParameters.GetParameterValue("D");
+        // SwissDT26NCE_5TWISO.DecodeG965Function.cs:78 | cf.Pullback_distance = ConfigParameters.GetParameterValue("D");
         internal static FunctionParameter<double> GetParameterValue(string _A0) { throw new NotSupportedException("ConfigParameters.GetParameterValue: target not determined"); }
     }
 
     internal static partial class CoolantHandler
     {
-        // SwissDT13HP_ISO_A.11.cs:55 | CoolantHandler.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterValueW
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:55 | CoolantHandler.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterValueW
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("CoolantHandler.Set: target not determined"); }
     }
 
     internal static partial class CoordinatesValueConverter
     {
-        // SwissDT26SII_ISO_A.11.cs:113 | l_clsG515_Header.ALLValue = CoordinatesValueConverter.ConvertCoordinatesValue(T541_Font035
+        // SwissDT26SII_ISO_A.StopAndExtraction.cs:113 | l_clsG515_Header.ALLValue = CoordinatesValueConverter.ConvertCoordinatesValue(T541_Font035
         // The default parameter under the key of a parameter the block did not give (the comment at the call: "se establece el parámetro por defecto").
         internal static FunctionParameter<int> ConvertCoordinatesValue(string _Key) { return new FunctionParameter<int>(_Key); }
-        // SwissDT26SII_ISO_A.11.cs:107 | l_clsG515_Header.VValue = CoordinatesValueConverter.ConvertCoordinatesDoubleValue(T541_Fon
+        // SwissDT26SII_ISO_A.StopAndExtraction.cs:107 | l_clsG515_Header.VValue = CoordinatesValueConverter.ConvertCoordinatesDoubleValue(T541_Fon
         // The default real parameter under the key of a parameter the block did not give.
         internal static FunctionParameter<double> ConvertCoordinatesDoubleValue(string _Key) { return new FunctionParameter<double>(_Key); }
     }
 
     internal static partial class CycleSecondaryAssigner
     {
-        // SwissDT38_5ISO_A.13.cs:47 | CycleSecondaryAssigner.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterV
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:47 | CycleSecondaryAssigner.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterV
         // CycleSecondaryAssigner.Assign: the DraftPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.DraftPassHeight = _A1; }
-        // SwissDT32_5ISO_A.14.cs:36 | CycleSecondaryAssigner.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:36 | CycleSecondaryAssigner.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.
         // CycleSecondaryAssigner.SetValue: the DraftPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.DraftPassHeight = _A1; }
     }
 
     internal static partial class CycleTertiaryAssigner
     {
-        // SwissDT38_5ISO_A.13.cs:53 | CycleTertiaryAssigner.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterVa
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:53 | CycleTertiaryAssigner.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterVa
         // CycleTertiaryAssigner.Assign: the FinishPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.FinishPassHeight = _A1; }
-        // SwissDT32_5ISO_A.14.cs:41 | CycleTertiaryAssigner.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.K
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:41 | CycleTertiaryAssigner.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.K
         // CycleTertiaryAssigner.SetValue: the FinishPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.FinishPassHeight = _A1; }
     }
 
     internal static partial class DecimalParameterSetter
     {
-        // SwissDT13_EISO.12.cs:118 | Singletons.DecimalParameterSetter
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:118 | Singletons.DecimalParameterSetter
         // DecimalParameterSetter.Assign: the EjectorOutputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EjectorOutputDwell = _A1; }
     }
 
     internal static partial class DefaultHolder42
     {
-        // SwissDT38_5ISO_A.3.cs:146 | if (!SelfHolder0052.Negate(DefaultHolder42.GetToolSetFunction(_Function)))
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:146 | if (!SelfHolder0052.Negate(DefaultHolder42.GetToolSetFunction(_Function)))
         internal static FunctionParameter GetToolSetFunction(global::Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC.ToolSetFunction _A0) { throw new NotSupportedException("DefaultHolder42.GetToolSetFunction: target not determined"); }
     }
 
     internal static partial class DefaultKValues
     {
-        // SwissDT26NCE_SISO.7.cs:108 | tempFunction.NeedleMovementByTime = (DefaultKValues.GetKValueAsDouble(StringResources.Read
+        // SwissDT26NCE_SISO.DecodeG805Function.cs:108 | tempFunction.NeedleMovementByTime = (DefaultKValues.GetKValueAsDouble(StringResources.Read
         internal static FunctionParameter<double> GetKValueAsDouble(string _A0) { throw new NotSupportedException("DefaultKValues.GetKValueAsDouble: target not determined"); }
-        // SwissDT26NCE_SISO.7.cs:114 | tempFunction.MovementTorleranceWindow = (DefaultKValues.GetKValueAsInt(StringResources.Rea
+        // SwissDT26NCE_SISO.DecodeG805Function.cs:114 | tempFunction.MovementTorleranceWindow = (DefaultKValues.GetKValueAsInt(StringResources.Rea
         internal static FunctionParameter<int> GetKValueAsInt(string _A0) { throw new NotSupportedException("DefaultKValues.GetKValueAsInt: target not determined"); }
     }
 
     internal static partial class DepthPresence
     {
-        // SwissDT13HP_ISO_A.19.cs:76 | if (!SelfHolder0052.Negate(DepthPresence.Get(tInclinedThreadMillingCycle)))
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:76 | if (!SelfHolder0052.Negate(DepthPresence.Get(tInclinedThreadMillingCycle)))
         // DepthPresence.Get: the MachiningAngle parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0) { return _A0.MachiningAngle; }
     }
 
     internal static partial class DoubleAppenderGPresenceGetter
     {
-        // SwissDT38_5ISO_A.13.cs:171 | if (!SelfHolder0052.Negate(DoubleAppenderGPresenceGetter.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:171 | if (!SelfHolder0052.Negate(DoubleAppenderGPresenceGetter.Get(Cycle)))
         // DoubleAppenderGPresenceGetter.Get: the EndThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.EndThreadingZ; }
-        // SwissDT13_EISO.15.cs:150 | if (!SelfHolder0052.Negate(DoubleAppenderGPresenceGetter.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:150 | if (!SelfHolder0052.Negate(DoubleAppenderGPresenceGetter.Read(threadingCycle)))
         // DoubleAppenderGPresenceGetter.Read: the EndThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.EndThreadingZ; }
-        // SwissDT32_5ISO_A.14.cs:156 | if (!SelfHolder0052.Negate(DoubleAppenderGPresenceGetter.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:156 | if (!SelfHolder0052.Negate(DoubleAppenderGPresenceGetter.GetValue(threadingCycle)))
         // DoubleAppenderGPresenceGetter.GetValue: the EndThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.EndThreadingZ; }
     }
@@ -194,9 +194,9 @@ namespace Singletons
         // A.generated.cs:17 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // DwellDoubleSetterB.SetValue: the CloseColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.CloseColletSpindleDwell = _A1; }
-        // SwissDT13_EISO.5.cs:36 | DwellDoubleSetterB.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:36 | DwellDoubleSetterB.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).CloseColletSpindleDwell = _A1; }
-        // SwissDT26_6NCEISO.6.cs:40 | DwellDoubleSetterB.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrap
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:40 | DwellDoubleSetterB.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrap
         // DwellDoubleSetterB.Invoke: the CloseColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.CloseColletSpindleDwell = _A1; }
     }
@@ -207,9 +207,9 @@ namespace Singletons
         // A.generated.cs:20 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // DwellDoubleSetterC.SetValue: the OpenColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.OpenColletCounterSpindleDwell = _A1; }
-        // SwissDT13_EISO.5.cs:41 | DwellDoubleSetterC.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:41 | DwellDoubleSetterC.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).OpenColletCounterSpindleDwell = _A1; }
-        // SwissDT26_6NCEISO.6.cs:45 | DwellDoubleSetterC.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrap
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:45 | DwellDoubleSetterC.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrap
         // DwellDoubleSetterC.Invoke: the OpenColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.OpenColletCounterSpindleDwell = _A1; }
     }
@@ -221,21 +221,21 @@ namespace Singletons
         // A.generated.cs:26 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // DwellPresenceCheckC.HasValue: the OpenColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter HasValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.OpenColletCounterSpindleDwell; }
-        // SwissDT13_EISO.5.cs:73 | if (!SelfHolder0052.Negate(DwellPresenceCheckC.Get(__function)))
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:73 | if (!SelfHolder0052.Negate(DwellPresenceCheckC.Get(__function)))
         internal static FunctionParameter Get(object _A0) { return ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).OpenColletCounterSpindleDwell; }
-        // SwissDT26_6NCEISO.6.cs:75 | if (!SelfHolder0052.Negate(DwellPresenceCheckC.Invoke(dwell)))
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:75 | if (!SelfHolder0052.Negate(DwellPresenceCheckC.Invoke(dwell)))
         // DwellPresenceCheckC.Invoke: the OpenColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.OpenColletCounterSpindleDwell; }
-        // SwissDT13S_ISO_A.4.cs:85 | if (!Singletons.SelfHolder0052.Negate(Singletons.DwellPresenceCheckC.GetValue(dwell))) {
+        // SwissDT13S_ISO_A.DwellAndElementInitialization.cs:85 | if (!Singletons.SelfHolder0052.Negate(Singletons.DwellPresenceCheckC.GetValue(dwell))) {
         // DwellPresenceCheckC.GetValue: the OpenColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.OpenColletCounterSpindleDwell; }
     }
 
     internal static partial class Elder
     {
-        // SwissDT13_EISO.9.cs:60 | Elder.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder1103.GetKey(ref key
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:60 | Elder.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder1103.GetKey(ref key
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("Elder.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:45 | Elder.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCodeElement.Key, _S
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:45 | Elder.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCodeElement.Key, _S
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("Elder.Invoke: target not determined"); }
     }
 
@@ -246,214 +246,214 @@ namespace Singletons
         // A.generated.cs:41 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // ElementPresenceCheckC.HasValue: the ExtractorType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static FunctionParameter HasValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0) { return _A0.ExtractorType; }
-        // SwissDT13_EISO.5.cs:132 | if (!SelfHolder0052.Negate(ElementPresenceCheckC.Get(__function)))
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:132 | if (!SelfHolder0052.Negate(ElementPresenceCheckC.Get(__function)))
         internal static FunctionParameter Get(object _A0) { return ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement)_A0).ExtractorType; }
-        // SwissDT26_6NCEISO.6.cs:131 | if (!SelfHolder0052.Negate(ElementPresenceCheckC.Invoke(initialization)))
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:131 | if (!SelfHolder0052.Negate(ElementPresenceCheckC.Invoke(initialization)))
         // ElementPresenceCheckC.Invoke: the ExtractorType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0) { return _A0.ExtractorType; }
-        // SwissDT13S_ISO_A.4.cs:146 | if (!Singletons.SelfHolder0052.Negate(Singletons.ElementPresenceCheckC.GetValue(element)))
+        // SwissDT13S_ISO_A.DwellAndElementInitialization.cs:146 | if (!Singletons.SelfHolder0052.Negate(Singletons.ElementPresenceCheckC.GetValue(element)))
         // ElementPresenceCheckC.GetValue: the ExtractorType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0) { return _A0.ExtractorType; }
     }
 
     internal static partial class EleventhFlagReader
     {
-        // SwissDT13HP_ISO_A.7.cs:155 | if (!SelfHolder0052.Negate(EleventhFlagReader.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:155 | if (!SelfHolder0052.Negate(EleventhFlagReader.Invoke(l_Turbo)))
         // EleventhFlagReader.Invoke: the PositionBackY parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.PositionBackY; }
     }
 
     internal static partial class Emerald2
     {
-        // SwissDT38_5ISO_A.13.cs:68 | Emerald2.Assign(Cycle, this.GetFunctionParameter<int>(Address, ParameterValueWrapper.Wrap(
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:68 | Emerald2.Assign(Cycle, this.GetFunctionParameter<int>(Address, ParameterValueWrapper.Wrap(
         // Emerald2.Assign: the NumberEmptyPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.NumberEmptyPass = _A1; }
-        // SwissDT32_5ISO_A.14.cs:54 | Emerald2.SetValue(threadingCycle, this.GetFunctionParameter<int>(setCode.Key, ParameterVal
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:54 | Emerald2.SetValue(threadingCycle, this.GetFunctionParameter<int>(setCode.Key, ParameterVal
         // Emerald2.SetValue: the NumberEmptyPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.NumberEmptyPass = _A1; }
     }
 
     internal static partial class EndOfBarTestHasSecondCode
     {
-        // SwissDT13HP_ISO_A.11.cs:87 | if (!SelfHolder0052.Negate(EndOfBarTestHasSecondCode.Get(command)))
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:87 | if (!SelfHolder0052.Negate(EndOfBarTestHasSecondCode.Get(command)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("EndOfBarTestHasSecondCode.Get: target not determined"); }
     }
 
     internal static partial class ExpressionHolder
     {
-        // SwissDT38_5ISO_A.13.cs:104 | ExpressionHolder.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWr
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:104 | ExpressionHolder.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWr
         // ExpressionHolder.Assign: the EndThreadingX parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndThreadingX = _A1; }
-        // SwissDT32_5ISO_A.14.cs:84 | ExpressionHolder.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, P
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:84 | ExpressionHolder.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, P
         // ExpressionHolder.SetValue: the EndThreadingX parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndThreadingX = _A1; }
     }
 
     internal static partial class FeedIsSetChecker
     {
-        // SwissDT13HP_ISO_A.17.cs:75 | if (!SelfHolder0052.Negate(FeedIsSetChecker.Get(_ChipsBreakerFunction)))
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:75 | if (!SelfHolder0052.Negate(FeedIsSetChecker.Get(_ChipsBreakerFunction)))
         // FeedIsSetChecker.Get: the EndPositionY parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0) { return _A0.EndPositionY; }
     }
 
     internal static partial class FeedParameterSetter
     {
-        // SwissDT13HP_ISO_A.7.cs:86 | FeedParameterSetter.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapp
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:86 | FeedParameterSetter.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapp
         // FeedParameterSetter.Invoke: the HighSpeedMode parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.HighSpeedMode = _A1; }
     }
 
     internal static partial class FifthFlagReader
     {
-        // SwissDT13HP_ISO_A.7.cs:143 | if (!SelfHolder0052.Negate(FifthFlagReader.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:143 | if (!SelfHolder0052.Negate(FifthFlagReader.Invoke(l_Turbo)))
         // FifthFlagReader.Invoke: the CuttingToolBroken parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.CuttingToolBroken; }
     }
 
     internal static partial class FirstParameterPresenceCheck
     {
-        // SwissDT13_EISO.19.cs:88 | if (!SelfHolder0052.Negate(FirstParameterPresenceCheck.IsFirstValueSet(_CastedFunction)))
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:88 | if (!SelfHolder0052.Negate(FirstParameterPresenceCheck.IsFirstValueSet(_CastedFunction)))
         // FirstParameterPresenceCheck.IsFirstValueSet: the InputOutputState parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static FunctionParameter IsFirstValueSet(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0) { return _A0.InputOutputState; }
     }
 
     internal static partial class FunctionDecodingProcessor
     {
-        // SwissDT32_5ISO_A.16.cs:34 | if (FunctionDecodingProcessor.IsOperandFunction(GetSyntaxCodeElementFunctionName(_Element)
+        // SwissDT32_5ISO_A.DecodeG960AndG900.cs:34 | if (FunctionDecodingProcessor.IsOperandFunction(GetSyntaxCodeElementFunctionName(_Element)
         internal static bool IsOperandFunction(object _A0, object _A1) { throw new NotSupportedException("FunctionDecodingProcessor.IsOperandFunction: target not determined"); }
     }
 
     internal static partial class FunctionHasStateCheck
     {
-        // SwissDT13_EISO.12.cs:95 | .Negate(Singletons.FunctionHasStateCheck
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:95 | .Negate(Singletons.FunctionHasStateCheck
         // FunctionHasStateCheck.CheckTertiary: the StopFunction parameter of StopAnticipated (same order and type as its declared parameters)
         internal static FunctionParameter CheckTertiary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0) { return _A0.StopFunction; }
     }
 
     internal static partial class FunctionsSetValueUtils
     {
-        // SwissDT32_5ISO_A.17.cs:123 | FunctionsSetValueUtils.SetPropertyValue<G945_PP_DT_CleaningBackSpindleManagement>(cbsm, Fu
+        // SwissDT32_5ISO_A.DecodeG990AndMacros.cs:123 | FunctionsSetValueUtils.SetPropertyValue<G945_PP_DT_CleaningBackSpindleManagement>(cbsm, Fu
         internal static void SetPropertyValue<T>(T _A0, object _A1, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A2) { throw new NotSupportedException("FunctionsSetValueUtils.SetPropertyValue: target not determined"); }
-        // SwissDT32_5ISO_A.17.cs:135 | FunctionsSetValueUtils.SetPropertyValue<G945_PP_DT_CleaningBackSpindleManagement>(cbsm, Fu
+        // SwissDT32_5ISO_A.DecodeG990AndMacros.cs:135 | FunctionsSetValueUtils.SetPropertyValue<G945_PP_DT_CleaningBackSpindleManagement>(cbsm, Fu
         internal static void SetPropertyValue<T>(T _A0, object _A1, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A2) { throw new NotSupportedException("FunctionsSetValueUtils.SetPropertyValue: target not determined"); }
     }
 
     internal static partial class GridCell
     {
-        // SwissDT13HP_ISO_A.11.cs:83 | if (!SelfHolder0052.Negate(GridCell.Get(command)))
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:83 | if (!SelfHolder0052.Negate(GridCell.Get(command)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("GridCell.Get: target not determined"); }
     }
 
     internal static partial class Grove2
     {
-        // SwissDT13_EISO.19.cs:99 | if (!SelfHolder0052.Negate(Grove2.IsRealValueSet(_CastedFunction)))
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:99 | if (!SelfHolder0052.Negate(Grove2.IsRealValueSet(_CastedFunction)))
         // Grove2.IsRealValueSet: the InputAddress parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static FunctionParameter IsRealValueSet(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0) { return _A0.InputAddress; }
     }
 
     internal static partial class Harbor2
     {
-        // SwissDT13_EISO.9.cs:100 | if (!SelfHolder0052.Negate(Harbor2.Get(initialCutting)))
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:100 | if (!SelfHolder0052.Negate(Harbor2.Get(initialCutting)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("Harbor2.Get: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:68 | if (!SelfHolder0052.Negate(Harbor2.Invoke(_InitialCuttingFunction)))
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:68 | if (!SelfHolder0052.Negate(Harbor2.Invoke(_InitialCuttingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("Harbor2.Invoke: target not determined"); }
     }
 
     internal static partial class HasIntegerParameter
     {
-        // SwissDT13_EISO.11.cs:63 | if (!SelfHolder0052.Negate(HasIntegerParameter.Invoke(polygoning)))
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:63 | if (!SelfHolder0052.Negate(HasIntegerParameter.Invoke(polygoning)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0) { return _A0.MoveType; }
-        // SwissDT26NCE_SISO.10.cs:77 | if (!SelfHolder0052.Negate(HasIntegerParameter.Get(polygoning)))
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:77 | if (!SelfHolder0052.Negate(HasIntegerParameter.Get(polygoning)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0) { return _A0.MoveType; }
     }
 
     internal static partial class HasPartPickOffB
     {
-        // SwissDT13_EISO.11.cs:144 | if (!SelfHolder0052.Negate(HasPartPickOffB.Invoke(partPickOff)))
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:144 | if (!SelfHolder0052.Negate(HasPartPickOffB.Invoke(partPickOff)))
         // HasPartPickOffB.Invoke: the Length parameter of PartPickOff (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0) { return _A0.Length; }
-        // SwissDT26NCE_SISO.10.cs:178 | if (!SelfHolder0052.Negate(HasPartPickOffB.Get(pickOff)))
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:178 | if (!SelfHolder0052.Negate(HasPartPickOffB.Get(pickOff)))
         // HasPartPickOffB.Get: the Length parameter of PartPickOff (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0) { return _A0.Length; }
     }
 
     internal static partial class HashSeeds
     {
-        // SwissDT13_EISO.12.cs:56 | Singletons.HashSeeds
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:56 | Singletons.HashSeeds
         // HashSeeds.Assign: the StopFunction parameter of StopAnticipated (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.StopFunction = _A1; }
     }
 
     internal static partial class Holder01
     {
-        // SwissDT13HP_ISO_A.7.cs:81 | Holder01.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapper.Wrap(l_E
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:81 | Holder01.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapper.Wrap(l_E
         // Holder01.Invoke: the CuttingToolBroken parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.CuttingToolBroken = _A1; }
     }
 
     internal static partial class Holder112
     {
-        // SwissDT38_5ISO_A.3.cs:61 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12668), Holder112.CreateScaleF
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:61 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12668), Holder112.CreateScaleF
         internal static IInterpretableFunction CreateScaleFunction() { throw new NotSupportedException("Holder112.CreateScaleFunction: target not determined"); }
     }
 
     internal static partial class Holder25
     {
-        // SwissDT13_EISO.19.cs:91 | if (!SelfHolder0052.Negate(Holder25.IsSecondValueSet(_CastedFunction)))
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:91 | if (!SelfHolder0052.Negate(Holder25.IsSecondValueSet(_CastedFunction)))
         // Holder25.IsSecondValueSet: the BlockNumber parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static FunctionParameter IsSecondValueSet(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0) { return _A0.BlockNumber; }
     }
 
     internal static partial class Holder69
     {
-        // SwissDT38_5ISO_A.13.cs:37 | Holder69.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWrapper.Wr
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:37 | Holder69.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWrapper.Wr
         // Holder69.Assign: the StartThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.StartThreadingZ = _A1; }
-        // SwissDT32_5ISO_A.14.cs:29 | Holder69.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, Parameter
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:29 | Holder69.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, Parameter
         // Holder69.SetValue: the StartThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.StartThreadingZ = _A1; }
     }
 
     internal static partial class ISOAnalyzerTools
     {
-        // SwissDT38_5ISO_A.8.cs:55 | if (!ISOAnalyzerTools.IsDefined(initialCuttingFunction.XCoordinate))
+        // SwissDT38_5ISO_A.CuttingAndPartFeeding.cs:55 | if (!ISOAnalyzerTools.IsDefined(initialCuttingFunction.XCoordinate))
         internal static bool IsDefined(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { throw new NotSupportedException("ISOAnalyzerTools.IsDefined: target not determined"); }
-        // SwissDT38_5ISO_A.8.cs:86 | if (!ISOAnalyzerTools.IsDefined(initialCuttingFunction.XCoordinate))
+        // SwissDT38_5ISO_A.CuttingAndPartFeeding.cs:86 | if (!ISOAnalyzerTools.IsDefined(initialCuttingFunction.XCoordinate))
         internal static bool IsDefined(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { throw new NotSupportedException("ISOAnalyzerTools.IsDefined: target not determined"); }
     }
 
     internal static partial class ISOFunction
     {
-        // SwissDT26_6NCEISO.4.cs:150 | ISOFunction.GetCodeElementString(aCodeElements.Value.First())));
+        // SwissDT26_6NCEISO.MAuxFunctionsAndToolParameters.cs:150 | ISOFunction.GetCodeElementString(aCodeElements.Value.First())));
         internal static CodeElement GetCodeElementString(global::Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement _A0) { throw new NotSupportedException("ISOFunction.GetCodeElementString: target not determined"); }
-        // SwissDT26_6NCEISO.4.cs:153 | ISOFunction.ParseAxis(_ProgramContext, _Function, aCodeElements.Value.First(), Axis.AxisId
+        // SwissDT26_6NCEISO.MAuxFunctionsAndToolParameters.cs:153 | ISOFunction.ParseAxis(_ProgramContext, _Function, aCodeElements.Value.First(), Axis.AxisId
         internal static void ParseAxis(global::Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext _A0, global::Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC.ToolSetFunction _A1, global::Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement _A2, object _A3) { throw new NotSupportedException("ISOFunction.ParseAxis: target not determined"); }
-        // SwissDT26_6NCEISO.4.cs:155 | ISOFunction.ParseAxis(_ProgramContext, _Function, aCodeElements.Value.First(), Axis.AxisId
+        // SwissDT26_6NCEISO.MAuxFunctionsAndToolParameters.cs:155 | ISOFunction.ParseAxis(_ProgramContext, _Function, aCodeElements.Value.First(), Axis.AxisId
         internal static void ParseAxis(global::Obnotec.TISIS.ISOAnalyzer.Data.ProgramContext _A0, global::Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC.ToolSetFunction _A1, global::Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement _A2, object _A3, bool _A4) { throw new NotSupportedException("ISOFunction.ParseAxis: target not determined"); }
     }
 
     internal static partial class ISO_Constants
     {
-        // SwissDT26SII_ISO_A.16.cs:138 | mc.SetPeckParameter(ISO_Constants.GetOptionalValue<double>(StringResources.ReadString(4852
+        // SwissDT26SII_ISO_A.DecodeG977Function.cs:138 | mc.SetPeckParameter(ISO_Constants.GetOptionalValue<double>(StringResources.ReadString(4852
         internal static FunctionParameter<T> GetOptionalValue<T>(string _A0) { throw new NotSupportedException("ISO_Constants.GetOptionalValue: target not determined"); }
     }
 
     internal static partial class InstanceHolder0044
     {
-        // SwissDT13HP_ISO_A.19.cs:48 | InstanceHolder0044.Set(tInclinedThreadMillingCycle, GetFunctionParameter<int>(tFunction.Ke
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:48 | InstanceHolder0044.Set(tInclinedThreadMillingCycle, GetFunctionParameter<int>(tFunction.Ke
         // InstanceHolder0044.Set: the PitchNumber parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.PitchNumber = _A1; }
     }
 
     internal static partial class InstanceHolder0104
     {
-        // SwissDT38_5ISO_A.13.cs:147 | if (!SelfHolder0052.Negate(InstanceHolder0104.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:147 | if (!SelfHolder0052.Negate(InstanceHolder0104.Get(Cycle)))
         // InstanceHolder0104.Get: the Pitch parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.Pitch; }
-        // SwissDT13_EISO.15.cs:126 | if (!SelfHolder0052.Negate(InstanceHolder0104.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:126 | if (!SelfHolder0052.Negate(InstanceHolder0104.Read(threadingCycle)))
         // InstanceHolder0104.Read: the Pitch parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.Pitch; }
-        // SwissDT32_5ISO_A.14.cs:126 | if (!SelfHolder0052.Negate(InstanceHolder0104.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:126 | if (!SelfHolder0052.Negate(InstanceHolder0104.GetValue(threadingCycle)))
         // InstanceHolder0104.GetValue: the Pitch parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.Pitch; }
     }
@@ -464,42 +464,42 @@ namespace Singletons
         // A.generated.cs:33 | private void ApplyElementVariableInitialization(Obnotec.TISIS.ISOAnalyzer.Functions.IInter
         // InstanceHolder0106.SetValue: the GuideBushType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.GuideBushType = _A1; }
-        // SwissDT13_EISO.5.cs:103 | InstanceHolder0106.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:103 | InstanceHolder0106.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement)_A0).GuideBushType = _A1; }
-        // SwissDT26_6NCEISO.6.cs:105 | InstanceHolder0106.Invoke(initialization, GetFunctionParameter<double>(pair.Key, Parameter
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:105 | InstanceHolder0106.Invoke(initialization, GetFunctionParameter<double>(pair.Key, Parameter
         // InstanceHolder0106.Invoke: the GuideBushType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.GuideBushType = _A1; }
     }
 
     internal static partial class InstanceHolder0123
     {
-        // SwissDT38_5ISO_A.13.cs:151 | if (!SelfHolder0052.Negate(InstanceHolder0123.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:151 | if (!SelfHolder0052.Negate(InstanceHolder0123.Get(Cycle)))
         // InstanceHolder0123.Get: the Height parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.Height; }
-        // SwissDT13_EISO.15.cs:130 | if (!SelfHolder0052.Negate(InstanceHolder0123.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:130 | if (!SelfHolder0052.Negate(InstanceHolder0123.Read(threadingCycle)))
         // InstanceHolder0123.Read: the Height parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.Height; }
-        // SwissDT32_5ISO_A.14.cs:131 | if (!SelfHolder0052.Negate(InstanceHolder0123.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:131 | if (!SelfHolder0052.Negate(InstanceHolder0123.GetValue(threadingCycle)))
         // InstanceHolder0123.GetValue: the Height parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.Height; }
     }
 
     internal static partial class InstanceHolder0144
     {
-        // SwissDT38_5ISO_A.13.cs:125 | if (!SelfHolder0052.Negate(InstanceHolder0144.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:125 | if (!SelfHolder0052.Negate(InstanceHolder0144.Get(Cycle)))
         // InstanceHolder0144.Get: the StartThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.StartThreadingZ; }
-        // SwissDT13_EISO.15.cs:101 | if (!SelfHolder0052.Negate(InstanceHolder0144.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:101 | if (!SelfHolder0052.Negate(InstanceHolder0144.Read(threadingCycle)))
         // InstanceHolder0144.Read: the StartThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.StartThreadingZ; }
-        // SwissDT32_5ISO_A.14.cs:97 | if (!SelfHolder0052.Negate(InstanceHolder0144.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:97 | if (!SelfHolder0052.Negate(InstanceHolder0144.GetValue(threadingCycle)))
         // InstanceHolder0144.GetValue: the StartThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.StartThreadingZ; }
     }
 
     internal static partial class InstanceHolder0152
     {
-        // SwissDT13HP_ISO_A.5.cs:104 | if (!SelfHolder0052.Negate(InstanceHolder0152.Get(VarInitFctBase)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:104 | if (!SelfHolder0052.Negate(InstanceHolder0152.Get(VarInitFctBase)))
         // InstanceHolder0152.Get: the TakingPartLength parameter of VariableInitializationPartBase (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0) { return _A0.TakingPartLength; }
     }
@@ -511,19 +511,19 @@ namespace Singletons
         // A.generated.cs:41 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // InstanceHolder0155.HasValue: the BarLoaderType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static FunctionParameter HasValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0) { return _A0.BarLoaderType; }
-        // SwissDT13_EISO.5.cs:126 | if (!SelfHolder0052.Negate(InstanceHolder0155.Get(__function)))
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:126 | if (!SelfHolder0052.Negate(InstanceHolder0155.Get(__function)))
         internal static FunctionParameter Get(object _A0) { return ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement)_A0).BarLoaderType; }
-        // SwissDT26_6NCEISO.6.cs:125 | if (!SelfHolder0052.Negate(InstanceHolder0155.Invoke(initialization)))
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:125 | if (!SelfHolder0052.Negate(InstanceHolder0155.Invoke(initialization)))
         // InstanceHolder0155.Invoke: the BarLoaderType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0) { return _A0.BarLoaderType; }
-        // SwissDT13S_ISO_A.4.cs:143 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder0155.GetValue(element))) {
+        // SwissDT13S_ISO_A.DwellAndElementInitialization.cs:143 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder0155.GetValue(element))) {
         // InstanceHolder0155.GetValue: the BarLoaderType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0) { return _A0.BarLoaderType; }
     }
 
     internal static partial class InstanceHolder016
     {
-        // SwissDT13HP_ISO_A.7.cs:66 | InstanceHolder016.SetIntResult(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValue
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:66 | InstanceHolder016.SetIntResult(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValue
         // InstanceHolder016.SetIntResult: the Z4Feed parameter of TurboVariables (same order and type as its declared parameters)
         internal static void SetIntResult(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Z4Feed = _A1; }
     }
@@ -535,26 +535,26 @@ namespace Singletons
         // A.generated.cs:26 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // InstanceHolder0253.HasValue: the BeforeClosingColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter HasValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.BeforeClosingColletSpindleDwell; }
-        // SwissDT13_EISO.5.cs:85 | if (!SelfHolder0052.Negate(InstanceHolder0253.Get(__function)))
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:85 | if (!SelfHolder0052.Negate(InstanceHolder0253.Get(__function)))
         internal static FunctionParameter Get(object _A0) { return ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).BeforeClosingColletSpindleDwell; }
-        // SwissDT26_6NCEISO.6.cs:87 | if (!SelfHolder0052.Negate(InstanceHolder0253.Invoke(dwell)))
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:87 | if (!SelfHolder0052.Negate(InstanceHolder0253.Invoke(dwell)))
         // InstanceHolder0253.Invoke: the BeforeClosingColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.BeforeClosingColletSpindleDwell; }
-        // SwissDT13S_ISO_A.4.cs:94 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder0253.GetValue(dwell))) {
+        // SwissDT13S_ISO_A.DwellAndElementInitialization.cs:94 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder0253.GetValue(dwell))) {
         // InstanceHolder0253.GetValue: the BeforeClosingColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.BeforeClosingColletSpindleDwell; }
     }
 
     internal static partial class InstanceHolder0282
     {
-        // SwissDT13HP_ISO_A.19.cs:85 | if (!SelfHolder0052.Negate(InstanceHolder0282.Get(tInclinedThreadMillingCycle)))
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:85 | if (!SelfHolder0052.Negate(InstanceHolder0282.Get(tInclinedThreadMillingCycle)))
         // InstanceHolder0282.Get: the CirclePointsNumber parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0) { return _A0.CirclePointsNumber; }
     }
 
     internal static partial class InstanceHolder0292
     {
-        // SwissDT13_EISO.12.cs:169 | .Negate(Singletons.InstanceHolder0292
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:169 | .Negate(Singletons.InstanceHolder0292
         // InstanceHolder0292.CheckPrimary: the EjectorOutputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static FunctionParameter CheckPrimary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0) { return _A0.EjectorOutputDwell; }
     }
@@ -567,50 +567,50 @@ namespace Singletons
 
     internal static partial class InstanceHolder0384
     {
-        // SwissDT26SII_ISO_A.18.cs:130 | InstanceHolder0384.WritePreparingChannelTwo((Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacr
+        // SwissDT26SII_ISO_A.DecodeG990AndMacros.cs:130 | InstanceHolder0384.WritePreparingChannelTwo((Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacr
         // the channel-2 decoder sets the function's only declared value, its InversingFactor (the G940 moves multiply their axis target by it)
         internal static void WritePreparingChannelTwo(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.PreparingCuttingChannel2 _A0, int _A1) { _A0.InversingFactor = _A1; }
     }
 
     internal static partial class InstanceHolder0403
     {
-        // SwissDT13HP_ISO_A.11.cs:23 | InstanceHolder0403.Set(command, EmbeddedDataReader.ReadInt32(68220));
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:23 | InstanceHolder0403.Set(command, EmbeddedDataReader.ReadInt32(68220));
         internal static void Set(object _A0, int _A1) { throw new NotSupportedException("InstanceHolder0403.Set: target not determined"); }
     }
 
     internal static partial class InstanceHolder041
     {
-        // SwissDT13HP_ISO_A.6.cs:104 | if (!SelfHolder0052.Negate(InstanceHolder041.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:104 | if (!SelfHolder0052.Negate(InstanceHolder041.GetValue(variableInitialization)))
         // InstanceHolder041.GetValue: the CuttingToolWidth parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.CuttingToolWidth; }
     }
 
     internal static partial class InstanceHolder0454
     {
-        // SwissDT26SII_ISO_A.15.cs:86 | InstanceHolder0454.SetValue(f, GetFunctionParameter<double>(_SyntaxCodeElement.Key, Parame
+        // SwissDT26SII_ISO_A.DecodeG945AndG965.cs:86 | InstanceHolder0454.SetValue(f, GetFunctionParameter<double>(_SyntaxCodeElement.Key, Parame
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("InstanceHolder0454.SetValue: target not determined"); }
-        // SwissDT13HP_ISO_A.17.cs:66 | InstanceHolder0454.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.K
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:66 | InstanceHolder0454.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.K
         // InstanceHolder0454.Set: the Feed parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Feed = _A1; }
     }
 
     internal static partial class InstanceHolder0473
     {
-        // SwissDT13HP_ISO_A.11.cs:33 | InstanceHolder0473.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterVa
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:33 | InstanceHolder0473.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterVa
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("InstanceHolder0473.Set: target not determined"); }
     }
 
     internal static partial class InstanceHolder0482
     {
-        // SwissDT13_EISO.9.cs:179 | InstanceHolder0482.Set(partFeeding,
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:179 | InstanceHolder0482.Set(partFeeding,
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, int _A1) { throw new NotSupportedException("InstanceHolder0482.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:107 | InstanceHolder0482.Invoke(_PartFeedingFunction, EmbeddedDataReader.ReadInt32(64060));
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:107 | InstanceHolder0482.Invoke(_PartFeedingFunction, EmbeddedDataReader.ReadInt32(64060));
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, int _A1) { throw new NotSupportedException("InstanceHolder0482.Invoke: target not determined"); }
     }
 
     internal static partial class InstanceHolder0486
     {
-        // SwissDT13HP_ISO_A.7.cs:106 | InstanceHolder0486.Invoke(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrapp
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:106 | InstanceHolder0486.Invoke(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrapp
         // InstanceHolder0486.Invoke: the PositionBackX parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.PositionBackX = _A1; }
     }
@@ -623,48 +623,48 @@ namespace Singletons
 
     internal static partial class InstanceHolder0514
     {
-        // SwissDT13HP_ISO_A.19.cs:116 | InstanceHolder0514.Set(tPI, EmbeddedDataReader.ReadInt32(68628));
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:116 | InstanceHolder0514.Set(tPI, EmbeddedDataReader.ReadInt32(68628));
         internal static void Set(object _A0, int _A1) { throw new NotSupportedException("InstanceHolder0514.Set: target not determined"); }
     }
 
     internal static partial class InstanceHolder0535
     {
-        // SwissDT13HP_ISO_A.11.cs:99 | if (!SelfHolder0052.Negate(InstanceHolder0535.Get(command)))
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:99 | if (!SelfHolder0052.Negate(InstanceHolder0535.Get(command)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("InstanceHolder0535.Get: target not determined"); }
     }
 
     internal static partial class InstanceHolder0562
     {
-        // SwissDT13HP_ISO_A.19.cs:88 | if (!SelfHolder0052.Negate(InstanceHolder0562.Get(tInclinedThreadMillingCycle)))
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:88 | if (!SelfHolder0052.Negate(InstanceHolder0562.Get(tInclinedThreadMillingCycle)))
         // InstanceHolder0562.Get: the ThreadPitch parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0) { return _A0.ThreadPitch; }
     }
 
     internal static partial class InstanceHolder0582
     {
-        // SwissDT13_EISO.12.cs:27 | Singletons.InstanceHolder0582
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:27 | Singletons.InstanceHolder0582
         // InstanceHolder0582.Assign: the StopAfter parameter of StopAnticipated (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.StopAfter = _A1; }
     }
 
     internal static partial class InstanceHolder059
     {
-        // SwissDT13_EISO.9.cs:230 | if (!SelfHolder0052.Negate(InstanceHolder059.Get(partFeeding)))
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:230 | if (!SelfHolder0052.Negate(InstanceHolder059.Get(partFeeding)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("InstanceHolder059.Get: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:139 | if (!SelfHolder0052.Negate(InstanceHolder059.Invoke(_PartFeedingFunction)))
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:139 | if (!SelfHolder0052.Negate(InstanceHolder059.Invoke(_PartFeedingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("InstanceHolder059.Invoke: target not determined"); }
     }
 
     internal static partial class InstanceHolder0596
     {
-        // SwissDT13HP_ISO_A.7.cs:147 | if (!SelfHolder0052.Negate(InstanceHolder0596.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:147 | if (!SelfHolder0052.Negate(InstanceHolder0596.Invoke(l_Turbo)))
         // InstanceHolder0596.Invoke: the BoostMode parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.BoostMode; }
     }
 
     internal static partial class InstanceHolder06
     {
-        // SwissDT13_EISO.19.cs:62 | InstanceHolder06.WriteThirdParameter(_CastedFunction,
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:62 | InstanceHolder06.WriteThirdParameter(_CastedFunction,
         // InstanceHolder06.WriteThirdParameter: the OutputState parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static void WriteThirdParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.OutputState = _A1; }
     }
@@ -675,92 +675,92 @@ namespace Singletons
         // A.generated.cs:22 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // InstanceHolder0623.SetValue: the FeedOffDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.FeedOffDwell = _A1; }
-        // SwissDT13_EISO.5.cs:51 | InstanceHolder0623.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:51 | InstanceHolder0623.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).FeedOffDwell = _A1; }
-        // SwissDT26_6NCEISO.6.cs:55 | InstanceHolder0623.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrap
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:55 | InstanceHolder0623.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrap
         // InstanceHolder0623.Invoke: the FeedOffDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.FeedOffDwell = _A1; }
     }
 
     internal static partial class InstanceHolder0633
     {
-        // SwissDT13HP_ISO_A.7.cs:149 | if (!SelfHolder0052.Negate(InstanceHolder0633.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:149 | if (!SelfHolder0052.Negate(InstanceHolder0633.Invoke(l_Turbo)))
         // InstanceHolder0633.Invoke: the SynchronousType parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.SynchronousType; }
     }
 
     internal static partial class InstanceHolder0652
     {
-        // SwissDT13_EISO.11.cs:34 | InstanceHolder0652.Invoke(polygoning, this.GetFunctionParameter<int>(entry.Key, ParameterV
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:34 | InstanceHolder0652.Invoke(polygoning, this.GetFunctionParameter<int>(entry.Key, ParameterV
         // InstanceHolder0652.Invoke: the MoveType parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.MoveType = _A1; }
-        // SwissDT26NCE_SISO.10.cs:43 | InstanceHolder0652.Set(polygoning, GetFunctionParameter<int>(InstanceHolder1103.GetKey(ref
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:43 | InstanceHolder0652.Set(polygoning, GetFunctionParameter<int>(InstanceHolder1103.GetKey(ref
         // InstanceHolder0652.Set: the MoveType parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.MoveType = _A1; }
     }
 
     internal static partial class InstanceHolder0676
     {
-        // SwissDT13HP_ISO_A.17.cs:83 | if (!SelfHolder0052.Negate(InstanceHolder0676.Get(_ChipsBreakerFunction)))
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:83 | if (!SelfHolder0052.Negate(InstanceHolder0676.Get(_ChipsBreakerFunction)))
         // InstanceHolder0676.Get: the Withdrawal parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0) { return _A0.Withdrawal; }
     }
 
     internal static partial class InstanceHolder0718
     {
-        // SwissDT13_EISO.9.cs:194 | InstanceHolder0718.Set(partFeeding, base.GetFunctionParameter<double>(InstanceHolder1103.G
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:194 | InstanceHolder0718.Set(partFeeding, base.GetFunctionParameter<double>(InstanceHolder1103.G
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("InstanceHolder0718.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:113 | InstanceHolder0718.Invoke(_PartFeedingFunction, GetFunctionParameter<double>(_SyntaxCodeEl
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:113 | InstanceHolder0718.Invoke(_PartFeedingFunction, GetFunctionParameter<double>(_SyntaxCodeEl
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("InstanceHolder0718.Invoke: target not determined"); }
     }
 
     internal static partial class InstanceHolder075
     {
-        // SwissDT26SII_ISO_A.3.cs:30 | g_functionCommon.Add(StringResources.GetMessage(8450), InstanceHolder075.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:30 | g_functionCommon.Add(StringResources.GetMessage(8450), InstanceHolder075.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("InstanceHolder075.Create: target not determined"); }
     }
 
     internal static partial class InstanceHolder0752
     {
-        // SwissDT38_5ISO_A.3.cs:56 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12633), InstanceHolder0752.Cre
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:56 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12633), InstanceHolder0752.Cre
         internal static IInterpretableFunction CreateUnclampFunction() { throw new NotSupportedException("InstanceHolder0752.CreateUnclampFunction: target not determined"); }
     }
 
     internal static partial class InstanceHolder0783
     {
-        // SwissDT13HP_ISO_A.17.cs:61 | InstanceHolder0783.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.K
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:61 | InstanceHolder0783.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.K
         // InstanceHolder0783.Set: the Withdrawal parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Withdrawal = _A1; }
     }
 
     internal static partial class InstanceHolder0796
     {
-        // SwissDT38_5ISO_A.13.cs:62 | InstanceHolder0796.Assign(Cycle, this.GetFunctionParameter<int>(Address, ParameterValueWra
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:62 | InstanceHolder0796.Assign(Cycle, this.GetFunctionParameter<int>(Address, ParameterValueWra
         // InstanceHolder0796.Assign: the NumberFinishPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.NumberFinishPass = _A1; }
-        // SwissDT32_5ISO_A.14.cs:49 | InstanceHolder0796.SetValue(threadingCycle, this.GetFunctionParameter<int>(setCode.Key, Pa
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:49 | InstanceHolder0796.SetValue(threadingCycle, this.GetFunctionParameter<int>(setCode.Key, Pa
         // InstanceHolder0796.SetValue: the NumberFinishPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.NumberFinishPass = _A1; }
     }
 
     internal static partial class InstanceHolder0806
     {
-        // SwissDT13_EISO.12.cs:186 | .Negate(Singletons.InstanceHolder0806
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:186 | .Negate(Singletons.InstanceHolder0806
         // InstanceHolder0806.CheckTertiary: the KeepOpenCollet parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static FunctionParameter CheckTertiary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0) { return _A0.KeepOpenCollet; }
     }
 
     internal static partial class InstanceHolder0854
     {
-        // SwissDT13_EISO.9.cs:34 | InstanceHolder0854.Set(initialCutting, EmbeddedDataReader.ReadInt32(70084));
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:34 | InstanceHolder0854.Set(initialCutting, EmbeddedDataReader.ReadInt32(70084));
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, int _A1) { throw new NotSupportedException("InstanceHolder0854.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:30 | InstanceHolder0854.Invoke(_InitialCuttingFunction, EmbeddedDataReader.ReadInt32(64032));
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:30 | InstanceHolder0854.Invoke(_InitialCuttingFunction, EmbeddedDataReader.ReadInt32(64032));
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, int _A1) { throw new NotSupportedException("InstanceHolder0854.Invoke: target not determined"); }
     }
 
     internal static partial class InstanceHolder0863
     {
-        // SwissDT26SII_ISO_A.3.cs:37 | g_functionCommon.Add(StringResources.GetMessage(12591), InstanceHolder0863.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:37 | g_functionCommon.Add(StringResources.GetMessage(12591), InstanceHolder0863.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("InstanceHolder0863.Create: target not determined"); }
     }
 
@@ -770,94 +770,94 @@ namespace Singletons
         // A.generated.cs:36 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // InstanceHolder089.SetValue: the BarLoaderType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.BarLoaderType = _A1; }
-        // SwissDT13_EISO.5.cs:111 | InstanceHolder089.Set(__function, GetFunctionParameter<int>(__keyValuePair.Key, ParameterV
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:111 | InstanceHolder089.Set(__function, GetFunctionParameter<int>(__keyValuePair.Key, ParameterV
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement)_A0).BarLoaderType = _A1; }
-        // SwissDT26_6NCEISO.6.cs:110 | InstanceHolder089.Invoke(initialization, GetFunctionParameter<int>(pair.Key, ParameterValu
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:110 | InstanceHolder089.Invoke(initialization, GetFunctionParameter<int>(pair.Key, ParameterValu
         // InstanceHolder089.Invoke: the BarLoaderType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.BarLoaderType = _A1; }
     }
 
     internal static partial class InstanceHolder0896
     {
-        // SwissDT13_EISO.9.cs:139 | InstanceHolder0896.Set(positionCutting, base.GetFunctionParameter<double>(InstanceHolder11
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:139 | InstanceHolder0896.Set(positionCutting, base.GetFunctionParameter<double>(InstanceHolder11
         // InstanceHolder0896.Set: the PositionFeedRate parameter of PositionCutting (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.Macros.PositionCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.PositionFeedRate = _A1; }
     }
 
     internal static partial class InstanceHolder0933
     {
-        // SwissDT13HP_ISO_A.17.cs:56 | InstanceHolder0933.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.K
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:56 | InstanceHolder0933.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.K
         // InstanceHolder0933.Set: the TimeOut parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.TimeOut = _A1; }
     }
 
     internal static partial class InstanceHolder0944
     {
-        // SwissDT38_5ISO_A.3.cs:167 | ToolSetFunction function = InstanceHolder0944.CreateToolSetFunction();
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:167 | ToolSetFunction function = InstanceHolder0944.CreateToolSetFunction();
         internal static Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC.ToolSetFunction CreateToolSetFunction() { throw new NotSupportedException("InstanceHolder0944.CreateToolSetFunction: target not determined"); }
     }
 
     internal static partial class InstanceHolder100
     {
-        // SwissDT13_EISO.9.cs:125 | InstanceHolder100.Set(positionCutting,
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:125 | InstanceHolder100.Set(positionCutting,
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.Macros.PositionCutting _A0, int _A1) { throw new NotSupportedException("InstanceHolder100.Set: target not determined"); }
     }
 
     internal static partial class InstanceHolder10114
     {
-        // SwissDT13HP_ISO_A.6.cs:61 | InstanceHolder10114.SetValue(variableInitialization, this.GetFunctionParameter<double>(pai
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:61 | InstanceHolder10114.SetValue(variableInitialization, this.GetFunctionParameter<double>(pai
         // InstanceHolder10114.SetValue: the SpindleSpeed parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.SpindleSpeed = _A1; }
     }
 
     internal static partial class InstanceHolder1018
     {
-        // SwissDT13_EISO.11.cs:139 | if (!SelfHolder0052.Negate(InstanceHolder1018.Invoke(partPickOff)))
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:139 | if (!SelfHolder0052.Negate(InstanceHolder1018.Invoke(partPickOff)))
         // InstanceHolder1018.Invoke: the FeedRatePickOff parameter of PartPickOff (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0) { return _A0.FeedRatePickOff; }
-        // SwissDT26NCE_SISO.10.cs:174 | if (!SelfHolder0052.Negate(InstanceHolder1018.Get(pickOff)))
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:174 | if (!SelfHolder0052.Negate(InstanceHolder1018.Get(pickOff)))
         // InstanceHolder1018.Get: the FeedRatePickOff parameter of PartPickOff (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0) { return _A0.FeedRatePickOff; }
     }
 
     internal static partial class InstanceHolder1028
     {
-        // SwissDT13HP_ISO_A.11.cs:95 | if (!SelfHolder0052.Negate(InstanceHolder1028.Get(command)))
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:95 | if (!SelfHolder0052.Negate(InstanceHolder1028.Get(command)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("InstanceHolder1028.Get: target not determined"); }
     }
 
     internal static partial class InstanceHolder10611
     {
-        // SwissDT13HP_ISO_A.17.cs:34 | InstanceHolder10611.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:34 | InstanceHolder10611.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.
         // InstanceHolder10611.Set: the EndPositionX parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndPositionX = _A1; }
     }
 
     internal static partial class InstanceHolder107
     {
-        // SwissDT13_EISO.9.cs:92 | if (!SelfHolder0052.Negate(InstanceHolder107.Get(initialCutting)))
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:92 | if (!SelfHolder0052.Negate(InstanceHolder107.Get(initialCutting)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("InstanceHolder107.Get: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:64 | if (!SelfHolder0052.Negate(InstanceHolder107.Invoke(_InitialCuttingFunction)))
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:64 | if (!SelfHolder0052.Negate(InstanceHolder107.Invoke(_InitialCuttingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("InstanceHolder107.Invoke: target not determined"); }
     }
 
     internal static partial class InstanceHolder1074
     {
-        // SwissDT13HP_ISO_A.6.cs:124 | if (!SelfHolder0052.Negate(InstanceHolder1074.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:124 | if (!SelfHolder0052.Negate(InstanceHolder1074.GetValue(variableInitialization)))
         // InstanceHolder1074.GetValue: the SpindleSpeedLimit parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.SpindleSpeedLimit; }
     }
 
     internal static partial class InstanceHolder1079
     {
-        // SwissDT13HP_ISO_A.5.cs:79 | InstanceHolder1079.Set(VarInitFctBase, GetFunctionParameter<int>(SCE.Key, ParameterValueWr
-        // InstanceHolder1079.Set: the BarFeedingNumber parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.5.cs)
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:79 | InstanceHolder1079.Set(VarInitFctBase, GetFunctionParameter<int>(SCE.Key, ParameterValueWr
+        // InstanceHolder1079.Set: the BarFeedingNumber parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.DecodeG800Function.cs)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.BarFeedingNumber = _A1; }
     }
 
     internal static partial class InstanceHolder1097
     {
-        // SwissDT13HP_ISO_A.5.cs:101 | if (!SelfHolder0052.Negate(InstanceHolder1097.Get(VarInitFctBase)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:101 | if (!SelfHolder0052.Negate(InstanceHolder1097.Get(VarInitFctBase)))
         // InstanceHolder1097.Get: the PartLength parameter of VariableInitializationPartBase (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0) { return _A0.PartLength; }
     }
@@ -869,269 +869,269 @@ namespace Singletons
         // A.generated.cs:26 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // InstanceHolder1106.HasValue: the OpenColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter HasValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.OpenColletSpindleDwell; }
-        // SwissDT13_EISO.5.cs:63 | if (!SelfHolder0052.Negate(InstanceHolder1106.Get(__function)))
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:63 | if (!SelfHolder0052.Negate(InstanceHolder1106.Get(__function)))
         internal static FunctionParameter Get(object _A0) { return ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).OpenColletSpindleDwell; }
-        // SwissDT26_6NCEISO.6.cs:67 | if (!SelfHolder0052.Negate(InstanceHolder1106.Invoke(dwell)))
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:67 | if (!SelfHolder0052.Negate(InstanceHolder1106.Invoke(dwell)))
         // InstanceHolder1106.Invoke: the OpenColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.OpenColletSpindleDwell; }
-        // SwissDT13S_ISO_A.4.cs:76 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder1106.GetValue(dwell))) {
+        // SwissDT13S_ISO_A.DwellAndElementInitialization.cs:76 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder1106.GetValue(dwell))) {
         // InstanceHolder1106.GetValue: the OpenColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.OpenColletSpindleDwell; }
     }
 
     internal static partial class InstanceHolder1126
     {
-        // SwissDT38_5ISO_A.13.cs:80 | InstanceHolder1126.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValue
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:80 | InstanceHolder1126.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValue
         // InstanceHolder1126.Assign: the Height parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Height = _A1; }
-        // SwissDT32_5ISO_A.14.cs:64 | InstanceHolder1126.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key,
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:64 | InstanceHolder1126.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key,
         // InstanceHolder1126.SetValue: the Height parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Height = _A1; }
     }
 
     internal static partial class InstanceHolder1135
     {
-        // SwissDT26SII_ISO_A.3.cs:38 | g_functionCommon.Add(StringResources.GetMessage(12598), InstanceHolder1135.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:38 | g_functionCommon.Add(StringResources.GetMessage(12598), InstanceHolder1135.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("InstanceHolder1135.Create: target not determined"); }
     }
 
     internal static partial class InstanceHolder1139
     {
-        // SwissDT13HP_ISO_A.7.cs:133 | if (!SelfHolder0052.Negate(InstanceHolder1139.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:133 | if (!SelfHolder0052.Negate(InstanceHolder1139.Invoke(l_Turbo)))
         // InstanceHolder1139.Invoke: the Z1Feed parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.Z1Feed; }
     }
 
     internal static partial class InstanceHolder1143
     {
-        // SwissDT13HP_ISO_A.7.cs:76 | InstanceHolder1143.Invoke(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrapp
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:76 | InstanceHolder1143.Invoke(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrapp
         // InstanceHolder1143.Invoke: the MinimalDiameter parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.MinimalDiameter = _A1; }
     }
 
     internal static partial class InstanceHolder1166
     {
-        // SwissDT13_EISO.9.cs:70 | InstanceHolder1166.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder1103.G
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:70 | InstanceHolder1166.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder1103.G
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder1166.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:55 | InstanceHolder1166.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCodeEl
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:55 | InstanceHolder1166.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCodeEl
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder1166.Invoke: target not determined"); }
     }
 
     internal static partial class InstanceHolder11712
     {
-        // SwissDT13HP_ISO_A.7.cs:135 | if (!SelfHolder0052.Negate(InstanceHolder11712.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:135 | if (!SelfHolder0052.Negate(InstanceHolder11712.Invoke(l_Turbo)))
         // InstanceHolder11712.Invoke: the Z4Feed parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.Z4Feed; }
     }
 
     internal static partial class InstanceHolder145
     {
-        // SwissDT13HP_ISO_A.7.cs:71 | InstanceHolder145.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapper
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:71 | InstanceHolder145.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapper
         // InstanceHolder145.Invoke: the PartFeedAndCutting parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.PartFeedAndCutting = _A1; }
     }
 
     internal static partial class InstanceHolder146
     {
-        // SwissDT13_EISO.9.cs:65 | InstanceHolder146.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder1103.Ge
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:65 | InstanceHolder146.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder1103.Ge
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder146.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:50 | InstanceHolder146.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCodeEle
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:50 | InstanceHolder146.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCodeEle
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("InstanceHolder146.Invoke: target not determined"); }
     }
 
     internal static partial class InstanceHolder222
     {
-        // SwissDT13HP_ISO_A.5.cs:133 | if (!SelfHolder0052.Negate(InstanceHolder222.Get(VIP)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:133 | if (!SelfHolder0052.Negate(InstanceHolder222.Get(VIP)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("InstanceHolder222.Get: target not determined"); }
     }
 
     internal static partial class InstanceHolder245
     {
-        // SwissDT13HP_ISO_A.5.cs:113 | if (!SelfHolder0052.Negate(InstanceHolder245.Get(VarInitFctBase)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:113 | if (!SelfHolder0052.Negate(InstanceHolder245.Get(VarInitFctBase)))
         // InstanceHolder245.Get: the OverThicknessFacingBackOp parameter of VariableInitializationPartBase (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0) { return _A0.OverThicknessFacingBackOp; }
     }
 
     internal static partial class InstanceHolder26
     {
-        // SwissDT13HP_ISO_A.11.cs:50 | InstanceHolder26.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterValu
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:50 | InstanceHolder26.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterValu
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("InstanceHolder26.Set: target not determined"); }
     }
 
     internal static partial class InstanceHolder265
     {
-        // SwissDT38_5ISO_A.13.cs:155 | if (!SelfHolder0052.Negate(InstanceHolder265.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:155 | if (!SelfHolder0052.Negate(InstanceHolder265.Get(Cycle)))
         // InstanceHolder265.Get: the InputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.InputAngle; }
-        // SwissDT13_EISO.15.cs:134 | if (!SelfHolder0052.Negate(InstanceHolder265.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:134 | if (!SelfHolder0052.Negate(InstanceHolder265.Read(threadingCycle)))
         // InstanceHolder265.Read: the InputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.InputAngle; }
-        // SwissDT32_5ISO_A.14.cs:136 | if (!SelfHolder0052.Negate(InstanceHolder265.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:136 | if (!SelfHolder0052.Negate(InstanceHolder265.GetValue(threadingCycle)))
         // InstanceHolder265.GetValue: the InputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.InputAngle; }
     }
 
     internal static partial class InstanceHolder326
     {
-        // SwissDT13HP_ISO_A.11.cs:76 | InstanceHolder326.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterVal
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:76 | InstanceHolder326.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterVal
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("InstanceHolder326.Set: target not determined"); }
     }
 
     internal static partial class InstanceHolder40
     {
-        // SwissDT38_5ISO_A.13.cs:133 | if (!SelfHolder0052.Negate(InstanceHolder40.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:133 | if (!SelfHolder0052.Negate(InstanceHolder40.Get(Cycle)))
         // InstanceHolder40.Get: the FinishPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.FinishPassHeight; }
-        // SwissDT13_EISO.15.cs:111 | if (!SelfHolder0052.Negate(InstanceHolder40.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:111 | if (!SelfHolder0052.Negate(InstanceHolder40.Read(threadingCycle)))
         // InstanceHolder40.Read: the FinishPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.FinishPassHeight; }
-        // SwissDT32_5ISO_A.14.cs:109 | if (!SelfHolder0052.Negate(InstanceHolder40.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:109 | if (!SelfHolder0052.Negate(InstanceHolder40.GetValue(threadingCycle)))
         // InstanceHolder40.GetValue: the FinishPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.FinishPassHeight; }
     }
 
     internal static partial class InstanceHolder442
     {
-        // SwissDT13HP_ISO_A.5.cs:124 | if (!SelfHolder0052.Negate(InstanceHolder442.Get(VarInitFctBase)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:124 | if (!SelfHolder0052.Negate(InstanceHolder442.Get(VarInitFctBase)))
         // InstanceHolder442.Get: the BarFeedingNumber parameter of VariableInitializationPartBase (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0) { return _A0.BarFeedingNumber; }
     }
 
     internal static partial class InstanceHolder452
     {
-        // SwissDT13HP_ISO_A.7.cs:111 | InstanceHolder452.Invoke(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrappe
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:111 | InstanceHolder452.Invoke(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrappe
         // InstanceHolder452.Invoke: the PositionBackY parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.PositionBackY = _A1; }
     }
 
     internal static partial class InstanceHolder456
     {
-        // SwissDT13HP_ISO_A.11.cs:107 | if (!SelfHolder0052.Negate(InstanceHolder456.Get(command)))
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:107 | if (!SelfHolder0052.Negate(InstanceHolder456.Get(command)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("InstanceHolder456.Get: target not determined"); }
     }
 
     internal static partial class InstanceHolder463
     {
-        // SwissDT13HP_ISO_A.19.cs:131 | if (!SelfHolder0052.Negate(InstanceHolder463.Get(tPI)))
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:131 | if (!SelfHolder0052.Negate(InstanceHolder463.Get(tPI)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("InstanceHolder463.Get: target not determined"); }
     }
 
     internal static partial class InstanceHolder464
     {
-        // SwissDT13HP_ISO_A.6.cs:86 | InstanceHolder464.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:86 | InstanceHolder464.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.
         // InstanceHolder464.SetValue: the RetractBreakingChipInterruptedCut parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.RetractBreakingChipInterruptedCut = _A1; }
     }
 
     internal static partial class InstanceHolder483
     {
-        // SwissDT13_EISO.9.cs:153 | if (!SelfHolder0052.Negate(InstanceHolder483.Get(positionCutting)))
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:153 | if (!SelfHolder0052.Negate(InstanceHolder483.Get(positionCutting)))
         // InstanceHolder483.Get: the PositionFeedRate parameter of PositionCutting (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.Macros.PositionCutting _A0) { return _A0.PositionFeedRate; }
     }
 
     internal static partial class InstanceHolder493
     {
-        // SwissDT13_EISO.12.cs:142 | Singletons.InstanceHolder493
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:142 | Singletons.InstanceHolder493
         // InstanceHolder493.Assign: the KeepOpenCollet parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.KeepOpenCollet = _A1; }
     }
 
     internal static partial class InstanceHolder532
     {
-        // SwissDT13HP_ISO_A.5.cs:49 | InstanceHolder532.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValue
-        // InstanceHolder532.Set: the FeedingExcess parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.5.cs)
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:49 | InstanceHolder532.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValue
+        // InstanceHolder532.Set: the FeedingExcess parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.DecodeG800Function.cs)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.FeedingExcess = _A1; }
     }
 
     internal static partial class InstanceHolder543
     {
-        // SwissDT13HP_ISO_A.19.cs:71 | if (!SelfHolder0052.Negate(InstanceHolder543.Get(tInclinedThreadMillingCycle)))
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:71 | if (!SelfHolder0052.Negate(InstanceHolder543.Get(tInclinedThreadMillingCycle)))
         // InstanceHolder543.Get: the WorkingPlane parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0) { return _A0.WorkingPlane; }
     }
 
     internal static partial class InstanceHolder554
     {
-        // SwissDT38_5ISO_A.13.cs:98 | InstanceHolder554.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueW
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:98 | InstanceHolder554.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueW
         // InstanceHolder554.Assign: the StartDiameter parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.StartDiameter = _A1; }
-        // SwissDT32_5ISO_A.14.cs:79 | InstanceHolder554.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, 
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:79 | InstanceHolder554.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, 
         // InstanceHolder554.SetValue: the StartDiameter parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.StartDiameter = _A1; }
     }
 
     internal static partial class InstanceHolder594
     {
-        // SwissDT13_EISO.11.cs:44 | InstanceHolder594.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, Paramete
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:44 | InstanceHolder594.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, Paramete
         // InstanceHolder594.Invoke: the ReachableZPosition parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.ReachableZPosition = _A1; }
-        // SwissDT26NCE_SISO.10.cs:53 | InstanceHolder594.Set(polygoning, GetFunctionParameter<double>(InstanceHolder1103.GetKey(r
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:53 | InstanceHolder594.Set(polygoning, GetFunctionParameter<double>(InstanceHolder1103.GetKey(r
         // InstanceHolder594.Set: the ReachableZPosition parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.ReachableZPosition = _A1; }
     }
 
     internal static partial class InstanceHolder63
     {
-        // SwissDT13HP_ISO_A.5.cs:121 | if (!SelfHolder0052.Negate(InstanceHolder63.Get(VarInitFctBase)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:121 | if (!SelfHolder0052.Negate(InstanceHolder63.Get(VarInitFctBase)))
         // InstanceHolder63.Get: the ClampingPartNumber parameter of VariableInitializationPartBase (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0) { return _A0.ClampingPartNumber; }
     }
 
     internal static partial class InstanceHolder635
     {
-        // SwissDT13_EISO.12.cs:131 | Singletons.InstanceHolder635
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:131 | Singletons.InstanceHolder635
         // InstanceHolder635.Assign: the EjectorInputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EjectorInputDwell = _A1; }
     }
 
     internal static partial class InstanceHolder727
     {
-        // SwissDT13HP_ISO_A.7.cs:139 | if (!SelfHolder0052.Negate(InstanceHolder727.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:139 | if (!SelfHolder0052.Negate(InstanceHolder727.Invoke(l_Turbo)))
         // InstanceHolder727.Invoke: the PartFeedAndCutting parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.PartFeedAndCutting; }
     }
 
     internal static partial class InstanceHolder773
     {
-        // SwissDT13HP_ISO_A.17.cs:51 | InstanceHolder773.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.Ke
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:51 | InstanceHolder773.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.Ke
         // InstanceHolder773.Set: the Increment parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Increment = _A1; }
     }
 
     internal static partial class InstanceHolder775
     {
-        // SwissDT13HP_ISO_A.19.cs:38 | InstanceHolder775.Set(tInclinedThreadMillingCycle, GetFunctionParameter<double>(tFunction.
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:38 | InstanceHolder775.Set(tInclinedThreadMillingCycle, GetFunctionParameter<double>(tFunction.
         // InstanceHolder775.Set: the MachiningAngle parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.MachiningAngle = _A1; }
     }
 
     internal static partial class InstanceHolder78
     {
-        // SwissDT13HP_ISO_A.6.cs:46 | InstanceHolder78.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.K
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:46 | InstanceHolder78.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.K
         // InstanceHolder78.SetValue: the CuttingToolWidth parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.CuttingToolWidth = _A1; }
     }
 
     internal static partial class InstanceHolder823
     {
-        // SwissDT13HP_ISO_A.6.cs:51 | InstanceHolder823.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:51 | InstanceHolder823.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.
         // InstanceHolder823.SetValue: the CuttingToolAngle parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.CuttingToolAngle = _A1; }
     }
 
     internal static partial class InstanceHolder856
     {
-        // SwissDT26SII_ISO_A.3.cs:39 | g_functionCommon.Add(StringResources.GetMessage(12605), InstanceHolder856.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:39 | g_functionCommon.Add(StringResources.GetMessage(12605), InstanceHolder856.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("InstanceHolder856.Create: target not determined"); }
     }
 
     internal static partial class InstanceHolder867
     {
-        // SwissDT13_EISO.11.cs:123 | InstanceHolder867.Invoke(partPickOff, this.GetFunctionParameter<double>(entry.Key, Paramet
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:123 | InstanceHolder867.Invoke(partPickOff, this.GetFunctionParameter<double>(entry.Key, Paramet
         // InstanceHolder867.Invoke: the FeedRatePickOff parameter of PartPickOff (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.FeedRatePickOff = _A1; }
-        // SwissDT26NCE_SISO.10.cs:152 | InstanceHolder867.Set(pickOff, GetFunctionParameter<double>(InstanceHolder1103.GetKey(ref 
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:152 | InstanceHolder867.Set(pickOff, GetFunctionParameter<double>(InstanceHolder1103.GetKey(ref 
         // InstanceHolder867.Set: the FeedRatePickOff parameter of PartPickOff (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.FeedRatePickOff = _A1; }
     }
@@ -1143,32 +1143,32 @@ namespace Singletons
         // A.generated.cs:26 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // InstanceHolder894.HasValue: the CloseColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter HasValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.CloseColletSpindleDwell; }
-        // SwissDT13_EISO.5.cs:69 | if (!SelfHolder0052.Negate(InstanceHolder894.Get(__function)))
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:69 | if (!SelfHolder0052.Negate(InstanceHolder894.Get(__function)))
         internal static FunctionParameter Get(object _A0) { return ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).CloseColletSpindleDwell; }
-        // SwissDT26_6NCEISO.6.cs:71 | if (!SelfHolder0052.Negate(InstanceHolder894.Invoke(dwell)))
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:71 | if (!SelfHolder0052.Negate(InstanceHolder894.Invoke(dwell)))
         // InstanceHolder894.Invoke: the CloseColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.CloseColletSpindleDwell; }
-        // SwissDT13S_ISO_A.4.cs:82 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder894.GetValue(dwell))) {
+        // SwissDT13S_ISO_A.DwellAndElementInitialization.cs:82 | if (!Singletons.SelfHolder0052.Negate(Singletons.InstanceHolder894.GetValue(dwell))) {
         // InstanceHolder894.GetValue: the CloseColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.CloseColletSpindleDwell; }
     }
 
     internal static partial class InstanceHolder914
     {
-        // SwissDT38_5ISO_A.13.cs:137 | if (!SelfHolder0052.Negate(InstanceHolder914.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:137 | if (!SelfHolder0052.Negate(InstanceHolder914.Get(Cycle)))
         // InstanceHolder914.Get: the NumberFinishPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.NumberFinishPass; }
-        // SwissDT13_EISO.15.cs:115 | if (!SelfHolder0052.Negate(InstanceHolder914.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:115 | if (!SelfHolder0052.Negate(InstanceHolder914.Read(threadingCycle)))
         // InstanceHolder914.Read: the NumberFinishPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.NumberFinishPass; }
-        // SwissDT32_5ISO_A.14.cs:114 | if (!SelfHolder0052.Negate(InstanceHolder914.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:114 | if (!SelfHolder0052.Negate(InstanceHolder914.GetValue(threadingCycle)))
         // InstanceHolder914.GetValue: the NumberFinishPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.NumberFinishPass; }
     }
 
     internal static partial class InstanceHolder923
     {
-        // SwissDT26SII_ISO_A.3.cs:29 | g_functionCommon.Add(StringResources.GetMessage(12584), InstanceHolder923.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:29 | g_functionCommon.Add(StringResources.GetMessage(12584), InstanceHolder923.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("InstanceHolder923.Create: target not determined"); }
     }
 
@@ -1180,281 +1180,281 @@ namespace Singletons
 
     internal static partial class InstanceHolder952
     {
-        // SwissDT13_EISO.19.cs:94 | if (!SelfHolder0052.Negate(InstanceHolder952.IsThirdValueSet(_CastedFunction)))
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:94 | if (!SelfHolder0052.Negate(InstanceHolder952.IsThirdValueSet(_CastedFunction)))
         // InstanceHolder952.IsThirdValueSet: the OutputState parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static FunctionParameter IsThirdValueSet(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0) { return _A0.OutputState; }
     }
 
     internal static partial class InstanceHolder954
     {
-        // SwissDT13HP_ISO_A.6.cs:136 | if (!SelfHolder0052.Negate(InstanceHolder954.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:136 | if (!SelfHolder0052.Negate(InstanceHolder954.GetValue(variableInitialization)))
         // InstanceHolder954.GetValue: the RetractBreakingChipInterruptedCut parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.RetractBreakingChipInterruptedCut; }
     }
 
     internal static partial class InstanceHolder966
     {
-        // SwissDT13HP_ISO_A.6.cs:38 | InstanceHolder966.SetValue(variableInitialization, this.GetFunctionParameter<int>(pair.Key
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:38 | InstanceHolder966.SetValue(variableInitialization, this.GetFunctionParameter<int>(pair.Key
         // InstanceHolder966.SetValue: the GeomToolNumber parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.GeomToolNumber = _A1; }
     }
 
     internal static partial class InstanceHolder985
     {
-        // SwissDT13HP_ISO_A.11.cs:111 | if (!SelfHolder0052.Negate(InstanceHolder985.Get(command)))
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:111 | if (!SelfHolder0052.Negate(InstanceHolder985.Get(command)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("InstanceHolder985.Get: target not determined"); }
     }
 
     internal static partial class InstanceHolder994
     {
-        // SwissDT13_EISO.9.cs:234 | if (!SelfHolder0052.Negate(InstanceHolder994.Get(partFeeding)))
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:234 | if (!SelfHolder0052.Negate(InstanceHolder994.Get(partFeeding)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("InstanceHolder994.Get: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:143 | if (!SelfHolder0052.Negate(InstanceHolder994.Invoke(_PartFeedingFunction)))
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:143 | if (!SelfHolder0052.Negate(InstanceHolder994.Invoke(_PartFeedingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("InstanceHolder994.Invoke: target not determined"); }
     }
 
     internal static partial class JumpHolder
     {
-        // SwissDT26SII_ISO_A.3.cs:43 | g_functionLeft.Add(StringResources.GetMessage(11900), JumpHolder.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:43 | g_functionLeft.Add(StringResources.GetMessage(11900), JumpHolder.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("JumpHolder.Create: target not determined"); }
     }
 
     internal static partial class Kiln
     {
-        // SwissDT38_5ISO_A.13.cs:143 | if (!SelfHolder0052.Negate(Kiln.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:143 | if (!SelfHolder0052.Negate(Kiln.Get(Cycle)))
         // Kiln.Get: the NumberEmptyPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.NumberEmptyPass; }
-        // SwissDT13_EISO.15.cs:122 | if (!SelfHolder0052.Negate(Kiln.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:122 | if (!SelfHolder0052.Negate(Kiln.Read(threadingCycle)))
         // Kiln.Read: the NumberEmptyPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.NumberEmptyPass; }
-        // SwissDT32_5ISO_A.14.cs:121 | if (!SelfHolder0052.Negate(Kiln.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:121 | if (!SelfHolder0052.Negate(Kiln.GetValue(threadingCycle)))
         // Kiln.GetValue: the NumberEmptyPass parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.NumberEmptyPass; }
     }
 
     internal static partial class Lea
     {
-        // SwissDT13_EISO.11.cs:104 | if (!SelfHolder0052.Negate(Lea.Invoke(manageWithoutMaterial)))
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:104 | if (!SelfHolder0052.Negate(Lea.Invoke(manageWithoutMaterial)))
         // Lea.Invoke: the WithdrawLengthZ1 parameter of ManageWithoutMaterial (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ManageWithoutMaterial _A0) { return _A0.WithdrawLengthZ1; }
-        // SwissDT26NCE_SISO.10.cs:128 | if (!SelfHolder0052.Negate(Lea.Get(withoutMaterial)))
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:128 | if (!SelfHolder0052.Negate(Lea.Get(withoutMaterial)))
         // Lea.Get: the WithdrawLengthZ1 parameter of ManageWithoutMaterial (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ManageWithoutMaterial _A0) { return _A0.WithdrawLengthZ1; }
     }
 
     internal static partial class LoginForm
     {
-        // SwissDT13_EISO.9.cs:226 | if (!SelfHolder0052.Negate(LoginForm.Get(partFeeding)))
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:226 | if (!SelfHolder0052.Negate(LoginForm.Get(partFeeding)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("LoginForm.Get: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:137 | if (!SelfHolder0052.Negate(LoginForm.Invoke(_PartFeedingFunction)))
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:137 | if (!SelfHolder0052.Negate(LoginForm.Invoke(_PartFeedingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("LoginForm.Invoke: target not determined"); }
     }
 
     internal static partial class MDataFunctions
     {
-        // SwissDT13_EISO.4.cs:130 | if (MDataFunctions.IsNull(varInitCut.Ds_sz_zw))
+        // SwissDT13_EISO.VariableInitializationCut.cs:130 | if (MDataFunctions.IsNull(varInitCut.Ds_sz_zw))
         internal static bool IsNull(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A0) { throw new NotSupportedException("MDataFunctions.IsNull: target not determined"); }
-        // SwissDT13_EISO.4.cs:140 | if (MDataFunctions.IsNull(varInitCut.De_xk))
+        // SwissDT13_EISO.VariableInitializationCut.cs:140 | if (MDataFunctions.IsNull(varInitCut.De_xk))
         internal static bool IsNull(global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A0) { throw new NotSupportedException("MDataFunctions.IsNull: target not determined"); }
     }
 
     internal static partial class Mire
     {
-        // SwissDT13HP_ISO_A.17.cs:81 | if (!SelfHolder0052.Negate(Mire.Get(_ChipsBreakerFunction)))
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:81 | if (!SelfHolder0052.Negate(Mire.Get(_ChipsBreakerFunction)))
         // Mire.Get: the TimeOut parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0) { return _A0.TimeOut; }
     }
 
     internal static partial class Onyx
     {
-        // SwissDT13HP_ISO_A.19.cs:58 | Onyx.Set(tInclinedThreadMillingCycle, GetFunctionParameter<double>(tFunction.Key, Paramete
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:58 | Onyx.Set(tInclinedThreadMillingCycle, GetFunctionParameter<double>(tFunction.Key, Paramete
         // Onyx.Set: the ThreadPitch parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.ThreadPitch = _A1; }
     }
 
     internal static partial class PacketBuffer
     {
-        // SwissDT13HP_ISO_A.6.cs:71 | PacketBuffer.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.Key, 
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:71 | PacketBuffer.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.Key, 
         // PacketBuffer.SetValue: the SpindleSpeedLimit parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.SpindleSpeedLimit = _A1; }
     }
 
     internal static partial class PanelHolder
     {
-        // SwissDT26SII_ISO_A.3.cs:35 | g_functionCommon.Add(StringResources.GetMessage(8492), PanelHolder.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:35 | g_functionCommon.Add(StringResources.GetMessage(8492), PanelHolder.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("PanelHolder.Create: target not determined"); }
     }
 
     internal static partial class PartFeedPositionSetter
     {
-        // SwissDT13_EISO.9.cs:199 | PartFeedPositionSetter.Set(partFeeding, base.GetFunctionParameter<double>(InstanceHolder11
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:199 | PartFeedPositionSetter.Set(partFeeding, base.GetFunctionParameter<double>(InstanceHolder11
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("PartFeedPositionSetter.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:118 | PartFeedPositionSetter.Invoke(_PartFeedingFunction, GetFunctionParameter<double>(_SyntaxCo
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:118 | PartFeedPositionSetter.Invoke(_PartFeedingFunction, GetFunctionParameter<double>(_SyntaxCo
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("PartFeedPositionSetter.Invoke: target not determined"); }
     }
 
     internal static partial class ProgrammingStation
     {
-        // SwissDT32_5ISO_A.9.cs:128 | _Pitch.UsedCodeElements.Add(ProgrammingStation.GetProgrammingStation().iProgrammingStation
+        // SwissDT32_5ISO_A.CuttingAndPartFeeding.cs:128 | _Pitch.UsedCodeElements.Add(ProgrammingStation.GetProgrammingStation().iProgrammingStation
         internal static Station GetProgrammingStation() { throw new NotSupportedException("ProgrammingStation.GetProgrammingStation: target not determined"); }
     }
 
     internal static partial class PulseGate
     {
-        // SwissDT13_EISO.19.cs:102 | if (!SelfHolder0052.Negate(PulseGate.IsSecondRealValueSet(_CastedFunction)))
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:102 | if (!SelfHolder0052.Negate(PulseGate.IsSecondRealValueSet(_CastedFunction)))
         // PulseGate.IsSecondRealValueSet: the OutputAddress parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static FunctionParameter IsSecondRealValueSet(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0) { return _A0.OutputAddress; }
     }
 
     internal static partial class Quartz2
     {
-        // SwissDT13HP_ISO_A.6.cs:76 | Quartz2.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.Key, Param
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:76 | Quartz2.SetValue(variableInitialization, this.GetFunctionParameter<double>(pair.Key, Param
         // Quartz2.SetValue: the IncrementInterruptedCut parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.IncrementInterruptedCut = _A1; }
     }
 
     internal static partial class ResourceHelper
     {
-        // SwissDT26NCE_5TWISO.9.cs:33 | if (_Line.Key.IsEquals(ResourceHelper.ProgramValue(4852)))
+        // SwissDT26NCE_5TWISO.CuttingAndPartFeeding.cs:33 | if (_Line.Key.IsEquals(ResourceHelper.ProgramValue(4852)))
         internal static string ProgramValue(int _A0) { throw new NotSupportedException("ResourceHelper.ProgramValue: target not determined"); }
     }
 
     internal static partial class ScopeHolder
     {
-        // SwissDT13HP_ISO_A.7.cs:116 | ScopeHolder.SetParameter(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrappe
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:116 | ScopeHolder.SetParameter(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrappe
         // ScopeHolder.SetParameter: the PositionBackZ parameter of TurboVariables (same order and type as its declared parameters)
         internal static void SetParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.PositionBackZ = _A1; }
     }
 
     internal static partial class SecondParameterSetter
     {
-        // SwissDT13HP_ISO_A.17.cs:41 | SecondParameterSetter.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Elemen
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:41 | SecondParameterSetter.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Elemen
         // SecondParameterSetter.Set: the EndPositionY parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndPositionY = _A1; }
     }
 
     internal static partial class SelfHolder0072
     {
-        // SwissDT13_EISO.12.cs:77 | .Negate(Singletons.SelfHolder0072
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:77 | .Negate(Singletons.SelfHolder0072
         // SelfHolder0072.CheckPrimary: the StopAfter parameter of StopAnticipated (same order and type as its declared parameters)
         internal static FunctionParameter CheckPrimary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0) { return _A0.StopAfter; }
     }
 
     internal static partial class SelfHolder028
     {
-        // SwissDT38_5ISO_A.13.cs:163 | if (!SelfHolder0052.Negate(SelfHolder028.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:163 | if (!SelfHolder0052.Negate(SelfHolder028.Get(Cycle)))
         // SelfHolder028.Get: the StartDiameter parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.StartDiameter; }
-        // SwissDT13_EISO.15.cs:142 | if (!SelfHolder0052.Negate(SelfHolder028.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:142 | if (!SelfHolder0052.Negate(SelfHolder028.Read(threadingCycle)))
         // SelfHolder028.Read: the StartDiameter parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.StartDiameter; }
-        // SwissDT32_5ISO_A.14.cs:146 | if (!SelfHolder0052.Negate(SelfHolder028.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:146 | if (!SelfHolder0052.Negate(SelfHolder028.GetValue(threadingCycle)))
         // SelfHolder028.GetValue: the StartDiameter parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.StartDiameter; }
     }
 
     internal static partial class SelfHolder029
     {
-        // SwissDT13HP_ISO_A.11.cs:40 | SelfHolder029.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterValueWr
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:40 | SelfHolder029.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterValueWr
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("SelfHolder029.Set: target not determined"); }
     }
 
     internal static partial class SelfHolder0422
     {
-        // SwissDT13_EISO.11.cs:73 | if (!SelfHolder0052.Negate(SelfHolder0422.Invoke(polygoning)))
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:73 | if (!SelfHolder0052.Negate(SelfHolder0422.Invoke(polygoning)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0) { return _A0.ReachableZPosition; }
-        // SwissDT26NCE_SISO.10.cs:87 | if (!SelfHolder0052.Negate(SelfHolder0422.Get(polygoning)))
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:87 | if (!SelfHolder0052.Negate(SelfHolder0422.Get(polygoning)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0) { return _A0.ReachableZPosition; }
     }
 
     internal static partial class SelfHolder048
     {
-        // SwissDT13_EISO.19.cs:54 | SelfHolder048.WriteSecondParameter(_CastedFunction,
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:54 | SelfHolder048.WriteSecondParameter(_CastedFunction,
         // SelfHolder048.WriteSecondParameter: the BlockNumber parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static void WriteSecondParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.BlockNumber = _A1; }
     }
 
     internal static partial class SelfHolder0602
     {
-        // SwissDT13HP_ISO_A.5.cs:43 | SelfHolder0602.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValueWra
-        // SelfHolder0602.Set: the TakingPartLength parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.5.cs)
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:43 | SelfHolder0602.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValueWra
+        // SelfHolder0602.Set: the TakingPartLength parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.DecodeG800Function.cs)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.TakingPartLength = _A1; }
     }
 
     internal static partial class SelfHolder0712
     {
-        // SwissDT13_EISO.9.cs:238 | if (!SelfHolder0052.Negate(SelfHolder0712.Get(partFeeding)))
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:238 | if (!SelfHolder0052.Negate(SelfHolder0712.Get(partFeeding)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("SelfHolder0712.Get: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:145 | if (!SelfHolder0052.Negate(SelfHolder0712.Invoke(_PartFeedingFunction)))
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:145 | if (!SelfHolder0052.Negate(SelfHolder0712.Invoke(_PartFeedingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0) { throw new NotSupportedException("SelfHolder0712.Invoke: target not determined"); }
     }
 
     internal static partial class SelfHolder083
     {
-        // SwissDT38_5ISO_A.13.cs:167 | if (!SelfHolder0052.Negate(SelfHolder083.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:167 | if (!SelfHolder0052.Negate(SelfHolder083.Get(Cycle)))
         // SelfHolder083.Get: the EndThreadingX parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.EndThreadingX; }
-        // SwissDT13_EISO.15.cs:146 | if (!SelfHolder0052.Negate(SelfHolder083.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:146 | if (!SelfHolder0052.Negate(SelfHolder083.Read(threadingCycle)))
         // SelfHolder083.Read: the EndThreadingX parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.EndThreadingX; }
-        // SwissDT32_5ISO_A.14.cs:151 | if (!SelfHolder0052.Negate(SelfHolder083.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:151 | if (!SelfHolder0052.Negate(SelfHolder083.GetValue(threadingCycle)))
         // SelfHolder083.GetValue: the EndThreadingX parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.EndThreadingX; }
     }
 
     internal static partial class SelfHolder0832
     {
-        // SwissDT13HP_ISO_A.11.cs:60 | SelfHolder0832.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterValueW
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:60 | SelfHolder0832.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterValueW
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("SelfHolder0832.Set: target not determined"); }
     }
 
     internal static partial class SelfHolder0952
     {
-        // SwissDT13HP_ISO_A.7.cs:141 | if (!SelfHolder0052.Negate(SelfHolder0952.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:141 | if (!SelfHolder0052.Negate(SelfHolder0952.Invoke(l_Turbo)))
         // SelfHolder0952.Invoke: the MinimalDiameter parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.MinimalDiameter; }
     }
 
     internal static partial class SelfHolder101
     {
-        // SwissDT13HP_ISO_A.17.cs:46 | SelfHolder101.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.Key, P
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:46 | SelfHolder101.Set(_ChipsBreakerFunction, this.GetFunctionParameter<double>(_Element.Key, P
         // SelfHolder101.Set: the EndPositionZ parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndPositionZ = _A1; }
     }
 
     internal static partial class SelfHolder117
     {
-        // SwissDT13_EISO.11.cs:98 | TokenHolder118.Invoke(manageWithoutMaterial, InstanceHolder0843.Invoke(StringResources.Get
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:98 | TokenHolder118.Invoke(manageWithoutMaterial, InstanceHolder0843.Invoke(StringResources.Get
         // Reads the number a text writes in the format given (double.Parse).
         internal static double Invoke(string _A0, global::System.IFormatProvider _A1) { return double.Parse(_A0, _A1); }
     }
 
     internal static partial class SelfInstanceHolder011
     {
-        // SwissDT13_EISO.9.cs:53 | SelfInstanceHolder011.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder110
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:53 | SelfInstanceHolder011.Set(initialCutting, base.GetFunctionParameter<int>(InstanceHolder110
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SelfInstanceHolder011.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:40 | SelfInstanceHolder011.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCod
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:40 | SelfInstanceHolder011.Invoke(_InitialCuttingFunction, GetFunctionParameter<int>(_SyntaxCod
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SelfInstanceHolder011.Invoke: target not determined"); }
     }
 
     internal static partial class SelfInstanceHolder028
     {
-        // SwissDT13HP_ISO_A.6.cs:116 | if (!SelfHolder0052.Negate(SelfInstanceHolder028.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:116 | if (!SelfHolder0052.Negate(SelfInstanceHolder028.GetValue(variableInitialization)))
         // SelfInstanceHolder028.GetValue: the SpindleSpeed parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.SpindleSpeed; }
     }
 
     internal static partial class SelfInstanceHolder037
     {
-        // SwissDT38_5ISO_A.3.cs:171 | SelfInstanceHolder037.SetToolFlag(function, EmbeddedDataReader.GetInt(48692) != 0);
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:171 | SelfInstanceHolder037.SetToolFlag(function, EmbeddedDataReader.GetInt(48692) != 0);
         internal static void SetToolFlag(global::Obnotec.TISIS.ISOAnalyzer.Functions.Tool.TMCC.ToolSetFunction _A0, bool _A1) { throw new NotSupportedException("SelfInstanceHolder037.SetToolFlag: target not determined"); }
     }
 
     internal static partial class SelfInstanceHolder049
     {
-        // SwissDT13_EISO.11.cs:118 | SelfInstanceHolder049.Invoke(partPickOff, EmbeddedDataReader.GetInt(70196));
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:118 | SelfInstanceHolder049.Invoke(partPickOff, EmbeddedDataReader.GetInt(70196));
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0, int _A1) { throw new NotSupportedException("SelfInstanceHolder049.Invoke: target not determined"); }
-        // SwissDT26NCE_SISO.10.cs:143 | SelfInstanceHolder049.Set(pickOff, EmbeddedDataReader.GetInt(64144));
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:143 | SelfInstanceHolder049.Set(pickOff, EmbeddedDataReader.GetInt(64144));
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartPickOff _A0, int _A1) { throw new NotSupportedException("SelfInstanceHolder049.Set: target not determined"); }
     }
 
@@ -1464,84 +1464,84 @@ namespace Singletons
         // A.generated.cs:12 | private void ApplyDwellVariableInitialization(Obnotec.TISIS.ISOAnalyzer.Functions.IInterpr
         // SelfInstanceHolder089.SetValue: the OpenColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.OpenColletSpindleDwell = _A1; }
-        // SwissDT13_EISO.5.cs:31 | SelfInstanceHolder089.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Par
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:31 | SelfInstanceHolder089.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Par
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).OpenColletSpindleDwell = _A1; }
-        // SwissDT26_6NCEISO.6.cs:34 | SelfInstanceHolder089.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueW
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:34 | SelfInstanceHolder089.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueW
         // SelfInstanceHolder089.Invoke: the OpenColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.OpenColletSpindleDwell = _A1; }
     }
 
     internal static partial class SelfInstanceHolder124
     {
-        // SwissDT13HP_ISO_A.19.cs:33 | SelfInstanceHolder124.Set(tInclinedThreadMillingCycle, GetFunctionParameter<int>(tFunction
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:33 | SelfInstanceHolder124.Set(tInclinedThreadMillingCycle, GetFunctionParameter<int>(tFunction
         // SelfInstanceHolder124.Set: the WorkingPlane parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.WorkingPlane = _A1; }
     }
 
     internal static partial class Sentinel33
     {
-        // SwissDT13HP_ISO_A.6.cs:132 | if (!SelfHolder0052.Negate(Sentinel33.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:132 | if (!SelfHolder0052.Negate(Sentinel33.GetValue(variableInitialization)))
         // Sentinel33.GetValue: the DwellBreakingChipInterruptedCut parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.DwellBreakingChipInterruptedCut; }
     }
 
     internal static partial class Sentinel9
     {
-        // SwissDT13_EISO.19.cs:44 | Sentinel9.WriteIntParameter(_CastedFunction,
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:44 | Sentinel9.WriteIntParameter(_CastedFunction,
         // Sentinel9.WriteIntParameter: the InputOutputState parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static void WriteIntParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.InputOutputState = _A1; }
     }
 
     internal static partial class Sentinel95
     {
-        // SwissDT38_5ISO_A.13.cs:86 | Sentinel95.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWrapper.
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:86 | Sentinel95.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWrapper.
         // Sentinel95.Assign: the InputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.InputAngle = _A1; }
-        // SwissDT32_5ISO_A.14.cs:69 | Sentinel95.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, Paramet
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:69 | Sentinel95.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, Paramet
         // Sentinel95.SetValue: the InputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.InputAngle = _A1; }
     }
 
     internal static partial class SingletonHolder0014
     {
-        // SwissDT13_EISO.11.cs:27 | SingletonHolder0014.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, Parame
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:27 | SingletonHolder0014.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, Parame
         // SingletonHolder0014.Invoke: the EndDiameter parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndDiameter = _A1; }
-        // SwissDT26NCE_SISO.10.cs:35 | SingletonHolder0014.Set(polygoning, GetFunctionParameter<double>(InstanceHolder1103.GetKey
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:35 | SingletonHolder0014.Set(polygoning, GetFunctionParameter<double>(InstanceHolder1103.GetKey
         // SingletonHolder0014.Set: the EndDiameter parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndDiameter = _A1; }
     }
 
     internal static partial class SingletonHolder0025
     {
-        // SwissDT26SII_ISO_A.3.cs:107 | g_function_right.Add(StringResources.GetMessage(8397), SingletonHolder0025.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:107 | g_function_right.Add(StringResources.GetMessage(8397), SingletonHolder0025.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("SingletonHolder0025.Create: target not determined"); }
     }
 
     internal static partial class SingletonHolder0092
     {
-        // SwissDT13HP_ISO_A.6.cs:66 | SingletonHolder0092.SetValue(variableInitialization, this.GetFunctionParameter<double>(pai
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:66 | SingletonHolder0092.SetValue(variableInitialization, this.GetFunctionParameter<double>(pai
         // SingletonHolder0092.SetValue: the InitialCutFeed parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.InitialCutFeed = _A1; }
     }
 
     internal static partial class SingletonHolder015
     {
-        // SwissDT13_EISO.9.cs:212 | SingletonHolder015.Set(partFeeding, base.GetFunctionParameter<double>(InstanceHolder1103.G
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:212 | SingletonHolder015.Set(partFeeding, base.GetFunctionParameter<double>(InstanceHolder1103.G
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("SingletonHolder015.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:130 | SingletonHolder015.Invoke(_PartFeedingFunction, GetFunctionParameter<double>(_SyntaxCodeEl
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:130 | SingletonHolder015.Invoke(_PartFeedingFunction, GetFunctionParameter<double>(_SyntaxCodeEl
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("SingletonHolder015.Invoke: target not determined"); }
     }
 
     internal static partial class SingletonHolder0184
     {
-        // SwissDT26SII_ISO_A.3.cs:106 | g_function_right.Add(StringResources.GetMessage(8392), SingletonHolder0184.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:106 | g_function_right.Add(StringResources.GetMessage(8392), SingletonHolder0184.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("SingletonHolder0184.Create: target not determined"); }
     }
 
     internal static partial class SingletonHolder0213
     {
-        // SwissDT13HP_ISO_A.7.cs:151 | if (!SelfHolder0052.Negate(SingletonHolder0213.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:151 | if (!SelfHolder0052.Negate(SingletonHolder0213.Invoke(l_Turbo)))
         // SingletonHolder0213.Invoke: the CounterSpindleSpeed parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.CounterSpindleSpeed; }
     }
@@ -1553,82 +1553,82 @@ namespace Singletons
         // A.generated.cs:26 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // SingletonHolder0255.HasValue: the FeedOffDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter HasValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.FeedOffDwell; }
-        // SwissDT13_EISO.5.cs:81 | if (!SelfHolder0052.Negate(SingletonHolder0255.Get(__function)))
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:81 | if (!SelfHolder0052.Negate(SingletonHolder0255.Get(__function)))
         internal static FunctionParameter Get(object _A0) { return ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).FeedOffDwell; }
-        // SwissDT26_6NCEISO.6.cs:83 | if (!SelfHolder0052.Negate(SingletonHolder0255.Invoke(dwell)))
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:83 | if (!SelfHolder0052.Negate(SingletonHolder0255.Invoke(dwell)))
         // SingletonHolder0255.Invoke: the FeedOffDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.FeedOffDwell; }
-        // SwissDT13S_ISO_A.4.cs:91 | if (!Singletons.SelfHolder0052.Negate(Singletons.SingletonHolder0255.GetValue(dwell))) {
+        // SwissDT13S_ISO_A.DwellAndElementInitialization.cs:91 | if (!Singletons.SelfHolder0052.Negate(Singletons.SingletonHolder0255.GetValue(dwell))) {
         // SingletonHolder0255.GetValue: the FeedOffDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.FeedOffDwell; }
     }
 
     internal static partial class SingletonHolder0263
     {
-        // SwissDT13HP_ISO_A.6.cs:56 | SingletonHolder0263.SetValue(variableInitialization, this.GetFunctionParameter<double>(pai
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:56 | SingletonHolder0263.SetValue(variableInitialization, this.GetFunctionParameter<double>(pai
         // SingletonHolder0263.SetValue: the SpindleMode parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.SpindleMode = _A1; }
     }
 
     internal static partial class SingletonHolder0264
     {
-        // SwissDT13HP_ISO_A.2.cs:16 | SingletonHolder0264.InitializeBase(this, _Variables, _Unit);
+        // SwissDT13HP_ISO_A.InitProgramVariables.cs:16 | SingletonHolder0264.InitializeBase(this, _Variables, _Unit);
         internal static void InitializeBase(global::Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A.SwissDT13HP_ISO_A _A0, global::Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.VariableSettings _A1, global::Obnotec.ISIS.ISOAnalyzer.Data.EnumUnit _A2) { throw new NotSupportedException("SingletonHolder0264.InitializeBase: target not determined"); }
     }
 
     internal static partial class SingletonHolder032
     {
-        // SwissDT13HP_ISO_A.19.cs:91 | if (!SelfHolder0052.Negate(SingletonHolder032.Get(tInclinedThreadMillingCycle)))
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:91 | if (!SelfHolder0052.Negate(SingletonHolder032.Get(tInclinedThreadMillingCycle)))
         // SingletonHolder032.Get: the ToolSpeed parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0) { return _A0.ToolSpeed; }
     }
 
     internal static partial class SingletonHolder037
     {
-        // SwissDT13HP_ISO_A.5.cs:67 | SingletonHolder037.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValu
-        // SingletonHolder037.Set: the InternalDiameter parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.5.cs)
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:67 | SingletonHolder037.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValu
+        // SingletonHolder037.Set: the InternalDiameter parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.DecodeG800Function.cs)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.InternalDiameter = _A1; }
     }
 
     internal static partial class SingletonHolder0373
     {
-        // SwissDT13_EISO.9.cs:207 | SingletonHolder0373.Set(partFeeding, base.GetFunctionParameter<int>(InstanceHolder1103.Get
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:207 | SingletonHolder0373.Set(partFeeding, base.GetFunctionParameter<int>(InstanceHolder1103.Get
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SingletonHolder0373.Set: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:125 | SingletonHolder0373.Invoke(_PartFeedingFunction, GetFunctionParameter<int>(_SyntaxCodeElem
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:125 | SingletonHolder0373.Invoke(_PartFeedingFunction, GetFunctionParameter<int>(_SyntaxCodeElem
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.PartFeeding _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SingletonHolder0373.Invoke: target not determined"); }
     }
 
     internal static partial class SingletonHolder04
     {
-        // SwissDT13HP_ISO_A.5.cs:29 | SingletonHolder04.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValue
-        // SingletonHolder04.Set: the BarDiameter parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.5.cs)
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:29 | SingletonHolder04.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValue
+        // SingletonHolder04.Set: the BarDiameter parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.DecodeG800Function.cs)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.BarDiameter = _A1; }
     }
 
     internal static partial class SingletonHolder0465
     {
-        // SwissDT13HP_ISO_A.19.cs:63 | SingletonHolder0465.Set(tInclinedThreadMillingCycle, GetFunctionParameter<double>(tFunctio
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:63 | SingletonHolder0465.Set(tInclinedThreadMillingCycle, GetFunctionParameter<double>(tFunctio
         // SingletonHolder0465.Set: the ToolSpeed parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.ToolSpeed = _A1; }
     }
 
     internal static partial class SingletonHolder0492
     {
-        // SwissDT13_EISO.19.cs:79 | SingletonHolder0492.WriteSecondRealParameter(_CastedFunction,
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:79 | SingletonHolder0492.WriteSecondRealParameter(_CastedFunction,
         // SingletonHolder0492.WriteSecondRealParameter: the OutputAddress parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static void WriteSecondRealParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.OutputAddress = _A1; }
     }
 
     internal static partial class SingletonHolder0502
     {
-        // SwissDT13HP_ISO_A.5.cs:116 | if (!SelfHolder0052.Negate(SingletonHolder0502.Get(VarInitFctBase)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:116 | if (!SelfHolder0052.Negate(SingletonHolder0502.Get(VarInitFctBase)))
         // SingletonHolder0502.Get: the InternalDiameter parameter of VariableInitializationPartBase (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0) { return _A0.InternalDiameter; }
     }
 
     internal static partial class SingletonHolder0602
     {
-        // SwissDT26SII_ISO_A.3.cs:40 | g_functionCommon.Add(StringResources.GetMessage(12577), SingletonHolder0602.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:40 | g_functionCommon.Add(StringResources.GetMessage(12577), SingletonHolder0602.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("SingletonHolder0602.Create: target not determined"); }
     }
 
@@ -1638,173 +1638,173 @@ namespace Singletons
         // A.generated.cs:23 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // SingletonHolder063.SetValue: the BeforeClosingColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.BeforeClosingColletSpindleDwell = _A1; }
-        // SwissDT13_EISO.5.cs:56 | SingletonHolder063.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:56 | SingletonHolder063.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, Parame
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).BeforeClosingColletSpindleDwell = _A1; }
-        // SwissDT26_6NCEISO.6.cs:60 | SingletonHolder063.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrap
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:60 | SingletonHolder063.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrap
         // SingletonHolder063.Invoke: the BeforeClosingColletSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.BeforeClosingColletSpindleDwell = _A1; }
     }
 
     internal static partial class SingletonHolder0665
     {
-        // SwissDT13HP_ISO_A.6.cs:81 | SingletonHolder0665.SetValue(variableInitialization, this.GetFunctionParameter<double>(pai
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:81 | SingletonHolder0665.SetValue(variableInitialization, this.GetFunctionParameter<double>(pai
         // SingletonHolder0665.SetValue: the DwellBreakingChipInterruptedCut parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.DwellBreakingChipInterruptedCut = _A1; }
     }
 
     internal static partial class SingletonHolder0674
     {
-        // SwissDT13_EISO.12.cs:153 | Singletons.SingletonHolder0674
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:153 | Singletons.SingletonHolder0674
         // SingletonHolder0674.Assign: the EjectionType parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.EjectionType = _A1; }
     }
 
     internal static partial class SingletonHolder0763
     {
-        // SwissDT38_5ISO_A.13.cs:129 | if (!SelfHolder0052.Negate(SingletonHolder0763.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:129 | if (!SelfHolder0052.Negate(SingletonHolder0763.Get(Cycle)))
         // SingletonHolder0763.Get: the DraftPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.DraftPassHeight; }
-        // SwissDT13_EISO.15.cs:107 | if (!SelfHolder0052.Negate(SingletonHolder0763.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:107 | if (!SelfHolder0052.Negate(SingletonHolder0763.Read(threadingCycle)))
         // SingletonHolder0763.Read: the DraftPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.DraftPassHeight; }
-        // SwissDT32_5ISO_A.14.cs:104 | if (!SelfHolder0052.Negate(SingletonHolder0763.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:104 | if (!SelfHolder0052.Negate(SingletonHolder0763.GetValue(threadingCycle)))
         // SingletonHolder0763.GetValue: the DraftPassHeight parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.DraftPassHeight; }
     }
 
     internal static partial class SingletonHolder0775
     {
-        // SwissDT13HP_ISO_A.17.cs:77 | if (!SelfHolder0052.Negate(SingletonHolder0775.Get(_ChipsBreakerFunction)))
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:77 | if (!SelfHolder0052.Negate(SingletonHolder0775.Get(_ChipsBreakerFunction)))
         // SingletonHolder0775.Get: the EndPositionZ parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0) { return _A0.EndPositionZ; }
     }
 
     internal static partial class SingletonHolder0844
     {
-        // SwissDT13HP_ISO_A.19.cs:53 | SingletonHolder0844.Set(tInclinedThreadMillingCycle, GetFunctionParameter<int>(tFunction.K
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:53 | SingletonHolder0844.Set(tInclinedThreadMillingCycle, GetFunctionParameter<int>(tFunction.K
         // SingletonHolder0844.Set: the CirclePointsNumber parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.CirclePointsNumber = _A1; }
     }
 
     internal static partial class SingletonHolder092
     {
-        // SwissDT38_5ISO_A.13.cs:92 | SingletonHolder092.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValue
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:92 | SingletonHolder092.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValue
         // SingletonHolder092.Assign: the OutputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.OutputAngle = _A1; }
-        // SwissDT32_5ISO_A.14.cs:74 | SingletonHolder092.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key,
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:74 | SingletonHolder092.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key,
         // SingletonHolder092.SetValue: the OutputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.OutputAngle = _A1; }
     }
 
     internal static partial class SingletonHolder0922
     {
-        // SwissDT13HP_ISO_A.7.cs:101 | SingletonHolder0922.Invoke(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrap
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:101 | SingletonHolder0922.Invoke(l_Turbo, GetFunctionParameter<Double>(l_Key, ParameterValueWrap
         // SingletonHolder0922.Invoke: the CounterSpindleSpeed parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.CounterSpindleSpeed = _A1; }
     }
 
     internal static partial class SingletonHolder0924
     {
-        // SwissDT26SII_ISO_A.3.cs:61 | g_functionRight.Add(StringResources.GetMessage(8761), SingletonHolder0924.Create());
+        // SwissDT26SII_ISO_A.LanguageSpecificGFunctions.cs:61 | g_functionRight.Add(StringResources.GetMessage(8761), SingletonHolder0924.Create());
         internal static IInterpretableFunction Create() { throw new NotSupportedException("SingletonHolder0924.Create: target not determined"); }
     }
 
     internal static partial class SingletonHolder1103
     {
-        // SwissDT13HP_ISO_A.11.cs:65 | SingletonHolder1103.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterV
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:65 | SingletonHolder1103.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterV
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("SingletonHolder1103.Set: target not determined"); }
     }
 
     internal static partial class SingletonHolder1115
     {
         // the default-filling check paired with InstanceHolder0454: the Feed parameter it fills
-        // SwissDT26SII_ISO_A.15.cs:109 | if (!string.IsNullOrEmpty(SingletonHolder1115.GetValue(f)))
+        // SwissDT26SII_ISO_A.DecodeG945AndG965.cs:109 | if (!string.IsNullOrEmpty(SingletonHolder1115.GetValue(f)))
         internal static object GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0) { throw new NotSupportedException("SingletonHolder1115.GetValue: target not determined"); }
-        // SwissDT13HP_ISO_A.17.cs:85 | if (!SelfHolder0052.Negate(SingletonHolder1115.Get(_ChipsBreakerFunction)))
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:85 | if (!SelfHolder0052.Negate(SingletonHolder1115.Get(_ChipsBreakerFunction)))
         // SingletonHolder1115.Get: the Feed parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0) { return _A0.Feed; }
     }
 
     internal static partial class SingletonHolder113
     {
-        // SwissDT38_5ISO_A.13.cs:159 | if (!SelfHolder0052.Negate(SingletonHolder113.Get(Cycle)))
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:159 | if (!SelfHolder0052.Negate(SingletonHolder113.Get(Cycle)))
         // SingletonHolder113.Get: the OutputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.OutputAngle; }
-        // SwissDT13_EISO.15.cs:138 | if (!SelfHolder0052.Negate(SingletonHolder113.Read(threadingCycle)))
+        // SwissDT13_EISO.DecodeG933Function.cs:138 | if (!SelfHolder0052.Negate(SingletonHolder113.Read(threadingCycle)))
         // SingletonHolder113.Read: the OutputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter Read(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.OutputAngle; }
-        // SwissDT32_5ISO_A.14.cs:141 | if (!SelfHolder0052.Negate(SingletonHolder113.GetValue(threadingCycle)))
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:141 | if (!SelfHolder0052.Negate(SingletonHolder113.GetValue(threadingCycle)))
         // SingletonHolder113.GetValue: the OutputAngle parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0) { return _A0.OutputAngle; }
     }
 
     internal static partial class SingletonHolder118
     {
-        // SwissDT13HP_ISO_A.19.cs:124 | SingletonHolder118.Set(tPI, GetFunctionParameter<int>(tFunction.Key, ParameterValueWrapper
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:124 | SingletonHolder118.Set(tPI, GetFunctionParameter<int>(tFunction.Key, ParameterValueWrapper
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { throw new NotSupportedException("SingletonHolder118.Set: target not determined"); }
     }
 
     internal static partial class SingletonHolder1183
     {
-        // SwissDT13HP_ISO_A.17.cs:73 | if (!SelfHolder0052.Negate(SingletonHolder1183.Get(_ChipsBreakerFunction)))
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:73 | if (!SelfHolder0052.Negate(SingletonHolder1183.Get(_ChipsBreakerFunction)))
         // SingletonHolder1183.Get: the EndPositionX parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0) { return _A0.EndPositionX; }
     }
 
     internal static partial class SingletonHolder16
     {
-        // SwissDT13_EISO.11.cs:39 | SingletonHolder16.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, Paramete
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:39 | SingletonHolder16.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, Paramete
         // SingletonHolder16.Invoke: the WorkingFeed parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.WorkingFeed = _A1; }
-        // SwissDT26NCE_SISO.10.cs:48 | SingletonHolder16.Set(polygoning, GetFunctionParameter<double>(InstanceHolder1103.GetKey(r
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:48 | SingletonHolder16.Set(polygoning, GetFunctionParameter<double>(InstanceHolder1103.GetKey(r
         // SingletonHolder16.Set: the WorkingFeed parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.WorkingFeed = _A1; }
     }
 
     internal static partial class SingletonHolder20
     {
-        // SwissDT13HP_ISO_A.6.cs:120 | if (!SelfHolder0052.Negate(SingletonHolder20.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:120 | if (!SelfHolder0052.Negate(SingletonHolder20.GetValue(variableInitialization)))
         // SingletonHolder20.GetValue: the InitialCutFeed parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.InitialCutFeed; }
     }
 
     internal static partial class SingletonHolder50
     {
-        // SwissDT13HP_ISO_A.19.cs:82 | if (!SelfHolder0052.Negate(SingletonHolder50.Get(tInclinedThreadMillingCycle)))
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:82 | if (!SelfHolder0052.Negate(SingletonHolder50.Get(tInclinedThreadMillingCycle)))
         // SingletonHolder50.Get: the PitchNumber parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0) { return _A0.PitchNumber; }
     }
 
     internal static partial class SingletonHolder88
     {
-        // SwissDT13_EISO.9.cs:96 | if (!SelfHolder0052.Negate(SingletonHolder88.Get(initialCutting)))
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:96 | if (!SelfHolder0052.Negate(SingletonHolder88.Get(initialCutting)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("SingletonHolder88.Get: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:66 | if (!SelfHolder0052.Negate(SingletonHolder88.Invoke(_InitialCuttingFunction)))
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:66 | if (!SelfHolder0052.Negate(SingletonHolder88.Invoke(_InitialCuttingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("SingletonHolder88.Invoke: target not determined"); }
     }
 
     internal static partial class SingletonHolder91
     {
-        // SwissDT13HP_ISO_A.11.cs:117 | if (!SelfHolder0052.Negate(SingletonHolder91.Get(command)))
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:117 | if (!SelfHolder0052.Negate(SingletonHolder91.Get(command)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("SingletonHolder91.Get: target not determined"); }
     }
 
     internal static partial class SingletonHolder96
     {
-        // SwissDT13HP_ISO_A.11.cs:45 | SingletonHolder96.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterVal
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:45 | SingletonHolder96.Set(command, this.GetFunctionParameter<double>(element.Key, ParameterVal
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("SingletonHolder96.Set: target not determined"); }
     }
 
     internal static partial class SingletonHolder98
     {
-        // SwissDT13HP_ISO_A.5.cs:61 | SingletonHolder98.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValue
-        // SingletonHolder98.Set: the OverThicknessFacingBackOp parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.5.cs)
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:61 | SingletonHolder98.Set(VarInitFctBase, GetFunctionParameter<double>(SCE.Key, ParameterValue
+        // SingletonHolder98.Set: the OverThicknessFacingBackOp parameter, which the decoder tests under the same key (SwissDT13HP_ISO_A.DecodeG800Function.cs)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.OverThicknessFacingBackOp = _A1; }
     }
 
     internal static partial class StaticHolder001
     {
-        // SwissDT13HP_ISO_A.7.cs:91 | StaticHolder001.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapper.W
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:91 | StaticHolder001.Invoke(l_Turbo, GetFunctionParameter<Int32>(l_Key, ParameterValueWrapper.W
         // StaticHolder001.Invoke: the BoostMode parameter of TurboVariables (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.BoostMode = _A1; }
     }
@@ -1815,30 +1815,30 @@ namespace Singletons
         // A.generated.cs:37 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // StaticHolder020.SetValue: the ExtractorType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.ExtractorType = _A1; }
-        // SwissDT13_EISO.5.cs:116 | StaticHolder020.Set(__function, GetFunctionParameter<int>(__keyValuePair.Key, ParameterVal
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:116 | StaticHolder020.Set(__function, GetFunctionParameter<int>(__keyValuePair.Key, ParameterVal
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement)_A0).ExtractorType = _A1; }
-        // SwissDT26_6NCEISO.6.cs:115 | StaticHolder020.Invoke(initialization, GetFunctionParameter<int>(pair.Key, ParameterValueW
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:115 | StaticHolder020.Invoke(initialization, GetFunctionParameter<int>(pair.Key, ParameterValueW
         // StaticHolder020.Invoke: the ExtractorType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.ExtractorType = _A1; }
     }
 
     internal static partial class StaticHolder0482
     {
-        // SwissDT13_EISO.12.cs:179 | .Negate(Singletons.StaticHolder0482
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:179 | .Negate(Singletons.StaticHolder0482
         // StaticHolder0482.CheckSecondary: the EjectorInputDwell parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static FunctionParameter CheckSecondary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0) { return _A0.EjectorInputDwell; }
     }
 
     internal static partial class StaticHolder049
     {
-        // SwissDT13HP_ISO_A.17.cs:79 | if (!SelfHolder0052.Negate(StaticHolder049.Get(_ChipsBreakerFunction)))
+        // SwissDT13HP_ISO_A.DecodeG965Function.cs:79 | if (!SelfHolder0052.Negate(StaticHolder049.Get(_ChipsBreakerFunction)))
         // StaticHolder049.Get: the Increment parameter of ChipsBreakerFunction (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ChipsBreakerFunction _A0) { return _A0.Increment; }
     }
 
     internal static partial class StaticHolder051
     {
-        // SwissDT38_5ISO_A.3.cs:53 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(8349), StaticHolder051.CreateD
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:53 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(8349), StaticHolder051.CreateD
         internal static IInterpretableFunction CreateDwellFunction() { throw new NotSupportedException("StaticHolder051.CreateDwellFunction: target not determined"); }
     }
 
@@ -1858,172 +1858,172 @@ namespace Singletons
 
     internal static partial class StaticHolder060
     {
-        // SwissDT13_EISO.11.cs:56 | if (!SelfHolder0052.Negate(StaticHolder060.Invoke(polygoning)))
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:56 | if (!SelfHolder0052.Negate(StaticHolder060.Invoke(polygoning)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0) { return _A0.EndDiameter; }
-        // SwissDT26NCE_SISO.10.cs:73 | if (!SelfHolder0052.Negate(StaticHolder060.Get(polygoning)))
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:73 | if (!SelfHolder0052.Negate(StaticHolder060.Get(polygoning)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0) { return _A0.EndDiameter; }
     }
 
     internal static partial class StaticHolder073
     {
-        // SwissDT38_5ISO_A.3.cs:57 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12640), StaticHolder073.Create
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:57 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12640), StaticHolder073.Create
         internal static IInterpretableFunction CreateToolLengthFunction() { throw new NotSupportedException("StaticHolder073.CreateToolLengthFunction: target not determined"); }
     }
 
     internal static partial class StaticHolder075
     {
-        // SwissDT13_EISO.9.cs:86 | if (!SelfHolder0052.Negate(StaticHolder075.Get(initialCutting)))
+        // SwissDT13_EISO.CuttingAndPartFeeding.cs:86 | if (!SelfHolder0052.Negate(StaticHolder075.Get(initialCutting)))
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("StaticHolder075.Get: target not determined"); }
-        // SwissDT26NCE_SISO.9.cs:62 | if (!SelfHolder0052.Negate(StaticHolder075.Invoke(_InitialCuttingFunction)))
+        // SwissDT26NCE_SISO.CuttingAndPartFeeding.cs:62 | if (!SelfHolder0052.Negate(StaticHolder075.Invoke(_InitialCuttingFunction)))
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitialCutting _A0) { throw new NotSupportedException("StaticHolder075.Invoke: target not determined"); }
     }
 
     internal static partial class StaticHolder0802
     {
-        // SwissDT13HP_ISO_A.7.cs:145 | if (!SelfHolder0052.Negate(StaticHolder0802.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:145 | if (!SelfHolder0052.Negate(StaticHolder0802.Invoke(l_Turbo)))
         // StaticHolder0802.Invoke: the HighSpeedMode parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.HighSpeedMode; }
     }
 
     internal static partial class StaticHolder082
     {
-        // SwissDT13_EISO.12.cs:194 | .Negate(Singletons.StaticHolder082
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:194 | .Negate(Singletons.StaticHolder082
         // StaticHolder082.CheckQuaternary: the EjectionType parameter of ExtractionPartInitialization (same order and type as its declared parameters)
         internal static FunctionParameter CheckQuaternary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ExtractionPartInitialization _A0) { return _A0.EjectionType; }
     }
 
     internal static partial class StaticHolder0862
     {
-        // SwissDT38_5ISO_A.13.cs:110 | StaticHolder0862.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWr
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:110 | StaticHolder0862.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWr
         // StaticHolder0862.Assign: the EndThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndThreadingZ = _A1; }
-        // SwissDT32_5ISO_A.14.cs:89 | StaticHolder0862.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, P
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:89 | StaticHolder0862.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, P
         // StaticHolder0862.SetValue: the EndThreadingZ parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.EndThreadingZ = _A1; }
     }
 
     internal static partial class StaticHolder089
     {
-        // SwissDT13HP_ISO_A.7.cs:153 | if (!SelfHolder0052.Negate(StaticHolder089.Invoke(l_Turbo)))
+        // SwissDT13HP_ISO_A.DecodeG805Function.cs:153 | if (!SelfHolder0052.Negate(StaticHolder089.Invoke(l_Turbo)))
         // StaticHolder089.Invoke: the PositionBackX parameter of TurboVariables (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.TurboVariables _A0) { return _A0.PositionBackX; }
     }
 
     internal static partial class StaticHolder0912
     {
-        // SwissDT13HP_ISO_A.6.cs:112 | if (!SelfHolder0052.Negate(StaticHolder0912.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:112 | if (!SelfHolder0052.Negate(StaticHolder0912.GetValue(variableInitialization)))
         // StaticHolder0912.GetValue: the SpindleMode parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.SpindleMode; }
     }
 
     internal static partial class StaticHolder0962
     {
-        // SwissDT13HP_ISO_A.6.cs:108 | if (!SelfHolder0052.Negate(StaticHolder0962.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:108 | if (!SelfHolder0052.Negate(StaticHolder0962.GetValue(variableInitialization)))
         // StaticHolder0962.GetValue: the CuttingToolAngle parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.CuttingToolAngle; }
     }
 
     internal static partial class StaticHolder0982
     {
-        // SwissDT13_EISO.12.cs:42 | Singletons.StaticHolder0982
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:42 | Singletons.StaticHolder0982
         // StaticHolder0982.Assign: the WithoutMaterialStop parameter of StopAnticipated (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<int> _A1) { _A0.WithoutMaterialStop = _A1; }
     }
 
     internal static partial class StaticHolder099
     {
-        // SwissDT13_EISO.19.cs:72 | StaticHolder099.WriteRealParameter(_CastedFunction,
+        // SwissDT13_EISO.InputOutputAndCuttingChannels.cs:72 | StaticHolder099.WriteRealParameter(_CastedFunction,
         // StaticHolder099.WriteRealParameter: the InputAddress parameter of InputOutputStateReading (same order and type as its declared parameters)
         internal static void WriteRealParameter(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InputOutputStateReading _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.InputAddress = _A1; }
     }
 
     internal static partial class StaticHolder1032
     {
-        // SwissDT13HP_ISO_A.6.cs:94 | if (!SelfHolder0052.Negate(StaticHolder1032.GetValue(variableInitialization)))
+        // SwissDT13HP_ISO_A.AssignFunctionParameters.cs:94 | if (!SelfHolder0052.Negate(StaticHolder1032.GetValue(variableInitialization)))
         // StaticHolder1032.GetValue: the GeomToolNumber parameter of VariableInitializationCut (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationCut _A0) { return _A0.GeomToolNumber; }
     }
 
     internal static partial class StaticHolder113
     {
-        // SwissDT38_5ISO_A.3.cs:55 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12626), StaticHolder113.Create
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:55 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12626), StaticHolder113.Create
         internal static IInterpretableFunction CreateClampFunction() { throw new NotSupportedException("StaticHolder113.CreateClampFunction: target not determined"); }
     }
 
     internal static partial class StaticHolder124
     {
-        // SwissDT38_5ISO_A.13.cs:74 | StaticHolder124.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWra
+        // SwissDT38_5ISO_A.DecodeG933Function.cs:74 | StaticHolder124.Assign(Cycle, this.GetFunctionParameter<double>(Address, ParameterValueWra
         // StaticHolder124.Assign: the Pitch parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void Assign(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Pitch = _A1; }
-        // SwissDT32_5ISO_A.14.cs:59 | StaticHolder124.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, Pa
+        // SwissDT32_5ISO_A.DecodeG933Function.cs:59 | StaticHolder124.SetValue(threadingCycle, this.GetFunctionParameter<double>(setCode.Key, Pa
         // StaticHolder124.SetValue: the Pitch parameter of ThreadingCycle (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.ThreadingCycle _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Pitch = _A1; }
     }
 
     internal static partial class StockLevels
     {
-        // SwissDT13_EISO.12.cs:87 | .Negate(Singletons.StockLevels
+        // SwissDT13_EISO.StopAnticipatedAndExtraction.cs:87 | .Negate(Singletons.StockLevels
         // StockLevels.CheckSecondary: the WithoutMaterialStop parameter of StopAnticipated (same order and type as its declared parameters)
         internal static FunctionParameter CheckSecondary(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.StopAnticipated _A0) { return _A0.WithoutMaterialStop; }
     }
 
     internal static partial class StringConstants
     {
-        // SwissDT13S_ISO_A.19.cs:81 | inputOutPutStateReading.SpindleOrientationSlave = GetFunctionParameter<int>(StringConstant
+        // SwissDT13S_ISO_A.DecodeG990AndMacros.cs:81 | inputOutPutStateReading.SpindleOrientationSlave = GetFunctionParameter<int>(StringConstant
         internal static string LiteralByKey(object _A0) { throw new NotSupportedException("StringConstants.LiteralByKey: target not determined"); }
     }
 
     internal static partial class StyleHolder
     {
-        // SwissDT13_EISO.11.cs:49 | StyleHolder.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, ParameterValue
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:49 | StyleHolder.Invoke(polygoning, this.GetFunctionParameter<double>(entry.Key, ParameterValue
         // StyleHolder.Invoke: the AttackAngle parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.AttackAngle = _A1; }
-        // SwissDT26NCE_SISO.10.cs:58 | StyleHolder.Set(polygoning, GetFunctionParameter<double>(InstanceHolder1103.GetKey(ref ent
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:58 | StyleHolder.Set(polygoning, GetFunctionParameter<double>(InstanceHolder1103.GetKey(ref ent
         // StyleHolder.Set: the AttackAngle parameter of EccentricPolygoning (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.EccentricPolygoning _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.AttackAngle = _A1; }
     }
 
     internal static partial class SyntaxAnalyzerHelper
     {
-        // SwissDT13HP_ISO_A.12.cs:140 | mwm.ModeOfOperation = SyntaxAnalyzerHelper.ToFunctionParameter(StringResources.ReadString(
+        // SwissDT13HP_ISO_A.PartPickOffAndPolygoning.cs:140 | mwm.ModeOfOperation = SyntaxAnalyzerHelper.ToFunctionParameter(StringResources.ReadString(
         // SyntaxAnalyzerHelper.ToFunctionParameter: the parsed value as the parameter of that name, at its code element
         internal static global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> ToFunctionParameter(string _A0, double _A1, global::Obnotec.ISIS.ISOAnalyzer.Data.Tokens.CodeElement _A2) { return new global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double>(_A0, _A1, _A2); }
-        // SwissDT13HP_ISO_A.12.cs:140 | mwm.ModeOfOperation = SyntaxAnalyzerHelper.ToFunctionParameter(StringResources.ReadString(
+        // SwissDT13HP_ISO_A.PartPickOffAndPolygoning.cs:140 | mwm.ModeOfOperation = SyntaxAnalyzerHelper.ToFunctionParameter(StringResources.ReadString(
         // SyntaxAnalyzerHelper.Parse: the text read as a number in the given culture
         internal static double Parse(string _A0, global::System.Globalization.CultureInfo _A1) { return double.Parse(_A0, _A1); }
     }
 
     internal static partial class TMCISOLanguageOptionTools
     {
-        // SwissDT38_5ISO_A.8.cs:98 | finishingFunction.FunctionOption = TMCISOLanguageOptionTools.DecodeFinishingPassOption(_Sy
+        // SwissDT38_5ISO_A.CuttingAndPartFeeding.cs:98 | finishingFunction.FunctionOption = TMCISOLanguageOptionTools.DecodeFinishingPassOption(_Sy
         internal static object DecodeFinishingPassOption(global::System.Collections.Generic.IDictionary<string, global::System.Collections.Generic.List<global::Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data.SyntaxAnalyserCodeElement>> _A0) { throw new NotSupportedException("TMCISOLanguageOptionTools.DecodeFinishingPassOption: target not determined"); }
     }
 
     internal static partial class TokenHolder101
     {
-        // SwissDT38_5ISO_A.3.cs:60 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12661), TokenHolder101.CreateM
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:60 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12661), TokenHolder101.CreateM
         internal static IInterpretableFunction CreateMirrorFunction() { throw new NotSupportedException("TokenHolder101.CreateMirrorFunction: target not determined"); }
     }
 
     internal static partial class TokenHolder118
     {
-        // SwissDT13_EISO.11.cs:106 | TokenHolder118.Invoke(manageWithoutMaterial, InstanceHolder0745.CreateDefaultValue(StringR
+        // SwissDT13_EISO.PartPickOffAndPolygoning.cs:106 | TokenHolder118.Invoke(manageWithoutMaterial, InstanceHolder0745.CreateDefaultValue(StringR
         // TokenHolder118.Invoke: the WithdrawLengthZ1 parameter of ManageWithoutMaterial (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ManageWithoutMaterial _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.WithdrawLengthZ1 = _A1; }
-        // SwissDT26NCE_SISO.10.cs:116 | TokenHolder118.Set(withoutMaterial, InstanceHolder0843.Create(StringResources.GetMessage(4
+        // SwissDT26NCE_SISO.PolygoningAndPickOff.cs:116 | TokenHolder118.Set(withoutMaterial, InstanceHolder0843.Create(StringResources.GetMessage(4
         // TokenHolder118.Set: the WithdrawLengthZ1 parameter of ManageWithoutMaterial (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.ManageWithoutMaterial _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.WithdrawLengthZ1 = _A1; }
     }
 
     internal static partial class TokenHolder19
     {
-        // SwissDT13HP_ISO_A.11.cs:103 | if (!SelfHolder0052.Negate(TokenHolder19.Get(command)))
+        // SwissDT13HP_ISO_A.ApplyFunctionCodes.cs:103 | if (!SelfHolder0052.Negate(TokenHolder19.Get(command)))
         internal static FunctionParameter Get(object _A0) { throw new NotSupportedException("TokenHolder19.Get: target not determined"); }
     }
 
     internal static partial class TokenHolder30
     {
-        // SwissDT13HP_ISO_A.19.cs:43 | TokenHolder30.Set(tInclinedThreadMillingCycle, GetFunctionParameter<double>(tFunction.Key,
+        // SwissDT13HP_ISO_A.DecodeG960AndG900Functions.cs:43 | TokenHolder30.Set(tInclinedThreadMillingCycle, GetFunctionParameter<double>(tFunction.Key,
         // TokenHolder30.Set: the Radius parameter of InclinedThreadMilling (same order and type as its declared parameters)
         internal static void Set(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles.InclinedThreadMilling _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.Radius = _A1; }
     }
@@ -2034,9 +2034,9 @@ namespace Singletons
         // A.generated.cs:21 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // TokenHolder33.SetValue: the CloseColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void SetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.CloseColletCounterSpindleDwell = _A1; }
-        // SwissDT13_EISO.5.cs:46 | TokenHolder33.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, ParameterVa
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:46 | TokenHolder33.Set(__function, GetFunctionParameter<double>(__keyValuePair.Key, ParameterVa
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).CloseColletCounterSpindleDwell = _A1; }
-        // SwissDT26_6NCEISO.6.cs:50 | TokenHolder33.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrapper.W
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:50 | TokenHolder33.Invoke(dwell, GetFunctionParameter<double>(pair.Key, ParameterValueWrapper.W
         // TokenHolder33.Invoke: the CloseColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static void Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { _A0.CloseColletCounterSpindleDwell = _A1; }
     }
@@ -2048,19 +2048,19 @@ namespace Singletons
         // A.generated.cs:26 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // TokenHolder52.HasValue: the CloseColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter HasValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.CloseColletCounterSpindleDwell; }
-        // SwissDT13_EISO.5.cs:77 | if (!SelfHolder0052.Negate(TokenHolder52.Get(__function)))
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:77 | if (!SelfHolder0052.Negate(TokenHolder52.Get(__function)))
         internal static FunctionParameter Get(object _A0) { return ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell)_A0).CloseColletCounterSpindleDwell; }
-        // SwissDT26_6NCEISO.6.cs:79 | if (!SelfHolder0052.Negate(TokenHolder52.Invoke(dwell)))
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:79 | if (!SelfHolder0052.Negate(TokenHolder52.Invoke(dwell)))
         // TokenHolder52.Invoke: the CloseColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.CloseColletCounterSpindleDwell; }
-        // SwissDT13S_ISO_A.4.cs:88 | if (!Singletons.SelfHolder0052.Negate(Singletons.TokenHolder52.GetValue(dwell))) {
+        // SwissDT13S_ISO_A.DwellAndElementInitialization.cs:88 | if (!Singletons.SelfHolder0052.Negate(Singletons.TokenHolder52.GetValue(dwell))) {
         // TokenHolder52.GetValue: the CloseColletCounterSpindleDwell parameter of VariableInitializationDwell (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationDwell _A0) { return _A0.CloseColletCounterSpindleDwell; }
     }
 
     internal static partial class TokenHolder74
     {
-        // SwissDT13HP_ISO_A.5.cs:110 | if (!SelfHolder0052.Negate(TokenHolder74.Get(VarInitFctBase)))
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:110 | if (!SelfHolder0052.Negate(TokenHolder74.Get(VarInitFctBase)))
         // TokenHolder74.Get: the OverThicknessFacingOp parameter of VariableInitializationPartBase (same order and type as its declared parameters)
         internal static FunctionParameter Get(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationPartBase _A0) { return _A0.OverThicknessFacingOp; }
     }
@@ -2072,36 +2072,36 @@ namespace Singletons
         // A.generated.cs:41 | Singletons.BothHolder63.SetFlag(global::System.Linq.Enumerable.First<global::Obnotec.TISIS
         // TokenHolder94.HasValue: the GuideBushType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static FunctionParameter HasValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0) { return _A0.GuideBushType; }
-        // SwissDT13_EISO.5.cs:122 | if (!SelfHolder0052.Negate(TokenHolder94.Get(__function)))
+        // SwissDT13_EISO.DwellAndElementVariableInitialization.cs:122 | if (!SelfHolder0052.Negate(TokenHolder94.Get(__function)))
         internal static FunctionParameter Get(object _A0) { return ((global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement)_A0).GuideBushType; }
-        // SwissDT26_6NCEISO.6.cs:121 | if (!SelfHolder0052.Negate(TokenHolder94.Invoke(initialization)))
+        // SwissDT26_6NCEISO.DwellAndElementCodes.cs:121 | if (!SelfHolder0052.Negate(TokenHolder94.Invoke(initialization)))
         // TokenHolder94.Invoke: the GuideBushType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static FunctionParameter Invoke(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0) { return _A0.GuideBushType; }
-        // SwissDT13S_ISO_A.4.cs:138 | if (!Singletons.SelfHolder0052.Negate(Singletons.TokenHolder94.GetValue(element))) {
+        // SwissDT13S_ISO_A.DwellAndElementInitialization.cs:138 | if (!Singletons.SelfHolder0052.Negate(Singletons.TokenHolder94.GetValue(element))) {
         // TokenHolder94.GetValue: the GuideBushType parameter of VariableInitializationElement (same order and type as its declared parameters)
         internal static FunctionParameter GetValue(global::Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.VariableInitializationElement _A0) { return _A0.GuideBushType; }
     }
 
     internal static partial class TokenHolder95
     {
-        // SwissDT38_5ISO_A.3.cs:54 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12619), TokenHolder95.CreateOr
+        // SwissDT38_5ISO_A.MAuxFunctionsToolParameters.cs:54 | mAuxRangesFunctionDictionary.Add(StringResources.GetMessage(12619), TokenHolder95.CreateOr
         internal static IInterpretableFunction CreateOrientFunction() { throw new NotSupportedException("TokenHolder95.CreateOrientFunction: target not determined"); }
     }
 
     internal static partial class Umber
     {
-        // SwissDT26SII_ISO_A.18.cs:116 | Umber.WritePreparingChannelOne((Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.PreparingC
+        // SwissDT26SII_ISO_A.DecodeG990AndMacros.cs:116 | Umber.WritePreparingChannelOne((Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.PreparingC
         internal static void WritePreparingChannelOne(global::Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.PreparingCuttingChannel1 _A0, int _A1) { throw new NotSupportedException("Umber.WritePreparingChannelOne: target not determined"); }
     }
 
     internal static partial class ValueFactory
     {
-        // SwissDT26SII_ISO_A.9.cs:88 | if (!functionType.IsUNull) functionType.UParameter = ValueFactory.CreateValueToken(SyntaxA
+        // SwissDT26SII_ISO_A.EndOfBarTest.cs:88 | if (!functionType.IsUNull) functionType.UParameter = ValueFactory.CreateValueToken(SyntaxA
         // The value of an end-of-bar code the block did not give: the parameters take it as real or integer parameter.
         internal static CodeValueToken CreateValueToken(object _A0) { throw new NotSupportedException("ValueFactory.CreateValueToken: target not determined"); }
     }
 
-    /// <summary>The value token of an end-of-bar code (SwissDT26SII_ISO_A.9), taken as a real or an integer parameter.</summary>
+    /// <summary>The value token of an end-of-bar code (SwissDT26SII_ISO_A.EndOfBarTest), taken as a real or an integer parameter.</summary>
     internal sealed class CodeValueToken
     {
         public static implicit operator FunctionParameter<double>(CodeValueToken _Token) { throw new NotSupportedException("CodeValueToken: target not determined"); }
@@ -2111,38 +2111,38 @@ namespace Singletons
 
     internal static partial class VarUtil
     {
-        // SwissDT26NCE_5TWISO.15.cs:187 | lThreadingCycle.ObtuseAngleReference = VarUtil.SetDefaultValue(DefaultParameterValue.Zero)
+        // SwissDT26NCE_5TWISO.DecodeG933Function.cs:187 | lThreadingCycle.ObtuseAngleReference = VarUtil.SetDefaultValue(DefaultParameterValue.Zero)
         internal static FunctionParameter SetDefaultValue(object _A0) { throw new NotSupportedException("VarUtil.SetDefaultValue: target not determined"); }
-        // SwissDT26NCE_5TWISO.15.cs:127 | lThreadingCycle.FirstThrusterAngle = VarUtil.SetDefaultValue(30);
+        // SwissDT26NCE_5TWISO.DecodeG933Function.cs:127 | lThreadingCycle.FirstThrusterAngle = VarUtil.SetDefaultValue(30);
         // A parameter holding the default value the decoder writes when the block left the word out.
         internal static FunctionParameter<int> SetDefaultValue(int _A0) { return new FunctionParameter<int>(null, _A0); }
-        // SwissDT26NCE_5TWISO.15.cs:161 | lThreadingCycle.MinPassDepth = VarUtil.SetDefaultValue(0.08);
+        // SwissDT26NCE_5TWISO.DecodeG933Function.cs:161 | lThreadingCycle.MinPassDepth = VarUtil.SetDefaultValue(0.08);
         internal static FunctionParameter<double> SetDefaultValue(double _A0) { return new FunctionParameter<double>(null, _A0); }
     }
 
     internal static partial class VariableInitializationSetter
     {
-        // SwissDT13HP_ISO_A.5.cs:89 | VariableInitializationSetter.Set(_Function as VariableInitializationPart, GetFunctionParam
+        // SwissDT13HP_ISO_A.DecodeG800Function.cs:89 | VariableInitializationSetter.Set(_Function as VariableInitializationPart, GetFunctionParam
         internal static void Set(object _A0, global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> _A1) { throw new NotSupportedException("VariableInitializationSetter.Set: target not determined"); }
     }
 
     internal static partial class ePATT_Target
     {
-        // SwissDT13HP_ISO_A.13.cs:119 | curFun.Parameters.SetParameter(ePATT_Target.TMTarget(61), GetFunctionParameter<double>(ite
+        // SwissDT13HP_ISO_A.StopAnticipatedAndExtraction.cs:119 | curFun.Parameters.SetParameter(ePATT_Target.TMTarget(61), GetFunctionParameter<double>(ite
         internal static string TMTarget(int _A0) { throw new NotSupportedException("ePATT_Target.TMTarget: target not determined"); }
     }
 
     internal static partial class mwSettingLoader
     {
-        // SwissDT26NCE_5TWISO.3.cs:179 | = mwSettingLoader.GetDoubleValue("9074");
+        // SwissDT26NCE_5TWISO.DecodeG800Function.cs:179 | = mwSettingLoader.GetDoubleValue("9074");
         internal static FunctionParameter<double> GetDoubleValue(string _A0) { throw new NotSupportedException("mwSettingLoader.GetDoubleValue: target not determined"); }
-        // SwissDT26NCE_5TWISO.3.cs:166 | = mwSettingLoader.GetIntegerValue("9083");
+        // SwissDT26NCE_5TWISO.DecodeG800Function.cs:166 | = mwSettingLoader.GetIntegerValue("9083");
         internal static FunctionParameter<int> GetIntegerValue(string _A0) { throw new NotSupportedException("mwSettingLoader.GetIntegerValue: target not determined"); }
     }
 
     internal static partial class tokens
     {
-        // SwissDT13S_ISO_A.2.cs:95 | dicChannelsSup4[tokens.gcode_G(8397)] = new G8397();
+        // SwissDT13S_ISO_A.LanguageSpecificGFunctions.cs:95 | dicChannelsSup4[tokens.gcode_G(8397)] = new G8397();
         // The key of G code _A0 in a function table: the letter G and the number, at least three digits ("G001", "G904" in
         // SwissDT32_5ISO_C; SwissDT32_5ISO_A writes the same keys as LetterG + "8450").
         internal static string gcode_G(int _A0) { return "G" + _A0.ToString("000", System.Globalization.CultureInfo.InvariantCulture); }
@@ -2215,7 +2215,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
 
     internal static class DefaultCodes
     {
-        // SwissDT38_5ISO_A.16.cs | thisFunction.StartRelativePosition = DefaultCodes.Codes[(int)AddressIdentifier.P]; (int and double settings)
+        // SwissDT38_5ISO_A.DecodeG960AndG900.cs | thisFunction.StartRelativePosition = DefaultCodes.Codes[(int)AddressIdentifier.P]; (int and double settings)
         internal static DefaultCode[] Codes { get { throw new NotSupportedException("The value of DefaultCodes.Codes is not determined."); } }
     }
 
@@ -2231,7 +2231,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
     {
         internal static class FunctionParameter
         {
-            // SwissDT38_5ISO_A.9.cs:93 | functionSEntity.Option = ISOFanucTypeABaseType.FunctionParameter.Create(address, text, element);
+            // SwissDT38_5ISO_A.PolygoningAndPickOff.cs:93 | functionSEntity.Option = ISOFanucTypeABaseType.FunctionParameter.Create(address, text, element);
             internal static Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double> Create(string _Address, string _Text, Obnotec.ISIS.ISOAnalyzer.Data.Tokens.CodeElement _Element) { throw new NotSupportedException("ISOFanucTypeABaseType.FunctionParameter.Create: target not determined"); }
         }
     }
@@ -2343,7 +2343,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_6
     {
         internal static class GetInstance
         {
-            /// <summary>Whether the block gave the parameter a value (SwissDT26_6NCEISO.10.cs sets the default of each one it did not).</summary>
+            /// <summary>Whether the block gave the parameter a value (SwissDT26_6NCEISO.ApplyEndOfBarFunctions.cs sets the default of each one it did not).</summary>
             internal static bool HasValueRevised(Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter _Parameter) { return _Parameter != null && _Parameter.HasValue; }
         }
     }
@@ -2540,7 +2540,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
     {
         internal static class Parser
         {
-            /// <summary>The value text of a parameter's code element (SwissDT26SII_ISO_A.10).</summary>
+            /// <summary>The value text of a parameter's code element (SwissDT26SII_ISO_A.PolygoningAndPickOff).</summary>
             internal static string GetParameterValue(global::Obnotec.ISIS.ISOAnalyzer.Data.Tokens.CodeElement _Element) { return _Element.Value.Value; }
         }
     }
@@ -2577,7 +2577,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
         internal static int CompatibilityMAdjusterDataFunction { get { throw new NotSupportedException("The value of ISO_MFunctionsName.CompatibilityMAdjusterDataFunction is not determined."); } }
     }
 
-    /// <summary>The codes of the end-of-bar test (SwissDT26SII_ISO_A.9); their texts are hidden (<see cref="SyntaxAnalyserCodesESofarTexts.Description"/> throws).</summary>
+    /// <summary>The codes of the end-of-bar test (SwissDT26SII_ISO_A.EndOfBarTest); their texts are hidden (<see cref="SyntaxAnalyserCodesESofarTexts.Description"/> throws).</summary>
     internal enum SyntaxAnalyserCodesESofar
     {
         UParameter,
@@ -2667,7 +2667,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         internal const string cA = "A";
     }
 
-    // The option of the ManageWithoutMaterial call (SwissDT26NCE_5TWISO.11.cs): the PARAM word read as an integer
+    // The option of the ManageWithoutMaterial call (SwissDT26NCE_5TWISO.PartPickOffAndPolygoning.cs): the PARAM word read as an integer
     // and stored as the function's Option; the named options are not part of the source (reads throw).
     public sealed class GesMesTeOption
     {
@@ -2691,7 +2691,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         }
     }
 
-    // The option of the PartPickOff call (SwissDT26NCE_5TWISO.11.cs): the PARAM word read as an integer; the named
+    // The option of the PartPickOff call (SwissDT26NCE_5TWISO.PartPickOffAndPolygoning.cs): the PARAM word read as an integer; the named
     // options are not part of the source (reads throw).
     public sealed class PartPickOffOption
     {
@@ -2828,7 +2828,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
 {
-    // named functions of SwissDT13_5ISO.cs (Obnotec/PELDANIX/...), which does not import Singletons
+    // named functions of SwissDT13_5ISO.cs, which does not import Singletons
     // a function class SwissDT13_5ISO.cs registers (new G940_PP_DT_CleaningMasterSpindleManagement()) that exists nowhere: its work is not determined
     internal partial class G940_PP_DT_CleaningMasterSpindleManagement : global::Obnotec.TISIS.ISOAnalyzer.Functions.UndeterminedFunction
     {

@@ -6,7 +6,7 @@
 // Not drafted, because every path reads a hidden constant or a target the source does not hold:
 // the Fanuc drilling cycles and the Swiss ST26 / turbo macros (EmbeddedDataReader, StringResources,
 // InterpretationDataChannel's constructor), the bar loader and G54/G55 shifting of
-// MacroFunctionBase.PositionsAndZGeometry/.3/.6/.8 (their machine model and value readers are not in the source), and
+// MacroFunctionBase.PositionsAndZGeometry/.ShiftingAndThrustBarloader/.InFeedDeburringAndGuidebush/.ShiftingG920AndConversions (their machine model and value readers are not in the source), and
 // ConvertValueToFraction (MacroFunctionBase.ShiftingG920AndConversions.cs), whose result is only observable through
 // SetVariableValue, whose target is not determined.
 using System;

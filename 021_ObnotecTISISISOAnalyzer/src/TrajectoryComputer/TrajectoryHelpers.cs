@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 {
     /// <summary>
-    /// Arc helpers of the threading interpolation (<see cref="TrajectoryComputer"/>, part .12),
+    /// Arc helpers of the threading interpolation (<see cref="TrajectoryComputer"/>, part .ComputeTrajectory3),
     /// on <see cref="GeometryCalculator"/>.
     /// </summary>
     internal static class CircularInterpolator
@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
         }
     }
 
-    /// <summary>Supplies new result objects to the interpolation (<see cref="TrajectoryComputer"/>, part .13).</summary>
+    /// <summary>Supplies new result objects to the interpolation (<see cref="TrajectoryComputer"/>, part .FeedRatesAndExceptions).</summary>
     internal static class ControlPool
     {
         internal static AxisResult InterpolatorResult_Axis_GetObject()

@@ -1,5 +1,5 @@
-// Members of G973_NumericalEngraving that its character dispatchers (parts .3 and .4) call but that no part
-// of the class declares. EmitDigitCycle is the reversed-sense branch for the digit zero, which part .5
+// Members of G973_NumericalEngraving that its character dispatchers (parts .ProcessNumberBlocks and .EngraveText) call but that no part
+// of the class declares. EmitDigitCycle is the reversed-sense branch for the digit zero, which part .EngraveDigitZero
 // draws as EngraveDigitZero (declared, and called from nowhere else). The three emitters the dispatchers
 // call for the digit eight are not in the source: they throw.
 using System;

@@ -1,7 +1,7 @@
 // Members of G973_PP_NumericalEngraving that its InterpreteFunction (G973_PP_NumericalEngraving.cs) and its
-// pattern dispatcher (part .4) call but that no part of the class declares. StartFunction opens the cycle
+// pattern dispatcher (part .EngravePattern) call but that no part of the class declares. StartFunction opens the cycle
 // as the other cycles' FunctionStarter does (PushModalState); Goto is a rapid move (EmitRapidMove), called
-// with the leading words or all of them (the rotary axis by its usual name). x is the value part .4 sets before each Goto.
+// with the leading words or all of them (the rotary axis by its usual name). x is the value part .EngravePattern sets before each Goto.
 // The others are not in the source and no member of the macro matches their calls: they throw.
 using System;
 using Obnotec.TISIS.ISOAnalyzer.Macros;

@@ -1,4 +1,4 @@
-// Names part 3 of G900_C1_InitializationProgram (the variable checks of the cut program mode) uses: the program
+// Names G900_C1_InitializationProgram.VariableInitializationCutAndDwell (the variable checks of the cut program mode) uses: the program
 // variables by their "#NNN" name, the machine-parameter limits and message texts (M.A, M.RMC), and the raise of a
 // localized error.
 using System;

@@ -1,5 +1,5 @@
 // G973_NumericalEngraving.DrawArrows_Parallel.cs (DrawArrows_Parallel) reads the cycle's fields under hashed names. Each name below is the field
-// that takes the same place in the parallel strokes of G973_NumericalEngraving.GenerateCommands2.cs/.42.cs (approach, plunge, strokes, return).
+// that takes the same place in the parallel strokes of G973_NumericalEngraving.GenerateCommands2.cs/.EmitEngravingSegment.cs (approach, plunge, strokes, return).
 namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 {
     public partial class G973_NumericalEngraving

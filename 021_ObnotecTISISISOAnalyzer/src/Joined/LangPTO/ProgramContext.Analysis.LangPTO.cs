@@ -1,4 +1,4 @@
-// Members the PTO decoders (PtoLanguageBase.cs, .9.cs) use on the program context.
+// Members the PTO decoders (PtoLanguageBase.cs, .CuttingAndBarFunctions.cs) use on the program context.
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
 

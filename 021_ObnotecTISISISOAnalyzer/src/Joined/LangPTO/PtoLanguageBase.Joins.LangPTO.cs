@@ -1,4 +1,4 @@
-// Members the PtoLanguageBase parts (PtoLanguageBase.cs, .3.cs, .5.cs) call on the language that it does not declare.
+// Members the PtoLanguageBase parts (PtoLanguageBase.cs, .ProgramVariablesAndToolParameters.cs, .GAuxFunctionsAndThreadingMove.cs) call on the language that it does not declare.
 // Targets not determined (each throws NotSupportedException): MaximumRoadBookSubprogram.
 using System;
 using System.Collections.Generic;

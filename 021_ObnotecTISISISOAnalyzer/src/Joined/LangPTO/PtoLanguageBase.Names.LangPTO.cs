@@ -1,4 +1,4 @@
-// Names the PtoLanguageBase parts (PtoLanguageBase.cs, .3.cs, .5.cs, .7.cs, .26.cs, .9.cs) use for members of the token
+// Names the PtoLanguageBase parts (PtoLanguageBase.cs, .ProgramVariablesAndToolParameters.cs, .GAuxFunctionsAndThreadingMove.cs, .SpindleAxisAndG900Functions.cs, .ApplyEccentricalTurning.cs, .CuttingAndBarFunctions.cs) use for members of the token
 // model, the function parameters and the cycles that those types do not declare.
 // Targets not determined (each throws NotSupportedException): Block.Tool, CycleFilters.IsRigidTappingCode,
 // CycleFilters.IsSecondaryCycleCode, CycleFilters.HasRigidTappingCode. Hidden texts: MessagesISO.*, ISOLanguageData.PARAM065.

@@ -1,4 +1,4 @@
-// Names the PTO decoders (PtoLanguageBase.ChipsBreakerBucketsAndProbes/.15/.23/.g962.cs, PELDANIX PtoLanguageBase.DecodeG960PTOFunction.cs, the EvoDECO PTO dialects)
+// Names the PTO decoders (PtoLanguageBase.ChipsBreakerBucketsAndProbes/.EmitSpindleCommands/.DecodeG963PTOFunction/.g962.cs, PELDANIX PtoLanguageBase.DecodeG960PTOFunction.cs, the EvoDECO PTO dialects)
 // use that exist nowhere else. Keys the decoders compare the program's words with and whose text the source does not give
 // are hidden values: reading one throws NotSupportedException, like the other hidden readers. Keys whose text the call
 // site or the name spells out keep that text.

@@ -1,4 +1,4 @@
-// Names the PTO decoders (PtoLanguageBase.GAuxFunctionsAndThreadingMove.cs, .25.cs) read on a syntax element.
+// Names the PTO decoders (PtoLanguageBase.GAuxFunctionsAndThreadingMove.cs, .LoadTurningPassageParameters.cs) read on a syntax element.
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data

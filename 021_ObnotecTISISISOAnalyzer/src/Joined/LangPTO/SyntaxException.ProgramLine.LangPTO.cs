@@ -1,4 +1,4 @@
-// Forms in which the PTO decoders (PtoLanguageBase.cs, .5.cs) tie a syntax error to its program line.
+// Forms in which the PTO decoders (PtoLanguageBase.cs, .GAuxFunctionsAndThreadingMove.cs) tie a syntax error to its program line.
 using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions

@@ -1,4 +1,4 @@
-// Joins for SwissDT26SII_ISO_A .4, .11 and .18. Hidden keys and defaults throw. Throwing members (target not
+// Joins for SwissDT26SII_ISO_A .DecodeG990AndMacros, .StopAndExtraction and .MAuxFunctionsToolParameters. Hidden keys and defaults throw. Throwing members (target not
 // determined): SyntaxAnalyserCodeElement.IsomorphicDimensionToActivate.
 using System;
 using System.Globalization;

@@ -1,5 +1,5 @@
 // Settings and names the SwissDT38.5 decoders store on or read from function classes that do not declare them
-// (SwissDT38_5ISO_A.StopAndExtraction.cs, .15.cs, .2.cs, .9.cs, SwissDT38.5-ISO-A.cs). Plain data where the decoder only stores and
+// (SwissDT38_5ISO_A.StopAndExtraction.cs, .DecodeG977Function.cs, .LanguageSpecificGFunctions.cs, .PolygoningAndPickOff.cs, SwissDT38.5-ISO-A.cs). Plain data where the decoder only stores and
 // reads a setting; Pecking.DwellTime is the cycle's DrillingEndDwell (the P word, "the dwell time"). Throwing (target
 // not determined / hidden): Language.AddressX .. AddressZ, Language.DefaultPeckStrokeValues,
 // Language.DefaultPeckParameterValues, SetVariableValue(name, value, selectPost), ChamferFunction,

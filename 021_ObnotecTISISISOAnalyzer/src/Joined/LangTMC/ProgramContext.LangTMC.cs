@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.Data
 {
     /// <summary>
-    /// Names the TMC decoders (TMCISOLanguageBase.DwellAndIntegerVariableInitialization.cs, .12.cs) give the program context: whether a decoded value holds a
+    /// Names the TMC decoders (TMCISOLanguageBase.DwellAndIntegerVariableInitialization.cs, .StopAnticipatedAndExtractionPart.cs) give the program context: whether a decoded value holds a
     /// value, and the context variables and configurations the decoders take defaults from. The program context holds
     /// no variables or configurations, so these sources are not determined.
     /// </summary>

@@ -4,7 +4,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
-    /// <summary>Members the TMC base language's decoders (TMCISOLanguageBase.ApplyPassageParameters.cs, .26.cs) read on a parsed element.</summary>
+    /// <summary>Members the TMC base language's decoders (TMCISOLanguageBase.ApplyPassageParameters.cs, .DecodeG975Function.cs) read on a parsed element.</summary>
     public partial class SyntaxAnalyserCodeElement
     {
         /// <summary><see cref="CodeElement"/> under the name the G975 decoder (TMCISOLanguageBase.DecodeG975Function.cs) passes as the parameter element.</summary>

@@ -2,7 +2,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
-    /// <summary>Names the TMC decoders (TMCISOLanguageBase.DwellAndIntegerVariableInitialization.cs, .21.cs) give the parsed element.</summary>
+    /// <summary>Names the TMC decoders (TMCISOLanguageBase.DwellAndIntegerVariableInitialization.cs, .DecodeG965Function.cs) give the parsed element.</summary>
     public partial class SyntaxAnalyserCodeElement
     {
         /// <summary>The code element the function parameter is read from (<see cref="CodeElement"/>).</summary>

@@ -1,6 +1,6 @@
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data
 {
-    /// <summary>Names under which the TMC base-language decoders (TMCISOLanguageBase.DecodeG935Function.cs, .19.cs) read a decoded word.</summary>
+    /// <summary>Names under which the TMC base-language decoders (TMCISOLanguageBase.DecodeG935Function.cs, .DecodeG961Function.cs) read a decoded word.</summary>
     public partial class SyntaxAnalyserCodeElement
     {
         /// <summary>Name of the parameter the word gives: the address (key) text of the wrapped code element.</summary>

@@ -8,7 +8,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    /// <summary>Members the TMC base language's decoders (TMCISOLanguageBase.DecodeG933Function.cs, .22.cs) call that no part of the class declares.</summary>
+    /// <summary>Members the TMC base language's decoders (TMCISOLanguageBase.DecodeG933Function.cs, .ApplyPassageParameters.cs) call that no part of the class declares.</summary>
     public abstract partial class TMCISOLanguageBase
     {
         #region G933 (TMCISOLanguageBase.DecodeG933Function.cs)

@@ -12,7 +12,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
     /// <summary>
-    /// Steps the linear moves (ThreadingLinearMovePto.cs, NormalLinearMove.cs, LinearMoveFunction.Interprete.cs/.4.cs/.10.cs) call by
+    /// Steps the linear moves (ThreadingLinearMovePto.cs, NormalLinearMove.cs, LinearMoveFunction.Interprete.cs/.ApplyLinearMove.cs/.ChamferAndSpindleAxis.cs) call by
     /// other names than they are declared under; each joins the declared member. LinearMoveFunction.FeedRateAndPostInterprete.cs stays out of the
     /// build (written against a movement model that exists nowhere); its feed step stands here.
     /// </summary>

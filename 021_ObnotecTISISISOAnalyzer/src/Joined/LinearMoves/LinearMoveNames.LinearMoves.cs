@@ -13,7 +13,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
     /// <summary>
     /// Names the linear moves (ThreadingLinearMovePto.cs, NormalLinearMove.cs, RapidMoveFunction.cs,
-    /// LinearMoveFunction.ApplyLinearMove.cs/.7.cs/.10.cs) use on the data model; each joins the declared member, or is plain data.
+    /// LinearMoveFunction.ApplyLinearMove.cs/.DrawMoveSegments.cs/.ChamferAndSpindleAxis.cs) use on the data model; each joins the declared member, or is plain data.
     /// </summary>
     internal static class LinearMoveModelNames
     {

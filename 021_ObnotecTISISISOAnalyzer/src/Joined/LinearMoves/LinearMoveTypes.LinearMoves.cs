@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data;
 
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 {
-    // Named constants and texts the linear moves read (ThreadingLinearMovePto.cs, LinearMoveFunction.DrawMoveSegments.cs/.10.cs); their
+    // Named constants and texts the linear moves read (ThreadingLinearMovePto.cs, LinearMoveFunction.DrawMoveSegments.cs/.ChamferAndSpindleAxis.cs); their
     // values are not part of the source, so every read throws NotSupportedException.
 
     /// <summary>Message keys and addresses of the threading move (values not part of the source).</summary>

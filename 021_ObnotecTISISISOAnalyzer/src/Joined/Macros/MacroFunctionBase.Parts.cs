@@ -909,7 +909,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             }
         }
 
-        // --- MacroFunctionBase.ChipsBreakMoveAlongAxis.cs, .11.cs ---
+        // --- MacroFunctionBase.ChipsBreakMoveAlongAxis.cs, .ChipsBreakMoveXYAndXZ.cs ---
 
         /// <summary>Signed distance from the start to the final position.</summary>
         private double Distance(double _Start, double _Final)
@@ -1725,7 +1725,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Data.Position
 
 namespace Obnotec.TISIS.ISOAnalyzer.Macros
 {
-    /// <summary>The macro as the context the functions it builds are bound to (MacroFunctionBase.ArcCounterClockwise.cs, .28.cs).</summary>
+    /// <summary>The macro as the context the functions it builds are bound to (MacroFunctionBase.ArcCounterClockwise.cs, .GeneralISOFunctions.cs).</summary>
     internal sealed class MacroContext
     {
         internal MacroContext(MacroFunctionBase _Macro)
@@ -1742,7 +1742,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>The macro as the G code the functions it builds run under (MacroFunctionBase.ReturnToHomeAndStopThreading.cs, .27.cs).</summary>
+    /// <summary>The macro as the G code the functions it builds run under (MacroFunctionBase.ReturnToHomeAndStopThreading.cs, .OriginShiftingG52ToG54.cs).</summary>
     internal sealed class MacroGCodeView
     {
         internal MacroGCodeView(MacroFunctionBase _Macro)
@@ -1864,7 +1864,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         }
     }
 
-    /// <summary>The macro's result, into which the results of its functions are merged (MacroFunctionBase.AxisWordsMoveAndModes.cs, .28.cs).</summary>
+    /// <summary>The macro's result, into which the results of its functions are merged (MacroFunctionBase.AxisWordsMoveAndModes.cs, .GeneralISOFunctions.cs).</summary>
     internal sealed class MacroResultCollector
     {
         private readonly MacroFunctionBase m_Macro;

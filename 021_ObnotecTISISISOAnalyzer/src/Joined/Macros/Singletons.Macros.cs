@@ -115,7 +115,7 @@ namespace Singletons
         internal static void Call(MacroFunctionBase _Function, IList<InterpreterResult> _Results) { MacroFunctionBase.MacroAccess.GetResults(_Function, _Results); }
     }
 
-    // --- post-processor data and output (MacroFunctionBase.InterpreteAndModalState.cs, .20.cs) ---
+    // --- post-processor data and output (MacroFunctionBase.InterpreteAndModalState.cs, .BlockPrologueAndEpilogue.cs) ---
 
     /// <summary>True when the machine post-processes through PTO (<see cref="MachineDefinition.PtoPostProcessor"/>).</summary>
     internal static partial class SingletonHolder72
@@ -173,7 +173,7 @@ namespace Singletons
         internal static StringBuilder Apply(StringBuilder _Text, string _Value) { return _Text.Append(_Value); }
     }
 
-    // --- functions the macro builds and runs (MacroFunctionBase.InterpreteAndModalState.cs, .20.cs) ---
+    // --- functions the macro builds and runs (MacroFunctionBase.InterpreteAndModalState.cs, .BlockPrologueAndEpilogue.cs) ---
 
     /// <summary>Block of the macro (<see cref="SimpleFunction.Block"/>).</summary>
     internal static partial class Sentinel52
@@ -451,7 +451,7 @@ namespace Singletons
         internal static string GetAxisName(Axis _Axis) { return _Axis.Name; }
     }
 
-    // --- bar handling macros (MacroFunctionBase.RestoreSpindleStateAndDeburring.cs, .7.cs) ---
+    // --- bar handling macros (MacroFunctionBase.RestoreSpindleStateAndDeburring.cs, .CutBeginBarAndEndBar.cs) ---
 
     /// <summary>Dwell of the given time (MacroFunctionBase.Dwell).</summary>
     internal static partial class SelfHolder0242

@@ -1,4 +1,4 @@
-// Members the tool-indexing cycle (G903_BASE_ToolIndexing.InterpreteFunction/.4/.6 and its machine variants) calls under names
+// Members the tool-indexing cycle (G903_BASE_ToolIndexing.InterpreteFunction/.IndexingToolXZ/.CorrectionRayIfNecessary and its machine variants) calls under names
 // its base does not declare. Each forwards to the member its name, types and the parallel parts of the same
 // cycle point to: IndexingToolXZ (.4) is the twin of IndexingToolYX (.3) and IndexingToolYZ (.5), so its helpers
 // forward to the InterpreterRuntime helpers those two call at the same places. Where neither name, types nor a
@@ -131,16 +131,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         /// <summary>Absolute position of the axis (<see cref="MacroFunctionBase.AbsoluePosition"/>).</summary>
         protected double GetAxisPosition(AxisRegister _Register) { return AbsoluePosition(_Register); }
 
-        /// <summary>Interpretation data the indexing variables are read from (AxisIndexProvider.GetContext in .3/.5).</summary>
+        /// <summary>Interpretation data the indexing variables are read from (AxisIndexProvider.GetContext in .IndexingToolYX/.IndexingToolYZ).</summary>
         protected InterpretationDataGeneral GetPosition() { return InterpreterRuntime.AxisIndexProvider.GetContext(this); }
 
-        /// <summary>Value of a variable of the interpretation data (NumberParser.Evaluate in .3/.5).</summary>
+        /// <summary>Value of a variable of the interpretation data (NumberParser.Evaluate in .IndexingToolYX/.IndexingToolYZ).</summary>
         protected double GetIndexXZ1(InterpretationDataGeneral _Data, int _VariableNumber, double _DefaultValue, bool _AllowUnAssigned, bool _IsVariable1To33)
         {
             return InterpreterRuntime.NumberParser.Evaluate(_Data, _VariableNumber, _DefaultValue, _AllowUnAssigned, _IsVariable1To33);
         }
 
-        /// <summary>Turret position of the current tool (Holder21 at the same place in .3/.5).</summary>
+        /// <summary>Turret position of the current tool (Holder21 at the same place in .IndexingToolYX/.IndexingToolYZ).</summary>
         protected int GetCurrentToolPosition() { return InterpreterRuntime.Holder21.Invoke(this); }
 
         #endregion

@@ -5,7 +5,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
 namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 {
     /// <summary>
-    /// The trajectory computer (part .7) calls the compensation of a group of movements under
+    /// The trajectory computer (part .ComputeCompensatedPath) calls the compensation of a group of movements under
     /// another name than TrajectoryCompensator.CompensateTrajectory.cs declares it.
     /// </summary>
     public partial class TrajectoryCompensator

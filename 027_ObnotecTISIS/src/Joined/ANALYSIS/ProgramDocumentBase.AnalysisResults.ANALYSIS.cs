@@ -1,4 +1,4 @@
-// What the document analyzer (DocumentAnalyzer.AnalysisContext, .11 and DocumentAnalyzer.cs)
+// What the document analyzer (DocumentAnalyzer.AnalysisContext, .ComputeConsumptionEstimation and DocumentAnalyzer.cs)
 // hands to the document after an analysis and reads from it.
 using System.Collections.Generic;
 using Obnotec.TISIS.Document.ViewModel;

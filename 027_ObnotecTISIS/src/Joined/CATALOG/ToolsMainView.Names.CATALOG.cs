@@ -1,4 +1,4 @@
-// Names the tools view's parts (ToolsMainView.cs, .2.cs, .6, .xaml.cs) read that stand nowhere: the
+// Names the tools view's parts (ToolsMainView.cs, .Document.cs, .Drop, .xaml.cs) read that stand nowhere: the
 // shared filter of the extra tool group (DelegateCache), the machine's controllers and the turning
 // channels (HasActiveChannel), the mill document and its machine model (IsPto), the reference catalogue
 // of exit positions (sort by exit position), an article's catalogue with its locations kept aside while

@@ -1,4 +1,4 @@
-// The physical supports as the tools view's drag and drop and support loading (ToolsMainView.ArticleDrag/.5)
+// The physical supports as the tools view's drag and drop and support loading (ToolsMainView.ArticleDrag/.ToolPositions)
 // read and fill them: the view's support files (ActivePhysicalSupports), the machine they are made for
 // (CurrentMachine, MachineDefinition), and the names under which those parts read the support files of
 // the TSPK manager (030): a file's support (Parent), the support's article, reference, version and

@@ -1,4 +1,4 @@
-// What the PTO document's open and create-from-template paths (PTODocument.Open/.6) call:
+// What the PTO document's open and create-from-template paths (PTODocument.Open/.CreateFromTemplate) call:
 // the evaluation of the part's expressions (its variables), the sector-to-sector (SPC) command state
 // taken from the machine of the opened file (MachineTable.MachineManager.SelectMachine), the part
 // file helpers that adjust the macros and refresh the parameters on the current page, the variable

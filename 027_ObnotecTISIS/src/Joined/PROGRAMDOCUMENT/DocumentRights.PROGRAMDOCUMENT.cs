@@ -1,6 +1,6 @@
 // The rights checks (in force) and window/state names the program document's plot and
 // assistant windows read (ProgramDocumentBase.ISOAssistants.cs), the presetter formula set and catalog refresh of the
-// tool manager (DocumentToolManager.cs/.7.cs), and the update bracket of the programs collection.
+// tool manager (DocumentToolManager.cs/.EditToolNumber.cs), and the update bracket of the programs collection.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,4 @@
-// What the document tool manager (DocumentToolManager.ArticleOrderByPosition/.3/.7/.8) reads on the part's
+// What the document tool manager (DocumentToolManager.ArticleOrderByPosition/.UpdateArticlePosition/.EditToolNumber/.PresetGeometry) reads on the part's
 // tool model and on its document: the tool system of a catalogue (the document's tool system on the
 // catalogue's path), the catalogue of an article (the catalogue holding it), the load of a part read
 // from a text and the deletion of its temporary files, the machine the tool identification works

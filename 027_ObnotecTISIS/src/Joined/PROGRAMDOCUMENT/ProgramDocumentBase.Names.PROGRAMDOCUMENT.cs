@@ -1,4 +1,4 @@
-// The names ProgramDocumentBase.SetMachine/.7/.8/.9 call and that stand nowhere else:
+// The names ProgramDocumentBase.SetMachine/.ISOAssistants/.Synchronization/.NormalizeIsoCode call and that stand nowhere else:
 // the feature-log label of the document, the diameter axis of the extended axis assistant, the edit
 // dialog's document type, the help lookup started from the editor, the assistant window position per
 // document type, the ISO export language, ISO-case normalisation of the editors and the ISO counter.

@@ -1,6 +1,6 @@
 // The machine tool package of a program document: the support packages per machine
 // type, the support settings, the part's tool catalogs and the tool types they register, under the
-// names the document's event handling (ProgramDocumentBase.InitializeEvent/.3) uses (Package, MachineTool).
+// names the document's event handling (ProgramDocumentBase.InitializeEvent/.FileEventHandlers) uses (Package, MachineTool).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

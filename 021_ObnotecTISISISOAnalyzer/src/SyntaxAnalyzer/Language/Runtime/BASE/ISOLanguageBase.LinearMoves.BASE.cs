@@ -10,7 +10,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions;
 
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
-    /// <summary>Members the move decoders (ISOLanguageBase.MoveValues/.30/.31.cs) call that no part of the class declares.</summary>
+    /// <summary>Members the move decoders (ISOLanguageBase.MoveValues/.LinearMoveAndPlaneFunctions/.GetFunctionParameter.cs) call that no part of the class declares.</summary>
     public abstract partial class ISOLanguageBase
     {
         /// <summary>The words of the reference and linear moves, as their names spell them (the decoders use their names).</summary>

@@ -90,7 +90,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region Threading and tapping decoders (ISOLanguageBase.DecodeMultipleThreadingCycle/.22.cs)
+        #region Threading and tapping decoders (ISOLanguageBase.DecodeMultipleThreadingCycle/.DecodeSideTappingCycle.cs)
 
         /// <summary>Parameter words of the multiple threading cycle (G76), as their names spell them.</summary>
         private static class Iso469FunctionImpl
@@ -136,7 +136,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 
         #endregion
 
-        #region Other decoders (ISOLanguageBase.DecodeG53Function/.26/.28.cs)
+        #region Other decoders (ISOLanguageBase.DecodeG53Function/.PauseAndSpindleFunctions/.DecodeConstantSurfaceSpeedFunctionOFF.cs)
 
         /// <summary>A coordinate of the cancel of the origin shifting that the block did not give.</summary>
         private static FunctionParameter<double> GetFCancelOriginShiftingDefaultValue(string _Name) { return new FunctionParameter<double>(_Name); }

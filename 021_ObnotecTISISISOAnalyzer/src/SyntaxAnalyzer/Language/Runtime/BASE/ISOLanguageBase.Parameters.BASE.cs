@@ -4,7 +4,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Parameter helpers the base language's decoders call by name (ISOLanguageBase.OutsideWhirling/.12/.13/.15/.18.cs): whether a
+    /// Parameter helpers the base language's decoders call by name (ISOLanguageBase.OutsideWhirling/.ModalAndPolygoningFunctions/.DecodePartIdentificationGravingFunction/.DecodeSubProgramCallFunction/.DecodeDiameterDrillingCycle.cs): whether a
     /// parameter was given, and the parameter a block did not give (the parameter under its name, holding its default
     /// value, as <see cref="Singletons.InstanceHolder0745"/> makes it).
     /// </summary>

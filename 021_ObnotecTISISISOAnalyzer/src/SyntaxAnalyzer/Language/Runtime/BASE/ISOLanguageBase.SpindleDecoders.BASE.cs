@@ -7,7 +7,7 @@ using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
 namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 {
     /// <summary>
-    /// Members the base language's decoders (ISOLanguageBase.StopAndActivateSpindle/.9/.12/.17.cs) call that no part of the class declares.
+    /// Members the base language's decoders (ISOLanguageBase.StopAndActivateSpindle/.SpindleRotationSpeed/.ModalAndPolygoningFunctions/.DecodeFrontDrillingCycle.cs) call that no part of the class declares.
     /// </summary>
     public abstract partial class ISOLanguageBase
     {

@@ -222,7 +222,7 @@ namespace ISOTextEditor
                     EventHandler _EventHandler22 = (EventHandler)Delegate.Combine(_EventHandler, value);
                     _EventHandler2 = System.Threading.Interlocked.CompareExchange(ref this.SyncStateChangedHandler, _EventHandler22, _EventHandler);
                 }
-                while ((object)_EventHandler2 != (object)_EventHandler);
+                while (_EventHandler2 != (object)_EventHandler);
             }
             remove
             {
@@ -234,7 +234,7 @@ namespace ISOTextEditor
                     EventHandler _EventHandler22 = (EventHandler)Delegate.Remove(_EventHandler, value);
                     _EventHandler2 = System.Threading.Interlocked.CompareExchange(ref this.SyncStateChangedHandler, _EventHandler22, _EventHandler);
                 }
-                while ((object)_EventHandler2 != (object)_EventHandler);
+                while (_EventHandler2 != (object)_EventHandler);
             }
         }
 

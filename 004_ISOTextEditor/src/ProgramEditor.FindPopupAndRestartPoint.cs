@@ -327,7 +327,7 @@ namespace ISOTextEditor
                 // The length passed covers what remains of the line after the operation plus the
                 // line delimiter.
                 int lLineLength = lDocumentLine.Length - _Operation.OperationLength + lDocumentLine.DelimiterLength;
-                ReplaceTextInLine(this, (int) _Operation.StartPos, lLineLength);
+                ReplaceTextInLine(this, _Operation.StartPos, lLineLength);
                 // Marks the operation so it is not renumbered after its text has been taken out.
                 _Operation.DisableRenumberRecursive = true;
             }

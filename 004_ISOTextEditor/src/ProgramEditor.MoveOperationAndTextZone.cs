@@ -342,7 +342,7 @@ namespace ISOTextEditor
             var iRangeEnd = TextEditor.Document.GetLocation(_TextZone.TextAnchor.EndOffset).Line;
             TextZoneGroup oTextZoneGroup = _TextZone.TextZoneGroup;
             // A zone with no group is treated as Editable, which never counts as read-only below.
-            var oStatus = (EnumReadOnlyZoneStatus)(oTextZoneGroup?.Status ?? EnumReadOnlyZoneStatus.Editable);
+            var oStatus = oTextZoneGroup?.Status ?? EnumReadOnlyZoneStatus.Editable;
 
             // La ligne fait partie du range en lecture seule.
             return _Line >= iRangeStart && _Line <= iRangeEnd &&

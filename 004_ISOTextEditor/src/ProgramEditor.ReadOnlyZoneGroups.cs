@@ -287,7 +287,7 @@ namespace ISOTextEditor
                 double viewportHeight = this.ScrollViewer.ViewportHeight;
                 // The division is done in double so lines before the last give a fraction rather
                 // than zero; a document of zero lines would make the ratio non-finite.
-                double lineRatio = (double)currentLine / (double)this.AvalonEditor.Document.LineCount;
+                double lineRatio = currentLine / (double)this.AvalonEditor.Document.LineCount;
                 double offset = this.ScrollViewer.ExtentHeight * lineRatio;
                 double scrollableHeight = this.ScrollViewer.ScrollableHeight;
 

@@ -11,7 +11,7 @@ namespace ISOTextEditor.Commands
     public override bool Equals( TextZoneState _A, TextZoneState _B )
     {
       // The casts to object force a reference comparison even if TextZone overloads ==.
-      return (object)_A.TextZone == (object)_B.TextZone;
+      return _A.TextZone == _B.TextZone;
     }
 
 

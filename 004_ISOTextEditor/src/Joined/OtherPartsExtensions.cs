@@ -482,7 +482,7 @@ namespace ISOTextEditor
                 get
                 {
                     ICSharpCode.AvalonEdit.Editing.TextArea lArea = VisualTreeHelperEx.FindAncestorOrSelf<ICSharpCode.AvalonEdit.Editing.TextArea>(_TextView);
-                    return lArea != null ? (IEnumerable<UIElement>)lArea.LeftMargins : Enumerable.Empty<UIElement>();
+                    return lArea != null ? lArea.LeftMargins : Enumerable.Empty<UIElement>();
                 }
             }
         }

@@ -38,7 +38,7 @@ namespace ISOTextEditor.Margins
          if (System.Windows.SystemParameters.HighContrast == true)
          {
             // In high contrast a black background gets the wider strip, 3.5 instead of 2.5.
-            MarginWidth = ((SolidColorBrush)Brush).Color == Colors.Black ? 3.5 : 2.5;
+            MarginWidth = Brush.Color == Colors.Black ? 3.5 : 2.5;
          }
       }
 

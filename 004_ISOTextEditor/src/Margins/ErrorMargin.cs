@@ -137,7 +137,7 @@ namespace ISOTextEditor.Margins
                 // Reference comparison on purpose: anchors are rebuilt only when the editor holds
                 // a different result object, not on every repaint. The object casts keep any
                 // overloaded equality operator out of it.
-                if ((object)m_LastResult != (object)m_ProgramEditor.LastResult)
+                if (m_LastResult != m_ProgramEditor.LastResult)
                 {
                     UpdateLinesAnchors(m_ProgramEditor);
                 }

@@ -274,7 +274,7 @@ namespace ISOTextEditor.Margins {
                     // skipped when it has no program or its TotalTime is zero.
                     if (!step.StartAnchor.IsDeleted) {
                         if (!step.EndAnchor.IsDeleted) {
-                            if ((object)step.Program != null) {
+                            if (step.Program != null) {
                                 if (step.Program.TotalTime != 0) {
                                     foreach (Obnotec.DNCLib.Part.Data.Operation operation in step.Operations) {
                                         // StartLine and EndLine are used as document offsets here.

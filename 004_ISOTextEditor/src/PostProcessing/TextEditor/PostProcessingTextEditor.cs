@@ -37,8 +37,8 @@ namespace ISOTextEditor.PostProcessing.TextEditor
 			SyntaxHighlighting = new ISOHighlighter(Settings);
 			// The stored integers are cast directly, so they must match the ScrollBarVisibility
 			// enum values.
-			HorizontalScrollBarVisibility = (ScrollBarVisibility)Settings.HorizontalScrollBarVisibility;
-			VerticalScrollBarVisibility = (ScrollBarVisibility)Settings.VerticalScrollBarVisibility;
+			HorizontalScrollBarVisibility = Settings.HorizontalScrollBarVisibility;
+			VerticalScrollBarVisibility = Settings.VerticalScrollBarVisibility;
 			TextArea.Caret.CaretBrush = new SolidColorBrush(Settings.CaretBrush);
 		}
 

@@ -81,7 +81,7 @@ namespace Obnotec.TISISDiff.Views.DocumentView
                 bmp.BeginInit();
                 bmp.UriSource = new Uri(@"C:\Users\jdoe\source\repos\SqeletteGeneric\SqeletteGeneric\Resources\compare.png");
                 bmp.EndInit();
-                return bmp as System.Windows.Media.ImageSource;
+                return bmp;
             }
         }
         public System.Windows.Media.ImageSource ImageSelected
@@ -92,7 +92,7 @@ namespace Obnotec.TISISDiff.Views.DocumentView
                 bmp.BeginInit();
                 bmp.UriSource = new Uri(@"C:\Users\jdoe\source\repos\SqeletteGeneric\SqeletteGeneric\Resources\compare.png");
                 bmp.EndInit();
-                return bmp as System.Windows.Media.ImageSource;
+                return bmp;
             }
         }
         public EnumViewAlignment Alignment

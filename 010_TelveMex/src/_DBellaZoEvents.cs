@@ -10,17 +10,17 @@ namespace TelveMex
 	/// IDispatch::Invoke, so a method's DispId, not its name or position, decides which handler
 	/// runs.
 	/// </summary>
-	[InterfaceType(((System.Int16)(2)))]
+	[InterfaceType(2)]
 	[Guid("922FB006-DD9A-11D3-BD8D-DAAFCB8D9378")]
 	[ComImport()]
-	[TypeLibType(((System.Int16)(4096)))]
+	[TypeLibType(4096)]
 	public interface _DBellaZoEvents
 	{
-		[DispId(((System.Int32)(0X00000001)))]
+		[DispId(0X00000001)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void CaptureStart();
 
-		[DispId(((System.Int32)(0X00000002)))]
+		[DispId(0X00000002)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void CaptureEnd();
 
@@ -36,11 +36,11 @@ namespace TelveMex
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void DblClick();
 
-		[DispId(((System.Int32)(0X00000003)))]
+		[DispId(0X00000003)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void ConnectionRequest([MarshalAs(UnmanagedType.BStr)] string FromAddress, ref int Cancel);
 
-		[DispId(((System.Int32)(0X00000004)))]
+		[DispId(0X00000004)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void RecompressCompleted();
 
@@ -71,43 +71,43 @@ namespace TelveMex
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void KeyUp(ref System.Int16 KeyCode, System.Int16 Shift);
 
-		[DispId(((System.Int32)(0X00000005)))]
+		[DispId(0X00000005)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void FullscreenLost();
 
-		[DispId(((System.Int32)(0X00000006)))]
+		[DispId(0X00000006)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void RecompressProgress(int nPercent, ref int Cancel);
 
-		[DispId(((System.Int32)(0X00000007)))]
+		[DispId(0X00000007)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void CaptureReady();
 
-		[DispId(((System.Int32)(0X00000008)))]
+		[DispId(0X00000008)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void DeviceLost();
 
-		[DispId(((System.Int32)(0X00000009)))]
+		[DispId(0X00000009)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void NewFrame();
 
-		[DispId(((System.Int32)(0X0000000A)))]
+		[DispId(0X0000000A)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void OnStatus(int Status, int hr);
 
-		[DispId(((System.Int32)(0X0000000B)))]
+		[DispId(0X0000000B)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void HTTPUploadProgress(int Percent, ref int Cancel);
 
-		[DispId(((System.Int32)(0X0000000C)))]
+		[DispId(0X0000000C)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void ConnectionClosed([MarshalAs(UnmanagedType.BStr)] string RemoteAddress, int ErrorCode);
 
-		[DispId(((System.Int32)(0X0000000D)))]
+		[DispId(0X0000000D)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void MicroTouchPressed();
 
-		[DispId(((System.Int32)(0X0000000E)))]
+		[DispId(0X0000000E)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		void FootPedalPressed();
 	}

@@ -296,7 +296,7 @@ namespace SolroTro.ServiceInterface.DataModel.PreventiveMaintenance.Operations
         bitArray.Set(2, true);
       else if ((int)OperationType == 2)
         bitArray.Set(3, true);
-      else if ((int)OperationType == 0)
+      else if (OperationType == 0)
         bitArray.Set(4, false);
       bitArray.Set(5, IsInProgress);
       bitArray.Set(6, IsInAlarm);

@@ -35,7 +35,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 numberAlarmDecode = _NumberAlarmDecode;
             }
 
-            int cncRet = (int)EW.EW_OK;
+            int cncRet = EW.EW_OK;
 
             FW.ODBALMMSG2 focasAlarmMessageData;
             FW.OPMSG3 focasOperatorMessageData;

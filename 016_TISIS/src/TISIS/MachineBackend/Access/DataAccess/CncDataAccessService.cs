@@ -242,7 +242,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 
 					if (Retour != FocasWrapper.EW_OK)
 					{
-						throw new NcFunctionWrapperErrorException("pmc_setpmccnf", (short)Retour);
+						throw new NcFunctionWrapperErrorException("pmc_setpmccnf", Retour);
 					}
 					else
 					{
@@ -297,7 +297,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 						lTimeout = lTimeout + 1;
 					} while (lTimeout < 20);
 
-					throw new NcFunctionWrapperErrorException("Impossible de changer le path", (short)lReponse);
+					throw new NcFunctionWrapperErrorException("Impossible de changer le path", lReponse);
 				}
 			}
 		}
@@ -326,7 +326,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			}
 			else
 			{
-				throw new NcFunctionWrapperErrorException("cnc_getpath", (short)lRetour);
+				throw new NcFunctionWrapperErrorException("cnc_getpath", lRetour);
 			}
 		}
 
@@ -816,7 +816,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 					{
 						// Each integer is scaled down by 10 to the power of DecimalType. For
 						// example, 12345 with DecimalType 3 gives 12.345.
-						lDoubleData[i] = lIntData[i] / Math.Pow(10, (int)_CncData.DecimalType);
+						lDoubleData[i] = lIntData[i] / Math.Pow(10, _CncData.DecimalType);
 					}
 				}
 				return (T[])Convert.ChangeType(lDoubleData, typeof(T[]));
@@ -1061,7 +1061,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				{
 					return (T)Convert.ChangeType((lOdbSysS3.p1.soft_series.GetString() + "." + lOdbSysS3.p1.soft_edition.GetString()).Replace(" ", ""), typeof(T));
 				}
-				throw new NcFunctionWrapperErrorException("cnc_sysinfo_s3", (short)Retour);
+				throw new NcFunctionWrapperErrorException("cnc_sysinfo_s3", Retour);
 			}
 			else if (_InfoType == EnumCncInformations.CncType)
 			{
@@ -1071,7 +1071,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				{
 					return (T)Convert.ChangeType(lOdbSys.cnc_type.GetString(), typeof(T));
 				}
-				throw new NcFunctionWrapperErrorException("cnc_sysinfo", (short)lRetour2);
+				throw new NcFunctionWrapperErrorException("cnc_sysinfo", lRetour2);
 			}
 			else if (_InfoType == EnumCncInformations.MachineTyp)
 			{
@@ -1081,7 +1081,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				{
 					return (T)Convert.ChangeType(lOdbSys.mt_type.GetString(), typeof(T));
 				}
-				throw new NcFunctionWrapperErrorException("cnc_sysinfo", (short)lRetour);
+				throw new NcFunctionWrapperErrorException("cnc_sysinfo", lRetour);
 			}
 			else if (_InfoType == EnumCncInformations.CncSerieCode)
 			{
@@ -1092,7 +1092,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 					var Version = lOdbSys.version.GetString();
 					return (T)Convert.ChangeType(lOdbSys.series.GetString() + "." + Version, typeof(T));
 				}
-				throw new NcFunctionWrapperErrorException("cnc_sysinfo", (short)lRetour);
+				throw new NcFunctionWrapperErrorException("cnc_sysinfo", lRetour);
 			}
 			else if (_InfoType == EnumCncInformations.CncPath)
 			{
@@ -1102,7 +1102,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				{
 					return (T)Convert.ChangeType(lOdbCtrPht.ctrl_path, typeof(T));
 				}
-				throw new NcFunctionWrapperErrorException("cnc_sysinfo_ex", (short)lRetour);
+				throw new NcFunctionWrapperErrorException("cnc_sysinfo_ex", lRetour);
 			}
 			else if (_InfoType == EnumCncInformations.CncNumberAxeOfPath1)
 			{
@@ -1115,7 +1115,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				{
 					return (T)Convert.ChangeType(lDataNum, typeof(T));
 				}
-				throw new NcFunctionWrapperErrorException("cnc_getexaxisname", (short)lRetour);
+				throw new NcFunctionWrapperErrorException("cnc_getexaxisname", lRetour);
 			}
 			else if (_InfoType == EnumCncInformations.CncNumberAxeOfPath2)
 			{
@@ -1125,7 +1125,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				{
 					return (T)Convert.ChangeType(NbAxes, typeof(T));
 				}
-				throw new NcFunctionWrapperErrorException("cnc_getpartpathinf", (short)lRetour);
+				throw new NcFunctionWrapperErrorException("cnc_getpartpathinf", lRetour);
 			}
 			else if (_InfoType == EnumCncInformations.CncUseOption)
 			{
@@ -1135,7 +1135,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				{
 					return (T)Convert.ChangeType(TLInfo.use_no, typeof(T));
 				}
-				throw new NcFunctionWrapperErrorException("cnc_rdtlinfo", (short)result);
+				throw new NcFunctionWrapperErrorException("cnc_rdtlinfo", result);
 			}
 			else if (_InfoType == EnumCncInformations.CncOverflowOption)
 			{
@@ -1196,7 +1196,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 
 			// The exception is labeled with "cnc_rdaxisname" whatever position call was made. The
 			// position type is added as a text parameter so the failing call can be told apart.
-			NcFunctionWrapperErrorException lError = new NcFunctionWrapperErrorException("cnc_rdaxisname", (short)lRetour);
+			NcFunctionWrapperErrorException lError = new NcFunctionWrapperErrorException("cnc_rdaxisname", lRetour);
 			lError.AddTextParam(_PositionType.ToString());
 			throw lError;
 		}
@@ -1226,7 +1226,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			{
 				return SpindleSpeedActual.data;
 			}
-			throw new NcFunctionWrapperErrorException("pos_SpeedAll", (short)lRetour);
+			throw new NcFunctionWrapperErrorException("pos_SpeedAll", lRetour);
 		}
 
 		/// <summary>
@@ -1275,7 +1275,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 		public static DateTime GetCncDateTime(UInt16 _FocasConnectionHandle)
 		{
 			var lOdbtimerDate = new FocasWrapper.IODBTIMER();
-			lOdbtimerDate.type = (short)0;
+			lOdbtimerDate.type = 0;
 			// The date (type 0) and time (type 1) come from two separate reads, so the time can
 			// roll over between them. A failure in either read raises the same exception with the
 			// fixed code 4. Out-of-range fields make the DateTime constructor throw
@@ -1312,7 +1312,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			lOdbTimer.date.year = (Int16)_DateTime.Year;
 			lOdbTimer.date.month = (Int16)_DateTime.Month;
 			lOdbTimer.date.date = (Int16)_DateTime.Day;
-			lOdbTimer.type = (Int16)0;
+			lOdbTimer.type = 0;
 			// The date is written first and the time second, reusing the same structure. If the
 			// time write fails, the new date is already stored on the controller. Both failures
 			// raise the fixed code 5.
@@ -1321,7 +1321,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				lOdbTimer.time.hour = (Int16)_DateTime.Hour;
 				lOdbTimer.time.minute = (Int16)_DateTime.Minute;
 				lOdbTimer.time.second = (Int16)_DateTime.Second;
-				lOdbTimer.type = (Int16)1;
+				lOdbTimer.type = 1;
 				if (FocasWrapper.cnc_wrtimer(_FocasConnectionHandle, lOdbTimer) == FocasWrapper.EW_OK)
 				{
 					return;
@@ -1371,7 +1371,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 					{
 						// Only the low 16 bits of id1 are kept. For example, 0x00051234 gives
 						// 0x1234.
-						lCncIndex = lChipHardBuffer.data1.id1 & (UInt32)0xFFFF;
+						lCncIndex = lChipHardBuffer.data1.id1 & 0xFFFF;
 					}
 
 					if (lOffSet > 4 * 30)
@@ -1384,7 +1384,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 			else
 			{
 				// The low 16 bits of cncIdNumber2 are used. If no source matches, 0 is returned.
-				lCncIndex = lPcncId.cncIdNumber2 & (UInt32)0xFFFF;
+				lCncIndex = lPcncId.cncIdNumber2 & 0xFFFF;
 			}
 			return lCncIndex;
 		}

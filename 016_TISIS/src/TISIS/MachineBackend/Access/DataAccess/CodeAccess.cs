@@ -88,7 +88,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
             {
                 // A failed read returns FEEDRATE_NOT_READ instead of throwing, so callers must
                 // compare against it before using the feed.
-                return (double)CODE_VALUES.FEEDRATE_NOT_READ;
+                return CODE_VALUES.FEEDRATE_NOT_READ;
             }
             else
             {

@@ -68,27 +68,27 @@ namespace TISIS.MachineBackend.Access.DataAccess
                         // The controller stores a value as an integer and a count of decimal
                         // places, so it is divided by dec_config to that power; with a base of 10,
                         // mcr_val 12345 and dec_val 3 give 12.345.
-                        result[CUSTOM_MACRO_VALUES.data1] = (double)myvalue.data.data1.mcr_val / 
+                        result[CUSTOM_MACRO_VALUES.data1] = myvalue.data.data1.mcr_val / 
                                                         System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, myvalue.data.data1.dec_val);
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR2)
                     {
-                        result[CUSTOM_MACRO_VALUES.data2] = (double)myvalue.data.data2.mcr_val /
+                        result[CUSTOM_MACRO_VALUES.data2] = myvalue.data.data2.mcr_val /
                                                          System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, myvalue.data.data2.dec_val);
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR3)
                     {
-                        result[CUSTOM_MACRO_VALUES.data3] = (double)myvalue.data.data3.mcr_val / 
+                        result[CUSTOM_MACRO_VALUES.data3] = myvalue.data.data3.mcr_val / 
                                                          System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, myvalue.data.data3.dec_val);
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR4) 
                     {
-                        result[CUSTOM_MACRO_VALUES.data4] = (double)myvalue.data.data4.mcr_val / 
+                        result[CUSTOM_MACRO_VALUES.data4] = myvalue.data.data4.mcr_val / 
                                                          System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, myvalue.data.data4.dec_val);
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR5)
                     {
-                        result[CUSTOM_MACRO_VALUES.data5] = (double)myvalue.data.data5.mcr_val / 
+                        result[CUSTOM_MACRO_VALUES.data5] = myvalue.data.data5.mcr_val / 
                                                          System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, myvalue.data.data5.dec_val);
                     }
                 }
@@ -138,28 +138,28 @@ namespace TISIS.MachineBackend.Access.DataAccess
                         // Every variable is written with the same decimal count taken from Data;
                         // the product is converted to decimal and cast to int, which truncates toward
                         // zero, so with a base of 10, 1.2345 at 3 places is written as 1234.
-                        myvalue.data.data1.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data1] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
-                        myvalue.data.data1.dec_val = (short)_CustomMacroData.Data;
+                        myvalue.data.data1.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data1] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, _CustomMacroData.Data));
+                        myvalue.data.data1.dec_val = _CustomMacroData.Data;
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR2)
                     {
-                        myvalue.data.data2.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data2] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
-                        myvalue.data.data2.dec_val = (short)_CustomMacroData.Data;
+                        myvalue.data.data2.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data2] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, _CustomMacroData.Data));
+                        myvalue.data.data2.dec_val = _CustomMacroData.Data;
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR3)
                     {
-                        myvalue.data.data3.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data3] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
-                        myvalue.data.data3.dec_val = (short)_CustomMacroData.Data;
+                        myvalue.data.data3.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data3] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, _CustomMacroData.Data));
+                        myvalue.data.data3.dec_val = _CustomMacroData.Data;
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR4)
                     {
-                        myvalue.data.data4.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data4] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
-                        myvalue.data.data4.dec_val = (short)_CustomMacroData.Data;
+                        myvalue.data.data4.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data4] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, _CustomMacroData.Data));
+                        myvalue.data.data4.dec_val = _CustomMacroData.Data;
                     }
                     if ((Int16)_CustomMacroData.Number >= CUSTOM_MACRO_VALUES.VAR5)
                     {
-                        myvalue.data.data5.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data5] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, (Int16)_CustomMacroData.Data));
-                        myvalue.data.data5.dec_val = (short)_CustomMacroData.Data;
+                        myvalue.data.data5.mcr_val = (int)(decimal)(_Value[CUSTOM_MACRO_VALUES.data5] * System.Math.Pow(CUSTOM_MACRO_VALUES.dec_config, _CustomMacroData.Data));
+                        myvalue.data.data5.dec_val = _CustomMacroData.Data;
                     }
 
                     //Writing custom macro in CNC interface                     

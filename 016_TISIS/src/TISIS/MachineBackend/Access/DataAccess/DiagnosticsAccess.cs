@@ -329,7 +329,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 _NumberDiagnosticToRead = (Int16)iTotalDiagnostics;
             //But never more than can be read in one block.
             if (_NumberDiagnosticToRead > Constants.CNC_MAXIMUM_DIAGNOSIS_READ_IN_BLOCK)
-                _NumberDiagnosticToRead = (Int16)Constants.CNC_MAXIMUM_DIAGNOSIS_READ_IN_BLOCK;
+                _NumberDiagnosticToRead = Constants.CNC_MAXIMUM_DIAGNOSIS_READ_IN_BLOCK;
             // The loop count is fixed here, after both clamps are applied.
             var iNumDiagReaded = _NumberDiagnosticToRead;
 

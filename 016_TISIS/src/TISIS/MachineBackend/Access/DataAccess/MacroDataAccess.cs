@@ -28,7 +28,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 // keeps its full length.
                 uint uNumber = _MacroData.CountValues;
 
-                type = Focas1.cnc_rdmacror2(_FocasConnectionHandle, _MacroData.Number, ref uNumber, (ushort)_MacroData.DataType, dMacrovalue);
+                type = Focas1.cnc_rdmacror2(_FocasConnectionHandle, _MacroData.Number, ref uNumber, _MacroData.DataType, dMacrovalue);
                 if (type == Focas1.EW_OK)
                 {
                     return dMacrovalue;
@@ -48,7 +48,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 // entries.
                 uint uNumber = _MacroData.CountValues;
 
-                type = Focas1.cnc_wrmacror(_FocasConnectionHandle, _MacroData.Number, ref uNumber, (ushort)_MacroData.DataType, _Value);
+                type = Focas1.cnc_wrmacror(_FocasConnectionHandle, _MacroData.Number, ref uNumber, _MacroData.DataType, _Value);
 
                 if (type == Focas1.EW_OK)
                 {

@@ -27,7 +27,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
             // The limit of 8 rows matches the eight real slots, rdata1 to rdata8, that the real
             // read and write fill. Code 2 is returned so callers can pass it to
             // FocasWarningExceptionHandler as an API error code.
-            if ((int)_ParameterParam.Row > 8)
+            if (_ParameterParam.Row > 8)
             {
                 return 2; 
             }
@@ -42,15 +42,15 @@ namespace TISIS.MachineBackend.Access.DataAccess
             {
                 var data = new FWTor.IODBPSD_INT();
 
-                var ret = new int[(int)_ParameterParam.Row];
+                var ret = new int[_ParameterParam.Row];
 
-                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, (short)_ParameterParam.Element,
-                    (short)_ParameterParam.Data1, (short)((int)FWTor.IODBPSD.DATA + 4 * (int)_ParameterParam.Row), data);
+                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, _ParameterParam.Element,
+                    _ParameterParam.Data1, (short)(FWTor.IODBPSD.DATA + 4 * _ParameterParam.Row), data);
                 if (FormatNumber == 0)
                 {
                     // Only the first Row entries are copied, so ret always has exactly Row
                     // elements.
-                    Array.Copy(data.ldatas, ret, (int)_ParameterParam.Row);
+                    Array.Copy(data.ldatas, ret, _ParameterParam.Row);
                     return ret;
                 }
                 throw FocasWarningExceptionHandler.HandleApiErrorCode($"Failed in {nameof(ParametersAccess)}: {nameof(FocasWrapperObnotec.pmc_rdiodbpsd)}", FormatNumber, _ParameterParam);
@@ -66,13 +66,13 @@ namespace TISIS.MachineBackend.Access.DataAccess
             {
                 var data = new FWTor.IODBPSD_SHORT();
 
-                var ret = new short[(int)_ParameterParam.Row];
+                var ret = new short[_ParameterParam.Row];
 
-                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, (short)_ParameterParam.Element,
-                    (short)_ParameterParam.Data1, (short)((int)FWTor.IODBPSD.DATA + 2 * (int)_ParameterParam.Row), data);
+                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, _ParameterParam.Element,
+                    _ParameterParam.Data1, (short)(FWTor.IODBPSD.DATA + 2 * _ParameterParam.Row), data);
                 if (FormatNumber == 0)
                 {
-                    Array.Copy(data.idatas, ret, (int)_ParameterParam.Row);
+                    Array.Copy(data.idatas, ret, _ParameterParam.Row);
                     return ret;
                 }
                 throw FocasWarningExceptionHandler.HandleApiErrorCode($"Failed in {nameof(ParametersAccess)}: {nameof(FocasWrapperObnotec.pmc_rdiodbpsd)}", FormatNumber, _ParameterParam);
@@ -88,13 +88,13 @@ namespace TISIS.MachineBackend.Access.DataAccess
             {
                 var data = new FWTor.IODBPSD_BYTE();
 
-                var ret = new byte[(int)_ParameterParam.Row];
+                var ret = new byte[_ParameterParam.Row];
 
-                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, (short)_ParameterParam.Element,
-                    (short)_ParameterParam.Data1, (short)((int)FWTor.IODBPSD.DATA + 1 * (int)_ParameterParam.Row), data);
+                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, _ParameterParam.Element,
+                    _ParameterParam.Data1, (short)(FWTor.IODBPSD.DATA + 1 * _ParameterParam.Row), data);
                 if (FormatNumber == 0)
                 {
-                    Array.Copy(data.cdatas, ret, (int)_ParameterParam.Row);
+                    Array.Copy(data.cdatas, ret, _ParameterParam.Row);
                     return ret;
                 }
                 throw FocasWarningExceptionHandler.HandleApiErrorCode($"Failed in {nameof(ParametersAccess)}: {nameof(FocasWrapperObnotec.pmc_rdiodbpsd)}", FormatNumber, _ParameterParam);
@@ -110,13 +110,13 @@ namespace TISIS.MachineBackend.Access.DataAccess
             {
                 var data = new FWTor.IODBPSD_SBYTE();
 
-                var ret = new sbyte[(int)_ParameterParam.Row];
+                var ret = new sbyte[_ParameterParam.Row];
 
-                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, (short)_ParameterParam.Element,
-                    (short)_ParameterParam.Data1, (short)((int)FWTor.IODBPSD.DATA + 1 * (int)_ParameterParam.Row), data);
+                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, _ParameterParam.Element,
+                    _ParameterParam.Data1, (short)(FWTor.IODBPSD.DATA + 1 * _ParameterParam.Row), data);
                 if (FormatNumber == 0)
                 {
-                    Array.Copy(data.cdatas, ret, (int)_ParameterParam.Row);
+                    Array.Copy(data.cdatas, ret, _ParameterParam.Row);
                     return ret;
                 }
                 throw FocasWarningExceptionHandler.HandleApiErrorCode($"Failed in {nameof(ParametersAccess)}: {nameof(FocasWrapperObnotec.pmc_rdiodbpsd)}", FormatNumber, _ParameterParam);
@@ -132,18 +132,18 @@ namespace TISIS.MachineBackend.Access.DataAccess
             {
                 var data = new FWTor.IODBPSD_BYTE();
 
-                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, (short)_ParameterParam.Element,
-                    (short)_ParameterParam.Data1, (short)((int)FWTor.IODBPSD.DATA + 1 * (int)_ParameterParam.Row), data);
+                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, _ParameterParam.Element,
+                    _ParameterParam.Data1, (short)(FWTor.IODBPSD.DATA + 1 * _ParameterParam.Row), data);
                 if (FormatNumber == 0)
                 {
-                    bool[] ret = new bool[(int)_ParameterParam.Row];
+                    bool[] ret = new bool[_ParameterParam.Row];
 
-                    for (int i = 0; i < (int)_ParameterParam.Row; i++)
+                    for (int i = 0; i < _ParameterParam.Row; i++)
                     {
                         // The bit to test is the low nibble of DataType. For example, DataType
                         // 0x13 gives bit 3, mask 0x08. Only an exact match of that mask sets the
                         // entry to true, and the other bits of the byte are ignored.
-                        if ((data.cdatas[i] & (1 << ((int)_ParameterParam.DataType & 0x0f))) == (1 << ((int)_ParameterParam.DataType & 0x0f)))
+                        if ((data.cdatas[i] & (1 << (_ParameterParam.DataType & 0x0f))) == (1 << (_ParameterParam.DataType & 0x0f)))
                         {
                             ret[i] = true;
                         }
@@ -168,7 +168,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
             {
                 var data = new FWTor.IODBPSD_REAL();
 
-                var ret = new double[(int)_ParameterParam.Row];
+                var ret = new double[_ParameterParam.Row];
                 if (_ParameterParam.Data1 == (short)EnumParameterCncDataFormats.PARAM_FMT_2)
                 {
                     // In this format, numbers start at 1024 and are read one at a time, stepping
@@ -177,7 +177,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                     short prm = 1024;
                     do
                     {
-                        FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, (short)_ParameterParam.Element, prm, 1, data);
+                        FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, _ParameterParam.Element, prm, 1, data);
                         if (FormatNumber == 0)
                         {
                             // A real value is stored as a scaled integer plus a decimal count. For
@@ -200,46 +200,46 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 {
                     // The byte count is the header size plus 8 per row. For example, 3 rows gives
                     // DATA + 24.
-                    FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, (short)_ParameterParam.Element,
-                        (short)_ParameterParam.Data1, (short)((int)FWTor.IODBPSD.DATA + 8 * (int)_ParameterParam.Row), data);
+                    FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, _ParameterParam.Element,
+                        _ParameterParam.Data1, (short)(FWTor.IODBPSD.DATA + 8 * _ParameterParam.Row), data);
                     if (FormatNumber == 0)
                     {
-                        if ((int)_ParameterParam.Row >= 1)
+                        if (_ParameterParam.Row >= 1)
                         {
                             ret[0] = data.rdatas.rdata1.prm_val / Math.Pow(10, data.rdatas.rdata1.dec_val);
                         }
 
-                        if ((int)_ParameterParam.Row >= 2)
+                        if (_ParameterParam.Row >= 2)
                         {
                             ret[1] = data.rdatas.rdata2.prm_val / Math.Pow(10, data.rdatas.rdata2.dec_val);
                         }
 
-                        if ((int)_ParameterParam.Row >= 3)
+                        if (_ParameterParam.Row >= 3)
                         {
                             ret[2] = data.rdatas.rdata3.prm_val / Math.Pow(10, data.rdatas.rdata3.dec_val);
                         }
 
-                        if ((int)_ParameterParam.Row >= 4)
+                        if (_ParameterParam.Row >= 4)
                         {
                             ret[3] = data.rdatas.rdata4.prm_val / Math.Pow(10, data.rdatas.rdata4.dec_val);
                         }
 
-                        if ((int)_ParameterParam.Row >= 5)
+                        if (_ParameterParam.Row >= 5)
                         {
                             ret[4] = data.rdatas.rdata5.prm_val / Math.Pow(10, data.rdatas.rdata5.dec_val);
                         }
 
-                        if ((int)_ParameterParam.Row >= 6)
+                        if (_ParameterParam.Row >= 6)
                         {
                             ret[5] = data.rdatas.rdata6.prm_val / Math.Pow(10, data.rdatas.rdata6.dec_val);
                         }
 
-                        if ((int)_ParameterParam.Row >= 7)
+                        if (_ParameterParam.Row >= 7)
                         {
                             ret[6] = data.rdatas.rdata7.prm_val / Math.Pow(10, data.rdatas.rdata7.dec_val);
                         }
 
-                        if ((int)_ParameterParam.Row >= 8)
+                        if (_ParameterParam.Row >= 8)
                         {
                             ret[7] = data.rdatas.rdata8.prm_val / Math.Pow(10, data.rdatas.rdata8.dec_val);
                         }
@@ -294,7 +294,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                     {
                         // Entries are fetched by reflection from fields named info1, info2 and so
                         // on. paramAct advances even when an entry throws.
-                        FWTor.ODBPARAIF2_info info_buf = (FWTor.ODBPARAIF2_info)info_buf2.GetType().GetField(string.Format("info{0}", (object)paramAct)).GetValue(info_buf2);
+                        FWTor.ODBPARAIF2_info info_buf = (FWTor.ODBPARAIF2_info)info_buf2.GetType().GetField(string.Format("info{0}", paramAct)).GetValue(info_buf2);
 
                         EnumPmcDataType paramSize;
                         // Size codes 0 and 4, and any unlisted code, all map to one byte. Code 3
@@ -339,7 +339,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                             PreviousParameter = (ushort)paramPrev
                         });
 
-                        paramPrev = (short)info_buf.prm_no;
+                        paramPrev = info_buf.prm_no;
 
                         // Each entry's number is written back as the NextParameter of the entry
                         // before it, which chains the list in both directions.
@@ -432,10 +432,10 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 data.type = _ParameterParam.Data1;
 
                 // Array.Copy throws if _Value has fewer than Row elements.
-                Array.Copy(_Value, data.ldatas, (int)_ParameterParam.Row);
+                Array.Copy(_Value, data.ldatas, _ParameterParam.Row);
                 // Write methods return the FOCAS result code instead of throwing. Only a failed
                 // row check throws, so callers must test the returned value.
-                FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)((int)FWTor.IODBPSD.DATA + 4 * (int)_ParameterParam.Row), data);
+                FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)(FWTor.IODBPSD.DATA + 4 * _ParameterParam.Row), data);
                 return FormatNumber;
             }
 
@@ -453,8 +453,8 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 data.datano = _ParameterParam.Element;
                 data.type = _ParameterParam.Data1;
 
-                Array.Copy(_Value, data.idatas, (int)_ParameterParam.Row);
-                FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)((int)FWTor.IODBPSD.DATA + 2 * (int)_ParameterParam.Row), data);
+                Array.Copy(_Value, data.idatas, _ParameterParam.Row);
+                FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)(FWTor.IODBPSD.DATA + 2 * _ParameterParam.Row), data);
 
                 return FormatNumber;
             }
@@ -473,8 +473,8 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 data.datano = _ParameterParam.Element;
                 data.type = _ParameterParam.Data1;
 
-                Array.Copy(_Value, data.cdatas, (int)_ParameterParam.Row);
-                FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)((int)FWTor.IODBPSD.DATA + 1 * (int)_ParameterParam.Row), data);
+                Array.Copy(_Value, data.cdatas, _ParameterParam.Row);
+                FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)(FWTor.IODBPSD.DATA + 1 * _ParameterParam.Row), data);
 
                 return FormatNumber;
             }
@@ -493,8 +493,8 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 data.datano = _ParameterParam.Element;
                 data.type = _ParameterParam.Data1;
 
-                Array.Copy(_Value, data.cdatas, (int)_ParameterParam.Row);
-                FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)((int)FWTor.IODBPSD.DATA + 1 * (int)_ParameterParam.Row), data);
+                Array.Copy(_Value, data.cdatas, _ParameterParam.Row);
+                FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)(FWTor.IODBPSD.DATA + 1 * _ParameterParam.Row), data);
 
                 return FormatNumber;
             }
@@ -513,8 +513,8 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 // This is a read-modify-write. The current bytes are read first so that only the
                 // selected bit changes and the other seven bits of each byte are written back
                 // unchanged. If this read fails, its code is returned and nothing is written.
-                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, (short)_ParameterParam.Element,
-                    (short)_ParameterParam.Data1, (short)((int)FWTor.IODBPSD.DATA + 1 * (int)_ParameterParam.Row), data);
+                FormatNumber = FocasWrapperObnotec.pmc_rdiodbpsd(_FocasConnectionHandle, _ParameterParam.Element,
+                    _ParameterParam.Data1, (short)(FWTor.IODBPSD.DATA + 1 * _ParameterParam.Row), data);
 
                 if (FormatNumber == 0)
                 {
@@ -523,23 +523,23 @@ namespace TISIS.MachineBackend.Access.DataAccess
                     data2.datano = _ParameterParam.Element;
                     data2.type = _ParameterParam.Data1;
 
-                    for (int i = 0; i < (int)_ParameterParam.Row; i++)
+                    for (int i = 0; i < _ParameterParam.Row; i++)
                     {
                         if (_Value[i] == true)
                         {
                             // Sets only the bit at DataType & 0x0f. For example, 0x40 with bit 3
                             // becomes 0x48.
-                            data2.cdatas[i] = (byte)(data.cdatas[i] | (1 << ((int)_ParameterParam.DataType & 0x0f)));
+                            data2.cdatas[i] = (byte)(data.cdatas[i] | (1 << (_ParameterParam.DataType & 0x0f)));
                         }
                         else
                         {
                             // Clears only the bit at DataType & 0x0f. For example, 0x48 with bit 3
                             // becomes 0x40.
-                            data2.cdatas[i] = (byte)(data.cdatas[i] & ~(1 << ((int)_ParameterParam.DataType & 0x0f)));
+                            data2.cdatas[i] = (byte)(data.cdatas[i] & ~(1 << (_ParameterParam.DataType & 0x0f)));
                         }
                     }
 
-                    FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)((int)FWTor.IODBPSD.DATA + 1 * (int)_ParameterParam.Row), data2);
+                    FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)(FWTor.IODBPSD.DATA + 1 * _ParameterParam.Row), data2);
                 }
 
                 return FormatNumber;
@@ -583,7 +583,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                             throw new Exception();
                         }
 
-                        if (prm >= 1024 + 256 || (prm - 1024) / 8 >= (int)_ParameterParam.Row)
+                        if (prm >= 1024 + 256 || (prm - 1024) / 8 >= _ParameterParam.Row)
                         {
                             break;
                         }
@@ -592,7 +592,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 else
                 {
                     data.type = _ParameterParam.Data1;
-                    if ((int)_ParameterParam.Row >= 1)
+                    if (_ParameterParam.Row >= 1)
                     {
                         // Each slot stores the value scaled by 10^Decimals together with that
                         // Decimals. For example, 2.5 with Decimals 2 stores prm_val 250 and
@@ -601,49 +601,49 @@ namespace TISIS.MachineBackend.Access.DataAccess
                         data.rdatas.rdata1.dec_val = _ParameterParam.Decimals;
                     }
 
-                    if ((int)_ParameterParam.Row >= 2)
+                    if (_ParameterParam.Row >= 2)
                     {
                         data.rdatas.rdata2.prm_val = (int)(decimal)(_Value[1] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata2.dec_val = _ParameterParam.Decimals;
                     }
 
-                    if ((int)_ParameterParam.Row >= 3)
+                    if (_ParameterParam.Row >= 3)
                     {
                         data.rdatas.rdata3.prm_val = (int)(decimal)(_Value[2] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata3.dec_val = _ParameterParam.Decimals;
                     }
 
-                    if ((int)_ParameterParam.Row >= 4)
+                    if (_ParameterParam.Row >= 4)
                     {
                         data.rdatas.rdata4.prm_val = (int)(decimal)(_Value[3] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata4.dec_val = _ParameterParam.Decimals;
                     }
 
-                    if ((int)_ParameterParam.Row >= 5)
+                    if (_ParameterParam.Row >= 5)
                     {
                         data.rdatas.rdata5.prm_val = (int)(decimal)(_Value[4] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata5.dec_val = _ParameterParam.Decimals;
                     }
 
-                    if ((int)_ParameterParam.Row >= 6)
+                    if (_ParameterParam.Row >= 6)
                     {
                         data.rdatas.rdata6.prm_val = (int)(decimal)(_Value[5] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata6.dec_val = _ParameterParam.Decimals;
                     }
 
-                    if ((int)_ParameterParam.Row >= 7)
+                    if (_ParameterParam.Row >= 7)
                     {
                         data.rdatas.rdata7.prm_val = (int)(decimal)(_Value[6] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata7.dec_val = _ParameterParam.Decimals;
                     }
 
-                    if ((int)_ParameterParam.Row >= 8)
+                    if (_ParameterParam.Row >= 8)
                     {
                         data.rdatas.rdata8.prm_val = (int)(decimal)(_Value[7] * Math.Pow(10, _ParameterParam.Decimals));
                         data.rdatas.rdata8.dec_val = _ParameterParam.Decimals;
                     }
 
-                    FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)((int)FWTor.IODBPSD.DATA + 8 * (int)_ParameterParam.Row), data);
+                    FormatNumber = FocasWrapperObnotec.pmc_wrpmcrng(_FocasConnectionHandle, (short)(FWTor.IODBPSD.DATA + 8 * _ParameterParam.Row), data);
                 }
 
                 return FormatNumber;

@@ -16,7 +16,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
         {
             // The buffer is sized from the descriptor's Length, so Length must cover the whole
             // parameter record the controller returns for this number.
-            int nSize = (int)_SRAMData.Length;
+            int nSize = _SRAMData.Length;
             byte[] aData = new byte[nSize];
             short nReturn = FocasWrapper.cnc_rdparam(_FocasConnectionHandle, (short)_SRAMData.Number, aData, ref nSize);
             // Any return code other than EW_OK raises T00013 carrying the controller code and the

@@ -42,7 +42,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 {
                     // The controller value is an integer scaled by DecimalPlaces, e.g. 12345 with
                     // 3 places gives 12.345.
-                    adAxis[0] = (double)oParam.data / System.Math.Pow(10.0, (double)_ToolOffsetsData.DecimalPlaces);
+                    adAxis[0] = oParam.data / System.Math.Pow(10.0, _ToolOffsetsData.DecimalPlaces);
                     return adAxis;
                 }
                 else
@@ -70,7 +70,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
                     // The double is scaled up, converted to decimal and truncated toward zero,
                     // e.g. 12.3456 with 3 places gives 12345 and 1.001 gives 1001; only _Value[0]
                     // is written.
-                    nValue = (int)(decimal)(_Value[0] * System.Math.Pow(10.0, (double)_ToolOffsetsData.DecimalPlaces));
+                    nValue = (int)(decimal)(_Value[0] * System.Math.Pow(10.0, _ToolOffsetsData.DecimalPlaces));
                     nReturn = FocasWrapper.cnc_wrtofs(_FocasConnectionHandle, (short)_ToolOffsetsData.Number, (short)_ToolOffsetsData.Length, FocasWrapper.GEO_D, nValue);
                     if (nReturn == FocasWrapper.EW_OK)
                     {

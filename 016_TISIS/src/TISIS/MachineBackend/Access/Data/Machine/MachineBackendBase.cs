@@ -108,12 +108,12 @@ namespace TISIS.MachineBackend.Access.Data.Machine
 
             // The notifications are raised only after every value is set, and on the dispatcher
             // thread so bound screen elements can read them.
-            _Dispatcher.Invoke((Action)(() =>
+            _Dispatcher.Invoke(() =>
             {
                 OnPropertyChanged(nameof(MachineType));
                 this.OnPropertyChanged(nameof(MachineTemplateNumber));
                 this.OnPropertyChanged(nameof(CustomButtons));
-            }));
+            });
             #endregion
         }
 

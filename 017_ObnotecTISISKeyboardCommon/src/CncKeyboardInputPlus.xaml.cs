@@ -413,7 +413,7 @@ namespace Obnotec.TISIS.Keyboard.Common
             SpecialKey specialKey = e.Key as SpecialKey;
             // The special key is cast to a WPF Key, then to int, so it can be switched on against
             // Key constants.
-            int? wpfKey = specialKey == null ? (int?)null : ((int)(System.Windows.Input.Key)specialKey);
+            int? wpfKey = specialKey == null ? null : ((int)(System.Windows.Input.Key)specialKey);
             if (wpfKey.HasValue)
             {
                 var key = wpfKey.Value;

@@ -18,7 +18,7 @@ namespace Obnotec.TISIS.Keyboard.Common.Converters
         {
             // Null or non-bool input throws rather than defaulting to a visibility.
             if (!(_Value is bool)) throw new ArgumentException("Enter a Boolean value !!");
-            return (Visibility)(((bool)_Value ? Visibility.Collapsed : Visibility.Visible));
+            return ((bool)_Value ? Visibility.Collapsed : Visibility.Visible);
         }
         public object ConvertBack(object _Value, Type _TargetType, object _Parameter, CultureInfo _Culture)
         {

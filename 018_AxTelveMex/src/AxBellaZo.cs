@@ -1152,7 +1152,7 @@ namespace AxTelveMex
                 }
                 // Converts the control's IPicture to a managed Image. Each get creates a new Image
                 // object.
-                return ((Image)(GetPictureFromIPicture(this.ocx.MouseIcon)));
+                return GetPictureFromIPicture(this.ocx.MouseIcon);
             }
             set
             {
@@ -3105,7 +3105,7 @@ namespace AxTelveMex
             stdole.StdPicture returnObj = this.ocx.GrabFrame();
             // The frame comes back as an IPicture and is converted into a new Image on each call.
             // The caller owns and disposes it.
-            return ((Image)(GetPictureFromIPicture(returnObj)));
+            return GetPictureFromIPicture(returnObj);
         }
         
         public virtual bool SaveFrameJPG(string filename, int quality)
@@ -3309,7 +3309,7 @@ namespace AxTelveMex
             }
             stdole.StdPicture returnObj = this.ocx.ReceiveFrame(serverName);
             // The frame is converted from IPicture into a new Image owned by the caller.
-            return ((Image)(GetPictureFromIPicture(returnObj)));
+            return GetPictureFromIPicture(returnObj);
         }
         
         public virtual int ShowVideoSourceDlg()
@@ -3484,7 +3484,7 @@ namespace AxTelveMex
             stdole.StdPicture picture1_cast = ((stdole.StdPicture)(GetIPictureFromPicture(picture1)));
             stdole.StdPicture picture2_cast = ((stdole.StdPicture)(GetIPictureFromPicture(picture2)));
             stdole.StdPicture returnObj = this.ocx.CompareImages(picture1_cast, picture2_cast, treshold, color1, color2);
-            return ((Image)(GetPictureFromIPicture(returnObj)));
+            return GetPictureFromIPicture(returnObj);
         }
         
         public virtual int SetBitmapOverlay(int bitmapHandle, int x, int y, int transColor, int alpha)

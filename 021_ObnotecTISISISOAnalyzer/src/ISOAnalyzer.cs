@@ -183,7 +183,7 @@ namespace Obnotec.TISIS.ISOAnalyzer
                         // same and the check always passes.
                         if (!Object.ReferenceEquals(cUpdatedActions.First().Function == null ? null : cUpdatedActions.First().Function.Block, cAction.Function.Block))
                         {
-                            var cException = new Obnotec.TISIS.ISOAnalyzer.SynchronizationConstraints.SynchronizationConstraintException((string)"", null);
+                            var cException = new Obnotec.TISIS.ISOAnalyzer.SynchronizationConstraints.SynchronizationConstraintException("", null);
                             cException.Block = cAction.Function.Block;
                             channelsResults[cSynchroStep.Channel].Errors.Add(cException);
                         }
@@ -196,7 +196,7 @@ namespace Obnotec.TISIS.ISOAnalyzer
                         // action, which mirrors the START rule above.
                         if (!Object.ReferenceEquals(cUpdatedActions.Last().Function == null ? null : cUpdatedActions.Last().Function.Block, cAction.Function.Block))
                         {
-                            var cException = new Obnotec.TISIS.ISOAnalyzer.SynchronizationConstraints.SynchronizationConstraintException((string)"", null);
+                            var cException = new Obnotec.TISIS.ISOAnalyzer.SynchronizationConstraints.SynchronizationConstraintException("", null);
                             cException.Block = cAction.Function.Block;
                             channelsResults[cSynchroStep.Channel].Errors.Add(cException);
                         }

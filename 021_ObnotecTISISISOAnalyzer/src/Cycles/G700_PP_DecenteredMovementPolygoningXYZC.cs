@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.StringTable.GetMessage(1480),
                 InterpreterRuntime.NumericConstants.GetInt(127588) != 0,
                 InterpreterRuntime.NumericConstants.GetInt(127592) != 0,
-                (double)GetToolNumberFromValue(activeTool),
+                GetToolNumberFromValue(activeTool),
                 InterpreterRuntime.NumericConstants.GetDouble(127596),
                 InterpreterRuntime.NumericConstants.GetDouble(127604));
             // When the tool-number word is written, the offset defaults to a fixed constant. When
@@ -90,7 +90,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     InterpreterRuntime.StringTable.GetMessage(9000),
                     InterpreterRuntime.NumericConstants.GetInt(127644) != 0,
                     InterpreterRuntime.NumericConstants.GetInt(127648) != 0,
-                    (double)GetOffsetOfToolFromValue(activeTool),
+                    GetOffsetOfToolFromValue(activeTool),
                     InterpreterRuntime.NumericConstants.GetDouble(127652),
                     InterpreterRuntime.NumericConstants.GetDouble(127660));
             }
@@ -158,9 +158,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 "B",
                 InterpreterRuntime.NumericConstants.GetInt(127784) != 0,
                 InterpreterRuntime.NumericConstants.GetInt(127788) != 0,
-                (double)InterpreterRuntime.NumericConstants.GetInt(127792),
+                InterpreterRuntime.NumericConstants.GetInt(127792),
                 InterpreterRuntime.NumericConstants.GetDouble(127796),
-                (double)InterpreterRuntime.NumericConstants.GetInt(127804));
+                InterpreterRuntime.NumericConstants.GetInt(127804));
             this.CheckMacroParameterInteger(
                 ref this._ToolType,
                 "E",
@@ -168,7 +168,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.NumericConstants.GetInt(127812) != 0,
                 InterpreterRuntime.NumericConstants.GetDouble(127816),
                 InterpreterRuntime.NumericConstants.GetDouble(127824),
-                (double)InterpreterRuntime.NumericConstants.GetInt(127832));
+                InterpreterRuntime.NumericConstants.GetInt(127832));
             this.CheckMacroParameterDouble(
                 ref this.FeedrateF,
                 InterpreterRuntime.StringTable.GetMessage(8338),

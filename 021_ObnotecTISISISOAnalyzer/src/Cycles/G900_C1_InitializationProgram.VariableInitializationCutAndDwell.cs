@@ -8,7 +8,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
     {
         protected void VariableInitializationCut()
         {
-            double? OS_353_ = (double?)
+            double? OS_353_ =
                 G["#353"];    // program mode
 
             // The checks run only when the program mode #353 equals 0. If #353 is unset, the
@@ -16,7 +16,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             if (OS_353_ == 0)  // program mode cut
             {
                 // Dwell for cut
-                double? OR_143_ = (double?)G["#143"];
+                double? OR_143_ = G["#143"];
                 // In cut mode, an unset variable is reported by name because there is no value to
                 // show.
                 if (OR_143_ == null)
@@ -39,7 +39,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     }
                 }
                 // Return phase feedrate
-                double? OR_119_ = (double?)G["#119"];
+                double? OR_119_ = G["#119"];
                 if (OR_119_ == null)
                 {
                     List<object> param = new List<object>();
@@ -58,7 +58,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     }
                 }
                 // Rake in revolution
-                double? OR_120_ = (double?)G["#120"];
+                double? OR_120_ = G["#120"];
                 if (OR_120_ == null)
                 {
                     List<object> param = new List<object>();
@@ -75,7 +75,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     }
                 }
                 // Rake in percentage
-                double? OR_121_ = (double?)G["#121"];
+                double? OR_121_ = G["#121"];
                 if (OR_121_ == null)
                 {
                     List<object> param = new List<object>();
@@ -94,7 +94,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     }
                 }
                 // Decollation grooving condition
-                double? OR_142_ = (double?)G["#142"];
+                double? OR_142_ = G["#142"];
                 if (OR_142_ == null)
                 {
                     List<object> param = new List<object>();
@@ -114,7 +114,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
 
                 // Decollation grooving mode
-                double? OR_144_ = (double?)G["#144"];
+                double? OR_144_ = G["#144"];
                 if (OR_144_ == null)
                 {
                     List<object> param = new List<object>();
@@ -132,7 +132,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     }
                 }
                 // Number of workpiece
-                double? OR_149_ = (double?)G["#149"];
+                double? OR_149_ = G["#149"];
                 if (OR_149_ == null)
                 {
                     List<object> param = new List<object>();
@@ -151,11 +151,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     }
                 }
                 // Xin
-                double? OR_109_ = (double?)G["#109"];
+                double? OR_109_ = G["#109"];
                 // Yin
-                double? OR_110_ = (double?)G["#110"];
+                double? OR_110_ = G["#110"];
                 // Zin
-                double? OR_111_ = (double?)G["#111"];
+                double? OR_111_ = G["#111"];
             }
         }
         /// <summary>
@@ -165,7 +165,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         protected void
             VariableInitializationDwell()
         {
-            double? OR_144_ = (double?)G["#144"];
+            double? OR_144_ = G["#144"];
             if (OR_144_ != null)
             {
                 // #144 is compared against the same lower limit used for the dwell in cut mode.
@@ -178,7 +178,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
             }
             // Return phase feedrate
-            double? OR_119_ = (double?)G["#119"];
+            double? OR_119_ = G["#119"];
             if (OR_119_ != null)
             {
                 // Here a value equal to the limit passes, unlike the cut-mode check of the same
@@ -192,7 +192,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             }
 
             // Rake in revolution
-            double? OR_120_ = (double?)G["#120"];
+            double? OR_120_ = G["#120"];
             if (OR_120_ != null)
             {
                 if (OR_120_ < M.A("1012_PAR3") & OR_120_ > 0)
@@ -204,7 +204,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             }
 
             // Rake in percentage
-            double? OR_121_ = (double?)G["#121"];
+            double? OR_121_ = G["#121"];
             if (OR_121_ != null)
             {
                 // Same range as in cut mode: 0 up to the limit, both ends included.

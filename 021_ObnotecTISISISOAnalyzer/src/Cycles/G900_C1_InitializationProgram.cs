@@ -59,7 +59,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     dDivisorIrreal = InterpreterRuntime.NumericConstants.ReadDouble(189316);
                     // The default divisor is replaced when the mode reported for this context
                     // equals the configured value.
-                    if ((int)Singletons.InstanceHolder0035.Execute(Singletons.Bridle.Execute(InterpreterRuntime.AxisIndexProvider.GetContext(this))) == InterpreterRuntime.NumericConstants.ReadInt32(189324))
+                    if (Singletons.InstanceHolder0035.Execute(Singletons.Bridle.Execute(InterpreterRuntime.AxisIndexProvider.GetContext(this))) == InterpreterRuntime.NumericConstants.ReadInt32(189324))
                     {
                         dDivisorIrreal = InterpreterRuntime.NumericConstants.ReadDouble(189328);
                     }
@@ -92,7 +92,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 if (orPlano332 != null)
                 {
                     dDivisorIrreal32 = InterpreterRuntime.NumericConstants.ReadDouble(189344);
-                    if ((int)Singletons.InstanceHolder0035.Execute(Singletons.Bridle.Execute(InterpreterRuntime.AxisIndexProvider.GetContext(this))) == InterpreterRuntime.NumericConstants.ReadInt32(189352))
+                    if (Singletons.InstanceHolder0035.Execute(Singletons.Bridle.Execute(InterpreterRuntime.AxisIndexProvider.GetContext(this))) == InterpreterRuntime.NumericConstants.ReadInt32(189352))
                     {
                         dDivisorIrreal32 = InterpreterRuntime.NumericConstants.ReadDouble(189356);
                     }

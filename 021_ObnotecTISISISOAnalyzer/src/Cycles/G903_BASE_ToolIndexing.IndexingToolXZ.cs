@@ -69,7 +69,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             // This move carries only the new tool and corrector numbers, so the tool change is
             // recorded before any axis moves.
-            SimpleMovement(null, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadDouble(198976), null, null, null, null, (int?)m_NewToolNumber, (int?)m_NewCorrectorToolNumber, null);
+            SimpleMovement(null, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadDouble(198976), null, null, null, null, m_NewToolNumber, m_NewCorrectorToolNumber, null);
             WaitTime();
 
             // Z is moved out only when the tool offset is smaller in magnitude than the fixation
@@ -81,11 +81,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 // holds for every move below.
                 if (m_Feedrate == 0)
                 {
-                    SimpleMovement(null, null, null, null, null, null, null, null, m_ZDiferanceBetweenCurrentAndNewTool, null, null, (int?)null, (int?)null, null);
+                    SimpleMovement(null, null, null, null, null, null, null, null, m_ZDiferanceBetweenCurrentAndNewTool, null, null, null, null, null);
                 }
                 else
                 {
-                    SimpleMovement(null, null, null, null, null, null, null, null, m_ZDiferanceBetweenCurrentAndNewTool, null, null, m_Feedrate, (int?)null, (int?)null, null);
+                    SimpleMovement(null, null, null, null, null, null, null, null, m_ZDiferanceBetweenCurrentAndNewTool, null, null, m_Feedrate, null, null, null);
                 }
             }
 
@@ -105,22 +105,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     {
                         if (m_Feedrate == 0)
                         {
-                            SimpleMovement(null, m_NewPosY, null, null, null, null, null, null, null, null, null, (int?)null, (int?)null, null);
+                            SimpleMovement(null, m_NewPosY, null, null, null, null, null, null, null, null, null, null, null, null);
                         }
                         else
                         {
-                            SimpleMovement(null, m_NewPosY, null, null, null, null, null, null, null, null, null, m_Feedrate, (int?)null, (int?)null, null);
+                            SimpleMovement(null, m_NewPosY, null, null, null, null, null, null, null, null, null, m_Feedrate, null, null, null);
                         }
                     }
                     else
                     {
                         if (m_Feedrate == 0)
                         {
-                            CircularMovement(null, m_NewPosY, null, null, null, null, -m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199020), null, null, null, null, null, bestCorrection, null, null, null, (int?)null, (int?)null, InterpreterRuntime.NumericConstants.ReadInt32(199028) != 0);
+                            CircularMovement(null, m_NewPosY, null, null, null, null, -m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199020), null, null, null, null, null, bestCorrection, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadInt32(199028) != 0);
                         }
                         else
                         {
-                            CircularMovement(null, m_NewPosY, null, null, null, null, -m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199032), null, null, null, null, m_Feedrate, bestCorrection, null, null, null, (int?)null, (int?)null, InterpreterRuntime.NumericConstants.ReadInt32(199040) != 0);
+                            CircularMovement(null, m_NewPosY, null, null, null, null, -m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199032), null, null, null, null, m_Feedrate, bestCorrection, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadInt32(199040) != 0);
                         }
                     }
                 }
@@ -128,11 +128,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 {
                     if (m_Feedrate == 0)
                     {
-                        CircularMovement(null, null, null, null, null, null, -m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199052), null, null, null, null, null, bestCorrection, null, null, null, (int?)null, (int?)null, InterpreterRuntime.NumericConstants.ReadInt32(199060) != 0);
+                        CircularMovement(null, null, null, null, null, null, -m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199052), null, null, null, null, null, bestCorrection, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadInt32(199060) != 0);
                     }
                     else
                     {
-                        CircularMovement(null, null, null, null, null, null, -m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199064), null, null, null, null, m_Feedrate, bestCorrection, null, null, null, (int?)null, (int?)null, InterpreterRuntime.NumericConstants.ReadInt32(199072) != 0);
+                        CircularMovement(null, null, null, null, null, null, -m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199064), null, null, null, null, m_Feedrate, bestCorrection, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadInt32(199072) != 0);
                     }
                 }
             }
@@ -144,22 +144,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     {
                         if (m_Feedrate == 0)
                         {
-                            SimpleMovement(null, m_NewPosY, null, null, null, null, null, null, null, null, null, (int?)null, (int?)null, null);
+                            SimpleMovement(null, m_NewPosY, null, null, null, null, null, null, null, null, null, null, null, null);
                         }
                         else
                         {
-                            SimpleMovement(null, m_NewPosY, null, null, null, null, null, null, null, null, null, m_Feedrate, (int?)null, (int?)null, null);
+                            SimpleMovement(null, m_NewPosY, null, null, null, null, null, null, null, null, null, m_Feedrate, null, null, null);
                         }
                     }
                     else
                     {
                         if (m_Feedrate == 0)
                         {
-                            ArcMovement(null, m_NewPosY, null, null, null, null, m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199100), null, null, null, null, null, bestCorrection, null, null, null, (int?)null, (int?)null, InterpreterRuntime.NumericConstants.ReadInt32(199108) != 0);
+                            ArcMovement(null, m_NewPosY, null, null, null, null, m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199100), null, null, null, null, null, bestCorrection, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadInt32(199108) != 0);
                         }
                         else
                         {
-                            ArcMovement(null, m_NewPosY, null, null, null, null, m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199112), null, null, null, null, m_Feedrate, bestCorrection, null, null, null, (int?)null, (int?)null, InterpreterRuntime.NumericConstants.ReadInt32(199120) != 0);
+                            ArcMovement(null, m_NewPosY, null, null, null, null, m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199112), null, null, null, null, m_Feedrate, bestCorrection, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadInt32(199120) != 0);
                         }
                     }
                 }
@@ -167,11 +167,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 {
                     if (m_Feedrate == 0)
                     {
-                        ArcMovement(null, null, null, null, null, null, m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199132), null, null, null, null, null, bestCorrection, null, null, null, (int?)null, (int?)null, InterpreterRuntime.NumericConstants.ReadInt32(199140) != 0);
+                        ArcMovement(null, null, null, null, null, null, m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199132), null, null, null, null, null, bestCorrection, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadInt32(199140) != 0);
                     }
                     else
                     {
-                        ArcMovement(null, null, null, null, null, null, m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199144), null, null, null, null, m_Feedrate, bestCorrection, null, null, null, (int?)null, (int?)null, InterpreterRuntime.NumericConstants.ReadInt32(199152) != 0);
+                        ArcMovement(null, null, null, null, null, null, m_XDiferanceBetweenCurrentAndNewTool * InterpreterRuntime.NumericConstants.ReadDouble(199144), null, null, null, null, m_Feedrate, bestCorrection, null, null, null, null, null, InterpreterRuntime.NumericConstants.ReadInt32(199152) != 0);
                     }
                 }
             }
@@ -183,11 +183,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             {
                 if (m_Feedrate == 0)
                 {
-                    SimpleMovement(null, null, null, null, null, null, null, null, -m_ZDiferanceBetweenCurrentAndNewTool, null, null, (int?)null, (int?)null, null);
+                    SimpleMovement(null, null, null, null, null, null, null, null, -m_ZDiferanceBetweenCurrentAndNewTool, null, null, null, null, null);
                 }
                 else
                 {
-                    SimpleMovement(null, null, null, null, null, null, null, null, -m_ZDiferanceBetweenCurrentAndNewTool, null, null, m_Feedrate, (int?)null, (int?)null, null);
+                    SimpleMovement(null, null, null, null, null, null, null, null, -m_ZDiferanceBetweenCurrentAndNewTool, null, null, m_Feedrate, null, null, null);
                 }
             }
         }

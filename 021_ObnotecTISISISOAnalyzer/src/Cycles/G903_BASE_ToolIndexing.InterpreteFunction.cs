@@ -176,7 +176,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // an open function.
             BeginFunction(this);
 
-            if (toolIndexingMode == (int)DirectionArrow.Right)
+            if (toolIndexingMode == DirectionArrow.Right)
             {
                 // An inverted direction arrow axis swaps the right-hand adjustment for the
                 // left-hand one.
@@ -189,11 +189,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     ModifyCoordinatesRight(this);
                 }
             }
-            else if (toolIndexingMode == (int)DirectionArrow.Clockwise)
+            else if (toolIndexingMode == DirectionArrow.Clockwise)
             {
                 ClockWise(this);
             }
-            else if (toolIndexingMode == (int)DirectionArrow.CounterClockwise)
+            else if (toolIndexingMode == DirectionArrow.CounterClockwise)
             {
                 CounterClockWise(this);
             }

@@ -38,8 +38,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             // True only when the key is assigned to neither pick-up station; the flag is not read
             // further in this method.
-            bool MachineIsPickUp = !(G903_BASE_Validation.CheckStationIsAssigned((uint)_ToolAndCorrectionIndex, (int)SwissDECO.E_Station.PickUp) ||
-                                     G903_BASE_Validation.CheckStationIsAssigned((uint)_ToolAndCorrectionIndex, (int)SwissDECO.E_Station.PickUpMUP));
+            bool MachineIsPickUp = !(G903_BASE_Validation.CheckStationIsAssigned((uint)_ToolAndCorrectionIndex, SwissDECO.E_Station.PickUp) ||
+                                     G903_BASE_Validation.CheckStationIsAssigned((uint)_ToolAndCorrectionIndex, SwissDECO.E_Station.PickUpMUP));
 
             // Step 2 always picks up from the turret, whatever the fixation points are.
             if (FunctionCount == G901_2066.IndexingG901_2066_STEP_2)

@@ -247,7 +247,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             //S
             CheckParametersStaticValueEx(ref m_ToolSpindleSpeed, InterpreterRuntime.StringTable.ReadString(9003), InterpreterRuntime.NumericConstants.ReadInt32(196836) != 0, InterpreterRuntime.NumericConstants.ReadInt32(196840) != 0, InterpreterRuntime.NumericConstants.ReadDouble(196844), InterpreterRuntime.NumericConstants.ReadDouble(196852), InterpreterRuntime.NumericConstants.ReadDouble(196860));
             //E
-            CheckParametersStaticValueEx(ref m_SensOfIndexing, InterpreterRuntime.StringTable.ReadString(9089), InterpreterRuntime.NumericConstants.ReadInt32(196868) != 0, InterpreterRuntime.NumericConstants.ReadInt32(196872) != 0, InterpreterRuntime.NumericConstants.ReadDouble(196876), (double)InterpreterRuntime.NumericConstants.ReadInt32(196884), (double)InterpreterRuntime.NumericConstants.ReadInt32(196888));
+            CheckParametersStaticValueEx(ref m_SensOfIndexing, InterpreterRuntime.StringTable.ReadString(9089), InterpreterRuntime.NumericConstants.ReadInt32(196868) != 0, InterpreterRuntime.NumericConstants.ReadInt32(196872) != 0, InterpreterRuntime.NumericConstants.ReadDouble(196876), InterpreterRuntime.NumericConstants.ReadInt32(196884), InterpreterRuntime.NumericConstants.ReadInt32(196888));
         }
 
         public void CheckCorrectNewToolNumber()
@@ -273,7 +273,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         public double DegresIndexing()
         {
             double DegresIndexing = 0;
-            string RotaryAxisName = GetAxisLabelWithRole(InterpreterRuntime.StringTable.ReadString(4858), (int)EnumAxisRole.RoleRotary);
+            string RotaryAxisName = GetAxisLabelWithRole(InterpreterRuntime.StringTable.ReadString(4858), EnumAxisRole.RoleRotary);
             AxisRegister AxisRegister = GetAxisRegisterByName(RotaryAxisName);
             int UserSystemFixationPoint = m_ToolSystemInformation.UserSystemFixationPoint;
             // Indexing angle is the new station's offset from the user fixation point times the
@@ -298,14 +298,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // A forced negative direction turns a positive short-way angle into its negative
             // long-way equivalent: +90 becomes -270. Zero is left untouched, so no rotation is
             // added when already on station.
-            if (DegresIndexing > 0 && m_SensOfIndexing == (int)EnumCentesimalParameterValue.CentesimalValueParameterNegative)
+            if (DegresIndexing > 0 && m_SensOfIndexing == EnumCentesimalParameterValue.CentesimalValueParameterNegative)
             {
                 DegresIndexing = -(360 - Math.Abs(DegresIndexing));
             }
 
             // A forced positive direction turns a negative angle into the positive long-way
             // equivalent: -90 becomes +270.
-            if (DegresIndexing < 0 && m_SensOfIndexing == (int)EnumCentesimalParameterValue.CentesimalValueParameterPositive)
+            if (DegresIndexing < 0 && m_SensOfIndexing == EnumCentesimalParameterValue.CentesimalValueParameterPositive)
             {
                 DegresIndexing = 360 - Math.Abs(DegresIndexing);
             }

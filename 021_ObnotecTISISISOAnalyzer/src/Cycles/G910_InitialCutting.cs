@@ -85,9 +85,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 														InterpreterRuntime.StringTable.GetMessage(4852),
 														ConstInt(269808) != 0,
 														ConstInt(269812) != 0,
-														(double) ConstInt(269816),
+                                                         ConstInt(269816),
 														ConstDouble(269820),
-														(double) ConstInt(269828));
+                                                         ConstInt(269828));
 				InterpreterRuntime.StateApplier.Apply(this, _ConfigurationValue);
 			}
 			// The bar change is started before the moves, so both rapid moves belong to the new

@@ -40,10 +40,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 			ISOAnalyzerLib.AssertTerminal(PreparationNewBarInstance.StationaryToolOrC + "\n" + StationaryToolOrCValue);
 			// The corrected tool is written back under operation 0, order 0 rather than the
 			// current operation, so readers of PRM_PC1Tool there see the overridden value.
-			P_IAComponents_Interface.SetNumericDataValue(0, 0, "PRM_PC1Tool", (double)StationaryToolOrCValue);
+			P_IAComponents_Interface.SetNumericDataValue(0, 0, "PRM_PC1Tool", StationaryToolOrCValue);
 			Auxiliary.SetVariableState0No(250, StationaryToolOrCValue);
 			ISOAnalyzerLib.AssertTerminal(PreparationNewBarInstance.SupportToolOrC + "\n" + SupportToolOrCValue);
-			P_IAComponents_Interface.SetNumericDataValue(0, 0, "PRM_PC2Tool", (double)SupportToolOrCValue);
+			P_IAComponents_Interface.SetNumericDataValue(0, 0, "PRM_PC2Tool", SupportToolOrCValue);
 			ExpressionControl.SetNewValueToVar0Tool(SupportToolOrCValue);
 			ExpressionControl.SetNewValueToZeroCorrection(P_IAComponents_Interface.GetNumericDataValue(OperationNumber, OperationOrder, "PRM_PC2Correction"));
 			ExpressionControl.SetNewValueToZZeroTool(P_IAComponents_Interface.GetNumericDataValue(OperationNumber, OperationOrder, "PRM_PC2ZTool"));

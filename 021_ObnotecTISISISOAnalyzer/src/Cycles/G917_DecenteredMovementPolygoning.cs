@@ -62,7 +62,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             ActiveToolValue activeTool = ServiceLocator.InstanceHolder11312.GetActiveTool(chanel);
 
             // When T is absent, the active tool number is the default.
-            InterpreterRuntime.ParameterLoader.Apply(this, ref prToolNumber, StringTable.GetMessage(1480), NumericConstants.GetInt(266908) != 0, NumericConstants.GetInt(266912) != 0, (double)ServiceLocator.ActiveToolNumberReader.Wrap(activeTool), NumericConstants.GetDouble(266916), NumericConstants.GetDouble(266924));
+            InterpreterRuntime.ParameterLoader.Apply(this, ref prToolNumber, StringTable.GetMessage(1480), NumericConstants.GetInt(266908) != 0, NumericConstants.GetInt(266912) != 0, ServiceLocator.ActiveToolNumberReader.Wrap(activeTool), NumericConstants.GetDouble(266916), NumericConstants.GetDouble(266924));
             // The source of the corrector default depends on whether T was written. With T given,
             // the default is a fixed constant. Without T, the default is the corrector of the
             // active tool, so D follows the tool already in use.
@@ -72,7 +72,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             }
             else
             {
-                InterpreterRuntime.ParameterLoader.Apply(this, ref prCorrectorNumber, StringTable.GetMessage(9000), NumericConstants.GetInt(266964) != 0, NumericConstants.GetInt(266968) != 0, (double)ServiceLocator.SelfHolder0082.GetCorrectorNumber(activeTool), NumericConstants.GetDouble(266972), NumericConstants.GetDouble(266980));
+                InterpreterRuntime.ParameterLoader.Apply(this, ref prCorrectorNumber, StringTable.GetMessage(9000), NumericConstants.GetInt(266964) != 0, NumericConstants.GetInt(266968) != 0, ServiceLocator.SelfHolder0082.GetCorrectorNumber(activeTool), NumericConstants.GetDouble(266972), NumericConstants.GetDouble(266980));
             }
 
             // These three calls must run in this order, before the offset is read. The tool and

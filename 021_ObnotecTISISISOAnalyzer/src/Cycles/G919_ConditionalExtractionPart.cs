@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles {
                 EmbeddedDataReader.GetInt(267348) != 0,
                 EmbeddedDataReader.GetDouble(267352),
                 EmbeddedDataReader.GetDouble(267360),
-                (double)EmbeddedDataReader.GetInt(267368));
+                EmbeddedDataReader.GetInt(267368));
 
             // The dwell is read before the presence check, so a dwell given in B always wins over
             // the per-type default.

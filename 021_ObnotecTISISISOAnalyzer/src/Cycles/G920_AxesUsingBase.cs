@@ -235,13 +235,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 !SelfInstanceHolder093.IsParameterPresent(this, StringResources.ReadString(9003))) Holder53.Report(this, StringResources.ReadString(13587), null);
             // Both tool checks read the current tool of the channel built at the start. They
             // therefore judge the tool that was active before this command, not one chosen by it.
-            if ((int)OrderQueue.GetToolType(InstanceHolder655.GetCurrentSpindleTool(л_InterpretationDataChannelForCurrentChannelAndAxis)) == EmbeddedDataReader.ReadInt32(270260))
+            if (OrderQueue.GetToolType(InstanceHolder655.GetCurrentSpindleTool(л_InterpretationDataChannelForCurrentChannelAndAxis)) == EmbeddedDataReader.ReadInt32(270260))
             {
                 if (AxisLookup.FindAxis(л_InterpretationDataChannelForCurrentChannelAndAxis, SingletonHolder0084.GetKey(AxisFromValueGetter.GetFirstFeedrateAxis(InstanceHolder655.GetCurrentSpindleTool(л_InterpretationDataChannelForCurrentChannelAndAxis)))) == null) Holder53.Report(this, StringResources.ReadString(42533), null);
             }
             // For this tool type, both feedrate axes must exist in the channel. A single missing
             // one triggers the report.
-            if ((int)OrderQueue.GetToolType(InstanceHolder655.GetCurrentSpindleTool(л_InterpretationDataChannelForCurrentChannelAndAxis)) == EmbeddedDataReader.ReadInt32(270264))
+            if (OrderQueue.GetToolType(InstanceHolder655.GetCurrentSpindleTool(л_InterpretationDataChannelForCurrentChannelAndAxis)) == EmbeddedDataReader.ReadInt32(270264))
             {
                 Tuple<int, Axis> л_GfirstFeedrateAxis = AxisLookup.FindAxis(л_InterpretationDataChannelForCurrentChannelAndAxis, SingletonHolder0084.GetKey(AxisFromValueGetter.GetFirstFeedrateAxis(InstanceHolder655.GetCurrentSpindleTool(л_InterpretationDataChannelForCurrentChannelAndAxis))));
                 Tuple<int, Axis> л_GsecondFeedrateAxis = AxisLookup.FindAxis(л_InterpretationDataChannelForCurrentChannelAndAxis, SingletonHolder0084.GetKey(StaticHolder0502.GetSecondFeedrateAxis(InstanceHolder655.GetCurrentSpindleTool(л_InterpretationDataChannelForCurrentChannelAndAxis))));

@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 				ConstInt(269960) != 0,
 				EvaluateParameter(ConstInt(269964), ConstDouble(269968), ConstInt(269976) != 0, ConstInt(269980) != 0),
 				ConstDouble(269984),
-				(double) ConstInt(269992));
+                 ConstInt(269992));
 
 			string strPositionMessage = InterpreterRuntime.StringTable.GetMessage(3165);
 			bool? bFirstOption = ConstInt(269996) != 0;

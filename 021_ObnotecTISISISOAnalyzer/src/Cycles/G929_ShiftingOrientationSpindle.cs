@@ -143,10 +143,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // branch below runs, using the default value of the missing one.
             if (!IsExistParameter("A") && !IsExistParameter("C"))
             {
-                XM29MG_AuxFunctions.SetSpindleModeAuxFunctions_D1_D2(this, (int)L6Z1MG_SB_FunctionOrientedit.FunctionOrientedEditType.FonctionOrineHD, 0, (int)l_SpindleReg, (int)EnumModeSpindle.PositionningMode);
-                XM29MG_AuxFunctions.SetSpindleModeAuxFunctions_D1_D2(this, (int)L6Z1MG_SB_FunctionOrientedit.FunctionOrientedEditType.FonctionOrineEHD, (int)0, (int)0, (int)0);
-                XM29MG_AuxFunctions.SetSpindleModeAuxFunctions_D1_D2(this, (int)L6Z1MG_SB_FunctionOrientedit.FunctionOrientedEditType.FonctionOrineHG, (int)0, (int)0, (int)0);
-                XM29MG_AuxFunctions.SetSpindleModeAuxFunctions_D1_D2(this, (int)L6Z1MG_SB_FunctionOrientedit.FunctionOrientedEditType.FonctionOrineEHG, (int)0, (int)0, (int)0);
+                XM29MG_AuxFunctions.SetSpindleModeAuxFunctions_D1_D2(this, (int)L6Z1MG_SB_FunctionOrientedit.FunctionOrientedEditType.FonctionOrineHD, 0, l_SpindleReg, (int)EnumModeSpindle.PositionningMode);
+                XM29MG_AuxFunctions.SetSpindleModeAuxFunctions_D1_D2(this, (int)L6Z1MG_SB_FunctionOrientedit.FunctionOrientedEditType.FonctionOrineEHD, 0, 0, 0);
+                XM29MG_AuxFunctions.SetSpindleModeAuxFunctions_D1_D2(this, (int)L6Z1MG_SB_FunctionOrientedit.FunctionOrientedEditType.FonctionOrineHG, 0, 0, 0);
+                XM29MG_AuxFunctions.SetSpindleModeAuxFunctions_D1_D2(this, (int)L6Z1MG_SB_FunctionOrientedit.FunctionOrientedEditType.FonctionOrineEHG, 0, 0, 0);
             }
             else
             {

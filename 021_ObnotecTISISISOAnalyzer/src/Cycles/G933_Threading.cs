@@ -164,7 +164,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             ParameterLoader.Apply(this, ref J, StringTable.ReadString(9089),
                                   NumericConstants.ReadInt32(261936) != 0, NumericConstants.ReadInt32(261940) != 0,
-                                  (double)NumericConstants.ReadInt32(261944), NumericConstants.ReadDouble(261948), NumericConstants.ReadDouble(261956));
+                                  NumericConstants.ReadInt32(261944), NumericConstants.ReadDouble(261948), NumericConstants.ReadDouble(261956));
             // The count of empty passes is raised to a fixed floor when it falls below a
             // threshold. EmptyPassesTime depends on it.
             if (J < NumericConstants.ReadInt32(261964))

@@ -242,7 +242,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InstanceHolder1198.Invoke(this, ref m_StartPointZ, StringResources.ReadString(4852), EmbeddedDataReader.ReadInt32(137976) != 0, EmbeddedDataReader.ReadInt32(137980) != 0, EmbeddedDataReader.ReadInt32(137984) != 0, EmbeddedDataReader.ReadInt32(137988) != 0, null, EmbeddedDataReader.ReadDouble(137992), EmbeddedDataReader.ReadDouble(138000));  //A
             ParameterReader.Apply(this, ref m_NumberPass, StringResources.ReadString(4855), EmbeddedDataReader.ReadInt32(138008) != 0, EmbeddedDataReader.ReadInt32(138012) != 0, null, EmbeddedDataReader.ReadInt32(138016), EmbeddedDataReader.ReadDouble(138020));  //B
             ParameterReader.Apply(this, ref m_NumberEmptyPass, StringResources.ReadString(9000), EmbeddedDataReader.ReadInt32(138028) != 0, EmbeddedDataReader.ReadInt32(138032) != 0, EmbeddedDataReader.ReadDouble(138036), EmbeddedDataReader.ReadDouble(138044), EmbeddedDataReader.ReadDouble(138052));  //D
-            ParameterReader.Apply(this, ref m_PenetrationMode, StringResources.ReadString(9089), EmbeddedDataReader.ReadInt32(138060) != 0, EmbeddedDataReader.ReadInt32(138064) != 0, (double)EmbeddedDataReader.ReadInt32(138068), (double)EmbeddedDataReader.ReadInt32(138072), (double)EmbeddedDataReader.ReadInt32(138076));  //E
+            ParameterReader.Apply(this, ref m_PenetrationMode, StringResources.ReadString(9089), EmbeddedDataReader.ReadInt32(138060) != 0, EmbeddedDataReader.ReadInt32(138064) != 0, EmbeddedDataReader.ReadInt32(138068), EmbeddedDataReader.ReadInt32(138072), EmbeddedDataReader.ReadInt32(138076));  //E
             InstanceHolder1198.Invoke(this, ref m_Pitch, StringResources.ReadString(8338), EmbeddedDataReader.ReadInt32(138080) != 0, EmbeddedDataReader.ReadInt32(138084) != 0, EmbeddedDataReader.ReadInt32(138088) != 0, EmbeddedDataReader.ReadInt32(138092) != 0, null, EmbeddedDataReader.ReadDouble(138096), EmbeddedDataReader.ReadDouble(138104));  //F
             // H defaults to a multiple of m_Pitch (the attribute shows 0.6133*F), so F must be
             // read before this line. Moving the F read below it would base the default on an unset
@@ -262,15 +262,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // at.
             InstanceHolder1198.Invoke(this, ref m_EndThreadingX, StringResources.ReadString(2879), EmbeddedDataReader.ReadInt32(138300) != 0, EmbeddedDataReader.ReadInt32(138304) != 0, EmbeddedDataReader.ReadInt32(138308) != 0, EmbeddedDataReader.ReadInt32(138312) != 0, m_NominalDiameter, EmbeddedDataReader.ReadDouble(138316), EmbeddedDataReader.ReadDouble(138324));  //X
             InstanceHolder1198.Invoke(this, ref m_EndThreadingZ, StringResources.ReadString(3165), EmbeddedDataReader.ReadInt32(138332) != 0, EmbeddedDataReader.ReadInt32(138336) != 0, EmbeddedDataReader.ReadInt32(138340) != 0, EmbeddedDataReader.ReadInt32(138344) != 0, null, EmbeddedDataReader.ReadDouble(138348), EmbeddedDataReader.ReadDouble(138356));  //Z
-            ParameterReader.Apply(this, ref m_OverrideAxesToSpindle, StringResources.ReadString(9095), EmbeddedDataReader.ReadInt32(138364) != 0, EmbeddedDataReader.ReadInt32(138368) != 0, (double)EmbeddedDataReader.ReadInt32(138384), EmbeddedDataReader.ReadDouble(138372), EmbeddedDataReader.ReadInt32(138380));  //O
+            ParameterReader.Apply(this, ref m_OverrideAxesToSpindle, StringResources.ReadString(9095), EmbeddedDataReader.ReadInt32(138364) != 0, EmbeddedDataReader.ReadInt32(138368) != 0, EmbeddedDataReader.ReadInt32(138384), EmbeddedDataReader.ReadDouble(138372), EmbeddedDataReader.ReadInt32(138380));  //O
 
             // Splits each combined tool number into a tool part (the floored quotient) and a
             // corrector part (the remainder left after taking away that tool part times the same
             // scale). These two parts are what SetOffset receives for every pass.
             m_FirstTool = (int)FloorCalculator.Floor(m_FirstToolNumber / EmbeddedDataReader.ReadDouble(138388));
-            m_FirstToolCorrector = (int)FloorCalculator.Floor((double)m_FirstToolNumber - (double)(m_FirstTool * EmbeddedDataReader.ReadInt32(138396)));
+            m_FirstToolCorrector = (int)FloorCalculator.Floor(m_FirstToolNumber - (double)(m_FirstTool * EmbeddedDataReader.ReadInt32(138396)));
             m_SecondTool = (int)FloorCalculator.Floor(m_SecondToolNumber / EmbeddedDataReader.ReadDouble(138400));
-            m_SecondToolCorrector = (int)FloorCalculator.Floor((double)m_SecondToolNumber - (double)(m_SecondTool * EmbeddedDataReader.ReadInt32(138408)));
+            m_SecondToolCorrector = (int)FloorCalculator.Floor(m_SecondToolNumber - (double)(m_SecondTool * EmbeddedDataReader.ReadInt32(138408)));
 
             TableHolder.WriteParameter(this, m_FirstTool, m_FirstToolCorrector);
             TableHolder.WriteParameter(this, m_SecondTool, m_SecondToolCorrector);

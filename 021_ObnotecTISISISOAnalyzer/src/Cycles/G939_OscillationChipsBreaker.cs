@@ -144,7 +144,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
         // Only the x1 and x2 planification axes are accepted; any other converted value silently
         // falls back to the default axis.
-        if (oscillationAxis != (int)CommonEnums.EnumPlanificationAxis.x1 && oscillationAxis != (int)CommonEnums.EnumPlanificationAxis.x2)
+        if (oscillationAxis != CommonEnums.EnumPlanificationAxis.x1 && oscillationAxis != CommonEnums.EnumPlanificationAxis.x2)
         {
           oscillationAxis = CommonModalValues.DEFAULT_PLANIFICATION_AXIS_VALUE;
         }

@@ -45,15 +45,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
         private void InterpreteCompanionVariables()
         {
-            int spindleDirection = (int)MacroE3_SpindleDirection.Clockwise;
+            int spindleDirection = MacroE3_SpindleDirection.Clockwise;
             // The dwell is scaled to ten-thousandths of a second and rounded, e.g. the default 2 s
             // gives 20000 and 0.12345 s gives 1235.
-            int dwellOption = (int)Math.Round(DurationOfCleaning * (double)10000);
+            int dwellOption = (int)Math.Round(DurationOfCleaning * 10000);
 
             // With A absent, no companion is added, whatever B and C hold.
             if (IsAvailable(MacroDictionary.A))
             {
-                if (TypeOfCleaning == (int)MacroE9_BackSpindleCleningActionOption.Start)
+                if (TypeOfCleaning == MacroE9_BackSpindleCleningActionOption.Start)
                 {
                     // An action value of 0 gives companion 98. Any action not listed here adds
                     // nothing.
@@ -61,11 +61,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     {
                         SetCompanion(98, null);
                     }
-                    else if (ActionForCleaning == (int)MacroE9_CleaningOptionForBackSpindleCleaning.JustOneStroke)
+                    else if (ActionForCleaning == MacroE9_CleaningOptionForBackSpindleCleaning.JustOneStroke)
                     {
                         SetCompanion(99, null);
                     }
-                    else if (ActionForCleaning == (int)MacroE9_CleaningOptionForBackSpindleCleaning.Dwell)
+                    else if (ActionForCleaning == MacroE9_CleaningOptionForBackSpindleCleaning.Dwell)
                     {
                         // The dwell companion always uses the clockwise direction value, with 4
                         // and the scaled duration.

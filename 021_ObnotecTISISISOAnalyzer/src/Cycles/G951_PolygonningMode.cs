@@ -68,11 +68,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
 			// Only activation reads and applies the cycle parameters; any other mode just emits
 			// the output string and applies machining-mode variations.
-			if (m_nActivationMode == (int)ActivationMode.ModeActivate)
+			if (m_nActivationMode == ActivationMode.ModeActivate)
 			{
 				InterpreteIntegerParameter(this, ref m_nNumberOfFacesOnPart, genG951ISO.PolygonningNumberOfFacesPart.ParameterName, genG951ISO.PolygonningNumberOfFacesPart.IsOptional, true, null, 1, 99.0);
 				InterpreteIntegerParameter(this, ref m_nNumberOfCutterOnTool, genG951ISO.PolygonningNumberOfCuttingOutil.ParameterName, genG951ISO.PolygonningNumberOfCuttingOutil.IsOptional, true, null, 1, 99.0);
-				InterpreteIntegerParameter(this, ref m_nToolRotationSense, genG951ISO.ToolRotation.ParameterName, genG951ISO.ToolRotation.IsOptional, true, (int)ToolRotationSense.Clockwise, (int)ToolRotationSense.Clockwise, (int)ToolRotationSense.CounterClockwise);
+				InterpreteIntegerParameter(this, ref m_nToolRotationSense, genG951ISO.ToolRotation.ParameterName, genG951ISO.ToolRotation.IsOptional, true, ToolRotationSense.Clockwise, ToolRotationSense.Clockwise, ToolRotationSense.CounterClockwise);
 				InterpreteDoubleParameter(this, ref m_dAngleOffset, genG951ISO.Dephasing.ParameterName, genG951ISO.Dephasing.IsOptional, false, false, false, 0.0, -360, 360);
 				InterpreteIntegerParameter(this, ref m_nTool, genG951ISO.Tool.ParameterName, genG951ISO.Tool.IsOptional, true, activeToolValue.ToolNumber, 1.0, 99.0);
 				// With an explicit T, a missing D defaults to corrector 0 rather than the active
@@ -127,9 +127,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 					InterpreteIntegerParameter(this, ref m_nMaterialSpindleSpeed, genG951ISO.WorkPieceSpindleSpeed.ParameterName, genG951ISO.WorkPieceSpindleSpeed.IsOptional, true, null, 1.0, 5000.0);
 					// An explicit S is read as a magnitude from 1 to 5000; the sign is applied
 					// here from the M rotation code, so code 4 with S1200 gives -1200.
-					if (m_nMaterialRotationDirection == (int)IndexDirection.Negative)
+					if (m_nMaterialRotationDirection == IndexDirection.Negative)
 					{
-						m_nMaterialSpindleSpeed *= (int)IndexDirection.Negative;
+						m_nMaterialSpindleSpeed *= IndexDirection.Negative;
 					}
 				}
 				else
@@ -166,9 +166,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 				}
 				// Counter-clockwise rotation inverts the sign taken from R, so E counter-clockwise
 				// with a negative R gives a positive tool direction.
-				if (m_nToolRotationSense == (int)ToolRotationSense.CounterClockwise)
+				if (m_nToolRotationSense == ToolRotationSense.CounterClockwise)
 				{
-					m_nToolRotationDirection = (int)IndexDirection.Negative * m_nRatioSign;
+					m_nToolRotationDirection = IndexDirection.Negative * m_nRatioSign;
 				}
 				else
 				{
@@ -177,7 +177,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
 				// Cast to double so the ratio is not truncated; e.g. 2 cutting edges on 6 faces
 				// gives 0.333, and with R = -1.5 the tool spindle ratio is 0.5.
-				m_dPolygonningRatio = (double)m_nNumberOfCutterOnTool / (double)m_nNumberOfFacesOnPart;
+				m_dPolygonningRatio = m_nNumberOfCutterOnTool / (double)m_nNumberOfFacesOnPart;
 				m_dToolSpindleRatio = m_dPolygonningRatio * Math.Abs(m_dCustomerRatio);
 				SetSpindleSynchronisationRatio(this, m_dToolSpindleRatio, 0.0);
 				// Tool spindle number and speed are read from execution variables after the

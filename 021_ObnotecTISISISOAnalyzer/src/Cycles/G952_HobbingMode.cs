@@ -97,7 +97,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles {
 
 				// The active tool number is the default for T, so omitting T keeps the tool
 				// currently loaded.
-				ServiceLocator.ParameterReader.Apply(this, ref toolNumber, ServiceLocator.StringResources.ReadString(1480), ServiceLocator.EmbeddedDataReader.ReadInt32(265536) != 0, ServiceLocator.EmbeddedDataReader.ReadInt32(265540) != 0, (double)ServiceLocator.ActiveToolNumberReader.Wrap(_ActiveTool), ServiceLocator.EmbeddedDataReader.ReadDouble(265544), ServiceLocator.EmbeddedDataReader.ReadDouble(265552));
+				ServiceLocator.ParameterReader.Apply(this, ref toolNumber, ServiceLocator.StringResources.ReadString(1480), ServiceLocator.EmbeddedDataReader.ReadInt32(265536) != 0, ServiceLocator.EmbeddedDataReader.ReadInt32(265540) != 0, ServiceLocator.ActiveToolNumberReader.Wrap(_ActiveTool), ServiceLocator.EmbeddedDataReader.ReadDouble(265544), ServiceLocator.EmbeddedDataReader.ReadDouble(265552));
 
 				// The corrector default depends on T: with T present, fixed constants serve as
 				// bounds and default, while without T the active tool's own corrector is the
@@ -105,7 +105,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles {
 				if (ServiceLocator.SelfInstanceHolder093.IsParameterPresent(this, ServiceLocator.StringResources.ReadString(1480))) {
 					ServiceLocator.ParameterReader.Apply(this, ref correctorNumber, ServiceLocator.StringResources.ReadString(9000), ServiceLocator.EmbeddedDataReader.ReadInt32(265560) != 0, ServiceLocator.EmbeddedDataReader.ReadInt32(265564) != 0, ServiceLocator.EmbeddedDataReader.ReadDouble(265568), ServiceLocator.EmbeddedDataReader.ReadDouble(265576), ServiceLocator.EmbeddedDataReader.ReadDouble(265584));
 				} else {
-					ServiceLocator.ParameterReader.Apply(this, ref correctorNumber, ServiceLocator.StringResources.ReadString(9000), ServiceLocator.EmbeddedDataReader.ReadInt32(265592) != 0, ServiceLocator.EmbeddedDataReader.ReadInt32(265596) != 0, (double)ServiceLocator.SelfHolder0082.Read(_ActiveTool), ServiceLocator.EmbeddedDataReader.ReadDouble(265600), ServiceLocator.EmbeddedDataReader.ReadDouble(265608));
+					ServiceLocator.ParameterReader.Apply(this, ref correctorNumber, ServiceLocator.StringResources.ReadString(9000), ServiceLocator.EmbeddedDataReader.ReadInt32(265592) != 0, ServiceLocator.EmbeddedDataReader.ReadInt32(265596) != 0, ServiceLocator.SelfHolder0082.Read(_ActiveTool), ServiceLocator.EmbeddedDataReader.ReadDouble(265600), ServiceLocator.EmbeddedDataReader.ReadDouble(265608));
 				}
 
 				// Tool and corrector are written only after both have been read, because the
@@ -212,7 +212,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles {
 				// Both counts are cast to double before dividing, so the step keeps its fraction
 				// instead of truncating; with 2 cutters on the tool and 40 teeth on the part the
 				// step is 0.05, where integer division would give 0.
-				materialToolStep = (double)cutterTeethNumberOnTool / (double)cutterTeethNumberOnPart;
+				materialToolStep = cutterTeethNumberOnTool / (double)cutterTeethNumberOnPart;
 				// Only the magnitude of the custom ratio scales the step; its sign was already
 				// folded into ratioSign, so with a step of 0.05 and a ratio of -2 the
 				// synchronization ratio is 0.1 and the direction comes from rotationFactor.

@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // branch.
             if (this.pActivationMode == EmbeddedDataReader.ReadInt32(265040))
             {
-                ParameterReader.Apply(this, ref this.pSensRotationTool, StringResources.ReadString(9089), EmbeddedDataReader.ReadInt32(265044) != 0, EmbeddedDataReader.ReadInt32(265048) != 0, (double)EmbeddedDataReader.ReadInt32(265052), (double)EmbeddedDataReader.ReadInt32(265056), (double)EmbeddedDataReader.ReadInt32(265060));
+                ParameterReader.Apply(this, ref this.pSensRotationTool, StringResources.ReadString(9089), EmbeddedDataReader.ReadInt32(265044) != 0, EmbeddedDataReader.ReadInt32(265048) != 0, EmbeddedDataReader.ReadInt32(265052), EmbeddedDataReader.ReadInt32(265056), EmbeddedDataReader.ReadInt32(265060));
 
                 string angleName = StringResources.ReadString(8338);
                 bool? angleFlag = EmbeddedDataReader.ReadInt32(265064) != 0;
@@ -79,7 +79,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
                 // The active tool's number is passed as the fallback for T, so leaving T out keeps
                 // the current tool.
-                ParameterReader.Apply(this, ref this.pToolNumber, StringResources.ReadString(1480), EmbeddedDataReader.ReadInt32(265096) != 0, EmbeddedDataReader.ReadInt32(265100) != 0, (double)ActiveToolNumberReader.Wrap(activeTool), EmbeddedDataReader.ReadDouble(265104), EmbeddedDataReader.ReadDouble(265112));
+                ParameterReader.Apply(this, ref this.pToolNumber, StringResources.ReadString(1480), EmbeddedDataReader.ReadInt32(265096) != 0, EmbeddedDataReader.ReadInt32(265100) != 0, ActiveToolNumberReader.Wrap(activeTool), EmbeddedDataReader.ReadDouble(265104), EmbeddedDataReader.ReadDouble(265112));
                 // Whether T was written decides where the corrector default comes from: a constant
                 // when a new tool is named, the active tool's corrector otherwise.
                 if (SelfInstanceHolder093.IsParameterPresent(this, StringResources.ReadString(1480)))
@@ -88,7 +88,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 }
                 else
                 {
-                    ParameterReader.Apply(this, ref this.pCorrectorToolNumber, StringResources.ReadString(9000), EmbeddedDataReader.ReadInt32(265152) != 0, EmbeddedDataReader.ReadInt32(265156) != 0, (double)SelfHolder0082.ReadCorrector(activeTool), EmbeddedDataReader.ReadDouble(265160), EmbeddedDataReader.ReadDouble(265168));
+                    ParameterReader.Apply(this, ref this.pCorrectorToolNumber, StringResources.ReadString(9000), EmbeddedDataReader.ReadInt32(265152) != 0, EmbeddedDataReader.ReadInt32(265156) != 0, SelfHolder0082.ReadCorrector(activeTool), EmbeddedDataReader.ReadDouble(265160), EmbeddedDataReader.ReadDouble(265168));
                 }
                 // Tool and corrector are written only after both are settled, because the
                 // corrector default depends on the presence of T.

@@ -460,7 +460,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     new decimal(ServiceLocator.EmbeddedDataReader.ReadInt32(266800))));
             // For example, if the spindle number part is 2 and the factor is 100, then M 203
             // leaves a rotation code of 3.
-            ToolRotationCode = ToolOrderRotation - (double)ServiceLocator.ThreadPoolHolder.Invoke(ToolSpindleNumber) * ServiceLocator.EmbeddedDataReader.ReadDouble(266804);
+            ToolRotationCode = ToolOrderRotation - ServiceLocator.ThreadPoolHolder.Invoke(ToolSpindleNumber) * ServiceLocator.EmbeddedDataReader.ReadDouble(266804);
 
             ServiceLocator.TokenHolder50.Run(this);
 

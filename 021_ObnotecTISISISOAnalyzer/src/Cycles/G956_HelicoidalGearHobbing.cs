@@ -406,11 +406,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // larger feed gives a larger correction, and a feed of zero divides by zero. For
             // example, 40 teeth and one thread give a teeth-per-thread ratio of 40, so the angle
             // is scaled down by 40 before the feed term is applied.
-            f_CorrectionHelice = f_AngleHelice / ((double)f_NombreDentsPiece / (double)f_NombreFiletsOutil) / (InterpreterRuntime.NumericConstants.ReadDouble(201792) / f_Avance);
+            f_CorrectionHelice = f_AngleHelice / (f_NombreDentsPiece / (double)f_NombreFiletsOutil) / (InterpreterRuntime.NumericConstants.ReadDouble(201792) / f_Avance);
             // The base ratio is threads over teeth. With one thread and 40 teeth it is 1/40 =
             // 0.025. The correction is added or subtracted depending on f_SensHelice, which is
             // flipped only when a negative helix angle was given.
-            f_RapportTotal = (double)f_NombreFiletsOutil / (double)f_NombreDentsPiece + f_CorrectionHelice * f_SensHelice;
+            f_RapportTotal = f_NombreFiletsOutil / (double)f_NombreDentsPiece + f_CorrectionHelice * f_SensHelice;
             // The magnitude of the custom ratio is used here. Its sign is kept separately in
             // f_SigneRatio and only reaches the machine through f_SensSynchronisation.
             f_RapportOutil = f_RapportTotal * InterpreterRuntime.MathOps.Abs(f_Ratio);
@@ -438,7 +438,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                     // reverses the correction formula above: it removes the base threads/teeth
                     // ratio, undoes the helix direction, and undoes the teeth-per-thread and feed
                     // scaling.
-                    v_PasRotationsMatiere = (v_Numerateur / v_Denominateur / InterpreterRuntime.MathOps.Abs(f_Ratio) - (double)f_NombreFiletsOutil / (double)f_NombreDentsPiece) / f_SensHelice * ((double)f_NombreDentsPiece / (double)f_NombreFiletsOutil) * (InterpreterRuntime.NumericConstants.ReadDouble(201900) / f_Avance);
+                    v_PasRotationsMatiere = (v_Numerateur / v_Denominateur / InterpreterRuntime.MathOps.Abs(f_Ratio) - f_NombreFiletsOutil / (double)f_NombreDentsPiece) / f_SensHelice * (f_NombreDentsPiece / (double)f_NombreFiletsOutil) * (InterpreterRuntime.NumericConstants.ReadDouble(201900) / f_Avance);
                     // The accepted pair is floored because the synchronisation call takes
                     // integers. The comparison uses f_AngleHeliceReference, the positive angle
                     // saved before any change.

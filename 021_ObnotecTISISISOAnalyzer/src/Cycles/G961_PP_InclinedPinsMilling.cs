@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             InterpreterRuntime.ParameterLoader.Apply(this, ref iCalcMethod, InterpreterRuntime.StringTable.ReadString(4852),
                 InterpreterRuntime.NumericConstants.ReadInt32(140624) != 0, InterpreterRuntime.NumericConstants.ReadInt32(140628) != 0,
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(140632), (double)InterpreterRuntime.NumericConstants.ReadInt32(140636), (double)InterpreterRuntime.NumericConstants.ReadInt32(140640));
+                InterpreterRuntime.NumericConstants.ReadInt32(140632), InterpreterRuntime.NumericConstants.ReadInt32(140636), InterpreterRuntime.NumericConstants.ReadInt32(140640));
 
             InterpreterRuntime.MacroBlockWriter.Invoke(this, ref dMachiningAngle, InterpreterRuntime.StringTable.ReadString(4855),
                 InterpreterRuntime.NumericConstants.ReadInt32(140644) != 0, InterpreterRuntime.NumericConstants.ReadInt32(140648) != 0,
@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             InterpreterRuntime.ParameterLoader.Apply(this, ref iMachiningDirection, InterpreterRuntime.StringTable.ReadString(9000),
                 InterpreterRuntime.NumericConstants.ReadInt32(140676) != 0, InterpreterRuntime.NumericConstants.ReadInt32(140680) != 0,
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(140684), (double)InterpreterRuntime.NumericConstants.ReadInt32(140688), (double)InterpreterRuntime.NumericConstants.ReadInt32(140692));
+                InterpreterRuntime.NumericConstants.ReadInt32(140684), InterpreterRuntime.NumericConstants.ReadInt32(140688), InterpreterRuntime.NumericConstants.ReadInt32(140692));
             // A direction of 0 has no sign and would give a zero angular step, so it takes the
             // default direction.
             if (iMachiningDirection == 0)
@@ -86,7 +86,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             InterpreterRuntime.ParameterLoader.Apply(this, ref iPointsDescribedCircle, InterpreterRuntime.StringTable.ReadString(9089),
                 InterpreterRuntime.NumericConstants.ReadInt32(140696) != 0, InterpreterRuntime.NumericConstants.ReadInt32(140700) != 0,
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(140704), InterpreterRuntime.NumericConstants.ReadDouble(140708), InterpreterRuntime.NumericConstants.ReadDouble(140716));
+                InterpreterRuntime.NumericConstants.ReadInt32(140704), InterpreterRuntime.NumericConstants.ReadDouble(140708), InterpreterRuntime.NumericConstants.ReadDouble(140716));
 
             InterpreterRuntime.MacroBlockWriter.Invoke(this, ref dFeedSpeed, InterpreterRuntime.StringTable.ReadString(8338),
                 InterpreterRuntime.NumericConstants.ReadInt32(140724) != 0, InterpreterRuntime.NumericConstants.ReadInt32(140728) != 0,

@@ -216,7 +216,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 			// Machining mode - B
 			InterpreterRuntime.ParameterLoader.Apply(this, ref this.machiningMode, Strings.ReadString(4855),
 				new bool?(Constants.ReadInt32(270932) != 0), new bool?(Constants.ReadInt32(270936) != 0),
-				new double?((double)Constants.ReadInt32(270940)), new double?((double)Constants.ReadInt32(270944)), new double?((double)Constants.ReadInt32(270948)));
+				new double?(Constants.ReadInt32(270940)), new double?(Constants.ReadInt32(270944)), new double?(Constants.ReadInt32(270948)));
 
 			// Orientation - C
 			InterpreterRuntime.NullableAssigner.Assign(ref value2, Constants.ReadDouble(270960));
@@ -239,12 +239,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 			// Idle cutting number - E
 			InterpreterRuntime.ParameterLoader.Apply(this, ref this.idleCuttingNumber, Strings.ReadString(9089),
 				new bool?(Constants.ReadInt32(271028) != 0), new bool?(Constants.ReadInt32(271032) != 0),
-				new double?((double)Constants.ReadInt32(271036)), new double?(Constants.ReadDouble(271040)), new double?(Constants.ReadDouble(271048)));
+				new double?(Constants.ReadInt32(271036)), new double?(Constants.ReadDouble(271040)), new double?(Constants.ReadDouble(271048)));
 
 			// Lobe number - H
 			InterpreterRuntime.ParameterLoader.Apply(this, ref this.lobeNumber, Strings.ReadString(9074),
 				new bool?(Constants.ReadInt32(271056) != 0), new bool?(Constants.ReadInt32(271060) != 0),
-				new double?((double)Constants.ReadInt32(271064)), new double?((double)Constants.ReadInt32(271068)), new double?(Constants.ReadDouble(271072)));
+				new double?(Constants.ReadInt32(271064)), new double?(Constants.ReadInt32(271068)), new double?(Constants.ReadDouble(271072)));
 
 			// Circumscribed diameter - I
 			InterpreterRuntime.MacroBlockWriter.Invoke(this, ref this.circumscribedDiameter, Strings.ReadString(9077),

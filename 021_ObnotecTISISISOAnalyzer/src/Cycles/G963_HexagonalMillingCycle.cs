@@ -120,7 +120,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         /// </summary>
         void CheckMacroParameters()
         {
-            InterpreterRuntime.ParameterLoader.Apply(this, ref m_MachiningMode, InterpreterRuntime.StringTable.GetMessage(4855), InterpreterRuntime.NumericConstants.GetInt(260840) != 0, InterpreterRuntime.NumericConstants.GetInt(260844) != 0, (double)InterpreterRuntime.NumericConstants.GetInt(260848), (double)InterpreterRuntime.NumericConstants.GetInt(260852), (double)InterpreterRuntime.NumericConstants.GetInt(260856));
+            InterpreterRuntime.ParameterLoader.Apply(this, ref m_MachiningMode, InterpreterRuntime.StringTable.GetMessage(4855), InterpreterRuntime.NumericConstants.GetInt(260840) != 0, InterpreterRuntime.NumericConstants.GetInt(260844) != 0, InterpreterRuntime.NumericConstants.GetInt(260848), InterpreterRuntime.NumericConstants.GetInt(260852), InterpreterRuntime.NumericConstants.GetInt(260856));
 
             InterpreterRuntime.MacroBlockWriter.Invoke(this, ref m_Orientation, InterpreterRuntime.StringTable.GetMessage(2876),
                 InterpreterRuntime.NumericConstants.GetInt(260860) != 0,
@@ -129,7 +129,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.NumericConstants.GetInt(260892) != 0,
                 InterpreterRuntime.NumericConstants.GetDouble(260868),
                 InterpreterRuntime.NumericConstants.GetDouble(260876),
-                (double)InterpreterRuntime.NumericConstants.GetInt(260884));
+                InterpreterRuntime.NumericConstants.GetInt(260884));
 
             InterpreterRuntime.MacroBlockWriter.Invoke(this, ref m_SpiralDiveDepth, InterpreterRuntime.StringTable.GetMessage(9000),
                 InterpreterRuntime.NumericConstants.GetInt(260896) != 0,
@@ -140,8 +140,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.NumericConstants.GetDouble(260920),
                 InterpreterRuntime.NumericConstants.GetDouble(260928));
 
-            InterpreterRuntime.ParameterLoader.Apply(this, ref m_IdleCuttingNumber, InterpreterRuntime.StringTable.GetMessage(9089), InterpreterRuntime.NumericConstants.GetInt(260936) != 0, InterpreterRuntime.NumericConstants.GetInt(260940) != 0, (double)InterpreterRuntime.NumericConstants.GetInt(260944), InterpreterRuntime.NumericConstants.GetDouble(260948), InterpreterRuntime.NumericConstants.GetDouble(260956));
-            InterpreterRuntime.ParameterLoader.Apply(this, ref m_SidesNumber, InterpreterRuntime.StringTable.GetMessage(9074), InterpreterRuntime.NumericConstants.GetInt(260964) != 0, InterpreterRuntime.NumericConstants.GetInt(260968) != 0, (double)InterpreterRuntime.NumericConstants.GetInt(260972), (double)InterpreterRuntime.NumericConstants.GetInt(260976), InterpreterRuntime.NumericConstants.GetDouble(260980));
+            InterpreterRuntime.ParameterLoader.Apply(this, ref m_IdleCuttingNumber, InterpreterRuntime.StringTable.GetMessage(9089), InterpreterRuntime.NumericConstants.GetInt(260936) != 0, InterpreterRuntime.NumericConstants.GetInt(260940) != 0, InterpreterRuntime.NumericConstants.GetInt(260944), InterpreterRuntime.NumericConstants.GetDouble(260948), InterpreterRuntime.NumericConstants.GetDouble(260956));
+            InterpreterRuntime.ParameterLoader.Apply(this, ref m_SidesNumber, InterpreterRuntime.StringTable.GetMessage(9074), InterpreterRuntime.NumericConstants.GetInt(260964) != 0, InterpreterRuntime.NumericConstants.GetInt(260968) != 0, InterpreterRuntime.NumericConstants.GetInt(260972), InterpreterRuntime.NumericConstants.GetInt(260976), InterpreterRuntime.NumericConstants.GetDouble(260980));
 
             InterpreterRuntime.MacroBlockWriter.Invoke(this, ref m_Depth, InterpreterRuntime.StringTable.GetMessage(3165),
                 InterpreterRuntime.NumericConstants.GetInt(260988) != 0,

@@ -201,7 +201,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         _PositionXMinAxis = AxisMovement.GetTargetAxisValue(this, _XaxisPosition);
         // The Max value is the resolved target, derived from the current position and the raw X
         // argument. A later test of it against 0 decides whether X takes part in the cycle.
-        _PositionXMaxAxis = (double)AxisMovement.GetCalculatedTrueValue(this, _PositionXMinAxis, _PositionX);
+        _PositionXMaxAxis = AxisMovement.GetCalculatedTrueValue(this, _PositionXMinAxis, _PositionX);
       }
 
       if (AxisMovement.CheckParameter(this, XIdentifierFunctions.EndPositionYKeyName))
@@ -211,7 +211,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
         Interpreter.Data.AxisRegister _YAxisPosition = AxisMovement.GetYAxisRegister(this, _YAxisIdentifier);
         _PositionYMinAxis = AxisMovement.GetTargetAxisValue(this, _YAxisPosition);
-        _PositionYMaxAxis = (double)AxisMovement.GetCalculatedTrueValue(this, _PositionYMinAxis, _PositionY);
+        _PositionYMaxAxis = AxisMovement.GetCalculatedTrueValue(this, _PositionYMinAxis, _PositionY);
       }
 
       if (AxisMovement.CheckParameter(this, XIdentifierFunctions.EndPositionZKeyName))
@@ -221,7 +221,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
         Interpreter.Data.AxisRegister _ZaxisPosition = AxisMovement.GetZAxisRegister(this, _ZAxisIdentifier);
         _PositionZMinAxis = AxisMovement.GetTargetAxisValue(this, _ZaxisPosition);
-        _PositionZMaxAxis = (double)AxisMovement.GetCalculatedTrueValue(this, _PositionZMinAxis, _PositionZ);
+        _PositionZMaxAxis = AxisMovement.GetCalculatedTrueValue(this, _PositionZMinAxis, _PositionZ);
       }
 
       // Warn when the three axes are given at once

@@ -295,7 +295,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // A : Turning type
             ParameterReader.Apply(this, ref turningType, StringResources.GetMessage(4852),
                 EmbeddedDataReader.GetInt(142976) != 0, EmbeddedDataReader.GetInt(142980) != 0,
-                (double)EmbeddedDataReader.GetInt(142984), (double)EmbeddedDataReader.GetInt(142988), (double)EmbeddedDataReader.GetInt(142992));
+                EmbeddedDataReader.GetInt(142984), EmbeddedDataReader.GetInt(142988), EmbeddedDataReader.GetInt(142992));
 
             // B : draftPassHeight
             InstanceHolder1198.Invoke(this, ref draftPassHeight, StringResources.GetMessage(4855),
@@ -307,7 +307,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InstanceHolder1198.Invoke(this, ref specialOptionnalFeed, StringResources.GetMessage(9089),
                 EmbeddedDataReader.GetInt(143028) != 0, EmbeddedDataReader.GetInt(143032) != 0,
                 EmbeddedDataReader.GetInt(143040) != 0, EmbeddedDataReader.GetInt(143044) != 0,
-                (double)EmbeddedDataReader.GetInt(143036), EmbeddedDataReader.GetDouble(143048), EmbeddedDataReader.GetDouble(143056));
+                EmbeddedDataReader.GetInt(143036), EmbeddedDataReader.GetDouble(143048), EmbeddedDataReader.GetDouble(143056));
 
             // F : draftPassFeed
             InstanceHolder1198.Invoke(this, ref draftPassFeed, StringResources.GetMessage(8338),
@@ -318,12 +318,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // H : With finish pass
             ParameterReader.Apply(this, ref withFinishPass, StringResources.GetMessage(9074),
                 EmbeddedDataReader.GetInt(143096) != 0, EmbeddedDataReader.GetInt(143100) != 0,
-                EmbeddedDataReader.GetDouble(143104), EmbeddedDataReader.GetDouble(143112), (double)EmbeddedDataReader.GetInt(143120));
+                EmbeddedDataReader.GetDouble(143104), EmbeddedDataReader.GetDouble(143112), EmbeddedDataReader.GetInt(143120));
 
             // N : cheapBreakerType
             ParameterReader.Apply(this, ref cheapBreakerType, StringResources.GetMessage(9092),
                 EmbeddedDataReader.GetInt(143124) != 0, EmbeddedDataReader.GetInt(143128) != 0,
-                EmbeddedDataReader.GetDouble(143132), EmbeddedDataReader.GetDouble(143140), (double)EmbeddedDataReader.GetInt(143148));
+                EmbeddedDataReader.GetDouble(143132), EmbeddedDataReader.GetDouble(143140), EmbeddedDataReader.GetInt(143148));
 
             // R : Conicity
             InstanceHolder1198.Invoke(this, ref conicity, StringResources.GetMessage(9101),

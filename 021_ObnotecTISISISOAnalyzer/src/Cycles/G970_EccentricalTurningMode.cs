@@ -171,9 +171,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
 			ParameterLoader.Apply(this, ref this.wCycleMode, StringTable.ReadString(4852), ConstantFlag(211352), ConstantFlag(211356), null, NumericConstants.ReadInt32(211360), NumericConstants.ReadInt32(211364));
 
-			ParameterLoader.Apply(this, ref this.wSegmentsPerRevolution, StringTable.ReadString(4855), ConstantFlag(211368), ConstantFlag(211372), (double)NumericConstants.ReadInt32(211380), NumericConstants.ReadInt32(211376), NumericConstants.ReadDouble(211384));
+			ParameterLoader.Apply(this, ref this.wSegmentsPerRevolution, StringTable.ReadString(4855), ConstantFlag(211368), ConstantFlag(211372), NumericConstants.ReadInt32(211380), NumericConstants.ReadInt32(211376), NumericConstants.ReadDouble(211384));
 
-			ParameterLoader.Apply(this, ref this.wSpindleValue, StringTable.ReadString(9003), ConstantFlag(211392), ConstantFlag(211396), (double)(int)SpindleStateGetter.ReadSpindleValue(this, _SpindleRegister), NumericConstants.ReadDouble(211400), NumericConstants.ReadDouble(211408));
+			ParameterLoader.Apply(this, ref this.wSpindleValue, StringTable.ReadString(9003), ConstantFlag(211392), ConstantFlag(211396), (int)SpindleStateGetter.ReadSpindleValue(this, _SpindleRegister), NumericConstants.ReadDouble(211400), NumericConstants.ReadDouble(211408));
 
 			MacroBlockWriter.Invoke(this, ref this.dAmplitudeAxis1, StringTable.ReadString(9089), ConstantFlag(211416), ConstantFlag(211420), ConstantFlag(211424), ConstantFlag(211428), null, NumericConstants.ReadDouble(211432), NumericConstants.ReadDouble(211440));
 
@@ -189,7 +189,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 			// after dReferenceDiameter.
 			MacroBlockWriter.Invoke(this, ref this.dAmplitudeAxis2, StringTable.ReadString(8332), ConstantFlag(211596), ConstantFlag(211600), ConstantFlag(211604), ConstantFlag(211608), this.dReferenceDiameter, NumericConstants.ReadDouble(211612), NumericConstants.ReadDouble(211620));
 
-			ParameterLoader.Apply(this, ref this.wSenseOfRotation, StringTable.ReadString(9080), ConstantFlag(211628), ConstantFlag(211632), (double)NumericConstants.ReadInt32(211636), (double)NumericConstants.ReadInt32(211640), (double)NumericConstants.ReadInt32(211644));
+			ParameterLoader.Apply(this, ref this.wSenseOfRotation, StringTable.ReadString(9080), ConstantFlag(211628), ConstantFlag(211632), NumericConstants.ReadInt32(211636), NumericConstants.ReadInt32(211640), NumericConstants.ReadInt32(211644));
 
 			// The approach positions fall back to the axis positions read earlier. When they are
 			// left at that default, the approach and retract moves in InterpreteFunction are

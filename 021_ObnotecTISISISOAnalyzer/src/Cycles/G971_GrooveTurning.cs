@@ -442,7 +442,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             }
 
             /// <param name="A">Type of machining</param>
-            ParameterLoader.Apply(this, ref TypeOfMachining, StringTable.ReadString(4852), NumericConstants.ReadInt32(256604) != 0, NumericConstants.ReadInt32(256608) != 0, (double)NumericConstants.ReadInt32(256612), (double)NumericConstants.ReadInt32(256616), (double)NumericConstants.ReadInt32(256620));
+            ParameterLoader.Apply(this, ref TypeOfMachining, StringTable.ReadString(4852), NumericConstants.ReadInt32(256604) != 0, NumericConstants.ReadInt32(256608) != 0, NumericConstants.ReadInt32(256612), NumericConstants.ReadInt32(256616), NumericConstants.ReadInt32(256620));
 
             /// <param name="B">Diameter before the groove</param>
             MacroBlockWriter.Invoke(this, ref DiameterBeforeGroove, StringTable.ReadString(4855), NumericConstants.ReadInt32(256624) != 0, NumericConstants.ReadInt32(256628) != 0, NumericConstants.ReadInt32(256632) != 0, NumericConstants.ReadInt32(256636) != 0, null, NumericConstants.ReadDouble(256640), NumericConstants.ReadDouble(256648));

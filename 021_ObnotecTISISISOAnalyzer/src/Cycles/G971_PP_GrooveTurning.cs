@@ -306,7 +306,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             // The machining type is read first among the cycle parameters because the following
             // blocks read only the parameters of the phases it selects.
-            ParameterReader.Apply(this, ref TypeOfMachining, StringResources.ReadString(4852), EmbeddedDataReader.ReadInt32(143896) != 0, EmbeddedDataReader.ReadInt32(143900) != 0, (double)EmbeddedDataReader.ReadInt32(143904), (double)EmbeddedDataReader.ReadInt32(143908), (double)EmbeddedDataReader.ReadInt32(143912));
+            ParameterReader.Apply(this, ref TypeOfMachining, StringResources.ReadString(4852), EmbeddedDataReader.ReadInt32(143896) != 0, EmbeddedDataReader.ReadInt32(143900) != 0, EmbeddedDataReader.ReadInt32(143904), EmbeddedDataReader.ReadInt32(143908), EmbeddedDataReader.ReadInt32(143912));
 
             InstanceHolder1198.Invoke(this, ref DiameterBefore, StringResources.ReadString(4855), EmbeddedDataReader.ReadInt32(143916) != 0, EmbeddedDataReader.ReadInt32(143920) != 0, EmbeddedDataReader.ReadInt32(143924) != 0, EmbeddedDataReader.ReadInt32(143928) != 0, null, EmbeddedDataReader.ReadDouble(143932), EmbeddedDataReader.ReadDouble(143940));
 

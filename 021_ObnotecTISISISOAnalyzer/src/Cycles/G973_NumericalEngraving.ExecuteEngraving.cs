@@ -151,18 +151,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.ParameterLoader.Apply(this, ref DefaultSensValue, Strings.ReadString(7801),
                     new bool?(Constants.ReadInt32(238720) != 0),
                     new bool?(Constants.ReadInt32(238724) != 0),
-                    new double?((double)Constants.ReadInt32(238728)),
-                    new double?((double)Constants.ReadInt32(238732)),
-                    new double?((double)Constants.ReadInt32(238736)));
+                    new double?(Constants.ReadInt32(238728)),
+                    new double?(Constants.ReadInt32(238732)),
+                    new double?(Constants.ReadInt32(238736)));
             }
             else
             {
                 InterpreterRuntime.ParameterLoader.Apply(this, ref SensOfNumber, Strings.ReadString(9000),
                     new bool?(Constants.ReadInt32(238740) != 0),
                     new bool?(Constants.ReadInt32(238744) != 0),
-                    new double?((double)Constants.ReadInt32(238748)),
-                    new double?((double)Constants.ReadInt32(238752)),
-                    new double?((double)Constants.ReadInt32(238756)));
+                    new double?(Constants.ReadInt32(238748)),
+                    new double?(Constants.ReadInt32(238752)),
+                    new double?(Constants.ReadInt32(238756)));
                 // The penetration feed is checked only for a nonzero engraving type;
                 // FeedForPenetration was set earlier from either the 3165 parameter or an axis
                 // register, so this comparison depends on that block running first.
@@ -175,9 +175,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.ParameterLoader.Apply(this, ref engravingType, Strings.ReadString(9080),
                 new bool?(Constants.ReadInt32(238768) != 0),
                 new bool?(Constants.ReadInt32(238772) != 0),
-                new double?((double)Constants.ReadInt32(238776)),
-                new double?((double)Constants.ReadInt32(238780)),
-                new double?((double)Constants.ReadInt32(238784)));
+                new double?(Constants.ReadInt32(238776)),
+                new double?(Constants.ReadInt32(238780)),
+                new double?(Constants.ReadInt32(238784)));
 
             // boundB is cleared here so NumberValue is written without that bound, then refilled
             // with DefaultNumberValue for the CenterX call.

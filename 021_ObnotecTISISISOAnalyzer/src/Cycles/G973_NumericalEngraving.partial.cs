@@ -21,10 +21,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.NullableAssigner.Assign(ref valueA, InterpreterRuntime.NumericConstants.ReadDouble(246184) * unitScale * numberHeight);
             double? valueB = null;
             InterpreterRuntime.NullableAssigner.Assign(ref valueB, InterpreterRuntime.NumericConstants.ReadDouble(246192) * unitScale);
-            InterpreterRuntime.MoveCommandWriter.Write(this, null as double?, valueA, valueB,
-                null as double?, null as double?, null as double?, null as double?,
-                null as double?, null as double?, null as double?, null as double?,
-                null as int?, null as int?, null as string);
+            InterpreterRuntime.MoveCommandWriter.Write(this, null, valueA, valueB,
+                null, null, null, null,
+                null, null, null, null,
+                null, null, null);
 
             // The plunge depth is the negative of engravingDepth times numberScale. A positive
             // engravingDepth therefore cuts below the surface. For example, a depth of 0.2 with
@@ -34,10 +34,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // position arguments of the other moves.
             InterpreterRuntime.NullableAssigner.Assign(ref valueA, totalNumberWidth);
             InterpreterRuntime.LinearMoveWriter.Write(this,
-                null as double?, null as double?, null as double?, null as double?, null as double?, null as double?,
+                null, null, null, null, null, null,
                 valueB,
-                null as double?, null as double?, null as double?, null as double?,
-                valueA, null as int?, null as int?, null as string);
+                null, null, null, null,
+                valueA, null, null, null);
 
             double? valueC = null;
             double? valueD = null;
@@ -55,11 +55,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 // argument slots, so each slot's variable must be checked against the writer call
                 // and not read off the variable name.
                 InterpreterRuntime.NullableAssigner.Assign(ref valueE, NumberHeight);
-                InterpreterRuntime.CircularMoveWriter.Write(this, null as double?, valueA, valueB,
-                    null as double?, null as double?, null as double?, null as double?,
-                    null as double?, null as double?, null as double?, null as double?,
-                    valueE, null as double?, null as double?, valueC, valueD,
-                    null as int?, null as int?, InterpreterRuntime.NumericConstants.ReadInt32(246236) != 0);
+                InterpreterRuntime.CircularMoveWriter.Write(this, null, valueA, valueB,
+                    null, null, null, null,
+                    null, null, null, null,
+                    valueE, null, null, valueC, valueD,
+                    null, null, InterpreterRuntime.NumericConstants.ReadInt32(246236) != 0);
             }
             else
             {
@@ -68,11 +68,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.NullableAssigner.Assign(ref valueC, InterpreterRuntime.NumericConstants.ReadDouble(246256) * unitScale * numberHeight);
                 InterpreterRuntime.NullableAssigner.Assign(ref valueB, InterpreterRuntime.NumericConstants.ReadDouble(246264) * unitScale);
                 InterpreterRuntime.NullableAssigner.Assign(ref valueA, NumberHeight);
-                InterpreterRuntime.ArcMoveWriter.Write(this, null as double?, valueE, valueD,
-                    null as double?, null as double?, null as double?, null as double?,
-                    null as double?, null as double?, null as double?, null as double?,
-                    valueA, null as double?, null as double?, valueC, valueB,
-                    null as int?, null as int?, InterpreterRuntime.NumericConstants.ReadInt32(246272) != 0);
+                InterpreterRuntime.ArcMoveWriter.Write(this, null, valueE, valueD,
+                    null, null, null, null,
+                    null, null, null, null,
+                    valueA, null, null, valueC, valueB,
+                    null, null, InterpreterRuntime.NumericConstants.ReadInt32(246272) != 0);
             }
 
             InterpreterRuntime.NullableAssigner.Assign(ref valueA, InterpreterRuntime.NumericConstants.ReadDouble(246276) * unitScale * numberHeight);
@@ -83,10 +83,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // valueD is cleared after the first arc so that it starts empty before the second arc
             // branch assigns it.
             valueD = null;
-            InterpreterRuntime.LinearMoveWriter.Write(this, null as double?, valueA, valueB,
-                null as double?, null as double?, null as double?, null as double?,
-                null as double?, null as double?, null as double?, null as double?,
-                valueC, null as int?, null as int?, null as string);
+            InterpreterRuntime.LinearMoveWriter.Write(this, null, valueA, valueB,
+                null, null, null, null,
+                null, null, null, null,
+                valueC, null, null, null);
 
             // The second arc uses the same type test as the first. Both curves of one digit are
             // therefore always drawn with the same arc form.
@@ -97,11 +97,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.NullableAssigner.Assign(ref valueA, InterpreterRuntime.NumericConstants.ReadDouble(246312) * unitScale * numberHeight);
                 InterpreterRuntime.NullableAssigner.Assign(ref valueD, InterpreterRuntime.NumericConstants.ReadDouble(246320) * unitScale);
                 InterpreterRuntime.NullableAssigner.Assign(ref valueE, NumberHeight);
-                InterpreterRuntime.CircularMoveWriter.Write(this, null as double?, valueC, valueB,
-                    null as double?, null as double?, null as double?, null as double?,
-                    null as double?, null as double?, null as double?, null as double?,
-                    valueE, null as double?, null as double?, valueA, valueD,
-                    null as int?, null as int?, InterpreterRuntime.NumericConstants.ReadInt32(246328) != 0);
+                InterpreterRuntime.CircularMoveWriter.Write(this, null, valueC, valueB,
+                    null, null, null, null,
+                    null, null, null, null,
+                    valueE, null, null, valueA, valueD,
+                    null, null, InterpreterRuntime.NumericConstants.ReadInt32(246328) != 0);
             }
             else
             {
@@ -110,28 +110,28 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.NullableAssigner.Assign(ref valueA, InterpreterRuntime.NumericConstants.ReadDouble(246348) * unitScale * numberHeight);
                 InterpreterRuntime.NullableAssigner.Assign(ref valueB, InterpreterRuntime.NumericConstants.ReadDouble(246356) * unitScale);
                 InterpreterRuntime.NullableAssigner.Assign(ref valueC, NumberHeight);
-                InterpreterRuntime.ArcMoveWriter.Write(this, null as double?, valueE, valueD,
-                    null as double?, null as double?, null as double?, null as double?,
-                    null as double?, null as double?, null as double?, null as double?,
-                    valueC, null as double?, null as double?, valueA, valueB,
-                    null as int?, null as int?, InterpreterRuntime.NumericConstants.ReadInt32(246364) != 0);
+                InterpreterRuntime.ArcMoveWriter.Write(this, null, valueE, valueD,
+                    null, null, null, null,
+                    null, null, null, null,
+                    valueC, null, null, valueA, valueB,
+                    null, null, InterpreterRuntime.NumericConstants.ReadInt32(246364) != 0);
             }
 
             InterpreterRuntime.NullableAssigner.Assign(ref valueC, InterpreterRuntime.NumericConstants.ReadDouble(246368) * unitScale * numberHeight);
             InterpreterRuntime.NullableAssigner.Assign(ref valueB, InterpreterRuntime.NumericConstants.ReadDouble(246376) * unitScale);
             InterpreterRuntime.NullableAssigner.Assign(ref valueA, NumberHeight);
-            InterpreterRuntime.LinearMoveWriter.Write(this, null as double?, valueC, valueB,
-                null as double?, null as double?, null as double?, null as double?,
-                null as double?, null as double?, null as double?, null as double?,
-                valueA, null as int?, null as int?, null as string);
+            InterpreterRuntime.LinearMoveWriter.Write(this, null, valueC, valueB,
+                null, null, null, null,
+                null, null, null, null,
+                valueA, null, null, null);
 
             // InitialValue is passed as the first argument of the final MoveCommandWriter call, so
             // the cycle closes with a move that takes that value.
             double? initialValue = InitialValue;
             InterpreterRuntime.MoveCommandWriter.Write(this, initialValue,
-                null as double?, null as double?, null as double?, null as double?, null as double?,
-                null as double?, null as double?, null as double?, null as double?, null as double?,
-                null as int?, null as int?, null as string);
+                null, null, null, null, null,
+                null, null, null, null, null,
+                null, null, null);
         }
     }
 }

@@ -17,9 +17,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             // The approach goes through MoveCommandWriter, which takes no feed argument, so it
             // happens before the plunge and at no cutting feed.
-            InterpreterRuntime.MoveCommandWriter.Write(this, (double?)null, second, first, (double?)null, (double?)null,
-                (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                (int?)null, (int?)null, null);
+            InterpreterRuntime.MoveCommandWriter.Write(this, null, second, first, null, null,
+                null, null, null, null, null, null,
+                null, null, null);
 
             // first and second are reused locals whose meaning changes with each call, so each
             // Assign must stay ahead of the Write that reads it. Here second holds the negative
@@ -28,9 +28,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.NullableAssigner.Assign(ref second, -Depth * DepthFactor);
             InterpreterRuntime.NullableAssigner.Assign(ref first, BaseHeight);
 
-            InterpreterRuntime.LinearMoveWriter.Write(this, (double?)null, (double?)null, (double?)null, (double?)null,
-                (double?)null, (double?)null, second, (double?)null, (double?)null, (double?)null, (double?)null,
-                first, (int?)null, (int?)null, null);
+            InterpreterRuntime.LinearMoveWriter.Write(this, null, null, null, null,
+                null, null, second, null, null, null, null,
+                first, null, null, null);
 
             InterpreterRuntime.NullableAssigner.Assign(ref first, InterpreterRuntime.NumericConstants.GetDouble(152180) * unitScale);
             InterpreterRuntime.NullableAssigner.Assign(ref second, InterpreterRuntime.NumericConstants.GetDouble(152188) * unitScale * numberHeight2);
@@ -38,9 +38,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // at the same feed used to enter the material.
             InterpreterRuntime.NullableAssigner.Assign(ref third, feedForPenetration);
 
-            InterpreterRuntime.LinearMoveWriter.Write(this, (double?)null, second, first, (double?)null, (double?)null,
-                (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                third, (int?)null, (int?)null, null);
+            InterpreterRuntime.LinearMoveWriter.Write(this, null, second, first, null, null,
+                null, null, null, null, null, null,
+                third, null, null, null);
 
             // third now holds a coordinate and first the feed, the reverse of the move above,
             // matching where this call expects each.
@@ -48,15 +48,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.NullableAssigner.Assign(ref second, InterpreterRuntime.NumericConstants.GetDouble(152204) * unitScale * numberHeight2);
             InterpreterRuntime.NullableAssigner.Assign(ref first, feedForPenetration);
 
-            InterpreterRuntime.LinearMoveWriter.Write(this, (double?)null, second, third, (double?)null, (double?)null,
-                (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                first, (int?)null, (int?)null, null);
+            InterpreterRuntime.LinearMoveWriter.Write(this, null, second, third, null, null,
+                null, null, null, null, null, null,
+                first, null, null, null);
 
             // Lifts to numberHeight as the last step of the pass; pass two starts with its own
             // approach, so this retract must stay at the end.
-            InterpreterRuntime.MoveCommandWriter.Write(this, (double?)numberHeight, (double?)null, (double?)null,
-                (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                (double?)null, (double?)null, (int?)null, (int?)null, null);
+            InterpreterRuntime.MoveCommandWriter.Write(this, numberHeight, null, null,
+                null, null, null, null, null, null,
+                null, null, null, null, null);
         }
 
         private void BuildEngravingPassTwo()
@@ -67,9 +67,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.NullableAssigner.Assign(ref second, InterpreterRuntime.NumericConstants.GetDouble(152220) * unitScale * numberHeight2);
             double? third = null;
 
-            InterpreterRuntime.MoveCommandWriter.Write(this, (double?)null, second, first, (double?)null, (double?)null,
-                (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                (int?)null, (int?)null, null);
+            InterpreterRuntime.MoveCommandWriter.Write(this, null, second, first, null, null,
+                null, null, null, null, null, null,
+                null, null, null);
 
             // Same plunge as pass one: the depth goes in the seventh coordinate slot and
             // BaseHeight in the feed-position slot, so swapping the two Assign lines changes the
@@ -77,9 +77,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.NullableAssigner.Assign(ref second, -Depth * DepthFactor);
             InterpreterRuntime.NullableAssigner.Assign(ref first, BaseHeight);
 
-            InterpreterRuntime.LinearMoveWriter.Write(this, (double?)null, (double?)null, (double?)null, (double?)null,
-                (double?)null, (double?)null, second, (double?)null, (double?)null, (double?)null, (double?)null,
-                first, (int?)null, (int?)null, null);
+            InterpreterRuntime.LinearMoveWriter.Write(this, null, null, null, null,
+                null, null, second, null, null, null, null,
+                first, null, null, null);
 
             // The two branches give the curved segment of the figure through different writers.
             // Which one runs depends only on whether engravingType equals the stored constant;
@@ -94,9 +94,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.NullableAssigner.Assign(ref fifth, feedForPenetration);
 
                 // The final flag comes from a stored integer and is true for any non-zero value.
-                InterpreterRuntime.CircularMoveWriter.Write(this, (double?)null, second, first, (double?)null, (double?)null,
-                    (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                    fifth, (double?)null, (double?)null, fourth, third, (int?)null, (int?)null,
+                InterpreterRuntime.CircularMoveWriter.Write(this, null, second, first, null, null,
+                    null, null, null, null, null, null,
+                    fifth, null, null, fourth, third, null, null,
                     InterpreterRuntime.NumericConstants.GetInt(152264) != 0);
             }
             else
@@ -111,9 +111,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 // coordinates passed second and third, second and third carry the values passed in
                 // the later slots, and first carries the feed. Check positions against the call,
                 // not the names, before editing.
-                InterpreterRuntime.ArcMoveWriter.Write(this, (double?)null, fourth, fifth, (double?)null, (double?)null,
-                    (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                    first, (double?)null, (double?)null, second, third, (int?)null, (int?)null,
+                InterpreterRuntime.ArcMoveWriter.Write(this, null, fourth, fifth, null, null,
+                    null, null, null, null, null, null,
+                    first, null, null, second, third, null, null,
                     InterpreterRuntime.NumericConstants.GetInt(152300) != 0);
             }
 
@@ -121,22 +121,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.NullableAssigner.Assign(ref second, InterpreterRuntime.NumericConstants.GetDouble(152312) * unitScale * numberHeight2);
             InterpreterRuntime.NullableAssigner.Assign(ref third, feedForPenetration);
 
-            InterpreterRuntime.LinearMoveWriter.Write(this, (double?)null, second, first, (double?)null, (double?)null,
-                (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                third, (int?)null, (int?)null, null);
+            InterpreterRuntime.LinearMoveWriter.Write(this, null, second, first, null, null,
+                null, null, null, null, null, null,
+                third, null, null, null);
 
             InterpreterRuntime.NullableAssigner.Assign(ref third, InterpreterRuntime.NumericConstants.GetDouble(152320) * unitScale);
             InterpreterRuntime.NullableAssigner.Assign(ref second, InterpreterRuntime.NumericConstants.GetDouble(152328) * unitScale * numberHeight2);
             InterpreterRuntime.NullableAssigner.Assign(ref first, feedForPenetration);
 
-            InterpreterRuntime.LinearMoveWriter.Write(this, (double?)null, second, third, (double?)null, (double?)null,
-                (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                first, (int?)null, (int?)null, null);
+            InterpreterRuntime.LinearMoveWriter.Write(this, null, second, third, null, null,
+                null, null, null, null, null, null,
+                first, null, null, null);
 
             // Ends pass two with the same lift to numberHeight as pass one.
-            InterpreterRuntime.MoveCommandWriter.Write(this, (double?)numberHeight, (double?)null, (double?)null,
-                (double?)null, (double?)null, (double?)null, (double?)null, (double?)null, (double?)null,
-                (double?)null, (double?)null, (int?)null, (int?)null, null);
+            InterpreterRuntime.MoveCommandWriter.Write(this, numberHeight, null, null,
+                null, null, null, null, null, null,
+                null, null, null, null, null);
         }
     }
 }

@@ -153,7 +153,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             ParameterLoader.Apply(this, ref deburringType, StringTable.ReadString(4852),
                 NumericConstants.ReadInt32(185364) != 0, NumericConstants.ReadInt32(185368) != 0,
-                (double)NumericConstants.ReadInt32(185372), NumericConstants.ReadDouble(185376), (double)NumericConstants.ReadInt32(185384));
+                NumericConstants.ReadInt32(185372), NumericConstants.ReadDouble(185376), NumericConstants.ReadInt32(185384));
 
             MacroBlockWriter.Invoke(this, ref drillingFeed, StringTable.ReadString(8338),
                 NumericConstants.ReadInt32(185388) != 0, NumericConstants.ReadInt32(185392) != 0,
@@ -163,7 +163,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             MacroBlockWriter.Invoke(this, ref deburringLength, StringTable.ReadString(9074),
                 NumericConstants.ReadInt32(185420) != 0, NumericConstants.ReadInt32(185424) != 0,
                 NumericConstants.ReadInt32(185440) != 0, NumericConstants.ReadInt32(185444) != 0,
-                (double)NumericConstants.ReadInt32(185428), NumericConstants.ReadDouble(185432), NumericConstants.ReadDouble(185448));
+                NumericConstants.ReadInt32(185428), NumericConstants.ReadDouble(185432), NumericConstants.ReadDouble(185448));
 
             MacroBlockWriter.Invoke(this, ref rapidApproachLength, StringTable.ReadString(9077),
                 NumericConstants.ReadInt32(185456) != 0, NumericConstants.ReadInt32(185460) != 0,
@@ -173,16 +173,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             MacroBlockWriter.Invoke(this, ref nDiameterFirstDrilling, StringTable.ReadString(9080),
                 NumericConstants.ReadInt32(185496) != 0, NumericConstants.ReadInt32(185500) != 0,
                 NumericConstants.ReadInt32(185516) != 0, NumericConstants.ReadInt32(185520) != 0,
-                (double)NumericConstants.ReadInt32(185504), NumericConstants.ReadDouble(185508), NumericConstants.ReadDouble(185524));
+                NumericConstants.ReadInt32(185504), NumericConstants.ReadDouble(185508), NumericConstants.ReadDouble(185524));
 
             MacroBlockWriter.Invoke(this, ref nDiameterSecondDrilling, StringTable.ReadString(9083),
                 NumericConstants.ReadInt32(185532) != 0, NumericConstants.ReadInt32(185536) != 0,
                 NumericConstants.ReadInt32(185552) != 0, NumericConstants.ReadInt32(185556) != 0,
-                (double)NumericConstants.ReadInt32(185540), NumericConstants.ReadDouble(185544), NumericConstants.ReadDouble(185560));
+                NumericConstants.ReadInt32(185540), NumericConstants.ReadDouble(185544), NumericConstants.ReadDouble(185560));
 
             ParameterLoader.Apply(this, ref progressivePasses, StringTable.ReadString(7801),
                 NumericConstants.ReadInt32(185568) != 0, NumericConstants.ReadInt32(185572) != 0,
-                (double)NumericConstants.ReadInt32(185576), NumericConstants.ReadDouble(185580), NumericConstants.ReadDouble(185588));
+                NumericConstants.ReadInt32(185576), NumericConstants.ReadDouble(185580), NumericConstants.ReadDouble(185588));
 
             MacroBlockWriter.Invoke(this, ref retractingFeed, StringTable.ReadString(9003),
                 NumericConstants.ReadInt32(185596) != 0, NumericConstants.ReadInt32(185600) != 0,
@@ -224,14 +224,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // it.
             ParameterLoader.Apply(this, ref numberOfTimes, StringTable.ReadString(9092),
                 NumericConstants.ReadInt32(185780) != 0, NumericConstants.ReadInt32(185784) != 0,
-                (double)NumericConstants.ReadInt32(185788), (double)NumericConstants.ReadInt32(185792), NumericConstants.ReadDouble(185796));
+                NumericConstants.ReadInt32(185788), NumericConstants.ReadInt32(185792), NumericConstants.ReadDouble(185796));
 
             // The default angle divides a constant by numberOfTimes, so numberOfTimes must be
             // loaded before this call. Example: 360 / 4 gives 90 and 360 / 7 gives 51.43.
             MacroBlockWriter.Invoke(this, ref angleBetweenRepetition, StringTable.ReadString(9095),
                 NumericConstants.ReadInt32(185804) != 0, NumericConstants.ReadInt32(185808) != 0,
                 NumericConstants.ReadInt32(185828) != 0, NumericConstants.ReadInt32(185832) != 0,
-                (double)NumericConstants.ReadInt32(185812) / numberOfTimes, NumericConstants.ReadDouble(185816), (double)NumericConstants.ReadInt32(185824));
+                (double)NumericConstants.ReadInt32(185812) / numberOfTimes, NumericConstants.ReadDouble(185816), NumericConstants.ReadInt32(185824));
 
             //Posición final en X
             if (ParameterPresence.IsParameterPresent(this, StringTable.ReadString(2879)))

@@ -827,7 +827,7 @@ public class G977_Pecking : MacroFunctionBase
                 SpindleRegister register = InterpreterRuntime.SpindleRegisterLookup.FindSpindleRegister(this, registerName);
                 // A stopped spindle raises a notice. The parameter is set only when the spindle
                 // value differs from the fixed reference.
-                if ((int)InterpreterRuntime.SpindleStateReader.Read(this, register) == 0)
+                if (InterpreterRuntime.SpindleStateReader.Read(this, register) == 0)
                 {
                     InterpreterRuntime.NotificationReporter.Report(this, InterpreterRuntime.StringTable.ReadString(38526), null);
                     if (InterpreterRuntime.SpindleStateGetter.ReadSpindleValue(this, register) != InterpreterRuntime.NumericConstants.ReadDouble(264396))

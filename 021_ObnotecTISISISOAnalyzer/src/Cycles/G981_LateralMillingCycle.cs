@@ -192,16 +192,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.ParameterLoader.Apply(this, ref actionType, InterpreterRuntime.StringTable.ReadString(4852),
                 InterpreterRuntime.NumericConstants.ReadInt32(253544) != 0,
                 InterpreterRuntime.NumericConstants.ReadInt32(253548) != 0,
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253552),
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253556),
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253560));
+                InterpreterRuntime.NumericConstants.ReadInt32(253552),
+                InterpreterRuntime.NumericConstants.ReadInt32(253556),
+                InterpreterRuntime.NumericConstants.ReadInt32(253560));
 
             InterpreterRuntime.ParameterLoader.Apply(this, ref machiningMode, InterpreterRuntime.StringTable.ReadString(4855),
                 InterpreterRuntime.NumericConstants.ReadInt32(253564) != 0,
                 InterpreterRuntime.NumericConstants.ReadInt32(253568) != 0,
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253572),
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253576),
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253580));
+                InterpreterRuntime.NumericConstants.ReadInt32(253572),
+                InterpreterRuntime.NumericConstants.ReadInt32(253576),
+                InterpreterRuntime.NumericConstants.ReadInt32(253580));
 
             InterpreterRuntime.MacroBlockWriter.Invoke(this, ref orientation, InterpreterRuntime.StringTable.ReadString(2876),
                 InterpreterRuntime.NumericConstants.ReadInt32(253584) != 0,
@@ -215,16 +215,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.ParameterLoader.Apply(this, ref machiningType, InterpreterRuntime.StringTable.ReadString(9089),
                 InterpreterRuntime.NumericConstants.ReadInt32(253624) != 0,
                 InterpreterRuntime.NumericConstants.ReadInt32(253628) != 0,
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253632),
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253636),
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253640));
+                InterpreterRuntime.NumericConstants.ReadInt32(253632),
+                InterpreterRuntime.NumericConstants.ReadInt32(253636),
+                InterpreterRuntime.NumericConstants.ReadInt32(253640));
 
             InterpreterRuntime.ParameterLoader.Apply(this, ref sensOfWork, InterpreterRuntime.StringTable.ReadString(9077),
                 InterpreterRuntime.NumericConstants.ReadInt32(253644) != 0,
                 InterpreterRuntime.NumericConstants.ReadInt32(253648) != 0,
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253652),
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253656),
-                (double)InterpreterRuntime.NumericConstants.ReadInt32(253660));
+                InterpreterRuntime.NumericConstants.ReadInt32(253652),
+                InterpreterRuntime.NumericConstants.ReadInt32(253656),
+                InterpreterRuntime.NumericConstants.ReadInt32(253660));
 
             InterpreterRuntime.MacroBlockWriter.Invoke(this, ref millingFeed, InterpreterRuntime.StringTable.ReadString(8338),
                 InterpreterRuntime.NumericConstants.ReadInt32(253664) != 0,
@@ -292,7 +292,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             InterpreterRuntime.ParameterLoader.Apply(this, ref toolNumber, InterpreterRuntime.StringTable.ReadString(1480),
                 InterpreterRuntime.NumericConstants.ReadInt32(253868) != 0,
                 InterpreterRuntime.NumericConstants.ReadInt32(253872) != 0,
-                (double)InterpreterRuntime.ActiveToolNumberReader.Wrap(activeTool),
+                InterpreterRuntime.ActiveToolNumberReader.Wrap(activeTool),
                 InterpreterRuntime.NumericConstants.ReadDouble(253876),
                 InterpreterRuntime.NumericConstants.ReadDouble(253884));
 
@@ -313,7 +313,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 InterpreterRuntime.ParameterLoader.Apply(this, ref correctorToolNumber, InterpreterRuntime.StringTable.ReadString(9000),
                     InterpreterRuntime.NumericConstants.ReadInt32(253924) != 0,
                     InterpreterRuntime.NumericConstants.ReadInt32(253928) != 0,
-                    (double)InterpreterRuntime.SelfHolder0082.GetCorrector(activeTool),
+                    InterpreterRuntime.SelfHolder0082.GetCorrector(activeTool),
                     InterpreterRuntime.NumericConstants.ReadDouble(253932),
                     InterpreterRuntime.NumericConstants.ReadDouble(253940));
             }

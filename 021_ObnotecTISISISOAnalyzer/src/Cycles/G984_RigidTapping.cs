@@ -614,7 +614,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 {
                     string strName = InterpreterRuntime.RegisterNameBuilder.Format(ReadText(9003), InterpreterRuntime.ValueBoxer.Box(ref spindle));
                     SpindleRegister reg = InterpreterRuntime.SpindleRegisterLookup.FindSpindleRegister(this, strName);
-                    if ((int)InterpreterRuntime.SpindleStateReader.Read(this, reg) == 0)
+                    if (InterpreterRuntime.SpindleStateReader.Read(this, reg) == 0)
                     {
                         InterpreterRuntime.NotificationReporter.Report(this, ReadText(38526), null);
                         if (InterpreterRuntime.SpindleStateGetter.ReadSpindleValue(this, reg) != ReadDouble(263516))

@@ -36,7 +36,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 		private bool TryGetChipsRemovalAxes(ChipsRemovalParameters chipsRemovalMode, out Axis mainAxis, out Axis secondaryAxis)
 		{
 			// CC X-Z
-			if ((int)chipsRemovalMode.ChipsRemovalMode == EmbeddedDataReader.ReadInt32(84592))
+			if (chipsRemovalMode.ChipsRemovalMode == EmbeddedDataReader.ReadInt32(84592))
 			{
 				// Axes is a collection of key/value pairs, so when no axis matches, FirstOrDefault
 				// yields a default pair and mainAxis becomes that pair's default Value. The method
@@ -55,7 +55,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 								 select x).FirstOrDefault().Value;
 			}
 			// CC X-C
-			else if ((int)chipsRemovalMode.ChipsRemovalMode == EmbeddedDataReader.ReadInt32(84596))
+			else if (chipsRemovalMode.ChipsRemovalMode == EmbeddedDataReader.ReadInt32(84596))
 			{
 				mainAxis = (from x in CentralUnit.MachingChannel.MachineStructure.Axes
 							where x.Value.Type == EnumAxisType.Linear &&
@@ -68,7 +68,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter
 								 select x).FirstOrDefault().Value;
 			}
 			// CC Z-C
-			else if ((int)chipsRemovalMode.ChipsRemovalMode == EmbeddedDataReader.ReadInt32(84600))
+			else if (chipsRemovalMode.ChipsRemovalMode == EmbeddedDataReader.ReadInt32(84600))
 			{
 				mainAxis = (from x in CentralUnit.MachingChannel.MachineStructure.Axes
 							where x.Value.Type == EnumAxisType.Linear &&

@@ -62,7 +62,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             // any axis is written so all words in the block share one format.
             int unitOption = EmbeddedDataReader.ReadInt32(82824);
 
-            if ((int) m_IFunctionOptions.IncrementalCoordinateAndCenterResponse() ==
+            if (m_IFunctionOptions.IncrementalCoordinateAndCenterResponse() ==
                 EmbeddedDataReader.ReadInt32(82828))
             {
                 // The incremental-coordinates response selects a different unit option, which only

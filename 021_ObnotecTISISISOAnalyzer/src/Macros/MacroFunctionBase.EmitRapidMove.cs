@@ -48,10 +48,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 // previous block. After the break, the new-block flag is reset from embedded data.
                 if (!this.m_SameBlock || this.m_NewISOBlock)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendLine();
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendLine();
                     this.m_NewISOBlock = EmbeddedDataReader.ReadInt32(82796) != 0;
                 }
-                ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.Append(Resources.GetString(Resources.Message.TheaxisPositioningisinthesameblock));
+                ((MacroFile)Program.StartFile).ISOBlock.Append(Resources.GetString(Resources.Message.TheaxisPositioningisinthesameblock));
             }
 
             // Number of decimal places used to round every coordinate written to the ISO block. It
@@ -59,7 +59,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             Int32 iAxisValue = EmbeddedDataReader.ReadInt32(82800);
             // For one program type the rounding precision is replaced, so the same coordinate can
             // be written with a different number of decimals depending on the program.
-            if ((int)(((ISOProgram)this.Program).ProgramType) == EmbeddedDataReader.ReadInt32(82804))
+            if (Program.ProgramType == EmbeddedDataReader.ReadInt32(82804))
             {
                 iAxisValue = EmbeddedDataReader.ReadInt32(82808);
             }
@@ -74,7 +74,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("X"), X.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14312), (object)Math.Round(X.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14312), Math.Round(X.Value, iAxisValue));
                 }
             }
 
@@ -84,7 +84,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("Y"), Y.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14323), (object)Math.Round(Y.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14323), Math.Round(Y.Value, iAxisValue));
                 }
             }
 
@@ -94,7 +94,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("Z"), Z.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14334), (object)Math.Round(Z.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14334), Math.Round(Z.Value, iAxisValue));
                 }
             }
 
@@ -104,7 +104,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("A"), A.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14345), (object)Math.Round(A.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14345), Math.Round(A.Value, iAxisValue));
                 }
             }
 
@@ -114,7 +114,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("B"), B.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14356), (object)Math.Round(B.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14356), Math.Round(B.Value, iAxisValue));
                 }
             }
 
@@ -124,7 +124,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("C"), C.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14151), (object)Math.Round(C.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14151), Math.Round(C.Value, iAxisValue));
                 }
             }
 
@@ -134,7 +134,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("U"), U.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14367), (object)Math.Round(U.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14367), Math.Round(U.Value, iAxisValue));
                 }
             }
 
@@ -144,7 +144,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("V"), V.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14378), (object)Math.Round(V.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14378), Math.Round(V.Value, iAxisValue));
                 }
             }
 
@@ -154,7 +154,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("W"), W.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14389), (object)Math.Round(W.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14389), Math.Round(W.Value, iAxisValue));
                 }
             }
 
@@ -164,7 +164,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 ISIOMachineOption.AddPosition(oReturn, MachineProcess.GetAxisByName("H"), H.Value, this);
                 if (this.GenerateISOCode)
                 {
-                    ((MacroFile)((ISOProgram)this.Program).StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14400), (object)Math.Round(H.Value, iAxisValue));
+                    ((MacroFile)Program.StartFile).ISOBlock.AppendFormat(StringResources.ReadString(14400), Math.Round(H.Value, iAxisValue));
                 }
             }
 

@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         {
             // With an emulator attached the generic M function is used; without one, an
             // M19Function carries the same three codes.
-            ThreeMCodeFunctionBase f = Machine.Emulator != null ? (ThreeMCodeFunctionBase)new M_Function() : new M19Function();
+            ThreeMCodeFunctionBase f = Machine.Emulator != null ? new M_Function() : new M19Function();
 
             f.Init(MyLine);
             f.FirstCode = Code;
@@ -65,7 +65,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
 
         protected void DoubleMCode(int FirstCode, int SecondCode, double? Delay = null)
         {
-            ThreeMCodeFunctionBase f = Machine.Emulator != null ? (ThreeMCodeFunctionBase)new M_Function() : new M19Function();
+            ThreeMCodeFunctionBase f = Machine.Emulator != null ? new M_Function() : new M19Function();
 
             f.Init(MyLine);
             f.FirstCode = FirstCode;
@@ -103,7 +103,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         /// </summary>
         protected void ThreeMCode(int FirstCode, int SecondCode, int ThirdCode, double? Delay = null)
         {
-            ThreeMCodeFunctionBase f = Machine.Emulator != null ? (ThreeMCodeFunctionBase)new M_Function() : new M19Function();
+            ThreeMCodeFunctionBase f = Machine.Emulator != null ? new M_Function() : new M19Function();
 
             f.Init(MyLine);
             f.FirstCode = FirstCode;

@@ -49,7 +49,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             int decimals = Singletons.EmbeddedDataReader.ReadInt32(82896);
 
             // One G-code uses its own digit count from embedded data instead of the default.
-            if ((int)ParentGCode.Code == Singletons.EmbeddedDataReader.ReadInt32(82900))
+            if (ParentGCode.Code == Singletons.EmbeddedDataReader.ReadInt32(82900))
                 decimals = Singletons.EmbeddedDataReader.ReadInt32(82904);
 
             // Only axes given a value are added, so a call with no arguments executes the move

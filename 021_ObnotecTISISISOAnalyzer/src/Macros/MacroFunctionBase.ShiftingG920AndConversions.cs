@@ -311,7 +311,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             // The section index is the integer quotient of T by the section tool count. The tool
             // is what remains once that index's hundreds are removed, so with index 3, T 305 gives
             // tool 5.
-            int cutterIndex = (int)Math.Floor(((double)cutterPos / EnumToolStructure.PortOutilSectionToolCount.GetProperty()));
+            int cutterIndex = (int)Math.Floor((cutterPos / EnumToolStructure.PortOutilSectionToolCount.GetProperty()));
             int tool = cutterPos - (cutterIndex * 100);
             SetCutterToUse(cutterIndex, tool);
             // The raw T value is returned, not the split tool number.

@@ -193,7 +193,7 @@ namespace Singletons
             {
                 Vector lVectorTmp = vectorsBetween[i];
 
-                double lRatio = (double)i / (double)vectorsBetween.Count;
+                double lRatio = i / (double)vectorsBetween.Count;
 
                 // The rotation returned here is overwritten just after, so only theta comes from
                 // the vector direction.

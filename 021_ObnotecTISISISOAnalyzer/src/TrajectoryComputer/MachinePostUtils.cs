@@ -148,7 +148,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
 
                 // The parameter runs from 0 up to (Count - 1) / Count and never reaches 1, so the
                 // last interpolated point does not land exactly on the end reference.
-                var lT = (double)i / (double)lOrientations.Count;
+                var lT = i / (double)lOrientations.Count;
                 // B is already returned in degrees by the solver, while C is converted from
                 // radians below.
                 SolveHeadTableKinematicsForTestMachine(lDir, lBStart, lBEnd, lCStart, lCEnd, lT, ref lBAngle, ref lCAngle);

@@ -737,7 +737,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
             foreach (Movement buffered in bufferedMovements)
             {
                 ParallelMachineActions owner = bufferedParallels.FirstOrDefault(x => x.MachineActions.Contains(buffered));
-                target.Add(owner != null ? (MachineAction)owner : buffered);
+                target.Add(owner != null ? owner : buffered);
             }
             bufferedParallels.Clear();
         }

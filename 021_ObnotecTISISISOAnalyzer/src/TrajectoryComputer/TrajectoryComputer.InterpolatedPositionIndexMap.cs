@@ -153,13 +153,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
               break;
             }
           }
-          longList.Add((long) nearestIndex + indexOffset);
+          longList.Add(nearestIndex + indexOffset);
         }
         // The last trajectory point always maps to the last reference point of its trajectory.
-        longList.Add((long) (puntosReferenciadosPorLongitudPapel[_Index1].Count - 1) + indexOffset);
+        longList.Add(puntosReferenciadosPorLongitudPapel[_Index1].Count - 1 + indexOffset);
         // Indices are global: each trajectory's reference points are counted after all earlier
         // ones, so with counts 5 and 4 the second trajectory's points start at 5.
-        indexOffset += (long) puntosReferenciadosPorLongitudPapel[_Index1].Count;
+        indexOffset += puntosReferenciadosPorLongitudPapel[_Index1].Count;
       }
       return longList;
     }

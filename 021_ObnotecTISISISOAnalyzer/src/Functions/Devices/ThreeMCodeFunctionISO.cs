@@ -34,7 +34,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
             {
                 // The interpreted value is a double and the cast to int truncates toward zero, so
                 // a result of 2.7 becomes spindle 2 and -1.5 becomes -1.
-                int _FinalParameterValue = (int)_ParameterA.GetInterpretedValue(_InterpretationData, (double)Expression.AorInterpretation, _InterpretationData.CodeParameters.ParametersDecimalPlaces, _IgnoreIntFloatRestriction: _InterpretationData.CodeParameters.IgnoreIntFloatRestriction, _IgnoreParametrizablePositive: _InterpretationData.CodeParameters.IgnoreParametrizablePositive);
+                int _FinalParameterValue = (int)_ParameterA.GetInterpretedValue(_InterpretationData, Expression.AorInterpretation, _InterpretationData.CodeParameters.ParametersDecimalPlaces, _IgnoreIntFloatRestriction: _InterpretationData.CodeParameters.IgnoreIntFloatRestriction, _IgnoreParametrizablePositive: _InterpretationData.CodeParameters.IgnoreParametrizablePositive);
                 SpindleID = _FinalParameterValue;
             }
 
@@ -42,13 +42,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Devices
             // be present.
             if (_ParameterB != null)
             {
-                int _FinalParameterValue = (int)_ParameterB.GetInterpretedValue(_InterpretationData, (double)Expression.AorInterpretation, _InterpretationData.CodeParameters.ParametersDecimalPlaces, _IgnoreIntFloatRestriction: _InterpretationData.CodeParameters.IgnoreIntFloatRestriction, _IgnoreParametrizablePositive: _InterpretationData.CodeParameters.IgnoreParametrizablePositive);
+                int _FinalParameterValue = (int)_ParameterB.GetInterpretedValue(_InterpretationData, Expression.AorInterpretation, _InterpretationData.CodeParameters.ParametersDecimalPlaces, _IgnoreIntFloatRestriction: _InterpretationData.CodeParameters.IgnoreIntFloatRestriction, _IgnoreParametrizablePositive: _InterpretationData.CodeParameters.IgnoreParametrizablePositive);
                 SpindleRole = _FinalParameterValue;
             }
 
             if (_ParameterC != null)
             {
-                int _FinalParameterValue = (int)_ParameterC.GetInterpretedValue(_InterpretationData, (double)Expression.AorInterpretation, _InterpretationData.CodeParameters.ParametersDecimalPlaces, _IgnoreIntFloatRestriction: _InterpretationData.CodeParameters.IgnoreIntFloatRestriction, _IgnoreParametrizablePositive: _InterpretationData.CodeParameters.IgnoreParametrizablePositive);
+                int _FinalParameterValue = (int)_ParameterC.GetInterpretedValue(_InterpretationData, Expression.AorInterpretation, _InterpretationData.CodeParameters.ParametersDecimalPlaces, _IgnoreIntFloatRestriction: _InterpretationData.CodeParameters.IgnoreIntFloatRestriction, _IgnoreParametrizablePositive: _InterpretationData.CodeParameters.IgnoreParametrizablePositive);
                 SpindleOperation = _FinalParameterValue;
             }
 

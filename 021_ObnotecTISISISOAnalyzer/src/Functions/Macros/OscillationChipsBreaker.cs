@@ -132,7 +132,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
 
                         // The machine maximum is passed as the first message argument and the
                         // parameter name as the second; the message resource expects this order.
-                        listParams.Add((double)_InterpretationData.Machine.Units.MaxAxisFrequency);
+                        listParams.Add(_InterpretationData.Machine.Units.MaxAxisFrequency);
 
                         listParams.Add(Resources.ISOAnalyzerG939_OscillationFrequencyName);
                         var listParamsUsed = listParams;

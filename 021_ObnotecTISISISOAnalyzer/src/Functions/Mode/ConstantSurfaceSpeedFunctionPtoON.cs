@@ -76,7 +76,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                         {
                             if (!ReferenceEquals(_ConstantSpeedFunctionData.PreviousG96, _FunctionData.PreviousG96))
                             {
-                                List<object> _MensagenList = new List<object>() { (object)_Channel.ChannelNumber, _FunctionData.PreviousG96.ToString() };
+                                List<object> _MensagenList = new List<object>() { _Channel.ChannelNumber, _FunctionData.PreviousG96.ToString() };
                                 var _Exception = new Interpreter.Exceptions.InterpreterException("ER0019", _MensagenList.ToArray());
                                 _Exception.AddLocalization(this.FunctionCodeElement);
 

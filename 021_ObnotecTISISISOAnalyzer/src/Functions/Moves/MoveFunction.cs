@@ -187,11 +187,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
 
             // Returns whether the axis is expressed in degrees and, if not, the part radius that
             // turns its angle into length; axes matching neither position index keep the defaults.
-            if ((int)_Axis.AxisPositionIndex == Singletons.EmbeddedDataReader.GetInt(118032))
+            if (_Axis.AxisPositionIndex == Singletons.EmbeddedDataReader.GetInt(118032))
             {
                 ll_Angle = true;
             }
-            else if ((int)_Axis.AxisPositionIndex == Singletons.EmbeddedDataReader.GetInt(118040))
+            else if (_Axis.AxisPositionIndex == Singletons.EmbeddedDataReader.GetInt(118040))
             {
                 if (_InterpretationData.InterpretionDataChannels[_InterpretationData.ActiveChannel].IsMaster)
                 {

@@ -66,7 +66,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Pause
 				{
 					// The integer form is divided by 100 to get the value stored as the pause; for
 					// example an input of 30 gives 0.3.
-					pauseSeconds = (double) this.GetFunctionParameterValue<int>(this.HundredthSecondDuration, _InterpretationData, ir) /
+					pauseSeconds = this.GetFunctionParameterValue<int>(this.HundredthSecondDuration, _InterpretationData, ir) /
 						100.0;
 				}
 				else

@@ -57,7 +57,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 			var channelAxes = _InterpretationData.Machine.MachineStructure.GetChannel(EmbeddedDataReader.ReadInt32(117176)).Axes;
 			// If no axis of that channel has the expected index, the whole computation is skipped
 			// and only the unchanged registers are returned.
-			var targetAxis = channelAxes.FirstOrDefault(pair => (int)pair.Value.ChannelAxisIndex == EmbeddedDataReader.ReadInt32(274068)).Value;
+			var targetAxis = channelAxes.FirstOrDefault(pair => pair.Value.ChannelAxisIndex == EmbeddedDataReader.ReadInt32(274068)).Value;
 			if (targetAxis != null)
 			{
 				var directionAxis = interpretationDataChannel.AxisDirections.FirstOrDefault(pair => (int)pair.Key == EmbeddedDataReader.ReadInt32(274072)).Value;

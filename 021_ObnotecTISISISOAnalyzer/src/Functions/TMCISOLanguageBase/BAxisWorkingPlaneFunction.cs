@@ -154,7 +154,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 PauseFunctionIsoC pauseCommand = new PauseFunctionIsoC();
                 // The pause is given the owner program of this code element's root, as are all
                 // nested functions created here.
-                pauseCommand.OwnerProgram = (FunctionCodeElement.Root as CodeRootElement).OwnerProgram;
+                pauseCommand.OwnerProgram = FunctionCodeElement.Root.OwnerProgram;
                 pauseCommand.DwellTime.Add(EmbeddedDataReader.GetDouble(89600));
                 IEnumerable<InterpreterResult> pauseResults = pauseCommand.Interprete(_InterpretationData);
             }
@@ -170,7 +170,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 if (IsFunctionParameterDefined(ToolNumber))
                     tblToolNumber = GetFunctionParameterValue(ToolNumber, _InterpretationData, interpreterResult);
                 else
-                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = (FunctionCodeElement.Root as CodeRootElement).OwnerProgram });
+                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = FunctionCodeElement.Root.OwnerProgram });
                 if (IsFunctionParameterDefined(ToolCorrector))
                     tblToolCorrectorNumber = GetFunctionParameterValue(ToolCorrector, _InterpretationData, interpreterResult);
 
@@ -188,13 +188,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 // Position and angle values are checked only for presence here; their values are
                 // not read in this method.
                 if (!IsFunctionParameterDefined(XPosition))
-                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = (FunctionCodeElement.Root as CodeRootElement).OwnerProgram });
+                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = FunctionCodeElement.Root.OwnerProgram });
                 if (!IsFunctionParameterDefined(YPosition))
-                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = (FunctionCodeElement.Root as CodeRootElement).OwnerProgram });
+                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = FunctionCodeElement.Root.OwnerProgram });
                 if (!IsFunctionParameterDefined(ZPosition))
-                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = (FunctionCodeElement.Root as CodeRootElement).OwnerProgram });
+                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = FunctionCodeElement.Root.OwnerProgram });
                 if (!IsFunctionParameterDefined(Angle))
-                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = (FunctionCodeElement.Root as CodeRootElement).OwnerProgram });
+                    interpreterResult.Errors.Add(new InterpreterException("InterpreterError0009", null) { OwnerProgram = FunctionCodeElement.Root.OwnerProgram });
 
                 IDictionary<int, ToolInformation> tblToolData = _InterpretationData.OwnerMachine.GetToolData();
 
@@ -266,7 +266,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         // taken into this result, so they come before the axis positions set
                         // below.
                         ToolSetFunction tblToolSet = new ToolSetFunction();
-                        tblToolSet.OwnerProgram = (FunctionCodeElement.Root as CodeRootElement).OwnerProgram;
+                        tblToolSet.OwnerProgram = FunctionCodeElement.Root.OwnerProgram;
                         tblToolSet.ToolNumberParameter = new FunctionParameter(StringResources.GetMessage(1480), EmbeddedDataReader.GetInt(89760), null);
                         tblToolSet.GeometryCorrectorParameter = new FunctionParameter(StringResources.GetMessage(9000), EmbeddedDataReader.GetInt(89764), null);
 
@@ -282,11 +282,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                         _InterpretationData.AddAxisPosition(new AxisPosition(EmbeddedDataReader.GetInt(89792), EmbeddedDataReader.GetInt(89796), tblYPosition), EmbeddedDataReader.GetInt(89800) != 0);
 
                         OriginShiftingG59 tblOriginShiftingG59 = new OriginShiftingG59();
-                        tblOriginShiftingG59.OwnerProgram = (FunctionCodeElement.Root as CodeRootElement).OwnerProgram;
+                        tblOriginShiftingG59.OwnerProgram = FunctionCodeElement.Root.OwnerProgram;
                         IEnumerable<InterpreterResult> tblResultG59 = tblOriginShiftingG59.Interprete(_InterpretationData);
 
                         PauseFunctionIsoC pauseCommand = new PauseFunctionIsoC();
-                        pauseCommand.OwnerProgram = (FunctionCodeElement.Root as CodeRootElement).OwnerProgram;
+                        pauseCommand.OwnerProgram = FunctionCodeElement.Root.OwnerProgram;
                         pauseCommand.DwellTime.Add(EmbeddedDataReader.GetDouble(89804));
 
                         IEnumerable<InterpreterResult> pauseResults = pauseCommand.Interprete(_InterpretationData);

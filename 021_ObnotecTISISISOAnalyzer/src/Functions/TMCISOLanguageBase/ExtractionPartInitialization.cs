@@ -68,7 +68,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             double lOutputDwell = Constants.EJECTION_EJECT_DWELL_DEFAULT;
             double lInputDwell = Constants.GENERIC_DEFAULT;
             bool lKeepOpenCollet = false;
-            int lEjectionType = (int)Constants.VALOR_UNO;
+            int lEjectionType = Constants.VALOR_UNO;
             // This is read once, before the parameters, because it changes both the keep-open
             // default and whether the part is ejected by dwells or by an axis move.
             bool lUseExtendedEjector = _InterpretationData.IsFunctionUseExtendedEject(this);
@@ -156,7 +156,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                     {
                         var lMSpace = new MoveAxesToReferenceFunction();
                         lMSpace.AssociateSimpleObject(this);
-                        lMSpace.AssociateParameter(new FunctionParameter(nameof(MoveAxesToReferenceFunction.Reference), FunctionParameterBaseExpression.FromValue((int)Constants.VALOR_UNO, KineticUnitEnum.UNIT_REFERENCE)));
+                        lMSpace.AssociateParameter(new FunctionParameter(nameof(MoveAxesToReferenceFunction.Reference), FunctionParameterBaseExpression.FromValue(Constants.VALOR_UNO, KineticUnitEnum.UNIT_REFERENCE)));
                         foreach (var lActionBlock in lMSpace.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
                     }
                     #endregion
@@ -169,7 +169,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 // branch still emits a pause block in the same place.
                 var lPauseF = new PauseFunctionIsoC();
                 lPauseF.AssociateSimpleObject(this);
-                lPauseF.AssociateParameter(new FunctionParameter(nameof(PauseFunctionIsoC.Time), FunctionParameterBaseExpression.FromValue((int)Constants.NOTUSED, KineticUnitEnum.UNIT_TIME)));                
+                lPauseF.AssociateParameter(new FunctionParameter(nameof(PauseFunctionIsoC.Time), FunctionParameterBaseExpression.FromValue(Constants.NOTUSED, KineticUnitEnum.UNIT_TIME)));                
                 foreach (var lActionBlock in lPauseF.Interprete(_InterpretationData).SelectMany(cc => cc.ActionBlocks)) { interpreterResult.Add(lActionBlock); }
                 #endregion
             }
@@ -177,7 +177,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // The ejection type is stored as an interpreter variable before the collet is closed,
             // so later functions can read which ejection was used. The value is stored unchanged,
             // including values other than 0 or 1.
-            _InterpretationData.AddVariable(new VariableValue((int)Constants.NONE, lEjectionType));
+            _InterpretationData.AddVariable(new VariableValue(Constants.NONE, lEjectionType));
             #region CloseCollet
             // The collet close and its user message are emitted only when the collet is not kept
             // open. Otherwise the block ends with the collet open.

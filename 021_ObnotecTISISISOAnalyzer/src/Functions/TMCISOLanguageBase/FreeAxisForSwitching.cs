@@ -211,7 +211,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // to the function's code element since no parameter element exists.
             if (this.SynchronizedChannel.HasValue)
             {
-                int syncChannel = (int)this.SynchronizedChannel.Value;
+                int syncChannel = SynchronizedChannel.Value;
                 // Switching to the channel that is already active is reported as an error, but the
                 // same value is still checked for existence below.
                 if (syncChannel == _InterpretationData.ActiveChannel)
@@ -237,7 +237,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             {
                 Duration = 0,
                 Function = this,
-                Path = (int)_InterpretationData.ActiveChannel,
+                Path = _InterpretationData.ActiveChannel,
                 SwitchAxes = axes,
                 SwitchAction = AxisSwitchAction.EnumSwitchAction.Free
             };

@@ -93,13 +93,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             Ir.Function = this;
             Ir.InitialState = _InterpretationData.ActualState;
             //
-            int _newToolNumber = (int)TMCISODefaultValues.C_NO_TOOL;
-            int _newGeometryNumber = (int)TMCISODefaultValues.C_NO_GEOMETRY;
+            int _newToolNumber = TMCISODefaultValues.C_NO_TOOL;
+            int _newGeometryNumber = TMCISODefaultValues.C_NO_GEOMETRY;
             // The indexing type defaults to the channel's stored ShortHandCode value, falling back
             // to XZ indexing. An A word in the block overrides it.
-            int _indexingType = (int)_InterpretationData.GetCSTOPParameterValue(TMCISOCodeElementID.ShortHandCode, (double)TMCISODefaultValues.C_INDEXING_XZ);
-            double newIndexingFeed = _InterpretationData.GetFeedValue((int)TMCISODefaultValues.C_FEED_0,
-                (double)TMCISODefaultValues.C_DEFAULT_INDEXING_FEED,
+            int _indexingType = (int)_InterpretationData.GetCSTOPParameterValue(TMCISOCodeElementID.ShortHandCode, TMCISODefaultValues.C_INDEXING_XZ);
+            double newIndexingFeed = _InterpretationData.GetFeedValue(TMCISODefaultValues.C_FEED_0,
+                TMCISODefaultValues.C_DEFAULT_INDEXING_FEED,
                 TMCISODefaultValues.C_FEED_CHECK != 0,
                 TMCISODefaultValues.C_FEED_LIMIT != 0);
             // A missing tool number is reported as an error but does not stop execution.
@@ -132,17 +132,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // Any other value of the tool number, including a negative one, goes on to the
             // indexing. Math.Abs means only a tool number whose magnitude is no greater than
             // C_NO_TOOL skips everything below and just records the final state.
-            if (Math.Abs(_newToolNumber) > (int)TMCISODefaultValues.C_NO_TOOL)
+            if (Math.Abs(_newToolNumber) > TMCISODefaultValues.C_NO_TOOL)
             {
                 // The tool and its geometry are packed into one key, tool * C_MAX_GEOMETRY_NB +
                 // geometry. This is the key format of the machine's tool list. For example, with
                 // C_MAX_GEOMETRY_NB = 100, tool 5 geometry 2 gives 502. A geometry number at or
                 // above C_MAX_GEOMETRY_NB would collide with the next tool's keys.
                 int _newToolIdentification =
-                            _newToolNumber * (int)TMCISODefaultValues.C_MAX_GEOMETRY_NB +
+                            _newToolNumber * TMCISODefaultValues.C_MAX_GEOMETRY_NB +
                             _newGeometryNumber;
                 int _toolID =
-                    _InterpretationDataChannel.ActualToolIdentification.ToolNumber * (int)TMCISODefaultValues.C_MAX_GEOMETRY_NB +
+                    _InterpretationDataChannel.ActualToolIdentification.ToolNumber * TMCISODefaultValues.C_MAX_GEOMETRY_NB +
                     _InterpretationDataChannel.ActualToolIdentification.GeometryNumber;
                 // Asking for the tool and geometry already active produces no moves and no error.
                 if (_newToolIdentification != _toolID)
@@ -163,7 +163,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                             // The indexing type is read as an offset from C_INDEXING_XZ. Offsets
                             // 0, 1 and 2 select the XZ, XY and YZ planes. Any other value records
                             // an error, leaves both axes null and skips all motion.
-                            switch (_indexingType - (int)TMCISODefaultValues.C_INDEXING_XZ)
+                            switch (_indexingType - TMCISODefaultValues.C_INDEXING_XZ)
                             {
                                 case 0:
                                     axis1 = _InterpretationDataChannel
@@ -210,14 +210,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                                 // gives a 40-unit radius arc that moves the first axis 40 units.
                                 double radius = GetIndexingRadius(diffX);
                                 //
-                                int dir = (int)TMCISODefaultValues.C_NORMAL_CUTTING_DIRECTION;
+                                int dir = TMCISODefaultValues.C_NORMAL_CUTTING_DIRECTION;
                                 // When the base offset lies below the new tool's length on the
                                 // first axis, the arc turns the opposite way. The sign of the
                                 // first-axis move below follows this choice.
                                 if (_InterpretationData.GetBaseOffset(_InterpretationData.ActualChannelID, axis1.AxisShorthandCode).Value <
                                     geometryValues[axis1.AxisShorthandCode].Length)
                                 {
-                                        dir = (int)TMCISODefaultValues.C_OPPOSITE_CUTTING_DIRECTION;
+                                        dir = TMCISODefaultValues.C_OPPOSITE_CUTTING_DIRECTION;
                                 }
                                 //
                                 EnumISOPlane _isoPlane = _InterpretationDataChannel.ActualISOPlane;
@@ -262,7 +262,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                                 }
                                 // Move to index position
                                 // ----------------------
-                                if (dir > (int)TMCISODefaultValues.C_ZERO_VALUE)
+                                if (dir > TMCISODefaultValues.C_ZERO_VALUE)
                                 {
                                     CWCircularMoveFunction _cWCircularMoveFunction = new CWCircularMoveFunction();
                                     _cWCircularMoveFunction.NCBlock = this.NCBlock;
@@ -272,7 +272,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                                     // circular move's own default in place.
                                     if (!Optimize(this.indexingFeed))
                                     {
-                                        _cWCircularMoveFunction.ActiveFeed = ((int)TMCISODefaultValues.C_FEED_0 != 0);
+                                        _cWCircularMoveFunction.ActiveFeed = (TMCISODefaultValues.C_FEED_0 != 0);
                                     }
                                     _cWCircularMoveFunction.Cords.Add(axis1.AxisNumber, new CordElement(axis1.AxisNumber,
                                             -diffX,
@@ -296,7 +296,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                                     // only when no feed word was programmed.
                                     if (!Optimize(this.indexingFeed))
                                     {
-                                        _cCWCircularMoveFunction.ActiveFeed = ((int)TMCISODefaultValues.C_FEED_0 != 0);
+                                        _cCWCircularMoveFunction.ActiveFeed = (TMCISODefaultValues.C_FEED_0 != 0);
                                     }
                                     _cCWCircularMoveFunction.Cords.Add(axis1.AxisNumber, new CordElement(axis1.AxisNumber,
                                             diffX,

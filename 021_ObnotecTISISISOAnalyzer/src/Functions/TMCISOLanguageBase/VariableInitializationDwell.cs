@@ -71,7 +71,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // passes true only while the target variable has no recorded assignment.
             if (IsRealValueTokenSpecified(OpenColletSpindleDwell))
             {
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME, GetFunctionParameterValue<double>(OpenColletSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME, GetFunctionParameterValue<double>(OpenColletSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, true);
             }
             else
@@ -83,8 +83,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 bool conversion2 = EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDISTANCEMILLIMETERS.GetEnumAssigns() == 0;
                 // The derived dwell comes from the configured distance and feed rate, converted to
                 // the program's default unit.
-                double dwellTime = ConvertUnitToDefaultProgram((int)EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDISTANCEMILLIMETERS, (int)EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
+                double dwellTime = ConvertUnitToDefaultProgram(EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDISTANCEMILLIMETERS, EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
                 // The flag is true only if the dwell variable has no recorded assignment yet, so a
                 // value already set elsewhere is treated differently from a first-time default.
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME.GetEnumAssigns() == 0);
@@ -95,15 +95,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // variable.
             if (IsRealValueTokenSpecified(CloseColletSpindleDwell))
             {
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME, GetFunctionParameterValue<double>(CloseColletSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME, GetFunctionParameterValue<double>(CloseColletSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME.GetEnumAssigns() == 0);
             }
             else
             {
                 bool conversion1 = EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETFEEDRATEMILLIMETERSMINUTE.GetEnumAssigns() == 0;
                 bool conversion2 = EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDISTANCEMILLIMETERS.GetEnumAssigns() == 0;
-                double dwellTime = ConvertUnitToDefaultProgram((int)EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDISTANCEMILLIMETERS, (int)EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
+                double dwellTime = ConvertUnitToDefaultProgram(EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDISTANCEMILLIMETERS, EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_OPENCLOSESPINDLECOLLETDWELLTIME.GetEnumAssigns() == 0);
             }
 
@@ -111,15 +111,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // SUBSPINDLE ones), separate from the main spindle's.
             if (IsRealValueTokenSpecified(OpenColletCounterSpindleDwell))
             {
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME, GetFunctionParameterValue<double>(OpenColletCounterSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME, GetFunctionParameterValue<double>(OpenColletCounterSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME.GetEnumAssigns() == 0);
             }
             else
             {
                 bool conversion1 = EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETFEEDRATEMILLIMETERSMINUTE.GetEnumAssigns() == 0;
                 bool conversion2 = EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDISTANCEMILLIMETERS.GetEnumAssigns() == 0;
-                double dwellTime = ConvertUnitToDefaultProgram((int)EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDISTANCEMILLIMETERS, (int)EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
+                double dwellTime = ConvertUnitToDefaultProgram(EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDISTANCEMILLIMETERS, EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME.GetEnumAssigns() == 0);
             }
 
@@ -127,15 +127,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // runs after it.
             if (IsRealValueTokenSpecified(CloseColletCounterSpindleDwell))
             {
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME, GetFunctionParameterValue<double>(CloseColletCounterSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME, GetFunctionParameterValue<double>(CloseColletCounterSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME.GetEnumAssigns() == 0);
             }
             else
             {
                 bool conversion1 = EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETFEEDRATEMILLIMETERSMINUTE.GetEnumAssigns() == 0;
                 bool conversion2 = EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDISTANCEMILLIMETERS.GetEnumAssigns() == 0;
-                double dwellTime = ConvertUnitToDefaultProgram((int)EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDISTANCEMILLIMETERS, (int)EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
+                double dwellTime = ConvertUnitToDefaultProgram(EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDISTANCEMILLIMETERS, EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_OPENCLOSESUBSPINDLECOLLETDWELLTIME.GetEnumAssigns() == 0);
             }
 
@@ -143,7 +143,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // not in a variable named for feeding. Keep this mapping if the variables are renamed.
             if (IsRealValueTokenSpecified(FeedOffDwell))
             {
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_GOTOAXISXZTCDWELLTIME, GetFunctionParameterValue<double>(FeedOffDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_GOTOAXISXZTCDWELLTIME, GetFunctionParameterValue<double>(FeedOffDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_GOTOAXISXZTCDWELLTIME.GetEnumAssigns() == 0);
             }
             else
@@ -152,8 +152,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 // and feed rate.
                 bool conversion1 = EnumFixedVariables.ENUM_GOTOAXISXZTCFEEDRATEMILLIMETERSMINUTE.GetEnumAssigns() == 0;
                 bool conversion2 = EnumFixedVariables.ENUM_GOTOAXISXZTCDISTANCEMILLIMETERS.GetEnumAssigns() == 0;
-                double dwellTime = ConvertUnitToDefaultProgram((int)EnumFixedVariables.ENUM_GOTOAXISXZTCDISTANCEMILLIMETERS, (int)EnumFixedVariables.ENUM_GOTOAXISXZTCFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_GOTOAXISXZTCDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
+                double dwellTime = ConvertUnitToDefaultProgram(EnumFixedVariables.ENUM_GOTOAXISXZTCDISTANCEMILLIMETERS, EnumFixedVariables.ENUM_GOTOAXISXZTCFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_GOTOAXISXZTCDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_GOTOAXISXZTCDWELLTIME.GetEnumAssigns() == 0);
             }
 
@@ -161,15 +161,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             // ENUM_FEEDINGPARTDWELLTIME. Its fallback uses the FEEDINGPART distance and feed rate.
             if (IsRealValueTokenSpecified(BeforeClosingColletSpindleDwell))
             {
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_FEEDINGPARTDWELLTIME, GetFunctionParameterValue<double>(BeforeClosingColletSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_FEEDINGPARTDWELLTIME, GetFunctionParameterValue<double>(BeforeClosingColletSpindleDwell, _InterpretationData, onlyResult), EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_FEEDINGPARTDWELLTIME.GetEnumAssigns() == 0);
             }
             else
             {
                 bool conversion1 = EnumFixedVariables.ENUM_FEEDINGPARTFEEDRATEMILLIMETERSMINUTE.GetEnumAssigns() == 0;
                 bool conversion2 = EnumFixedVariables.ENUM_FEEDINGPARTDISTANCEMILLIMETERS.GetEnumAssigns() == 0;
-                double dwellTime = ConvertUnitToDefaultProgram((int)EnumFixedVariables.ENUM_FEEDINGPARTDISTANCEMILLIMETERS, (int)EnumFixedVariables.ENUM_FEEDINGPARTFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
-                VariableValue value1 = new VariableValue((int)EnumFixedVariables.ENUM_FEEDINGPARTDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
+                double dwellTime = ConvertUnitToDefaultProgram(EnumFixedVariables.ENUM_FEEDINGPARTDISTANCEMILLIMETERS, EnumFixedVariables.ENUM_FEEDINGPARTFEEDRATEMILLIMETERSMINUTE, conversion2, conversion1);
+                VariableValue value1 = new VariableValue(EnumFixedVariables.ENUM_FEEDINGPARTDWELLTIME, dwellTime, EnumVariableValueType.ENUM_REAL);
                 _InterpretationData.AddVariableValueAssignment(value1, EnumFixedVariables.ENUM_FEEDINGPARTDWELLTIME.GetEnumAssigns() == 0);
             }
 

@@ -75,19 +75,19 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
 
             // The absolute value is used, so a negative stored tolerance is compared by its
             // magnitude.
-            double value = Math.Abs(_InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-              (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError,
-              (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError, true, true));
+            double value = Math.Abs(_InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+              TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError,
+              TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError, true, true));
 
             // The threshold comes from the status enum cast to int, so the comparison is against a
             // whole number.
-            if (value > (int)TMCISOLanguageBaseVariables.StatusChangePartLengthErrorError.Default)
+            if (value > TMCISOLanguageBaseVariables.StatusChangePartLengthErrorError.Default)
             {
                 // The end-bar position is stored as given, without Math.Abs, unlike feed, torque
                 // and length error.
                 if (HasValue(() => EndBarPosition))
                 {
-                    VariableValue variableEndBarPosition = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderEndBarPosition,
+                    VariableValue variableEndBarPosition = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderEndBarPosition,
                       GetFunctionParameterValue<double>(() => EndBarPosition, _InterpretationData, functionResult));
                     _InterpretationData.SetSetting(variableEndBarPosition, true);
                 }
@@ -98,10 +98,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                     // position is given.
                     DefaultOperationValues(_InterpretationData);
 
-                    VariableValue endBarPosition = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderEndBarPosition,
-                      _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-                        (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderEndBarPosition,
-                        (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderEndBarPosition, true, true));
+                    VariableValue endBarPosition = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderEndBarPosition,
+                      _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+                        TMCISOLanguageBaseVariables.Parameters.BarLoaderEndBarPosition,
+                        TMCISOLanguageBaseVariables.Parameters.BarLoaderEndBarPosition, true, true));
 
                     _InterpretationData.SetSetting(endBarPosition, true);
                 }
@@ -110,20 +110,20 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 // instruction is dropped.
                 if (HasValue(() => WorkingFeed))
                 {
-                    VariableValue variableWorkingFeed = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderWorkingFeed,
+                    VariableValue variableWorkingFeed = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderWorkingFeed,
                       Math.Abs(GetFunctionParameterValue<double>(() => WorkingFeed, _InterpretationData, functionResult)));
                     _InterpretationData.SetSetting(variableWorkingFeed, true);
                 }
                 else
                 {
-                    VariableValue variableWorkingFeed = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderWorkingFeed,
-                      _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderWorkingFeed));
+                    VariableValue variableWorkingFeed = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderWorkingFeed,
+                      _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters, TMCISOLanguageBaseVariables.Parameters.BarLoaderWorkingFeed));
                     _InterpretationData.SetSetting(variableWorkingFeed, true);
                 }
 
                 if (HasValue(() => Torque))
                 {
-                    VariableValue variableTorque = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderTorque,
+                    VariableValue variableTorque = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderTorque,
                       Math.Abs(GetFunctionParameterValue<double>(() => Torque, _InterpretationData, functionResult)));
                     _InterpretationData.SetSetting(variableTorque, true);
                 }
@@ -132,8 +132,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                     // This writes a table-derived setting before the stored torque is read below,
                     // so it must stay ahead of that read.
                     DefaultTorqueValues(_InterpretationData);
-                    VariableValue variableTorque = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderTorque,
-                      _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderTorque));
+                    VariableValue variableTorque = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderTorque,
+                      _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters, TMCISOLanguageBaseVariables.Parameters.BarLoaderTorque));
                     _InterpretationData.SetSetting(variableTorque, true);
                 }
                
@@ -141,44 +141,44 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 // decides whether the next instruction of this kind is applied.
                 if (HasValue(() => PartLengthError))
                 {
-                    VariableValue variablePartLengthError = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError,
+                    VariableValue variablePartLengthError = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError,
                       Math.Abs(GetFunctionParameterValue<double>(() => PartLengthError, _InterpretationData, functionResult)));
                     _InterpretationData.SetSetting(variablePartLengthError, true);
                 }
                 else
                 {
-                    VariableValue variablePartLengthError = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError,
-                      _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-                        (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError));
+                    VariableValue variablePartLengthError = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError,
+                      _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+                        TMCISOLanguageBaseVariables.Parameters.BarLoaderPartLengthError));
                     _InterpretationData.SetSetting(variablePartLengthError, true);
                 }
 
                 // The integer parameters are stored without Math.Abs.
                 if (HasValue(() => TestPartLength))
                 {
-                    VariableValue variableTestPartLength = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderTestPartLength,
+                    VariableValue variableTestPartLength = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderTestPartLength,
                       GetFunctionParameterValue<int>(() => TestPartLength, _InterpretationData, functionResult));
                     _InterpretationData.SetSetting(variableTestPartLength, true);
                 }
                 else
                 {
-                    VariableValue variableTestPartLength = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderTestPartLength,
-                      _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-                        (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderTestPartLength));
+                    VariableValue variableTestPartLength = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderTestPartLength,
+                      _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+                        TMCISOLanguageBaseVariables.Parameters.BarLoaderTestPartLength));
                     _InterpretationData.SetSetting(variableTestPartLength, true);
                 }
 
                 if (HasValue(() => TestCutting))
                 {
-                    VariableValue variableTestCutting = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderTestCutting,
+                    VariableValue variableTestCutting = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderTestCutting,
                       GetFunctionParameterValue<int>(() => TestCutting, _InterpretationData, functionResult));
                     _InterpretationData.SetSetting(variableTestCutting, true);
                 }
                 else
                 {
-                    VariableValue variableTestCutting = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.BarLoaderTestCutting,
-                      _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-                        (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderTestCutting));
+                    VariableValue variableTestCutting = new VariableValue(TMCISOLanguageBaseVariables.Parameters.BarLoaderTestCutting,
+                      _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+                        TMCISOLanguageBaseVariables.Parameters.BarLoaderTestCutting));
                     _InterpretationData.SetSetting(variableTestCutting, true);
                 }
             }
@@ -195,18 +195,18 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
         /// </summary>
         private void DefaultOperationValues(InterpretationDataGeneral _InterpretationData)
         {
-            double cycleStartLimit = _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-              (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosZ,
+            double cycleStartLimit = _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+              TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosX, TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosZ,
               false, true) +
-              _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-              (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosZ,
+              _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+              TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosX, TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosZ,
               false, true);
 
-            double spindleTomLimit = _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-              (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosZ,
+            double spindleTomLimit = _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+              TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosX, TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosZ,
               false, true) +
-              _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-              (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyTomPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyTomPosZ,
+              _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+              TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyTomPosX, TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyTomPosZ,
               false, true);
 
             double standardLimitToCut = cycleStartLimit;
@@ -220,30 +220,30 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             {
                 // Start-push, ToM start-push, safety-start and safety-ToM positions are summed,
                 // each counted once.
-                standardLimitToCut = _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-                  (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosZ,
-                  false, true) + _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-                  (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderToMStartPushLimitPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderToMStartPushLimitPosZ,
-                  false, true) + _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-                  (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosZ,
-                  false, true) + _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-                  (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyTomPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyTomPosZ,
+                standardLimitToCut = _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+                  TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosX, TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialStartPushLimitPosZ,
+                  false, true) + _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+                  TMCISOLanguageBaseVariables.Parameters.BarLoaderToMStartPushLimitPosX, TMCISOLanguageBaseVariables.Parameters.BarLoaderToMStartPushLimitPosZ,
+                  false, true) + _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+                  TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosX, TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyStartPosZ,
+                  false, true) + _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+                  TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyTomPosX, TMCISOLanguageBaseVariables.Parameters.BarLoaderInitialSafetyTomPosZ,
                   false, true);
             }
 
             // Retraction is added only when the flag equals exactly 1. Any other value leaves the
             // limit unchanged.
-            if (_InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-              (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderUsePartRetractionPos) == 1)
+            if (_InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+              TMCISOLanguageBaseVariables.Parameters.BarLoaderUsePartRetractionPos) == 1)
             {
-                standardLimitToCut += _InterpretationData.GetNumericValue((uint)VariablesInFANUC.Parameters,
-                   (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderPartRetractionPosX, (int)TMCISOLanguageBaseVariables.Parameters.BarLoaderPartRetractionPosZ,
+                standardLimitToCut += _InterpretationData.GetNumericValue(VariablesInFANUC.Parameters,
+                   TMCISOLanguageBaseVariables.Parameters.BarLoaderPartRetractionPosX, TMCISOLanguageBaseVariables.Parameters.BarLoaderPartRetractionPosZ,
                    false, true);
             }
 
             // The sweep position is written even though the caller then reads and stores only the
             // end-bar position.
-            VariableValue variableSweepPartPosZ = new VariableValue((int)TMCISOLanguageBaseVariables.Parameters.StandardSweepPartPosZ, standardLimitToCut);
+            VariableValue variableSweepPartPosZ = new VariableValue(TMCISOLanguageBaseVariables.Parameters.StandardSweepPartPosZ, standardLimitToCut);
             _InterpretationData.SetSetting(variableSweepPartPosZ, true);
         }
 

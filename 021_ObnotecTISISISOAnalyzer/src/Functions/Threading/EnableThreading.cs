@@ -99,7 +99,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
             {
                 // Spindle registers are matched by reference; if the spindle has no register,
                 // spndlRgstr is null and reading SpeedType throws.
-                SpindleRegister spndlRgstr = _InterpretationData.SpindlesStatus.FirstOrDefault((kvp) => ((object)kvp.Key == (object)ThreadingSpindle)).Value;
+                SpindleRegister spndlRgstr = _InterpretationData.SpindlesStatus.FirstOrDefault((kvp) => (kvp.Key == ThreadingSpindle)).Value;
                 chnl.ThreadingInProcess = (EmbeddedDataReader.ReadInt32(115416) != 0);
                 chnl.ThreadingBlockAction = new ThreadingBlockAction();
                 chnl.ThreadingBlockAction.AddSource(this);
@@ -120,7 +120,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Threading
                 {
                     foreach (KeyValuePair<EnumAxisDirection, System.Tuple<int, Axis>> kViA in chnl.AxesCoordinates)
                     {
-                        if (((object)kViA.Value.Item2 == (object)lckElmnt.Axis))
+                        if ((kViA.Value.Item2 == lckElmnt.Axis))
                         {
                             chnl.ThreadingBlockAction.AddPrivateActionToLock(lckElmnt);
                         }

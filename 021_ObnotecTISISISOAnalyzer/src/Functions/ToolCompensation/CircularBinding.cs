@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
         public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)
         {
             //Search first channel (only one)
-            var LInterpretationData = ((IEnumerable<KeyValuePair<int, InterpretationDataChannel>>)_InterpretationData.GetData()).FirstOrDefault(LChannel => LChannel.Key == _InterpretationData.CurrentChannelNumber);
+            var LInterpretationData = _InterpretationData.GetData().FirstOrDefault(LChannel => LChannel.Key == _InterpretationData.CurrentChannelNumber);
             // FirstOrDefault on key-value pairs returns a default pair when no channel matches, so
             // Value is then null and the next access throws.
             InterpretationDataChannel LInterpretationDataChannel = LInterpretationData.Value;
@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
                 // The conflict is recorded on the result rather than thrown, so interpretation
                 // continues.
                 var LInterpreterException = new InterpreterException("ToolCompensationConflict", null);
-                LInterpreterException.SetFunction((SimpleFunction)this);
+                LInterpreterException.SetFunction(this);
                 LInnerExceptions.Add(LInterpreterException);
             }
             LResult.SetInterpretationDataChannelNumber(_InterpretationData.ChannelNumber);

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
         public override IEnumerable<InterpreterResult> Interprete(InterpretationDataGeneral _InterpretationData)
         {
             //Search first channel(only one)
-            var LInterpretationData = ((IEnumerable<KeyValuePair<int, InterpretationDataChannel>>)_InterpretationData.GetData()).FirstOrDefault(LChannel => LChannel.Key == _InterpretationData.CurrentChannelNumber);
+            var LInterpretationData = _InterpretationData.GetData().FirstOrDefault(LChannel => LChannel.Key == _InterpretationData.CurrentChannelNumber);
             // A default pair from FirstOrDefault has a null Value when no channel has the current
             // number, and the next access then throws.
             InterpretationDataChannel LInterpretationDataChannel = LInterpretationData.Value;
@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.ToolCompensation
                 // The conflict is added to the result's exceptions instead of thrown, so later
                 // functions still run.
                 var LInterpreterException = new InterpreterException("ToolCompensationConflict", null);
-                LInterpreterException.SetFunction((SimpleFunction)this);
+                LInterpreterException.SetFunction(this);
                 LInnerExceptions.Add(LInterpreterException);
             }
             LResult.SetInterpretationDataChannelNumber(_InterpretationData.ChannelNumber);

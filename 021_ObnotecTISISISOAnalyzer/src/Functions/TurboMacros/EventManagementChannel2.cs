@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
       lResult.AddInterpretationData(_InterpretationData);
 
       StopTimerFunction lStopFunction = new StopTimerFunction();
-      ((IInterpretableFunction) lStopFunction).SetCodeElement(this);
+            lStopFunction.SetCodeElement(this);
 
       // The stop function runs against the same interpretation data, so its blocks reflect this
       // command's channel state.

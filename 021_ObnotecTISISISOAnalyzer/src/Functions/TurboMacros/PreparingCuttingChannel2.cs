@@ -53,8 +53,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
 			IDictionary<Axis, AxisRegister> axisDictionary = currentChannel.AxisDictionary;
 			// FirstOrDefault returns a default pair when no axis matches the code. Reading Value
 			// on that pair yields null, and accessing XCylindrical then throws.
-			KeyValuePair<Axis, AxisRegister> firstAxisEntry = axisDictionary.FirstOrDefault((KeyValuePair<Axis, AxisRegister> x) => (int)x.Key.Code == EmbeddedDataReader.ReadInt32(273952));
-			KeyValuePair<Axis, AxisRegister> secondAxisEntry = currentChannel.AxisDictionary.FirstOrDefault((KeyValuePair<Axis, AxisRegister> x) => (int)x.Key.Code == EmbeddedDataReader.ReadInt32(273956));
+			KeyValuePair<Axis, AxisRegister> firstAxisEntry = axisDictionary.FirstOrDefault((KeyValuePair<Axis, AxisRegister> x) => x.Key.Code == EmbeddedDataReader.ReadInt32(273952));
+			KeyValuePair<Axis, AxisRegister> secondAxisEntry = currentChannel.AxisDictionary.FirstOrDefault((KeyValuePair<Axis, AxisRegister> x) => x.Key.Code == EmbeddedDataReader.ReadInt32(273956));
 			double feedIncrement = RValue(_InterpretationData, EmbeddedDataReader.ReadInt32(87520), EmbeddedDataReader.ReadDouble(87524), EmbeddedDataReader.ReadInt32(87532) != 0, EmbeddedDataReader.ReadInt32(87536) != 0);
 			// The radius depends on the first axis's absolute cylindrical X. If that value is
 			// larger than the second axis's absolute X minus an R offset, it is used directly.

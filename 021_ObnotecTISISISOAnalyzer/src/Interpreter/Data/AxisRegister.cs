@@ -228,7 +228,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
 
             if (this.Axis.PositionDependingToolAngle != null && _InterpretationData != null)
             {
-                VariableValue l_Variable = _InterpretationData.GetDatabase().Get((int)VAR_TYPE.UCS);
+                VariableValue l_Variable = _InterpretationData.GetDatabase().Get(VAR_TYPE.UCS);
                 // The variable name is built from the current UCS index read from the channel
                 // database. That index is truncated to int.
                 string l_VarName = string.Format(StringResources.GetMessage(9003), (int)l_Variable.Value);

@@ -257,7 +257,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros
             {
                 Tuple<int, Axis> l_Axis = _Channel.SearchChannelAxis(_Direction);
                 AxisRegister l_Register = _Channel.GetChannelAxis(_Direction);
-                return new Tuple<double?, Axis>(l_Register != null ? l_Register.GetValue() : (double?)null, l_Axis != null ? l_Axis.Item2 : null);
+                return new Tuple<double?, Axis>(l_Register != null ? l_Register.GetValue() : null, l_Axis != null ? l_Axis.Item2 : null);
             }
         }
     }

@@ -347,7 +347,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
                     return null;
                 }
                 double l_Maximum = this.m_Channel.GetFunctionData<ConstantSurfaceSpeedParameter>().MaximumSpeed;
-                return l_Maximum > 0.0 ? l_Maximum : (double?)null;
+                return l_Maximum > 0.0 ? l_Maximum : null;
             }
         }
 

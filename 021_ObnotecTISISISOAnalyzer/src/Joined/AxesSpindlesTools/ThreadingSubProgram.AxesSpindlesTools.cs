@@ -106,7 +106,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
         public double? GetAxisPosition(Axis _Axis)
         {
             double l_Position;
-            return this.Positions.TryGetValue(_Axis, out l_Position) ? l_Position : (double?)null;
+            return this.Positions.TryGetValue(_Axis, out l_Position) ? l_Position : null;
         }
     }
 

@@ -84,7 +84,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         {
             FunctionParameter parameter;
             return this.Parameters != null && this.Parameters.TryGetValue(_Letter, out parameter) && parameter != null && parameter.HasValue && parameter.Value != null
-                ? Convert.ToDouble(parameter.Value) : (double?)null;
+                ? Convert.ToDouble(parameter.Value) : null;
         }
 
         /// <summary>Reads the integer letter into <paramref name="_Value"/> (<see cref="IntArgumentInitialyzer"/>).</summary>

@@ -89,7 +89,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
             /// <summary>Program line of the function's block, if it has one.</summary>
             public int? LineNumberAsInt
             {
-                get { return _Function.Block != null ? _Function.Block.Line : (int?)null; }
+                get { return _Function.Block != null ? _Function.Block.Line : null; }
             }
 
             /// <summary>Adds a message to the function: a function that keeps its messages (<see cref="SimpleFunction.Messages"/>) stores it.</summary>
@@ -108,7 +108,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
             /// <summary>Program line of the block.</summary>
             public int? LineNumberAsInt
             {
-                get { return _Block != null ? _Block.Line : (int?)null; }
+                get { return _Block != null ? _Block.Line : null; }
             }
         }
 

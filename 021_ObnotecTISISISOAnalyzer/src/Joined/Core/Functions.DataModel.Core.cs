@@ -216,7 +216,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
             /// <summary>Program position of the axis.</summary>
             public double? Position
             {
-                get { return _Register.Value != null ? _Register.Value.ProgramCoordinate : (double?)null; }
+                get { return _Register.Value != null ? _Register.Value.ProgramCoordinate : null; }
             }
         }
     }

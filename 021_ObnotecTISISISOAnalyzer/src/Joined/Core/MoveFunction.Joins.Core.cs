@@ -259,7 +259,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions
     public partial class InterpreterException
     {
         /// <summary>Exception without a message.</summary>
-        public InterpreterException() : this(string.Empty, (object[])null)
+        public InterpreterException() : this(string.Empty, null)
         {
         }
     }

@@ -15,7 +15,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions
         /// <summary>Program line of the function's block, if it has one.</summary>
         public int? LineNumber
         {
-            get { return this.Block != null ? this.Block.Line : (int?)null; }
+            get { return this.Block != null ? this.Block.Line : null; }
         }
 
         /// <summary>Block of the function (<see cref="Block"/>).</summary>

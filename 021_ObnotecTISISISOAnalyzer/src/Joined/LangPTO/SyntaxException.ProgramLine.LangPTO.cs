@@ -7,7 +7,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Exceptions
     {
         /// <summary>Syntax error on the given program line.</summary>
         public SyntaxException(string _Message, int _Line)
-            : this(_Message, (object[])null)
+            : this(_Message, null)
         {
             this.Block = new Block() { Line = _Line };
         }

@@ -93,7 +93,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
         /// <summary>The parameter of a code read without a value (no geometry given for the tool): empty, under the code.</summary>
         private FunctionParameter<T> GetFunctionParameter<T>(int _Code)
         {
-            return GetFunctionParameter<T>((object)_Code, (object)null);
+            return GetFunctionParameter<T>(_Code, null);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Singletons
         /// <summary>A machine constant as the parameter the decoder stores (.4): the constant <see cref="ReadConstant(object)"/> reads under that name.</summary>
         internal static global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<T> ReadConstant<T>(string _Name)
         {
-            return new global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<T>(_Name, (T)ReadConstant((object)_Name));
+            return new global::Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<T>(_Name, (T)ReadConstant(_Name));
         }
     }
 

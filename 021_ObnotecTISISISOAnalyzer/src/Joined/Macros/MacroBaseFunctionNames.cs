@@ -221,7 +221,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
             /// <summary>Commanded speed (<see cref="Obnotec.TISIS.ISOAnalyzer.Functions.Spindle.SetSpindleRotationSpeed.Speed"/>).</summary>
             internal double? S
             {
-                get { return _Function.Speed != null && _Function.Speed.HasVariable ? _Function.Speed.Value : (double?)null; }
+                get { return _Function.Speed != null && _Function.Speed.HasVariable ? _Function.Speed.Value : null; }
                 set { if (value.HasValue) { _Function.Speed = new Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionParameter<double>(_Function.Speed != null ? _Function.Speed.ParameterName : null, value.Value); } }
             }
 

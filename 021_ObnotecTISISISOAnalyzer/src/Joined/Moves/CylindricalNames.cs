@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             /// <summary>Value of the part radius parameter (<see cref="CylindricalInterpolationFunction.PartRadius"/>) when it is set.</summary>
             internal double? GetFunctionParameterValue(MethodBase _Method)
             {
-                return _Function.PartRadius != null && _Function.PartRadius.HasValue ? (double?)_Function.PartRadius.Value : null;
+                return _Function.PartRadius != null && _Function.PartRadius.HasValue ? _Function.PartRadius.Value : null;
             }
 
             /// <summary>Value of the part radius parameter (<see cref="CylindricalInterpolationFunction.PartRadius"/>), evaluated on the interpretation data.</summary>
@@ -156,27 +156,27 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
             /// <summary>Sets the configured resolution; the flag says whether it is the linear (cylindrical) increment.</summary>
             internal void SetConfiguredResolution(object _Value, bool _IsLinearIncrement, EnumUnitType _Unit = EnumUnitType.None)
             {
-                _Register.ConfiguredResolution = _Value == null ? (decimal?)null : Convert.ToDecimal(_Value);
+                _Register.ConfiguredResolution = _Value == null ? null : Convert.ToDecimal(_Value);
                 _Register.ConfiguredResolutionIsLinearIncrement = _IsLinearIncrement;
             }
 
             /// <summary>Sets the real resolution; the flag says whether it is the linear (cylindrical) increment.</summary>
             internal void SetRealResolution(object _Value, bool _IsLinearIncrement, EnumUnitType _Unit = EnumUnitType.None)
             {
-                _Register.RealResolution = _Value == null ? (decimal?)null : Convert.ToDecimal(_Value);
+                _Register.RealResolution = _Value == null ? null : Convert.ToDecimal(_Value);
                 _Register.RealResolutionIsLinearIncrement = _IsLinearIncrement;
             }
 
             /// <summary>Sets the ratio of the configured resolution.</summary>
             internal void SetConfiguredResolutionRatio(InterpretationDataChannel _Channel, bool _IsLinearIncrement, object _Ratio)
             {
-                _Register.ConfiguredResolutionRatio = _Ratio == null ? (double?)null : Convert.ToDouble(_Ratio);
+                _Register.ConfiguredResolutionRatio = _Ratio == null ? null : Convert.ToDouble(_Ratio);
             }
 
             /// <summary>Sets the ratio of the real resolution.</summary>
             internal void SetRealResolutionRatio(InterpretationDataChannel _Channel, bool _IsLinearIncrement, object _Ratio)
             {
-                _Register.RealResolutionRatio = _Ratio == null ? (double?)null : Convert.ToDouble(_Ratio);
+                _Register.RealResolutionRatio = _Ratio == null ? null : Convert.ToDouble(_Ratio);
             }
 
             /// <summary>Sets both resolution ratios from the resolutions: the configured and the real resolution over the rotary ones.</summary>

@@ -29,7 +29,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         protected void CheckMacroParameter<T>(ref int _Value, string _Letter, bool IsMandatory, EnumTypesOfToken AllowedTypesOfToken, double minValue, double maxValue, bool minExclusive, bool maxExclusive) where T : MacroFunctionBase
         {
             bool lRange = minValue != maxValue;
-            IntArgumentInitialyzer(ref _Value, _Letter, !IsMandatory, false, null, lRange ? minValue : (double?)null, lRange ? maxValue : (double?)null);
+            IntArgumentInitialyzer(ref _Value, _Letter, !IsMandatory, false, null, lRange ? minValue : null, lRange ? maxValue : null);
             CheckExclusiveBounds(_Value, _Letter, lRange, minValue, maxValue, minExclusive, maxExclusive);
         }
 
@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
         {
             bool lRange = minValue != maxValue;
             bool lLength = typeof(T).GetCustomAttributes(typeof(MacroParametersAttribute), true).Cast<MacroParametersAttribute>().Any(a => a.KeyName == _Letter && a.UnitType == EnumUnitType.Length);
-            DoubleArgumentInitialyzer(ref _Value, _Letter, !IsMandatory, false, lLength, false, null, lRange ? minValue : (double?)null, lRange ? maxValue : (double?)null);
+            DoubleArgumentInitialyzer(ref _Value, _Letter, !IsMandatory, false, lLength, false, null, lRange ? minValue : null, lRange ? maxValue : null);
             CheckExclusiveBounds(_Value, _Letter, lRange, minValue, maxValue, minExclusive, maxExclusive);
         }
 

@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         private enum EnumTypePositionningOrShynchro { Positionning, Synchronization }
 
         /// <summary>Spindle mode sent with HD when neither A nor C is programmed (<see cref="EnumSpindleMode.Position"/>).</summary>
-        private enum EnumModeSpindle { PositionningMode = (int)EnumSpindleMode.Position }
+        private enum EnumModeSpindle { PositionningMode = EnumSpindleMode.Position }
 
         /// <summary>Value of EHD: orientation to the programmed angle or to the zero of the piece.</summary>
         private enum EnumFonctionOrineEHD { Orientation_Angle, Orientation_ZeroPiece }
@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         private static double? DefaultOf(EnumCode _Code)
         {
             MacroParametersAttribute l_Attribute = typeof(G929_ShiftingOrientationSpindle).GetCustomAttributes(typeof(MacroParametersAttribute), true).Cast<MacroParametersAttribute>().FirstOrDefault(p => p.KeyName == _Code.ToString());
-            return (l_Attribute == null || l_Attribute.DefaultText == null) ? (double?)null : double.Parse(l_Attribute.DefaultText, CultureInfo.InvariantCulture);
+            return (l_Attribute == null || l_Attribute.DefaultText == null) ? null : double.Parse(l_Attribute.DefaultText, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

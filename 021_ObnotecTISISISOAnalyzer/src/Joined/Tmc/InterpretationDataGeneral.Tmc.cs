@@ -426,7 +426,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
         public double? GetBaseOffset(int _Channel, string _AxisName)
         {
             AxisRegister l_Register = this.SearchAxisRegister(_Channel, _AxisName);
-            return l_Register != null ? l_Register.WorkOffset : (double?)null;
+            return l_Register != null ? l_Register.WorkOffset : null;
         }
 
         /// <summary>Sets the variable (<see cref="SetVariableValue"/>).</summary>

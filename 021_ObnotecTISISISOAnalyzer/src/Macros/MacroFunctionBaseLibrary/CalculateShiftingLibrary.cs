@@ -180,7 +180,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros.MacroFunctionBaseLibrary
                 AxisRegister ZAxisRegister;
                 // FirstOrDefault yields a default pair when no axis matches, so the register read
                 // from it can be null; the null check below covers that case.
-                KeyValuePair<Axis, AxisRegister> ZAxisEntry = ((IEnumerable<KeyValuePair<Axis, AxisRegister>>)InstanceHolder0224.Invoke(SingletonHolder0733.CreateChannel(SingletonHolder0163.SelectMachine(_InterpretationData), EmbeddedDataReader.GetInt(83896)))).FirstOrDefault(item1 => (Int32)Steppe.Invoke(TopicRouter.Invoke(ref item1)) == EmbeddedDataReader.GetInt(273880));
+                KeyValuePair<Axis, AxisRegister> ZAxisEntry = InstanceHolder0224.Invoke(SingletonHolder0733.CreateChannel(SingletonHolder0163.SelectMachine(_InterpretationData), EmbeddedDataReader.GetInt(83896))).FirstOrDefault(item1 => (Int32)Steppe.Invoke(TopicRouter.Invoke(ref item1)) == EmbeddedDataReader.GetInt(273880));
                 ZAxisRegister = SingletonHolder1184.Invoke(ref ZAxisEntry);
                 if( ZAxisRegister != null )
                 {

@@ -72,7 +72,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language {
         /// Only Path and Number are shown; entries with the same pair print identically.
         /// </summary>
         public override string ToString() {
-            return string.Format("ISOAssistantData: {0} {1}", this.Path, (object)this.Number);
+            return string.Format("ISOAssistantData: {0} {1}", this.Path, Number);
         }
     }
 }

@@ -52,7 +52,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     {
                         // A missing coded value is skipped, not treated as an error, so the
                         // element stays Odd.
-                        String value = (String)itemValueToAnalize.CodeValue.Value.Value;
+                        String value = itemValueToAnalize.CodeValue.Value.Value;
                         if (value == null)
                             continue;
                         // The coded value is compared as an exact string, so each written form of

@@ -75,7 +75,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                             {
                                 case Resources.KEYWORD_GDECODE_AXIS_B:
                                 case Resources.KEYWORD_GDECODE_AXIS_BB:
-                                    _Function.SpindleId = (int)InterpolationType.SPIND2;
+                                    _Function.SpindleId = InterpolationType.SPIND2;
                                     OneCodeElement.Value.Where(x => x.Value != null).ToList()[0].DecodedValue = Application.Current.TryFindResource(ConstantsLibraries.Config.GENERICERRORS + "SyntaxDefinition_GenericDescription_SecondarySpindle").ToString();
                                     break;
                                 // The configured default spindle value, and any unrecognised

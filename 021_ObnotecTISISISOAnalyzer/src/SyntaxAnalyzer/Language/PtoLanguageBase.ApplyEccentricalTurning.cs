@@ -32,45 +32,45 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // Only the first code element of each list supplies the text and the
                     // expression flag; an empty list throws from First(), and a null
                     // IsWordValueExpression throws on the cast to bool.
-                    eccentricalTurning?.SetParameter("0004", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("0004", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
                 else if (keyValuePair.Key.Equals("0032"))
                 {
-                    eccentricalTurning?.SetParameter("0032", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("0032", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
                 else if (keyValuePair.Key.Equals("0034"))
                 {
-                    eccentricalTurning?.SetParameter("0034", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("0034", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
                 else if (keyValuePair.Key.Equals("0035"))
                 {
-                    eccentricalTurning?.SetParameter("0035", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("0035", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
                 else if (keyValuePair.Key.Equals("0036"))
                 {
-                    eccentricalTurning?.SetParameter("0036", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("0036", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
                 else if (keyValuePair.Key.Equals("0037"))
                 {
-                    eccentricalTurning?.SetParameter("0037", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("0037", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
                 else if (keyValuePair.Key.Equals("0038"))
                 {
-                    eccentricalTurning?.SetParameter("0038", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("0038", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
                 else if (keyValuePair.Key.Equals("0039"))
                 {
-                    eccentricalTurning?.SetParameter("0039", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("0039", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
                 else if (keyValuePair.Key.Equals("2879"))
                 {
                     // The same pattern applies to every branch, so adding a parameter only needs
                     // another key checked here with the identical call.
-                    eccentricalTurning?.SetParameter("2879", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("2879", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
                 else if (keyValuePair.Key.Equals("3165"))
                 {
-                    eccentricalTurning?.SetParameter("3165", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), (bool)keyValuePair.Value.First().IsWordValueExpression);
+                    eccentricalTurning?.SetParameter("3165", GetFunctionParameter<double>(keyValuePair.Value, keyValuePair.Value.First().ToString()), keyValuePair.Value.First().IsWordValueExpression);
                 }
             }
         }

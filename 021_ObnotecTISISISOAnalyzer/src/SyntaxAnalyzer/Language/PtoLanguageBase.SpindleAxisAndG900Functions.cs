@@ -86,7 +86,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
 					// skipped.
 					foreach (SyntaxAnalyserCodeElement SyntaxElement in KeyValuePair.Value.Where(x => x != KeyValuePair.Value.First()))
 					{
-						var Command = SyntaxElement.ElementContent as string;
+						var Command = SyntaxElement.ElementContent;
 
 						if (!string.IsNullOrEmpty(Command))
 						{

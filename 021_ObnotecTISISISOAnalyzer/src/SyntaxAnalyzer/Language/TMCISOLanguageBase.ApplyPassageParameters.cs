@@ -43,14 +43,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // value, for example "HiddenParameter 7" when that enum member is 7;
                     // renumbering RuleGui changes every tag this method writes. elements.First()
                     // is whatever list the preceding GetWord and GetParameter calls left behind.
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.RaggioGrezzoDito;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.RaggioGrezzoDito;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.AngoloPiani)
                 {
                     cycle.AngoloPiani = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.AngoloPiani);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.AngoloPiani;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.AngoloPiani;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.L4)
@@ -60,14 +60,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // has it.
                     cycle.NumeroBlocchiProfiloConcavo = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.NumeroBlocchiProfiloConcavo);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.NumeroBlocchiProfiloConcavo;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.NumeroBlocchiProfiloConcavo;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.SpessoreAggiuntoTornituraGrezza)
                 {
                     cycle.SovrametalloBarraGrezza = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.SovrametalloBarraGrezza);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.SovrametalloBarraGrezza;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.SovrametalloBarraGrezza;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.EndPointZ)
@@ -76,21 +76,21 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // end-point field.
                     cycle.PisturaConcavaQuotaZ = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.PisturaConcavaQuotaZ);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.PisturaConcavaQuotaZ;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.PisturaConcavaQuotaZ;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.AngoloSmusso)
                 {
                     cycle.AngoloSpigoloSmusso = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.AngoloSpigoloSmusso);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.AngoloSpigoloSmusso;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.AngoloSpigoloSmusso;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.LunghezzaSmusso)
                 {
                     cycle.LunghezzaSmusso = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.LunghezzaSmusso);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.LunghezzaSmusso;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.LunghezzaSmusso;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.F)
@@ -99,28 +99,28 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // already on the cycle only through GetFunctionParameter.
                     cycle.FeedingRate = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.FeedingRate);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.FeedingRate;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.FeedingRate;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.LatoNumeroInserti)
                 {
                     cycle.LatoNInserto = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.LatoNInserto);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.LatoNInserto;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.LatoNInserto;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.NumeroPassaggi)
                 {
                     cycle.NumeroPassateSgrosso = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.NumeroPassateSgrosso);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.NumeroPassateSgrosso;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.NumeroPassateSgrosso;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.LunghezzaResiduo)
                 {
                     cycle.LunghezzaResiduo = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.LunghezzaResiduo);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.LunghezzaResiduo;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.LunghezzaResiduo;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.Q1)
@@ -130,14 +130,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // values.
                     cycle.DistanzApp = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.DistanzApp);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.DistanzApp;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.DistanzApp;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.Q2)
                 {
                     cycle.DistanzDist = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.DistanzDist);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.DistanzDist;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.DistanzDist;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.GQ)
@@ -145,14 +145,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // GQ fills QuantitaFinale.
                     cycle.QuantitaFinale = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.QuantitaFinale);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.QuantitaFinale;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.QuantitaFinale;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.AnglqLeadIn)
                 {
                     cycle.AngoloLeadIn = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.AngoloLeadIn);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.AngoloLeadIn;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.AngoloLeadIn;
 
                 }
                 else if (SyntaxAnalyserCodeElement.GetWord(ref elements) == SyntaxTables.ArrestoCantina)
@@ -161,7 +161,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     // through with no assignment and no tag.
                     cycle.ArrestoCantina = GetFunctionParameter(SyntaxAnalyserCodeElement.GetParameter(ref elements).First(), cycle.ArrestoCantina);
 
-                    elements.First().HiddenParameter = "HiddenParameter " + (int)RuleGui.ArrestoCantina;
+                    elements.First().HiddenParameter = "HiddenParameter " + RuleGui.ArrestoCantina;
 
                 }
 

@@ -32,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             {
                 // Keys are matched by substring against the enum's numeric value, so any key
                 // containing those digits counts as the program number.
-                if (program_parameter.Key.Contains(((int)SourceCode.ParameterDescriptorEnum.ProgramNumber).ToString()))
+                if (program_parameter.Key.Contains(SourceCode.ParameterDescriptorEnum.ProgramNumber.ToString()))
                 {
                     // First() throws if a matching key has an empty operand list; only the first
                     // operand is used.
@@ -47,7 +47,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             // Changed is only ever set to true here, so a function already marked as changed keeps
             // its old text. First() throws if no Spanish description exists.
             if (!_G900C2.Changed)
-                _G900C2.Text = _G900C2.Description.First(p => p.Key == (int)SyntaxAnalyserEntity.Language.Spanish).Value.ToString();
+                _G900C2.Text = _G900C2.Description.First(p => p.Key == SyntaxAnalyserEntity.Language.Spanish).Value.ToString();
         }
 
         /// <summary>
@@ -64,14 +64,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             // only taken as the earliest one (program number before Y before repetitions).
             foreach (var parameter in _SyntaxCodeElements)
             {
-                if (parameter.Key.Contains(((int)SourceCode.ParameterDescriptorEnum.ProgramNumber).ToString()))
+                if (parameter.Key.Contains(SourceCode.ParameterDescriptorEnum.ProgramNumber.ToString()))
                 {
                     workingGang.ProgramNumber = GetFunctionParameter<int>(parameter.Key, parameter.Value.First().Value);
 
                     workingGang.Text = (parameter.Value.First()).CodeElement.Value.Value;
                     workingGang.Changed = true;
                 }
-                else if (parameter.Key.Contains(((int)SourceCode.ParameterDescriptorEnum.YAxis).ToString()))
+                else if (parameter.Key.Contains(SourceCode.ParameterDescriptorEnum.YAxis.ToString()))
                 {
                     // Y is parsed as float, while the program number and repetition count are
                     // parsed as int.
@@ -80,7 +80,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                     workingGang.Text = workingGang.Text.Replace(parameter.Value.First().CodeElement.Value.Value, (parameter.Value.First()).CodeElement.Value.Value);
                     workingGang.Changed = true;
                 }
-                else if (parameter.Key.Contains(((int)SourceCode.ParameterDescriptorEnum.ChamferOr4GangExecutionNumber).ToString()))
+                else if (parameter.Key.Contains(SourceCode.ParameterDescriptorEnum.ChamferOr4GangExecutionNumber.ToString()))
                 {
                     workingGang.RepetitionNumber = GetFunctionParameter<int>(parameter.Key, parameter.Value.First().Value);
 
@@ -95,11 +95,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             {
                 // The Spanish description is taken again before each value, giving description,
                 // number, description, Y, description, repetitions.
-                workingGang.Text = workingGang.Description.First(p => p.Key == (int)SyntaxAnalyserEntity.Language.Spanish).Value +
+                workingGang.Text = workingGang.Description.First(p => p.Key == SyntaxAnalyserEntity.Language.Spanish).Value +
                                    workingGang.ProgramNumber +
-                                   workingGang.Description.First(p => p.Key == (int)SyntaxAnalyserEntity.Language.Spanish).Value +
+                                   workingGang.Description.First(p => p.Key == SyntaxAnalyserEntity.Language.Spanish).Value +
                                    workingGang.Y +
-                                   workingGang.Description.First(p => p.Key == (int)SyntaxAnalyserEntity.Language.Spanish).Value +
+                                   workingGang.Description.First(p => p.Key == SyntaxAnalyserEntity.Language.Spanish).Value +
                                    workingGang.RepetitionNumber;
             }
         }

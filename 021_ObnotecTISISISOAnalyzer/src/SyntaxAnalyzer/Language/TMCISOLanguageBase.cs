@@ -112,7 +112,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             toolSetFunction.SetToolParameterNumber(GetFunctionParameter<Int32>(FunctionParameterType.ToolParameter, _SyntaxAnalyserCodeElement.GetDecimalValue()));
             DecodeGeometryTool(toolSetFunction, _CodeElements, _ProgramContext);
             // Stored under the F code key in the auxiliary functions.
-            _AuxFunctions.AddFunction((Int32)ISOCode.F, toolSetFunction);
+            _AuxFunctions.AddFunction(ISOCode.F, toolSetFunction);
         }
 
         public void DecodeGeometryTool(ToolSetFunction _Function, IDictionary<String, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)

@@ -61,7 +61,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
                 parameters.Add("_RootCodeElement.FirstTokenGroupParameters.FirstOrDefault().ActionValue");
                 // The raw localization integer is the second message argument, after the string
                 // above.
-                parameters.Add((Object)_InterpretationData.DncLocalization);
+                parameters.Add(_InterpretationData.DncLocalization);
 
                 var syntaxException = new InterpreterException("INTERPRETER_LOCKING_RETAINED_WRONG_LOCALIZATION_SYNTAX_VIOLATION", parameters.ToArray());
                 syntaxException.Sender = this;
@@ -137,7 +137,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Locking.SwissDecoISO
             {
                 var parameters = new List<Object>();
                 parameters.Add("_RootCodeElement.FirstTokenGroupParameters.FirstOrDefault().ActionValue");
-                parameters.Add((Object)_InterpretationData.DncLocalization);
+                parameters.Add(_InterpretationData.DncLocalization);
 
                 var syntaxException = new InterpreterException("INTERPRETER_LOCKING_RETAINED_WRONG_LOCALIZATION_SYNTAX_VIOLATION", parameters.ToArray());
                 syntaxException.Sender = this;

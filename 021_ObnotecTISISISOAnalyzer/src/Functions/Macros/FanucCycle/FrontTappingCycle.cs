@@ -159,7 +159,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
             }
 
             double unitFactor = EmbeddedDataReader.ReadDouble(124776);
-            if ((int)_InterpretationData.Machine.UnitSystem == EmbeddedDataReader.ReadInt32(124784))
+            if (_InterpretationData.Machine.UnitSystem == EmbeddedDataReader.ReadInt32(124784))
             {
                 unitFactor = EmbeddedDataReader.ReadDouble(124788);
             }

@@ -449,7 +449,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.ObnotecCycles
 			m_IncrementZ = m_SpiralDiveDepth / m_LobeNumber / 2;
 			m_IncrementZ = Math.Round( m_IncrementZ, 5 );
 
-			m_LobeNumberWithoutEmptyCut = ( int )( m_RoundMarkNumber * m_LobeNumber * 2 );
+			m_LobeNumberWithoutEmptyCut = m_RoundMarkNumber * m_LobeNumber * 2;
 
 			m_RoundRemainderZ = m_RealLength + valueZ - ( m_LobeNumberWithoutEmptyCut * m_IncrementZ );
 

@@ -604,7 +604,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             // The channel is looked up by the selected spindle key. If no entry matches,
             // FirstOrDefault yields a default pair, and GetValue receives that default.
             KeyValuePair<int, InterpretationDataChannel> channelEntry =
-                ((IEnumerable<KeyValuePair<int, InterpretationDataChannel>>)SingletonHolder0163.SelectMachine(InstanceHolder0392.GetContext(this)))
+                SingletonHolder0163.SelectMachine(InstanceHolder0392.GetContext(this))
                 .FirstOrDefault(entry => InstanceHolder353.GetKey(ref entry) == Sentinel5.SelectSpindle(InstanceHolder0392.GetContext(this)));
             InterpretationDataChannel channel = SingletonHolder088.GetValue(ref channelEntry);
 

@@ -188,7 +188,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             // On inch-precision machines the X offset read for the second rapid is halved before
             // it is added to the part safe Z option, so the same stored value yields a different
             // target depending on the machine definition.
-            if ((int)_InterpretationData.MachineDefinition.TypePrecisionMachine == (int)EnumTypePrecisionMachine.pulgadas)
+            if (_InterpretationData.MachineDefinition.TypePrecisionMachine == (int)EnumTypePrecisionMachine.pulgadas)
             {
                 _XActual /= 2;
             }

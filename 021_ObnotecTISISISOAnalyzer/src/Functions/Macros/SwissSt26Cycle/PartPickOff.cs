@@ -45,7 +45,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
 
             double coefficient = EmbeddedDataReader.GetDouble(126952);
 
-            if ((int)_InterpretationData.OptionsDefinitions.MachineType == EmbeddedDataReader.GetInt(126960))
+            if (_InterpretationData.OptionsDefinitions.MachineType == EmbeddedDataReader.GetInt(126960))
             {
                 // On the matching machine type the default pick-off feed is scaled down by this
                 // divisor; an explicit FeedRatePickOff still replaces the result.

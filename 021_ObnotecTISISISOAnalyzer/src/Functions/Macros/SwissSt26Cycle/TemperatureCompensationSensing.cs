@@ -87,7 +87,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.SwissSt26Cycle
             double convertFactor = EmbeddedDataReader.ReadDouble(126524);
             // The factor is replaced only when the machine unit system matches the stored code.
             // Any other unit system keeps the default factor.
-            if ((int)_InterpretationData.MachineParams.UnitSystem == EmbeddedDataReader.ReadInt32(126532))
+            if (_InterpretationData.MachineParams.UnitSystem == EmbeddedDataReader.ReadInt32(126532))
             {
                 convertFactor = EmbeddedDataReader.ReadDouble(126536);
             }

@@ -102,7 +102,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
             int _Tick = SingletonHolder0725.Invoke(_InterpretationDataGeneral);
             Holder99.Invoke(_InterpretationDataGeneral, _Tick + EmbeddedDataReader.GetInt(118848));
 
-            InstanceHolder565.Invoke(_CircularMovement, (int)OrderQueue.Invoke(InstanceHolder655.Invoke(_InterpretationDataChannel)) == EmbeddedDataReader.GetInt(118852));
+            InstanceHolder565.Invoke(_CircularMovement, OrderQueue.Invoke(InstanceHolder655.Invoke(_InterpretationDataChannel)) == EmbeddedDataReader.GetInt(118852));
 
             // This value is set only when the check on the movement holds.
             if (SingletonHolder0704.Invoke(_CircularMovement))
@@ -226,7 +226,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
                 Spindle _Spindle = _SpindleEntry.Key;
 
                 ConstantCuttingSpeedConfiguration _ConstantCuttingSpeedConfiguration = CircuitBreaker.Invoke();
-                SpindleIdSetter.Invoke(_ConstantCuttingSpeedConfiguration, (int)DefaultHolder54.Invoke(_Context.SpeedParameter));
+                SpindleIdSetter.Invoke(_ConstantCuttingSpeedConfiguration, DefaultHolder54.Invoke(_Context.SpeedParameter));
                 SpindleDataSetter.Invoke(_ConstantCuttingSpeedConfiguration, _Spindle);
                 StaticHolder1062.Invoke(_ConstantCuttingSpeedConfiguration, (EnumAxisDirection)EmbeddedDataReader.GetInt(118944));
                 StaticHolder1052.Invoke(_ConstantCuttingSpeedConfiguration, CoordinateOffsetGetter.Invoke(_SelectedAxisRegister) + InstanceHolder76.Invoke(_SelectedAxisRegister));
@@ -387,7 +387,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
 
                     if ((int)InstanceHolder0364.Invoke(SelfInstanceHolder119.Invoke(_TupleAxis)) == EmbeddedDataReader.GetInt(119012))
                     {
-                        if ((int)OrderQueue.Invoke(InstanceHolder655.Invoke(_InterpretationDataChannel)) != EmbeddedDataReader.GetInt(119016))
+                        if (OrderQueue.Invoke(InstanceHolder655.Invoke(_InterpretationDataChannel)) != EmbeddedDataReader.GetInt(119016))
                         {
                             if (SingletonHolder0633.Invoke(_RunContext.Segment) > EmbeddedDataReader.GetDouble(119020))
                             {

@@ -147,7 +147,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular {
                         // When the lookup on this function gives null, the warning takes its data
                         // from the result instead. Both branches build the same "SmallCircle"
                         // exception and differ only in what is attached to it.
-                        if ((object)SingletonHolder0823.Call(SingletonHolder0895.CallStatic(this)) == null) {
+                        if (SingletonHolder0823.Call(SingletonHolder0895.CallStatic(this)) == null) {
                             exception = Holder51.CallStatic("SmallCircle", null);
                             InstanceHolder562.Call(exception, SingletonHolder0434.Call(InstanceHolder614.Call(result)));
                         } else {

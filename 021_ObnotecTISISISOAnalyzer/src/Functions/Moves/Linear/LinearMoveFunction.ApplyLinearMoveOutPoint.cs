@@ -43,7 +43,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                     // from the channel code rather than the channel state.
                     param = normalLIneraMove.m_ComputedAxisValues.FirstOrDefault<KeyValuePair<string, FunctionParameter<double>>>
         (s => s.Key == inCutPointRadiusName);
-                    coordChanel = (int)Constants.ChannelCodes.PhysicalSpace != 0;
+                    coordChanel = Constants.ChannelCodes.PhysicalSpace != 0;
 
                 }
                 if (!param.Equals(default(KeyValuePair<string, FunctionParameter<double>>)))
@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                 {
                     param = normalLIneraMove.m_ComputedAxisValues.FirstOrDefault<KeyValuePair<string, FunctionParameter<double>>>
                         (s => s.Key == outCutPointRadiusName);
-                    coordChanel = (int)Constants.ChannelCodes.PhysicalSpace != 0;
+                    coordChanel = Constants.ChannelCodes.PhysicalSpace != 0;
                 }
                 if (!param.Equals(default(KeyValuePair<string, FunctionParameter<double>>)))
                 {

@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
             bool vectorOnly = SingletonHolder068.Invoke(data);
             // The move type is read twice, once per comparison, so both tests see the same source;
             // a type that fails both leaves function null.
-            if ((int)SingletonHolder1223.Invoke(InstanceHolder806.Invoke(data)) == 0)
+            if (SingletonHolder1223.Invoke(InstanceHolder806.Invoke(data)) == 0)
             {
                 function = SingletonHolder1005.Call();
             }

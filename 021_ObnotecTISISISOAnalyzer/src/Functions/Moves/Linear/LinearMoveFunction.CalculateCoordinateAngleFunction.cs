@@ -37,13 +37,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                 {
                     string _ParamXBaseName = "";
                     string _ParamYBaseName = "";
-                    if ((int)_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120836)) { _ParamXBaseName = "X"; _ParamYBaseName = "Y"; }
-                    else if ((int)_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120840)) { _ParamXBaseName = "Y"; _ParamYBaseName = "Z"; }
-                    else if ((int)_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120844)) { _ParamXBaseName = "Z"; _ParamYBaseName = "X"; }
-                    else if ((int)_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120848)) { _ParamXBaseName = "X"; _ParamYBaseName = "A"; }
-                    else if ((int)_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120852)) { _ParamXBaseName = "Y"; _ParamYBaseName = "A"; }
-                    else if ((int)_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120856)) { _ParamXBaseName = "A"; _ParamYBaseName = "Z"; }
-                    else if ((int)_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120860)) { _ParamXBaseName = "A"; _ParamYBaseName = "X"; }
+                    if (_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120836)) { _ParamXBaseName = "X"; _ParamYBaseName = "Y"; }
+                    else if (_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120840)) { _ParamXBaseName = "Y"; _ParamYBaseName = "Z"; }
+                    else if (_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120844)) { _ParamXBaseName = "Z"; _ParamYBaseName = "X"; }
+                    else if (_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120848)) { _ParamXBaseName = "X"; _ParamYBaseName = "A"; }
+                    else if (_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120852)) { _ParamXBaseName = "Y"; _ParamYBaseName = "A"; }
+                    else if (_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120856)) { _ParamXBaseName = "A"; _ParamYBaseName = "Z"; }
+                    else if (_InternalData.HoleType == EmbeddedDataReader.ReadInt32(120860)) { _ParamXBaseName = "A"; _ParamYBaseName = "X"; }
 
                     // Both plane coordinates on this line: this is the branch that resolves the
                     // pending computed move. It returns in every path, so the later

@@ -55,7 +55,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 
             if (_InterpretationData.InterpreterSettings.AcceptUndefinedAxes)
             {
-                if ((int)l_Ch.m_ExactStop.Mode == EmbeddedDataReader.ReadInt32(120076) && this is RapidMoveFunction)
+                if (l_Ch.m_ExactStop.Mode == EmbeddedDataReader.ReadInt32(120076) && this is RapidMoveFunction)
                 {
                     List<object> args = new List<object>();
                     args.Add(StringResources.ReadString(29688));
@@ -90,7 +90,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
             // following block.
             int posNcLine = _InterpretationData.PositionMachineAction;
             _InterpretationData.PositionMachineAction = posNcLine + EmbeddedDataReader.ReadInt32(120092);
-            l_Movement.HasDelayedStop = (int)l_Ch.m_ExactStop.Mode == EmbeddedDataReader.ReadInt32(120096);
+            l_Movement.HasDelayedStop = l_Ch.m_ExactStop.Mode == EmbeddedDataReader.ReadInt32(120096);
             if (l_Movement.HasDelayedStop)
             {
                 l_Movement.ExactStopDistance = l_Ch.m_DISC;
@@ -183,7 +183,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                 AxisRegister l_FacingRegister = _InterpretationData.GetAxisRegisterByDirection(_InterpretationData.ChannelIndex, (EnumAxisDirection)EmbeddedDataReader.ReadInt32(120160));
                 Spindle l_Spindle = _InterpretationData.SpindleRegisters.FirstOrDefault(scope.IsSpindleSpeedMatch).Key;
                 ConstantCuttingSpeedConfiguration l_CssConfiguration = new ConstantCuttingSpeedConfiguration();
-                l_CssConfiguration.Mode = (int)scope.SpeedParameter.Mode;
+                l_CssConfiguration.Mode = scope.SpeedParameter.Mode;
                 l_CssConfiguration.Spindle = l_Spindle;
                 l_CssConfiguration.AxisDirection = (EnumAxisDirection)EmbeddedDataReader.ReadInt32(120164);
                 l_CssConfiguration.AxisOffset = l_FacingRegister.WorkOffset + l_FacingRegister.ToolOffset;
@@ -358,7 +358,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
 
                     if ((int)axisContext.Axis.Type == EmbeddedDataReader.ReadInt32(120208))
                     {
-                        if ((int)l_Ch.m_ExactStop.Mode != EmbeddedDataReader.ReadInt32(120212))
+                        if (l_Ch.m_ExactStop.Mode != EmbeddedDataReader.ReadInt32(120212))
                         {
                             // segment.Distance is read here, before the end position is set later
                             // in this iteration.

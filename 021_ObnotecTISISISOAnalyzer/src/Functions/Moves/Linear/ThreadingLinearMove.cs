@@ -69,7 +69,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
         {
             // This depends only on the underlying value of ChamferNone, not on this instance or on
             // the interpretation data, so every instance returns the same answer.
-            return ((int)ChamferKind.ChamferNone != 0);
+            return (ChamferKind.ChamferNone != 0);
         }
 
         /// <summary>

@@ -229,7 +229,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                         // The start position is a clone taken before SetDistanceToGo changes the
                         // register. The end position is cloned again afterwards, so each segment
                         // keeps its own snapshot rather than a shared live value.
-                        axSegment.StartPosition = (AxisCoordinateValue)(axRg.MachineStatusValue as AxisCoordinateValue).Clone();
+                        axSegment.StartPosition = (AxisCoordinateValue)axRg.MachineStatusValue.Clone();
 
                         if (!calc)
                         {
@@ -256,7 +256,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Linear
                             }
                         }
 
-                        axSegment.EndPosition = (AxisCoordinateValue)(axRg.MachineStatusValue as AxisCoordinateValue).Clone();
+                        axSegment.EndPosition = (AxisCoordinateValue)axRg.MachineStatusValue.Clone();
                         movement.AxisSegments.Add(axSegment);
                     }
                     else

@@ -48,7 +48,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Reference
 
             // This instruction cannot run in the checked C-axis interpolation mode; the override
             // below only records an error.
-            if ((int)_CHData.CAxisData.InterpolationMode == EmbeddedDataReader.ReadInt32(119872))
+            if (_CHData.CAxisData.InterpolationMode == EmbeddedDataReader.ReadInt32(119872))
             {
                 ComputeCAxisCylindricInterpolation(_InterpretationData, _iResult);
             }

@@ -108,7 +108,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.SLOFunction
 				_SLOActivationAction.Spindle = _Spindle;
 				// The spindle register is matched by reference identity, not by value equality. If
 				// no entry matches, FirstOrDefault returns a default pair whose Value is null.
-				KeyValuePair<Spindle, SpindleRegister> _CurrentSpindleRegister = _InterpretationData.Spindles.FirstOrDefault(m => (object)m.Key == (object)_Spindle);
+				KeyValuePair<Spindle, SpindleRegister> _CurrentSpindleRegister = _InterpretationData.Spindles.FirstOrDefault(m => m.Key == _Spindle);
 				SpindleRegister _SpindleRegister = _CurrentSpindleRegister.Value;
 
 				// A warning is raised only when the spindle's register is the current time slave

@@ -39,7 +39,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AdjustGuidebush
 
             // The adjust command is only interpreted in cycle mode; in any other system mode only
             // an error is added to the result, with no actions.
-            if (_InterpretationData.GetVariableValue((int)Symbols.ScVariables.SystemMode) == ModeMachine.Cycle)
+            if (_InterpretationData.GetVariableValue(Symbols.ScVariables.SystemMode) == ModeMachine.Cycle)
             {
                 if (IsParameterWithValue(this.AdjustType))
                 {

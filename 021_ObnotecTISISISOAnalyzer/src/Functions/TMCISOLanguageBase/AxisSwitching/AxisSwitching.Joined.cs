@@ -10,7 +10,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
         /// </summary>
         public int? PartnerChannel
         {
-            get { return this.SynchronizedChannel != null && this.SynchronizedChannel.HasValue ? this.SynchronizedChannel.Value : (int?)null; }
+            get { return this.SynchronizedChannel != null && this.SynchronizedChannel.HasValue ? this.SynchronizedChannel.Value : null; }
         }
     }
 
@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
         /// </summary>
         public int? FreeingChannel
         {
-            get { return this.SynchronizedChannel != null && this.SynchronizedChannel.HasValue ? this.SynchronizedChannel.Value : (int?)null; }
+            get { return this.SynchronizedChannel != null && this.SynchronizedChannel.HasValue ? this.SynchronizedChannel.Value : null; }
         }
     }
 
@@ -34,7 +34,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
         /// </summary>
         public int? CallingChannel
         {
-            get { return this.SynchronizedChannel != null && this.SynchronizedChannel.HasValue ? this.SynchronizedChannel.Value : (int?)null; }
+            get { return this.SynchronizedChannel != null && this.SynchronizedChannel.HasValue ? this.SynchronizedChannel.Value : null; }
         }
     }
 }

@@ -58,7 +58,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 int liAxis = (int)Axis;
                 loListParameters = new List<object>() {
                     "\"" + Enumeration.GetDescription(EnumModeMachineTypeFunction.Shifting) + liAxis,
-                    (object)_InterpretationData.IndexChannel
+                    _InterpretationData.IndexChannel
                     };
 
                 InterpreterException loException = new InterpreterException("COMF_LNG_CADENADERROR3INTERPRETACION", loListParameters.ToArray());
@@ -77,7 +77,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 int liAxis = (int)SynchronizedAxis;
                 loListParameters = new List<object>() {
                     "\"" + Enumeration.GetDescription(EnumModeMachineTypeFunction.Synchronized) + liAxis,
-                    (object)_InterpretationData.IndexChannel
+                    _InterpretationData.IndexChannel
                     };
 
                 InterpreterException loException = new InterpreterException("COMF_LNG_CADENADERROR3INTERPRETACION", loListParameters.ToArray());
@@ -92,7 +92,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 int liAxis = (int)Spindle0;
                 loListParameters = new List<object>() {
                     "\"" + Enumeration.GetDescription(EnumModeMachineTypeFunction.MasterSpindle) + liAxis,
-                    (object)_InterpretationData.IndexChannel
+                    _InterpretationData.IndexChannel
                     };
 
                 InterpreterException loException = new InterpreterException("COMF_LNG_CADENADERROR3INTERPRETACION", loListParameters.ToArray());
@@ -107,7 +107,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 int liAxis = (int)Spindle1;
                 loListParameters = new List<object>() {
                     "\"" + Enumeration.GetDescription(EnumModeMachineTypeFunction.FirstSpindle) + liAxis,
-                    (object)_InterpretationData.IndexChannel
+                    _InterpretationData.IndexChannel
                     };
 
                 InterpreterException loException = new InterpreterException("COMF_LNG_CADENADERROR3INTERPRETACION", loListParameters.ToArray());
@@ -180,7 +180,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
 
                 // Encontrar el eje. Tiene que ser el eje del canal 3
                 MachineAxis loAxis = _InterpretationData.MachineStructure.SelectedMode.Channels[_InterpretationData.IndexChannel].
-                                        Axes.FirstOrDefault((AxisPair) => (int)AxisPair.Value.IndexMode == (int)EnumModeAxisFunction.ParallelA).Value;
+                                        Axes.FirstOrDefault((AxisPair) => AxisPair.Value.IndexMode == EnumModeAxisFunction.ParallelA).Value;
                 // FirstOrDefault on a dictionary yields a default pair when no axis has ParallelA
                 // mode, so Value is null and nothing is written.
                 if (loAxis != null)

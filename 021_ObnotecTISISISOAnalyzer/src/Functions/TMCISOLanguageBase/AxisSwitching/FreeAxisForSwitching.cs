@@ -196,7 +196,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.AxisSwitching
                 // Synchronizing with the current channel is reported as invalid; the existence
                 // check below still runs, so one bad value can produce two exceptions at the same
                 // position.
-                if (lChannelData == (Int32)_InterpretationData.ChannelNumber)
+                if (lChannelData == _InterpretationData.ChannelNumber)
                 {
                     List<InterpreterException> lExceptions = lInterpreterResult.Exceptions;
                     InterpreterException lException =  new InterpreterException(TMCISOLanguageBase.Instance.ChannelNotValid, null);

@@ -50,15 +50,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.InitializePart
                 // An explicit collet length is stored as its absolute value, so -25.0 and 25.0
                 // both give 25.0; the variable is set whether or not the parameter evaluates to
                 // zero.
-                VariableValue vColetLenght = new VariableValue((int)Symbols.ScVariables.ColetLenght, Math.Abs(this.GetFunctionParameterValue(this.ColletLengthOp, _InterpretationData, ret)), TranslationsBase.Current.GetTranslation(18881));
+                VariableValue vColetLenght = new VariableValue(Symbols.ScVariables.ColetLenght, Math.Abs(this.GetFunctionParameterValue(this.ColletLengthOp, _InterpretationData, ret)), TranslationsBase.Current.GetTranslation(18881));
                 _InterpretationData.SetVariable(vColetLenght, true);
             }
             else
             {
                 // Without the optional parameter, the collet length falls back to the machine's
                 // guide bush length geometry, with 0.0 passed as the default value.
-                double bushLength = _InterpretationData.GetGeometryDimension((int)GeometryParameters.GeDiGuidBuslg, 0.0, false, false);
-                VariableValue vColetLenght = new VariableValue((int)Symbols.ScVariables.ColetLenght, bushLength, TranslationsBase.Current.GetTranslation(18881));
+                double bushLength = _InterpretationData.GetGeometryDimension(GeometryParameters.GeDiGuidBuslg, 0.0, false, false);
+                VariableValue vColetLenght = new VariableValue(Symbols.ScVariables.ColetLenght, bushLength, TranslationsBase.Current.GetTranslation(18881));
                 _InterpretationData.SetVariable(vColetLenght, true);
             }
 

@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
             int L_Direction = 0;
             if (IsFunctionParameterDefined(Direction))
             {
-                L_Direction = (int)GetFunctionParameterValue<int>(Direction, _InterpretationData, L_Result);
+                L_Direction = GetFunctionParameterValue<int>(Direction, _InterpretationData, L_Result);
             }
 
             double L_SpindleSpeed = GetFunctionParameterValue<double>(SpindleSpeed, _InterpretationData, L_Result);
@@ -132,7 +132,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
             int L_WithdrawalType = 1;
             if (IsFunctionParameterDefined(WithdrawalType))
             {
-                L_WithdrawalType = (int)GetFunctionParameterValue<int>(WithdrawalType, _InterpretationData, L_Result);
+                L_WithdrawalType = GetFunctionParameterValue<int>(WithdrawalType, _InterpretationData, L_Result);
             }
 
             // Any value other than 0 or 1 falls back to 1. The value later multiplies both the
@@ -148,7 +148,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
             int L_StopToolSpeed = 0;
             if (IsFunctionParameterDefined(StopToolSpeed))
             {
-                L_StopToolSpeed = (int)GetFunctionParameterValue<int>(StopToolSpeed, _InterpretationData, L_Result);
+                L_StopToolSpeed = GetFunctionParameterValue<int>(StopToolSpeed, _InterpretationData, L_Result);
             }
 
             double L_MovRegister;
@@ -255,7 +255,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                 // starts the spindle directly as left or right.
                 L_ToolDirection = (int)SpindleAxisInfoFunctions.LeerInformacion(_InterpretationData, 1, 0, false, false);
 
-                if ((L_ToolDirection > (int)EnumToolMode.UNDEFINED) && (L_ToolDirection < (int)EnumToolMode.STOP_AXIS))
+                if ((L_ToolDirection > EnumToolMode.UNDEFINED) && (L_ToolDirection < EnumToolMode.STOP_AXIS))
                 {
                     var L_ToolModeCorrect = new SetToolRotation();
                     L_ToolModeCorrect.AddFatherFunction(this);
@@ -277,7 +277,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                     SetSpindleRotationSpeed L_MoveTool = null;
                     // Only a direction equal to LEFT_ROTATION starts left. Every other units
                     // digit, including 0, starts right.
-                    if (L_DirectionToolNumber == (int)EnumToolMode.LEFT_ROTATION)
+                    if (L_DirectionToolNumber == EnumToolMode.LEFT_ROTATION)
                     {
                         L_MoveTool = new StartSpindleLeft();
                     }
@@ -290,7 +290,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
                     L_MoveTool.IsToolSpindle = true;
                     L_MoveTool.SpindleNumber = L_DirectionToolAction;
                     L_MoveTool.Speed = new FunctionParameter<double>(Strings.ISOAnalyzerOutsideWhirlingToolSpeedName, L_ToolSpeed, null);
-                    L_MoveTool.SpindleText = string.Format(Strings.ISOAnalyzerG954_SpindleToolRemovetTool, (object)L_DirectionToolAction);
+                    L_MoveTool.SpindleText = string.Format(Strings.ISOAnalyzerG954_SpindleToolRemovetTool, L_DirectionToolAction);
                     IEnumerable<InterpreterResult> L_ResultsMoveTool = L_MoveTool.Interprete(_InterpretationData);
                     foreach (var _Action in L_ResultsMoveTool.SelectMany(_Result => _Result.Actions))
                     {
@@ -474,7 +474,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
 
                     var L_StopSpindle = new StopSpindle();
                     L_StopSpindle.AddFatherFunction(this);
-                    L_StopSpindle.SpindleText = string.Format(Strings.ISOAnalyzerG954_SpindleToolRemovetTool, (object)L_DirectionToolAction);
+                    L_StopSpindle.SpindleText = string.Format(Strings.ISOAnalyzerG954_SpindleToolRemovetTool, L_DirectionToolAction);
                     IEnumerable<InterpreterResult> L_ResultsStopSpindle = L_StopSpindle.Interprete(_InterpretationData);
                     foreach (var _Action in L_ResultsStopSpindle.SelectMany(_Result => _Result.Actions))
                     {

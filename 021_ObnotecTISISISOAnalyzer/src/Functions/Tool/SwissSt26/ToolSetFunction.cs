@@ -86,11 +86,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Tool.SwissSt26
 			IDictionary<int, ToolInformation > ti = _InterpretationData.Program.GetToolsInformations ();
 			// No tool and an unused channel are accepted without a matching entry, so no error is
 			// raised for them.
-			if ( ti.ContainsKey (actualMetrica) || ( (int)idc.ActiveTool.NumberOfTool == ToolConstants.VALOR_SIN_HERRAMIENTA ) || ( (int)idc.ActiveTool.NumberOfTool == ToolConstants.USED_CHANNEL_NOT_ACTIVE ) )
+			if ( ti.ContainsKey (actualMetrica) || (idc.ActiveTool.NumberOfTool == ToolConstants.VALOR_SIN_HERRAMIENTA ) || (idc.ActiveTool.NumberOfTool == ToolConstants.USED_CHANNEL_NOT_ACTIVE ) )
 			{
 				// The minimal and extra tool numbers move no axes; for every other accepted tool
 				// the lookup below expects the key to exist.
-				if ( ( (int)idc.ActiveTool.NumberOfTool != ToolConstants.SwissSt26ToolConstantsMinimal ) && ( (int)idc.ActiveTool.NumberOfTool != ToolConstants.SwissSt26ToolConstantsExtra ) )
+				if ( (idc.ActiveTool.NumberOfTool != ToolConstants.SwissSt26ToolConstantsMinimal ) && (idc.ActiveTool.NumberOfTool != ToolConstants.SwissSt26ToolConstantsExtra ) )
 				{
 					// Only geometries of the current channel set park positions; axes the channel
 					// cannot resolve by name are skipped.

@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros.SwissNano
             // FirstOrDefault on a dictionary returns a default KeyValuePair whose Value is null
             // when no axis matches, so a channel without an ASPRINC or ASXZ axis throws on the
             // first GetTransformedValue call below.
-            var mainAxis = axisList.FirstOrDefault(_Entry => (Int32)_Entry.Value.AxisCategory == (Int32)TOK._AXISCATEGORY.ASPRINC);
+            var mainAxis = axisList.FirstOrDefault(_Entry => _Entry.Value.AxisCategory == (Int32)TOK._AXISCATEGORY.ASPRINC);
             var axisXZ = channelData.AssociatedAxes.FirstOrDefault(_Entry => (Int32)_Entry.Value.AxisCategory == (Int32)TOK._AXISCATEGORY.ASXZ);
             #endregion
 

@@ -924,29 +924,29 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TurboMacros
         public DecodedParameter<double> XE { get; set; }
         public DecodedParameter<double> ZKE { get; set; }
         /// <summary>Set (non-null) once the decoder gave QBAH (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_QBAH { get { return this.QBAH != null ? true : (bool?)null; } }
+        public bool? IS_QBAH { get { return this.QBAH != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave AMAX (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_AMAX { get { return this.AMAX != null ? true : (bool?)null; } }
+        public bool? IS_AMAX { get { return this.AMAX != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave TMP1 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_TMP1 { get { return this.TMP1 != null ? true : (bool?)null; } }
+        public bool? IS_TMP1 { get { return this.TMP1 != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave TMP5 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_TMP5 { get { return this.TMP5 != null ? true : (bool?)null; } }
+        public bool? IS_TMP5 { get { return this.TMP5 != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave TMP8 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_TMP8 { get { return this.TMP8 != null ? true : (bool?)null; } }
+        public bool? IS_TMP8 { get { return this.TMP8 != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave AMA (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_AMA { get { return this.AMA != null ? true : (bool?)null; } }
+        public bool? IS_AMA { get { return this.AMA != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave TMP0 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_TMP0 { get { return this.TMP0 != null ? true : (bool?)null; } }
+        public bool? IS_TMP0 { get { return this.TMP0 != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave TMP4 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_TMP4 { get { return this.TMP4 != null ? true : (bool?)null; } }
+        public bool? IS_TMP4 { get { return this.TMP4 != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave PS9 (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_PS9 { get { return this.PS9 != null ? true : (bool?)null; } }
+        public bool? IS_PS9 { get { return this.PS9 != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave XA (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_XA { get { return this.XA != null ? true : (bool?)null; } }
+        public bool? IS_XA { get { return this.XA != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave XE (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_XE { get { return this.XE != null ? true : (bool?)null; } }
+        public bool? IS_XE { get { return this.XE != null ? true : null; } }
         /// <summary>Set (non-null) once the decoder gave ZKE (SwissDT26NCE_5TWISO.DecodeG805Function.cs).</summary>
-        public bool? IS_ZKE { get { return this.ZKE != null ? true : (bool?)null; } }
+        public bool? IS_ZKE { get { return this.ZKE != null ? true : null; } }
         public FunctionParameter<double> NeedleMovementByTime { get; set; }
         public FunctionParameter<double> TorsionalMovementByTime { get; set; }
         public FunctionParameter<int> MovementTorleranceWindow { get; set; }

@@ -213,7 +213,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 				}
 			if (g908Function.PAmountSurface == null)
 				{
-				g908Function.PAmountSurface = (double?)InterpretExpression("#10618");
+				g908Function.PAmountSurface = InterpretExpression("#10618");
 				}
 			if (g908Function.PPressureSurface == null)
 				{
@@ -234,7 +234,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 				}
 			if (g908Function.DirectCoolingVP == null)
 				{
-				g908Function.DirectCoolingVP = (double?)InterpretExpression("#10658");
+				g908Function.DirectCoolingVP = InterpretExpression("#10658");
 				}
 			}
 		//------------------------------------------------//
@@ -263,7 +263,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 				}
 			if (g923Function.PExtractorDuration == null)
 				{
-				g923Function.PExtractorDuration = (double?)InterpretExpression("#10666");
+				g923Function.PExtractorDuration = InterpretExpression("#10666");
 				}
 			}
 		//------------------------------------------------//
@@ -288,7 +288,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 			if (g945Function.BackSpdlAirBlastingDuration == null)
 				{
 				// This is the only default taken from the #111xx range.
-				g945Function.BackSpdlAirBlastingDuration = (double?)InterpretExpression("#11164");
+				g945Function.BackSpdlAirBlastingDuration = InterpretExpression("#11164");
 				}
 			if (g945Function.CleaningSyncMeshad == null)
 				{
@@ -338,11 +338,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 				}
 			if (g951Function.UpMarginM == null)
 				{
-				g951Function.UpMarginM = (double?)InterpretExpression("#10682");
+				g951Function.UpMarginM = InterpretExpression("#10682");
 				}
 			if (g951Function.CutSpeedMMin == null)
 				{
-				g951Function.CutSpeedMMin = (double?)InterpretExpression("#9003");
+				g951Function.CutSpeedMMin = InterpretExpression("#9003");
 				}
 			if (g951Function.DivideGrindingMode == null)
 				{
@@ -350,7 +350,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 				}
 			if (g951Function.BladeWeightKg == null)
 				{
-				g951Function.BladeWeightKg = (double?)InterpretExpression("#9610");
+				g951Function.BladeWeightKg = InterpretExpression("#9610");
 				}
 			if (g951Function.BarringRotateSpeedMeter == null)
 				{
@@ -358,11 +358,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.CT20V2CE_5
 				}
 			if (g951Function.CoolingControlMMin == null)
 				{
-				g951Function.CoolingControlMMin = (double?)InterpretExpression("#9095");
+				g951Function.CoolingControlMMin = InterpretExpression("#9095");
 				}
 			if (g951Function.BarringRotateAngle == null)
 				{
-				g951Function.BarringRotateAngle = (double?)InterpretExpression("#9000");
+				g951Function.BarringRotateAngle = InterpretExpression("#9000");
 				}
 			}
 

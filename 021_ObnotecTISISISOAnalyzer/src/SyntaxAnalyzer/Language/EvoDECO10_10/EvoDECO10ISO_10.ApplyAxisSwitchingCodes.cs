@@ -32,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
                 // Matching is by prefix of the numeric code, so order matters: a code whose number
                 // begins with an earlier code's number is caught by the earlier branch. Each entry
                 // is read only from its first element, and an empty list would throw here.
-                if (i.Value[0].Code.StartsWith(((int)EvoDECO10ISOCodes.P_Program_Axis_Start_Position_1).ToString()))
+                if (i.Value[0].Code.StartsWith(EvoDECO10ISOCodes.P_Program_Axis_Start_Position_1.ToString()))
                 {
                     fbProgram.StartPositionC1 = GetFunctionParameter<int>(i.Value[0].Code, i.Value.First().OriginalCodeWithoutEmptyCharacters);
                     // Presence is taken from the original text rather than the parsed value, so a
@@ -40,37 +40,37 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO10_10
                     // returned a number.
                     fbProgram.StartPositionPresenceC1 = i.Value.First().OriginalCodeWithoutEmptyCharacters.Length != 0;
                 }
-                else if (i.Value[0].Code.StartsWith(((int)EvoDECO10ISOCodes.P_Program_Axis_Start_Position_2).ToString()))
+                else if (i.Value[0].Code.StartsWith(EvoDECO10ISOCodes.P_Program_Axis_Start_Position_2.ToString()))
                 {
                     fbProgram.StartPositionC2 = GetFunctionParameter<int>(i.Value[0].Code, i.Value.First().OriginalCodeWithoutEmptyCharacters);
                     fbProgram.StartPositionPresenceC2 = i.Value.First().OriginalCodeWithoutEmptyCharacters.Length != 0;
                 }
-                else if (i.Value[0].Code.StartsWith(((int)EvoDECO10ISOCodes.P_Program_Axis_Start_Position_3).ToString()))
+                else if (i.Value[0].Code.StartsWith(EvoDECO10ISOCodes.P_Program_Axis_Start_Position_3.ToString()))
                 {
                     fbProgram.StartPositionC3 = GetFunctionParameter<int>(i.Value[0].Code, i.Value.First().OriginalCodeWithoutEmptyCharacters);
                     fbProgram.StartPositionPresenceC3 = i.Value.First().OriginalCodeWithoutEmptyCharacters.Length != 0;
                 }
-                else if (i.Value[0].Code.StartsWith(((int)EvoDECO10ISOCodes.P_Program_Axis_Start_Position_4).ToString()))
+                else if (i.Value[0].Code.StartsWith(EvoDECO10ISOCodes.P_Program_Axis_Start_Position_4.ToString()))
                 {
                     fbProgram.StartPositionC4 = GetFunctionParameter<int>(i.Value[0].Code, i.Value.First().OriginalCodeWithoutEmptyCharacters);
                     fbProgram.StartPositionPresenceC4 = i.Value.First().OriginalCodeWithoutEmptyCharacters.Length != 0;
                 }
-                else if (i.Value[0].Code.StartsWith(((int)EvoDECO10ISOCodes.P_Program_Axis_Destiny_Position_1).ToString()))
+                else if (i.Value[0].Code.StartsWith(EvoDECO10ISOCodes.P_Program_Axis_Destiny_Position_1.ToString()))
                 {
                     fbProgram.EndPositionC1 = GetFunctionParameter<int>(i.Value[0].Code, i.Value.First().OriginalCodeWithoutEmptyCharacters);
                     fbProgram.EndPositionPresenceC1 = i.Value.First().OriginalCodeWithoutEmptyCharacters.Length != 0;
                 }
-                else if (i.Value[0].Code.StartsWith(((int)EvoDECO10ISOCodes.P_Program_Axis_Destiny_Position_2).ToString()))
+                else if (i.Value[0].Code.StartsWith(EvoDECO10ISOCodes.P_Program_Axis_Destiny_Position_2.ToString()))
                 {
                     fbProgram.EndPositionC2 = GetFunctionParameter<int>(i.Value[0].Code, i.Value.First().OriginalCodeWithoutEmptyCharacters);
                     fbProgram.EndPositionPresenceC2 = i.Value.First().OriginalCodeWithoutEmptyCharacters.Length != 0;
                 }
-                else if (i.Value[0].Code.StartsWith(((int)EvoDECO10ISOCodes.P_Program_Axis_Destiny_Position_3).ToString()))
+                else if (i.Value[0].Code.StartsWith(EvoDECO10ISOCodes.P_Program_Axis_Destiny_Position_3.ToString()))
                 {
                     fbProgram.EndPositionC3 = GetFunctionParameter<int>(i.Value[0].Code, i.Value.First().OriginalCodeWithoutEmptyCharacters);
                     fbProgram.EndPositionPresenceC3 = i.Value.First().OriginalCodeWithoutEmptyCharacters.Length != 0;
                 }
-                else if (i.Value[0].Code.StartsWith(((int)EvoDECO10ISOCodes.P_Program_Axis_Destiny_Position_4).ToString()))
+                else if (i.Value[0].Code.StartsWith(EvoDECO10ISOCodes.P_Program_Axis_Destiny_Position_4.ToString()))
                 {
                     fbProgram.EndPositionC4 = GetFunctionParameter<int>(i.Value[0].Code, i.Value.First().OriginalCodeWithoutEmptyCharacters);
                     fbProgram.EndPositionPresenceC4 = i.Value.First().OriginalCodeWithoutEmptyCharacters.Length != 0;

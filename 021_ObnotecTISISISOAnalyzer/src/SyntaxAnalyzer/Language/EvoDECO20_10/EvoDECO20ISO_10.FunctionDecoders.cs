@@ -111,22 +111,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
             // obligatoireNumBarre
             if (IsEmpty(variableIntializationIntergratedBarLoader.NumBarre))
             {
-                variableIntializationIntergratedBarLoader.NumBarre = GetVariableValueSafety((long) SpecificVariableAddress.NumBarre);
+                variableIntializationIntergratedBarLoader.NumBarre = GetVariableValueSafety(SpecificVariableAddress.NumBarre);
             }
             // obligatoireGrippeTube
             if (IsEmpty(variableIntializationIntergratedBarLoader.GrippeTube))
             {
-                variableIntializationIntergratedBarLoader.GrippeTube = GetVariableValueSafety((long)SpecificVariableAddress.GrippageTubeBBI);
+                variableIntializationIntergratedBarLoader.GrippeTube = GetVariableValueSafety(SpecificVariableAddress.GrippageTubeBBI);
             }
             // obligatoireNumPince
             if (IsEmpty(variableIntializationIntergratedBarLoader.NumPince))
             {
-                variableIntializationIntergratedBarLoader.NumPince = GetVariableValueSafety((long)SpecificVariableAddress.NumPince);
+                variableIntializationIntergratedBarLoader.NumPince = GetVariableValueSafety(SpecificVariableAddress.NumPince);
             }
             // obligatoireGrippeBarreDecoupeEncours
             if (IsEmpty(variableIntializationIntergratedBarLoader.GrippeBarreDecoupeEncours))
             {
-                variableIntializationIntergratedBarLoader.GrippeBarreDecoupeEncours = GetVariableValueSafety((long)SpecificVariableAddress.GrippeBarreDecoupeEncours);
+                variableIntializationIntergratedBarLoader.GrippeBarreDecoupeEncours = GetVariableValueSafety(SpecificVariableAddress.GrippeBarreDecoupeEncours);
             }
             // obligatoireNumLigneFichierActionBBI
             if (IsEmpty(variableIntializationIntergratedBarLoader.NumLigneFichierActionBBI))
@@ -134,7 +134,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO20_10
                 // The variable value comes back as a double and is converted to int;
                 // Convert.ToInt32 rounds to the nearest integer, with halves going to the even
                 // one, so 2.5 gives 2 and 3.5 gives 4.
-                variableIntializationIntergratedBarLoader.NumLigneFichierActionBBI = Convert.ToInt32(GetVariableValueSafety((long)SpecificVariableAddress.NumLigneFichierActionBBI));
+                variableIntializationIntergratedBarLoader.NumLigneFichierActionBBI = Convert.ToInt32(GetVariableValueSafety(SpecificVariableAddress.NumLigneFichierActionBBI));
             }
             // obligatoireNumLigneMPP
             if (IsEmpty(variableIntializationIntergratedBarLoader.NumLigneMPP))

@@ -32,28 +32,28 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
                 // Both branches register the same seven codes, so the table has the same keys
                 // whether or not the standard post-processor feature is present. Only the
                 // behaviour of each code changes.
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.FixedSpindleDirection), new PointModeFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.VariableSpindleDirection), new PointModeFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.SelfLoaderEject), new PointModeFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.PostingInterruption), new PointModeFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.NCRotaryTableIndex), new PointModeFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.AxisotatedTable), new PointModeFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.Override52_Mode), new PointModeFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.FixedSpindleDirection), new PointModeFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.VariableSpindleDirection), new PointModeFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.SelfLoaderEject), new PointModeFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.PostingInterruption), new PointModeFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.NCRotaryTableIndex), new PointModeFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.AxisotatedTable), new PointModeFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.Override52_Mode), new PointModeFunction());
             }
             else
             {
                 // Without the standard post-processor feature these codes are still recognised but
                 // have no effect.
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.FixedSpindleDirection), new EmptyFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.VariableSpindleDirection), new EmptyFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.SelfLoaderEject), new EmptyFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.PostingInterruption), new EmptyFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.NCRotaryTableIndex), new EmptyFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.AxisotatedTable), new EmptyFunction());
-                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.Override52_Mode), new EmptyFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.FixedSpindleDirection), new EmptyFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.VariableSpindleDirection), new EmptyFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.SelfLoaderEject), new EmptyFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.PostingInterruption), new EmptyFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.NCRotaryTableIndex), new EmptyFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.AxisotatedTable), new EmptyFunction());
+                DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.Override52_Mode), new EmptyFunction());
             }
             // This code is registered whatever the feature state.
-            DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber((int)eUsualMAuxNumber.ReadM20_SpindleSpeed), new IgnoredFunction());
+            DicOfFct.Add(LanguageKeywordTable.MAuxTable.GetMAuxByNumber(eUsualMAuxNumber.ReadM20_SpindleSpeed), new IgnoredFunction());
 
             //Post-managements functions.
             for (int i = 1001; i <= _NbChannel; i++)
@@ -95,48 +95,48 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.EvoDECO32_10
             var DicOfAllPosts = new Dictionary<string, IInterpretableFunction>();
 
             //Initialisation of the G-Codes table.
-            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.Arc3Dir0), new Arc3DirZeroGCodeFunction());
+            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.Arc3Dir0), new Arc3DirZeroGCodeFunction());
             // A code may appear in several of these dictionaries because each one targets a
             // different table. Within a single dictionary a repeated code would throw.
-            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.TapingDynamicConstant), new TapingDynamicConstantGCodeFunction());
-            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.TapingDynamicProgramm), new TapingDynamicProgGCodeFunction());
+            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.TapingDynamicConstant), new TapingDynamicConstantGCodeFunction());
+            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.TapingDynamicProgramm), new TapingDynamicProgGCodeFunction());
             // This is a separate instance from the one added to DicOfFct, so the two tables do not
             // share function objects.
-            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.TapingDynamicProgramm), new TapingDynamicProgGCodeFunction());
-            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.CylindricalCurvilinearAbscissa), new CylindricalCurvAbsGCodeFunction());
+            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.TapingDynamicProgramm), new TapingDynamicProgGCodeFunction());
+            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.CylindricalCurvilinearAbscissa), new CylindricalCurvAbsGCodeFunction());
 
             // This entry is keyed by the literal "C" rather than by a code looked up from the
             // G-code table.
             DicOfFct2.Add("C", new AbsoluteCModeGCodeFunction());
-            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.LinearPlatter), new LinearGCodeFunction());
+            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.LinearPlatter), new LinearGCodeFunction());
 
-            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.DB), new AddActionDBFunction());
-            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.DC), new AddActionDCFunction());
-            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.MAux), new MFunction());
-            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.IncrementalPrepa), new IncrementalPrepGCodeFunction());
+            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.DB), new AddActionDBFunction());
+            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.DC), new AddActionDCFunction());
+            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.MAux), new MFunction());
+            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.IncrementalPrepa), new IncrementalPrepGCodeFunction());
             // Spindle speed words in the channel tables are mapped to ForbidToDoFunction.
-            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.SpindleSpeed), new ForbidToDoFunction());
-            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.DegreeUnit), new DegreeUnitGCodeFunction());
+            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.SpindleSpeed), new ForbidToDoFunction());
+            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.DegreeUnit), new DegreeUnitGCodeFunction());
             // DegreeUnit, Hexcond, PtrBreaksCtrl, SpindleNbAbaques, SpindleModeChange and
             // Retraction_UNCFunction each get a fresh function instance per table that lists them.
-            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.DegreeUnit), new DegreeUnitGCodeFunction());
-            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.CounterSpindleSpdOption), new CSGcodeFunction());
-            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.AuxFonction), new AFunction());
-            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.Hexcond), new GCodeHexcondFunction());
-            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.Hexcond), new GCodeHexcondFunction());
-            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.PtrBreaksCtrl), new CancelPtrBreaksCtrlFunction());
-            DicOfFct3.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.PtrBreaksCtrl), new CancelPtrBreaksCtrlFunction());
-            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.PtrBreaksCtrl), new CancelPtrBreaksCtrlFunction());
-            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.SpindleNbAbaques), new SpindleNbAbaquesGCodeFunction());
-            DicOfFct3.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.SpindleNbAbaques), new SpindleNbAbaquesGCodeFunction());
-            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.SpindleNbAbaques), new SpindleNbAbaquesGCodeFunction());
-            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.SpindleModeChange), new SpindleModeChgGCodeFunction());
-            DicOfFct3.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.SpindleModeChange), new SpindleModeChgGCodeFunction());
-            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.SpindleModeChange), new SpindleModeChgGCodeFunction());
-            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.Retraction_UNCFunction), new FigureInternalNameGCodeFunction());
-            DicOfFct3.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.Retraction_UNCFunction), new FigureInternalNameGCodeFunction());
-            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.Retraction_UNCFunction), new FigureInternalNameGCodeFunction());
-            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber((int)eUsualGCodeNumber.DisableMArbo), new DisableMArboGCodeFunction());
+            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.DegreeUnit), new DegreeUnitGCodeFunction());
+            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.CounterSpindleSpdOption), new CSGcodeFunction());
+            DicOfAllPosts.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.AuxFonction), new AFunction());
+            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.Hexcond), new GCodeHexcondFunction());
+            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.Hexcond), new GCodeHexcondFunction());
+            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.PtrBreaksCtrl), new CancelPtrBreaksCtrlFunction());
+            DicOfFct3.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.PtrBreaksCtrl), new CancelPtrBreaksCtrlFunction());
+            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.PtrBreaksCtrl), new CancelPtrBreaksCtrlFunction());
+            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.SpindleNbAbaques), new SpindleNbAbaquesGCodeFunction());
+            DicOfFct3.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.SpindleNbAbaques), new SpindleNbAbaquesGCodeFunction());
+            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.SpindleNbAbaques), new SpindleNbAbaquesGCodeFunction());
+            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.SpindleModeChange), new SpindleModeChgGCodeFunction());
+            DicOfFct3.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.SpindleModeChange), new SpindleModeChgGCodeFunction());
+            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.SpindleModeChange), new SpindleModeChgGCodeFunction());
+            DicOfFct2.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.Retraction_UNCFunction), new FigureInternalNameGCodeFunction());
+            DicOfFct3.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.Retraction_UNCFunction), new FigureInternalNameGCodeFunction());
+            DicOfFct4.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.Retraction_UNCFunction), new FigureInternalNameGCodeFunction());
+            DicOfFct.Add(LanguageKeywordTable.GCodeTable.GetGCodeByNumber(eUsualGCodeNumber.DisableMArbo), new DisableMArboGCodeFunction());
 
             // Each merge uses Add, so a code already present in the base table for that key throws
             // instead of replacing the base entry.

@@ -36,7 +36,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
             // With the large-bar feature on, the five program flow codes get the large-bar
             // handler; otherwise they get the plain handler. The rest of the table is the same
             // either way.
-            if (_Features.BooleanFeature((int)EFunctionalityFeature.eLargeBarFromFlash_f))
+            if (_Features.BooleanFeature(EFunctionalityFeature.eLargeBarFromFlash_f))
             {
                 // Each code gets its own instance, so no handler object is shared between codes.
                 specificSwiss_M_Functions.Add(CFunctionNames._MCode_End_Of_Program_, new ProgramFlowMCommandFromPointerLargeBar());
@@ -115,7 +115,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
             ToolSetFunction function = new ToolSetFunction();
 
             function.SetBlock( _Block );
-            function.SetPanelOption( _ProgramContext.Features.BooleanFeature( (int)EFunctionalityFeature.eTurret_Number_On_Right ) );
+            function.SetPanelOption( _ProgramContext.Features.BooleanFeature(EFunctionalityFeature.eTurret_Number_On_Right) );
             // The same numeric value of the code element serves as the offset number and as the
             // input for the geometry number.
             function.SetOffsetNumber( base.GetSyntaxAnalyserCodeElementNumeric( _SyntaxAnalyserCodeElement ) );
@@ -125,7 +125,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
             this.DecodeGeometryTool( function, _CodeElements, _ProgramContext );
             // Insert shifts the later entries up by one, so the list must already hold at least
             // eTool entries or this throws.
-            _AuxFunctions.Insert( (int)EAuxFunction.eTool, function );
+            _AuxFunctions.Insert(EAuxFunction.eTool, function );
 		}
 
 

@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
             {
                 // Register keys are "R" followed by the enum's integer value. If an enum value is
                 // renumbered, the register name this method matches changes with it.
-                if (Element.Key == "R" + ((int)TurboFunctionParameters.PartCounter).ToString())
+                if (Element.Key == "R" + TurboFunctionParameters.PartCounter.ToString())
                 {
                     // Only the first element for a key is parsed and marked decoded. Further
                     // elements under the same key are neither read nor marked. An empty list makes
@@ -36,12 +36,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
                     TurboVariablesFunction.m_EISOPartCounter = GetFunctionParameter<double>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.MachiningTimeCounter).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.MachiningTimeCounter.ToString())
                 {
                     TurboVariablesFunction.m_EISOMachiningTimeCounter = GetFunctionParameter<double>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.TotalReelMeters).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.TotalReelMeters.ToString())
                 {
                     // Total reel meters is read as int, while remaining reel meters is read as
                     // double. The generic type given here must stay the same as the one used in
@@ -49,12 +49,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
                     TurboVariablesFunction.m_EISOTotalReelMeters = GetFunctionParameter<int>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.RemainingReelMeters).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.RemainingReelMeters.ToString())
                 {
                     TurboVariablesFunction.m_EISORemainingReelMeters = GetFunctionParameter<double>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.Coordinate_x).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.Coordinate_x.ToString())
                 {
                     // The x, y, z and a coordinates are int. The c, b, u and v coordinates are
                     // double. Changing a field's type means changing both the parse and the
@@ -62,37 +62,37 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
                     TurboVariablesFunction.m_EISOCoordinate_x = GetFunctionParameter<int>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.Coordinate_y).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.Coordinate_y.ToString())
                 {
                     TurboVariablesFunction.m_EISOCoordinate_y = GetFunctionParameter<int>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.Coordinate_z).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.Coordinate_z.ToString())
                 {
                     TurboVariablesFunction.m_EISOCoordinate_z = GetFunctionParameter<int>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.Coordinate_a).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.Coordinate_a.ToString())
                 {
                     TurboVariablesFunction.m_EISOCoordinate_a = GetFunctionParameter<int>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.Coordinate_c).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.Coordinate_c.ToString())
                 {
                     TurboVariablesFunction.m_EISOCoordinate_c = GetFunctionParameter<double>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.Coordinate_b).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.Coordinate_b.ToString())
                 {
                     TurboVariablesFunction.m_EISOCoordinate_b = GetFunctionParameter<double>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.Coordinate_u).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.Coordinate_u.ToString())
                 {
                     TurboVariablesFunction.m_EISOCoordinate_u = GetFunctionParameter<double>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
                 }
-                else if (Element.Key == "R" + ((int)TurboFunctionParameters.Coordinate_v).ToString())
+                else if (Element.Key == "R" + TurboFunctionParameters.Coordinate_v.ToString())
                 {
                     TurboVariablesFunction.m_EISOCoordinate_v = GetFunctionParameter<double>(Element.Key, Element.Value.First().StringValue);
                     Element.Value.First().IsDecoded = true;
@@ -103,40 +103,40 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
             // explicit value that passes IsG1 is kept, and one that fails it is replaced the same
             // way as an absent register.
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOPartCounter))
-                TurboVariablesFunction.m_EISOPartCounter = TurboVariables.GetDefaultValue<double>("R" + ((int)TurboFunctionParameters.PartCounter).ToString());
+                TurboVariablesFunction.m_EISOPartCounter = TurboVariables.GetDefaultValue<double>("R" + TurboFunctionParameters.PartCounter.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOMachiningTimeCounter))
-                TurboVariablesFunction.m_EISOMachiningTimeCounter = TurboVariables.GetDefaultValue<double>("R" + ((int)TurboFunctionParameters.MachiningTimeCounter).ToString());
+                TurboVariablesFunction.m_EISOMachiningTimeCounter = TurboVariables.GetDefaultValue<double>("R" + TurboFunctionParameters.MachiningTimeCounter.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOTotalReelMeters))
-                TurboVariablesFunction.m_EISOTotalReelMeters = TurboVariables.GetDefaultValue<int>("R" + ((int)TurboFunctionParameters.TotalReelMeters).ToString());
+                TurboVariablesFunction.m_EISOTotalReelMeters = TurboVariables.GetDefaultValue<int>("R" + TurboFunctionParameters.TotalReelMeters.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISORemainingReelMeters))
-                TurboVariablesFunction.m_EISORemainingReelMeters = TurboVariables.GetDefaultValue<double>("R" + ((int)TurboFunctionParameters.RemainingReelMeters).ToString());
+                TurboVariablesFunction.m_EISORemainingReelMeters = TurboVariables.GetDefaultValue<double>("R" + TurboFunctionParameters.RemainingReelMeters.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOCoordinate_x))
-                TurboVariablesFunction.m_EISOCoordinate_x = TurboVariables.GetDefaultValue<int>("R" + ((int)TurboFunctionParameters.Coordinate_x).ToString());
+                TurboVariablesFunction.m_EISOCoordinate_x = TurboVariables.GetDefaultValue<int>("R" + TurboFunctionParameters.Coordinate_x.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOCoordinate_y))
-                TurboVariablesFunction.m_EISOCoordinate_y = TurboVariables.GetDefaultValue<int>("R" + ((int)TurboFunctionParameters.Coordinate_y).ToString());
+                TurboVariablesFunction.m_EISOCoordinate_y = TurboVariables.GetDefaultValue<int>("R" + TurboFunctionParameters.Coordinate_y.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOCoordinate_z))
-                TurboVariablesFunction.m_EISOCoordinate_z = TurboVariables.GetDefaultValue<int>("R" + ((int)TurboFunctionParameters.Coordinate_z).ToString());
+                TurboVariablesFunction.m_EISOCoordinate_z = TurboVariables.GetDefaultValue<int>("R" + TurboFunctionParameters.Coordinate_z.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOCoordinate_a))
-                TurboVariablesFunction.m_EISOCoordinate_a = TurboVariables.GetDefaultValue<int>("R" + ((int)TurboFunctionParameters.Coordinate_a).ToString());
+                TurboVariablesFunction.m_EISOCoordinate_a = TurboVariables.GetDefaultValue<int>("R" + TurboFunctionParameters.Coordinate_a.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOCoordinate_c))
-                TurboVariablesFunction.m_EISOCoordinate_c = TurboVariables.GetDefaultValue<double>("R" + ((int)TurboFunctionParameters.Coordinate_c).ToString());
+                TurboVariablesFunction.m_EISOCoordinate_c = TurboVariables.GetDefaultValue<double>("R" + TurboFunctionParameters.Coordinate_c.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOCoordinate_b))
-                TurboVariablesFunction.m_EISOCoordinate_b = TurboVariables.GetDefaultValue<double>("R" + ((int)TurboFunctionParameters.Coordinate_b).ToString());
+                TurboVariablesFunction.m_EISOCoordinate_b = TurboVariables.GetDefaultValue<double>("R" + TurboFunctionParameters.Coordinate_b.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOCoordinate_u))
-                TurboVariablesFunction.m_EISOCoordinate_u = TurboVariables.GetDefaultValue<double>("R" + ((int)TurboFunctionParameters.Coordinate_u).ToString());
+                TurboVariablesFunction.m_EISOCoordinate_u = TurboVariables.GetDefaultValue<double>("R" + TurboFunctionParameters.Coordinate_u.ToString());
 
             if (!TurboVariables.IsG1(TurboVariablesFunction.m_EISOCoordinate_v))
-                TurboVariablesFunction.m_EISOCoordinate_v = TurboVariables.GetDefaultValue<double>("R" + ((int)TurboFunctionParameters.Coordinate_v).ToString());
+                TurboVariablesFunction.m_EISOCoordinate_v = TurboVariables.GetDefaultValue<double>("R" + TurboFunctionParameters.Coordinate_v.ToString());
         }
     }
 }

@@ -32,50 +32,50 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
             // the codes themselves are identical in both branches.
             if (_Features.IsSubSpindleF52())
             {
-                auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SubSpindleTrack0_14210), new M_MoveSubSpindleTrack());
-                auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SubSpindleTrackRev0_14217), new M_MoveSubSpindleTrack());
-                auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SubSpindleTrack1_14224), new M_MoveSubSpindleTrack());
-                auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SubSpindleTrackRev1_14281), new M_MoveSubSpindleTrack());
+                auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SubSpindleTrack0_14210), new M_MoveSubSpindleTrack());
+                auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SubSpindleTrackRev0_14217), new M_MoveSubSpindleTrack());
+                auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SubSpindleTrack1_14224), new M_MoveSubSpindleTrack());
+                auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SubSpindleTrackRev1_14281), new M_MoveSubSpindleTrack());
             }
             else
             {
-                auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SubSpindleTrack0_14210), new M_MoveSubSpindleTrack_F63());
-                auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SubSpindleTrackRev0_14217), new M_MoveSubSpindleTrack_F63());
-                auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SubSpindleTrack1_14224), new M_MoveSubSpindleTrack_F63());
-                auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SubSpindleTrackRev1_14281), new M_MoveSubSpindleTrack_F63());
+                auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SubSpindleTrack0_14210), new M_MoveSubSpindleTrack_F63());
+                auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SubSpindleTrackRev0_14217), new M_MoveSubSpindleTrack_F63());
+                auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SubSpindleTrack1_14224), new M_MoveSubSpindleTrack_F63());
+                auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SubSpindleTrackRev1_14281), new M_MoveSubSpindleTrack_F63());
             }
 
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SubSpindleCplCounterSpindle_11071), new ChuckCounterChuckCouplingOnOff());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SubSpindleCplCounterSpindle_11071), new ChuckCounterChuckCouplingOnOff());
 
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.SpindleZRetractCont_8356), new M_MoveSpindle());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCUnclamp_12253), new TMCCUnClamp());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCPositionTurnAndLock_12612), new TMCCMoveToExchangePositionAndChuck());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.SpindleZRetractCont_8356), new M_MoveSpindle());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCUnclamp_12253), new TMCCUnClamp());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCPositionTurnAndLock_12612), new TMCCMoveToExchangePositionAndChuck());
 
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCXMinus_8349), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCXPlus_12619), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCYMinus_12626), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCYPlus_12633), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCZMinus_12640), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCZPlus_12647), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCAMinus_12654), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCAPlus_12661), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCBMinus_12668), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCXMinus_8349), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCXPlus_12619), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCYMinus_12626), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCYPlus_12633), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCZMinus_12640), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCZPlus_12647), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCAMinus_12654), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCAPlus_12661), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCBMinus_12668), new TMCCMoveCross());
 
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCBCLMaxTool1Cl_8796), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCBCLMaxTool1Cl_8796), new TMCCMoveCross());
             // Each opening code (Op) uses the inverted cross move, while its paired closing code
             // (Cl) uses the normal cross move.
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCBCLMaxTool1Op_8803), new TMCCMoveCrossInverted());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCBCLMaxTool2Cl_8817), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCBCLMaxTool2Op_8824), new TMCCMoveCrossInverted());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCBCLMaxTool3Cl_8838), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCBCLMaxTool3Op_8847), new TMCCMoveCrossInverted());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCBCLMin_11085), new TMCCMoveCross());
-            auxFunctions.Add(this.GetAuxMachinerFunctionCode((int)M_Auxiliares.TMCCBCLMinOp_11076), new TMCCMoveCrossInverted());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCBCLMaxTool1Op_8803), new TMCCMoveCrossInverted());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCBCLMaxTool2Cl_8817), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCBCLMaxTool2Op_8824), new TMCCMoveCrossInverted());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCBCLMaxTool3Cl_8838), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCBCLMaxTool3Op_8847), new TMCCMoveCrossInverted());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCBCLMin_11085), new TMCCMoveCross());
+            auxFunctions.Add(this.GetAuxMachinerFunctionCode(M_Auxiliares.TMCCBCLMinOp_11076), new TMCCMoveCrossInverted());
 
             // Only channels from the TMCCBCLMaxTool1ClChannel2 value up to _NbChannel, stepping by
             // 4, receive these functions; if _NbChannel is below the start value, no channel gets
             // them and the base table is returned unchanged.
-            for (int iChannel = (int)EC_MIACode.TMCCBCLMaxTool1ClChannel2; iChannel <= _NbChannel; iChannel += 4)
+            for (int iChannel = EC_MIACode.TMCCBCLMaxTool1ClChannel2; iChannel <= _NbChannel; iChannel += 4)
             {
                 if (!mAuxFunctionTable.ContainsKey(iChannel))
                 {
@@ -148,7 +148,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13_5
             // The tool function is inserted at the E_GTool.Master index, so it precedes the aux
             // functions already at that position; Insert throws if that index exceeds the current
             // list count.
-            _AuxFunctions.Insert((int)E_GTool.Master, tool);
+            _AuxFunctions.Insert(E_GTool.Master, tool);
         }
     }
 }

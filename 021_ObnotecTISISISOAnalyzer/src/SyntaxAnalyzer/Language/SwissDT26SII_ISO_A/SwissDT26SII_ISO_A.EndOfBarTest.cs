@@ -38,51 +38,51 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
                     // The status passed on depends on whether the first element is the token type
                     // that belongs to this parameter. Every matched parameter calls
                     // SetCompleteStatus again.
-                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken((int)EtoBeamClassSyntaxValues.eBUpload));
+                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken(EtoBeamClassSyntaxValues.eBUpload));
                 }
                 else if (param.Key.StartsWith(SyntaxAnalyserCodesESofar.Start.Description()))
                 {
                     functionType.StartOfCycle = GetFunctionParameter<double>(param.Key, param.Value.First());
-                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken((int)EtoBeamClassSyntaxValues.eBStart));
+                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken(EtoBeamClassSyntaxValues.eBStart));
                 }
                 else if (param.Key.StartsWith(SyntaxAnalyserCodesESofar.Unload.Description()))// Unload or Unload Live
                 {
                     // This branch also takes the "Unload Live" variant, because that key starts
                     // with the Unload description.
                     functionType.EndOfCycle = GetFunctionParameter<double>(param.Key, param.Value.First());
-                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken((int)EtoBeamClassSyntaxValues.eBUnload));
+                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken(EtoBeamClassSyntaxValues.eBUnload));
                 }
                 else if (param.Key.StartsWith(SyntaxAnalyserCodesESofar.ClampLength.Description()))
                 {
                     functionType.ClampingLength = GetFunctionParameter<double>(param.Key, param.Value.First());
-                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken((int)EtoBeamClassSyntaxValues.eBClampLength));
+                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken(EtoBeamClassSyntaxValues.eBClampLength));
                 }
                 else if (param.Key.StartsWith(SyntaxAnalyserCodesESofar.BackLash.Description()))
                 {
                     functionType.BackLash = GetFunctionParameter<double>(param.Key, param.Value.First());
-                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken((int)EtoBeamClassSyntaxValues.eBBackLash));
+                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken(EtoBeamClassSyntaxValues.eBBackLash));
                 }
                 else if (param.Key.StartsWith(SyntaxAnalyserCodesESofar.ReleaseFactor.Description()))
                 {
                     functionType.ReleaseFactor = GetFunctionParameter<double>(param.Key, param.Value.First());
-                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken((int)EtoBeamClassSyntaxValues.eBReleaseFactor));
+                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken(EtoBeamClassSyntaxValues.eBReleaseFactor));
                 }
                 else if (param.Key.StartsWith(SyntaxAnalyserCodesESofar.LanguageType.Description()))
                 {
                     // Language type is the only setting read as an int; all the others are read as
                     // double.
                     functionType.LanguageType = GetFunctionParameter<int>(param.Key, param.Value.First());
-                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken((int)EtoBeamClassSyntaxValues.eBLanguajeType));
+                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken(EtoBeamClassSyntaxValues.eBLanguajeType));
                 }
                 else if (param.Key.StartsWith(SyntaxAnalyserCodesESofar.HighPressureClampingForce.Description()))
                 {
                     functionType.HighPresureClampingForce = GetFunctionParameter<double>(param.Key, param.Value.First());
-                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken((int)EtoBeamClassSyntaxValues.eBHighPressureClampingForce));
+                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken(EtoBeamClassSyntaxValues.eBHighPressureClampingForce));
                 }
                 else if (param.Key.StartsWith(SyntaxAnalyserCodesESofar.LowPressureClampingForce.Description()))
                 {
                     functionType.LowPresureClampingForce = GetFunctionParameter<double>(param.Key, param.Value.First());
-                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken((int)EtoBeamClassSyntaxValues.eBLowPressureClampingForce));
+                    function.SetCompleteStatus(param.Value.First().IsTypeOfToken(EtoBeamClassSyntaxValues.eBLowPressureClampingForce));
                 }
             }
 

@@ -37,45 +37,45 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 			{
 				// Keys are "M" followed by the enum's integer value. Lookups must use the same
 				// format.
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.SetToolUsedOnChannel).ToString()] = new ToolSetFunction();
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.SetToolUsedOnChannelWithMagasin).ToString()] = new ToolSetFunction();
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.DecodeToolsStartTool).ToString()] = new ToolSetFunction();
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.DecodeToolsPairTools).ToString()] = new ToolSetFunction();
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.SetToolUsedOnChannelAndNumTrans).ToString()] = new ToolSetFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.SetToolUsedOnChannel.ToString()] = new ToolSetFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.SetToolUsedOnChannelWithMagasin.ToString()] = new ToolSetFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.DecodeToolsStartTool.ToString()] = new ToolSetFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.DecodeToolsPairTools.ToString()] = new ToolSetFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.SetToolUsedOnChannelAndNumTrans.ToString()] = new ToolSetFunction();
 			}
 			else
 			{
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.SetToolUsedOnChannel).ToString()] = new ISO_MSetToolFunction();
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.SetToolUsedOnChannelWithMagasin).ToString()] = new ISO_MSetToolFunction();
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.DecodeToolsStartTool).ToString()] = new ISO_MSetToolFunction();
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.DecodeToolsPairTools).ToString()] = new ISO_MSetToolFunction();
-				lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.SetToolUsedOnChannelAndNumTrans).ToString()] = new ISO_MSetToolFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.SetToolUsedOnChannel.ToString()] = new ISO_MSetToolFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.SetToolUsedOnChannelWithMagasin.ToString()] = new ISO_MSetToolFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.DecodeToolsStartTool.ToString()] = new ISO_MSetToolFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.DecodeToolsPairTools.ToString()] = new ISO_MSetToolFunction();
+				lChannelFunctions["M" + ISO_MFunctionsName.SetToolUsedOnChannelAndNumTrans.ToString()] = new ISO_MSetToolFunction();
 			}
 
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.NameOfTheFilePgmOminous).ToString()] = new ISO_MSpindleFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.SetWorkToMachineFace).ToString()] = new ISO_MAuxBFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.ResetWorkToMachineFace).ToString()] = new ISO_MAuxCFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.DecodeGeometryTransSquel).ToString()] = new ISO_MProgramStopFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.DecodeGeometryMirrorFeature).ToString()] = new ISO_MDwellFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.DecodePartialMirrorWith14Parameters).ToString()] = new ISO_MOrientFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.DecodeMeasureExAndSas).ToString()] = new ISO_MClampFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.MeasureAndSas).ToString()] = new ISO_MUnclampFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.ReStoreMeasureExResultOnMachineTool).ToString()] = new ISO_MToolLengthFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.MeasurementMAesEditCycle).ToString()] = new ISO_MToolRadiusFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.SetMicrogagingError).ToString()] = new ISO_MWorkOffsetFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.AntiStartCondition).ToString()] = new ISO_MMirrorFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.UpdateTim).ToString()] = new ISO_MScaleFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.NameOfTheFilePgmOminous.ToString()] = new ISO_MSpindleFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.SetWorkToMachineFace.ToString()] = new ISO_MAuxBFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.ResetWorkToMachineFace.ToString()] = new ISO_MAuxCFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.DecodeGeometryTransSquel.ToString()] = new ISO_MProgramStopFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.DecodeGeometryMirrorFeature.ToString()] = new ISO_MDwellFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.DecodePartialMirrorWith14Parameters.ToString()] = new ISO_MOrientFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.DecodeMeasureExAndSas.ToString()] = new ISO_MClampFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.MeasureAndSas.ToString()] = new ISO_MUnclampFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.ReStoreMeasureExResultOnMachineTool.ToString()] = new ISO_MToolLengthFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.MeasurementMAesEditCycle.ToString()] = new ISO_MToolRadiusFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.SetMicrogagingError.ToString()] = new ISO_MWorkOffsetFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.AntiStartCondition.ToString()] = new ISO_MMirrorFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.UpdateTim.ToString()] = new ISO_MScaleFunction();
 
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.StartToolTimeLife).ToString()] = new ISO_MCoolantFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.CancelToolTimeLife).ToString()] = new ISO_MAirFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.ContinueToolTimeLife).ToString()] = new ISO_MCoolantFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.ConstraintsToolTimeLife).ToString()] = new ISO_MAirFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.StopProgramTimeLife).ToString()] = new ISO_MCoolantFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.StartProgramTimeLife).ToString()] = new ISO_MAirFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.SetTheMaxValueCountPerChannel).ToString()] = new ISO_MCoolantFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.CancelTheCountingOfLifeForTheToolSelected).ToString()] = new ISO_MAirFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.CancelTheCountingOfLifeForAllTheTools).ToString()] = new ISO_MCoolantFunction();
-			lChannelFunctions["M" + ((Int32)ISO_MFunctionsName.CompatibilityMAdjusterDataFunction).ToString()] = new ISO_MAirFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.StartToolTimeLife.ToString()] = new ISO_MCoolantFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.CancelToolTimeLife.ToString()] = new ISO_MAirFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.ContinueToolTimeLife.ToString()] = new ISO_MCoolantFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.ConstraintsToolTimeLife.ToString()] = new ISO_MAirFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.StopProgramTimeLife.ToString()] = new ISO_MCoolantFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.StartProgramTimeLife.ToString()] = new ISO_MAirFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.SetTheMaxValueCountPerChannel.ToString()] = new ISO_MCoolantFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.CancelTheCountingOfLifeForTheToolSelected.ToString()] = new ISO_MAirFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.CancelTheCountingOfLifeForAllTheTools.ToString()] = new ISO_MCoolantFunction();
+			lChannelFunctions["M" + ISO_MFunctionsName.CompatibilityMAdjusterDataFunction.ToString()] = new ISO_MAirFunction();
 
 			// Channels are numbered from 1 to _NbChannel inclusive. If _NbChannel is zero or
 			// negative, nothing is added and only the base dictionary comes back.
@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 			lFunction.Block = _Block;
 			// AddTool is set only for the tool change that also carries a transfer number. The
 			// other four tool-change M codes replace the tool.
-			lFunction.AddTool = _SyntaxAnalyserCodeElement.FunctionCodeValue == (Int32)ISO_MFunctionsName.SetToolUsedOnChannelAndNumTrans;
+			lFunction.AddTool = _SyntaxAnalyserCodeElement.FunctionCodeValue == ISO_MFunctionsName.SetToolUsedOnChannelAndNumTrans;
 			lFunction.IsomorphicDimsionToolUsed = _SyntaxAnalyserCodeElement.IsomorphicDimensionToActivate;
 			lFunction.Tool = this.GetFunctionParameter<Int32>(ISOCodeEnum.GFunction, _SyntaxAnalyserCodeElement.IsomorphicDimensionToActivate);
 
@@ -141,11 +141,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 			{
 				// The key is the G code enum name followed by the numeric code. It must be built
 				// the same way the code elements were keyed, or it will never match.
-				if (lItem.Key.Equals(ISOCodeEnum.GFunction.ToString() + ((Int32)ISOGCodes.ChangeCurrentRepereInterprete).ToString()))
+				if (lItem.Key.Equals(ISOCodeEnum.GFunction.ToString() + ISOGCodes.ChangeCurrentRepereInterprete.ToString()))
 				{
 					// Only the first element for this code is read. Any further occurrences of the
 					// same code in the block are ignored.
-					_Function.CurrentGeometryUsedOnTool = this.GetFunctionParameter<Int32>((Int32)ISOGCodes.ChangeCurrentRepereInterprete, lItem.Value.First().FunctionValue);
+					_Function.CurrentGeometryUsedOnTool = this.GetFunctionParameter<Int32>(ISOGCodes.ChangeCurrentRepereInterprete, lItem.Value.First().FunctionValue);
 
 					// A geometry value of zero counts as no geometry, so the fallback below
 					// replaces it.
@@ -158,7 +158,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26SII_ISO_A
 			if (!Convert.ToBoolean(_Function.GeometryDefined))
 			{
 				// Pas de géométrie définie pour l'outil
-				_Function.CurrentGeometryUsedOnTool = Convert.ToInt32(this.GetFunctionParameter<Int32>((Int32)ISOGCodes.ChangeCurrentRepereInterprete));
+				_Function.CurrentGeometryUsedOnTool = Convert.ToInt32(this.GetFunctionParameter<Int32>(ISOGCodes.ChangeCurrentRepereInterprete));
 			}
 		}
 	}

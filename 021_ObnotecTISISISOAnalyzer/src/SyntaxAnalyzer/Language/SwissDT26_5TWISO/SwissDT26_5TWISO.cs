@@ -305,7 +305,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_5TWISO
             {
                 if (values != null)
                 {
-                    ((IDisposable)values).Dispose();
+                    values.Dispose();
                 }
             }
         }
@@ -340,7 +340,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_5TWISO
             {
                 if (values != null)
                 {
-                    ((IDisposable)values).Dispose();
+                    values.Dispose();
                 }
             }
         }
@@ -380,7 +380,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT26_5TWISO
             {
                 if (values != null)
                 {
-                    ((IDisposable)values).Dispose();
+                    values.Dispose();
                 }
             }
         }

@@ -49,12 +49,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
                     _CycleFunction.CutWidth = GetFunctionParameter<double>(GetSyntaxCodeElementFunctionName(_Element), GetFirstSyntaxCodeElement(_Element).FunctionParameters.First());
                     GetFirstSyntaxCodeElement(_Element).IsDecoded = true;
                 }
-                else if (FunctionDecodingProcessor.IsOperandFunction(GetSyntaxCodeElementFunctionName(_Element), FunctionDecode.OperandFunctions[(int)OperandsFunction.O9000]))
+                else if (FunctionDecodingProcessor.IsOperandFunction(GetSyntaxCodeElementFunctionName(_Element), FunctionDecode.OperandFunctions[OperandsFunction.O9000]))
                 {
                     _CycleFunction.TurnDiameter = GetFunctionParameter<int>(GetSyntaxCodeElementFunctionName(_Element), GetFirstSyntaxCodeElement(_Element).FunctionParameters.First());
                     GetFirstSyntaxCodeElement(_Element).IsDecoded = true;
                 }
-                else if (FunctionDecodingProcessor.IsOperandFunction(GetSyntaxCodeElementFunctionName(_Element), FunctionDecode.OperandFunctions[(int)OperandsFunction.O9089]))
+                else if (FunctionDecodingProcessor.IsOperandFunction(GetSyntaxCodeElementFunctionName(_Element), FunctionDecode.OperandFunctions[OperandsFunction.O9089]))
                 {
                     _CycleFunction.ForwardPass = GetFunctionParameter<int>(GetSyntaxCodeElementFunctionName(_Element), GetFirstSyntaxCodeElement(_Element).FunctionParameters.First());
                     GetFirstSyntaxCodeElement(_Element).IsDecoded = true;
@@ -64,7 +64,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
                     _CycleFunction.ApproachCutAngle = GetFunctionParameter<double>(GetSyntaxCodeElementFunctionName(_Element), GetFirstSyntaxCodeElement(_Element).FunctionParameters.First());
                     GetFirstSyntaxCodeElement(_Element).IsDecoded = true;
                 }
-                else if (FunctionDecodingProcessor.IsOperandFunction(GetSyntaxCodeElementFunctionName(_Element), FunctionDecode.OperandFunctions[(int)OperandsFunction.O9074]))
+                else if (FunctionDecodingProcessor.IsOperandFunction(GetSyntaxCodeElementFunctionName(_Element), FunctionDecode.OperandFunctions[OperandsFunction.O9074]))
                 {
                     _CycleFunction.SaU = GetFunctionParameter<double>(GetSyntaxCodeElementFunctionName(_Element), GetFirstSyntaxCodeElement(_Element).FunctionParameters.First());
                     GetFirstSyntaxCodeElement(_Element).IsDecoded = true;

@@ -35,80 +35,80 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
             // same key are ignored. An empty list makes First() throw InvalidOperationException.
             // The else-if chain means each entry fills at most one setting, and the first matching
             // address wins.
-            if (lItem.Value.First().IsMemoryAddress((int)Memory.CUTTING_TOOL_ENGAGE_ANGLE))
+            if (lItem.Value.First().IsMemoryAddress(Memory.CUTTING_TOOL_ENGAGE_ANGLE))
             {
                // The type argument decides how the text is parsed. Whole-number settings use int
                // and the others use double, so changing a type here changes which inputs parse.
-               lHexaLobeMillingCycleFunction[(int)Memory.CUTTING_TOOL_ENGAGE_ANGLE] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.CUTTING_TOOL_ENGAGE_ANGLE] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                // The highlight is applied only after the value has been stored, so the colour
                // marks parameters this decoder consumed. Every branch uses the same colour name.
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.A_SPLINE_Z_TOLERANCE_IN_SMOOTHING))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.A_SPLINE_Z_TOLERANCE_IN_SMOOTHING))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.A_SPLINE_Z_TOLERANCE_IN_SMOOTHING] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.A_SPLINE_Z_TOLERANCE_IN_SMOOTHING] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.A_SPLINE_C_TOLERANCE_IN_SMOOTHING))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.A_SPLINE_C_TOLERANCE_IN_SMOOTHING))
             {
                // This tolerance is read as a double, while the Z tolerance above is read as an
                // int. Keep each type matched to the setting it fills.
-               lHexaLobeMillingCycleFunction[(int)Memory.A_SPLINE_C_TOLERANCE_IN_SMOOTHING] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.A_SPLINE_C_TOLERANCE_IN_SMOOTHING] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.A_SPLINE_SMOOTHING_PARAMETER))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.A_SPLINE_SMOOTHING_PARAMETER))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.A_SPLINE_SMOOTHING_PARAMETER] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.A_SPLINE_SMOOTHING_PARAMETER] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.SPLINE_FEED))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.SPLINE_FEED))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.SPLINE_FEED] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.SPLINE_FEED] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.NUMBER_OF_ARC_CUTTING_EDGES))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.NUMBER_OF_ARC_CUTTING_EDGES))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.NUMBER_OF_ARC_CUTTING_EDGES] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.NUMBER_OF_ARC_CUTTING_EDGES] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.TIME_TO_START_COUNTING_SPINDLE_REVS))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.TIME_TO_START_COUNTING_SPINDLE_REVS))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.TIME_TO_START_COUNTING_SPINDLE_REVS] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.TIME_TO_START_COUNTING_SPINDLE_REVS] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.NB_EXTRA_REVOLUTIONS))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.NB_EXTRA_REVOLUTIONS))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.NB_EXTRA_REVOLUTIONS] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.NB_EXTRA_REVOLUTIONS] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.SMOOTHING))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.SMOOTHING))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.SMOOTHING] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.SMOOTHING] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.DIAMETER_OF_CUTTING_TOOL))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.DIAMETER_OF_CUTTING_TOOL))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.DIAMETER_OF_CUTTING_TOOL] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.DIAMETER_OF_CUTTING_TOOL] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.APPROACH_ANGLE))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.APPROACH_ANGLE))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.APPROACH_ANGLE] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.APPROACH_ANGLE] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.REQUIRED_FINAL_SPINDLE_POSITION))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.REQUIRED_FINAL_SPINDLE_POSITION))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.REQUIRED_FINAL_SPINDLE_POSITION] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.REQUIRED_FINAL_SPINDLE_POSITION] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.FEED_FOR_LINEAR_CONTROLLED_AXIS))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.FEED_FOR_LINEAR_CONTROLLED_AXIS))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.FEED_FOR_LINEAR_CONTROLLED_AXIS] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.FEED_FOR_LINEAR_CONTROLLED_AXIS] = GetFunctionParameter<double>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
-            else if (lItem.Value.First().IsMemoryAddress((int)Memory.AXIS_SELECT))
+            else if (lItem.Value.First().IsMemoryAddress(Memory.AXIS_SELECT))
             {
-               lHexaLobeMillingCycleFunction[(int)Memory.AXIS_SELECT] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
+               lHexaLobeMillingCycleFunction[Memory.AXIS_SELECT] = GetFunctionParameter<int>(lItem.Value.First(), lItem.Value.First().Value.ToString());
                lItem.Value.First().BackgroundColor = "BlueViolet";
             }
          }

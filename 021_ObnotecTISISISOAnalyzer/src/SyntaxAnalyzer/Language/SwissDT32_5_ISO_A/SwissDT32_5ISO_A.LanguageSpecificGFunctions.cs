@@ -17,7 +17,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
             // The as cast gives null when the base returns a different dictionary type, and the
             // indexing below would then throw. Channels 0 and 1 are always indexed, so the base
             // result must hold both keys.
-            Dictionary<int, Dictionary<string, IInterpretableFunction>> functions = base.GetLanguageSpecificGMainFunctions(_NbChannel) as Dictionary<int, Dictionary<string, IInterpretableFunction>>;
+            Dictionary<int, Dictionary<string, IInterpretableFunction>> functions = base.GetLanguageSpecificGMainFunctions(_NbChannel);
             Dictionary<string, IInterpretableFunction> tempList = new Dictionary<string, IInterpretableFunction>();
             Dictionary<string, IInterpretableFunction> auxList = new Dictionary<string, IInterpretableFunction>();
             Dictionary<string, IInterpretableFunction> gantryList = new Dictionary<string, IInterpretableFunction>();
@@ -106,7 +106,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
             // The as cast yields null if the base returns another dictionary type, and the loop
             // below would then fail on first use; with fewer than two channels the loop never
             // runs.
-            Dictionary<int, IDictionary<string, IInterpretableFunction>> functions = base.GetLanguageSpecificGAuxFunctions(_NbChannel) as Dictionary<int, IDictionary<string, IInterpretableFunction>>;
+            Dictionary<int, IDictionary<string, IInterpretableFunction>> functions = base.GetLanguageSpecificGAuxFunctions(_NbChannel);
             
             //Aux functions
             Dictionary<string, IInterpretableFunction> tempList = new Dictionary<string, IInterpretableFunction>();

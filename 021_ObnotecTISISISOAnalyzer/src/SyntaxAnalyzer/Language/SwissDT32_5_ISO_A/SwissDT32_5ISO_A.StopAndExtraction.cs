@@ -31,17 +31,17 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
                     // Only the first element under a key is read and marked interpreted. Any
                     // repeats of the same word stay uninterpreted. First() throws if the list
                     // under a matched key is empty.
-                    processFunction.U = GetFunctionParameter<int>(currentDescription.Key, ((SyntaxAnalyserCodeElement)currentDescription.Value.First()).Value);
+                    processFunction.U = GetFunctionParameter<int>(currentDescription.Key, currentDescription.Value.First().Value);
                     currentDescription.Value.First().Interpreted = true;
                 }
                 else if (currentDescription.Key.Equals(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.A1]))
                 { // A1
-                    processFunction.K = GetFunctionParameter<int>(currentDescription.Key, ((SyntaxAnalyserCodeElement)currentDescription.Value.First()).Value);
+                    processFunction.K = GetFunctionParameter<int>(currentDescription.Key, currentDescription.Value.First().Value);
                     currentDescription.Value.First().Interpreted = true;
                 }
                 else if (currentDescription.Key.Equals(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.G330]))
                 { // G330
-                    processFunction.ISO = GetFunctionParameter<int>(currentDescription.Key, ((SyntaxAnalyserCodeElement)currentDescription.Value.First()).Value);
+                    processFunction.ISO = GetFunctionParameter<int>(currentDescription.Key, currentDescription.Value.First().Value);
                     currentDescription.Value.First().Interpreted = true;
                 }
             }
@@ -76,22 +76,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
             {
                 if (currentDescription.Key.Equals(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.A]))
                 {   // A
-                    processFunction.R = GetFunctionParameter<double>(currentDescription.Key, ((SyntaxAnalyserCodeElement)currentDescription.Value.First()).Value);
+                    processFunction.R = GetFunctionParameter<double>(currentDescription.Key, currentDescription.Value.First().Value);
                     currentDescription.Value.First().Interpreted = true;
                 }
                 else if (currentDescription.Key.Equals(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.I]))
                 { // I
-                    processFunction.D = GetFunctionParameter<double>(currentDescription.Key, ((SyntaxAnalyserCodeElement)currentDescription.Value.First()).Value);
+                    processFunction.D = GetFunctionParameter<double>(currentDescription.Key, currentDescription.Value.First().Value);
                     currentDescription.Value.First().Interpreted = true;
                 }
                 else if (currentDescription.Key.Equals(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.K]))
                 { // K
-                    processFunction.L = GetFunctionParameter<int>(currentDescription.Key, ((SyntaxAnalyserCodeElement)currentDescription.Value.First()).Value);
+                    processFunction.L = GetFunctionParameter<int>(currentDescription.Key, currentDescription.Value.First().Value);
                     currentDescription.Value.First().Interpreted = true;
                 }
                 else if (currentDescription.Key.Equals(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.G635]))
                 { // G635
-                    processFunction.ISO = GetFunctionParameter<int>(currentDescription.Key, ((SyntaxAnalyserCodeElement)currentDescription.Value.First()).Value);
+                    processFunction.ISO = GetFunctionParameter<int>(currentDescription.Key, currentDescription.Value.First().Value);
                     currentDescription.Value.First().Interpreted = true;
                 }
             }
@@ -130,12 +130,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
                     // Values are stored by their description key through Set, not through typed
                     // members. E is read as int and B as double, so any consumer must read them
                     // back with those types.
-                    processFunction.Set(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.E], GetFunctionParameter<int>(currentDescription.Key, ((SyntaxAnalyserCodeElement)currentDescription.Value.First()).Value));
+                    processFunction.Set(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.E], GetFunctionParameter<int>(currentDescription.Key, currentDescription.Value.First().Value));
                     currentDescription.Value.First().Interpreted = true;
                 }
                 else if (currentDescription.Key.Equals(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.B]))
                 { // B
-                    processFunction.Set(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.B], GetFunctionParameter<double>(currentDescription.Key, ((SyntaxAnalyserCodeElement)currentDescription.Value.First()).Value));
+                    processFunction.Set(ReferenceTable.ExpressionsCodedDescriptions[ReferenceTable.LanguageCoding.ISO, ReferenceTable.ExpressionCoded.B], GetFunctionParameter<double>(currentDescription.Key, currentDescription.Value.First().Value));
                     currentDescription.Value.First().Interpreted = true;
                 }
             }

@@ -28,38 +28,38 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
       {
         // Only the first element of each list is read. An empty list makes First() throw.
         SyntaxAnalyserCodeElement syntaxAnalyserCodeElement = element.Value.First();
-        if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals((int)AddressIdentifier.P))
+        if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals(AddressIdentifier.P))
         {
           thisFunction.StartRelativePosition = GetFunctionParameter<int>(element.Key, element.Value.First().MatchedText);
           // Marks the code as used. Codes in groups not listed here stay unmarked.
           syntaxAnalyserCodeElement.ProgramModalOptionSet = true;
         }
-        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals((int)AddressIdentifier.R))
+        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals(AddressIdentifier.R))
         {
           thisFunction.RulletRadius = GetFunctionParameter<double>(element.Key, element.Value.First().MatchedText);
           syntaxAnalyserCodeElement.ProgramModalOptionSet = true;
         }
-        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals((int)AddressIdentifier.F))
+        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals(AddressIdentifier.F))
         {
           thisFunction.Pitch = GetFunctionParameter<double>(element.Key, element.Value.First().MatchedText);
           syntaxAnalyserCodeElement.ProgramModalOptionSet = true;
         }
-        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals((int)AddressIdentifier.Q))
+        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals(AddressIdentifier.Q))
         {
           thisFunction.TilltAngle = GetFunctionParameter<int>(element.Key, element.Value.First().MatchedText);
           syntaxAnalyserCodeElement.ProgramModalOptionSet = true;
         }
-        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals((int)AddressIdentifier.I))
+        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals(AddressIdentifier.I))
         {
           thisFunction.InternalExternalType = GetFunctionParameter<int>(element.Key, element.Value.First().MatchedText);
           syntaxAnalyserCodeElement.ProgramModalOptionSet = true;
         }
-        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals((int)AddressIdentifier.B))
+        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals(AddressIdentifier.B))
         {
           thisFunction.ReturnInitialPosition = GetFunctionParameter<double>(element.Key, element.Value.First().MatchedText);
           syntaxAnalyserCodeElement.ProgramModalOptionSet = true;
         }
-        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals((int)AddressIdentifier.A))
+        else if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals(AddressIdentifier.A))
         {
           thisFunction.StartPositionAngle = GetFunctionParameter<double>(element.Key, element.Value.First().MatchedText);
           syntaxAnalyserCodeElement.ProgramModalOptionSet = true;
@@ -71,31 +71,31 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
       // on each CommandSet flag reporting whether that parameter was taken from the program.
       if (!thisFunction.StartRelativePositionCommandSet)
       {
-        thisFunction.StartRelativePosition = DefaultCodes.Codes[(int)AddressIdentifier.P];
+        thisFunction.StartRelativePosition = DefaultCodes.Codes[AddressIdentifier.P];
       }
       if (!thisFunction.RulletRadiusCommandSet)
       {
-        thisFunction.RulletRadius = DefaultCodes.Codes[(int)AddressIdentifier.R];
+        thisFunction.RulletRadius = DefaultCodes.Codes[AddressIdentifier.R];
       }
       if (!thisFunction.PitchCommandSet)
       {
-        thisFunction.Pitch = DefaultCodes.Codes[(int)AddressIdentifier.F];
+        thisFunction.Pitch = DefaultCodes.Codes[AddressIdentifier.F];
       }
       if (!thisFunction.TilltAngleCommandSet)
       {
-        thisFunction.TilltAngle = DefaultCodes.Codes[(int)AddressIdentifier.Q];
+        thisFunction.TilltAngle = DefaultCodes.Codes[AddressIdentifier.Q];
       }
       if (!thisFunction.InternalExternalTypeCommandSet)
       {
-        thisFunction.InternalExternalType = DefaultCodes.Codes[(int)AddressIdentifier.I];
+        thisFunction.InternalExternalType = DefaultCodes.Codes[AddressIdentifier.I];
       }
       if (!thisFunction.ReturnInitialPositionCommandSet)
       {
-        thisFunction.ReturnInitialPosition = DefaultCodes.Codes[(int)AddressIdentifier.B];
+        thisFunction.ReturnInitialPosition = DefaultCodes.Codes[AddressIdentifier.B];
       }
       if (!thisFunction.StartPositionAngleCommandSet)
       {
-        thisFunction.StartPositionAngle = DefaultCodes.Codes[(int)AddressIdentifier.A];
+        thisFunction.StartPositionAngle = DefaultCodes.Codes[AddressIdentifier.A];
       }
       #endregion
     }
@@ -123,7 +123,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
       {
         // As in G960, only the first element per key is read, and an empty list throws.
         SyntaxAnalyserCodeElement syntaxAnalyserCodeElement = element.Value.First();
-        if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals((int)AddressIdentifier.P))
+        if (syntaxAnalyserCodeElement.ByGroupIdentifier.Equals(AddressIdentifier.P))
         {
           thisFunction.MainSpindleType = GetFunctionParameter<int>(element.Key, element.Value.First().MatchedText);
           syntaxAnalyserCodeElement.ProgramModalOptionSet = true;
@@ -135,7 +135,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
       // kept.
       if (!thisFunction.MainSpindleTypeMPANumber)
       {
-        thisFunction.MainSpindleType = DefaultCodes.Codes[(int)AddressIdentifier.P];
+        thisFunction.MainSpindleType = DefaultCodes.Codes[AddressIdentifier.P];
       }
       #endregion
     }

@@ -39,52 +39,52 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                 {
                     // Each key string doubles as the settings identifier used for the default
                     // below, so renaming one requires renaming the other.
-                    varInitializationPartBase.CylindricalCutAngle = GetFunctionParameter<double>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
-                    ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                    varInitializationPartBase.CylindricalCutAngle = GetFunctionParameter<double>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
+                    sytaxCodeElement.Value.First().IsDecoded = true;
                 }
                 else if (sytaxCodeElement.Key == "4855")
                 {
-                    varInitializationPartBase.CylindricalCutDeepWork = GetFunctionParameter<double>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
-                    ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                    varInitializationPartBase.CylindricalCutDeepWork = GetFunctionParameter<double>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
+                    sytaxCodeElement.Value.First().IsDecoded = true;
                 }
                 else if (sytaxCodeElement.Key == "2876")
                 {
-                    varInitializationPartBase.MillApp = GetFunctionParameter<double>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
-                    ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                    varInitializationPartBase.MillApp = GetFunctionParameter<double>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
+                    sytaxCodeElement.Value.First().IsDecoded = true;
                 }
                 else if (sytaxCodeElement.Key == "9000")
                 {
-                    varInitializationPartBase.ProfileGrindingSpeed = GetFunctionParameter<double>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
-                    ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                    varInitializationPartBase.ProfileGrindingSpeed = GetFunctionParameter<double>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
+                    sytaxCodeElement.Value.First().IsDecoded = true;
                 }
                 else if (sytaxCodeElement.Key == "9089")
                 {
-                    varInitializationPartBase.WorkingSpeed = GetFunctionParameter<double>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
-                    ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                    varInitializationPartBase.WorkingSpeed = GetFunctionParameter<double>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
+                    sytaxCodeElement.Value.First().IsDecoded = true;
                 }
                 else if (sytaxCodeElement.Key == "8338")
                 {
-                    varInitializationPartBase.IncomingTime = GetFunctionParameter<double>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
-                    ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                    varInitializationPartBase.IncomingTime = GetFunctionParameter<double>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
+                    sytaxCodeElement.Value.First().IsDecoded = true;
                 }
                 else if (sytaxCodeElement.Key == "9077")
                 {
-                    varInitializationPartBase.OutgoingTime = GetFunctionParameter<double>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
-                    ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                    varInitializationPartBase.OutgoingTime = GetFunctionParameter<double>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
+                    sytaxCodeElement.Value.First().IsDecoded = true;
                 }
                 else if (sytaxCodeElement.Key == "9080")
                 {
                     // The wheel code and rotation speed are read as integers while the other
                     // values are doubles. Changing the type here must match the GetIntegerValue
                     // defaults below.
-                    varInitializationPartBase.AbrasiveWheelCode = GetFunctionParameter<int>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
-                    ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                    varInitializationPartBase.AbrasiveWheelCode = GetFunctionParameter<int>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
+                    sytaxCodeElement.Value.First().IsDecoded = true;
                 }
                 else if (sytaxCodeElement.Key == "9083")
                 {
                     varInitializationPartBase.GrindingWheelRotationSpeed
-                        = GetFunctionParameter<int>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
-                    ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                        = GetFunctionParameter<int>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
+                    sytaxCodeElement.Value.First().IsDecoded = true;
                 }
                 else if (sytaxCodeElement.Key == "9074")
                 {
@@ -93,9 +93,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
                     if (varInitializationPartBase is TMCISOLanguageBase.InitializePart.VariableInitializationPart)
                     {
                         (varInitializationPartBase as TMCISOLanguageBase.InitializePart.VariableInitializationPart)
-                            .ProfileDepth = GetFunctionParameter<double>(sytaxCodeElement.Key, (SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First());
+                            .ProfileDepth = GetFunctionParameter<double>(sytaxCodeElement.Key, sytaxCodeElement.Value.First());
 
-                        ((SyntaxAnalyserCodeElement)sytaxCodeElement.Value.First()).IsDecoded = true;
+                        sytaxCodeElement.Value.First().IsDecoded = true;
 
                     }
                 }

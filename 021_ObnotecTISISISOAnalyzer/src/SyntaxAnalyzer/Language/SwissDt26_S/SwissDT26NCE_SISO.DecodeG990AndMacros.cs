@@ -29,36 +29,36 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
             {
                 // Only the first code element of each entry is inspected; later elements under the
                 // same key are never read or disabled here.
-                if (element.Value.First().GetEnumeratedElementCode() == (int)ECodes.SPLFunction)
+                if (element.Value.First().GetEnumeratedElementCode() == ECodes.SPLFunction)
                 {
-                    if (element.Value.First().GetSearchedElementCode() == (int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle1LengthCompensation)
+                    if (element.Value.First().GetSearchedElementCode() == EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle1LengthCompensation)
                     {
                         cycleFunction.SISOSeq_PreparingForMachiningP1 = GetFunctionParameter<int>(element.Key, element.Value.First().CodeRow);
                         // Marking the element as disabled keeps it from being interpreted again as
                         // a standalone function after its value has been taken into this cycle.
-                        element.Value.First().EnumeratedElementCode = (int)ECodes.DisabledFunction;
+                        element.Value.First().EnumeratedElementCode = ECodes.DisabledFunction;
                     }
-                    else if (element.Value.First().GetSearchedElementCode() == (int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle2LengthCompensation)
+                    else if (element.Value.First().GetSearchedElementCode() == EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle2LengthCompensation)
                     {
                         cycleFunction.SISOSeq_PreparingForMachiningP2 = GetFunctionParameter<int>(element.Key, element.Value.First().CodeRow);
-                        element.Value.First().EnumeratedElementCode = (int)ECodes.DisabledFunction;
+                        element.Value.First().EnumeratedElementCode = ECodes.DisabledFunction;
                     }
-                    else if (element.Value.First().GetSearchedElementCode() == (int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle3LengthCompensation)
+                    else if (element.Value.First().GetSearchedElementCode() == EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle3LengthCompensation)
                     {
                         cycleFunction.SISOSeq_PreparingForMachiningP3 = GetFunctionParameter<int>(element.Key, element.Value.First().CodeRow);
-                        element.Value.First().EnumeratedElementCode = (int)ECodes.DisabledFunction;
+                        element.Value.First().EnumeratedElementCode = ECodes.DisabledFunction;
                     }
-                    else if (element.Value.First().GetSearchedElementCode() == (int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle4XOffsetCompensation)
+                    else if (element.Value.First().GetSearchedElementCode() == EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle4XOffsetCompensation)
                     {
                         // The X offset compensations are read as Double, while the length
                         // compensations above are read as int.
                         cycleFunction.SISOSeq_CuttingSpindle4XOffsetCompensation = (Double)GetFunctionParameter<Double>(element.Key, element.Value.First().CodeRow);
-                        element.Value.First().EnumeratedElementCode = (int)ECodes.DisabledFunction;
+                        element.Value.First().EnumeratedElementCode = ECodes.DisabledFunction;
                     }
-                    else if (element.Value.First().GetSearchedElementCode() == (int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle3XOffsetCompensation)
+                    else if (element.Value.First().GetSearchedElementCode() == EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle3XOffsetCompensation)
                     {
                         cycleFunction.SISOSeq_CuttingSpindle3XOffsetCompensation = (Double)GetFunctionParameter<Double>(element.Key, element.Value.First().CodeRow);
-                        element.Value.First().EnumeratedElementCode = (int)ECodes.DisabledFunction;
+                        element.Value.First().EnumeratedElementCode = ECodes.DisabledFunction;
                     }
                 }
             }
@@ -67,15 +67,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
             // the element's default parameter, so each field ends up set either from the program
             // or from the default.
             if (!CheckIfIsCalled(cycleFunction.SISOSeq_PreparingForMachiningP1))
-                cycleFunction.SISOSeq_PreparingForMachiningP1 = GetElementParameterAsObject((int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle1LengthCompensation);
+                cycleFunction.SISOSeq_PreparingForMachiningP1 = GetElementParameterAsObject(EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle1LengthCompensation);
             if (!CheckIfIsCalled(cycleFunction.SISOSeq_PreparingForMachiningP2))
-                cycleFunction.SISOSeq_PreparingForMachiningP2 = GetElementParameterAsObject((int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle2LengthCompensation);
+                cycleFunction.SISOSeq_PreparingForMachiningP2 = GetElementParameterAsObject(EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle2LengthCompensation);
             if (!CheckIfIsCalled(cycleFunction.SISOSeq_PreparingForMachiningP3))
-                cycleFunction.SISOSeq_PreparingForMachiningP3 = GetElementParameterAsObject((int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle3LengthCompensation);
+                cycleFunction.SISOSeq_PreparingForMachiningP3 = GetElementParameterAsObject(EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle3LengthCompensation);
             if (!CheckIfIsCalled(cycleFunction.SISOSeq_CuttingSpindle4XOffsetCompensation))
-                cycleFunction.SISOSeq_CuttingSpindle4XOffsetCompensation = (Double)GetElementParameterAsObject((int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle4XOffsetCompensation);
+                cycleFunction.SISOSeq_CuttingSpindle4XOffsetCompensation = (Double)GetElementParameterAsObject(EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle4XOffsetCompensation);
             if (!CheckIfIsCalled(cycleFunction.SISOSeq_CuttingSpindle3XOffsetCompensation))
-                cycleFunction.SISOSeq_CuttingSpindle3XOffsetCompensation = (Double)GetElementParameterAsObject((int)EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle3XOffsetCompensation);
+                cycleFunction.SISOSeq_CuttingSpindle3XOffsetCompensation = (Double)GetElementParameterAsObject(EEnumeratedLanguageElements.TMC_Macro_CuttingSpindle3XOffsetCompensation);
         }
 
         /// <summary>
@@ -84,12 +84,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         /// </summary>
         public void DecodeG940C1Funtion(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {
-            DecodeL613MacroCallParametersInCuttingSpindleC1((PreparingCuttingChannel1)_Function, (int)EEnumeratedLanguageElements.TMC_Macro_PrepareCuttingChannel1);
+            DecodeL613MacroCallParametersInCuttingSpindleC1((PreparingCuttingChannel1)_Function, EEnumeratedLanguageElements.TMC_Macro_PrepareCuttingChannel1);
         }
 
         public void DecodeG940C2Funtion(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {
-            DecodeL614MacroCallParametersInCuttingSpindleC2((PreparingCuttingChannel2)_Function, (int)EEnumeratedLanguageElements.TMC_Macro_PrepareCuttingChannel2);
+            DecodeL614MacroCallParametersInCuttingSpindleC2((PreparingCuttingChannel2)_Function, EEnumeratedLanguageElements.TMC_Macro_PrepareCuttingChannel2);
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         /// </summary>
         public void DecodeG942C2Function(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {
-            DecodeL651MacroCallParametersInCuttingSpindleC2((BarFeedAndCuttingChannel2)_Function, (int)EEnumeratedLanguageElements.TMC_Macro_Cal_BarFeedCuttingChannel2NoOpRightCut);
+            DecodeL651MacroCallParametersInCuttingSpindleC2((BarFeedAndCuttingChannel2)_Function, EEnumeratedLanguageElements.TMC_Macro_Cal_BarFeedCuttingChannel2NoOpRightCut);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDt26_S
         /// </summary>
         public void DecodeG915Function(IInterpretableFunction _Function, IDictionary<string, List<SyntaxAnalyserCodeElement>> _SyntaxCodeElements, ProgramContext _ProgramContext)
         {
-            DecodeL613MacroCallParametersInShiftingSpindleC1((CalculateShifting)_Function, (int)EEnumeratedLanguageElements.TMC_Macro_CalcShiftToFixedPositionChannel1);
+            DecodeL613MacroCallParametersInShiftingSpindleC1((CalculateShifting)_Function, EEnumeratedLanguageElements.TMC_Macro_CalcShiftToFixedPositionChannel1);
         }
     }
 }

@@ -32,31 +32,31 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissGT26_6
 
             // Variables I119 to I123 hold the plain Int32 maximum and are not scaled, so they read
             // the same in every unit.
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I119, new Data_Variable((int)EnumExtendedAddress.Extad_I119, 2147483647));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I120, new Data_Variable((int)EnumExtendedAddress.Extad_I120, 2147483647));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I121, new Data_Variable((int)EnumExtendedAddress.Extad_I121, 2147483647));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I122, new Data_Variable((int)EnumExtendedAddress.Extad_I122, 2147483647));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I123, new Data_Variable((int)EnumExtendedAddress.Extad_I123, 2147483647));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I119, new Data_Variable(EnumExtendedAddress.Extad_I119, 2147483647));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I120, new Data_Variable(EnumExtendedAddress.Extad_I120, 2147483647));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I121, new Data_Variable(EnumExtendedAddress.Extad_I121, 2147483647));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I122, new Data_Variable(EnumExtendedAddress.Extad_I122, 2147483647));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I123, new Data_Variable(EnumExtendedAddress.Extad_I123, 2147483647));
             // Scaled limits: with a factor of 1000, 2147483647 / 1000 gives 2147483.647. The
             // division is floating point because ConvertFactor is a double.
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I124, new Data_Variable((int)EnumExtendedAddress.Extad_I124, 2147483647 / ConvertFactor));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I125, new Data_Variable((int)EnumExtendedAddress.Extad_I125, 2147483647 / ConvertFactor));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I126, new Data_Variable((int)EnumExtendedAddress.Extad_I126, 2147483647 / ConvertFactor));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I127, new Data_Variable((int)EnumExtendedAddress.Extad_I127, 2147483647 / ConvertFactor));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I124, new Data_Variable(EnumExtendedAddress.Extad_I124, 2147483647 / ConvertFactor));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I125, new Data_Variable(EnumExtendedAddress.Extad_I125, 2147483647 / ConvertFactor));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I126, new Data_Variable(EnumExtendedAddress.Extad_I126, 2147483647 / ConvertFactor));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I127, new Data_Variable(EnumExtendedAddress.Extad_I127, 2147483647 / ConvertFactor));
             // From I128 on the base value is 2147483648, one above Int32.MaxValue; the literal is
             // therefore a long, and the unscaled entries at I130, I132, I134, I136 and I137 keep
             // it unchanged. Dictionary.Add throws if the base call already registered any of these
             // numbers.
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I128, new Data_Variable((int)EnumExtendedAddress.Extad_I128, 2147483648 / ConvertFactor));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I129, new Data_Variable((int)EnumExtendedAddress.Extad_I129, 2147483648 / ConvertFactor));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I130, new Data_Variable((int)EnumExtendedAddress.Extad_I130, 2147483648));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I131, new Data_Variable((int)EnumExtendedAddress.Extad_I131, 2147483648 / ConvertFactor));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I132, new Data_Variable((int)EnumExtendedAddress.Extad_I132, 2147483648));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I133, new Data_Variable((int)EnumExtendedAddress.Extad_I133, 2147483648 / ConvertFactor));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I134, new Data_Variable((int)EnumExtendedAddress.Extad_I134, 2147483648));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I135, new Data_Variable((int)EnumExtendedAddress.Extad_I135, 2147483648 / ConvertFactor));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I136, new Data_Variable((int)EnumExtendedAddress.Extad_I136, 2147483648));
-            _Variables.SystemVariable.Add((int)EnumExtendedAddress.Extad_I137, new Data_Variable((int)EnumExtendedAddress.Extad_I137, 2147483648));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I128, new Data_Variable(EnumExtendedAddress.Extad_I128, 2147483648 / ConvertFactor));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I129, new Data_Variable(EnumExtendedAddress.Extad_I129, 2147483648 / ConvertFactor));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I130, new Data_Variable(EnumExtendedAddress.Extad_I130, 2147483648));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I131, new Data_Variable(EnumExtendedAddress.Extad_I131, 2147483648 / ConvertFactor));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I132, new Data_Variable(EnumExtendedAddress.Extad_I132, 2147483648));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I133, new Data_Variable(EnumExtendedAddress.Extad_I133, 2147483648 / ConvertFactor));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I134, new Data_Variable(EnumExtendedAddress.Extad_I134, 2147483648));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I135, new Data_Variable(EnumExtendedAddress.Extad_I135, 2147483648 / ConvertFactor));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I136, new Data_Variable(EnumExtendedAddress.Extad_I136, 2147483648));
+            _Variables.SystemVariable.Add(EnumExtendedAddress.Extad_I137, new Data_Variable(EnumExtendedAddress.Extad_I137, 2147483648));
         }
 
         protected override Dictionary<int, Dictionary<string, IInterpretableFunction>> GetLanguageSpecificGMainFunctions(

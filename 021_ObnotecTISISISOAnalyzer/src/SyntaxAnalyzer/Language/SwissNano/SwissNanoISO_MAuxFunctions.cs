@@ -94,15 +94,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano
             var Y = new Dictionary<string, IInterpretableFunction>();
             var Z = new Dictionary<string, IInterpretableFunction>();
 
-            X[EnumGFunctions.EOS_G_20] = (IInterpretableFunction)new SwissMachineGSpindleWorkingGangLoadUnload();
-            Y[EnumGFunctions.EOS_G_935] = (IInterpretableFunction)new SwissNano2CSelectedTransmission();
-            Z[EnumGFunctions.EOS_G_180] = (IInterpretableFunction)new SwissNano2CPrecisionCutOff();
-            Y[EnumGFunctions.EOS_G_190] = (IInterpretableFunction)new SwissNano2CCutOffDelay();
-            Y[EnumGFunctions.EOS_G_191] = (IInterpretableFunction)new SwissNano2CPartialCutOff();
-            Z[EnumGFunctions.EOS_G_192] = (IInterpretableFunction)new SwissNano2CByBarFeed();
-            Z[EnumGFunctions.EOS_G_193] = (IInterpretableFunction)new SwissNano2CStandardCutOff();
-            Z[EnumGFunctions.EOS_G_274] = (IInterpretableFunction)new SwissNano2CMainSpindleCutOffPosition();
-            Y[EnumGFunctions.EOS_G_275] = (IInterpretableFunction)new SwissNano2CCounterSpindleCutOffPosition();
+            X[EnumGFunctions.EOS_G_20] = new SwissMachineGSpindleWorkingGangLoadUnload();
+            Y[EnumGFunctions.EOS_G_935] = new SwissNano2CSelectedTransmission();
+            Z[EnumGFunctions.EOS_G_180] = new SwissNano2CPrecisionCutOff();
+            Y[EnumGFunctions.EOS_G_190] = new SwissNano2CCutOffDelay();
+            Y[EnumGFunctions.EOS_G_191] = new SwissNano2CPartialCutOff();
+            Z[EnumGFunctions.EOS_G_192] = new SwissNano2CByBarFeed();
+            Z[EnumGFunctions.EOS_G_193] = new SwissNano2CStandardCutOff();
+            Z[EnumGFunctions.EOS_G_274] = new SwissNano2CMainSpindleCutOffPosition();
+            Y[EnumGFunctions.EOS_G_275] = new SwissNano2CCounterSpindleCutOffPosition();
 
             // X and Z are both applied to channel A. Because their keys differ, the order between
             // the two loops does not change the result.
@@ -407,15 +407,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissNano
                         string _SyntaxKeyWord = EnumSyntaxKeyWord.GetSyntaxKeyWordCode(_InternalElement.ElementValue);
                         if (string.Equals(_SyntaxKeyWord, EnumSyntaxKeyWord.EOS_KW_G))
                         {
-                            _Function.SpindleSelection = (int)SetSpindleRotationSpeedTapping.EnumSpindleSelection.EOS_SPINDLE_SELECTION_OPERATOR_G;
+                            _Function.SpindleSelection = SetSpindleRotationSpeedTapping.EnumSpindleSelection.EOS_SPINDLE_SELECTION_OPERATOR_G;
                         }
                         else if (string.Equals(_SyntaxKeyWord, EnumSyntaxKeyWord.MAUXT))
                         {
-                            _Function.SpindleSelection = (int)SetSpindleRotationSpeedTapping.EnumSpindleSelection.EOS_SPINDLE_SELECTION_OPERATOR_M;
+                            _Function.SpindleSelection = SetSpindleRotationSpeedTapping.EnumSpindleSelection.EOS_SPINDLE_SELECTION_OPERATOR_M;
                         }
                         else if (string.Equals(_SyntaxKeyWord, EnumSyntaxKeyWord.EOS_KW_P))
                         {
-                            _Function.SpindleSelection = (int)SetSpindleRotationSpeedTapping.EnumSpindleSelection.EOS_SPINDLE_SELECTION_OPERATOR_P;
+                            _Function.SpindleSelection = SetSpindleRotationSpeedTapping.EnumSpindleSelection.EOS_SPINDLE_SELECTION_OPERATOR_P;
                         }
                         // The speed is looked up in _SyntaxCodeElements under the child's element
                         // value. A child without a matching entry throws KeyNotFoundException.

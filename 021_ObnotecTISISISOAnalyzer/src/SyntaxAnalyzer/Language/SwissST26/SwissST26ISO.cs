@@ -64,28 +64,28 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissST26
          {
             // The keys are the numeric M codes as decimal strings, taken from the enum values.
             // Lookups must use the same string form.
-            lVarMLangSp.Add(((int)EnumMFunction.EN_MF_C_OFF).ToString(), new Functions.Program.Machine5AxesFunctions.MF_C_Off());
-            lVarMLangSp.Add(((int)EnumMFunction.EN_MF_C_ON).ToString(), new Functions.Program.Machine5AxesFunctions.MF_C_Off());
-            lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T2_OFF).ToString(), new Functions.Program.Machine5AxesFunctions.MF_C_Off());
-            lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T2_ON).ToString(), new Functions.Program.Machine5AxesFunctions.MF_C_Off());
+            lVarMLangSp.Add(EnumMFunction.EN_MF_C_OFF.ToString(), new Functions.Program.Machine5AxesFunctions.MF_C_Off());
+            lVarMLangSp.Add(EnumMFunction.EN_MF_C_ON.ToString(), new Functions.Program.Machine5AxesFunctions.MF_C_Off());
+            lVarMLangSp.Add(EnumMFunction.EN_MF_T2_OFF.ToString(), new Functions.Program.Machine5AxesFunctions.MF_C_Off());
+            lVarMLangSp.Add(EnumMFunction.EN_MF_T2_ON.ToString(), new Functions.Program.Machine5AxesFunctions.MF_C_Off());
          }
          else
          {
-            lVarMLangSp.Add(((int)EnumMFunction.EN_MF_C_OFF).ToString(), new Functions.Program.NOPFunction());
-            lVarMLangSp.Add(((int)EnumMFunction.EN_MF_C_ON).ToString(), new Functions.Program.NOPFunction());
-            lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T2_OFF).ToString(), new Functions.Program.NOPFunction());
-            lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T2_ON).ToString(), new Functions.Program.NOPFunction());
+            lVarMLangSp.Add(EnumMFunction.EN_MF_C_OFF.ToString(), new Functions.Program.NOPFunction());
+            lVarMLangSp.Add(EnumMFunction.EN_MF_C_ON.ToString(), new Functions.Program.NOPFunction());
+            lVarMLangSp.Add(EnumMFunction.EN_MF_T2_OFF.ToString(), new Functions.Program.NOPFunction());
+            lVarMLangSp.Add(EnumMFunction.EN_MF_T2_ON.ToString(), new Functions.Program.NOPFunction());
          }
 
-         lVarMLangSp.Add(((int)EnumMFunction.EN_MF_PP_MODE_SMOOTH).ToString(), new Functions.Program.MF_PP_MODE_SMOOTH()); 
-         lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T5_OFF).ToString(), new Functions.Program.MF_T5_Off()); 
-         lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T6_OFF).ToString(), new Functions.Program.MF_T6_Off()); 
-         lVarMLangSp.Add(((int)EnumMFunction.EN_MF_PP_COMPENSATION_OFF).ToString(), new Functions.Program.MF_T5_Off()); 
-         lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T9_ON).ToString(), new Functions.Program.MF_T6_Off()); 
-         lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T11_ON).ToString(), new Functions.Program.MF_T5_Off()); 
-         lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T13_ON).ToString(), new Functions.Program.MF_T6_Off()); 
-         lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T15_ON).ToString(), new Functions.Program.MF_T5_Off()); 
-         lVarMLangSp.Add(((int)EnumMFunction.EN_MF_T19_OFF).ToString(), new Functions.Program.MF_T6_Off()); 
+         lVarMLangSp.Add(EnumMFunction.EN_MF_PP_MODE_SMOOTH.ToString(), new Functions.Program.MF_PP_MODE_SMOOTH()); 
+         lVarMLangSp.Add(EnumMFunction.EN_MF_T5_OFF.ToString(), new Functions.Program.MF_T5_Off()); 
+         lVarMLangSp.Add(EnumMFunction.EN_MF_T6_OFF.ToString(), new Functions.Program.MF_T6_Off()); 
+         lVarMLangSp.Add(EnumMFunction.EN_MF_PP_COMPENSATION_OFF.ToString(), new Functions.Program.MF_T5_Off()); 
+         lVarMLangSp.Add(EnumMFunction.EN_MF_T9_ON.ToString(), new Functions.Program.MF_T6_Off()); 
+         lVarMLangSp.Add(EnumMFunction.EN_MF_T11_ON.ToString(), new Functions.Program.MF_T5_Off()); 
+         lVarMLangSp.Add(EnumMFunction.EN_MF_T13_ON.ToString(), new Functions.Program.MF_T6_Off()); 
+         lVarMLangSp.Add(EnumMFunction.EN_MF_T15_ON.ToString(), new Functions.Program.MF_T5_Off()); 
+         lVarMLangSp.Add(EnumMFunction.EN_MF_T19_OFF.ToString(), new Functions.Program.MF_T6_Off()); 
 
          // This uses the same channel pattern as the G aux functions: 3, 7, 11 and so on, up to
          // _NbChannel.

@@ -133,7 +133,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 
 			// Only an exact count of parts is handled. Any other length falls through and returns
 			// null.
-			if (_MCodes.Count() == (int)MTwoDigitsNumbers.m70)
+			if (_MCodes.Count() == MTwoDigitsNumbers.m70)
 			{
 				int _Command;
 				int _MTypeCommand;
@@ -141,57 +141,57 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
 
                 // Each part must parse as an integer. A non-numeric value returns null rather than
                 // throwing, so the caller sees the code as unresolved.
-                if (!int.TryParse(_MCodes[(int)EnumM7x90Codes.m70status].CodeElementValue.ToString(), out _Command))
+                if (!int.TryParse(_MCodes[EnumM7x90Codes.m70status].CodeElementValue.ToString(), out _Command))
                     return null;
-                if (!int.TryParse(_MCodes[(int)EnumM7x90Codes.m70m].CodeElementValue.ToString(), out _MAuxCommand))
+                if (!int.TryParse(_MCodes[EnumM7x90Codes.m70m].CodeElementValue.ToString(), out _MAuxCommand))
                     return null;
-                if (!int.TryParse(_MCodes[(int)EnumM7x90Codes.m70type].CodeElementValue.ToString(), out _MTypeCommand))
+                if (!int.TryParse(_MCodes[EnumM7x90Codes.m70type].CodeElementValue.ToString(), out _MTypeCommand))
                     return null;
             
 				// Status must be 0 to 3 and the axis selector One to Three. Anything outside these
 				// ranges yields null.
-				if (_Command >= (int)MOneDigitNumbers.m0 && _Command <= (int)MOneDigitNumbers.m3 && _MAuxCommand >= (int)MAxisCommand.AxisOne && _MAuxCommand <= (int)MAxisCommand.AxisThree)
+				if (_Command >= (int)MOneDigitNumbers.m0 && _Command <= (int)MOneDigitNumbers.m3 && _MAuxCommand >= MAxisCommand.AxisOne && _MAuxCommand <= MAxisCommand.AxisThree)
 				{
 					// Type 0 and the Condition type choose between the two handlers of each pair.
 					// Any other type yields null.
-					if (_MTypeCommand == 0 || _MTypeCommand == (int)MM7xStatusCommand.Condition)
+					if (_MTypeCommand == 0 || _MTypeCommand == MM7xStatusCommand.Condition)
 					{
 						switch (_Command)
 						{
 							// For status 0, only axis one is mapped. Axes two and three leave the
 							// result null.
 							case (int)MOneDigitNumbers.m0:
-								if (_MAuxCommand == (int)MAxisCommand.AxisOne && _MTypeCommand == (int)MM7xStatusCommand.Condition)
+								if (_MAuxCommand == MAxisCommand.AxisOne && _MTypeCommand == MM7xStatusCommand.Condition)
 									_Function = new ActivateSwitchingAxesCVariant();
-								else if (_MAuxCommand == (int)MAxisCommand.AxisOne && _MTypeCommand == 0)
+								else if (_MAuxCommand == MAxisCommand.AxisOne && _MTypeCommand == 0)
 									_Function = new SwitchingAxesFunction();
 								break;
 							// Status 1 is the only status that uses all three axes, giving six
 							// distinct actions.
 							case (int)MOneDigitNumbers.m1:
-								if (_MAuxCommand == (int)MAxisCommand.AxisOne && _MTypeCommand == (int)MM7xStatusCommand.Condition)
+								if (_MAuxCommand == MAxisCommand.AxisOne && _MTypeCommand == MM7xStatusCommand.Condition)
 									_Function = new PositionnedSpindleStopFunction();
-								else if (_MAuxCommand == (int)MAxisCommand.AxisOne && _MTypeCommand == 0)
+								else if (_MAuxCommand == MAxisCommand.AxisOne && _MTypeCommand == 0)
 									_Function = new TChangeFunction();
-								else if (_MAuxCommand == (int)MAxisCommand.AxisTwo && _MTypeCommand == (int)MM7xStatusCommand.Condition)
+								else if (_MAuxCommand == MAxisCommand.AxisTwo && _MTypeCommand == MM7xStatusCommand.Condition)
 									_Function = new ProgramEndWithMemoryResetFunction();
-								else if (_MAuxCommand == (int)MAxisCommand.AxisTwo && _MTypeCommand == 0)
+								else if (_MAuxCommand == MAxisCommand.AxisTwo && _MTypeCommand == 0)
 									_Function = new CachingPointFunction();
-								else if (_MAuxCommand == (int)MAxisCommand.AxisThree && _MTypeCommand == (int)MM7xStatusCommand.Condition)
+								else if (_MAuxCommand == MAxisCommand.AxisThree && _MTypeCommand == MM7xStatusCommand.Condition)
 									_Function = new PinspotOpenFunction();
-								else if (_MAuxCommand == (int)MAxisCommand.AxisThree && _MTypeCommand == 0)
+								else if (_MAuxCommand == MAxisCommand.AxisThree && _MTypeCommand == 0)
 									_Function = new PinspotCloseFunction();
 								break;
 							case (int)MOneDigitNumbers.m2:
-								if (_MAuxCommand == (int)MAxisCommand.AxisOne && _MTypeCommand == (int)MM7xStatusCommand.Condition)
+								if (_MAuxCommand == MAxisCommand.AxisOne && _MTypeCommand == MM7xStatusCommand.Condition)
 									_Function = new EngageSwitchingAxesC();
-								else if (_MAuxCommand == (int)MAxisCommand.AxisOne && _MTypeCommand == 0)
+								else if (_MAuxCommand == MAxisCommand.AxisOne && _MTypeCommand == 0)
 									_Function = new AxisSwitchFunction();
 								break;
 							case (int)MOneDigitNumbers.m3:
-								if (_MAuxCommand == (int)MAxisCommand.AxisOne && _MTypeCommand == (int)MM7xStatusCommand.Condition)
+								if (_MAuxCommand == MAxisCommand.AxisOne && _MTypeCommand == MM7xStatusCommand.Condition)
 									_Function = new BarreBloqueeExecuteFunction();
-								else if (_MAuxCommand == (int)MAxisCommand.AxisOne && _MTypeCommand == 0)
+								else if (_MAuxCommand == MAxisCommand.AxisOne && _MTypeCommand == 0)
 									_Function = new BarreBloqueeLiberationFunction();
 								break;
 
@@ -224,39 +224,39 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.TMCChannelLanguage
                 else if (_KeyWord.Key == TISISResources.KEYWORD_Y)
                 {
                     _CurrentFunction.WObliquePlaneYDefinition = GetFunctionParameter<double>(_KeyWord.Key, _KeyWord.Value.First().CodeElementValue);
-                    _CurrentFunction.WObliquePlaneYDefinitionSpecified = (int)WAxisWorkingPlaneYDefinition.Y_Program;
+                    _CurrentFunction.WObliquePlaneYDefinitionSpecified = WAxisWorkingPlaneYDefinition.Y_Program;
                 }
                 else if (_KeyWord.Key == TISISResources.KEYWORD_G902)
                 {
                     // G902, G900, G901 and G903 are read as integers, while X, Y, K48 and K855 are
                     // read as doubles.
                     _CurrentFunction.OutputPlane = GetFunctionParameter<int>(_KeyWord.Key, _KeyWord.Value.First().CodeElementValue);
-                    _CurrentFunction.OutputPlaneSpecified = (int)WAxisWorkingPlaneYDefinition.Y_Program;
+                    _CurrentFunction.OutputPlaneSpecified = WAxisWorkingPlaneYDefinition.Y_Program;
                 }
                 else if (_KeyWord.Key == TISISResources.KEYWORD_K48)
                 {
                     _CurrentFunction.WObliquePlanePXDefinition = GetFunctionParameter<double>(_KeyWord.Key, _KeyWord.Value.First().CodeElementValue);
-                    _CurrentFunction.WObliquePlanePXDefinitionSpecified = (int)WAxisWorkingPlaneYDefinition.Y_Program;
+                    _CurrentFunction.WObliquePlanePXDefinitionSpecified = WAxisWorkingPlaneYDefinition.Y_Program;
                 }
                 else if (_KeyWord.Key == TISISResources.KEYWORD_G900)
                 {
                     _CurrentFunction.WObliquePlaneWYDefinition = GetFunctionParameter<int>(_KeyWord.Key, _KeyWord.Value.First().CodeElementValue);
-                    _CurrentFunction.WObliquePlaneWYDefinitionSpecified = (int)WAxisWorkingPlaneYDefinition.Y_Program;
+                    _CurrentFunction.WObliquePlaneWYDefinitionSpecified = WAxisWorkingPlaneYDefinition.Y_Program;
                 }
                 else if (_KeyWord.Key == TISISResources.KEYWORD_G901)
                 {
                     _CurrentFunction.WObliquePlaneZPolarInclinationDefDefinition = GetFunctionParameter<int>(_KeyWord.Key, _KeyWord.Value.First().CodeElementValue);
-                    _CurrentFunction.WObliquePlaneZPolarInclinationDefDefinitionSpecified = (int)WAxisWorkingPlaneYDefinition.Y_Program;
+                    _CurrentFunction.WObliquePlaneZPolarInclinationDefDefinitionSpecified = WAxisWorkingPlaneYDefinition.Y_Program;
                 }
                 else if (_KeyWord.Key == TISISResources.KEYWORD_K855)
                 {
                     _CurrentFunction.WObliquePlaneYIndependentDefinition = GetFunctionParameter<double>(_KeyWord.Key, _KeyWord.Value.First().CodeElementValue);
-                    _CurrentFunction.WObliquePlaneYIndependentDefinitionSpecified = (int)WAxisWorkingPlaneYDefinition.Y_Program;
+                    _CurrentFunction.WObliquePlaneYIndependentDefinitionSpecified = WAxisWorkingPlaneYDefinition.Y_Program;
                 }
                 else if (_KeyWord.Key == TISISResources.KEYWORD_G903)
                 {
                     _CurrentFunction.WObliquePlaneYPolarInclinationDefDefinition = GetFunctionParameter<int>(_KeyWord.Key, _KeyWord.Value.First().CodeElementValue);
-                    _CurrentFunction.WObliquePlaneYPolarInclinationDefDefinitionSpecified = (int)WAxisWorkingPlaneYDefinition.Y_Program;
+                    _CurrentFunction.WObliquePlaneYPolarInclinationDefDefinitionSpecified = WAxisWorkingPlaneYDefinition.Y_Program;
                 }
             }
         }

@@ -14,7 +14,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
         /// <summary>Reads a typed parameter from a value written as text (a value the decoder gives itself).</summary>
         protected FunctionParameter<T> GetFunctionParameter<T>(string _Value)
         {
-            return GetFunctionParameter<T>((object)null, (object)_Value);
+            return GetFunctionParameter<T>(null, _Value);
         }
 
         /// <summary>The axis words of a threading move (G33) go to the move as for every move (<see cref="DecodeMoveValues"/>).</summary>

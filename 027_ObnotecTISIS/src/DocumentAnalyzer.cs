@@ -111,7 +111,7 @@ using Obnotec.TISIS.Right;using Obnotec.TISIS.Settings.Configuration;using Obnot
                     return;
                 }
 
-                ObnotecEventLogger.Instance.Log(e, (short)EnumServerEvents.TilulibError, EventLogEntryType.Error, (int)ProductEventId.ToolPathUnavailableInDocument);
+                ObnotecEventLogger.Instance.Log(e, EnumServerEvents.TilulibError, EventLogEntryType.Error, ProductEventId.ToolPathUnavailableInDocument);
                 document.CanAnalyzeProgram = false;
                 document.CanSimulate = false;
             }

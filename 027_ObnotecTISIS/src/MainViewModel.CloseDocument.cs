@@ -179,7 +179,7 @@ namespace Obnotec.TISIS
                 // ProgramEditorDocument is created.
                 _Document = _Machine != null && _Machine.MachineType == eMachineType.TEST_MACHINE_OBNOTEC_ONLINE
                             ? new RawISOEditorDocument(this.MachineBackend)
-                            : (ProgramDocumentBase)new ProgramEditorDocument();
+                            : new ProgramEditorDocument();
             }
 
             // MonitoringInterfaceName is set before InitializeFrom runs.

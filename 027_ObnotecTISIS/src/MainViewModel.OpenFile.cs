@@ -248,7 +248,7 @@ namespace Obnotec.TISIS
                         // front.
                         MessageBox.Show(addNewArticlePackage, Localization.TranslationController.Instance.Translator.UI.Content.MessageBox_ArticlePackageImportFailed, "", MessageBoxButton.YesNoCancel, MessageBoxImage.Warning, MessageBoxResult.Yes);
 
-                        EventLogger.EventLogger.Log(Monitoring.Monitor.EVENT_SOURCE, ex, 2000, System.Diagnostics.EventLogEntryType.Error, (int)Events.FailToSave);
+                        EventLogger.EventLogger.Log(Monitoring.Monitor.EVENT_SOURCE, ex, 2000, System.Diagnostics.EventLogEntryType.Error, Events.FailToSave);
                     }
                 }
                 else if(_FileExtension == CAMProjectManager.CSUMMARY_FILE_EXTENSION)
@@ -264,7 +264,7 @@ namespace Obnotec.TISIS
                 Application.Current.MainWindow.Focus();
                 Application.Current.MainWindow.Topmost = false;
             }
-            catch (Exception _Exception) { EventLogger.EventLogger.Log(Monitoring.Monitor.EVENT_SOURCE, _Exception, 2000, System.Diagnostics.EventLogEntryType.Error, (int)Events.FailOpenFile); }
+            catch (Exception _Exception) { EventLogger.EventLogger.Log(Monitoring.Monitor.EVENT_SOURCE, _Exception, 2000, System.Diagnostics.EventLogEntryType.Error, Events.FailOpenFile); }
         }
 
         #endregion IMainViewModel Members

@@ -188,7 +188,7 @@ namespace Obnotec.TISIS
 			{
 				this.DocumentHost.Add(doc);
 
-				RawISOEditorDocumentView vw = doc.CreateView() as RawISOEditorDocumentView;
+				RawISOEditorDocumentView vw = doc.CreateView();
 				vw.IsReadOnly = false;
 				vw.MainViewModel = this;
 				this.ViewHost.Add(vw);

@@ -69,7 +69,7 @@ namespace Obnotec.TISIS.Controls
                 {
                     // Loops until the configured delay has passed since the last recorded change;
                     // each keystroke during the wait pushes the deadline back.
-                    while (((TimeSpan)(DateTime.Now - this._lastChangeDateTime)).TotalMilliseconds < this._millisecondsChangeDelay)
+                    while ((DateTime.Now - this._lastChangeDateTime).TotalMilliseconds < this._millisecondsChangeDelay)
                     {
                         Thread.Sleep(Singletons.ResourceReader.ReadInt32(34912));
                     }

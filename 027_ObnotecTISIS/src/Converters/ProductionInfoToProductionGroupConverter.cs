@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.Converters
                 // resources keeps its value within those limits.
                 if (_ProductionInfoInfo.Count != 0)
                 {
-                    _Progress = ((double)_ProductionInfoInfo.Current/(double)_ProductionInfoInfo.Count) * ResourceReader.ReadDouble(33904);
+                    _Progress = (_ProductionInfoInfo.Current / (double)_ProductionInfoInfo.Count) * ResourceReader.ReadDouble(33904);
                     if (_Progress > 0.999)
                     {
                         _Progress = 0.999;

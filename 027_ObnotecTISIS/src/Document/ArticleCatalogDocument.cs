@@ -55,11 +55,11 @@ namespace Obnotec.TISIS.Document
                     // A different message is shown when the reloaded catalog has package errors.
                     if (!ArticleCatalog.HasPackageErrors)
                     {
-                        lMessageText = Obnotec.TISIS.Localization.ResourceExtension.GetResource(932, FileName, (int)WindowsHelper.Version >= 5);
+                        lMessageText = Obnotec.TISIS.Localization.ResourceExtension.GetResource(932, FileName, WindowsHelper.Version >= 5);
                     }
                     else
                     {
-                        lMessageText = Obnotec.TISIS.Localization.ResourceExtension.GetResource(937, FileName, (int)WindowsHelper.Version >= 5, (int)WindowsHelper.Version >= 6);
+                        lMessageText = Obnotec.TISIS.Localization.ResourceExtension.GetResource(937, FileName, WindowsHelper.Version >= 5, WindowsHelper.Version >= 6);
                     }
                     if (MessageBox.Show(TISISApplication.MainWindow, lMessageText, "", MessageBoxButton.YesNo, MessageBoxImage.Warning) == MessageBoxResult.Yes)
                     {
@@ -274,7 +274,7 @@ namespace Obnotec.TISIS.Document
             }
             catch (Exception)
             {
-                MessageBox.Show(Obnotec.TISIS.Localization.ResourceExtension.GetResource(1114, (int)WindowsHelper.Version >= 6), Obnotec.TISIS.Localization.ResourceExtension.GetResource(1197, (int)WindowsHelper.Version >= 6), MessageBoxButton.OK, MessageBoxImage.Stop);
+                MessageBox.Show(Obnotec.TISIS.Localization.ResourceExtension.GetResource(1114, WindowsHelper.Version >= 6), Obnotec.TISIS.Localization.ResourceExtension.GetResource(1197, WindowsHelper.Version >= 6), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return false;
             }
             // FileName is set only after a load succeeds. The two searches fill in positions and
@@ -312,7 +312,7 @@ namespace Obnotec.TISIS.Document
             }
             catch (Exception)
             {
-                MessageBoxResult lResult = MessageBox.Show(Obnotec.TISIS.Localization.ResourceExtension.GetResource(1114, (int)WindowsHelper.Version >= 6), Obnotec.TISIS.Localization.ResourceExtension.GetResource(1197, (int)WindowsHelper.Version >= 6), MessageBoxButton.OK, MessageBoxImage.Stop);
+                MessageBoxResult lResult = MessageBox.Show(Obnotec.TISIS.Localization.ResourceExtension.GetResource(1114, WindowsHelper.Version >= 6), Obnotec.TISIS.Localization.ResourceExtension.GetResource(1197, WindowsHelper.Version >= 6), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return false;
             }
             return true;
@@ -375,7 +375,7 @@ namespace Obnotec.TISIS.Document
             if (string.IsNullOrEmpty(_CatalogName) || (Path.GetExtension(_CatalogName) != ".xml") || !File.Exists(_CatalogName))
             {
                 SaveFileDialog saveFile = new SaveFileDialog();
-                saveFile.Filter = String.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", Obnotec.TISIS.Localization.ResourceExtension.GetResource(2072, Obnotec.TISIS.Localization.ResourceExtension.GetResource(2103, (int)WindowsHelper.Version >= 6)), Obnotec.TISIS.Localization.ResourceExtension.GetResource(2103, (int)WindowsHelper.Version >= 6));
+                saveFile.Filter = String.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", Obnotec.TISIS.Localization.ResourceExtension.GetResource(2072, Obnotec.TISIS.Localization.ResourceExtension.GetResource(2103, WindowsHelper.Version >= 6)), Obnotec.TISIS.Localization.ResourceExtension.GetResource(2103, WindowsHelper.Version >= 6));
 
                 if (!string.IsNullOrEmpty(FileName))
                 {
@@ -431,7 +431,7 @@ namespace Obnotec.TISIS.Document
             if (string.IsNullOrEmpty(_CatalogName) || !File.Exists(_CatalogName))
             {
                 SaveFileDialog saveFile = new SaveFileDialog();
-                saveFile.Filter = String.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", Obnotec.TISIS.Localization.ResourceExtension.GetResource(2072, Obnotec.TISIS.Localization.ResourceExtension.GetResource(2103, (int)WindowsHelper.Version >= 6)), Obnotec.TISIS.Localization.ResourceExtension.GetResource(2103, (int)WindowsHelper.Version >= 6));
+                saveFile.Filter = String.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", Obnotec.TISIS.Localization.ResourceExtension.GetResource(2072, Obnotec.TISIS.Localization.ResourceExtension.GetResource(2103, WindowsHelper.Version >= 6)), Obnotec.TISIS.Localization.ResourceExtension.GetResource(2103, WindowsHelper.Version >= 6));
                 if (!string.IsNullOrEmpty(FileName))
                 {
                     saveFile.FileName = System.IO.Path.GetFileNameWithoutExtension(FileName);

@@ -345,8 +345,8 @@ namespace Obnotec.TISIS.Document
                 // the hint text.
                 string _Message = string.Format("{0} ({1}, {2}). {3}",
                     Properties.Resources.STR_INCOMPATIBLE_ARTICLES,
-                    (object)_Exc.ExpectedArticles.Count,
-                    (object)_Exc.FoundArticles.Count,
+                    _Exc.ExpectedArticles.Count,
+                    _Exc.FoundArticles.Count,
                     Properties.Resources.STR_INCOMPATIBLE_ARTICLES_HINT);
 
                 MessageBox.Show(_Message, Properties.Resources.STR_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);

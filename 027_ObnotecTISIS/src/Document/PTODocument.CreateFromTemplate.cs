@@ -59,7 +59,7 @@ namespace Obnotec.TISIS.Document
             }
             // The main program is selected first; if none is flagged main, the first program is
             // taken, and with no programs SelectedProgram becomes null.
-            SelectedProgram = ((IEnumerable<ProgramViewModel>)_ProgramsViewModel).FirstOrDefault<ProgramViewModel>((Func<ProgramViewModel, bool>)(pvm => pvm.IsoProgram.Main)) ?? ((IEnumerable<ProgramViewModel>)_ProgramsViewModel).FirstOrDefault<ProgramViewModel>();
+            SelectedProgram = _ProgramsViewModel.FirstOrDefault<ProgramViewModel>(pvm => pvm.IsoProgram.Main) ?? _ProgramsViewModel.FirstOrDefault<ProgramViewModel>();
             foreach (Obnotec.DNCLib.Part.Data.Program lProgram in lPtoFile.Programs)
                 this.ApplyProgramChannels(lProgram);
             if (_Template.Macros != lPtoFile.PartInfos.Macros)
@@ -75,7 +75,7 @@ namespace Obnotec.TISIS.Document
             PartInfosHelper.SetPartFileTime(lPartInfos, (uint)clsglobal.ConvertToUnixTime(ref local));
             PartInfosHelper.SetMachineType(lPtoFile.Header, DocumentManager.GetMachineType());
             lUser = global::TISIS.UserRights.UserManager.GetUser(global::TISIS.UserRights.UserManager.CurrentUserName);
-            if ((object)lUser != null)
+            if (lUser != null)
                 PartInfosHelper.SetAuthor(lPtoFile.Header, lUser.Name);
             else
                 PartInfosHelper.SetAuthor(lPtoFile.Header, global::TISIS.UserRights.UserManager.DefaultUserName);
@@ -111,7 +111,7 @@ namespace Obnotec.TISIS.Document
         /// </summary>
         public Task<List<ProgramingErrorBase>> AnalyzeSuccessionAsync(Dispatcher _Dispatcher)
         {
-            return Task.Factory.StartNew((Func<List<ProgramingErrorBase>>)(() => this.AnalyzeSuccession(_Dispatcher)));
+            return Task.Factory.StartNew(() => this.AnalyzeSuccession(_Dispatcher));
         }
 
         /// <summary>
@@ -134,16 +134,16 @@ namespace Obnotec.TISIS.Document
                 {
                     System.Threading.Monitor.TryEnter(analysisLock2, 50, ref lock_taken2);
                     if (!lock_taken2)
-                        lCallerDispatcher.Invoke(DispatcherPriority.Background, (System.Action)(() => { }));
+                        lCallerDispatcher.Invoke(DispatcherPriority.Background, () => { });
                 }
                 if (!lock_taken2)
                     System.Threading.Monitor.Enter(analysisLock2, ref lock_taken2);
-                foreach (ProgramViewModel programViewModel in (ObservableCollection<ProgramViewModel>)this._ProgramsViewModel)
+                foreach (ProgramViewModel programViewModel in _ProgramsViewModel)
                 {
                     // If any editor of any program still reports errors, the analysis is skipped
                     // and an empty list is returned, so an empty result does not mean the
                     // succession was found correct.
-                    if (((IEnumerable<ProgramEditor>)programViewModel.Editors).Any<ProgramEditor>((Func<ProgramEditor, bool>)(pe => pe.HasErrors)))
+                    if (programViewModel.Editors.Any<ProgramEditor>(pe => pe.HasErrors))
                         return new List<ProgramingErrorBase>();
                 }
                 // Succession error generation is switched on only for the checker run and switched
@@ -159,15 +159,15 @@ namespace Obnotec.TISIS.Document
                 // ApplyAnalyzedPositions is marshalled through the dispatcher when one is given,
                 // because this method may run on a worker thread; with no dispatcher it runs
                 // inline and the caller must already be on the thread that owns the views.
-                System.Action lAction = (System.Action)(() => this.ApplyAnalyzedPositions(lChecker));
+                System.Action lAction = () => this.ApplyAnalyzedPositions(lChecker);
                 if (_Dispatcher != null)
                     _Dispatcher.Invoke(DispatcherPriority.Normal, lAction);
                 else
                     lAction();
                 // The result lists macro errors first, then tool errors, then succession errors.
-                programingErrorBaseList.AddRange((IEnumerable<ProgramingErrorBase>)lChecker.MacroErrors);
-                programingErrorBaseList.AddRange((IEnumerable<ProgramingErrorBase>)lChecker.ToolErrors);
-                programingErrorBaseList.AddRange((IEnumerable<ProgramingErrorBase>)lChecker.SuccessionErrors);
+                programingErrorBaseList.AddRange(lChecker.MacroErrors);
+                programingErrorBaseList.AddRange(lChecker.ToolErrors);
+                programingErrorBaseList.AddRange(lChecker.SuccessionErrors);
                 this.SetSuccessionErrorGenerationEnabled(false);
             }
             finally

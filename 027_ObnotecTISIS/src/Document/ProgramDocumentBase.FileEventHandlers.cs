@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.Document
                 // The casts to object force a reference comparison. Only the IsActive change of
                 // the active program's last channel triggers the update, so switching a whole
                 // program runs it once instead of once per channel.
-                if ((object)(_Sender as ProgramChannel) == (object)EditorManager.ActiveProgram.AllChannels.Last())
+                if (_Sender as ProgramChannel == EditorManager.ActiveProgram.AllChannels.Last())
                 {
                     Task _Task = PreventiveMaintenance.UpdatePreventiveProgramStatus(ProgramIdentifier, null);
                     // After the update, every channel of the active program is detached from this

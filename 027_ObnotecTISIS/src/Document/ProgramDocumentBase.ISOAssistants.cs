@@ -213,7 +213,7 @@ namespace Obnotec.TISIS.Document
 
             List<Obnotec.ISIS.ISOAnalyzer.Data.Functions.FunctionAttribute> _RealFeedMode = null;
             int chanId = -1;
-            if ((iIsoAnalyseResult._iInterpreterResult as InterpreterResult)?.InterpretationData?.InterpretationDataChannels != null)
+            if (iIsoAnalyseResult._iInterpreterResult?.InterpretationData?.InterpretationDataChannels != null)
             {
               // The first channel whose RapidFeed mode counter is above zero wins; its key becomes
               // chanId for the fallback lookup only when no such channel exists, chanId stays -1.

@@ -155,7 +155,7 @@ namespace Obnotec.TISIS.Document
 
             // The help file path is the help directory joined with the machine type name, so every
             // subtype of one type shares one file.
-            device = System.IO.Path.Combine(device, string.Format("{0}", (object)machineType));
+            device = System.IO.Path.Combine(device, string.Format("{0}", machineType));
 
             // The parent of the help file is created if missing, so the Save further down has a
             // directory to write into.

@@ -71,7 +71,7 @@ namespace Obnotec.TISIS.MRU
                             // Any exception thrown here or by the parser below lands in the outer
                             // catch, so the rest of the store is not checked and the partly
                             // filtered store is still returned.
-                            document = (PartFile)PartDocumentFactory.CreateDocument(mruFile.FilePath);
+                            document = PartDocumentFactory.CreateDocument(mruFile.FilePath);
                         }
                         else if (mruFile.FilePath.ToLower().Contains(".txt") || mruFile.FilePath.ToLower().Contains(".xml"))
                         {

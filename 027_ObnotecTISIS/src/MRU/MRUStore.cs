@@ -126,7 +126,7 @@ namespace Obnotec.TISIS.MRU
                 PartFile document = new PartFile();
                 if (_FileName.Contains(PTODocument.PTO_FILE_EXTENSION))
                 {
-                    document = (PartFile)PartDocumentFactory.CreateDocument(_FileName);
+                    document = PartDocumentFactory.CreateDocument(_FileName);
                 }
                 else if (_FileName.Contains(".txt") || _FileName.Contains(".xml"))
                 {

@@ -166,7 +166,7 @@ namespace Obnotec.TISIS.MultiProgram
 				bool final = true;
 				foreach (KeyValuePair<Spindle, SpindleRegister> item in _Target)
 				{
-					final &= item.Value.SpindleValue == (float)default(int);
+					final &= item.Value.SpindleValue == default(int);
 				}
 
 				if (final)
@@ -416,10 +416,10 @@ namespace Obnotec.TISIS.MultiProgram
 			// whole multiple of 1000 count as equal. The extra +1000 keeps negatives in range,
 			// since C# % keeps the sign of the dividend: -250 % 1000 = -250, then (-250 + 1000) %
 			// 1000 = 750, the same as 750. Any other axis type is compared unmodified.
-			double converted = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Source.AxisValue.GetValue() % (double)1000 + 1000) % 1000 : _Source.AxisValue.GetValue();
+			double converted = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Source.AxisValue.GetValue() % 1000 + 1000) % 1000 : _Source.AxisValue.GetValue();
 			// The fold uses the source axis's type for the target value as well, so both sides go
 			// through the same conversion even if the target register's own axis differs.
-			double converted2 = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Target.AxisValue.GetValue() % (double)1000 + 1000) % 1000 : _Target.AxisValue.GetValue();
+			double converted2 = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Target.AxisValue.GetValue() % 1000 + 1000) % 1000 : _Target.AxisValue.GetValue();
 
 
 			if (IsEqual(converted, converted2))

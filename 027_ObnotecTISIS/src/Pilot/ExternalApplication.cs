@@ -81,7 +81,7 @@ namespace Obnotec.TISIS.Pilot
             {
                 // Allows to search exisiting generator windows
                 IEnumerable<InternetExplorer> ieV =
-                    ((IEnumerable)new ShellWindows()).Cast<InternetExplorer>();
+                    new ShellWindows().Cast<InternetExplorer>();
 
                 foreach (InternetExplorer ie in ieV)
                 {

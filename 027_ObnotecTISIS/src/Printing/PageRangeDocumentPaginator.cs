@@ -47,7 +47,7 @@ namespace Obnotec.TISIS.Printing
             {
                 foreach (var childVisual in ((FixedPage)page.Visual).Children.Cast<UIElement>().ToList())
                 {
-                    var child = (UIElement) childVisual;
+                    var child = childVisual;
                         
 
                     var p = child.GetType().GetField("_logicalParent", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -608,7 +608,7 @@ namespace Obnotec.TISIS.Printing
                     PropertyChangedEventHandler combined = (PropertyChangedEventHandler)System.Delegate.Combine(expected, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, combined, expected);
                 }
-                while ((object)current != (object)expected);
+                while (current != (object)expected);
             }
 
             // Same retry loop as add; removing a handler that is not subscribed leaves the
@@ -623,7 +623,7 @@ namespace Obnotec.TISIS.Printing
                     PropertyChangedEventHandler reduced = (PropertyChangedEventHandler)System.Delegate.Remove(expected, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, reduced, expected);
                 }
-                while ((object)current != (object)expected);
+                while (current != (object)expected);
             }
         }
 

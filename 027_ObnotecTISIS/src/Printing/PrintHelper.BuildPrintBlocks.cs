@@ -59,7 +59,7 @@ namespace Obnotec.TISIS.Printing
                     textBlock.FontFamily = new FontFamily("Segoe UI");
                     textBlock.Padding = new Thickness(2, 2, 2, 2);
                     // The header text is the translated group label followed by the catalog index.
-                    textBlock.Text = string.Format("{0} {1}", LocalizationMainForm.GetTranslation("PrintToolGroup", false), (object)parameterConfig.Index);
+                    textBlock.Text = string.Format("{0} {1}", LocalizationMainForm.GetTranslation("PrintToolGroup", false), parameterConfig.Index);
 
                     var cellCol4 = new TableCell(new BlockUIContainer(textBlock));
                     row171.Cells.Add(cellCol4);
@@ -127,7 +127,7 @@ namespace Obnotec.TISIS.Printing
                                     childCtrl_2f2.FontWeight = FontWeights.Bold;
                                     childCtrl_2f2.FontFamily = new FontFamily("Segoe UI");
                                     childCtrl_2f2.Foreground = new SolidColorBrush(Colors.Black);
-                                    childCtrl_2f2.Text = string.Format("{0}", (object)articleConfig.Number);
+                                    childCtrl_2f2.Text = string.Format("{0}", articleConfig.Number);
                                     childCtrl_2f2.HorizontalAlignment = HorizontalAlignment.Center;
                                     childCtrl_2f2.VerticalAlignment = VerticalAlignment.Center;
                                     childCtrl_2f2.TextAlignment = TextAlignment.Center;
@@ -141,7 +141,7 @@ namespace Obnotec.TISIS.Printing
                                 childCtrl_2f2.FontWeight = FontWeights.Bold;
                                 childCtrl_2f2.FontFamily = new FontFamily("Segoe UI");
                                 childCtrl_2f2.Foreground = new SolidColorBrush(Colors.Black);
-                                childCtrl_2f2.Text = string.Format("{0}", (object)tool.ID);
+                                childCtrl_2f2.Text = string.Format("{0}", tool.ID);
                                 childCtrl_2f2.HorizontalAlignment = HorizontalAlignment.Center;
                                 childCtrl_2f2.VerticalAlignment = VerticalAlignment.Center;
                                 childCtrl_2f2.TextAlignment = TextAlignment.Center;
@@ -179,7 +179,7 @@ namespace Obnotec.TISIS.Printing
                                     childCtrl_16f2.FontSize = 12;
                                     childCtrl_16f2.FontWeight = FontWeights.Bold;
                                     childCtrl_16f2.Foreground = new SolidColorBrush(Colors.Black);
-                                    childCtrl_16f2.Text = string.Format("{0}", (object)geom.Number);
+                                    childCtrl_16f2.Text = string.Format("{0}", geom.Number);
                                     childCtrl_16f2.FontFamily = new FontFamily("Segoe UI");
                                     // Count - 1 is the row just added for this geometry. For the
                                     // third geometry, four rows already exist, so the header row
@@ -192,7 +192,7 @@ namespace Obnotec.TISIS.Printing
                                     childCtrl_17f2.FontSize = 12;
                                     childCtrl_17f2.FontWeight = FontWeights.Bold;
                                     childCtrl_17f2.Foreground = new SolidColorBrush(Colors.Black);
-                                    childCtrl_17f2.Text = string.Format("{0}", (object)geom.X);
+                                    childCtrl_17f2.Text = string.Format("{0}", geom.X);
                                     childCtrl_17f2.Margin = new Thickness(2, 2, 2, 2);
                                     childCtrl_17f2.FontFamily = new FontFamily("Segoe UI");
                                     childCtrl_17f2.SetValue(Grid.RowProperty, geometryGrid.RowDefinitions.Count - 1);
@@ -203,7 +203,7 @@ namespace Obnotec.TISIS.Printing
                                     childCtrl_16f2b.FontSize = 12;
                                     childCtrl_16f2b.FontWeight = FontWeights.Bold;
                                     childCtrl_16f2b.Foreground = new SolidColorBrush(Colors.Black);
-                                    childCtrl_16f2b.Text = string.Format("{0}", (object)geom.Z);
+                                    childCtrl_16f2b.Text = string.Format("{0}", geom.Z);
                                     childCtrl_16f2b.Margin = new Thickness(2, 2, 2, 2);
                                     childCtrl_16f2b.FontFamily = new FontFamily("Segoe UI");
                                     childCtrl_16f2b.SetValue(Grid.RowProperty, geometryGrid.RowDefinitions.Count - 1);
@@ -215,7 +215,7 @@ namespace Obnotec.TISIS.Printing
                                     childCtrl_17f2b.FontWeight = FontWeights.Bold;
                                     childCtrl_17f2b.Foreground = new SolidColorBrush(Colors.Black);
                                     childCtrl_17f2b.FontFamily = new FontFamily("Segoe UI");
-                                    childCtrl_17f2b.Text = string.Format("{0}", (object)geom.Radius);
+                                    childCtrl_17f2b.Text = string.Format("{0}", geom.Radius);
                                     childCtrl_17f2b.Margin = new Thickness(2, 2, 2, 2);
                                     childCtrl_17f2b.SetValue(Grid.RowProperty, geometryGrid.RowDefinitions.Count - 1);
                                     childCtrl_17f2b.SetValue(Grid.ColumnProperty, 3);
@@ -230,7 +230,7 @@ namespace Obnotec.TISIS.Printing
                                         childCtrl_17f2c.FontWeight = FontWeights.Bold;
                                         childCtrl_17f2c.Foreground = new SolidColorBrush(Colors.Black);
                                         childCtrl_17f2c.FontFamily = new FontFamily("Segoe UI");
-                                        childCtrl_17f2c.Text = string.Format("{0}", (object)geom.Y);
+                                        childCtrl_17f2c.Text = string.Format("{0}", geom.Y);
                                         childCtrl_17f2c.Margin = new Thickness(2, 2, 2, 2);
                                         childCtrl_17f2c.SetValue(Grid.RowProperty, geometryGrid.RowDefinitions.Count - 1);
                                         childCtrl_17f2c.SetValue(Grid.ColumnProperty, 4);
@@ -247,7 +247,7 @@ namespace Obnotec.TISIS.Printing
                                     childCtrl_17f2d.FontWeight = FontWeights.Normal;
                                     childCtrl_17f2d.Foreground = new SolidColorBrush(Colors.Black);
                                     childCtrl_17f2d.FontFamily = new FontFamily("Segoe UI");
-                                    childCtrl_17f2d.Text = string.Format("{0}", (object)geom.Length);
+                                    childCtrl_17f2d.Text = string.Format("{0}", geom.Length);
                                     childCtrl_17f2d.Margin = new Thickness(2, 2, 2, 2);
                                     childCtrl_17f2d.SetValue(Grid.RowProperty, geometryGrid.RowDefinitions.Count - 1);
                                     childCtrl_17f2d.SetValue(Grid.ColumnProperty, 0);
@@ -258,7 +258,7 @@ namespace Obnotec.TISIS.Printing
                                     childCtrl_17f2e.FontWeight = FontWeights.Normal;
                                     childCtrl_17f2e.Foreground = new SolidColorBrush(Colors.Black);
                                     childCtrl_17f2e.FontFamily = new FontFamily("Segoe UI");
-                                    childCtrl_17f2e.Text = string.Format("{0}", (object)geom.Angle);
+                                    childCtrl_17f2e.Text = string.Format("{0}", geom.Angle);
                                     childCtrl_17f2e.Margin = new Thickness(2, 2, 2, 2);
                                     childCtrl_17f2e.SetValue(Grid.RowProperty, geometryGrid.RowDefinitions.Count - 1);
                                     childCtrl_17f2e.SetValue(Grid.ColumnProperty, 1);

@@ -101,7 +101,7 @@ namespace Obnotec.TISIS.Printing {
               }
               // Only the first operation of each synchronized step is framed. The frame is added
               // even when no sheet was built, so the step boundary still shows.
-              if ((object)current4 == (object)current3.Operations.First<DNCLib.Part.Data.Operation>()) {
+              if (current4 == current3.Operations.First<DNCLib.Part.Data.Operation>()) {
                 Border border = new Border();
                 border.BorderBrush = Brushes.Black;
                 border.BorderThickness = new Thickness(ResourceReader.ReadDouble(15900), ResourceReader.ReadDouble(15908), ResourceReader.ReadDouble(15916), ResourceReader.ReadDouble(15924));

@@ -60,7 +60,7 @@ public static partial class PrintHelper
 			{
 				// Only circular-turret machines swap the shown value for an allowed value. Every
 				// other machine keeps ValueString.
-				if ((int)ds.MachineData.TurretCircularOrientation == DSConst.VT_CIRCULAR)
+				if (ds.MachineData.TurretCircularOrientation == DSConst.VT_CIRCULAR)
 				{
 					MachinePtoBase machinePtoBase = ds.MachineData as MachinePtoBase;
 					List<PartVariableAllowedValue> list;

@@ -90,7 +90,7 @@ namespace Obnotec.TISIS.Printing
 			{
 				// A candidate without a program is never compared. Its result comes from a
 				// resource flag instead.
-				if ((object)Orchard.Get(candidate) != null)
+				if (Orchard.Get(candidate) != null)
 				{
 					return DefaultHolder342.Get(Orchard.Get(candidate)) == DefaultHolder342.Get(program);
 				}
@@ -104,7 +104,7 @@ namespace Obnotec.TISIS.Printing
 
 			internal bool MatchesProgramIdentity(ProgramViewModel candidate)
 			{
-				if ((object)Orchard.Get(candidate) != null)
+				if (Orchard.Get(candidate) != null)
 				{
 					return DefaultHolder342.Get(Orchard.Get(candidate)) == DefaultHolder342.Get(program);
 				}

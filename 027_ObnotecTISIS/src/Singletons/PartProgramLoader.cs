@@ -232,10 +232,10 @@ namespace Singletons
                             int offset = ComputeCurrentBytePosition(bytesRemaining, length, currentBytePosition, waitScreenInfo.BytesTransfered);
                             // The offset is computed on this thread and only added on the UI
                             // thread, so the bound property is changed there alone.
-                            Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
+                            Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, () =>
                             {
                                 waitScreenInfo.BytesTransfered += offset;
-                            }));
+                            });
                         }
                         content.Remove(0, length);
                         bytesRemaining -= length;
@@ -279,7 +279,7 @@ namespace Singletons
         {
             // bytesWritten is the count the controller just accepted; a zero count makes the
             // double division infinite before the cast.
-            int progressCount = (int)Math.Ceiling((double)bytesRemaining / (double)bytesWritten);
+            int progressCount = (int)Math.Ceiling(bytesRemaining / (double)bytesWritten);
 
             int currentBytePosition;
             if (progressCount != 0 && targetBytePosition != 0)

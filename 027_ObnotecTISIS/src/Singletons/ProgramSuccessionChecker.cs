@@ -83,7 +83,7 @@ namespace Singletons
                     ProgramErrors.Add(error);
                     new MessageDialog(TISISServices.GetResource("MessageBox_TheProgramHasBeenModifiedAndTheVerificationshallContinueWithoutSavingIt", false)).Show("", MessageBoxButton.OK, MessageBoxImage.Warning, false);
 
-                    MainService.EventLogger.Write(e, 0, EventLogEntryType.Error, (Int32)EventLogServices.OutOfRibbon);
+                    MainService.EventLogger.Write(e, 0, EventLogEntryType.Error, EventLogServices.OutOfRibbon);
 
                 }
                 document.IsBeingAnalyzed = false;
@@ -92,7 +92,7 @@ namespace Singletons
 
         private void DoPTOValidationTree(Program program, Dispatcher dispatcher)
         {
-            ISOAnalyzerOutput isoNalyzerOutput = ((PTODocumentAnalyzer)document.Document).DoValidationAndAnalysis(program, dispatcher);
+            ISOAnalyzerOutput isoNalyzerOutput = document.Document.DoValidationAndAnalysis(program, dispatcher);
             // Registering the program before visiting its successors is what stops the recursion:
             // a program already in this dictionary is never analyzed again, so cycles in the
             // succession graph end. A second program with the same name would make Add throw.
@@ -168,7 +168,7 @@ namespace Singletons
                 }
                 if (programInterpret == null)
                 {
-                    programInterpret = ((PTODocumentAnalyzer)document.Document).GetDataAnalyzer().GetInterpretationIntermedia(program);
+                    programInterpret = document.Document.GetDataAnalyzer().GetInterpretationIntermedia(program);
                 }
             }
 
@@ -181,13 +181,13 @@ namespace Singletons
                     // state, so its own analysis continues from where this program stops.
                     if (!document.LoadAfterInit)
                     {
-                        ((PTODocumentAnalyzer)document.Document).GetDataAnalyzer().SetStartInterpretation(pgm, programInterpret);
+                        document.Document.GetDataAnalyzer().SetStartInterpretation(pgm, programInterpret);
                     }
                     DoPTOValidationTree(pgm, dispatcher);
                 }
                 else if (!document.LoadAfterInit)
                 {
-                    InterpretationDataGeneral successorInterpret = ((PTODocumentAnalyzer)document.Document).GetDataAnalyzer().GetInterpretationIntermedia(pgm);
+                    InterpretationDataGeneral successorInterpret = document.Document.GetDataAnalyzer().GetInterpretationIntermedia(pgm);
                     List<SuccessionErrorBase> errorResults = programInterpret.CheckSuccessionErrors(successorInterpret);
 
                     foreach (SuccessionErrorBase error in errorResults)
@@ -281,7 +281,7 @@ namespace Singletons
                 danglingPathArrivalPrograms.Add(program, new List<string>());
                 // Every program without at least one outgoing MAIN-task link gets a
                 // missing-departure message.
-                if (Transitions.Any(c => (int)c.Task == (int)ProgramOrigin.MAIN && c.OriginProgramId == program.ProgramId))
+                if (Transitions.Any(c => c.Task == (int)ProgramOrigin.MAIN && c.OriginProgramId == program.ProgramId))
                 {
                     continue;
                 }

@@ -193,7 +193,7 @@ namespace Obnotec.TISIS.Templates
             {
                 var _NoneTemplate = PartTemplate.Empty();
                 _NoneTemplate.MachineType = (EnumMachineType)int.MinValue;
-                _NoneTemplate.MachineSubtype = (EnumMachineSubtype)0;
+                _NoneTemplate.MachineSubtype = 0;
                 _NoneTemplate.ProductID = "";
                 _NoneTemplate.TemplatePath = "";
                 _NoneTemplate.LCID = 0;

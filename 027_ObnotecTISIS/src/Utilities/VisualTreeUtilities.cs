@@ -336,9 +336,9 @@ namespace Obnotec.TISIS.Utilities
 			var ChildNum = VisualTreeHelper.GetChildrenCount( _Parent );
 			for( int I = 0; I < ChildNum; I++ )
 			{
-				foundElement = ( DependencyObject )FindChildTravelTemplate<T>(
-					VisualTreeHelper.GetChild( _Parent, I )
-				);
+				foundElement = FindChildTravelTemplate<T>(
+                    VisualTreeHelper.GetChild(_Parent, I)
+                );
 				if( foundElement != null ) break;
 			}
 			return foundElement as T;

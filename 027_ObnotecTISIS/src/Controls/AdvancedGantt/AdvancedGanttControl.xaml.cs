@@ -335,7 +335,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
     private void ReticleCanvas_OnDragOver(object sender, DragEventArgs e)
     {
       // Compared by reference so that other drags, such as dragged lines, are not handled here.
-      if (e.Data.GetData(typeof(Reticle)) == (object) this.Chart.Reticle)
+      if (e.Data.GetData(typeof(Reticle)) == Chart.Reticle)
       {
         Point position = e.GetPosition((IInputElement) sender);
 
@@ -393,7 +393,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
       {
         // Returns true whenever the machine has a Powers object. A null anywhere in the chain
         // gives false.
-        var machinePower = (MachinePowers) this.Chart?.EditionView?.ProgramDocumentBase?.Machine?.Powers;
+        var machinePower = this.Chart?.EditionView?.ProgramDocumentBase?.Machine?.Powers;
         return machinePower != null;
       }
     }

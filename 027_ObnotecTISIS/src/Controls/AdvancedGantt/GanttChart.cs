@@ -684,7 +684,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt
                     // Places the anchor in proportion to the line's position in the document. For
                     // example, line 50 of 200 on a track of 400 gives 100. With an anchor height
                     // of 20 the anchor's top is at 90, kept within 0..MaximumPosition.
-                    double lineRatio = (double)currentLine / (double)editor.Editor.Document.LineCount;
+                    double lineRatio = currentLine / (double)editor.Editor.Document.LineCount;
                     double anchorPosition = editor.SynchronizationAnchor.TrackLength * lineRatio;
                     double maximumPosition = editor.SynchronizationAnchor.MaximumPosition;
 

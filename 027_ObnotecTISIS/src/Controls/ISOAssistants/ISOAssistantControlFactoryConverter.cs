@@ -25,7 +25,7 @@ namespace Obnotec.TISIS.Controls.ISOAssistants
         {
             if (value is ISOAssistantBase Assistant)
             {
-                return ISOAssistantControlFactory.CreateAssistantControl(Assistant as ISOAssistantBase);
+                return ISOAssistantControlFactory.CreateAssistantControl(Assistant);
             }
 
             return null;

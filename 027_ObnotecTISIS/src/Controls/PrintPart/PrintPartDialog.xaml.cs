@@ -353,7 +353,7 @@ namespace Obnotec.TISIS.Controls.PrintPart
                 }
 
                 //
-                dialog.PrintTicket.CopyCount = (int)this.Configuration.PrintPartSettings.Copies;
+                dialog.PrintTicket.CopyCount = Configuration.PrintPartSettings.Copies;
 
                 //
                 if (this.Configuration.PrintPartSettings.Duplex == Duplex.Simplex)
@@ -705,10 +705,10 @@ namespace Obnotec.TISIS.Controls.PrintPart
                 //
                 Dispatcher.Invoke(
                     System.Windows.Threading.DispatcherPriority.Normal,
-                    (Action)(() =>
+                    () =>
                     {
                         this.IsRefreshing = true;
-                    }));
+                    });
 
                 //
                 try
@@ -798,7 +798,7 @@ namespace Obnotec.TISIS.Controls.PrintPart
                     //show the preview
                     Dispatcher.Invoke(
                         System.Windows.Threading.DispatcherPriority.Normal,
-                        (Action)(() =>
+                        () =>
                     {
                         //refresh the preview
                         this.PreviewDocument = previewDocument.GetFixedDocumentSequence();
@@ -819,7 +819,7 @@ namespace Obnotec.TISIS.Controls.PrintPart
                             PackageStore.RemovePackage(this.m_DocumentPaginationUriInDeletion);
                             this.m_DocumentPaginationUriInDeletion = null;
                         }
-                    }));
+                    });
                 }
                 catch (Exception exception)
                 {
@@ -827,7 +827,7 @@ namespace Obnotec.TISIS.Controls.PrintPart
                     // a later change can retry.
                     Dispatcher.Invoke(
                         System.Windows.Threading.DispatcherPriority.Normal,
-                        (Action)(() => ImageMessageBox.ShowError(exception.Message)));
+                        () => ImageMessageBox.ShowError(exception.Message));
                 }
             } 
         }
@@ -847,8 +847,8 @@ namespace Obnotec.TISIS.Controls.PrintPart
         {
             // The footer text reads "page N on M" through the translation table.
             String text = Languages.Translate("page {0} on {1}",
-                (object)_PageNumber,
-                (object)_PageCount);
+                _PageNumber,
+                _PageCount);
 
             FormattedText formattedText = new FormattedText(
                                     text,

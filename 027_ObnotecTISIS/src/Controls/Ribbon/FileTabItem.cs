@@ -14,8 +14,8 @@ namespace Obnotec.TISIS.Controls.Ribbon
 {
   public partial class FileTabItem : TabItem, IComponentConnector
   {
-    public static readonly DependencyProperty DocumentProperty = DependencyProperty.Register(nameof (Document), typeof (ProgramDocumentBase), typeof (FileTabItem), new FrameworkPropertyMetadata((object) null, FrameworkPropertyMetadataOptions.Inherits));
-    public static readonly DependencyProperty MainViewModelProperty = DependencyProperty.Register(nameof (MainViewModel), typeof (MainViewModel), typeof (FileTabItem), new FrameworkPropertyMetadata((object) null, FrameworkPropertyMetadataOptions.Inherits));
+    public static readonly DependencyProperty DocumentProperty = DependencyProperty.Register(nameof (Document), typeof (ProgramDocumentBase), typeof (FileTabItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
+    public static readonly DependencyProperty MainViewModelProperty = DependencyProperty.Register(nameof (MainViewModel), typeof (MainViewModel), typeof (FileTabItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
 
     public FileTabItem()
     {
@@ -83,7 +83,7 @@ namespace Obnotec.TISIS.Controls.Ribbon
       }
       set
       {
-        this.SetValue(FileTabItem.DocumentProperty, (object) value);
+        this.SetValue(FileTabItem.DocumentProperty, value);
       }
     }
 
@@ -95,7 +95,7 @@ namespace Obnotec.TISIS.Controls.Ribbon
       }
       set
       {
-        this.SetValue(FileTabItem.MainViewModelProperty, (object) value);
+        this.SetValue(FileTabItem.MainViewModelProperty, value);
       }
     }
 
@@ -155,7 +155,7 @@ namespace Obnotec.TISIS.Controls.Ribbon
     {
       if (this.Document.Settings.ModuleType == EnumModuleType.PTO)
       {
-        Console.WriteLine((object) this.Document.Settings.ModuleType);
+        Console.WriteLine(Document.Settings.ModuleType);
         PartTemplateManager currentTemplateManager = PartTemplateManager.GetCurrentTemplateManager(this.MainViewModel);
         string programName = this.Document.ProgramReadWrite.ProgramMachining.Name;
         string machineType = Path.Combine(currentTemplateManager.PartTemplateFolder, programName + ".ttn");

@@ -21,7 +21,7 @@ namespace Obnotec.TISIS.Controls.Ribbon
     /// </summary>
     public static readonly DependencyProperty MainViewModelProperty =
       DependencyProperty.Register("MainViewModel", typeof(MainViewModel),
-        typeof(PartInfoTabItem), new FrameworkPropertyMetadata((MainViewModel)null, FrameworkPropertyMetadataOptions.AffectsMeasure));
+        typeof(PartInfoTabItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsMeasure));
 
     /// <summary>
     /// The document defaults to null until bound; the click handlers read it without a null check,
@@ -29,7 +29,7 @@ namespace Obnotec.TISIS.Controls.Ribbon
     /// </summary>
     public static readonly DependencyProperty DocumentProperty =
       DependencyProperty.Register("Document", typeof(Document.ProgramDocumentBase),
-        typeof(PartInfoTabItem), new FrameworkPropertyMetadata((Document.ProgramDocumentBase)null, FrameworkPropertyMetadataOptions.AffectsMeasure));
+        typeof(PartInfoTabItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsMeasure));
 
     public MainViewModel MainViewModel
     {
@@ -84,7 +84,7 @@ namespace Obnotec.TISIS.Controls.Ribbon
       // a MachinePtoPtoMachinePartVariable; any other document or part, including a null one, gets
       // the error box instead.
       if (!(((Document as DataManiPuDocument)
-        ?.Part as MachinePtoPtoMachinePartVariable)!=null))
+        ?.Part)!=null))
       {
         MessageBox.Show(Local.GetValue("constant_incompatibility_with_a_young_age"),
                         "",

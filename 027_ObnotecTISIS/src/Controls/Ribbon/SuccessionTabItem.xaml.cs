@@ -22,11 +22,11 @@ namespace Obnotec.TISIS.Controls.Ribbon
     /// </summary>
     public static readonly DependencyProperty DocumentProperty =
       DependencyProperty.Register("Document", typeof(Document.ProgramDocumentBase),
-        typeof(SuccessionTabItem), new FrameworkPropertyMetadata((Document.ProgramDocumentBase)null, FrameworkPropertyMetadataOptions.AffectsMeasure));
+        typeof(SuccessionTabItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsMeasure));
 
     public static readonly DependencyProperty MainViewModelProperty =
       DependencyProperty.Register("MainViewModel", typeof(MainViewModel),
-        typeof(SuccessionTabItem), new FrameworkPropertyMetadata((MainViewModel)null, FrameworkPropertyMetadataOptions.AffectsMeasure));
+        typeof(SuccessionTabItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsMeasure));
 
     /// <summary>
     /// No AffectsMeasure here, unlike the other two properties, so swapping the view does not

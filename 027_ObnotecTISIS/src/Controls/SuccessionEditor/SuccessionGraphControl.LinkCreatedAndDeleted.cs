@@ -70,7 +70,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 				return;
 			}
 
-			var eventEditWindow = EditLinkWindow.GetEditLinkWindow(currentlyCreatedLink, eventLinks, ((PtoConfigContextBase)machinePto.ConfigurationContext).SupervisionEvents);
+			var eventEditWindow = EditLinkWindow.GetEditLinkWindow(currentlyCreatedLink, eventLinks, machinePto.ConfigurationContext.SupervisionEvents);
 
 			eventEditWindow.Owner = Application.Current.MainWindow;
 

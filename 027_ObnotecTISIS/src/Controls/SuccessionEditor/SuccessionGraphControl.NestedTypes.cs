@@ -161,7 +161,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 			{
 				// This compares references, so a different view wrapping the same program does not
 				// match.
-				return (object)node == (object)ProgramView;
+				return node == ProgramView;
 			}
 		}
 
@@ -214,7 +214,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 			{
 				// Reference equality: two equal but distinct program objects do not count as a
 				// match.
-				return (object)Singletons.Orchard.Instance(viewModel) == (object)Singletons.SingletonHolder04410.Instance(ProgramView);
+				return Singletons.Orchard.Instance(viewModel) == Singletons.SingletonHolder04410.Instance(ProgramView);
 			}
 		}
 
@@ -242,7 +242,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 			{
 				// Reference equality against the diagram link held here; Link must be assigned
 				// before this predicate is used.
-				return (object)Singletons.LinkNodeGetter.Instance(eventLink) == (object)Link;
+				return Singletons.LinkNodeGetter.Instance(eventLink) == Link;
 			}
 		}
 
@@ -271,7 +271,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 
 			internal bool IsEventLinkRef(Obnotec.TISIS.Controls.SuccessionEditor.ViewModel.SuccessionEventLink eventLink)
 			{
-				return (object)Singletons.LinkNodeGetter.Instance(eventLink) == (object)Link;
+				return Singletons.LinkNodeGetter.Instance(eventLink) == Link;
 			}
 		}
 
@@ -344,12 +344,12 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 			internal bool IsEventLinkOwner(Obnotec.TISIS.Controls.SuccessionEditor.ViewModel.SuccessionEventLink eventLink)
 			{
 				// This and IsEventLinkBinding perform the same reference test on Link.
-				return (object)Singletons.LinkNodeGetter.Instance(eventLink) == (object)Link;
+				return Singletons.LinkNodeGetter.Instance(eventLink) == Link;
 			}
 
 			internal bool IsEventLinkBinding(Obnotec.TISIS.Controls.SuccessionEditor.ViewModel.SuccessionEventLink eventLink)
 			{
-				return (object)Singletons.LinkNodeGetter.Instance(eventLink) == (object)Link;
+				return Singletons.LinkNodeGetter.Instance(eventLink) == Link;
 			}
 		}
 
@@ -362,7 +362,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
 			internal bool IsProgramViewLinked(Obnotec.TISIS.Controls.SuccessionEditor.ViewModel.ProgramNodeView programView)
 			{
 				// Reference equality between the view and the value taken from Link.
-				return (object)programView == (object)Singletons.SingletonHolder1314.Instance(Link);
+				return programView == Singletons.SingletonHolder1314.Instance(Link);
 			}
 		}
 	}

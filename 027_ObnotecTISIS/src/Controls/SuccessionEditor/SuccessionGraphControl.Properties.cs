@@ -354,7 +354,7 @@ namespace Obnotec.TISIS.Controls.SuccessionEditor
                     _Node.ProgramViewModel.PropertyChanged += _SuccessionGraph.ProgramViewModelOnPropertyChanged;
                 }
 
-                _SuccessionGraph.machinePto = _SuccessionGraph.Document.MachinePtoBase as MachinePtoBase;
+                _SuccessionGraph.machinePto = _SuccessionGraph.Document.MachinePtoBase;
             }
         }
 

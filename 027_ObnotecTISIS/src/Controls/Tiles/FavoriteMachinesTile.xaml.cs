@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.Controls.Tiles
     /// </summary>
     private static void ScrollPositionChangedCallback(DependencyObject _DependencyObject, DependencyPropertyChangedEventArgs _DependencyPropertyChangedEventArgs)
     {
-      ((_DependencyObject as FavoriteMachinesTile).MachinesScrollViewer as ScrollViewer).ScrollToVerticalOffset((double)_DependencyPropertyChangedEventArgs.NewValue);
+      (_DependencyObject as FavoriteMachinesTile).MachinesScrollViewer.ScrollToVerticalOffset((double)_DependencyPropertyChangedEventArgs.NewValue);
     }
 
     /// <summary>

@@ -147,7 +147,7 @@ namespace Obnotec.TISIS.Controls.Tools
             set { this.SetValue(ActiveSingleToolTemplate.MainViewModelProperty, value); }
         }
 
-        public static readonly DependencyProperty MeasureToolAllowedProperty = DependencyProperty.Register(nameof(MeasureToolAllowed), typeof(bool), typeof(ActiveSingleToolTemplate), new FrameworkPropertyMetadata((bool)(false != default(bool)), FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty MeasureToolAllowedProperty = DependencyProperty.Register(nameof(MeasureToolAllowed), typeof(bool), typeof(ActiveSingleToolTemplate), new FrameworkPropertyMetadata(false != default(bool), FrameworkPropertyMetadataOptions.AffectsRender));
         public bool MeasureToolAllowed
         {
             get
@@ -160,7 +160,7 @@ namespace Obnotec.TISIS.Controls.Tools
             }
         }
 
-        public static readonly DependencyProperty MeasureToolAvailableProperty = DependencyProperty.Register(nameof(MeasureToolAvailable), typeof(bool), typeof(ActiveSingleToolTemplate), new FrameworkPropertyMetadata((bool)(false != default(bool)), FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty MeasureToolAvailableProperty = DependencyProperty.Register(nameof(MeasureToolAvailable), typeof(bool), typeof(ActiveSingleToolTemplate), new FrameworkPropertyMetadata(false != default(bool), FrameworkPropertyMetadataOptions.AffectsRender));
         public bool MeasureToolAvailable
         {
             get

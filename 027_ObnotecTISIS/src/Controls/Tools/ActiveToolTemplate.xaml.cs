@@ -162,7 +162,7 @@ namespace Obnotec.TISIS.Controls.Tools
 					// registration and its insertion into the tool.
 					tool.CommandManager.BeginGroup();
                     Geometry lastGeometry = (Geometry) tool.Geometries.FirstOrDefault().Clone();
-                    Geometry geometryClone = lastGeometry as Geometry;
+                    Geometry geometryClone = lastGeometry;
 					geometryClone.CommandManager = tool.CommandManager;
 					if(geometryClone.Comment != null)
 					{

@@ -28,8 +28,8 @@ namespace Obnotec.TISIS.Controls.Tools
 
         public static readonly DependencyProperty DocumentProperty = DependencyProperty.Register(nameof(Document), typeof(ProgramDocumentBase), typeof(ToolGeometryTemplate), new PropertyMetadata(OnDocumentPropertyChanged));
         public static readonly DependencyProperty ToolProperty = DependencyProperty.Register(nameof(Tool), typeof(Tool), typeof(ToolGeometryTemplate), new PropertyMetadata(OnToolPropertyChanged));
-        public static readonly DependencyProperty MeasureToolAllowedProperty = DependencyProperty.Register(nameof(MeasureToolAllowed), typeof(bool), typeof(ToolGeometryTemplate), new FrameworkPropertyMetadata((object)(bool)true, FrameworkPropertyMetadataOptions.AffectsRender));
-        public static readonly DependencyProperty MeasureToolAvailableProperty = DependencyProperty.Register(nameof(MeasureToolAvailable), typeof(bool), typeof(ToolGeometryTemplate), new FrameworkPropertyMetadata((object)(bool)false, FrameworkPropertyMetadataOptions.AffectsMeasure));
+        public static readonly DependencyProperty MeasureToolAllowedProperty = DependencyProperty.Register(nameof(MeasureToolAllowed), typeof(bool), typeof(ToolGeometryTemplate), new FrameworkPropertyMetadata(true, FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty MeasureToolAvailableProperty = DependencyProperty.Register(nameof(MeasureToolAvailable), typeof(bool), typeof(ToolGeometryTemplate), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsMeasure));
 
         private Geometry _Geometry = new Geometry();
 

@@ -22,7 +22,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
             // A null collection means the project's own program editors are used.
             if (_ProgramEditors == null)
             {
-                _ProgramEditors = (ViewModel as EditionViewModel).Project.ProgramEditors;
+                _ProgramEditors = ViewModel.Project.ProgramEditors;
             }
             double timeInBarFeeder = 0;
             double overallTime = 0;
@@ -250,15 +250,15 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 
             // The comparison is by reference. The edition view model is only updated when the
             // project's own editors were used, not for a caller-supplied collection.
-            if (_ProgramEditors == (ViewModel as EditionViewModel).Project.ProgramEditors)
+            if (_ProgramEditors == ViewModel.Project.ProgramEditors)
             {
-                (ViewModel as EditionViewModel).CycleTime = cycleTime;
-                (ViewModel as EditionViewModel).OverallTime = overallTime;
+                ViewModel.CycleTime = cycleTime;
+                ViewModel.OverallTime = overallTime;
                 analyzeCounter = spindleIndex;
                 revisionCounter = robotCount;
-                (ViewModel as EditionViewModel).SpindleIndex = (ViewModel as EditionViewModel).Project.PartSettings.SpindleIndex;
-                (ViewModel as EditionViewModel).RobotIndex = (ViewModel as EditionViewModel).Project.PartSettings.RobotIndex;
-                (ViewModel as EditionViewModel).Project.NotifyPropertyChanged("ProgramElements_5");
+                ViewModel.SpindleIndex = ViewModel.Project.PartSettings.SpindleIndex;
+                ViewModel.RobotIndex = ViewModel.Project.PartSettings.RobotIndex;
+                ViewModel.Project.NotifyPropertyChanged("ProgramElements_5");
             }
         }
     }

@@ -54,7 +54,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                         LineClosure lineClosure = new LineClosure();
                         lineClosure.Line = docLines.Current;
                         ISOSynchroStep isoSynchroStep = stepClosure.SynchronizedStep.GetIsoStep();
-                        int? endLine = isoSynchroStep == null ? (int?)null : isoSynchroStep.EndLine;
+                        int? endLine = isoSynchroStep == null ? null : isoSynchroStep.EndLine;
                         // A step closes on the line whose number equals its analyzed step's
                         // EndLine. A step without an analyzed step has a null end, never matches
                         // here, and stays open until after the loop.

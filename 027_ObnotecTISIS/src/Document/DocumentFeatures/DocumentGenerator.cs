@@ -147,7 +147,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                         {
                             MessageBoxResult lResult = DialogMessage.Show(Obnotec.Base.DocumentResources.error_access_denied_file_message + Environment.NewLine + _Exception.Message, "", MessageBoxButton.YesNo, MessageBoxImage.Error);
 
-                            Monitoring.MonitoringService.sendLogError(Monitoring.EventLogger.GetCurrentClassName(), _Exception, (short)ReturnCodeConstant.EVENT_REMOTE_PROCESS_CENTER_ERROR, System.Diagnostics.EventLogEntryType.Error, (int)ErrorEventID.Save_File_Fail);
+                            Monitoring.MonitoringService.sendLogError(Monitoring.EventLogger.GetCurrentClassName(), _Exception, (short)ReturnCodeConstant.EVENT_REMOTE_PROCESS_CENTER_ERROR, System.Diagnostics.EventLogEntryType.Error, ErrorEventID.Save_File_Fail);
 
                             // A null file name marks a failed write or a missing target, while an
                             // empty name with true means nothing was generated.

@@ -300,8 +300,8 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                     // Background priority queues the main view refresh behind pending UI work; the
                     // per-program results were already set a few lines above, this pass only
                     // mirrors them on the main program view.
-                    Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, (Action)(() =>
-                        Document.MainProgramViewModel.SetIsoAnalyzerResults(channelErrors)));
+                    Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, () =>
+                        Document.MainProgramViewModel.SetIsoAnalyzerResults(channelErrors));
 
                     //Sauvegarde des starts states
                     if (((PTODocument)Document).StartState == null)

@@ -272,7 +272,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
             filename = filename.Replace("." + PTODocument.PTO_FILE_EXTENSION, "");
             // The template file to load is derived from the registered template path with its
             // extension removed, plus a short identifier built from the file's UpgradeNumber.
-            filename = PTOTemplate.CreateFileName(filename, PTOTemplate.CreateShortIdentifier((int)_File.Header.UpgradeNumber), true, false);
+            filename = PTOTemplate.CreateFileName(filename, PTOTemplate.CreateShortIdentifier(_File.Header.UpgradeNumber), true, false);
 
 			PartFile empty = PTOParser.InstanceOf().LoadPTO(filename);
 
@@ -330,7 +330,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 		{
 			string filename = Path.GetFullPath(m_TemplatesByID[_File.Header.ShortIdentifier]);
 			filename = filename.Replace("." + PTODocument.PTO_FILE_EXTENSION, "");
-			filename = PTOTemplate.CreateFileName(filename, PTOTemplate.CreateShortIdentifier((int)_File.Header.UpgradeNumber), true, false);
+			filename = PTOTemplate.CreateFileName(filename, PTOTemplate.CreateShortIdentifier(_File.Header.UpgradeNumber), true, false);
 			PartFile empty = PTOParser.InstanceOf().LoadPTO(filename);
 
 			foreach (Program program in _File.Programs)
@@ -385,7 +385,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
 		{
 			string filename = Path.GetFullPath(m_TemplatesByID[_File.Header.ShortIdentifier]);
 			filename = filename.Replace("." + PTODocument.PTO_FILE_EXTENSION, "");
-			filename = PTOTemplate.CreateFileName(filename, PTOTemplate.CreateShortIdentifier((int)_File.Header.UpgradeNumber), true, false);
+			filename = PTOTemplate.CreateFileName(filename, PTOTemplate.CreateShortIdentifier(_File.Header.UpgradeNumber), true, false);
 			PartFile empty = PTOParser.InstanceOf().LoadPTO(filename);
 
 			foreach (Program program in _File.Programs)

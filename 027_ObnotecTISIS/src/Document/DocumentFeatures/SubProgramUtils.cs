@@ -220,7 +220,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
             {
                 // If the folder cannot be enumerated, an empty dictionary is returned rather than
                 // a partial one.
-                EM.EventLog.EventLogger.Instance.LogException(ex, (short)0, EventLogEntryType.Error, 0);
+                EM.EventLog.EventLogger.Instance.LogException(ex, 0, EventLogEntryType.Error, 0);
                 return subPrograms;
             }
 
@@ -252,7 +252,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
                 }
                 catch (Exception ex)
                 {
-                    EM.EventLog.EventLogger.Instance.LogException(ex, (short)0, EventLogEntryType.Error, 0);
+                    EM.EventLog.EventLogger.Instance.LogException(ex, 0, EventLogEntryType.Error, 0);
                     // A file that cannot be read or parsed is logged and skipped, so one bad file
                     // does not stop the scan.
                     continue; // read as much files as is possible
@@ -325,7 +325,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         {
             // Inverse of ConvertToChannelLetter: 'A' (65) gives 1, 'B' gives 2. Callers pass the
             // letter upper-cased, so a lower-case letter would not map to the same number.
-            return (int)(_Path - 64);
+            return _Path - 64;
         }
 
         #endregion

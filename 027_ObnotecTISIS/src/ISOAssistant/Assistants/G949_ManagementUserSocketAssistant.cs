@@ -98,7 +98,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
             // DisplayParameters tells the actions apart only by comparing CurrentValue.Name with
             // the localized texts 68743, 68746, 69000, 69377 and 68951. If a Name here changes,
             // the matching comparison there must change with it.
-            AssistantParameter __Action = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_System_peripherals_ID);
+            AssistantParameter __Action = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_System_peripherals_ID);
             if (__Action != null)
             {
                 // Both Name and Description come from the same localization call, so a Name
@@ -120,7 +120,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // Here Name and Description are the same localized text, so the socket is shown and
             // stored under one string.
-            AssistantParameter __SocketNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Socket_number_ID);
+            AssistantParameter __SocketNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Socket_number_ID);
             if (__SocketNumber != null)
             {
                 __SocketNumber.PossibleValues = new List<AssistantParameterValue>()
@@ -139,7 +139,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // The first entry has a blank Name and Description and is offered together with the
             // two numbered choices.
-            AssistantParameter __InputNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Entry_input_number_ID);
+            AssistantParameter __InputNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Entry_input_number_ID);
             if (__InputNumber != null)
             {
                 __InputNumber.PossibleValues = new List<AssistantParameterValue>()
@@ -157,7 +157,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // This list has the same layout as the input number list: a blank first entry, then
             // two choices.
-            AssistantParameter __OutputNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Output_number_ID);
+            AssistantParameter __OutputNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Output_number_ID);
             if (__OutputNumber != null)
             {
                 __OutputNumber.PossibleValues = new List<AssistantParameterValue>()
@@ -175,7 +175,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // The Names reuse IDs 68746 and 68743 while the Descriptions differ. DisplayParameters
             // reads only the Name, so choices with different text can still compare equal there.
-            AssistantParameter __ConfigurationOutputOnReset = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_For_output_upon_reset_ID);
+            AssistantParameter __ConfigurationOutputOnReset = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_For_output_upon_reset_ID);
             if (__ConfigurationOutputOnReset != null)
             {
                 __ConfigurationOutputOnReset.PossibleValues = new List<AssistantParameterValue>()
@@ -193,7 +193,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // The Name of this parameter is compared with text 68746 in DisplayParameters to
             // disable the 'output to 1' parameter. Changing the Name here changes that rule.
-            AssistantParameter __ConfigurationOutputTo0 = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_For_output_to__ID);
+            AssistantParameter __ConfigurationOutputTo0 = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_For_output_to__ID);
             if (__ConfigurationOutputTo0 != null)
             {
                 __ConfigurationOutputTo0.PossibleValues = new List<AssistantParameterValue>()
@@ -211,7 +211,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // The Name of this parameter is compared with text 68746 in DisplayParameters to
             // disable the 'output to 0' parameter. The two parameters share the same value list.
-            AssistantParameter __ConfigurationOutputTo1 = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_For_output_to_1_ID);
+            AssistantParameter __ConfigurationOutputTo1 = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_For_output_to_1_ID);
             if (__ConfigurationOutputTo1 != null)
             {
                 __ConfigurationOutputTo1.PossibleValues = new List<AssistantParameterValue>()
@@ -228,7 +228,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         protected void SetConfigurationOutputWithOpenDoor()
         {
             // This list has the same three entries as the 'output on reset' list.
-            AssistantParameter __ConfigurationOutputWithOpenDoor = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Output_with_opening_doors_yes_no_ID);
+            AssistantParameter __ConfigurationOutputWithOpenDoor = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Output_with_opening_doors_yes_no_ID);
             if (__ConfigurationOutputWithOpenDoor != null)
             {
                 __ConfigurationOutputWithOpenDoor.PossibleValues = new List<AssistantParameterValue>()
@@ -246,7 +246,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // This list has five entries after the blank one. The last Name uses text 71192, which
             // no other list in this class uses.
-            AssistantParameter __ConfigurationInputIfDetectedFault = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_If_the_fault_was_detected_ID);
+            AssistantParameter __ConfigurationInputIfDetectedFault = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_If_the_fault_was_detected_ID);
             if (__ConfigurationInputIfDetectedFault != null)
             {
                 __ConfigurationInputIfDetectedFault.PossibleValues = new List<AssistantParameterValue>()
@@ -264,7 +264,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         /// <summary>Method defines 'set configuration input sens inversion'</summary>
         protected void SetConfigurationInputSensInversion()
         {
-            AssistantParameter __ConfigurationInputSensInversion = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Sens_inversion_yes_no_ID);
+            AssistantParameter __ConfigurationInputSensInversion = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Sens_inversion_yes_no_ID);
             if (__ConfigurationInputSensInversion != null)
             {
                 __ConfigurationInputSensInversion.PossibleValues = new List<AssistantParameterValue>()
@@ -282,7 +282,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // When this parameter's Name equals text 68746, DisplayParameters disables the
             // permanent control parameter.
-            AssistantParameter __ConfigurationInputDeleteControl = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Delete_read_value_yes_no_ID);
+            AssistantParameter __ConfigurationInputDeleteControl = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Delete_read_value_yes_no_ID);
             if (__ConfigurationInputDeleteControl != null)
             {
                 __ConfigurationInputDeleteControl.PossibleValues = new List<AssistantParameterValue>()
@@ -300,7 +300,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // The Name of this parameter drives two rules in DisplayParameters: text 68746
             // disables the input control option and also disables delete control.
-            AssistantParameter __ConfigurationInputPermanentControl = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Perform_constant_control_read_value_ID);
+            AssistantParameter __ConfigurationInputPermanentControl = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Perform_constant_control_read_value_ID);
             if (__ConfigurationInputPermanentControl != null)
             {
                 __ConfigurationInputPermanentControl.PossibleValues = new List<AssistantParameterValue>()
@@ -318,21 +318,21 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         {
             // The parameters are looked up by ID on every call, so this method does not depend on
             // any state saved from earlier calls.
-            AssistantParameter __ActionType = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_System_peripherals_ID);
-            AssistantParameter __SocketNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Socket_number_ID);
-            AssistantParameter __InputNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Entry_input_number_ID);
-            AssistantParameter __OutputNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Output_number_ID);
-            AssistantParameter __ConfigurationOutputOnReset = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_For_output_upon_reset_ID);
-            AssistantParameter __ConfigurationOutputTo0 = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_For_output_to__ID);
-            AssistantParameter __ConfigurationOutputTo1 = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_For_output_to_1_ID);
-            AssistantParameter __ConfigurationOutputWithOpenDoor = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Output_with_opening_doors_yes_no_ID);
-            AssistantParameter __ConfigurationInputIfDetectedFault = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_If_the_fault_was_detected_ID);
-            AssistantParameter __ConfigurationInputSensInversion = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Sens_inversion_yes_no_ID);
-            AssistantParameter __ConfigurationInputDeleteControl = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Delete_read_value_yes_no_ID);
-            AssistantParameter __ConfigurationInputPermanentControl = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Perform_constant_control_read_value_ID);
+            AssistantParameter __ActionType = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_System_peripherals_ID);
+            AssistantParameter __SocketNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Socket_number_ID);
+            AssistantParameter __InputNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Entry_input_number_ID);
+            AssistantParameter __OutputNumber = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Output_number_ID);
+            AssistantParameter __ConfigurationOutputOnReset = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_For_output_upon_reset_ID);
+            AssistantParameter __ConfigurationOutputTo0 = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_For_output_to__ID);
+            AssistantParameter __ConfigurationOutputTo1 = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_For_output_to_1_ID);
+            AssistantParameter __ConfigurationOutputWithOpenDoor = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Output_with_opening_doors_yes_no_ID);
+            AssistantParameter __ConfigurationInputIfDetectedFault = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_If_the_fault_was_detected_ID);
+            AssistantParameter __ConfigurationInputSensInversion = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Sens_inversion_yes_no_ID);
+            AssistantParameter __ConfigurationInputDeleteControl = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Delete_read_value_yes_no_ID);
+            AssistantParameter __ConfigurationInputPermanentControl = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Perform_constant_control_read_value_ID);
             // No value list is built for the input control option in this class, but its enabled
             // state is still managed below.
-            AssistantParameter __ConfigurationInputOption = this.AssistantParameterList.FirstOrDefault(p => p.ID == (int)EnumParameter001.G949_Input_control_option_ID);
+            AssistantParameter __ConfigurationInputOption = this.AssistantParameterList.FirstOrDefault(p => p.ID == EnumParameter001.G949_Input_control_option_ID);
 
             //----------------------------------------------
             // Only the defined parameters are enabled

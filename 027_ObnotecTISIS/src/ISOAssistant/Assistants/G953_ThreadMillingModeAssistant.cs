@@ -53,7 +53,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         /// </summary>
         protected void SetMaterialOrderRotation()
         {
-            AssistantParameter CONTINUOUSORSELECTED = (AssistantParameter)this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETER);
+            AssistantParameter CONTINUOUSORSELECTED = this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETER);
             if (CONTINUOUSORSELECTED != null)
             {
                 AssistantParameter Parameter = CONTINUOUSORSELECTED;
@@ -96,7 +96,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         /// </summary>
         protected void SetActiveModeType()
         {
-            AssistantParameter AxialOrFrontal = (AssistantParameter)this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETERSC);
+            AssistantParameter AxialOrFrontal = this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETERSC);
             if (AxialOrFrontal != null)
             {
                 AssistantParameter Parameter = AxialOrFrontal;
@@ -124,7 +124,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         /// </summary>
         protected void SetToolRotationType()
         {
-            AssistantParameter CommandTypeValueSetedParameter = (AssistantParameter) this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETERTOOLROTATION);
+            AssistantParameter CommandTypeValueSetedParameter = this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETERTOOLROTATION);
 
             if (CommandTypeValueSetedParameter != null)
             {
@@ -164,7 +164,7 @@ namespace Obnotec.TISIS.ISOAssistant.Assistants
         protected void DisplayParameters()
         {
             AssistantParameter SCarg = this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETERSC);
-            AssistantParameter CarboTipalu = (AssistantParameter)this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETER);
+            AssistantParameter CarboTipalu = this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETER);
             AssistantParameter Slarg = this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETERSL);
             AssistantParameter Sprof = this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETERSP);
             AssistantParameter ADDdis = this.Parameters.FirstOrDefault(Item => Item.Code == CODEPARAMETERADD);

@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.Document.DocumentFeatures
         extension(Obnotec.TISIS.ISOAnalyzer.Functions.Moves.MoveFunction _Function)
         {
             /// <summary>The feed the move programs (the declared Feed parameter), null when it has none.</summary>
-            public double? FeedRate => _Function.Feed == null ? (double?)null : _Function.Feed.Value;
+            public double? FeedRate => _Function.Feed == null ? null : _Function.Feed.Value;
         }
 
         extension(InterpolatedPosition _Position)

@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _IsCamMachiningIncluded;
                 _IsCamMachiningIncluded = value;
-                OnNotify("GeneralSettingsIsCamMachiningIncludedNotify", (object)dummy);
+                OnNotify("GeneralSettingsIsCamMachiningIncludedNotify", dummy);
             }
         }
 
@@ -39,7 +39,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _MachineHarmonizedWithConstantSpeedSetting;
                 _MachineHarmonizedWithConstantSpeedSetting = value;
-                OnNotify("GeneralSettingsMachineHarmonizedWithConstantSpeedSettingNotify", (object)dummy);
+                OnNotify("GeneralSettingsMachineHarmonizedWithConstantSpeedSettingNotify", dummy);
             }
         }
 
@@ -51,7 +51,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _UseGeneratorTolerance;
                 _UseGeneratorTolerance = value;
-                OnNotify("GeneralSettingsUseGeneratorToleranceNotify", (object)dummy);
+                OnNotify("GeneralSettingsUseGeneratorToleranceNotify", dummy);
             }
         }
 
@@ -63,7 +63,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 double dummy = _GeneratorTolerance;
                 _GeneratorTolerance = value;
-                OnNotify("GeneralSettingsGeneratorToleranceNotify", (object)dummy);
+                OnNotify("GeneralSettingsGeneratorToleranceNotify", dummy);
             }
         }
 
@@ -75,7 +75,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 int dummy = _MaxToolsAxisNumber;
                 _MaxToolsAxisNumber = value;
-                OnNotify("GeneralSettingsMaxToolsAxisNumberNotify", (object)dummy);
+                OnNotify("GeneralSettingsMaxToolsAxisNumberNotify", dummy);
             }
         }
     }

@@ -69,7 +69,7 @@ namespace Obnotec.TISIS.Document
         /// <summary>The machine type the part is written for (its header's), none for no part.</summary>
         public static Obnotec.DNCLib.EnumMachineType? GetMachineType(PartFile _Part)
         {
-            return _Part == null || _Part.Header == null ? (Obnotec.DNCLib.EnumMachineType?)null : _Part.Header.MachineType;
+            return _Part == null || _Part.Header == null ? null : _Part.Header.MachineType;
         }
     }
 }

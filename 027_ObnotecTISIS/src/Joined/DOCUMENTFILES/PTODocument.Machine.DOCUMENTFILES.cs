@@ -11,7 +11,7 @@ namespace Obnotec.TISIS.Document
         /// <summary>The id of the document's machine; null when it has none.</summary>
         public EnumMachineType? MachineID
         {
-            get { return Machine == null ? (EnumMachineType?)null : Machine.ID; }
+            get { return Machine == null ? null : Machine.ID; }
         }
     }
 

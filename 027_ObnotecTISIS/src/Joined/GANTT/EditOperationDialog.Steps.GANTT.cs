@@ -315,7 +315,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
             public int Tool => _Function.ToolNumber?.Value ?? -1;
 
             /// <summary>The geometry (corrector) number the function sets (null: none).</summary>
-            public int? Channel => _Function.GeometryNumber == null ? (int?)null : _Function.GeometryNumber.Value;
+            public int? Channel => _Function.GeometryNumber == null ? null : _Function.GeometryNumber.Value;
         }
 
         extension(ToolArticle _Article)

@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.Printing
         public PartVariableAllowedValueId(PartVariableAllowedValue _Value)
         {
             double id;
-            ToolId = _Value.Value != null && double.TryParse(_Value.Value, NumberStyles.Float, CultureInfo.CurrentCulture, out id) ? id : (double?)null;
+            ToolId = _Value.Value != null && double.TryParse(_Value.Value, NumberStyles.Float, CultureInfo.CurrentCulture, out id) ? id : null;
         }
 
         public double? ToolId { get; }

@@ -24,7 +24,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Converters
             {
                 if (item == null || item == DependencyProperty.UnsetValue)
                 {
-                    return string.Equals(parameter as string, "Time", StringComparison.Ordinal) ? (object)TimeSpan.Zero : 0.0;
+                    return string.Equals(parameter as string, "Time", StringComparison.Ordinal) ? TimeSpan.Zero : 0.0;
                 }
             }
 

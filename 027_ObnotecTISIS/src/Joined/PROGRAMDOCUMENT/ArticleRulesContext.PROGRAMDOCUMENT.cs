@@ -46,7 +46,7 @@ namespace Obnotec.TISIS.Document
         /// <summary>The machine of the document (null when it has none of the database's machines).</summary>
         public Obnotec.TISIS.Database.MachineBase Machine
         {
-            get { return m_Document.Machine as Obnotec.TISIS.Database.MachineBase; }
+            get { return m_Document.Machine; }
         }
 
         /// <summary>The tool systems shown for the document.</summary>

@@ -46,7 +46,7 @@ namespace Obnotec.TISIS.Document
         /// <summary>The machine parameters of the document's machine.</summary>
         protected static DocumentMachineParameters GetMachine(ProgramDocumentBase _Document)
         {
-            return new DocumentMachineParameters(_Document != null ? _Document.Machine as MachineBase : null);
+            return new DocumentMachineParameters(_Document != null ? _Document.Machine : null);
         }
     }
 }

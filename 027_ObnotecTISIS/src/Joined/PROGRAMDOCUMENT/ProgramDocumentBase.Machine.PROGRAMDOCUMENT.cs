@@ -38,7 +38,7 @@ namespace Obnotec.TISIS.Document
                 get
                 {
                     var view = _MainViewModel.ActiveView as Obnotec.TISIS.Views.DocumentView.DocumentView;
-                    var document = view != null ? view.Document as ProgramDocumentBase : null;
+                    var document = view != null ? view.Document : null;
                     return document != null ? new ActiveMachineItem(document) : null;
                 }
             }

@@ -26,7 +26,7 @@ namespace Obnotec.TISIS.Document
             get
             {
                 ObservableCollection<ProgramEditor> editors = m_Document.ProgramEditors;
-                return editors != null ? (IEnumerable<ProgramEditor>)editors : Enumerable.Empty<ProgramEditor>();
+                return editors != null ? editors : Enumerable.Empty<ProgramEditor>();
             }
         }
 

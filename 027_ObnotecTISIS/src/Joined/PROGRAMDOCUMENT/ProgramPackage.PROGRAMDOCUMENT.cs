@@ -89,7 +89,7 @@ namespace Obnotec.TISIS.Document
             get
             {
                 PartFile file = m_Document != null ? m_Document.File : null;
-                return file != null && file.ToolCatalogs != null ? (IEnumerable<ToolCatalog>)file.ToolCatalogs : Enumerable.Empty<ToolCatalog>();
+                return file != null && file.ToolCatalogs != null ? file.ToolCatalogs : Enumerable.Empty<ToolCatalog>();
             }
         }
 

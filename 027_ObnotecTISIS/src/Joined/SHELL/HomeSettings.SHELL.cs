@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _followMachinePlantStateInHome;
                 _followMachinePlantStateInHome = value;
-                OnNotify(nameof(FollowMachinePlantStateInHome), (object)dummy);
+                OnNotify(nameof(FollowMachinePlantStateInHome), dummy);
             }
         }
 
@@ -79,7 +79,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _followRSSStateInHome;
                 _followRSSStateInHome = value;
-                OnNotify(nameof(FollowRSSStateInHome), (object)dummy);
+                OnNotify(nameof(FollowRSSStateInHome), dummy);
             }
         }
 

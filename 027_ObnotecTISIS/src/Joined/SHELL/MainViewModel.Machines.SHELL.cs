@@ -310,7 +310,7 @@ namespace Obnotec.TISIS.Document
                 }
                 PartInfosHelper.SetPartFileTime(lFile.PartInfos, (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 var lUser = global::TISIS.UserRights.UserManager.GetUser(global::TISIS.UserRights.UserManager.CurrentUserName);
-                PartInfosHelper.SetAuthor(lFile.Header, (object)lUser != null ? lUser.Name : global::TISIS.UserRights.UserManager.DefaultUserName);
+                PartInfosHelper.SetAuthor(lFile.Header, lUser != null ? lUser.Name : global::TISIS.UserRights.UserManager.DefaultUserName);
             }
         }
     }

@@ -323,7 +323,7 @@ namespace Obnotec.TISIS
             /// <summary>The connected machine's type (from its current machine infos); null without infos.</summary>
             public SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType? ID
             {
-                get { return _Machine.CurrentMachineInfos != null ? _Machine.CurrentMachineInfos.MachineType : (SolroTro.ServiceInterface.DataModel.MachineInfos.EnumMachineType?)null; }
+                get { return _Machine.CurrentMachineInfos != null ? _Machine.CurrentMachineInfos.MachineType : null; }
             }
         }
     }

@@ -86,7 +86,7 @@ namespace Obnotec.TISIS.Services.HardwareUsage
                         // 2- Disco duro
                         PerformanceCounter diskFree = new PerformanceCounter("LogicalDisk", "Free Megabytes", "_Total");
                         // Espacio de disco que se utiliza en número de megabytes
-                        double spaceUsed = ((long)memorySize - Convert.ToDouble(diskFree.NextValue())) / 1024 / 1024;
+                        double spaceUsed = (memorySize - Convert.ToDouble(diskFree.NextValue())) / 1024 / 1024;
                         diskFree.Dispose();
                         // Comprobamos el tamaño de disco libre
                         DriveInfo driveInfo = new DriveInfo("C");

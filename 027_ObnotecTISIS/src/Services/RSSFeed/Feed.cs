@@ -214,12 +214,12 @@ namespace Obnotec.TISIS.Services.RSSFeed
                     {
                         // Items is bound to the UI, so every change goes through the dispatcher;
                         // Invoke blocks until the UI thread has run it.
-                        Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
+                        Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, () =>
                         {
                             FeedItem l_Item = new FeedItem();
                             l_Item.Title = WebUtility.HtmlDecode(item.Title.Text);
                             l_Item.Id = item.Id;
-                            
+
                             if (item.Summary != null)
                             {
                                 TextSyndicationContent summary = item.Summary;
@@ -269,7 +269,7 @@ namespace Obnotec.TISIS.Services.RSSFeed
                             }
 
                             Items.Add(l_Item);
-                        }));
+                        });
                     }
                 }
 
@@ -278,10 +278,10 @@ namespace Obnotec.TISIS.Services.RSSFeed
                 {
                     if (!paSyndicationFeed.Items.Any(s => s.Id == l_ExistingItem.Id))
                     {
-                        Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
+                        Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, () =>
                         {
                             Items.Remove(l_ExistingItem);
-                        }));
+                        });
                     }
                 }
 

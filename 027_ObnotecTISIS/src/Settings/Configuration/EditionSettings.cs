@@ -30,7 +30,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 				// twice. The notification fires on every set, even when the value is unchanged.
 				TextEditorSettings b = textEditor;
 				textEditor = value;
-				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(9055), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(9055), b);
 			}
 		}
 		[XmlElement]
@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 			{
 				TrajectoryViewerSettings b = trajectoryViewer;
 				trajectoryViewer = value;
-				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62222), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62222), b);
 			}
 		}
 		[XmlElement]
@@ -58,7 +58,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 			{
 				ToolsSettings b = tools;
 				tools = value;
-				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62255), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62255), b);
 			}
 		}
 		[XmlElement]
@@ -74,7 +74,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 				showBottomPane = value;
 				// Notifies with the previous flag value. The listener reads the current value from
 				// this instance.
-				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(17485), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(17485), b);
 			}
 		}
 		[XmlElement]
@@ -88,7 +88,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 			{
 				bool b = showResourceGraph;
 				showResourceGraph = value;
-				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62266), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62266), b);
 			}
 		}
 		[XmlElement]
@@ -102,7 +102,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 			{
 				bool b = showConverterButton;
 				showConverterButton = value;
-				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62301), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62301), b);
 			}
 		}
 		public bool OperationEditionAssistant
@@ -115,7 +115,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 			{
 				bool b = operationEditionAssistant;
 				operationEditionAssistant = value;
-				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62340), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62340), b);
 			}
 		}
 		public bool OperationEditionTrajectory
@@ -128,7 +128,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 			{
 				bool b = operationEditionTrajectory;
 				operationEditionTrajectory = value;
-				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62391), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62391), b);
 			}
 		}
 		public EnumGanttDisplayMode GanttDisplayMode
@@ -141,7 +141,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 			{
 				EnumGanttDisplayMode b = ganttDisplayMode;
 				ganttDisplayMode = value;
-				Singletons.SettingChangeNotifier.Execute(this, nameof(GanttDisplayMode), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, nameof(GanttDisplayMode), b);
 			}
 		}
 		public bool IsAdvancedGanttEnabled
@@ -154,7 +154,7 @@ namespace Obnotec.TISIS.Settings.Configuration
 			{
 				bool b = isAdvancedGanttEnabled;
 				isAdvancedGanttEnabled = value;
-				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62444), (object)b);
+				Singletons.SettingChangeNotifier.Execute(this, Singletons.StringResources.ReadInternedString(62444), b);
 			}
 		}
 		/// <summary>

@@ -107,7 +107,7 @@ namespace Obnotec.TISIS.Settings.Configuration
                 // value while the property already holds the new one.
                 int dummy = _LCID;
                 _LCID = value;
-                OnNotify(ConfChangedNameConstants.LCIDChangedNotify, (object)dummy);
+                OnNotify(ConfChangedNameConstants.LCIDChangedNotify, dummy);
             }
         }
 
@@ -154,7 +154,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _updateNotification;
                 _updateNotification = value;
-                OnNotify(ConfChangedNameConstants.UpdateNotificationChangedNotify, (object)dummy);
+                OnNotify(ConfChangedNameConstants.UpdateNotificationChangedNotify, dummy);
             }
         }
 
@@ -165,7 +165,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _updateNotificationMessageDismissed;
                 _updateNotificationMessageDismissed = value;
-                OnNotify("UpdateNotificationMessageDismissedChangedNotify", (object)dummy);
+                OnNotify("UpdateNotificationMessageDismissedChangedNotify", dummy);
             }
         }
 
@@ -176,7 +176,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _loadObnotecNews;
                 _loadObnotecNews = value;
-                OnNotify("LoadObnotecNewsChangedNotify", (object)dummy);
+                OnNotify("LoadObnotecNewsChangedNotify", dummy);
             }
         }
 
@@ -187,7 +187,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _continousMode;
                 _continousMode = value;
-                OnNotify("ContinousModeChanged", (object)dummy);
+                OnNotify("ContinousModeChanged", dummy);
             }
         }
 
@@ -257,7 +257,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _WarningNearSoftLimit;
                 _WarningNearSoftLimit = value;
-                OnNotify("WarningNearSoftLimitChanged", (object)dummy);
+                OnNotify("WarningNearSoftLimitChanged", dummy);
             }
         }
 
@@ -268,7 +268,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 double dummy = _WarningNearSoftLimitInterval;
                 _WarningNearSoftLimitInterval = value;
-                OnNotify("WarningNearSoftLimitIntervalChanged", (object)dummy);
+                OnNotify("WarningNearSoftLimitIntervalChanged", dummy);
             }
         }
 
@@ -280,7 +280,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _autoSaveEnabled;
                 _autoSaveEnabled = value;
-                OnNotify(ConfChangedNameConstants.AutoSaveEnabledChangedNotify, (object)dummy);
+                OnNotify(ConfChangedNameConstants.AutoSaveEnabledChangedNotify, dummy);
             }
         }
 
@@ -292,7 +292,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 double dummy = _autoSaveInterval;
                 _autoSaveInterval = value;
-                OnNotify(ConfChangedNameConstants.AutoSaveIntervalChangedNotify, (object)dummy);
+                OnNotify(ConfChangedNameConstants.AutoSaveIntervalChangedNotify, dummy);
             }
         }
 
@@ -303,7 +303,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 double dummy = _FirstTimeStopCalculation;
                 _FirstTimeStopCalculation = value;
-                OnNotify("GeneralSettingsFirstTimeStopCalculationNotify", (object)dummy);
+                OnNotify("GeneralSettingsFirstTimeStopCalculationNotify", dummy);
             }
         }
 
@@ -314,7 +314,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 int dummy = _WhileLoopNumber;
                 _WhileLoopNumber = value;
-                OnNotify("GeneralSettingsWhileLoopNumberNotify", (object)dummy);
+                OnNotify("GeneralSettingsWhileLoopNumberNotify", dummy);
             }
         }
 
@@ -326,7 +326,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 FilterMode dummy = _LastFilter;
                 _LastFilter = value;
-                OnNotify("LastFilterChanged", (object)dummy);
+                OnNotify("LastFilterChanged", dummy);
             }
         }
 
@@ -347,7 +347,7 @@ namespace Obnotec.TISIS.Settings.Configuration
             {
                 bool dummy = _useTISISHelp;
                 _useTISISHelp = value;
-                OnNotify("UseTISISHelpChangedNotify", (object)dummy);
+                OnNotify("UseTISISHelpChangedNotify", dummy);
             }
         }
 

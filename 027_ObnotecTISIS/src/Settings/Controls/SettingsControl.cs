@@ -48,7 +48,7 @@ namespace Obnotec.TISIS.Settings.Controls
             if (Theme != null)
             {
                 ResourceDictionary resources = new ResourceDictionary();
-                resources.Source = (Uri)Theme;
+                resources.Source = Theme;
                 this.Resources.MergedDictionaries.Add(resources);
 
                 this.InvalidateMeasure();

@@ -85,7 +85,7 @@ namespace Obnotec.TISIS.Views.EditionView
 			var prefix = new StringBuilder();
 			if (insertAfterLine.HasValue)
 			{
-				prefix.Append(string.Format("(SIMULATION BLOCKED {0})", (object)insertAfterLine));
+				prefix.Append(string.Format("(SIMULATION BLOCKED {0})", insertAfterLine));
 				if (EditorContainer.Editors.Count() > 1)
 				{
 					// Excluded line numbers are concatenated in ascending order without a
@@ -171,7 +171,7 @@ namespace Obnotec.TISIS.Views.EditionView
 				var suffix = new StringBuilder();
 				// The closing marker names the line after insertAfterLine, e.g. 7 gives
 				// "(SIMULATION BLOCKED 8)".
-				suffix.Append(string.Format("(SIMULATION BLOCKED {0})", (object)(insertAfterLine.Value + 1)));
+				suffix.Append(string.Format("(SIMULATION BLOCKED {0})", insertAfterLine.Value + 1));
 				if (EditorContainer.Editors.Count() > 1)
 				{
 					suffix.Append("CRITICAL CADINTERFACE PB = " + string.Join("", excludedLines.OrderBy(line => line)));
@@ -233,14 +233,14 @@ namespace Obnotec.TISIS.Views.EditionView
 			string text = FormatOperationDetails(mastercamSwissOutputOperation);
 			string text2 = FormatOperationHeader(mastercamSwissOutputOperation);
 			string text3 = FormatOperationNotes(mastercamSwissOutputOperation);
-			TextZone textZone = (TextZone)textZoneGroup.GetChild("G74P12");
+			TextZone textZone = textZoneGroup.GetChild("G74P12");
 			// Only zones the user has not edited are overwritten, so manual changes survive
 			// regeneration.
 			if (textZone != null && textZone.IsUnchanged)
 			{
 				programEditor.ReplaceValueForLineAt(textZone, text);
 			}
-			TextZone textZone2 = (TextZone)textZoneGroup.GetChild("G103P13");
+			TextZone textZone2 = textZoneGroup.GetChild("G103P13");
 			if (textZone2 != null)
 			{
 				if (textZone2.IsUnchanged)
@@ -248,7 +248,7 @@ namespace Obnotec.TISIS.Views.EditionView
 					programEditor.ReplaceValueForLineAt(textZone2, text2);
 				}
 			}
-			TextZone textZone3 = (TextZone)textZoneGroup.GetChild("G103P14");
+			TextZone textZone3 = textZoneGroup.GetChild("G103P14");
 			if (textZone3 != null)
 			{
 				if (textZone3.IsUnchanged)

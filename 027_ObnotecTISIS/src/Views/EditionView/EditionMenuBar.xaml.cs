@@ -53,7 +53,7 @@ namespace Obnotec.TISIS.Views.EditionView
 
             // The debug button and table generation are shown only in the environments where
             // EnvironmentTypeHelper returns a value other than the given default.
-            DebugButton = (Visibility)EnvironmentTypeHelper.GetCurrentValue(Visibility.Collapsed);
+            DebugButton = EnvironmentTypeHelper.GetCurrentValue(Visibility.Collapsed);
 
             TableGenerationVisible = EnvironmentTypeHelper.GetCurrentValue(false);
         }

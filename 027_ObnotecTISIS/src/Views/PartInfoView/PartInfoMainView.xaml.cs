@@ -541,7 +541,7 @@ namespace Obnotec.TISIS.Views.PartInfoView
 
                 if (m_DocumentView != null)
                 {
-                    pd = m_DocumentView.Document as ProgramDocumentBase;
+                    pd = m_DocumentView.Document;
                 }
                 foreach (var item in pd.PartVariableInitAssistants)
                 {

@@ -182,7 +182,7 @@ namespace Obnotec.TISIS.Views.SDFView
                 if (m_SDFProcess != null)
                 {
                     // Here -1 is HWND_TOPMOST and 0x0010 is SWP_NOACTIVATE.
-                    int iRetVal = SetWindowPos(m_SDFWindow, (IntPtr)(-1), 0, 0, 1, 1, 0x0010);
+                    int iRetVal = SetWindowPos(m_SDFWindow, -1, 0, 0, 1, 1, 0x0010);
 
                     SetParent(m_SDFParentWindow, m_SDFWindow);
                     bool bHide = ShowWindow(m_SDFParentWindow, 5);

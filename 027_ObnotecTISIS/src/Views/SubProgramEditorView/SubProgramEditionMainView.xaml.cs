@@ -109,7 +109,7 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
             get
             {
                 string IconString = TISISApplicationIcons.SubProgram;
-                int SubProgramNumber = (int) MainViewModel.SubProgramNumber;
+                int SubProgramNumber = MainViewModel.SubProgramNumber;
                 string        ToReturn      = string.Concat(IconString, SubProgramNumber.ToString());
                 return ToReturn;
             }
@@ -120,7 +120,7 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
             get
             {
                 string IconString = TISISApplicationIcons.SubProgram;
-                char Letter = ((EditionClass) MainViewModel.ActiveChannel).ToChar();
+                char Letter = MainViewModel.ActiveChannel.ToChar();
                 string        ToReturn = string.Concat(IconString, Letter.ToString(), TISISStringResources.DoubleDot);
                 return ToReturn;
             }
@@ -538,8 +538,8 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
                     }
                     catch (Exception Exception)
                     {
-                        ExceptionExtensions.Log(ExceptionManager.Instance, Exception, (short)Obnotec.TISIS.Common.TISISModules.TISIS,
-                            EventLogEntryType.Error, (int)TISISControlsConsts.INFO_EDITION_VIEW);
+                        ExceptionExtensions.Log(ExceptionManager.Instance, Exception, Common.TISISModules.TISIS,
+                            EventLogEntryType.Error, TISISControlsConsts.INFO_EDITION_VIEW);
                     }
                     TextEditor.Select(_Offset, _LastFindString.Length);
                     TextEditor.ScrollToLine(_LineNumber);
@@ -617,8 +617,8 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
                     }
                     catch (Exception Exception)
                     {
-                        ExceptionExtensions.Log(ExceptionManager.Instance, Exception, (short)Obnotec.TISIS.Common.TISISModules.TISIS,
-                            EventLogEntryType.Error, (int)TISISControlsConsts.INFO_EDITION_VIEW);
+                        ExceptionExtensions.Log(ExceptionManager.Instance, Exception, Common.TISISModules.TISIS,
+                            EventLogEntryType.Error, TISISControlsConsts.INFO_EDITION_VIEW);
                     }
                     TextEditor.Select(_Offset, _LastFindString.Length);
                     TextEditor.ScrollToLine(_LineNumber);
@@ -885,7 +885,7 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
 				}
 				catch (Exception _Ex)
 				{
-					ExceptionExtensions.Log(ExceptionManager.Instance, _Ex, (short)Obnotec.TISIS.Common.TISISModules.TISIS, EventLogEntryType.Warning, (int)TISISControlsConsts.INFO_EDITION_VIEW);
+					ExceptionExtensions.Log(ExceptionManager.Instance, _Ex, Common.TISISModules.TISIS, EventLogEntryType.Warning, TISISControlsConsts.INFO_EDITION_VIEW);
 				}
 			}
 
@@ -896,7 +896,7 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
 			}
 			catch (Exception _Ex)
 			{
-				ExceptionExtensions.Log(ExceptionManager.Instance, _Ex, (short)Obnotec.TISIS.Common.TISISModules.TISIS, EventLogEntryType.Warning, (int)TISISControlsConsts.INFO_EDITION_VIEW);
+				ExceptionExtensions.Log(ExceptionManager.Instance, _Ex, Common.TISISModules.TISIS, EventLogEntryType.Warning, TISISControlsConsts.INFO_EDITION_VIEW);
 			}
 			if (_Length == -1)
 			{

@@ -107,17 +107,17 @@ namespace Obnotec.TISIS.Views.SubProgramEditorView
     /// </summary>
     private void ButtonCopy_OnClick(object _Sender, RoutedEventArgs _E)
     {
-      ((TextEditor)this.SubProgramEditionMain.TextEditor).Copy();
+            SubProgramEditionMain.TextEditor.Copy();
     }
 
     private void ButtonCut_OnClick(object _Sender, RoutedEventArgs _E)
     {
-      ((TextEditor)this.SubProgramEditionMain.TextEditor).Cut();
+            SubProgramEditionMain.TextEditor.Cut();
     }
 
     private void ButtonPaste_OnClick(object _Sender, RoutedEventArgs _E)
     {
-      ((TextEditor)this.SubProgramEditionMain.TextEditor).Paste();
+            SubProgramEditionMain.TextEditor.Paste();
     }
 
     private void ButtonNormalize_OnClick(object _Sender, RoutedEventArgs _E)

@@ -41,7 +41,7 @@ namespace Obnotec.TISIS.Views.Tools
       if (targetObject != null)
       {
         // Refresh the drop location to show an error if same article and spindle
-        if ((object)sourceObjectArticle != (object)targetObjectArticle || sourceObject.Spindle != targetObject.Spindle)
+        if (sourceObjectArticle != targetObjectArticle || sourceObject.Spindle != targetObject.Spindle)
         {
           // Reference comparison of the articles: the drop is allowed unless source and target
           // share both the same article instance and the same spindle.

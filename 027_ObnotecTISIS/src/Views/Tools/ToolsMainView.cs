@@ -78,7 +78,7 @@ namespace Obnotec.TISIS.Views.Tools
             }
 
             // The predefined-parameter flyout opens only outside library edit mode.
-            if ((bool)Obnotec.TISIS.Manager.LibraryManager.Instance.EditMode == false)
+            if (Manager.LibraryManager.Instance.EditMode == false)
             {
                 libraryFlyout.predefinedParameterFlyout.IsOpen = true;
             }

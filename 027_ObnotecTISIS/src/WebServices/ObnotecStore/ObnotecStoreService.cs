@@ -111,7 +111,7 @@ namespace Obnotec.TISIS.WebServices.ObnotecStore
 
                 // ContentLength counts UTF-8 bytes, not characters, so a non-ASCII name such as
                 // "é" adds two bytes.
-                webRequest.ContentLength = (long)encodedPostByteArray.Length;
+                webRequest.ContentLength = encodedPostByteArray.Length;
 
                 using (Stream requestStream = webRequest.GetRequestStream())
                 {

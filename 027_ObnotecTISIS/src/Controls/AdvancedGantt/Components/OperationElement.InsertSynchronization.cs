@@ -97,7 +97,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                 {
                     // Errors from insertion are logged and not rethrown, so a failed drop leaves
                     // the view untouched.
-                    Obnotec.EventLogger.Logger.WriteLine(MethodBase.GetCurrentMethod().DeclaringType, lException, (short)DebugEventIdentifier.OperationInsertException, EventLogEntryType.Error, (int)EnumDebugMessageCategoryIdentifier.Diagram);
+                    Obnotec.EventLogger.Logger.WriteLine(MethodBase.GetCurrentMethod().DeclaringType, lException, DebugEventIdentifier.OperationInsertException, EventLogEntryType.Error, EnumDebugMessageCategoryIdentifier.Diagram);
                 }
             }
         }
@@ -119,7 +119,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                     // First throws if no step matches the begin-path key, and the exception
                     // reaches the catch in the drop handler, so the drop is logged and nothing is
                     // inserted.
-                    ProgramEditor.SynchronizedStep lSynchronizedStepAfter = _InsertData.ProgramEditor.SynchronizedStepItems.First(_Step => ((ISOStepBlock)_Step.Step) == _InsertData.ProgramEditor.Details.BeginPathKey || _InsertData.ProgramEditor.Details.BeginPathKey == _Step.Step.LastChild);
+                    ProgramEditor.SynchronizedStep lSynchronizedStepAfter = _InsertData.ProgramEditor.SynchronizedStepItems.First(_Step => _Step.Step == _InsertData.ProgramEditor.Details.BeginPathKey || _InsertData.ProgramEditor.Details.BeginPathKey == _Step.Step.LastChild);
 
                     // The null test on the step runs after its member is read, so it never guards
                     // anything; First has already ensured a step exists.
@@ -151,8 +151,8 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                     // Dragging the synchronization that sits after its operation: the step closing
                     // the path is found by the end-path key, the step opening it by the begin-path
                     // key.
-                    ProgramEditor.SynchronizedStep lSynchronizedStepAfter = _InsertData.ProgramEditor.SynchronizedStepItems.First(_Step => ((ISOStepBlock)_Step.Step) == _InsertData.ProgramEditor.Details.EndPathKey || _InsertData.ProgramEditor.Details.EndPathKey == _Step.Step.FirstChild);
-                    ProgramEditor.SynchronizedStep lSynchronizedStepBefore = _InsertData.ProgramEditor.SynchronizedStepItems.FirstOrDefault(_Step => ((ISOStepBlock)_Step.Step) == _InsertData.ProgramEditor.Details.BeginPathKey || _InsertData.ProgramEditor.Details.BeginPathKey == _Step.Step.LastChild);
+                    ProgramEditor.SynchronizedStep lSynchronizedStepAfter = _InsertData.ProgramEditor.SynchronizedStepItems.First(_Step => _Step.Step == _InsertData.ProgramEditor.Details.EndPathKey || _InsertData.ProgramEditor.Details.EndPathKey == _Step.Step.FirstChild);
+                    ProgramEditor.SynchronizedStep lSynchronizedStepBefore = _InsertData.ProgramEditor.SynchronizedStepItems.FirstOrDefault(_Step => _Step.Step == _InsertData.ProgramEditor.Details.BeginPathKey || _InsertData.ProgramEditor.Details.BeginPathKey == _Step.Step.LastChild);
                     if (lSynchronizedStepBefore != null)
                     {
                         // Number of the operation just before the first operation of the begin
@@ -196,7 +196,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                     {
                         // Target step found through this operation's source block, or the step
                         // whose last child is that block; First throws when neither matches.
-                        ProgramEditor.SynchronizedStep lSynchronizedStepAfter = this.ProgramEditor.SynchronizedStepItems.First(_Step => ((ISOStepBlock)_Step.Step) == this.Operation.Source || this.Operation.Source == _Step.Step.LastChild);
+                        ProgramEditor.SynchronizedStep lSynchronizedStepAfter = this.ProgramEditor.SynchronizedStepItems.First(_Step => _Step.Step == this.Operation.Source || this.Operation.Source == _Step.Step.LastChild);
                         if (lSynchronizedStepAfter.MultiChannelSynchronization != null && lSynchronizedStepAfter != null)
                         {
                             // Before placement on the target needs both a synchronization on the
@@ -230,7 +230,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
                     {
                         // For after placement the step is matched by the parent of the source
                         // block, or by a step whose first child is the source block.
-                        ProgramEditor.SynchronizedStep lSynchronizedStepBefore = this.ProgramEditor.SynchronizedStepItems.First(_Step => ((ISOStepBlock)_Step.Step) == this.Operation.Source.Parent || this.Operation.Source == _Step.Step.FirstChild);
+                        ProgramEditor.SynchronizedStep lSynchronizedStepBefore = this.ProgramEditor.SynchronizedStepItems.First(_Step => _Step.Step == this.Operation.Source.Parent || this.Operation.Source == _Step.Step.FirstChild);
                         if (lSynchronizedStepBefore != null)
                         {
                             if (lSynchronizedStepBefore.PreviousMultiChannelSynchronization != null && !lSynchronizedStepBefore.PreviousMultiChannelSynchronization.SynchronizationItems.Any(_Item => _Item is EndPathSynchronization))

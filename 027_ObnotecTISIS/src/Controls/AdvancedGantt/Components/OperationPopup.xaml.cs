@@ -217,7 +217,7 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.Components
         {
           // Any failure is logged and not rethrown. If it happens before Add, nothing is added to
           // the open elements.
-          Obnotec.TISIS.Service.Common.ClassEventLogging.LogException(TISISApp.GetServiceManager().GetNameOfFile(), iException, (short)EnumLogEventID.ProgramManager, System.Diagnostics.EventLogEntryType.Error, (int)EnumLogCategoryID.LogException);
+          Obnotec.TISIS.Service.Common.ClassEventLogging.LogException(TISISApp.GetServiceManager().GetNameOfFile(), iException, EnumLogEventID.ProgramManager, System.Diagnostics.EventLogEntryType.Error, EnumLogCategoryID.LogException);
         }
       }
     }

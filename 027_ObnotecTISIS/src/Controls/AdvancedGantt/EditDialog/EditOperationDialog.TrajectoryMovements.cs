@@ -87,8 +87,8 @@ namespace Obnotec.TISIS.Controls.AdvancedGantt.EditDialog
             {
                 // The cast yields null when the view model holds a result of another type; both
                 // the property and the refresh then see null.
-                GeneratorResult = programViewModel?.GeneratorResult as GeneratorResult;
-                RefreshFromResult(programViewModel?.GeneratorResult as GeneratorResult);
+                GeneratorResult = programViewModel?.GeneratorResult;
+                RefreshFromResult(programViewModel?.GeneratorResult);
                 // The plot is refreshed after RefreshFromResult so it draws the movements just
                 // rebuilt.
                 RefreshPlotMovements();

@@ -54,11 +54,11 @@ namespace Obnotec.TISIS.Controls.PartVariable.Converters
                     // The flag passed to the translator is true only when the first variable's
                     // state is zero; an empty collection would throw here. The inner message is
                     // appended after two spaces for extra detail.
-                    return (GeometryInterpreterExceptionTranslator.GetLocalizedMessage(interpreterException,(int)partVariables[0].ValueState == 0x00 ? true : false) + "  " +
+                    return (GeometryInterpreterExceptionTranslator.GetLocalizedMessage(interpreterException, partVariables[0].ValueState == 0x00 ? true : false) + "  " +
                         interpreterException.InnerException.Message);
                 }
 
-                return GeometryInterpreterExceptionTranslator.GetLocalizedMessage(interpreterException, (int)partVariables[0].ValueState == 0x00 ? true : false);
+                return GeometryInterpreterExceptionTranslator.GetLocalizedMessage(interpreterException, partVariables[0].ValueState == 0x00 ? true : false);
             }
 
             return d;

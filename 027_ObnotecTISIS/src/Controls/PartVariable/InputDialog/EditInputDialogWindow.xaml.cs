@@ -28,7 +28,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.InputDialog
             {
                 // Only variables with an Id below Optional get translated texts. The others keep
                 // their Description and Comment as given.
-                if (pv.Id < (short)PartVariableType.Optional)
+                if (pv.Id < PartVariableType.Optional)
                 {
                     pv.Description = Translator.Translate(pv.DescriptionCode, false);
 

@@ -123,9 +123,9 @@ namespace Obnotec.TISIS.Controls.PartVariable.UserPartConstant
                         // Fields are copied into the existing object rather than replacing it, so
                         // the entry in the list keeps its identity. Name is always rebuilt from
                         // the number.
-                        _Variable.Number = (int) _VariableClone.Number;
+                        _Variable.Number = _VariableClone.Number;
                         _Variable.Name = _VariableClone.Number.ToString();
-                        _Variable.ValueString = (string) _VariableClone.ValueString;
+                        _Variable.ValueString = _VariableClone.ValueString;
                         _Variable.Description = _VariableClone.Description;
                         _Variable.Unit = _VariableClone.Unit;
                         _Variable.Min = _VariableClone.Min;

@@ -114,7 +114,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.UserPartVariable
         protected virtual void OnPropertyChanged([CallerMemberName] string _PropertyName = null)
         {
             PropertyChangedEventHandler eventHandler = PropertyChanged;
-            eventHandler?.Invoke((object)this, new PropertyChangedEventArgs(_PropertyName));
+            eventHandler?.Invoke(this, new PropertyChangedEventArgs(_PropertyName));
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.ValidationRules
             if (value == null)
             {
                 // A null value is valid for every type except the one whose type value is 0.
-                return new ValidationResult((int)ValidationRuleProperties.PartVariable.PartVariableType != 0, "Unable to convert value for UserPartConstantControl");
+                return new ValidationResult(ValidationRuleProperties.PartVariable.PartVariableType != 0, "Unable to convert value for UserPartConstantControl");
             }
 
 
@@ -50,9 +50,9 @@ namespace Obnotec.TISIS.Controls.PartVariable.ValidationRules
                 // example a parse error raised inside the interpreter.
                 if (iex.InnerException != null)
                 {
-                    return new ValidationResult((int)ValidationRuleProperties.PartVariable.PartVariableType != 0, String.Format(Obnotec.TISIS.Localization.LocalizationExtensions.GetLocalizedString("ValidationRule_InvalidConstant"), iex.InnerException.Message));
+                    return new ValidationResult(ValidationRuleProperties.PartVariable.PartVariableType != 0, String.Format(Obnotec.TISIS.Localization.LocalizationExtensions.GetLocalizedString("ValidationRule_InvalidConstant"), iex.InnerException.Message));
                 }
-                return new ValidationResult((int)ValidationRuleProperties.PartVariable.PartVariableType != 0, String.Format(Obnotec.TISIS.Localization.LocalizationExtensions.GetLocalizedString("ValidationRule_InvalidConstant"), iex.Message));
+                return new ValidationResult(ValidationRuleProperties.PartVariable.PartVariableType != 0, String.Format(Obnotec.TISIS.Localization.LocalizationExtensions.GetLocalizedString("ValidationRule_InvalidConstant"), iex.Message));
             }
 
             return ValidationResult.ValidResult;

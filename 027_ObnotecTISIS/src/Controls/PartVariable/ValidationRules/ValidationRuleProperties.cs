@@ -39,12 +39,12 @@ namespace Obnotec.TISIS.Controls.PartVariable.ValidationRules
         /// before the bindings are set finds null values.
         /// </summary>
         public static readonly DependencyProperty PartVariableProperty =
-            DependencyProperty.Register("PartVariable", typeof(PartVariableValue), typeof(ValidationRuleProperties), new FrameworkPropertyMetadata((PartVariableValue)null, FrameworkPropertyMetadataOptions.Inherits));
+            DependencyProperty.Register("PartVariable", typeof(PartVariableValue), typeof(ValidationRuleProperties), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
 
         public static readonly DependencyProperty PartVariablesProperty =
-            DependencyProperty.Register("PartVariables", typeof(ObservableTrackableCollection<PartVariableValue>), typeof(ValidationRuleProperties), new FrameworkPropertyMetadata((ObservableTrackableCollection<PartVariableValue>)null, FrameworkPropertyMetadataOptions.Inherits));
+            DependencyProperty.Register("PartVariables", typeof(ObservableTrackableCollection<PartVariableValue>), typeof(ValidationRuleProperties), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
 
         public static readonly DependencyProperty ValidationRuleProperty =
-            DependencyProperty.Register("ValidationRule", typeof(PartVariableValidationRule), typeof(ValidationRuleProperties), new FrameworkPropertyMetadata((PartVariableValidationRule)null, FrameworkPropertyMetadataOptions.Inherits));
+            DependencyProperty.Register("ValidationRule", typeof(PartVariableValidationRule), typeof(ValidationRuleProperties), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
     }
 }

@@ -35,7 +35,7 @@ namespace Obnotec.TISIS.Controls.PartVariable.ValidationRules
             {
                 // Empty text is rejected with the constant message unless the type is 0; type 0
                 // falls through to the interpreter with the empty text.
-                if ((int)ValidationRuleProperties.PartVariable.PartVariableType != 0)
+                if (ValidationRuleProperties.PartVariable.PartVariableType != 0)
                 {
                     return new ValidationResult((int) ValidationRuleProperties.PartVariable.PartVariableType != 2, Obnotec.TISIS.Localization.LocalizationExtensions.GetLocalizedString("ValidationRule_InvalidConstant", "TISIS Program View", null));
                 }

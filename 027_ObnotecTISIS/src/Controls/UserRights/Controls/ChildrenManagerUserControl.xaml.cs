@@ -129,7 +129,7 @@ namespace Obnotec.TISIS.Controls.UserRights.Controls
         // Each selection is cast to RightsOwner and added in order, with no duplicate check here.
         foreach( var item in windows.SelectedItems )
         {
-          var rightsOwner = ( RightsOwner )item;
+          var rightsOwner = item;
           Children.Add( rightsOwner );
         }
       }

@@ -73,7 +73,7 @@ namespace Obnotec.TISIS.Services.Focas.Data
                 }
                 // The result is rounded to the nearest whole number rather than truncated. Values
                 // outside 0..maximum give results outside the usual range.
-                return (int)Math.Round((double)currentValue / (double)maximum * ResourceReader.ReadDouble(27276));
+                return (int)Math.Round(currentValue / (double)maximum * ResourceReader.ReadDouble(27276));
             }
         }
         public string Message

@@ -97,7 +97,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
             // leak controller handles.
             if (cNCHandle != 0)
             {
-                WriteEveryRetValue = FocasWrapper.StopSetting((ushort)cNCHandle);
+                WriteEveryRetValue = FocasWrapper.StopSetting(cNCHandle);
             }
 
             // The connection type picks the setting call that takes port and timeout or the one
@@ -182,12 +182,12 @@ namespace Obnotec.TISIS.Services.Focas.Features
                         }
                         // The value 0 is taken here as the connected state; every read below
                         // depends on it.
-                        if ((int)cController.m_NCState == 0)
+                        if (cController.m_NCState == 0)
                         {
                             lConnectionLost = ResourceReader.ReadInt32(27100) != 0;
 
                             // NC status
-                            if (FocasWrapper.GetStatus((ushort)cNCHandle, m_NCStateInfo) != 0)
+                            if (FocasWrapper.GetStatus(cNCHandle, m_NCStateInfo) != 0)
                             {
                                 // Disconnect NC
                                 lConnectionLost = ResourceReader.ReadInt32(27104) != 0;
@@ -240,7 +240,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
                     if (m_LastKeyPushed != ResourceReader.ReadInt32(27128))
                     {
                         // If the current state is connected, send the pushed key
-                        if ((int)cController.m_NCState == 0)
+                        if (cController.m_NCState == 0)
                         {
                             pushKey(m_LastKeyPushed);
                         }

@@ -204,7 +204,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
             List<NCProgramInfo> ncPrgList = new List<NCProgramInfo>();
             // The loop visits m_sMaxPath consecutive paths starting at a configured first index;
             // with zero paths the list comes back empty.
-            foreach (int iPath in Enumerable.Range(ResourceReader.ReadInt32(27196), (int)m_sMaxPath))
+            foreach (int iPath in Enumerable.Range(ResourceReader.ReadInt32(27196), m_sMaxPath))
             {
                 // The result of the path switch is not checked, so a failed switch would list
                 // programs from whatever path was active before.
@@ -247,7 +247,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
                                 // Only year through minute come from the controller, and seconds
                                 // are set to a fixed configured value. Out-of-range date parts
                                 // throw from the DateTime constructor.
-                                PrgInfo.Date = new DateTime((int)fieldValue.mdate.year, (int)fieldValue.mdate.month, (int)fieldValue.mdate.day, (int)fieldValue.mdate.hour, (int)fieldValue.mdate.minute, ResourceReader.ReadInt32(27228));
+                                PrgInfo.Date = new DateTime(fieldValue.mdate.year, fieldValue.mdate.month, fieldValue.mdate.day, fieldValue.mdate.hour, fieldValue.mdate.minute, ResourceReader.ReadInt32(27228));
 
                                 // The same program number found on several paths is merged into
                                 // one NCProgramInfo with one channel entry per path.

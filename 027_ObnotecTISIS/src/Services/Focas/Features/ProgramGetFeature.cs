@@ -264,7 +264,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
                     }
                     cEof = strProgram.Last();
                     Buffer.Append(strProgram);
-                    Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => { _Progress.nPercentage = (int)_tiempoInicio + (int)((double)nLength / (double)_IProgramChannel.Path * _Tramo); }));
+                    Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => { _Progress.nPercentage = (int)_tiempoInicio + (int)(nLength / (double)_IProgramChannel.Path * _Tramo); }));
                 }
                 else if (nRet != FocasWrapper.FOCAS_ERRORS.EW_OUTSIDE && nRet != FocasWrapper.FOCAS_ERRORS.EW_LENGTH)
                 {

@@ -375,7 +375,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
         private int ComputeBufferIncrementValue(int FullBuffer, int ReadBuffer, int MaxVal, int ActVal)
         {
             // We calculate max number of turn
-            int iMax = (int)Math.Ceiling((double)FullBuffer / (double)ReadBuffer);
+            int iMax = (int)Math.Ceiling(FullBuffer / (double)ReadBuffer);
 
             int iRet = 0;
 

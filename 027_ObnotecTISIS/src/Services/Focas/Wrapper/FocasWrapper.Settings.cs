@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.Services.Focas.Wrapper
             short num = 1;
             ODBALMMSG2 alarm = new ODBALMMSG2();
             short ret = cnc_rdalmmsg2(_Handle, -1, ref num, alarm);
-            _Message = (ret == 0 && num > 0 && alarm.alm_msg != null) ? alarm.alm_msg.Substring(0, System.Math.Min((int)alarm.msg_len, alarm.alm_msg.Length)) : "";
+            _Message = (ret == 0 && num > 0 && alarm.alm_msg != null) ? alarm.alm_msg.Substring(0, System.Math.Min(alarm.msg_len, alarm.alm_msg.Length)) : "";
             return ret;
         }
 

@@ -36,10 +36,10 @@ namespace Obnotec.TISIS.Settings.Views.Advanced
         {
             // The feature is only requested here; the log line below reads HasFeature back, so it
             // records whether the request was actually granted rather than assuming it.
-            URManager.RequestFeature((int)ETisisFeature.RemoteDebug);
+            URManager.RequestFeature(ETisisFeature.RemoteDebug);
 
             // Generar log de eventos de depuracion remota.
-            EventLogger.Logger.Instance.WriteLog(string.Format(LocalizationHelper.STR(EStrings.Id.STR25021), URManager.HasFeature((int)ETisisFeature.RemoteDebug)),
+            EventLogger.Logger.Instance.WriteLog(string.Format(LocalizationHelper.STR(EStrings.Id.STR25021), URManager.HasFeature(ETisisFeature.RemoteDebug)),
                 EventLogEntryType.Information, (short)EMessageId.MsgIdTisisRemoteSessionData, 0);
         }
 

@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.Views.MonitorView.Diagnostics
         /// The main view is looked up from this control each time it is read, so it is only
         /// meaningful once the control is inside that view.
         /// </summary>
-        public MonitorMainView MainView => (MonitorMainView)MonitorMainView.GetMainView(this);
+        public MonitorMainView MainView => MonitorMainView.GetMainView(this);
 
         /// <summary>
         /// Setters raise PropertyChanged with no equality check, so assigning the same axis still

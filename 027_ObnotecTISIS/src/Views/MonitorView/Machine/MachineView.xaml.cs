@@ -125,7 +125,7 @@ namespace Obnotec.TISIS.Views.MonitorView.Machine
 			SetBinding(AlarmsCountProperty, binding);
         }
 
-		public MonitorMainView MainView { get { return (MonitorMainView) this.TryFindParent<MonitorMainView>(); } }
+		public MonitorMainView MainView { get { return this.TryFindParent<MonitorMainView>(); } }
 
         private void ButtonDeleteMachine_OnClick(object _Sender, RoutedEventArgs _E)
 		{

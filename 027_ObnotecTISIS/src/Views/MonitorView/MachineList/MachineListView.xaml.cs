@@ -785,17 +785,17 @@ namespace Obnotec.TISIS.Views.MonitorView.MachineList
         // Percentage of the estimate reached, e.g. 30 of 40 parts gives 75. Zero performed over a
         // zero estimate is NaN; a non-zero count over a zero estimate is infinity and is not
         // caught here.
-        double lProductionPercentage = (double) lProductionInfos.CurrentPartPerformed / (double) lProductionInfos.EstimatedProductionValue * 100.0;
+        double lProductionPercentage = lProductionInfos.CurrentPartPerformed / (double) lProductionInfos.EstimatedProductionValue * 100.0;
         // NaN is treated as exactly complete so it lands on the 100 boundary below instead of
         // breaking CompareTo ordering.
         if (double.IsNaN(lProductionPercentage))
         {
-          lProductionPercentage = (double)100;
+          lProductionPercentage = 100;
         }
         // Folds the percentage into one key that peaks at 100: 75 becomes 175 and 130 becomes 70.
         // Machines closest to their estimate therefore sort highest, and overshooting the estimate
         // ranks below any unfinished run. Infinity becomes negative infinity and sorts first.
-        if (lProductionPercentage < (double)100)
+        if (lProductionPercentage < 100)
         {
           lProductionPercentage = 100 + lProductionPercentage;
         }

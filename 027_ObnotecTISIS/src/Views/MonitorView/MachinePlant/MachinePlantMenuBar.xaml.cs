@@ -49,11 +49,11 @@ namespace Obnotec.TISIS.Views.MonitorView.MachinePlant
 
         public static readonly DependencyProperty MainViewModelProperty =
             DependencyProperty.Register("MainViewModel", typeof(MainViewModel), typeof(MachinePlantMenuBar),
-                new FrameworkPropertyMetadata((MainViewModel)null, FrameworkPropertyMetadataOptions.AffectsRender));
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
 
         public static readonly DependencyProperty MachinePlantViewProperty =
     DependencyProperty.Register("MachinePlantView", typeof(MachinePlantView), typeof(MachinePlantMenuBar),
-        new FrameworkPropertyMetadata((MachinePlantView)null, FrameworkPropertyMetadataOptions.AffectsRender));
+        new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
 
         public MachinePlantView MachinePlantView
         {
@@ -173,10 +173,10 @@ namespace Obnotec.TISIS.Views.MonitorView.MachinePlant
                     {
                         // A failure is posted back to the UI thread at idle priority, so any
                         // reaction to it runs after pending UI work.
-                        machinePlantDispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, (Action)(() =>
+                        machinePlantDispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, () =>
                         {
-                            
-                        }));
+
+                        });
                     }
                 };
                 ThreadPool.QueueUserWorkItem((_Args) =>

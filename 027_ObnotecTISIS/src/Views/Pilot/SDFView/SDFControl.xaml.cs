@@ -118,10 +118,10 @@ namespace Obnotec.TISIS.Views.Pilot.SDFView
                     // Four values are written as 0 before every launch, including the relaunch
                     // from Exited. Failures here skip the launch, because they share the same try
                     // block.
-                    Registry.SetValue(@"HKEY_CURRENT_USER\Software\SDF\Settings1", "Value1", (object)0);
-                    Registry.SetValue(@"HKEY_CURRENT_USER\Software\SDF\Settings2", "Value2", (object)0);
-                    Registry.SetValue(@"HKEY_CURRENT_USER\Software\SDF\Settings3", "Value3", (object)0);
-                    Registry.SetValue(@"HKEY_CURRENT_USER\Software\SDF\Settings4", "Value3", (object)0);
+                    Registry.SetValue(@"HKEY_CURRENT_USER\Software\SDF\Settings1", "Value1", 0);
+                    Registry.SetValue(@"HKEY_CURRENT_USER\Software\SDF\Settings2", "Value2", 0);
+                    Registry.SetValue(@"HKEY_CURRENT_USER\Software\SDF\Settings3", "Value3", 0);
+                    Registry.SetValue(@"HKEY_CURRENT_USER\Software\SDF\Settings4", "Value3", 0);
 
                     //======================================================
                     // Lancement de SDF

@@ -94,7 +94,7 @@ namespace Obnotec.TISIS.Views.Pilot.SDFView
 				}
 				// IsSDFOpen is true only when this view is the one selected in the main view
 				// model.
-				this.IsSDFOpen = (IView)ApplicationViewManager.MainViewModel.SelectedView == this;
+				this.IsSDFOpen = ApplicationViewManager.MainViewModel.SelectedView == this;
 			}
 		}
 
@@ -236,7 +236,7 @@ namespace Obnotec.TISIS.Views.Pilot.SDFView
 			if (NCController.IsConnected)
 			{
 				sdfControl.ReDraw();
-				this.IsSDFOpen = (IView)ApplicationViewManager.MainViewModel.SelectedView == this;
+				this.IsSDFOpen = ApplicationViewManager.MainViewModel.SelectedView == this;
 			}
 		}
 

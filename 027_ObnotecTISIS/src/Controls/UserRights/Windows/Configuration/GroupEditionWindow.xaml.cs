@@ -44,7 +44,7 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
             {
                 // Work on a copy so that cancelling leaves the caller's group unchanged. The
                 // caller reads the result from Group after the dialog closes.
-                this.Group = _GroupEdited.Clone() as Group;
+                this.Group = _GroupEdited.Clone();
             }
             else
             {

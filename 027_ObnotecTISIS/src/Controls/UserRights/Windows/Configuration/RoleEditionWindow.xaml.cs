@@ -63,7 +63,7 @@ namespace Obnotec.TISIS.Controls.UserRights.Windows.Configuration
             else
             {
                 Role = new Role();
-                this.Role.MachineType = (int)Obnotec.TISIS.Machines.Data.MachineTypeEnum.All;
+                this.Role.MachineType = Machines.Data.MachineTypeEnum.All;
                 this.Role.Description = "";
                 // A new role starts from the full rights table, but those statuses are only shown,
                 // because SetForChildren writes back only into keys already in Role.UserRights.

@@ -49,7 +49,7 @@ namespace Obnotec.TISIS.Settings.Views.Edition.Editor
         /// </summary>
         public MainViewModel MainViewModel
         {
-            get { return (MainViewModel)this.DataContext; }
+            get { return DataContext; }
         }
 
         /// <summary>

@@ -200,8 +200,8 @@ namespace Obnotec.TISIS.Views.MonitorView.PartLibrary.PartViewer
             // space on the other axis is split evenly. Example: a 400x300 image into a 200x200 box
             // gives ratios 0.5 and 0.667. The ratio 0.5 wins, the drawn size is 200x150, and destY
             // is 25.
-            nPercentW = ((float)_Size.Width / (float)originalWidth);
-            nPercentH = ((float)_Size.Height / (float)originalHeight);
+            nPercentW = (_Size.Width / (float)originalWidth);
+            nPercentH = (_Size.Height / (float)originalHeight);
             if (nPercentH < nPercentW)
             {
                 nPercent = nPercentH;

@@ -41,7 +41,7 @@ namespace MeldeRix
                     {
                         if (!tmpDone)
                         {
-                            Module1.delete((void*)pTmp);
+                            Module1.delete(pTmp);
                         }
                     }
                     // The holder takes the new offsetter here and releases it with itself.
@@ -53,7 +53,7 @@ namespace MeldeRix
             {
                 if (!holderDone)
                 {
-                    Module1.delete((void*)pHolder);
+                    Module1.delete(pHolder);
                 }
             }
             ppMeshOffsetterd = pResult;

@@ -215,7 +215,7 @@ namespace MeldeRix
 		{
 			get
 			{
-				return (int) NativeApi.GetAxisCount (NativeApi.GetEnrichedMove(pMove));
+				return NativeApi.GetAxisCount(NativeApi.GetEnrichedMove(pMove));
 			}
 		}
 

@@ -26,7 +26,7 @@ namespace MeldeRix
 		{
 			get
 			{
-				return (object)Current;
+				return Current;
 			}
 		}
 		private void Destroy()

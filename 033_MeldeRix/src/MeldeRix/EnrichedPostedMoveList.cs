@@ -90,7 +90,7 @@ namespace MeldeRix
 		/// </summary>
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
-			return (System.Collections.IEnumerator) GetEnumerator2();
+			return GetEnumerator2();
 		}
 
 		/// <summary>

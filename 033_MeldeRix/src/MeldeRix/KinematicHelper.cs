@@ -33,7 +33,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.ppThreadStep = result;
@@ -77,7 +77,7 @@ namespace MeldeRix
 					{
 						if (!copyBuilt)
 						{
-							global::Module1.delete((void*)copy);
+							global::Module1.delete(copy);
 						}
 					}
 					result = global::Module1.qnq(holder, copy);
@@ -92,7 +92,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.ppThreadStep = result;

@@ -39,7 +39,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMachSimCollisionDetectionParameters = result;
@@ -55,7 +55,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAcn*)null)
 			{
 				global::Module1.qur(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimCollisionDetectionParameters = (Native.DestructibleRecordAcn*)null;
 			return;
@@ -67,7 +67,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAcn*)null)
 			{
 				global::Module1.qur(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimCollisionDetectionParameters = (Native.DestructibleRecordAcn*)null;
 			return;
@@ -162,7 +162,7 @@ namespace MeldeRix
 					{
 						if (!copyBuilt)
 						{
-							global::Module1.delete((void*)copy);
+							global::Module1.delete(copy);
 						}
 					}
 					result = global::Module1.qve(holder, copied);
@@ -179,7 +179,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMachSimIniParams = result;
@@ -211,7 +211,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMachSimIniParams = result;
@@ -227,7 +227,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAcz*)null)
 			{
 				global::Module1.qvf(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimIniParams = (Native.DestructibleRecordAcz*)null;
 			return;
@@ -239,7 +239,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAcz*)null)
 			{
 				global::Module1.qvf(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimIniParams = (Native.DestructibleRecordAcz*)null;
 			return;
@@ -320,7 +320,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMachSimProximityDetectionParameters = result;
@@ -336,7 +336,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAda*)null)
 			{
 				global::Module1.reu(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimProximityDetectionParameters = (Native.DestructibleRecordAda*)null;
 			return;
@@ -348,7 +348,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAda*)null)
 			{
 				global::Module1.reu(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimProximityDetectionParameters = (Native.DestructibleRecordAda*)null;
 			return;
@@ -438,7 +438,7 @@ namespace MeldeRix
 					{
 						if (!copyBuilt)
 						{
-							global::Module1.delete((void*)copy);
+							global::Module1.delete(copy);
 						}
 					}
 					result = global::Module1.qrd(holder, copied);
@@ -453,7 +453,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMachSimStartUpParams = result;
@@ -485,7 +485,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMachSimStartUpParams = result;
@@ -501,7 +501,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAco*)null)
 			{
 				global::Module1.qre(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimStartUpParams = (Native.DestructibleRecordAco*)null;
 			return;
@@ -513,7 +513,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAco*)null)
 			{
 				global::Module1.qre(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimStartUpParams = (Native.DestructibleRecordAco*)null;
 			return;
@@ -605,7 +605,7 @@ namespace MeldeRix
 					{
 						if (!copyBuilt)
 						{
-							global::Module1.delete((void*)copy);
+							global::Module1.delete(copy);
 						}
 					}
 					result = global::Module1.rhb(holder, copied);
@@ -620,7 +620,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMachSimToolParams = result;
@@ -652,7 +652,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMachSimToolParams = result;
@@ -694,7 +694,7 @@ namespace MeldeRix
 					{
 						if (!createdBuilt)
 						{
-							global::Module1.delete((void*)created);
+							global::Module1.delete(created);
 						}
 					}
 					result = global::Module1.rhb(holder, initialized);
@@ -709,7 +709,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMachSimToolParams = result;
@@ -725,7 +725,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAdb*)null)
 			{
 				global::Module1.rhc(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimToolParams = (Native.DestructibleRecordAdb*)null;
 			return;
@@ -737,7 +737,7 @@ namespace MeldeRix
 			if (parameters != (Native.DestructibleRecordAdb*)null)
 			{
 				global::Module1.rhc(parameters);
-				global::Module1.delete((void*)parameters);
+				global::Module1.delete(parameters);
 			}
 			this.pMachSimToolParams = (Native.DestructibleRecordAdb*)null;
 			return;

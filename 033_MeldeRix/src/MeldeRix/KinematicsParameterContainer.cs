@@ -48,7 +48,7 @@ namespace MeldeRix
 					{
 						if (!copyBuilt)
 						{
-							global::Module1.delete((void*)copy);
+							global::Module1.delete(copy);
 						}
 					}
 					result = global::Module1.qmi(holder, copied);
@@ -65,7 +65,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMxpParamContainer = result;
@@ -97,7 +97,7 @@ namespace MeldeRix
 			{
 				if (!holderBuilt)
 				{
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 				}
 			}
 			this.pMxpParamContainer = result;
@@ -114,7 +114,7 @@ namespace MeldeRix
 			if (container != (Native.DestructibleRecordAar*)null)
 			{
 				global::Module1.qmj(container);
-				global::Module1.delete((void*)container);
+				global::Module1.delete(container);
 			}
 			this.pMxpParamContainer = (Native.DestructibleRecordAar*)null;
 			return;
@@ -126,7 +126,7 @@ namespace MeldeRix
 			if (container != (Native.DestructibleRecordAar*)null)
 			{
 				global::Module1.qmj(container);
-				global::Module1.delete((void*)container);
+				global::Module1.delete(container);
 			}
 			this.pMxpParamContainer = (Native.DestructibleRecordAar*)null;
 			return;

@@ -48,7 +48,7 @@ namespace MeldeRix
                     {
                         if (!tmpDone)
                         {
-                            Module1.delete((void*)pTmp);
+                            Module1.delete(pTmp);
                         }
                     }
                     // The holder takes the copy here and releases it along with itself.
@@ -60,7 +60,7 @@ namespace MeldeRix
             {
                 if (!holderDone)
                 {
-                    Module1.delete((void*)pHolder);
+                    Module1.delete(pHolder);
                 }
             }
             pMachSimMDef = pResult;
@@ -86,7 +86,7 @@ namespace MeldeRix
             {
                 if (!tmpDone)
                 {
-                    Module1.delete((void*)pTmp);
+                    Module1.delete(pTmp);
                 }
             }
             pMachSimMDef = pResult;

@@ -44,7 +44,7 @@ namespace MeldeRix
                     {
                         if (!tmpDone)
                         {
-                            Module1.delete((void*)pTmp);
+                            Module1.delete(pTmp);
                         }
                     }
                     // The holder takes the copied operation here; after this point the copy
@@ -57,7 +57,7 @@ namespace MeldeRix
             {
                 if (!holderDone)
                 {
-                    Module1.delete((void*)pHolder);
+                    Module1.delete(pHolder);
                 }
             }
             // Assigned last, so a failed construction never leaves the field pointing at a
@@ -86,7 +86,7 @@ namespace MeldeRix
             {
                 if (!tmpDone)
                 {
-                    Module1.delete((void*)pTmp);
+                    Module1.delete(pTmp);
                 }
             }
             pMachSimCADCAMInputOperation = pResult;
@@ -122,7 +122,7 @@ namespace MeldeRix
                     {
                         if (!tmpDone)
                         {
-                            Module1.delete((void*)pTmp);
+                            Module1.delete(pTmp);
                         }
                     }
                     pResult = Module1.rdg(pHolder, pCreated);
@@ -133,7 +133,7 @@ namespace MeldeRix
             {
                 if (!holderDone)
                 {
-                    Module1.delete((void*)pHolder);
+                    Module1.delete(pHolder);
                 }
             }
             pMachSimCADCAMInputOperation = pResult;

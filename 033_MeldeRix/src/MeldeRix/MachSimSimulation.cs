@@ -46,7 +46,7 @@ namespace MeldeRix
                     {
                         if (!tmpDone)
                         {
-                            Module1.delete((void*)pTmp);
+                            Module1.delete(pTmp);
                         }
                     }
                     // After this call the copied simulation belongs to the holder and is released
@@ -59,7 +59,7 @@ namespace MeldeRix
             {
                 if (!holderDone)
                 {
-                    Module1.delete((void*)pHolder);
+                    Module1.delete(pHolder);
                 }
             }
             // Assigned last, so the field never points at a partly built holder.
@@ -86,7 +86,7 @@ namespace MeldeRix
             {
                 if (!tmpDone)
                 {
-                    Module1.delete((void*)pTmp);
+                    Module1.delete(pTmp);
                 }
             }
             pMachSimSimulation = pResult;
@@ -101,7 +101,7 @@ namespace MeldeRix
             if (pSimulation != null)
             {
                 Module1.rfx(pSimulation);
-                Module1.delete((void*)pSimulation);
+                Module1.delete(pSimulation);
             }
             pMachSimSimulation = null;
         }
@@ -114,7 +114,7 @@ namespace MeldeRix
             if (pSimulation != null)
             {
                 Module1.rfx(pSimulation);
-                Module1.delete((void*)pSimulation);
+                Module1.delete(pSimulation);
             }
             pMachSimSimulation = null;
         }

@@ -35,7 +35,7 @@ namespace MeldeRix
             {
                 // Runs the native destructor before delete frees the 8-byte block.
                 Module1.mfg(machDef);
-                Module1.delete((void*)machDef);
+                Module1.delete(machDef);
             }
             this.pMachDef = null;
         }
@@ -46,7 +46,7 @@ namespace MeldeRix
             if (machDef != null)
             {
                 Module1.mfg(machDef);
-                Module1.delete((void*)machDef);
+                Module1.delete(machDef);
             }
             this.pMachDef = null;
         }
@@ -70,7 +70,7 @@ namespace MeldeRix
                 // exception still propagates.
                 if (!constructed)
                 {
-                    Module1.delete((void*)memory);
+                    Module1.delete(memory);
                 }
             }
             this.pMachDef = machDef;

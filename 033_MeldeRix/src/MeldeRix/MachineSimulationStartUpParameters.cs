@@ -44,7 +44,7 @@ namespace MeldeRix
                     {
                         if (!tmpDone)
                         {
-                            Module1.delete((void*)pTmp);
+                            Module1.delete(pTmp);
                         }
                     }
                     // From here the copied parameters belong to the holder.
@@ -56,7 +56,7 @@ namespace MeldeRix
             {
                 if (!holderDone)
                 {
-                    Module1.delete((void*)pHolder);
+                    Module1.delete(pHolder);
                 }
             }
             pMachSimStartUpParams = pResult;
@@ -82,7 +82,7 @@ namespace MeldeRix
             {
                 if (!tmpDone)
                 {
-                    Module1.delete((void*)pTmp);
+                    Module1.delete(pTmp);
                 }
             }
             pMachSimStartUpParams = pResult;
@@ -97,7 +97,7 @@ namespace MeldeRix
             if (pParams != null)
             {
                 Module1.qre(pParams);
-                Module1.delete((void*)pParams);
+                Module1.delete(pParams);
             }
             pMachSimStartUpParams = null;
         }
@@ -110,7 +110,7 @@ namespace MeldeRix
             if (pParams != null)
             {
                 Module1.qre(pParams);
-                Module1.delete((void*)pParams);
+                Module1.delete(pParams);
             }
             pMachSimStartUpParams = null;
         }

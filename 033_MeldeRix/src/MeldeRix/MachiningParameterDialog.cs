@@ -27,7 +27,7 @@ namespace MeldeRix
                 {
                     hWnd = *(WindowHandle**)((byte*)window + 32);
                 }
-                return new IntPtr((void*)hWnd);
+                return new IntPtr(hWnd);
             }
         }
         /// <summary>
@@ -36,7 +36,7 @@ namespace MeldeRix
         [return: MarshalAs(UnmanagedType.U1)]
         public bool Show()
         {
-            return Show((Control)null);
+            return Show(null);
         }
         WindowBase* pWnd;
         ParamInteractor interactor;

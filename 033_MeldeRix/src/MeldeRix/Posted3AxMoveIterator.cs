@@ -53,7 +53,7 @@ namespace MeldeRix
             {
                 if (!listCreated)
                 {
-                    Module1.delete((void*)listMemory);
+                    Module1.delete(listMemory);
                 }
             }
             this.pList = listCopy;
@@ -71,7 +71,7 @@ namespace MeldeRix
             {
                 if (!beginCreated)
                 {
-                    Module1.delete((void*)beginMemory);
+                    Module1.delete(beginMemory);
                 }
             }
             this.it = begin;
@@ -88,7 +88,7 @@ namespace MeldeRix
             {
                 if (!endCreated)
                 {
-                    Module1.delete((void*)endMemory);
+                    Module1.delete(endMemory);
                 }
             }
             this.end = last;

@@ -49,7 +49,7 @@ namespace MeldeRix
             {
                 if (!listCreated)
                 {
-                    Module1.delete((void*)listMemory);
+                    Module1.delete(listMemory);
                 }
             }
             this.pList = listCopy;
@@ -67,7 +67,7 @@ namespace MeldeRix
             {
                 if (!beginCreated)
                 {
-                    Module1.delete((void*)beginMemory);
+                    Module1.delete(beginMemory);
                 }
             }
             this.it = begin;
@@ -84,7 +84,7 @@ namespace MeldeRix
             {
                 if (!endCreated)
                 {
-                    Module1.delete((void*)endMemory);
+                    Module1.delete(endMemory);
                 }
             }
             this.end = last;

@@ -39,13 +39,13 @@ namespace MeldeRix
 				switch (type)
 				{
 				case PostType.Post3Ax:
-					return (int) NativeApi.GetCount3Ax(NativeApi.GetInner3AxList(pList3Ax));
+					return NativeApi.GetCount3Ax(NativeApi.GetInner3AxList(pList3Ax));
 				case PostType.Post4Ax:
-					return (int) NativeApi.GetCount4Ax(NativeApi.GetInner4AxList(pList4Ax));
+					return NativeApi.GetCount4Ax(NativeApi.GetInner4AxList(pList4Ax));
 				case PostType.Post5Ax:
-					return (int) NativeApi.GetCount5Ax(NativeApi.GetInner5AxList(pList5Ax));
+					return NativeApi.GetCount5Ax(NativeApi.GetInner5AxList(pList5Ax));
 				case PostType.Post6Ax:
-					return (int) NativeApi.GetCount6Ax(NativeApi.GetInner6AxList(pList6Ax));
+					return NativeApi.GetCount6Ax(NativeApi.GetInner6AxList(pList6Ax));
 				default:
 					// Reached only when type holds a value outside the four post types.
 					throw new InteropException("Unknown Post Type!");
@@ -785,7 +785,7 @@ namespace MeldeRix
 		/// </summary>
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
-			return (System.Collections.IEnumerator) GetEnumerator2();
+			return GetEnumerator2();
 		}
 
 		/// <summary>

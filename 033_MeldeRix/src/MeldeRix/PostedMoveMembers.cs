@@ -26,7 +26,7 @@ namespace MeldeRix
             if (block != null)
             {
                 KernelObject.Destruct(block);
-                global::Module1.delete((void*)block);
+                global::Module1.delete(block);
             }
         }
     }

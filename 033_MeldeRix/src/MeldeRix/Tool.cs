@@ -118,7 +118,7 @@ namespace MeldeRix
             {
                 if (!prepareForReturn)
                 {
-                    CrtHeap.Delete((void*)memory);
+                    CrtHeap.Delete(memory);
                 }
             }
             this.ppTool = (IndexHolder*)pointer;
@@ -139,7 +139,7 @@ namespace MeldeRix
             if (current != null)
             {
                 mwManagedPtrUtils.Destruct(current);
-                CrtHeap.Delete((void*)current);
+                CrtHeap.Delete(current);
             }
             // The field is cleared before allocating, so a failure below leaves the tool empty
             // rather than pointing at freed memory.
@@ -156,7 +156,7 @@ namespace MeldeRix
             {
                 if (!prepareForReturn)
                 {
-                    CrtHeap.Delete((void*)memory);
+                    CrtHeap.Delete(memory);
                 }
             }
             this.ppTool = (IndexHolder*)pointer;

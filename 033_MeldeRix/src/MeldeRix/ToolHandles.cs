@@ -345,7 +345,7 @@ namespace MeldeRix
         {
             if (ppTool != null)
             {
-                mwManagedPtrUtils.Destruct((Native.IndexHolder*)ppTool);
+                mwManagedPtrUtils.Destruct(ppTool);
                 CrtHeap.Delete(ppTool);
                 ppTool = null;
             }

@@ -394,7 +394,7 @@ namespace MeldeRix
             {
                 if (!constructed)
                 {
-                    Module1.delete((void*)memory);
+                    Module1.delete(memory);
                 }
             }
             this.pMove = move;

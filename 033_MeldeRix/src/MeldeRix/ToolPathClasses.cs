@@ -132,7 +132,7 @@ namespace MeldeRix
 		{
 			get
 			{
-				return (System.Object)this.Current;
+				return Current;
 			}
 		}
 

@@ -44,7 +44,7 @@ namespace MeldeRix
                     {
                         if (!tmpDone)
                         {
-                            Module1.delete((void*)pTmp);
+                            Module1.delete(pTmp);
                         }
                     }
                     // The holder takes the copy here, so from this point it is released with the
@@ -57,7 +57,7 @@ namespace MeldeRix
             {
                 if (!holderDone)
                 {
-                    Module1.delete((void*)pHolder);
+                    Module1.delete(pHolder);
                 }
             }
             pToolPathGraphic = pResult;
@@ -83,7 +83,7 @@ namespace MeldeRix
             {
                 if (!tmpDone)
                 {
-                    Module1.delete((void*)pTmp);
+                    Module1.delete(pTmp);
                 }
             }
             pToolPathGraphic = pResult;
@@ -98,7 +98,7 @@ namespace MeldeRix
             if (pGraphic != null)
             {
                 Module1.rfv(pGraphic);
-                Module1.delete((void*)pGraphic);
+                Module1.delete(pGraphic);
             }
             pToolPathGraphic = null;
         }
@@ -111,7 +111,7 @@ namespace MeldeRix
             if (pGraphic != null)
             {
                 Module1.rfv(pGraphic);
-                Module1.delete((void*)pGraphic);
+                Module1.delete(pGraphic);
             }
             pToolPathGraphic = null;
         }

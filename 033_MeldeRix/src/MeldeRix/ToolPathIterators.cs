@@ -86,7 +86,7 @@ namespace MeldeRix
             if (iterator != null)
             {
                 KernelObject.Destruct(iterator);
-                global::Module1.delete((void*)iterator);
+                global::Module1.delete(iterator);
             }
         }
     }

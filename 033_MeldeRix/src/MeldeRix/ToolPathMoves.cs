@@ -67,7 +67,7 @@ namespace MeldeRix
             if (current != null)
             {
                 KernelObject.Destruct(current);
-                global::Module1.delete((void*)current);
+                global::Module1.delete(current);
             }
             pCNCMove = null;
         }
@@ -81,7 +81,7 @@ namespace MeldeRix
             if (current != null)
             {
                 KernelObject.Destruct(current);
-                global::Module1.delete((void*)current);
+                global::Module1.delete(current);
             }
             p3AxMove = null;
         }
@@ -121,7 +121,7 @@ namespace MeldeRix
             if (current != null)
             {
                 KernelObject.Destruct(current);
-                global::Module1.delete((void*)current);
+                global::Module1.delete(current);
             }
             p5AxMove = null;
         }
@@ -135,7 +135,7 @@ namespace MeldeRix
             if (current != null)
             {
                 KernelObject.Destruct(current);
-                global::Module1.delete((void*)current);
+                global::Module1.delete(current);
             }
             p6AxMove = null;
         }
@@ -205,7 +205,7 @@ namespace MeldeRix
             if (current != null)
             {
                 KernelObject.Destruct(current);
-                global::Module1.delete((void*)current);
+                global::Module1.delete(current);
             }
             pHelixInfo = null;
         }

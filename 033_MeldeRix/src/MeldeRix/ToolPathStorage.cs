@@ -189,7 +189,7 @@ namespace MeldeRix
             if (current != null)
             {
                 KernelObject.Destruct(current);
-                global::Module1.delete((void*)current);
+                global::Module1.delete(current);
             }
             pTPSlice = null;
             sections = null;
@@ -235,7 +235,7 @@ namespace MeldeRix
             if (current != null)
             {
                 KernelObject.Destruct(current);
-                global::Module1.delete((void*)current);
+                global::Module1.delete(current);
             }
             pTPContour = null;
         }
@@ -249,7 +249,7 @@ namespace MeldeRix
             if (current != null)
             {
                 KernelObject.Destruct(current);
-                global::Module1.delete((void*)current);
+                global::Module1.delete(current);
             }
             pTPLink = null;
         }

@@ -129,7 +129,7 @@ namespace MeldeRix
                 // HasToolPath is the negation of the state test. It asks the kernel about
                 // whichever toolpath GetMWToolPathPtr picks, so after deserialization it can
                 // reflect deserializedToolPath.
-                return !Module1.thl((cadcam.CadCamToolPathState*)Module1.vgd(this.GetMWToolPathPtr()));
+                return !Module1.thl(Module1.vgd(this.GetMWToolPathPtr()));
             }
         }
 
@@ -485,7 +485,7 @@ namespace MeldeRix
         internal Native.NativeToolPath* GetMWToolPathPtr()
         {
             ToolPath toolPath;
-            if (Module1.thl((cadcam.CadCamToolPathState*)Module1.tox(this.pGeoLib)))
+            if (Module1.thl(Module1.tox(this.pGeoLib)))
             {
                 toolPath = this.deserializedToolPath;
                 if (toolPath != null)
@@ -510,7 +510,7 @@ namespace MeldeRix
             // 8 are the next two arguments, 12 is the operation type, and 16 is the last argument.
             // The overall progress value comes from offset 0 of rOverAllProgress. These offsets
             // must match the native struct layout.
-            ProgressEventArgs progressEventArg = new ProgressEventArgs((ToolPathObjectType)(*(int*)rProgress), (ToolPathOperationType)(*(int*)((long)rProgress + (long)12)), (uint)(*(int*)rOverAllProgress), (uint)(*(int*)((long)rProgress + (long)4)), (uint)(*(int*)((long)rProgress + (long)8)), (uint)(*(int*)((long)rProgress + (long)16)));
+            ProgressEventArgs progressEventArg = new ProgressEventArgs((ToolPathObjectType)(*(int*)rProgress), (ToolPathOperationType)(*(int*)((long)rProgress + 12)), (uint)(*(int*)rOverAllProgress), (uint)(*(int*)((long)rProgress + 4)), (uint)(*(int*)((long)rProgress + 8)), (uint)(*(int*)((long)rProgress + 16)));
             // The local copy avoids a race with an unsubscribe between the null check and the
             // call.
             ToolPathCalculator.ProgressEventHandler progressEventHandler = this.progressChangedHandler;

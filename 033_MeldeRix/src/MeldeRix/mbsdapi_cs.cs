@@ -158,7 +158,7 @@ namespace MeldeRix
 					finally
 					{
 						if (!copyOwned)
-							global::Module1.delete((void*)copy);
+							global::Module1.delete(copy);
 					}
 					created = global::Module1.spe(holder, copied);
 				}
@@ -173,7 +173,7 @@ namespace MeldeRix
 			finally
 			{
 				if (!holderOwned)
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 			}
 			pCNCMove = created;
 		}
@@ -199,7 +199,7 @@ namespace MeldeRix
 			finally
 			{
 				if (!holderOwned)
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 			}
 			pCNCMove = created;
 		}
@@ -440,7 +440,7 @@ namespace MeldeRix
 				return fit.moveList.GetEnumerator();
 			unsafe
 			{
-				return (System.Collections.Generic.IEnumerator<MeldeRix.CNCMove>)new CNCMoveIterator(fit.GetMWObject(), fit);
+				return new CNCMoveIterator(fit.GetMWObject(), fit);
 			}
 		}
 
@@ -450,7 +450,7 @@ namespace MeldeRix
 		}
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return (System.Collections.IEnumerator) GetEnumerator2();
+			return GetEnumerator2();
 		}
 
 		TPSectionFit sectionFit;
@@ -483,7 +483,7 @@ namespace MeldeRix
 			finally
 			{
 				if (!holderOwned)
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 			}
 			pTPSectionFit = created;
 			// The move collection holds a back reference, so it is created only after the native
@@ -531,7 +531,7 @@ namespace MeldeRix
 			if (current != null)
 			{
 				global::Module1.rrt(current);
-				global::Module1.delete((void*)current);
+				global::Module1.delete(current);
 			}
 			pTPSectionFit = null;
 			// The collection does not implement IDisposable, so this check passes only for a
@@ -598,7 +598,7 @@ namespace MeldeRix
 			finally
 			{
 				if (!holderOwned)
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 			}
 			pHelixInfo = created;
 		}
@@ -679,7 +679,7 @@ namespace MeldeRix
 			if (current != null)
 			{
 				global::Module1.rrq(current);
-				global::Module1.delete((void*)current);
+				global::Module1.delete(current);
 			}
 			pTPHelixFit = null;
 		}
@@ -734,7 +734,7 @@ namespace MeldeRix
 			if (current != null)
 			{
 				global::Module1.rrr(current);
-				global::Module1.delete((void*)current);
+				global::Module1.delete(current);
 			}
 			pTPPolyLineFit = null;
 		}
@@ -785,7 +785,7 @@ namespace MeldeRix
 				return sct.fitList.GetEnumerator();
 			unsafe
 			{
-				return (System.Collections.Generic.IEnumerator<MeldeRix.TPSectionFit>)new SectionFitIterator(sct.GetMWObject(), sct);
+				return new SectionFitIterator(sct.GetMWObject(), sct);
 			}
 		}
 
@@ -795,7 +795,7 @@ namespace MeldeRix
 		}
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return (System.Collections.IEnumerator) GetEnumerator2();
+			return GetEnumerator2();
 		}
 
 		TPSection section;
@@ -828,7 +828,7 @@ namespace MeldeRix
 			finally
 			{
 				if (!holderOwned)
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 			}
 			pTPSection = created;
 			sectionFits = new SectionFitCollection(this);
@@ -859,7 +859,7 @@ namespace MeldeRix
 			if (current != null)
 			{
 				global::Module1.sph(current);
-				global::Module1.delete((void*)current);
+				global::Module1.delete(current);
 			}
 			pTPSection = null;
 			IDisposable disposeObj = sectionFits as IDisposable;
@@ -1048,7 +1048,7 @@ namespace MeldeRix
 				return sls.sectionList.GetEnumerator();
 			unsafe
 			{
-				return (System.Collections.Generic.IEnumerator<MeldeRix.TPSection>)new SectionIterator(sls.GetMWObject(), sls);
+				return new SectionIterator(sls.GetMWObject(), sls);
 			}
 		}
 
@@ -1058,7 +1058,7 @@ namespace MeldeRix
 		}
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return (System.Collections.IEnumerator) GetEnumerator2();
+			return GetEnumerator2();
 		}
 
 		TPSlice slice;
@@ -1099,7 +1099,7 @@ namespace MeldeRix
 					finally
 					{
 						if (!copyOwned)
-							global::Module1.delete((void*)copy);
+							global::Module1.delete(copy);
 					}
 					created = global::Module1.spi(holder, copied);
 				}
@@ -1112,7 +1112,7 @@ namespace MeldeRix
 			finally
 			{
 				if (!holderOwned)
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 			}
 			pTPSlice = created;
 			sections = new SectionCollection(this);
@@ -1135,7 +1135,7 @@ namespace MeldeRix
 			finally
 			{
 				if (!holderOwned)
-					global::Module1.delete((void*)holder);
+					global::Module1.delete(holder);
 			}
 			pTPSlice = created;
 			sections = new SectionCollection(this);
@@ -1236,7 +1236,7 @@ namespace MeldeRix
 			finally
 			{
 				if (!beginOwned)
-					global::Module1.delete((void*)beginHolder);
+					global::Module1.delete(beginHolder);
 			}
 			it = begin;
 			Standard.ph* endHolder = (Standard.ph*)global::Module1.@new(4u);
@@ -1253,7 +1253,7 @@ namespace MeldeRix
 			finally
 			{
 				if (!endOwned)
-					global::Module1.delete((void*)endHolder);
+					global::Module1.delete(endHolder);
 			}
 			end = last;
 			this.parent = parent;
@@ -1293,7 +1293,7 @@ namespace MeldeRix
 				return ps.sliceList.GetEnumerator();
 			unsafe
 			{
-				return (System.Collections.Generic.IEnumerator<MeldeRix.TPSlice>)new SliceIterator(ps.GetMWObject(), ps);
+				return new SliceIterator(ps.GetMWObject(), ps);
 			}
 		}
 
@@ -1303,7 +1303,7 @@ namespace MeldeRix
 		}
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return (System.Collections.IEnumerator) GetEnumerator2();
+			return GetEnumerator2();
 		}
 
 		TPPass pass;

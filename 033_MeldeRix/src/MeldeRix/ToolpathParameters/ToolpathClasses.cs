@@ -59,7 +59,7 @@ namespace MeldeRix.ToolpathParameters
 			get
 			{
 				// The native size is cast to int. A count above int.MaxValue does not fit.
-				return (int)pSource->Size();
+				return pSource->Size();
 			}
 		}
 
@@ -125,7 +125,7 @@ namespace MeldeRix.ToolpathParameters
 		{
 			get
 			{
-				return (int)pSource->Size();
+				return pSource->Size();
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace MeldeRix.ToolpathParameters
 		{
 			get
 			{
-				return (int)pSource->Size();
+				return pSource->Size();
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace MeldeRix.ToolpathParameters
 		{
 			get
 			{
-				return (int)pSource->Size();
+				return pSource->Size();
 			}
 		}
 
@@ -376,7 +376,7 @@ namespace MeldeRix.ToolpathParameters
 			{
 				// The handle is dereferenced to reach the vector. The cast to int limits the count
 				// to int range.
-				return (int)pStockAreaLimitTypes->Get()->Size();
+				return pStockAreaLimitTypes->Get()->Size();
 			}
 		}
 
@@ -398,7 +398,7 @@ namespace MeldeRix.ToolpathParameters
 
 		public System.Enum AddNewItem(MeldeRix.Unit unit)
 		{
-			return (System.Enum)_Add();
+			return _Add();
 		}
 
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -41,7 +41,7 @@ namespace RFID.Transponder.Tags.Mifare.Classic.Memory
             }
 
             // Informations CRC
-            _datas[RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE] = (byte)0x01;
+            _datas[RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE] = 0x01;
             // The checksum is taken over the bytes after the first three blocks and must be
             // written after the entries above, which it covers.
             _datas[(2 * RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE)] = CRC(_datas.SubArray(3 * RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE, _datas.Length - 3 * RFID.Transponder.Tags.Mifare.Classic.Configuration.MifareConfiguration.BLOC_SIZE_BYTE));

@@ -189,7 +189,7 @@ namespace Obnotec.TISIS.LengthConvertor
                                                     // uses the dependency's own factor, inverted when
                                                     // converting to inch, rather than the general
                                                     // factor.
-                                                    if ((int)paramterDependency.RelativePostion == 0)
+                                                    if (paramterDependency.RelativePostion == 0)
                                                     {
                                                         if (string.IsNullOrWhiteSpace(paramterDependency.Variable.Name))
                                                         {
@@ -202,7 +202,7 @@ namespace Obnotec.TISIS.LengthConvertor
                                                             continue;
                                                         }
                                                     }
-                                                    if ((int)paramterDependency.RelativePostion == 0)
+                                                    if (paramterDependency.RelativePostion == 0)
                                                     {
                                                         // The number is read from the character after the
                                                         // variable name plus one separator character. For

@@ -110,10 +110,10 @@ namespace TISIS.i40.Windows
 						EnumConnectionState	m_NewConnectionState	=	EnumConnectionState.Wait;
 						// The state is set through the dispatcher because the bound property must
 						// change on the UI thread.
-						Dispatcher.Invoke(DispatcherPriority.Background, (Action) (() =>
-							{
-								ConnectionState = m_NewConnectionState;
-							}));
+						Dispatcher.Invoke(DispatcherPriority.Background, () =>
+                            {
+                                ConnectionState = m_NewConnectionState;
+                            });
 					}
 
 					// The service is reached over HTTP on port 25000 of the entered address.
@@ -138,21 +138,21 @@ namespace TISIS.i40.Windows
 					// this result is dropped.
 					if (m_CurrentThread == Thread.CurrentThread)
 					{
-						Dispatcher.Invoke(DispatcherPriority.Background, (Action) (() =>
-						{
-							ConnectionState = m_ConnectionResult;
-							// Any machine that was selected in the meantime is disconnected before
-							// it is replaced.
-							if (SelectedMachine != null && SelectedMachine.IsConnected)
-							{
-								SelectedMachine.Disconnect();
-							}
+						Dispatcher.Invoke(DispatcherPriority.Background, () =>
+                        {
+                            ConnectionState = m_ConnectionResult;
+                            // Any machine that was selected in the meantime is disconnected before
+                            // it is replaced.
+                            if (SelectedMachine != null && SelectedMachine.IsConnected)
+                            {
+                                SelectedMachine.Disconnect();
+                            }
 
-							if (m_ConnectionResult == EnumConnectionState.Connected)
-							{
-								SelectedMachine = machine;
-							}
-						}));
+                            if (m_ConnectionResult == EnumConnectionState.Connected)
+                            {
+                                SelectedMachine = machine;
+                            }
+                        });
 					}
 					else if (machine.IsConnected)
 					{

@@ -16,14 +16,14 @@ namespace TISIS.i40.Controls.Grid
   public class HeaderGrid : ScrollAwareCanvasBase
   {
     public static readonly DependencyProperty GridSettingsProperty = DependencyProperty.Register(nameof (GridSettings), typeof (IGridSettings), typeof (HeaderGrid), new FrameworkPropertyMetadata(new PropertyChangedCallback(HeaderGrid.OnGridSettingsPropertyChanged)));
-    public static readonly DependencyProperty HorizontalLineThicknessProperty = DependencyProperty.Register(nameof (HorizontalLineThickness), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata((object) 1.0, new PropertyChangedCallback(HeaderGrid.OnHorizontalLineThicknessPropertyChanged)));
-    public static readonly DependencyProperty MinorTickThicknessProperty = DependencyProperty.Register(nameof (MinorTickThickness), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata((object) 1.0, new PropertyChangedCallback(HeaderGrid.OnMinorTickThicknessPropertyChanged)));
-    public static readonly DependencyProperty MajorTickThicknessProperty = DependencyProperty.Register(nameof (MajorTickThickness), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata((object) 1.0, new PropertyChangedCallback(HeaderGrid.OnMajorTickThicknessPropertyChanged)));
-    public static readonly DependencyProperty MinorTickHeightProperty = DependencyProperty.Register(nameof (MinorTickHeight), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata((object) 6.0, new PropertyChangedCallback(HeaderGrid.OnMinorTickHeightPropertyChanged)));
-    public static readonly DependencyProperty MajorTickHeightProperty = DependencyProperty.Register(nameof (MajorTickHeight), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata((object) 14.0, new PropertyChangedCallback(HeaderGrid.OnMajorTickHeightPropertyChanged)));
-    public static readonly DependencyProperty MinTickSpaceProperty = DependencyProperty.Register(nameof (MinTickSpace), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata((object) 25.0, new PropertyChangedCallback(HeaderGrid.OnMinTickSpacePropertyChanged)));
-    public static readonly DependencyProperty MinorLabelFontSizeProperty = DependencyProperty.Register(nameof (MinorLabelFontSize), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata((object) 10.0, new PropertyChangedCallback(HeaderGrid.OnMinorLabelFontSizePropertyChanged)));
-    public static readonly DependencyProperty MajorLabelFontSizeProperty = DependencyProperty.Register(nameof (MajorLabelFontSize), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata((object) 14.0, new PropertyChangedCallback(HeaderGrid.OnMajorLabelFontSizePropertyChanged)));
+    public static readonly DependencyProperty HorizontalLineThicknessProperty = DependencyProperty.Register(nameof (HorizontalLineThickness), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata(1.0, new PropertyChangedCallback(HeaderGrid.OnHorizontalLineThicknessPropertyChanged)));
+    public static readonly DependencyProperty MinorTickThicknessProperty = DependencyProperty.Register(nameof (MinorTickThickness), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata(1.0, new PropertyChangedCallback(HeaderGrid.OnMinorTickThicknessPropertyChanged)));
+    public static readonly DependencyProperty MajorTickThicknessProperty = DependencyProperty.Register(nameof (MajorTickThickness), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata(1.0, new PropertyChangedCallback(HeaderGrid.OnMajorTickThicknessPropertyChanged)));
+    public static readonly DependencyProperty MinorTickHeightProperty = DependencyProperty.Register(nameof (MinorTickHeight), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata(6.0, new PropertyChangedCallback(HeaderGrid.OnMinorTickHeightPropertyChanged)));
+    public static readonly DependencyProperty MajorTickHeightProperty = DependencyProperty.Register(nameof (MajorTickHeight), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata(14.0, new PropertyChangedCallback(HeaderGrid.OnMajorTickHeightPropertyChanged)));
+    public static readonly DependencyProperty MinTickSpaceProperty = DependencyProperty.Register(nameof (MinTickSpace), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata(25.0, new PropertyChangedCallback(HeaderGrid.OnMinTickSpacePropertyChanged)));
+    public static readonly DependencyProperty MinorLabelFontSizeProperty = DependencyProperty.Register(nameof (MinorLabelFontSize), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata(10.0, new PropertyChangedCallback(HeaderGrid.OnMinorLabelFontSizePropertyChanged)));
+    public static readonly DependencyProperty MajorLabelFontSizeProperty = DependencyProperty.Register(nameof (MajorLabelFontSize), typeof (double), typeof (HeaderGrid), new FrameworkPropertyMetadata(14.0, new PropertyChangedCallback(HeaderGrid.OnMajorLabelFontSizePropertyChanged)));
     /// <summary>
     /// Starts empty so nothing is drawn before settings arrive; replaced, not edited, when the
     /// settings publish a new list.
@@ -32,7 +32,7 @@ namespace TISIS.i40.Controls.Grid
 
     public HeaderGrid()
     {
-      this.m_Lines = (IList<Line>) new List<Line>();
+      this.m_Lines = new List<Line>();
       this.PropertyChanged += new PropertyChangedEventHandler(this.OnPropertyChanged);
     }
 
@@ -40,7 +40,7 @@ namespace TISIS.i40.Controls.Grid
     {
       // M11 is device pixels per DIP; its inverse makes a pen thickness of 1 one device pixel. At
       // 150% scaling, 1/1.5 gives 0.667 DIP.
-      double dpiFactor = 1.0 / PresentationSource.FromVisual((Visual) this).CompositionTarget.TransformToDevice.M11;
+      double dpiFactor = 1.0 / PresentationSource.FromVisual(this).CompositionTarget.TransformToDevice.M11;
       this.DrawHorizontalLine(_DrawingContext, dpiFactor);
       this.DrawTicks(_DrawingContext, dpiFactor);
     }
@@ -52,7 +52,7 @@ namespace TISIS.i40.Controls.Grid
       // tick thickness. Spacing fills the viewport unless that would be tighter than MinTickSpace.
       // With no padding, thickness 1 and a viewport 1000 wide, 25 lines give 999/24 ≈ 41.6 and
       // width 1000; 101 lines give 9.99, so spacing 25 and width 2501.
-      return new Size(Math.Max(0.0, Math.Max((this.VisibleRect.Width - this.Padding.Left - (this.MajorTickThickness + this.Padding.Right)) / (double) Math.Max(1, this.m_Lines.Count - 1), this.MinTickSpace) * (double) (this.m_Lines.Count - 1) + this.Padding.Left + (this.MajorTickThickness + this.Padding.Right)), Math.Max(0.0, _Constraint.Height));
+      return new Size(Math.Max(0.0, Math.Max((this.VisibleRect.Width - this.Padding.Left - (this.MajorTickThickness + this.Padding.Right)) / Math.Max(1, this.m_Lines.Count - 1), this.MinTickSpace) * (this.m_Lines.Count - 1) + this.Padding.Left + (this.MajorTickThickness + this.Padding.Right)), Math.Max(0.0, _Constraint.Height));
     }
 
     private void OnPropertyChanged(object _Sender, PropertyChangedEventArgs _PropertyChangedEventArgs)
@@ -108,7 +108,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(HeaderGrid.GridSettingsProperty, (object) value);
+        this.SetValue(HeaderGrid.GridSettingsProperty, value);
       }
     }
 
@@ -131,7 +131,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(HeaderGrid.HorizontalLineThicknessProperty, (object) value);
+        this.SetValue(HeaderGrid.HorizontalLineThicknessProperty, value);
       }
     }
 
@@ -143,7 +143,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(HeaderGrid.MinorTickThicknessProperty, (object) value);
+        this.SetValue(HeaderGrid.MinorTickThicknessProperty, value);
       }
     }
 
@@ -155,7 +155,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(HeaderGrid.MajorTickThicknessProperty, (object) value);
+        this.SetValue(HeaderGrid.MajorTickThicknessProperty, value);
       }
     }
 
@@ -167,7 +167,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(HeaderGrid.MinorTickHeightProperty, (object) value);
+        this.SetValue(HeaderGrid.MinorTickHeightProperty, value);
       }
     }
 
@@ -179,7 +179,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(HeaderGrid.MajorTickHeightProperty, (object) value);
+        this.SetValue(HeaderGrid.MajorTickHeightProperty, value);
       }
     }
 
@@ -191,7 +191,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(HeaderGrid.MinTickSpaceProperty, (object) value);
+        this.SetValue(HeaderGrid.MinTickSpaceProperty, value);
       }
     }
 
@@ -203,7 +203,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(HeaderGrid.MinorLabelFontSizeProperty, (object) value);
+        this.SetValue(HeaderGrid.MinorLabelFontSizeProperty, value);
       }
     }
 
@@ -215,7 +215,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(HeaderGrid.MajorLabelFontSizeProperty, (object) value);
+        this.SetValue(HeaderGrid.MajorLabelFontSizeProperty, value);
       }
     }
 
@@ -284,7 +284,7 @@ namespace TISIS.i40.Controls.Grid
       // The right end stops one major tick thickness before the right padding, the same span
       // MeasureOverride and DrawTicks use.
       double rightInset = this.MajorTickThickness + this.Padding.Right;
-      Pen pen = new Pen((Brush) Brushes.White, this.HorizontalLineThickness * _DpiFactor);
+      Pen pen = new Pen(Brushes.White, this.HorizontalLineThickness * _DpiFactor);
       // A frozen pen cannot change and is cheaper to render.
       pen.Freeze();
       Point _Point1 = new Point(left, this.HorizontalLineY);
@@ -303,7 +303,7 @@ namespace TISIS.i40.Controls.Grid
       double tickHeight = 0.0;
       // Same spacing rule as MeasureOverride but from ActualWidth, so tick i lands at Padding.Left
       // + i * spacing.
-      double tickSpacing = Math.Max((this.ActualWidth - left - rightInset) / (double) (this.m_Lines.Count - 1), this.MinTickSpace);
+      double tickSpacing = Math.Max((this.ActualWidth - left - rightInset) / (this.m_Lines.Count - 1), this.MinTickSpace);
       int index = 0;
       while (index < this.m_Lines.Count)
       {
@@ -339,7 +339,7 @@ namespace TISIS.i40.Controls.Grid
       double _Thickness,
       double _Height)
     {
-      Pen pen = new Pen((Brush) Brushes.White, _Thickness * _DpiFactor);
+      Pen pen = new Pen(Brushes.White, _Thickness * _DpiFactor);
       pen.Freeze();
       // The tick is centred on the baseline: a minor tick of height 6 runs from 3 above to 3
       // below.
@@ -364,7 +364,7 @@ namespace TISIS.i40.Controls.Grid
       bool _IsFirst = false,
       bool _IsLast = false)
     {
-      FormattedText _FormattedText = new FormattedText(_Text, CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, new Typeface("Segoe UI"), _FontSize, (Brush) new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue)));
+      FormattedText _FormattedText = new FormattedText(_Text, CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, new Typeface("Segoe UI"), _FontSize, new SolidColorBrush(Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue)));
       // Labels centre on their tick, except the first starts at it and the last ends at it,
       // keeping both edge labels inside the scale.
       double _LabelX = _X - _FormattedText.Width / 2.0;

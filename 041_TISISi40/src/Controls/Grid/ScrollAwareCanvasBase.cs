@@ -14,8 +14,8 @@ namespace TISIS.i40.Controls.Grid
   public abstract class ScrollAwareCanvasBase : Canvas, INotifyPropertyChanged, IScrollAware
   {
     public static readonly DependencyProperty ScrollOwnerProperty = DependencyProperty.Register(nameof (ScrollOwner), typeof (ScrollViewer), typeof (ScrollAwareCanvasBase), new FrameworkPropertyMetadata(new PropertyChangedCallback(ScrollAwareCanvasBase.OnScrollOwnerPropertyChanged)));
-    public static readonly DependencyProperty FindScrollOwnerOnLoadedProperty = DependencyProperty.Register(nameof (FindScrollOwnerOnLoaded), typeof (bool), typeof (ScrollAwareCanvasBase), new FrameworkPropertyMetadata((object) false));
-    public static readonly DependencyProperty PaddingProperty = DependencyProperty.Register(nameof (Padding), typeof (Thickness), typeof (ScrollAwareCanvasBase), new FrameworkPropertyMetadata((object) new Thickness(0.0, 0.0, 0.0, 0.0), new PropertyChangedCallback(ScrollAwareCanvasBase.OnPaddingPropertyChanged)));
+    public static readonly DependencyProperty FindScrollOwnerOnLoadedProperty = DependencyProperty.Register(nameof (FindScrollOwnerOnLoaded), typeof (bool), typeof (ScrollAwareCanvasBase), new FrameworkPropertyMetadata(false));
+    public static readonly DependencyProperty PaddingProperty = DependencyProperty.Register(nameof (Padding), typeof (Thickness), typeof (ScrollAwareCanvasBase), new FrameworkPropertyMetadata(new Thickness(0.0, 0.0, 0.0, 0.0), new PropertyChangedCallback(ScrollAwareCanvasBase.OnPaddingPropertyChanged)));
     private Rect m_VisibleRect;
 
     public event PropertyChangedEventHandler PropertyChanged;
@@ -31,7 +31,7 @@ namespace TISIS.i40.Controls.Grid
       PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
       if (propertyChanged == null)
         return;
-      propertyChanged((object) this, new PropertyChangedEventArgs(_PropertyName));
+      propertyChanged(this, new PropertyChangedEventArgs(_PropertyName));
     }
 
     private void OnLoaded(object _Sender, RoutedEventArgs _RoutedEventArgs)
@@ -42,7 +42,7 @@ namespace TISIS.i40.Controls.Grid
       DependencyObject parent;
       // Starts at this control itself and matches the exact ScrollViewer type, so subclasses of
       // ScrollViewer are passed over.
-      for (parent = (DependencyObject) this; parent != null && !(parent.GetType() == typeof (ScrollViewer)); parent = VisualTreeHelper.GetParent(parent))
+      for (parent = this; parent != null && !(parent.GetType() == typeof (ScrollViewer)); parent = VisualTreeHelper.GetParent(parent))
         ;
       if (parent == null)
         return;
@@ -53,7 +53,7 @@ namespace TISIS.i40.Controls.Grid
     {
       // Detaches from the viewer's ScrollChanged through the property callback. An owner set from
       // outside is cleared too and comes back on reload only through FindScrollOwnerOnLoaded.
-      this.ScrollOwner = (ScrollViewer) null;
+      this.ScrollOwner = null;
     }
 
     private static void OnPaddingPropertyChanged(
@@ -104,7 +104,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(ScrollAwareCanvasBase.ScrollOwnerProperty, (object) value);
+        this.SetValue(ScrollAwareCanvasBase.ScrollOwnerProperty, value);
       }
     }
 
@@ -116,7 +116,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(ScrollAwareCanvasBase.FindScrollOwnerOnLoadedProperty, (object) value);
+        this.SetValue(ScrollAwareCanvasBase.FindScrollOwnerOnLoadedProperty, value);
       }
     }
 
@@ -128,7 +128,7 @@ namespace TISIS.i40.Controls.Grid
       }
       set
       {
-        this.SetValue(ScrollAwareCanvasBase.PaddingProperty, (object) value);
+        this.SetValue(ScrollAwareCanvasBase.PaddingProperty, value);
       }
     }
 

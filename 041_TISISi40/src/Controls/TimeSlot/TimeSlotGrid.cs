@@ -56,7 +56,7 @@ namespace TISIS.i40.Controls.TimeSlot
       {
         // Lines split the height evenly from the top; with 24 lines at 480 px they fall every 20
         // px, starting at 0.
-        double drawY = ((double)i * (1.0 / LinesCount) * ActualHeight);
+        double drawY = (i * (1.0 / LinesCount) * ActualHeight);
         var start = new Point(0, drawY);
         var end = new Point(ActualWidth, drawY);
 

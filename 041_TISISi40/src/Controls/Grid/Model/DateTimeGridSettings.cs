@@ -25,7 +25,7 @@ namespace TISIS.i40.Controls.Grid.Model
       EnumTimeUnit _TimeUnit,
       bool _IncludeLastDay)
     {
-      this.m_Lines = (IList<Line>) new List<Line>();
+      this.m_Lines = new List<Line>();
       this.m_StartDateTime = _StartDateTime;
       this.m_EndDateTime = _EndDateTime;
       this.m_TimeUnit = _TimeUnit;
@@ -66,7 +66,7 @@ namespace TISIS.i40.Controls.Grid.Model
               this.m_Lines = this.GetVerticalLinesForMonth();
               break;
             default:
-              this.m_Lines = (IList<Line>) new List<Line>();
+              this.m_Lines = new List<Line>();
               break;
           }
           this.OnVerticalLinesChanged();
@@ -76,12 +76,12 @@ namespace TISIS.i40.Controls.Grid.Model
 
     private IList<Line> GetVerticalLinesForDay()
     {
-      IList<Line> lineList = (IList<Line>) new List<Line>();
+      IList<Line> lineList = new List<Line>();
       // 25 lines, 0h to 24h inclusive, with majors every 6 hours; Start and End are not used.
       for (int index = 0; index <= 24; ++index)
       {
         int num = index;
-        Line line = new Line() { Label = string.Format("{0}h", (object) num), LineType = (double) num % 6.0 == 0.0 ? EnumLineType.Major : EnumLineType.Minor };
+        Line line = new Line() { Label = string.Format("{0}h", num), LineType = num % 6.0 == 0.0 ? EnumLineType.Major : EnumLineType.Minor };
         lineList.Add(line);
       }
       return lineList;
@@ -89,7 +89,7 @@ namespace TISIS.i40.Controls.Grid.Model
 
     private IList<Line> GetVerticalLinesForWeek()
     {
-      IList<Line> lineList = (IList<Line>) new List<Line>();
+      IList<Line> lineList = new List<Line>();
       DateTime date1;
       DateTime date2 = this.EndDateTime;
       DateTime dateTime;
@@ -115,7 +115,7 @@ namespace TISIS.i40.Controls.Grid.Model
       {
         Line line = new Line()
         {
-          Label = string.Format("{0:d}", (object) date4),
+          Label = string.Format("{0:d}", date4),
           LineType = EnumLineType.Major
         };
         lineList.Add(line);
@@ -129,7 +129,7 @@ namespace TISIS.i40.Controls.Grid.Model
             int num = index * 6;
             line = new Line()
             {
-              Label = string.Format("{0}h", (object) num),
+              Label = string.Format("{0}h", num),
               LineType = EnumLineType.Minor
             };
             lineList.Add(line);
@@ -141,7 +141,7 @@ namespace TISIS.i40.Controls.Grid.Model
 
     private IList<Line> GetVerticalLinesForMonth()
     {
-      IList<Line> lineList = (IList<Line>) new List<Line>();
+      IList<Line> lineList = new List<Line>();
       DateTime date1;
       DateTime date2 = this.EndDateTime;
       // Unlike Week, the bound is always the day after End's date, even when End is exactly
@@ -163,12 +163,12 @@ namespace TISIS.i40.Controls.Grid.Model
         // the two-digit day.
         if (date4.DayOfWeek == CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek)
         {
-          str = string.Format("{0:d}", (object) date4);
+          str = string.Format("{0:d}", date4);
           enumLineType = EnumLineType.Major;
         }
         else
         {
-          str = string.Format("{0:dd}", (object) date4);
+          str = string.Format("{0:dd}", date4);
           enumLineType = EnumLineType.Minor;
         }
         Line line = new Line()

@@ -17,7 +17,7 @@ namespace TISIS.i40.Controls.Grid.Model
       EventHandler verticalLinesChanged = this.VerticalLinesChanged;
       if (verticalLinesChanged == null)
         return;
-      verticalLinesChanged((object) this, EventArgs.Empty);
+      verticalLinesChanged(this, EventArgs.Empty);
     }
   }
 }

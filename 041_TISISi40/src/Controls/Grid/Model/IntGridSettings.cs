@@ -24,7 +24,7 @@ namespace TISIS.i40.Controls.Grid.Model
       string _LabelPrefix = "",
       string _LabelSuffix = "")
     {
-      this.m_Lines = (IList<Line>) new List<Line>();
+      this.m_Lines = new List<Line>();
       this.m_StartValue = _StartValue;
       this.m_EndValue = _EndValue;
       this.m_MajorTickInterval = _MajorTickInterval;
@@ -39,7 +39,7 @@ namespace TISIS.i40.Controls.Grid.Model
       // Start above End, or an interval below one, keeps the previous lines and raises no event.
       if (this.StartValue > this.EndValue || this.MajorTickInterval <= 0)
         return;
-      IList<Line> lineList = (IList<Line>) new List<Line>();
+      IList<Line> lineList = new List<Line>();
       int valueRange = this.EndValue - this.StartValue;
       int majorOffset = 0;
       // A range not divisible by the interval ends below EndValue: 0 to 12 by 5 gives majors 0, 5
@@ -49,7 +49,7 @@ namespace TISIS.i40.Controls.Grid.Model
         Line line = new Line()
         {
           LineType = EnumLineType.Major,
-          Label = string.Format("{0}{1}{2}", (object) this.LabelPrefix, (object) (this.StartValue + majorOffset), (object) this.LabelSuffix)
+          Label = string.Format("{0}{1}{2}", LabelPrefix, this.StartValue + majorOffset, LabelSuffix)
         };
         lineList.Add(line);
         // No minors follow the last major.
@@ -60,7 +60,7 @@ namespace TISIS.i40.Controls.Grid.Model
             line = new Line()
             {
               LineType = EnumLineType.Minor,
-              Label = string.Format("{0}{1}{2}", (object) this.LabelPrefix, (object) (this.StartValue + majorOffset + (index + 1) * this.MajorTickInterval / (this.MinorTicksCount + 1)), (object) this.LabelSuffix)
+              Label = string.Format("{0}{1}{2}", LabelPrefix, this.StartValue + majorOffset + (index + 1) * this.MajorTickInterval / (this.MinorTicksCount + 1), LabelSuffix)
             };
             lineList.Add(line);
           }

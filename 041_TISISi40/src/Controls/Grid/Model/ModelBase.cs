@@ -16,7 +16,7 @@ namespace TISIS.i40.Controls.Grid.Model
       PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
       if (propertyChanged == null)
         return;
-      propertyChanged((object) this, new PropertyChangedEventArgs(_PropertyName));
+      propertyChanged(this, new PropertyChangedEventArgs(_PropertyName));
     }
   }
 }

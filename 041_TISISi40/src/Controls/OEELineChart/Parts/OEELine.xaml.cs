@@ -56,7 +56,7 @@ namespace TISIS.i40.Controls.OEELineChart.Parts
         TimeSpan timeSpan = oeeIndicator.EndTime.Date - oeeIndicator.StartTime.Date;
         for (int index = 0; index <= timeSpan.Days; ++index)
         {
-          DateTime key = oeeIndicator.StartTime.Date.AddDays((double) index);
+          DateTime key = oeeIndicator.StartTime.Date.AddDays(index);
           if (!dictionary.ContainsKey(key))
             dictionary.Add(key, oeeIndicator.OEEValue);
         }
@@ -74,7 +74,7 @@ namespace TISIS.i40.Controls.OEELineChart.Parts
       {
         // Values are fractions scaled to percent, e.g. 0.835 becomes 83.5.
         double y = dictionary[key] * 100.0;
-        this.DataPoints.Add(new DataPoint((double) num, y));
+        this.DataPoints.Add(new DataPoint(num, y));
         ++num;
       }
       // The X axis spans 0 to the number of days minus 1.

@@ -46,9 +46,9 @@ namespace TISIS.UserRights.Data.Groups
 
             // The casts assume the base collections are these identifier collection types; another
             // type throws InvalidCastException.
-            clone.Users = ((UserIdentifierCollection)Users).CloneAsEnumerable();
-            clone.Groups = ((GroupIdentifierCollection)Groups).CloneAsEnumerable();
-            clone.PermissionSets = ((PermissionSetIdentifierCollection)PermissionSets).CloneAsEnumerable();
+            clone.Users = Users.CloneAsEnumerable();
+            clone.Groups = Groups.CloneAsEnumerable();
+            clone.PermissionSets = PermissionSets.CloneAsEnumerable();
 
             return clone;
         }

@@ -704,7 +704,7 @@ namespace Obnotec.TISIS
       // All instances and users share this fixed cache folder.
       settings.CachePath = @"C:\Temp\Resource cache";
 
-      Cef.Initialize(settings, false, (IBrowserProcessHandler)null);
+      Cef.Initialize(settings, false, null);
     }
 
     /// <summary>

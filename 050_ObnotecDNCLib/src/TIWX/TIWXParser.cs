@@ -19,7 +19,7 @@ namespace Obnotec.DNCLib.TIWX
             {
                 // Malformed XML or a failing property setter surfaces as an
                 // InvalidOperationException from Deserialize. The reader is still disposed.
-                return (TIWXFile)xmlSerializer.Deserialize((TextReader)streamReader);
+                return (TIWXFile)xmlSerializer.Deserialize(streamReader);
             }
             finally
             {
@@ -34,7 +34,7 @@ namespace Obnotec.DNCLib.TIWX
             StringReader stringReader = new StringReader(_Content);
             try
             {
-                return (TIWXFile)xmlSerializer.Deserialize((TextReader)stringReader);
+                return (TIWXFile)xmlSerializer.Deserialize(stringReader);
             }
             finally
             {

@@ -17,7 +17,7 @@ namespace Obnotec.DNCLib.TIWX
             FileStream fileStream = new FileStream(_FileName, FileMode.Create);
             try
             {
-                xmlSerializer.Serialize((Stream)fileStream, (object)_File);
+                xmlSerializer.Serialize(fileStream, _File);
                 // Flush(true) also asks the OS to write its buffers to disk before the stream is
                 // closed.
                 fileStream.Flush(true);
@@ -39,8 +39,8 @@ namespace Obnotec.DNCLib.TIWX
             StringWriter stringWriter = new StringWriter();
             try
             {
-                xmlSerializer.Serialize((TextWriter)stringWriter, (object)_File);
-                return ((TextWriter)stringWriter).ToString();
+                xmlSerializer.Serialize(stringWriter, _File);
+                return stringWriter.ToString();
             }
             finally
             {

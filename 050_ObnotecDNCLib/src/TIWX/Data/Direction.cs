@@ -190,7 +190,7 @@ namespace Obnotec.DNCLib.TIWX.Data
             PropertyChangedEventHandler eh = this.PropertyChanged;
             if (eh == null)
                 return;
-            eh((object)this, new PropertyChangedEventArgs(_PropertyName));
+            eh(this, new PropertyChangedEventArgs(_PropertyName));
         }
 
         public bool IsDefault()

@@ -20,7 +20,7 @@ namespace Obnotec.DNCLib.TTFTX.Data
         {
             // Defaults to -1 so that a variable read without a Channel attribute keeps -1 rather
             // than 0.
-            this.Channel = (short)-1;
+            this.Channel = -1;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
             // Replaces the default presetter object made by the constructor with a copy of this
             // one.
             _Clone.PresetterConfig = (PresetterConfig)this.PresetterConfig.Clone();
-            var _ToolHolderFixationPoint = (ToolHolderFixationPoint)_Clone;
+            var _ToolHolderFixationPoint = _Clone;
             _ToolHolderFixationPoint.BAxisConfig = (BAxisConfig)this.BAxisConfig.Clone();
 
             foreach (ToolHolderAttachmentPoint _Attachement in this.AttachmentPoints)

@@ -56,7 +56,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer
                 // The channel letter is the enum value added to 'A', so value 0 gives 'A' and 2
                 // gives 'C'. The version loses spaces, tabs and newlines, and commas become dots:
                 // name P1, version "1, 2", channel 0 gives %"P1_1.2A.
-                stringBuilder.Append(String.Format("%\"{0}_{1}{2}", _Program.Name, _Program.Version.Replace(" ", "").Replace(Environment.NewLine, "").Replace(",", ".").Replace("\t", ""), (char)(lProgramChannel.Channel + ((int)'A'))));
+                stringBuilder.Append(String.Format("%\"{0}_{1}{2}", _Program.Name, _Program.Version.Replace(" ", "").Replace(Environment.NewLine, "").Replace(",", ".").Replace("\t", ""), (char)(lProgramChannel.Channel + 'A')));
 
                 // Only channel A carries the part information. Every channel may still carry its
                 // own tool catalogue.
@@ -67,7 +67,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer
 
                 // If several catalogues share a channel, only the first is used. With none, the
                 // tool section is omitted.
-                ToolCatalog toolCatalog = _File.ToolCatalog.FirstOrDefault(t => t.Channel == (int)lProgramChannel.Channel);
+                ToolCatalog toolCatalog = _File.ToolCatalog.FirstOrDefault(t => t.Channel == lProgramChannel.Channel);
                 if (toolCatalog != null)
                     stringBuilder.Append(GetTools(toolCatalog.ToolArticles));
 
@@ -126,7 +126,7 @@ namespace Obnotec.DNCLib.Part.ISO.Writer
                     lPartInfos = _File.PartInfos;
                 }
 
-                ToolCatalog toolCatalog = _File.ToolCatalog.FirstOrDefault(t => t.Channel == (int)program.Channel);
+                ToolCatalog toolCatalog = _File.ToolCatalog.FirstOrDefault(t => t.Channel == program.Channel);
                 if (toolCatalog != null)
                     lToolArticles = toolCatalog.ToolArticles;
 
@@ -313,8 +313,8 @@ namespace Obnotec.DNCLib.Part.ISO.Writer
                             toolArticle.Specifications, 
                             toolArticle.Reference, 
                             toolArticle.Designation, 
-                            tool.Definition, 
-                            (int)tool.Number, 
+                            tool.Definition,
+                            tool.Number, 
                             geometry.Tipcode, 
                             geometry.StructInsert, 
                             geometry.CornerRadius,

@@ -72,7 +72,7 @@ namespace ISOTracer.Windows
         /// </summary>
         public void SetDataContext(TreeViewControlItem _Item, object _DataContext)
         {
-            ((System.Windows.Controls.Control)(object)_Item.Content).DataContext = _DataContext;
+            ((System.Windows.Controls.Control)_Item.Content).DataContext = _DataContext;
 
             foreach (TreeViewControlItem _SubItem in _Item.SubItems)
             {

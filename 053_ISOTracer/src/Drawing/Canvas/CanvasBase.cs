@@ -38,11 +38,11 @@ namespace ISOTracer.Drawing.Canvas
     private Pen m_BorderPen;
     private Brush m_BorderBackground;
 
-    public static readonly DependencyProperty ISOTracerViewModelProperty = DependencyProperty.Register("ISOTracerViewModel", typeof(ISOTracerViewModel), typeof(CanvasBase), new PropertyMetadata((object) null, new PropertyChangedCallback(ISOTracerViewModelPropertyChangedCallback)));
+    public static readonly DependencyProperty ISOTracerViewModelProperty = DependencyProperty.Register("ISOTracerViewModel", typeof(ISOTracerViewModel), typeof(CanvasBase), new PropertyMetadata(null, new PropertyChangedCallback(ISOTracerViewModelPropertyChangedCallback)));
 
-    public static readonly DependencyProperty IsoTracerProperty = DependencyProperty.Register("IsoTracer", typeof(ISOTracerFile), typeof(CanvasBase), (PropertyMetadata) new FrameworkPropertyMetadata((object) null, new PropertyChangedCallback(CanvasBase.IsoTracerFilePropertyChangedCallback)));
+    public static readonly DependencyProperty IsoTracerProperty = DependencyProperty.Register("IsoTracer", typeof(ISOTracerFile), typeof(CanvasBase), new FrameworkPropertyMetadata(null, new PropertyChangedCallback(CanvasBase.IsoTracerFilePropertyChangedCallback)));
 
-    public static readonly DependencyProperty DrawBorderProperty = DependencyProperty.Register("DrawBorder", typeof (bool), typeof (CanvasBase), new PropertyMetadata((object) false, new PropertyChangedCallback(CanvasBase.DrawBorderPropertyChangedCallback)));
+    public static readonly DependencyProperty DrawBorderProperty = DependencyProperty.Register("DrawBorder", typeof (bool), typeof (CanvasBase), new PropertyMetadata(false, new PropertyChangedCallback(CanvasBase.DrawBorderPropertyChangedCallback)));
 
     private static void ISOTracerViewModelPropertyChangedCallback(DependencyObject _D, DependencyPropertyChangedEventArgs _E)
     {
@@ -56,13 +56,13 @@ namespace ISOTracer.Drawing.Canvas
     public ISOTracerViewModel ISOTracerViewModel
     {
       get => (ISOTracerViewModel) this.GetValue(ISOTracerViewModelProperty);
-      set => this.SetValue(ISOTracerViewModelProperty, (object) value);
+      set => this.SetValue(ISOTracerViewModelProperty, value);
     }
 
     public ISOTracerFile IsoTracer
     {
       get => (ISOTracerFile) this.GetValue(IsoTracerProperty);
-      set => this.SetValue(IsoTracerProperty, (object) value);
+      set => this.SetValue(IsoTracerProperty, value);
     }
 
     private static void IsoTracerFilePropertyChangedCallback(DependencyObject _D, DependencyPropertyChangedEventArgs _E)
@@ -86,7 +86,7 @@ namespace ISOTracer.Drawing.Canvas
     public bool DrawBorder
     {
       get => (bool) this.GetValue(CanvasBase.DrawBorderProperty);
-      set => this.SetValue(CanvasBase.DrawBorderProperty, (object) value);
+      set => this.SetValue(CanvasBase.DrawBorderProperty, value);
     }
 
     public ObservableCloneableTrackableCollection<FunctionBase> Elements { get; internal set; }

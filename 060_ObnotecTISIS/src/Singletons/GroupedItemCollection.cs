@@ -23,7 +23,7 @@ internal sealed class GroupedItemCollection : KeyedCollection<int, GroupedItem>
     }
 
     public GroupedItemCollection()
-        : base((IEqualityComparer<int>)null, BinaryResource.ReadInt32(8736))
+        : base(null, BinaryResource.ReadInt32(8736))
     {
     }
 

@@ -11,12 +11,12 @@ namespace Obnotec.TISIS.Common.Behaviors
     {
         protected override void OnAttached()
         {
-            ((UIElement)AssociatedObject).PreviewMouseWheel += UIElement_OnPreviewMouseWheel;
+            AssociatedObject.PreviewMouseWheel += UIElement_OnPreviewMouseWheel;
         }
 
         protected override void OnDetaching()
         {
-            ((UIElement)AssociatedObject).PreviewMouseWheel -= UIElement_OnPreviewMouseWheel;
+            AssociatedObject.PreviewMouseWheel -= UIElement_OnPreviewMouseWheel;
         }
 
         protected virtual void UIElement_OnPreviewMouseWheel(object _Sender, MouseWheelEventArgs _E)

@@ -9,12 +9,12 @@ namespace Obnotec.TISIS.Common.Behaviors
     {
         protected override void OnAttached()
         {
-            ((FrameworkElement)AssociatedObject).RequestBringIntoView += AssociatedObjectOnRequestBringIntoView;
+            AssociatedObject.RequestBringIntoView += AssociatedObjectOnRequestBringIntoView;
         }
 
         protected override void OnDetaching()
         {
-            ((FrameworkElement)AssociatedObject).RequestBringIntoView -= AssociatedObjectOnRequestBringIntoView;
+            AssociatedObject.RequestBringIntoView -= AssociatedObjectOnRequestBringIntoView;
         }
 
         private void AssociatedObjectOnRequestBringIntoView(object _Sender, RequestBringIntoViewEventArgs _E)

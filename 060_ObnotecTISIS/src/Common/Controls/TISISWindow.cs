@@ -92,33 +92,33 @@ namespace Obnotec.TISIS.Common.Controls
                     {
                         // ContextIdle lets pending layout and rendering finish before the language
                         // switch runs.
-                        cW.Dispatcher.Invoke(DispatcherPriority.ContextIdle, (Action)(() =>
+                        cW.Dispatcher.Invoke(DispatcherPriority.ContextIdle, () =>
                         {
                             TISISLocalization.Language = cLanguage;
                             cW.UpdateLayout();
-                        }));
+                        });
 
                         // Gives the window time to redraw in the new language before it is
                         // captured.
                         Thread.Sleep(500);
 
                         Dispatcher cDispatcher = cW.Dispatcher;
-                        cDispatcher.Invoke(DispatcherPriority.ContextIdle, (Action)(() =>
+                        cDispatcher.Invoke(DispatcherPriority.ContextIdle, () =>
                         {
                             // Each language gets its own subfolder named by its code, so one
                             // prefix yields one file per language.
                             TISISWindow.CreateBitmapFromWindow(cW, Path.Combine(s_ScreenshotsPath, TISISLocalization.Language.LCID.ToString(), cBaseFileName + ".png"));
-                        }));
+                        });
                     }
 
                     // Restores the language active before the capture, then tells the user it is
                     // done.
-                    cW.Dispatcher.Invoke(DispatcherPriority.ContextIdle, (Action)(() =>
+                    cW.Dispatcher.Invoke(DispatcherPriority.ContextIdle, () =>
                     {
                         TISISLocalization.Language = cOriginalLanguage;
                         cW.UpdateLayout();
                         MessageBox.Show(cW, "Screenshots saved.", "", MessageBoxButton.OK);
-                    }));
+                    });
                 })).Start();
             }
         }

@@ -30,7 +30,7 @@ namespace Obnotec.TISIS.Common.Controls.SynchronizedScrollViews
             LeftContentProperty = DependencyProperty.Register("LeftContent", typeof(object), typeof(SynchronizedScrollViews), new PropertyMetadata(OnLeftContentPropertyChanged));
             MainContentProperty = DependencyProperty.Register("MainContent", typeof(object), typeof(SynchronizedScrollViews), new PropertyMetadata(OnMainContentPropertyChanged));
             // The horizontal bar is hidden unless a caller sets another ScrollBarVisibility value.
-            HorizontalScrollBarVisibilityProperty = DependencyProperty.Register("HorizontalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(SynchronizedScrollViews), new PropertyMetadata((object)ScrollBarVisibility.Hidden));
+            HorizontalScrollBarVisibilityProperty = DependencyProperty.Register("HorizontalScrollBarVisibility", typeof(ScrollBarVisibility), typeof(SynchronizedScrollViews), new PropertyMetadata(ScrollBarVisibility.Hidden));
 
             FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(SynchronizedScrollViews), new FrameworkPropertyMetadata(typeof(SynchronizedScrollViews)));
         }
@@ -134,7 +134,7 @@ namespace Obnotec.TISIS.Common.Controls.SynchronizedScrollViews
         {
             get
             {
-                return (object)this.GetValue(HeaderContentProperty);
+                return this.GetValue(HeaderContentProperty);
             }
             set
             {
@@ -148,7 +148,7 @@ namespace Obnotec.TISIS.Common.Controls.SynchronizedScrollViews
         {
             get
             {
-                return (object)this.GetValue(FixedLeftHeaderContentProperty);
+                return this.GetValue(FixedLeftHeaderContentProperty);
             }
             set
             {
@@ -162,7 +162,7 @@ namespace Obnotec.TISIS.Common.Controls.SynchronizedScrollViews
         {
             get
             {
-                return (object)this.GetValue(LeftContentProperty);
+                return this.GetValue(LeftContentProperty);
             }
             set
             {
@@ -176,7 +176,7 @@ namespace Obnotec.TISIS.Common.Controls.SynchronizedScrollViews
         {
             get
             {
-                return (object)this.GetValue(MainContentProperty);
+                return this.GetValue(MainContentProperty);
             }
             set
             {
@@ -194,7 +194,7 @@ namespace Obnotec.TISIS.Common.Controls.SynchronizedScrollViews
             }
             set
             {
-                this.SetValue(HorizontalScrollBarVisibilityProperty, (object)value);
+                this.SetValue(HorizontalScrollBarVisibilityProperty, value);
             }
         }
         #endregion Properties

@@ -381,7 +381,7 @@ namespace MeldeRix.Util
 
 			// for getting normal translation if rotating downside up
 			// there is a problem with the camera up and the right orientation
-			if ((object)rotCenterCenter == (object)rotCenterEye)
+			if (rotCenterCenter == rotCenterEye)
 			{
 				return this;
 			}
@@ -653,7 +653,7 @@ namespace MeldeRix.Util
 
 		private float Aspect
 		{
-			get { return (float)Width/(float)Height; }
+			get { return Width / (float)Height; }
 		}
 
 		/// <summary>
@@ -745,8 +745,8 @@ namespace MeldeRix.Util
 			// Unlike the other methods, this one changes the instance in place. Example: a height
 			// going from 80 to 160 gives vExp 0.5, so the eye moves 0.5 units along the view line
 			// and Left/Right are scaled by xratio*0.5.
-			float xratio = (float)newWidth/(float)Width;
-			float yratio = (float)newHeight/(float)Height;
+			float xratio = newWidth / (float)Width;
+			float yratio = newHeight / (float)Height;
 			float vExp = 1.0f / yratio;
 			Vectorf ViewLine= CameraEye-CameraCenter;
 

@@ -312,20 +312,20 @@ namespace MeldeRix.Graphics.OpenGL
 			{
 				glResources.VBOTriangleVertices = GL.GenBuffer();
 				GL.BindBuffer(GLEnum.ArrayBuffer, glResources.VBOTriangleVertices);
-				GL.BufferData<float>(GLEnum.ArrayBuffer, (System.IntPtr)(meshData.TriangleVertices.Count * sizeOfFloat), 
+				GL.BufferData<float>(GLEnum.ArrayBuffer, meshData.TriangleVertices.Count * sizeOfFloat, 
 					meshData.TriangleVertices.InternalArray, GLEnum.StaticDraw);
 				if (triangleIndexCount > 0)
 				{
 					glResources.VBOTriangleIndices = GL.GenBuffer();
 					GL.BindBuffer(GLEnum.ElementArrayBuffer, glResources.VBOTriangleIndices);
-					GL.BufferData<System.UInt32>(GLEnum.ElementArrayBuffer, (System.IntPtr)(meshData.TriangleIndices.Count * sizeOfUint), 
+					GL.BufferData<System.UInt32>(GLEnum.ElementArrayBuffer, meshData.TriangleIndices.Count * sizeOfUint, 
 						meshData.TriangleIndices.InternalArray, GLEnum.StaticDraw);
 				}
 				if(lineVertexCount > 0)
 				{
 					glResources.VBOLineVertices = GL.GenBuffer();
 					GL.BindBuffer(GLEnum.ArrayBuffer, glResources.VBOLineVertices);
-					GL.BufferData<float>(GLEnum.ArrayBuffer, (System.IntPtr)(meshData.LineVertices.Count * sizeOfFloat), 
+					GL.BufferData<float>(GLEnum.ArrayBuffer, meshData.LineVertices.Count * sizeOfFloat, 
 						meshData.LineVertices.InternalArray, GLEnum.StaticDraw);
 				}
 				GL.BindBuffer(GLEnum.ArrayBuffer, 0);

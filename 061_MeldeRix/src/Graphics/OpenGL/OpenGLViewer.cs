@@ -1561,22 +1561,22 @@ namespace MeldeRix.Graphics.OpenGL {
             // The tick spacing is the largest 0.2·5^k that is at most the axis half-extent,
             // divided by 5. With a half-extent of 100, the loop stops at 25, giving ticks every 5
             // up to 1.5·100. With a half-extent of 0, the spacing is 0.04.
-            while (((decimal)bbSizeX) >= cullRange * (decimal)5) {
+            while (((decimal)bbSizeX) >= cullRange * 5) {
                 cullRange *= 5;
             }
-            bbSizeXMeasured = (cullRange / (decimal)5);
+            bbSizeXMeasured = (cullRange / 5);
 
             cullRange = (decimal)0.2;
-            while (((decimal)bbSizeY) >= cullRange * (decimal)5) {
+            while (((decimal)bbSizeY) >= cullRange * 5) {
                 cullRange *= 5;
             }
-            bbSizeYMeasured = (cullRange / (decimal)5);
+            bbSizeYMeasured = (cullRange / 5);
 
             cullRange = (decimal)0.2;
-            while (((decimal)bbSizeZ) >= cullRange * (decimal)5) {
+            while (((decimal)bbSizeZ) >= cullRange * 5) {
                 cullRange *= 5;
             }
-            bbSizeZMeasured = (cullRange / (decimal)5);
+            bbSizeZMeasured = (cullRange / 5);
 
             if (this.ShowAxisValues) {
                 // Origin
@@ -1589,7 +1589,7 @@ namespace MeldeRix.Graphics.OpenGL {
             // decimal stepping avoids float drift in the labels. For example, 0.2 added repeatedly
             // stays exactly 0.2, 0.4 and so on.
             for (decimal i = bbSizeXMeasured;
-                 i < (decimal)15 / (decimal)10 * (decimal)bbSizeX;
+                 i < 15 / (decimal)10 * (decimal)bbSizeX;
                  i += bbSizeXMeasured) {
 
                 float pos = (float)i;
@@ -1611,7 +1611,7 @@ namespace MeldeRix.Graphics.OpenGL {
 
             // y Achse
             for (decimal i = bbSizeYMeasured;
-                 i < (decimal)15 / (decimal)10 * (decimal)bbSizeY;
+                 i < 15 / (decimal)10 * (decimal)bbSizeY;
                  i += bbSizeYMeasured) {
                 float pos = (float)i;
                 if (this.ShowAxisValues) {
@@ -1633,7 +1633,7 @@ namespace MeldeRix.Graphics.OpenGL {
 
             // z Achse
             for (decimal i = bbSizeZMeasured;
-                 i < (decimal)15 / (decimal)10 * (decimal)bbSizeZ;
+                 i < 15 / (decimal)10 * (decimal)bbSizeZ;
                  i += bbSizeZMeasured) {
                 float pos = (float)i;
                 if (this.ShowAxisValues) {
@@ -1715,7 +1715,7 @@ namespace MeldeRix.Graphics.OpenGL {
             float board2SideLength = maxExtent * 1.5f;
             // The board spans ±1.5·MaxExtent and is split into 20×20 cells. With MaxExtent 200,
             // cells are 30 wide.
-            float scale = 2.0f * board2SideLength / (float)patternNum;
+            float scale = 2.0f * board2SideLength / patternNum;
 
             // The board sits 0.1 below the scene's lowest z. Both clamps fix the gap at exactly
             // 0.1 for any box.
@@ -2005,7 +2005,7 @@ namespace MeldeRix.Graphics.OpenGL {
 
             if (messageIsHandled) {
                 // A handled pointer message returns 0. A handled legacy WM_GESTURE returns 1.
-                m.Result = (IntPtr)(SupportsNewGestureAPI ? 0 : 1);
+                m.Result = SupportsNewGestureAPI ? 0 : 1;
             }
         }
 
@@ -2062,7 +2062,7 @@ namespace MeldeRix.Graphics.OpenGL {
                 case GestureIdZoom: {
                     // Only the low 32 bits of the argument carry the finger distance or angle.
                     double length = gi.Arguments & 0xFFFFFFFF;
-                    Point center = new Point((int)gi.Location.X, (int)gi.Location.Y);
+                    Point center = new Point(gi.Location.X, gi.Location.Y);
                     center = this.PointToClient(center);
                     ZoomGesture(center, length);
                     break;
@@ -2072,12 +2072,12 @@ namespace MeldeRix.Graphics.OpenGL {
                     // message pans from the previous point, then moves the anchor, so the deltas
                     // are incremental.
                     if (gi.Flags == GestureFlagBegin) {
-                        this._ptFirst.X = (int)gi.Location.X;
-                        this._ptFirst.Y = (int)gi.Location.Y;
+                        this._ptFirst.X = gi.Location.X;
+                        this._ptFirst.Y = gi.Location.Y;
                         this._ptFirst = PointToClient(this._ptFirst);
                     } else {
-                        this._ptSecond.X = (int)gi.Location.X;
-                        this._ptSecond.Y = (int)gi.Location.Y;
+                        this._ptSecond.X = gi.Location.X;
+                        this._ptSecond.Y = gi.Location.Y;
                         this._ptSecond = PointToClient(this._ptSecond);
                         {
                             CameraView newView = GetCameraView().PanGlobal(
@@ -2092,8 +2092,8 @@ namespace MeldeRix.Graphics.OpenGL {
                     break;
                 }
                 case GestureIdRotate: {
-                    this._ptFirst.X = (int)gi.Location.X;
-                    this._ptFirst.Y = (int)gi.Location.Y;
+                    this._ptFirst.X = gi.Location.X;
+                    this._ptFirst.Y = gi.Location.Y;
                     this._ptFirst = PointToClient(this._ptFirst);
 
                     double length = LegacyGestureData.ArgToRadians(gi.Arguments & 0xFFFFFFFF);

@@ -847,7 +847,7 @@ namespace Obnotec.TISIS.Interpolator
             // The stop distance is the stop steps at the current speed. Example: v = 10, a = 4
             // gives 13 * 10 = 130.
             _Ceiling = Sup(5 * _ActSpeed / _MaxAcceleration);
-            return ((double)_Ceiling * _ActSpeed);
+            return (_Ceiling * _ActSpeed);
         }
 
         public bool GetSegCenter

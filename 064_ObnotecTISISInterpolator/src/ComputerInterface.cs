@@ -72,7 +72,7 @@ namespace Obnotec.TISIS.Interpolator
             m_AxisType = Computer.N_CURVILIGNE;
             m_RevolutionByRpmFeed = false;
             m_OriginShifting = 0.0;
-            m_ComputerError = (UInt64)Computer.E_NO_ERROR;
+            m_ComputerError = Computer.E_NO_ERROR;
         }
 
         #endregion
@@ -102,7 +102,7 @@ namespace Obnotec.TISIS.Interpolator
         {
             m_CurvilinearLength = 0.0;
             m_CurvilinearLengthOk = false;
-            m_ComputerError = (UInt64)Computer.E_NO_ERROR;
+            m_ComputerError = Computer.E_NO_ERROR;
             m_PositionBeginCurrentSegment=0.0;
             m_PositionEndCurrentSegment=0.0;
             m_IndexCurrentSegment=0;
@@ -138,7 +138,7 @@ namespace Obnotec.TISIS.Interpolator
             _MovementTypeFct &= Computer.O_MOVEMENT_MASK;
             if (_Acceleration <= 0.0)
             {
-                m_ComputerError = (UInt64)Computer.E_NULL_ACCELERATION;
+                m_ComputerError = Computer.E_NULL_ACCELERATION;
                 return false;
             }
             // A segment with no planar motion is still allowed when the slave axis moves; it is
@@ -147,13 +147,13 @@ namespace Obnotec.TISIS.Interpolator
             {
                 if (_Slave == 0.0)
                 {
-                    m_ComputerError = (UInt64)Computer.E_NULL_MOVEMENT;
+                    m_ComputerError = Computer.E_NULL_MOVEMENT;
                     return false;
                 }
             }
             if (_Feed <= 0.0)
             {
-                m_ComputerError = (UInt64)Computer.E_NULL_SPEED;
+                m_ComputerError = Computer.E_NULL_SPEED;
                 return false;
             }
             Obnotec.TISIS.Interpolator.Data.Segment _Segment = new Obnotec.TISIS.Interpolator.Data.Segment(Computer);
@@ -179,7 +179,7 @@ namespace Obnotec.TISIS.Interpolator
             // Any added segment makes the cached total length stale.
             m_CurvilinearLengthOk = false;
             m_CurvilinearLength = 0.0;
-            if (m_ComputerError == (UInt64)Computer.E_NO_ERROR)
+            if (m_ComputerError == Computer.E_NO_ERROR)
             {
                 Segments.Add (_Segment);
                 return true;
@@ -221,7 +221,7 @@ namespace Obnotec.TISIS.Interpolator
             // An empty trajectory cannot be planned; the movement output is null in this case.
             if (Segments.Any() == false)
             {
-                m_ComputerError = (UInt64)Computer.E_GEN_NO_BPOINT;
+                m_ComputerError = Computer.E_GEN_NO_BPOINT;
                 _Movement = null;
                 return false;
             }
@@ -260,7 +260,7 @@ namespace Obnotec.TISIS.Interpolator
                 double _CurrentLength = Computer.GetLength(_seg);
                 _SegmentsLength += _CurrentLength;
                 m_ComputerError = Computer.GetSegmentSpeedOk(_seg);
-                if (m_ComputerError != (UInt64)Computer.E_NO_ERROR)
+                if (m_ComputerError != Computer.E_NO_ERROR)
                 {
                     _Movement = _seg.Movement;
                     return false;
@@ -295,7 +295,7 @@ namespace Obnotec.TISIS.Interpolator
                                                                         ref _LengthConstantStep, 
                                                                         ref _CurrentSegmentLengthRemaining) == false)
                             {
-                                m_ComputerError = (UInt64)Computer.E_BAD_SPEED;
+                                m_ComputerError = Computer.E_BAD_SPEED;
                                 _Movement = _seg.Movement;
                                 return false;
                             }
@@ -372,7 +372,7 @@ namespace Obnotec.TISIS.Interpolator
                                                                         ref _LengthConstantStep,
                                                                         ref _CurrentSegmentLengthRemaining) == false)
                             {
-                                m_ComputerError = (UInt64)Computer.E_BAD_SPEED;
+                                m_ComputerError = Computer.E_BAD_SPEED;
                                 _Movement = _seg.Movement;
                                 return false;
                             }
@@ -445,7 +445,7 @@ namespace Obnotec.TISIS.Interpolator
                     {
                         // Speeds whose difference is one unit or more but neither smaller nor
                         // larger can only mean a NaN speed; it is reported as a null acceleration.
-                        m_ComputerError = (UInt64)Computer.E_NULL_ACCELERATION;
+                        m_ComputerError = Computer.E_NULL_ACCELERATION;
                         _Movement = _seg.Movement;
                         return false;
                     }
@@ -487,7 +487,7 @@ namespace Obnotec.TISIS.Interpolator
                     }
                     else
                     {
-                        m_ComputerError = (UInt64)Computer.E_BAD_SPEED;
+                        m_ComputerError = Computer.E_BAD_SPEED;
                         _Movement = _seg.Movement;
                         return false;
                     }
@@ -498,7 +498,7 @@ namespace Obnotec.TISIS.Interpolator
             // plan is rejected and the error is reported on the last segment looked at.
             if (System.Math.Abs(_TotalLength - m_CurvilinearCurrentPosition) > Computer.N_EPSILON)
             {
-                m_ComputerError = (UInt64)Computer.E_GENERAL_ERROR;
+                m_ComputerError = Computer.E_GENERAL_ERROR;
                 _Movement = _Temp;
                 return false;
             }
@@ -545,7 +545,7 @@ namespace Obnotec.TISIS.Interpolator
             _ComputerProcessesList = new List<ComputerProcess>();
             if (Segments.Any() == false)
             {
-                m_ComputerError = (UInt64)Computer.E_GEN_NO_BPOINT;
+                m_ComputerError = Computer.E_GEN_NO_BPOINT;
                 _Movement = null;
                 _ProcessIdxInSegments = null;
                 return 1;
@@ -616,7 +616,7 @@ namespace Obnotec.TISIS.Interpolator
                     Obnotec.TISIS.Interpolator.Data.Segment _seg = Segments.ElementAt(m_IndexCurrentSegment++);
                     _LastSegment = _seg;
                     m_ComputerError = Computer.GetSegmentSpeedOk(_seg);
-                    if (m_ComputerError != (UInt64)Computer.E_NO_ERROR)
+                    if (m_ComputerError != Computer.E_NO_ERROR)
                     {
                         _Movement = _seg.Movement;
                         return 1;
@@ -674,7 +674,7 @@ namespace Obnotec.TISIS.Interpolator
                                 _WeightedTime += (long)(AdjustT[IdxSeg] / AFactCorrect.ElementAt(IdxSeg));
                             }
                         }
-                        double _Ratio = (double)_AdjustTime / (double)_WeightedTime;
+                        double _Ratio = _AdjustTime / (double)_WeightedTime;
                         _CurrentSegmentSpeed = _seg.Speed / _Ratio;
                         // When no part of the trajectory could be kept, or there is only one
                         // segment, the speed is searched directly for the full length and time; if
@@ -1090,7 +1090,7 @@ namespace Obnotec.TISIS.Interpolator
             // calls to GetNexPointSynchronized
             if (Segments.Any() == false)
             {
-                m_ComputerError = (UInt64)Computer.E_GEN_NO_BPOINT;
+                m_ComputerError = Computer.E_GEN_NO_BPOINT;
                 _Movement = null;
                 return false;
             }
@@ -1235,7 +1235,7 @@ namespace Obnotec.TISIS.Interpolator
             }
             // The feed per step is the programmed feed rate times the spindle speed derived above,
             // so a zero feed rate gives a zero feed whatever the radius.
-            double _Feed = (double)m_FeedRate * System.Math.Abs(_PositionRadius); 
+            double _Feed = m_FeedRate * System.Math.Abs(_PositionRadius); 
             Int32 _Index = m_ProcessIndex;
             // Steps past the end of the current process are projected on the next one, so the G96
             // feed is computed against the phase the next step will actually land in; this is only
@@ -1531,7 +1531,7 @@ namespace Obnotec.TISIS.Interpolator
                     m_CurvilinearLength += Computer.GetLength(_Segment);
                 }
             }
-            if (m_ComputerError == (UInt64)Computer.E_NO_ERROR)
+            if (m_ComputerError == Computer.E_NO_ERROR)
             {
                 m_CurvilinearLengthOk = true;
             }
@@ -1561,7 +1561,7 @@ namespace Obnotec.TISIS.Interpolator
             // A throwaway segment is built only to reuse the projection; it is never added to the
             // trajectory, but the error code is still cleared.
             Obnotec.TISIS.Interpolator.Data.Segment _Segment = new Obnotec.TISIS.Interpolator.Data.Segment(Computer);
-            m_ComputerError = (UInt64)Computer.E_NO_ERROR;
+            m_ComputerError = Computer.E_NO_ERROR;
             _Segment.ModKind = _MotionType;
             _Segment.Radius = _Radius;
             _Segment.FinalPoint.Real = _EndPointRealAxis;

@@ -401,7 +401,7 @@ namespace Obnotec.TISIS.Database
                 functionalities = MergeLists<EnumFunctionalitiesType, bool>(functionalities, current.Functionalities, Comparer<EnumFunctionalitiesType>.Create((a, b) => a.CompareTo(b)));
                 accelerationFeedrates = MergeLists<int, double>(accelerationFeedrates, current.AccelerationFeedrates, Comparer<int>.Create((a, b) => a.CompareTo(b)));
                 channels = MergeLists<Channel>(channels, current.Channels, Comparer<Channel>.Create((a, b) => a.Number.CompareTo(b.Number)));
-                collisionChecks = MergeLists<CollisionCheck>(collisionChecks, (IList<CollisionCheck>)current.CollisionChecks, Comparer<CollisionCheck>.Create((a, b) => string.Compare(a.Name, b.Name)));
+                collisionChecks = MergeLists<CollisionCheck>(collisionChecks, current.CollisionChecks, Comparer<CollisionCheck>.Create((a, b) => string.Compare(a.Name, b.Name)));
             }
 
             // The merged data is written back only for MachineBase instances. Other IMachine

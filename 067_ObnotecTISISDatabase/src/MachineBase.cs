@@ -1235,8 +1235,8 @@ namespace Obnotec.TISIS.Database
         {
             if (_PhysicalMachineDescription.PilotPoint != null)
             {
-                m_PilotPointFirstCoordinate = (double)_PhysicalMachineDescription.PilotPoint.XPosition;
-                m_PilotPointSecondCoordinate = (double)_PhysicalMachineDescription.PilotPoint.ZPosition;
+                m_PilotPointFirstCoordinate = _PhysicalMachineDescription.PilotPoint.XPosition;
+                m_PilotPointSecondCoordinate = _PhysicalMachineDescription.PilotPoint.ZPosition;
 
                 UpdatePilotPoint();
             }

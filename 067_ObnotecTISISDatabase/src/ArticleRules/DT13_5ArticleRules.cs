@@ -53,7 +53,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                 foreach (var zPositionDisplay in zToolSystemDisplay.Positions)
                 {
                     zFilter = true;
-                    var zToolArticles = Articles.Where(c => c.PrimaryPosition == (int)zPositionDisplay.PrimaryPosition).ToList();
+                    var zToolArticles = Articles.Where(c => c.PrimaryPosition == zPositionDisplay.PrimaryPosition).ToList();
                     if (!zToolArticles.Any())
                     {
                         zFilter = false;

@@ -169,7 +169,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         lbReturn = true;
                         // Only positions whose PossiblePosition is 0 are checked against the
                         // rules; any other state takes the fixed result in the else branch.
-                        if ((int)loPosition.PositionState == 0)
+                        if (loPosition.PositionState == 0)
                         {
                             // The check fails as soon as one catalog article does not match the
                             // mounted article's type. An empty catalog leaves lbReturn unchanged.
@@ -283,8 +283,8 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     {
                         return EmbeddedBlob.ReadInt32(7040) != 0;
                     }
-                    if ((_PositionDisplay.Position == EmbeddedBlob.ReadInt32(7044) && (int)_PositionDisplay.PositionState == 0)
-                        || (_PositionDisplay.Position == EmbeddedBlob.ReadInt32(7048) && (int)_PositionDisplay.PositionState == 0)
+                    if ((_PositionDisplay.Position == EmbeddedBlob.ReadInt32(7044) && _PositionDisplay.PositionState == 0)
+                        || (_PositionDisplay.Position == EmbeddedBlob.ReadInt32(7048) && _PositionDisplay.PositionState == 0)
                         || (_ToolArticle.Manager == EmbeddedBlob.ReadInt32(7052) && _PositionDisplay.Position == EmbeddedBlob.ReadInt32(7056)))
                     {
                         return EmbeddedBlob.ReadInt32(7060) != 0;
@@ -346,7 +346,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     // The neighbour counts only if it is not in state 0 and is Usable. Usable is
                     // written by UsablePosition, so that pass should be current before this runs.
-                    if (loNeighbour != null && (int)loNeighbour.PositionState != 0 && loNeighbour.Usable)
+                    if (loNeighbour != null && loNeighbour.PositionState != 0 && loNeighbour.Usable)
                     {
                         // An unconstrained neighbour changes the result only in two cases: when
                         // the article itself is not in muListToolLocation, or when the neighbour
@@ -375,7 +375,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             lbReturn = EmbeddedBlob.ReadInt32(7168) != 0;
                         }
                     }
-                    else if (loNeighbour != null && (int)loNeighbour.PositionState == 0
+                    else if (loNeighbour != null && loNeighbour.PositionState == 0
                         && (_ToolArticle.Manager == EmbeddedBlob.ReadInt32(7172)
                             || _ToolArticle.Manager == EmbeddedBlob.ReadInt32(7176)
                             || _ToolArticle.Manager == EmbeddedBlob.ReadInt32(7180)
@@ -389,7 +389,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                         // In this else-if chain the first matching test wins, so state 0 takes
                         // precedence over the Manager tests.
-                        if (loNeighbour != null && (int)loNeighbour.PositionState == 0)
+                        if (loNeighbour != null && loNeighbour.PositionState == 0)
                         {
                             lbReturn = EmbeddedBlob.ReadInt32(7204) != 0;
                         }
@@ -417,7 +417,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                 if (_ToolArticle.Manager == EmbeddedBlob.ReadInt32(7236))
                 {
                     PositionDisplay loCheckPosition = GetPositionDisplay(EmbeddedBlob.ReadInt32(7240));
-                    if ((int)loCheckPosition.PositionState != 0)
+                    if (loCheckPosition.PositionState != 0)
                     {
                         int lnManager = loCheckPosition.ToolArticle.Manager;
                         if (lnManager == EmbeddedBlob.ReadInt32(7244)
@@ -461,7 +461,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     {
                         ToolArticle loToolArticle = ToolArticles.FirstOrDefault(loArticleTmp => loArticleTmp.Manager == this.ToolArticle.Manager
                             && loPositionDisplay.Position == loArticleTmp.Position
-                            && (int)loPositionDisplay.PositionState == 0
+                            && loPositionDisplay.PositionState == 0
                             && loArticleTmp.ParametersManager == this.ToolCatalog.ParametersManager);
                         
                         if (loToolArticle != null)
@@ -721,7 +721,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     if (_PositionDisplay != null)
                     {
-                        if ((int)_PositionDisplay.PositionState == 0)
+                        if (_PositionDisplay.PositionState == 0)
                         {
                             return _PositionDisplay.ToolArticle.Manager == EmbeddedBlob.ReadInt32(7608);
                         }

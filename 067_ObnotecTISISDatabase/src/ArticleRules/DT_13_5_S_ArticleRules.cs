@@ -107,7 +107,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     foreach (var Article in ArticleQuery)
                     {
                         Retval = EmbeddedBlob.ReadInt32(6308) != 0;
-                        if ((int)Insert.State == 0)
+                        if (Insert.State == 0)
                         {
                             foreach (var CatalogArticle in ToolCatalog.ToolArticles)
                             {
@@ -233,8 +233,8 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         return EmbeddedBlob.ReadInt32(6376) != 0;
                     }
 
-                    if ((_PositionDisplay.Position == EmbeddedBlob.ReadInt32(6380) && (int)_PositionDisplay.State == 0) ||
-                        (_PositionDisplay.Position == EmbeddedBlob.ReadInt32(6384) && (int)_PositionDisplay.State == 0) ||
+                    if ((_PositionDisplay.Position == EmbeddedBlob.ReadInt32(6380) && _PositionDisplay.State == 0) ||
+                        (_PositionDisplay.Position == EmbeddedBlob.ReadInt32(6384) && _PositionDisplay.State == 0) ||
                         (_ToolArticleSelected.TypeId == EmbeddedBlob.ReadInt32(6388) && _PositionDisplay.Position == EmbeddedBlob.ReadInt32(6392)))
                     {
                         return EmbeddedBlob.ReadInt32(6396) != 0;
@@ -299,7 +299,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     // The neighbour is occupied (State not 0) and still allows positioning. Its
                     // tool type then decides the result.
-                    if (SelectedPosition != null && (int)SelectedPosition.State != 0 && SelectedPosition.IsPositioningEnabled)
+                    if (SelectedPosition != null && SelectedPosition.State != 0 && SelectedPosition.IsPositioningEnabled)
                     {
                         if (!m_Position.ContainsKey(SelectedPosition.ToolType))
                         {
@@ -326,7 +326,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             Retval = EmbeddedBlob.ReadInt32(6504) != 0;
                         }
                     }
-                    else if (SelectedPosition != null && (int)SelectedPosition.State == 0 &&
+                    else if (SelectedPosition != null && SelectedPosition.State == 0 &&
                              (_ToolArticleSelected.TypeId == EmbeddedBlob.ReadInt32(6508) ||
                               _ToolArticleSelected.TypeId == EmbeddedBlob.ReadInt32(6512) ||
                               _ToolArticleSelected.TypeId == EmbeddedBlob.ReadInt32(6516) ||
@@ -338,7 +338,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             SelectedPosition = GetDisplay(_PositionDisplay.Position - EmbeddedBlob.ReadInt32(6532));
                         }
 
-                        if (SelectedPosition != null && (int)SelectedPosition.State == 0)
+                        if (SelectedPosition != null && SelectedPosition.State == 0)
                         {
                             Retval = EmbeddedBlob.ReadInt32(6536) != 0;
                         }
@@ -378,7 +378,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     {
                         // When the display State is 0, the article must also belong to the current
                         // catalog. Otherwise the match result comes from a stored flag.
-                        var ToolArticleSelected = ToolArticles.FirstOrDefault(c => c.TypeId == ToolArticle.TypeId && Display.Position == c.Position && (int)Display.State == 0 ? c.CatalogId == ToolCatalog.Id : EmbeddedBlob.ReadInt32(15464) != 0);
+                        var ToolArticleSelected = ToolArticles.FirstOrDefault(c => c.TypeId == ToolArticle.TypeId && Display.Position == c.Position && Display.State == 0 ? c.CatalogId == ToolCatalog.Id : EmbeddedBlob.ReadInt32(15464) != 0);
                         if (ToolArticleSelected != null)
                         {
                             // With an empty catalog, the compatibility loop would never assign a

@@ -174,7 +174,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         enable = EmbeddedBlob.ReadInt32(10720) != 0;
                         // Status 0 is the only state in which compatibility and neighbour rules
                         // are evaluated. Every other status takes the constant in the else branch.
-                        if ((int)pos.Status == 0)
+                        if (pos.Status == 0)
                         {
                             // One incompatible catalog article is enough to set the flag from this
                             // offset and stop scanning.
@@ -317,7 +317,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     // An occupied parting or grooving neighbour decides the result by its main
                     // code. A code in neither table, a code in the explicit list, and a code
                     // shared with NoComplementii each lead to their own value.
-                    if (ParGroove != null && (int)ParGroove.Status != 0 && ParGroove.IsPartingGrooving)
+                    if (ParGroove != null && ParGroove.Status != 0 && ParGroove.IsPartingGrooving)
                     {
                         if (!ValidPosition.ContainsKey(ParGroove.MainCode))
                         {
@@ -348,7 +348,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             ret = EmbeddedBlob.ReadInt32(10836) != 0;
                         }
                     }
-                    else if (ParGroove != null && (int)ParGroove.Status == 0
+                    else if (ParGroove != null && ParGroove.Status == 0
                         && (previousArticle.ToolType == EmbeddedBlob.ReadInt32(10840)
                         || previousArticle.ToolType == EmbeddedBlob.ReadInt32(10844)
                         || previousArticle.ToolType == EmbeddedBlob.ReadInt32(10848)
@@ -360,7 +360,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         {
                             ParGroove = ToolSystemDisplay(pd.Position - EmbeddedBlob.ReadInt32(10872));
                         }
-                        if (ParGroove != null && (int)ParGroove.Status == 0)
+                        if (ParGroove != null && ParGroove.Status == 0)
                         {
                             ret = EmbeddedBlob.ReadInt32(10876) != 0;
                         }
@@ -391,7 +391,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                 if (previousArticle.ToolType == EmbeddedBlob.ReadInt32(10912))
                 {
                     PositionDisplay first = ToolSystemDisplay(EmbeddedBlob.ReadInt32(10916));
-                    if ((int)first.Status != 0)
+                    if (first.Status != 0)
                     {
                         if (first.ToolArticle.ToolType == EmbeddedBlob.ReadInt32(10920) ||
                             first.ToolArticle.ToolType == EmbeddedBlob.ReadInt32(10924) ||
@@ -437,7 +437,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         // the lambda.
                         ToolArticle ArticleVerify = Articles.FirstOrDefault(n =>
                         {
-                            if (n.ToolType == ToolArticle.ToolType && pd.Position == n.Position && (int)pd.Status == 0)
+                            if (n.ToolType == ToolArticle.ToolType && pd.Position == n.Position && pd.Status == 0)
                             {
                                 return n.LocationType == ToolCatalog.ToolArticleLocationType;
                             }

@@ -165,7 +165,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         // Status is compared as an int, and 0 is the only state in which the
                         // compatibility and neighbour checks run. Every other state takes the else
                         // branch.
-                        if ((int)p.Status == 0)
+                        if (p.Status == 0)
                         {
                             foreach (var catalogArticle in ToolCatalog.ToolArticles)
                             {
@@ -289,8 +289,8 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     {
                         return Accessors.EmbeddedBlob.ReadInt32(7940) != 0;
                     }
-                    if ((position.Val == Accessors.EmbeddedBlob.ReadInt32(7944) && (int)position.Status == 0) ||
-                        (position.Val == Accessors.EmbeddedBlob.ReadInt32(7948) && (int)position.Status == 0) ||
+                    if ((position.Val == Accessors.EmbeddedBlob.ReadInt32(7944) && position.Status == 0) ||
+                        (position.Val == Accessors.EmbeddedBlob.ReadInt32(7948) && position.Status == 0) ||
                         (article.System == Accessors.EmbeddedBlob.ReadInt32(7952) && position.Val == Accessors.EmbeddedBlob.ReadInt32(7956)))
                     {
                         return Accessors.EmbeddedBlob.ReadInt32(7960) != 0;
@@ -364,7 +364,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     }
                     // An occupied neighbour that is itself usable limits what may sit here,
                     // depending on whether its key appears in one, both or neither table.
-                    if (ActualPosition != null && (int)ActualPosition.Status != 0 && ActualPosition.IsUsable)
+                    if (ActualPosition != null && ActualPosition.Status != 0 && ActualPosition.IsUsable)
                     {
                         if (!PositionForbidden.ContainsKey(ActualPosition.Key))
                         {
@@ -398,7 +398,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             }
                         }
                     }
-                    else if (ActualPosition != null && (int)ActualPosition.Status == 0 &&
+                    else if (ActualPosition != null && ActualPosition.Status == 0 &&
                              (article.System == Accessors.EmbeddedBlob.ReadInt32(8072) ||
                               article.System == Accessors.EmbeddedBlob.ReadInt32(8076) ||
                               article.System == Accessors.EmbeddedBlob.ReadInt32(8080) ||
@@ -412,7 +412,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             ActualPosition = GetNextPosition(position.Val - Accessors.EmbeddedBlob.ReadInt32(8108));
                         }
 
-                        if (ActualPosition != null && (int)ActualPosition.Status == 0)
+                        if (ActualPosition != null && ActualPosition.Status == 0)
                         {
                             ret = Accessors.EmbeddedBlob.ReadInt32(8112) != 0;
                         }
@@ -462,7 +462,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         // at this Val, and every other article is decided by a fixed flag. The
                         // first match wins.
                         var article = ToolArticles.FirstOrDefault(arti =>
-                            arti.System == ToolArticle.System && position.Val == arti.Val && (int)position.Status == 0
+                            arti.System == ToolArticle.System && position.Val == arti.Val && position.Status == 0
                                 ? arti.SubSystem2 == ToolCatalog.SubSystem2
                                 : Accessors.EmbeddedBlob.ReadInt32(15488) != 0);
                         if (article != null)

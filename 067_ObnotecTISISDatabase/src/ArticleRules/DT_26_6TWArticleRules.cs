@@ -104,7 +104,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         Enable = true;
                         // Only a position in state 0 is checked. Any other state disables it for
                         // this article.
-                        if ((int)p.State == 0)
+                        if (p.State == 0)
                         {
                             foreach (var a2 in ToolCatalog.ToolArticles)
                             {
@@ -241,7 +241,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         PositionDisplay = ObtenerDisplayConPosicion(_PositionDisplay.Position - 3);
 
                     // The partner is occupied and usable. Its article code decides the result.
-                    if (PositionDisplay != null && (int)PositionDisplay.State != 0 && PositionDisplay.Usable)
+                    if (PositionDisplay != null && PositionDisplay.State != 0 && PositionDisplay.Usable)
                     {
                         if (!mConExtPosibleConInitiPosible.ContainsKey(PositionDisplay.ArticleCode))
                         {
@@ -267,7 +267,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             Enable = false;
                         }
                     }
-                    else if (PositionDisplay != null && (int)PositionDisplay.State == 0 &&
+                    else if (PositionDisplay != null && PositionDisplay.State == 0 &&
                              (_ToolArticle.CodeToolArticleGeneric == 26058045 || _ToolArticle.CodeToolArticleGeneric == 26058044 || _ToolArticle.CodeToolArticleGeneric == 26058083 || _ToolArticle.CodeToolArticleGeneric == 26058084))
                     {
                         PositionDisplay = ObtenerDisplayConPosicion(_PositionDisplay.Position - 3);
@@ -275,7 +275,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         if (_ToolArticle.CodeToolArticleGeneric == 26058083)
                             PositionDisplay = ObtenerDisplayConPosicion(_PositionDisplay.Position - 6);
 
-                        if (PositionDisplay != null && (int)PositionDisplay.State == 0)
+                        if (PositionDisplay != null && PositionDisplay.State == 0)
                         {
                             Enable = true;
                         }
@@ -307,7 +307,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
 
                     // An empty position 10 allows the article. An occupied one allows it only for
                     // the listed generic codes.
-                    if ((int)PositionDisplay.State != 0)
+                    if (PositionDisplay.State != 0)
                     {
                         if (PositionDisplay.ToolArticle.CodeToolArticleGeneric == 3 ||
                             PositionDisplay.ToolArticle.CodeToolArticleGeneric == 5 ||
@@ -350,7 +350,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         // machining unit, only while the position is in state 0.
                         ToolArticle ta = Articles.FirstOrDefault(a => a.CodeToolArticleGeneric == mToolArticle.CodeToolArticleGeneric &&
                                                                      p.Position == a.PositionTool &&
-                                                                     (int)p.State == 0 &&
+                                                                     p.State == 0 &&
                                                                      a.MachiningUnit == ToolCatalog.MachiningUnit);
 
                         if (ta != null)

@@ -115,7 +115,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         vResult = EmbeddedBlob.ReadInt32(12292) != 0;
                         // Only positions in state zero are tested for compatibility and rules. Any
                         // other state sets the result directly.
-                        if ((int)ArticlePosition.ArticleState == 0)
+                        if (ArticlePosition.ArticleState == 0)
                         {
                             foreach (var ArticleInPosition in this.ToolCatalog.ToolArticles)
                             {
@@ -272,7 +272,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     // The neighbour must exist, be in a non-zero state and be mounted. A neighbour
                     // that exists but is in state zero falls to the next branch, which applies
                     // only to two specific article codes.
-                    if (vArticlePosition != null && (int)vArticlePosition.ArticleState != 0 && vArticlePosition.IsMounted)
+                    if (vArticlePosition != null && vArticlePosition.ArticleState != 0 && vArticlePosition.IsMounted)
                     {
                         if (!this.mRuleDictionary.ContainsKey(vArticlePosition.ArticleNumber))
                         {
@@ -292,14 +292,14 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             vResult = EmbeddedBlob.ReadInt32(12380) != 0;
                         }
                     }
-                    else if (vArticlePosition != null && (int)vArticlePosition.ArticleState == 0
+                    else if (vArticlePosition != null && vArticlePosition.ArticleState == 0
                              && (ToolArticle.ArticleCode == EmbeddedBlob.ReadInt32(12384) || ToolArticle.ArticleCode == EmbeddedBlob.ReadInt32(12388)))
                     {
                         // For the two listed codes, a second neighbour further along is examined
                         // when the first one is in state zero.
                         vArticlePosition = this.SearchArticlePositionDisplay(ArticlePosition.PlcAddress + EmbeddedBlob.ReadInt32(12392));
 
-                        if (vArticlePosition != null && (int)vArticlePosition.ArticleState == 0)
+                        if (vArticlePosition != null && vArticlePosition.ArticleState == 0)
                         {
                             vResult = EmbeddedBlob.ReadInt32(12396) != 0;
                         }
@@ -317,7 +317,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     // its result overrides whatever the first neighbour decided.
                     vArticlePosition = this.SearchArticlePositionDisplay(ArticlePosition.PlcAddress - EmbeddedBlob.ReadInt32(12408));
 
-                    if (vArticlePosition != null && (int)vArticlePosition.ArticleState != 0)
+                    if (vArticlePosition != null && vArticlePosition.ArticleState != 0)
                     {
                         if (vIsRadial && mRadialToolList.Contains(vArticlePosition.ArticleNumber))
                         {
@@ -346,7 +346,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         // falls to the constant branch.
                         ToolArticle vArticleInList = this.Articles.FirstOrDefault(a => (a.ArticleCode == this.ToolArticle.ArticleCode
                                                                                           && vPositionDisplay.PlcAddress == a.PlcAddress
-                                                                                          && (int)vPositionDisplay.ArticleState == 0)
+                                                                                          && vPositionDisplay.ArticleState == 0)
                                                                                              ? a.MachineId == this.ToolCatalog.MachineId
                                                                                              : EmbeddedBlob.ReadInt32(15568) != 0);
 

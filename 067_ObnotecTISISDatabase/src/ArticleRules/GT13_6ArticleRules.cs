@@ -110,7 +110,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         bRet = EmbeddedBlob.ReadInt32(12772) != 0;
                         // Only a position whose status is 0 goes through the catalogue checks. Any
                         // other status takes a fixed value.
-                        if ((int)_ArticlePosition.Status == 0)
+                        if (_ArticlePosition.Status == 0)
                         {
                             foreach (ToolArticle ta in ToolCatalog.Tools)
                             {
@@ -233,7 +233,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     // not a key, or one of the six listed Uids, sets a fixed value. A Uid from the
                     // substitution group changes the result only when this article is in that
                     // group too.
-                    if (sostitutivo != null && (int)sostitutivo.Status != 0 && sostitutivo.InUse)
+                    if (sostitutivo != null && sostitutivo.Status != 0 && sostitutivo.InUse)
                     {
                         if (!AllowedPositionsWithArticleCode.ContainsKey(sostitutivo.Uid))
                         {
@@ -251,10 +251,10 @@ namespace Obnotec.TISIS.Database.ArticleRules
                             }
                         }
                     }
-                    else if (sostitutivo != null && (int)sostitutivo.Status == 0 && (_ToolArticle.Code == EmbeddedBlob.ReadInt32(12864) || _ToolArticle.Code == EmbeddedBlob.ReadInt32(12868)))
+                    else if (sostitutivo != null && sostitutivo.Status == 0 && (_ToolArticle.Code == EmbeddedBlob.ReadInt32(12864) || _ToolArticle.Code == EmbeddedBlob.ReadInt32(12868)))
                     {
                         sostitutivo = this.GetArticlePosition(_ArticlePosition.Absolute + EmbeddedBlob.ReadInt32(12872));
-                        if (sostitutivo != null && (int)sostitutivo.Status == 0)
+                        if (sostitutivo != null && sostitutivo.Status == 0)
                         {
                             bRet = EmbeddedBlob.ReadInt32(12876) != 0;
                         }
@@ -273,7 +273,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                     // The position on the other side is checked last, so a substitution-group
                     // neighbour there overrides whatever was set above.
                     sostitutivo = this.GetArticlePosition(_ArticlePosition.Absolute - EmbeddedBlob.ReadInt32(12888));
-                    if (sostitutivo != null && (int)sostitutivo.Status != 0 && bSubstitution)
+                    if (sostitutivo != null && sostitutivo.Status != 0 && bSubstitution)
                     {
                         if (AllowedPositionsSubstitutionGroup.Contains(sostitutivo.Uid))
                         {
@@ -302,7 +302,7 @@ namespace Obnotec.TISIS.Database.ArticleRules
                         {
                             // Matches only a position with status 0 that holds the selected code
                             // on the catalogue's sub-machine.
-                            if (x.Code == ToolArticle.Code && _position.Absolute == x.Position && (int)_position.Status == 0)
+                            if (x.Code == ToolArticle.Code && _position.Absolute == x.Position && _position.Status == 0)
                             {
                                 return x.SubMachine == ToolCatalog.SubMachine;
                             }

@@ -40,7 +40,7 @@ namespace Obnotec.TISIS.Database.Model {
             PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChanged;
             if (propertyChangedEventHandler == null)
                 return;
-            propertyChangedEventHandler((object)this, new PropertyChangedEventArgs(_PropertyName));
+            propertyChangedEventHandler(this, new PropertyChangedEventArgs(_PropertyName));
         }
         #endregion INotifyPropertyChanged Members
 

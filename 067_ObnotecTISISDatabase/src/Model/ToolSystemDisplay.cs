@@ -39,7 +39,7 @@ namespace Obnotec.TISIS.Database.Model {
         /// The place number is cast to int; a value outside the int range would not survive the
         /// cast intact.
         /// </summary>
-        public int DisplayPosition => (int)this.Toolsystem.PlaceNumber;
+        public int DisplayPosition => Toolsystem.PlaceNumber;
 
         /// <summary>
         /// Assigning a new collection notifies bindings, while adding to or removing from the
@@ -62,7 +62,7 @@ namespace Obnotec.TISIS.Database.Model {
             PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChanged;
             if (propertyChangedEventHandler == null)
                 return;
-            propertyChangedEventHandler((object)this, new PropertyChangedEventArgs(_PropertyName));
+            propertyChangedEventHandler(this, new PropertyChangedEventArgs(_PropertyName));
         }
         #endregion INotifyPropertyChanged Members
     }

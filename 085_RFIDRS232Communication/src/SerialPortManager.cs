@@ -50,7 +50,7 @@ namespace RFID.RS232.Communication
       EventHandler<EventArgs> eventDataReceived = this.EventDataReceived;
       if (eventDataReceived == null)
         return;
-      eventDataReceived((object) this, (EventArgs) _E);
+      eventDataReceived(this, _E);
     }
 
     public bool Open()
@@ -174,7 +174,7 @@ namespace RFID.RS232.Communication
       try
       {
         using (StreamReader streamReader = fileInfo.OpenText())
-          this.SerialPortConfiguration = (SerialPortConfig) new XmlSerializer(typeof (SerialPortConfig)).Deserialize((TextReader) streamReader);
+          this.SerialPortConfiguration = (SerialPortConfig) new XmlSerializer(typeof (SerialPortConfig)).Deserialize(streamReader);
       }
       catch (Exception ex)
       {
@@ -190,7 +190,7 @@ namespace RFID.RS232.Communication
         // This overwrites any existing file. It returns false, rather than throwing, on I/O or
         // serialization errors.
         using (StreamWriter streamWriter = new StreamWriter(SerialPortManager.CONFIGURATION_FILENAME))
-          new XmlSerializer(typeof (SerialPortConfig)).Serialize((TextWriter) streamWriter, (object) this.SerialPortConfiguration);
+          new XmlSerializer(typeof (SerialPortConfig)).Serialize(streamWriter, SerialPortConfiguration);
       }
       catch (Exception ex)
       {

@@ -213,7 +213,7 @@ namespace Obnotec.TISIS.MachineBackend
                     return ResourceStringReader.ReadString(258);
                 // Only chars above a stored threshold are kept. Unused slots of the fixed-size
                 // buffer are dropped, along with any character at or below that threshold.
-                _MdiCode = new string(((IEnumerable<char>)Cmdbuf).Where((char x) => x > (uint)ResourceBlobReader.ReadInt32(13508)).ToArray());
+                _MdiCode = new string(Cmdbuf.Where((char x) => x > (uint)ResourceBlobReader.ReadInt32(13508)).ToArray());
                 return "";
             }
             return ResourceStringReader.ReadString(233);
@@ -344,7 +344,7 @@ namespace Obnotec.TISIS.MachineBackend
         {
             // Aggregate throws InvalidOperationException on an empty array. The parts are joined
             // without a separator, so {"AB","C"} and {"A","BC"} give the same hash.
-            return CreateMD5(((IEnumerable<string>)_MdiCodes).Aggregate((string first, string second) => first + second));
+            return CreateMD5(_MdiCodes.Aggregate((string first, string second) => first + second));
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace Obnotec.TISIS.MachineBackend.HandwheelLightManagement
         /// </summary>
         static HandwheelLightManager()
         {
-            m_LastCommand = (byte)EnumHandwheelCommands.noTxData;
+            m_LastCommand = EnumHandwheelCommands.noTxData;
             m_MachineLock = new object();
             m_XPositionUpdated = false;
             m_YPositionUpdated = false;
@@ -94,7 +94,7 @@ namespace Obnotec.TISIS.MachineBackend.HandwheelLightManagement
                 {
                     // noTxData stays the command only if no branch below assigns one; every branch
                     // that falls through to the send assigns it.
-                    byte finalCommand = (byte)EnumHandwheelCommands.noTxData;
+                    byte finalCommand = EnumHandwheelCommands.noTxData;
                     // The two position flags act as a hold. When both are set, requests are only
                     // stored and nothing is sent. When one is set, half of the request goes out
                     // and the other half waits until the flags are cleared.

@@ -124,12 +124,12 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
             {
                 // The loaded description is used only if its model matches the machine's NC model;
                 // otherwise nothing is applied and no refresh thread is started.
-                if (this.BackendMachine.NCmodel == ((MachineOptions)optionsDescription.MachineOptions).NCMachineOptions.Model)
+                if (this.BackendMachine.NCmodel == optionsDescription.MachineOptions.NCMachineOptions.Model)
                 {
-                    this.options = (MachineOptions)optionsDescription.MachineOptions;
+                    this.options = optionsDescription.MachineOptions;
                     try
                     {
-                        OptionsManager.InstanceOf().ApplySpecificOptions((MachineOptions)optionsDescription.MachineOptions, this.BackendMachine.NCmodel);
+                        OptionsManager.InstanceOf().ApplySpecificOptions(optionsDescription.MachineOptions, this.BackendMachine.NCmodel);
                     }
                     catch (Exception e)
                     {
@@ -304,7 +304,7 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
 
                     // The state counts as approved only when the controller reports Stop; the
                     // property is assigned only when the value differs.
-                    var stateApproved = (EnumNCState)state == EnumNCState.On;
+                    var stateApproved = state == EnumNCState.On;
                     if (this.BackendMachine.IsStateApproved != stateApproved)
                     {
                         this.BackendMachine.IsStateApproved = stateApproved;
@@ -342,8 +342,8 @@ namespace Obnotec.TISIS.MachineBackend.OptionManagement
                             // After a failed write, result is set non-zero and key is replaced
                             // before the manager event is raised, so listeners receive that key
                             // for this pass.
-                            result = (ushort)7;
-                            key = (short)999;
+                            result = 7;
+                            key = 999;
                             // A failure withdraws the approved state so that callers relying on
                             // IsStateApproved stop treating the machine as ready.
                             if (this.BackendMachine.IsStateApproved)

@@ -175,7 +175,7 @@ namespace Obnotec.TISIS.MachineBackend.ProgramManagement
             int totalDiffs = _Differences.Aggregate(ResourceBlobReader.ReadInt32(4444), (total, channelDiffs) => total + channelDiffs.Value.Count);
             // Each diff is given an equal share of the progress span. New-program diffs split
             // their share again by source length inside _UploadNE9ToChannel.
-            double progressResolution = (double)(_FinalProgress - _InitialProgress) / (double)totalDiffs;
+            double progressResolution = (_FinalProgress - _InitialProgress) / (double)totalDiffs;
             double currentProgress = _InitialProgress;
 
             foreach (KeyValuePair<short, List<TextDiff>> channelDiffs in _Differences)

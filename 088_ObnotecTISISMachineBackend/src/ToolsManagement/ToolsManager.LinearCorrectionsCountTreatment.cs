@@ -31,7 +31,7 @@ namespace Obnotec.TISIS.MachineBackend.ToolsManagement
 
                         // Mode zero means the correction is inactive. It is neither counted nor
                         // checked against the limits.
-                        if ((int)correction.Mode == 0)
+                        if (correction.Mode == 0)
                         {
                             continue;
                         }

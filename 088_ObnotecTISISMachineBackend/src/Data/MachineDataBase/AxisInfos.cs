@@ -815,13 +815,13 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             int tmp = -(DriveNumber + 1);
             // An index past the spindle count is replaced by one derived from the path's spindle
             // entry, offset by the Z axis value.
-            if (tmp > (int)EnumSpaxCount.Count)
+            if (tmp > EnumSpaxCount.Count)
             {
                 tmp = Path.AllAxisSpindleInPath.Value[AxisNumber] - (int)EnumAxis.ZAxis;
             }
 
             // Outside [0, spindle count) no spindle is linked and null is returned.
-            if (tmp >= 0 && tmp < (int)EnumSpaxCount.Count )
+            if (tmp >= 0 && tmp < EnumSpaxCount.Count)
             {
                 // The spindle position in the path is the number of earlier entries that share
                 // this entry's Param982 value; for example, if entries 0 and 2 share it and the
@@ -959,7 +959,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             // The raw error limit is divided by the machine's space development to give the shown
             // value; the setter multiplies back and truncates to an int.
-            return (double)ErrorLimitValue.CValue / Path.ParentMachine.SpaceDevelopment;
+            return ErrorLimitValue.CValue / Path.ParentMachine.SpaceDevelopment;
         }
 
         bool IsTorqueLimitedPropertyGetter()

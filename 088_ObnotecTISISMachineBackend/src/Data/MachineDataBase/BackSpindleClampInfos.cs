@@ -89,7 +89,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 // The getter compares against SPINDLE_CHANNEL_CHANGING, the same marker the setter
                 // writes, so reading this back after setting true reports a change in progress.
-                return (SpindleInfoDefine.SPINDLE_CHANNEL_CHANGING == (Int32)SelectedBackSpindleClampPmc1.Value);
+                return (SpindleInfoDefine.SPINDLE_CHANNEL_CHANGING == SelectedBackSpindleClampPmc1.Value);
             }
 
             set
@@ -140,25 +140,25 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                         // The clamp-change limits are copied here too, so picking ECT_CHANGE from
                         // the list and setting BackSpindleClampChangeInProgress to true give the
                         // same headstock limits.
-                        BackHeadStockMaxLimit.Value = (Double)BackSpindleClampChangeLimitPlus.Value / divisor;
-                        BackHeadStockMinLimit.Value = (Double)BackSpindleClampChangeLimitMinus.Value / divisor;
-                        BackHeadStockReference.Value = (Double)BackSpindleClampChangeReference.Value / divisor;
+                        BackHeadStockMaxLimit.Value = BackSpindleClampChangeLimitPlus.Value / divisor;
+                        BackHeadStockMinLimit.Value = BackSpindleClampChangeLimitMinus.Value / divisor;
+                        BackHeadStockReference.Value = BackSpindleClampChangeReference.Value / divisor;
 
                         break;
 
                     case EnumSelectedClamp.StandardClamp:
 
-                        BackHeadStockMaxLimit.Value = (Double)StandardBackSpindleClampLimitPlus.Value / divisor;
-                        BackHeadStockMinLimit.Value = (Double)StandardBackSpindleClampLimitMinus.Value / divisor;
-                        BackHeadStockReference.Value = (Double)StandardBackSpindleClampReference.Value / divisor;
+                        BackHeadStockMaxLimit.Value = StandardBackSpindleClampLimitPlus.Value / divisor;
+                        BackHeadStockMinLimit.Value = StandardBackSpindleClampLimitMinus.Value / divisor;
+                        BackHeadStockReference.Value = StandardBackSpindleClampReference.Value / divisor;
 
                         break;
 
                     case EnumSelectedClamp.BiconicClamp:
 
-                        BackHeadStockMaxLimit.Value = (Double)BiconicBackSpindleClampLimitPlus.Value / divisor;
-                        BackHeadStockMinLimit.Value = (Double)BiconicBackSpindleClampLimitMinus.Value / divisor;
-                        BackHeadStockReference.Value = (Double)BiconicBackSpindleClampReference.Value / divisor;
+                        BackHeadStockMaxLimit.Value = BiconicBackSpindleClampLimitPlus.Value / divisor;
+                        BackHeadStockMinLimit.Value = BiconicBackSpindleClampLimitMinus.Value / divisor;
+                        BackHeadStockReference.Value = BiconicBackSpindleClampReference.Value / divisor;
 
                         break;
                 }

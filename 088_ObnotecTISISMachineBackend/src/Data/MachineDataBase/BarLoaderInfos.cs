@@ -254,35 +254,35 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 {
                     // Casting the write enum to uint and comparing with zero turns it into the
                     // bool that Datas expects.
-                    Sbf216BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    Sbf532BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    StandardBarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    IoLinkC2G0.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    IoLinkC2G1.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
+                    Sbf216BarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    Sbf532BarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    IoLinkC2G0.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    IoLinkC2G1.Datas = eMachVarWriteBoolean.FALSE != 0;
                 }
                 else if (value == EnumBarLoaderModel.Sbf532)
                 {
-                    Sbf216BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.TRUE != 0;
-                    Sbf532BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.TRUE != 0;
-                    StandardBarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    IoLinkC2G0.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    IoLinkC2G1.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
+                    Sbf216BarLoaderPresent.Datas = eMachVarWriteBoolean.TRUE != 0;
+                    Sbf532BarLoaderPresent.Datas = eMachVarWriteBoolean.TRUE != 0;
+                    StandardBarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    IoLinkC2G0.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    IoLinkC2G1.Datas = eMachVarWriteBoolean.FALSE != 0;
                 }
                 else if (value == EnumBarLoaderModel.Standard)
                 {
-                    Sbf216BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    Sbf532BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    StandardBarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    IoLinkC2G0.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    IoLinkC2G1.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
+                    Sbf216BarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    Sbf532BarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    IoLinkC2G0.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    IoLinkC2G1.Datas = eMachVarWriteBoolean.FALSE != 0;
                 }
                 else
                 {
-                    Sbf216BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    Sbf532BarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    StandardBarLoaderPresent.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    IoLinkC2G0.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    IoLinkC2G1.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
+                    Sbf216BarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    Sbf532BarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderPresent.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    IoLinkC2G0.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    IoLinkC2G1.Datas = eMachVarWriteBoolean.FALSE != 0;
                 }
                 // Both names are raised because BarLoaderPresent is computed from the same flags
                 // and has no setter of its own.
@@ -315,22 +315,22 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 // None clears all three mode flags.
                 if (value == EnumBarLoaderLoadingMode.Stop)
                 {
-                    StandardBarLoaderLoadModeStop.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    StandardBarLoaderLoadModeSpeed.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    StandardBarLoaderLoadModePosition.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderLoadModeStop.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderLoadModeSpeed.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderLoadModePosition.Datas = eMachVarWriteBoolean.FALSE != 0;
                 }
                 else if (value == EnumBarLoaderLoadingMode.Speed)
                 {
                     // Choosing Speed sets the Stop flag together with the Speed flag.
-                    StandardBarLoaderLoadModeStop.Datas = (uint)eMachVarWriteBoolean.TRUE != 0;
-                    StandardBarLoaderLoadModeSpeed.Datas = (uint)eMachVarWriteBoolean.TRUE != 0;
-                    StandardBarLoaderLoadModePosition.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderLoadModeStop.Datas = eMachVarWriteBoolean.TRUE != 0;
+                    StandardBarLoaderLoadModeSpeed.Datas = eMachVarWriteBoolean.TRUE != 0;
+                    StandardBarLoaderLoadModePosition.Datas = eMachVarWriteBoolean.FALSE != 0;
                 }
                 else
                 {
-                    StandardBarLoaderLoadModeStop.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    StandardBarLoaderLoadModeSpeed.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
-                    StandardBarLoaderLoadModePosition.Datas = (uint)eMachVarWriteBoolean.TRUE != 0;
+                    StandardBarLoaderLoadModeStop.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderLoadModeSpeed.Datas = eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderLoadModePosition.Datas = eMachVarWriteBoolean.TRUE != 0;
                 }
                 OnPropertyChanged(nameof(StandardBarLoaderLoadingMode));
             }
@@ -356,11 +356,11 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 // Every value other than Always writes false, so it reads back as Alternate.
                 if (value == EnumBarLoaderLoadingSpeedMode.Continuous)
                 {
-                    StandardBarLoaderLoadModeSpeedMode.Datas = (uint)eMachVarWriteBoolean.TRUE != 0;
+                    StandardBarLoaderLoadModeSpeedMode.Datas = eMachVarWriteBoolean.TRUE != 0;
                 }
                 else
                 {
-                    StandardBarLoaderLoadModeSpeedMode.Datas = (uint)eMachVarWriteBoolean.FALSE != 0;
+                    StandardBarLoaderLoadModeSpeedMode.Datas = eMachVarWriteBoolean.FALSE != 0;
                 }
                 OnPropertyChanged(nameof(StandardBarLoaderLoadingSpeedMode));
             }
@@ -1348,7 +1348,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private void SetBarPositionDistance(double _SourceValue)
         {
-            SbfiBarPositionDistance.Datas = _SourceValue * (double)Constants.PrecisionCoefficient * (double)Constants.PrecisionCoefficient;
+            SbfiBarPositionDistance.Datas = _SourceValue * Constants.PrecisionCoefficient * Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1357,7 +1357,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetBarPositionDistance()
         {
-            return SbfiBarPositionDistance.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiBarPositionDistance.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1365,7 +1365,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private void SetMachineZeroDistance(double _SourceValue)
         {
-            SbfiMachineZeroDistance.Datas = _SourceValue * (double)Constants.PrecisionCoefficient * (double)Constants.PrecisionCoefficient;
+            SbfiMachineZeroDistance.Datas = _SourceValue * Constants.PrecisionCoefficient * Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1373,7 +1373,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetMachineZeroDistance()
         {
-            return SbfiMachineZeroDistance.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiMachineZeroDistance.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1381,7 +1381,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private void SetStopCalibrationDistance(double _SourceValue)
         {
-            SbfiStopCalibrationDistance.Datas = _SourceValue * (double)Constants.PrecisionCoefficient * (double)Constants.PrecisionCoefficient;
+            SbfiStopCalibrationDistance.Datas = _SourceValue * Constants.PrecisionCoefficient * Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1389,7 +1389,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetStopCalibrationDistance()
         {
-            return SbfiStopCalibrationDistance.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiStopCalibrationDistance.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1399,19 +1399,19 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private int CalculatePartsLeft()
         {
-            if (SbfiAxeBarLengthLeft.Datas > (int)BarLoaderConstants.BARLOADER_MINIMUM_NEW_BAR_LENGTH)
+            if (SbfiAxeBarLengthLeft.Datas > BarLoaderConstants.BARLOADER_MINIMUM_NEW_BAR_LENGTH)
             {
                 // This test runs before the division, so part lengths at or below the gap distance
                 // never reach the divisor.
-                if (SbfiAxePartLength.Datas > (int)BarLoaderConstants.BARLOADER_BAR_GAP_DISTANCE)
+                if (SbfiAxePartLength.Datas > BarLoaderConstants.BARLOADER_BAR_GAP_DISTANCE)
                 {
                     // The constant is added to the quotient before the cast, and the cast
                     // truncates toward zero. For example, 100 / 30 = 3.33 plus 1 gives 4.33, which
                     // becomes 4.
-                    return (int)(SbfiAxeBarLengthLeft.Datas / SbfiAxePartLength.Datas + (int)BarLoaderConstants.BARLOADER_MINIMUM_BAR_LENGTH);
+                    return (int)(SbfiAxeBarLengthLeft.Datas / SbfiAxePartLength.Datas + BarLoaderConstants.BARLOADER_MINIMUM_BAR_LENGTH);
                 }
             }
-            return (int)BarLoaderConstants.BARLOADER_MINIMUM_BAR_LENGTH;
+            return BarLoaderConstants.BARLOADER_MINIMUM_BAR_LENGTH;
         }
 
         /// <summary>
@@ -1419,7 +1419,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private void SetMachineTopCut(double _SourceValue)
         {
-            SbfiMachineTopCut.Datas = _SourceValue * (double)Constants.PrecisionCoefficient * (double)Constants.PrecisionCoefficient;
+            SbfiMachineTopCut.Datas = _SourceValue * Constants.PrecisionCoefficient * Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1427,7 +1427,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetMachineTopCut()
         {
-            return SbfiMachineTopCut.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiMachineTopCut.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1435,7 +1435,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private void SetPusherColletInsertion(double _SourceValue)
         {
-            SbfiPusherColletInsertion.Datas = _SourceValue * (double)Constants.PrecisionCoefficient * (double)Constants.PrecisionCoefficient;
+            SbfiPusherColletInsertion.Datas = _SourceValue * Constants.PrecisionCoefficient * Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1443,7 +1443,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetPusherColletInsertion()
         {
-            return SbfiPusherColletInsertion.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiPusherColletInsertion.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1451,7 +1451,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private void SetPushrodLength(double _SourceValue)
         {
-            SbfiPushrodLength.Datas = _SourceValue * (double)Constants.PrecisionCoefficient * (double)Constants.PrecisionCoefficient;
+            SbfiPushrodLength.Datas = _SourceValue * Constants.PrecisionCoefficient * Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1459,7 +1459,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetPushrodLength()
         {
-            return SbfiPushrodLength.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiPushrodLength.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1467,7 +1467,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private void SetPusherLength(double _SourceValue)
         {
-            SbfiPusherLength.Datas = _SourceValue * (double)Constants.PrecisionCoefficient * (double)Constants.PrecisionCoefficient;
+            SbfiPusherLength.Datas = _SourceValue * Constants.PrecisionCoefficient * Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1475,7 +1475,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetPusherLength()
         {
-            return SbfiPusherLength.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiPusherLength.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1483,7 +1483,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetSelectedMovePositionAbs()
         {
-            return SbfiSelectedMovePositionAbs.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiSelectedMovePositionAbs.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1492,12 +1492,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetSelectedSpeedAbs()
         {
-            return SbfiSelectedSpeedAbs.Datas / (double)Constants.PrecisionCoefficient;
+            return SbfiSelectedSpeedAbs.Datas / Constants.PrecisionCoefficient;
         }
 
         private double GetSelectedMovePositionInc()
         {
-            return SbfiSelectedMovePositionInc.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiSelectedMovePositionInc.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1505,12 +1505,12 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetSelectedSpeedInc()
         {
-            return SbfiSelectedSpeedInc.Datas / (double)Constants.PrecisionCoefficient;
+            return SbfiSelectedSpeedInc.Datas / Constants.PrecisionCoefficient;
         }
 
         private double GetSelectedMovePositionNoInc()
         {
-            return SbfiSelectedMovePositionNoInc.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiSelectedMovePositionNoInc.Datas / Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>
@@ -1519,17 +1519,17 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         /// </summary>
         private double GetEndOfBar()
         {
-            return SbfiEndOfBar.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiEndOfBar.Datas / (double)Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         private double GetAxisRealPosition()
         {
-            return SbfiAxisRealPosition.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiAxisRealPosition.Datas / (double)Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         private double GetAxisTheoreticalPosition()
         {
-            return SbfiAxisTheoreticalPosition.Datas / (double)Constants.PrecisionCoefficient / (double)Constants.PrecisionCoefficient;
+            return SbfiAxisTheoreticalPosition.Datas / (double)Constants.PrecisionCoefficient / Constants.PrecisionCoefficient;
         }
 
         /// <summary>

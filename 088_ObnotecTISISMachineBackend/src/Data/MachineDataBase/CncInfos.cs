@@ -567,7 +567,7 @@ public void SetChannel( short _Channel )
 	  if (_Channel > 0)
 	      CncCursors.Cursors[EnumCncCursorID.FlagChanSelect].SetValue( (short)( EnumChannelSelect.CHANNEL1 + ( _Channel - 1 ) ) );
 	  else
-	      CncCursors.Cursors[EnumCncCursorID.FlagChanSelect].SetValue( (short)EnumChannelSelect.CHANNELABS );
+	      CncCursors.Cursors[EnumCncCursorID.FlagChanSelect].SetValue(EnumChannelSelect.CHANNELABS);
     }
 
 /// <summary>

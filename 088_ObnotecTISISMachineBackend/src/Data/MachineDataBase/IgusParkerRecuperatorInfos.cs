@@ -65,7 +65,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             // or NaN rather than an exception, because the division is in double.
             CopCollisionActualDistance = new PooledSpecialValueData<Double>(EnumCncPlcVariablesAccess.IgusParkerCopCollisionActualDistanceNew, DriveWrapper.cIax, () =>
             {
-                return ((double)IgusParkerCopCollisionActualDistance.Value) / MachineConfig.GetRecuperatorAxeScaleUnit();
+                return IgusParkerCopCollisionActualDistance.Value / MachineConfig.GetRecuperatorAxeScaleUnit();
             }, null);
 
 
@@ -131,7 +131,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 // The scale unit is read on every access, so a change in the machine configuration
                 // takes effect on the next read without rebuilding this object.
-                return ((double)IgusParkerCopCollisionAutoDistance.Value) / MachineConfig.GetRecuperatorAxeScaleUnit();
+                return IgusParkerCopCollisionAutoDistance.Value / MachineConfig.GetRecuperatorAxeScaleUnit();
             }
             set
             {
@@ -153,7 +153,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             get
             {
-                return ((double)IgusParkerCopCollisionJogDistance.Value) / MachineConfig.GetRecuperatorAxeScaleUnit();
+                return IgusParkerCopCollisionJogDistance.Value / MachineConfig.GetRecuperatorAxeScaleUnit();
             }
             set
             {
@@ -171,7 +171,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             get
             {
-                return ((double)IgusParkerDoorCollisionMinZoneMinus.Value) / MachineConfig.GetRecuperatorAxeScaleUnit();
+                return IgusParkerDoorCollisionMinZoneMinus.Value / MachineConfig.GetRecuperatorAxeScaleUnit();
             }
             set
             {
@@ -189,7 +189,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             get
             {
-                return ((double)IgusParkerDoorCollisionMinZonePlus.Value) / MachineConfig.GetRecuperatorAxeScaleUnit();
+                return IgusParkerDoorCollisionMinZonePlus.Value / MachineConfig.GetRecuperatorAxeScaleUnit();
             }
             set
             {
@@ -205,7 +205,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             get
             {
-                return ((double)IgusParkerDoorCollisionMaxZoneMinus.Value) / MachineConfig.GetRecuperatorAxeScaleUnit();
+                return IgusParkerDoorCollisionMaxZoneMinus.Value / MachineConfig.GetRecuperatorAxeScaleUnit();
             }
             set
             {
@@ -221,7 +221,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
         {
             get
             {
-                return ((double)IgusParkerDoorCollisionMaxZonePlus.Value) / MachineConfig.GetRecuperatorAxeScaleUnit();
+                return IgusParkerDoorCollisionMaxZonePlus.Value / MachineConfig.GetRecuperatorAxeScaleUnit();
             }
             set
             {

@@ -166,7 +166,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 						int axisNumber = int.Parse(_AxisName.Substring(1));
 						// Code is (letter - 'B') * 100 + number, so "C12" gives 112; int.Parse
 						// throws when the rest is not digits.
-						return (Int16)(((int)c - (int)'B') * 100 + axisNumber);
+						return (Int16)((c - 'B') * 100 + axisNumber);
 					}
 					return 0;
 				}
@@ -176,7 +176,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 					string name = axis.Name;
 					char c = name[0];
 					int axisNumber = int.Parse(name.Substring(1));
-					return (Int16)(((int)c - (int)'B') * 100 + axisNumber);
+					return (Int16)((c - 'B') * 100 + axisNumber);
 				}
 			}
 			else if (_AxisName.Length > 0)
@@ -185,7 +185,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
 				int axisNumber;
 				if (int.TryParse(_AxisName.Substring(1), out axisNumber))
 				{
-					return (Int16)(((int)c - (int)'B') * 100 + axisNumber);
+					return (Int16)((c - 'B') * 100 + axisNumber);
 				}
 			}
 			return 0;

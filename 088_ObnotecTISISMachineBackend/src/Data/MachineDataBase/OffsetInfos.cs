@@ -50,7 +50,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             if (this.WearValue.DataAccess.AccessType != EnumAccessTypePath.Spindle)
             {
                 this.WearValue.DataAccess.SetAccessType(
-                    (ushort)_PathInfos.Machining.AccessType);
+                    _PathInfos.Machining.AccessType);
             }
 
             // The geometry entry's name joins the diameter resource with the direction, and it
@@ -67,7 +67,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             if (this.GeometryValue.DataAccess.AccessType != EnumAccessTypePath.Spindle)
             {
                 this.GeometryValue.DataAccess.SetAccessType(
-                    (ushort)_PathInfos.Machining.AccessType);
+                    _PathInfos.Machining.AccessType);
                 // Returning here keeps the Mca3 override below for the spindle case only.
                 return;
             }

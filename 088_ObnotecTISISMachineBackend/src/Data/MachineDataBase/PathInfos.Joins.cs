@@ -172,8 +172,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
     /// <summary>Offset arrays: wear and geometry.</summary>
     public enum EnumCncArrayValueOffset : short
     {
-        Wear = (short)global::TISIS.MachineBackend.Access.Data.Enum.EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte,
-        Geo = (short)global::TISIS.MachineBackend.Access.Data.Enum.EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte
+        Wear = global::TISIS.MachineBackend.Access.Data.Enum.EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte,
+        Geo = global::TISIS.MachineBackend.Access.Data.Enum.EnumCncArrayValueAccesType.ReadByte_ExtAdrPathByte_ExtAdrAxisSbyte
     }
 
     public static class MachineDataValueNames

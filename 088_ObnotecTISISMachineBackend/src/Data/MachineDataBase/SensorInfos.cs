@@ -112,7 +112,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
                 this.ToolBreakClass0.DataValue = (int)value == (int)EnumConfigurableAlarmClass.Classe3;
                 // Any value other than Class0, including one outside the three classes, sets this
                 // flag; such a value reads back as Class1.
-                this.ToolBreakClass1.DataValue = (int)value != (int)EnumConfigurableAlarmClass.Message;
+                this.ToolBreakClass1.DataValue = value != (int)EnumConfigurableAlarmClass.Message;
                 // Only the combined class is announced; the two flag properties raise no
                 // notification of their own.
                 this.OnPropertyChanged(nameof(ToolBreakAlarmClass));
@@ -134,7 +134,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.MachineDataBase
             {
                 // Class2 sets both flags, Class1 only the Class1 flag, Class0 neither.
                 this.PartPresenceClass0.DataValue = (int)value == (int)EnumConfigurableAlarmClass.Classe3;
-                this.PartPresenceClass1.DataValue = (int)value != (int)EnumConfigurableAlarmClass.Message;
+                this.PartPresenceClass1.DataValue = value != (int)EnumConfigurableAlarmClass.Message;
                 this.OnPropertyChanged(nameof(PartPresenceAlarmClass));
             }
         }

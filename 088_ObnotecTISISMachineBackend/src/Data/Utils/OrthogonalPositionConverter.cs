@@ -35,17 +35,17 @@ namespace Obnotec.TISIS.MachineBackend.Data.Utils
         /// <summary>
         /// Machine division value for X axis
         /// </summary>
-        private double m_XAxisMachineDivision = (double)0.001;
+        private double m_XAxisMachineDivision = 0.001;
 
         /// <summary>
         /// Machine division value for Y axis
         /// </summary>
-        private double m_YAxisMachineDivision = (double)0.001;
+        private double m_YAxisMachineDivision = 0.001;
 
         /// <summary>
         /// Machine division value for Z axis
         /// </summary>
-        private double m_ZAxisMachineDivision = (double)0.002;
+        private double m_ZAxisMachineDivision = 0.002;
         #endregion
 
         #region Constructor
@@ -70,17 +70,17 @@ namespace Obnotec.TISIS.MachineBackend.Data.Utils
             // between 0.001 and 0.002.
             if (Machine.IsXAxis(m_XAxis))
             {
-                m_XAxisMachineDivision = (double)0.002; 
+                m_XAxisMachineDivision = 0.002; 
             }
 
             if (Machine.IsXAxis(m_YAxis))
             {
-                m_YAxisMachineDivision = (double)0.002;
+                m_YAxisMachineDivision = 0.002;
             }
 
             if (Machine.IsXAxis(m_ZAxis))
             {
-                m_ZAxisMachineDivision = (double)0.001;
+                m_ZAxisMachineDivision = 0.001;
             }
         }
         #endregion

@@ -48,7 +48,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing
             // remaining 6, so 3 iterations.
             if (l_TotalByteSize > 12)
             {
-                l_Iterations = (int)(l_TotalByteSize / 12);
+                l_Iterations = l_TotalByteSize / 12;
                 l_LengthValue = 12;
                 if (l_TotalByteSize % 12 != 0)
                     l_Iterations += 1;
@@ -116,7 +116,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing
             ushort l_LengthValue = _CncData.DataByteSize;
             if (l_TotalByteSize > 12)
             {
-                l_Iterations = (int)(l_TotalByteSize / 12);
+                l_Iterations = l_TotalByteSize / 12;
                 l_LengthValue = 12;
                 if (l_TotalByteSize % 12 != 0)
                     l_Iterations += 1;
@@ -190,7 +190,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Processing
             {
                 // Math.Log is the natural logarithm, truncated to int: a DataBitNumType of 8 gives
                 // 2 and 2 gives 0.
-                int l_DivideNumber = (int)Math.Log((double)_CncData.DataBitNumType);
+                int l_DivideNumber = (int)Math.Log(_CncData.DataBitNumType);
                 int l_ByteAddress = _CncData.Value + (_CncData.DataByteSize * l_DivideNumber);
                 string l_LogInformationSimple1 = "{0}-Type:{1};Message:{2};Address:{3};ByteSize:{4};ByteAddress:{5};Valeur:{6}";
                 object[] _Params1 = { Environment.NewLine, _NameFunction, l_Message, _CncData.Type, _CncData.Value, _CncData.Type, l_ByteAddress, string.Join(", ", _Values) };

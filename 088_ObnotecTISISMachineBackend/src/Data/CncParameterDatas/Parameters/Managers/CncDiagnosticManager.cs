@@ -33,7 +33,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
             this.CncValueIndicators.Add(_Parameter.Indicator); //! Los tipos de datos que uso este CNC
             this.CncArrangeTypes.Add(_Parameter.ArrangeType); //! Los tipos de datos que uso este CNC
             //! We create the class depend of the data
-            var _NewParameter = this.CreateParameterData(_Parameter.DataType, _Parameter.ArrangeType) as CncParameterBase;
+            var _NewParameter = this.CreateParameterData(_Parameter.DataType, _Parameter.ArrangeType);
 
             _NewParameter.SetParameterNumber(_Parameter.Number);
             _NewParameter.SetParameterDataType(_Parameter.DataType);
@@ -63,7 +63,7 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
         protected override int GetMaximumToRead()
         {
             // Upper bound on how many numbers one ReadInformation call may request.
-            return (int)global::TISIS.MachineBackend.Wrapper.Constants.MaxNcData;
+            return global::TISIS.MachineBackend.Wrapper.Constants.MaxNcData;
         }
 
         protected override CncDataParameterBase GetInstance(global::TISIS.MachineBackend.Common.Enums.EnumPmcDataType _ValueType, ushort _ParameterNumber)

@@ -156,8 +156,8 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
 
                         //Establecer los datos.
                         var cdtPmcWrite = new CncData();
-                        cdtPmcWrite.SetAxisNumber((short)objCncParameter.AxisNumber);
-                        cdtPmcWrite.SetParameterType((ushort)objCncParameter.Name);
+                        cdtPmcWrite.SetAxisNumber(objCncParameter.AxisNumber);
+                        cdtPmcWrite.SetParameterType(objCncParameter.Name);
                         cdtPmcWrite.SetPmcDataType(enmPmcDataType);
                         cdtPmcWrite.SetAddress(objCncParameter.Address);
                         cdtPmcWrite.SetOffset((short)objCncParameter.Offset);
@@ -273,9 +273,9 @@ namespace Obnotec.TISIS.MachineBackend.Data.CncParameterDatas.Parameters.Manager
                         {
                             //Establecer los datos.
                             var cdtPmcWrite = new CncData();
-                            cdtPmcWrite.SetAxisNumber((short)cncParameter.AxisNumber);
+                            cdtPmcWrite.SetAxisNumber(cncParameter.AxisNumber);
                             cdtPmcWrite.SetAddress(cncParameter.Address);
-                            cdtPmcWrite.SetParameterType((ushort)cncParameter.Name);
+                            cdtPmcWrite.SetParameterType(cncParameter.Name);
                             cdtPmcWrite.SetPmcDataType(objPmcDataType);
                             // The element offset is added to the parameter's base offset, so each
                             // axis element is written at its own place inside the parameter. For

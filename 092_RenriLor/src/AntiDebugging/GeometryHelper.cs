@@ -174,7 +174,7 @@ namespace AntiDebugging
             {
                 float parameter;
                 // Float division; count 4 gives parameters 0, 0.25, 0.5 and 0.75.
-                parameter = (float)index / (float)count;
+                parameter = index / (float)count;
                 MeldeRix.Frame frame;
                 frame = InstanceHolder091.Call(interpolator, parameter);
                 points[index] = PointBuilder.Invoke(Token058.Call(InstanceHolder032.Call(frame)), FloatMin.Call(InstanceHolder032.Call(frame)));

@@ -68,9 +68,9 @@ namespace PreventiveMaintenance.Controls.Converters
                 // The ratio is a half-open band: with thresholds 0.8 and 1.0, a ratio of 0.9
                 // counts as a warning and 1.0 does not. A zero divisor gives infinity or NaN, not
                 // an exception.
-                if ((double)InstanceHolder17.Call(operation) / (double)ScrollMetrics.Call(operation) >= WarningValue)
+                if (InstanceHolder17.Call(operation) / (double)ScrollMetrics.Call(operation) >= WarningValue)
                 {
-                    return (double)InstanceHolder17.Call(operation) / (double)ScrollMetrics.Call(operation) < DoneValue;
+                    return InstanceHolder17.Call(operation) / (double)ScrollMetrics.Call(operation) < DoneValue;
                 }
             }
             return ConstantTable.ReadInt32(440) != 0;
@@ -87,7 +87,7 @@ namespace PreventiveMaintenance.Controls.Converters
                         // Only the normal band is rounded through Percentages before comparing, so
                         // an operation near WarningValue can land in both or neither of the
                         // warning and normal counts.
-                        return Percentages.Invoke((double)InstanceHolder17.Call(operation) / (double)ScrollMetrics.Call(operation)) < WarningValue;
+                        return Percentages.Invoke(InstanceHolder17.Call(operation) / (double)ScrollMetrics.Call(operation)) < WarningValue;
                     }
                 }
             }

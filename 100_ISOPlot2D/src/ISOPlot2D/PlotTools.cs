@@ -285,7 +285,7 @@ namespace ISOPlot2D
                         {
                             // With no series of its own, a circular movement falls back to opaque
                             // white, solid, thickness 2.
-                            lastLineSeries.Color = OxyColor.FromArgb((byte)0xFF, (byte)0xFF, (byte)0xFF, (byte)0xFF);
+                            lastLineSeries.Color = OxyColor.FromArgb(0xFF, 0xFF, 0xFF, 0xFF);
                             lastLineSeries.StrokeThickness = 2;
                             lastLineSeries.LineStyle = OxyPlot.LineStyle.Solid;
                         }

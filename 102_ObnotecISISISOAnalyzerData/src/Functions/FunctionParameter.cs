@@ -122,7 +122,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
                     PropertyChangedEventHandler newDelegate = (PropertyChangedEventHandler)System.Delegate.Combine(originalDelegate, value);
                     // Try the compare exchange operation and loop until success
                     overrideDelegate    = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref propertyChanged, newDelegate, originalDelegate);
-                } while((object)overrideDelegate != (object)originalDelegate);
+                } while(overrideDelegate != (object)originalDelegate);
             }
             remove {
                 // Catch the local variable to make this a thread safe operation
@@ -135,7 +135,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Functions
                     PropertyChangedEventHandler newDelegate = (PropertyChangedEventHandler)System.Delegate.Remove(originalDelegate, value);
                     // Try the compare exchange operation and loop until success
                     overrideDelegate    = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref propertyChanged, newDelegate, originalDelegate);
-                } while((object)overrideDelegate != (object)originalDelegate);
+                } while(overrideDelegate != (object)originalDelegate);
             }
         }
 

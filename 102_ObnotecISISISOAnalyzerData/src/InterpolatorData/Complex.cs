@@ -91,7 +91,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorData
 			// operator; two nulls are equal, one null is not.
 			if ((object)_Complex1 == null || (object)_Complex2 == null)
 			{
-				return (object)_Complex1 == (object)_Complex2;
+				return _Complex1 == (object)_Complex2;
 			}
 
 			// Exact floating-point comparison, so values that differ only by rounding are unequal.

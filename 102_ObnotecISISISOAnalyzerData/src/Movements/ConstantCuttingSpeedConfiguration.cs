@@ -56,16 +56,16 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
             var newObject = new ConstantCuttingSpeedConfiguration();
             
             // The casts change nothing; all fields are value types except the spindle.
-            newObject.feed = (double)this.feed;
-            newObject.feedMode = (EnumFeedMode)this.feedMode;
-            newObject.maximumSpindleSpeed = (int)this.maximumSpindleSpeed;
+            newObject.feed = feed;
+            newObject.feedMode = feedMode;
+            newObject.maximumSpindleSpeed = maximumSpindleSpeed;
             // Only the reference is copied, so the clone shares the same Spindle instance as the
             // original.
-            newObject.spindle = (Spindle)this.spindle;
-            newObject.referenceAxisDirection = (EnumAxisDirection)this.referenceAxisDirection;
-            newObject.shiftingPosition = (double)this.shiftingPosition;
-            newObject.surfaceSpeed = (double)this.surfaceSpeed;
-            newObject.identifier = (int)this.identifier;
+            newObject.spindle = spindle;
+            newObject.referenceAxisDirection = referenceAxisDirection;
+            newObject.shiftingPosition = shiftingPosition;
+            newObject.surfaceSpeed = surfaceSpeed;
+            newObject.identifier = identifier;
 
             return newObject;
         }

@@ -613,7 +613,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.Movements
 			// movements refer to the same instance.
 			_Movement.InclinedPlane = this.InclinedPlane;
 			_Movement.ExactStop = this.ExactStop;
-			Movement mv = (Movement)_Movement;
+			Movement mv = _Movement;
 			// The spindle value is cloned in the same way. It is non-null after construction, but
 			// a caller may have set it to null, and null is carried over.
 			ReferenceSpindleValue rsp = (this.ReferenceSpindleValue != null) ? (ReferenceSpindleValue)this.ReferenceSpindleValue.Clone() : null;

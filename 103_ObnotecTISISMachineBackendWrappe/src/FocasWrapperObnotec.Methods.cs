@@ -147,7 +147,7 @@ namespace Obnotec.TISIS.MachineBackend.Wrapper
         /// </summary>
         private static short ReadAxisPositions(ushort FlibHndl, short axis, short kind, ODBAXIS_POSITION buf)
         {
-            short length = (short)(4 + 4 * MAXIMUM_AXIS);
+            short length = 4 + 4 * MAXIMUM_AXIS;
             switch (kind)
             {
                 case 1:

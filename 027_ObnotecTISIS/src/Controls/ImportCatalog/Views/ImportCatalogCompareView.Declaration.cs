@@ -1,0 +1,4 @@
+namespace Obnotec.TISIS.Controls.ImportCatalog.Views {
+	public partial class ImportCatalogCompareView {
+	}
+}

@@ -10,6 +10,8 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Obnotec.ISIS.ISOAnalyzer.Data.Functions;
+using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
+using Obnotec.ISIS.ISOAnalyzer.Data.Tokens;
 using Obnotec.TISIS.ISOAnalyzer.Cycles;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.Macros;
@@ -50,6 +52,50 @@ namespace TISIS.Tests
             Assert.Single(result.Errors);
             Assert.Equal("ISOAnalyzerParameterNotManaged", result.Errors[0].Message);
             Assert.Equal(new object[] { _Letter }, result.Errors[0].Values);
+        }
+    }
+
+    // G908 coolant (src/Cycles/G908_BASE_CoolantManagement.cs, its steps for variants in src/Joined/Cycles/): the valve
+    // letter programmed alone, the others carried without a value, as the syntax analyzer leaves them.
+    public class G908CoolantValveTests
+    {
+        private sealed class BaseCoolant : G908_BASE_CoolantManagement
+        {
+            public override Obnotec.TISIS.ISOAnalyzer.Functions.IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement) { return null; }
+            public void Run() { this.PostProcessor = true; this.InterpreteFunction(); }
+        }
+
+        private static string Run(G908_BASE_CoolantManagement _Cycle, string _Letter, bool _ThroughVariantSteps)
+        {
+            _Cycle.Parameters = new Dictionary<string, FunctionParameter>();
+            foreach (string letter in new[] { "A", "L", "M", "N", "O", "P", "R", "S", "T", "U", "V" })
+            {
+                FunctionParameter<int> parameter = new FunctionParameter<int>(letter, 1, null);
+                parameter.HasValue = letter == _Letter;
+                _Cycle.Parameters[letter] = parameter;
+            }
+            _Cycle.PostProcessorData = new PostProcessorData();
+            if (_ThroughVariantSteps)
+            {
+                typeof(G908_BASE_CoolantManagement).BaseType.GetProperty("PostProcessor", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_Cycle, true);
+                typeof(G908_BASE_CoolantManagement).GetMethod("ProcessFunction", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_Cycle, null);
+            }
+            else
+            {
+                ((BaseCoolant)_Cycle).Run();
+            }
+            return _Cycle.PostProcessorData.ISOCode.ToString();
+        }
+
+        [Theory]
+        [InlineData("M", "M1715")]
+        [InlineData("P", "M1725")]
+        [InlineData("S", "M1727")]
+        [InlineData("V", "M1729")]
+        public void ValveLetter_PostsTheValveOfItsOwnPump(string _Letter, string _Code)
+        {
+            Assert.Equal(_Code, Run(new BaseCoolant(), _Letter, false));
+            Assert.Equal(_Code, Run(new G908_EvoDECO_CoolantManagement(), _Letter, true));
         }
     }
 }

@@ -215,42 +215,42 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             // Valves are emitted before the pumps. Every code is added After the block in call
             // order, so the valve codes appear before any pump on/off code. Reordering these calls
             // changes the posted sequence.
-            if (this.ParameterExist(VS))
+            if (this.ParameterExist(VM))
             {
                 this.EnableCoolantValveHighPressurePump1Valve1();
             }
 
-            if (this.ParameterExist(VT))
+            if (this.ParameterExist(VN))
             {
                 this.EnableCoolantValveHighPressurePump1Valve2();
             }
 
-            if (this.ParameterExist(VU))
+            if (this.ParameterExist(VO))
             {
                 this.EnableCoolantValveHighPressurePump1Valve3();
             }
 
-            if (this.ParameterExist(VV))
+            if (this.ParameterExist(VP))
             {
                 this.EnableCoolantValveHighPressurePump1Valve4();
             }
 
-            if (this.ParameterExist(VM))
+            if (this.ParameterExist(VS))
             {
                 this.EnableCoolantValveHighPressurePump2Valve1();
             }
 
-            if (this.ParameterExist(VN))
+            if (this.ParameterExist(VT))
             {
                 this.EnableCoolantValveHighPressurePump2Valve2();
             }
 
-            if (this.ParameterExist(VO))
+            if (this.ParameterExist(VU))
             {
                 this.EnableCoolantValveHighPressurePump2Valve3();
             }
 
-            if (this.ParameterExist(VP))
+            if (this.ParameterExist(VV))
             {
                 this.EnableCoolantValveHighPressurePump2Valve4();
             } 
@@ -284,23 +284,23 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             this.FillParameterInt(out m_CoolantHighPressurePump1, ParameterKeys.VL, false, true, isIntOra: true);
 
-            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve1, ParameterKeys.VS, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve1, ParameterKeys.VM, false, true, isIntOra: true);
 
-            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve2, ParameterKeys.VT, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve2, ParameterKeys.VN, false, true, isIntOra: true);
 
-            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve3, ParameterKeys.VU, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve3, ParameterKeys.VO, false, true, isIntOra: true);
 
-            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve4, ParameterKeys.VV, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve4, ParameterKeys.VP, false, true, isIntOra: true);
 
             this.FillParameterInt(out m_CoolantHighPressurePump2, ParameterKeys.VR, false, true, isIntOra: true);
 
-            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve1, ParameterKeys.VM, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve1, ParameterKeys.VS, false, true, isIntOra: true);
 
-            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve2, ParameterKeys.VN, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve2, ParameterKeys.VT, false, true, isIntOra: true);
 
-            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve3, ParameterKeys.VO, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve3, ParameterKeys.VU, false, true, isIntOra: true);
 
-            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve4, ParameterKeys.VP, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve4, ParameterKeys.VV, false, true, isIntOra: true);
         }
 
 

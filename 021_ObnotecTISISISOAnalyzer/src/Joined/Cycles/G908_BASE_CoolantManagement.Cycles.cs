@@ -52,15 +52,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 
             this.FillParameterInt(out m_StandardCoolant, ParameterKeys.VA, false, true, isIntOra: true);
             this.FillParameterInt(out m_CoolantHighPressurePump1, ParameterKeys.VL, false, true, isIntOra: true);
-            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve1, ParameterKeys.VS, false, true, isIntOra: true);
-            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve2, ParameterKeys.VT, false, true, isIntOra: true);
-            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve3, ParameterKeys.VU, false, true, isIntOra: true);
-            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve4, ParameterKeys.VV, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve1, ParameterKeys.VM, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve2, ParameterKeys.VN, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve3, ParameterKeys.VO, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump1Valve4, ParameterKeys.VP, false, true, isIntOra: true);
             this.FillParameterInt(out m_CoolantHighPressurePump2, ParameterKeys.VR, false, true, isIntOra: true);
-            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve1, ParameterKeys.VM, false, true, isIntOra: true);
-            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve2, ParameterKeys.VN, false, true, isIntOra: true);
-            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve3, ParameterKeys.VO, false, true, isIntOra: true);
-            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve4, ParameterKeys.VP, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve1, ParameterKeys.VS, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve2, ParameterKeys.VT, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve3, ParameterKeys.VU, false, true, isIntOra: true);
+            this.FillParameterInt(out m_CoolantValveHighPressurePump2Valve4, ParameterKeys.VV, false, true, isIntOra: true);
         }
 
         /// <summary>
@@ -72,14 +72,14 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
             this.ControlAndInitializeParameters();
 
             if (this.ParameterExist(VA)) this.ManagementStandardCoolant();
-            if (this.ParameterExist(VS)) this.EnableCoolantValveHighPressurePump1Valve1();
-            if (this.ParameterExist(VT)) this.EnableCoolantValveHighPressurePump1Valve2();
-            if (this.ParameterExist(VU)) this.EnableCoolantValveHighPressurePump1Valve3();
-            if (this.ParameterExist(VV)) this.EnableCoolantValveHighPressurePump1Valve4();
-            if (this.ParameterExist(VM)) this.EnableCoolantValveHighPressurePump2Valve1();
-            if (this.ParameterExist(VN)) this.EnableCoolantValveHighPressurePump2Valve2();
-            if (this.ParameterExist(VO)) this.EnableCoolantValveHighPressurePump2Valve3();
-            if (this.ParameterExist(VP)) this.EnableCoolantValveHighPressurePump2Valve4();
+            if (this.ParameterExist(VM)) this.EnableCoolantValveHighPressurePump1Valve1();
+            if (this.ParameterExist(VN)) this.EnableCoolantValveHighPressurePump1Valve2();
+            if (this.ParameterExist(VO)) this.EnableCoolantValveHighPressurePump1Valve3();
+            if (this.ParameterExist(VP)) this.EnableCoolantValveHighPressurePump1Valve4();
+            if (this.ParameterExist(VS)) this.EnableCoolantValveHighPressurePump2Valve1();
+            if (this.ParameterExist(VT)) this.EnableCoolantValveHighPressurePump2Valve2();
+            if (this.ParameterExist(VU)) this.EnableCoolantValveHighPressurePump2Valve3();
+            if (this.ParameterExist(VV)) this.EnableCoolantValveHighPressurePump2Valve4();
             if (this.ParameterExist(VL)) this.EnableCoolantHighPressurePump1();
             if (this.ParameterExist(VR)) this.EnableCoolantHighPressurePump2();
         }

@@ -154,9 +154,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
                 if (HasParameter(CommonCstManager.TILT_LONG_PART) && m_CheckTiltLongPart == CST_Check.Yes)
                 {
                     if (m_TiltLongPart == CST_Reference.TiltToTop)
-                        TiltToTop();
-                    else if (m_TiltLongPart == CST_Reference.TiltToBottom)
                         TiltToBottom();
+                    else if (m_TiltLongPart == CST_Reference.TiltToBottom)
+                        TiltToTop();
                     PauseForPneumatic(PauseAfterBasicPneumaticPositionning);
                 }
             }

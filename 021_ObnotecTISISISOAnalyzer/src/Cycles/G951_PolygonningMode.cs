@@ -61,7 +61,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
 		{
 			var oInterpretationChannel = m_oChannelService.GetInterpretationChannel(m_oExecution.ChannelNumber, m_oExecution.RestartChannelNumber);
 			// The machining mode is captured up front because both the activation and deactivation
-			// paths apply its variations last.
+			// paths apply its variations: activation before the spindle speeds, deactivation last.
 			m_nMachiningMode = (int)m_oExecution.GetVariableValue(1, 0.0, false, false);
 			ActiveToolValue activeToolValue = m_oActiveToolService.GetActualActiveTool(oInterpretationChannel);
 			InterpreteIntegerParameter(this, ref m_nActivationMode, genG951ISO.ActivationMode.ParameterName, genG951ISO.ActivationMode.IsOptional, true, null, 0, 1);

@@ -97,12 +97,12 @@ namespace ISOTextEditor
                     _NewCode = string.Format(MultiChannelSynchronizationFormat, startingValue, _Channels.Aggregate((i, j) => string.Concat(i, j)));
                 }
 
-                // Each linked line in every channel is replaced as a whole, so anything else on
-                // that line is dropped along with the old code.
+                // Only the old code on each linked line in every channel is replaced, so the rest
+                // of that line stays.
                 foreach (var s in tl.LinkedChildren)
                 {
                     DocumentLine documentLine = s.Parent.TextEditor.Document.GetLineByNumber(s.LineNumber);
-                    s.Parent.TextEditor.Document.Replace(documentLine, _NewCode);
+                    s.Parent.TextEditor.Document.Replace(documentLine.Offset + s.Parent.TextEditor.Document.GetText(documentLine).IndexOf(s.Match.Value), s.Match.Length, _NewCode);
                 }
                 startingValue += _IncrementStep;
             }

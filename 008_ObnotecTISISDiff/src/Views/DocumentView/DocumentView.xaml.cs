@@ -444,8 +444,8 @@ namespace Obnotec.TISISDiff.Views.DocumentView
                 {
                     // Only files whose main program has a channel on this canal's path contribute
                     // to the list for that canal.
-                    tDncFiles = file.PartFile.Programs.First(program => program.MainProgram).ProgramChannels
-                        .Where(e => e.Path == canal.Path).Select(e => file).ToList();
+                    tDncFiles.AddRange(file.PartFile.Programs.First(program => program.MainProgram).ProgramChannels
+                        .Where(e => e.Path == canal.Path).Select(e => file));
                     // Read-only zones are loaded for every file once per canal, before the tool
                     // tab of that canal is initialized.
                     file.LoadReadOnlyZones();

@@ -170,6 +170,33 @@ namespace TISIS.Tests
         }
 
         [Fact]
+        public void LoadedIndicatorAndStopCodeSummary_KeepTheirLastUpdated_WhenAnotherRowIsSaved()
+        {
+            DbContextFactory factory = NewDatabase();
+            using (var unitOfWork = new UnitOfWork(factory))
+            {
+                unitOfWork.Indicators.Add(new Indicator(3600, 1800, 60, 45, Utc(0), Utc(1)));
+                unitOfWork.StopCodeSummaries.Add(new StopCodeSummary(Utc(0), Utc(1)));
+                unitOfWork.Complete();
+            }
+            DateTime indicatorSaved, summarySaved;
+            using (var unitOfWork = new UnitOfWork(factory))
+            {
+                indicatorSaved = unitOfWork.Indicators.GetAll().Single().LastUpdated;
+                summarySaved = unitOfWork.StopCodeSummaries.GetAll().Single().LastUpdated;
+                unitOfWork.Indicators.Add(new Indicator(3600, 3600, 60, 60, Utc(1), Utc(2)));
+                unitOfWork.StopCodes.CreateStopCode(new HolidayStopCode(), Utc(8), Utc(9), null);
+                unitOfWork.Complete();
+            }
+
+            using (var unitOfWork = new UnitOfWork(factory))
+            {
+                Assert.Equal(indicatorSaved, unitOfWork.Indicators.Find(i => i.StartDateTime == Utc(0)).Single().LastUpdated);
+                Assert.Equal(summarySaved, unitOfWork.StopCodeSummaries.GetAll().Single().LastUpdated);
+            }
+        }
+
+        [Fact]
         public void TimeSlotChanges_AreRecordedAsModifications()
         {
             DbContextFactory factory = NewDatabase();

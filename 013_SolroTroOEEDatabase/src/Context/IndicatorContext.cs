@@ -75,9 +75,10 @@ namespace SolroTro.OEE.Database.Context
             // Updates last changed time.
             foreach(var Item in ChangeTracker.Entries<Indicator>())
             {
-                // Every tracked indicator is stamped, unchanged and deleted entries included, so
-                // loading a row and then saving anything updates its LastUpdated.
-                Item.Entity.LastUpdated = Now;
+                // Only added or changed indicators are stamped; a row that was only loaded keeps
+                // its LastUpdated.
+                if (Item.State == EntityState.Added || Item.State == EntityState.Modified)
+                    Item.Entity.LastUpdated = Now;
             }
         }
 

@@ -61,18 +61,19 @@ namespace SolroTro.OEE.Database.Context
         }
 
         /// <summary>
-        /// Stamps every tracked summary, including unchanged ones, with one shared UTC time so all
-        /// rows saved together carry the same value.
+        /// Stamps every added or changed summary with one shared UTC time so all rows saved
+        /// together carry the same value.
         /// </summary>
         protected virtual void BeforeSave()
         {
             DateTime now = DateTime.UtcNow;
 
-            // Entries covers every tracked summary regardless of state, so merely loading a
-            // summary and saving touches its LastUpdated.
+            // Entries covers every tracked summary regardless of state; a summary that was only
+            // loaded keeps its LastUpdated.
             foreach (var entity in this.ChangeTracker.Entries<StopCodeSummary>())
             {
-                entity.Entity.LastUpdated = now;
+                if (entity.State == EntityState.Added || entity.State == EntityState.Modified)
+                    entity.Entity.LastUpdated = now;
             }
         }
 

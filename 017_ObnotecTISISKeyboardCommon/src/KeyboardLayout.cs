@@ -22,6 +22,9 @@ namespace Obnotec.TISIS.Keyboard.Common
         [DllImport("user32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
         private static extern uint ActivateKeyboardLayout(uint hkl, uint Flags);
 
+        [DllImport("kernel32.dll")]
+        private static extern uint GetCurrentThreadId();
+
         private readonly uint hkl;
 
         private KeyboardLayout2(System.Globalization.CultureInfo cultureInfo)
@@ -46,9 +49,8 @@ namespace Obnotec.TISIS.Keyboard.Common
 
         public static KeyboardLayout2 GetCurrent()
         {
-            // The managed thread id is passed where user32 expects a native thread id, so the two
-            // need not match.
-            return new KeyboardLayout2(GetKeyboardLayout((uint)Thread.CurrentThread.ManagedThreadId));
+            // user32 expects the native thread id, which differs from the managed one.
+            return new KeyboardLayout2(GetKeyboardLayout(GetCurrentThreadId()));
         }
 
         public static KeyboardLayout2 Load(System.Globalization.CultureInfo culture)
@@ -107,7 +109,7 @@ namespace Obnotec.TISIS.Keyboard.Common
             IntPtr windowHandle = IntPtr.Zero;
 
             var foreground = GetWindowThreadProcessId(GetForegroundWindow(), IntPtr.Zero);
-            var current = Thread.CurrentThread.ManagedThreadId;
+            var current = GetCurrentThreadId();
 
             GUITHREADINFO guiThreadInfo = new GUITHREADINFO();
             guiThreadInfo.cbSize = (uint)Marshal.SizeOf(guiThreadInfo);

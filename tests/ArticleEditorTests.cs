@@ -9,6 +9,7 @@ using ArticleEditor.ViewModels;
 using ArticleEditor.ViewModels.ToolSystem;
 using Obnotec.TISIS.Authorization;
 using Obnotec.TISIS.Authorization.Utils;
+using Obnotec.TISIS.CommandManager;
 using Obnotec.TISIS.Localization.Data.Serialization;
 using Obnotec.TISIS.Package.Model;
 using Xunit;
@@ -121,6 +122,25 @@ namespace TISIS.Tests
 
             Assert.Equal(new[] { "Halter", "Holder" }, translation.LocalizedStringViewModels.Select(e => e.LocalizedString.Value));
             Assert.Same(english, translation.LocalizedStringViewModels[1].LanguageFile);
+        }
+
+        [Fact]
+        public void ToolHolders_FollowTheSupportPackageCollectionLastSet_AndNoLongerTheOneBefore()
+        {
+            var holders = new ToolHoldersViewModel();
+            // one null entry each (a SupportPackage cannot be built here), so that a removal reaches the handler
+            var first = new ObservableTrackableCollection<SupportPackage>(new SupportPackage[] { null });
+            var second = new ObservableTrackableCollection<SupportPackage>(new SupportPackage[] { null });
+            holders.SupportPackages = first;
+            holders.SupportPackages = second;
+            var changes = new List<string>();
+            holders.PropertyChanged += (_Sender, _E) => changes.Add(_E.PropertyName);
+
+            first.RemoveAll();
+            Assert.Empty(changes);
+            // a removal drops the package's holder and sorts the holders anew
+            second.RemoveAll();
+            Assert.Equal(new[] { nameof(ToolHoldersViewModel.ToolHolderViewModels) }, changes);
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace ArticleEditor.ViewModels
 
         /// <summary>
         /// Only this constructor subscribes to support package changes; a view model built from a
-        /// ready list never reacts to them.
+        /// ready list reacts to them only once SupportPackages is set.
         /// </summary>
         public ToolHoldersViewModel()
         {
@@ -144,11 +144,15 @@ namespace ArticleEditor.ViewModels
         {
             get => supportPackages;
             // The old and new collections are both passed on, so the base class sees what was
-            // replaced.
+            // replaced. The change handler moves from the old collection to the new one.
             set
             {
                 ObservableTrackableCollection<SupportPackage> oldValue = supportPackages;
+                if (oldValue != null)
+                    oldValue.CollectionChanged -= OnSupportPackagesCollectionChanged;
                 supportPackages = value;
+                if (value != null)
+                    value.CollectionChanged += OnSupportPackagesCollectionChanged;
                 OnPropertyChanged("SupportPackages", oldValue, value);
             }
         }

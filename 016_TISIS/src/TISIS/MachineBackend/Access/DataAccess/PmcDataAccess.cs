@@ -284,10 +284,9 @@ namespace TISIS.MachineBackend.Access.DataAccess
                         // the complement clears it.
                         Byte byteMask = (Byte)(1 << Convert.ToInt32(_PmcData.GetBitNumber()));
 
-                        // Every byte in the range gets the same bit state, taken from the first
-                        // element of _Value. Other elements are not read, and an empty array
-                        // throws.
-                        if (_Value[0] == true)
+                        // Each byte in the range gets the bit state of its own element of
+                        // _Value, so _Value needs one element per byte.
+                        if (_Value[cnt] == true)
                         {
                             prmData2.cdatas[cnt] = Convert.ToByte(prmData.cdatas[cnt] | byteMask);
                         }

@@ -2,6 +2,7 @@ using Obnotec.TISIS.MachineBackend.Wrapper;
 using TISIS.MachineBackend.Access.Data;
 using TISIS.MachineBackend.Access.Data.Enum;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Text;
 using System.Linq;
@@ -34,7 +35,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 		/// <summary>
 		///		Liste des connexions Focas par thread
 		/// </summary>
-		private static Dictionary<Thread, FocasConnectionData> FocasConnectionData { get; set; } = new Dictionary<Thread, FocasConnectionData>();
+		private static ConcurrentDictionary<Thread, FocasConnectionData> FocasConnectionData { get; set; } = new ConcurrentDictionary<Thread, FocasConnectionData>();
 
 		/// <summary>
 		///		Répertoire des variables cncs et pmc
@@ -96,7 +97,7 @@ namespace TISIS.MachineBackend.Access.DataAccess
 				// fails.
 				short lRet = FocasWrapper.cnc_freelibhndl(FocasConnectionData[Thread.CurrentThread].ConnectionID);
 
-				FocasConnectionData.Remove(Thread.CurrentThread);
+				FocasConnectionData.TryRemove(Thread.CurrentThread, out _);
 			}
 		}
 

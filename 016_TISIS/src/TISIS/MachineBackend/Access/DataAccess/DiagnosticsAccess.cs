@@ -231,11 +231,11 @@ namespace TISIS.MachineBackend.Access.DataAccess
                 double[] arrValues = new double[_DiagnosticParam.GetTotalDataToRead()];
 
                 // One specific axis value switches to the per-axis loop below. Any other axis is
-                // read in a single call with the usual length formula.
+                // read in a single call, with a length of the header plus eight bytes per value.
                 if (_DiagnosticParam.GetOpenAxisNumber() != Constants.CNC_DIAGNOSIS_8T_MIN_COUNT1)
                 {
                     Int16 sNumData = (Int16)(Constants.CNC_DIAGNOSIS_8T_MIN_COUNT1 +
-                    Constants.CNC_DIAGNOSIS_8T_MIN_COUNT1 * _DiagnosticParam.GetTotalDataToRead());
+                    Constants.BIT_8 * _DiagnosticParam.GetTotalDataToRead());
                     sReadType = FocasWrapperObnotec.ReadDiagnosReal(_FocasConnectionHandle, _DiagnosticParam.GetDiagnosticNumber(),
                         _DiagnosticParam.GetOpenAxisNumber(), sNumData, sDiagRealValues);
 
@@ -270,23 +270,27 @@ namespace TISIS.MachineBackend.Access.DataAccess
                             arrValues[Constants.BIT_7] = sDiagRealValues.rdatas.rdata8.dgn_val /
                                 Math.Pow(Constants.BIT_10, sDiagRealValues.rdatas.rdata8.dec_val);
                     }
+                    else
+                        throw new FwTisisException("ReadDiagnosRealValues", sReadType, _DiagnosticParam);
                 }
                 else
                 {
                     // The loop has no loop condition. It steps the axis argument by
-                    // Constants.BIT_8 after each successful read and ends on one of three
+                    // Constants.BIT_8 after each successful read and ends on one of four
                     // conditions: return code Constants.BIT_4, any other error code (which
-                    // throws), or the axis reaching Constants.PMC_T_SIGNAL.
+                    // throws), the axis reaching Constants.PMC_T_SIGNAL, or every requested
+                    // slot being filled.
                     for (Int16 iDiag = Constants.CNC_DIAGNOSIS_8T_MIN_COUNT1; ; )
                     {
                         sReadType = FocasWrapperObnotec.ReadDiagnosReal(_FocasConnectionHandle, _DiagnosticParam.GetDiagnosticNumber(),
-                            iDiag, Constants.BIT_8, sDiagRealValues);
+                            iDiag, (Int16)(Constants.CNC_DIAGNOSIS_8T_MIN_COUNT1 + Constants.BIT_8), sDiagRealValues);
 
                         if (sReadType == 0)
                         {
-                            // Only rdata1 is used from each call. The array index is derived from
-                            // the axis argument, so it must stay below the requested count.
-                            arrValues[iDiag - Constants.NUMERO_0] = sDiagRealValues.rdatas.rdata1.dgn_val /
+                            // Only rdata1 is used from each call. Each read fills the next slot:
+                            // axis Constants.CNC_DIAGNOSIS_8T_MIN_COUNT1 the first, each step of
+                            // Constants.BIT_8 the one after.
+                            arrValues[(iDiag - Constants.CNC_DIAGNOSIS_8T_MIN_COUNT1) / Constants.BIT_8] = sDiagRealValues.rdatas.rdata1.dgn_val /
                                 Math.Pow(Constants.BIT_10, sDiagRealValues.rdatas.rdata1.dec_val);
                             iDiag = (Int16)(iDiag + Constants.BIT_8);
                         }
@@ -301,11 +305,11 @@ namespace TISIS.MachineBackend.Access.DataAccess
                             throw new FwTisisException("ReadDiagnosRealValues", sReadType, _DiagnosticParam);
                         }
 
-                        if (iDiag >= Constants.PMC_T_SIGNAL)
+                        if (iDiag >= Constants.PMC_T_SIGNAL || (iDiag - Constants.CNC_DIAGNOSIS_8T_MIN_COUNT1) / Constants.BIT_8 >= arrValues.Length)
                             break;
                     }
                 }
-                // Values that were not read stay 0.
+                // Values that the loop did not read stay 0.
                 return arrValues;
             }
             throw new FwTisisException("ReadDiagnosRealValues", sReadType, _DiagnosticParam);

@@ -304,6 +304,79 @@ namespace TISIS.Tests
         }
 
         [Fact]
+        public void PmcBits_WriteRange_EachAddressGetsItsOwnState()
+        {
+            var lBytes = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressR, Type = EnumPmcDataType.Byte, ADR = 200, Length = 3, PmcUnit = EnumPmcUnit.Unit1 };
+            var lBits = new CncData { AccesType = EnumCncDataType.PmcData, PmcArea = EnumPmcAddressType.AddressR, Type = EnumPmcDataType.Bool, ADR = 200, Length = 3, MaskBit = 2, PmcUnit = EnumPmcUnit.Unit1 };
+            CncDataAccessService.SetMultipleCncDataValue(Handle(), lBytes, new byte[] { 0x01, 0x05, 0x00 });
+
+            CncDataAccessService.SetMultipleCncDataValue(Handle(), lBits, new[] { true, false, true });
+
+            Assert.Equal(new byte[] { 0x05, 0x01, 0x04 }, CncDataAccessService.GetMultipleCncDataValue<byte>(Handle(), lBytes));
+        }
+
+        [Fact]
+        public void Connections_OpenedAndFreedByThreadsWhileFlagged_GiveNoError()
+        {
+            var lErrors = new List<Exception>();
+            bool lDone = false;
+            Thread[] lThreads = Enumerable.Range(0, 4).Select(_ => new Thread(() =>
+            {
+                try { for (int i = 0; i < 2000; i++) { Handle(); CncDataAccessService.FreeHandle(); } }
+                catch (Exception lError) { lock (lErrors) lErrors.Add(lError); }
+            })).ToArray();
+            Array.ForEach(lThreads, _Thread => _Thread.Start());
+            var lFlagger = new Thread(() =>
+            {
+                try { while (!Volatile.Read(ref lDone)) CncDataAccessService.NeedNewConnectionHandle(); }
+                catch (Exception lError) { lock (lErrors) lErrors.Add(lError); }
+            });
+            lFlagger.Start();
+
+            Array.ForEach(lThreads, _Thread => _Thread.Join());
+            Volatile.Write(ref lDone, true);
+            lFlagger.Join();
+
+            Assert.Empty(lErrors);
+        }
+
+        [Fact]
+        public void StaticInformations_SavedForAMachineType_AreLoadedBackForIt()
+        {
+            Type lConfiguration = typeof(CncDataAccessService).Assembly.GetType("TISIS.MachineBackend.Access.XMLSerializable.StaticsMachineInformationsConfiguration", true);
+            string lFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(lConfiguration.Assembly.Location), "StaticInformationsCT20_4.xml");
+            try
+            {
+                lConfiguration.GetMethod("SetStaticsMachineInformations").Invoke(null, new object[] { new StaticsMachineInformations { MachineName = "CT20", MaxSensors = 3 }, EnumMachineTemplates.CT20_4 });
+
+                StaticsMachineInformations lRead = TISIS.MachineBackend.Access.Data.Machine.InformationFromTemplateFactory.GetStaticsMachineInformations(EnumMachineTemplates.CT20_4);
+
+                Assert.Equal("CT20", lRead.MachineName);
+                Assert.Equal(3, lRead.MaxSensors);
+            }
+            finally
+            {
+                System.IO.File.Delete(lFile);
+            }
+        }
+
+        [Fact]
+        public void RealDiagnostic_IsReadScaledByItsDecimals()
+        {
+            var lDiagnostic = new CncData { AccesType = EnumCncDataType.Diagnostic, Type = EnumPmcDataType.Real, ADR = 4901, Length = 1 };
+
+            Assert.Equal(25.05, CncDataAccessService.GetSingleCncDataValue<double>(Handle(), lDiagnostic), 6);
+        }
+
+        [Fact]
+        public void RealDiagnostic_WrongNumber_ReadThrows()
+        {
+            var lUnknown = new CncData { AccesType = EnumCncDataType.Diagnostic, Type = EnumPmcDataType.Real, ADR = 9999, Length = 1 };
+
+            Assert.Equal(3, Assert.Throws<FwTisisException>(() => CncDataAccessService.GetSingleCncDataValue<double>(Handle(), lUnknown)).FunctionReturn);
+        }
+
+        [Fact]
         public void Diagnostic_ReadPerAxis()
         {
             var lDiagnostic = new CncData { AccesType = EnumCncDataType.Diagnostic, Type = EnumPmcDataType.Word, ADR = 411, Axes = 2, Length = 1 };

@@ -42,11 +42,10 @@ namespace TISIS.MachineBackend.Access.XMLSerializable
         /// <summary>
         /// Writes the StaticMachineInformation to an API file
         /// </summary>
-        public static void SetStaticsMachineInformations(StaticsMachineInformations _MachineInformations)
+        public static void SetStaticsMachineInformations(StaticsMachineInformations _MachineInformations, EnumMachineTemplates _MachineType)
         {
-            // This always writes the same single file name, whatever machine type the data belongs
-            // to.
-            string s_StaticConfigPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "StaticsMachineInformations.xml");
+            // Writes the file that GetStaticsMachineInformations reads for the same machine type.
+            string s_StaticConfigPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "StaticInformations" + _MachineType.ToString() + ".xml");
             XmlSerializer s_Serializer = new XmlSerializer(typeof(StaticsMachineInformations));
 
             try

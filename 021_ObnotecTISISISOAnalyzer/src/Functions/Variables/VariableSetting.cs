@@ -70,32 +70,27 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Variables
             if (ParameterName.IsValid == true)
             {
                 int iVariableNumber = ParameterName.Value;
-                // Only numbers above 60000 are assigned; for 60000 or below nothing is set and no
-                // error is raised, so the call has no effect.
-                if (iVariableNumber > 60000)
+                // A valid number with an invalid value gets the same error message as an
+                // invalid number.
+                if (ParamaterValue.IsValid)
                 {
-                    // A valid number with an invalid value gets the same error message as an
-                    // invalid number.
-                    if (ParamaterValue.IsValid)
-                    {
-                        // The value is evaluated against the current interpretation data; any
-                        // problems found during evaluation are recorded on this result.
-                        double dValue = GetFunctionParameterValue<double>(ParamaterValue, _InterpretationData, oInterpretationResult);
-                        VariableValue oVariableValue = new VariableValue(iVariableNumber, dValue);
-                        // The channel for the current spindle decides whether the variable is
-                        // governed, and that flag controls how the value is stored.
-                        bool bParameterType = _InterpretationData.Machine.GetChannel(_InterpretationData.Spindle).MacroVariables.IsGovernedVariable(iVariableNumber);
-                        _InterpretationData.SetVariableValue(oVariableValue, bParameterType);
-                    }
-                    else
-                    {
-                        List<InterpreterException> oExceptionList = oInterpretationResult.InterpreterExceptionList;
-                        // The exception is collected rather than thrown, so interpretation goes on
-                        // and the error is carried in the result.
-                        InterpreterException oException = new SyntaxException(ISOAnalyzer.GetTranslation(TranslateStrings.WrongParameterV), null);
-                        oException.AddFunctionReference(GetFunctionReference());
-                        oExceptionList.Add(oException);
-                    }
+                    // The value is evaluated against the current interpretation data; any
+                    // problems found during evaluation are recorded on this result.
+                    double dValue = GetFunctionParameterValue<double>(ParamaterValue, _InterpretationData, oInterpretationResult);
+                    VariableValue oVariableValue = new VariableValue(iVariableNumber, dValue);
+                    // The channel for the current spindle decides whether the variable is
+                    // governed, and that flag controls how the value is stored.
+                    bool bParameterType = _InterpretationData.Machine.GetChannel(_InterpretationData.Spindle).MacroVariables.IsGovernedVariable(iVariableNumber);
+                    _InterpretationData.SetVariableValue(oVariableValue, bParameterType);
+                }
+                else
+                {
+                    List<InterpreterException> oExceptionList = oInterpretationResult.InterpreterExceptionList;
+                    // The exception is collected rather than thrown, so interpretation goes on
+                    // and the error is carried in the result.
+                    InterpreterException oException = new SyntaxException(ISOAnalyzer.GetTranslation(TranslateStrings.WrongParameterV), null);
+                    oException.AddFunctionReference(GetFunctionReference());
+                    oExceptionList.Add(oException);
                 }
             }
             else

@@ -1681,9 +1681,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
                     double? doubleResult = GetNullableVariableValue(variableNumber, isVariable1To33);  //#1 to #33 for local variable, and others are global
                     if (doubleResult != null)
                     {
-                        // The pair keeps the number without the "#", so the replacement leaves the
-                        // mark in the string for CalculateAndReplaceVariableValue to strip.
-                        laa.Add(new Tuple<string, string>(a.Value.Substring(1).Trim(), doubleResult.ToString()));
+                        // The pair keeps the whole reference with its "#", so only the reference
+                        // is replaced and not the same digits inside another number.
+                        laa.Add(new Tuple<string, string>(a.Value, doubleResult.ToString()));
                     }
                     else
                     {
@@ -1696,9 +1696,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Interpreter.Data
                 }
             }
 
-            // Longer numbers are replaced first so that, for example, "12" is not partly replaced
-            // through "1"; Replace still acts on every occurrence, including digits inside other
-            // numbers.
+            // Longer references are replaced first so that, for example, "#12" is not partly
+            // replaced through "#1".
             foreach (Tuple<string, string> item in laa.OrderByDescending(replacement => replacement.Item1.Length))
             {
                 v = v.Replace(item.Item1, item.Item2);

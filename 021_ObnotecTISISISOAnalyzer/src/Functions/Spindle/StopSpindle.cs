@@ -136,8 +136,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
                     if (InterpretationDataChannelInstance.ActiveSpindle == null)
                         InterpretationDataChannelInstance.ActiveSpindle = CurrentSpindle;
 
-                    // The spindle always ends up in SpindleRegisters, so the lookup below finds an
-                    // entry and the fallback speed is not used.
+                    // This is read before the register is overwritten below, so it is the speed
+                    // before the stop; a spindle with no register yet takes the fallback speed.
+                    double constantSpindleSpeed = _InterpretationData.SpindleRegisters.ContainsKey(CurrentSpindle) ? _InterpretationData.SpindleRegisters[CurrentSpindle].SpindleSpeed : EmbeddedDataReader.ReadDouble(117020);
+
                     if (!_InterpretationData.SpindleRegisters.ContainsKey(CurrentSpindle))
                     {
                         var SpindleRegisterInst = new SpindleRegister();
@@ -151,10 +153,6 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Spindle
                         _InterpretationData.SpindleRegisters[CurrentSpindle].SpindleSpeed = EmbeddedDataReader.ReadDouble(117008);
                         _InterpretationData.SpindleRegisters[CurrentSpindle].SpindleMode = (EnumSpindleMode)EmbeddedDataReader.ReadInt32(117016);
                     }
-
-                    // This is read after the register was overwritten above, so it is the speed
-                    // just stored, not the speed before the stop.
-                    double constantSpindleSpeed = InterpretedResult.InterpretationData.SpindleRegisters.ContainsKey(CurrentSpindle) ? InterpretedResult.InterpretationData.SpindleRegisters[CurrentSpindle].SpindleSpeed : EmbeddedDataReader.ReadDouble(117020);
 
                     // The absolute difference keeps the threshold test below independent of the
                     // sign of either speed.

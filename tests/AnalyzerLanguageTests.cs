@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
 using Xunit;
 
 namespace TISIS.Tests
@@ -53,6 +55,26 @@ namespace TISIS.Tests
                 Assert.Contains(_Type.Name, l_Xml);
                 Assert.Contains("<ControlRadius>true</ControlRadius>", l_Xml);
             }
+        }
+
+        // X, Z, Y and type entries of an origin-shift block (OriginShiftingBase reads them after InitializeShiftingValue).
+        private static int[] ShiftingEntries(OriginShiftingBase _Function)
+        {
+            typeof(OriginShiftingBase).GetMethod("InitializeShiftingValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_Function, null);
+            return new[] { "XShiftingVariable", "ZShiftingVariable", "YShiftingVariable", "ShiftingType" }
+                .Select(_Name => (int)typeof(OriginShiftingBase).GetField(_Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Function))
+                .ToArray();
+        }
+
+        // G56's block lies as far above G55's as G55's lies above G54's.
+        [Fact]
+        public void OriginShiftG56ReadsTheThirdBlockAtTheSameSpacing()
+        {
+            int[] l_G54 = ShiftingEntries(new OriginShiftingG54());
+            int[] l_G55 = ShiftingEntries(new OriginShiftingG55());
+            int[] l_G56 = ShiftingEntries(new OriginShiftingG56());
+
+            Assert.Equal(l_G55.Select((_Entry, _Index) => 2 * _Entry - l_G54[_Index]), l_G56);
         }
     }
 }

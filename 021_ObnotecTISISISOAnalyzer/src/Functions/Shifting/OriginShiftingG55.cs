@@ -19,7 +19,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
         }
 
         /// <summary>
-        /// Same layout as G54: X, Z, Y, then type, 4 apart. G56 offsets every entry here by 16.
+        /// Same layout as G54: X, Z, Y, then type, 4 apart. G56 offsets every entry here by 24.
         /// </summary>
         protected override void InitializeShiftingValue()
         {

@@ -9,7 +9,7 @@ using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
 {    
     /// <summary>
-    /// Selects the third origin-table block, laid out exactly like G55 and shifted by 16 entries.
+    /// Selects the third origin-table block, laid out exactly like G55 and shifted by 24 entries.
     /// </summary>
     public class OriginShiftingG56 : OriginShiftingBase
     {
@@ -20,11 +20,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Shifting
         protected override void InitializeShiftingValue()
         {
             // Written relative to the G55 entries so the two blocks keep the same spacing: X
-            // resolves to 8092, type to 8104.
-            XShiftingVariable = 8076 + 16;
-            ZShiftingVariable = 8080 + 16;
-            YShiftingVariable = 8084 + 16;
-            ShiftingType = 8088 + 16;
+            // resolves to 8100, type to 8112.
+            XShiftingVariable = 8076 + 24;
+            ZShiftingVariable = 8080 + 24;
+            YShiftingVariable = 8084 + 24;
+            ShiftingType = 8088 + 24;
         }
 
         public override IInterpretableFunction CreateInstance(CodeElement _FunctionCodeElement)

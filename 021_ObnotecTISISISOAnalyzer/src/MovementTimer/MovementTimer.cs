@@ -197,11 +197,11 @@ namespace Obnotec.TISIS.ISOAnalyzer.MovementTimer
                 }
                 else if (_Movement.InterpolationPlane == EnumISOPlane.ZX)
                 {
-                    Length = GetCurvSegmentLength(_Movement.Radius, yLength, zLength, xLength, _Movement.ArcGenerationType);
+                    Length = GetCurvSegmentLength(_Movement.Radius, zLength, xLength, yLength, _Movement.ArcGenerationType);
                 }
                 else if (_Movement.InterpolationPlane == EnumISOPlane.YZ)
                 {
-                    Length = GetCurvSegmentLength(_Movement.Radius, zLength, xLength, yLength, _Movement.ArcGenerationType);
+                    Length = GetCurvSegmentLength(_Movement.Radius, yLength, zLength, xLength, _Movement.ArcGenerationType);
                 }
                 else if (_Movement.InterpolationPlane == EnumISOPlane.ZC)
                 {

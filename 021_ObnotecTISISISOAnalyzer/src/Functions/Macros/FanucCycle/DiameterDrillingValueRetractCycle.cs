@@ -58,9 +58,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Macros.FanucCycle
             }
             var originPerpendicularAxis = GetLastCoordinatePositionValueForAxis(this, _InterpretationData, EnumAxisDirection.Perpendicular);
             CheckRetractValue(this, _InterpretationData, parameters, lastResult);
-            // Only a negative R proceeds to drilling; zero or positive R is reported with the
-            // dwell-time message.
-            if (parameters.R < 0.0)
+            // double.MaxValue marks an end point that was never programmed; any other R, of either
+            // sign, proceeds to drilling, and the loop takes its direction from the sign.
+            if (parameters.R < double.MaxValue)
             {
                 if (Math.Abs(parameters.RetractIncrement) > 0)
                 {

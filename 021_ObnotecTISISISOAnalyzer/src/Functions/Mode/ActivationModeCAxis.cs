@@ -63,16 +63,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                         usResult.Errors.AddRange(usSubResult.Errors);
                     }
                 }
-                else
-                {
-                    // The mode switch and the reset of the part radius to half the machine's default
-                    // working diameter happen only when the spindle is already stopped.
-                    usChannels.CAxisMode = true;
-                    usChannels.PartRadius = _InterpretationData.MachineDefinition.DefaultWorkingDiameter / 2;
-                }
+                // The mode switch and the reset of the part radius to half the machine's default
+                // working diameter follow, once a turning spindle has been stopped above.
+                usChannels.CAxisMode = true;
+                usChannels.PartRadius = _InterpretationData.MachineDefinition.DefaultWorkingDiameter / 2;
             }
-            // The end snapshot is taken after either branch, so it reflects either the stopped
-            // spindle or the new C axis mode.
+            // The end snapshot is taken last, so it reflects a stopped spindle and the new C axis
+            // mode.
             usResult.EndState = _InterpretationData.GenerateSnapshotState();
             return new List<InterpreterResult> { usResult };
         }

@@ -106,9 +106,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
 				{
 					currentSpindle = channelInterpretationData.CurrentSpindle;
 					// Taken from the channel's current spindle, the direction follows the sign of
-					// its register: positive gives M03, zero or negative gives M04.
+					// its register: zero or positive gives M03, negative gives M04.
 					currentSpindleCircularDirection =
-						_InterpretationData.SpindlesRegister[currentSpindle].Value > 0 ? EnumCircularDirectionG96.M03 : EnumCircularDirectionG96.M04;
+						_InterpretationData.SpindlesRegister[currentSpindle].Value >= 0 ? EnumCircularDirectionG96.M03 : EnumCircularDirectionG96.M04;
 				}
 
 				if (currentSpindle != null)

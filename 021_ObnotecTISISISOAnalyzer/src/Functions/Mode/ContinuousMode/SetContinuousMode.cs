@@ -6,14 +6,14 @@ using Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions;
 namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.ContinuousMode
 {
     /// <summary>
-    /// Sets channel continuous-cutting mode to 1; the base class is expected to apply
-    /// ContinuousMode when interpreted.
+    /// Sets channel continuous-cutting mode with binding type 1; the base class applies
+    /// BindingType to the channel when interpreted.
     /// </summary>
     public partial class SetContinuousMode : SetContinuousModeBase
     {
         public SetContinuousMode()
         {
-            this.ContinuousMode = 1;
+            this.BindingType = 1;
         }
 
         /// <summary>

@@ -174,7 +174,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                             _CylindricalInterpolationSpindleNotActivatedException.AttachDataSource(this.GetUserFriendlyName());
                             _Exceptions.Add(_CylindricalInterpolationSpindleNotActivatedException);
                         }
-                        else if (_PartRadius > Constants.MaxPartRadius)
+                        else if (_PartRadius > Constants.MinPartRadius)
                         {
                             _SpindleRegister.RadiusSize = _PartRadius;
                             _InterpretationDataChannel.CylindricalInterpolationSpindle = new Int32?((Int32)_RotaryAxisBySpindle.Item1.Value.Direction);
@@ -286,7 +286,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                         }
                         else
                         {
-                            // A radius that does not exceed the maximum in this state is reported
+                            // A radius that does not exceed the minimum in this state is reported
                             // as less than the configured radius.
                             var _Exceptions = _InterpreterResult.GetExceptions();
                             var _RadiusSizeExceededException = global::Obnotec.TISIS.ISOAnalyzer.Interpreter.Exceptions.InterpreterException.BadModeArgument(Properties.Resources.ApplicationNameSpace.GetResource("ISOAnalyzerCylindricalInterpolationFunctionRadiusLessThanConfiguredRadiusError"), null);

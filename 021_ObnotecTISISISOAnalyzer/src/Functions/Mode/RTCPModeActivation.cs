@@ -149,10 +149,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode
                     }
 
                 }
-                else
+                else if (vInterpretationDataChannel.SelectedToolActive == 0)
                 {
-                    // Without the milling option the mode is switched on even when a tool is
-                    // selected and an error has been added above.
+                    // Without the milling option the mode is switched on only when no tool is
+                    // selected, as above.
                     vInterpretationDataChannel.RTCPActif = true;
                 }
             }

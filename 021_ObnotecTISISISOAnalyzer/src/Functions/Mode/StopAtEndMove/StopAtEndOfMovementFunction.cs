@@ -114,6 +114,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Mode.StopAtEndMove
     /// <summary>
     /// Offers no tuning parameter, so only the base behaviour applies.
     /// </summary>
+    [Function(Name = "ISOAnalyzerG09StopAtEnd")]
     public class StopAtEndMovementIso : StopAtEndMovementBase
     {
         public StopAtEndMovementIso()

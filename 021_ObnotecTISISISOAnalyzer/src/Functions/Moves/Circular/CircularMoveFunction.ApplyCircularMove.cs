@@ -231,12 +231,12 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
         if (currentAxisSegmentPlane1 != null)
         {
           AxisCoordinateValue coordinatePlane1 = currentAxisSegmentPlane1.Coordinate;
-          coordinatePlane1.Actual = coordinatePlane1.Actual - 1.0;
+          coordinatePlane1.Actual = coordinatePlane1.Actual - 0.0001;
         }
         if (currentAxisSegmentPlane2 != null)
         {
           AxisCoordinateValue coordinatePlane2 = currentAxisSegmentPlane2.Coordinate;
-          coordinatePlane2.Actual = coordinatePlane2.Actual - 1.0;
+          coordinatePlane2.Actual = coordinatePlane2.Actual - 0.0001;
         }
       }
       

@@ -160,9 +160,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves.Circular
 	                        return;
 	                }
 				}
-				// Axes that are not rapid are never activated here.
-				base.ActivateSpindleAxis(_InterpretationData, _Result, _Movement, _AxisSegment);
 			}
+			// Every axis is activated, rapid or not, unless the omitted-axis error above returned.
+			base.ActivateSpindleAxis(_InterpretationData, _Result, _Movement, _AxisSegment);
 		}
 	}
 }

@@ -32,7 +32,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Moves
             /************** KEEP THIS METHOD BEFORE ANY ASSING TO Movement.Interpolator.InterpolatorType **************/
             // This condition must be before any assing to Movement.Interpolator.InterpolatorType
             // Because if there are translational or not is necessary to take this type first.
-            var bRequiresTdiOrPto = true;
+            var bRequiresTdiOrPto = false;
 
             // *** Interpolator has to be PTO or TDI in 999/1 and 3 Axes if there is a rotational axis (O755)
             // Being in one-shot and in 999.1, the interpolator has to be PTO or TDI always. But come some special cases are exceptions

@@ -56,7 +56,7 @@ using System.Linq;
 			
 			// Giving more than one duration parameter is an error. The duration then keeps its
 			// initial value and still reaches the threshold check.
-			if (this.Duration != null && this.OtherDuration != null || this.Duration != null && this.TenthMilliDuration != null || this.OtherDuration != null && this.TenthMilliDuration != null)
+			if (this.Duration.HasValue && this.OtherDuration.HasValue || this.Duration.HasValue && this.TenthMilliDuration.HasValue || this.OtherDuration.HasValue && this.TenthMilliDuration.HasValue)
 			{
 				List<InterpreterException> l = result.Exception;
 				var i = new InterpreterException(Singletons.StringResources.ReadString(25415), null);
@@ -64,15 +64,15 @@ using System.Linq;
 
 				l.Add(i);
 			}
-			else if (this.Duration != null)
+			else if (this.Duration.HasValue)
 			{
 				durationValue = GetFunctionParameterValue(Duration, _InterpretationData, result);
 			}
-			else if (this.OtherDuration != null)
+			else if (this.OtherDuration.HasValue)
 			{
 				durationValue = GetFunctionParameterValue(OtherDuration, _InterpretationData, result);
 			}
-			else if (this.TenthMilliDuration != null)
+			else if (this.TenthMilliDuration.HasValue)
 			{
 				// Converts the integer tenth-millisecond value to seconds before the shared
 				// threshold check.

@@ -73,7 +73,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning
                 if (slaveSpindle == null)
                 {
                     // When the current channel has no Worker spindle, the slave stays null and the
-                    // Type check further down throws.
+                    // check further down reports the line as bad.
                     slaveSpindle = _InterpretationData.Machine.Channels[_InterpretationData.ChannelNumber].Spindles.Where(_s => _s.Value.Type == EnumSpindleType.Tool).FirstOrDefault().Value;
                 }
 
@@ -119,9 +119,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning
                 }
 
                 // Polygon turning is queued only when the driving spindle is a Master and the
-                // driven one a Worker. Any other pair that has no None type falls through, so
-                // polygoning stays enabled on the channel with no action block and no error.
-                if (polygoningParameters.MasterSpindle.Type == EnumSpindleType.Material && polygoningParameters.SlaveSpindle.Type == EnumSpindleType.Tool)
+                // driven one a Worker. A missing spindle or a None type is reported as a bad line;
+                // any other pair falls through, so polygoning stays enabled on the channel with no
+                // action block and no error.
+                if (polygoningParameters.MasterSpindle?.Type == EnumSpindleType.Material && polygoningParameters.SlaveSpindle?.Type == EnumSpindleType.Tool)
                 {
                     var actionBlock = new SpindleFunction();
                     // Speed is zero because the driven spindle's motion comes from the ratios in
@@ -139,7 +140,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.Polygoning
                     _InterpretationData.BlockNumber = ++blockNumber;
                     result.ActionBlocks.Add(block);
                 }
-                else if (polygoningParameters.MasterSpindle.Type == EnumSpindleType.None ||
+                else if (polygoningParameters.MasterSpindle == null || polygoningParameters.SlaveSpindle == null ||
+                    polygoningParameters.MasterSpindle.Type == EnumSpindleType.None ||
                     polygoningParameters.SlaveSpindle.Type == EnumSpindleType.None)
                 {
                     _InterpretationDataChannel.IsPolygoningEnabled = false;

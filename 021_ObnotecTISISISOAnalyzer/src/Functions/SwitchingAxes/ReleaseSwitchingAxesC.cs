@@ -127,11 +127,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.SwitchingAxes
         {
             get
             {
-                //The function is not synchronized with the other channel
-                //As this actions always happen in the same channel no synchronization
-                //should be needed, It has to be interpreted by both channels synchronized
-                //as they are now because the channel partner switching state needs to be updated
-                return EnumSynchronizationConstraint.None;
+                //The function is synchronized with the other channel
+                //It has to be interpreted by both channels synchronized
+                //because the channel partner axes and switching state are updated
+                return EnumSynchronizationConstraint.Both;
             }
         }
     }

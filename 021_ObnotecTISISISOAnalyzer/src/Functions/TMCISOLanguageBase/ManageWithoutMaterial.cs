@@ -77,11 +77,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 // neither branch and get no dimension check.
                 if (withdrawAxis <= TMCISOConsts.ISO_G30_ZTARGET_X)
                 {
-                    // Toward X, the configured length plus withdrawLengthZ must reach at least
-                    // withdrawal plus tool length. With the numbers above, 10 + 10 = 20 < 25
-                    // raises WithdrawCFGDimensionError.
-                    if ((TorShopTech.GlobalVarsAgentTyp.GlobalVarsAgent.GetRealCfgParam(TMCISOConsts.WITHDRAW_LENGTHZ_CFG)
-                        + withdrawLengthZ) < (TorShopTech.GlobalVarsAgentTyp.GlobalVarsAgent.GetRealCfgParam(TMCISOConsts.SCF_WITHDRAWAL_CFG)
+                    // Toward X, withdrawLengthZ must reach at least withdrawal plus tool length.
+                    // With the numbers above, a length of 20 < 25 raises
+                    // WithdrawCFGDimensionError.
+                    if (withdrawLengthZ < (TorShopTech.GlobalVarsAgentTyp.GlobalVarsAgent.GetRealCfgParam(TMCISOConsts.SCF_WITHDRAWAL_CFG)
                         + TorShopTech.GlobalVarsAgentTyp.GlobalVarsAgent.GetRealCfgParam(TMCISOConsts.T_TOOL_LENGTH_1)))
                     {
                         // Errors go into the result's exception list instead of being thrown, so
@@ -94,10 +93,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
                 }
                 else if (withdrawAxis >= TMCISOConsts.ISO_G30_ZTARGET_SPINDLE)
                 {
-                    // Toward the spindle the rule is reversed: the sum may not exceed withdrawal
-                    // plus tool length.
-                    if ((TorShopTech.GlobalVarsAgentTyp.GlobalVarsAgent.GetRealCfgParam(TMCISOConsts.WITHDRAW_LENGTHZ_CFG)
-                        + withdrawLengthZ) > (TorShopTech.GlobalVarsAgentTyp.GlobalVarsAgent.GetRealCfgParam(TMCISOConsts.SCF_WITHDRAWAL_CFG)
+                    // Toward the spindle the rule is reversed: withdrawLengthZ may not exceed
+                    // withdrawal plus tool length.
+                    if (withdrawLengthZ > (TorShopTech.GlobalVarsAgentTyp.GlobalVarsAgent.GetRealCfgParam(TMCISOConsts.SCF_WITHDRAWAL_CFG)
                         + TorShopTech.GlobalVarsAgentTyp.GlobalVarsAgent.GetRealCfgParam(TMCISOConsts.T_TOOL_LENGTH_1)))
                     {
                         List<InterpreterException> exceptions = Common.Quality.Exceptions.UndoableException.GetListFromResult(innerResult);

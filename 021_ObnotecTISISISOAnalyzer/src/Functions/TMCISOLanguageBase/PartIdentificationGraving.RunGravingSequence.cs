@@ -38,10 +38,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase
             var stopSpindle = new StopSpindle();
             stopSpindle.FunctionCode = FunctionCode;
 
-            // Takes the first machine channel whose key is above zero, not the channel being
-            // interpreted, so the spindle used comes from that channel even when Channel differs.
-            // If no such channel exists, channel is null and the next line throws.
-            var channel = data.EnvironmentData.EnvironmentData.Machine.GetChannels().FirstOrDefault(x => x.Key > 0).Value;
+            // Takes the machine channel being interpreted, so the spindle stopped and switched to
+            // axis mode is that channel's main spindle.
+            var channel = data.EnvironmentData.EnvironmentData.Machine.GetChannels().FirstOrDefault(x => x.Value.ChannelNumber == data.ActiveChannel).Value;
 
             // The spindle must be stopped before it is switched to axis mode in the following
             // step.

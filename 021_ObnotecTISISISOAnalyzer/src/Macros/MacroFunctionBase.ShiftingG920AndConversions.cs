@@ -87,16 +87,16 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
                 AxisRegister axisDescription = GetAxisRegister(axisLName);
                 LongueurMachine = GetMinimalPosAxis(axisDescription);
             }
-            string axisName = GetUsualCurrentAxisName(EnumInterpreterAxisName.L.GetAxisName(), 1);
+            string axisName = GetUsualCurrentAxisName(EnumInterpreterAxisName.Z.GetAxisName(), 1);
             AxisRegister axisDescriptionZ = GetAxisRegister(axisName);
             // Outside channel 1, the current register is read instead of the usual one.
             if (numAxe != 1)
             {
                 axisDescriptionZ = GetCurrentAxisRegister(axisName);
             }
-            axisName = GetUsualCurrentAxisName(EnumInterpreterAxisName.L.GetAxisName(), 2);
+            axisName = GetUsualCurrentAxisName(EnumInterpreterAxisName.C.GetAxisName(), 2);
             AxisRegister axisDescriptionC = GetAxisRegister(axisName);
-            axisName = GetUsualCurrentAxisName(EnumInterpreterAxisName.L.GetAxisName(), numAxeOppose);
+            axisName = GetUsualCurrentAxisName(EnumInterpreterAxisName.Y.GetAxisName(), numAxeOppose);
             AxisRegister axisDescriptionY = GetAxisRegister(axisName);
             // Every register is looked up before the switch, even for cases that do not use it.
             switch (_NumberCase)

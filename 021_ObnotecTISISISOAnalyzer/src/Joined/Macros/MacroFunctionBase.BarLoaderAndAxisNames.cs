@@ -211,7 +211,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.Macros
     /// <summary>Axes named by their interpreter letter (MacroFunctionBase.ShiftingG920AndConversions.cs).</summary>
     internal enum EnumInterpreterAxisName
     {
-        L
+        L,
+        Z,
+        C,
+        Y
     }
 
     /// <summary>Cylinder-length bands of the push rod torque (MacroFunctionBase.ShiftingG920AndConversions.cs).</summary>

@@ -263,8 +263,10 @@ namespace Obnotec.TISIS
                 // the duplicate check.
                 return OpenSubProgramDocument(_FileName);
             }
-            else
+            else if (xExtension != Path.GetExtension(_FileName).ToLower())
             {
+                // Another extension than the file's own falls back to the file's own one. The
+                // file's own unknown extension opens nothing instead of coming back here.
                 return OpenProgram(_FileName, _AddToMRU);
             }
 

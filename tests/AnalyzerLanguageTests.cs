@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Obnotec.TISIS.ISOAnalyzer.Data.Features;
+using Obnotec.TISIS.ISOAnalyzer.Functions.Macros;
 using Obnotec.TISIS.ISOAnalyzer.Functions.Shifting;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Data;
+using Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A;
 using Xunit;
 
 namespace TISIS.Tests
@@ -75,6 +79,21 @@ namespace TISIS.Tests
             int[] l_G56 = ShiftingEntries(new OriginShiftingG56());
 
             Assert.Equal(l_G55.Select((_Entry, _Index) => 2 * _Entry - l_G54[_Index]), l_G56);
+        }
+
+        // A G939 oscillation chip breaker block with none of PLIM1, PLIM2, REFPL, PLIM3 gets each as the default parameter
+        // named after it (the language and the function are made without their constructors, which read hidden strings).
+        [Fact]
+        public void OscillationChipsBreakerWithoutParametersGetsTheirDefaults()
+        {
+            SwissDT13HP_ISO_A l_Language = (SwissDT13HP_ISO_A)RuntimeHelpers.GetUninitializedObject(typeof(SwissDT13HP_ISO_A));
+            OscillationChipsBreaker l_Function = (OscillationChipsBreaker)RuntimeHelpers.GetUninitializedObject(typeof(OscillationChipsBreaker));
+
+            l_Language.DecodeOscillationChipsBeakerFunction(l_Function, new Dictionary<string, List<SyntaxAnalyserCodeElement>>(), null);
+
+            Assert.Equal(new[] { "PLIM1", "PLIM2", "REFPL", "PLIM3" },
+                new[] { l_Function.PLIM1.Parameter.ParameterName, l_Function.PLIM2.Parameter.ParameterName, l_Function.REFPL.Parameter.ParameterName, l_Function.PLIM3.Parameter.ParameterName });
+            Assert.False(l_Function.PLIM1.HasValue);
         }
     }
 }

@@ -61,22 +61,22 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             // as null, reach this branch.
             if (loOCBF.PLIM1 == null)
             {
-                loOCBF.PLIM1 = System.Convert.ToInt32("PLIM1");
+                loOCBF.PLIM1 = GetDefaultFunctionParameter<int>("PLIM1");
             }
 
             if (loOCBF.PLIM2 == null)
             {
-                loOCBF.PLIM2 = System.Convert.ToDouble("PLIM2");
+                loOCBF.PLIM2 = GetDefaultFunctionParameter<double>("PLIM2");
             }
 
             if (loOCBF.REFPL == null)
             {
-                loOCBF.REFPL = System.Convert.ToDouble("REFPL");
+                loOCBF.REFPL = GetDefaultFunctionParameter<double>("REFPL");
             }
 
             if (loOCBF.PLIM3 == null)
             {
-                loOCBF.PLIM3 = System.Convert.ToInt32("PLIM3");
+                loOCBF.PLIM3 = GetDefaultFunctionParameter<int>("PLIM3");
             }
         }
         #endregion

@@ -50,10 +50,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 			if (withLinearApproximation && assignParameterization)
 			{
 				ApplyCompensation(compensator, fitComputerIn, outComputer, startPoint, forwardOffset, compensationDirection, numberPrecision, compensationToolPath);
-				// Input is read in steps of two from index 1, so only odd-indexed movements reach
-				// the engine. Index 0 is always fed as the start point. This loop stops before the
-				// last item because the end point goes through ProcessMovement instead.
-				for (int i = 1; i < movements.Count - 1; i += 2)
+				// Index 0 is always fed as the start point, and every movement after it reaches the
+				// engine in order. This loop stops before the last item because the end point goes
+				// through ProcessMovement instead.
+				for (int i = 1; i < movements.Count - 1; i++)
 				{
 					Movement tool = movements[i];
 					DispatchMovement(fitComputerIn, outComputer, tool, numberPrecision, compensationToolPath);
@@ -63,9 +63,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 			else if (assignParameterization)
 			{
 				ApplyCompensation(compensator, fitComputerIn, outComputer, startPoint, forwardOffset, compensationDirection, numberPrecision, compensationToolPath);
-				// This loop runs to the end, so a final odd-indexed movement is fed as an ordinary
-				// movement before compensation is closed.
-				for (int i = 1; i < movements.Count; i += 2)
+				// This loop runs to the end, so the final movement is fed as an ordinary movement
+				// before compensation is closed.
+				for (int i = 1; i < movements.Count; i++)
 				{
 					Movement tool = movements[i];
 					DispatchMovement(fitComputerIn, outComputer, tool, numberPrecision, compensationToolPath);
@@ -75,7 +75,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 			else if (withLinearApproximation)
 			{
 				compensator.StartCutterCompensation(forwardOffset, compensationDirection);
-				for (int i = 1; i < movements.Count - 1; i += 2)
+				for (int i = 1; i < movements.Count - 1; i++)
 				{
 					Movement tool = movements[i];
 					DispatchMovement(fitComputerIn, outComputer, tool, numberPrecision, compensationToolPath);
@@ -85,7 +85,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
 			else
 			{
 				compensator.StartCutterCompensation(forwardOffset, compensationDirection);
-				for (int i = 1; i < movements.Count; i += 2)
+				for (int i = 1; i < movements.Count; i++)
 				{
 					Movement tool = movements[i];
 					DispatchMovement(fitComputerIn, outComputer, tool, numberPrecision, compensationToolPath);

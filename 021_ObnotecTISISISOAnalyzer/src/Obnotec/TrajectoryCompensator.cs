@@ -27,17 +27,16 @@ namespace Obnotec
                 // movement below.
                 AxisVector aux_StartPoint = AxisRotator.ComputeAxisVector(_Movements.ElementAt(_Movements.Count() - 1));
 
-                // The loop starts at index 2 and steps by 4; it reads _Movements[i + 1] and
-                // _Movements[i + 3], and the bound Count - 5 keeps i + 3 inside the list. With 10
-                // movements only i = 2 runs; with fewer than 8 no pair is checked.
-                for (int i = 2; i < _Movements.Count() - 5; i = i + 4)
+                // Each step tests the piece from the end point of movement i to the end point of
+                // movement i + 1, so the last step has i equal to Count - 2.
+                for (int i = 0; i < _Movements.Count() - 1; i++)
                 {
                     AxisVector aux_Start = AxisRotator.ComputeAxisVector(_Movements[i]);
                     Vector Start = decomposer.ToVector(aux_Start); //Vector inclusion
                     Movement mov_aux_End = _Movements[i + 1];
-                    AxisVector aux_End = AxisRotator.ComputeAxisVector(_Movements[i + 3]);
+                    AxisVector aux_End = AxisRotator.ComputeAxisVector(_Movements[i + 1]);
                     Vector End = decomposer.ToVector(aux_End);//Vector inclusion
-                    // The kind of movement at i + 1 decides whether the span from i to i + 3 is
+                    // The kind of movement at i + 1 decides whether the span from i to i + 1 is
                     // treated as a straight segment or as a circular one.
                     if (!(mov_aux_End is CircularMovement))//Linea-Arco o Linea-Linea
                     {
@@ -96,20 +95,20 @@ namespace Obnotec
                     return false;
                 else
                 {
-                    // A hit is taken as a duplicate when it lies within 1e-8 of the entry six
-                    // places earlier; that later entry is removed from all four lists, and i does
-                    // not advance, so the new entry at i + 6 is checked next.
+                    // A hit is taken as a duplicate when it lies within 1e-8 of the entry just
+                    // before it; that later entry is removed from all four lists, and i does
+                    // not advance, so the new entry at i + 1 is checked next.
                     int i = 0;
-                    while (i < _IntPoints.Count() - 6)
+                    while (i < _IntPoints.Count() - 1)
                     {
                         Vector int_point1 = decomposer.ToVector(_IntPoints.ElementAt(i));
-                        Vector int_point2 = decomposer.ToVector(_IntPoints.ElementAt(i + 6));
+                        Vector int_point2 = decomposer.ToVector(_IntPoints.ElementAt(i + 1));
                         if (decomposer.modulus(decomposer.quitaCoords(int_point1, int_point2)) < 1.0e-8)
                         {
-                            _IntPoints.RemoveAt(i + 6);
-                            _Positions.RemoveAt(i + 6);
-                            _FirstParams.RemoveAt(i + 6);
-                            _SecondParams.RemoveAt(i + 6);
+                            _IntPoints.RemoveAt(i + 1);
+                            _Positions.RemoveAt(i + 1);
+                            _FirstParams.RemoveAt(i + 1);
+                            _SecondParams.RemoveAt(i + 1);
                         }
                         else
                         {

@@ -303,15 +303,15 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
             //M
             dicCommon = new Dictionary<string, IInterpretableFunction>();
 
-            dicCommon.Add("M03", new StopSpindle());
-            dicCommon.Add("M003", new StopSpindle());
-            dicCommon.Add("M04", new StopSpindle());
-            dicCommon.Add("M004", new StopSpindle());
+            dicCommon.Add("M03", new SetSpindleRotationSpeedClockWise());
+            dicCommon.Add("M003", new SetSpindleRotationSpeedClockWise());
+            dicCommon.Add("M04", new SetSpindleRotationSpeedCounterClockWise());
+            dicCommon.Add("M004", new SetSpindleRotationSpeedCounterClockWise());
             dicCommon.Add("M05", new StopSpindle());
             dicCommon.Add("M005", new StopSpindle());
-            dicCommon.Add("M13", new StopSpindle());
-            dicCommon.Add("M013", new StopSpindle());
-            dicCommon.Add("M14", new StopSpindle());
+            dicCommon.Add("M13", new SetSpindleRotationSpeedClockWise());
+            dicCommon.Add("M013", new SetSpindleRotationSpeedClockWise());
+            dicCommon.Add("M14", new SetSpindleRotationSpeedCounterClockWise());
 
             //Channels functions
             for (int channel = 1; channel <= _NbChannel; channel += 1)

@@ -277,7 +277,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                     // StartTimer uses axes 512 (bit 9) and timing 128 (bit 7). The
                                     // case order does not matter because the cases are matched by
                                     // value.
-                                    case 5.0:   // StartTimer
+                                    case 4.0:   // StartTimer
                                     {
                                         StartTimerFunction startTimerFunction0 = new StartTimerFunction();
                                         startTimerFunction0.AddDisabledBlocks(syntaxAnalyserCodeElement.DisabledBlocks);
@@ -294,7 +294,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language
                                         break;
                                     }
                                     // StopTimer uses axes 1024 (bit 10) and timing 256 (bit 8).
-                                    case 4.0:   // StopTimer
+                                    case 5.0:   // StopTimer
                                     {
                                         StopTimerFunction stopTimerFunction0 = new StopTimerFunction();
                                         stopTimerFunction0.AddDisabledBlocks(syntaxAnalyserCodeElement.DisabledBlocks);

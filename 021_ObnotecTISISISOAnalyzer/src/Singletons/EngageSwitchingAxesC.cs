@@ -86,7 +86,7 @@ namespace Singletons
             lOperation.SourceCode = this;
             lOperation.SourceCodeBlock = this.GetSourceCodeBlock(_InterpretationData);
             lOperation.Channel = _InterpretationData.Channel;
-            lOperation.SwitchAction = AxisSwitchAction.EnumSwitchAction.Release;
+            lOperation.SwitchAction = AxisSwitchAction.EnumSwitchAction.Get;
 
             // The action goes into the result's own action block and is also registered on the
             // interpretation queue, so it is reachable from both.

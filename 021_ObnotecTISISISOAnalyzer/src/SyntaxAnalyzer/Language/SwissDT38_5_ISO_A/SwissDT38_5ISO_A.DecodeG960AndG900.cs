@@ -131,9 +131,9 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT38_5_ISO_A
       }
       #endregion
       #region Colocamos codigos por defecto en las variables que no se hayan pasado.
-      // The default is written only when this flag is false. Otherwise the P value read above is
+      // The default is written only when the loop read no P. Otherwise the P value read above is
       // kept.
-      if (!thisFunction.MainSpindleTypeMPANumber)
+      if (thisFunction.MainSpindleType == null)
       {
         thisFunction.MainSpindleType = DefaultCodes.Codes[AddressIdentifier.P];
       }

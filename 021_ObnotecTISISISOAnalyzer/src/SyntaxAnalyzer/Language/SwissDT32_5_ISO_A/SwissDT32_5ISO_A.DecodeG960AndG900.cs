@@ -137,10 +137,10 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT32_5_ISO_A
                 }
             }
 
-            // The stored default is used only when Z did not set PickWaitTime.
+            // The default parameter of Z is used only when Z did not set PickWaitTime.
             if (!IsParameterNameSet(_CycleFunction.PickWaitTime))
             {
-                _CycleFunction.PickWaitTime = GetMacroAppliedValue<int>(Macros.MacroPF51INC_OFF);
+                _CycleFunction.PickWaitTime = GetDefaultFunctionParameter<int>(FunctionDecode.SpecificFunctions[FunctionsSpecific.Z]);
             }
         }
 

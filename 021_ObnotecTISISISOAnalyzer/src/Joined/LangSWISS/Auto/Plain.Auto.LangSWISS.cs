@@ -667,13 +667,13 @@ namespace Obnotec.TISIS.ISOAnalyzer.Functions.TMCISOLanguageBase.MachiningCycles
         public FunctionParameter<int> InternalExternalType { get; set; }
         public FunctionParameter<double> ReturnInitialPosition { get; set; }
         public FunctionParameter<double> StartPositionAngle { get; set; }
-        public bool StartRelativePositionCommandSet { get; set; }
-        public bool RulletRadiusCommandSet { get; set; }
-        public bool PitchCommandSet { get; set; }
-        public bool TilltAngleCommandSet { get; set; }
-        public bool InternalExternalTypeCommandSet { get; set; }
-        public bool ReturnInitialPositionCommandSet { get; set; }
-        public bool StartPositionAngleCommandSet { get; set; }
+        public bool StartRelativePositionCommandSet { get { return StartRelativePosition != null; } }
+        public bool RulletRadiusCommandSet { get { return RulletRadius != null; } }
+        public bool PitchCommandSet { get { return Pitch != null; } }
+        public bool TilltAngleCommandSet { get { return TilltAngle != null; } }
+        public bool InternalExternalTypeCommandSet { get { return InternalExternalType != null; } }
+        public bool ReturnInitialPositionCommandSet { get { return ReturnInitialPosition != null; } }
+        public bool StartPositionAngleCommandSet { get { return StartPositionAngle != null; } }
         public FunctionParameter<int> P1016Parameter1 { get; set; }
         public FunctionParameter<double> P1017Parameter1 { get; set; }
         public FunctionParameter<double> P965Parameter1 { get; set; }

@@ -109,6 +109,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         public object FreeRotation_DefaultValue { get; set; }
         public object Angle_DefaultValue { get; set; }
         public object O9092_G0_DefaultValue { get; set; }
+        public object CSref_X_DefaultValue { get; set; }
         public object CSref_Z_DefaultValue { get; set; }
         public object CSref_CPolar_DefaultValue { get; set; }
     }

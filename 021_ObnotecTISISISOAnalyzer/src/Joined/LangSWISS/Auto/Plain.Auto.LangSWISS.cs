@@ -30,6 +30,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.Cycles
         // TODO prop Angle_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:76 m.Angle_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> O9092_G0 { get; set; }
         // TODO prop O9092_G0_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:81 m.O9092_G0_DefaultValue = parameter.Value.First().DefaultValue;
+        public FunctionParameter<int> CSref_X { get; set; }
         public FunctionParameter<int> CSref_Z { get; set; }
         // TODO prop CSref_Z_DefaultValue ['set:!'] | SwissDT13HP_ISO_A.ProbeAndHFSpindleManagement.cs:86 m.CSref_Z_DefaultValue = parameter.Value.First().DefaultValue;
         public FunctionParameter<int> CSref_CPolar { get; set; }

@@ -82,8 +82,8 @@ namespace Obnotec.TISIS.ISOAnalyzer.SyntaxAnalyzer.Language.SwissDT13HP_ISO_A
 				}
 				else if (parameter.Key.Equals("X"))
 				{
-					m.CSref_Z = GetFunctionParameter<int>(parameter.Key, parameter.Value.First().GenerateCode());
-					m.CSref_Z_DefaultValue = parameter.Value.First().DefaultValue;
+					m.CSref_X = GetFunctionParameter<int>(parameter.Key, parameter.Value.First().GenerateCode());
+					m.CSref_X_DefaultValue = parameter.Value.First().DefaultValue;
 				}
 				else if (parameter.Key.Equals("Y"))
 				{

@@ -614,7 +614,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry
                 case EnumISOPlane.ZC:
                 // ZC and Z_X share one check, since both planes are made of Z and C.
                 case EnumISOPlane.CZ:
-                    if (linearX || linearC) return false;
+                    if (linearX || linearY) return false;
                     break;
             }
 

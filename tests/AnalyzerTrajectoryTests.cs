@@ -7,20 +7,26 @@
 //   read EmbeddedDataReader in most methods; the 5-axis posting (MWToolpathConvertor,
 //   MachinePostUtils, MachineToolManager.NCtoISO) goes through the MeldeRix kernel stand-in.
 // - What remains is the arc and angle geometry of GeometryCalculator over points built here, and
-//   the angle folding of the trajectory computer.
+//   the angle folding of the trajectory computer, and, on movements built without their
+//   constructors, the plane check of AxisVectorWrapper and the angle unwrap of a step's positions.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Obnotec.ISIS.ISOAnalyzer.Data.ISOSynchronizedStep;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineActions;
+using Obnotec.ISIS.ISOAnalyzer.Data.InterpolatorResult;
 using Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure;
+using Obnotec.ISIS.ISOAnalyzer.Data.Movements;
+using Obnotec.ISIS.ISOAnalyzer.Data.Movements.Segments;
 using Obnotec.TISIS.ISOAnalyzer.Interpreter.Data.Results;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry;
 using Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Result;
 using Xunit;
 using Computer = Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.TrajectoryComputer;
+using EnumISOPlane = Obnotec.ISIS.ISOAnalyzer.Data.EnumISOPlane;
 
 namespace TISIS.Tests
 {
@@ -196,6 +202,73 @@ namespace TISIS.Tests
         }
 
         #endregion
+
+        // Movements and axes are built without their constructors, which read packed defaults; the
+        // code under test reads only the members set here.
+        private static Axis NamedAxis(string _Name, EnumAxisDirection _Direction)
+        {
+            Axis axis = (Axis)RuntimeHelpers.GetUninitializedObject(typeof(Axis));
+            axis.Name = _Name;
+            axis.Direction = _Direction;
+            return axis;
+        }
+
+        private static AxisSegment Segment(Axis _Axis, double _Start, double _End)
+        {
+            AxisSegment segment = new AxisSegment { Axis = _Axis, StartValue = _Start, EndValue = _End };
+            segment.StartCoordinateValue.MachineCoordinate = _Start;
+            segment.EndCoordinateValue.MachineCoordinate = _End;
+            return segment;
+        }
+
+        private static Movement Move(EnumISOPlane _Plane, int _Position, params AxisSegment[] _Segments)
+        {
+            Movement movement = (Movement)RuntimeHelpers.GetUninitializedObject(typeof(LinearMovement));
+            movement.AxisSegments = _Segments.ToList();
+            movement.UnUsedAxisSegments = new List<AxisSegment>();
+            movement.InterpolationPlane = _Plane;
+            movement.Position = _Position;
+            return movement;
+        }
+
+        [Fact]
+        public void IsMoveInPlane_ZCPlaneTakesCAndRejectsY()
+        {
+            MethodInfo lIsMoveInPlane = typeof(Computer).Assembly.GetType("Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer.Geometry.AxisVectorWrapper").GetMethod("IsMoveInPlane", BindingFlags.Public | BindingFlags.Static);
+            Axis z = NamedAxis("Z", EnumAxisDirection.Z);
+            Axis c = NamedAxis("C", EnumAxisDirection.C);
+            Axis y = NamedAxis("Y", EnumAxisDirection.Y);
+
+            Movement zc = Move(EnumISOPlane.ZC, 1, Segment(z, 0, 5), Segment(c, 0, 90));
+            Movement zcAndY = Move(EnumISOPlane.ZC, 1, Segment(z, 0, 5), Segment(c, 0, 90), Segment(y, 0, 2));
+
+            Assert.True((bool)lIsMoveInPlane.Invoke(null, new object[] { zc }));
+            Assert.False((bool)lIsMoveInPlane.Invoke(null, new object[] { zcAndY }));
+        }
+
+        [Fact]
+        public void ComputeTrajectory_PlaneChangeDoesNotUnwrapAgainstTheOldPlaneAngle()
+        {
+            Axis x = NamedAxis("X", EnumAxisDirection.X);
+            Axis z = NamedAxis("Z", EnumAxisDirection.Z);
+            // Z-X plane at angle +90 degrees, then the Y-Z plane at -90 degrees.
+            InterpolatedPosition first = new InterpolatedPosition { Movement = Move(EnumISOPlane.ZX, 1, Segment(x, 0, 0), Segment(z, 0, 0)) };
+            first.Results.Add("X", new AxisResult { Value = 1 });
+            first.Results.Add("Z", new AxisResult { Value = 1 });
+            InterpolatedPosition second = new InterpolatedPosition { Movement = Move(EnumISOPlane.YZ, 2, Segment(x, 0, 0), Segment(z, 0, 0)) };
+            second.Results.Add("Y", new AxisResult { Value = 1 });
+            second.Results.Add("Z", new AxisResult { Value = -1 });
+            TrajectoryComputerResult lResult = new TrajectoryComputerResult();
+            lResult.InterpolatedPositions.Add(first);
+            lResult.InterpolatedPositions.Add(second);
+            ISOSynchroStep step = new ISOSynchroStep { TrajectoryComputerResult = lResult };
+
+            MethodInfo lComputeTrajectory = typeof(Computer).GetMethod("ComputeTrajectory", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(ISOSynchroStep) }, null);
+            lComputeTrajectory.Invoke(new Computer(), new object[] { step });
+
+            Assert.Equal(Math.PI / 2, first.Results["Z"].Value, 9);
+            Assert.Equal(-Math.PI / 2, second.Results["Z"].Value, 9);
+        }
 
         [Fact]
         public void StartPunches_LeavesNothingOfALongerEarlierFile()

@@ -78,6 +78,7 @@ namespace Obnotec.TISIS.ISOAnalyzer.TrajectoryComputer
                         if (previousMovement.EnumISOPlane != movement.Movement.EnumISOPlane)
                         {
                             currentX = 0;
+                            currentZ = 0;
                             firstPosition = true;
                         }
                     }

@@ -412,14 +412,14 @@ namespace Obnotec.TISIS.MultiProgram
 				return false;
 			}
 
-			// Linear axes are compared after folding into [0, 1000), so positions that differ by a
-			// whole multiple of 1000 count as equal. The extra +1000 keeps negatives in range,
-			// since C# % keeps the sign of the dividend: -250 % 1000 = -250, then (-250 + 1000) %
-			// 1000 = 750, the same as 750. Any other axis type is compared unmodified.
-			double converted = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Source.AxisValue.GetValue() % 1000 + 1000) % 1000 : _Source.AxisValue.GetValue();
+			// Rotary axes are compared after folding into [0, 360), so angles that differ by a
+			// whole number of turns count as equal. The extra +360 keeps negatives in range,
+			// since C# % keeps the sign of the dividend: -30 % 360 = -30, then (-30 + 360) %
+			// 360 = 330, the same as 330. Any other axis type is compared unmodified.
+			double converted = _Source.Axis.AxisType == Axis.AxisTypes.Rotary ? (_Source.AxisValue.GetValue() % 360 + 360) % 360 : _Source.AxisValue.GetValue();
 			// The fold uses the source axis's type for the target value as well, so both sides go
 			// through the same conversion even if the target register's own axis differs.
-			double converted2 = _Source.Axis.AxisType == Axis.AxisTypes.Linear ? (_Target.AxisValue.GetValue() % 1000 + 1000) % 1000 : _Target.AxisValue.GetValue();
+			double converted2 = _Source.Axis.AxisType == Axis.AxisTypes.Rotary ? (_Target.AxisValue.GetValue() % 360 + 360) % 360 : _Target.AxisValue.GetValue();
 
 
 			if (IsEqual(converted, converted2))

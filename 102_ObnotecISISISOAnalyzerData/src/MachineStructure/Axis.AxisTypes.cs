@@ -1,4 +1,4 @@
-// The axis kinds under the names the main program's output comparison uses (Axis.AxisTypes.Linear).
+// The axis kinds under the names the main program's output comparison uses (Axis.AxisTypes.Rotary).
 namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
 {
     public partial class Axis
@@ -6,7 +6,7 @@ namespace Obnotec.ISIS.ISOAnalyzer.Data.MachineStructure
         /// <summary>The kinds of axis (<see cref="EnumAxisType"/>).</summary>
         public static class AxisTypes
         {
-            public const EnumAxisType Linear = EnumAxisType.Linear;
+            public const EnumAxisType Rotary = EnumAxisType.Rotary;
         }
     }
 }

@@ -193,11 +193,11 @@ namespace Obnotec.TISIS.Controls.ImportCatalog.Views
 
             if (_State == EnumToolSynchronizerState.Updated)
             {
-                _ToolArticle.NewState = _ToolArticle.ToolLeft == null ? EnumToolSynchronizerState.WithoutChange : _State;
+                _ToolArticle.NewState = _ToolArticle.ToolRight == null ? EnumToolSynchronizerState.WithoutChange : _State;
             }
             else
             {
-                _ToolArticle.NewState = _ToolArticle.ToolRight == null ? EnumToolSynchronizerState.WithoutChange : _State;
+                _ToolArticle.NewState = _ToolArticle.ToolLeft == null ? EnumToolSynchronizerState.WithoutChange : _State;
             }
 
             SynchronizeToolArticles(_ToolArticle);

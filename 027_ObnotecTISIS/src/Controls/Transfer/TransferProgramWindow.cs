@@ -126,7 +126,7 @@ namespace Obnotec.TISIS.Controls.Transfer
 			set
 			{
 				m_SelectedStep = value;
-				OnPropertyChanged("CommonInfoProgramTransfer_Text");
+				OnPropertyChanged();
 			}
 		}
 

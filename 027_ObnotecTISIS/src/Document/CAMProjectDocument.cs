@@ -465,6 +465,10 @@ namespace Obnotec.TISIS.Document
         /// </summary>
         private void CAMCloseOperation(ProgramEditor p_Editor)
         {
+            // Must run before the GetColumnFromOffset calls below, which read the editor boundaries
+            // it calculates; without it a reopened project reads no shift at all.
+            this.CalculateProgramEditorBoundaries();
+
             using (TemporarySuspendHelper _SuspendHelper = new TemporarySuspendHelper(p_Editor.CurrentChannel.CommandManager))
             {
                 p_Editor.TextZoneGroups.Clear();

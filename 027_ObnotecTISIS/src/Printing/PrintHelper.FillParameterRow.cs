@@ -15,8 +15,8 @@ namespace Obnotec.TISIS.Printing;
 public static partial class PrintHelper
 {
 	/// <summary>
-	/// Appends four cells to the row, in order: number, two values, current value. The caller's
-	/// table needs four columns for these to line up.
+	/// Appends four cells to the row, in order: number, description, value, current value. The
+	/// caller's table needs four columns for these to line up.
 	/// </summary>
 	private static void FillParameterRow(TableRow row, PartVariableValue v, ProgramDocumentBase ds)
 	{
@@ -34,9 +34,7 @@ public static partial class PrintHelper
 		TableCell cell = new TableCell(new BlockUIContainer(textBlock));
 		row.Cells.Add(cell);
 		TextBlock textBlock2 = new TextBlock();
-		// The raw value is cast to int before Mku2Mm, so any fractional part is dropped before
-		// conversion.
-		textBlock2.Text = $"{DigitsMath.Mku2Mm((int)v.ValueStruct.Value)}";
+		textBlock2.Text = v.Description;
 		textBlock2.Foreground = new SolidColorBrush(Colors.Black);
 		textBlock2.TextWrapping = TextWrapping.Wrap;
 		textBlock2.Margin = new Thickness(5.0, 5.0, 5.0, 5.0);
@@ -44,6 +42,8 @@ public static partial class PrintHelper
 		TableCell cell2 = new TableCell(new BlockUIContainer(textBlock2));
 		row.Cells.Add(cell2);
 		TextBlock textBlock3 = new TextBlock();
+		// The raw value is cast to int before Mku2Mm, so any fractional part is dropped before
+		// conversion.
 		textBlock3.Text = $"{DigitsMath.Mku2Mm((int)v.ValueStruct.Value)}";
 		textBlock3.Foreground = new SolidColorBrush(Colors.Black);
 		textBlock3.TextWrapping = TextWrapping.Wrap;

@@ -146,6 +146,28 @@ namespace TISIS.Tests
             manager.Undo();
             Assert.Null(geometry.Comment);
         }
+
+        [Fact]
+        public void NCFeature_ControllerInMemoryMode_IsNotInEditMode()
+        {
+            // The FOCAS stand-in (stubs/FocasCnc) answers on 127.0.0.1:8193 and reports memory mode (aut 1). The feature's
+            // field defaults read packed numbers, so it is made without its constructor.
+            Assert.Equal(0, MainProgram::Obnotec.TISIS.Services.Focas.Wrapper.FocasWrapper.cnc_allclibhndl3("127.0.0.1", 8193, 10, out ushort lHandle));
+            var lFeature = (MainProgram::Obnotec.TISIS.Services.Focas.Features.ProgramListFeature)RuntimeHelpers.GetUninitializedObject(
+                typeof(MainProgram::Obnotec.TISIS.Services.Focas.Features.ProgramListFeature));
+            lFeature.Handle = lHandle;
+            try
+            {
+                MethodInfo lCheck = typeof(MainProgram::Obnotec.TISIS.Services.Focas.Features.NCControllerFeatureBase)
+                    .GetMethod("CheckModeEdit", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                Assert.False((bool)lCheck.Invoke(lFeature, null));
+            }
+            finally
+            {
+                MainProgram::Obnotec.TISIS.Services.Focas.Wrapper.FocasWrapper.cnc_freelibhndl(lHandle);
+            }
+        }
     }
 
     /// <summary>

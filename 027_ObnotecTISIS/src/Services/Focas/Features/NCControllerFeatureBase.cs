@@ -6,6 +6,7 @@ using Singletons;
 using Obnotec.TISIS.MachineBackend.Wrapper;
 using Obnotec.TISIS.Services.Focas.Data;
 using Obnotec.TISIS.Services.Focas.Configuration;
+using EnumNCMode = SolroTro.ServiceInterface.DataModel.MachineInfos.EnumNCMode;
 
 namespace Obnotec.TISIS.Services.Focas.Features
 {
@@ -165,7 +166,7 @@ namespace Obnotec.TISIS.Services.Focas.Features
             // not Edit.
             if (FocasWrapper.cnc_statinfo(m_Handle, Status) == 0)
             {
-                if (Status.aut == 1)
+                if ((EnumNCMode)Status.aut == EnumNCMode.Edit)
                     return true;
             }
             return false;

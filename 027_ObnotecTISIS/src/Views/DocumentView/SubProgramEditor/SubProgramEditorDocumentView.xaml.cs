@@ -306,7 +306,7 @@ namespace Obnotec.TISIS.Views.DocumentView.SubProgramEditor
             get
             {
                 SubProgramDocumentViewWindowCommands commands = new SubProgramDocumentViewWindowCommands();
-                commands.DataContext = MainViewModel;
+                commands.MainViewModel = MainViewModel;
                 commands.Context = Document;
                 return commands;
             }

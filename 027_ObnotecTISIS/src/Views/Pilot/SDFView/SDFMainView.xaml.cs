@@ -158,9 +158,8 @@ namespace Obnotec.TISIS.Views.Pilot.SDFView
 		{
 			this.MainViewModel = _MainViewModel;
 
-			// SubViews always returns a new empty collection, so this lookup finds nothing as
-			// written and NCController stays unset.
-			NCControllerService wNCControllerService = this.SubViews.OfType<NCControllerService>().FirstOrDefault();
+			// Without a registered controller service NCController stays unset.
+			NCControllerService wNCControllerService = this.MainViewModel.Services.OfType<NCControllerService>().FirstOrDefault();
 			if (wNCControllerService != null)
 			{
 				//Subscribe to ncController service status changed

@@ -136,8 +136,9 @@ namespace Obnotec.TISIS.Views.SDFView
                     // raise no event.
                     m_SDFProcess.Exited += new EventHandler(m_SDFProcess_Exited);
                     // This busy-waits on the UI thread until the program creates a main window
-                    // or exits.
-                    while (m_SDFProcess.MainWindowHandle == IntPtr.Zero && !m_SDFProcess.HasExited)
+                    // or exits, for up to 10000 ms.
+                    DateTime started = DateTime.Now;
+                    while (m_SDFProcess.MainWindowHandle == IntPtr.Zero && !m_SDFProcess.HasExited && (DateTime.Now - started) < TimeSpan.FromMilliseconds(10000))
                     {
                         System.Threading.Thread.Sleep(10);
                     }

@@ -137,9 +137,9 @@ namespace Obnotec.TISIS.Views.Pilot.SDFView
                     this.m_SDFProcess.Exited += new EventHandler(this.m_SDFProcess_Exited);
 
                     // Blocks the calling thread, polling every 100 ms, until the tool has a main
-                    // window or has exited. There is no timeout, so a tool that keeps running
-                    // without ever showing a window hangs the caller here.
-                    while (this.m_SDFProcess.MainWindowHandle == IntPtr.Zero && !this.m_SDFProcess.HasExited)
+                    // window or has exited, for at most 10000 ms.
+                    DateTime _TTimeAtStart = DateTime.Now;
+                    while (this.m_SDFProcess.MainWindowHandle == IntPtr.Zero && !this.m_SDFProcess.HasExited && DateTime.Now.Subtract(_TTimeAtStart).TotalMilliseconds < 10000) // 10 sec
                     {
                         System.Threading.Thread.Sleep(100);
                     }

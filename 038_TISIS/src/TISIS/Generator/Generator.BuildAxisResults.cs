@@ -28,9 +28,8 @@ namespace TISIS.Generator
             }
             else
             {
-                // With no offset configured, this fixed point is returned and initialPosition is
-                // not read.
-                return new Tuple<double, double, double>(1500, 100, -30);
+                // With no offset configured, initialPosition is returned unchanged.
+                return initialPosition;
             }
         }
 

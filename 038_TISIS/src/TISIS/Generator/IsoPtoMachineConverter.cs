@@ -23,9 +23,10 @@ namespace TISIS.Generator
         /// <summary>
         /// Matches D(...) and E(...) calls that begin a token, whose argument is a letter-prefixed
         /// variable, optionally with % and #, or a plain number of up to four digits with up to
-        /// three decimals; the numeric part is what gets looked up as an interpreter variable.
+        /// three decimals; the digits after the letter are what gets looked up as an interpreter
+        /// variable. D and E share one set of groups.
         /// </summary>
-        private static readonly Regex NonNumericExpresionsRegex = new Regex(@"(?<!\S)D\((%?[A-Z](#)?(\d+)|\d{1,4}\.?(\d?\d?\d?)?)\)|(?<!\S)E\((%?[A-Z](#)?(\d+)|\d{1,4}\.?(\d?\d?\d?)?)\)");
+        private static readonly Regex NonNumericExpresionsRegex = new Regex(@"(?<!\S)[DE]\((%?[A-Z](#)?(\d+)|\d{1,4}\.?(\d?\d?\d?)?)\)");
         /// <summary>
         /// Captures the digits after a '#' so parameter references can be found and rewritten.
         /// </summary>
@@ -726,9 +727,9 @@ namespace TISIS.Generator
         }
 
         /// <summary>
-        /// Outside MDI, D(...) and E(...) arguments that are not #n are replaced with the
-        /// variable's current value, looked up as local or global per the channel's rules. In MDI
-        /// the text is kept except for #n normalisation.
+        /// Outside MDI, D(...) and E(...) arguments that are not #n or a plain number are replaced
+        /// with the variable's current value, looked up as local or global per the channel's
+        /// rules. In MDI the text is kept except for #n normalisation.
         /// </summary>
         private static string GetConvertedIsoText(string _Content, InterpretationDataGeneral _InterpretationData, bool _IsMdi)
         {
@@ -737,9 +738,8 @@ namespace TISIS.Generator
             {
                 foreach (Match _ElementVariableMatch in NonNumericExpresionsRegex.Matches(_Ret))
                 {
-                    // Convert.ToInt32 throws if the captured group is not an integer string.
-                    var _Value = Convert.ToInt32(_ElementVariableMatch.Groups[EmbeddedResourceReader.ReadInt32(2664)].Value);
-                    if (!ParameterExpresionsRegex.IsMatch(_ElementVariableMatch.Groups[EmbeddedResourceReader.ReadInt32(2668)].Value))
+                    // A plain number captures no variable digits, so it does not parse and is kept.
+                    if (int.TryParse(_ElementVariableMatch.Groups[EmbeddedResourceReader.ReadInt32(2664)].Value, out var _Value) && !ParameterExpresionsRegex.IsMatch(_ElementVariableMatch.Groups[EmbeddedResourceReader.ReadInt32(2668)].Value))
                     {
                         var _IsLocal = _InterpretationData.ChannelDataList[_InterpretationData.CurrentChannel].Variables.IsLocal(_Value);
                         if (_InterpretationData.ContainsVariable(_Value, _IsLocal))

@@ -151,7 +151,8 @@ namespace TISIS.Tests
             var (part, _, _, variable) = SmallPart("V3+1");
             LengthConvertorManager.ConvertToOtherUnit(part);
             Assert.Equal(EnumUnit.MM, part.Informations.Unit);
-            Assert.Equal("(V3+1*" + 25.4.ToString() + ")", variable.ValueString);
+            // The whole expression is multiplied, and the factor is written with a dot.
+            Assert.Equal("((V3+1)*25.4)", variable.ValueString);
         }
 
         [Fact]

@@ -490,9 +490,9 @@ namespace Obnotec.TISIS.LengthConvertor
                                         {
                                             // A value that is not a number, such as an expression,
                                             // is wrapped so the multiplication happens later. For
-                                            // example, "V3+1" becomes "(V3+1*25.4)". The factor is
-                                            // formatted with the current culture.
-                                            parametre.ValueString = "(" + parametre.ValueString + "*" + conversionValue.ToString() + ")";
+                                            // example, "V3+1" becomes "((V3+1)*25.4)". The factor is
+                                            // written in invariant culture.
+                                            parametre.ValueString = "((" + parametre.ValueString + ")*" + conversionValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
                                         }
                                     }
                                 }

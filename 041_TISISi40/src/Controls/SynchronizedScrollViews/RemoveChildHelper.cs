@@ -1,4 +1,5 @@
 using System.Windows;
+using Obnotec.TISIS.Common.Controls.SynchronizedScrollViews;
 
 namespace TISIS.i40.Controls.SynchronizedScrollViews
 {
@@ -13,7 +14,7 @@ namespace TISIS.i40.Controls.SynchronizedScrollViews
             var element = parent as FrameworkElement;
             if (element != null)
             {
-                RemoveChild(element, child);
+                element.RemoveChildElement(child);
             }
         }
     }

@@ -95,20 +95,21 @@ namespace TISIS.i40.Windows
 
 			var __ProgressController = await DialogManager.ShowProgressAsync(this, string.Format(LocalizationManager.GetLocalizedString("MachineDataExportView.ProgressDialog.Title"), __SelectedMachineViewModel.MachineName), LocalizationManager.GetLocalizedString("MachineDataExportView.ProgressDialog.DownloadingData"));
 			__ProgressController.SetIndeterminate();
-			// Periods and indicators are both loaded for the same range before anything is
-			// written.
-			var __Periods = await __SelectedMachineViewModel.GetMachineStatePeriodViewModels(__ExportWindow.DateFrom, __ExportWindow.DateTo);
-			var __Indicators = await __SelectedMachineViewModel.GetOEEIndicatorViewModels(__ExportWindow.DateFrom, __ExportWindow.DateTo);
-
-			__ProgressController.SetMessage(LocalizationManager.GetLocalizedString("MachineDataExportView.ProgressDialog.WritingData"));
-			// The one-second pause keeps the message about writing on screen before the write
-			// starts.
-			await System.Threading.Tasks.Task.Delay(1000);
 
 			try
 			{
 				// The progress dialog is closed on both success and failure so it never stays
 				// open.
+				// Periods and indicators are both loaded for the same range before anything is
+				// written.
+				var __Periods = await __SelectedMachineViewModel.GetMachineStatePeriodViewModels(__ExportWindow.DateFrom, __ExportWindow.DateTo);
+				var __Indicators = await __SelectedMachineViewModel.GetOEEIndicatorViewModels(__ExportWindow.DateFrom, __ExportWindow.DateTo);
+
+				__ProgressController.SetMessage(LocalizationManager.GetLocalizedString("MachineDataExportView.ProgressDialog.WritingData"));
+				// The one-second pause keeps the message about writing on screen before the write
+				// starts.
+				await System.Threading.Tasks.Task.Delay(1000);
+
 				await __Writer.WriteAsync(__Periods, __Indicators, __ExportWindow.OutputFilePath, TimeSpan.FromSeconds(__ExportWindow.MetricsInterval));
 				await __ProgressController.CloseAsync();
 			}

@@ -140,10 +140,9 @@ namespace TISIS.i40.Windows
 			}
 			set
 			{
-				// The offset used is BaseUtcOffset, which ignores daylight saving; for a zone at
-				// UTC+1 with DST, 14:00 entered in summer is stored as 14:00+01:00, and reads back
-				// as 15:00 through ConvertTime.
-				TimeSlotSpecification.StartDateTime = new DateTimeOffset(DateTime.SpecifyKind(value, DateTimeKind.Unspecified), StartTimeZoneInfo.BaseUtcOffset);
+				// The offset is the zone's offset on that date, daylight saving included, as
+				// ConvertTime uses when reading it back.
+				TimeSlotSpecification.StartDateTime = new DateTimeOffset(DateTime.SpecifyKind(value, DateTimeKind.Unspecified), StartTimeZoneInfo.GetUtcOffset(DateTime.SpecifyKind(value, DateTimeKind.Unspecified)));
 				OnPropertyChanged(nameof(StartDateTime));
 			}
 		}
@@ -166,7 +165,7 @@ namespace TISIS.i40.Windows
 			set
 			{
 				// Convert the value to the UTC DateTime
-				TimeSlotSpecification.EndDateTime = new DateTimeOffset(DateTime.SpecifyKind(value, DateTimeKind.Unspecified), EndTimeZoneInfo.BaseUtcOffset);
+				TimeSlotSpecification.EndDateTime = new DateTimeOffset(DateTime.SpecifyKind(value, DateTimeKind.Unspecified), EndTimeZoneInfo.GetUtcOffset(DateTime.SpecifyKind(value, DateTimeKind.Unspecified)));
 				
 				OnPropertyChanged(nameof(EndDateTime));
 			}

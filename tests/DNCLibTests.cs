@@ -382,5 +382,27 @@ namespace TISIS.Tests
                 CultureInfo.CurrentCulture = previous;
             }
         }
+
+        [Fact]
+        public void PartFile_UpdateVersion_ShiftsGeometriesOnlyOnce()
+        {
+            var tool = new Tool();
+            tool.Geometries.Add(new Geometry { Y = 2.0 });
+            tool.PlaneCalibration.Y = 0.5;
+            var article = new ToolArticle();
+            article.Tools.Add(tool);
+            var catalog = new ToolCatalog();
+            catalog.ToolArticles.Add(article);
+            var file = new PartFile();
+            file.ToolCatalogs.Add(catalog);
+
+            file.UpdateVersion();
+            Assert.Equal(2.0, tool.Geometries[0].Y);
+
+            file.SchemaVersion = "3.5";
+            file.UpdateVersion();
+            file.UpdateVersion();
+            Assert.Equal(1.5, tool.Geometries[0].Y);
+        }
     }
 }

@@ -26,7 +26,7 @@ namespace Obnotec.DNCLib.Part.Data
         /// <summary>
         /// Actual tisis version that is recogninzed
         /// </summary>
-        public const string ACTUAL_SCHEMA_VERSION = "3.0";
+        public const string ACTUAL_SCHEMA_VERSION = "3.53";
 
         #region Constructeur :
 
@@ -373,8 +373,8 @@ namespace Obnotec.DNCLib.Part.Data
                     this.AdaptPartFilePhysicalSupport();
                 }
             }
-            // Stamping the version after migrating means a second call only runs the steps that
-            // still match the stamped version.
+            // The current version lies above every migration threshold, so a second call runs no
+            // step again.
             this.SchemaVersion = ACTUAL_SCHEMA_VERSION;
 
         }

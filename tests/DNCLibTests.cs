@@ -404,5 +404,17 @@ namespace TISIS.Tests
             file.UpdateVersion();
             Assert.Equal(1.5, tool.Geometries[0].Y);
         }
+
+        [Fact]
+        public void Program_Clone_KeepsTheNumber()
+        {
+            var program = new Program { Name = "P0042" };
+            program.Number = 7;
+
+            var clone = (Program)program.Clone();
+
+            Assert.Equal("P0042", clone.Name);
+            Assert.Equal(7, clone.Number);
+        }
     }
 }

@@ -240,11 +240,11 @@ namespace Obnotec.DNCLib.Part.Data
     #region ICloneable
     public object Clone()
     {
-      // Number is assigned before Name. If the name contains digits, the Name setter then
-      // overwrites Number with the value parsed from the name.
+      // Name is assigned before Number, so the Number the Name setter parses from the name's
+      // digits is replaced by the original Number.
       Program _clonedObj = new Program();
-      _clonedObj.Number = Number;
       _clonedObj.Name = Name;
+      _clonedObj.Number = Number;
       _clonedObj.Comment = Comment;
       _clonedObj.MainProgram = MainProgram;
       _clonedObj.IsoCodeOnly = IsoCodeOnly;

@@ -25,6 +25,8 @@ using ToolHolderAttachmentPoint = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolder
 using ToolHolderFixationPoint = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolderFixationPoint;
 using ToolHolderPackage = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolderPackage;
 using System.Globalization;
+using Obnotec.DNCLib.Part.Data.Succession.Conditions;
+using SuccessionLink = Obnotec.DNCLib.Part.Data.Succession.ProgramSuccessionLink;
 
 namespace TISIS.Tests
 {
@@ -415,6 +417,22 @@ namespace TISIS.Tests
 
             Assert.Equal("P0042", clone.Name);
             Assert.Equal(7, clone.Number);
+        }
+
+        [Fact]
+        public void SuccessionLink_Equals_ComparesConditionsAndValues()
+        {
+            var shared = new DNCConditionEveryEvent();
+            SuccessionLink Link(int _Target, SuccessionCondition _Condition) => new SuccessionLink
+            {
+                SourceProgram = 1,
+                TargetProgram = _Target,
+                Conditions = new System.Collections.ObjectModel.ObservableCollection<SuccessionCondition> { _Condition }
+            };
+
+            Assert.True(Link(2, shared).Equals(Link(2, shared)));
+            Assert.False(Link(2, shared).Equals(Link(3, shared)));
+            Assert.False(Link(2, shared).Equals(Link(2, new DNCConditionEveryEvent())));
         }
     }
 }

@@ -194,15 +194,12 @@ namespace Obnotec.DNCLib.Part.Data.Succession
         {
             if (_Other == null)
                 return false;
-            // Conditions are compared only while this link's event is ConditionIso. Pairs are matched
-            // by position, and indices past the other link's count are skipped.
-            if (this.Conditions != null && this.SuccessionEvent == EnumSuccessionEvent.ConditionIso)
+            // Conditions are compared only while this link's event is ConditionIso. Both lists must
+            // hold the same conditions in the same order.
+            if (this.Conditions != _Other.Conditions && this.SuccessionEvent == EnumSuccessionEvent.ConditionIso)
             {
-                if (_Other.Conditions != null)
-                {
-                    if (this.Conditions.Where((_Cond, _Index) => (_Index < _Other.Conditions.Count && _Cond == _Other.Conditions[_Index])).Any())
-                        return true;
-                }
+                if (this.Conditions == null || _Other.Conditions == null || !this.Conditions.SequenceEqual(_Other.Conditions))
+                    return false;
             }
             // These five values are compared when the condition check above did not already
             // return.

@@ -6,11 +6,13 @@ using Obnotec.DNCLib.Part.ISO.Writer.SwissST26;
 using Xunit;
 using System.Linq;
 using DncParserFactory = Obnotec.DNCLib.Part.Parser.DNCParserFactory;
+using Obnotec.DNCLib.TIWX.Data;
 
 namespace TISIS.Tests
 {
     /// <summary>
-    /// DNC library (050): the SwissST26 ISO writer and the expression-based machine ISO parsers.
+    /// DNC library (050): the SwissST26 ISO writer and the expression-based machine ISO parsers,
+    /// and the linear-correction defaults.
     /// </summary>
     public class DNCLibParsersTests
     {
@@ -93,6 +95,13 @@ namespace TISIS.Tests
             Geometry geometry = file.Programs[0].ToolArticles.SelectMany(a => a.Tools).Single().Geometries.Single();
             Assert.Equal(12, geometry.GeometryNumber);
             Assert.Equal(1.5, geometry.X);
+        }
+
+        [Fact]
+        public void UntouchedLinearCorrection_IsDefault()
+        {
+            Assert.True(new LinearCorrection().IsDefault());
+            Assert.True(new LinearCorrectionInfos().IsDefault());
         }
     }
 }

@@ -316,8 +316,8 @@ namespace Obnotec.DNCLib.TIWX.Data
         public bool IsDefault()
         {
             // Exact comparison is intended: 0.0 and -0.0 both count as default, while any NaN
-            // increment makes the object non-default. Waiting is the phase that counts as default,
-            // so changing the enum's default member changes this result.
+            // increment makes the object non-default. Off, the enum's default member, is the phase
+            // that counts as default, so a new object is default.
             return (!this.IsActive
                 && !this.IsWearCompensation
                 && this.PartNumberBeforeStartRamp1 == 0
@@ -329,7 +329,7 @@ namespace Obnotec.DNCLib.TIWX.Data
                 && this.TotalPartNumberForRamp2 == 0
                 && this.GlobalPartCounter == 0
                 && this.CorrectionPartCounter == 0
-                && this.CurrentCorrectionPhase == EnumLinearCorrectionPhase.Waiting
+                && this.CurrentCorrectionPhase == EnumLinearCorrectionPhase.Off
                 && !this.IsOverflowed);
         }
 

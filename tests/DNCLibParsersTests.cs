@@ -6,13 +6,19 @@ using Obnotec.DNCLib.Part.ISO.Writer.SwissST26;
 using Xunit;
 using System.Linq;
 using DncParserFactory = Obnotec.DNCLib.Part.Parser.DNCParserFactory;
+using ToolHolder = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolder;
+using ToolHolderAttachmentPoint = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolderAttachmentPoint;
+using ToolHolderFixationPoint = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolderFixationPoint;
+using ToolHolderPackage = Obnotec.DNCLib.ThpArticleModel.Data.ToolHolderPackage;
 using Obnotec.DNCLib.TIWX.Data;
+using System.IO;
+using System.Xml.Serialization;
 
 namespace TISIS.Tests
 {
     /// <summary>
     /// DNC library (050): the SwissST26 ISO writer and the expression-based machine ISO parsers,
-    /// and the linear-correction defaults.
+    /// the tool-holder package's XML form and the linear-correction defaults.
     /// </summary>
     public class DNCLibParsersTests
     {
@@ -95,6 +101,26 @@ namespace TISIS.Tests
             Geometry geometry = file.Programs[0].ToolArticles.SelectMany(a => a.Tools).Single().Geometries.Single();
             Assert.Equal(12, geometry.GeometryNumber);
             Assert.Equal(1.5, geometry.X);
+        }
+
+        [Fact]
+        public void ToolHolderPackage_RoundTripsThroughXml()
+        {
+            var package = new ToolHolderPackage(EnumMachineType.SWISSGT13_6, _Author: "me");
+            var holder = new ToolHolder(3, "holder");
+            var fixationPoint = new ToolHolderFixationPoint(1);
+            fixationPoint.AttachmentPoints.Add(new ToolHolderAttachmentPoint(2, 1.5));
+            holder.FixationPoints.Add(fixationPoint);
+            package.ToolHolders.Add(holder);
+            var serializer = new XmlSerializer(typeof(ToolHolderPackage));
+            var text = new StringWriter();
+
+            serializer.Serialize(text, package);
+            var read = (ToolHolderPackage)serializer.Deserialize(new StringReader(text.ToString()));
+
+            Assert.Equal(EnumMachineType.SWISSGT13_6, read.MachineType);
+            Assert.Equal("holder", read.ToolHolders.Single().Comment);
+            Assert.Equal(1.5, read.ToolHolders.Single().FixationPoints.Single().AttachmentPoints.Single().ToolHolderGeomX);
         }
 
         [Fact]

@@ -9,6 +9,8 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     /// </summary>
     public partial class Tool : ICloneable
     {
+        public Tool() : this(0) { }
+
         /// <summary>
         /// The default ratio is 1.0, not 0, so a tool built without arguments keeps a neutral
         /// ratio.
@@ -39,7 +41,7 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
         public double PresetterGeomX { get; set; }
         public double PresetterGeomY { get; set; }
         public double PresetterGeomZ { get; set; }
-        public IList<bool> GhostChannels { get; set; }
+        public List<bool> GhostChannels { get; set; }
         public bool IsRotating { get; set; }
         public double RotationRatio { get; set; }
         public int AxisTorqueManagement { get; set; }

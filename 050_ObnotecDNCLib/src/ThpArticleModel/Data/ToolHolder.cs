@@ -13,6 +13,8 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     [Serializable]
     public partial class ToolHolder : ICloneable
     {
+        public ToolHolder() : this(0) { }
+
         public ToolHolder(int _Number = 0, string _Comment = "")
         {
             Number = _Number;

@@ -12,6 +12,8 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     [Serializable]
     public partial class ToolHolderAttachmentPoint : ICloneable
     {
+        public ToolHolderAttachmentPoint() : this(0) { }
+
         public ToolHolderAttachmentPoint(int _Number = 0,
             double _ToolHolderGeomX = 0,
             double _ToolHolderGeomY = 0,

@@ -10,6 +10,8 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     /// </summary>
     public partial class ToolHolderFixationPoint : ICloneable
     {
+        public ToolHolderFixationPoint() : this(0) { }
+
         public ToolHolderFixationPoint(int _Number = 0)
         {
             this.AttachmentPoints = new List<ToolHolderAttachmentPoint>();

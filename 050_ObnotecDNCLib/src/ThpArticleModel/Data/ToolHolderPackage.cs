@@ -13,6 +13,8 @@ namespace Obnotec.DNCLib.ThpArticleModel.Data
     [Serializable]
     public partial class ToolHolderPackage : ICloneable
     {
+        public ToolHolderPackage() : this(EnumMachineType.UNKNOWN) { }
+
         public ToolHolderPackage(EnumMachineType _MachineType = EnumMachineType.UNKNOWN,
             EnumMachineSubtype _MachineSubType = EnumMachineSubtype.None,
             EnumUnit _Unit = EnumUnit.MM,

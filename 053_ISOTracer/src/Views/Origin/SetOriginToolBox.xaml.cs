@@ -103,8 +103,9 @@ namespace ISOTracer.Views.Origin
             var tb = _Sender as RadioButton;
             if (tb == null || View == null) return;
 
-            // Sets the direction to 1 on every check, whichever button of the group was checked.
-            View.Origin.OrdinateAxisDirection = 1;
+            // Both buttons of the group use this handler: the one whose text starts with "-" sets
+            // the reversed direction, the other sets 1.
+            View.Origin.OrdinateAxisDirection = tb.Content.ToString().StartsWith('-') ? -1 : 1;
         }
 
         private void AbscissaAxisDirectionToggleButtonOnChecked(object _Sender, RoutedEventArgs _E)
@@ -112,7 +113,7 @@ namespace ISOTracer.Views.Origin
             var tb = _Sender as RadioButton;
             if (tb == null || View == null) return;
 
-            View.Origin.AbscissaAxisDirection = 1;
+            View.Origin.AbscissaAxisDirection = tb.Content.ToString().StartsWith('-') ? -1 : 1;
         }
 
         #endregion

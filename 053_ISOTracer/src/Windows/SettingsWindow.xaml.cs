@@ -84,6 +84,8 @@ namespace ISOTracer.Windows
         {
             DialogResult = false; 
 
+            // The edits were made on the shared instances; the saved values are put back.
+            SettingsManager.Instance.ReloadSettings();
             DrawManager.Instance.RefreshVisual();
         }        
 

@@ -99,6 +99,21 @@ namespace ISOTracer.Data.Settings
 
         }
         /// <summary>
+        /// Puts the values stored in the file back into the held instances, so the objects the
+        /// views already share keep their identity. A type missing from the file is left as it is.
+        /// </summary>
+        public void ReloadSettings()
+        {
+            foreach(SettingsBase saved in LoadSettings().Settings)
+            {
+                SettingsBase current = this[saved.GetType()];
+                foreach(PropertyInfo property in saved.GetType().GetProperties().Where(a => a.CanWrite))
+                {
+                    property.SetValue(current, property.GetValue(saved));
+                }
+            }
+        }
+        /// <summary>
         /// Resets in memory only. Call SaveSettings afterwards to keep the result.
         /// </summary>
         public void ResetToDefault()
